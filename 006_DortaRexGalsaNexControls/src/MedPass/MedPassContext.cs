@@ -1,0 +1,81 @@
+using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Objects.Business.Facility;
+using GalsaNex.Security;
+using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Offline;
+using DortaRex.GalsaNex.Controls.BaseControls;
+using DortaRex.GalsaNex.Controls.Forms;
+
+namespace DortaRex.GalsaNex.Controls.MedPass
+{
+    /// <summary>
+    /// Carries the facility, time slot, mode and cart group for one medication pass, and maps the
+    /// mode to the security rights checked for that pass.
+    /// </summary>
+    public class MedPassContext
+    {
+        public MedPassContext(AssistedLivingCenter alc, MedPassTimeSlot slot, MedPassMode mode, CartGroup crtGroup)
+        {
+            ALC = alc;
+            Slot = slot;
+            Mode = mode;
+            CartGroup = crtGroup;
+        }
+
+        public AssistedLivingCenter ALC { get; private set; }
+        public MedPassTimeSlot Slot { get; private set; }
+        public MedPassMode Mode { get; private set; }
+        public CartGroup CartGroup { get; private set; }
+
+        public SecurityRight ViewRight
+        {
+            get
+            {
+                switch (Mode)
+                {
+                    case MedPassMode.NORMAL:
+                        return SecurityRight.MedpassPage_View_Medications;
+                    case MedPassMode.BEHAVIOUR:
+                        return SecurityRight.MedpassPage_View_Behavior;
+                    case MedPassMode.TREATMENTS:
+                        return SecurityRight.MedpassPage_View_Treatments;
+                    case MedPassMode.ADL:
+                        return SecurityRight.MedpassPage_View_Activities;
+                    // Any mode not listed above falls back to the medication view right.
+                    default:
+                        return SecurityRight.MedpassPage_View_Medications;
+                }
+            }
+        }
+
+        public SecurityRight RecordRight
+        {
+            get
+            {
+                switch (Mode)
+                {
+                    case MedPassMode.NORMAL:
+                        return SecurityRight.MedpassPage_Record_Medications;
+                    case MedPassMode.BEHAVIOUR:
+                        return SecurityRight.MedpassPage_Record_Behavior;
+                    case MedPassMode.TREATMENTS:
+                        return SecurityRight.MedpassPage_Record_Treatments;
+                    case MedPassMode.ADL:
+                        return SecurityRight.MedpassPage_Record_Activities;
+                    // Any mode not listed above falls back to the medication record right,
+                    // matching ViewRight.
+                    default:
+                        return SecurityRight.MedpassPage_Record_Medications;
+                }
+            }
+        }
+
+        /// <summary>
+        /// A context built without a time slot counts as PRN.
+        /// </summary>
+        public bool isPRN()
+        {
+            return Slot == null;
+        }
+    }
+}

@@ -1,0 +1,203 @@
+namespace DortaRex.GalsaNex.Controls.Notifications
+{
+    partial class NotificationRecipientListDialog
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            Telerik.WinControls.UI.GridViewTextBoxColumn gridViewTextBoxColumn1 = new Telerik.WinControls.UI.GridViewTextBoxColumn();
+            Telerik.WinControls.UI.GridViewCheckBoxColumn gridViewCheckBoxColumn1 = new Telerik.WinControls.UI.GridViewCheckBoxColumn();
+            Telerik.WinControls.UI.GridViewTextBoxColumn gridViewTextBoxColumn2 = new Telerik.WinControls.UI.GridViewTextBoxColumn();
+            Telerik.WinControls.UI.GridViewTextBoxColumn gridViewTextBoxColumn3 = new Telerik.WinControls.UI.GridViewTextBoxColumn();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.RecipientGridView = new Telerik.WinControls.UI.RadGridView();
+            this.bsRecipients = new System.Windows.Forms.BindingSource(this.components);
+            this.MainDataSet = new System.Data.DataSet();
+            this.Notifications = new System.Data.DataTable();
+            this.dataColumn1 = new System.Data.DataColumn();
+            this.dataColumn2 = new System.Data.DataColumn();
+            this.dataColumn3 = new System.Data.DataColumn();
+            this.dataColumn4 = new System.Data.DataColumn();
+            this.btnOk = new Telerik.WinControls.UI.RadButton();
+            this.contentPanel.SuspendLayout();
+            this.panel1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.RecipientGridView)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RecipientGridView.MasterTemplate)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bsRecipients)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.MainDataSet)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.Notifications)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnOk)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // contentPanel
+            // 
+            this.contentPanel.Controls.Add(this.RecipientGridView);
+            this.contentPanel.Controls.Add(this.panel1);
+            this.contentPanel.Size = new System.Drawing.Size(707, 543);
+            // 
+            // panel1
+            // 
+            this.panel1.Controls.Add(this.btnOk);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel1.Location = new System.Drawing.Point(8, 482);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(699, 49);
+            this.panel1.TabIndex = 0;
+            // 
+            // RecipientGridView
+            // 
+            this.RecipientGridView.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.RecipientGridView.Location = new System.Drawing.Point(8, 0);
+            // 
+            // 
+            // 
+            this.RecipientGridView.MasterTemplate.AllowAddNewRow = false;
+            this.RecipientGridView.MasterTemplate.AllowCellContextMenu = false;
+            this.RecipientGridView.MasterTemplate.AllowColumnChooser = false;
+            this.RecipientGridView.MasterTemplate.AllowColumnHeaderContextMenu = false;
+            this.RecipientGridView.MasterTemplate.AllowDeleteRow = false;
+            this.RecipientGridView.MasterTemplate.AllowDragToGroup = false;
+            this.RecipientGridView.MasterTemplate.AllowEditRow = false;
+            this.RecipientGridView.MasterTemplate.AllowRowResize = false;
+            this.RecipientGridView.MasterTemplate.AutoSizeColumnsMode = Telerik.WinControls.UI.GridViewAutoSizeColumnsMode.Fill;
+            this.RecipientGridView.MasterTemplate.ClipboardCopyMode = Telerik.WinControls.UI.GridViewClipboardCopyMode.EnableAlwaysIncludeHeaderText;
+            gridViewTextBoxColumn1.FieldName = "ContactName";
+            gridViewTextBoxColumn1.HeaderText = "Recipient";
+            gridViewTextBoxColumn1.IsAutoGenerated = true;
+            gridViewTextBoxColumn1.Name = "ContactName";
+            gridViewTextBoxColumn1.Width = 170;
+            gridViewCheckBoxColumn1.FieldName = "Acknowledged";
+            gridViewCheckBoxColumn1.HeaderText = "Acknowledged";
+            gridViewCheckBoxColumn1.IsAutoGenerated = true;
+            gridViewCheckBoxColumn1.Name = "Acknowledged";
+            gridViewCheckBoxColumn1.Width = 170;
+            gridViewTextBoxColumn2.FieldName = "AcknowledgedByContact";
+            gridViewTextBoxColumn2.HeaderText = "Acknowledged By";
+            gridViewTextBoxColumn2.IsAutoGenerated = true;
+            gridViewTextBoxColumn2.Name = "AcknowledgedByContact";
+            gridViewTextBoxColumn2.Width = 170;
+            gridViewTextBoxColumn3.FieldName = "AcknowledgedTime";
+            gridViewTextBoxColumn3.HeaderText = "Acknowledged Time";
+            gridViewTextBoxColumn3.IsAutoGenerated = true;
+            gridViewTextBoxColumn3.Name = "AcknowledgedTime";
+            gridViewTextBoxColumn3.Width = 172;
+            this.RecipientGridView.MasterTemplate.Columns.Add(gridViewTextBoxColumn1);
+            this.RecipientGridView.MasterTemplate.Columns.Add(gridViewCheckBoxColumn1);
+            this.RecipientGridView.MasterTemplate.Columns.Add(gridViewTextBoxColumn2);
+            this.RecipientGridView.MasterTemplate.Columns.Add(gridViewTextBoxColumn3);
+            this.RecipientGridView.MasterTemplate.DataSource = this.bsRecipients;
+            this.RecipientGridView.Name = "RecipientGridView";
+            this.RecipientGridView.ReadOnly = true;
+            this.RecipientGridView.Size = new System.Drawing.Size(699, 482);
+            this.RecipientGridView.TabIndex = 1;
+            this.RecipientGridView.Text = "radGridView1";
+            // 
+            // bsRecipients
+            // 
+            this.bsRecipients.DataMember = "Notifications";
+            this.bsRecipients.DataSource = this.MainDataSet;
+            // 
+            // MainDataSet
+            // 
+            this.MainDataSet.DataSetName = "MainDataSet";
+            this.MainDataSet.Tables.AddRange(new System.Data.DataTable[] {
+            this.Notifications});
+            // 
+            // Notifications
+            // 
+            this.Notifications.Columns.AddRange(new System.Data.DataColumn[] {
+            this.dataColumn1,
+            this.dataColumn2,
+            this.dataColumn3,
+            this.dataColumn4});
+            this.Notifications.TableName = "Notifications";
+            // 
+            // dataColumn1
+            // 
+            this.dataColumn1.ColumnName = "ContactName";
+            // 
+            // dataColumn2
+            // 
+            this.dataColumn2.ColumnName = "Acknowledged";
+            this.dataColumn2.DataType = typeof(bool);
+            // 
+            // dataColumn3
+            // 
+            this.dataColumn3.ColumnName = "AcknowledgedByContact";
+            // 
+            // dataColumn4
+            // 
+            this.dataColumn4.ColumnName = "AcknowledgedTime";
+            // 
+            // btnOk
+            // 
+            this.btnOk.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnOk.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnOk.Location = new System.Drawing.Point(576, 6);
+            this.btnOk.Name = "btnOk";
+            this.btnOk.Padding = new System.Windows.Forms.Padding(4, 0, 0, 0);
+            this.btnOk.Size = new System.Drawing.Size(109, 34);
+            this.btnOk.TabIndex = 24;
+            this.btnOk.Text = "OK";
+            this.btnOk.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            // 
+            // NotificationRecipientListDialog
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Caption = "Notification Recipients";
+            this.ClientSize = new System.Drawing.Size(719, 599);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.Name = "NotificationRecipientListDialog";
+            this.Text = "Notification Recipients";
+            this.Load += new System.EventHandler(this.NotificationRecipientListDialog_Load);
+            this.contentPanel.ResumeLayout(false);
+            this.panel1.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.RecipientGridView.MasterTemplate)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.RecipientGridView)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bsRecipients)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.MainDataSet)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.Notifications)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btnOk)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Panel panel1;
+        private Telerik.WinControls.UI.RadGridView RecipientGridView;
+        private System.Data.DataSet MainDataSet;
+        private System.Data.DataTable Notifications;
+        private System.Data.DataColumn dataColumn1;
+        private System.Windows.Forms.BindingSource bsRecipients;
+        private System.Data.DataColumn dataColumn2;
+        private System.Data.DataColumn dataColumn3;
+        private System.Data.DataColumn dataColumn4;
+        private Telerik.WinControls.UI.RadButton btnOk;
+    }
+}

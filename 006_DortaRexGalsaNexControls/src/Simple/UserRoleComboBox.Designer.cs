@@ -1,0 +1,32 @@
+namespace DortaRex.GalsaNex.Controls.Simple
+{
+    partial class UserRoleComboBox
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // UserRoleComboBox
+            // 
+            this.Name = "UserRoleComboBox";
+            this.Size = new System.Drawing.Size(359, 150);
+            this.ResumeLayout(false);
+            this.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+        }
+
+        #endregion
+    }
+}

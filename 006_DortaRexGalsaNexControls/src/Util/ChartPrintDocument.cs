@@ -1,0 +1,75 @@
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+
+
+namespace DortaRex.GalsaNex.Controls.Util
+{
+    internal class ChartPrintDocument : PrintDocument
+    {
+        private string _title;
+        private string _subtitle;
+        private System.Windows.Forms.DataVisualization.Charting.Chart _chart;
+
+        public ChartPrintDocument(System.Windows.Forms.DataVisualization.Charting.Chart chart)
+        {
+            _chart = chart;
+        }
+
+        protected override void OnBeginPrint(PrintEventArgs e)
+        {
+            // Margins become one twentieth of the printable width on every side, replacing the 50
+            // set in PrintChart; a width of 800 gives 40.
+            int margin = (int)(DefaultPageSettings.PrintableArea.Width / 20);
+            DefaultPageSettings.Margins = new Margins(margin, margin, margin, margin);
+            base.OnBeginPrint(e);
+        }
+
+        protected override void OnPrintPage(PrintPageEventArgs e)
+        {
+            base.OnPrintPage(e);
+
+            Font titleFont = new Font("Arial", 14f, FontStyle.Bold);
+            Font subTitleFont = new Font("Arial", 10f, FontStyle.Bold);
+            Font footerFont = new Font("Arial", 8f, FontStyle.Regular);
+
+            Rectangle titleRect = PrintUtils.PrintAligned(_title, new PointF(e.MarginBounds.Left + e.MarginBounds.Width / 2, e.MarginBounds.Top), e.Graphics, titleFont, ContentAlignment.MiddleCenter, e.MarginBounds.Width);
+
+            int padding = titleRect.Height / 2;
+            Rectangle subTitleRect = PrintUtils.PrintAligned(_subtitle, new PointF(e.MarginBounds.Left + e.MarginBounds.Width / 2, titleRect.Bottom + padding), e.Graphics, subTitleFont, ContentAlignment.MiddleCenter, e.MarginBounds.Width);
+
+            // The chart uses the full margin width but only a third of the margin height, placed
+            // two paddings below the subtitle.
+            Rectangle paintRect = new Rectangle(e.MarginBounds.Left, subTitleRect.Bottom + padding * 2, e.MarginBounds.Width, e.MarginBounds.Height / 3);
+          
+            _chart.Printing.PrintPaint(e.Graphics, paintRect);
+
+            int footerY = e.MarginBounds.Bottom - (e.MarginBounds.Height / 20);
+            PrintUtils.PrintFooter(e.Graphics, 1, footerY, e.MarginBounds, footerFont);
+
+            // The chart always prints on a single page.
+            e.HasMorePages = false;
+        }
+
+       
+
+        internal static void PrintChart(System.Windows.Forms.Form parentForm, System.Windows.Forms.DataVisualization.Charting.Chart chart, string title, string subTitle)
+        {
+            ChartPrintDocument p = new ChartPrintDocument(chart);
+            p._title = title;
+            p._subtitle = subTitle;
+            PrintDialog printDialog = new PrintDialog();
+
+            // OnBeginPrint replaces these margins once printing starts.
+            p.DefaultPageSettings.Margins = new Margins(50, 50, 50, 50);
+
+            printDialog.Document = p;
+            printDialog.UseEXDialog = true;
+
+            if (printDialog.ShowDialog(parentForm) == DialogResult.OK)
+            {
+                p.Print();
+            }
+        }
+    }
+}

@@ -1,0 +1,381 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
+using DortaRex.GalsaNex.Core.Properties;
+
+namespace DortaRex.GalsaNex.Core.Data.Adapters
+{
+    /// <summary>
+    /// SQL Server has Transaction-SQL dialect, SQLite doesn't.  So need to convert TSQL to SQLite SQL.
+    /// Supports Conversion of commom patterns, not every single function.
+    /// </summary>
+    class SQLiteAdapter : IAdapter
+    {
+        public bool IsOfflineConnection
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// Rewrites run in order; each step works on the text the previous steps left.
+        /// </summary>
+        public bool FixSQL(string sql, out string newSql)                
+        {
+            // Fix manual Table Hints used by MedSync
+            newSql = sql.Replace("WITH (NOLOCK)", "");
+            
+            // For Sql in composing a string, they use '+'.  In SQLite we need to use '||'.  They have the same behavior.
+            if (newSql.Contains("+"))
+            {
+                // Only a plus next to a quote is rewritten, so numeric addition is kept, and
+                // concatenation between two columns is left as plus.
+                newSql = newSql.Replace("+'", "|| '");
+                newSql = newSql.Replace("+ '", "|| '");
+                newSql = newSql.Replace("'+", "' ||");
+                newSql = newSql.Replace("' +", "' ||");
+            }
+
+            // Checked after the exact WITH (NOLOCK) text is removed, so any other spelling of the
+            // hint throws.
+            if (newSql.Contains("NOLOCK"))
+                throw new InvalidExpressionException("NOLOCK TABLE Hints are NOT supported in SQLite.  Make sure table hint is formatted exactly as 'WITH (NOLOCK)'");
+
+            if (newSql.Contains("DATEADD"))
+            {
+                // A DATEADD at index 0 is never converted, as the loop needs a position above 0,
+                // and the check below then throws.
+                int iDateAddStart = newSql.IndexOf("DATEADD");
+
+                var fixes = new List<DateAddConverter>();
+                while (iDateAddStart > 0)
+                {
+                    // All positions are found in the unchanged text before replacing, so earlier
+                    // replacements cannot shift later indexes.
+                    fixes.Add(new DateAddConverter(newSql, iDateAddStart));
+                    iDateAddStart = newSql.IndexOf("DATEADD", iDateAddStart + 1);
+                }
+
+                //replace all
+                foreach (var fix in fixes)
+                {
+                    // Replace changes every identical occurrence, so repeated DATEADD text is
+                    // handled by the first matching fix.
+                    newSql = newSql.Replace(fix.OriginalStatement, fix.NewStatement);
+                }
+
+                // Any DATEADD left after replacement could not be parsed and is rejected rather
+                // than sent to SQLite.
+                if (newSql.Contains("DATEADD"))
+                {
+                    throw new InvalidExpressionException("DATEADD IS NOT supported in SQLite, and unable to convert DATEADD to compatible statement.  Please format DATEADD correctly.");
+                }
+            };
+
+            if (newSql.Contains("CONVERT"))
+            {
+                int iSqlCompact = newSql.IndexOf("CONVERT");
+
+                var fixes = new List<ConvertConvertor>();
+                // As with DATEADD, a CONVERT at the very start of the text is skipped and then
+                // throws.
+                while (iSqlCompact > 0)
+                {
+                    // A CONVERT with other than two arguments throws ArgumentException from the
+                    // convertor.
+                    fixes.Add(new ConvertConvertor(newSql, iSqlCompact));
+                    iSqlCompact = newSql.IndexOf("CONVERT", iSqlCompact + 1);
+                }
+
+                //replace all
+                foreach (var fix in fixes)
+                {
+                    newSql = newSql.Replace(fix.OriginalStatement, fix.NewStatement);
+                }
+
+                if (newSql.Contains("CONVERT"))
+                {
+                    throw new InvalidExpressionException("CONVERT IS NOT supported in SQLite, and unable to convert CONVERT to compatible statement.  Please use CAST instead.");
+                }
+            }
+
+            if (newSql.Contains("TOP (1)"))
+            {
+                newSql = newSql.Replace("TOP (1)", "");
+                // LIMIT 1 is appended at the end of the whole statement, which fits a single
+                // SELECT only.
+                newSql = newSql + "\r\nLIMIT 1";
+            }
+            //since this sql-2-sql conversion so far is a hack
+            //I couldn't find an equivalent way to do an unzero'd datetime.  
+            newSql = newSql.Replace("CONVERT(bit,0)", "CAST(0 AS bit)");
+
+            if (newSql.Contains("ISNULL"))
+            {
+                //we could just replace it with the cross-platform COALESCE function since it behaves
+                //the same, However this is more to do with making an exact duplicate of the same sql code.
+                newSql = newSql.Replace("ISNULL", "COALESCE");
+            }
+
+            // Always true, so CommandWrapper sends this rewritten text even when nothing changed.
+            return true;
+        }
+
+        public IDataAdapter GetDataAdapter(IDbCommand cmd)
+        {
+            // The cast throws unless the command is a raw SQLiteCommand.
+            SQLiteDataAdapter adp = new SQLiteDataAdapter((SQLiteCommand)cmd);
+            return adp;
+        }
+    }
+
+    /// <summary>
+    /// SQL Server CONVERT function casts values from one date data type to another, think of it as
+    /// an inline-able PASCAL language CAST operation.  However, this operation while supported in
+    /// SQLite, SQLite doesn't have CONVERT in its SQL vocabulary.  So this implements a string
+    /// search and replacement to build a new SQL statement with the SQLite equivalent method.
+    /// </summary>
+    class ConvertConvertor : SqlStatementParser
+    {
+        public string DataTypeParam { get; private set; }
+
+        public string VariableParam { get; private set; }
+
+        public string NewStatement { get; private set; }
+
+        /// <summary>
+        /// Input a value for sqlStr like this:
+        ///   CONVERT(nvarchar,OrderNumber)
+        /// Pass in the starting position for method will evaluate, 
+        /// and then the following values will be populated.
+        /// DataTypeParam=NVARCHAR, VariableParam=OrderNumber
+        /// NewStatement = "CAST(OrderNumber AS NVARCHAR)";
+        /// </summary>
+        /// <param name="sqlStr"></param>
+        /// <param name="startPos"></param>
+        public ConvertConvertor(string sqlStr, int startPos)
+        {
+            // Parse uppercases and removes spaces from every argument except the last one.
+            var paramList = Parse(sqlStr, startPos);
+
+            // Only two-argument CONVERT is handled; a style argument gives three and throws.
+            if (paramList.Count == 2)
+            {
+                DataTypeParam = paramList[0];
+                VariableParam = paramList[1];
+
+                if (!BuildSQLiteStatement())
+                    throw new System.ArgumentException("Unable to construct equivalent SQLite Function");
+            }
+            else
+            {
+                throw new System.ArgumentException("Unable to determine parameters for CONVERT function");
+            }
+        }
+
+        private bool BuildSQLiteStatement()
+        {
+            // CAST(CONVERT(nvarchar,OrderNumber) As NVARCHAR (20))
+            NewStatement = "CAST(" + this.VariableParam + " AS " + this.DataTypeParam + ")";
+
+            return true;
+
+        }
+
+    }
+
+    /// <summary>
+    /// SQL Server DATEADD function is a kind of awkward way to subtract or add a static period of time to a date.
+    /// First is awkward syntax with all the commas, second is is has its own convention for inputing date periods
+    /// Have to use words for periods, M=minute and month, H=hour and minute, D= day and day of year.
+    /// https://msdn.microsoft.com/en-us/library/ms186819.aspx
+    /// Years are easier,  only Y for for year.
+    /// Specific type of SQL formula seen in GalsaNex but others might use different syntax:
+    /// DATEADD(year,-12,GETDATE())
+    /// SQLite doesn't have exactly this.  They have a more flexible and much simpler SQL function
+    /// SQLite has a more generic:
+    /// datetime(expression, modifier1, modifier2... )
+    //// https://www.sqlite.org/lang_datefunc.html
+    /// 
+    /// This class is really a hack.  But at least it supports the most common patterns used in GalsaNex.
+    /// Not all possible patterns.
+    /// </summary>
+    class DateAddConverter : SqlStatementParser
+    {
+        public string DatePartParam { get; private set; }
+
+        public string OffsetParam { get; private set; }
+
+        public string DateValueParam { get; private set; }
+
+        public string NewStatement { get; private set; }
+
+        /// <summary>
+        /// Input a value for sqlStr like this:
+        ///   DATEADD(month,-12,GETDATE())
+        /// Pass in the starting position for method will evaluate, 
+        /// and then the following values will be populated.
+        /// OffsetParam=-12, DatePartParam=MONTH, DateValueParam=GETDATE()
+        /// NewStatement = "datetime('now','-12 months')";
+        /// </summary>
+        /// <param name="sqlStr"></param>
+        /// <param name="startPos"></param>
+        public DateAddConverter(string sqlStr, int startPos)
+        {
+            // Arguments before the last are uppercased without spaces, so the date part matches
+            // the mapping keys.
+            var paramList = Parse(sqlStr, startPos);
+
+            // Exactly three arguments are required, otherwise ArgumentException is thrown.
+            if (paramList.Count == 3)
+            {
+                DatePartParam = paramList[0];
+                OffsetParam = paramList[1];
+                DateValueParam = paramList[2];
+
+                if (!BuildSQLiteStatement())
+                    throw new System.ArgumentException("Unable to construct equivalent SQLite Function");
+            }
+            else
+            {
+                throw new System.ArgumentException("Unable to determine parameters for DATEADD function");
+            }
+        }
+
+        /// <summary>
+        /// searches for field target mappings and then builds a new statement that will
+        /// do the operation within SQLite using its datetime function.
+        /// </summary>
+        /// <returns></returns>
+        private bool BuildSQLiteStatement()
+        {
+            // https://msdn.microsoft.com/en-us/library/ms186819.aspx
+            // https://www.sqlite.org/lang_datefunc.html
+            string[] fieldMapping =
+            {
+                "D", "days",
+                "DAY", "days",
+                "M", "months",
+                "MONTH", "months",
+                "Y", "years",
+                "YEAR", "years",
+                "H", "hours",
+                "HOUR", "hours",
+                "N", "minutes",
+                "MINUTE", "minutes",
+                "S", "seconds",
+                "SECOND", "seconds"
+            };
+
+            // Only GETDATE() is mapped to 'now'; any other date expression is passed through as
+            // written.
+            string targetDateValue = DateValueParam.Replace("GETDATE()", "'now'");
+
+            int intOffset = 0;
+            // The offset must be an integer literal; a column or expression makes this return
+            // false and the constructor throw.
+            if (int.TryParse(OffsetParam, out intOffset))
+            {
+                // Positive values get a plus sign, negative a minus, e.g. -12 becomes -12; zero
+                // produces an empty string under this format.
+                string sqliteModifier = string.Format("{0:+#;-#}", intOffset);
+
+                // The search can also land on a value entry such as days; that case gives a wrong
+                // key so keys and values must never coincide.
+                int iMapping = Array.IndexOf(fieldMapping, this.DatePartParam);
+
+                if (iMapping >= 0)
+                {
+                    sqliteModifier = sqliteModifier + " " + fieldMapping[iMapping + 1];
+                    // For DATEADD(month,-12,GETDATE()) this builds datetime('now','-12 months').
+                    NewStatement = "datetime(" + targetDateValue + ",'" + sqliteModifier + "')";
+
+                    return true;
+                }
+            }
+            return false;
+        }
+        
+    }
+
+    /// <summary>
+    /// Base class contains helper methods to parse out parameters from a
+    /// SQL Method Call string passed in as parameters
+    /// </summary>
+    abstract class SqlStatementParser
+    {
+        private string _originalStmt;
+
+        /// <summary>
+        /// returns the substring captured in method Parse.
+        /// </summary>
+        public string OriginalStatement { get { return _originalStmt; } }
+
+        /// <summary>
+        /// Input a value for Stmt like this:
+        ///   DATEADD(month,-12,GETDATE())
+        /// Pass in the starting position for method will evaluate a string and return
+        /// each of required Parameters for the DATEADD method in SQLServer
+        /// </summary>
+        /// <param name="sqlStr"></param>
+        /// <param name="startPos"></param>
+        /// <returns></returns>
+        protected List<string> Parse(string sqlStr, int startPos)
+        {
+            // Finds the first parenthesis after startPos; the argument text starts just past it.
+            int iParamStart = sqlStr.IndexOf('(', startPos);
+            var paramList = new List<string>();
+
+            // A parenthesis at index 0 is treated as not found, and no text is captured.
+            if (iParamStart > 0)
+            {
+                int iParen = 1;
+                int i = iParamStart + 1;
+                int iEnd = sqlStr.Length;
+
+                string targetParam = "";
+                while (iParen > 0 && i < iEnd)
+                {
+                    // Only commas at the outer level split arguments, so nested calls like
+                    // GETDATE() stay whole.
+                    if (sqlStr[i] == ',' && iParen == 1)
+                    {
+                        paramList.Add(targetParam.ToUpper().Replace(" ", ""));
+                        targetParam = "";
+                    }
+                    else if (sqlStr[i] == ')')
+                    {
+                        iParen--;
+                        if (iParen > 0)
+                            targetParam = targetParam + sqlStr[i];
+                    }
+                    else if (sqlStr[i] == '(')
+                    {
+                        iParen++;
+                        targetParam = targetParam + sqlStr[i];
+                    }
+                    else
+                    {
+                        targetParam = targetParam + sqlStr[i];
+                    }
+                    i++;
+                }
+
+                // The last argument is added without uppercasing or space removal, unlike the
+                // others.
+                if (targetParam.Length > 0)
+                    paramList.Add(targetParam);
+
+                // Captures from the function name through the closing parenthesis; this exact text
+                // is what the converters replace.
+                _originalStmt = sqlStr.Substring(startPos, i - startPos);
+
+            }
+
+            return paramList;
+        }
+
+
+    }
+
+}

@@ -1,0 +1,216 @@
+using System.Data;
+using DortaRex.GalsaNex.Core.Data.Adapters;
+
+namespace DortaRex.GalsaNex.Core.Data
+{
+    /// <summary>
+    /// Keeps the caller's SQL text apart from the dialect-adjusted text sent to the provider
+    /// command.
+    /// </summary>
+    public class CommandWrapper : IDbCommand
+    {
+        private IDbCommand _cmd = null;
+        IAdapter _dataAdapter = null;
+
+        /// <summary>
+        /// This is supposed to be internal.  Client probably doesn't want to know how to communicate
+        /// with the underlying DB.
+        /// </summary>
+        /// <param name="internalCmd"></param>
+        internal CommandWrapper(IDbCommand internalCmd, ConnectionType connType)
+        {
+            _cmd = internalCmd;
+            // Seeds the cached text from the inner command; that text is not passed through FixSQL
+            // until CommandText is set.
+            _commandText = _cmd.CommandText;
+            this.ConnectionType = connType;
+            // Throws NotSupportedException for a ConnectionType outside the three known values.
+            _dataAdapter = AdapterUtil.FromConnectionType(connType);
+        }
+
+        private string _commandText;
+
+        public string CommandText
+        {
+            get
+            {
+                // Returns the caller's text, not the rewritten SQL actually executed.
+                return _commandText;
+            }
+
+            set
+            {
+                _commandText = value;
+                string fixSql = null;
+                // FixSQL returns false when no rewrite applies; for SQLite it always returns true
+                // and may throw on unsupported syntax.
+                if (_dataAdapter.FixSQL(_commandText, out fixSql))
+                {
+                    _cmd.CommandText = fixSql;
+                }
+                else
+                {
+                    _cmd.CommandText = _commandText;
+                }
+            }
+        }
+
+        #region Complex additional methods
+
+
+        /// <summary>
+        /// Essentially the same as ExecuteReader, but it wouldn't let me name it
+        /// ExecuteReader which is the method that it essentially reimplements.
+        /// background:  Executereader ultimately returns a .NET object.  .NET SqlClient
+        /// feeds that object as a SQL data stream.  SqlCompact is not a realtime database
+        /// like Sql Server, there is no such thing as a data stream.   Instead it has Dataset
+        /// objects and TableAdapter objects.  OpenDataSet() works much like the Fill() method in
+        /// DataAdapter objects that is commonly used with the SqlClient .NET connection objects.
+        /// 
+        /// So it essential serves up the entire sql result in one prebuffered collection.
+        /// The end resulting behavior of the method is the essentially the same.  Behavior change
+        /// is you have to wait for all the data to be moving under the cover to the object instead of 
+        /// waiting for the first result in the stream to be delivered to your .NET code.
+        /// </summary>
+        /// <returns></returns>
+        public DataSet OpenDataSet()
+        {
+            // The adapter casts _cmd to the provider command type, so this works only for the
+            // matching provider.
+            IDataAdapter dataAdap = _dataAdapter.GetDataAdapter(_cmd);
+            DataSet ds = new DataSet();
+            // Fill reads the whole result into memory before returning.
+            dataAdap.Fill(ds);
+            return ds;
+        }
+
+        #endregion
+
+        #region IDbCommand
+
+        public ConnectionType ConnectionType { get; private set; }
+        public IDataReader ExecuteReader(CommandBehavior behavior)
+        {
+            return _cmd.ExecuteReader(behavior);
+        }
+
+        public IDataReader ExecuteReader()
+        {
+            return _cmd.ExecuteReader();
+        }
+
+        public IDbConnection Connection
+        {
+            get
+            {
+                return _cmd.Connection;
+            }
+            set
+            {
+                // Unwraps a ConnectionWrapper so the provider command gets its own connection
+                // type; other wrappers pass through as is.
+                if (value is ConnectionWrapper)
+                {
+                    // The inner command needs the raw provider connection, as provider commands
+                    // reject foreign connection types.
+                    _cmd.Connection = ((ConnectionWrapper)value).ManagedConnection;
+                }
+                else
+                {
+                    _cmd.Connection = value;
+                }
+            }
+        }
+
+        public int ExecuteNonQuery()
+        {
+            int nuResult = _cmd.ExecuteNonQuery();
+            return nuResult;
+        }
+
+        public object ExecuteScalar()
+        {
+            object nuResult = _cmd.ExecuteScalar();
+            return nuResult;
+        }
+
+        public IDbTransaction Transaction
+        {
+            get
+            {
+                return _cmd.Transaction;
+            }
+
+            set
+            {
+                _cmd.Transaction = value;
+            }
+        }
+
+        public int CommandTimeout
+        {
+            get
+            {
+                return _cmd.CommandTimeout;
+            }
+
+            set
+            {
+                _cmd.CommandTimeout = value;
+            }
+        }
+
+        public CommandType CommandType
+        {
+            get
+            {
+                return _cmd.CommandType;
+            }
+
+            set
+            {
+                _cmd.CommandType = value;
+            }
+        }
+
+        public IDataParameterCollection Parameters
+        {
+            get { return _cmd.Parameters; }
+        }
+
+        public UpdateRowSource UpdatedRowSource
+        {
+            get
+            {
+                return _cmd.UpdatedRowSource;
+            }
+
+            set
+            {
+                _cmd.UpdatedRowSource = value;
+            }
+        }
+
+        public void Cancel()
+        {
+            _cmd.Cancel();
+        }
+
+        public void Prepare()
+        {
+            _cmd.Prepare();
+        }
+
+        public IDbDataParameter CreateParameter()
+        {
+            return _cmd.CreateParameter();
+        }
+
+        public void Dispose()
+        {
+            _cmd.Dispose();
+        }
+        #endregion
+
+    }
+}

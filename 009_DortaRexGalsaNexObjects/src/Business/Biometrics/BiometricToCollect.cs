@@ -1,0 +1,12 @@
+namespace DortaRex.GalsaNex.Objects.Business.Biometrics
+{
+    /// <summary>
+    /// SignatureAndFingprint asks for both; name spelled as it stands.
+    /// </summary>
+    public enum BiometricToCollect
+    {
+        Signature,
+        Fingerprint,
+        SignatureAndFingprint,
+    }
+}

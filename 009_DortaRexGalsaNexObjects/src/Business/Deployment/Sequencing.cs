@@ -1,0 +1,11 @@
+namespace DortaRex.GalsaNex.Objects.Business.Deployment
+{
+    /// <summary>
+    /// Whether sequencing runs per organization or per facility.
+    /// </summary>
+    public enum Sequencing
+    {
+        ByOrganization,
+        ByFacility
+    }
+}

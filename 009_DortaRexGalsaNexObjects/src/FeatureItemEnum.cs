@@ -1,0 +1,63 @@
+namespace DortaRex.GalsaNex.Objects
+{
+    /// <summary>
+    /// Licensed features. The values are implicit, so inserting or reordering members renumbers
+    /// every feature after that point; add new ones at the end.
+    /// </summary>
+    public enum FeatureItemEnum
+    {
+        Offline,
+        Inventory,
+        CycleFill,
+        Behavior,
+        MergeMeds,
+        MedReview,
+        EKit,
+        Dashboard,
+        PassSelection,
+        VitalsWithMed,
+        SSCalc,
+        FaceSheet,
+        OrderLibrary,
+        EmergencyMAR,
+        PreSelection,
+        MergePatients,
+        CustomRoles,
+        CustomPassTimes,
+        SeperateTreatments,
+        CustomAlertTimes,
+        DrugDatabase,
+        Messaging,
+        MiscAdvanced,
+        JalmeBexBranding,
+        GalsaNexBranding,
+        UtilityMenu,
+        ChartingNotes,
+        Reordering,
+        ADL,
+        PatientCentered,
+        SecondSignature,
+        StockItems,
+        ExportData,
+        TeltaLorSetup,
+        RxPertise,
+        MedPassDosageDisplay,
+        CycleSettings,
+        ReorderingInMedPassAndOrders,
+        DrugInteraction,
+        UKOperatingMode,
+        QMUniversity,
+        StockInventory,
+        Calendaring,
+        IntakeOutput,
+        Labs,
+        Wounds, 
+        BiometricDevice,
+        HazardousDrugs,
+        PasswordReset,
+        PatientStockCheckAlerts,
+        DisplayChartingButton,
+        DisplayModuleMenuItem,
+        BowelHealth
+    }
+}

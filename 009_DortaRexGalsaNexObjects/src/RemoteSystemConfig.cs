@@ -1,0 +1,223 @@
+using System;
+using System.Net;
+using System.IO;
+using System.Xml;
+using System.Timers;
+using System.Threading;
+using System.Diagnostics;
+using DortaRex.GalsaNex.Core;
+using DortaRex.GalsaNex.Objects.Utils;
+
+namespace DortaRex.GalsaNex.Objects
+{
+    /// <summary>
+    /// Holds the latest remote configuration XML. A timer fetches it again every five minutes, and
+    /// ConfigUpdated fires only when the text changes.
+    /// </summary>
+    public class RemoteSystemConfig
+    {
+        public static event EventHandler ConfigUpdated;
+
+        private static System.Timers.Timer _refreshTimer;
+        private static RemoteSystemConfig _currentConfig;
+
+        private XmlDocument _configDoc;
+        private string _rawXML;
+
+        private RemoteSystemConfig(string data)
+        {
+            _rawXML = data;
+            _configDoc = new System.Xml.XmlDocument();
+            _configDoc.LoadXml(data);
+        }
+
+        public static RemoteSystemConfig CurrentConfig
+        {
+            get { return _currentConfig; }
+        }
+
+        private void RaiseUpdateedEvent()
+        {
+            // The null check and the call read the static event separately, so a handler removed
+            // between them on another thread may still be called.
+            if (ConfigUpdated != null)
+            {
+                ConfigUpdated(this, new EventArgs());
+            }
+        }
+
+        public string SystemMessage
+        {
+            get
+            {
+                if (!SystemMessageEnabled)
+                    return null;
+
+                // Returns null while the message is disabled or expired, even if a SystemMessage
+                // node exists.
+                return _configDoc.DocumentElement.GetNodeValue("//SystemMessage", null);
+            }
+        }
+
+        public bool SystemMessageIsWarning
+        {
+            get
+            {
+                var node = _configDoc.DocumentElement.GetChildNode("//SystemMessage");
+                return node != null && (node.GetAttribute("Severity", "Informational").ToUpper() == "WARNING");
+            }
+        }
+
+        public string EmergencyMARLocation
+        {
+            get
+            {
+                return _configDoc.DocumentElement.GetNodeValue("//EmergencyMARLocation", null);
+            }
+        }
+
+        public bool OfflineSyncPaused
+        {
+            get
+            {
+                var node = _configDoc.DocumentElement.GetChildNode("//OfflineSync");
+                return node != null && (node.GetAttribute("Paused", "N").ToUpper() == "Y");
+            }
+        }
+
+        public string MessageURL
+        {
+            get
+            {
+                var node = _configDoc.DocumentElement.GetChildNode("//SystemMessage");
+                if (node != null)
+                    return node.GetAttribute("URL", null);
+                else
+                    return null;
+            }
+        }
+
+        public bool SystemMessageEnabled
+        {
+            get
+            {
+                var node = _configDoc.DocumentElement.GetChildNode("//SystemMessage");
+                if (node != null)
+                {
+                    // A missing Expires defaults to 2999-01-01. An unparseable value makes
+                    // TryParse set expires to DateTime.MinValue, which hides the message.
+                    var expires = DateTime.Now.AddYears(1);
+                    DateTime.TryParse(node.GetAttribute("Expires", "2999-01-01"), out expires);
+                    return expires > DateTime.Now && (node.GetAttribute("Enabled", "Y").ToUpper() == "Y");
+                }
+                // With no SystemMessage node this returns true, but SystemMessage then yields null
+                // from the lookup.
+                return true;
+            }
+        }
+
+        public DateTime? PostedDateTime
+        {
+            get
+            {
+                var node = _configDoc.DocumentElement.GetChildNode("//SystemMessage");
+                if (node != null)
+                {
+                    DateTime dt;
+                    if (DateTime.TryParse(node.GetAttribute("PostedTime", ""), out dt))
+                    {
+                        return dt;
+                    }
+                }
+                return null;
+            }
+        }
+
+        
+        
+        public static void BeginListening()
+        {
+            // 300000 ms = 5 minutes. Each tick fetches on a new thread, so slow responses can
+            // overlap.
+            _refreshTimer = new System.Timers.Timer(300000); // every 5 minutes
+            _refreshTimer.Elapsed += _refreshTimer_Elapsed;
+            _refreshTimer.Enabled = true;
+
+            RefreshConfigAsync();
+        }
+
+        private static void _refreshTimer_Elapsed(object sender, ElapsedEventArgs e)
+        {
+            RefreshConfigAsync();
+        }
+
+        private static void RefreshConfigAsync()
+        {
+            Thread t = new Thread(BeginRefreshConfig);
+            t.Start();
+        }
+
+        private static void BeginRefreshConfig()
+        {
+            try
+            {
+                if (!string.IsNullOrEmpty(AppConfig.DataPortalURL))
+                {
+                    var s = AppConfig.DataPortalURL;
+                    // Drops the last path segment of the data portal URL, so ".../x/portal.svc"
+                    // becomes ".../x/SYSTEM_CONFIG.XML". A URL with no '/' makes Substring throw,
+                    // and the trace below catches it.
+                    s = s.Substring(0, s.LastIndexOf('/'));
+                    var request = WebRequest.Create(s + "/SYSTEM_CONFIG.XML");
+                    // 20*1000 = 20 seconds. This only applies to synchronous calls, and the
+                    // asynchronous BeginGetResponse used here does not honour it.
+                    request.Timeout = 20*1000; //20 secs
+                    request.BeginGetResponse(OnWebRequestComplete, request);
+                }
+            }
+            catch (Exception ex1)
+            {
+                Trace.WriteLine(ex1.ToString());
+            }
+        }
+
+        private static void OnWebRequestComplete(IAsyncResult result)
+        {
+            try
+            {
+                WebRequest request = (WebRequest)result.AsyncState;
+                WebResponse response = request.EndGetResponse(result);
+
+                var str = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                // The first successful fetch creates the config and always raises the event. Later
+                // fetches go through LoadConfig, which raises it only on change.
+                if (_currentConfig == null)
+                {
+                    _currentConfig = new RemoteSystemConfig(str);
+                    _currentConfig.RaiseUpdateedEvent();
+                }
+                else
+                {
+                    _currentConfig.LoadConfig(str);
+                }
+            }
+            catch(Exception ex1)
+            {
+                Trace.WriteLine(ex1.ToString());
+            }
+        }
+
+        private void LoadConfig(string data)
+        {
+            // Compares raw text, so any byte difference, even whitespace, counts as an update.
+            if (data == _rawXML) return; //no need to update
+
+            // LoadXml comes before _rawXML is updated, so malformed XML throws here and the old
+            // text stays current for the next comparison.
+            _configDoc.LoadXml(data);
+            _rawXML = data;
+
+            RaiseUpdateedEvent();
+        }
+    }
+}

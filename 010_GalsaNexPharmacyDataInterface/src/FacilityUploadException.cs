@@ -1,0 +1,15 @@
+using System;
+
+namespace GalsaNex.Pharmacy.DataInterface
+{
+    /// <summary>
+    /// Wraps the underlying cause of a failed facility upload.
+    /// </summary>
+    public class FacilityUploadException : Exception
+    {
+        public FacilityUploadException(string msg, Exception innerEx) 
+            : base(msg, innerEx)
+        {
+        }
+    }
+}
