@@ -103,7 +103,7 @@ namespace AppInstaller
                 Process[] processes = Process.GetProcesses();
                 foreach (Process proc in processes)
                 {
-                    if (proc.StartInfo.FileName.Equals(appExeName, StringComparison.CurrentCultureIgnoreCase))
+                    if (proc.ProcessName.Equals(System.IO.Path.GetFileNameWithoutExtension(appExeName), StringComparison.CurrentCultureIgnoreCase))
                     {
                         runningPID = proc.Id;
                         // This waits at most 4000 ms (4 seconds). The kill follows whether or not

@@ -6,6 +6,7 @@ using System.Threading;
 using System.Timers;
 using AppUpdaterObjects.Data;
 using AppUpdaterObjects.AppUpdaterServer;
+using StringFormat = AppUpdaterObjects.AppUpdaterServer.StringFormat;
 namespace AppUpdaterObjects
 {
 	public class UpdateMonitor : IDisposable

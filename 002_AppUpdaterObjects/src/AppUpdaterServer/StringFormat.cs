@@ -13,5 +13,11 @@ namespace AppUpdaterObjects.AppUpdaterServer {
         
         /// <remarks/>
         Html,
+        
+        /// <remarks/>
+        XML,
+        
+        /// <remarks/>
+        Native,
     }
 }

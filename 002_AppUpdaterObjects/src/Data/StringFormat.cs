@@ -10,5 +10,9 @@ namespace AppUpdaterObjects.Data {
         Rtf,
         
         Html,
+        
+        XML,
+        
+        Native,
     }
 }

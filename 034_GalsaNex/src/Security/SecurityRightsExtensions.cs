@@ -11,7 +11,7 @@ namespace GalsaNex.Security
 
         public static void AddItem(this SecurityInfoCollection securityRights, SecurityGroup group, SecurityRight right, string title)
         {
-            securityRights.Add(new SecurityInfo(@group, right, title));
+            securityRights.Add(new SecurityInfo(@group, right, title, null));
         }
 
         public static void AddItem(this SecurityInfoCollection securityRights, SecurityGroup group, SecurityRight right,

@@ -1,0 +1,54 @@
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace GalsaNex.Tests.AppInstaller
+{
+    public class AppInstallerTests
+    {
+        static string Run(params string[] args)
+        {
+            var exe = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "AppInstaller.exe");
+            var psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + string.Join(" ", args))
+            {
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
+            };
+            using (var p = Process.Start(psi))
+            {
+                var output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                return output;
+            }
+        }
+
+        [Fact]
+        public void ClosesTheProgramRunsTheInstallerAndStartsTheProgramAgain()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "appinstaller-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            // The program is a copy of sleep: started without its argument again, it says so.
+            var app = Path.Combine(dir, "galsaapp");
+            File.Copy("/bin/sleep", app);
+            var installer = Path.Combine(dir, "install.sh");
+            var marker = Path.Combine(dir, "installed");
+            File.WriteAllText(installer, "#!/bin/sh\necho done > " + marker + "\n");
+            Process.Start("chmod", "+x " + app + " " + installer).WaitForExit();
+            var running = Process.Start(new ProcessStartInfo(app, "60") { UseShellExecute = false });
+
+            var output = Run("-a", "Galsa", "-i", installer, "-x", app);
+
+            Assert.True(running.WaitForExit(5000), "the running program was not closed");
+            Assert.True(File.Exists(marker), "the installer did not run: " + output);
+            Assert.Contains("galsaapp: missing operand", output);
+        }
+
+        [Fact]
+        public void AFlagWithoutItsValuePrintsTheUsage()
+        {
+            var output = Run("-a", "Galsa", "-x");
+
+            Assert.Contains("App Usage:", output);
+            Assert.Contains("-x : Application exe to launch after install", output);
+        }
+    }
+}
