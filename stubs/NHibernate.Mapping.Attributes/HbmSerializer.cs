@@ -53,7 +53,7 @@ namespace NHibernate.Mapping.Attributes
 
         private static BaseAttribute MappingAttribute(Type type)
         {
-            return type.GetCustomAttributes(false).OfType<BaseAttribute>().FirstOrDefault(a =>
+            return type.GetCustomAttributes(typeof(BaseAttribute), false).Cast<BaseAttribute>().FirstOrDefault(a =>
                 a is ClassAttribute || a is SubclassAttribute || a is JoinedSubclassAttribute);
         }
 
@@ -115,7 +115,7 @@ namespace NHibernate.Mapping.Attributes
             for (var index = 0; index < members.Count; index++)
             {
                 var member = members[index];
-                var attributes = member.GetCustomAttributes(false).OfType<BaseAttribute>()
+                var attributes = member.GetCustomAttributes(typeof(BaseAttribute), false).Cast<BaseAttribute>()
                     .OrderBy(a => a.Position).ToList();
                 var memberName = member is Type ? null : member.Name;
                 foreach (var attribute in attributes)

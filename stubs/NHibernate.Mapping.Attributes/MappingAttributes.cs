@@ -6,8 +6,8 @@ using System;
 namespace NHibernate.Mapping.Attributes
 {
     /// <summary>
-    /// Common base: the position orders the elements written for one class (and nests a child such
-    /// as Generator or Column in the element of the same member before it).
+    /// Common base: the position orders the elements written for one class. A Generator or Column
+    /// goes inside the Id or Property on the same member.
     /// </summary>
     public abstract class BaseAttribute : Attribute
     {
