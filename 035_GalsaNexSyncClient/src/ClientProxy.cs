@@ -736,7 +736,7 @@ namespace GalsaNex.Sync.Client
                 // need to initialize the database, set timestamp to 0
                 if (sqlEx.NativeError == 25046) // invalid file...
                 {
-                    knowledge.SyncMessage = SyncMessage.ReInitialize; // force re-initialization
+                    knowledge.SyncMessage = SyncMessage.ReInitClient; // force re-initialization
                     knowledge.LastSyncTimeStamp = 0;
                     knowledge.SchemaVersion = 0;
                 }
@@ -980,11 +980,11 @@ namespace GalsaNex.Sync.Client
                 var sff = string.Empty;
                 switch (valType)
                 {
-                    case ValidateType.Full:
-                    case ValidateType.CheckSumOnly:
+                    case ValidateType.Checksum:
+                    case ValidateType.ChecksumPK:
                         sff = "CheckSum";
                         break;
-                    case ValidateType.CountOnly:
+                    case ValidateType.RowCount:
                         sff = " COUNT(*)";
                         break;
 

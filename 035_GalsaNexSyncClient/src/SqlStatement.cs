@@ -17,7 +17,7 @@ namespace GalsaNex.Sync.Client {
         private List<string> _columnNames = new List<string>();
         private string _updateSetStatement = string.Empty;
         private string _whereClause = string.Empty;
-        private SqlCmd _sqlCmd = SqlCmd.NONE;
+        private SqlCmd _sqlCmd = SqlCmd.None;
         private string _paramListCSV = string.Empty;
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace GalsaNex.Sync.Client {
                 // Setting the command always rebuilds the template. Only a switch from INSERT to
                 // UPDATE fills table, SET and WHERE at once, reusing the parameters already loaded
                 // for the insert.
-                var isInsertChangedToUpdate = (_sqlCmd == SqlCmd.INSERT && value == SqlCmd.UPDATE);
+                var isInsertChangedToUpdate = (_sqlCmd == SqlCmd.Insert && value == SqlCmd.Update);
                 _sqlCmd = value;
                 Statement = new StringBuilder();
                 TemplateStatement();
@@ -199,7 +199,7 @@ namespace GalsaNex.Sync.Client {
             try {
                 if (Table == null)
                     Table = row.Table;
-                if (SqlCmd == SqlCmd.INSERT) {
+                if (SqlCmd == SqlCmd.Insert) {
                     if (isUsingTemptable)
                         Statement.Replace("<TABLE>", TableName + "_TEMP");
                     else
@@ -209,16 +209,16 @@ namespace GalsaNex.Sync.Client {
                 }
 
                 switch (SqlCmd) {
-                    case SqlCmd.SELECT:
+                    case SqlCmd.Select:
                         CreateSelectStatement(row);
                         break;
-                    case SqlCmd.INSERT:
+                    case SqlCmd.Insert:
                         CreateInsertStatement(row);
                         break;
-                    case SqlCmd.UPDATE:
+                    case SqlCmd.Update:
                         CreateUpdateStatement(row);
                         break;
-                    case SqlCmd.DELETE:
+                    case SqlCmd.Delete:
                         CreateDeleteStatement(row);
                         break;
                 }
@@ -338,19 +338,19 @@ namespace GalsaNex.Sync.Client {
 
         private void TemplateStatement() {
             switch (SqlCmd) {
-                case SqlCmd.SELECT:
+                case SqlCmd.Select:
                     Statement.Append(Environment.NewLine + "SELECT <COLUMNS> FROM <TABLE> <WHERE>");
                     break;
-                case SqlCmd.INSERT:
+                case SqlCmd.Insert:
                     Statement.Append(Environment.NewLine + "INSERT INTO <TABLE> <COLUMNS> VALUES <VALUES>");
                     break;
-                case SqlCmd.UPDATE:
+                case SqlCmd.Update:
                     Statement.Append(Environment.NewLine + "UPDATE <TABLE> <SET> <WHERE>");
                     break;
-                case SqlCmd.INSERTTEMPTABLE:
+                case SqlCmd.InsertTempTable:
                     Statement.Append(Environment.NewLine + "INSERT INTO <TABLE> <COLUMNS> VALUES <VALUES>");
                     break;
-                case SqlCmd.DELETE:
+                case SqlCmd.Delete:
                     Statement.Append(Environment.NewLine + "DELETE FROM <TABLE> <WHERE>");
                     break;
             }

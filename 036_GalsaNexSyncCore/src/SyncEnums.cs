@@ -43,6 +43,8 @@ namespace GalsaNex.Sync.Core
         Update,
         Delete,
         InsertUpdate,
-        Exec
+        Exec,
+        InsertTempTable,
+        None
     }
 }

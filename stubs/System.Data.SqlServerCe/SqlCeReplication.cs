@@ -1,0 +1,15 @@
+// Stand-in for SQL Server Compact 3.5 (System.Data.SqlServerCe): merge replication with a SQL Server
+// publisher, which these machines lack. The program only ends a synchronization it was handed.
+namespace System.Data.SqlServerCe
+{
+    public class SqlCeReplication
+    {
+        /// <summary>
+        /// Waits until the synchronization behind the result has finished.
+        /// </summary>
+        public void EndSynchronize(IAsyncResult ar)
+        {
+            ar.AsyncWaitHandle.WaitOne();
+        }
+    }
+}
