@@ -1459,7 +1459,7 @@ namespace GalsaNex.Sync.Client
             }
 
 
-            var sqlStatement = new SqlStatement(SqlCmd.Select)
+            var sqlStatement = new SqlStatement(SqlCmd.None)
             {
                 PrimaryKeys = primaryKeyColumnNames,
                 TableName = dt.TableName,
@@ -1827,7 +1827,7 @@ namespace GalsaNex.Sync.Client
                 {
                     if (!IsInTablesLastSync(t.TableName))
                     {
-                        var sql = new SqlStatement(SqlCmd.Select);
+                        var sql = new SqlStatement(SqlCmd.None);
                         sql.ParamCollection.Add(sql.CreateParameter("@TableName", t.TableName, "System.String"));
                         sql.Statement.Append(" INSERT INTO TablesLastSync ( TableName, LastSync)  VALUES (@TableName, 0)");
                         sqlList.Add(sql);
@@ -1851,7 +1851,7 @@ namespace GalsaNex.Sync.Client
             try
             {
                 var dt = new DataTable();
-                var sqlStatement = new SqlStatement(SqlCmd.Select);
+                var sqlStatement = new SqlStatement(SqlCmd.None);
                 sqlStatement.ParamCollection.Add(sqlStatement.CreateParameter("@TableName", tableName, "System.String"));
                 sqlStatement.Statement.Append("SELECT Table_Name FROM  INFORMATION_SCHEMA.TABLES WHERE (Table_Name =  @TableName)");
 
@@ -1875,7 +1875,7 @@ namespace GalsaNex.Sync.Client
             var dt = new DataTable();
             try
             {
-                var sqlStatement = new SqlStatement(SqlCmd.Select);
+                var sqlStatement = new SqlStatement(SqlCmd.None);
                 sqlStatement.ParamCollection.Add(sqlStatement.CreateParameter("@TableName", tableName, "System.String"));
                 sqlStatement.ParamCollection.Add(sqlStatement.CreateParameter("@ColumnName", columnName, "System.String"));
                 sqlStatement.Statement.Append("SELECT * FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = @TableName AND COLUMN_NAME = @ColumnName");
@@ -2009,14 +2009,14 @@ namespace GalsaNex.Sync.Client
                     var colString = new StringBuilder();
                     var dt = new DataTable();
 
-                    var sqlStatement = new SqlStatement(SqlCmd.Select);
+                    var sqlStatement = new SqlStatement(SqlCmd.None);
                     sqlStatement.ParamCollection.Add(sqlStatement.CreateParameter("@TableName", "%" + t.TableName + "_bkp%", "System.String"));
                     sqlStatement.Statement.Append("SELECT Table_Name FROM INFORMATION_SCHEMA.TABLES WHERE (Table_Name LIKE @TableName) ORDER BY Table_Name DESC");
 
                     if (RunCeSqlSelect(sqlStatement, ref dt))
                     {
                         string backupTableName = Convert.ToString(dt.Rows[0]["Table_Name"]);
-                        sqlStatement = new SqlStatement(SqlCmd.Select);
+                        sqlStatement = new SqlStatement(SqlCmd.None);
                         sqlStatement.ParamCollection.Add(sqlStatement.CreateParameter("@TableName", backupTableName, "System.String"));
                         sqlStatement.Statement.Append(" SELECT column_name FROM INFORMATION_SCHEMA.COLUMNS "
                                                  + " WHERE TABLE_NAME = @TableName ");
@@ -2027,7 +2027,7 @@ namespace GalsaNex.Sync.Client
                             {
                                 colString.Append(r["column_name"] + " ");
                             }
-                            sqlStatement = new SqlStatement(SqlCmd.Select);
+                            sqlStatement = new SqlStatement(SqlCmd.None);
                             sqlStatement.Statement.Append(" INSERT INTO  " + t.TableName + "( "
                                                  + colString.ToString().TrimEnd().Replace(" ", ",")
                                                  + " )  SELECT "
@@ -2052,7 +2052,7 @@ namespace GalsaNex.Sync.Client
             try
             {
                 var sqlList = new List<SqlStatement>();
-                var statement = new SqlStatement(SqlCmd.Select);
+                var statement = new SqlStatement(SqlCmd.None);
                 statement.ParamCollection.Add(statement.CreateParameter("@TableName", tableName, "System.String"));
                 statement.ParamCollection.Add(statement.CreateParameter("@LastSync", lastSync, "System.Int64"));
 
@@ -2088,7 +2088,7 @@ namespace GalsaNex.Sync.Client
             var dt = new DataTable();
             try
             {
-                var sqlStatement = new SqlStatement(SqlCmd.Select);
+                var sqlStatement = new SqlStatement(SqlCmd.None);
                 sqlStatement.ParamCollection.Add(sqlStatement.CreateParameter("@TableName", tablename, "System.String"));
                 sqlStatement.Statement.Append("SELECT * FROM TablesLastSync WHERE TableName = @TableName");
                 if (RunCeSqlSelect(sqlStatement, ref dt))
@@ -2107,7 +2107,7 @@ namespace GalsaNex.Sync.Client
             try
             {
                 var dt = new DataTable();
-                var sqlStatement = new SqlStatement(SqlCmd.Select);
+                var sqlStatement = new SqlStatement(SqlCmd.None);
                 sqlStatement.ParamCollection.Add(sqlStatement.CreateParameter("@TableName", tableName, "System.String"));
                 sqlStatement.Statement.Append(
                     "SELECT column_name " +
@@ -2220,7 +2220,7 @@ namespace GalsaNex.Sync.Client
             {
                 if (string.IsNullOrEmpty(optionalNewTableName))
                     optionalNewTableName = existingTablename;
-                var sqlStatement = new SqlStatement(SqlCmd.Select);
+                var sqlStatement = new SqlStatement(SqlCmd.None);
                 sqlStatement.ParamCollection.Add(sqlStatement.CreateParameter("@TableName", existingTablename, "System.String"));
                 sqlStatement.Statement.Append("SELECT * FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = @TableName");
                 if (RunCeSqlSelect(sqlStatement, ref dt))
@@ -2264,7 +2264,7 @@ namespace GalsaNex.Sync.Client
             try
             {
                 var primaryKeys = GetPrimaryKey(tablename);
-                var sqlStatement = new SqlStatement(SqlCmd.Select);
+                var sqlStatement = new SqlStatement(SqlCmd.None);
                 sqlStatement.ParamCollection.Add(sqlStatement.CreateParameter("@TableName", tablename, "System.String"));
                 sqlStatement.Statement.Append("SELECT * FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = @TableName");
                 if (RunCeSqlSelect(sqlStatement, ref dt))
