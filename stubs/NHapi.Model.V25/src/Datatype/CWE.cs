@@ -1,0 +1,19 @@
+// Stand-in for NHapi (NHapi.Model.V25.Datatype.CWE): coded with exceptions: identifier and text.
+using NHapi.Base.Model;
+
+namespace NHapi.Model.V25.Datatype
+{
+    public class CWE : AbstractComposite
+    {
+        public CWE(IMessage message)
+            : base(message, typeof(ST), typeof(ST))
+        {
+        }
+
+        /// <summary>Component 1.</summary>
+        public ST Identifier => (ST)Components[0];
+
+        /// <summary>Component 2.</summary>
+        public ST Text => (ST)Components[1];
+    }
+}

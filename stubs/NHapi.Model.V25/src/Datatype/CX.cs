@@ -1,0 +1,19 @@
+// Stand-in for NHapi (NHapi.Model.V25.Datatype.CX): extended composite id with check digit.
+using NHapi.Base.Model;
+
+namespace NHapi.Model.V25.Datatype
+{
+    public class CX : AbstractComposite
+    {
+        public CX(IMessage message)
+            : base(message, typeof(ST), typeof(ST), typeof(ST), typeof(ST), typeof(ID))
+        {
+        }
+
+        /// <summary>Component 1.</summary>
+        public ST IDNumber => (ST)Components[0];
+
+        /// <summary>Component 5.</summary>
+        public ID IdentifierTypeCode => (ID)Components[4];
+    }
+}

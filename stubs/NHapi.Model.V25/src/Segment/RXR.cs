@@ -1,0 +1,17 @@
+// Stand-in for NHapi (NHapi.Model.V25.Segment.RXR): the pharmacy/treatment route segment.
+using NHapi.Base.Model;
+using NHapi.Model.V25.Datatype;
+
+namespace NHapi.Model.V25.Segment
+{
+    public class RXR : AbstractSegment
+    {
+        public RXR(IGroup parent) : base(parent)
+        {
+            add(1, typeof(CE));
+        }
+
+        /// <summary>RXR-1.</summary>
+        public CE Route => (CE)GetField(1, 0);
+    }
+}
