@@ -70,7 +70,13 @@ namespace Telerik.WinControls
         internal bool HasLocal(string name) => values.ContainsKey(name);
 
         protected virtual void OnPropertyChanged(string propertyName)
-            => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        {
+            if (suspended == 0) PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        int suspended;
+        public void SuspendPropertyNotifications() => suspended++;
+        public void ResumePropertyNotifications() { if (suspended > 0) suspended--; }
 
         public bool IsDisposed { get; private set; }
         public void Dispose() { if (!IsDisposed) { IsDisposed = true; DisposeManagedResources(); } }
@@ -79,7 +85,14 @@ namespace Telerik.WinControls
 
     public class RadElement : RadObject
     {
-        public RadElement() { Children = new RadElementCollection(this); }
+        public RadElement()
+        {
+            Children = new RadElementCollection(this);
+            CreateChildElements();
+        }
+
+        protected virtual void CreateChildElements() { }
+        protected virtual Type ThemeEffectiveType => GetType();
 
         public RadElementCollection Children { get; }
         public RadElement Parent { get; internal set; }

@@ -343,10 +343,47 @@ namespace Telerik.WinControls.UI
             PopupClosed?.Invoke(this, new RadPopupClosedEventArgs(RadPopupCloseReason.Mouse));
         }
 
+        /// <summary>The popup of the list (the combo box shows its own); its element tree leads back to it.</summary>
+        public DropDownPopupForm Popup => popup ?? (popup = new DropDownPopupForm(DropDownListElement));
+        DropDownPopupForm popup;
+
         public void ShowDropDown() { Focus(); DroppedDown = true; }
         public void CloseDropDown() => DroppedDown = false;
         public new int FindString(string text) => Items.ToList().FindIndex(i => i.Text.StartsWith(text ?? "", StringComparison.CurrentCultureIgnoreCase));
         public new int FindStringExact(string text) => Items.ToList().FindIndex(i => string.Equals(i.Text, text, StringComparison.CurrentCultureIgnoreCase));
+    }
+
+    public class RadPopupControlBase : RadControl { }
+
+    public class RadSizablePopupControl : RadPopupControlBase
+    {
+        public RadSizablePopupControl()
+        {
+            SizingGripDockLayout = new Layouts.DockLayoutPanel();
+            SizingGripDockLayout.Children.Add(SizingGrip = new SizeGripElement());
+            RootElement.Children.Add(SizingGripDockLayout);
+        }
+
+        public Layouts.DockLayoutPanel SizingGripDockLayout { get; }
+        public SizeGripElement SizingGrip { get; }
+    }
+
+    public class DropDownPopupForm : RadSizablePopupControl
+    {
+        internal DropDownPopupForm(RadDropDownListElement owner) { OwnerDropDownListElement = owner; Visible = false; }
+        public RadDropDownListElement OwnerDropDownListElement { get; }
+    }
+
+    public class SizeGripElement : LightVisualElement
+    {
+        public SizingMode SizingMode { get => Get(SizingMode.None); set => Set(value); }
+    }
+
+    public enum SuggestMode { Append, Suggest, Contains }
+
+    public class AutoCompleteSuggestHelper
+    {
+        public SuggestMode SuggestMode { get; set; }
     }
 
     public class RadDropDownListElement : RadItem
@@ -354,7 +391,7 @@ namespace Telerik.WinControls.UI
         public RadDropDownStyle DropDownStyle { get => Get(RadDropDownStyle.DropDown); set => Set(value); }
         public int DropDownWidth { get => Get(0); set => Set(value); }
         public int DropDownHeight { get => Get(0); set => Set(value); }
-        public bool AutoCompleteSuggest { get; set; }
+        public AutoCompleteSuggestHelper AutoCompleteSuggest { get; } = new AutoCompleteSuggestHelper();
     }
 
     /// <summary>

@@ -159,13 +159,7 @@ namespace Telerik.WinControls.UI
 
     public class GridViewRelationCollection : Collection<GridViewRelation> { }
 
-    public interface IValueEditor : IInputEditor
-    {
-        bool IsModified { get; }
-        bool Validate();
-        void BeginEdit();
-        bool EndEdit();
-    }
+    public interface IValueEditor : IInputEditor { }
 
     /// <summary>The numeric editor: a typed value is read as ValueType, rounded to DecimalPlaces and kept within MinValue..MaxValue.</summary>
     public class GridSpinEditor : BaseGridEditor

@@ -358,6 +358,7 @@ namespace Telerik.WinControls.UI
         public int IndexOf(string name) => IndexOf(this[name]);
         public void Remove(string name) { var c = this[name]; if (c != null) Remove(c); }
         public void AddRange(params GridViewDataColumn[] columns) { foreach (var c in columns) Add(c); }
+        public GridViewDataColumn Add(string name) => Add(name, name, name);
         public GridViewDataColumn Add(string name, string headerText, string fieldName)
         {
             var column = new GridViewTextBoxColumn(name, fieldName) { HeaderText = headerText };

@@ -105,6 +105,11 @@ namespace Telerik.WinControls.UI
 
     public class RadMenuHeaderItem : RadMenuItemBase { }
 
+    public class RadDropDownMenuElement : RadItem
+    {
+        public RadItemOwnerCollection Items { get; } = new RadItemOwnerCollection();
+    }
+
     /// <summary>Makes WinForms tool strip items from RadItems; a click on one clicks the RadItem.</summary>
     internal static class ToolStripItems
     {

@@ -723,7 +723,6 @@ namespace Telerik.WinControls.UI
         {
             ColumnInfo = column as GridViewDataColumn;
             RowElement = row;
-            CreateChildElements();
         }
 
         public GridViewDataColumn ColumnInfo { get; }
@@ -740,8 +739,6 @@ namespace Telerik.WinControls.UI
         public int ColumnIndex => ColumnInfo?.Index ?? -1;
         public bool IsInEditMode => IsCurrent && (GridControl?.IsInEditMode ?? false);
 
-        protected virtual void CreateChildElements() { }
-        protected virtual Type ThemeEffectiveType => GetType();
         public virtual bool IsCompatible(GridViewColumn data, object context) => true;
         public virtual void SetContent() => SetContentCore(Value);
         protected virtual void SetContentCore(object value) { }
@@ -787,8 +784,8 @@ namespace Telerik.WinControls.UI
 
     public class CellFormattingEventArgs : EventArgs
     {
-        public CellFormattingEventArgs(GridDataCellElement cellElement) { CellElement = cellElement; }
-        public GridDataCellElement CellElement { get; }
+        public CellFormattingEventArgs(GridCellElement cellElement) { CellElement = cellElement; }
+        public GridCellElement CellElement { get; }
         public GridViewRowInfo Row => CellElement.RowInfo;
         public GridViewDataColumn Column => CellElement.ColumnInfo;
         public int RowIndex => Row?.Index ?? -1;
@@ -807,8 +804,8 @@ namespace Telerik.WinControls.UI
 
     public class GridViewCellPaintEventArgs : EventArgs
     {
-        public GridViewCellPaintEventArgs(GridDataCellElement cell, Graphics graphics) { Cell = cell; Graphics = graphics; }
-        public GridDataCellElement Cell { get; }
+        public GridViewCellPaintEventArgs(GridCellElement cell, Graphics graphics) { Cell = cell; Graphics = graphics; }
+        public GridCellElement Cell { get; }
         public Graphics Graphics { get; }
     }
 
@@ -963,6 +960,10 @@ namespace Telerik.WinControls.UI
     public interface IInputEditor
     {
         object Value { get; set; }
+        bool IsModified { get; }
+        bool Validate();
+        void BeginEdit();
+        bool EndEdit();
     }
 
     /// <summary>The grid edits in DataGridView cells; these name the editor kinds EditorRequired asks for.</summary>

@@ -69,6 +69,7 @@ namespace Telerik.WinControls.UI
         public bool UseGenericBorderPaint { get => Get(false); set => Set(value); }
         public bool ShowClearButton { get => Get(false); set => Set(value); }
         public string NullText { get => TextBoxItem.NullText; set => TextBoxItem.NullText = value; }
+        public HorizontalAlignment TextAlign { get => TextBoxItem.TextAlign; set => TextBoxItem.TextAlign = value; }
     }
 
     /// <summary>
