@@ -16,6 +16,7 @@ namespace NHapi.Base.Model
             public bool Required;
             public bool Repeating;
             public readonly List<IStructure> Reps = new List<IStructure>();
+            public int Parsed;           // repetitions the parser has filled
         }
 
         internal readonly List<Item> Items = new List<Item>();
@@ -40,13 +41,24 @@ namespace NHapi.Base.Model
         /// </summary>
         protected void add(string segmentName, bool required, bool repeating)
         {
-            Items.Add(new Item { Name = segmentName, SegmentName = segmentName, Required = required, Repeating = repeating });
+            Declare(new Item { Name = segmentName, SegmentName = segmentName, Required = required, Repeating = repeating });
         }
 
         /// <summary>Declares a nested group under the given name.</summary>
         protected void add(Type groupType, string name, bool required, bool repeating)
         {
-            Items.Add(new Item { Name = name, Type = groupType, Required = required, Repeating = repeating });
+            Declare(new Item { Name = name, Type = groupType, Required = required, Repeating = repeating });
+        }
+
+        /// <summary>
+        /// A required structure is there from the start, empty until the parser fills it; so an
+        /// order missing its timing still has an (empty) TQ1 in its required group.
+        /// </summary>
+        private void Declare(Item item)
+        {
+            Items.Add(item);
+            if (item.Required && Message != null)
+                AddRep(item);
         }
 
         public string[] Names => Items.Select(i => i.Name).ToArray();
@@ -108,6 +120,14 @@ namespace NHapi.Base.Model
                 name = segmentName + n;
             Items.Insert(index, new Item { Name = name, SegmentName = segmentName, Repeating = true });
             return index;
+        }
+
+        /// <summary>The next repetition for the parser: an empty one already there, else a new one.</summary>
+        internal IStructure Fill(Item item)
+        {
+            var s = item.Parsed < item.Reps.Count ? item.Reps[item.Parsed] : AddRep(item);
+            item.Parsed++;
+            return s;
         }
 
         internal IStructure AddRep(Item item)

@@ -46,12 +46,12 @@ namespace NHapi.Base.Parser
                 {
                     var current = items[frame.Index];
                     if (current.SegmentName == name && current.Repeating)
-                        return (ISegment)frame.Group.AddRep(current);
+                        return (ISegment)frame.Group.Fill(current);
                 }
                 for (int j = frame.Index + 1; j < items.Count; j++)
                 {
                     var item = items[j];
-                    if (item.Reps.Count > 0 && !item.Repeating)
+                    if (item.Parsed > 0 && !item.Repeating)
                         continue;
                     if (item.SegmentName == name || (item.SegmentName == null && Holds(item.Type, name, false)))
                     {
@@ -74,7 +74,7 @@ namespace NHapi.Base.Parser
 
             var inner = _stack[_stack.Count - 1];
             inner.Index = inner.Group.InsertNonstandard(name, inner.Index + 1);
-            return (ISegment)inner.Group.AddRep(inner.Group.Items[inner.Index]);
+            return (ISegment)inner.Group.Fill(inner.Group.Items[inner.Index]);
         }
 
         /// <summary>A generic message keeps one item per segment name, holding all of that name.</summary>
@@ -83,13 +83,13 @@ namespace NHapi.Base.Parser
             var item = _message.Items.FirstOrDefault(i => i.SegmentName == name);
             if (item == null)
                 item = _message.Items[_message.InsertNonstandard(name, _message.Items.Count)];
-            return (ISegment)_message.AddRep(item);
+            return (ISegment)_message.Fill(item);
         }
 
-        /// <summary>Adds a repetition of the item; for a group, goes down to the segment inside it.</summary>
+        /// <summary>Fills a repetition of the item; for a group, goes down to the segment inside it.</summary>
         private ISegment Enter(AbstractGroup group, AbstractGroup.Item item, string name)
         {
-            var structure = group.AddRep(item);
+            var structure = group.Fill(item);
             if (structure is ISegment segment)
                 return segment;
             var sub = (AbstractGroup)structure;
