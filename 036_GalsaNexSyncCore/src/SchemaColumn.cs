@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Runtime.Serialization;
 
 namespace GalsaNex.Sync.Core
 {
@@ -8,6 +9,7 @@ namespace GalsaNex.Sync.Core
     /// "numeric(18,2)"; PrimaryKey is "PRIMARY KEY" for a key column and empty otherwise.
     /// </summary>
     [Serializable]
+    [DataContract]
     public class SchemaColumn
     {
         public SchemaColumn()
@@ -17,12 +19,16 @@ namespace GalsaNex.Sync.Core
             PrimaryKey = string.Empty;
         }
 
+        [DataMember]
         public string ColumnName { get; set; }
 
+        [DataMember]
         public string DataType { get; set; }
 
+        [DataMember]
         public bool IsNullable { get; set; }
 
+        [DataMember]
         public string PrimaryKey { get; set; }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Serialization;
 
 namespace GalsaNex.Sync.Core
 {
@@ -8,6 +9,7 @@ namespace GalsaNex.Sync.Core
     /// Schema of one synced table as the server sends it in SyncronizationData.
     /// </summary>
     [Serializable]
+    [DataContract]
     public class SchemaTable
     {
         public SchemaTable()
@@ -16,8 +18,10 @@ namespace GalsaNex.Sync.Core
             Columns = new List<SchemaColumn>();
         }
 
+        [DataMember]
         public string TableName { get; set; }
 
+        [DataMember]
         public List<SchemaColumn> Columns { get; set; }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Runtime.Serialization;
 
 namespace GalsaNex.Sync.Core
 {
@@ -10,6 +11,7 @@ namespace GalsaNex.Sync.Core
     /// rebuild, and the timestamp and schema version the client records once it has applied them.
     /// </summary>
     [Serializable]
+    [DataContract]
     public class SyncronizationData
     {
         public SyncronizationData()
@@ -19,14 +21,19 @@ namespace GalsaNex.Sync.Core
             ReinitializedTables = new List<string>();
         }
 
+        [DataMember]
         public DataSet Data { get; set; }
 
+        [DataMember]
         public List<SchemaTable> SchemaTables { get; set; }
 
+        [DataMember]
         public List<string> ReinitializedTables { get; set; }
 
+        [DataMember]
         public long LastSyncTimestamp { get; set; }
 
+        [DataMember]
         public int SchemaVersion { get; set; }
     }
 }

@@ -18,6 +18,7 @@ namespace System.Data.SqlServerCe
         private static readonly Regex Functions = new Regex(@"\b(SUBSTRING|ISNULL|LEN)(\s*\()", Options);
         private static readonly Regex UnicodeLiteral = new Regex(@"\bN'", Options);
         private static readonly Regex DeleteWithoutFrom = new Regex(@"^(\s*DELETE\s+)(?!FROM\b)", Options);
+        private static readonly Regex InsertWithoutInto = new Regex(@"^(\s*INSERT\s+)(?!INTO\b)", Options);
         private static readonly Regex ClusteredIndex = new Regex(@"\bCREATE\s+(UNIQUE\s+)?(?:NON)?CLUSTERED\s+INDEX\b", Options);
         private static readonly Regex Rename = new Regex(@"^\s*(?:EXEC(?:UTE)?\s+)?sp_rename\s+N?'([^']+)'\s*,\s*N?'([^']+)'[\s;]*$", Options);
         private static readonly Regex AlterColumn = new Regex(@"^\s*ALTER\s+TABLE\s+\S+\s+ALTER\s+COLUMN\b", Options);
@@ -34,7 +35,7 @@ namespace System.Data.SqlServerCe
 
         /// <summary>
         /// TOP (n) of the outer SELECT becomes LIMIT n, sp_rename becomes ALTER TABLE ... RENAME TO,
-        /// "DELETE table" gains its FROM, index kinds and N'' prefixes are dropped, and the
+        /// "DELETE table" and "INSERT table" gain their FROM and INTO, index kinds and N'' prefixes are dropped, and the
         /// INFORMATION_SCHEMA views are read from the connection's temporary views. ALTER COLUMN
         /// only changes a declared type, which SQLite does not enforce, so it runs as a no-op.
         /// </summary>
@@ -53,6 +54,7 @@ namespace System.Data.SqlServerCe
             sql = Functions.Replace(sql, m => FunctionNames[m.Groups[1].Value] + m.Groups[2].Value);
             sql = UnicodeLiteral.Replace(sql, "'");
             sql = DeleteWithoutFrom.Replace(sql, "$1FROM ");
+            sql = InsertWithoutInto.Replace(sql, "$1INTO ");
             sql = ClusteredIndex.Replace(sql, m => "CREATE " + m.Groups[1].Value + "INDEX");
 
             var top = Top.Match(sql);
