@@ -12,7 +12,7 @@ namespace System.Data.SqlServerCe
         private const RegexOptions Options = RegexOptions.IgnoreCase | RegexOptions.CultureInvariant;
 
         private static readonly Regex InformationSchema = new Regex(@"\bINFORMATION_SCHEMA\s*\.\s*(TABLES|COLUMNS|INDEXES|KEY_COLUMN_USAGE)\b", Options);
-        private static readonly Regex Top = new Regex(@"^(\s*SELECT\s+(?:DISTINCT\s+)?)TOP\s*(?:\(\s*(\d+)\s*\)|(\d+))", Options);
+        private static readonly Regex Top = new Regex(@"^(\s*SELECT\s+(?:DISTINCT\s+)?)TOP\s*(?:\(\s*(\d+|@\w+)\s*\)|(\d+))", Options);
         private static readonly Regex TrailingSemicolon = new Regex(@"[\s;]*$");
         private static readonly Regex GetDate = new Regex(@"\bGETDATE\s*\(\s*\)", Options);
         private static readonly Regex Functions = new Regex(@"\b(SUBSTRING|ISNULL|LEN)(\s*\()", Options);
@@ -34,10 +34,11 @@ namespace System.Data.SqlServerCe
         };
 
         /// <summary>
-        /// TOP (n) of the outer SELECT becomes LIMIT n, sp_rename becomes ALTER TABLE ... RENAME TO,
-        /// "DELETE table" and "INSERT table" gain their FROM and INTO, index kinds and N'' prefixes are dropped, and the
-        /// INFORMATION_SCHEMA views are read from the connection's temporary views. ALTER COLUMN
-        /// only changes a declared type, which SQLite does not enforce, so it runs as a no-op.
+        /// TOP (n) of the outer SELECT (n a number or a parameter) becomes LIMIT n, sp_rename becomes
+        /// ALTER TABLE ... RENAME TO, "DELETE table" and "INSERT table" gain their FROM and INTO,
+        /// index kinds and N'' prefixes are dropped, and the INFORMATION_SCHEMA views are read from
+        /// the connection's temporary views. ALTER COLUMN only changes a declared type, which SQLite
+        /// does not enforce, so it runs as a no-op.
         /// </summary>
         internal static string Rewrite(string sql)
         {
