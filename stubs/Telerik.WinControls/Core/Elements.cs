@@ -329,7 +329,9 @@ namespace Telerik.WinControls
         public RootRadElement RootElement { get; }
         internal Func<Point, RadElement> HitTest { get; set; }
         public RadElement GetElementAtPoint(Point point) => HitTest?.Invoke(point);
-        internal void OnElementChanged(RadElement element, string propertyName) => changed?.Invoke(element, propertyName);
+        /// <summary>Changes reach the control only once its tree is built.</summary>
+        internal bool Active { get; set; }
+        internal void OnElementChanged(RadElement element, string propertyName) { if (Active) changed?.Invoke(element, propertyName); }
     }
 
     public class ElementShape { }

@@ -50,6 +50,7 @@ namespace Telerik.WinControls
         {
             var tree = new ComponentThemableElementTree(control, (e, p) => Apply(control, e, p));
             foreach (var element in mainElements) tree.RootElement.Children.Add(element);
+            tree.Active = true;
             return tree;
         }
 

@@ -36,6 +36,8 @@ namespace Telerik.WinControls.UI
         public ContentAlignment ImageAlignment { get => ImageAlign; set => ImageAlign = value; }
         public bool TextWrap { get; set; }
         public bool AutoScroll { get; set; }
+        /// <summary>Clicks the button even where it cannot take the focus (hidden on another page).</summary>
+        public new void PerformClick() => OnClick(EventArgs.Empty);
         public bool EnableKeyMap { get; set; }
 
         public DisplayStyle DisplayStyle { get => face.Style; set => face.Style = value; }

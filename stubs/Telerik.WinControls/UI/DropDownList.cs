@@ -258,7 +258,8 @@ namespace Telerik.WinControls.UI
         {
             if (dataSource == null) return;
             var list = ListBinding.List(dataSource);
-            var selectedIndex = base.SelectedIndex;
+            var selected = SelectedItem;
+            var old = Items.Where(i => i.DataBoundItem != null).GroupBy(i => i.DataBoundItem).ToDictionary(g => g.Key, g => g.First());
             rebuilding = true;
             try
             {
@@ -267,14 +268,15 @@ namespace Telerik.WinControls.UI
                 if (list != null)
                     foreach (var row in list)
                     {
-                        var item = new RadListDataItem();
+                        // An item already made for a row is kept (with its selection); its text and value are read again.
+                        var item = row != null && old.TryGetValue(row, out var kept) ? kept : new RadListDataItem();
                         item.Bind(row, displayMember, valueMember);
                         Items.Add(item);
                     }
             }
             finally { EndUpdate(); rebuilding = false; }
             // A bound list selects its first row, as the currency manager of the source does.
-            base.SelectedIndex = Items.Count == 0 ? -1 : Math.Max(0, Math.Min(selectedIndex, Items.Count - 1));
+            base.SelectedIndex = Items.Count == 0 ? -1 : Math.Max(0, selected == null ? 0 : Items.IndexOf(selected));
             RaiseSelectionChanged();
         }
 

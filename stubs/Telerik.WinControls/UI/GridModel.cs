@@ -219,11 +219,15 @@ namespace Telerik.WinControls.UI
             }
         }
 
+        /// <summary>One row per item; a row already made for an item is kept, with its state.</summary>
         void LoadRows(IList list)
         {
+            var old = new Dictionary<object, GridViewRowInfo>();
+            foreach (var row in Rows) if (row.DataBoundItem != null && !old.ContainsKey(row.DataBoundItem)) old[row.DataBoundItem] = row;
             Rows.ClearRows();
             if (list != null)
-                foreach (var item in list) Rows.AddRow(new GridViewDataRowInfo(this) { DataBoundItem = item });
+                foreach (var item in list)
+                    Rows.AddRow(item != null && old.TryGetValue(item, out var row) && old.Remove(item) ? row : new GridViewDataRowInfo(this) { DataBoundItem = item });
             Refresh();
         }
 

@@ -19,7 +19,7 @@ namespace Telerik.WinControls.UI
     /// </summary>
     public class RadGridView : RadControl
     {
-        readonly GridDataView view;
+        readonly GridDataView view = new GridDataView();
         List<GridViewRowInfo> shown = new List<GridViewRowInfo>();
         GridViewRowInfo currentRow;
         bool syncing;
@@ -33,7 +33,7 @@ namespace Telerik.WinControls.UI
             MasterTemplate = new MasterGridViewTemplate { Owner = this };
             TableElement = new GridTableElement(this);
             GridViewElement = new RadGridViewElement(TableElement);
-            MasterView = new GridViewInfo(MasterTemplate, view = new GridDataView());
+            MasterView = new GridViewInfo(MasterTemplate, view);
             RootElement.Children.Add(GridViewElement);
             view.Dock = DockStyle.Fill;
             view.VirtualMode = true;
@@ -59,7 +59,13 @@ namespace Telerik.WinControls.UI
             };
             view.CellFormatting += OnCellFormatting;
             view.CellPainting += OnCellPainting;
-            view.CurrentCellChanged += (s, e) => { if (!syncing) SetCurrent(view.CurrentCell == null ? null : RowAt(view.CurrentCell.RowIndex), true); };
+            view.CurrentCellChanged += (s, e) =>
+            {
+                if (syncing) return;
+                if (view.UserInput > 0) SetCurrent(view.CurrentCell == null ? null : RowAt(view.CurrentCell.RowIndex), true);
+                else if (RowAt(view.CurrentCell?.RowIndex ?? -1) != currentRow) BeginInvoke((Action)ShowCurrent);
+            };
+            view.RowPostPaint += OnRowPostPaint;
             view.SelectionChanged += (s, e) => { if (!syncing) SelectionChanged?.Invoke(this, EventArgs.Empty); };
             view.CellClick += (s, e) => { OnGroupClick(e); CellClick?.Invoke(this, CellArgs(e.RowIndex, e.ColumnIndex)); };
             view.CellDoubleClick += (s, e) => CellDoubleClick?.Invoke(this, CellArgs(e.RowIndex, e.ColumnIndex));
@@ -258,7 +264,7 @@ namespace Telerik.WinControls.UI
                 if (index < 0 || column == null) view.CurrentCell = null;
                 else if (view.CurrentCell == null || view.CurrentCell.RowIndex != index) view.CurrentCell = view[view.CurrentCell?.ColumnIndex ?? column.Index, index];
             }
-            catch (InvalidOperationException) { }
+            catch (Exception e) when (e is InvalidOperationException || e is ArgumentException) { }
             finally { syncing = false; }
         }
 
@@ -357,6 +363,7 @@ namespace Telerik.WinControls.UI
                 foreach (var key in rowElements.Keys.Where(k => !list.Contains(k)).ToList()) rowElements.Remove(key);
                 if (view.RowCount != list.Count)
                 {
+                    try { view.CurrentCell = null; } catch (Exception e) when (e is InvalidOperationException || e is ArgumentException) { }
                     view.Rows.Clear();
                     view.RowCount = list.Count;
                 }
@@ -413,13 +420,10 @@ namespace Telerik.WinControls.UI
             var row = RowAt(e.RowIndex);
             var column = ColumnAt(e.ColumnIndex);
             if (row == null || column == null) return;
-            if (row is GridViewGroupRowInfo group)
+            if (row is GridViewGroupRowInfo)
             {
-                bool first = view.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).First().Index == e.ColumnIndex;
-                e.Value = first ? (group.IsExpanded ? "- " : "+ ") + group.HeaderText : "";
-                e.CellStyle.Font = new Font(Font, FontStyle.Bold);
+                e.Value = column is GridViewCheckBoxColumn ? (object)false : column is GridViewImageColumn ? null : "";
                 e.CellStyle.BackColor = SystemColors.ControlLight;
-                e.CellStyle.WrapMode = DataGridViewTriState.False;
                 e.FormattingApplied = true;
                 return;
             }
@@ -532,6 +536,18 @@ namespace Telerik.WinControls.UI
             return cell ?? new GridDataCellElement(column, row);
         }
 
+        /// <summary>A group row shows only its header text, across the whole row.</summary>
+        void OnRowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
+        {
+            if (!(RowAt(e.RowIndex) is GridViewGroupRowInfo group)) return;
+            int left = view.RowHeadersVisible ? view.RowHeadersWidth : 0;
+            var bounds = new Rectangle(left, e.RowBounds.Y, e.RowBounds.Width - left, e.RowBounds.Height - 1);
+            using (var back = new SolidBrush(SystemColors.ControlLight)) e.Graphics.FillRectangle(back, bounds);
+            using (var bold = new Font(Font, FontStyle.Bold))
+                TextRenderer.DrawText(e.Graphics, new string(' ', 2 * group.HierarchyLevel) + (group.IsExpanded ? "- " : "+ ") + group.HeaderText, bold, bounds,
+                    SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
+        }
+
         void OnCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
             var cell = FormattedCell(e.RowIndex, e.ColumnIndex);
@@ -622,9 +638,15 @@ namespace Telerik.WinControls.UI
 
         internal DataGridView View => view;
 
+        /// <summary>Counts the user's mouse and key input, so a current cell the DataGridView picks by itself is not taken as the user's choice.</summary>
         sealed class GridDataView : DataGridView
         {
             public GridDataView() { DoubleBuffered = true; }
+            internal int UserInput;
+            protected override void OnMouseDown(MouseEventArgs e) { UserInput++; try { base.OnMouseDown(e); } finally { UserInput--; } }
+            protected override void OnKeyDown(KeyEventArgs e) { UserInput++; try { base.OnKeyDown(e); } finally { UserInput--; } }
+            protected override bool ProcessDataGridViewKey(KeyEventArgs e) { UserInput++; try { return base.ProcessDataGridViewKey(e); } finally { UserInput--; } }
+            protected override bool ProcessDialogKey(Keys keyData) { UserInput++; try { return base.ProcessDialogKey(keyData); } finally { UserInput--; } }
         }
     }
 

@@ -75,7 +75,7 @@ namespace Telerik.WinControls.UI
         public ListViewDataItemGroup() { }
         public ListViewDataItemGroup(string text) : base(text) { }
         internal List<ListViewDataItem> Members { get; } = new List<ListViewDataItem>();
-        public IReadOnlyList<ListViewDataItem> Items => Members.Where(i => i.Owner != null).ToList();
+        public IReadOnlyList<ListViewDataItem> Items => Members.Where(i => i.Owner != null && i.Owner.Items.Contains(i)).ToList();
         public bool Expanded { get => Get(true); set => Set(value); }
     }
 
@@ -238,14 +238,19 @@ namespace Telerik.WinControls.UI
             RootElement.Children.Add(ListViewElement);
             Controls.Add(view);
             Items.CollectionChanged += OnItemsChanged;
-            Groups.CollectionChanged += (s, e) => Rebuild();
+            Groups.CollectionChanged += OnGroupsChanged;
             Columns.CollectionChanged += (s, e) => { foreach (var c in Columns) c.Owner = ListViewElement; Rebuild(); };
             SortDescriptors.CollectionChanged += (s, e) => Rebuild();
             view.SelectedIndexChanged += (s, e) => { if (!rebuilding) OnSelectionChanged(); };
             view.ItemChecked += OnViewItemChecked;
             view.ColumnClick += OnColumnClick;
             view.MouseDoubleClick += (s, e) => { var item = ItemAt(e.Location); if (item != null) ItemMouseDoubleClick?.Invoke(this, new ListViewItemEventArgs(item)); };
-            view.MouseClick += (s, e) => { var item = ItemAt(e.Location); if (item != null) ItemMouseClick?.Invoke(this, new ListViewItemEventArgs(item)); };
+            view.MouseClick += (s, e) =>
+            {
+                var item = ItemAt(e.Location);
+                if (item is ListViewDataItemGroup group && (!view.CheckBoxes || e.X > 16)) group.Expanded = !group.Expanded;
+                if (item != null) ItemMouseClick?.Invoke(this, new ListViewItemEventArgs(item));
+            };
             view.MouseDown += (s, e) => { var item = ItemAt(e.Location); if (item != null) ItemMouseDown?.Invoke(this, new ListViewItemMouseEventArgs(item, e)); OnMouseDown(e); };
             view.MouseMove += OnViewMouseMove;
             view.Click += (s, e) => OnClick(e);
@@ -345,6 +350,14 @@ namespace Telerik.WinControls.UI
 
         void OnItemChanged(object sender, PropertyChangedEventArgs e) => Rebuild();
 
+        /// <summary>Groups tell the list view when they open, close or change.</summary>
+        void OnGroupsChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            foreach (ListViewDataItemGroup group in e.OldItems ?? new ListViewDataItemGroup[0]) group.PropertyChanged -= OnItemChanged;
+            foreach (ListViewDataItemGroup group in e.NewItems ?? new ListViewDataItemGroup[0]) { group.PropertyChanged += OnItemChanged; group.Owner = this; }
+            Rebuild();
+        }
+
         void OnSelectionChanged(ListViewDataItem item = null)
         {
             item = item ?? SelectedItems.FirstOrDefault();
@@ -434,39 +447,56 @@ namespace Telerik.WinControls.UI
                     view.Columns.Add(new ColumnHeader { Text = column.HeaderText, Width = (int)Math.Max(column.Width, column.MinWidth), Tag = column });
                 if (!details) view.Columns.Add(new ColumnHeader { Width = Math.Max(20, view.ClientSize.Width - 4) });
                 var images = new ImageList { ImageSize = ImageScalingSize, ColorDepth = ColorDepth.Depth32Bit };
-                var groups = new Dictionary<ListViewDataItemGroup, ListViewGroup>();
-                view.ShowGroups = showGroups;
-                if (showGroups)
-                    foreach (var group in Groups.Concat(Items.Select(i => i.Group)).Where(g => g != null).Distinct())
-                        view.Groups.Add(groups[group] = new ListViewGroup(group.Text) { Tag = group });
-                foreach (var item in Ordered())
+                void AddRow(ListViewDataItem item)
                 {
-                    if (showGroups && item.Group != null && !item.Group.Expanded) continue;
-                    BaseListViewVisualItem visual = columns.Count > 0 ? new DetailListViewVisualItem() : (BaseListViewVisualItem)new SimpleListViewVisualItem();
+                    BaseListViewVisualItem visual = item is ListViewDataItemGroup ? new DetailListViewGroupVisualItem()
+                        : columns.Count > 0 ? new DetailListViewVisualItem() : (BaseListViewVisualItem)new SimpleListViewVisualItem();
                     visual.Attach(item);
                     VisualItemFormatting?.Invoke(this, new ListViewVisualItemEventArgs(visual));
-                    var texts = columns.Count == 0 ? new[] { visual.Text } : columns.Select(c => Convert.ToString(CellValue(item, c)) ?? "").ToArray();
-                    var row = new ListViewItem(texts) { Tag = item, Checked = item.CheckState == ToggleState.On, UseItemStyleForSubItems = false };
-                    if (!visual.ForeColor.IsEmpty) row.ForeColor = visual.ForeColor;
-                    if (!visual.BackColor.IsEmpty) row.BackColor = visual.BackColor;
-                    if (visual.Font != null) row.Font = visual.Font;
-                    if (!item.Enabled) row.ForeColor = SystemColors.GrayText;
-                    for (int c = 0; c < columns.Count; c++)
+                    var texts = columns.Count == 0 || item is ListViewDataItemGroup ? new[] { visual.Text } : columns.Select(c => Convert.ToString(CellValue(item, c)) ?? "").ToArray();
+                    var row = new ListViewItem(texts) { Tag = item, Checked = item.CheckState == ToggleState.On, UseItemStyleForSubItems = item is ListViewDataItemGroup };
+                    if (item is ListViewDataItemGroup)
                     {
-                        var cell = new DetailListViewDataCellElement(item, columns[c]) { Text = texts[c] };
-                        CellFormatting?.Invoke(this, new ListViewCellFormattingEventArgs(cell));
-                        var sub = row.SubItems[c];
-                        sub.Text = cell.Text;
-                        sub.ForeColor = !cell.ForeColor.IsEmpty ? cell.ForeColor : row.ForeColor;
-                        sub.BackColor = !cell.BackColor.IsEmpty ? cell.BackColor : row.BackColor;
-                        sub.Font = cell.Font ?? row.Font;
-                        if (c == 0 && cell.Image != null) visual.Image = cell.Image;
+                        row.Font = new Font(visual.Font ?? Font, FontStyle.Bold);
+                        row.BackColor = SystemColors.ControlLight;
+                        row.Text = (((ListViewDataItemGroup)item).Expanded ? "- " : "+ ") + visual.Text;
+                    }
+                    else
+                    {
+                        if (!visual.ForeColor.IsEmpty) row.ForeColor = visual.ForeColor;
+                        if (!visual.BackColor.IsEmpty) row.BackColor = visual.BackColor;
+                        if (visual.Font != null) row.Font = visual.Font;
+                        if (!item.Enabled) row.ForeColor = SystemColors.GrayText;
+                        for (int c = 0; c < columns.Count; c++)
+                        {
+                            var cell = new DetailListViewDataCellElement(item, columns[c]) { Text = texts[c] };
+                            CellFormatting?.Invoke(this, new ListViewCellFormattingEventArgs(cell));
+                            var sub = row.SubItems[c];
+                            sub.Text = cell.Text;
+                            if (!cell.ForeColor.IsEmpty || !visual.ForeColor.IsEmpty) sub.ForeColor = !cell.ForeColor.IsEmpty ? cell.ForeColor : visual.ForeColor;
+                            if (!cell.BackColor.IsEmpty || !visual.BackColor.IsEmpty) sub.BackColor = !cell.BackColor.IsEmpty ? cell.BackColor : visual.BackColor;
+                            if (cell.Font != null || visual.Font != null) sub.Font = cell.Font ?? visual.Font;
+                            if (c == 0 && cell.Image != null) visual.Image = cell.Image;
+                        }
                     }
                     if (visual.Image != null) { images.Images.Add(visual.Image); row.ImageIndex = images.Images.Count - 1; }
-                    if (showGroups && item.Group != null && groups.TryGetValue(item.Group, out var g)) row.Group = g;
                     view.Items.Add(row);
                     shown.Add(item);
                 }
+
+                // With groups shown, each group is a header row (a click on it opens or closes it) followed by its items.
+                var ordered = Ordered().ToList();
+                if (showGroups)
+                {
+                    foreach (var group in Groups.Concat(ordered.Select(i => i.Group)).Where(g => g != null && g.Visible).Distinct().ToList())
+                    {
+                        group.Owner = this;
+                        AddRow(group);
+                        if (group.Expanded) foreach (var item in ordered.Where(i => i.Group == group)) AddRow(item);
+                    }
+                    foreach (var item in ordered.Where(i => i.Group == null || !i.Group.Visible)) AddRow(item);
+                }
+                else foreach (var item in ordered) AddRow(item);
                 view.SmallImageList = images.Images.Count > 0 ? images : ImageList;
                 view.LargeImageList = view.SmallImageList;
                 for (int c = 0; c < columns.Count; c++)
