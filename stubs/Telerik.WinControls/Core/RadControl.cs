@@ -46,8 +46,12 @@ namespace Telerik.WinControls
     /// </summary>
     internal static class ElementBridge
     {
+        static readonly System.Reflection.MethodInfo setStyle = typeof(Control).GetMethod("SetStyle", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+        /// <summary>Makes the control's tree; every Rad control takes a transparent back colour, as the designers set.</summary>
         internal static ComponentThemableElementTree CreateTree(Control control, params RadElement[] mainElements)
         {
+            setStyle.Invoke(control, new object[] { ControlStyles.SupportsTransparentBackColor, true });
             var tree = new ComponentThemableElementTree(control, (e, p) => Apply(control, e, p));
             foreach (var element in mainElements) tree.RootElement.Children.Add(element);
             tree.Active = true;

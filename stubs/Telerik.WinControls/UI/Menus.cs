@@ -98,7 +98,7 @@ namespace Telerik.WinControls.UI
 
     public class RadMenuSeparatorItem : RadMenuItemBase
     {
-        public int PositionOffset { get; set; }
+        public SizeF PositionOffset { get; set; }
         public float SweepAngle { get; set; }
         public int LineWidth { get; set; }
     }
