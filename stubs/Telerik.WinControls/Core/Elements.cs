@@ -134,6 +134,12 @@ namespace Telerik.WinControls
         internal void RaiseMouseLeave() => MouseLeave?.Invoke(this, EventArgs.Empty);
         internal void RaiseMouseMove(MouseEventArgs e) => MouseMove?.Invoke(this, e);
 
+        internal bool AncestorsVisible()
+        {
+            for (var e = Parent; e != null; e = e.Parent) if (!e.IsVisible) return false;
+            return true;
+        }
+
         public T FindAncestor<T>() where T : RadElement
         {
             for (var e = Parent; e != null; e = e.Parent) if (e is T t) return t;

@@ -2,7 +2,9 @@
 // date-time picker and spin editor on their WinForms counterparts, and the host item that puts
 // a WinForms control in an element tree.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
@@ -76,9 +78,10 @@ namespace Telerik.WinControls.UI
     /// A WinForms text box. Every change of its text passes TextChanging first; a handler that
     /// cancels it keeps the old text. The null text shows while the box is empty.
     /// </summary>
-    public class RadTextBox : TextBox, ISupportInitialize
+    public class RadTextBox : TextBox, ISupportInitialize, IElementChangeSink
     {
         readonly ComponentThemableElementTree tree;
+        readonly Dictionary<RadButtonElement, Button> elementButtons = new Dictionary<RadButtonElement, Button>();
         bool loaded;
 
         public RadTextBox()
@@ -106,6 +109,35 @@ namespace Telerik.WinControls.UI
         public event TextChangingEventHandler TextChanging;
 
         protected virtual void OnTextChanging(TextChangingEventArgs e) => TextChanging?.Invoke(this, e);
+
+        /// <summary>
+        /// Button elements put into the text box's element tree (a search or expand button) show as
+        /// small buttons at its right edge; a click on one clicks the element.
+        /// </summary>
+        bool IElementChangeSink.OnElementChanged(RadElement element, string property)
+        {
+            if (RootElement.Children.Count == 0) return false;
+            var buttons = TextBoxElement.ChildrenHierarchy.OfType<RadButtonElement>().Where(b => b != TextBoxElement.ClearButton && b.FindAncestor<RadButtonElement>() == null).ToList();
+            foreach (var gone in elementButtons.Keys.Except(buttons).ToList()) { Controls.Remove(elementButtons[gone]); elementButtons.Remove(gone); }
+            foreach (var item in buttons)
+            {
+                if (!elementButtons.TryGetValue(item, out var button))
+                {
+                    button = new Button { Dock = DockStyle.Right, FlatStyle = FlatStyle.Flat, TabStop = false, Cursor = Cursors.Default, BackColor = SystemColors.Window };
+                    button.FlatAppearance.BorderSize = 0;
+                    var clicked = item;
+                    button.Click += (s, e) => clicked.PerformClick();
+                    elementButtons[item] = button;
+                    Controls.Add(button);
+                }
+                button.Image = item.Image;
+                button.Text = item.Image == null ? item.Text : "";
+                button.Width = Math.Max(16, (item.Image?.Width ?? TextRenderer.MeasureText(item.Text ?? "", Font).Width) + 4);
+                button.Visible = item.IsVisible && item.AncestorsVisible();
+                button.Enabled = item.Enabled;
+            }
+            return element is RadButtonElement || element.FindAncestor<RadButtonElement>() != null;
+        }
 
         protected virtual void OnLoad(Size desiredSize) { }
 
