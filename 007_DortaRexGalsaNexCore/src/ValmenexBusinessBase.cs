@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Core
 {

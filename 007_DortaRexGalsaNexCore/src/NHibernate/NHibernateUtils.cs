@@ -312,10 +312,10 @@ namespace DortaRex.GalsaNex.Core.NHibernate
             if ( UsingMSSQLCE)
             {
                 factory = InitCurrentFactory(false, false);
-                return factory.OpenSession(GetDBConnection());
+                return factory.OpenSession((System.Data.Common.DbConnection)GetDBConnection());
             }
             if (connGroup != DBConnectionGroup.Default)
-                return factory.OpenSession(GetGroupConnection(connGroup));
+                return factory.OpenSession((System.Data.Common.DbConnection)GetGroupConnection(connGroup));
             // A server group set on the current thread gets its own factory, built once and cached
             // by group name; the dictionary is not locked here.
             if (AppConfig.CurrentThreadServerGroup != null)

@@ -17,6 +17,9 @@ using DortaRex.GalsaNex.Core.NHibernate;
 using System.Collections.Generic;
 using System.Threading;
 using Timer = System.Timers.Timer;
+using DortaRex.GalsaNex.Core.Extensions;
+using StringExtensions = DortaRex.GalsaNex.Core.Extensions.StringExtensionMethods;
+using SyncModeType = DortaRex.GalsaNex.Core.Offline.SyncMode;
 
 namespace DortaRex.GalsaNex.Core.Offline
 {
@@ -449,7 +452,7 @@ namespace DortaRex.GalsaNex.Core.Offline
 
                             Trace.WriteLine("Validating RalteNix Data...");
 
-                            if (_pingHandler.ValidateData(30, out failedValidation))
+                            if (_pingHandler.ValidateData(30, ref failedValidation))
                             {
                                 Trace.Write("Successfully loaded local and remote Sync counters");
                                 _lastValidateTime = DateTime.Now;

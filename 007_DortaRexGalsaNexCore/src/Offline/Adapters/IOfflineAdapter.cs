@@ -1,6 +1,6 @@
 using System;
 using DortaRex.GalsaNex.Core.Data;
-using GalsaNex.Sync.Client;
+using ClientDatabaseType = DortaRex.GalsaNex.Core.Offline.SyncDbType;
 
 namespace DortaRex.GalsaNex.Core.Offline.Adapters
 {

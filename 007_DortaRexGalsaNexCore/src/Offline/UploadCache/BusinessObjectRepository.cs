@@ -2,7 +2,7 @@ namespace DortaRex.GalsaNex.Core.Offline.UploadCache
 {
 	using System;
 
-	public class BusinessObjectRepository : ISplitRepository
+	public class BusinessObjectRepository : IRepository
    {
 		#region "ISplitRepository Methods"
 		public T GetItem<T, C>(Guid itemGuid, T defaultVal)

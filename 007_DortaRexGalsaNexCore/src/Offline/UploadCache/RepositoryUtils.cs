@@ -2,9 +2,6 @@ using System;
 using System.IO;
 using System.Text;
 using System.Xml.Serialization;
-using DortaRex.GalsaNex.Core.Caching.Resource;
-using DortaRex.GalsaNex.Core.Caching;
-using DortaRex.GalsaNex.Core.Containers.Resource;
 
 namespace DortaRex.GalsaNex.Core.Offline.UploadCache {
     public static class RepositoryUtils {

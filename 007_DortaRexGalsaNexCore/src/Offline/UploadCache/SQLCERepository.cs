@@ -9,6 +9,8 @@ namespace DortaRex.GalsaNex.Core.Offline.UploadCache
 	using System.Data.SqlServerCe;
 	using System.Data.Common;
 	using DortaRex.GalsaNex.Core.Util;
+	using DortaRex.GalsaNex.Core.Extensions;
+	using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 	/// <summary>
 	/// Repository that stores cached items in a local SQL-CE database.
@@ -480,7 +482,7 @@ namespace DortaRex.GalsaNex.Core.Offline.UploadCache
 				ExecuteSQL(conn, sql, paramVals);
 			}
 		}
-		void ExecuteSQL(SqlCeConnection conn, string sql, object[] paramVals) {
+		void ExecuteSQL(SqlCeConnection conn, string sql, params object[] paramVals) {
 			using (SqlCeCommand query = conn.CreateCommand()) {
 				query.CommandText = sql;
 				if (paramVals != null && paramVals.Length > 0) {

@@ -4,17 +4,12 @@ using System.Linq;
 using System.IO;
 using System.Data.SQLite;
 
-using DortaRex.GalsaNex.Core.Caching;
 using DortaRex.GalsaNex.Core.Util;
 using System.Data;
 using DortaRex.GalsaNex.Core.Extensions;
-using DortaRex.GalsaNex.Core.Datasets;
 using System.Diagnostics;
-using DortaRex.GalsaNex.Core.Data.Sqlite;
 using NHibernate;
-using DortaRex.GalsaNex.Core.AppModel;
 using DortaRex.GalsaNex.Core.Offline.UploadCache;
-using DortaRex.GalsaNex.Core.DTO;
 
 /*
  * SQLite references:
@@ -126,7 +121,7 @@ namespace DortaRex.GalsaNex.Core.Offline.UploadCache {
         #region GetItem(s)
 
         public TItem GetItem<TItem, TCacheItem>(Guid itemGuid, TItem defaultVal)
-            where TItem : Core.Caching.ISaveLocal<TItem>, new ()
+            where TItem : ISaveLocal<TItem>, new ()
             where TCacheItem : ICachedItem
         {
             // Uploaded rows stay readable only while their Generation is at least the one recorded
