@@ -764,8 +764,7 @@ namespace Telerik.WinControls.UI
             get
             {
                 var column = row.ViewTemplate?.Columns[name];
-                if (column == null) throw new ArgumentException("No column named " + name);
-                return new GridViewCellInfo(row, column);
+                return column == null ? null : new GridViewCellInfo(row, column);
             }
         }
 

@@ -141,7 +141,7 @@ namespace Telerik.WinControls.UI
                 }
                 stripItem = menuItem;
             }
-            else if (item is RadLabelElement) stripItem = new ToolStripStatusLabel();
+            else if (item is RadLabelElement) stripItem = new ToolStripStatusLabel { Spring = (bool)item.GetValue(RadStatusStrip.SpringProperty) };
             else if (item is RadButtonItem) stripItem = new ToolStripButton();
             else stripItem = new ToolStripLabel();
             stripItem.Text = item.Text;
