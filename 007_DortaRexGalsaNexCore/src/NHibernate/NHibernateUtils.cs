@@ -213,7 +213,12 @@ namespace DortaRex.GalsaNex.Core.NHibernate
                         }
 
                     // configuring NHibernate
-                    if (isRemote)
+                    // A SQLite database (a "SQLite" dialect setting) stands in for SQL Server.
+                    if (isRemote && UsingSQLite)
+                        config.SessionFactory().Integrate.Using<SQLiteDialect>()
+                        .Connected.By<global::NHibernate.Driver.SQLite20Driver>()
+                        .Using(config.Properties["hibernate.connection.connection_string"]);
+                    else if (isRemote)
                         config.SessionFactory().Integrate
                         .Using<MsSql2000Dialect>()
                         .Connected.Using(config.Properties["hibernate.connection.connection_string"]);
@@ -314,6 +319,8 @@ namespace DortaRex.GalsaNex.Core.NHibernate
                 factory = InitCurrentFactory(false, false);
                 return factory.OpenSession((System.Data.Common.DbConnection)GetDBConnection());
             }
+            if (connGroup != DBConnectionGroup.Default && UsingSQLite)
+                return factory.OpenSession(Util.SQLiteCache.GetConnection(GetConnectString(connGroup)));
             if (connGroup != DBConnectionGroup.Default)
                 return factory.OpenSession((System.Data.Common.DbConnection)GetGroupConnection(connGroup));
             // A server group set on the current thread gets its own factory, built once and cached
@@ -384,6 +391,11 @@ namespace DortaRex.GalsaNex.Core.NHibernate
                 }
             return _connStrings[group];
         }
+        internal static bool UsingSQLite
+        {
+            get { return AppConfig.GetConfigValue("NHibernate", "hibernate.dialect", "", false).Contains("SQLite"); }
+        }
+
         internal static bool UsingMSSQLCE
         {
             // This is decided from the configured dialect text on every access, not from the
@@ -410,6 +422,8 @@ namespace DortaRex.GalsaNex.Core.NHibernate
             {
                 return GetSQLCEDBConnection(false);
             }
+            if (UsingSQLite)
+                return new Data.ConnectionWrapper(Util.SQLiteCache.GetConnection(GetConnectString(group)));
             
             var builder = new System.Data.SqlClient.SqlConnectionStringBuilder(GetConnectString(group));
             // The assembly major.minor version is appended to the application name, for example
@@ -432,6 +446,8 @@ namespace DortaRex.GalsaNex.Core.NHibernate
             {
                 return GetSQLCEDBConnection(forceNewConnection);
             }
+            if (UsingSQLite)
+                return new Data.ConnectionWrapper(Util.SQLiteCache.GetConnection(ConnectionString));
             var builder = new System.Data.SqlClient.SqlConnectionStringBuilder(ConnectionString);
             builder.ApplicationName += " [" + AppConfig.GetAssemblyVersion().ToString(2) + "]";
 

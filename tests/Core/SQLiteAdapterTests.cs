@@ -1,0 +1,38 @@
+using System;
+using System.Data;
+using System.Data.SQLite;
+using DortaRex.GalsaNex.Core.Data;
+using Xunit;
+
+namespace GalsaNex.Tests.Core
+{
+    /// <summary>
+    /// T-SQL sent through Core's connection wrapper runs on SQLite as the SQLiteAdapter rewrites it.
+    /// </summary>
+    public class SQLiteAdapterTests
+    {
+        private static object Scalar(IDbConnection conn, string sql)
+        {
+            using (IDbCommand cmd = conn.CreateCommand())
+            {
+                cmd.CommandText = sql;
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        [Fact]
+        public void TSqlRunsOnSQLite()
+        {
+            using (var conn = new ConnectionWrapper(new SQLiteConnection("Data Source=:memory:")))
+            {
+                conn.Open();
+                Scalar(conn, "CREATE TABLE tblNote (Name nvarchar(20), Qty int, Made datetime)");
+                Scalar(conn, "INSERT INTO tblNote VALUES ('a', NULL, datetime('now','-2 days')), ('b', 3, datetime('now','-20 days'))");
+
+                Assert.Equal("a-0", Scalar(conn, "SELECT TOP (1) Name +'-'+ CONVERT(nvarchar,ISNULL(Qty, 0)) FROM tblNote WITH (NOLOCK) ORDER BY Name"));
+                Assert.Equal(1L, Convert.ToInt64(Scalar(conn, "SELECT COUNT(*) FROM tblNote WHERE Made > DATEADD(day,-7,GETDATE())")));
+                Assert.Throws<InvalidExpressionException>(() => Scalar(conn, "SELECT Name FROM tblNote WITH(NOLOCK)"));
+            }
+        }
+    }
+}
