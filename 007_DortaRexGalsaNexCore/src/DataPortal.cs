@@ -1,4 +1,5 @@
 using System;
+using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Core.DataPortalClient;
 using DortaRex.GalsaNex.Core.Offline;
 using DortaRex.GalsaNex.Core.Server;

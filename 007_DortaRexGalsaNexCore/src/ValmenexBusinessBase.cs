@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
+using DortaRex.GalsaNex.Core.CSLACore;
 
 namespace DortaRex.GalsaNex.Core
 {

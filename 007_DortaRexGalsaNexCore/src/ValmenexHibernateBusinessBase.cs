@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Linq;
+using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Core.NHibernate;
 using NHibernate;
 

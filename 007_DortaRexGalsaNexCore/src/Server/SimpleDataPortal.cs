@@ -1,4 +1,5 @@
 using System;
+using DortaRex.GalsaNex.Core.CSLACore;
 using System.Linq;
 using System.Reflection;
 

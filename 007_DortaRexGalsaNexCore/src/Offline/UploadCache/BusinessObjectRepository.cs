@@ -1,6 +1,7 @@
 namespace DortaRex.GalsaNex.Core.Offline.UploadCache
 {
 	using System;
+	using DortaRex.GalsaNex.Core.CSLACore;
 
 	public class BusinessObjectRepository : IRepository
    {

@@ -1,4 +1,5 @@
 using System;
+using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Core.Offline.UploadCache

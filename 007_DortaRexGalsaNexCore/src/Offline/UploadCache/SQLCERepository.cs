@@ -9,6 +9,7 @@ namespace DortaRex.GalsaNex.Core.Offline.UploadCache
 	using System.Data.SqlServerCe;
 	using System.Data.Common;
 	using DortaRex.GalsaNex.Core.Util;
+	using DortaRex.GalsaNex.Core.CSLACore;
 	using DortaRex.GalsaNex.Core.Extensions;
 	using DortaRex.GalsaNex.Core.Serialization.Mobile;
 

@@ -5,6 +5,7 @@ using System.IO;
 using System.Data.SQLite;
 
 using DortaRex.GalsaNex.Core.Util;
+using DortaRex.GalsaNex.Core.CSLACore;
 using System.Data;
 using DortaRex.GalsaNex.Core.Extensions;
 using System.Diagnostics;

@@ -6,7 +6,7 @@ using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core.Validation;
 
-namespace DortaRex.GalsaNex.Core
+namespace DortaRex.GalsaNex.Core.CSLACore
 {
     /// <summary>
     /// An editable business object: new/old, dirty, deleted and child state, validation rules

@@ -5,7 +5,7 @@ using System.Reflection;
 using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
-namespace DortaRex.GalsaNex.Core
+namespace DortaRex.GalsaNex.Core.CSLACore
 {
     /// <summary>
     /// n-level undo: CopyState keeps the values of the object's fields (those not marked

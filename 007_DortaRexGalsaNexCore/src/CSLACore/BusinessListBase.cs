@@ -3,7 +3,7 @@ using System.Linq;
 using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
-namespace DortaRex.GalsaNex.Core
+namespace DortaRex.GalsaNex.Core.CSLACore
 {
     /// <summary>
     /// An editable list of child business objects: a removed child that is not new moves to
