@@ -20,7 +20,7 @@ namespace DortaRex.GalsaNex.Core.Server
             try
             {
                 context?.Apply();
-                obj = CreateInstance(objectType);
+                obj = CreateInstance(objectType, context);
                 var bb = obj as BusinessBase;
                 if (bb != null) bb.MarkNewInternal();
                 CallMethod(obj, "DataPortal_Create", criteria);
@@ -38,7 +38,7 @@ namespace DortaRex.GalsaNex.Core.Server
             try
             {
                 context?.Apply();
-                obj = CreateInstance(objectType);
+                obj = CreateInstance(objectType, context);
                 var bb = obj as BusinessBase;
                 if (bb != null) bb.MarkOldInternal();
                 CallMethod(obj, "DataPortal_Fetch", criteria);
@@ -60,6 +60,7 @@ namespace DortaRex.GalsaNex.Core.Server
             try
             {
                 context?.Apply();
+                CheckAccess(obj.GetType(), context);
                 var bb = obj as BusinessBase;
                 if (bb != null)
                 {
@@ -106,7 +107,7 @@ namespace DortaRex.GalsaNex.Core.Server
             try
             {
                 context?.Apply();
-                obj = CreateInstance(objectType);
+                obj = CreateInstance(objectType, context);
                 CallMethod(obj, "DataPortal_Delete", criteria);
                 return new DataPortalResult();
             }
@@ -125,8 +126,21 @@ namespace DortaRex.GalsaNex.Core.Server
             return type.IsNested ? type.DeclaringType : type;
         }
 
-        private static object CreateInstance(Type objectType)
+        /// <summary>
+        /// With server security on, a remote caller who has not logged in reaches only the classes
+        /// marked INoAuthRequired.
+        /// </summary>
+        private static void CheckAccess(Type objectType, DataPortalContext context)
         {
+            if (context != null && context.IsRemotePortal && AppConfig.EnableServerSecurity &&
+                !typeof(Security.INoAuthRequired).IsAssignableFrom(objectType) &&
+                (context.Principal == null || !context.Principal.Identity.IsAuthenticated))
+                throw new System.Security.SecurityException("Not logged in: " + objectType.Name + " is not served.");
+        }
+
+        private static object CreateInstance(Type objectType, DataPortalContext context)
+        {
+            CheckAccess(objectType, context);
             return Activator.CreateInstance(objectType, true);
         }
 
