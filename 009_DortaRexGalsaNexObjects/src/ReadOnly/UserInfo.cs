@@ -27,7 +27,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
         [Property(2, Column = "OrganizationId", Access = "field", Type = "Int32", Name = "_orgId"), Key(Column = "ContactGUID")]
         private int _orgId;
 
-        [Property(Access = "field", Type = "Guid", Column = "ContactGUID")]
+        [Property(Access = "field", Type = "Guid", Column = "ContactGUID", Insert = false, Update = false)]
         private Guid _contactGuid;
 
         [Property(Access = "field", Type = "String", Length = 320, Column = "Username")]
