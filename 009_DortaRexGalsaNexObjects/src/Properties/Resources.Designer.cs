@@ -1243,5 +1243,35 @@ namespace DortaRex.GalsaNex.Objects.Properties {
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
+
+        internal static string SQLCreateTransferFacility {
+            get {
+                return ResourceManager.GetString("SQLCreateTransferFacility", resourceCulture);
+            }
+        }
+        
+        internal static string SQLGetContactInfoListForOrganization {
+            get {
+                return ResourceManager.GetString("SQLGetContactInfoListForOrganization", resourceCulture);
+            }
+        }
+        
+        internal static string SQLGetContactRefInfoListByReference {
+            get {
+                return ResourceManager.GetString("SQLGetContactRefInfoListByReference", resourceCulture);
+            }
+        }
+        
+        internal static string SQLGetPatientBowelOccurrenceStatus {
+            get {
+                return ResourceManager.GetString("SQLGetPatientBowelOccurrenceStatus", resourceCulture);
+            }
+        }
+        
+        internal static string SQLGetPatientsNeedToBeUnreconciled {
+            get {
+                return ResourceManager.GetString("SQLGetPatientsNeedToBeUnreconciled", resourceCulture);
+            }
+        }
     }
 }
