@@ -17,7 +17,7 @@ namespace DortaRex.GalsaNex.Objects.Utils
 	/// Shared static helpers that route each call by connection type: SqlCommand gets SqlParameter
 	/// objects, and any other command is cast to SqlCeCommand.
 	/// </summary>
-	public class Database
+	public static class Database
 	{
         /// <summary>
         /// Limits a decimal value to the maximum value allowable based on the precision and scale
@@ -178,7 +178,7 @@ namespace DortaRex.GalsaNex.Objects.Utils
             }
         }
 
-		public static void BuildCommandParameters(IDbCommand cmd, object[] nameValueList) {
+		public static void BuildCommandParameters(this IDbCommand cmd, params object[] nameValueList) {
 			BuildCommandParameters(cmd, nameValueList, false);
 		}
 
@@ -188,7 +188,7 @@ namespace DortaRex.GalsaNex.Objects.Utils
 		/// </summary>
 		/// <param name="cmd"></param>
 		/// <param name="nameValueList"></param>
-		public static void BuildCommandParameters(IDbCommand cmd, object[] nameValueList, bool convertNullToDBNull)
+		public static void BuildCommandParameters(this IDbCommand cmd, object[] nameValueList, bool convertNullToDBNull)
         {
 			BuildCommandParameters(cmd, nameValueList, convertNullToDBNull, false);
 		}
