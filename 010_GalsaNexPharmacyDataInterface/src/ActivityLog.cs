@@ -44,6 +44,27 @@ namespace GalsaNex.Pharmacy.DataInterface
             }
         }
 
+        #region Trace levels
+
+        // The level names the callers pass to Trace. A message is written when its level is at or
+        // below TraceLevel: 0 always, then 1 basic, 2 detail, 3 verbose and 4 diagnostic output.
+        public const int TraceAll = 0;
+        public static class LogLevel { public const int NoLimit = 0, Disabled = 0, Error = 0, Basic = 1, DetailedInfo = 2, Verbose = 3; }
+        public static class LogLevelEnum { public const int Error = 0; }
+        public static class TracingLevel { public const int ERROR = 0, WORK = 1, WORK_DETAIL = 2; }
+        public static class DetailLevels { public const int Verbose = 3, DiagnosticVerbose = 4; }
+
+        /// <summary>
+        /// Takes a System.Diagnostics level: Error is always written, Warning, Info and Verbose
+        /// from trace level 1, 2 and 3.
+        /// </summary>
+        public static void Trace(System.Diagnostics.TraceLevel level, string msg)
+        {
+            Trace(Math.Max(0, (int)level - 1), msg);
+        }
+
+        #endregion
+
         public static int TraceLevel
         {
             get { return _traceLevel; }

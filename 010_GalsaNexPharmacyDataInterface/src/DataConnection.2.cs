@@ -207,7 +207,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                 if (_useUniquePatientLookup && patientList.Count == 1 && !String.IsNullOrEmpty(patientList[0].PatientID) && patientList[0].PatientID != Guid.Empty.ToString())
                 {
                     IFilterExpression filter = ExtraFilter.Equals("PharmacyPatientCode", patientList[0].PatientID);
-                    qmPatients = Patients.GetForALC(facility.OrganizationId, Patients.Filter.NotDeleted, filter);
+                    qmPatients = Patients.GetForALC(facility.OrganizationId, Patients.Filter.All, filter);
                     ActivityLog.Trace(0,
                         $"Unique patient lookup for PatientID={patientList[0].PatientID}, FacilityId={facility.OrganizationId}, ServerGroup={facility.ServerGroup},AppConfig.CurrentThreadServerGroup={AppConfig.CurrentThreadServerGroup}");
                 }
@@ -227,7 +227,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                             percentStart);
                         var pharmacyPatientIds = patientList.OfType<PatientData>().Select(p => p.PatientID).ToArray();
                         IFilterExpression filter = ExtraFilter.In("PharmacyPatientCode", pharmacyPatientIds);
-                        qmPatients = Patients.GetForALC(facility.OrganizationId, Patients.Filter.NotDeleted, filter);
+                        qmPatients = Patients.GetForALC(facility.OrganizationId, Patients.Filter.All, filter);
                     }
                     else
                     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.Logging;
+using LogLevel = GalsaNex.Pharmacy.DataInterface.ActivityLog.LogLevel;
 using DortaRex.GalsaNex.Core.Validation;
 using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Objects;
@@ -241,7 +241,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                     Thread.Sleep(5);
                     if (!string.IsNullOrEmpty(treatData.ProviderGeneratedImportFlags))
                     {
-                        ProcessingFlags ipFlag = ProcessingFlags.None;
+                        ProcessingFlags ipFlag = default(ProcessingFlags);
                         // Provider flags come as a comma-separated list. Names that do not parse
                         // as ProcessingFlags are skipped.
                         foreach (
@@ -341,7 +341,7 @@ namespace GalsaNex.Pharmacy.DataInterface
             // superseded order that gets discontinued.
             Treatment galsaNexEntity = null;
             Treatment oldEntity = null;
-            ReadOnly.TreatmentRequestItem galsaNexRequest = null;
+            TreatmentRequestItem galsaNexRequest = null;
             TraceMessage(2, indentLevel,
                 string.Format("Checking {0} Order '{1}' (RX:{2})...",
                     treatData.DataTypeName, treatData.Title, treatData.RXCode));
@@ -445,8 +445,8 @@ namespace GalsaNex.Pharmacy.DataInterface
             if (indexTreat != null && dcRXMatch && treatData.OrderControl != "DC" &&
                 !RXNumbersMatch(treatData.RXCode, indexTreat.PharmacyRXCode, true))
             {
-                string[] unflippableChanges;
-                if (_doNotFlip || OrderHasChanged(treatData, indexTreat, out unflippableChanges, true, importSettings.SmartFlipOptions.HasFlag(ImportSettings.SmartFlipOption.IgnoreProviderCode), importSettings))
+                string[] unflippableChanges = null;
+                if (_doNotFlip || OrderHasChanged(treatData, indexTreat, out unflippableChanges, true, importSettings.SmartFlipOptions.HasFlag(ImportSettings.SmartFlipOption.MatchGpi), importSettings))
                 {
                     if(unflippableChanges != null && unflippableChanges.Length > 0)
                     {
@@ -486,7 +486,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                                                                importSettings.SmartFlipOptions.HasFlag(
                                                                    ImportSettings
                                                                        .SmartFlipOption
-                                                                       .IgnoreProviderCode));
+                                                                       .MatchGpi));
                 }
 
                 if (indexTreat != null) SetFlag(ProcessingFlags.OrderMatchBySmartFlip, ProcessingFlags.OrderFlipped);
@@ -536,7 +536,7 @@ namespace GalsaNex.Pharmacy.DataInterface
             // A new order is created with an error issue, so it is flagged for checking.
             if ((indexTreat != null) && 
                 indexTreat.EndDateActual.Date < treatData.EndDate.Date &&
-                indexTreat.ReviewType == TreatmentReview.ReviewType.DCRequested &&
+                indexTreat.ReviewType == TreatmentReview.ReviewType.DC &&
                 indexTreat.ReviewStatus == TreatmentReview.ReviewStatus.Approved && 
                 indexTreat.ReviewStatusDateTime.HasValue &&
                 indexTreat.ReviewStatusDateTime.Value > indexTreat.EndDateActual.Date && !IsOldOrder(treatData))
@@ -699,7 +699,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                         if (galsaNexRequest != null)
                         {
                             UpdateRequestStatusCommand.UpdateRequest(galsaNexRequest.Guid,
-                                RequestStatus.Executed, UserIdentity.LoggedInUser.ContactGUID, null, false, true);
+                                RequestStatus.Completed, UserIdentity.LoggedInUser.ContactGUID, null, false, true);
                         }
                         allOrders?.AddSaved(saveTreatEntity);
                     }

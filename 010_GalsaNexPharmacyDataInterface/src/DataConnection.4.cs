@@ -3,7 +3,6 @@ using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.ReadOnly;
-using DortaRex.GalsaNex.ObjectsPharmacy.Data;
 using GalsaNex.Pharmacy.DataInterface.Engines.Base;
 using GalsaNex.Pharmacy.DataInterface.Processors;
 using GalsaNex.Pharmacy.DataInterface.Util;
@@ -557,7 +556,7 @@ namespace GalsaNex.Pharmacy.DataInterface
 			{
 				ReorderProcessor.UpdateReorderStatus(qmTreatment.ActiveReorderGUID.Value, qmTreatment.Description,
 					success,
-					success ? ReorderStatus.Success /*3*/: ReorderStatus.Failed /*10*/,
+					success ? ReorderStatus.ReceivedByPharmacy /*3*/: ReorderStatus.Rejected /*10*/,
 					reorderStatusDetails);
 			}
 			else

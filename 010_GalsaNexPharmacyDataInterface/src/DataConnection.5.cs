@@ -8,19 +8,14 @@ using System.Xml.XPath;
 using GalsaNex.Pharmacy.DataInterface.Util;
 using GalsaNex.Pharmacy.DataInterface.Data;
 using GalsaNex.Pharmacy.DataInterface.Engines.Base;
-using GalsaNex.Pharmacy.DataInterface.Engines.Core;
 using GalsaNex.Pharmacy.DataInterface.Engines.Helper;
-using GalsaNex.Pharmacy.DataInterface.Engines.OrderChanges;
-using GalsaNex.Pharmacy.DataInterface.Engines.ImportCommands;
-using GalsaNex.Pharmacy.DataInterface.Engines.ImportManagers;
-using GalsaNex.Pharmacy.DataInterface.Engines.ApplyTreatment;
 
 namespace GalsaNex.Pharmacy.DataInterface {
     public partial class DataConnection : BaseEngine {
 
         #region Private CreateObjectHelper Methods
 
-        private void DiscontinueTreatment(Treatment treat, DateTime newEndDate, bool checkAndCreateWarnings, bool markForReview, string ackMsg, bool? patientIsActive, bool forceTimeChange, bool preventBackdating) {
+        private void DiscontinueTreatment(Treatment treat, DateTime newEndDate, bool checkAndCreateWarnings, bool markForReview, string ackMsg, bool? patientIsActive = null, bool forceTimeChange = false, bool preventBackdating = false) {
             // A start after the new end date means the order never became active, so it ends at
             // its own start, and back-dating protection is off because the start is the lower
             // limit.
@@ -41,7 +36,7 @@ namespace GalsaNex.Pharmacy.DataInterface {
                 // Review is requested only for an active or unknown patient, and only if no
                 // end-date override keeps the order running past today.
                 if (markForReview && (!patientIsActive.HasValue || patientIsActive.Value) && (!treat.IsEndDateOverridden || (treat.EndDateOverride.Value.Date > DateTime.Today))) {
-                    treat.InitReviewStatus(TreatmentReview.ReviewType.Discontinued, false);
+                    treat.InitReviewStatus(TreatmentReview.ReviewType.DC, false);
                 }
             }
         }
@@ -161,7 +156,7 @@ namespace GalsaNex.Pharmacy.DataInterface {
         /// "R123" and "0123" do not match, but "R123" and "123" do. Two empty or null values match
         /// only when allowNullMatch is set.
         /// </summary>
-        private bool RXNumbersMatch(string rx1, string rx2, bool allowNullMatch) {
+        private bool RXNumbersMatch(string rx1, string rx2, bool allowNullMatch = false) {
             if (!string.IsNullOrEmpty(rx1) && !string.IsNullOrEmpty(rx2)) {
                 Char char1 = rx1[0];
                 Char char2 = rx2[0];
@@ -198,7 +193,7 @@ namespace GalsaNex.Pharmacy.DataInterface {
             if (issues.Level >= ValidationIssueLevel.Warning) {
                 if (isNew || ValidateAll) { //only report changes if this is a new Order
                     if (!treatData.IsSupply) { //don't fire anything for supplies
-                        StatusType type = (issues.Level == ValidationIssueLevel.Warning) ? StatusType.Warning : ((issues.Level == ValidationIssueLevel.Important) ? StatusType.Important : ((issues.Level == ValidationIssueLevel.Critical) ? StatusType.Error : StatusType.Info));
+                        StatusType type = (issues.Level == ValidationIssueLevel.Warning) ? StatusType.Warning : ((issues.Level == ValidationIssueLevel.Important) ? StatusType.Important : ((issues.Level == ValidationIssueLevel.Critical) ? StatusType.Error : StatusType.Informational));
                         // The label falls back from the id description to the UniqueId to the RX
                         // code, and the end date is added to it as yyyy-MM-dd.
                         var id = !string.IsNullOrEmpty(treatData.UniqueIdDescription) ? treatData.UniqueIdDescription : (!string.IsNullOrEmpty(treatData.UniqueId) ? treatData.UniqueId : treatData.RXCode);
@@ -228,7 +223,7 @@ namespace GalsaNex.Pharmacy.DataInterface {
             // Review, inventory and duplicate checks run after the typed creation because they
             // need the built treatment, not the incoming data.
             if (alc.ReviewEnabledForType(treat)) {
-                treat.InitReviewStatus(TreatmentReview.ReviewType.Orders, true);
+                treat.InitReviewStatus(TreatmentReview.ReviewType.New, true);
             }
 
             if ((treat is MedicationTreatment) && alc.InventoryIncludeAllScope) {

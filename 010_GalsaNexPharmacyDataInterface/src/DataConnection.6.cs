@@ -4,15 +4,11 @@ using System.IO;
 using System.Linq;
 using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Objects.Attributes;
-using DortaRex.GalsaNex.Objects.Base;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Business.Facility;
 using DortaRex.GalsaNex.Objects.Commands;
-using DortaRex.GalsaNex.Objects.Constants;
 using DortaRex.GalsaNex.Objects.ReadOnly;
-using DortaRex.GalsaNex.Objects.Support;
-using GalsaNex.Pharmacy.DataInterface.Data.AbstractDataProvider;
 using GalsaNex.Pharmacy.DataInterface.Engines.Base;
 using GalsaNex.Pharmacy.DataInterface.Engines.Helper;
 
@@ -41,7 +37,7 @@ namespace GalsaNex.Pharmacy.DataInterface
       if (!string.IsNullOrEmpty(patient.CartExternalId))
       {
         // Carts without an external id are skipped so the comparison never runs against a null id.
-        Cart cart = UploadSupportDataCache.GetCarts(alc, CartGroup.MedPassTreatmentSupply).Where(e => !string.IsNullOrEmpty(e.ExternalId)).FirstOrDefault(c => c.ExternalId.Equals(patient.CartExternalId));
+        Cart cart = UploadSupportDataCache.GetCarts(alc, CartGroup.Med).Where(e => !string.IsNullOrEmpty(e.ExternalId)).FirstOrDefault(c => c.ExternalId.Equals(patient.CartExternalId));
         // The cart is only reassigned and flagged when the matched cart differs from the current
         // one and the updater accepted the change.
         if ((cart != null) && (qmPatient.CartGuid != cart.Guid) && (updater.SetCartId(cart.Guid)))
@@ -257,9 +253,9 @@ namespace GalsaNex.Pharmacy.DataInterface
       Guid? lastCart = null;
       if (!string.IsNullOrEmpty(patient.CartExternalId))
       {
-        Cart cart = UploadSupportDataCache.GetCarts(alc, CartGroup.MedPassTreatmentSupply).FirstOrDefault(c => ((c.ExternalId != null) && (c.ExternalId.Equals(patient.CartExternalId))));
+        Cart cart = UploadSupportDataCache.GetCarts(alc, CartGroup.Med).FirstOrDefault(c => ((c.ExternalId != null) && (c.ExternalId.Equals(patient.CartExternalId))));
         // When the pharmacy cart is not found, the cart is picked by auto-assignment instead.
-        lastCart = cart?.Guid ?? qmPatient.GetAutoAssignCart(UploadSupportDataCache.GetCartList(alc, CartGroup.MedPassTreatmentSupply));
+        lastCart = cart?.Guid ?? qmPatient.GetAutoAssignCart(UploadSupportDataCache.GetCartList(alc, CartGroup.Med));
         if (cart != null)
         {
           SetFlag(Engines.Base.ProcessingFlags.PatientMedCartAssigned);
@@ -267,7 +263,7 @@ namespace GalsaNex.Pharmacy.DataInterface
       }
       else
       {
-        lastCart = qmPatient.GetAutoAssignCart(UploadSupportDataCache.GetCartList(alc, CartGroup.MedPassTreatmentSupply));
+        lastCart = qmPatient.GetAutoAssignCart(UploadSupportDataCache.GetCartList(alc, CartGroup.Med));
       }
       if (lastCart != null)
       {
@@ -276,11 +272,11 @@ namespace GalsaNex.Pharmacy.DataInterface
 
       if ((alc.SepTreatments == true) && (alc.SepTreatmentCart == true))
       {
-        qmPatient.TreatmentCartGuid = qmPatient.GetAutoAssignCart(UploadSupportDataCache.GetCartList(alc, CartGroup.MedPassTreatment));
+        qmPatient.TreatmentCartGuid = qmPatient.GetAutoAssignCart(UploadSupportDataCache.GetCartList(alc, CartGroup.Treatment));
       }
       if (alc.ADLCartsEnabled == true)
       {
-        qmPatient.ADLCartGuid = qmPatient.GetAutoAssignCart(UploadSupportDataCache.GetCartList(alc, CartGroup.ADLPassSupplies));
+        qmPatient.ADLCartGuid = qmPatient.GetAutoAssignCart(UploadSupportDataCache.GetCartList(alc, CartGroup.ADL));
       }
       if (patient.AdminDate != null)
       {

@@ -7,7 +7,6 @@ using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Objects.ReadOnly;
-using GalsaNex.Pharmacy.DataInterface.Engines.Remedi;
 using System.Data.SqlClient;
 using GalsaNex.Pharmacy.DataInterface.Engines.Base;
 
@@ -34,10 +33,10 @@ namespace GalsaNex.Pharmacy.DataInterface
             bool N_DaysVARs = false;
             if (importSettings != null)
             {
-                allowGpiMatch = importSettings.SmartFlipOptions.HasFlag(ImportSettings.SmartFlipOption.AllowGpiMatch);
-                splitsMatchRegardlessOfShiftChange = importSettings.SmartFlipOptions.HasFlag(ImportSettings.SmartFlipOption.SplitsMatchRegardlessOfShiftChange);
-                splitsHaveChanged = importSettings.SmartFlipOptions.HasFlag(ImportSettings.SmartFlipOption.SplitsHaveChanged);
-                N_DaysVARs = importSettings.SmartFlipOptions.HasFlag(ImportSettings.SmartFlipOption.N_DaysVARs);
+                allowGpiMatch = importSettings.SmartFlipOptions.HasFlag(ImportSettings.SmartFlipOption.MatchGpi);
+                splitsMatchRegardlessOfShiftChange = importSettings.SmartFlipOptions.HasFlag(ImportSettings.SmartFlipOption.IgnoreMissingDosage);
+                splitsHaveChanged = importSettings.SmartFlipOptions.HasFlag(ImportSettings.SmartFlipOption.IgnoreMissingAdminTime);
+                N_DaysVARs = importSettings.SmartFlipOptions.HasFlag(ImportSettings.SmartFlipOption.IgnoreMissingSchedType);
             }
 
             var importedTreatHashCode = importedTreat.GetOrderHashCode();
@@ -256,14 +255,14 @@ namespace GalsaNex.Pharmacy.DataInterface
 
         /// <summary>
         /// A leading "_" or "*" or a trailing "_old" on the RX code marks a locked order, as does a
-        /// Locked review status. With no RX code the order counts as unlocked, even if its status
-        /// is Locked.
+        /// an Approved review status. With no RX code the order counts as unlocked, even if its status
+        /// is Approved.
         /// </summary>
         private bool IsTreatmentLocked(Treatment treat)
         {
             if (!string.IsNullOrEmpty(treat.PharmacyRXCode))
             {
-                if (treat.PharmacyRXCode.StartsWith("_") || treat.PharmacyRXCode.StartsWith("*") || treat.PharmacyRXCode.EndsWith("_old") || treat.ReviewStatus == TreatmentReview.ReviewStatus.Locked)
+                if (treat.PharmacyRXCode.StartsWith("_") || treat.PharmacyRXCode.StartsWith("*") || treat.PharmacyRXCode.EndsWith("_old") || treat.ReviewStatus == TreatmentReview.ReviewStatus.Approved)
                 {
                     return true;
                 }
@@ -354,7 +353,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                                 instructionsHaveChanged = false;
                             }
                             else if (allowOverrideExisting && treat.LastAdministered == DateTime.MinValue
-                                && (treat.ReviewStatus == TreatmentReview.ReviewStatus.Unsubmitted || treat.ReviewStatus == TreatmentReview.ReviewStatus.Cleared))
+                                && (treat.ReviewStatus == TreatmentReview.ReviewStatus.Pending || treat.ReviewStatus == TreatmentReview.ReviewStatus.None))
                             {
                                 // Overriding is allowed and the order was never administered, so
                                 // ignore changes to the Order's instructions when SmartFlipping.

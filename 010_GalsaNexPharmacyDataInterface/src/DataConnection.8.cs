@@ -10,27 +10,17 @@ using System.Threading;
 
 using NHapi.Base.Model;
 using NHapi.Base.Parser;
-using NHapi.Base.Util;
 using NHapi.Model.V24.Datatype;
 using NHapi.Model.V24.Message;
 using NHapi.Model.V24.Segment;
 using NHapi.Model.V25.Segment;
-using GalsaNex.IO;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.ReadOnly.Facility;
-using DortaRex.GalsaNex.Objects.BusinessControl;
-using Microsoft.Reporting.WinForms;
-using ImageFileDevice;
 using Microsoft.Win32;
-using DortaRex.Common.Business;
-using GalsaNex.QMHL7API;
 using GalsaNex.Pharmacy.DataInterface.Data;
 using GalsaNex.Pharmacy.DataInterface.Engines.Base;
-using GalsaNex.Pharmacy.DataInterface.Data.DTO;
-using GalsaNex.Pharmacy.DataInterface.Engines.Mappers;
 using GalsaNex.Pharmacy.DataInterface.Engines.Helper;
-using GalsaNex.Pharmacy.DataInterface.Services;
 
 namespace GalsaNex.Pharmacy.DataInterface
 {
@@ -238,7 +228,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                                     {
                                         if (patientIsActive)
                                         {
-                                            treatment.InitReviewStatus(TreatmentReview.ReviewType.DCAck, false);
+                                            treatment.InitReviewStatus(TreatmentReview.ReviewType.DC, false);
                                         }
                                         else
                                         {
@@ -250,7 +240,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                             else
                             {
                                 //Clear Ack if it already exists, and we're updating end date to not be DC anymore
-                                if ((treatment.ReviewType == TreatmentReview.ReviewType.DCAck))
+                                if ((treatment.ReviewType == TreatmentReview.ReviewType.DC))
                                 {
                                     // The new end date is in the future, so a pending DC
                                     // acknowledgement no longer applies.
@@ -308,7 +298,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                             {
                                 if (patientIsActive)
                                 {
-                                    treatment.InitReviewStatus(TreatmentReview.ReviewType.DCAck, false);
+                                    treatment.InitReviewStatus(TreatmentReview.ReviewType.DC, false);
                                 }
                                 else
                                 {

@@ -54,7 +54,7 @@ namespace GalsaNex.Pharmacy.DataInterface
 
               if (markForReview && treatment is MedicationTreatment)
               {
-                treatment.InitReviewStatus(DortaRex.GalsaNex.Objects.Business.TreatmentReview.ReviewType.SignOffAfterPharmacyUpload);
+                treatment.InitReviewStatus(DortaRex.GalsaNex.Objects.Business.TreatmentReview.ReviewType.Changed, false);
               }
             }
             if (treatment.IsNew)

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Interfaces;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.ReadOnly;
@@ -253,7 +252,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                 IProvider.SaveValid = SaveValid;
             }
 
-            FireStatusEvent("Processing Version: " + GalsaNex.Pharmacy.DataInterface.ImportLog.ProgramVersion, 0, StatusType.Summary);
+            FireStatusEvent("Processing Version: " + ImportLog.ProgramVersion, 0, StatusType.Summary);
 
             // Reset on each run so failures from earlier pre-fetches do not carry over.
             _preFetchFailedExceptions = new Dictionary<int, Exception>();
@@ -361,7 +360,7 @@ namespace GalsaNex.Pharmacy.DataInterface
 
             // Only active facilities match the incoming code; an empty code never matches.
             AssistedLivingCenterInfo allcInfo = alcList.FirstOrDefault(alc =>
-                 alc.Status != OrganizationStatus.DeActive &&
+                 alc.Status != OrganizationStatus.InActive &&
                 !string.IsNullOrEmpty(facilData.ID) &&
                 alc.PharmacyCodeExists(facilData.ID));
 
@@ -414,7 +413,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                 // than thrown, and the sync is still closed normally.
                 CommandResult.ErrorCode = ApplicationErrorCode.FacilityNotFound;
                 CommandResult.SetStatus(StatusCodeEnum.CriticalAppErrors
-                                        , CommandResult.ErrorCode.Value.ToString()
+                                        , CommandResult.ErrorCode.ToString()
                                         , statusMessage
                                         , ""
                                         , statusMessage);
@@ -630,7 +629,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                             FireStatusEvent(
                                 string.Format("Patient '{0} {1}' is no longer in the same facility.",
                                               patInfo.FirstName, patInfo.LastName),
-                                indentLevel: 1,
+                                level: 1,
                                 statusType: StatusType.Important);
 
                             Patient patient = Patient.Get(patCmd.PatientGUID.Value);
@@ -664,14 +663,14 @@ namespace GalsaNex.Pharmacy.DataInterface
                                 facilData.ID = patCmd.PharmacyALCCode;
                             else
                                 FireStatusEvent("PharmacyALCCode unexpectedly empty for Unique Patient Id",
-                                                indentLevel: 0,
+                                                level: 0,
                                                 statusType: StatusType.Critical);
                         }
                     }
                     else
                     {
                         FireStatusEvent("Unable to determine Facility from Unique Patient Id",
-                                        indentLevel: 0,
+                                        level: 0,
                                         statusType: StatusType.Critical);
                     }
                 }
@@ -685,7 +684,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                                 patInfo.PatientID, PharmacyId);
 
                         FireStatusEvent(message,
-                                        indentLevel: 0,
+                                        level: 0,
                                         statusType: StatusType.Critical);
 
                         CommandResult.SetStatus(StatusCodeEnum.CriticalAppErrors,

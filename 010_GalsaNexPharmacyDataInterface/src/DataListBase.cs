@@ -11,7 +11,7 @@ namespace GalsaNex.Pharmacy.DataInterface
     /// Read-only list of records built from the child elements of one XML list node; Add and Remove
     /// keep the XML and the list in step.
     /// </summary>
-    public class DataListBase<T> : System.Collections.ReadOnlyCollectionBase where T : DataItemBase
+    public class DataListBase<T> : System.Collections.ReadOnlyCollectionBase, IEnumerable<T> where T : DataItemBase
     {
         protected XmlNode _listNode;
         protected string _childNodeName;
@@ -135,6 +135,11 @@ namespace GalsaNex.Pharmacy.DataInterface
 
                 InnerList.Remove(remItem);
             }
+        }
+
+        public new IEnumerator<T> GetEnumerator()
+        {
+            return InnerList.Cast<T>().GetEnumerator();
         }
 
         public bool Contains(T item)

@@ -463,11 +463,11 @@ namespace GalsaNex.Pharmacy.DataInterface
                     {ImportSettings.PatientFields.DOB, "DOB"},
                     {ImportSettings.PatientFields.Room, "Room"},
                     {ImportSettings.PatientFields.Allergies, "Allergies"},
-                    {ImportSettings.PatientFields.Diagnosis, "Diagnoses"},
+                    {ImportSettings.PatientFields.Diagnoses, "Diagnoses"},
                     {ImportSettings.PatientFields.Diet, "Diet"},
                     {ImportSettings.PatientFields.Physician, "Physician"},
                     {ImportSettings.PatientFields.Gender, "Gender"},
-                    {ImportSettings.PatientFields.Trolley, "Cart/Trolley/Nursing Station"}
+                    {ImportSettings.PatientFields.NursingStation, "Cart/Trolley/Nursing Station"}
                 };
 
             return names;
@@ -478,9 +478,9 @@ namespace GalsaNex.Pharmacy.DataInterface
             Dictionary<ImportSettings.OrderFields, string> names = new Dictionary<ImportSettings.OrderFields, string>
                 {
                     {ImportSettings.OrderFields.SelfAdmin, "Self-Admin"},
-                    {ImportSettings.OrderFields.AddlProps, "Controlled"},
-                    {ImportSettings.OrderFields.SelfSlidingScale, "Sliding Scale"},
-                    {ImportSettings.OrderFields.RoutineImmediateSite, "Record Site"},
+                    {ImportSettings.OrderFields.Controlled, "Controlled"},
+                    {ImportSettings.OrderFields.SlidingScale, "Sliding Scale"},
+                    {ImportSettings.OrderFields.Site, "Record Site"},
                     {ImportSettings.OrderFields.Instructions, "Instructions"},
                     {ImportSettings.OrderFields.Prescriber, "Prescriber"},
                     {ImportSettings.OrderFields.Diagnosis, "Diagnosis"},

@@ -7,7 +7,7 @@ namespace GalsaNex.Pharmacy.DataInterface
     /// </summary>
     public class FacilityUploadException : Exception
     {
-        public FacilityUploadException(string msg, Exception innerEx) 
+        public FacilityUploadException(string msg, Exception innerEx = null) 
             : base(msg, innerEx)
         {
         }

@@ -192,7 +192,7 @@ namespace GalsaNex.Pharmacy.DataInterface
             return FindTreatment(patientGUID, null, uniqueId, false, null);
         }
 
-        public Treatment FindTreatmentByRXId(Guid patientGUID, string pharmRXCode, bool checkAltRx)
+        public Treatment FindTreatmentByRXId(Guid patientGUID, string pharmRXCode, bool checkAltRx = false)
         {
             return FindTreatmentByRXId(patientGUID, pharmRXCode, checkAltRx, null);
         }

@@ -608,7 +608,7 @@ namespace GalsaNex.Pharmacy.DataInterface {
 		}
 
 		public static string GetGuidHash(Guid g) {
-			return BitConverter.ToString(TreatmentData.GetStringHash(g.ToString())).Replace("-", String.Empty);
+			return BitConverter.ToString(GetStringHash(g.ToString())).Replace("-", String.Empty);
 		}
 
 		public static byte[] GetStringHash(string rawStr) {
@@ -782,10 +782,10 @@ namespace GalsaNex.Pharmacy.DataInterface {
 		public static string[] GetPharmacyActiveFacilityCodes() {
 			var alcs = AssistedLivingCenterList.Get(EnvironmentInfo.CurrentPharmacy.OrganizationId, false);
 			List<string> allFacCodes = new List<string>();
-			// Disabled and archived centers, and centers without a code, are skipped. One center
+			// Inactive and archived centers, and centers without a code, are skipped. One center
 			// can add several codes.
-			foreach (var a in alcs.Where(a => a.Status != OrganizationStatus.Disabled
-				&& a.Status != OrganizationStatus.Archived && !String.IsNullOrEmpty(a.PharmacyALCCode))) {
+			foreach (var a in alcs.Where(a => a.Status != OrganizationStatus.InActive
+				&& a.Status != OrganizationStatus.Archive && !String.IsNullOrEmpty(a.PharmacyALCCode))) {
 				allFacCodes.AddRange(a.PharmacyALCCodeArray);
 			}
 			return allFacCodes.ToArray();

@@ -754,10 +754,10 @@ namespace GalsaNex.Pharmacy.DataInterface
                         AssistedLivingCenterList alcList = AssistedLivingCenterList.Get(_pharmacyId, false);
                         List<string> activeAlcArray = new List<string>();
                         List<string> uploadEnabledAlcArray = new List<string>();
-                        // Retired and test facilities, and those with no pharmacy code, are left
+                        // Archived and test facilities, and those with no pharmacy code, are left
                         // out entirely. All others count as active, but only AutoUpload ones are
                         // upload enabled.
-                        foreach (AssistedLivingCenterInfo alcInfo in alcList.Where(a => a.Status != OrganizationStatus.Retired && a.Status != OrganizationStatus.Test && !string.IsNullOrEmpty(a.PharmacyALCCode)))
+                        foreach (AssistedLivingCenterInfo alcInfo in alcList.Where(a => a.Status != OrganizationStatus.Archive && a.Status != OrganizationStatus.Test && !string.IsNullOrEmpty(a.PharmacyALCCode)))
                         {
                             if (alcInfo.AutoUpload)
                             {
@@ -1238,7 +1238,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                 {
                     case StatusType.Warning:
                     case StatusType.Error:
-                    case StatusType.FatalError:
+                    case StatusType.Critical:
                         errorCount++;
                         logLines.Add(threadName + "_" + logLines.Count.ToString("00000"), statusMessage);
                         break;

@@ -7,7 +7,7 @@ using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Business.Facility;
 using System.Threading;
-using Commands = DortaRex.GalsaNex.Objects.Commands;
+using QMCommands = DortaRex.GalsaNex.Objects.Commands;
 using ReadOnly = DortaRex.GalsaNex.Objects.ReadOnly;
 
 namespace GalsaNex.Pharmacy.DataInterface 
@@ -283,8 +283,8 @@ namespace GalsaNex.Pharmacy.DataInterface
                     try
                     {
                         ActivityLog.Trace(ActivityLog.TracingLevel.WORK_DETAIL, string.Format("Getting Patients for ALC {0}", FacilityId));
-                        // Only Unmarked patients are loaded and cached for the facility.
-                        pats = Business.Patients.GetForALC(FacilityId, Business.Patients.Filter.Unmarked, null );
+                        // All of the facility's patients are loaded and cached.
+                        pats = Business.Patients.GetForALC(FacilityId, Business.Patients.Filter.All, null );
                         ActivityLog.Trace(ActivityLog.TracingLevel.WORK_DETAIL, string.Format("Completed Getting Patients for ALC {0}, Count={1}", FacilityId, pats.Count));
                         SaveCachedItem<Business.Patients>(pats, FacilityId);
                         return pats;
@@ -303,18 +303,18 @@ namespace GalsaNex.Pharmacy.DataInterface
             }
         }
 
-        internal static Commands.LookupPatientCommand LookupPatient(int pharmId, string patientId)
+        internal static QMCommands.LookupPatientCommand LookupPatient(int pharmId, string patientId)
         {
             // Pharmacy id and patient id are joined with %% so one pharmacy's patient ids cannot
             // collide with another's; ClearPatientLookup must build the same key.
             string key = pharmId.ToString() + "%%" + patientId;
             lock (_editLock)
             {
-                Commands.LookupPatientCommand data = GetCachedItem<Commands.LookupPatientCommand>(key);
+                QMCommands.LookupPatientCommand data = GetCachedItem<QMCommands.LookupPatientCommand>(key);
                 if (data == null)
                 {
-                    data = Commands.LookupPatientCommand.LookupPharmPatientId(pharmId, patientId);
-                    SaveCachedItem<Commands.LookupPatientCommand>(data, key);
+                    data = QMCommands.LookupPatientCommand.LookupPharmPatientId(pharmId, patientId);
+                    SaveCachedItem<QMCommands.LookupPatientCommand>(data, key);
                 }
                 return data;
             }
@@ -381,7 +381,7 @@ namespace GalsaNex.Pharmacy.DataInterface
         internal static void ClearPatientLookup(int pharmacyId, string patientId)
         {
             string key = pharmacyId.ToString() + "%%" + patientId;
-            CacheKey ck = new CacheKey(typeof(Commands.LookupPatientCommand), key);
+            CacheKey ck = new CacheKey(typeof(QMCommands.LookupPatientCommand), key);
 
             lock (_editLock)
             {
@@ -468,7 +468,7 @@ namespace GalsaNex.Pharmacy.DataInterface
             string physicianKey = alcGuid.ToString();
             // The type and key must match those used in GetPhysicians exactly, or the entry is not
             // found.
-            CacheKey ck = new CacheKey(typeof(List<Commands.GetPhysicianInfoCommand.PhysicianInfo>), physicianKey);
+            CacheKey ck = new CacheKey(typeof(List<QMCommands.GetPhysicianInfoCommand.PhysicianInfo>), physicianKey);
             lock (_editLock)
             {
                 if (_cache.ContainsKey(ck))
@@ -478,16 +478,16 @@ namespace GalsaNex.Pharmacy.DataInterface
             }
         }
 
-        internal static List<Commands.GetPhysicianInfoCommand.PhysicianInfo> GetPhysicians(Guid alcGuid)
+        internal static List<QMCommands.GetPhysicianInfoCommand.PhysicianInfo> GetPhysicians(Guid alcGuid)
         {
             string physicianKey = alcGuid.ToString();
             lock (_editLock)
             {
-                List<Commands.GetPhysicianInfoCommand.PhysicianInfo> physicians = GetCachedItem<List<Commands.GetPhysicianInfoCommand.PhysicianInfo>>(physicianKey);
+                List<QMCommands.GetPhysicianInfoCommand.PhysicianInfo> physicians = GetCachedItem<List<QMCommands.GetPhysicianInfoCommand.PhysicianInfo>>(physicianKey);
                 if (physicians == null)
                 {
-                    physicians = Commands.GetPhysicianInfoCommand.GetPhysicians(alcGuid);
-                    SaveCachedItem<List<Commands.GetPhysicianInfoCommand.PhysicianInfo>>(physicians, physicianKey);
+                    physicians = QMCommands.GetPhysicianInfoCommand.GetPhysicians(alcGuid);
+                    SaveCachedItem<List<QMCommands.GetPhysicianInfoCommand.PhysicianInfo>>(physicians, physicianKey);
                 }
                 return physicians;
             }

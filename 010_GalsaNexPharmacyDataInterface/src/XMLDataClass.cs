@@ -70,7 +70,7 @@ namespace GalsaNex.Pharmacy.DataInterface
         /// <param name="propertyName">Property value attribute (i.e. &lt;PropertyName&gt;VALUE&lt;/PropertyName&gt;</param>
         /// <param name="defaultVal">Default value to return (and set) if the property is not found</param>
         /// <returns>String value for specified XML attribute</returns>
-        protected string GetPropertyString(string propertyName, string defaultVal)
+        protected string GetPropertyString(string propertyName, string defaultVal = null)
         {
             return XMLUtil.GetNodeValue(this._node, propertyName, defaultVal);
         }
@@ -109,7 +109,7 @@ namespace GalsaNex.Pharmacy.DataInterface
         /// <param name="propertyName">Property value attribute (i.e. &lt;PropertyName&gt;VALUE&lt;/PropertyName&gt;</param>
         /// <param name="defaultVal">Default value to return (and set) if the property is not found</param>
         /// <returns>Int value for specified XML attribute</returns>
-        protected int? GetPropertyInt(string propertyName, int? defaultVal)
+        protected int? GetPropertyInt(string propertyName, int? defaultVal = null)
         {
             string v = XMLUtil.GetNodeValue(this._node, propertyName, null);
             // Only a missing value yields the default; a present but non-numeric value throws.
@@ -151,7 +151,7 @@ namespace GalsaNex.Pharmacy.DataInterface
         /// <param name="propertyName">Property value attribute (i.e. &lt;PropertyName&gt;VALUE&lt;/PropertyName&gt;</param>
         /// <param name="defaultVal">Default value to return (and set) if the property is not found</param>
         /// <returns>DateTime value for specified XML attribute</returns>
-        protected DateTime? GetPropertyDateTime(string propertyName, DateTime? defaultVal)
+        protected DateTime? GetPropertyDateTime(string propertyName, DateTime? defaultVal = null)
         {
             string v = XMLUtil.GetNodeValue(this._node, propertyName, null);
             if (v == null) return defaultVal;
@@ -165,7 +165,7 @@ namespace GalsaNex.Pharmacy.DataInterface
         /// come from DateTime.TryParse carry the date 1900-01-01 and only the time part is
         /// meaningful.
         /// </summary>
-        protected DateTime? GetPropertyTime(string propertyName, DateTime? defaultVal)
+        protected DateTime? GetPropertyTime(string propertyName, DateTime? defaultVal = null)
         {
             string v = XMLUtil.GetNodeValue(this._node, propertyName, null);
             if (v == null) return defaultVal;

@@ -1,6 +1,4 @@
 using GalsaNex.Pharmacy.DataInterface.Data;
-using GalsaNex_Be.Data;
-using GalsaNex_Be.Logging;
 using System;
 using System.Collections.Generic;
 using System.Xml;

@@ -22,6 +22,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Commands
 
         #region Data Accessors
 
+        public XmlNode Node             { get { return _node; } }
         public string TransactionId 	{ get { return XMLUtil.GetAttribute(Node, "TransactionID", ""); } }
         /// <summary>
         /// Parsed on each read; a missing attribute gives 0.0, and a value that is not a decimal in

@@ -1,5 +1,4 @@
 using GalsaNex.Pharmacy.DataInterface.Data;
-using GalsaNex_Be.Data;
 using System.Collections.Generic;
 using System.Xml;
 

@@ -1,7 +1,5 @@
 using System;
 using System.Xml;
-using GalsaNex_Be.Data;
-using GalsaNex_Be.Logging;
 using GalsaNex.Pharmacy.DataInterface.Data;
 
 namespace GalsaNex.Pharmacy.DataInterface.Commands

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using GalsaNex_Be.Data;
-using GalsaNex_Be.Logging;
 using GalsaNex.Pharmacy.DataInterface.Data;
 
 namespace GalsaNex.Pharmacy.DataInterface.Commands

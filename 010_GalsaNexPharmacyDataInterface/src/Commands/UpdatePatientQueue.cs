@@ -41,7 +41,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Commands
             return _includedOrders.ContainsKey(orderId);
         }
 
-        public void AddOrder(string orderId, Data.TreatmentData orderData, object msgObject, string rawMessage)
+        public void AddOrder(string orderId, TreatmentData orderData, object msgObject, string rawMessage)
         {
             // A duplicate order id is rejected before the treatment is added, so the command never
             // holds the same order twice.

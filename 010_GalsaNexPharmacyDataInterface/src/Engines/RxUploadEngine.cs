@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.ReadOnly;
@@ -220,12 +221,12 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines
                 provider,
                 this,
                 alc,
-                providerInfo.SupportedMethods
+                (UploadMethods)providerInfo.SupportedMethods
             );
 
             // Only reorders report when the provider does not support the step; the other steps
             // skip it silently.
-            if (!reorderProcessor.Supports(providerInfo.SupportedMethods))
+            if (!reorderProcessor.Supports((UploadMethods)providerInfo.SupportedMethods))
             {
                 this.TraceMessage(
                     2,
@@ -257,10 +258,10 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines
                     provider,
                     this,
                     alc,
-                    providerInfo.SupportedMethods
+                    (UploadMethods)providerInfo.SupportedMethods
                 );
 
-                if (orderReqProcessor.Supports(providerInfo.SupportedMethods))
+                if (orderReqProcessor.Supports((UploadMethods)providerInfo.SupportedMethods))
                 {
                     this.TraceMessage(
                         2,
@@ -275,9 +276,9 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines
 
         private void ProcessFacilityPackaging(AssistedLivingCenter alc, IImportDataProvider provider, ImportProvider providerInfo)
         {
-            var packProcessor = new PackagingProcessor(provider, this, alc, providerInfo.SupportedMethods);
+            var packProcessor = new PackagingProcessor(provider, this, alc, (UploadMethods)providerInfo.SupportedMethods);
 
-            if (packProcessor.Supports(providerInfo.SupportedMethods))
+            if (packProcessor.Supports((UploadMethods)providerInfo.SupportedMethods))
             {
                 this.TraceMessage(2, null, "Processing Packaging Data...");
 
@@ -293,10 +294,10 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines
                 provider,
                 this,
                 alc,
-                providerInfo.SupportedMethods
+                (UploadMethods)providerInfo.SupportedMethods
             );
 
-            if (changeProcessor.Supports(providerInfo.SupportedMethods))
+            if (changeProcessor.Supports((UploadMethods)providerInfo.SupportedMethods))
             {
                 this.TraceMessage(
                     2,
@@ -319,10 +320,10 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines
                 provider,
                 this,
                 alc,
-                providerInfo.SupportedMethods
+                (UploadMethods)providerInfo.SupportedMethods
             );
 
-            if (changeProcessor.Supports(providerInfo.SupportedMethods))
+            if (changeProcessor.Supports((UploadMethods)providerInfo.SupportedMethods))
             {
                 this.TraceMessage(2, null, "Processing Patient Changes...");
 
@@ -345,12 +346,10 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines
                     continue;
                 }
 
-                // Pending, PendingTermination and TemporarilyInactive facilities are uploaded as
-                // well as Active ones; any other status is left out.
+                // New facilities are uploaded as well as Active ones; any other status is left
+                // out.
                 if (alc.Status == OrganizationStatus.Active ||
-                    alc.Status == OrganizationStatus.Pending ||
-                    alc.Status == OrganizationStatus.PendingTermination ||
-                    alc.Status == OrganizationStatus.TemporarilyInactive)
+                    alc.Status == OrganizationStatus.New)
                 {
                     if (this.AlcGuidFilter != null)
                     {

@@ -67,7 +67,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Forms
                             DateTime? nextDay = null;
                             string error = null;
 
-                            parsedToD = ProviderUtils.CalculateAdminTime(t, out error, out nextDay);
+                            parsedToD = ProviderUtils.CalculateAdminTime(t, ref error, ref nextDay);
                             if (parsedToD != null)
                                 timesOfDay.Add(parsedToD.Value);
                             else

@@ -4,7 +4,6 @@ using System.Linq;
 
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
-using DortaRex.GalsaNex.Objects.Interfaces;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using GalsaNex.Pharmacy.DataInterface.Commands;
 using GalsaNex.Pharmacy.DataInterface.Data;
@@ -127,7 +126,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
 				{
 					//we implement here once since all inbound services need pat list if patcode exists - since they all need to search   cs.FacilityId == alcId && cs.PharmacyPatientCode == patientId);
 					// and i did not want ot have to implement this centrally in each piece - although it may not make sense to do that ($$$)
-					patientList = ALC.GetPatientList().Where(p => !string.IsNullOrEmpty(p.PharmacyPatientCode)).Select(p => p.PharmacyPatientCode).ToArray();
+					patientList = ALC.GetPatientList(PatientList.Filter.Active).Where(p => !string.IsNullOrEmpty(p.PharmacyPatientCode)).Select(p => p.PharmacyPatientCode).ToArray();
 				}
 
 				// PharmacyALCCode is split on commas without trimming, so "A, B" passes " B". An
@@ -257,8 +256,8 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
 			{
 				if (cmd is UpdateBarcodesCommand)
 				{
-					// Only active scheduled patients can match. Others are traced as not found.
-					PatientList pats = this.ALC.GetPatientList(PatientList.Filter.AllActiveScheduled);
+					// Only active patients can match. Others are traced as not found.
+					PatientList pats = this.ALC.GetPatientList(PatientList.Filter.Active);
 					
                     UpdateBarcodesCommand bcCmd = (UpdateBarcodesCommand)cmd;
 					foreach (PatientPackageList patPkgList in bcCmd.PatientPackages)

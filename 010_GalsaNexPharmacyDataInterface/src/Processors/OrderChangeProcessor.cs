@@ -140,7 +140,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
 
         protected override void SetItemStatus(ProcessItem<DataReviewInfo> item, bool success, string errMsg)
         {
-            item.SetStatus(success, errMsg, success ? WorkflowStatus.Sent.ToString() : WorkflowStatus.Failed.ToString());
+            item.SetStatus(success, errMsg, success ? WorkflowStatus.SentToPharmacy.ToString() : WorkflowStatus.Failed.ToString());
         }
 
         private void ProcessSingleOrder(ProcessItem<DataReviewInfo> item)
@@ -193,7 +193,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
 
                     // Reached even when the order was filtered out and nothing was sent, so the
                     // item still leaves the pending list as Sent.
-                    item.SetStatus(true, null, WorkflowStatus.Sent.ToString());
+                    item.SetStatus(true, null, WorkflowStatus.SentToPharmacy.ToString());
                 }
                 catch (Exception ex)
                 {
@@ -252,7 +252,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
                     // Every item in the batch is marked Sent, including ones PopulateReviewItem
                     // rejected, so skipped items are not picked up again as pending.
                     foreach (var item in items)
-                        item.SetStatus(true, null, WorkflowStatus.Sent.ToString());
+                        item.SetStatus(true, null, WorkflowStatus.SentToPharmacy.ToString());
                 }
                 catch (Exception ex)
                 {
@@ -367,16 +367,16 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
                 // Rebuilds the whitelist from scratch on every set, so fields dropped from the
                 // mask stop passing IsFieldInFilter; enum values with no case below add nothing
                 // even when their bit is set.
-                foreach (ImportSettings.OrderFields field in Enum.GetValues(typeof(ImportSettings.OrderFields)))
+                foreach (ImportSettings.OrderFields @field in Enum.GetValues(typeof(ImportSettings.OrderFields)))
                 {
                     // Math.Pow turns each enum ordinal into its bit, so field 3 tests 2^3 = 8
                     // against the mask; a mask of 9 (8 + 1) selects the fields with ordinals 0 and
                     // 3.
-                    if ((_orderFieldMask & (int)Math.Pow(2, (int)field)) != 0)
+                    if ((_orderFieldMask & (int)Math.Pow(2, (int)@field)) != 0)
                     {
-                        switch (field)
+                        switch (@field)
                         {
-                            case ImportSettings.OrderFields.IsControlled:
+                            case ImportSettings.OrderFields.Controlled:
                                 _orderFields.Add("ISCONTROLLED");
                                 break;
                             case ImportSettings.OrderFields.Diagnosis:
@@ -394,16 +394,16 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
                             case ImportSettings.OrderFields.Prescriber:
                                 _orderFields.Add("PRESCRIBER");
                                 break;
-                            case ImportSettings.OrderFields.SelfAdminister:
+                            case ImportSettings.OrderFields.SelfAdmin:
                                 _orderFields.Add("SELFADMINISTER");
                                 break;
-                            case ImportSettings.OrderFields.RecordBodyLocation:
+                            case ImportSettings.OrderFields.Site:
                                 _orderFields.Add("RECORDBODYLOCATION");
                                 break;
-                            case ImportSettings.OrderFields.IsSlidingScale:
+                            case ImportSettings.OrderFields.SlidingScale:
                                 _orderFields.Add("ISSLIDINGSCALE");
                                 break;
-                            case ImportSettings.OrderFields.InstructionsOverride:
+                            case ImportSettings.OrderFields.Instructions:
                                 _orderFields.Add("INSTRUCTIONSOVERRIDE");
                                 break;
                         }

@@ -9,8 +9,6 @@ using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Dashboard;
 using DortaRex.GalsaNex.Objects.Dashboard.Enum;
 using DortaRex.GalsaNex.Objects.ReadOnly;
-using GalsaNex.Pharmacy.DataInterface.Data.Schedule;
-using GalsaNex.Pharmacy.DataInterface.Data.Entities;
 using GalsaNex.Pharmacy.DataInterface.Engines.Base;
 
 namespace GalsaNex.Pharmacy.DataInterface.Processors
@@ -27,7 +25,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
             List<ProcessItem<TreatmentRequestItem>> result = new List<ProcessItem<TreatmentRequestItem>>();
             // Only requests still pending download and no older than seven days before now are
             // picked up. Older pending requests are never sent from here.
-            TreatmentRequestList trList = TreatmentRequestList.Get(alc.OrganizationGUID, DateTime.Now.AddDays(-7), RequestStatus.PendingDownload);
+            TreatmentRequestList trList = TreatmentRequestList.Get(alc.OrganizationGUID, DateTime.Now.AddDays(-7), RequestStatus.Requested);
             foreach (TreatmentRequestItem tr in trList)
             {
                 string groupBy;
@@ -96,11 +94,11 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
                     {
                         if (item.Success)
                         {
-                            UpdateRequestStatusCommand.UpdateRequest(item.Item.Guid, RequestStatus.Downloaded, UserIdentity.LoggedInUser.ContactGUID, null, false, true);
+                            UpdateRequestStatusCommand.UpdateRequest(item.Item.Guid, RequestStatus.SentToPharmacy, UserIdentity.LoggedInUser.ContactGUID, null, false, true);
                         }
                         else
                         {
-                            UpdateRequestStatusCommand.UpdateRequest(item.Item.Guid, RequestStatus.RequestError, UserIdentity.LoggedInUser.ContactGUID, item.ErrorMessage, false, true);
+                            UpdateRequestStatusCommand.UpdateRequest(item.Item.Guid, RequestStatus.Rejected, UserIdentity.LoggedInUser.ContactGUID, item.ErrorMessage, false, true);
                         }
                     }
                     catch (Exception ex)
@@ -117,7 +115,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
         {
             // Maps the flag onto the workflow status text: true gives Downloaded and false gives
             // Error.
-            item.SetStatus(success, errMsg, (success ? WorkflowStatus.Downloaded : WorkflowStatus.Error).ToString());
+            item.SetStatus(success, errMsg, (success ? WorkflowStatus.SentToPharmacy : WorkflowStatus.Failed).ToString());
         }
 
         #region PRIVATE
@@ -236,7 +234,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
                     // Downloaded, including when no valid orders were found.
                     foreach (ProcessItem<TreatmentRequestItem> item in items)
                     {
-                        item.SetStatus(true, null, WorkflowStatus.Downloaded.ToString());
+                        item.SetStatus(true, null, WorkflowStatus.SentToPharmacy.ToString());
                     }
                 }
                 catch (Exception ex)

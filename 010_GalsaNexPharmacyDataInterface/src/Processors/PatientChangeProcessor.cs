@@ -117,7 +117,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors {
       protected override void SetItemStatus(ProcessItem<DataReviewInfo> item, bool success, string errMsg) {
          // The status text is the workflow enum name, Success or Error. This matches the values
          // written in ProcessMultiplePatients.
-         item.SetStatus(success, errMsg, (success ? WorkflowStatus.Success : WorkflowStatus.Error).ToString());
+         item.SetStatus(success, errMsg, (success ? WorkflowStatus.Completed : WorkflowStatus.Failed).ToString());
       }
 
       private void ProcessSinglePatient(ProcessItem<DataReviewInfo> item) {
@@ -166,7 +166,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors {
                // PopulateReviewItem dropped. Those would otherwise be fetched again on every run
                // within the seven-day window.
                foreach (ProcessItem<DataReviewInfo> item in items) {
-                  item.SetStatus(true, null, WorkflowStatus.Success.ToString());
+                  item.SetStatus(true, null, WorkflowStatus.Completed.ToString());
                }
             } catch (Exception ex) {
                IncrementErrorCount(1);
@@ -258,7 +258,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors {
                      case ImportSettings.PatientFields.LastName:
                         _patientFields.Add("LASTNAME");
                         break;
-                     case ImportSettings.PatientFields.ArrivalDate:
+                     case ImportSettings.PatientFields.AdmitDate:
                         _patientFields.Add("ARRIVALDATE");
                         break;
                      case ImportSettings.PatientFields.Allergies:
@@ -267,19 +267,19 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors {
                      case ImportSettings.PatientFields.Diagnoses:
                         _patientFields.Add("DIAGNOSES");
                         break;
-                     case ImportSettings.PatientFields.DepartureDate:
+                     case ImportSettings.PatientFields.DischargeDate:
                         _patientFields.Add("DEPARTUREDATE");
                         break;
-                     case ImportSettings.PatientFields.DateOfBirth:
+                     case ImportSettings.PatientFields.DOB:
                         _patientFields.Add("DATEOFBIRTH");
                         break;
-                     case ImportSettings.PatientFields.RoomNumber:
+                     case ImportSettings.PatientFields.Room:
                         _patientFields.Add("ROOMNUMBER");
                         break;
                      case ImportSettings.PatientFields.Gender:
                         _patientFields.Add("GENDER");
                         break;
-                     case ImportSettings.PatientFields.NickName:
+                     case ImportSettings.PatientFields.Nickname:
                         _patientFields.Add("NICKNAME");
                         break;
                      case ImportSettings.PatientFields.Physician:
@@ -288,7 +288,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors {
                      case ImportSettings.PatientFields.Diet:
                         _patientFields.Add("DIET");
                         break;
-                     case ImportSettings.PatientFields.Cart:
+                     case ImportSettings.PatientFields.NursingStation:
                         _patientFields.Add("CART");
                         break;
                   }

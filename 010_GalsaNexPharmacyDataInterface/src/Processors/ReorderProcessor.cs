@@ -27,9 +27,9 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
             var reorderList = ReorderList.Get(alc.OrganizationId, DateTime.Today.AddDays(-7), DateTime.Today.AddDays(1));
             var items = new List<ProcessItem<ReorderInfo>>();
 
-            // Only reorders still in Reordered status and flagged pending are sent; each one
+            // Only reorders still in Requested status and flagged pending are sent; each one
             // becomes a work item keyed by its Guid.
-            foreach (var reorder in reorderList.Where(ro => ro.Status == ReorderStatus.Reordered && ro.IsPending))
+            foreach (var reorder in reorderList.Where(ro => ro.Status == ReorderStatus.Requested && ro.IsPending))
             {
                 // The batch group is the patient name plus the pharmacy patient code, or the cart
                 // Guid (Guid.Empty when there is no cart), or null when batching is by neither.
@@ -96,8 +96,8 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
 
         protected override void SetItemStatus(ProcessItem<ReorderInfo> item, bool success, string errMsg)
         {
-            // Success maps to Accepted and failure to Failed, stored as the enum name.
-            item.SetStatus(success, errMsg, success ? ReorderStatus.Accepted.ToString() : ReorderStatus.Failed.ToString());
+            // Success maps to SentToPharmacy and failure to Rejected, stored as the enum name.
+            item.SetStatus(success, errMsg, success ? ReorderStatus.SentToPharmacy.ToString() : ReorderStatus.Rejected.ToString());
         }
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
 
                         var successMsg = $"Reorder for {reorderInfo.FullName}, RX#[{reorderInfo.RxCode}] {treat.Description} sent to Pharmacy {ALC.PharmacyId}.";
                         FireStatusEvent(successMsg, 1, Engines.Base.StatusType.UpdateNotes);
-                        item.SetStatus(true, null, ReorderStatus.Accepted.ToString());
+                        item.SetStatus(true, null, ReorderStatus.SentToPharmacy.ToString());
                     }
                     catch (Exception err)
                     {
@@ -192,7 +192,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
                         {
                             var treat = Treatment.GetByType(reorderInfo.TreatmentGuid, reorderInfo.TreatmentType);
                             // An invalid request or a lookup error leaves the item out of the
-                            // batch, but it is still marked Accepted below if the batch succeeds.
+                            // batch, but it is still marked SentToPharmacy below if the batch succeeds.
                             if (IsValidReorderRequest(reorderInfo, treat))
                             {
                                 PopulateReorder(reorderInfo, reorderRequest.AddReorder(), treat);
@@ -211,7 +211,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
                     // the request.
                     var successMsg = reorderRequest.Reorders.Length == 1 ? $"Reorder for [{reorderRequest.FirstReorder.RXCode}]{reorderRequest.FirstReorder.TreatmentTitle} sent to Pharmacy {reorderRequest.FirstReorder.PharmacyId}." : $"Reorder for {reorderRequest.Reorders.Length} items sent to Pharmacy {reorderRequest.FirstReorder.PharmacyId}.";
                     FireStatusEvent(successMsg, 1, Engines.Base.StatusType.UpdateNotes);
-                    foreach (var item in _items) item.SetStatus(true, null, ReorderStatus.Accepted.ToString());
+                    foreach (var item in _items) item.SetStatus(true, null, ReorderStatus.SentToPharmacy.ToString());
                 }
                 catch (Exception err)
                 {

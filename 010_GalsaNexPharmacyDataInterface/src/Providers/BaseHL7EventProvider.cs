@@ -514,7 +514,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
 					errSeg.Severity = ErrSeverity.E;
 					errSeg.DiagnosticInformation = pex.StackTrace;
 				}
-				else if (errCode != ApplicationErrorCode.AppErrorNotSpecified)
+				else if (errCode != ApplicationErrorCode.NA)
 				{
 					errSeg.Hl7ErrorCode = new CweDataType()
 						{
@@ -583,6 +583,30 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
 		}
 
 		#region Utility Methods
+
+		/// <summary>
+		/// Every segment of the message or group in message order, going down into its groups.
+		/// </summary>
+		protected IStructure[] GetAllSegments(IGroup group)
+		{
+			List<IStructure> segments = new List<IStructure>();
+			foreach (string name in group.Names)
+			{
+				foreach (IStructure structure in group.GetAll(name))
+				{
+					if (structure is IGroup)
+						segments.AddRange(GetAllSegments((IGroup)structure));
+					else
+						segments.Add(structure);
+				}
+			}
+			return segments.ToArray();
+		}
+
+		protected IStructure FindFirstSegment(IGroup msg, string segToFind)
+		{
+			return FindFirstSegment<IStructure>(msg, segToFind);
+		}
 
 		protected T FindFirstSegment<T>(IGroup msg, string segToFind) where T : class
 		{
@@ -721,7 +745,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
 							OrderId = orderInfo.OrderId,
 							RawMsg = orderInfo.OriginalMessageRaw
 						};
-						result = this.HandleOrderMessage(orderInfo.OriginalMessage, msgInfo, true, out errMsg);
+						result = this.HandleOrderMessage((IMessage)orderInfo.OriginalMessage, msgInfo, true, out errMsg);
 					}
 					catch (Exception ex)
 					{
@@ -808,7 +832,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
 			CommandResult response;
 			cmd.SaveMode = SaveModeEnum.All;
 			cmd.ReturnTraceData = true;
-			cmd.UpdateMode = (updateAll ? UpdateModeEnum.RebuildSchedule : UpdateModeEnum.Update);
+			cmd.UpdateMode = (updateAll ? UpdateModeEnum.Full : UpdateModeEnum.Update);
 			cmd.TraceLevel = 1;
 
 			// A patient with no treatments sends nothing and counts as success.
@@ -962,7 +986,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
 		/// Returns defaultValue on any cast or index failure. For a composite field, colIdx selects
 		/// the component.
 		/// </summary>
-		public static string GetStringValue(ISegment seg, int fieldIdx, int idx, int colIdx, string defaultValue)
+		public static string GetStringValue(ISegment seg, int fieldIdx, int idx = 0, int colIdx = 0, string defaultValue = null)
 		{
 			try
 			{

@@ -18,8 +18,9 @@ using NHapi.Model.V25.Group;
 using Segment = NHapi.Model.V25.Segment;
 using Message = NHapi.Model.V25.Message;
 using NHapi.Model.V25.Datatype;
+using NHapi.Model.V25.Segment;
+using NHapi.Model.V25.Message;
 using DortaRex.GalsaNex.Objects.Commands;
-using GalsaNex.Pharmacy.DataInterface.Data.Hl7;
 
 namespace GalsaNex.Pharmacy.DataInterface.Providers
 {

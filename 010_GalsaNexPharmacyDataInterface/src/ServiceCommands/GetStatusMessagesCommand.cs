@@ -83,7 +83,7 @@ namespace GalsaNex.Pharmacy.DataInterface.ServiceCommands
 		}
 		public StatusType StatusType
 		{
-			get { return (StatusType)GetPropertyInt("StatusType", (int)StatusType.Unknown); }
+			get { return (StatusType)GetPropertyInt("StatusType", (int)StatusType.Informational); }
 			internal set { SetProperty("StatusType", (int)value); }
 		}
     }

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using GalsaNex.Pharmacy.DataInterface.Data;
 using GalsaNex.Pharmacy.DataInterface.Forms;
 using DortaRex.GalsaNex.Objects;
-using DortaRex.GalsaNex.Objects.Business.Impl;
 
 namespace GalsaNex.Pharmacy.DataInterface.UserControls
 {

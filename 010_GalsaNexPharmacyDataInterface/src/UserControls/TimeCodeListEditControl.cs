@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using GalsaNex.Pharmacy.DataInterface.Data;
 using GalsaNex.Pharmacy.DataInterface.Forms;
-using DortaRex.GalsaNex.Objects.Business.Impl;
 
 namespace GalsaNex.Pharmacy.DataInterface.UserControls
 {

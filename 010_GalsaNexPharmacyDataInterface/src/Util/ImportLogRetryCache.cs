@@ -62,7 +62,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
 
             if (retryItems.Length > 0)
             {
-                ActivityLog.Trace(TraceVerbosityLevel.Information, $"Retrying save for {retryItems.Length} ImportLog entries.");
+                ActivityLog.Trace(ActivityLog.LogLevel.Basic, $"Retrying save for {retryItems.Length} ImportLog entries.");
                 foreach (var item in retryItems)
                 {
                     // The attempt time is stamped before the async save, so the next pass skips
@@ -83,7 +83,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
 
             if (count > 0)
             {
-                ActivityLog.Trace(TraceVerbosityLevel.Information, $"Retrying ALL ImportLog saves. {count} Total.");
+                ActivityLog.Trace(ActivityLog.LogLevel.Basic, $"Retrying ALL ImportLog saves. {count} Total.");
                 // A value of 0 retries every pending item, then this method polls every 200 ms
                 // until the cache empties or waitSeconds passes.
                 RetryPendingSaves(0);
@@ -93,7 +93,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
                 while (count > 0 && DateTime.Now < giveUpTime)
                 {
                     System.Threading.Thread.Sleep(200);
-                    ActivityLog.Trace(TraceVerbosityLevel.Trace, "Waiting for Import Logs to Save...");
+                    ActivityLog.Trace(ActivityLog.LogLevel.Verbose, "Waiting for Import Logs to Save...");
                     lock (_changeLock)
                     {
                         count = _pendingItems.Count;
@@ -114,7 +114,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
                 oldItems = _pendingItems.Values.Where(x => x.FinishDateTime.Value < cutoffTime).ToArray();
                 if (oldItems.Length > 0)
                 {
-                    ActivityLog.Trace(TraceVerbosityLevel.Information, $"Giving up on saving {oldItems.Length} ImportLog entries.");
+                    ActivityLog.Trace(ActivityLog.LogLevel.Basic, $"Giving up on saving {oldItems.Length} ImportLog entries.");
                     foreach (var item in oldItems)
                     {
                         _pendingItems.Remove(item.SaveRetryReferenceId.Value);

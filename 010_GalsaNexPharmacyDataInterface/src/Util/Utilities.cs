@@ -329,7 +329,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
 		public static AssistedLivingCenterInfo GetAssistedLivingCenterByAlcCode(string alcCode, bool isRalvotia = false)
         {
             AssistedLivingCenterList alcList = GalsaNex.Pharmacy.DataInterface.UploadSupportDataCache.GetALCList(EnvironmentInfo.CurrentPharmacy.OrganizationId);
-            var alcInfo = alcList.FirstOrDefault(alc => alc.Status != OrganizationStatus.Deleted && alc.PharmacyCodeExists(alcCode));
+            var alcInfo = alcList.FirstOrDefault(alc => alc.Status != OrganizationStatus.Archive && alc.PharmacyCodeExists(alcCode));
             // The fallback compares only the first two '|' fields, so "A|B|X" finds a center coded
             // "A|B|Y".
             if (alcInfo == null && isRalvotia == true)

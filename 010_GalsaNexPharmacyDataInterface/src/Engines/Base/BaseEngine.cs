@@ -7,13 +7,11 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.Settings;
+using LogLevel = GalsaNex.Pharmacy.DataInterface.ActivityLog.LogLevel;
 using DortaRex.GalsaNex.Core.Util;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
-using DortaRex.GalsaNex.Objects.Business.Messaging;
 using DortaRex.GalsaNex.Objects.Business.Security;
-using DortaRex.GalsaNex.Objects.Business.Util;
 using DortaRex.GalsaNex.Objects.Commands;
 using NHapi.Base.Model;
 using NHapi.Base.Parser;
@@ -159,9 +157,9 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Base
 
         public void ClearOrderFlags()
         {
-            // Only flags below ErrorMin survive. The order-level flags at ErrorMin and above are
+            // Only flags below the first order-level flag survive. The order-level flags are
             // dropped, while the earlier order of the kept flags stays the same.
-            var data = _importFlags.Where(f => f < ProcessingFlags.ErrorMin).ToList();
+            var data = _importFlags.Where(f => f < ProcessingFlags.OrderMatchByUniqueId).ToList();
             _importFlags.Clear();
             _importFlags.AddRange(data);
         }
@@ -222,7 +220,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Base
             {
                 // A WebException is reported as a server failure; every other exception counts as
                 // a critical application error.
-                CommandResult.SetStatus(ex is System.Net.WebException ? StatusCodeEnum.ServerFailure : StatusCodeEnum.CriticalAppErrors,
+                CommandResult.SetStatus(ex is System.Net.WebException ? StatusCodeEnum.NetworkErrors : StatusCodeEnum.CriticalAppErrors,
                                                     ex.GetType().Name,
                                                     ExceptionLoggingCommand.GetExceptionTitle(ex, false),
                                                     ex.StackTrace,
@@ -421,9 +419,9 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Base
                 _lastIndentLevel = level;
             }
             this.StatusUpdated?.Invoke(this, msg, level, statusType);
-            // Only types that sort below Verbose, plus Summary, go into the import log details.
+            // Only types that sort below Debug, plus Summary, go into the import log details.
             // Each entry is indented three spaces per level.
-            if (_logEntryStruct != null && (((int)statusType) < (int)StatusType.Verbose || (statusType == StatusType.Summary)))
+            if (_logEntryStruct != null && (((int)statusType) < (int)StatusType.Debug || (statusType == StatusType.Summary)))
             {
                 this._logEntryStruct.Add(new LogEntriesStruct() { StatusType = statusType, Message = new string(' ', level * 3) + msg });
             }

@@ -26,7 +26,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
         {
             // An empty description never overwrites the stored one. A description editable by the
             // facility is set only on a new order.
-            if (!String.IsNullOrEmpty(newValue) && ShouldChangeStringValue(_treat.Description, newValue, ImportSettings.OrderFields.Description, 1))
+            if (!String.IsNullOrEmpty(newValue) && ShouldChangeStringValue(_treat.Description, newValue, ImportSettings.OrderFields.Title, 1))
             {
                 if (!isEditableByFacility || _isNew)
                 {
@@ -35,19 +35,19 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
             }
 
             // IsTitleEditable is always set, even when the description itself was not changed.
-            var ownership = _settings.GetOrderFieldOwnership(ImportSettings.OrderFields.Description);
+            var ownership = _settings.GetOrderFieldOwnership(ImportSettings.OrderFields.Title);
 
             switch (ownership)
             {
                 // default to true
                 case ImportSettings.FieldOwnership.Facility:
-                case ImportSettings.FieldOwnership.Original:
+                case ImportSettings.FieldOwnership.PharmUploadOnly:
                     _treat.IsTitleEditable = true;
                     break;
 
                 // do not overwrite vendor descriptions, but title can be blank for orders entered manually in a facility
-                case ImportSettings.FieldOwnership.Hybrid:
-                    // With Hybrid, the title can be edited when the incoming description is empty
+                case ImportSettings.FieldOwnership.PharmIfExists:
+                    // With PharmIfExists, the title can be edited when the incoming description is empty
                     // or the facility may edit it; a description from the vendor is locked.
                     _treat.IsTitleEditable = String.IsNullOrEmpty(newValue) || isEditableByFacility;
                     break;
@@ -73,7 +73,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
         {
             if (this.ShouldChangeBoolValue(_treat.RecordBodyLocation, newValue, ImportSettings.OrderFields.Site))
             {
-                // ShouldChangeBoolValue returns true for Vendor even when the new value is null,
+                // ShouldChangeBoolValue returns true for Pharmacy even when the new value is null,
                 // so a null here stores false.
                 _treat.RecordBodyLocation = newValue.GetValueOrDefault();
             }
@@ -134,12 +134,12 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
             // Only MedicationTreatment and PhysicalTreatment have a prescribed date; for other
             // treatment types this does nothing.
             if (_treat is MedicationTreatment
-                && this.ShouldChangeDateValue(((MedicationTreatment)_treat).LastPrescribedDate, newValue, ImportSettings.OrderFields.Prescribed))
+                && this.ShouldChangeDateValue(((MedicationTreatment)_treat).LastPrescribedDate, newValue, ImportSettings.OrderFields.PrescribedDate))
             {
                 ((MedicationTreatment)_treat).LastPrescribedDate = newValue;
             }
             if (_treat is PhysicalTreatment
-                && this.ShouldChangeDateValue(((PhysicalTreatment)_treat).LastPrescribedDate, newValue, ImportSettings.OrderFields.Prescribed))
+                && this.ShouldChangeDateValue(((PhysicalTreatment)_treat).LastPrescribedDate, newValue, ImportSettings.OrderFields.PrescribedDate))
             {
                 ((PhysicalTreatment)_treat).LastPrescribedDate = newValue;
             }
@@ -147,7 +147,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
 
         public void SetPrescriber(string newValue)
         {
-            // A minimum length of 2 means that, under Hybrid, a prescriber name that trims to one
+            // A minimum length of 2 means that, under PharmIfExists, a prescriber name that trims to one
             // character is ignored.
             if (this.ShouldChangeStringValue(_treat.PrescriberName, newValue, ImportSettings.OrderFields.Prescriber, 2))
             {
@@ -157,7 +157,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
 
         public void SetPrescriberId(Guid? newValue)
         {
-            // A null prescriber Id is never written, even with Vendor ownership, so an existing
+            // A null prescriber Id is never written, even with Pharmacy ownership, so an existing
             // link is kept.
             if (newValue != null
                 && this.ShouldChangeGuidValue(_treat.PrescriberId, newValue, ImportSettings.OrderFields.Prescriber))
@@ -171,7 +171,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
         /// </summary>
         public void SetExpirationDate(DateTime? newValue)
         {
-            if (this.ShouldChangeDateValue(_treat.ExpirationDate, newValue, ImportSettings.OrderFields.Expires))
+            if (this.ShouldChangeDateValue(_treat.ExpirationDate, newValue, ImportSettings.OrderFields.ExpirationDate))
             {
                 _treat.ExpirationDate = newValue;
             }
@@ -179,7 +179,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
 
         public void SetOriginDate(DateTime? newValue)
         {
-            if (this.ShouldChangeDateValue(_treat.OriginDate, newValue, ImportSettings.OrderFields.DateCreated))
+            if (this.ShouldChangeDateValue(_treat.OriginDate, newValue, ImportSettings.OrderFields.OriginDate))
             {
                 _treat.OriginDate = newValue;
             }
@@ -189,15 +189,15 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
         {
             if (_treat is MedicationTreatment
                 && newValue != null
-                && this.ShouldChangeGuidValue(((MedicationTreatment)_treat).SupplierGUID, newValue, ImportSettings.OrderFields.SupplierId))
+                && this.ShouldChangeGuidValue(((MedicationTreatment)_treat).SupplierGUID, newValue, ImportSettings.OrderFields.Source))
             {
                 ((MedicationTreatment)_treat).SupplierGUID = newValue;
             }
         }
 
         /// <summary>
-        /// Vendor always overwrites, Facility never does, and Original writes on a new order or
-        /// fills an empty field. Hybrid writes any non-blank value; for example, with minLen 2, "A"
+        /// Pharmacy always overwrites, Facility never does, and PharmUploadOnly writes on a new order or
+        /// fills an empty field. PharmIfExists writes any non-blank value; for example, with minLen 2, "A"
         /// is ignored and "Dr" is written. An unknown ownership writes nothing.
         /// </summary>
         public bool ShouldChangeStringValue(String curValue, String newValue, ImportSettings.OrderFields field, int minLen)
@@ -206,17 +206,17 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
 
             switch (ownership)
             {
-                case ImportSettings.FieldOwnership.Vendor:
+                case ImportSettings.FieldOwnership.Pharmacy:
                     return true;
 
                 case ImportSettings.FieldOwnership.Facility:
                     return false;
 
-                case ImportSettings.FieldOwnership.Original:
-                    // Under Original a new order takes the incoming value even when it is empty.
+                case ImportSettings.FieldOwnership.PharmUploadOnly:
+                    // Under PharmUploadOnly a new order takes the incoming value even when it is empty.
                     return _isNew || (String.IsNullOrEmpty(curValue) && !String.IsNullOrEmpty(newValue));
 
-                case ImportSettings.FieldOwnership.Hybrid:
+                case ImportSettings.FieldOwnership.PharmIfExists:
                     // quit if empty on new value...
                     if (String.IsNullOrWhiteSpace(newValue))
                     {
@@ -235,18 +235,18 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
 
             switch (ownership)
             {
-                case ImportSettings.FieldOwnership.Vendor:
+                case ImportSettings.FieldOwnership.Pharmacy:
                     return true;
 
                 case ImportSettings.FieldOwnership.Facility:
                     return false;
 
-                case ImportSettings.FieldOwnership.Original:
-                    // Same rules as for strings, with "empty" meaning null; Hybrid has no length
+                case ImportSettings.FieldOwnership.PharmUploadOnly:
+                    // Same rules as for strings, with "empty" meaning null; PharmIfExists has no length
                     // check.
                     return _isNew || (!curValue.HasValue && newValue.HasValue);
 
-                case ImportSettings.FieldOwnership.Hybrid:
+                case ImportSettings.FieldOwnership.PharmIfExists:
                     // quit if empty on new value...
                     if (!newValue.HasValue)
                     {
@@ -265,16 +265,16 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
 
             switch (ownership)
             {
-                case ImportSettings.FieldOwnership.Vendor:
+                case ImportSettings.FieldOwnership.Pharmacy:
                     return true;
 
                 case ImportSettings.FieldOwnership.Facility:
                     return false;
 
-                case ImportSettings.FieldOwnership.Original:
+                case ImportSettings.FieldOwnership.PharmUploadOnly:
                     return _isNew || (!curValue.HasValue && newValue.HasValue);
 
-                case ImportSettings.FieldOwnership.Hybrid:
+                case ImportSettings.FieldOwnership.PharmIfExists:
                     // quit if empty on new value...
                     if (!newValue.HasValue)
                     {
@@ -293,16 +293,16 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
 
             switch (ownership)
             {
-                case ImportSettings.FieldOwnership.Vendor:
+                case ImportSettings.FieldOwnership.Pharmacy:
                     return true;
 
                 case ImportSettings.FieldOwnership.Facility:
                     return false;
 
-                case ImportSettings.FieldOwnership.Original:
+                case ImportSettings.FieldOwnership.PharmUploadOnly:
                     return _isNew || (!curValue.HasValue && newValue.HasValue);
 
-                case ImportSettings.FieldOwnership.Hybrid:
+                case ImportSettings.FieldOwnership.PharmIfExists:
                     // quit if empty on new value...
                     if (!newValue.HasValue)
                     {

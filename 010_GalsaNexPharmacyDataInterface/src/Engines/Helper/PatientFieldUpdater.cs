@@ -21,7 +21,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
 
         public PatientFieldUpdater(DortaRex.GalsaNex.Objects.Business.Patient patient, ImportSettings settings)
         {
-            // IsNew is captured once here, so WhenEmpty keeps treating this patient as new for
+            // IsNew is captured once here, so PharmUploadOnly keeps treating this patient as new for
             // every field even after earlier setters have filled values in.
             _isNew = patient.IsNew;
             _patient = patient;
@@ -51,7 +51,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
         {
             GenderType gt;
 
-            // Gender is compared through its enum name, so WhenEmpty only applies to new patients:
+            // Gender is compared through its enum name, so PharmUploadOnly only applies to new patients:
             // the stored name is never null or empty.
             if (ShouldChangeStringValue(_patient.Gender.ToString(), newValue, ImportSettings.PatientFields.Gender, 1))
             {
@@ -86,7 +86,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
         }
         public void SetRoomNumber(String newValue)
         {
-            if (ShouldChangeStringValue(_patient.RoomNumber, newValue, ImportSettings.PatientFields.RoomNumber,1))
+            if (ShouldChangeStringValue(_patient.RoomNumber, newValue, ImportSettings.PatientFields.Room,1))
             {
                 _patient.RoomNumber = newValue;
             }
@@ -95,21 +95,21 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
         {
             // Physician name and physician id share the PhysicianID setting, so one ownership
             // choice governs both.
-            if (ShouldChangeStringValue(_patient.Physician, newValue, ImportSettings.PatientFields.PhysicianID,2))
+            if (ShouldChangeStringValue(_patient.Physician, newValue, ImportSettings.PatientFields.Physician,2))
             {
                 _patient.Physician = newValue;
             }
         }
         public void SetPhysicianId(Guid newValue)
         {
-            if (ShouldChangeGuidValue(_patient.PhysicianId, newValue, ImportSettings.PatientFields.PhysicianID))
+            if (ShouldChangeGuidValue(_patient.PhysicianId, newValue, ImportSettings.PatientFields.Physician))
             {
                 _patient.PhysicianId = newValue;
             }
         }
         public void SetMedRecNo(String newValue)
         {
-            if (ShouldChangeStringValue(_patient.MedicalRecordNo, newValue, ImportSettings.PatientFields.MedRecNo,2))
+            if (ShouldChangeStringValue(_patient.MedicalRecordNo, newValue, ImportSettings.PatientFields.MedicalRecNo,2))
             {
                 _patient.MedicalRecordNo = newValue;
             }
@@ -139,7 +139,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
         }
         public void SetDateOfBirth(DateTime? newValue)
         {
-            if (ShouldChangeDateValue(_patient.DateOfBirth, newValue, ImportSettings.PatientFields.DateOfBirth))
+            if (ShouldChangeDateValue(_patient.DateOfBirth, newValue, ImportSettings.PatientFields.DOB))
             {
                 _patient.DateOfBirth = newValue;
             }
@@ -147,7 +147,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
 
         public bool SetCartId(Guid newValue)
         {
-            if (ShouldChangeGuidValue(_patient.CartGuid, newValue, ImportSettings.PatientFields.Locker))
+            if (ShouldChangeGuidValue(_patient.CartGuid, newValue, ImportSettings.PatientFields.NursingStation))
             {
                 _patient.CartGuid = newValue;
                 // The return value tells the caller whether the cart assignment changed.
@@ -161,15 +161,15 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
         {
             switch (_settings.GetPatientFieldOwnership(field))
             {
-                case FieldOwnership.Always:
+                case FieldOwnership.Pharmacy:
                     return true;
-                case FieldOwnership.Never:
+                case FieldOwnership.Facility:
                     return false;
-                case FieldOwnership.WhenEmpty:
-                    // For a new patient WhenEmpty allows any incoming value, including null; for
+                case FieldOwnership.PharmUploadOnly:
+                    // For a new patient PharmUploadOnly allows any incoming value, including null; for
                     // an existing one only a missing current value replaced by a present one.
                     return _isNew || (curValue == null && newValue.HasValue) ;
-                case FieldOwnership.WhenNew:
+                case FieldOwnership.PharmIfExists:
                     if (!newValue.HasValue) return false;
                     else    return (newValue.Value != Guid.Empty);
                 default:
@@ -180,17 +180,17 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
         {
             switch (_settings.GetPatientFieldOwnership(field))
             {
-                case ImportSettings.FieldOwnership.Always:
+                case ImportSettings.FieldOwnership.Pharmacy:
                     return true;
-                case ImportSettings.FieldOwnership.Never:
+                case ImportSettings.FieldOwnership.Facility:
                     return false;
-                case ImportSettings.FieldOwnership.WhenEmpty:
+                case ImportSettings.FieldOwnership.PharmUploadOnly:
                     return _isNew || (curValue == null && newValue != null);
-                case ImportSettings.FieldOwnership.WhenNew:
+                case ImportSettings.FieldOwnership.PharmIfExists:
                     if (!newValue.HasValue)
                         return false;
                     // Dates have no emptiness check beyond null, so any supplied date, however
-                    // old, replaces the stored one under WhenNew.
+                    // old, replaces the stored one under PharmIfExists.
                     return true;
                 default:
                     return false;
@@ -202,13 +202,13 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
             // Unknown ownership values fall through to default and keep the stored value.
             switch (_settings.GetPatientFieldOwnership(field))
             {
-                case ImportSettings.FieldOwnership.Always:
+                case ImportSettings.FieldOwnership.Pharmacy:
                     return true;
-                case ImportSettings.FieldOwnership.Never:
+                case ImportSettings.FieldOwnership.Facility:
                     return false;
-                case ImportSettings.FieldOwnership.WhenEmpty:
+                case ImportSettings.FieldOwnership.PharmUploadOnly:
                     return _isNew || (String.IsNullOrEmpty(curValue) && !String.IsNullOrEmpty(newValue));
-                case ImportSettings.FieldOwnership.WhenNew:
+                case ImportSettings.FieldOwnership.PharmIfExists:
                     if (String.IsNullOrEmpty(newValue))
                         return false;
                     // Whitespace is trimmed before the length test, so with minLen 2 an incoming "

@@ -16,12 +16,12 @@ namespace GalsaNex.Pharmacy.DataInterface.HL7Response.Segments
             _seg = seg;
         }
 
-        protected DateTime? GetDateValue(int fieldIdx, int idx, DateTime? defaultValue)
+        protected DateTime? GetDateValue(int fieldIdx, int idx = 0, DateTime? defaultValue = null)
         {
             return GetDateValue(GetStringValue(fieldIdx, idx, ""), defaultValue);
         }
 
-        protected DateTime? GetDateValue(int fieldIdx, int idx, int colIdx, DateTime? defaultValue)
+        protected DateTime? GetDateValue(int fieldIdx, int idx, int colIdx, DateTime? defaultValue = null)
         {
             return GetDateValue(GetStringValue(fieldIdx, idx, colIdx, ""), defaultValue);
         }
@@ -44,7 +44,7 @@ namespace GalsaNex.Pharmacy.DataInterface.HL7Response.Segments
             return DateTime.Parse(dateString);
         }
 
-        protected decimal? GetDecimalValue(int fieldIdx, int idx, decimal? defaultValue)
+        protected decimal? GetDecimalValue(int fieldIdx, int idx = 0, decimal? defaultValue = null)
         {
             decimal rawValue;
             if (decimal.TryParse(GetStringValue(fieldIdx, idx, ""), out rawValue))
@@ -54,7 +54,7 @@ namespace GalsaNex.Pharmacy.DataInterface.HL7Response.Segments
             return defaultValue;
         }
 
-        protected int? GetIntValue(int fieldIdx, int idx, int? defaultValue)
+        protected int? GetIntValue(int fieldIdx, int idx = 0, int? defaultValue = null)
         {
             int rawValue;
             if (int.TryParse(GetStringValue(fieldIdx, idx, ""), out rawValue))
@@ -64,7 +64,7 @@ namespace GalsaNex.Pharmacy.DataInterface.HL7Response.Segments
             return defaultValue;
         }
 
-        protected string GetStringValue(int fieldIdx, int idx, string defaultValue)
+        protected string GetStringValue(int fieldIdx, int idx = 0, string defaultValue = null)
         {
             try
             {
@@ -77,14 +77,14 @@ namespace GalsaNex.Pharmacy.DataInterface.HL7Response.Segments
             }
         }
 
-        protected string GetStringValue(int fieldIdx, int idx, int colIdx, string defaultValue)
+        protected string GetStringValue(int fieldIdx, int idx, int colIdx, string defaultValue = null)
         {
             return ((GenericPrimitive)((Varies)((GenericComposite)((Varies)_seg.GetField(fieldIdx, idx)).Data)[colIdx]).Data).Value ?? defaultValue;
         }
 
-        protected string GetStringValue(int fieldIdx, int idx, int colIdx, int arrayIdx, string defaultValue)
+        protected string GetStringValue(int fieldIdx, int idx, int colIdx, int arrayIdx, string defaultValue = null)
         {
-            if (_seg.GetTotalFieldRepetitionsUsed(fieldIdx + 1) == 0) 
+            if (_seg.GetTotalFieldRepetitionsUsed(fieldIdx) == 0) 
                 return defaultValue;  //field has no data at all
 
             var fieldData = (GenericComposite)((Varies)_seg.GetField(fieldIdx, idx)).Data;
@@ -98,6 +98,14 @@ namespace GalsaNex.Pharmacy.DataInterface.HL7Response.Segments
                 return defaultValue;
             }
             return defaultValue;
+        }
+
+        /// <summary>
+        /// Number of repetitions the field holds (0 when it is empty).
+        /// </summary>
+        protected int GetFieldRepititionsUsed(int fieldIdx)
+        {
+            return _seg.GetTotalFieldRepetitionsUsed(fieldIdx);
         }
 
         protected string[] GetAllStringValues(int fieldIdx)

@@ -3,7 +3,6 @@ using System.Threading;
 using System.Collections.Generic;
 using System.IO;
 using DortaRex.GalsaNex.Core;
-using GalsaNex.Pharmacy.DataInterface.Engines.FTP;
 using GalsaNex.Pharmacy.DataInterface.Engines.Base;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Commands;
@@ -40,7 +39,7 @@ namespace GalsaNex.Pharmacy.DataInterface.ServiceCommands.Handlers
                 if (IsInsideDirectory(ActivityLog.LogDirectory, path))
                     files.Add(new FileInfo(path));
                 else
-                    ActivityLog.Trace(StatusType.Info_1, "Skipping log file '" + name + "': not in the log directory.");
+                    ActivityLog.Trace(1, "Skipping log file '" + name + "': not in the log directory.");
             }
 
             // Use a new thread to upload the log files
@@ -63,7 +62,7 @@ namespace GalsaNex.Pharmacy.DataInterface.ServiceCommands.Handlers
         {
             try
             {
-                ActivityLog.Trace(StatusType.Info_1, "Beginning upload of log files... ");
+                ActivityLog.Trace(1, "Beginning upload of log files... ");
                 foreach (FileInfo fi in (List<FileInfo>)filesToUpload)
                 {
                     try
@@ -71,19 +70,19 @@ namespace GalsaNex.Pharmacy.DataInterface.ServiceCommands.Handlers
                         // Synchronize File Uploads:
                         lock (_singleFileUploadLock)
                         {
-                            ActivityLog.Trace(StatusType.Info_1, "Uploading log file '" + fi.Name + "'... ");
+                            ActivityLog.Trace(1, "Uploading log file '" + fi.Name + "'... ");
                             CustomerFileUploadCommand.UploadFile(EnvironmentInfo.CurrentOrganization.OrganizationId, fi.FullName, fi.Name + "." + DateTime.Now.ToString("yyyyMMddhhmm") + ".log");
                         }
                     }
                     catch (Exception ex)
                     {
-                        ActivityLog.Trace(StatusType.Info_1, "Failed to upload log file '" + fi.Name + "' with error: " + ex.Message);
+                        ActivityLog.Trace(1, "Failed to upload log file '" + fi.Name + "' with error: " + ex.Message);
                     }
                 }
             }
             catch (Exception ex)
             {
-                ActivityLog.Trace(StatusType.Info_1, "Failed to upload log files with error: " + ex.Message);
+                ActivityLog.Trace(1, "Failed to upload log files with error: " + ex.Message);
             }
         }
 

@@ -1,0 +1,41 @@
+using System.Security;
+using System.Xml;
+
+namespace GalsaNex.Pharmacy.DataInterface
+{
+    /// <summary>
+    /// XML helpers of the data interface: Core's XMLUtil (node values, attributes, child nodes)
+    /// plus the document, delete and escape helpers the data classes and providers call.
+    /// </summary>
+    public class XMLUtil : DortaRex.GalsaNex.Core.Util.XMLUtil
+    {
+        /// <summary>
+        /// Parses an XML string into a new document and returns its root element.
+        /// </summary>
+        public static XmlNode CreateDocumentNode(string xmlData)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(xmlData);
+            return doc.DocumentElement;
+        }
+
+        /// <summary>
+        /// Removes every child element matching the name; a missing child is not an error.
+        /// </summary>
+        public static void DeleteChildNode(XmlNode node, string childNodeName)
+        {
+            foreach (XmlNode child in node.SelectNodes(childNodeName))
+            {
+                child.ParentNode.RemoveChild(child);
+            }
+        }
+
+        /// <summary>
+        /// Escapes the five XML special characters so the text can be placed in markup; null gives "".
+        /// </summary>
+        public static string EncodeXml(string rawText)
+        {
+            return rawText == null ? "" : SecurityElement.Escape(rawText);
+        }
+    }
+}
