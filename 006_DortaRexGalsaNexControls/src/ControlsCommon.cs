@@ -6,8 +6,6 @@ using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Controls.Localization;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.Data;
-using Telerik.WinControls.UI.Export;
-using Telerik.WinControls.UI.Export.TypeConverters;
 using System.ComponentModel;
 using DortaRex.GalsaNex.Controls.Util;
 using System.Windows.Forms;

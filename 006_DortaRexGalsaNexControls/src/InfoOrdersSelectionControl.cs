@@ -7,8 +7,6 @@ using DortaRex.GalsaNex.Controls.Util;
 
 using Telerik.WinControls.UI;
 using Telerik.WinControls.Data;
-using Telerik.WinControls.UI.Export;
-using Telerik.WinControls.UI.Export.TypeConverters;
 using System.ComponentModel;
 using DortaRex.GalsaNex.Controls.BaseControls;
 using System.Drawing;

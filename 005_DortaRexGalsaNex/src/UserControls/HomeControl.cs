@@ -21,7 +21,6 @@ using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Properties;
 using DortaRex.GalsaNex.Controls.Simple;
 using Telerik.WinControls;
-using Telerik.WinControls.Themes;
 using Telerik.WinControls.UI;
 
 namespace DortaRex.GalsaNex.UserControls

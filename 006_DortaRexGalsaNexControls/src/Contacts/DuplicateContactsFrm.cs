@@ -72,7 +72,7 @@ namespace DortaRex.GalsaNex.Controls.Contacts
 		{
 			// Binds to DuplicateContactNS.Selected; OnValueChange commits the tick at once so
 			// SelectedContacts sees it without leaving the cell.
-			GridViewCheckBoxColumn checkBoxColumn = RadGridViewHelper.AddGridCheckBoxColumn(lstDuplicateContacts, "Selected", 30);
+			GridViewCheckBoxColumn checkBoxColumn = RadGridViewHelper.AddGridCheckBoxColumn(lstDuplicateContacts, "Selected", 30, false);
 			checkBoxColumn.MinWidth = 30;
 			checkBoxColumn.EditMode = EditMode.OnValueChange;
 

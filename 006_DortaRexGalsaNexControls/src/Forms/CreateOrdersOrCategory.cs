@@ -7,6 +7,7 @@ using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Commands;
 using Telerik.WinControls.UI;
+using Telerik.WinControls;
 
 namespace DortaRex.GalsaNex.Controls.Forms
 {

@@ -143,7 +143,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
 		private void InitializeAdminsGrid(Guid order1Id, Guid order2Id)
 		{
-			var selectColumn = grdAdmins.AddGridBooleanColumn("Selected", string.Empty, 20);
+			var selectColumn = grdAdmins.AddGridBooleanColumn("Selected", string.Empty, 20, false);
 			selectColumn.AllowSort = false;
 			selectColumn.AllowResize = false;
 			selectColumn.EditMode = EditMode.OnValueChange;

@@ -14,6 +14,7 @@ using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.ReadOnly.PatientAppointment;
 using GalsaNex.Security;
 using Telerik.WinControls.Data;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Localization;
 using GalsaNex.CSMIntegration.Poviders;

@@ -8,7 +8,7 @@ namespace DortaRex.GalsaNex.Controls.SpellChecker
     /// Static helpers that give RadTextBox controls one shared spell checker whose dictionary holds
     /// the general word list plus the medical terms list.
     /// </summary>
-    public class SpellCheckHelper
+    public static class SpellCheckHelper
     {
         #region Data members
 
@@ -34,7 +34,7 @@ namespace DortaRex.GalsaNex.Controls.SpellChecker
             documentSpellChecker.SpellCheckingCulture = System.Globalization.CultureInfo.InvariantCulture;
         }
 
-        public static void SetupSpellChecker(RadTextBox objForChecking)
+        public static void SetupSpellChecker(this RadTextBox objForChecking)
         {
             // A new RadSpellChecker is made for each call, but all of them use the same shared
             // DocumentSpellChecker.

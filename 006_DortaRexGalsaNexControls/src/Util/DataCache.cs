@@ -4,7 +4,6 @@ using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using System.Collections;
 using System.Collections.Concurrent;
-using Telerik.WinControls.Chart;
 using System.Linq;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Utils;

@@ -28,15 +28,15 @@ namespace DortaRex.GalsaNex.Controls.Util
         /// <param name="fieldName"></param>
         /// <param name="headerText"></param>
         /// <returns></returns>
-        public static GridViewTextBoxColumn AddGridTextColumn(RadGridView gridView, Type type, string fieldName, string name, int width, bool readOnly)
+        public static GridViewTextBoxColumn AddGridTextColumn(this RadGridView gridView, Type type, string fieldName, string name, int width, bool readOnly = true)
         {
             return AddGridTextColumn(gridView, type, fieldName, name, width, readOnly, null, ContentAlignment.MiddleLeft);
         }
-        public static GridViewTextBoxColumn AddGridTextColumn(RadGridView gridView, Type type, string fieldName, string name, int width, bool readOnly, string dataEditFormatString)
+        public static GridViewTextBoxColumn AddGridTextColumn(this RadGridView gridView, Type type, string fieldName, string name, int width, bool readOnly, string dataEditFormatString)
         {
             return AddGridTextColumn(gridView, type, fieldName, name, width, readOnly, dataEditFormatString, ContentAlignment.MiddleLeft);
         }
-        public static GridViewTextBoxColumn AddGridTextColumn(RadGridView gridView, Type type, string fieldName, string name, int width, bool readOnly, string dataEditFormatString, ContentAlignment textAlignment)
+        public static GridViewTextBoxColumn AddGridTextColumn(this RadGridView gridView, Type type, string fieldName, string name, int width, bool readOnly, string dataEditFormatString, ContentAlignment textAlignment)
         {
             var gridTextColumn = new GridViewTextBoxColumn() { DataType = type };            
             gridTextColumn.Name = fieldName;
@@ -79,8 +79,8 @@ namespace DortaRex.GalsaNex.Controls.Util
         }
 
 
-        public static GridViewDateTimeColumn AddGridDateTimeColumn(RadGridView gridView, Type type, string fieldName, string name, int width, bool readOnly,
-            string dataEditFormatString)
+        public static GridViewDateTimeColumn AddGridDateTimeColumn(this RadGridView gridView, Type type, string fieldName, string name, int width, bool readOnly = true,
+            string dataEditFormatString = null)
         {
             var gridDateColumn = new GridViewDateTimeColumn() { DataType = type };
             gridDateColumn.Name = fieldName;
@@ -179,7 +179,7 @@ namespace DortaRex.GalsaNex.Controls.Util
         #endregion
 
 
-        public static GridViewImageColumn AddGridImageColumn(RadGridView gridView, string fieldName, string name,
+        public static GridViewImageColumn AddGridImageColumn(this RadGridView gridView, string fieldName, string name = "",
             int minWidth = 50, int maxWidth = 50)
         {
             var gridImageColumn = new GridViewImageColumn();
@@ -213,7 +213,7 @@ namespace DortaRex.GalsaNex.Controls.Util
         /// <summary>
         /// true/false columns - show as checkbox
         /// </summary>                
-        public static GridViewCheckBoxColumn AddGridBooleanColumn(RadGridView gridView, string fieldName, string name, int width, bool readOnly, bool headerCheckBox = false)
+        public static GridViewCheckBoxColumn AddGridBooleanColumn(this RadGridView gridView, string fieldName, string name, int width, bool readOnly, bool headerCheckBox = false)
         {
             var gridCheckBoxColumn = new GridViewCheckBoxColumn();
             gridCheckBoxColumn.Name = fieldName;
@@ -336,7 +336,7 @@ namespace DortaRex.GalsaNex.Controls.Util
         /// </summary>
         /// <param name="gridView"></param>
         /// <param name="fileName">file name to save as, WITHOUT csv extension</param>
-        public static void ExportToCSV(RadGridView gridView, string fileName)
+        public static void ExportToCSV(this RadGridView gridView, string fileName)
         {
             // Commas, slashes, colons and line breaks are replaced before the name becomes the
             // dialog's default. Example: "Meds 1/2: AM" becomes "Meds 1-2- AM".

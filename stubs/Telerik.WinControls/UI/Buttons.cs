@@ -9,7 +9,7 @@ using Telerik.WinControls.Primitives;
 
 namespace Telerik.WinControls.UI
 {
-    public class RadButton : Button, ISupportInitialize
+    public class RadButton : Button, ISupportInitialize, IElementChangeSink
     {
         readonly ComponentThemableElementTree tree;
         readonly ButtonFace face;
@@ -44,6 +44,17 @@ namespace Telerik.WinControls.UI
         public new Image Image { get => face.Image; set => face.Image = value; }
         public override string Text { get => face.HidesText ? "" : base.Text; set => base.Text = value; }
         protected override void OnPaint(PaintEventArgs pevent) => face.Paint(() => base.OnPaint(pevent));
+
+        /// <summary>A button whose border or fill element is hidden is drawn flat, without them.</summary>
+        bool IElementChangeSink.OnElementChanged(RadElement element, string property)
+        {
+            if (property != "Visibility" || !(RootElement.GetChildAt(0) is RadButtonItem item)
+                || (element != item.BorderElement && element != item.ButtonFillElement)) return false;
+            FlatStyle = item.BorderElement.IsVisible && item.ButtonFillElement.IsVisible ? FlatStyle.Standard : FlatStyle.Flat;
+            FlatAppearance.BorderSize = item.BorderElement.IsVisible ? 1 : 0;
+            if (!item.ButtonFillElement.IsVisible) BackColor = Color.Transparent;
+            return true;
+        }
     }
 
     /// <summary>

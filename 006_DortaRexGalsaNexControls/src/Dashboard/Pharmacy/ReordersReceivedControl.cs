@@ -9,6 +9,7 @@ using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Dashboard.Pharmacy;
 using DortaRex.GalsaNex.Objects.Utils;
 using Telerik.WinControls.UI;
+using Telerik.WinControls;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Controls.Util;
 

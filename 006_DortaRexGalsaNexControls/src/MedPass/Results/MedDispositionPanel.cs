@@ -2,6 +2,8 @@ using DortaRex.GalsaNex.Objects.Business.AdminResults;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using System.Windows.Forms;
 using Telerik.WinControls.UI.Data;
+using Telerik.WinControls;
+using Telerik.WinControls.UI;
 using System;
 
 using System.Collections.Generic;
