@@ -5,7 +5,6 @@ using DortaRex.GalsaNex.Core.Sql;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.Utils;
-using Key = NHibernate.Mapping.Attributes.KeyAttribute;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly
 {

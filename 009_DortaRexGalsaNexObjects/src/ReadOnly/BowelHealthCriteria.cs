@@ -1,7 +1,5 @@
 using System;
 using DortaRex.GalsaNex.Core;
-using OL = DortaRex.GalsaNex.Objects.Logger;
-using DortaRex.GalsaNex.Core.Rules;
 using DortaRex.GalsaNex.Core.Security;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Objects.Business.Enums;

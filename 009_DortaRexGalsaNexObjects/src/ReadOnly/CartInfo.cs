@@ -2,7 +2,6 @@ using System;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Data;
 using System.Data.SqlTypes;
-using DortaRex.GalsaNex.Core.Caching;
 
 using DortaRex.GalsaNex.Objects;
 using NHibernate.Mapping.Attributes;
@@ -94,7 +93,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
         /// Every mapped field must be listed here, or it is lost when the object crosses the data
         /// portal.
         /// </summary>
-        protected override void RegisterState(Serialization.Mobile.SerializationInfo info, bool getState = false)
+        protected override void RegisterState(Core.Serialization.Mobile.SerializationInfo info, bool getState = false)
         {
             base.RegisterState(info, getState);
             GetOrSet(info, "_GUID", ref _GUID, getState);

@@ -7,7 +7,6 @@ using System.Data.SqlTypes;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.Business.Facility;
-using DortaRex.GalsaNex.Core.Monitoring;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Business;

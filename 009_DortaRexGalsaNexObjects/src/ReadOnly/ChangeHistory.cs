@@ -5,17 +5,14 @@ using System.Linq;
 using System.Text;
 
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.DataAnnotation;
 using DortaRex.GalsaNex.Core.Offline;
 
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
-using DortaRex.GalsaNex.Objects.Localization;
 using DortaRex.GalsaNex.Objects.Properties;
 using DortaRex.GalsaNex.Objects.Utils;
 using System.Data.SqlClient;
-using GalsaNex.Core.NHibernate.Localization;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly
 {

@@ -160,7 +160,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             // A new profile is built on every call; the first argument is passed as false and the
             // cart, patient and xref arguments below are null, so only the right itself is
             // checked.
-            var userProfile = new GalsaNex.Security.UserProfile(false, _permissionArray)
+            var userProfile = new global::GalsaNex.Security.UserProfile(false, _permissionArray)
             {
                 RestrictionCode = _restrictionCode,
                 RestrictionList = _restricList,
@@ -179,7 +179,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             if (!_hasSecurityInfo)
                 throw new Exception("The security data wasn't loaded.");
 
-            var userProfile = new GalsaNex.Security.UserProfile(false, _permissionArray)
+            var userProfile = new global::GalsaNex.Security.UserProfile(false, _permissionArray)
             {
                 RestrictionCode = _restrictionCode,
                 RestrictionList = _restricList,

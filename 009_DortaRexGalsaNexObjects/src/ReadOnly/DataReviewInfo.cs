@@ -4,6 +4,7 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.Dashboard.Enum;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly
 {
@@ -147,11 +148,11 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                 var dict = new Dictionary<string, ChangedField>();
                 if (_changedFields != null)
                 {
-                    foreach (var field in _changedFields)
+                    foreach (var @field in _changedFields)
                     {
-                        if (!dict.ContainsKey(field.Name))
+                        if (!dict.ContainsKey(@field.Name))
                         {
-                            dict.Add(field.Name, field);
+                            dict.Add(@field.Name, @field);
                         }
                     }
                 }

@@ -10,6 +10,7 @@ using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.Dashboard.Enum;
 using DortaRex.GalsaNex.Objects.Utils;
 using NHibernate;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly
 {

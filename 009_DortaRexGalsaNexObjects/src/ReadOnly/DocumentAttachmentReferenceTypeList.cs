@@ -3,7 +3,6 @@ using DortaRex.GalsaNex.Objects.Properties;
 using System.Data.SqlClient;
 using System.Data;
 using DortaRex.GalsaNex.Objects.Utils;
-using DortaRex.GalsaNex.Core.Expressions;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core.NHibernate;

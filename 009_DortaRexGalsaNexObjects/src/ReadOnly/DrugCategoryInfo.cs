@@ -6,7 +6,6 @@ using DortaRex.GalsaNex.Objects.Utils;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Objects.ReadOnly.Base;
-using DortaRex.GalsaNex.Objects.Dto;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 

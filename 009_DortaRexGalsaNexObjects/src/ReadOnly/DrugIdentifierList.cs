@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Data;
-using DortaRex.GalsaNex.Core.Events;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Sql;
 using DortaRex.GalsaNex.Core.Sql.Filtration;

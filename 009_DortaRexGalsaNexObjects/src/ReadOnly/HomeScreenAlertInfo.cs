@@ -1,6 +1,7 @@
 using System;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Data;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly
 {

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Data;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly
 {

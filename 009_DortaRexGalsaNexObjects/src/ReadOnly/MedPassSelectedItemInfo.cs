@@ -3,7 +3,6 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Dashboard.Enum;
-using DortaRex.GalsaNex.Objects.Dashboard.ORM;
 using DortaRex.GalsaNex.Objects.Offline.UploadCache;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly

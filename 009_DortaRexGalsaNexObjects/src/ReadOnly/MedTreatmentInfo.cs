@@ -9,7 +9,6 @@ using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Utils;
-using TreatmentList = DortaRex.GalsaNex.Objects.Business.TreatmentList;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly
 {

@@ -10,6 +10,7 @@ using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Properties;
 using NHibernate.Mapping.Attributes;
 using DortaRex.GalsaNex.Core.NHibernate;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly
 {

@@ -1,6 +1,5 @@
 using System;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.Mobility;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Objects.Business.Security;

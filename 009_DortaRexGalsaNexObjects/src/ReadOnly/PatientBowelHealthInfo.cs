@@ -4,10 +4,9 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Util;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core.Data;
-using DortaRex.GalsaNex.Core.Rules;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Core.Security;
-using DortaRex.GalsaNex.Objects.Business.BowelMovement;
+using static DortaRex.GalsaNex.Objects.Business.BowelMovement;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly

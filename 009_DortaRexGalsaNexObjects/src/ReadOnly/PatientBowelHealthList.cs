@@ -7,7 +7,6 @@ using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Security;
-using DortaRex.GalsaNex.Core.ValmenexHibernateBusinessRules;
 using System.Collections.Generic;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core.Util;

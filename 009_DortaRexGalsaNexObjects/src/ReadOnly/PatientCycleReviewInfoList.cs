@@ -7,14 +7,12 @@ using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Security;
-using DortaRex.GalsaNex.Core.ValmenexHibernateBusinessRules;
 using System.Collections;
 using System.Collections.Generic;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core.Util;
 using DortaRex.GalsaNex.Objects.Utils;
 using DortaRex.GalsaNex.Objects.Business;
-using DortaRex.GalsaNex.Objects.Exceptions;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly
 {

@@ -4,7 +4,6 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Util;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core.Data;
-using DortaRex.GalsaNex.Core.Rules;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Core.Security;
 

@@ -8,7 +8,6 @@ using NHibernate.Mapping.Attributes;
 using GalsaNex.Security;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
-using DortaRex.GalsaNex.Core.SysMgmt;
 using DortaRex.GalsaNex.Objects.Utils;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using Biz = DortaRex.GalsaNex.Objects.Business;

@@ -8,12 +8,13 @@ using DortaRex.GalsaNex.Core.NHibernate;
 using System.Data;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Data;
-using DortaRex.GalsaNex.Objects.Business.BowelMovement;
+using static DortaRex.GalsaNex.Objects.Business.BowelMovement;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.Offline;
 using DortaRex.GalsaNex.Objects.Offline.UploadCache;
 using DortaRex.GalsaNex.Objects.Properties;
 using DortaRex.GalsaNex.Objects.Utils;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly
 {

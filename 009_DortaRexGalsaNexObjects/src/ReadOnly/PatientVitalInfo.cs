@@ -4,6 +4,7 @@ using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.Properties;
 using DortaRex.GalsaNex.Objects.ReadOnly.Base;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly
 {

@@ -58,7 +58,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
         /// Every field has to be listed here to cross the data portal; a field left out arrives at
         /// its default value.
         /// </summary>
-        protected override void RegisterState(Serialization.Mobile.SerializationInfo info, bool getState = false)
+        protected override void RegisterState(Core.Serialization.Mobile.SerializationInfo info, bool getState = false)
         {
             base.RegisterState(info, getState);
             GetOrSet(info, "guid", ref guid, getState);

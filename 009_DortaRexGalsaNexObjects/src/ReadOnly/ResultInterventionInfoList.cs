@@ -6,12 +6,10 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Objects.Business;
-using DortaRex.GalsaNex.Objects.Business.Factories;
-using DortaRex.GalsaNex.Objects.Business.Extensions;
-using DortaRex.GalsaNex.Objects.Resources;
 using DortaRex.GalsaNex.Objects.Utils;
 using DortaRex.GalsaNex.Objects.Properties;
 using System.Security.Cryptography;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly
 {
@@ -72,7 +70,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
         }
 
 
-        protected override void RegisterState(Serialization.Mobile.SerializationInfo info, bool getState = false)
+        protected override void RegisterState(Core.Serialization.Mobile.SerializationInfo info, bool getState = false)
         {
             base.RegisterState(info, getState);
         }
@@ -92,7 +90,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 
             public Criteria() { }
 
-            protected override void RegisterState(Serialization.Mobile.SerializationInfo info, bool getState = false)
+            protected override void RegisterState(Core.Serialization.Mobile.SerializationInfo info, bool getState = false)
             {
                 base.RegisterState(info, getState);
                 GetOrSet(info, "TreatmentGuid", ref TreatmentGuid, getState);

@@ -61,7 +61,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             get { return _title; }
         }
 
-        protected override void RegisterState(Serialization.Mobile.SerializationInfo info, bool getState = false)
+        protected override void RegisterState(Core.Serialization.Mobile.SerializationInfo info, bool getState = false)
         {
             base.RegisterState(info, getState);
             // The decoded permission array is serialised too, so a copy that was already decoded
@@ -124,7 +124,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
         public bool GetIsAllowed(int right)
         {
             if (_permissionArray == null)
-                _permissionArray = SecurityHelper.GetSecurityProfile(_permissionMask);
+                _permissionArray = SecurityHelper.GetSecurityProfile(new[] { _permissionMask });
 
             return right < _permissionArray.Length ? _permissionArray[right] : false;
         }

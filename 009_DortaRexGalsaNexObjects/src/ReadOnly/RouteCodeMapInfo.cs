@@ -65,7 +65,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             return _id;
         }
 
-        protected override void RegisterState(Serialization.Mobile.SerializationInfo info, bool getState = false)
+        protected override void RegisterState(Core.Serialization.Mobile.SerializationInfo info, bool getState = false)
         {
             base.RegisterState(info, getState);
             GetOrSet(info, "_id", ref _id, getState);

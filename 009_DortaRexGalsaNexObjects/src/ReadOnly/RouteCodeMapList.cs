@@ -45,7 +45,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
         }
         #endregion
 
-        protected override void RegisterState(Serialization.Mobile.SerializationInfo info, bool getState = false)
+        protected override void RegisterState(Core.Serialization.Mobile.SerializationInfo info, bool getState = false)
         {
             base.RegisterState(info, getState);
         }

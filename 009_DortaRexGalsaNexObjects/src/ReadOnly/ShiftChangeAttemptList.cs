@@ -6,6 +6,7 @@ using DortaRex.GalsaNex.Core.Data;
 
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Properties;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 #endregion
 
@@ -115,7 +116,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 
         #region MobileObject overrides
 
-        protected override void RegisterState(Serialization.Mobile.SerializationInfo info, bool getState = false)
+        protected override void RegisterState(Core.Serialization.Mobile.SerializationInfo info, bool getState = false)
         {
             base.RegisterState(info, getState);
         }
@@ -176,7 +177,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             /// The keys must match on both sides of the mobile serializer, or the field arrives at
             /// its default value.
             /// </summary>
-            protected override void RegisterState(Serialization.Mobile.SerializationInfo info, bool getState = false)
+            protected override void RegisterState(Core.Serialization.Mobile.SerializationInfo info, bool getState = false)
             {
                 base.RegisterState(info, getState);
                 GetOrSet(info, "_alcGUID", ref _alcGUID, getState);

@@ -56,7 +56,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             return _guid;
         }
 
-        protected override void RegisterState(Serialization.Mobile.SerializationInfo info, bool getState = false)
+        protected override void RegisterState(Core.Serialization.Mobile.SerializationInfo info, bool getState = false)
         {
             base.RegisterState(info, getState);
             GetOrSet(info, "_guid", ref _guid, getState);

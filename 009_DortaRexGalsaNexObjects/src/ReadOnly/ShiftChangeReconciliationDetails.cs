@@ -38,7 +38,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
         public Decimal Count { get { return _count; } private set { _count = value; } }
         public string PharmacyRXCode { get { return _pharmacyRXCode; } private set { _pharmacyRXCode = value; } }
 
-        protected override void RegisterState(Serialization.Mobile.SerializationInfo info, bool getState = false)
+        protected override void RegisterState(Core.Serialization.Mobile.SerializationInfo info, bool getState = false)
         {
             base.RegisterState(info, getState);
             GetOrSet(info, "_guid", ref _guid, getState);

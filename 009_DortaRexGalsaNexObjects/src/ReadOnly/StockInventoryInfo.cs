@@ -6,11 +6,6 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Objects.Business;
-using DortaRex.GalsaNex.Objects.Business.Extensions;
-using DortaRex.GalsaNex.Objects.Business.Facilities;
-using DortaRex.GalsaNex.Objects.Business.Materia;
-using DortaRex.GalsaNex.Objects.Business.Residents;
-using DortaRex.GalsaNex.Objects.Business.Stock;
 using DortaRex.GalsaNex.Objects.Utils;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly
@@ -119,7 +114,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
         }
         #endregion
 
-        protected override void RegisterState(Serialization.Mobile.SerializationInfo info, bool getState = false)
+        protected override void RegisterState(Core.Serialization.Mobile.SerializationInfo info, bool getState = false)
         {
             base.RegisterState(info, getState);
             GetOrSet(info, "_medicationName", ref _medicationName, getState);

@@ -59,7 +59,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             // loaded.
             _dateFetched = DateTime.Now;
         }
-        protected override void RegisterState(Serialization.Mobile.SerializationInfo info, bool getState = false)
+        protected override void RegisterState(Core.Serialization.Mobile.SerializationInfo info, bool getState = false)
         {
             base.RegisterState(info, getState);
             GetOrSet(info, "_alcId", ref _alcId, getState);

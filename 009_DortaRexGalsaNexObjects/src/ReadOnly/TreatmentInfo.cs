@@ -7,7 +7,6 @@ using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.ReadOnly.Base;
 using DortaRex.GalsaNex.Objects.Utils;
-using GalsaNex.Objects.Shared;
 using C = DortaRex.GalsaNex.Core;
 using NH = NHibernate.Mapping.Attributes;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;

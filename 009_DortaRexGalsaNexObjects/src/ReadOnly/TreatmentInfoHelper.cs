@@ -3,10 +3,8 @@ using System.Linq;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core.NHibernate;
-using DortaRex.GalsaNex.Core.Mapping;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Objects.Business.Base;
-using DortaRex.GalsaNex.Sync.Core.Filtration;
 using DortaRex.GalsaNex.Core;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly

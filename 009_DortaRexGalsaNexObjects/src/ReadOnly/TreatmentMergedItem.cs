@@ -108,7 +108,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
         }
         #endregion
 
-        protected override void RegisterState(Serialization.Mobile.SerializationInfo info, bool getState = false)
+        protected override void RegisterState(Core.Serialization.Mobile.SerializationInfo info, bool getState = false)
         {
             base.RegisterState(info, getState);
             // The parsed data is registered together with its source string, so the cached value,

@@ -11,11 +11,11 @@ using DortaRex.GalsaNex.Core.Offline.UploadCache;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.Offline;
 using DortaRex.GalsaNex.Objects.Offline.UploadCache;
-using DortaRex.GalsaNex.Objects.Settings;
 using Microsoft.SqlServer.Server;
 using System.Data.SqlServerCe;
 using DortaRex.GalsaNex.Objects.Utils;
 using System.Data;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly
 {

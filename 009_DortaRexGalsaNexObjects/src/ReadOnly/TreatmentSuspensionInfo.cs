@@ -94,7 +94,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 
         #region MobileObject Members
 
-        protected override void RegisterState(Serialization.Mobile.SerializationInfo info, bool getState = false)
+        protected override void RegisterState(Core.Serialization.Mobile.SerializationInfo info, bool getState = false)
         {
             base.RegisterState(info, getState);
             GetOrSet(info, "_guid", ref _guid, getState);

@@ -7,6 +7,7 @@ using System.Data.SqlTypes;
 using DortaRex.GalsaNex.Objects.Properties;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly
 {
@@ -92,7 +93,7 @@ Order By EndDateTime, StartDateTime";
 
         #region MobileObject overrides
 
-        protected override void RegisterState(Serialization.Mobile.SerializationInfo info, bool getState = false)
+        protected override void RegisterState(Core.Serialization.Mobile.SerializationInfo info, bool getState = false)
         {
             base.RegisterState(info, getState);
         }
@@ -148,7 +149,7 @@ Order By EndDateTime, StartDateTime";
             /// <summary>
             /// The key names must match on both ends of the data portal.
             /// </summary>
-            protected override void RegisterState(Serialization.Mobile.SerializationInfo info, bool getState = false)
+            protected override void RegisterState(Core.Serialization.Mobile.SerializationInfo info, bool getState = false)
             {
                 base.RegisterState(info, getState);
                 GetOrSet(info, "_suspensionType", ref _suspensionType, getState);

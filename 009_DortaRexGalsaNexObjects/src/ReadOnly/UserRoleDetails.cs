@@ -7,6 +7,7 @@ using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Security;
 using DortaRex.GalsaNex.Objects.Properties;
 using DortaRex.GalsaNex.Objects.Utils;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly
 {

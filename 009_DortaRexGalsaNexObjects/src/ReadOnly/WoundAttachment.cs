@@ -8,7 +8,6 @@ using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Enums;
-using DortaRex.GalsaNex.Objects.Functions;
 using DortaRex.GalsaNex.Objects.Properties;
 using DortaRex.GalsaNex.Objects.Utils;
 

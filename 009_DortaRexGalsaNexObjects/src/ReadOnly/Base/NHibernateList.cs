@@ -4,7 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using NHibernate;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.Mappings;
 using DortaRex.GalsaNex.Core.NHibernate;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly.Base {

@@ -7,9 +7,7 @@ using System.ComponentModel;
 using NHibernate;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Data;
-using DortaRex.GalsaNex.Core.Mappings;
 using DortaRex.GalsaNex.Core.NHibernate;
-using DortaRex.GalsaNex.Core.Reflection;
 using DortaRex.GalsaNex.Objects.Utils;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly.Base {

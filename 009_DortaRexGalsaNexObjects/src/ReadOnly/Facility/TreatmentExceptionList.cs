@@ -4,7 +4,6 @@ using System.Linq;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using NHibernate.Mapping.Attributes;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.DataAccess;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Objects.Utils;
 using DortaRex.GalsaNex.Objects.Business.Enums;

@@ -3,7 +3,6 @@ using DortaRex.GalsaNex.Core.Offline;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core;
 using NHibernate.Mapping.Attributes;
-using DortaRex.GalsaNex.Core.DataAccess;
 using System.Data.SqlServerCe;
 using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core.Sql.Filtration;

@@ -9,12 +9,9 @@ using System.Text;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
-using DortaRex.GalsaNex.Core.Templates.ValidationRules;
-using DortaRex.GalsaNex.Core.Templates.Views;
 using DortaRex.GalsaNex.Core.Util;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Contacts;
-using DortaRex.GalsaNex.Objects.Business.Organizations;
 using DortaRex.GalsaNex.Objects.Business.Security;
 
 namespace DortaRex.GalsaNex.Objects.ReadOnly.Messaging
