@@ -20,6 +20,16 @@ namespace GalsaNex.Pharmacy.DataInterface
         }
 
         /// <summary>
+        /// Reads a node value by an XPath that uses the prefixes of the namespace manager; a missing
+        /// node or empty text gives the default.
+        /// </summary>
+        public static string GetNodeValue(XmlNode startNode, XmlNamespaceManager nsm, string path, string defaultVal = null)
+        {
+            XmlNode node = startNode.SelectSingleNode(path, nsm);
+            return (node != null && node.InnerText.Length > 0) ? node.InnerText : defaultVal;
+        }
+
+        /// <summary>
         /// Removes every child element matching the name; a missing child is not an error.
         /// </summary>
         public static void DeleteChildNode(XmlNode node, string childNodeName)

@@ -1,0 +1,40 @@
+using System.Xml;
+using GalsaNex.Pharmacy.DataInterface;
+using Xunit;
+
+namespace GalsaNex.Tests.PharmacyInterface
+{
+    /// <summary>
+    /// The rules an imported administration schedule must meet before the engine saves it.
+    /// </summary>
+    public class ScheduleDataTests
+    {
+        private static ScheduleData Schedule(string innerXml)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<AdminSchedule>" + innerXml + "</AdminSchedule>");
+            return new ScheduleData(doc.DocumentElement);
+        }
+
+        [Fact]
+        public void ScheduleNeedsFrequencyTimeAndValidDays()
+        {
+            Assert.True(Schedule("<Daily>Y</Daily><TimeOfDay>08:00</TimeOfDay>").Validate());
+            Assert.True(Schedule("<Daily>Y</Daily><TimeOfDay>1045P</TimeOfDay>").Validate());
+
+            ScheduleData noFrequency = Schedule("<TimeOfDay>08:00</TimeOfDay>");
+            Assert.False(noFrequency.Validate());
+            Assert.Contains("No Schedule Frequency", noFrequency.ValidationIssues.ToString());
+
+            Assert.False(Schedule("<Daily>Y</Daily><TimeOfDay>7-3</TimeOfDay>").Validate());
+            Assert.False(Schedule("<DaysOfMonth>1,30</DaysOfMonth><TimeOfDay>08:00</TimeOfDay>").Validate());
+
+            // All seven weekdays become a daily schedule.
+            ScheduleData allDays = Schedule("<Sunday>Y</Sunday><Monday>Y</Monday><Tuesday>Y</Tuesday><Wednesday>Y</Wednesday>" +
+                                            "<Thursday>Y</Thursday><Friday>Y</Friday><Saturday>Y</Saturday><TimeOfDay>20:00</TimeOfDay>");
+            Assert.True(allDays.Validate());
+            Assert.True(allDays.Daily);
+            Assert.False(allDays.DaysOfWeekSelected);
+        }
+    }
+}
