@@ -5,7 +5,6 @@ using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Objects.Properties;
 using DortaRex.GalsaNex.Core.Data;
-using DortaRex.GalsaNex.Core.Enums;
 using DortaRex.GalsaNex.Core.Util;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Utils;

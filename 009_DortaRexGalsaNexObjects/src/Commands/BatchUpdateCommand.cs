@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Offline;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.Commands
 {

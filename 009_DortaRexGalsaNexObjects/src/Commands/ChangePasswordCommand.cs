@@ -64,7 +64,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
         /// </summary>
         /// <param name="info">Holds ObjectState</param>
         /// <param name="getState">Indicates the operation</param>
-        protected override void RegisterState(Serialization.Mobile.SerializationInfo info, bool getState = false)
+        protected override void RegisterState(Core.Serialization.Mobile.SerializationInfo info, bool getState = false)
         {
             base.RegisterState(info, getState);
             GetOrSet(info, "_contactGuid", ref _contactGuid, getState);

@@ -82,7 +82,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
             // false.
             try
             {
-                using (ConnectionWrapper cn = DBMgr.GetDBConnection())
+                using (IDbConnection cn = DBMgr.GetDBConnection())
                 {
                     using (IDbCommand cm = cn.CreateCommand())
                     {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.Server.Security;
 using DortaRex.GalsaNex.Objects.Utils;
 using DortaRex.GalsaNex.Core.Server;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;

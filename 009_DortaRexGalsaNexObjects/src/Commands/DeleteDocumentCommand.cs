@@ -8,7 +8,7 @@ using Permissions = DortaRex.GalsaNex.Objects.Business.Security;
 namespace DortaRex.GalsaNex.Objects.Commands
 {
     [Serializable]
-    [Offline.OfflineClass(ForceRemoteCall = true)]
+    [Core.Offline.OfflineClass(ForceRemoteCall = true)]
     public class DeleteDocumentCommand : CommandBase
     {
         private Guid _docId;

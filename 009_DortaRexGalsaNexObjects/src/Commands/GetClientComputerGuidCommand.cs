@@ -8,7 +8,6 @@ using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Utils;
 using GalsaNex.Security;
-using GalsaNex.Security.WCF;
 using Environment = System.Environment;
 
 namespace DortaRex.GalsaNex.Objects.Commands

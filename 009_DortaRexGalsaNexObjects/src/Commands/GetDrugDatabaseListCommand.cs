@@ -4,11 +4,12 @@ using DortaRex.GalsaNex.Core.NHibernate;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.Commands
 {
     [Serializable]
-    [Offline.OfflineClass(CanCreate = false, CanUpdate = false, IncrementCount = false)]
+    [Core.Offline.OfflineClass(CanCreate = false, CanUpdate = false, IncrementCount = false)]
     public class GetDrugDatabaseListCommand : CommandBase
     {
         #region Properties

@@ -4,15 +4,12 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.Configuration;
 using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Offline;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Objects.Business;
-using DortaRex.GalsaNex.Objects.Business.Setup;
 using DortaRex.GalsaNex.Objects.Business.Security;
-using DortaRex.GalsaNex.Objects.DTO;
 using DortaRex.GalsaNex.Objects.Properties;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.Utils;
@@ -142,7 +139,7 @@ WHERE	alc.AssistedLivingCenterGUID = @FacilityId";
 
 			foreach (var p in permissionStrings)
 			{
-				GalsaNex.Security.SecurityRight rightID;
+				global::GalsaNex.Security.SecurityRight rightID;
 				int rightAsInt = 0;
 				if (Enum.TryParse(p, true, out rightID) || int.TryParse(p, out rightAsInt))
 				{
@@ -153,7 +150,7 @@ WHERE	alc.AssistedLivingCenterGUID = @FacilityId";
 							return true;
 						}
 					}
-					else if (rightAsInt > 0 && UserIdentity.LoggedInUser.IsAllowed((GalsaNex.Security.SecurityRight)rightAsInt))
+					else if (rightAsInt > 0 && UserIdentity.LoggedInUser.IsAllowed((global::GalsaNex.Security.SecurityRight)rightAsInt))
 					{
 						return true;
 					}

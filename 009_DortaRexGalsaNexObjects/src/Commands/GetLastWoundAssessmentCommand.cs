@@ -11,7 +11,7 @@ using Permissions = DortaRex.GalsaNex.Objects.Business.Security;
 namespace DortaRex.GalsaNex.Objects.Commands
 {
     [Serializable()]
-    [Offline.OfflineClass(ForceRemoteCall = true)]
+    [Core.Offline.OfflineClass(ForceRemoteCall = true)]
     public class GetLastWoundAssessmentCommand : CommandBase
     {
         #region Constructors

@@ -1,6 +1,5 @@
 using GalsaNex.Security;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.Logging;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Objects.Utils;
 using System;
@@ -9,7 +8,7 @@ using System.Data;
 namespace DortaRex.GalsaNex.Objects.Commands
 {
     [Serializable]
-    [Offline.OfflineClass(CanUpdate = true)]
+    [Core.Offline.OfflineClass(CanUpdate = true)]
     public class GetOrganizationGuidByPatientId : CommandBase
     {
         #region Constructors

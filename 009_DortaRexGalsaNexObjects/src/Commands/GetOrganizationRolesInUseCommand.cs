@@ -11,7 +11,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
 	/// ForceRemoteCall makes this query always run against the server database rather than offline
 	/// data.
 	/// </summary>
-	[Serializable, Offline.OfflineClass(ForceRemoteCall = true)]
+	[Serializable, Core.Offline.OfflineClass(ForceRemoteCall = true)]
 	public class GetOrganizationRolesInUseCommand : CommandBase
 	{
 		private Int32 _organizationId = 0;

@@ -1,6 +1,5 @@
 using GalsaNex.Security;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.Logging;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Enums;
@@ -14,7 +13,7 @@ using System.Linq;
 namespace DortaRex.GalsaNex.Objects.Commands
 {
     [Serializable]
-    [Offline.OfflineClass(ForceRemoteCall = true)]
+    [Core.Offline.OfflineClass(ForceRemoteCall = true)]
     public class GetPatientOrdersToDCCommand : CommandBase
     {
         #region Constructors

@@ -7,6 +7,7 @@ using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Offline;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Objects.Utils;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.Commands
 {
@@ -86,7 +87,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
         /// </summary>
         /// <param name="info">Holds ObjectState</param>
         /// <param name="getState">Indicates the operation</param>
-        protected override void RegisterState(Serialization.Mobile.SerializationInfo info, bool getState = false)
+        protected override void RegisterState(Core.Serialization.Mobile.SerializationInfo info, bool getState = false)
         {
             base.RegisterState(info, getState);
             GetOrSet(info, "_patientGuids", ref _patientGuids, getState);

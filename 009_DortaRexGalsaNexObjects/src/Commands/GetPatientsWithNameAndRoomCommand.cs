@@ -8,7 +8,7 @@ using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.ReadOnly;
-using DortaRex.GalsaNex.Objects.ReadOnly.PatientList;
+using static DortaRex.GalsaNex.Objects.ReadOnly.PatientList;
 using DortaRex.GalsaNex.Objects.Utils;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 

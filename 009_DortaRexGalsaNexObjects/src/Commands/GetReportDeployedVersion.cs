@@ -2,12 +2,13 @@ using DortaRex.GalsaNex.Core;
 using System;
 using System.Data;
 using System.IO;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using Permissions = DortaRex.GalsaNex.Objects.Business.Security;
 
 namespace DortaRex.GalsaNex.Objects.Commands
 {
     [Serializable]
-    [Offline.OfflineClass(ForceRemoteCall = true)]
+    [Core.Offline.OfflineClass(ForceRemoteCall = true)]
     public class GetReportDeployedVersion : CommandBase
     {
         #region local properties

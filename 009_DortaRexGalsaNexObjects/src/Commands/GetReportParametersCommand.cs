@@ -3,7 +3,6 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Offline;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
-using DortaRex.GalsaNex.Objects.DataAccess.NHibernate;
 
 namespace DortaRex.GalsaNex.Objects.Commands
 {

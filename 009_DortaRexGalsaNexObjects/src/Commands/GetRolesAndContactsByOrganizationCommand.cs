@@ -6,10 +6,11 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using GalsaNex.Security;
 using DortaRex.GalsaNex.Objects.Business.FuncRoles;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.Commands
 {
-	[Serializable, Offline.OfflineClass(CanCreate = true, CanUpdate = true, PreferSaveRemote = true)]
+	[Serializable, Core.Offline.OfflineClass(CanCreate = true, CanUpdate = true, PreferSaveRemote = true)]
 	public class GetRolesAndContactsByOrganizationCommand : CommandBase
 	{
 		private FuncRoleType? _roleTypes;

@@ -6,7 +6,7 @@ using DortaRex.GalsaNex.Objects.ReadOnly;
 namespace DortaRex.GalsaNex.Objects.Commands
 {
     [Serializable]
-    [Offline.OfflineClass(CanCreate = false, CanUpdate = false, IncrementCount = false)]
+    [Core.Offline.OfflineClass(CanCreate = false, CanUpdate = false, IncrementCount = false)]
     public class GetSSOTokenCommand : CommandBase
     {
         #region Constructors

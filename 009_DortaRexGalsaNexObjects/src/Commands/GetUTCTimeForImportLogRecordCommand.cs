@@ -4,13 +4,12 @@ using System;
 using System.Data;
 using System.IO;
 using DortaRex.GalsaNex.Core.NHibernate;
-using DortaRex.GalsaNex.Core.Logging;
 using Permissions = DortaRex.GalsaNex.Objects.Business.Security;
 
 namespace DortaRex.GalsaNex.Objects.Commands
 {
     [Serializable]
-    [Offline.OfflineClass(ForceRemoteCall = true)]
+    [Core.Offline.OfflineClass(ForceRemoteCall = true)]
     public class GetUTCTimeForImportLogRecordCommand : CommandBase
     {
         

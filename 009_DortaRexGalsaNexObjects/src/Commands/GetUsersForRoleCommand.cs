@@ -8,6 +8,7 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Objects.ReadOnly;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 
 

@@ -4,12 +4,11 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.Utils.SSO;
 using DortaRex.GalsaNex.Objects.Business.Common;
-using DortaRex.GalsaNex.Objects.Business.SecurityMgmt;
 using DortaRex.GalsaNex.Objects.Business.Security;
 
 namespace DortaRex.GalsaNex.Objects.Commands
 {
-    [Serializable, Offline.OfflineClass(CanCreate = false, CanUpdate = false, IncrementCount = false)]
+    [Serializable, Core.Offline.OfflineClass(CanCreate = false, CanUpdate = false, IncrementCount = false)]
     public class GetWebLaunchUrlCommand : CommandBase
     {
         private Guid _sessionId;

@@ -6,7 +6,7 @@ using System.Web;
 namespace DortaRex.GalsaNex.Objects.Commands
 {
     [Serializable]
-    [Offline.OfflineClass(ForceRemoteCall = true)]
+    [Core.Offline.OfflineClass(ForceRemoteCall = true)]
     public class GpiLookupCommand : CommandBase
     {
         #region constructors

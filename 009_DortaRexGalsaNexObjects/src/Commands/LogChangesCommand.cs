@@ -18,7 +18,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
         private LogChangesCommand()
         { /* require use of parameterized method */ }
 
-        public LogChangesCommand(Guid objectGUID, int? objectVersion, string objectType, string changeType, Guid? parentGuid, Guid contactGuid, string comment, DateTime? asOfDate, Guid? witnessGuid, Guid? importLogGuid = null)
+        public LogChangesCommand(Guid objectGUID, int? objectVersion, string objectType, string changeType, Guid? parentGuid, Guid contactGuid, string comment, DateTime? asOfDate = null, Guid? witnessGuid = null, Guid? importLogGuid = null)
         {
             _objectGUID = objectGUID;
             _objectVersion = objectVersion;

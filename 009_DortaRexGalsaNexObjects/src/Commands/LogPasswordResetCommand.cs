@@ -10,8 +10,6 @@ using DortaRex.GalsaNex.Core.Offline;
 
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects;
-using DortaRex.GalsaNex.Objects.DataSets;
-using DortaRex.GalsaNex.Objects.DataAccess;
 using DortaRex.GalsaNex.Objects.Utils;
 
 namespace DortaRex.GalsaNex.Objects.Commands

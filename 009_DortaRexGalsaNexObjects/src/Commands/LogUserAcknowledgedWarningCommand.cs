@@ -13,7 +13,6 @@ using DortaRex.GalsaNex.Objects.Properties;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.Utils;
 using NHibernate.Util;
-using GalsaNex.Security.WCF;
 using DortaRex.GalsaNex.Core.Offline;
 
 namespace DortaRex.GalsaNex.Objects.Commands
@@ -116,7 +115,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
             else
             {
                 foreach (UserAcknowledgedWarningInfo warning in _warnings)
-                    using (IDbCommand cmd = _session.Connection.CreateCommand())
+                    using (var cmd = _session.Connection.CreateCommand())
                     {
                         LogUserAcknowledgedWarningCommand.BuildCommandParameters(cmd, warning);
 

@@ -11,6 +11,7 @@ using Res = DortaRex.GalsaNex.Objects.Properties.Resources;
 using ISession = NHibernate.ISession;
 using DortaRex.GalsaNex.Core.Offline.UploadCache;
 using System.Linq;
+using DortaRex.GalsaNex.Core.Offline;
 
 namespace DortaRex.GalsaNex.Objects.Commands
 {

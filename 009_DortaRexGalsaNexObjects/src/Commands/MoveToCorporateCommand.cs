@@ -7,7 +7,7 @@ using Permissions = DortaRex.GalsaNex.Objects.Business.Security;
 namespace DortaRex.GalsaNex.Objects.Commands
 {
     [Serializable()]
-    [Offline.OfflineClass(ForceRemoteCall = true)]
+    [Core.Offline.OfflineClass(ForceRemoteCall = true)]
     public class MoveToCorporateCommand : CommandBase
     {
         private string _username;

@@ -5,7 +5,7 @@ using System.Data;
 namespace DortaRex.GalsaNex.Objects.Commands
 {
     [Serializable()]
-    [Offline.OfflineClass(ForceRemoteCall = true)]
+    [Core.Offline.OfflineClass(ForceRemoteCall = true)]
     public class MoveUserToOrganizationCommand : CommandBase
     {
         private int _alcId;

@@ -5,7 +5,6 @@ using DortaRex.GalsaNex.Objects.Business.FuncRoles;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Objects.Utils;
 using DortaRex.GalsaNex.Core.NHibernate;
-using DortaRex.GalsaNex.Objects.Business.ChartNotes;
 
 using Database = DortaRex.GalsaNex.Objects.Utils.Database;
 

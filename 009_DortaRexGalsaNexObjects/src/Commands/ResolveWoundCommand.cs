@@ -7,6 +7,7 @@ using GalsaNex.Security;
 using System;
 using System.Data;
 using System.Linq;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.Commands
 {

@@ -4,6 +4,8 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Objects.Utils;
 using DortaRex.GalsaNex.Objects.Properties;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
+using System.Data;
 
 namespace DortaRex.GalsaNex.Objects.Commands
 {

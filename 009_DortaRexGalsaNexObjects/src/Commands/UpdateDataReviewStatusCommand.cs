@@ -10,7 +10,6 @@ using DortaRex.GalsaNex.Core.Serialization;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Utils;
-using DortaRex.GalsaNex.Objects.DataAccess;
 
 namespace DortaRex.GalsaNex.Objects.Commands
 {

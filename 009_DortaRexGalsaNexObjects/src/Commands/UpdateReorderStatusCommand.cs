@@ -10,8 +10,6 @@ using DortaRex.GalsaNex.Core.Serialization;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Utils;
-using DortaRex.GalsaNex.Objects.DataAccess;
-using DortaRex.GalsaNex.Objects.DataSets;
 
 namespace DortaRex.GalsaNex.Objects.Commands
 {

@@ -3,14 +3,13 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Core = DortaRex.GalsaNex.Core;
-using Attributes = DortaRex.GalsaNex.Core.Util.Attributes;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
-using SAM = DortaRex.GalsaNex.Core.Security.Authorization;
 using Blaze = DortaRex.GalsaNex.Core.NHibernate;
 using NHibernate.Criterion;
 using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Objects.ReadOnly.FacilityTasks;
+using DortaRex.GalsaNex.Objects.Utils;
 
 namespace DortaRex.GalsaNex.Objects.Commands.FacilityTasks
 {

@@ -1,13 +1,12 @@
 using System;
 using System.Data;
 using Core = DortaRex.GalsaNex.Core;
-using Attributes = DortaRex.GalsaNex.Core.Util.Attributes;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
-using SAM = DortaRex.GalsaNex.Core.Security.Authorization;
 using Blaze = DortaRex.GalsaNex.Core.NHibernate;
 using NHibernate.Criterion;
 using System.Collections.Generic;
 using DortaRex.GalsaNex.Objects.ReadOnly.FacilityTasks;
+using DortaRex.GalsaNex.Objects.Utils;
 
 namespace DortaRex.GalsaNex.Objects.Commands.FacilityTasks
 {

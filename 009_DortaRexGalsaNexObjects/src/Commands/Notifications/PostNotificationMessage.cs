@@ -1,7 +1,6 @@
 using System;
 using Core = DortaRex.GalsaNex.Core;
 using Common = DortaRex.GalsaNex.Core.Util;
-using Attributes = DortaRex.GalsaNex.Core.Util.Attributes;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using Blaze = DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core;

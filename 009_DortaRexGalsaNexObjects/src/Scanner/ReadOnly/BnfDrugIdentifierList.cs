@@ -1,3 +1,4 @@
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 #if Scanner || ValmenexA_Scanner
 namespace DortaRex.GalsaNex.Objects.Scanner.ReadOnly
 #else
