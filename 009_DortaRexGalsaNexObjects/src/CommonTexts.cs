@@ -2,7 +2,6 @@ using System;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
-using DortaRex.GalsaNex.Objects.DataAccess.Repo;
 using System.Linq;
 using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Objects.Business.Base;

@@ -3,7 +3,6 @@ using DortaRex.GalsaNex.Objects.Attributes;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Validation;
 using NHibernate.Mapping.Attributes;
-using GalsaNex.Repertoire;
 
 namespace DortaRex.GalsaNex.Objects
 {

@@ -2,10 +2,7 @@ using System;
 using NHibernate.Mapping.Attributes;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.Rules;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
-using DortaRex.GalsaNex.Resources;
-using DortaRex.GalsaNex.Objects.Business.ValueObjects;
 using NHibernate.Criterion;
 using DortaRex.GalsaNex.Objects.Business;
 

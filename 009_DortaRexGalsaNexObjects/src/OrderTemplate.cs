@@ -2,7 +2,6 @@ using System;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Objects.Business.Base;
-using DortaRex.GalsaNex.Core.Sql.Extensions;
 using NHibernate.Mapping.Attributes;
 using GalsaNex.Security;
 

@@ -2,8 +2,7 @@ using System;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Objects.Business.Base;
-using DortaRex.GalsaNex.Core.Sql.Extensions;
-using DortaRex.GalsaNex.Core.CSLACore;
+using SavedEventArgs = DortaRex.GalsaNex.Core.CSLACore.SavedEventArgs;
 using NHibernate.Mapping.Attributes;
 using GalsaNex.Security;
 

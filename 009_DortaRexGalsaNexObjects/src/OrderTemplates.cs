@@ -1,6 +1,5 @@
 using System;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.CSLACore.Reflection;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core.Sql;
 using DortaRex.GalsaNex.Core.Sql.Filtration;

@@ -1,7 +1,6 @@
 using System;
 using DortaRex.GalsaNex.Core;
 using NHibernate.Mapping.Attributes;
-using GalsaNex.Repertoire;
 
 namespace DortaRex.GalsaNex.Objects
 {

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Data;
-using GalsaNex.Repertoire;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Dashboard.Helper;
 

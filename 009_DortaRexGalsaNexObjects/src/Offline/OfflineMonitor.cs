@@ -11,14 +11,11 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Offline;
 using DortaRex.GalsaNex.Core.Offline.UploadCache;
-using DortaRex.GalsaNex.Core.Offline.Proxy.Repository.DataSets;
 using GalsaNex.Sync.Core;
 using System.Collections.Generic;
 using AppUpdaterObjects;
-using DortaRex.GalsaNex.Core.Configuration;
 using DortaRex.GalsaNex.Objects.Properties;
 using DortaRex.GalsaNex.Core.Util;
-using DortaRex.GalsaNex.Core.Util.WellHelper;
 
 namespace DortaRex.GalsaNex.Objects.Offline
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
-using DortaRex.GalsaNex.Objects.Business.TreatmentReminders;
+using static DortaRex.GalsaNex.Objects.Business.TreatmentReminders;
 
 namespace DortaRex.GalsaNex.Objects.Utils
 {

@@ -1,4 +1,5 @@
 using DortaRex.GalsaNex.Core;
+using DortaRex.GalsaNex.Objects.Business.Base;
 using System;
 using System.Linq;
 using System.Reflection;

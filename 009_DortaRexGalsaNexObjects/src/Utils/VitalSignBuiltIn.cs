@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DortaRex.GalsaNex.Core.Utils;
-using DortaRex.GalsaNex.Objects.Business.VitalSignsNamespace;
 
 namespace DortaRex.GalsaNex.Objects.Utils
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DortaRex.GalsaNex.Core.Utils;
-using DortaRex.GalsaNex.Objects.Business.VitalSignsNamespace;
 
 namespace DortaRex.GalsaNex.Objects.Utils
 {

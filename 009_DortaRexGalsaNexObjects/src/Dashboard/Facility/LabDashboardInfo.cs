@@ -13,10 +13,9 @@ using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.Dashboard.Helper;
 using System.Data.Common;
-using DortaRex.GalsaNex.Objects.Session;
 using DortaRex.GalsaNex.Objects.Properties;
 using Newtonsoft.Json;
-using DortaRex.GalsaNex.Core.Utilities;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.Dashboard.Facility
 {

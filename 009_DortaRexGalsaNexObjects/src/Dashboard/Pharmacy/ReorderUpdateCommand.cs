@@ -5,7 +5,6 @@ using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Offline;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
-using DortaRex.GalsaNex.Objects.Business.Attributes;
 using DortaRex.GalsaNex.Objects.Business.Security;
 
 using DortaRex.GalsaNex.Core.NHibernate;

@@ -1,7 +1,8 @@
 using System;
 using DortaRex.GalsaNex.Core.Offline.UploadCache;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Objects.Business.TreatmentResult;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
+using static DortaRex.GalsaNex.Objects.Business.TreatmentResult;
 
 namespace DortaRex.GalsaNex.Objects.Offline.UploadCache
 {

@@ -1,5 +1,6 @@
 using System;
 using DortaRex.GalsaNex.Core;
+using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Core.Offline.UploadCache;
 
 namespace DortaRex.GalsaNex.Objects.Offline.UploadCache
