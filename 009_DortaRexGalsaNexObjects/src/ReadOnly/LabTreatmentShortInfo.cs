@@ -68,7 +68,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 
         /// <summary>
         /// The specimen type is parsed lazily and case-insensitively from the stored text, then
-        /// cached. Unknown or null text gives SpecimenTypes.None. The cached value is serialized
+        /// cached. Unknown or null text gives SpecimenTypes.Unknown. The cached value is serialized
         /// too.
         /// </summary>
         public SpecimenTypes SpecimenType
@@ -76,7 +76,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             get
             {
                 if (!_specType.HasValue)
-                    _specType = Enum.TryParse(_specimenType, true, out SpecimenTypes st) ? st : SpecimenTypes.None;
+                    _specType = Enum.TryParse(_specimenType, true, out SpecimenTypes st) ? st : SpecimenTypes.Unknown;
 
                 return _specType.Value;
             }

@@ -187,7 +187,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                         , "@TimeSlotGUID", criteria.SlotGUID
                         , "@AdminDate", criteria.AdminDate.Date
                         , "@CartGUID", criteria.CartGUID
-                        }, includeContactSearchProperty: true);
+                        });
 
                     using (SafeDataReader dr = new SafeDataReader(cm.ExecuteReader()))
                     {

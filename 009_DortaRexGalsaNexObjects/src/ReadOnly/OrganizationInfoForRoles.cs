@@ -76,7 +76,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly {
       : this(corp.OrganizationId, corp.Name, "C") {
     }
 
-    public OrganizationInfoForRoles(Pharmacy pharmacy) :
+    public OrganizationInfoForRoles(Business.Pharmacy pharmacy) :
       this (pharmacy.OrganizationId, pharmacy.Name, "P") {
     }
 
@@ -136,8 +136,8 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly {
       if (organization is Corporate) {
         return new OrganizationInfoForRoles(organization as Corporate);
       }
-      if (organization is Pharmacy) {
-        return new OrganizationInfoForRoles(organization as Pharmacy);
+      if (organization is Business.Pharmacy) {
+        return new OrganizationInfoForRoles(organization as Business.Pharmacy);
       }
       return null;
     }
@@ -176,7 +176,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly {
           AssistedLivingCenter currentFacility = EnvironmentInfo.CurrentFacility;
           // PharmacyId 0 means the facility has no pharmacy.
           if (currentFacility != null && currentFacility.PharmacyId != 0) {
-            Pharmacy relatedPharmacy = OrganizationBase.Get<Pharmacy>(currentFacility.PharmacyId);
+            Business.Pharmacy relatedPharmacy = OrganizationBase.Get<Business.Pharmacy>(currentFacility.PharmacyId);
             infos.Add(new OrganizationInfoForRoles(relatedPharmacy));
           }
         }

@@ -657,14 +657,14 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 		/// <summary>
 		/// Rights are checked against this resident, so they can differ per resident.
 		/// </summary>
-		public override bool CanView {
+		public bool CanView {
 			get { 
 				return BizSecurity.UserIdentity.LoggedInUser.IsAllowed(SecurityRight.PatientsList_ViewPatients, this);
 			}
 		}
 
 
-		public override bool CanEdit {
+		public bool CanEdit {
 			get { 
 				return BizSecurity.UserIdentity.LoggedInUser.IsAllowed(SecurityRight.PatientsList_EditPatients, this);
 			}
@@ -771,9 +771,9 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 			get {
 				var code = PresenceStatusCodeHelper.StatusFromString(_presenceCode);
 				// A stub presence code is derived from the active flag: active means in facility,
-				// otherwise released.
+				// otherwise discharged.
 				if (code == PresenceStatusCode.Stub) {
-					code = _isActive ? PresenceStatusCode.InFacility : PresenceStatusCode.Released;
+					code = _isActive ? PresenceStatusCode.InFacility : PresenceStatusCode.Discharged;
 				}
 				return code;
 			}

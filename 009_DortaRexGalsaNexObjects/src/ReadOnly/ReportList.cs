@@ -68,7 +68,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
         //Check to see if additonal Pharmacy reports are set and then fetch
         if (((ReportListCriteria)criteria).ReportScopes.Contains(ReportScope.Pharmacy))
         {
-          OrganizationAttributeList attributeList = OrganizationAttributeList.Get(OrganizationBase.Get<Pharmacy>(UserIdentity.LoggedInUser.OrganizationId).OrganizationGUID);
+          OrganizationAttributeList attributeList = OrganizationAttributeList.Get(OrganizationBase.Get<Business.Pharmacy>(UserIdentity.LoggedInUser.OrganizationId).OrganizationGUID);
           if (!string.IsNullOrWhiteSpace(attributeList.GetValue("AdditionalReports", "")))
           {
             string attributeValue = attributeList.GetValue("AdditionalReports", "");

@@ -186,7 +186,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
           // The active-patient filter is ANDed onto the review clause under alias "p". When it is
           // empty, only the review clause is used.
           var patientQuery = PatientListReviewInfo.GetActiveFilterQuery(c.PatientFilter);
-          var reviewTextQuery = PatientListReviewInfo.GetQueryClause(organizationId: c.AssistedLivingCenterId, cartGuid: c.CartGuid, alias: "p");
+          var reviewTextQuery = PatientListReviewInfo.GetQueryClause(orgId: c.AssistedLivingCenterId, cartGuid: c.CartGuid, tablePrefix: "p");
           var fullPatientQuery = string.IsNullOrEmpty(patientQuery) ? reviewTextQuery : $"{reviewTextQuery} AND p.{patientQuery}";
 
           // $(PatientQuery) is a plain text placeholder in the resource SQL, so the placeholder

@@ -287,7 +287,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 			foreach (TreatmentInfo info in this)
 				info._fullyLoaded = true;
 
-			var suspensions = TreatmentSuspensions.GetHistory(SuspensionType.FullyEditable, criteria.PatientGUID, null, DateTime.Today);
+			var suspensions = TreatmentSuspensions.GetHistory(SuspensionType.Order, criteria.PatientGUID, null, DateTime.Today);
 			foreach (TreatmentSuspension ts in suspensions)
 			{
 				foreach (TreatmentInfo treatment in this)
@@ -472,7 +472,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 			foreach (var info in this)
 				info._fullyLoaded = true;
 
-			var suspensions = TreatmentSuspensions.GetHistory(SuspensionType.FullyEditable, patientGuid, null, DateTime.Today);
+			var suspensions = TreatmentSuspensions.GetHistory(SuspensionType.Order, patientGuid, null, DateTime.Today);
 			foreach (var ts in suspensions)
 			{
 				foreach (var treatment in this)

@@ -25,7 +25,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
       {
         Filter = ExtraFilter.And(
                     ExtraFilter.Equals("PatientGuid", patientGuid),
-                    ExtraFilter.Equals(nameof(TreatmentList.Columns.NeedsAcknowledgement),"Y"))
+                    ExtraFilter.Equals(nameof(TreatmentInfo.NeedsAcknowledgement),"Y"))
       });
     }
     #endregion

@@ -454,7 +454,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
         /// </summary>
         public TreatmentResult GetTreatmentResult()
         {
-            return _treatmentResult ?? (_treatmentResult = TreatmentResult.GetResult(_guid, fromArchive: FromArchive));
+            return _treatmentResult ?? (_treatmentResult = TreatmentResult.GetResult(_guid, false, fromArchive: FromArchive));
         }
 
         /// <summary>

@@ -217,7 +217,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Contacts
         /// Builds a contact from physician data, with a work address, one email, a primary work
         /// phone and a fax phone. Returns null for a null physician.
         /// </summary>
-        public static ContactNS CopyFrom(PhysicianInfo physician)
+        public static ContactNS CopyFrom(Commands.GetPhysicianInfoCommand.PhysicianInfo physician)
         {
             if (physician == null)
                 return null;
@@ -235,7 +235,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Contacts
             };
 
             c.NPI = physician.NPI;
-            c.DEA = physician.DEANumber;
+            c.DEA = physician.DeaNumber;
             c.FirstName = physician.FirstName;
             c.LastName = physician.LastName;
             c.Email = new ContactEmail()
