@@ -11,7 +11,7 @@ namespace DortaRex.GalsaNex.Core
     /// call runs in this process when AppConfig.RunLocal is set or the DataPortal_ method carries
     /// [RunLocal]; otherwise it goes through the offline proxy when one is active, else through
     /// the remote proxy that AppConfig.DataPortalType names. A criteria's Timeout (milliseconds)
-    /// bounds a remote fetch. An error sent back by a server is thrown as a DataPortalException.
+    /// bounds a remote fetch, a command's Timeout its remote execution. An error sent back by a server is thrown as a DataPortalException.
     /// </summary>
     public static class DataPortal
     {
@@ -66,7 +66,12 @@ namespace DortaRex.GalsaNex.Core
             if (bb != null)
                 method = bb.IsDeleted ? "DataPortal_DeleteSelf" : (bb.IsNew ? "DataPortal_Insert" : "DataPortal_Update");
             IDataPortalProxy proxy = GetProxy(obj.GetType(), method, null);
-            return (T)Unwrap("Update", proxy.Update(obj, GetContext(proxy)));
+            DataPortalContext context = GetContext(proxy);
+            var command = obj as CommandBase;
+            DataPortalResult result = proxy.IsServerRemote && command != null && command.Timeout > 0
+                ? DataPortalExecuteThread.Update(proxy, obj, context, command.Timeout)
+                : proxy.Update(obj, context);
+            return (T)Unwrap("Update", result);
         }
 
         public static void Delete(object criteria)

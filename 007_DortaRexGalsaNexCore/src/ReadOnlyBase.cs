@@ -10,7 +10,13 @@ namespace DortaRex.GalsaNex.Core
     [Serializable]
     public abstract class ReadOnlyBase<T> : MobileObject, IBusinessObject, ICloneable where T : ReadOnlyBase<T>
     {
-        protected abstract object GetIdValue();
+        /// <summary>
+        /// The object's id; null for an object without one.
+        /// </summary>
+        protected virtual object GetIdValue()
+        {
+            return null;
+        }
 
         public override string ToString()
         {
@@ -64,6 +70,18 @@ namespace DortaRex.GalsaNex.Core
     [Serializable]
     public abstract class CommandBase : MobileObject, IBusinessObject
     {
+        private int _timeout;
+
+        /// <summary>
+        /// The longest a remote data portal may take to execute the command, in milliseconds
+        /// (0: no limit). It stays on the client.
+        /// </summary>
+        public int Timeout
+        {
+            get { return _timeout; }
+            set { _timeout = value; }
+        }
+
         protected virtual void DataPortal_Execute()
         {
             throw new NotSupportedException(GetType().Name + " does not implement DataPortal_Execute.");

@@ -68,7 +68,7 @@ namespace DortaRex.GalsaNex.Core
 
         #region IValmenexBusinessBase Members
 
-		object IValmenexBusinessBase.IdValue
+		public object IdValue
 		{
 			get
 			{

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Core.NHibernate;
@@ -38,6 +39,15 @@ namespace DortaRex.GalsaNex.Core
             }
         }
 
+        /// <summary>
+        /// Readies an object loaded from the database: it is old (saved) and clean. Classes add
+        /// the loading of their children; fetches call it once the fields are read.
+        /// </summary>
+        protected virtual void Init()
+        {
+            MarkOld();
+        }
+
         protected override void DataPortal_Fetch(object criteria)
         {
             var identity = criteria as IdentityCriteria;
@@ -48,7 +58,23 @@ namespace DortaRex.GalsaNex.Core
                 session.FlushMode = FlushMode.Manual;
                 session.Load(this, identity.ObjectId);
             }
-            MarkOld();
+            Init();
+        }
+
+        /// <summary>
+        /// The id of the first object of this class the criteria's filter matches, or null.
+        /// </summary>
+        protected Guid? FetchObjectId(IdentityCriteria criteria)
+        {
+            IList<Sql.Filtration.IFilterParameter> parameters;
+            string hql = "SELECT id FROM " + GetType().FullName + criteria.GetWhereStatement(out parameters);
+            using (ISession session = DBMgr.OpenSession(MapToDatabaseAttribute.FromType(GetType()).FetchFrom))
+            {
+                session.FlushMode = FlushMode.Manual;
+                IQuery query = session.CreateQuery(hql).SetMaxResults(1);
+                NHibernateUtils.BuildQueryParameters(query, parameters);
+                return (Guid?)query.UniqueResult();
+            }
         }
 
         protected override void DataPortal_Insert()
@@ -102,6 +128,15 @@ namespace DortaRex.GalsaNex.Core
         where T : ValmenexHibernateBusinessListBase<T, C>
         where C : ValmenexHibernateBusinessBase<C>
     {
+        /// <summary>
+        /// Whether fetched items are marked as children of the list (saved with it); a list
+        /// whose items are saved one by one says false.
+        /// </summary>
+        protected virtual bool MarkItemsAsChildren
+        {
+            get { return true; }
+        }
+
         public void PurgeDeleteList(ISession session)
         {
             foreach (C child in DeletedList)
@@ -118,11 +153,24 @@ namespace DortaRex.GalsaNex.Core
 
         protected override void DataPortal_Fetch(object criteria)
         {
+            Load(DBMgr.FetchList<C>((ListCriteria)criteria));
+        }
+
+        /// <summary>
+        /// Fetches the items with a SQL query (its parameters as the filters compile them).
+        /// </summary>
+        protected void DataPortal_Fetch(string rawSql, IList<Sql.Filtration.IFilterParameter> parameters)
+        {
+            Load(DBMgr.FetchList<C>(rawSql, parameters));
+        }
+
+        private void Load(IEnumerable<C> items)
+        {
             RaiseListChangedEvents = false;
-            foreach (C child in DBMgr.FetchList<C>((ListCriteria)criteria))
+            foreach (C child in items)
             {
                 child.MarkOldInternal();
-                child.MarkAsChildInternal();
+                if (MarkItemsAsChildren) child.MarkAsChildInternal();
                 Add(child);
             }
             RaiseListChangedEvents = true;
@@ -145,7 +193,7 @@ namespace DortaRex.GalsaNex.Core
     /// </summary>
     [Serializable]
     public abstract class ValmenexHibernateROBusinessListBase<T, C> : ReadOnlyListBase<T, C>
-        where T : ValmenexHibernateROBusinessListBase<T, C>
+        where T : ReadOnlyListBase<T, C>
     {
         protected override void DataPortal_Fetch(object criteria)
         {

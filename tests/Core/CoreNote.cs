@@ -43,6 +43,9 @@ namespace GalsaNex.Tests.Core
 
         public static CoreNote Get(Guid id) => DataPortal.Fetch<CoreNote>(new IdentityCriteria(typeof(CoreNote), id));
 
+        public static Guid? IdOf(string text) =>
+            new CoreNote().FetchObjectId(new IdentityCriteria(typeof(CoreNote)) { Filter = DortaRex.GalsaNex.Core.Sql.Filtration.ExtraFilter.Equals("Text", text) });
+
         protected override object GetIdValue() => _id;
 
         protected override void AddBusinessRules()

@@ -38,7 +38,7 @@ namespace GalsaNex.Tests.Core
   </GalsaNex>
 </configuration>";
 
-        private static void RunInDomain(Action<string> test)
+        internal static void RunInDomain(Action<string> test)
         {
             string dir = Path.Combine(Path.GetTempPath(), "core-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -84,9 +84,14 @@ namespace GalsaNex.Tests.Core
                 Assert.True(note.IsNew);
                 note.Text = "first";
                 note.SeqNo = 3;
+                object savedAs = null;
+                note.Saved += (sender, e) => savedAs = e.NewObject;
                 note = note.Save();
+                Assert.Same(note, savedAs);
                 Assert.False(note.IsNew);
                 Assert.NotEqual(Guid.Empty, note.Id);
+                Assert.Equal(note.Id, CoreNote.IdOf("first"));
+                Assert.Null(CoreNote.IdOf("none"));
 
                 CoreNote second = CoreNote.New();
                 second.Text = "second";

@@ -28,6 +28,18 @@ namespace GalsaNex.Tests.Core
         }
 
         [Fact]
+        public void ParameterizableValueBecomesParameters()
+        {
+            var today = new DateTime(2026, 1, 31);
+            IFilterExpression filter = ExtraFilter.GreaterThan("EndDate", ParameterizableValue.Create("DATEADD(day, -{0}, {1})", 7, today));
+
+            var sql = new List<IFilterParameter>();
+            Assert.Equal("EndDate > DATEADD(day, -@Param_0, @Param_1)", filter.CompileToMsSqlQuery(sql));
+            Assert.Equal(new object[] { 7, today }, sql.Select(p => p.Value).ToArray());
+            Assert.EndsWith("> DATEADD(day, -7, '2026-01-31 00:00:00')", filter.CompileToString());
+        }
+
+        [Fact]
         public void ListCriteriaBuildsHql()
         {
             var crit = new ListCriteria(typeof(CoreNoteList))

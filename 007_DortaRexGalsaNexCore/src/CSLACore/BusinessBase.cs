@@ -109,7 +109,7 @@ namespace DortaRex.GalsaNex.Core.CSLACore
             return null;
         }
 
-        protected void MarkNew()
+        protected virtual void MarkNew()
         {
             _isNew = true;
             _isDeleted = false;
@@ -238,7 +238,7 @@ namespace DortaRex.GalsaNex.Core.CSLACore
         /// <summary>
         /// Marks a root object for deletion at its next Save.
         /// </summary>
-        public void Delete()
+        public virtual void Delete()
         {
             if (IsChild) throw new NotSupportedException("Child objects are deleted through their parent collection.");
             MarkDeleted();
@@ -319,14 +319,23 @@ namespace DortaRex.GalsaNex.Core.CSLACore
             return ObjectCloner.Clone(this);
         }
 
-        protected override void OnDeserialized()
+        protected override void OnSetState(SerializationInfo info)
         {
-            base.OnDeserialized();
-            _validationRules?.SetTarget(this);
+            base.OnSetState(info);
+            OnDeserialized(new System.Runtime.Serialization.StreamingContext(System.Runtime.Serialization.StreamingContextStates.Other));
         }
 
         [System.Runtime.Serialization.OnDeserialized]
         private void OnBinaryDeserialized(System.Runtime.Serialization.StreamingContext context)
+        {
+            OnDeserialized(context);
+        }
+
+        /// <summary>
+        /// Called once the object is read back, by the MobileFormatter or by binary serialization
+        /// (a clone).
+        /// </summary>
+        protected virtual void OnDeserialized(System.Runtime.Serialization.StreamingContext context)
         {
             _validationRules?.SetTarget(this);
         }
@@ -353,6 +362,19 @@ namespace DortaRex.GalsaNex.Core.CSLACore
     [Serializable]
     public abstract class BusinessBase<T> : BusinessBase where T : BusinessBase<T>
     {
+        [NonSerialized]
+        private EventHandler<SavedEventArgs> _saved;
+
+        /// <summary>
+        /// Raised on this object once Save has sent it through the data portal; NewObject is the
+        /// object Save returns.
+        /// </summary>
+        public event EventHandler<SavedEventArgs> Saved
+        {
+            add { _saved += value; }
+            remove { _saved -= value; }
+        }
+
         /// <summary>
         /// Saves a root object that has changes; an invalid object throws, one without changes
         /// comes back as it is.
@@ -364,7 +386,9 @@ namespace DortaRex.GalsaNex.Core.CSLACore
             if (!IsValid && !IsDeleted)
                 throw new Validation.ValidationException("Object is not valid and can not be saved: " + BrokenRulesCollection);
             if (!IsDirty) return (T)this;
-            return DataPortal.Update((T)this);
+            T result = DataPortal.Update((T)this);
+            _saved?.Invoke(this, new SavedEventArgs(result));
+            return result;
         }
 
         public T Clone()

@@ -17,6 +17,32 @@ namespace DortaRex.GalsaNex.Core.CSLACore
     {
         private MobileList<C> _deletedList;
         private int _editLevel;
+        private bool _isChild;
+        [NonSerialized]
+        private EventHandler<SavedEventArgs> _saved;
+
+        /// <summary>
+        /// Raised on this list once Save has sent it through the data portal; NewObject is the
+        /// list Save returns.
+        /// </summary>
+        public event EventHandler<SavedEventArgs> Saved
+        {
+            add { _saved += value; }
+            remove { _saved -= value; }
+        }
+
+        /// <summary>
+        /// A child list is saved with the object that holds it, not on its own.
+        /// </summary>
+        public bool IsChild
+        {
+            get { return _isChild; }
+        }
+
+        protected void MarkAsChild()
+        {
+            _isChild = true;
+        }
 
         protected MobileList<C> DeletedList
         {
@@ -40,9 +66,12 @@ namespace DortaRex.GalsaNex.Core.CSLACore
 
         public virtual T Save()
         {
+            if (IsChild) throw new NotSupportedException("A child list is saved through its parent.");
             if (!IsValid) throw new Validation.ValidationException("Object is not valid and can not be saved.");
             if (!IsDirty) return (T)this;
-            return DataPortal.Update((T)this);
+            T result = DataPortal.Update((T)this);
+            _saved?.Invoke(this, new SavedEventArgs(result));
+            return result;
         }
 
         protected override void InsertItem(int index, C item)
@@ -177,9 +206,9 @@ namespace DortaRex.GalsaNex.Core.CSLACore
             return (T)ObjectCloner.Clone(this);
         }
 
-        protected override void OnDeserialized()
+        protected override void OnSetState(SerializationInfo info)
         {
-            base.OnDeserialized();
+            base.OnSetState(info);
             foreach (C child in this) ((IEditableBusinessObject)child).SetParent(this);
         }
 
@@ -189,6 +218,7 @@ namespace DortaRex.GalsaNex.Core.CSLACore
             using (info.Prefix = new SerializationInfo.PrefixValue("blb."))
             {
                 GetOrSet(info, "_deletedList", ref _deletedList, getState);
+                GetOrSet(info, "_isChild", ref _isChild, getState);
             }
         }
     }

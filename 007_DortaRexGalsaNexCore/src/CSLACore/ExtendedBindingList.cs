@@ -43,9 +43,9 @@ namespace DortaRex.GalsaNex.Core.CSLACore
         }
 
         /// <summary>
-        /// Called once the list is read back.
+        /// Called once the list and its items are read back from info.
         /// </summary>
-        protected virtual void OnDeserialized()
+        protected virtual void OnSetState(SerializationInfo info)
         {
         }
 
@@ -57,7 +57,7 @@ namespace DortaRex.GalsaNex.Core.CSLACore
         void IMobileObject.SetState(SerializationInfo info)
         {
             RegisterState(info, false);
-            OnDeserialized();
+            OnSetState(info);
         }
 
         void IMobileList.LoadItem(object item)

@@ -77,9 +77,9 @@ namespace DortaRex.GalsaNex.Core.CSLACore
         void IUndoableObject.UndoChanges() { UndoChanges(); }
         void IUndoableObject.AcceptChanges() { AcceptChanges(); }
 
-        protected override void OnDeserialized()
+        protected override void OnSetState(Serialization.Mobile.SerializationInfo info)
         {
-            base.OnDeserialized();
+            base.OnSetState(info);
             if (_stateStack == null) _stateStack = new Stack<Dictionary<FieldInfo, object>>();
         }
     }

@@ -5,8 +5,8 @@ namespace DortaRex.GalsaNex.Core.Data
 {
     /// <summary>
     /// A data reader that gives an empty value in place of a database null: "" for text, 0 for
-    /// numbers, false, Guid.Empty, DateTime.MinValue, null for GetValue. Columns are read by
-    /// index or by name.
+    /// numbers, false, Guid.Empty, DateTime.MinValue, null for GetValue; or, where one is passed,
+    /// the caller's default. Columns are read by index or by name.
     /// </summary>
     public class SafeDataReader : IDataReader
     {
@@ -26,6 +26,11 @@ namespace DortaRex.GalsaNex.Core.Data
         public string GetString(int i) { return _reader.IsDBNull(i) ? string.Empty : Convert.ToString(_reader.GetValue(i)); }
 
         public Guid GetGuid(string name) { return GetGuid(_reader.GetOrdinal(name)); }
+        public Guid? GetGuid(string name, Guid? defaultValue)
+        {
+            int i = _reader.GetOrdinal(name);
+            return _reader.IsDBNull(i) ? defaultValue : GetGuid(i);
+        }
         public Guid GetGuid(int i)
         {
             if (_reader.IsDBNull(i)) return Guid.Empty;
@@ -36,6 +41,14 @@ namespace DortaRex.GalsaNex.Core.Data
         }
 
         public DateTime GetDateTime(string name) { return GetDateTime(_reader.GetOrdinal(name)); }
+        /// <summary>
+        /// The column's value, or defaultValue where it is a database null.
+        /// </summary>
+        public DateTime? GetDateTime(string name, DateTime? defaultValue)
+        {
+            int i = _reader.GetOrdinal(name);
+            return _reader.IsDBNull(i) ? defaultValue : GetDateTime(i);
+        }
         public DateTime GetDateTime(int i) { return _reader.IsDBNull(i) ? DateTime.MinValue : Convert.ToDateTime(_reader.GetValue(i)); }
 
         public int GetInt32(string name) { return GetInt32(_reader.GetOrdinal(name)); }
@@ -54,6 +67,11 @@ namespace DortaRex.GalsaNex.Core.Data
         public bool GetBoolean(int i) { return !_reader.IsDBNull(i) && Convert.ToBoolean(_reader.GetValue(i)); }
 
         public decimal GetDecimal(string name) { return GetDecimal(_reader.GetOrdinal(name)); }
+        public decimal? GetDecimal(string name, decimal? defaultValue)
+        {
+            int i = _reader.GetOrdinal(name);
+            return _reader.IsDBNull(i) ? defaultValue : GetDecimal(i);
+        }
         public decimal GetDecimal(int i) { return _reader.IsDBNull(i) ? 0 : Convert.ToDecimal(_reader.GetValue(i)); }
 
         public double GetDouble(string name) { return GetDouble(_reader.GetOrdinal(name)); }
@@ -67,6 +85,15 @@ namespace DortaRex.GalsaNex.Core.Data
 
         public object GetValue(string name) { return GetValue(_reader.GetOrdinal(name)); }
         public object GetValue(int i) { return _reader.IsDBNull(i) ? null : _reader.GetValue(i); }
+
+        /// <summary>
+        /// The column's bytes, or null where it is a database null.
+        /// </summary>
+        public byte[] GetBytes(string name)
+        {
+            int i = _reader.GetOrdinal(name);
+            return _reader.IsDBNull(i) ? null : (byte[])_reader.GetValue(i);
+        }
 
         public long GetBytes(string name, long fieldOffset, byte[] buffer, int bufferOffset, int length)
         {
@@ -84,6 +111,16 @@ namespace DortaRex.GalsaNex.Core.Data
         }
 
         public bool IsDBNull(int i) { return _reader.IsDBNull(i); }
+
+        /// <summary>
+        /// Whether the row has a column of that name, its case ignored.
+        /// </summary>
+        public bool FieldExists(string name)
+        {
+            for (int i = 0; i < _reader.FieldCount; i++)
+                if (string.Equals(_reader.GetName(i), name, StringComparison.OrdinalIgnoreCase)) return true;
+            return false;
+        }
         public int GetOrdinal(string name) { return _reader.GetOrdinal(name); }
         public string GetName(int i) { return _reader.GetName(i); }
         public string GetDataTypeName(int i) { return _reader.GetDataTypeName(i); }

@@ -496,6 +496,20 @@ namespace DortaRex.GalsaNex.Core.NHibernate
 		}
 
 		/// <summary>
+		/// Closes a connection got from DBMgr, giving it back to the provider's pool; the
+		/// connection that DBMgr keeps open for the thread (SQL Server Compact, SQLite) stays open
+		/// for the next caller.
+		/// </summary>
+		public static void CloseConnection(IDbConnection connection)
+		{
+			if (connection == null || connection.State == ConnectionState.Closed) return;
+			var wrapper = connection as Data.ConnectionWrapper;
+			IDbConnection inner = wrapper != null ? wrapper.ManagedConnection : connection;
+			if (ReferenceEquals(inner, _sqlCeConn) || Util.SQLiteCache.Contains(inner)) return;
+			connection.Close();
+		}
+
+		/// <summary>
 		///     The connection string to the database.
 		/// </summary>
 		public static string ConnectionString
@@ -507,9 +521,9 @@ namespace DortaRex.GalsaNex.Core.NHibernate
             }
         }
 
-        public static IList FetchList<C>(ListCriteria crit)
+        public static List<C> FetchList<C>(ListCriteria crit)
         {
-            IList result = null;
+            List<C> result = null;
 
             using (var session = OpenSession())
             {
@@ -519,14 +533,14 @@ namespace DortaRex.GalsaNex.Core.NHibernate
                 IList<IFilterParameter> parameters;
                 var query = session.CreateQuery(crit.GetFromStatement(out parameters));
                 NHibernateUtils.BuildQueryParameters(query, parameters);
-                result = query.List();
+                result = new List<C>(query.List<C>());
             }
             return result;
         }
 
-        public static IList FetchList<C>(string rawSql, IList<IFilterParameter> parameters)
+        public static List<C> FetchList<C>(string rawSql, IList<IFilterParameter> parameters)
         {
-            IList result = null;
+            List<C> result = null;
 
             using (var session = OpenSession())
             {
@@ -544,7 +558,7 @@ namespace DortaRex.GalsaNex.Core.NHibernate
                             query.SetParameter(param.OuterName, param.Value);
                     }
 
-                result = query.List();
+                result = new List<C>(query.List<C>());
                 session.Close();
             }
             return result;

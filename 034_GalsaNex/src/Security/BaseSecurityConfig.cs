@@ -50,6 +50,7 @@ namespace GalsaNex.Security
             // as an alternative and nothing is inherited.
             rights.AddItem(SecurityGroup.OrderManagement, SecurityRight.ViewHistory, @"View Admin. History", new[] {SecurityRight.EditResults});
             rights.AddItem(SecurityGroup.OrderManagement, SecurityRight.ViewChangeLog, @"View Change Log");
+            rights.AddItem(SecurityGroup.OrderManagement, SecurityRight.MergeMedicationsAllDates, @"Merge Medications of All Dates");
 
             //Resident Management
             rights.AddItem(SecurityGroup.ResidentManagement, SecurityRight.ViewResidents, @"View Residents", new[] {SecurityRight.EditResidents, SecurityRight.ViewOrders, SecurityRight.EditOrders, SecurityRight.EditInfoOrders});

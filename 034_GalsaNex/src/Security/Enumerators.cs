@@ -251,12 +251,18 @@ namespace GalsaNex.Security
         DeployReports,
 
         /// <summary>
-        /// Values 91 onward are reached only by explicit numbers. Gaps such as 94 to 99 have no
+        /// Values 91 onward are reached only by explicit numbers. Gaps such as 95 to 99 have no
         /// right and show as '.' in profile strings.
         /// </summary>
         ViewAndRecordScheduledMedicationWithinAPOC = 92,
 
         ViewAndRecordScheduledTreatmentsWithinAPOC,
+
+        /// <summary>
+        /// Merging two medication orders whatever their start date (without it, only orders that
+        /// started in the last 14 days are merged).
+        /// </summary>
+        MergeMedicationsAllDates = 94,
 
         CreatePatientAssessment = 100,
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
+using System.Text.RegularExpressions;
 using DortaRex.GalsaNex.Core.Properties;
 
 namespace DortaRex.GalsaNex.Core.Data.Adapters
@@ -12,6 +13,9 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
     /// </summary>
     class SQLiteAdapter : IAdapter
     {
+        private static readonly Regex DboOwner = new Regex(@"\bdbo\.", RegexOptions.IgnoreCase);
+        private static readonly Regex GetDate = new Regex(@"\bGETDATE\s*\(\s*\)", RegexOptions.IgnoreCase);
+
         public bool IsOfflineConnection
         {
             get { return false; }
@@ -24,6 +28,9 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
         {
             // Fix manual Table Hints used by MedSync
             newSql = sql.Replace("WITH (NOLOCK)", "");
+
+            // SQLite has no schemas: the dbo. owner in front of a table or procedure name goes.
+            newSql = DboOwner.Replace(newSql, "");
             
             // For Sql in composing a string, they use '+'.  In SQLite we need to use '||'.  They have the same behavior.
             if (newSql.Contains("+"))
@@ -98,6 +105,9 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
                     throw new InvalidExpressionException("CONVERT IS NOT supported in SQLite, and unable to convert CONVERT to compatible statement.  Please use CAST instead.");
                 }
             }
+
+            // A GETDATE() outside DATEADD (converted above) is the local date and time.
+            newSql = GetDate.Replace(newSql, "datetime('now','localtime')");
 
             if (newSql.Contains("TOP (1)"))
             {

@@ -160,12 +160,11 @@ namespace DortaRex.GalsaNex.Core.Serialization.Mobile
                 }
             }
 
+            /// <summary>
+            /// Items first, then the fields, so that a list sees its items when its state is set.
+            /// </summary>
             private void Fill(object target, Node node)
             {
-                var mobile = target as IMobileObject;
-                if (mobile != null && node.Values != null)
-                    mobile.SetState(new SerializationInfo(node.Values, Decode));
-
                 if (node.Keys != null)
                 {
                     var dictionary = (IDictionary)target;
@@ -190,6 +189,10 @@ namespace DortaRex.GalsaNex.Core.Serialization.Mobile
                         }
                     }
                 }
+
+                var mobile = target as IMobileObject;
+                if (mobile != null && node.Values != null)
+                    mobile.SetState(new SerializationInfo(node.Values, Decode));
             }
         }
     }

@@ -1,4 +1,6 @@
 using System;
+using System.Linq.Expressions;
+using System.Runtime.Serialization;
 
 namespace DortaRex.GalsaNex.Core.Serialization.Mobile
 {
@@ -21,6 +23,23 @@ namespace DortaRex.GalsaNex.Core.Serialization.Mobile
             SerializationInfo.GetOrSet(info, name, ref field, getState);
         }
 
+        /// <summary>
+        /// The same for a field named by an expression such as () => _id: the name written is the
+        /// field's own; set receives the value read. With required, reading a name that was not
+        /// written throws.
+        /// </summary>
+        protected void GetOrSet<T>(SerializationInfo info, Expression<Func<T>> field, Action<T> set, bool getState, bool required)
+        {
+            var member = field.Body as MemberExpression;
+            if (member == null) throw new ArgumentException("The expression must name a field or property.", nameof(field));
+            string name = member.Member.Name;
+            if (!getState && required && !info.State.ContainsKey(info.Prefix.Value + name))
+                throw new SerializationException("No value was written for " + name + ".");
+            T value = getState ? field.Compile()() : default(T);
+            SerializationInfo.GetOrSet(info, name, ref value, getState);
+            if (!getState && info.State.ContainsKey(info.Prefix.Value + name)) set(value);
+        }
+
         void IMobileObject.GetState(SerializationInfo info)
         {
             RegisterState(info, true);
@@ -29,13 +48,13 @@ namespace DortaRex.GalsaNex.Core.Serialization.Mobile
         void IMobileObject.SetState(SerializationInfo info)
         {
             RegisterState(info, false);
-            OnDeserialized();
+            OnSetState(info);
         }
 
         /// <summary>
-        /// Called once the fields are read back.
+        /// Called once the fields are read back from info.
         /// </summary>
-        protected virtual void OnDeserialized()
+        protected virtual void OnSetState(SerializationInfo info)
         {
         }
     }

@@ -30,6 +30,14 @@ namespace DortaRex.GalsaNex.Core.Serialization.Mobile
         }
 
         /// <summary>
+        /// The values written so far (or read), by their full names, prefixes included.
+        /// </summary>
+        public IDictionary<string, object> State
+        {
+            get { return _values; }
+        }
+
+        /// <summary>
         /// Sets the prefix put before every name until the returned value is disposed, which puts
         /// back the prefix that was in force before.
         /// </summary>

@@ -183,7 +183,7 @@ namespace DortaRex.GalsaNex.Core.Sql.Filtration
         BodyLocationSortOrder, C_Category, C_Number, CartName, CategoryName, CategoryTitle, ClientLastName,
         ClosedDateTime, Code, Column1, Description, DueDateTime, EnteredDateTime, EntryDateTime,
         ExceptionDescription, FirstName, IsPharmacyFlag, LastName, MedDestructReasonSortOrder,
-        MedDestructionMethodSysVal, MedDestructionReasonSysVal, MedicationOrderDisplayName, Name,
+        MedDestructionMethodSysVal, MedDestructionReasonSysVal, MedicationOrderDisplayName, Name, Number,
         PatientStatus, Priority, ProviderName, SeqNo, SequenceNo, SortIndex, SortOrder, StartDate,
         StartDateTime, Time, Title, Treatment_GUID, UnitOfMeasureDescription,
         tblOrderTemplateCategory__CategoryName, tblOrderTemplateCategory__SeqNo,
