@@ -2,7 +2,6 @@ using System;
 
 using NHibernate.Mapping.Attributes;
 
-using DortaRex.GalsaNex.Core.Cache;
 using DortaRex.GalsaNex.Core.Sql;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Extensions;

@@ -63,7 +63,7 @@ namespace DortaRex.GalsaNex.Objects.Business
                 // Suspension history is loaded once and shared, and only for a single, non-empty
                 // patient. It is evaluated as of the criteria's client time.
                 if (crit.PatientGuid.HasValue && crit.PatientGuid != Guid.Empty)
-                    cachedSuspensions = TreatmentSuspensions.GetHistory(SuspensionType.All, crit.PatientGuid.Value, null, crit.ClientDateTime ?? DateTime.Now);
+                    cachedSuspensions = DataPortal.Fetch<TreatmentSuspensions>(new TreatmentSuspensions.SuspensionListCriteria(crit.PatientGuid.Value, null, Facility.CartGroup.Med, null, null, crit.ClientDateTime ?? DateTime.Now, true));
 
                 foreach (ADLTreatment treatment in treatments)
                 {

@@ -3,7 +3,6 @@ using System.Linq;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using GalsaNex.Security;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.Serialization.DTO;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core.Validation;
 using NHibernate.Mapping.Attributes;
@@ -17,7 +16,6 @@ using DortaRex.GalsaNex.Objects.Business.PrintReportParameters;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.ReadOnly.Facility;
-using DortaRex.GalsaNex.Objects.ReadOnly.System;
 using DortaRex.GalsaNex.Objects.Utils;
 using System.Collections.Generic;
 using System.Data;
@@ -62,7 +60,7 @@ namespace DortaRex.GalsaNex.Objects.Business
     [Version( 3, Name = "_recordVersion", Access = "field", Column = "Version", Type = "Int32" )]
     protected int _recordVersion;
 
-    protected override SecurityRight? EditRight => SecurityRight.DBOrg;
+    protected override SecurityRight? EditRight => SecurityRight.EditFacilitySettings;
     protected override object EditOrgKey => OrganizationId;
 
     [Property( Column = "EnableAssessmentFlag", Type = "Boolean", Access = "field" )]
@@ -1790,7 +1788,7 @@ namespace DortaRex.GalsaNex.Objects.Business
     {
       // Editing facility configuration requires the DBOrg right, and it is checked before anything
       // is saved.
-      CheckAllowed( SecurityRight.DBOrg );
+      CheckAllowed( SecurityRight.EditFacilitySettings );
       return base.Save();
     }
 

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.ReadOnly.Facility;
 using NHibernate;
-using DortaRex.GalsaNex.Objects.ReadOnly.DiagnosisIntervention;
 
 namespace DortaRex.GalsaNex.Objects.Business
 {

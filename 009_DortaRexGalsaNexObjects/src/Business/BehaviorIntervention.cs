@@ -3,13 +3,9 @@ using NHibernate;
 using NHibernate.Mapping;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Security;
-using DortaRex.GalsaNex.Core.Caching;
 using NHibernate.Mapping.Attributes;
 using DortaRex.GalsaNex.Core.Offline;
-using DortaRex.GalsaNex.Core.Exceptions;
-using DortaRex.GalsaNex.Core.Sync;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
-using DortaRex.GalsaNex.Objects.Interfaces;
 using DortaRex.GalsaNex.Objects.Business.Base;
 
 namespace DortaRex.GalsaNex.Objects.Business

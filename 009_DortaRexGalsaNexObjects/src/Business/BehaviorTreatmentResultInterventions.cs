@@ -1,18 +1,14 @@
 using System;
 using System.Collections.Generic;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.Caching;
 using NHibernate;
 using NHibernate.Transform;
 using System.Linq.Expressions;
 using NHibernate.Criterion;
 using DortaRex.GalsaNex.Core.Security;
 using DortaRex.GalsaNex.Core.Offline;
-using DortaRex.GalsaNex.Core.Exceptions;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
-using DortaRex.GalsaNex.Objects.ReportClasses;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
-using DortaRex.GalsaNex.Core.Sql.Compat;
 using DortaRex.GalsaNex.Objects.Business.Base;
 
 namespace DortaRex.GalsaNex.Objects.Business

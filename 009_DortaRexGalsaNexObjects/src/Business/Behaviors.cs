@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.Puzzle.NHibernateProvider;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Core.Offline;
-using DortaRex.GalsaNex.Core.Caching;
-using DortaRex.GalsaNex.Core.Exceptions;
 using NHibernate.Linq;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.Business
 {

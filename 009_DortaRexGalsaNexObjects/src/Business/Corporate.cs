@@ -4,9 +4,7 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Serialization;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core.Validation;
-using DortaRex.GalsaNex.Framework;
 using DortaRex.GalsaNex.Objects.Business.Base;
-using DortaRex.GalsaNex.Objects.Security;
 
 using NHibernate.Mapping.Attributes;
 using DortaRex.GalsaNex.Objects.ReadOnly;
@@ -18,7 +16,7 @@ namespace DortaRex.GalsaNex.Objects.Business
     /// </summary>
     [Serializable]
     [JoinedSubclass(Table = "tblCorporate", NameType = typeof(Corporate), ExtendsType = typeof(OrganizationBase), SelectBeforeUpdate = true, Lazy = false)]
-    [MapToDatabase(DBConnectionGroup.GalsaNexDatabase)]
+    [MapToDatabase(DBConnectionGroup.Default)]
     public class Corporate : GalsaNexOrganizationBase
     {
         // This attribute specifies the column name in the database.

@@ -4,7 +4,6 @@ using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Core.Validation;
-using DortaRex.GalsaNex.Objects.Business.Authorization;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.Business.Security;

@@ -4,7 +4,6 @@ using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using NHibernate.Mapping.Attributes;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.Common.Documents;
 
 namespace DortaRex.GalsaNex.Objects.Business
 {

@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Core = DortaRex.GalsaNex.Core;
-using Attributes = DortaRex.GalsaNex.Core.Util.Attributes;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
-using DortaRex.GalsaNex.Core.Security.Authorization;
 using Blaze = DortaRex.GalsaNex.Core.NHibernate;
 using NHibernate.Criterion;
 using Expression = DortaRex.GalsaNex.Core.Sql.Filtration;
-using DortaRex.GalsaNex.Objects.Validation;
 using NHibernate.Criterion.Lambda;
-using DortaRex.GalsaNex.Objects.Data;
 using DortaRex.GalsaNex.Core.Offline;
 
 namespace DortaRex.GalsaNex.Objects.Business

@@ -3,6 +3,8 @@ using System.Xml;
 using System.Collections.Generic;
 
 using DortaRex.GalsaNex.Objects.Utils;
+using DortaRex.GalsaNex.Core.Util;
+using DortaRex.GalsaNex.Objects.Business.Base;
 
 namespace DortaRex.GalsaNex.Objects.Business
 {
@@ -82,7 +84,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             return newRule;
         }
 
-        protected CalculatorRule BaseAppendRule(ComparisonType comparison, decimal? val1, decimal? val2, decimal? doses, string msg)
+        protected CalculatorRule BaseAppendRule(ComparisonType comparison, decimal? val1, decimal? val2, decimal? doses = null, string msg = null)
         {
             // The element is appended before its attributes are set, so a failing property setter
             // leaves a partly filled Rule in the document.

@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.Threading;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Util;
+using DortaRex.GalsaNex.Core.Extensions;
 
 namespace DortaRex.GalsaNex.Objects.Business
 {

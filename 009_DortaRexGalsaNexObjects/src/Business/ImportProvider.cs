@@ -16,7 +16,7 @@ namespace DortaRex.GalsaNex.Objects.Business
     /// </summary>
     [Serializable()]
     [Class(Table = "tblImportProvider", Lazy=false)]
-    [MapToDatabase(DBConnectionGroup.Facility)]
+    [MapToDatabase(DBConnectionGroup.Default)]
     public class ImportProvider : BusinessBase<ImportProvider>
     {
         #region Business Methods

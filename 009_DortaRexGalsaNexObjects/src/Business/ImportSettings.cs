@@ -7,10 +7,7 @@ using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Objects.Attributes;
-using DortaRex.GalsaNex.Objects.DataAccess;
 using DortaRex.GalsaNex.Objects.Business.Security;
-using DortaRex.GalsaNex.Core.Attributes;
-using DortaRex.GalsaNex.Core.Exceptions;
 
 namespace DortaRex.GalsaNex.Objects.Business
 {
@@ -19,7 +16,7 @@ namespace DortaRex.GalsaNex.Objects.Business
     /// </summary>
     [Serializable]
     [ClassAttribute(0, Table = "tblImportSettings", Lazy = false, SelectBeforeUpdate = true)]
-    [MapToDatabase(DBConnectionGroup.Sync)]
+    [MapToDatabase(DBConnectionGroup.Default)]
     [ChangeTracking(Enabled = true, GUIDMember = "_GUID", VersionMember = "_recordVersion")]
     public class ImportSettings: BusinessBase<ImportSettings>
 

@@ -70,7 +70,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             }
         }
 
-        [ChangeTrackingProperty(FriendlyName = "LabType", TableName = "LabType", TableKeyField = nameof(Core.Common.Lab.Lab.Id), TableNameField = nameof(Core.Common.Lab.Lab.Title))]
+        [ChangeTrackingProperty(FriendlyName = "LabType", TableName = "LabType", TableKeyField = nameof(LabType.Id), TableNameField = nameof(LabType.Title))]
         public Guid LabTypeId
         {
             get { return _labTypeId ?? Guid.Empty; }
@@ -85,10 +85,10 @@ namespace DortaRex.GalsaNex.Objects.Business
         {
             get
             {
-                // Parsing ignores case. A null or unrecognised string becomes Voided, and that
+                // Parsing ignores case. A null or unrecognised string becomes Unknown, and that
                 // result is cached.
                 if (!_specType.HasValue)
-                    _specType = Enum.TryParse(_specimenType, true, out SpecimenTypes spec) ? spec : SpecimenTypes.Voided;
+                    _specType = Enum.TryParse(_specimenType, true, out SpecimenTypes spec) ? spec : SpecimenTypes.Unknown;
                 return _specType.Value;
             }
             set

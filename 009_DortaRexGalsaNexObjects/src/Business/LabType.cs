@@ -76,7 +76,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 
         /// <summary>
         /// The stored string is parsed case-insensitively on first read. Anything unknown, null or
-        /// empty becomes SpecimenTypes.NONE, and that result is cached. Example: "blood" and
+        /// empty becomes SpecimenTypes.Unknown, and that result is cached. Example: "blood" and
         /// "BLOOD" both read as the same value.
         /// </summary>
         public SpecimenTypes SpecimenType
@@ -86,7 +86,7 @@ namespace DortaRex.GalsaNex.Objects.Business
                 if(_specType==null)
                 {
                     SpecimenTypes temp;
-                    _specType = Enum.TryParse(_specimenType, true, out temp) ? temp : SpecimenTypes.NONE;
+                    _specType = Enum.TryParse(_specimenType, true, out temp) ? temp : SpecimenTypes.Unknown;
                 }
                 return _specType.Value;
             }

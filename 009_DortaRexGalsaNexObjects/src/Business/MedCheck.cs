@@ -2,30 +2,23 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DortaRex.GalsaNex.Objects;
-using DortaRex.Common.Utilities;
-using DortaRex.GalsaNex.Objects.Legacy.DataAccess;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.ReadOnly;
-using DortaRex.GalsaNex.Objects.Business.Patient;
 using NHibernate.Mapping.Attributes;
-using DortaRex.GalsaNex.Objects.Business.PrescriptionNS;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Validation;
-using HashAlg = DortaRex.Common.Security.HashAlgorithm;
 using System.Security.Cryptography;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
-using DortaRex.GalsaNex.Core.Supplements;
 using DortaRex.GalsaNex.Core.NHibernate;
 using NHibernate.Criterion;
 using NHibernate;
-using CharacterSet = DortaRex.GalsaNex.Core.Sql.Filtration.CharacterSet;
 
 using DortaRex.GalsaNex.Objects.Business.Facility;
 using System.Linq.Expressions;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Commands;
-using DortaRex.Common.Extensions;
 using DortaRex.GalsaNex.Objects.Business.Base;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.Business {
     [Serializable]
@@ -717,7 +710,7 @@ namespace DortaRex.GalsaNex.Objects.Business {
         #region Data Access
         protected void DataPortal_Fetch(object criteria) {
             var cCrit = (LazyListCriteria)criteria;
-            foreach (var item in DBMgr.FetchList<MedCheckCycleFill>(cCrit))
+            foreach (MedCheckCycleFill item in DBMgr.FetchList<MedCheckCycleFill>(cCrit))
             {
                 item.Init(cCrit.LazyInit);
                 Add(item);
@@ -866,7 +859,7 @@ namespace DortaRex.GalsaNex.Objects.Business {
         protected void DataPortal_Fetch(object criteria)
         {
             var cCrit = (LazyListCriteria)criteria;
-            foreach (var item in DBMgr.FetchList<MedCheckDelivery>(cCrit))
+            foreach (MedCheckDelivery item in DBMgr.FetchList<MedCheckDelivery>(cCrit))
             {
                 item.Init(cCrit.LazyInit);
                 Add(item);

@@ -5,12 +5,9 @@ using System.Runtime.CompilerServices;
 using GalsaNex.Security;
 using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.SessionUtilities;
 using DortaRex.GalsaNex.Core.Sql;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
-using DortaRex.GalsaNex.Objects.Foundation;
 using DortaRex.GalsaNex.Objects.ReadOnly;
-using DortaRex.GalsaNex.Objects.Support.Filtration;
 
 namespace DortaRex.GalsaNex.Objects.Business {
 	/// <summary>

@@ -7,7 +7,6 @@ using NHibernate.Criterion;
 using GalsaNex.Security;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Business.Security;
-using DortaRex.GalsaNex.Objects.Foundation;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core.Sql;

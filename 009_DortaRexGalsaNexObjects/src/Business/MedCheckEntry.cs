@@ -7,7 +7,6 @@ using GalsaNex.Security;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Commands;
-using DortaRex.GalsaNex.Objects.Foundation;
 using DortaRex.GalsaNex.Core;
 
 namespace DortaRex.GalsaNex.Objects.Business {
@@ -338,7 +337,7 @@ namespace DortaRex.GalsaNex.Objects.Business {
 		/// setting; with no facility it is off.
 		/// </summary>
 		internal static MedCheckEntry CreateChild() {
-			CheckAllowed(SecurityRight.CanDo);
+			CheckAllowed(SecurityRight.ReceiveMeds);
 			var item = new MedCheckEntry();
 			item.MarkAsChild();
 			

@@ -4,7 +4,6 @@ using System.Linq;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
-using DortaRex.GalsaNex.Objects.Exceptions;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using NHibernate.Mapping.Attributes;
  

@@ -14,7 +14,6 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core.Sql;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
-using SortDirection = DortaRex.GalsaNex.Core.Sql.SortDirection;
 
 namespace DortaRex.GalsaNex.Objects.Business {
 	/// <summary>

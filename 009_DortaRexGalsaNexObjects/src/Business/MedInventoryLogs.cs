@@ -12,6 +12,7 @@ using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.ReadOnly.Facility;
 using DortaRex.GalsaNex.Objects.Utils;
 using System.Linq;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.Business
 {
@@ -78,7 +79,7 @@ namespace DortaRex.GalsaNex.Objects.Business
         {
             // The ListCriteria passed here also reaches DataPortal_Fetch(object), so the cast to
             // TreatmentCriteria there would fail unless the portal sends ListCriteria elsewhere.
-            ExtraFilter inventoryGuidFilter = ExtraFilter.Equals("MedInventoryGuid", medInventoryGuid);
+            var inventoryGuidFilter = ExtraFilter.Equals("MedInventoryGuid", medInventoryGuid);
             ListCriteria criteria = new ListCriteria(typeof(MedInventoryLogs));
             criteria.Filter = inventoryGuidFilter;
             return DataPortal.Fetch<MedInventoryLogs>(criteria);

@@ -32,7 +32,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 
             // The check is made against the logged-in user, not against the principal passed in;
             // the principal only gates on null.
-            return UserIdentity.LoggedInUser.IsAllowed(SecurityRight.AccesRecord);
+            return UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditOrders);
         }
 
         public static bool IsTreatmentCanBeMerged(MedicationTreatment treatment)

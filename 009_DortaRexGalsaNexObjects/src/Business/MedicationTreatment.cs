@@ -359,10 +359,8 @@ namespace DortaRex.GalsaNex.Objects.Business {
 				return GetPropertyValue(_SupplierGUID);
 			}
 			set {
-				// force: true passes the value to SetPropertyValue even in cases where it might
-				// otherwise be skipped. The "Source" name matches the FriendlyName used for change
-				// tracking.
-				SetPropertyValue(ref _SupplierGUID, value, "Source", force: true);
+				// The change is logged under "Source", the FriendlyName used for change tracking.
+				SetPropertyValue(ref _SupplierGUID, value, "Source", changeLog: true);
 			}
 		}
 

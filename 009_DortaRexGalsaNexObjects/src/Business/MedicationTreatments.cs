@@ -4,6 +4,7 @@ using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core.Serialization;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using System.Collections.Generic;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.Business
 {

@@ -21,7 +21,7 @@ namespace DortaRex.GalsaNex.Objects.Business
     /// </summary>
     [Serializable]
     [Class(0, Table ="tblMessage", Lazy=false, SelectBeforeUpdate=true)]
-    [MapToDatabase(DBConnectionGroup.CENTRAL, DBConnectionGroup.CENTRAL)]
+    [MapToDatabase(DBConnectionGroup.Default, DBConnectionGroup.Default)]
     public class Message : BusinessBase<Message>
     {
         /// <summary>
@@ -419,7 +419,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 
             protected override void DataPortal_Execute()
             {
-                using (IDbConnection cn = DBMgr.GetGroupConnection(DBConnectionGroup.CENTRAL))
+                using (IDbConnection cn = DBMgr.GetGroupConnection(DBConnectionGroup.Default))
                 {
                     using (IDbCommand cmd = cn.CreateCommand())
                     {
@@ -462,7 +462,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 
             protected override void DataPortal_Execute()
             {
-                using (IDbConnection cn = DBMgr.GetGroupConnection(DBConnectionGroup.CENTRAL))
+                using (IDbConnection cn = DBMgr.GetGroupConnection(DBConnectionGroup.Default))
                 {
                     using (IDbCommand cmd = cn.CreateCommand())
                     {

@@ -1,4 +1,3 @@
-using DortaRex.GalsaNex.Core.Common.Documents;
 using NHibernate.Mapping.Attributes;
 
 namespace DortaRex.GalsaNex.Objects.Business

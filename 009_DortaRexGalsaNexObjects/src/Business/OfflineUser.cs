@@ -2,7 +2,6 @@ using System;
 using Core = DortaRex.GalsaNex.Core;
 using Blaze = DortaRex.GalsaNex.Core.NHibernate;
 using Objects = DortaRex.GalsaNex.Objects.Business;
-using Attributes = DortaRex.GalsaNex.Core.Util.Attributes;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using NHibernate.Mapping.Attributes;
 using DortaRex.GalsaNex.Core.Sql.Filtration;

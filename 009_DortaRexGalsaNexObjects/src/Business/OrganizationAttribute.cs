@@ -13,7 +13,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 	/// One row of tblOrganizationAttribute, with fields mapped directly by NHibernate.
 	/// </summary>
 	[Serializable()]
-    [MapToDatabase(DBConnectionGroup.Main)]
+    [MapToDatabase(DBConnectionGroup.Default)]
     [Class(Table = "tblOrganizationAttribute", Lazy = false)]
     public class OrganizationAttribute : BusinessBase<OrganizationAttribute>
     {

@@ -9,7 +9,6 @@ using System.Drawing.Imaging;
 using System.Runtime.CompilerServices;
 
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
@@ -19,7 +18,6 @@ using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Commands;
-using DortaRex.GalsaNex.Objects.Queries;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.Utils;
 using NHibernate;
@@ -48,7 +46,7 @@ namespace DortaRex.GalsaNex.Objects.Business
         }
         protected override SecurityRight? EditRight
         {
-            get { return SecurityRight.EditResident; }
+            get { return SecurityRight.EditResidents; }
         }
         protected override object EditOrgKey
         {
@@ -908,7 +906,7 @@ namespace DortaRex.GalsaNex.Objects.Business
         /// </summary>
         public PatientChartNotes GetNotes(DateTime? startDate)
         {
-            return PatientChartNotes.Get(_patientGUID, startDate);
+            return PatientChartNotes.Get(_patientGUID, startDate, null);
         }
 
         /// <summary>
@@ -1550,7 +1548,7 @@ namespace DortaRex.GalsaNex.Objects.Business
         {
             // The client-side check comes before the baseline markers are reset, so a refused save
             // keeps them.
-            CheckAllowed(SecurityRight.EditResident);
+            CheckAllowed(SecurityRight.EditResidents);
             // The baseline markers are cleared before saving, so the next edit cycle compares
             // against what was just saved. After a save, HasBeenDischarged, HasBeenReAdmitted and
             // IsActiveOriginal reflect only changes made since that save.
@@ -1587,13 +1585,13 @@ namespace DortaRex.GalsaNex.Objects.Business
 
             // The view check runs after loading because the center id is known only once the
             // record is fetched. An unauthorised user still causes a read.
-            ServerSecurityHelper.CheckUserAllowed(UserIdentity.LoggedInUser, AssistedLivingCenterId, SecurityRight.ViewResident);
+            ServerSecurityHelper.CheckUserAllowed(UserIdentity.LoggedInUser, AssistedLivingCenterId, SecurityRight.ViewResidents);
         }
 
         protected override void DataPortal_Update()
         {
             // The edit right is checked before anything is written.
-            ServerSecurityHelper.CheckUserAllowed(UserIdentity.LoggedInUser, AssistedLivingCenterId, SecurityRight.EditResident);
+            ServerSecurityHelper.CheckUserAllowed(UserIdentity.LoggedInUser, AssistedLivingCenterId, SecurityRight.EditResidents);
             base.DataPortal_Update();
         }
 

@@ -4,7 +4,6 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
-using DortaRex.GalsaNex.Objects.Business.Rules;
 using DortaRex.GalsaNex.Objects.Offline.UploadCache;
 using NHibernate;
 using System.Data;

@@ -4,7 +4,6 @@ namespace DortaRex.GalsaNex.Objects.Business
     using System.Linq;
 
     using DortaRex.GalsaNex.Core;
-    using DortaRex.GalsaNex.Core.CSLACore;
     using DortaRex.GalsaNex.Core.Serialization.Mobile;
     using DortaRex.GalsaNex.Core.Sql.Filtration;
     using DortaRex.GalsaNex.Objects.Business.Base;

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlTypes;
 using DortaRex.GalsaNex.Objects.Attributes;
 using DortaRex.GalsaNex.Objects.Business.Base;
-using DortaRex.GalsaNex.Objects.Business.Exceptions;
 using DortaRex.GalsaNex.Objects.ReadOnly;
-using DortaRex.GalsaNex.Objects.Staging;
 using NHibernate.Mapping.Attributes;
 
 namespace DortaRex.GalsaNex.Objects.Business
@@ -284,8 +282,8 @@ namespace DortaRex.GalsaNex.Objects.Business
         {
             // The flag getters and setters go through RequestFields, so a null column reads as no
             // flags set.
-            get { return ((RequestFields & DortaRex.GalsaNex.Objects.RequestFields.ShowSTAT) > 0); }
-            set { this.RequestFields = (DortaRex.GalsaNex.Objects.RequestFields)GetNewMaskValue((Int32)this.RequestFields, (Int32)DortaRex.GalsaNex.Objects.RequestFields.ShowSTAT, value); }
+            get { return ((RequestFields & Business.RequestFields.STAT) > 0); }
+            set { this.RequestFields = (Business.RequestFields)GetNewMaskValue((Int32)this.RequestFields, (Int32)Business.RequestFields.STAT, value); }
         }
 
         /// <summary>
@@ -293,8 +291,8 @@ namespace DortaRex.GalsaNex.Objects.Business
         /// </summary>
         public bool ShowRequestDoNotFillField
         {
-            get { return ((RequestFields & DortaRex.GalsaNex.Objects.RequestFields.ShowDNF) > 0); }
-            set { this.RequestFields = (DortaRex.GalsaNex.Objects.RequestFields)GetNewMaskValue((Int32)this.RequestFields, (Int32)DortaRex.GalsaNex.Objects.RequestFields.ShowDNF, value); }
+            get { return ((RequestFields & Business.RequestFields.DoNotFill) > 0); }
+            set { this.RequestFields = (Business.RequestFields)GetNewMaskValue((Int32)this.RequestFields, (Int32)Business.RequestFields.DoNotFill, value); }
         }
 
         /// <summary>
@@ -302,8 +300,8 @@ namespace DortaRex.GalsaNex.Objects.Business
         /// </summary>
         public bool ShowRequestAllowSubField
         {
-            get { return ((RequestFields & DortaRex.GalsaNex.Objects.RequestFields.AllowSubstitution) > 0); }
-            set { this.RequestFields = (DortaRex.GalsaNex.Objects.RequestFields)GetNewMaskValue((Int32)this.RequestFields, (Int32)DortaRex.GalsaNex.Objects.RequestFields.AllowSubstitution, value); }
+            get { return ((RequestFields & Business.RequestFields.AllowSubstitutions) > 0); }
+            set { this.RequestFields = (Business.RequestFields)GetNewMaskValue((Int32)this.RequestFields, (Int32)Business.RequestFields.AllowSubstitutions, value); }
         }
 
         /// <summary>

@@ -6,10 +6,8 @@ using NHibernate.Mapping.Attributes;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.Exceptions;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
-using DortaRex.GalsaNex.Objects.DataAccess;
-using DortaRex.GalsaNex.Core.Attributes;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.Business
 {

@@ -6,27 +6,15 @@ using System.ComponentModel;
 using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Validation;
-using DortaRex.GalsaNex.Core.Rules;
-using DortaRex.GalsaNex.Core.Security.Permissions;
-using DortaRex.GalsaNex.Core.Stubs;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core.Sql;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
-using DortaRex.GalsaNex.Objects.Converters;
-using DortaRex.GalsaNex.Objects.DTO;
-using DortaRex.GalsaNex.Objects.Enums;
-using DortaRex.GalsaNex.Sync.Core;
-using GalsaNex.GalsaNex.Interfaces.Contracts;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Business.Base;
-using DortaRex.GalsaNex.Exceptions;
-using DortaRex.GalsaNex.Interfaces.Supervisor;
 using DortaRex.GalsaNex.Objects.Attributes;
 using NHibernate.Mapping.Attributes;
-using GalsaNex.GalsaNex.Interfaces;
-using DortaRex.GalsaNex.Objects.Providers;
 using GalsaNex.Security;
 
 namespace DortaRex.GalsaNex.Objects.Business
@@ -605,7 +593,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 		{
 			// The permission check runs before any field is touched, so a refused save leaves the
 			// object unmodified.
-			CheckAllowed(SecurityRight.UpdateSTANDINGORDERS);
+			CheckAllowed(SecurityRight.EditOrders);
 
 			// Creator and creation time are stamped only once, on the first save of a new object.
 			// A creator that is already set, for example one restored from mobile state, is never
@@ -700,7 +688,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 
         protected new void DataPortal_Fetch(object criteria)
         {
-            IList<StandingOrder> listFromDB = DBMgr.FetchList<StandingOrder>((ListCriteria)criteria);
+            IList listFromDB = DBMgr.FetchList<StandingOrder>((ListCriteria)criteria);
 
             foreach (StandingOrder so in listFromDB)
             {

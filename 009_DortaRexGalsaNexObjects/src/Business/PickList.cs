@@ -5,8 +5,6 @@ using System.Data;
 using System.Linq;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.Commands;
-using DortaRex.GalsaNex.Core.Common;
 using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Offline;
@@ -15,13 +13,11 @@ using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.Business.Facility;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Commands;
-using DortaRex.GalsaNex.Objects.Data;
-using DortaRex.GalsaNex.Objects.Exceptions;
-using DortaRex.GalsaNex.Objects.Interfaces;
 using DortaRex.GalsaNex.Objects.Offline;
-using DortaRex.GalsaNex.Objects.PharmacyServices;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.Utils;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
+using UploadCache = DortaRex.GalsaNex.Objects.Offline.UploadCache;
 
 namespace DortaRex.GalsaNex.Objects.Business
 {
@@ -744,7 +740,7 @@ namespace DortaRex.GalsaNex.Objects.Business
         /// <param name="crit">The crit.</param>
         private void fetchByTreatment(ScheduledTreatmentsDO schedTreatments, Criteria crit)
         {
-            List<ScheduledTreatment> schedList = schedTreatments.GetTreatments(crit.TreatmentGuid, crit.StartDate, crit.EndDate, crit.IncludeDCDaysBack, IncludeDCReview);
+            var schedList = schedTreatments.GetTreatments(crit.TreatmentGuid, crit.StartDate, crit.EndDate, crit.IncludeDCDaysBack, IncludeDCReview);
             foreach (ScheduledTreatment stOrder in schedList)
             {
                 PickListItem item = new PickListItem(_levelOfReview, _allowOrdersIntervalInHours, _recordSelfAdmin,
@@ -762,7 +758,7 @@ namespace DortaRex.GalsaNex.Objects.Business
         /// <param name="crit">The crit.</param>
         private void fetchByPatient(ScheduledTreatmentsDO schedTreatments, Criteria crit)
         {
-            List<ScheduledTreatment> schedList = schedTreatments.GetTreatmentsForPatient(crit.PatientGuid,
+            var schedList = schedTreatments.GetTreatmentsForPatient(crit.PatientGuid,
                 crit.StartDate, crit.EndDate, crit.IncludeDCDaysBack, IncludeDCReview);
             foreach (ScheduledTreatment stOrder in schedList)
             {
@@ -1373,14 +1369,15 @@ namespace DortaRex.GalsaNex.Objects.Business
             bool hasPicked = MedPassSelectedItemsPicked;
 
             // The selection status is recorded only when a picked item used a pre-selection.
-            // Expired takes precedence over Owned (held by another user), and Owned over Closed.
+            // Expired takes precedence over Cancelled (held by another user), and Cancelled over
+            // Complete.
             if (_medSelections != null && hasPicked)
             {
                 //save MedPassSelection
                 MedPassSelection.SelectionStatus status =
                     (_medSelections.IsExpired ? Business.MedPassSelection.SelectionStatus.Expired : 
-                    (!_medSelections.IsAvailableToCurrentUser ? Business.MedPassSelection.SelectionStatus.Owned 
-                    : Business.MedPassSelection.SelectionStatus.Closed
+                    (!_medSelections.IsAvailableToCurrentUser ? Business.MedPassSelection.SelectionStatus.Cancelled 
+                    : Business.MedPassSelection.SelectionStatus.Complete
                         ));
 
                 // When offline, the selection is updated through the business object; when online,

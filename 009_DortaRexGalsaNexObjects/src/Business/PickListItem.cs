@@ -17,7 +17,6 @@ using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.ReadOnly.Facility;
 using DortaRex.GalsaNex.Objects.Offline;
 using DortaRex.GalsaNex.Objects.Business.Enums;
-using DortaRex.GalsaNex.Core.CSLACore;
 using GalsaNex.Security;
 
 namespace DortaRex.GalsaNex.Objects.Business
@@ -993,10 +992,10 @@ namespace DortaRex.GalsaNex.Objects.Business
             {
                 // The required charting string is "type;refId". The type is parsed from the first
                 // entry and cached. When it is missing or can't be parsed, the default is
-                // WoundReason for orders needing wound observation and Reason otherwise.
+                // WoundObservation for orders needing wound observation and Undefined otherwise.
                 if (_requiredChartingType == null)
                     _requiredChartingType =
-                        (_requiredCharting?.Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries)?.FirstOrDefault()).TryParse(RequireWoundObservation ? ChartingType.WoundReason : ChartingType.Reason);
+                        (_requiredCharting?.Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries)?.FirstOrDefault()).TryParse(RequireWoundObservation ? ChartingType.WoundObservation : ChartingType.Undefined);
 
                 return _requiredChartingType.Value;
             }
@@ -1113,7 +1112,7 @@ namespace DortaRex.GalsaNex.Objects.Business
                 return false;
 
             // Lab orders also need the Lab right, whatever the role list says.
-            if (IsLab && !UserIdentity.LoggedInUser.IsAllowed(SecurityRight.Lab))
+            if (IsLab && !UserIdentity.LoggedInUser.IsAllowed(SecurityRight.RecordLabs))
                 return false;
 
 
@@ -2377,25 +2376,25 @@ namespace DortaRex.GalsaNex.Objects.Business
             }
             if(IsBehavior)
             {
-                CheckAllowed(SecurityRight.Behavior);
+                CheckAllowed(SecurityRight.RecordBehaviors);
                 return;
             }
             if(TreatmentPass)
             {
-                CheckAllowed(SecurityRight.Pass);
+                CheckAllowed(SecurityRight.RecordTreatments);
                 return;
             }
             if(IsADL)
             {
-                CheckAllowed(SecurityRight.ADL);
+                CheckAllowed(SecurityRight.RecordADLs);
                 return;
             }
             if (IsLab)
             {
-                CheckAllowed(SecurityRight.Lab);
+                CheckAllowed(SecurityRight.RecordLabs);
                 return;
             }
-            CheckAllowed(SecurityRight.Med);
+            CheckAllowed(SecurityRight.RecordMedications);
            
         }
 

@@ -92,9 +92,9 @@ namespace DortaRex.GalsaNex.Objects.Business
 			_alc = alc;
 			// Each cart is kept only if the signed-in user holds the matching reminder right;
 			// Guid.Empty marks a cart as not monitored.
-			_medCartGuid = (Business.Security.UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.Reminders_Med)) ? cartGuid : Guid.Empty;
-			_treatmentCartGuid = (Business.Security.UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.Reminders_Treatment)) ? treatmentCartGuid : Guid.Empty;
-			_adlCartGuid = (Business.Security.UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.Reminders_ADL)) ? adlCartGuid : Guid.Empty;
+			_medCartGuid = (Business.Security.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.RecordMedications)) ? cartGuid : Guid.Empty;
+			_treatmentCartGuid = (Business.Security.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.RecordTreatments)) ? treatmentCartGuid : Guid.Empty;
+			_adlCartGuid = (Business.Security.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.RecordADLs)) ? adlCartGuid : Guid.Empty;
             if (IsCartSelected())
             {
                 Start(initialDelaySeconds);
@@ -352,8 +352,8 @@ namespace DortaRex.GalsaNex.Objects.Business
 							ReminderTimeFrame timeFrame = ReminderTimeFrame.Create(DateTime.Now);
 							_currentReminders = _alc.GetCartReminders(_medCartGuid, _treatmentCartGuid, _adlCartGuid,
 								timeFrame.Begin, timeFrame.End,
-								Business.EnvironmentInfo.CurrentFacility.BehaviorEnabled, Business.EnvironmentInfo.CurrentFacility.TrackADL,
-								Business.EnvironmentInfo.FeatureList.PatientStockCheckAlerts);
+								EnvironmentInfo.CurrentFacility.BehaviorEnabled, EnvironmentInfo.CurrentFacility.TrackADL,
+								EnvironmentInfo.FeatureList.PatientStockCheckAlerts);
 
 							//Filter out reminders based on:
 							//   location restrictions

@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using System.Data;
 using SysData = System.Data;
 
-using Csla;
 using NHibernate;
 
 using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Core.Data;
-using DortaRex.GalsaNex.Core.Misc;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Security;
-using DortaRex.GalsaNex.Core.Utils;
 using DortaRex.GalsaNex.Core.Validation;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.Utils;
@@ -50,7 +47,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             var treats = TreatmentResultList.Get(alcId, false, Guid.Empty, null, null, Guid.Empty, startDate.Date, endDate.Date.AddDays(1).AddSeconds(-1));
             var suspensions = checkAllSuspensions ?
                 TreatmentSuspensions.GetHistoryAllTypes(alcId, null, CartGroup.Med, startDate.Date) :
-                TreatmentSuspensions.GetHistory(SuspensionType.Order, alcId, null, CartGroup.Med, startDate.Date, includeAttention: true);
+                TreatmentSuspensions.GetHistory(SuspensionType.Order, alcId, null, CartGroup.Med, startDate.Date, fetchLocal: true);
             object[] paramVals = { "@FacilityId", alcId };
             string where = "p.AssistedLivingCenterId = @FacilityId And p.IsActive = 'Y' AND (p.PresenceCode IS NULL OR " +
                                     $"p.PresenceCode IN ({PresenceStatusCodeHelper.GetAllInFacilityTypes()}))";
@@ -148,7 +145,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             // was asked for; otherwise it uses the requested group and order suspensions only.
             var suspensions = checkAllSuspensions ? 
                 TreatmentSuspensions.GetHistoryAllTypes(null, cart, CartGroup.Med, startDate.Date)
-                : TreatmentSuspensions.GetHistory(SuspensionType.Order, null, cart, cartGroup, startDate.Date, includeAttention: true);
+                : TreatmentSuspensions.GetHistory(SuspensionType.Order, null, cart, cartGroup, startDate.Date, fetchLocal: true);
 
             // A cart that is not configured yields an empty list without querying, although the
             // result list and suspensions above were already loaded.
@@ -210,7 +207,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             var treats = TreatmentResultList.Get(0, false, Guid.Empty, null, null, patientGUID, startDate.AddDays(-1), endDate.Date.AddDays(1).AddSeconds(-1));
             // Suspensions are read from DaysForAttentionAfterSuspendEnded days earlier, so ones
             // that ended recently can still be attached for attention.
-            var suspensions = TreatmentSuspensions.GetHistory(SuspensionType.Order, patientGUID, null, startDate.Date.AddDays(-TreatmentSuspensions.DaysForAttentionAfterSuspendEnded), includeAttention: true);
+            var suspensions = TreatmentSuspensions.GetHistory(SuspensionType.Order, patientGUID, null, startDate.Date.AddDays(-TreatmentSuspensions.DaysForAttentionAfterSuspendEnded), fetchLocal: true);
             object[] paramVals = { "@PatientGUID", patientGUID };
             string where = "p.PatientGUID = @PatientGUID";
             return GetTreatmentsWithWhereClause(where, where, where, startDate, endDate, treats, suspensions, includeDCDaysBack, includeDCReview, paramVals);

@@ -13,7 +13,6 @@ using DortaRex.GalsaNex.Objects.Offline.UploadCache;
 using DortaRex.GalsaNex.Objects.Utils;
 using NHibernate.Mapping.Attributes;
 using ISession = NHibernate.ISession;
-using Version = NHibernate.Mapping.Attributes.VersionAttribute;
 
 namespace DortaRex.GalsaNex.Objects.Business
 {

@@ -4,8 +4,6 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.Linq;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.CSLACore;
-using DortaRex.GalsaNex.Core.CSLALight;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
@@ -64,7 +62,7 @@ namespace DortaRex.GalsaNex.Objects.Business
         /// null.
         /// </summary>
         [Property(Column="EndDate", Type="DateTime", Access="field")]
-        private DateTime _endDateTime = new SmartDate(SmartDate.EmptyValue.Max).Date;
+        private DateTime _endDateTime = new SmartDate(SmartDate.EmptyValue.MaxDate).Date;
 
         [Property(Column="BarCode", Type="String", Length=100, Access="field")]
         private string _barCode;
@@ -1434,9 +1432,9 @@ namespace DortaRex.GalsaNex.Objects.Business
                 {
                     // _requiredCharting is stored as "Type;RefGuid". When the first part is
                     // missing or unparseable, the type falls back to WoundObservation if
-                    // RequireWoundObservation is set, otherwise None. The parsed result is cached
+                    // RequireWoundObservation is set, otherwise Undefined. The parsed result is cached
                     // in _requiredChartingType.
-                    var charting = this._requiredChartingType = EnumExtensions.TryParse<ChartingType>(_requiredCharting?.Split(new string[]{";"}, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault(), RequireWoundObservation ? ChartingType.WoundObservation : ChartingType.None);
+                    var charting = this._requiredChartingType = EnumExtensions.TryParse<ChartingType>(_requiredCharting?.Split(new string[]{";"}, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault(), RequireWoundObservation ? ChartingType.WoundObservation : ChartingType.Undefined);
                     return charting.Value;
                 }
             }
@@ -1494,23 +1492,23 @@ namespace DortaRex.GalsaNex.Objects.Business
         }
 
         /// <summary>
-        /// Other is stored as null, and a null column reads back as Other.
+        /// UseDefault is stored as null, and a null column reads back as UseDefault.
         /// </summary>
         public CycleFillType CycleType
         {
-            get { return (CycleFillType)(_cycleType ?? (short)CycleFillType.Other); }
-            set { SetPropertyValue(ref _cycleType, (short?)(value == CycleFillType.Other ? null : (short?)value), "CycleType"); }
+            get { return (CycleFillType)(_cycleType ?? (short)CycleFillType.UseDefault); }
+            set { SetPropertyValue(ref _cycleType, (short?)(value == CycleFillType.UseDefault ? null : (short?)value), "CycleType"); }
         }
 
         /// <summary>
-        /// An order whose cycle type is Other uses the facility's default: the manual default for
+        /// An order whose cycle type is UseDefault uses the facility's default: the manual default for
         /// manual orders, the import default otherwise. Only OnDemand allows reordering on demand.
         /// </summary>
         public bool CanBeReorderedOnDemand(AssistedLivingCenter alc)
         {
             var cycleType = IsManual
-                ? this.CycleType == CycleFillType.Other ? alc.DefaultManualCycleType : this.CycleType
-                : this.CycleType == CycleFillType.Other ? alc.DefaultImportCycleType : this.CycleType;
+                ? this.CycleType == CycleFillType.UseDefault ? alc.DefaultManualCycleType : this.CycleType
+                : this.CycleType == CycleFillType.UseDefault ? alc.DefaultImportCycleType : this.CycleType;
             return cycleType == CycleFillType.OnDemand;
         }
 
@@ -2264,11 +2262,11 @@ namespace DortaRex.GalsaNex.Objects.Business
             AssistedLivingCenter currentFacility = EnvironmentInfo.CurrentFacility;
             if (currentFacility != null && loggedInUser != null)
             {
-                // ReviewScope is a flag set. A facility reviews orders only if it has some nurse
-                // or non-nurse flag set, the order's scope bit is set, and the user's kind
-                // matches. Facility users count as nurse; other users count as non-nurse.
-                bool nonNurseReview = (currentFacility.ReviewScope & TreatmentReview.ReviewScope.ALLnonNurse) > (TreatmentReview.ReviewScope)0;
-                bool nurseReview = (currentFacility.ReviewScope & TreatmentReview.ReviewScope.ALLnurse) > (TreatmentReview.ReviewScope)0;
+                // ReviewScope is a flag set. A facility reviews orders only if it has a manual-entry
+                // flag set (by facility users or by the pharmacy), the order's scope bit is set, and
+                // the user's kind matches. Facility users count as facility; other users as pharmacy.
+                bool nonNurseReview = (currentFacility.ReviewScope & TreatmentReview.ReviewScope.ManualByPharmacy) > (TreatmentReview.ReviewScope)0;
+                bool nurseReview = (currentFacility.ReviewScope & TreatmentReview.ReviewScope.ManualByFacility) > (TreatmentReview.ReviewScope)0;
                 if (nurseReview || nonNurseReview)
                 {
                     bool reviewBehaviors = ((currentFacility.ReviewScope & reviewScope) > (TreatmentReview.ReviewScope)0);
@@ -2338,7 +2336,7 @@ namespace DortaRex.GalsaNex.Objects.Business
         internal static T CreateChild<T>() 
             where T : Treatment
         {
-            CheckAllowed(SecurityRight.V_EDIT_ORDERS);
+            CheckAllowed(SecurityRight.EditOrders);
 
             T result = DataPortal.Create<T>();
             result.MarkAsChild();
@@ -2356,11 +2354,11 @@ namespace DortaRex.GalsaNex.Objects.Business
         {
             if (this.OrderTypeCode == "M" || this.OrderTypeCode == "T" || this.OrderTypeCode == "V")
             {
-                return SecurityRight.V_EDIT_ORDERS;
+                return SecurityRight.EditOrders;
             }
             else
             {
-                return SecurityRight.V_EDIT_ORDERS_BEHAV;
+                return SecurityRight.EditNonMedOrders;
             }
         }
 
@@ -2372,11 +2370,11 @@ namespace DortaRex.GalsaNex.Objects.Business
         {
             if (this.OrderTypeCode == "M" || this.OrderTypeCode == "T")
             {
-                return SecurityRight.V_MAR_ADMIN;
+                return SecurityRight.EditResults;
             }
             else
             {
-                return SecurityRight.V_MAR_ADMIN_BEHAV;
+                return SecurityRight.EditNonMedResults;
             }
         }
 
@@ -2660,7 +2658,7 @@ namespace DortaRex.GalsaNex.Objects.Business
         /// </summary>
         public override Treatment Save()
         {
-            CheckAllowed(SecurityRight.V_EDIT_ORDERS);
+            CheckAllowed(SecurityRight.EditOrders);
 
             if (IsNew)
             {

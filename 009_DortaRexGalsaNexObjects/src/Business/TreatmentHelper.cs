@@ -38,7 +38,7 @@ namespace DortaRex.GalsaNex.Objects.Business
         /// </summary>
         public static bool IsReorderEnabled(PickListItem.PickListTypeEnum treatmentType, Guid? supplierGuid)
         {
-            if ((treatmentType != PickListItem.PickListTypeEnum.PhysicalTreatment) && (treatmentType != PickListItem.PickListTypeEnum.Med))
+            if ((treatmentType != PickListItem.PickListTypeEnum.PhysicalTreatment) && (treatmentType != PickListItem.PickListTypeEnum.MedicationTreatment))
             {
                 return false;
             }

@@ -1,5 +1,4 @@
 using System;
-using DortaRex.Core;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Offline;
 using DortaRex.GalsaNex.Core.Serialization;

@@ -11,9 +11,9 @@ using DortaRex.GalsaNex.Objects.Command;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using System.Linq;
-using DortaRex.GalsaNex.Core.Logging;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Objects.Business.Facility;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 
 namespace DortaRex.GalsaNex.Objects.Business {
@@ -718,7 +718,7 @@ namespace DortaRex.GalsaNex.Objects.Business {
                     // Only the med pass carries ONLY_MEDS, so only that pass tags its ADL and
                     // physical-treatment items with the extra groups. That happens when those
                     // kinds share the med list because they are not separated.
-                    if (pickListType.HasFlag(PickList.TypeFilter.ONLY_MEDS) && item.TypeOfTreatment != PickListItem.PickListTypeEnum.None)
+                    if (pickListType.HasFlag(PickList.TypeFilter.ONLY_MEDS) && item.TypeOfTreatment != PickListItem.PickListTypeEnum.MedicationTreatment)
                     {
                         //set ADL group on reminder
                         if (pickListType.HasFlag(PickList.TypeFilter.ONLY_ADLS) && item.TypeOfTreatment == PickListItem.PickListTypeEnum.ADLTreatment)

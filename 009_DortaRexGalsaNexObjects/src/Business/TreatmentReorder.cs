@@ -3,7 +3,6 @@ using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Base;
@@ -13,8 +12,6 @@ using NHibernate;
 using NHibernate.Mapping.Attributes;
 using DortaRex.GalsaNex.Core.Sql;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
-using DortaRex.GalsaNex.Core.Collections;
-using DortaRex.GalsaNex.Core.Linq;
 using DortaRex.GalsaNex.Core.Offline;
 
 namespace DortaRex.GalsaNex.Objects.Business

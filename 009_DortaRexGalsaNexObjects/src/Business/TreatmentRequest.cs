@@ -381,9 +381,9 @@ namespace DortaRex.GalsaNex.Objects.Business
 
 		public static bool IsStatusInProgress(RequestStatus status)
 		{
-			// Relies on enum order: any status above None and below Error counts as in progress,
+			// Relies on enum order: any status above None and below Completed counts as in progress,
 			// so new values must be placed with this in mind.
-			return status != RequestStatus.None && status < RequestStatus.Error;
+			return status != RequestStatus.None && status < RequestStatus.Completed;
 		}
 
 		protected override void RegisterState(SerializationInfo info, bool getState = false)

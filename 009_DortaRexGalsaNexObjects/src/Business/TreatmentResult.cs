@@ -5,11 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.DataMapping;
-using DortaRex.GalsaNex.Core.Sql.Criteria;
-using DortaRex.GalsaNex.Core.Sql.Fetching;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
-using DortaRex.GalsaNex.Core.Utils;
 using DortaRex.GalsaNex.Core.Security;
 using DortaRex.GalsaNex.Core.Validation;
 
@@ -19,6 +15,7 @@ using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.ReadOnly.Facility;
 using DortaRex.GalsaNex.Objects.Utils;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.Business
 {
@@ -1093,6 +1090,15 @@ namespace DortaRex.GalsaNex.Objects.Business
         #endregion
 
         #region Uploader
+        /// <summary>
+        /// Results go to the local cache only to be uploaded; they are read back as list rows
+        /// (TreatmentResultList), never as a TreatmentResult.
+        /// </summary>
+        public TreatmentResult FromLocalItemCache(Core.Offline.UploadCache.ICachedItem item)
+        {
+            throw new NotSupportedException();
+        }
+
         public Core.Offline.UploadCache.ICachedItem[] ToLocalItemCache()
         {
             InitClientSessionData();

@@ -2,12 +2,9 @@ using System;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Validation;
 using DortaRex.GalsaNex.Core.Sql;
-using DortaRex.GalsaNex.Core.Sql.BuilderTools;
 using System.Data.SqlServerCe;
 using NHibernate.Mapping.Attributes;
-using DortaRex.GalsaNex.Objects.Exceptions;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
-using DortaRex.GalsaNex.Core.Sql.Alias;
 using DortaRex.GalsaNex.Objects.Attributes;
 using DortaRex.GalsaNex.Objects.Business.Base;
 

@@ -7,9 +7,7 @@ using DortaRex.GalsaNex.Objects.ReadOnly;
 using NHibernate;
 using NHibernate.Criterion;
 using DortaRex.GalsaNex.Core.Serialization;
-using DortaRex.GalsaNex.Core.Linq;
 using DortaRex.GalsaNex.Core.CSLACore;
-using DortaRex.GalsaNex.Core.ObjectHelper;
 using DortaRex.GalsaNex.Core.Offline;
 
 //Just want to have a way to create new treatment results

@@ -6,10 +6,7 @@ using NHibernate;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.CSLACore;
-using DortaRex.GalsaNex.Core.Collections;
-using DortaRex.GalsaNex.Core.Linq;
 using DortaRex.GalsaNex.Core.Serialization;
-using DortaRex.GalsaNex.Core.ObjectHelper;
 using DortaRex.GalsaNex.Core.Offline;
 
 namespace DortaRex.GalsaNex.Objects.Business

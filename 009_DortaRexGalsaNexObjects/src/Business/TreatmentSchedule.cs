@@ -7,13 +7,9 @@ using NHibernate;
 using NHibernate.Criterion;
 using NHibernate.Mapping.Attributes;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.Exceptions;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
-using DortaRex.GalsaNex.Objects.Security.SecurityProviders;
-using DortaRex.GalsaNex.Objects.Queries;
 using DortaRex.GalsaNex.Objects.Utils;
 using DortaRex.GalsaNex.Objects.Business.Security;
-using DortaRex.GalsaNex.Objects.Queries.OutParams;
 
 namespace DortaRex.GalsaNex.Objects.Business
 {

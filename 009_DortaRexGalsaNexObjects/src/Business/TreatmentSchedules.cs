@@ -7,6 +7,7 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
+using DortaRex.GalsaNex.Objects.Commands;
 
 namespace DortaRex.GalsaNex.Objects.Business
 {

@@ -1,11 +1,7 @@
 using DortaRex.GalsaNex.Objects.Attributes;
 using DortaRex.GalsaNex.Objects.Business.Base;
-using DortaRex.GalsaNex.Objects.Business.Interfaces;
 using DortaRex.GalsaNex.Objects.Business.Security;
-using DortaRex.GalsaNex.Objects.Data;
-using DortaRex.GalsaNex.Objects.MAR;
 using DortaRex.GalsaNex.Objects.ReadOnly;
-using DortaRex.GalsaNex.Objects.Rules;
 using DortaRex.GalsaNex.Objects.Utils;
 using NHibernate;
 using NHibernate.Linq;
@@ -13,6 +9,7 @@ using NHibernate.Mapping.Attributes;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using DortaRex.GalsaNex.Objects.Commands;
 
 namespace DortaRex.GalsaNex.Objects.Business
 {

@@ -1,13 +1,12 @@
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Objects.Business.Base;
-using DortaRex.GalsaNex.Objects.Business.Interfaces;
-using DortaRex.GalsaNex.Objects.Data;
 using DortaRex.GalsaNex.Objects.Utils;
 using NHibernate;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using DortaRex.GalsaNex.Objects.Commands;
 
 namespace DortaRex.GalsaNex.Objects.Business
 {

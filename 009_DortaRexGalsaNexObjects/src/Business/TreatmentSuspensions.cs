@@ -7,7 +7,6 @@ using DortaRex.GalsaNex.Core.Sql.Filtration;
 
  
 using  DortaRex.GalsaNex.Objects.Business.Base;
-using DortaRex.GalsaNex.Objects.Business.Base.Mappings;
 using NHibernate.Mapping.Attributes;
 namespace DortaRex.GalsaNex.Objects.Business
  {
@@ -177,7 +176,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 
         void DataPortal_Fetch(SuspensionListCriteriaByPeriod criteria)
         {
-            CriteriaBase critBase = new ListCriteria(typeof(TreatmentSuspensions));
+            ListCriteria critBase = new ListCriteria(typeof(TreatmentSuspensions));
             // Selects suspensions of the given type that overlap the period from StartDate to
             // EndDate, inclusive at both ends.
             critBase.Filter = ExtraFilter.And(

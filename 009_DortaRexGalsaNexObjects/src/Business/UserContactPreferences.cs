@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Core.Security;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
@@ -14,7 +13,7 @@ using NHibernate.Mapping.Attributes;
 namespace DortaRex.GalsaNex.Objects.Business
 {
 	[Serializable]
-	[MapToDatabase(DBConnectionGroup.PRIMARY)]
+	[MapToDatabase(DBConnectionGroup.Default)]
 	[Class(0, Table = "tblUserContactPreferences", Lazy = false, SelectBeforeUpdate = true),]
 	public class UserContactPreferences : BusinessBase<UserContactPreferences>
 	{

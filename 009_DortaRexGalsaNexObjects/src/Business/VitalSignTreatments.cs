@@ -2,8 +2,8 @@ using System;
 
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
-using DortaRex.GalsaNex.Core.Sql.Select;
 using DataResource = System.Resources.ResourceManager;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.Business
 {

@@ -15,7 +15,7 @@ namespace DortaRex.GalsaNex.Objects.Business
     /// </summary>
     [Serializable]
     [Class(0, Schema = "ws", Table = "WorkspaceOrganization", Lazy = false, SelectBeforeUpdate = true)]
-    [MapToDatabase(DBConnectionGroup.RemoteDatabase)]
+    [MapToDatabase(DBConnectionGroup.Default)]
     public class WorkspaceOrganization : ContactBase<WorkspaceOrganization>
     {
         /// <summary>

@@ -16,7 +16,7 @@ namespace DortaRex.GalsaNex.Objects.Business
     /// read through the static factories below. It carries the account's migration state, which
     /// IsUserMigrated reports.
     /// </summary>
-    [MapToDatabase(DBConnectionGroup.GalsaNex)]
+    [MapToDatabase(DBConnectionGroup.Default)]
     [Class(0, Table = "WorkspaceUsers", Schema = "ws", Lazy = false, SelectBeforeUpdate = true)]
     [Serializable]
     public class WorkspaceUser : ContactBase<WorkspaceUser>, INoAuthRequired

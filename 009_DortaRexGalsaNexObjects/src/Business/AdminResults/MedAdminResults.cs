@@ -2,9 +2,7 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Core.Util;
 using DortaRex.GalsaNex.Objects.Business.AdminResults.Visitors;
-using DortaRex.GalsaNex.Objects.Business.AxWorldUtilities;
 using DortaRex.GalsaNex.Objects.Business.Enums;
-using DortaRex.GalsaNex.Objects.Launchers.MedLabel;
 using DortaRex.GalsaNex.Objects.Utils;
 using System;
 using System.Collections.Generic;
@@ -135,7 +133,7 @@ namespace DortaRex.GalsaNex.Objects.Business.AdminResults
                 // Result.
                 _pickListItem.Result.DosesGiven = _dosesGiven;
 
-                List<BehaviorTreatmentResultIntervention> interventions = _pickListItem.Result.InterventionsResultList;
+                var interventions = _pickListItem.Result.InterventionsResultList;
                 // Existing interventions are cleared and rebuilt from InterventionData on every
                 // save, so InterventionData must be set before Save. An entry with neither a GUID
                 // nor non-blank text is dropped.

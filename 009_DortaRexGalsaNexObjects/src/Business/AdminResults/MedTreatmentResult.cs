@@ -37,7 +37,7 @@ namespace DortaRex.GalsaNex.Objects.Business.AdminResults
         {
             HazardLevel = _pickListItem.DrugHazardLevel;
 
-            if (HazardLevel != HazardFlag.None)
+            if (HazardLevel != HazardFlag.NotSelected)
             {
                 Properties.Add(HazardLevel);
                 Properties.Add(AdminResultTags.Hazard);
@@ -184,7 +184,7 @@ namespace DortaRex.GalsaNex.Objects.Business.AdminResults
 		{
 			get
 			{
-				if (!Business.Base.EnvironmentInfo.FeatureList.DrugDatabase)
+				if (!EnvironmentInfo.FeatureList.DrugDatabase)
 				{
 					return "";
 				}

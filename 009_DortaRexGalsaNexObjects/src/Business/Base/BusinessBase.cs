@@ -13,6 +13,7 @@ using DortaRex.GalsaNex.Objects.Properties;
 using DortaRex.GalsaNex.Objects.Utils;
 using System.Diagnostics;
 using DortaRex.GalsaNex.Core.NHibernate;
+using DortaRex.GalsaNex.Objects.Commands;
 
 
 namespace DortaRex.GalsaNex.Objects.Business.Base
@@ -72,12 +73,12 @@ namespace DortaRex.GalsaNex.Objects.Business.Base
       return name.Substring(4);
     }
 
-    protected bool SetPropertyValue<TItem>(ref TItem propertyVariable, TItem newValue, string propertyName, bool logChange)
+    protected bool SetPropertyValue<TItem>(ref TItem propertyVariable, TItem newValue, string propertyName, bool changeLog)
     {
       if (((object)propertyVariable == null && (object)newValue != null) ||
       ((object)propertyVariable != null && !propertyVariable.Equals(newValue)))
       {
-        if (!IsNew & logChange)
+        if (!IsNew & changeLog)
         {
           SaveChangedValue(propertyName, propertyVariable, newValue);
         }

@@ -20,7 +20,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Base
     /// curiously recurring template pattern).</typeparam>
     [Serializable]
     [Class(Table = "tblContact", SelectBeforeUpdate = true, Lazy = false)]
-    [MapToDatabase(DBConnectionGroup.GalsaNex)]
+    [MapToDatabase(DBConnectionGroup.Default)]
     public abstract class ContactBase<T> : BusinessBase<T> where T : ContactBase<T>
     {
         #region Fields

@@ -27,7 +27,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Base
     /// get a negative <c>OrganizationId</c> in <see cref="DataPortal_Create"/>.</summary>
     [Serializable]
     [Class(Table = "tblOrganization", Lazy = false)]
-    [MapToDatabase(DBConnectionGroup.GalsaNex)]
+    [MapToDatabase(DBConnectionGroup.Default)]
     public abstract class OrganizationBase : BusinessBase<OrganizationBase>, IOrganization
     {
         /// <summary>
@@ -475,7 +475,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Base
                 // Lookup GUID
                 var result =
                     Database.GetSQLData_SingleRow(
-                        DBConnectionGroup.Organization,
+                        DBConnectionGroup.Default,
                         "SELECT GUID FROM tblOrganization WITH (NOLOCK) WHERE OrganizationId = @OrganizationId",
                         new object[] { "@OrganizationId", identity.ObjectId });
 

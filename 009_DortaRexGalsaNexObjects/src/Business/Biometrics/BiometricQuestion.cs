@@ -1,5 +1,4 @@
 using System;
-using DortaRex.GalsaNex.Objects.Licensing;
 
 namespace DortaRex.GalsaNex.Objects.Business.Biometrics
 {

@@ -5,7 +5,6 @@ using DortaRex.GalsaNex.Core.Offline.UploadCache;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Commands;
-using DortaRex.GalsaNex.Objects.Common;
 using DortaRex.GalsaNex.Objects.Offline.UploadCache;
 using DortaRex.GalsaNex.Objects.Offline;
 

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
-using DortaRex.GalsaNex.Objects.Common;
 
 namespace DortaRex.GalsaNex.Objects.Business.Biometrics
 {
@@ -163,7 +162,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Biometrics
                     Name = "Fingerprint Enrollment",
                     DeviceModel = string.IsNullOrEmpty(regDev) ? "TF-LBK464-HSB-R" : regDev,
                     TypeOfBiometric = "Fingerprint",
-                    BiometricAreaUsage = (int)BiometricAreaUsage.ForFingerprintOnly,
+                    BiometricAreaUsage = (int)BiometricAreaUsage.Enrollment,
                     EnableLists = false,
                     EnableQuestions = false,
                     AllowSecondaryBiometricOverride = false,
@@ -315,7 +314,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Biometrics
                     Name = "Require Resident Signature during Med Pass",
                     DeviceModel = "TF-LBK464-HSB-R",
                     TypeOfBiometric = "Signature",
-                    BiometricAreaUsage = (int)BiometricAreaUsage.ForEndOfMedPass,
+                    BiometricAreaUsage = (int)BiometricAreaUsage.MedPassDispense,
                     EnableLists = true,
                     EnableQuestions = true,
                     AllowSecondaryBiometricOverride = false,
@@ -337,7 +336,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Biometrics
                     Name = "Fingerprint at Start of MedPass",
                     DeviceModel = "TF-LBK464-HSB-R",
                     TypeOfBiometric = "Fingerprint",
-                    BiometricAreaUsage = (int)BiometricAreaUsage.ForStartOfMedPass,
+                    BiometricAreaUsage = (int)BiometricAreaUsage.MedPassResidentClick,
                     EnableLists = false,
                     EnableQuestions = false,
                     AllowSecondaryBiometricOverride = true,
@@ -359,7 +358,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Biometrics
                     Name = "Fingerprint at End of MedPass",
                     DeviceModel = "TF-LBK464-HSB-R",
                     TypeOfBiometric = "Fingerprint",
-                    BiometricAreaUsage = (int)BiometricAreaUsage.ForEndOfMedPass,
+                    BiometricAreaUsage = (int)BiometricAreaUsage.MedPassDispense,
                     EnableLists = true,
                     EnableQuestions = true,
                     AllowSecondaryBiometricOverride = true,

@@ -11,7 +11,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Common
     /// MobileObject.
     /// </summary>
     [Serializable]
-    public class ClientComputerInfoSnapshot : DortaRex.GalsaNex.Core.MobileObject
+    public class ClientComputerInfoSnapshot : DortaRex.GalsaNex.Core.Serialization.Mobile.MobileObject
     {
         private string _computerId;
         private string _mfrName;

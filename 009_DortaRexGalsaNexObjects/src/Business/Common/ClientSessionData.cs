@@ -7,8 +7,6 @@ using System.Diagnostics;
 using DortaRex.GalsaNex.Objects.Offline;
 using DortaRex.GalsaNex.Objects.Offline.UploadCache;
 using DortaRex.GalsaNex.Core.Offline.UploadCache;
-using DortaRex.GalsaNex.Core.OfflineSync.Client;
-using DortaRex.GalsaNex.Core.OfflineSync.Revisions;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core.Serialization;
 using DortaRex.GalsaNex.Core;
@@ -619,7 +617,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Common
     /// <summary>
     /// Adapts ClientSessionData to the local upload cache.
     /// </summary>
-    internal class ClientSessionDataObjectWrapper : DortaRex.GalsaNex.Core.BusinessBase<ClientSessionDataObjectWrapper>, DortaRex.GalsaNex.Core.Offline.UploadCache.ISaveLocal<ClientSessionDataObjectWrapper>
+    internal class ClientSessionDataObjectWrapper : DortaRex.GalsaNex.Core.CSLACore.BusinessBase<ClientSessionDataObjectWrapper>, DortaRex.GalsaNex.Core.Offline.UploadCache.ISaveLocal<ClientSessionDataObjectWrapper>
     {
         public ClientSessionData Data
         {
@@ -668,6 +666,11 @@ namespace DortaRex.GalsaNex.Objects.Business.Common
             // instance itself.
             this.Data.PrepareDataToCache();
             return new ICachedItem[] { this.Data };
+        }
+
+        public ClientSessionDataObjectWrapper SaveNormal()
+        {
+            return Save();
         }
         #endregion
     }

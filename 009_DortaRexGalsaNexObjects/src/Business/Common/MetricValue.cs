@@ -1,6 +1,7 @@
 using System;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.Business.Common
 {

@@ -10,7 +10,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Common
     /// Serializable count of uses of one feature, sent as a MobileObject.
     /// </summary>
     [Serializable]
-    public class SoftwareFeatureUsageInfo : DortaRex.GalsaNex.Core.MobileObject
+    public class SoftwareFeatureUsageInfo : DortaRex.GalsaNex.Core.Serialization.Mobile.MobileObject
     {
         SoftwareFeature _feature;
         int _count;

@@ -1,11 +1,7 @@
 using System;
-using DortaRex.GalsaNex.Globals;
 using DortaRex.GalsaNex.Objects.Business.Security;
-using DortaRex.GalsaNex.Objects.Data;
-using DortaRex.GalsaNex.Objects.Data.Mappings;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Objects.Business.Base;
-using DortaRex.GalsaNex.Objects.IO;
 using DortaRex.GalsaNex.Objects.Attributes;
 using DortaRex.GalsaNex.Objects.Utils;
 using DortaRex.GalsaNex.Core;

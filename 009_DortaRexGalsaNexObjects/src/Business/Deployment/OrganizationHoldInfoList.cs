@@ -5,6 +5,7 @@ using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Utils;
+using DortaRex.GalsaNex.Core.Data;
 
 namespace DortaRex.GalsaNex.Objects.Business.Deployment
 {
@@ -69,7 +70,7 @@ INNER JOIN dbo.tblContact AS c WITH (NOLOCK) ON ISNULL(h.LastModifiedUserId, h.C
 WHERE " + crit.Filter.CompileToMsSqlQuery(parameters);
 
 				// Inner joins drop any hold whose organization, release or user row is missing.
-				foreach (SafeDataReader dr in Database.GetSqlData(DBConnectionGroup.ActiveValmenex, sql, parameters))
+				foreach (SafeDataReader dr in Database.GetSqlData(DBConnectionGroup.Default, sql, parameters))
 				{
 					Add(new OrganizationHoldInfo(dr));
 				}

@@ -1,5 +1,4 @@
 using System;
-using DortaRex.GalsaNex.Globals;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Sql.Filtration;

@@ -73,7 +73,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Deployment
                 // first in the And built by Get. If the filters are reordered, the placeholder
                 // gets the wrong parameter; with no parameters, First throws.
                 sql = sql.Replace("%%clientAppReleaseId%%", params_objs.First().OuterName);
-                foreach (SafeDataReader dr in Database.GetSqlData(DBConnectionGroup.WEB_CLIENTAPP, sql, params_objs))
+                foreach (SafeDataReader dr in Database.GetSqlData(DBConnectionGroup.Default, sql, params_objs))
                     Add(new OrganizationReleaseSchedule(dr));
             }
             finally

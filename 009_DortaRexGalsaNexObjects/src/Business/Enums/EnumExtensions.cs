@@ -34,7 +34,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Enums
         /// <param name="strValue">The string value we're parsing.</param>
         /// <param name="defaultValue">The default value to return, if the parsing does not succeed.</param>
         /// <returns></returns>
-        public static TEnum TryParse<TEnum>(string strValue, TEnum defaultValue) where TEnum : struct, IConvertible, IComparable, IFormattable
+        public static TEnum TryParse<TEnum>(this string strValue, TEnum defaultValue) where TEnum : struct, IConvertible, IComparable, IFormattable
         {
             var tryParse = TryParse<TEnum>(strValue);
             return tryParse != null ? (TEnum)tryParse : defaultValue;
@@ -46,7 +46,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Enums
         /// <typeparam name="TEnum">The type of enum we're parsing into.</typeparam>
         /// <param name="strValue">The string value we're parsing.</param>
         /// <returns>A nullable enum value.</returns>
-        public static TEnum? TryParse<TEnum>(string strValue) where TEnum : struct, IConvertible, IComparable, IFormattable
+        public static TEnum? TryParse<TEnum>(this string strValue) where TEnum : struct, IConvertible, IComparable, IFormattable
         {
             var type = typeof(TEnum);
             if (!type.IsEnum)
@@ -71,7 +71,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Enums
         /// <param name="strValues">The string value we're parsing.</param>
         /// <param name="separator">The separator.</param>
         /// <returns></returns>
-        public static IEnumerable<TEnum> TryParseList<TEnum>(string strValues, char separator = ',') where TEnum : struct, IConvertible, IComparable, IFormattable
+        public static IEnumerable<TEnum> TryParseList<TEnum>(this string strValues, char separator = ',') where TEnum : struct, IConvertible, IComparable, IFormattable
         {
             // Duplicates collapse through the HashSet. Tokens that do not parse are skipped
             // silently.
@@ -118,7 +118,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Enums
         /// <param name="values">The values.</param>
         /// <param name="separator">The separator.</param>
         /// <returns></returns>
-        public static string ToString<TEnum>(IEnumerable<TEnum> values, string separator = ",") where TEnum : struct, IConvertible, IComparable, IFormattable
+        public static string ToString<TEnum>(this IEnumerable<TEnum> values, string separator = ",") where TEnum : struct, IConvertible, IComparable, IFormattable
         {
             if (!typeof(TEnum).IsEnum)
                 throw new ArgumentException("TEnum must be an Enum type");

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using DortaRex.GalsaNex.Core.Attributes;
 
 namespace DortaRex.GalsaNex.Objects.Business.Enums;
 

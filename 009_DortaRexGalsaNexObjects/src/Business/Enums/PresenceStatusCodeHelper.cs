@@ -18,18 +18,18 @@ namespace DortaRex.GalsaNex.Objects.Business.Enums
 
         public static bool IsPlanned(this PresenceStatusCode code)
         {
-            // Planned covers Preadmitted up to, but not including, FormerlyAdmittedTemporarily.
-            return (int)code >= (int)PresenceStatusCode.Preadmitted && (int)code < (int)PresenceStatusCode.FormerlyAdmittedTemporarily;
+            // Planned covers Planned up to, but not including, InFacility.
+            return (int)code >= (int)PresenceStatusCode.Planned && (int)code < (int)PresenceStatusCode.InFacility;
         }
         public static bool IsInFacility(this PresenceStatusCode code)
         {
-            // In facility covers FormerlyAdmittedTemporarily up to, but not including,
-            // PermanentlyAbsent.
-            return (int)code >= (int)PresenceStatusCode.FormerlyAdmittedTemporarily && (int)code < (int)PresenceStatusCode.PermanentlyAbsent;
+            // In facility covers InFacility up to, but not including,
+            // OutOfFacility.
+            return (int)code >= (int)PresenceStatusCode.InFacility && (int)code < (int)PresenceStatusCode.OutOfFacility;
         }
         public static bool IsOutOfFacility(this PresenceStatusCode code)
         {
-            return (int)code >= (int)PresenceStatusCode.PermanentlyAbsent && (int)code < (int)PresenceStatusCode.Discharged;
+            return (int)code >= (int)PresenceStatusCode.OutOfFacility && (int)code < (int)PresenceStatusCode.Discharged;
         }
         public static bool IsDischarged(this PresenceStatusCode code)
         {

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using DortaRex.GalsaNex.Core.Attributes;
 
 namespace DortaRex.GalsaNex.Objects.Business.Enums
 {
@@ -21,6 +20,9 @@ namespace DortaRex.GalsaNex.Objects.Business.Enums
         Next3Days,
 
         [Description("Next 7 Days")]
-        Next7Days
+        Next7Days,
+
+        [Description("Up to Now")]
+        Up2Now // Everything due at or before now
     }
 }

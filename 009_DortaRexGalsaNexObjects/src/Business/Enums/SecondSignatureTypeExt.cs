@@ -5,7 +5,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Enums
         /// <summary>
         /// Matching is exact and case-sensitive. Null, empty or unmatched text gives Unknown.
         /// </summary>
-        public static SecondSignatureType ToEnum(string type)
+        public static SecondSignatureType ToEnum(this string type)
         {
             if (string.IsNullOrEmpty(type))
             {
@@ -27,7 +27,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Enums
         /// <summary>
         /// The inverse of ToEnum. Unknown maps to null, not to "Unknown".
         /// </summary>
-        public static string AsString(SecondSignatureType type)
+        public static string AsString(this SecondSignatureType type)
         {
             switch (type)
             {

@@ -262,7 +262,7 @@ namespace DortaRex.GalsaNex.Objects.Business.FaceSheet
         /// </summary>
         public override FaceSheetConfig Save()
         {
-            CheckAllowed(SecurityRight.RunFacesheetReports);
+            CheckAllowed(SecurityRight.EditFaceSheetConfig);
 
             return base.Save();
 

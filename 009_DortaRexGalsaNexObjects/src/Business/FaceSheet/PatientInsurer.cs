@@ -8,11 +8,7 @@ using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
-using DortaRex.GalsaNex.Core.Validation.BusinessRules;
-using DortaRex.GalsaNex.Core.Validation.Rules;
-using DortaRex.GalsaNex.Core.Validation.Rules.Membership;
 
-using DortaRex.GalsaNex.Core.Validation.Rules.StringRules;
 
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Business.FaceSheet.Enums;

@@ -5,7 +5,6 @@ using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using NHibernate.Mapping.Attributes;
-using LogHelper = DortaRex.GalsaNex.Core.LogHelper;
 
 namespace DortaRex.GalsaNex.Objects.Business.Facility
 {

@@ -1,11 +1,9 @@
 using System;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.Linq;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Core.Offline;
-using DortaRex.GalsaNex.Core.Offline.Infrastructure;
 using Math = System.Math;
 
 namespace DortaRex.GalsaNex.Objects.Business.Facility

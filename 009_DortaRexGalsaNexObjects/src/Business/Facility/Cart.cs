@@ -2,15 +2,12 @@ using System;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.Helpers;
-using DortaRex.GalsaNex.Core.IO.Resources;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using GalsaNex.Security;
 using NHibernate.Mapping.Attributes;
 using DortaRex.GalsaNex.Core.Offline;
-using DortaRex.GalsaNex.Core.Offline.Infrastructure;
 
 namespace DortaRex.GalsaNex.Objects.Business.Facility
 {
@@ -228,7 +225,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Facility
         protected override void DataPortal_Update()
         {
             ServerSecurityHelper.CheckUserAllowedByGUID(UserIdentity.LoggedInUser, 
-                AssistedLivingCenterGUID, SecurityRight.EditCart);
+                AssistedLivingCenterGUID, SecurityRight.EditFacilitySettings);
             base.DataPortal_Update();
         }
 

@@ -2,11 +2,9 @@ using System;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core.Offline;
-using DortaRex.GalsaNex.Core.Rules;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Business.Security;
-using DortaRex.GalsaNex.Objects.Security;
 using NHibernate.Mapping.Attributes;
 using DortaRex.GalsaNex.Objects.Utils;
 

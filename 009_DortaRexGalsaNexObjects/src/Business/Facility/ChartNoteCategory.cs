@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Offline;
-using DortaRex.GalsaNex.Core.Rules;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using NHibernate.Mapping.Attributes;

@@ -3,7 +3,6 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Commands;
 using NHibernate.Mapping.Attributes;
-using LogHelper = DortaRex.GalsaNex.Core.LogHelper;
 
 namespace DortaRex.GalsaNex.Objects.Business.Facility
 {

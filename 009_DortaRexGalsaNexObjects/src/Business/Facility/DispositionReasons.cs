@@ -1,11 +1,8 @@
 using System;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Objects.ReadOnly;
-using DortaRex.GalsaNex.Core.IO.Resources;
-using DortaRex.GalsaNex.Core.Settings;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Objects.Business.Base;
-using DortaRex.GalsaNex.Objects.Support;
 
 namespace DortaRex.GalsaNex.Objects.Business.Facility
 {

@@ -5,7 +5,6 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core.Util;
 using DortaRex.GalsaNex.Objects.Business.Security;
-using DortaRex.GalsaNex.Objects.Business.Validators;
 using DortaRex.GalsaNex.Objects.ReadOnly.FacilityTasks;
 using DortaRex.GalsaNex.Objects.Utils;
 
@@ -849,7 +848,7 @@ namespace DortaRex.GalsaNex.Objects.Business.FacilityTasks
                                                                             false,
                                                                             false,
                                                                             dueTime.AddMinutes(_pastDueMinutes.Value),
-                                                                            minStartDateTime);
+                                                                            minStartDateTime, null, null);
                     resultToShow.Add(newResult);
                 }
             }
@@ -974,7 +973,7 @@ namespace DortaRex.GalsaNex.Objects.Business.FacilityTasks
                                                                                 false,
                                                                                 false,
                                                                                 dueTime.AddMinutes(_pastDueMinutes.Value),
-                                                                                minStartDateTime);
+                                                                                minStartDateTime, null, null);
                         resultToShow.Add(newResult);
                         return true;
                     }

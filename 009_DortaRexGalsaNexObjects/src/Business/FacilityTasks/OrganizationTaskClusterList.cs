@@ -377,7 +377,7 @@ namespace DortaRex.GalsaNex.Objects.Business.FacilityTasks
             return this._dueFilter(date);
         }
 
-        public DateTime GoToNextDayInSchedule(DateTime? currentDate)
+        public DateTime GoToNextDayInSchedule(DateTime? currentDate = null)
         {
             return this._daysIncrementer(currentDate);
         }

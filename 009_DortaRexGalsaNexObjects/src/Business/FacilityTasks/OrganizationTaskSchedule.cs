@@ -6,10 +6,10 @@ using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Objects.Business.Security;
-using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Core.Data;
 using NHibernate.Mapping.Attributes;
+using DortaRex.GalsaNex.Objects.Commands;
 
 namespace DortaRex.GalsaNex.Objects.Business.FacilityTasks
 {

@@ -11,7 +11,6 @@ using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.Utils;
-using GalsaNex.Core;
 
 namespace DortaRex.GalsaNex.Objects.Business.Notifications
 {

@@ -2,10 +2,8 @@ using System;
 using System.Linq;
 using NHibernate.Mapping.Attributes;
 using DortaRex.GalsaNex.Objects.Business.Base;
-using DortaRex.GalsaNex.Core.CSLA.Rules;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Core.Validation;
 
 namespace DortaRex.GalsaNex.Objects.Business.Security
@@ -24,7 +22,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
 	/// </remarks>
 	[Serializable]
 	[Class(Table = "Role", Lazy = false)]
-	[MapToDatabase(DBConnectionGroup.Instance)]
+	[MapToDatabase(DBConnectionGroup.Default)]
 	public class Role : BusinessBase<Role>
 	{
 		private bool[] _permissionArray;
@@ -204,7 +202,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
 		/// <summary>
 		/// Returns <c>true</c> if the role's permissions contains the right.
 		/// </summary>
-		public bool GetIsAllowed(GalsaNex.Security.SecurityRight right)
+		public bool GetIsAllowed(global::GalsaNex.Security.SecurityRight right)
 		{
 			return GetIsAllowed((int)right);
 		}
@@ -215,7 +213,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
 		public bool GetIsAllowed(int right)
 		{
 			if (_permissionArray == null)
-				_permissionArray = GalsaNex.Security.SecurityHelper.GetSecurityProfile(PermissionsMask);
+				_permissionArray = global::GalsaNex.Security.SecurityHelper.GetSecurityProfile(new[] { PermissionsMask });
 
 			if (right >= _permissionArray.Length)
 				return false;
@@ -223,12 +221,12 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
 			return _permissionArray[right];
 		}
 
-		public bool GetIsAllowedByAlternateRight(GalsaNex.Security.SecurityRight right)
+		public bool GetIsAllowedByAlternateRight(global::GalsaNex.Security.SecurityRight right)
 		{
-			GalsaNex.Security.SecurityInfo info = GalsaNex.Security.SecurityHelper.LookupInfo(right);
+			global::GalsaNex.Security.SecurityInfo info = global::GalsaNex.Security.SecurityHelper.LookupInfo(right);
 			if (info.AlternativeRights != null)
 			{
-				foreach (GalsaNex.Security.SecurityRight r in info.AlternativeRights)
+				foreach (global::GalsaNex.Security.SecurityRight r in info.AlternativeRights)
 				{
 					if (GetIsAllowed(r))
 						return true;
@@ -237,11 +235,11 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
 			return false;
 		}
 
-		public bool GetIsAllowedByAlternateRight(GalsaNex.Security.SecurityInfo info)
+		public bool GetIsAllowedByAlternateRight(global::GalsaNex.Security.SecurityInfo info)
 		{
 			if (info.AlternativeRights != null)
 			{
-				foreach (GalsaNex.Security.SecurityRight r in info.AlternativeRights)
+				foreach (global::GalsaNex.Security.SecurityRight r in info.AlternativeRights)
 				{
 					if (GetIsAllowed(r))
 						return true;
@@ -250,7 +248,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
 			return false;
 		}
 
-		public bool GetIsAllowedByUnmappedRight(GalsaNex.Security.SecurityInfo info)
+		public bool GetIsAllowedByUnmappedRight(global::GalsaNex.Security.SecurityInfo info)
 		{
 			if ((int)info.Right >= (PermissionsMask ?? "").Length)
 			{
@@ -264,10 +262,10 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
 		/// <summary>
 		/// Sets the role's permission to either allow or deny the requested permission.
 		/// </summary>
-		public void SetIsAllowed(GalsaNex.Security.SecurityRight right, bool allow)
+		public void SetIsAllowed(global::GalsaNex.Security.SecurityRight right, bool allow)
 		{
 			if (_permissionArray == null)
-				_permissionArray = GalsaNex.Security.SecurityHelper.GetSecurityProfile(PermissionsMask);
+				_permissionArray = global::GalsaNex.Security.SecurityHelper.GetSecurityProfile(new[] { PermissionsMask });
 
 			int r = (int)right;
 			if (_permissionArray.Length <= r)
@@ -279,8 +277,8 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
 			if (_permissionArray[r] != allow)
 			{
 				_permissionArray[r] = allow;
-				PermissionsMask = GalsaNex.Security.SecurityHelper.GetSecurityProfileAsString(_permissionArray);
-				_permissionArray = GalsaNex.Security.SecurityHelper.GetSecurityProfile(PermissionsMask);
+				PermissionsMask = global::GalsaNex.Security.SecurityHelper.GetSecurityProfileAsString(_permissionArray);
+				_permissionArray = global::GalsaNex.Security.SecurityHelper.GetSecurityProfile(new[] { PermissionsMask });
 			}
 		}
 
@@ -296,9 +294,9 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
 		public override Role Save()
 		{
 			if (IsBuiltInRole)
-				CheckAllowed(GalsaNex.Security.SecurityRight.GalsaNexRoleSave);
+				CheckAllowed(global::GalsaNex.Security.SecurityRight.EditBuiltInRoles);
 			else
-				CheckAllowed(GalsaNex.Security.SecurityRight.GalsaNexRoleEdit);
+				CheckAllowed(global::GalsaNex.Security.SecurityRight.EditRoles);
 
 			if (_allowAllReports)
 			{
@@ -349,7 +347,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
 		/// <param name="role">Name of the role.</param>
 		private static Role Create(string role)
 		{
-			CheckAllowed(GalsaNex.Security.SecurityRight.GalsaNexRoleEdit);
+			CheckAllowed(global::GalsaNex.Security.SecurityRight.EditRoles);
 
 			if (Exists(role))
 				throw new System.ArgumentException("Role already exists.");

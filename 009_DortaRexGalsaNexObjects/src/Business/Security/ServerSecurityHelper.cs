@@ -3,7 +3,6 @@ using DortaRex.GalsaNex.Core.Data;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Security;
 using DortaRex.GalsaNex.Objects.Commands;
-using DortaRex.GalsaNex.Objects.Login;
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
@@ -43,19 +42,19 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
                 : 0;
         }
 
-        public static void CheckUserAllowedByCartGUID(UserIdentity ident, Guid cartGuid, SecurityRight? right)
+        public static void CheckUserAllowedByCartGUID(UserIdentity ident, Guid cartGuid, SecurityRight? right = null)
         {
             var orgId = _orgLookup.GetOrAdd(cartGuid, LookupIdByCartGUID);
             CheckUserAllowed(ident, orgId, right);
         }
 
-        public static void CheckUserAllowedByGUID(UserIdentity ident, Guid orgGuid, SecurityRight? right)
+        public static void CheckUserAllowedByGUID(UserIdentity ident, Guid orgGuid, SecurityRight? right = null)
         {
             var orgId = _orgLookup.GetOrAdd(orgGuid, LookupIdByGUID);
             CheckUserAllowed(ident, orgId, right);
         }
 
-        public static void CheckUserAllowed(UserIdentity ident, int orgId, SecurityRight? right)
+        public static void CheckUserAllowed(UserIdentity ident, int orgId, SecurityRight? right = null)
         {
             if (!UserAllowedAccess(ident, orgId, right))
                 throw new UnauthorizedAccessException("User not authorized to perform this action for the requested Organization.");

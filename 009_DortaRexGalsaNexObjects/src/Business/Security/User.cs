@@ -17,9 +17,6 @@ using System.Web.SessionState;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Core.Data;
-using DortaRex.GalsaNex.Core.DataAccess;
-using DortaRex.GalsaNex.Core.DataAccess.Commands;
-using DortaRex.GalsaNex.Core.Enum;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Security;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
@@ -30,7 +27,6 @@ using DortaRex.GalsaNex.Core.Validation;
 using DortaRex.GalsaNex.Objects.Attributes;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Commands;
-using DortaRex.GalsaNex.Objects.ExtensionMethods;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.Utils;
 using NHibernate.Linq;
@@ -259,7 +255,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
 
         protected override SecurityRight? EditRight
         {
-            get { return SecurityRight.EditUser; }
+            get { return SecurityRight.EditUsers; }
         }
 
         protected override object EditOrgKey
@@ -935,34 +931,34 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
             if (criteria.ContactGuid.HasValue)
                 DataPortal_Fetch(new IdentityCriteria(typeof(User), criteria.ContactGuid.Value));
             if (UserIdentity.LoggedInUser.ContactGUID != ContactGUID)
-                ServerSecurityHelper.CheckUserAllowed(UserIdentity.LoggedInUser, OrganizationId, SecurityRight.ViewUser);
+                ServerSecurityHelper.CheckUserAllowed(UserIdentity.LoggedInUser, OrganizationId, SecurityRight.ResetPasswords);
         }
 
         protected override void CheckEditRight()
         {
             if (this.ContactGUID == Guid.Empty)
-                ServerSecurityHelper.CheckUserAllowed(UserIdentity.LoggedInUser, OrganizationId, SecurityRight.EditUser);
+                ServerSecurityHelper.CheckUserAllowed(UserIdentity.LoggedInUser, OrganizationId, SecurityRight.EditUsers);
             else
             {
                 var user = Get(ContactGUID);
                 var changedProperties = GetChangedProperties(user);
                 var resetPasswordProperties = new List<string>(_resetPasswordProperties);
-                SecurityRight? right = SecurityRight.EditUser;
+                SecurityRight? right = SecurityRight.EditUsers;
                 if (ContactGUID == UserIdentity.LoggedInUser.ContactGUID)
                 { // User edits self so limited access
                     resetPasswordProperties.AddRange(_allowedProperties);
                     right = !changedProperties.Any(prop => Array.IndexOf(_allowedProperties, prop) < 0)
                                 ? null
                                 : (SecurityRight?)(changedProperties.Any(prop => !resetPasswordProperties.Contains(prop))
-                                                      ? SecurityRight.EditUser
-                                                      : SecurityRight.ViewUser);
+                                                      ? SecurityRight.EditUsers
+                                                      : SecurityRight.ResetPasswords);
                 }
                 else
                     right =
                         (SecurityRight?)
                         (changedProperties.Any(prop => !resetPasswordProperties.Contains(prop))
-                                   ? SecurityRight.EditUser
-                                   : SecurityRight.ViewUser);
+                                   ? SecurityRight.EditUsers
+                                   : SecurityRight.ResetPasswords);
                 if (right != null)
                     ServerSecurityHelper.CheckUserAllowed(UserIdentity.LoggedInUser, OrganizationId, right.Value);
             }
@@ -1002,7 +998,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
         {
             var resetPasswordProperties = new List<string>(_resetPasswordProperties);
             resetPasswordProperties.Add("User's Password");
-            SecurityRight? right = SecurityRight.EditUser;
+            SecurityRight? right = SecurityRight.EditUsers;
             if (ContactGUID == UserIdentity.LoggedInUser.ContactGUID)
             {
                 // User edits self so limited access
@@ -1018,15 +1014,15 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
                 right = !ChangedProperties.Any(prop => Array.IndexOf(_allowedProperties, prop) < 0)
                             ? null
                             : (SecurityRight?)(ChangedProperties.Any(prop => !resetPasswordProperties.Contains(prop))
-                                                   ? SecurityRight.EditUser
-                                                   : SecurityRight.ViewUser);
+                                                   ? SecurityRight.EditUsers
+                                                   : SecurityRight.ResetPasswords);
             }
             else
                 right =
                     (SecurityRight?)
                     (ChangedProperties.Any(prop => !resetPasswordProperties.Contains(prop))
-                               ? SecurityRight.EditUser
-                               : SecurityRight.ViewUser);
+                               ? SecurityRight.EditUsers
+                               : SecurityRight.ResetPasswords);
             if (right != null)
                 CheckAllowed(right.Value);
             return base.Save();

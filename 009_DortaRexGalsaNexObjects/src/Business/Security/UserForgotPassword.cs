@@ -120,7 +120,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
         protected override void DataPortal_Fetch(object criteria)
         {
             var crit = (Criteria) criteria;
-            var user = DortaRex.GalsaNex.Objects.User.UserForgotPassword(crit.Username, crit.ExternalSystem, crit.ExternalRealm);
+            var user = User.UserForgotPassword(crit.Username, crit.ExternalSystem, crit.ExternalRealm);
             var contactPref = user != null ? UserContactPreferences.Get(user.ContactGUID) : null;
 
             _userExist = false;

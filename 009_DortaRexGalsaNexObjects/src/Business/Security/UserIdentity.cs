@@ -19,6 +19,8 @@ using DortaRex.GalsaNex.Objects.Commands;
 
 using SecurityInfo = GalsaNex.Security.SecurityInfo;
 using SecurityRight = GalsaNex.Security.SecurityRight;
+using ReportInfo = DortaRex.GalsaNex.Objects.ReadOnly.ReportInfo;
+using ApplicationContext = DortaRex.GalsaNex.Core.ApplicationContext;
 
 namespace DortaRex.GalsaNex.Objects.Business.Security
 {
@@ -295,10 +297,10 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
         }
         public void ExcludeMedPassRights()
         {
-            ExcludeRight(SecurityRight.ExcludeVosForRelatedDue);
-            ExcludeRight(SecurityRight.ComplexMedPassReasonCodes);
-            ExcludeRight(SecurityRight.GeneralMedPassReason);
-            ExcludeRight(SecurityRight.GeneralMedAdminReason);
+            ExcludeRight(SecurityRight.RecordMedications);
+            ExcludeRight(SecurityRight.RecordTreatments);
+            ExcludeRight(SecurityRight.RecordBehaviors);
+            ExcludeRight(SecurityRight.RecordADLs);
         }
 
         /// <summary>
@@ -661,7 +663,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
 				        // Re-reads the account just upserted. The first user with this name,
 				        // external system and realm that is not already terminated is taken; if
 				        // none match, loginData stays null and the fetch ends unauthenticated.
-				        loginData = User.GetUsers(crit.Username, true, DBConnectionGroup.Server).FirstOrDefault(x => x.ExternalSystemName == crit.ExternalSystem && x.ExternalRealm == crit.ExternalRealm && (!x.TerminationDate.HasValue || x.TerminationDate.Value > DateTime.Now));
+				        loginData = User.GetUsers(crit.Username, true, DBConnectionGroup.Default).FirstOrDefault(x => x.ExternalSystemName == crit.ExternalSystem && x.ExternalRealm == crit.ExternalRealm && (!x.TerminationDate.HasValue || x.TerminationDate.Value > DateTime.Now));
 			        }
 		        }
 	        }

@@ -3,6 +3,7 @@ using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Objects.Utils;
 using System;
 using System.Runtime.CompilerServices;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Objects.Business.Security
 {
@@ -40,7 +41,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
             
             _userPrefs = new MobileDictionary<string, string>();
 
-            foreach (var row in Database.GetSqlData(DBConnectionGroup.Main, sql, parms))
+            foreach (var row in Database.GetSqlData(DBConnectionGroup.Default, sql, parms))
             {
                 var orgId = (row.GetValue("AssistedLivingCenterGUID") as DBNull) == null? (Guid?)row.GetGuid("AssistedLivingCenterGUID") : null;
                 _userPrefs[GetPrefKey(orgId, row.GetString("Name"))] = row.GetString("Value");

@@ -1,14 +1,12 @@
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Security;
 using DortaRex.GalsaNex.Objects.Business.Security.Auth;
-using DortaRex.GalsaNex.GalsaNexServiceReference;
 using System;
 using System.Security;
 using System.Security.Authentication;
 using System.Security.Principal;
 using GalsaNex.Security;
 using System.Threading;
-using DortaRex.GalsaNex.Core.Mvp.Helpers;
 
 namespace DortaRex.GalsaNex.Objects.Business.Security
 {
@@ -102,7 +100,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
         {
             try
             {
-                IAuthenticationProvider provider = Auth.Controller.GetProvider(Auth.Controller.ClientConfig.Id, Auth.Controller.ClientConfig.Vendor);
+                IExternalAuthProvider provider = Auth.Controller.GetProvider(Auth.Controller.ClientConfig.Id, Auth.Controller.ClientConfig.Vendor);
 
                 ExternalUserInfo r = provider.Login(username, password);
 

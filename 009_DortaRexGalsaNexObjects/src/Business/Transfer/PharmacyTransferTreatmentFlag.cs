@@ -1,7 +1,6 @@
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.Business.Security;
-using DortaRex.GalsaNex.Objects.Log;
 using DortaRex.GalsaNex.Objects.Utils;
 using NHibernate.Mapping.Attributes;
 using System;

@@ -5,7 +5,6 @@ using DortaRex.GalsaNex.Objects.Business.Base;
 using NHibernate;
 using DortaRex.GalsaNex.Objects.Commands;
 using NHibernate.Cfg;
-using DortaRex.GalsaNex.Objects.Business.Validation;
 using NHibernate.Mapping.Attributes;
 
 namespace DortaRex.GalsaNex.Objects.Business.UserDataAccessActivity

@@ -91,12 +91,12 @@ namespace DortaRex.GalsaNex.Objects.Business.AdminResults.Visitors
             // Activity type is required only for urine output; intake is never checked here.
             if (result.IntakeOutputType == IntakeOutputType.Output)
             {
-                if (result.OutputType == OutputType.NONE)
+                if (result.OutputType == OutputType.Undefined)
                 {
                     _errMessages.Add("You did not select a output type for '" + result.Title + "'.");
                     _itemFieldsWithProblem.Add(new KeyValuePair<BaseAdminResult, MissedField>(result, MissedField.IO_OutputType));
                 }
-                if (result.OutputType == OutputType.Urine && result.OutputMethod == OutputMethod.NONE)
+                if (result.OutputType == OutputType.Urine && result.OutputMethod == OutputMethod.Undefined)
                 {
                     _errMessages.Add("You did not select a activity type for '" + result.Title + "'.");
                     _itemFieldsWithProblem.Add(new KeyValuePair<BaseAdminResult, MissedField>(result, MissedField.IO_ActivityType));
@@ -108,7 +108,7 @@ namespace DortaRex.GalsaNex.Objects.Business.AdminResults.Visitors
 
         public override void Visit(WoundObservationResult result)
         {
-            if (result.ObservationCode == WoundObservation.Code.NONE)
+            if (result.ObservationCode == WoundObservationCode.Undefined)
             {
                 _errMessages.Add("You did not select a observation for '" + result.Title + "'.");
                 _itemFieldsWithProblem.Add(new KeyValuePair<BaseAdminResult, MissedField>(result, MissedField.WO_Observation));

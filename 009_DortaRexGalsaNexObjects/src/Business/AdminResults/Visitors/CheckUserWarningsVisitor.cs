@@ -76,7 +76,7 @@ namespace DortaRex.GalsaNex.Objects.Business.AdminResults.Visitors
                     !(minPRNDosage == 0 && maxPRNDosage == 0))
                 {
                     UserWarningType warningType =
-                        (dosageToCheck < minPRNDosage ? UserWarningType.MinDosageNotReached : UserWarningType.MaxDosageExceeding);
+                        (dosageToCheck < minPRNDosage ? UserWarningType.MinSingleDosageViolation : UserWarningType.MaxSingleDosageExceeding);
                     // Example: minimum 1, maximum 2, dose 0.5 gives threshold 1 and details
                     // "Threshold:1; Dosage:0.5". The format keeps only one decimal place.
                     decimal thresholdDosage = (dosageToCheck < minPRNDosage ? minPRNDosage : maxPRNDosage);

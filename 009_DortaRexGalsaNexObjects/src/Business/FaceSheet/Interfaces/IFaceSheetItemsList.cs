@@ -1,4 +1,4 @@
-using DortaRex.GalsaNex.Core;
+using DortaRex.GalsaNex.Core.CSLACore;
 
 namespace DortaRex.GalsaNex.Objects.Business.FaceSheet.Interfaces;
 

@@ -4,7 +4,6 @@ using System.Text;
 using System.IO;
 using Newtonsoft.Json;
 using DortaRex.GalsaNex.Core;
-using NameValuePair = DortaRex.GalsaNex.Core.Net.NameValuePair;
 
 namespace DortaRex.GalsaNex.Objects.Business.Security.Auth.OKTA
 {
