@@ -20,6 +20,11 @@ namespace DortaRex.GalsaNex.Objects.Utils
 	public static class Database
 	{
         /// <summary>
+        /// The empty GUID as NHibernate mappings write an unsaved id value.
+        /// </summary>
+        public const string EMPTY_GUID_STRING = "{00000000-0000-0000-0000-000000000000}";
+
+        /// <summary>
         /// Limits a decimal value to the maximum value allowable based on the precision and scale
         /// i.e. value = 123.4, precision = 6, scale = 2 -> 999.99
         /// </summary>
