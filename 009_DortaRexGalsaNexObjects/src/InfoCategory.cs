@@ -97,7 +97,7 @@ namespace DortaRex.GalsaNex.Objects
         /// </summary>
         internal static InfoCategory CreateChild()
         {
-            CheckAllowed(GalsaNex.Security.SecurityRight.ServerConfiguration);
+            CheckAllowed(global::GalsaNex.Security.SecurityRight.EditInfoLibrary);
 
             InfoCategory result = DataPortal.Create<InfoCategory>();
             result.MarkAsChild();

@@ -218,7 +218,7 @@ namespace DortaRex.GalsaNex.Objects
         /// </summary>
         internal static InfoCategoryValue CreateChild()
         {
-            CheckAllowed(GalsaNex.Security.SecurityRight.ServerConfiguration);
+            CheckAllowed(global::GalsaNex.Security.SecurityRight.EditInfoLibrary);
 
             InfoCategoryValue result = DataPortal.Create<InfoCategoryValue>();
             result.MarkAsChild();

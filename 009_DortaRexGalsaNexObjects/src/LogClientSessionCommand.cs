@@ -52,7 +52,7 @@ namespace DortaRex.GalsaNex.Objects
         {
             // When offline with a local upload cache, session data is merged into any cached
             // record under the same GUID instead of being sent to the server.
-            if (OfflineMonitor.LocalRepository is UploadCache.IRepository localRepo
+            if (OfflineMonitor.LocalRepository is Core.Offline.UploadCache.IRepository localRepo
                 && OfflineMonitor.OfflineEnabled)
             {
                 var old = localRepo.GetItem<ClientSessionDataObjectWrapper, ClientSessionData>(_sessionData.GUID, null);

@@ -117,7 +117,7 @@ namespace DortaRex.GalsaNex.Objects
         {
             if (_session != null)
             {
-                using (System.Data.IDbCommand cm = _session.Connection.CreateCommand())
+                using (var cm = _session.Connection.CreateCommand())
                 {
                     BuildCommandParameters(cm);
 

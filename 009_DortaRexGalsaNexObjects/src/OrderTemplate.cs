@@ -81,7 +81,7 @@ namespace DortaRex.GalsaNex.Objects
         /// </summary>
         internal static OrderTemplate CreateChild()
         {
-			CheckAllowed(SecurityRight.criudAdd);
+			CheckAllowed(SecurityRight.EditOrderLibrary);
 
 			OrderTemplate obj = DataPortal.Create<OrderTemplate>();
 			obj.MarkAsChild();

@@ -120,7 +120,7 @@ namespace DortaRex.GalsaNex.Objects
         /// </summary>
         internal static OrderTemplateCategory CreateChild(Guid assistedLivingCenterGUID, OrderTemplateCategoryGroup group)
         {
-			CheckAllowed(SecurityRight.criudAdd);
+			CheckAllowed(SecurityRight.EditOrderLibrary);
 
 			OrderTemplateCategory obj = DataPortal.Create<OrderTemplateCategory>();
 			obj.MarkAsChild();

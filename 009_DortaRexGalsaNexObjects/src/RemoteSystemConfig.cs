@@ -6,6 +6,7 @@ using System.Timers;
 using System.Threading;
 using System.Diagnostics;
 using DortaRex.GalsaNex.Core;
+using DortaRex.GalsaNex.Core.Util;
 using DortaRex.GalsaNex.Objects.Utils;
 
 namespace DortaRex.GalsaNex.Objects
@@ -55,7 +56,7 @@ namespace DortaRex.GalsaNex.Objects
 
                 // Returns null while the message is disabled or expired, even if a SystemMessage
                 // node exists.
-                return _configDoc.DocumentElement.GetNodeValue("//SystemMessage", null);
+                return XMLUtil.GetNodeValue(_configDoc.DocumentElement, "//SystemMessage", null);
             }
         }
 
@@ -63,8 +64,8 @@ namespace DortaRex.GalsaNex.Objects
         {
             get
             {
-                var node = _configDoc.DocumentElement.GetChildNode("//SystemMessage");
-                return node != null && (node.GetAttribute("Severity", "Informational").ToUpper() == "WARNING");
+                var node = XMLUtil.GetChildNode(_configDoc.DocumentElement, "//SystemMessage", false);
+                return node != null && (XMLUtil.GetAttribute(node, "Severity", "Informational").ToUpper() == "WARNING");
             }
         }
 
@@ -72,7 +73,7 @@ namespace DortaRex.GalsaNex.Objects
         {
             get
             {
-                return _configDoc.DocumentElement.GetNodeValue("//EmergencyMARLocation", null);
+                return XMLUtil.GetNodeValue(_configDoc.DocumentElement, "//EmergencyMARLocation", null);
             }
         }
 
@@ -80,8 +81,8 @@ namespace DortaRex.GalsaNex.Objects
         {
             get
             {
-                var node = _configDoc.DocumentElement.GetChildNode("//OfflineSync");
-                return node != null && (node.GetAttribute("Paused", "N").ToUpper() == "Y");
+                var node = XMLUtil.GetChildNode(_configDoc.DocumentElement, "//OfflineSync", false);
+                return node != null && (XMLUtil.GetAttribute(node, "Paused", "N").ToUpper() == "Y");
             }
         }
 
@@ -89,9 +90,9 @@ namespace DortaRex.GalsaNex.Objects
         {
             get
             {
-                var node = _configDoc.DocumentElement.GetChildNode("//SystemMessage");
+                var node = XMLUtil.GetChildNode(_configDoc.DocumentElement, "//SystemMessage", false);
                 if (node != null)
-                    return node.GetAttribute("URL", null);
+                    return XMLUtil.GetAttribute(node, "URL", null);
                 else
                     return null;
             }
@@ -101,14 +102,14 @@ namespace DortaRex.GalsaNex.Objects
         {
             get
             {
-                var node = _configDoc.DocumentElement.GetChildNode("//SystemMessage");
+                var node = XMLUtil.GetChildNode(_configDoc.DocumentElement, "//SystemMessage", false);
                 if (node != null)
                 {
                     // A missing Expires defaults to 2999-01-01. An unparseable value makes
                     // TryParse set expires to DateTime.MinValue, which hides the message.
                     var expires = DateTime.Now.AddYears(1);
-                    DateTime.TryParse(node.GetAttribute("Expires", "2999-01-01"), out expires);
-                    return expires > DateTime.Now && (node.GetAttribute("Enabled", "Y").ToUpper() == "Y");
+                    DateTime.TryParse(XMLUtil.GetAttribute(node, "Expires", "2999-01-01"), out expires);
+                    return expires > DateTime.Now && (XMLUtil.GetAttribute(node, "Enabled", "Y").ToUpper() == "Y");
                 }
                 // With no SystemMessage node this returns true, but SystemMessage then yields null
                 // from the lookup.
@@ -120,11 +121,11 @@ namespace DortaRex.GalsaNex.Objects
         {
             get
             {
-                var node = _configDoc.DocumentElement.GetChildNode("//SystemMessage");
+                var node = XMLUtil.GetChildNode(_configDoc.DocumentElement, "//SystemMessage", false);
                 if (node != null)
                 {
                     DateTime dt;
-                    if (DateTime.TryParse(node.GetAttribute("PostedTime", ""), out dt))
+                    if (DateTime.TryParse(XMLUtil.GetAttribute(node, "PostedTime", ""), out dt))
                     {
                         return dt;
                     }

@@ -16,6 +16,7 @@ using System.Collections.Generic;
 using AppUpdaterObjects;
 using DortaRex.GalsaNex.Objects.Properties;
 using DortaRex.GalsaNex.Core.Util;
+using DortaRex.GalsaNex.Core.Extensions;
 
 namespace DortaRex.GalsaNex.Objects.Offline
 {

@@ -2,6 +2,7 @@ using System.Web;
 
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Util;
+using DortaRex.GalsaNex.Core.Extensions;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 
 namespace DortaRex.GalsaNex.Objects.Utils.SSO
@@ -29,7 +30,7 @@ namespace DortaRex.GalsaNex.Objects.Utils.SSO
 		public static string GenerateToken( ClientSessionInfo session )
 		{
 			// The token comes from the portal's database for this user and facility.
-			var result = Database.GetSQLData_SingleRow( DBConnectionGroup.TeltaLor, "EXEC dbo.GetSignOnToken @UserId, @FacilityId",
+			var result = Database.GetSQLData_SingleRow( DBConnectionGroup.Default, "EXEC dbo.GetSignOnToken @UserId, @FacilityId",
 				"@UserId", session.UserId,
 				"@FacilityId", session.FacilityId );
 

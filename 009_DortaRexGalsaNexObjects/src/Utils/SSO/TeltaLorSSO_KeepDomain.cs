@@ -1,5 +1,6 @@
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Core.Util;
+using DortaRex.GalsaNex.Core.Extensions;
 
 namespace DortaRex.GalsaNex.Objects.Utils.SSO
 {
