@@ -286,13 +286,23 @@ namespace DortaRex.GalsaNex.Core
             get { return GetDirectory("ConfigDirectory", ApplicationDirectory); }
         }
 
+        private static string _dataDirectory;
+
+        /// <summary>
+        /// The configured data directory, or the one the program sets (the user's profile, for
+        /// one), which then holds for the rest of the run.
+        /// </summary>
         public static string DataDirectory
         {
             get
             {
-                return GetDirectory("DataDirectory",
-                    Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "GalsaNex"));
+                if (_dataDirectory == null)
+                    return GetDirectory("DataDirectory",
+                        Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "GalsaNex"));
+                Directory.CreateDirectory(_dataDirectory);
+                return _dataDirectory;
             }
+            set { _dataDirectory = value; }
         }
 
         public static string LogDirectory

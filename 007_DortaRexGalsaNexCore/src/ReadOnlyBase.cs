@@ -18,6 +18,11 @@ namespace DortaRex.GalsaNex.Core
             return null;
         }
 
+        public object IdValue
+        {
+            get { return GetIdValue(); }
+        }
+
         public override string ToString()
         {
             object id = GetIdValue();

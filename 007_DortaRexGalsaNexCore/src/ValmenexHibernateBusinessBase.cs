@@ -197,9 +197,22 @@ namespace DortaRex.GalsaNex.Core
     {
         protected override void DataPortal_Fetch(object criteria)
         {
+            Load(DBMgr.FetchList<C>((ListCriteria)criteria));
+        }
+
+        /// <summary>
+        /// Fetches the items with a SQL query (its parameters as the filters compile them).
+        /// </summary>
+        protected void DataPortal_Fetch(string rawSql, IList<Sql.Filtration.IFilterParameter> parameters)
+        {
+            Load(DBMgr.FetchList<C>(rawSql, parameters));
+        }
+
+        private void Load(IEnumerable<C> items)
+        {
             RaiseListChangedEvents = false;
             IsReadOnly = false;
-            foreach (C item in DBMgr.FetchList<C>((ListCriteria)criteria))
+            foreach (C item in items)
                 Add(item);
             IsReadOnly = true;
             RaiseListChangedEvents = true;
