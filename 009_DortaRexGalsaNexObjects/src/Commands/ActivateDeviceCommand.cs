@@ -71,7 +71,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
             _result = false;
             try
             {
-                ServerSecurityHelper.CheckUserAllowedByGUID(_admin, _orgId, SecurityRight.ChangeDevice);
+                ServerSecurityHelper.CheckUserAllowedByGUID(_admin, _orgId, SecurityRight.EditFacilitySettings);
             }
             catch (Exception)
             {

@@ -38,7 +38,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
             }
             else 
             {
-                if (!UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ResetPassword))
+                if (!UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ResetPasswords))
                     throw new InformationalException("Logged-in user can only change their own password.");
             }
 
@@ -81,14 +81,14 @@ namespace DortaRex.GalsaNex.Objects.Commands
             if (UserIdentity.LoggedInUser.ContactGUID != _contactGuid)
             {
                 User user = User.Get(_contactGuid);
-                ServerSecurityHelper.CheckUserAllowed(UserIdentity.LoggedInUser, user.OrganizationId, SecurityRight.ResetPassword);
+                ServerSecurityHelper.CheckUserAllowed(UserIdentity.LoggedInUser, user.OrganizationId, SecurityRight.ResetPasswords);
 
                 isForcingReset = true;
             }
             string passwordHash;
             passwordHash = "UPDATE Users SET PasswordHash = @PasswordHash, ForcePasswordChange = @ForceReset, LastPasswordChangeDate = GETDATE() WHERE ContactGUID = @ContactGUID";
 
-            using (IDbConnection dbConnection = DBMgr.GetGroupConnection(DBConnectionGroup.Schedule))
+            using (IDbConnection dbConnection = DBMgr.GetGroupConnection(DBConnectionGroup.Default))
             {
                 using (IDbCommand cmd = dbConnection.CreateCommand())
                 {

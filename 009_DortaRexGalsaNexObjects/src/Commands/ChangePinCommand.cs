@@ -50,7 +50,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
             // Only the rights of the logged-in user are checked here; the organization-scoped
             // check is repeated on the server.
             if ((UserIdentity.LoggedInUser.ContactGUID != _contactGuid) &&
-                (!UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ResetOtherUsersPIN)))
+                (!UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ResetPasswords)))
                 throw new InformationalException(UNAUTHORIZED_ERROR_MESSAGE);
 
             if (string.IsNullOrWhiteSpace(_newPin))
@@ -93,13 +93,13 @@ namespace DortaRex.GalsaNex.Objects.Commands
             if (UserIdentity.LoggedInUser.ContactGUID != _contactGuid)
             {
                 var user = User.Get(_contactGuid);
-                ServerSecurityHelper.CheckUserAllowed(UserIdentity.LoggedInUser, user.OrganizationId, SecurityRight.ResetOtherUsersPIN);
+                ServerSecurityHelper.CheckUserAllowed(UserIdentity.LoggedInUser, user.OrganizationId, SecurityRight.ResetPasswords);
                 forceResetFlag = true;
             }
 
             string PinQuery = "UPDATE Users SET PinHash = @PinHash, ForcePinReset = @ForceReset WHERE ContactGUID = @ContactGUID";
 
-            using (IDbConnection conn = DBMgr.GetGroupConnection(DBConnectionGroup.CQMAR))
+            using (IDbConnection conn = DBMgr.GetGroupConnection(DBConnectionGroup.Default))
             {
                 using (IDbCommand cmd = conn.CreateCommand())
                 {

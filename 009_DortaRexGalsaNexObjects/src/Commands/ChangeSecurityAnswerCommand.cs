@@ -70,7 +70,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
             // same pass phrase.
             const string updateSql = @"UPDATE Users SET PasswordResetAnswer = ENCRYPTBYPASSPHRASE(@PassPhrase, @Answer) WHERE ContactGUID = @ContactGUID";
 
-            using (var connection = DBMgr.GetGroupConnection(DBConnectionGroup.Central))
+            using (var connection = DBMgr.GetGroupConnection(DBConnectionGroup.Default))
             using (var command = connection.CreateCommand())
             {
                 command.CommandText = updateSql;

@@ -106,7 +106,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
 
         protected void Exec()
         {
-            using (var connection = DBMgr.GetGroupConnection(DBConnectionGroup.Central))
+            using (var connection = DBMgr.GetGroupConnection(DBConnectionGroup.Default))
             using (var command = connection.CreateCommand())
             {
                 // The statement text lives in the resource file, so the parameter names below must

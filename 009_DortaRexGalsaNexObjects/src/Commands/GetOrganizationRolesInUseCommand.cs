@@ -41,7 +41,7 @@ WHERE	u.OrganizationId = @OrganizationId
     AND ur.IsDeleted = 0";
 
 			// A null RoleId becomes Guid.Empty, so that value may appear in the result.
-			_rolesFound = Database.GetSqlData( DBConnectionGroup.DBConnectionGroup1, SQL,
+			_rolesFound = Database.GetSqlData( DBConnectionGroup.Default, SQL,
 				"@OrganizationId", _organizationId ).Select( x => x.GetGuid("RoleId", Guid.Empty).Value ).ToArray();
 		}
 	}

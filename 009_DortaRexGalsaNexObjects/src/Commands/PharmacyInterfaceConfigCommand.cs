@@ -108,7 +108,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
         {
             //We need to update ImportSettings InterfaceConfigXml (if necessary) and tblPharmacy UploadScheduleXml
             //It's a bit odd, but we should use the ORIGINAL DB Connection in order to get the Client Assignment information.
-            using (var cn = DBMgr.GetGroupConnection(DBConnectionGroup.Original))
+            using (var cn = DBMgr.GetGroupConnection(DBConnectionGroup.Default))
             {
                 if (_applyChanges)
                 { 

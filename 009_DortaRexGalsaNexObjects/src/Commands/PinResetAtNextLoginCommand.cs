@@ -23,7 +23,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
         #region validation
         void Validate()
         {
-            if(Permissions.UserIdentity.LoggedInUser.ContactGUID != _contactGuid && !Permissions.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.AllowChangeOtherUserPasswords))
+            if(Permissions.UserIdentity.LoggedInUser.ContactGUID != _contactGuid && !Permissions.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.ResetPasswords))
             {
                 throw new InformationalException("Logged-in user can only change their own pin.");
             }
@@ -52,11 +52,11 @@ namespace DortaRex.GalsaNex.Objects.Commands
             if (Permissions.UserIdentity.LoggedInUser.ContactGUID != _contactGuid)
             {
                 var user = Permissions.User.Get(_contactGuid);
-                Permissions.ServerSecurityHelper.CheckUserAllowed(Permissions.UserIdentity.LoggedInUser, user.OrganizationId, global::GalsaNex.Security.SecurityRight.AllowChangeOtherUserPasswords);
+                Permissions.ServerSecurityHelper.CheckUserAllowed(Permissions.UserIdentity.LoggedInUser, user.OrganizationId, global::GalsaNex.Security.SecurityRight.ResetPasswords);
             }
 
             const string cmdText = "UPDATE Users SET ForcePinReset = @ForceReset WHERE ContactGUID = @ContactGUID";
-            using (var cnn = Core.NHibernate.DBMgr.GetGroupConnection(Core.DBConnectionGroup.Security))
+            using (var cnn = Core.NHibernate.DBMgr.GetGroupConnection(Core.DBConnectionGroup.Default))
             {
                 using (var cmd = cnn.CreateCommand())
                 {

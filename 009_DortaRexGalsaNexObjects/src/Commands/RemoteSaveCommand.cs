@@ -2,6 +2,7 @@ using System;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Offline;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
+using DortaRex.GalsaNex.Core.CSLACore;
 
 
 namespace DortaRex.GalsaNex.Objects.Commands

@@ -5,6 +5,7 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Offline;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Objects.Offline;
+using DortaRex.GalsaNex.Core.CSLACore;
 
 namespace DortaRex.GalsaNex.Objects.Commands
 {

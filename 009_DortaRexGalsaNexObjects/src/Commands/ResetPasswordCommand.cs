@@ -9,6 +9,7 @@ using DortaRex.GalsaNex.Core.Security;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Utils;
 using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.Core.Util;
 
 namespace DortaRex.GalsaNex.Objects.Commands
 {
@@ -61,7 +62,7 @@ INSERT INTO EmailMessage (FromContactId, FromName, ToList, Subject, MessageBody,
             var msgBody = @"Your password has been reset. Here is your new password: " + newPassword;
             var msgSubject = "Password Reset";
 
-			using (IDbConnection conn = DBMgr.GetGroupConnection(DBConnectionGroup.Membership))
+			using (IDbConnection conn = DBMgr.GetGroupConnection(DBConnectionGroup.Default))
             {
                 using (IDbCommand cmd = conn.CreateCommand())
                 {

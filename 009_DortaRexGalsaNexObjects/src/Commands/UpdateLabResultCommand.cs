@@ -5,6 +5,7 @@ using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Utils;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.NHibernate;
+using DortaRex.GalsaNex.Core.CSLACore;
 
 
 namespace DortaRex.GalsaNex.Objects.Commands

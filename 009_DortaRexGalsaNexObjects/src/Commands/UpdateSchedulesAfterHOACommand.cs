@@ -86,7 +86,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
             // TOP(1) is enough because only existence matters.
             string cmdString = @"select TOP(1)  GUID from tblTreatmentSchedule WHERE CommonTimeGUID = @commonTime";
 
-            using (IDbConnection c = DBMgr.GetGroupConnection(DBConnectionGroup.MedReferenceDB))
+            using (IDbConnection c = DBMgr.GetGroupConnection(DBConnectionGroup.Default))
             {
                 using (IDbCommand command = c.CreateCommand())
                 {
@@ -104,7 +104,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
             // Every schedule with this CommonTimeGUID gets the same alias, start and end.
             string cmdString = @"UPDATE tblTreatmentSchedule SET CommonTimeAlias = @Alias, Time = @from, TimeEnd = @to WHERE CommonTimeGUID = @commonTime";
 
-            using (IDbConnection c = DBMgr.GetGroupConnection(DBConnectionGroup.MedReferenceDB))
+            using (IDbConnection c = DBMgr.GetGroupConnection(DBConnectionGroup.Default))
             {
                 using (IDbCommand command = c.CreateCommand())
                 {

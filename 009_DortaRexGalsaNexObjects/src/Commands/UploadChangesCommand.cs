@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
+using StringExtensions = DortaRex.GalsaNex.Core.Extensions.StringExtensionMethods;
 
 namespace DortaRex.GalsaNex.Objects.Commands
 {
@@ -161,7 +162,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
                 string errText = ex == null ? string.Empty : ex.Message;
                 string sqlText = BuildFailedSql(cmd, info);
 
-                using (var conn = DBMgr.GetDBConnection(allowRecursion: true)) 
+                using (var conn = DBMgr.GetDBConnection(forceNewConnection: true)) 
                 {
                     using (var cmdLogUpload = conn.CreateCommand())
                     {
