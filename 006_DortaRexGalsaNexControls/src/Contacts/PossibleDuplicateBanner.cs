@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using GalsaNex.CSMIntegration.Dispatchers;
 using DortaRex.GalsaNex.Controls.BaseControls;
 using DortaRex.GalsaNex.Controls.Properties;
 

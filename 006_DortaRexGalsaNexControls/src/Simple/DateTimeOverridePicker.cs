@@ -234,7 +234,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
 
 		private void ToolTipMouseEnter(object sender, EventArgs e)
 		{
-			Base.FixToolTip(ttMain);
+			BaseControls.Base.FixToolTip(ttMain);
 		}
 
 		private void SetFixedHeight()

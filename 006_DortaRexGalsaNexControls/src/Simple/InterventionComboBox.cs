@@ -54,7 +54,7 @@ namespace DortaRex.GalsaNex.Controls.Simple {
         protected override void OnVisibleChanged(System.EventArgs e) {
             // The list loads only once, on the first time the control becomes visible. FillList
             // sets _loaded.
-            if (!_loaded && !Base.InDesignMode(this) && this.Visible) {
+            if (!_loaded && !BaseControls.Base.InDesignMode(this) && this.Visible) {
                 if (_loadedBehavior != null) {
                     Reset(BehaviorInterventionList.Get(_loadedBehavior.GUID));
                 }

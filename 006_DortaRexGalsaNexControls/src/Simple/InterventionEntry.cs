@@ -44,7 +44,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
             {
                 if (_interventions == null)
                 {
-                    _interventions = DataCache.GetInterventionList(base.ControlsCommon.ALC, true).ToArray();
+                    _interventions = DataCache.GetInterventionList(ControlsCommon.ALC, true).ToArray();
                 }
                 return _interventions;
             }

@@ -19,7 +19,7 @@ namespace DortaRex.GalsaNex.Controls.Simple {
             this.DisplayMember = "Description";
             // The list is filled here only if the control is already visible. Otherwise callers
             // must call Reset.
-            if (!Base.InDesignMode(this) && this.Visible) {
+            if (!BaseControls.Base.InDesignMode(this) && this.Visible) {
                 this.Reset();
             }
         }

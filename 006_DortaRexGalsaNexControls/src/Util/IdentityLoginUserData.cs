@@ -1,4 +1,3 @@
-using DortaRex.GalsaNex.Objects.MedAdmin;
 
 namespace DortaRex.GalsaNex.Controls.Util
 {

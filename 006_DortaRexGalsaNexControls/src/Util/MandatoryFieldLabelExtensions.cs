@@ -15,7 +15,7 @@ namespace DortaRex.GalsaNex.Controls.Util
             foreach (var mandatoryLabel in mandatoryFields)
             {
                 validLabel = mandatoryLabel.IsValid;
-                mandatoryLabel.Status = validLabel ? MandatoryFieldLabel.StatusType.Normal : MandatoryFieldLabel.StatusType.Incomplete;
+                mandatoryLabel.Status = validLabel ? MandatoryFieldLabel.StatusType.Normal : MandatoryFieldLabel.StatusType.Warning;
                 result &= validLabel;
             }
 

@@ -408,7 +408,11 @@ namespace Telerik.WinControls.UI
         {
             DropDownStyle = RadDropDownStyle.DropDownList;
             DrawMode = DrawMode.OwnerDrawFixed;
+            CheckedDropDownListElement = new RadCheckedDropDownListElement(this);
         }
+
+        /// <summary>The list's text area, whose tokens are the checked items.</summary>
+        public RadCheckedDropDownListElement CheckedDropDownListElement { get; }
 
         public bool Multiline { get; set; }
         public IEnumerable<RadCheckedListDataItem> CheckedItems => Items.OfType<RadCheckedListDataItem>().Where(i => i.Checked).ToList();
@@ -454,6 +458,42 @@ namespace Telerik.WinControls.UI
                 bounds = new Rectangle(bounds.X + bounds.Height + 2, bounds.Y, bounds.Width - bounds.Height - 2, bounds.Height);
             }
             TextRenderer.DrawText(e.Graphics, text, Font, bounds, e.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
+        }
+    }
+
+    public class RadCheckedDropDownListElement : RadDropDownListElement
+    {
+        internal RadCheckedDropDownListElement(RadCheckedDropDownList owner) { AutoCompleteEditableAreaElement = new CheckedDropDownEditableAreaElement(owner); }
+        public CheckedDropDownEditableAreaElement AutoCompleteEditableAreaElement { get; }
+    }
+
+    public class CheckedDropDownEditableAreaElement : RadItem
+    {
+        internal CheckedDropDownEditableAreaElement(RadCheckedDropDownList owner) { AutoCompleteTextBox = new CheckedAutoCompleteBoxElement(owner); }
+        public CheckedAutoCompleteBoxElement AutoCompleteTextBox { get; }
+    }
+
+    /// <summary>The text of the checked items, "A;B"; setting it checks the items it names.</summary>
+    public class CheckedAutoCompleteBoxElement : RadItem
+    {
+        readonly RadCheckedDropDownList owner;
+        internal CheckedAutoCompleteBoxElement(RadCheckedDropDownList owner) { this.owner = owner; CheckedAutoCompleteBoxListElement = new CheckedAutoCompleteBoxListElement(owner); }
+        public override string Text { get => owner.Text; set => owner.Text = value; }
+        public CheckedAutoCompleteBoxListElement CheckedAutoCompleteBoxListElement { get; }
+    }
+
+    /// <summary>The tokens of the checked items; clearing them unchecks every item.</summary>
+    public class CheckedAutoCompleteBoxListElement : RadItem
+    {
+        internal CheckedAutoCompleteBoxListElement(RadCheckedDropDownList owner) { Items = new TokenCollection(owner); }
+        public TokenCollection Items { get; }
+
+        public class TokenCollection
+        {
+            readonly RadCheckedDropDownList owner;
+            internal TokenCollection(RadCheckedDropDownList owner) { this.owner = owner; }
+            public int Count => owner.CheckedItems.Count();
+            public void Clear() => owner.Text = "";
         }
     }
 

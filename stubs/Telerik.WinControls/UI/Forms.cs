@@ -2,6 +2,7 @@
 // popup editor with its popup container, and the PDF viewer (a plain stand-in: it shows the
 // document's name and page count and prints a page that names it; it renders no PDF).
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -237,7 +238,7 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    /// <summary>A tool strip that prints the viewer's document.</summary>
+    /// <summary>A tool strip that opens a file into the viewer and prints the viewer's document.</summary>
     public class RadPdfViewerNavigator : RadControl
     {
         readonly ToolStrip strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden };
@@ -245,13 +246,56 @@ namespace Telerik.WinControls.UI
         public RadPdfViewerNavigator()
         {
             Controls.Add(strip);
+            strip.Items.Add(new ToolStripButton("Open", null, (s, e) => OpenFile()));
             strip.Items.Add(new ToolStripButton("Print", null, (s, e) => AssociatedViewer?.Print()));
             Height = 30;
+            CommandBarElement = new RadCommandBarElement(strip);
+        }
+
+        void OpenFile()
+        {
+            using (var dialog = new OpenFileDialog { Filter = "PDF files (*.pdf)|*.pdf" })
+                if (AssociatedViewer != null && dialog.ShowDialog(this) == DialogResult.OK) AssociatedViewer.LoadDocument(dialog.FileName);
         }
 
         public RadPdfViewer AssociatedViewer { get; set; }
         public bool ShowPrintPreview { get; set; }
-        public ToolStrip CommandBarElement => strip;
+        /// <summary>The strip's items as elements (one row, one strip); a collapsed element hides its item.</summary>
+        public RadCommandBarElement CommandBarElement { get; }
+    }
+
+    public class RadCommandBarElement : RadItem
+    {
+        internal RadCommandBarElement(ToolStrip strip) { Rows.Add(new CommandBarRowElement(strip)); }
+        public List<CommandBarRowElement> Rows { get; } = new List<CommandBarRowElement>();
+    }
+
+    public class CommandBarRowElement : RadItem
+    {
+        internal CommandBarRowElement(ToolStrip strip) { Strips.Add(new CommandBarStripElement(strip)); }
+        public List<CommandBarStripElement> Strips { get; } = new List<CommandBarStripElement>();
+    }
+
+    public class CommandBarStripElement : RadItem
+    {
+        internal CommandBarStripElement(ToolStrip strip)
+        {
+            foreach (ToolStripItem item in strip.Items) ItemsLayout.Children.Add(new RadCommandBarBaseItem(item));
+        }
+
+        public RadElement ItemsLayout { get; } = new RadElement();
+    }
+
+    public class RadCommandBarBaseItem : RadItem
+    {
+        readonly ToolStripItem item;
+        internal RadCommandBarBaseItem(ToolStripItem item) { this.item = item; Text = item.Text; }
+
+        protected override void OnPropertyChanged(string propertyName)
+        {
+            base.OnPropertyChanged(propertyName);
+            if (propertyName == nameof(Visibility) && item != null) item.Visible = IsVisible;
+        }
     }
 }
 

@@ -24,7 +24,7 @@ namespace Telerik.WinControls.UI
         public ListViewDataItem() { }
         public ListViewDataItem(object value) { Value = value; }
         public ListViewDataItem(string text) { Text = text; }
-        public ListViewDataItem(string text, string[] values) { Text = text; SubItems = values; }
+        public ListViewDataItem(string text, string[] values) { Text = text; SubItems.AddRange(values); }
 
         public virtual string Text { get => Get<string>() ?? Convert.ToString(Value) ?? ""; set => Set(value); }
         public object Value { get => Get<object>(); set => Set(value); }
@@ -44,7 +44,8 @@ namespace Telerik.WinControls.UI
         public int ImageIndex { get => Get(-1); set => Set(value); }
         public bool Enabled { get => Get(true); set => Set(value); }
         public bool Visible { get => Get(true); set => Set(value); }
-        public string[] SubItems { get; }
+        /// <summary>Values shown in the detail columns by position, where a column has no value of its own.</summary>
+        public List<object> SubItems { get; } = new List<object>();
         public RadListView Owner { get; internal set; }
         public RadListViewElement ListView => Owner?.ListViewElement;
         public bool Selected { get => Owner?.SelectedItems.Contains(this) ?? false; set { if (value && Owner != null) Owner.SelectedItem = this; } }
@@ -403,7 +404,8 @@ namespace Telerik.WinControls.UI
         }
 
         object CellValue(ListViewDataItem item, ListViewDetailColumn column)
-            => item[column.Name] ?? (column.FieldName != null ? ListBinding.Read(item.Value, column.FieldName) : null);
+            => item[column.Name] ?? (column.FieldName != null ? ListBinding.Read(item.Value, column.FieldName) : null)
+               ?? (Columns.IndexOf(column) is int i && i >= 0 && i < item.SubItems.Count ? item.SubItems[i] : null);
 
         IEnumerable<ListViewDataItem> Ordered()
         {

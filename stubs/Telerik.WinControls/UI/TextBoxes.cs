@@ -78,7 +78,7 @@ namespace Telerik.WinControls.UI
     /// A WinForms text box. Every change of its text passes TextChanging first; a handler that
     /// cancels it keeps the old text. The null text shows while the box is empty.
     /// </summary>
-    public class RadTextBox : TextBox, ISupportInitialize, IElementChangeSink
+    public class RadTextBox : TextBox, ISupportInitialize, IElementChangeSink, INotifyPropertyChanged
     {
         readonly ComponentThemableElementTree tree;
         readonly Dictionary<RadButtonElement, Button> elementButtons = new Dictionary<RadButtonElement, Button>();
@@ -109,6 +109,11 @@ namespace Telerik.WinControls.UI
         public event TextChangingEventHandler TextChanging;
 
         protected virtual void OnTextChanging(TextChangingEventArgs e) => TextChanging?.Invoke(this, e);
+
+        /// <summary>Raised by derived boxes for their own bound properties.</summary>
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected virtual void OnNotifyPropertyChanged(string propertyName) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 
         /// <summary>
         /// Button elements put into the text box's element tree (a search or expand button) show as
