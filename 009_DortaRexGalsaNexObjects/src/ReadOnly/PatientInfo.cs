@@ -659,14 +659,14 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 		/// </summary>
 		public bool CanView {
 			get { 
-				return BizSecurity.UserIdentity.LoggedInUser.IsAllowed(SecurityRight.PatientsList_ViewPatients, this);
+				return BizSecurity.UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ViewResidents, this);
 			}
 		}
 
 
 		public bool CanEdit {
 			get { 
-				return BizSecurity.UserIdentity.LoggedInUser.IsAllowed(SecurityRight.PatientsList_EditPatients, this);
+				return BizSecurity.UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditResidents, this);
 			}
 		}
 

@@ -158,29 +158,29 @@ WHERE " + filter.CompileToMsSqlQuery(parameters);
                 right = criteria.Right.Value;
                 return true;
             }
-            right = SecurityRight.Nothing;
+            right = default(SecurityRight);
             switch (criteria.Type)
             {
                 case TreatmentResult.ResultType.RoutineMed:
                 case TreatmentResult.ResultType.PrnMed:
                 case TreatmentResult.ResultType.SlidingScaleMed:
-                    right = SecurityRight.MedSetPerformerFilter;
+                    right = SecurityRight.RecordMedications;
                     break;
                 case TreatmentResult.ResultType.RoutineTreatment:
                 case TreatmentResult.ResultType.PrnTreatment:
-                    right = SecurityRight.TreatmentSetPerformerFilter;
+                    right = SecurityRight.RecordTreatments;
                     break;
                 case TreatmentResult.ResultType.RoutineVital:
                 case TreatmentResult.ResultType.PrnVital:
-                    right = SecurityRight.VitalSignGenericSetPerformerFilter;
+                    right = SecurityRight.RecordVitals;
                     break;
                 case TreatmentResult.ResultType.RoutineBehavior:
                 case TreatmentResult.ResultType.PrnBehavior:
-                    right = SecurityRight.BehaviorSetPerformerFilter;
+                    right = SecurityRight.RecordBehaviors;
                     break;
                 case TreatmentResult.ResultType.RoutineADL:
                 case TreatmentResult.ResultType.PrnADL:
-                    right = SecurityRight.ADLSetPerformerFilter;
+                    right = SecurityRight.RecordADLs;
                     break;
                 default:
                     return false;

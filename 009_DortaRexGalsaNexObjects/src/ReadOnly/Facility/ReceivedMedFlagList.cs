@@ -19,7 +19,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Facility
             return DataPortal.Fetch<ReceivedMedFlagList>(
                 new ListCriteria(typeof(ReceivedMedFlagList)) 
                 {
-                    Sorting = Core.Sql.Filtration.ExtraFilter.SortBy(Core.Sql.Filtration.Columns.SecondSortColumn, Core.Sql.Filtration.SortOrder.Ascending),
+                    Sorting = Core.Sql.Filtration.ExtraFilter.SortBy(Core.Sql.Filtration.Columns.Number, Core.Sql.Filtration.SortOrder.Ascending),
                     Filter = Core.Sql.Filtration.ExtraFilter.Equals<Guid>("AssistedLivingCenterGuid", assistedLivingCenterGuid)
                 });
         }

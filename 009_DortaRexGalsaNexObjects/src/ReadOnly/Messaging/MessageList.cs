@@ -118,7 +118,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Messaging
             // connection closes.
             RaiseListChangedEvents = false;
             
-            using (IDbConnection connection = DBMgr.GetGroupConnection(DBConnectionGroup.Remote))
+            using (IDbConnection connection = DBMgr.GetGroupConnection(DBConnectionGroup.Default))
             {
                 using (IDbCommand cmd = connection.CreateCommand())
                 {
