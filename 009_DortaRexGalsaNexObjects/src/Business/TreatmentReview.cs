@@ -45,7 +45,8 @@ namespace DortaRex.GalsaNex.Objects.Business
             None = -1,
             New = 0,
             Changed = 1,
-            DC = 2
+            DC = 2,
+            NoText = 3
         }
 
         public enum ReviewStatus
