@@ -1,0 +1,90 @@
+using System;
+using System.Data;
+using System.IO;
+using DortaRex.GalsaNex.Core;
+using DortaRex.GalsaNex.Core.NHibernate;
+
+namespace GalsaNex.Tests.Objects
+{
+    /// <summary>
+    /// Runs a test of the business objects (009) in its own application domain, configured as the
+    /// program is (RunLocal, DBMgr over a SQLite file, 009's NHibernate mappings), with the schema
+    /// those mappings give already created.
+    /// </summary>
+    public static class ObjectsDatabase
+    {
+        private const string Config = @"<?xml version='1.0'?>
+<configuration>
+  <configSections>
+    <section name='GalsaNex' type='DortaRex.GalsaNex.Core.AppConfigSectionHandler, DortaRex.GalsaNex.Core' />
+  </configSections>
+  <GalsaNex defaultEnvironment='Test'>
+    <Environment name='Test'>
+      <add key='RunLocal' value='true' />
+      <add key='NHibernateAssemblies' value='DortaRex.GalsaNex.Objects' />
+      <NHibernate>
+        <add key='hibernate.dialect' value='NHibernate.Dialect.SQLiteDialect' />
+        <add key='hibernate.connection.connection_string' value='Data Source={0};BinaryGUID=False' />
+      </NHibernate>
+    </Environment>
+  </GalsaNex>
+</configuration>";
+
+        public static void Run(Action test)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "objects-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string configFile = Path.Combine(dir, "test.config");
+            File.WriteAllText(configFile, string.Format(Config, Path.Combine(dir, "galsanex.db")));
+            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = configFile };
+            AppDomain domain = AppDomain.CreateDomain("objects-test", null, setup);
+            try
+            {
+                var runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
+                runner.Run(test);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>
+        /// Runs a T-SQL statement (Core's connection adapts it to SQLite) with @p0, @p1... as values.
+        /// </summary>
+        public static void Exec(string sql, params object[] values)
+        {
+            using (IDbConnection conn = DBMgr.GetDBConnection())
+            using (IDbCommand cmd = conn.CreateCommand())
+            {
+                cmd.CommandText = sql;
+                for (int i = 0; i < values.Length; i++)
+                {
+                    IDbDataParameter p = cmd.CreateParameter();
+                    p.ParameterName = "@p" + i;
+                    p.Value = values[i] ?? DBNull.Value;
+                    cmd.Parameters.Add(p);
+                }
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        public class Runner : MarshalByRefObject
+        {
+            public void Run(Action test)
+            {
+                DBMgr.ExportSchema(false, true);
+                try
+                {
+                    test();
+                }
+                catch (Exception ex)
+                {
+                    // assertion exceptions do not cross application domains
+                    throw new InvalidOperationException(ex.ToString());
+                }
+            }
+        }
+    }
+}
