@@ -710,7 +710,7 @@ namespace DortaRex.GalsaNex.Objects.Business {
         #region Data Access
         protected void DataPortal_Fetch(object criteria) {
             var cCrit = (LazyListCriteria)criteria;
-            foreach (MedCheckCycleFill item in DBMgr.FetchList<MedCheckCycleFill>(cCrit))
+            foreach (var item in DBMgr.FetchList<MedCheckCycleFill>(cCrit))
             {
                 item.Init(cCrit.LazyInit);
                 Add(item);
@@ -859,7 +859,7 @@ namespace DortaRex.GalsaNex.Objects.Business {
         protected void DataPortal_Fetch(object criteria)
         {
             var cCrit = (LazyListCriteria)criteria;
-            foreach (MedCheckDelivery item in DBMgr.FetchList<MedCheckDelivery>(cCrit))
+            foreach (var item in DBMgr.FetchList<MedCheckDelivery>(cCrit))
             {
                 item.Init(cCrit.LazyInit);
                 Add(item);

@@ -688,7 +688,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 
         protected new void DataPortal_Fetch(object criteria)
         {
-            IList listFromDB = DBMgr.FetchList<StandingOrder>((ListCriteria)criteria);
+            IList<StandingOrder> listFromDB = DBMgr.FetchList<StandingOrder>((ListCriteria)criteria);
 
             foreach (StandingOrder so in listFromDB)
             {
