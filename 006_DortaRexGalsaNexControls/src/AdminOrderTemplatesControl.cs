@@ -7,7 +7,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.Forms;
-using DortaRex.GalsaNex.Controls.Utilities;
 using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;

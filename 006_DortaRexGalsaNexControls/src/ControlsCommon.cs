@@ -10,7 +10,6 @@ using System.ComponentModel;
 using DortaRex.GalsaNex.Controls.Util;
 using System.Windows.Forms;
 using System.Drawing;
-using DortaRex.GalsaNex.Objects.EventArguments;
 using DortaRex.GalsaNex.Objects;
 using System.Reflection;
 

@@ -17,6 +17,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
 using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.Controls.Util.TypeConverters;
 
 namespace DortaRex.GalsaNex.Controls {
   public partial class HistoryGrid : UserControl {

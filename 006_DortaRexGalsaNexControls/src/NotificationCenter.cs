@@ -7,8 +7,6 @@ using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Business.Notifications;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Commands;
-using DortaRex.GalsaNex.Objects.DataAccess.Security;
-using DortaRex.GalsaNex.Objects.Groups;
 using DortaRex.GalsaNex.Objects.Offline;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using GalsaNex.Security;
@@ -22,7 +20,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Controls.Util;
-using DortaRex.GalsaNex.Controls.Event;
 
 namespace DortaRex.GalsaNex.Controls
 {

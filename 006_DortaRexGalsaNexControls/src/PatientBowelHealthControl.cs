@@ -13,7 +13,7 @@ using DortaRex.GalsaNex.Objects.ReadOnly;
 using GalsaNex.Security;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
-using Enums = DortaRex.GalsaNex.Objects.Business.Enums;
+using DortaRex.GalsaNex.Objects.Business.Enums;
 
 namespace DortaRex.GalsaNex.Controls
 {
@@ -74,14 +74,14 @@ namespace DortaRex.GalsaNex.Controls
             }
         }
 
-        private static void AddFilterValue(CustomDropDownList dropDownList, Enums.BowelMovementFilter value, Enums.BowelMovementFilter? filterPreset = null)
+        private static void AddFilterValue(CustomDropDownList dropDownList, BowelMovementFilter value, BowelMovementFilter? filterPreset = null)
         {
             // With no preset every value starts checked. Otherwise only the values contained in
             // the preset are checked.
             bool isSelected = filterPreset?.HasFlag(value) ?? true;
             dropDownList.Items.Add(new CustomListDataItem
             {
-                Text = Enums.EnumExtensions.Description(value),
+                Text = EnumExtensions.Description(value),
                 Value = value,
                 Selected = isSelected,
                 Checked = isSelected
@@ -91,11 +91,11 @@ namespace DortaRex.GalsaNex.Controls
         /// <summary>
         /// By default ActivityLog starts unchecked.
         /// </summary>
-        private void BindFiltrationData(Enums.BowelMovementFilter? preset = Enums.BowelMovementFilter.Normal | Enums.BowelMovementFilter.Abnormal)
+        private void BindFiltrationData(BowelMovementFilter? preset = BowelMovementFilter.Normal | BowelMovementFilter.Abnormal)
         {
-            AddFilterValue(cbFilter, Enums.BowelMovementFilter.Normal, preset);
-            AddFilterValue(cbFilter, Enums.BowelMovementFilter.Abnormal, preset);
-            AddFilterValue(cbFilter, Enums.BowelMovementFilter.ActivityLog, preset);
+            AddFilterValue(cbFilter, BowelMovementFilter.Normal, preset);
+            AddFilterValue(cbFilter, BowelMovementFilter.Abnormal, preset);
+            AddFilterValue(cbFilter, BowelMovementFilter.ActivityLog, preset);
             cbFilter.SynchronizeText();
         }
 
@@ -110,13 +110,13 @@ namespace DortaRex.GalsaNex.Controls
         }
 
         public event EventHandler SelectedFilterChanged;
-        public Enums.BowelMovementFilter SelectedFilter
+        public BowelMovementFilter SelectedFilter
         {
             get
             {
                 // With nothing selected this yields None.
-                return cbFilter.Items.Where(item => item.Selected).Select(item => (Enums.BowelMovementFilter)item.Value)
-                        .Aggregate(Enums.BowelMovementFilter.None, (current, filter) => current | filter);
+                return cbFilter.Items.Where(item => item.Selected).Select(item => (BowelMovementFilter)item.Value)
+                        .Aggregate(BowelMovementFilter.None, (current, filter) => current | filter);
             }
             set
             {
@@ -126,7 +126,7 @@ namespace DortaRex.GalsaNex.Controls
                 cbFilter.SelectedItemsChanged -= OnFilterSelectedItemsChanged;
                 foreach (CustomListDataItem dataItem in cbFilter.Items)
                 {
-                    var checkItem = value.HasFlag((Enums.BowelMovementFilter)dataItem.Value);
+                    var checkItem = value.HasFlag((BowelMovementFilter)dataItem.Value);
                     dataItem.Selected = checkItem;
                     dataItem.Checked = checkItem;
                 }

@@ -14,6 +14,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
+using DortaRex.GalsaNex.Controls.Util.TypeConverters;
 
 namespace DortaRex.GalsaNex.Controls
 {

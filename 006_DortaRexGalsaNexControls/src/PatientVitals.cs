@@ -12,7 +12,6 @@ using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.ReadOnly;
-using GalsaNex.Security.Client;
 
 namespace DortaRex.GalsaNex.Controls
 {

@@ -12,7 +12,6 @@ using DortaRex.GalsaNex.Controls.Properties;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.Exceptions;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Facility;

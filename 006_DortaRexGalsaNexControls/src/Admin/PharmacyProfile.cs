@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DortaRex.Core;
-using DortaRex.Core.Utilities;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Business.Security;

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using DortaRex.GalsaNex.Objects.Exceptions;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using GalsaNex.Security;

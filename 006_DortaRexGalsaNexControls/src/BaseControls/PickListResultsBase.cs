@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
-using DortaRex.GalsaNex.Objects.Enums;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Controls.Enums;

@@ -9,7 +9,6 @@ using DortaRex.GalsaNex.Controls.BaseForms;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business.Biometrics;
 using DortaRex.GalsaNex.Objects.Business.Security;
-using DortaRex.GalsaNex.Objects.Utility;
 
 namespace DortaRex.GalsaNex.Controls.Biometrics
 {

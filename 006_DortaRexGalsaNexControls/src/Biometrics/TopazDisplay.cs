@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Objects.Business.Biometrics;
-using DortaRex.GalsaNex.Objects.Utility;
 using Topaz;
 
 namespace DortaRex.GalsaNex.Controls.Biometrics

@@ -1,7 +1,6 @@
 using DortaRex.GalsaNex.Controls.BaseForms;
 using GalsaNex.CSMIntegration.Poviders.Contacts;
 using DortaRex.GalsaNex.Controls.Util;
-using DortaRex.GalsaNex.Objects.Exceptions;
 using System;
 using System.Linq;
 using System.Windows.Forms;

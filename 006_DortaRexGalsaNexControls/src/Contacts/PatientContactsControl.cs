@@ -21,10 +21,8 @@ using DortaRex.GalsaNex.Objects.Business.Enums;
 using System.Security.Cryptography;
 using System.Xml.Linq;
 using DortaRex.GalsaNex.Controls.Util;
-using DortaRex.GalsaNex.Controls.Simple.Facilities;
 using Telerik.WinControls.Enumerations;
 using System.Drawing;
-using DortaRex.GalsaNex.Controls.Interfaces;
 
 namespace DortaRex.GalsaNex.Controls.Contacts
 {

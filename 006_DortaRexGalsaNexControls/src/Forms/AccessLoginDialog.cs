@@ -7,7 +7,6 @@ using IdentityModel.OidcClient.Browser;
 using DortaRex.GalsaNex.Controls.BaseControls;
 using DortaRex.GalsaNex.Controls.Properties;
 using DortaRex.GalsaNex.Controls.Util;
-using DortaRex.GalsaNex.Controls.Util.Enums;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Util;
 using DortaRex.GalsaNex.Objects;

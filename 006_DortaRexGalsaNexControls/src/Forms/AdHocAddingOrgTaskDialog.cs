@@ -8,7 +8,6 @@ using DortaRex.GalsaNex.Objects.Business.Security;
 
 using DortaRex.GalsaNex.Controls.Localization;
 using DortaRex.GalsaNex.Objects;
-using DortaRex.GalsaNex.Controls.Classes;
 
 using Telerik.WinControls.UI;
 

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
 using DortaRex.GalsaNex.Objects.Business;
-using DortaRex.GalsaNex.Objects.Collections;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using Telerik.WinControls;

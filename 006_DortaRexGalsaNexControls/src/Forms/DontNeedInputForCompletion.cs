@@ -1,5 +1,4 @@
 using DortaRex.GalsaNex.Objects.Business.FacilityTasks;
-using DortaRex.GalsaNex.Objects.Controllers.General.Access;
 using System.Windows.Forms;
 
 namespace DortaRex.GalsaNex.Controls.Forms

@@ -21,7 +21,6 @@ using AppUpdaterObjects;
 
 using DortaRex.GalsaNex.Objects.Offline;
 using DortaRex.GalsaNex.Objects.Business.Security.Auth;
-using DortaRex.GalsaNex.Objects.DataService;
 
 namespace DortaRex.GalsaNex.Controls.Forms
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DortaRex.GalsaNex.Objects.Commands;
 using Microsoft.Reporting.WinForms;
-using DortaRex.GalsaNex.Reporting;
 using System.ComponentModel;
 
 namespace DortaRex.GalsaNex.Controls.Forms

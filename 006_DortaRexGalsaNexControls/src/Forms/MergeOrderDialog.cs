@@ -20,6 +20,7 @@ using DortaRex.GalsaNex.Objects.Utils;
 using Telerik.WinControls;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
+using DortaRex.GalsaNex.Controls.Util.TypeConverters;
 
 namespace DortaRex.GalsaNex.Controls.Forms
 {

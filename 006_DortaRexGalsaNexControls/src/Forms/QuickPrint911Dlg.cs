@@ -10,8 +10,6 @@ using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.UserDataAccessActivity;
 using DortaRex.GalsaNex.Objects.ReadOnly;
-using DortaRex.GalsaNex.Objects.ReadOnly.LookupLists;
-using DortaRex.GalsaNex.Objects.ReadOnly.OrderList;
 using GalsaNex.Security;
 
 namespace DortaRex.GalsaNex.Controls.Forms

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using DortaRex.Core;
 using DortaRex.GalsaNex.Controls.BaseForms;
 using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Objects;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.BaseControls;
 using DortaRex.GalsaNex.Controls.BaseForms;
-using DortaRex.GalsaNex.Controls.Consts;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Controls.Util;
@@ -15,7 +14,6 @@ using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using Telerik.WinControls.UI;
 using DortaRex.GalsaNex.Controls.Properties;
-using DortaRex.GalsaNex.Core.Data.NHibernate.Repository;
 using DortaRex.GalsaNex.Core.Util;
 
 // ReSharper disable once CheckNamespace

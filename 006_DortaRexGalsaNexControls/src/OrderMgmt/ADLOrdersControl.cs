@@ -8,7 +8,6 @@ using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Objects.Business;
-using DortaRex.GalsaNex.Objects.Business.CPOE;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using Security = DortaRex.GalsaNex.Objects.Business.Security.Security;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.BaseControls;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Controls.Simple.Classes;
-using DortaRex.GalsaNex.Controls.Simple.Treatments;
 using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;

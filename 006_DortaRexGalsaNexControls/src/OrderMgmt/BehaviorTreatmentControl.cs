@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DortaRex.GalsaNex.Controls.Base;
 using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;

@@ -3,7 +3,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.MedPass;
-using DortaRex.GalsaNex.Controls.Protocols;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Controls.Simple.Classes;
 using DortaRex.GalsaNex.Core.CSLACore;
@@ -11,8 +10,6 @@ using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.Business.FuncRoles;
-using DortaRex.GalsaNex.Objects.Business.TreatmentReasons;
-using DortaRex.GalsaNex.Objects.Business.Validation;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using GalsaNex.Security;
 
@@ -20,10 +17,7 @@ using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Controls.BaseControls;
-using DortaRex.GalsaNex.Objects.Business.Aggregates;
 using DortaRex.GalsaNex.Controls.Properties;
-using DortaRex.GalsaNex.Objects.Interfaces;
-using DortaRex.GalsaNex.Controls.Common;
 
 #endregion
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Controls.BaseControls;
-using DortaRex.GalsaNex.Controls.ExceptionHandling;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Controls.Simple;

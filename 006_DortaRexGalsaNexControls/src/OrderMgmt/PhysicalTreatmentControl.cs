@@ -7,7 +7,6 @@ using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex;
 using DortaRex.GalsaNex.Objects.Business;
-using DortaRex.GalsaNex.Objects.Business.Roles;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.EnvironmentInfo;
 using DortaRex.GalsaNex.Objects.ReadOnly;

@@ -12,7 +12,6 @@ using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Common;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Commands;
-using DortaRex.GalsaNex.Objects.Config;
 using DortaRex.GalsaNex.Objects.Utils;
 using GalsaNex.Security;
 using TreatmentReview = DortaRex.GalsaNex.Objects.Business.TreatmentReview;

@@ -8,16 +8,12 @@ using DortaRex.GalsaNex.Controls.BaseControls;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Controls.Localization;
 using DortaRex.GalsaNex.Controls.Forms;
-using DortaRex.GalsaNex.Controls.Print;
 using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using PatientInfo = DortaRex.GalsaNex.Objects.ReadOnly.PatientInfo;
 using DortaRex.GalsaNex.Core.CSLACore;
 using GalsaNex.Security;
-using DortaRex.GalsaNex.Objects.ROC;
-using DortaRex.GalsaNex.Objects.Enum;
 using DortaRex.GalsaNex.Objects.Utils;
-using DortaRex.GalsaNex.Core.Interfaces;
 
 namespace DortaRex.GalsaNex.Controls.OrderMgmt
 {

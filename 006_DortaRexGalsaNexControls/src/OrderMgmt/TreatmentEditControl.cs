@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.BaseControls;
 using DortaRex.GalsaNex.Controls.Forms;
-using DortaRex.GalsaNex.Controls.Scheduling;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Core;

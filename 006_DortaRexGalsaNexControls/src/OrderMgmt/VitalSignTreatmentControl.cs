@@ -4,9 +4,6 @@ using DortaRex.GalsaNex.Controls.BaseControls;
 using DortaRex.GalsaNex.Controls.MedPass;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Objects.Business;
-using DortaRex.GalsaNex.Utils;
-using DortaRex.GalsaNex.Core.Security.Rules;
-using DortaRex.GalsaNex.StataicData;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 

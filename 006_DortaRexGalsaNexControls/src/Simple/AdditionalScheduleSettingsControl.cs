@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Controls.Forms;
-using DortaRex.GalsaNex.Objects.Util;
 
 namespace DortaRex.GalsaNex.Controls.Simple
 {

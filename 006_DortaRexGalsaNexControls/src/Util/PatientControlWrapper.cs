@@ -1,4 +1,3 @@
-using DortaRex.GalsaNex.Objects.Patients;
 using System;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;

@@ -8,7 +8,6 @@ using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Dashboard.Facility;
-using DortaRex.GalsaNex.Objects.Dashboard.Facility.Processors;
 using DortaRex.GalsaNex.Objects.Offline;
 
 namespace DortaRex.GalsaNex.Controls.Dashboard.Facility

@@ -4,9 +4,7 @@ using DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Dashboard.Facility;
-using DortaRex.GalsaNex.Objects.Dashboard.Facility.Processors;
 using DortaRex.GalsaNex.Objects.Utils;
-using DortaRex.GalsaNex.Objects.Referencers.Dashboard.Facility.Processors.Reference;
 
 namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
 {

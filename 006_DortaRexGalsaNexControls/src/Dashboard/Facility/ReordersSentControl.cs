@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using DortaRex.GalsaNex.Controls.Dashboard.BaseControls;
 using DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls;
-using DortaRex.GalsaNex.Controls.Dashboard.Helper;
-using DortaRex.GalsaNex.Controls.Dashboard.Subsystem;
 using DortaRex.GalsaNex.Objects.Dashboard.Facility;
 using DortaRex.GalsaNex.Objects.Dashboard.Helper;
 using DortaRex.GalsaNex.Objects.FacilityDashboard;

@@ -1,7 +1,5 @@
 using DortaRex.GalsaNex.Controls.Dashboard.BaseControls;
 using DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls;
-using DortaRex.GalsaNex.Controls.Dashboard.Helper;
-using DortaRex.GalsaNex.Controls.Dashboard.Subsystem;
 using DortaRex.GalsaNex.Objects.Dashboard.Facility;
 using DortaRex.GalsaNex.Objects.FacilityDashboard;
 using DortaRex.GalsaNex.Controls.Messaging;

@@ -2,12 +2,10 @@ using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.Dashboard.BaseControls;
 using DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement;
 using DortaRex.GalsaNex.Controls.Util;
-using DortaRex.GalsaNex.SecurityClient;
 using Telerik.WinControls.UI;
 using System;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using System.ComponentModel;
-using DortaRex.GalsaNex.Objects.Facility;
 
 namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
 {

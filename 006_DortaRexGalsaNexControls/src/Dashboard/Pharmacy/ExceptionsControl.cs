@@ -6,7 +6,6 @@ using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.Dashboard.BaseControls;
 using DortaRex.GalsaNex.Controls.Dashboard.Pharmacy.GridControls;
 using DortaRex.GalsaNex.Objects.Dashboard.Pharmacy;
-using DortaRex.GalsaNex.Objects.Reading;
 using DortaRex.GalsaNex.Objects.Utils;
 
 namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy

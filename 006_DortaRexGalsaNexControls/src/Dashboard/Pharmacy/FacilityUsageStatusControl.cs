@@ -2,9 +2,7 @@ using System.ComponentModel;
 using DortaRex.GalsaNex.Controls.Dashboard.BaseControls;
 using DortaRex.GalsaNex.Controls.Dashboard.Pharmacy.GridControls;
 using DortaRex.GalsaNex.Objects.Dashboard.Pharmacy;
-using DortaRex.GalsaNex.Objects.Reading;
 using DortaRex.GalsaNex.Objects.Utils;
-using DortaRex.GalsaNex.Objects.Utils.Patient;
 
 namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
 {

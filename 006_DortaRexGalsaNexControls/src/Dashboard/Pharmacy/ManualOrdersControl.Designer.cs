@@ -206,10 +206,10 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
 
         #endregion
 
-        private Controls.Dashboard.Pharmacy.GridControls.ManualOrdersListControl nmolControl;
+        private DortaRex.GalsaNex.Controls.Dashboard.Pharmacy.GridControls.ManualOrdersListControl nmolControl;
         private Telerik.WinControls.UI.RadCheckBox chkShowCompleted;
         private Telerik.WinControls.UI.RadCheckBox chkManualPatients;
-        private Controls.Simple.ChangeStatusButton btnChangeStatus;
+        private DortaRex.GalsaNex.Controls.Simple.ChangeStatusButton btnChangeStatus;
         private Telerik.WinControls.UI.RadButton btnFilterList;
         private System.Windows.Forms.Label _lblDisplay;
         private Telerik.WinControls.UI.RadCheckBox chkShowNew;

@@ -68,6 +68,6 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
 
         #endregion
 
-        private Controls.Dashboard.Pharmacy.GridControls.OrdersExpiringSoonListControl oesControl;
+        private DortaRex.GalsaNex.Controls.Dashboard.Pharmacy.GridControls.OrdersExpiringSoonListControl oesControl;
     }
 }

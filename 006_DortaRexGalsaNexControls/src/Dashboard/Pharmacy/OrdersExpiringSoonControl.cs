@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using DortaRex.GalsaNex.Controls.Dashboard.BaseControls;
 using DortaRex.GalsaNex.Objects.Dashboard.Pharmacy;
 using DortaRex.GalsaNex.Objects;
-using DortaRex.GalsaNex.Controls.Reports.Forms;
 
 namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Objects.Dashboard.Enum;
-using DortaRex.GalsaNex.Objects.Reading;
 using DortaRex.GalsaNex.Objects.Dashboard.Pharmacy;
 using DortaRex.GalsaNex.Objects.Utils;
 using DortaRex.GalsaNex.Controls.Dashboard.BaseControls;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using DortaRex.GalsaNex.Common.BusinessLogic;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.Localization;
 using DortaRex.GalsaNex.Controls.Util;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Controls.BaseControls;
-using DortaRex.GalsaNex.Controls.FormManagement;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.Localization;
 using DortaRex.GalsaNex.Objects;

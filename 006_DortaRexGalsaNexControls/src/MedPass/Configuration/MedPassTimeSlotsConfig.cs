@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using DortaRex.GalsaNex.Controls.FormManagement;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Core.CSLACore;

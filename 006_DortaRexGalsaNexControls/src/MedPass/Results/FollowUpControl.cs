@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
-using DortaRex.GalsaNex.Controls.MedPass.Controls;
 using DortaRex.GalsaNex.Objects.Business.AdminResults;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Controls.MedPass.Results;
 using DortaRex.GalsaNex.Controls.BaseControls;
-using DortaRex.GalsaNex.Controls.Rules;
 using DortaRex.GalsaNex.Controls.Util;
-using DortaRex.GalsaNex.Controls.MedPass.Sessions;
 using DortaRex.GalsaNex.Controls.Localization;
 
 namespace DortaRex.GalsaNex.Controls.MedPass.Results

@@ -1,7 +1,6 @@
 using DortaRex.GalsaNex.Controls.BaseControls;
 using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Objects.Business.AdminResults;
-using DortaRex.GalsaNex.Objects.DataItems;
 using DortaRex.GalsaNex.Objects.ReadOnly.Facility;
 using System;
 using System.Collections.Generic;

@@ -9,8 +9,6 @@ using DortaRex.GalsaNex.Controls.BaseControls;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.AdminResults;
-using DortaRex.GalsaNex.Objects.Business.Lists.Common;
-using DortaRex.GalsaNex.Objects.Otc;
 using DortaRex.GalsaNex.Objects.ReadOnly.Facility;
 using DortaRex.GalsaNex.Objects.Utils;
 using static DortaRex.GalsaNex.Objects.Business.BehaviorTreatmentResultIntervention;

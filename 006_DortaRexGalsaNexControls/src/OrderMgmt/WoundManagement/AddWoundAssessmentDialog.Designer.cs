@@ -1,7 +1,8 @@
-using Enums = DortaRex.GalsaNex.Objects.Business.Enums;
 
 namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
 {
+    using Enums = DortaRex.GalsaNex.Objects.Business.Enums;
+
     partial class AddWoundAssessmentDialog
     {
         private System.ComponentModel.IContainer components;

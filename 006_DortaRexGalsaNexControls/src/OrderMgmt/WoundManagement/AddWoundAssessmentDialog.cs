@@ -16,10 +16,11 @@ using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Controls.Properties;
-using Enums = DortaRex.GalsaNex.Objects.Business.Enums;
 
 namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
 {
+    using Enums = DortaRex.GalsaNex.Objects.Business.Enums;
+
     public partial class AddWoundAssessmentDialog : SkinnedFormBase
     {
         private Guid? _woundId;

@@ -12,6 +12,7 @@ using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.Utils;
 using Telerik.WinControls.UI;
+using DortaRex.GalsaNex.Controls.Util.TypeConverters;
 
 namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
 {

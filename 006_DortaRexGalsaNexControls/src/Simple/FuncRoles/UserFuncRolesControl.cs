@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DortaRex.GalsaNex.Controls.Simple.Base;
-using DortaRex.GalsaNex.Core.Helpers;
 using DortaRex.GalsaNex.Core.Util;
-using DortaRex.GalsaNex.Helpers.Graphics;
 using DortaRex.GalsaNex.Objects.Business.FuncRoles;
-using DortaRex.GalsaNex.Objects.Business.Holders;
-using DortaRex.GalsaNex.Objects.Business.Prefs;
 using Telerik.WinControls.Layouts;
 using Telerik.WinControls.UI;
 

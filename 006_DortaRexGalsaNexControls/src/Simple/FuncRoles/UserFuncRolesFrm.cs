@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DortaRex.GalsaNex.Controls.UserPreferences;
 using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Core.Util;
 using DortaRex.GalsaNex.Objects.Business.Enums;

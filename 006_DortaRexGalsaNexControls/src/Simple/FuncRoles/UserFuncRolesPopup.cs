@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DortaRex.GalsaNex.Controls.Simple.Base;
-using DortaRex.GalsaNex.Core.Helpers;
 using DortaRex.GalsaNex.Objects.Business.FuncRoles;
-using DortaRex.GalsaNex.Objects.Business.Holders;
-using DortaRex.GalsaNex.Objects.Business.Prefs;
 using Telerik.WinControls.UI;
 
 namespace DortaRex.GalsaNex.Controls.Simple.FuncRoles

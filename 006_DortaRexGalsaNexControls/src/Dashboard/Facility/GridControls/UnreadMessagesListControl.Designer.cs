@@ -33,6 +33,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         }
 
         #endregion

@@ -10,6 +10,7 @@ using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.Utils;
+using DortaRex.GalsaNex.Controls.Util.TypeConverters;
 
 namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls {
   public partial class WoundsListControl : BaseListControl<PatientWoundInfoList, PatientWoundInfo> {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.Dashboard.BaseControls;
-using DortaRex.GalsaNex.Controls.MedOrders.Administration;
 using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Objects.Dashboard.Pharmacy;
 using Telerik.WinControls.Data;
