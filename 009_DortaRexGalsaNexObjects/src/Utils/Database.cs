@@ -275,6 +275,14 @@ namespace DortaRex.GalsaNex.Objects.Utils
         /// <param name="parameters">Parameter[] -- array of parameters to add</param>
         public static void BuildSqlCeCommandParameters(IDbCommand cmd, IList<IFilterParameter> parameters)
         {
+            // Another provider's command (the SQLite database, through Core's command wrapper)
+            // takes plain parameters.
+            if (!(cmd is SqlCeCommand))
+            {
+                foreach (var p in parameters)
+                    AddParameter(cmd, p.OuterName, p.IsMultiValue ? (IList<object>)p.Values : (object)p.Value);
+                return;
+            }
             var cmdToUse = (SqlCeCommand)cmd;
             foreach (var p in parameters)
             {
@@ -325,6 +333,14 @@ namespace DortaRex.GalsaNex.Objects.Utils
             }
         }
 
+        private static void AddParameter(IDbCommand cmd, string name, object value)
+        {
+            IDbDataParameter param = cmd.CreateParameter();
+            param.ParameterName = name;
+            param.Value = value ?? DBNull.Value;
+            cmd.Parameters.Add(param);
+        }
+
         /// <summary>
         /// SqlCe is finicky about parameters, override for is needed.
         /// Although, we have to replicate it all here
@@ -333,6 +349,12 @@ namespace DortaRex.GalsaNex.Objects.Utils
         /// <param name="paramValues">Dictionary of param values to add</param>
         public static void BuildSQLCeCommandParameters(IDbCommand cmd, Dictionary<string, object> paramValues)
         {
+            if (!(cmd is SqlCeCommand))
+            {
+                foreach (var pair in paramValues)
+                    AddParameter(cmd, pair.Key, pair.Value);
+                return;
+            }
             var cmdToUse = (SqlCeCommand)cmd;
             foreach (string key in paramValues.Keys)
             {
