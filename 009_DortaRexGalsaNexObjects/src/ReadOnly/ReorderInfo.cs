@@ -81,6 +81,19 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 
         public string FullName { get { return string.Format("{0}, {1}", LastName, FirstName); } }
 
+        /// <summary>
+        /// The resident a dashboard groups the reorders by, e.g. "Lee, Ann: Rm 12".
+        /// </summary>
+        public string GroupExpression { get { return string.Format("{0}, {1}: Rm {2}", LastName, FirstName, RoomNumber); } }
+
+        /// <summary>
+        /// Who asked for the reorder and when, on two lines: "by Ann Lee" / "at 05-Mar-24, 2:30 PM".
+        /// </summary>
+        public string ReorderFromAndDate
+        {
+            get { return string.Format("by {0}{1}at {2}", _requestorFullName, Environment.NewLine, _reorderDateTime.ToString("dd-MMM-yy, h:mm tt")); }
+        }
+
         public string Description { get { return _description; } }
         public DateTime ReorderDateTime { get { return _reorderDateTime; } }
 

@@ -166,10 +166,13 @@ namespace Telerik.WinControls.UI
 
         public RadDropDownList()
         {
-            tree = ElementBridge.CreateTree(this, new RadDropDownListElement());
+            tree = ElementBridge.CreateTree(this, CreateDropDownListElement());
             Items = new RadListDataItemCollection(this);
             base.DropDownStyle = ComboBoxStyle.DropDown;
         }
+
+        /// <summary>Makes the element the list shows; called once, by the constructor.</summary>
+        protected virtual RadDropDownListElement CreateDropDownListElement() => new RadDropDownListElement();
 
         public RootRadElement RootElement => tree.RootElement;
         public ComponentThemableElementTree ElementTree => tree;

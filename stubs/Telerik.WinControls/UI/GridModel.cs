@@ -249,6 +249,9 @@ namespace Telerik.WinControls.UI
             if (updateLevel == 0) Owner?.OnRowsChanged(true);
         }
 
+        /// <summary>Repaints the cells of the given columns (their values are read again).</summary>
+        public void Refresh(params GridViewColumn[] columns) => Owner?.OnColumnsRepaint(columns);
+
         internal IList<GridViewRowInfo> ChildRowList => childRows ?? (childRows = BuildChildRows());
 
         public GridViewChildRowCollection ChildRows => new GridViewChildRowCollection(ChildRowList);

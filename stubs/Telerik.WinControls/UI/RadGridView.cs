@@ -342,6 +342,15 @@ namespace Telerik.WinControls.UI
             else view.Invalidate();
         }
 
+        internal void OnColumnsRepaint(GridViewColumn[] columns)
+        {
+            foreach (var column in columns)
+            {
+                var c = DgvColumn(column);
+                if (c != null) view.InvalidateColumn(c.Index);
+            }
+        }
+
         internal void OnRowChanged(GridViewRowInfo row)
         {
             int index = shown.IndexOf(row);

@@ -18,5 +18,17 @@ public enum NotificationEditorType
     Time,
     Vital,
     LateMed,
-    Recipient
+    Recipient,
+    // The editors the rule screen opens for a condition (NotificationCenter.OpenEditor and the
+    // parameter editor dialog switch on these); the condition type's EditorType text names them.
+    Array,
+    Role,
+    Factor,
+    Enumeration,
+    Frequency,
+    Hours,
+    Minutes,
+    Location,
+    PrnReason,
+    Configuration
 }

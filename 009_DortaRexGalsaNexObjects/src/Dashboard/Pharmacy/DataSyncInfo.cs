@@ -21,6 +21,19 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Pharmacy
 	[Serializable]
     public class DataSyncInfo : ReadOnlyBase<DataSyncInfo>
     {
+        /// <summary>
+        /// Names of the properties the dashboard grids bind their columns to.
+        /// </summary>
+        public static class Prop
+        {
+            public const string AlcName = nameof(DataSyncInfo.AlcName);
+            public const string PCName = nameof(DataSyncInfo.PCName);
+            public const string AppVersion = nameof(DataSyncInfo.AppVersion);
+            public const string CartName = nameof(DataSyncInfo.CartName);
+            public const string LastSyncDateTime = nameof(DataSyncInfo.LastSyncDateTime);
+            public const string PendingUpdateCount = nameof(DataSyncInfo.PendingUpdateCount);
+        }
+
         #region Business Methods
 
         private Guid _guid;

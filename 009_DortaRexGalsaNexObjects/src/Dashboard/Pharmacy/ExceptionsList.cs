@@ -20,6 +20,21 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Pharmacy
     [Serializable()]
     public class ExceptionInfo : ReadOnlyBase<ExceptionInfo>
     {
+        /// <summary>
+        /// Names of the properties the dashboard grids bind their columns to.
+        /// </summary>
+        public static class Prop
+        {
+            public const string AlcName = nameof(ExceptionInfo.AlcName);
+            public const string GroupExpression = nameof(ExceptionInfo.GroupExpression);
+            public const string FullName = nameof(ExceptionInfo.FullName);
+            public const string Description = nameof(ExceptionInfo.Description);
+            public const string Time = nameof(ExceptionInfo.Time);
+            public const string Date = nameof(ExceptionInfo.Date);
+            public const string Exception = nameof(ExceptionInfo.Exception);
+            public const string Caregiver = nameof(ExceptionInfo.Caregiver);
+        }
+
         #region Variables & Properties
 
         #region Private

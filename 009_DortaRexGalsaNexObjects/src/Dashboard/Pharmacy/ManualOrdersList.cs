@@ -24,6 +24,22 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Pharmacy
     [Serializable()]
     public class ManualOrderInfo : MultiServerItem<ManualOrderInfo>
     {
+        /// <summary>
+        /// Names of the properties the dashboard grids bind their columns to.
+        /// </summary>
+        public static class Prop
+        {
+            public const string AlcName = nameof(ManualOrderInfo.AlcName);
+            public const string FlagPicture = nameof(ManualOrderInfo.FlagPicture);
+            public const string GroupExpression = nameof(ManualOrderInfo.GroupExpression);
+            public const string FullName = nameof(ManualOrderInfo.FullName);
+            public const string RXNumber = nameof(ManualOrderInfo.RXNumber);
+            public const string TreatmentInfo = nameof(ManualOrderInfo.TreatmentInfo);
+            public const string EnteredBy = nameof(ManualOrderInfo.EnteredBy);
+            public const string Time = nameof(ManualOrderInfo.Time);
+            public const string OrderStatus = nameof(ManualOrderInfo.OrderStatus);
+        }
+
         #region Variables & Properties
 
         #region Private

@@ -22,6 +22,20 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Pharmacy
 	[Serializable]
     public class RejectedOrderInfo : MultiServerItem<RejectedOrderInfo>
     {
+        /// <summary>
+        /// Names of the properties the dashboard grids bind their columns to.
+        /// </summary>
+        public static class Prop
+        {
+            public const string AlcName = nameof(RejectedOrderInfo.AlcName);
+            public const string GroupExpression = nameof(RejectedOrderInfo.GroupExpression);
+            public const string FullName = nameof(RejectedOrderInfo.FullName);
+            public const string TreatmentInfo = nameof(RejectedOrderInfo.TreatmentInfo);
+            public const string EnteredBy = nameof(RejectedOrderInfo.EnteredBy);
+            public const string Details = nameof(RejectedOrderInfo.Details);
+            public const string OrderStatus = nameof(RejectedOrderInfo.OrderStatus);
+        }
+
         #region Business Methods
 
         private Guid _guid;
