@@ -181,6 +181,7 @@ namespace Telerik.WinControls.UI
         public RadDropDownListElement ListElement => DropDownListElement;
         public string ThemeName { get; set; }
         public virtual string ThemeClassName { get => GetType().FullName; set { } }
+        public bool UseCompatibleTextRendering { get; set; }
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
 

@@ -69,6 +69,13 @@ namespace DortaRex.GalsaNex.Objects.Business.Enums
         Buccal,
 
         [Description("OTHER")]
-        Other
+        Other,
+
+        // The route list of the order screen shows these first and last.
+        [Description("AS NEEDED")]
+        AsNeeded,
+
+        [Description("MEDICINE IS NOT TO BE ADMINISTERED")]
+        Medicine_is_not_to_be_administrated
     }
 }
