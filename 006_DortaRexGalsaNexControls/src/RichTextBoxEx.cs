@@ -13,7 +13,7 @@ namespace DortaRex.GalsaNex.Controls
     /// </summary>
     public class RichTextBoxEx : RichTextBox
     {
-        private readonly List<KeyValuePair<int, string>> _links = new List<KeyValuePair<int, string>>();
+        private readonly List<Tuple<int, int, string>> _links = new List<Tuple<int, int, string>>();
 
         /// <summary>
         /// How many lines of the current font fit in the box.
@@ -29,6 +29,15 @@ namespace DortaRex.GalsaNex.Controls
         /// </summary>
         public void InsertLink(string text)
         {
+            InsertLink(text, null);
+        }
+
+        /// <summary>
+        /// Writes the text at the caret as a link to the hyperlink: a click on it raises LinkClicked
+        /// with "text#hyperlink".
+        /// </summary>
+        public void InsertLink(string text, string hyperlink)
+        {
             var start = SelectionStart;
             var font = SelectionFont ?? Font;
             SelectionColor = Color.Blue;
@@ -36,7 +45,7 @@ namespace DortaRex.GalsaNex.Controls
             SelectedText = text;
             SelectionColor = ForeColor;
             SelectionFont = font;
-            _links.Add(new KeyValuePair<int, string>(start, text));
+            _links.Add(Tuple.Create(start, text.Length, hyperlink == null ? text : text + "#" + hyperlink));
         }
 
         protected override void OnTextChanged(EventArgs e)
@@ -52,10 +61,10 @@ namespace DortaRex.GalsaNex.Controls
         {
             base.OnMouseClick(e);
             var index = GetCharIndexFromPosition(e.Location);
-            var link = _links.FirstOrDefault(l => index >= l.Key && index < l.Key + l.Value.Length);
-            if (link.Value != null)
+            var link = _links.FirstOrDefault(l => index >= l.Item1 && index < l.Item1 + l.Item2);
+            if (link != null)
             {
-                OnLinkClicked(new LinkClickedEventArgs(link.Value));
+                OnLinkClicked(new LinkClickedEventArgs(link.Item3));
             }
         }
 

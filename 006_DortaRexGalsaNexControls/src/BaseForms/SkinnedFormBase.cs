@@ -23,6 +23,11 @@ namespace DortaRex.GalsaNex.Controls.BaseForms
         private bool _displayGalsaNexLogo = true;
         private bool _followsOffline;
 
+        /// <summary>
+        /// The last offline state given to SetOfflineState, as in Base.
+        /// </summary>
+        protected bool _offline;
+
         public SkinnedFormBase()
         {
             InitializeComponent();
@@ -92,7 +97,8 @@ namespace DortaRex.GalsaNex.Controls.BaseForms
             {
                 if (OfflineMonitor.OfflineEnabled)
                 {
-                    SetOfflineState(OfflineMonitor.CurrentlyOffline);
+                    _offline = OfflineMonitor.CurrentlyOffline;
+                    SetOfflineState(_offline);
                     OfflineMonitor.ConnectionStateChanged += OfflineMonitor_ConnectionStateChanged;
                     _followsOffline = true;
                 }
@@ -124,7 +130,8 @@ namespace DortaRex.GalsaNex.Controls.BaseForms
 
             if (OfflineMonitor.OfflineEnabled)
             {
-                SetOfflineState(!connected);
+                _offline = !connected;
+                SetOfflineState(_offline);
             }
         }
 

@@ -31,7 +31,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             this.ctlAllowCompleationUpTo.OverdueMinutes = 60;
             this.ctlMarksAsOverdueWhen.OverdueMinutes = 60;
 
-            UserIdentity.LoggedInUser.CheckAllowed(GalsaNex.Security.SecurityRight.CreateAdHocTask);
+            UserIdentity.LoggedInUser.CheckAllowed(global::GalsaNex.Security.SecurityRight.ScheduleNewTask);
         }
 
         /// <summary>

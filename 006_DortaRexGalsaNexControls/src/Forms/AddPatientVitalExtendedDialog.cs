@@ -258,7 +258,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 		{
 			this.cbCareGiver.DataBindings.Clear();
 
-			UserInfo_Name[] users = DataCache.GetOrganizationUsers(EnvironmentInfo.CurrentFacility.OrganizationId,
+			UserInfo_Name[] users = Util.DataCache.GetOrganizationUsers(EnvironmentInfo.CurrentFacility.OrganizationId,
 				EnvironmentInfo.CurrentFacility.CorporateOrganizationId, false);
 			// Active users get key prefix "0" and inactive "1", so active caregivers sort first,
 			// then by name; "0Zoe" precedes "1Ann".

@@ -150,7 +150,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
 				// only allow security users the ability to upgrade the entire organization
 				//  - unless we prohibited this option already in which we have the upgrade to just this computer option
-				if (_acceptUpgrade || (UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.AssignmentOther)  && rbtnAllComputers.Checked))
+				if (_acceptUpgrade || (UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.ManageProgramUpgrades)  && rbtnAllComputers.Checked))
 				{
 					_updateCtl.AcceptCustomerUpgrade(Upgrade);
 				}
@@ -258,7 +258,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 			_updateCtl = updControl;
 			_acceptUpgrade = acceptUpgrade;
 
-			var isManageUpdateSelected = UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.AssignmentOther);
+			var isManageUpdateSelected = UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.ManageProgramUpgrades);
 
 			// The Version constructor throws on a null or malformed version string.
 			var organizationVersion = new Version(product.OrganizationVersion);
@@ -318,7 +318,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 				this.ControlBox = false;
 				btnCancel.Enabled = false;
 				_forceUpgrade = true;
-				titleBar.TitleBarElement.CloseButton.Visibility = Telerik.WinControls.ElementVisibility.Hidden;
+				TitleBar.TitleBarElement.CloseButton.Visibility = Telerik.WinControls.ElementVisibility.Hidden;
 			}
 
 			if (Visible)
@@ -405,7 +405,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 			labelRemainingTimeWarning = new Label();
 			labelUpgradeDeadline = new Label();
 			contentPanel.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)titleBar).BeginInit();
+			((System.ComponentModel.ISupportInitialize)TitleBar).BeginInit();
 			((System.ComponentModel.ISupportInitialize)btnInstall).BeginInit();
 			grpDetails.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)pageView).BeginInit();
@@ -436,9 +436,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
 			//
 			// titleBar
 			//
-			titleBar.Location = new Point(9, 3);
-			titleBar.Size = new Size(582, 57);
-			titleBar.Text = "Application Upgrade Available";
+			TitleBar.Location = new Point(9, 3);
+			TitleBar.Size = new Size(582, 57);
+			TitleBar.Text = "Application Upgrade Available";
 			//
 			// btnInstall
 			//
@@ -782,7 +782,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 			Text = "Application Upgrade Available";
 			contentPanel.ResumeLayout(false);
 			contentPanel.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)titleBar).EndInit();
+			((System.ComponentModel.ISupportInitialize)TitleBar).EndInit();
 			((System.ComponentModel.ISupportInitialize)btnInstall).EndInit();
 			grpDetails.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)pageView).EndInit();

@@ -7,9 +7,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
     {
         public static IAquireInputForCompletion Create(OrganizationTaskCluster taskCluster, Form dialogOwner = null)
         {
-            // Only a NotStarted or Error cluster needing data neither each time nor to record
-            // skips the result dialog. A null taskCluster throws here.
-            if ((taskCluster.State == TaskState.NotStarted || taskCluster.State == TaskState.Error) 
+            // Only a cluster not yet overdue (an overdue one needs a reason) needing data neither
+            // each time nor to record skips the result dialog. A null taskCluster throws here.
+            if ((taskCluster.State == TaskState.Normal || taskCluster.State == TaskState.Due) 
                 && (!taskCluster.RequireEachTime && !taskCluster.HasDataToRecord))
             {
                 return new DontNeedInputForCompletion(dialogOwner);

@@ -85,7 +85,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             get
             {
                 // Pharmacy users always qualify; anyone else needs the ViewDoseImportLog right.
-                return UserIdentity.LoggedInUser.IsPharmacyUser || UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.ViewDoseImportLog);
+                return UserIdentity.LoggedInUser.IsPharmacyUser || UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.ViewChangeLog);
             }
         }
 
@@ -146,8 +146,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 if (_enumToDescriptionMapping.ContainsKey(x.FieldName))
                 {
                     var enumType = _enumToDescriptionMapping[x.FieldName];
-                    x.FromValue = enumType.ValueToDescription(x.FromValue);
-                    x.ToValue = enumType.ValueToDescription(x.ToValue);
+                    x.FromValue = EnumExtensions.ValueToDescription(enumType, x.FromValue);
+                    x.ToValue = EnumExtensions.ValueToDescription(enumType, x.ToValue);
                 }
             });
         }

@@ -254,7 +254,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 				// property is false with no one logged in.
 				if (UserIdentity.LoggedInUser != null && UserIdentity.LoggedInUser.IsAuthenticated)
 				{
-					return UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.InstallConfigurationScreen);
+					return UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.ViewSystemConfiguration);
 				}
 				return false;
 			}

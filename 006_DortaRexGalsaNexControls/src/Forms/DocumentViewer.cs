@@ -79,10 +79,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 {
                     switch (mimeType)
                     {
-                        case MimeType.GIF:
-                        case MimeType.BMP:
-                        case MimeType.PNG:
-                        case MimeType.JPG:
+                        case MimeType.ImageGif:
+                        case MimeType.ImageTiff:
+                        case MimeType.ImagePng:
+                        case MimeType.ImageJpeg:
                             // JPG display done via a different control.
                             ImageViewer imageViewer = new ImageViewer();
                             imageViewer.Dock = DockStyle.Fill;
@@ -95,7 +95,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
                         // The label is not hidden here. BringToFront after adding puts the text
                         // box above it.
-                        case MimeType.TXT:
+                        case MimeType.TextPlain:
                             // Display text for .txt files.
                             var txtBox = new TextBox();
                             txtBox.ReadOnly = true;
@@ -108,7 +108,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                             txtBox.BringToFront();
                             break;
 
-                        case MimeType.PDF:
+                        case MimeType.ApplicationPdf:
                             // PDF displayed with PDF tool
                             PdfViewer pdfViewer = new PdfViewer();
                             pdfViewer.Dock = DockStyle.Fill;

@@ -49,7 +49,7 @@ namespace DortaRex.GalsaNex.Controls.Forms {
                 Text = ((BowelMovement.ActivityType)x).Description(),
                 Value = x,
             }).ToArray());
-            cbActivityType.SelectedValue = BowelMovement.ActivityType.A;
+            cbActivityType.SelectedValue = BowelMovement.ActivityType.InToilet;
             // Attached after the default is set, so the initial assignment does not run the
             // handler.
             cbActivityType.SelectedValueChanged += CbActivityType_SelectedValueChanged;
@@ -58,19 +58,19 @@ namespace DortaRex.GalsaNex.Controls.Forms {
                 Text = x.Description(),
                 Value = x,
             }).ToArray());
-            cbWitness.SelectedValue = BowelMovement.Witness.Unknown;
+            cbWitness.SelectedValue = BowelMovement.Witness.None;
 
             cbConsistency.Items.AddRange(GetAllEnumEntries<BowelMovement.ConsistencyType>().Select(x => new RadListDataItem {
                 Text = ((BowelMovement.ConsistencyType)x).Description(),
                 Value = x,
             }).ToArray());
-            cbConsistency.SelectedValue = BowelMovement.ConsistencyType.A;
+            cbConsistency.SelectedValue = BowelMovement.ConsistencyType.None;
 
             cbSizeAmount.Items.AddRange(GetAllEnumEntries<BowelMovement.SizeType>().Select(x => new RadListDataItem {
                 Text = ((BowelMovement.SizeType)x).Description(),
                 Value = x,
             }).ToArray());
-            cbSizeAmount.SelectedValue = BowelMovement.SizeType.A;
+            cbSizeAmount.SelectedValue = BowelMovement.SizeType.None;
 
             DeleteResult = false;
             InsertResult = false;
@@ -84,8 +84,8 @@ namespace DortaRex.GalsaNex.Controls.Forms {
             if (noBMSpecified) {
                 // A no-BM activity forces consistency and size back to the default, so a saved
                 // no-BM entry never keeps values picked earlier.
-                cbConsistency.SelectedValue = BowelMovement.ConsistencyType.A;
-                cbSizeAmount.SelectedValue = BowelMovement.SizeType.A;
+                cbConsistency.SelectedValue = BowelMovement.ConsistencyType.None;
+                cbSizeAmount.SelectedValue = BowelMovement.SizeType.None;
             }
             cbConsistency.Enabled = !noBMSpecified;
             cbSizeAmount.Enabled = !noBMSpecified;
@@ -195,7 +195,7 @@ namespace DortaRex.GalsaNex.Controls.Forms {
         }
 
         private void LoadResidents() {
-            var patientInfos = EnvironmentInfo.CurrentFacility.GetPatientList(Objects.ReadOnly.PatientList.Filter.AllOnFacility)
+            var patientInfos = EnvironmentInfo.CurrentFacility.GetPatientList(Objects.ReadOnly.PatientList.Filter.All)
                 .Where(ShowPatientInList)
                 .ToDictionary(p => p.PatientGUID);
 

@@ -53,12 +53,12 @@ namespace DortaRex.GalsaNex.Controls.Forms
                         ExportOrderData(dlg.FileName, optActivePatients.Checked, optActiveOrders.Checked);
                         // Logged only after the export returns; an exception jumps to the catch,
                         // so no access entry is written.
-                        UserActivityLogger.LogActivity(ScreenNames.MedicationOrderManagement, cfGuid, cfName);
+                        UserActivityLogger.LogActivity(ScreenNames.ADM_EXPORT_ORDERS, cfGuid, cfName);
                     }
                     else if (optPatients.Checked)
                     {
                         ExportPatientData(dlg.FileName, optActivePatients.Checked);
-                        UserActivityLogger.LogActivity(ScreenNames.PatientManagement, cfGuid, cfName);
+                        UserActivityLogger.LogActivity(ScreenNames.ADM_EXPORT_PATIENTS, cfGuid, cfName);
                     }
                 }
 
@@ -88,7 +88,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
         private PatientList GetPatients(bool activeOnly)
         {
-            var filter = activeOnly ? PatientList.Filter.ActiveOnly : PatientList.Filter.All;
+            var filter = activeOnly ? PatientList.Filter.Active : PatientList.Filter.All;
             var patients = EnvironmentInfo.CurrentFacility.GetPatientList(filter);
 
             return patients;
@@ -189,7 +189,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             var valuesToWrite = new List<Dictionary<string, object>>();
 
             // Carts are fetched once rather than once per resident.
-            var carts = DataCache.GetCartList(EnvironmentInfo.CurrentFacility, Facility.CartGroup.All);
+            var carts = DataCache.GetCartList(EnvironmentInfo.CurrentFacility, Objects.Business.Facility.CartGroup.Med);
 
             foreach (var pat in patients.OrderBy(x => x.PatientFullName))
             {

@@ -23,7 +23,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             this.cboTimeRange = new System.Windows.Forms.ComboBox();
             this.lblSort = new System.Windows.Forms.Label();
             this.lblTitle = new System.Windows.Forms.Label();
-            this.historyGrid = new DortaRex.GalsaNex.Controls.Forms.HistoryGrid();
+            this.historyGrid = new DortaRex.GalsaNex.Controls.HistoryGrid();
             this.btnPrint = new DortaRex.GalsaNex.Controls.Simple.PrintExportButton();
             this.contentPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.treatmentResultListBindingSource)).BeginInit();
@@ -126,7 +126,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.historyGrid.DisplayBodyLocation = false;
-            this.historyGrid.DisplayType = DortaRex.GalsaNex.Controls.Forms.HistoryGrid.HistoryDisplayType.None;
+            this.historyGrid.DisplayType = DortaRex.GalsaNex.Controls.HistoryGrid.HistoryDisplayType.None;
             this.historyGrid.DisplayVitalResult = false;
             this.historyGrid.History = null;
             this.historyGrid.Location = new System.Drawing.Point(3, 28);

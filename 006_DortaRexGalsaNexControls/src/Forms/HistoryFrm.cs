@@ -242,15 +242,15 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 || DisplayType == HistoryGrid.HistoryDisplayType.PRNMedication
                 || DisplayType == HistoryGrid.HistoryDisplayType.PRNMedicationWithInterventions
                 || DisplayType == HistoryGrid.HistoryDisplayType.PRNPhysicalTreatment)
-                ? SecurityRight.EditHistoryMeds
-                : SecurityRight.EditHistoryVS;
+                ? SecurityRight.EditResults
+                : SecurityRight.EditNonMedResults;
 
             var isAllowed = UserIdentity.LoggedInUser.IsAllowed(rightToCheck);
 
             // lab tests needs additional security right
             if (DisplayType == HistoryGrid.HistoryDisplayType.LabTreatment
                 || DisplayType == HistoryGrid.HistoryDisplayType.PRNLabTreatment)
-                isAllowed &= UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditHistoryLabs);
+                isAllowed &= UserIdentity.LoggedInUser.IsAllowed(SecurityRight.RecordLabResults);
 
             // Edit and Insert are always enabled or disabled together.
             btnEdit.Enabled = btnInsertNew.Enabled = isAllowed;

@@ -151,7 +151,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 var reorder = TreatmentReorder.Create(reorderMed.TreatmentGuid);
                 reorder.ContactId = UserIdentity.LoggedInUser.ContactId;
                 reorder.EnteredDateTime = DateTime.Now;
-                reorder.Status = ReorderStatus.Processing;
+                reorder.Status = ReorderStatus.Requested;
                 // With reorder quantity off, ReorderQty keeps whatever TreatmentReorder.Create
                 // gave it.
                 if (EnvironmentInfo.CurrentFacility.ReorderQuantityEnabled)

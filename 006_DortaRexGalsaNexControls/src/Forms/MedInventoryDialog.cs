@@ -88,7 +88,7 @@ namespace DortaRex.GalsaNex.Controls.Forms {
         private void InitializeValues() {
             // Guid.Empty means no resident, so the title shows only the treatment.
             if (patientGuid != Guid.Empty) {
-                patient = DataCache.GetPatientInfo(patientGuid);
+                patient = Util.DataCache.GetPatientInfo(patientGuid);
                 lblTitle.Text = string.Format("Inventory History for {0} - {1}",
                                               patient.FirstName + " " + patient.LastName,
                                               treatmentDescription);
@@ -162,7 +162,7 @@ namespace DortaRex.GalsaNex.Controls.Forms {
 
         private void BtnPrintClick(object sender, EventArgs e) {
             this.ExecuteLongOperation(() => {
-                RadGridViewPrintDocument rgvPrintDocument = new RadGridViewPrintDocument(inventoryLogsGridView, this.lblTitle.Text, ReportPrinter.TitleAlign.Links);
+                RadGridViewPrintDocument rgvPrintDocument = new RadGridViewPrintDocument(inventoryLogsGridView, this.lblTitle.Text, ReportPrinter.TitleAlign.Left);
                 RadGridViewHelper.PrintGrid(this, rgvPrintDocument);
             });
         }

@@ -44,7 +44,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
         private void BindData(IEnumerable<TreatmentAdminResult> results)
         {
             //Find exception affected items
-            var itemsToPrompt = results.Where(x => x.IsExceptionAffectsInventory && x.Type == AdminResultTypes.Given && x.TrackInventory).ToList();
+            var itemsToPrompt = results.Where(x => x.IsExceptionAffectsInventory && x.Type == AdminResultTypes.Medication && x.TrackInventory).ToList();
             // Controlled items fill the "Remaining Inventory" table; the rest fill the "Assumed
             // Remaining Inventory" table.
             var controlledItemsToPrompt = itemsToPrompt.Where(r => r.IsControlled).ToList();

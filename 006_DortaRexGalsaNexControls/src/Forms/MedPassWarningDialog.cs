@@ -78,9 +78,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
 			switch (type)
 			{
-				case UserWarningType.MinumumWaitTime:
+				case UserWarningType.MinTimeBetweenAdminViolation:
 
-					dlg.lblMessage.Text = string.Format(adminResult.Type == AdminResultTypes.NonOrderDose ? WAIT_BETWEEN_ADMINS : WAIT_BETWEEN_DOSES, GetElapsedTimeString(adminResult.MiniumWaitHours));
+					dlg.lblMessage.Text = string.Format(adminResult.Type != AdminResultTypes.Medication ? WAIT_BETWEEN_ADMINS : WAIT_BETWEEN_DOSES, GetElapsedTimeString(adminResult.MiniumWaitHours));
 					// Uses whichever is later, the last-given time or the split last-given time,
 					// so a later split dose is measured from.
 					DateTime lasGiven = (new DateTime?[] { adminResult.LastGivenDateTime ?? adminResult.LastGivenDateTimeForSplits ?? adminResult.AdministeredTime, adminResult.LastGivenDateTimeForSplits }).Where(x => x.HasValue).Select(x => x.Value).Max();
@@ -88,15 +88,15 @@ namespace DortaRex.GalsaNex.Controls.Forms
 					dlg.lblGivenTime.Text = "at " + lasGiven.ToString(DateFormat.ShortDateTimeFormat);
 					break;
 
-				case UserWarningType.ExceedingLimit:
+				case UserWarningType.DayMaximumDosageExceeding:
 					// Falls back to the minimum PRN amount for PRN orders, otherwise the ordered
 					// dosage, then 0.
 					decimal dosesGiven = adminResult.DosesGivenValue ?? (adminResult.IsPRN ? adminResult.MinPRNDosage : adminResult.Dosage) ?? 0;
 					dlg.ProccessGivenDosages(adminResult, dosesGiven);
 					break;
 
-				case UserWarningType.IncorrectTakeAmount:
-				case UserWarningType.IncorrectGiveAmount:
+				case UserWarningType.MaxSingleDosageExceeding:
+				case UserWarningType.MinSingleDosageViolation:
 					decimal selectedAmount = adminResult.Dosage;
 					decimal minAmount = adminResult.MinPRNDosage ?? 0;
 					decimal maxAmount = adminResult.MaxPRNDosage ?? 0;

@@ -22,7 +22,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             InitializeComponent();
             cbUserList.Enabled = UserIdentity.LoggedInUser != null &&
                              UserIdentity.LoggedInUser.IsAllowed(
-                               SecurityRight.EditFacilityTask_AssignToUser);
+                               SecurityRight.AssignOrgTaskToOtherUsers);
             // These need the controls built by InitializeComponent and the task set above.
             FillListOfAvailableUsers();
             SetControlsValue();

@@ -47,7 +47,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             btnInsert.Enabled = false;
             btnViewEdit.Enabled = false;
             _hasChanges = false;
-            _hasEditRights = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.STOCK_INVENTORY__DOSAGE__Write);
+            _hasEditRights = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.RecordVitals);
         }
 
         /// <summary>

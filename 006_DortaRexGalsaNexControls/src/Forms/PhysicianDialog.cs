@@ -317,7 +317,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
                 // Cached PhysicianInfo entries are dropped so later lookups reload the saved
                 // values instead of the old ones.
-                DataCache.ClearType<GetPhysicianInfoCommand.PhysicianInfo>();
+                Util.DataCache.ClearType<GetPhysicianInfoCommand.PhysicianInfo>();
                 // Info now returns the values as saved, so callers that read it after an OK result
                 // see the trimmed and stripped data.
                 _info = oldValue;

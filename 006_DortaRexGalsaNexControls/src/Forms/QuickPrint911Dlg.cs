@@ -120,7 +120,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             }
 
             var isViewPatientInfoAllowed =
-                DortaRex.GalsaNex.Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ViewPatientInfo);
+                DortaRex.GalsaNex.Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ViewResidents);
             cbResident.Items.Clear();
             // Index 0 is always this placeholder, whose value is not a PatientInfo. The OK button
             // logic depends on that.
@@ -141,7 +141,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 {
                     // A per-resident right check on top of the user-level one. Residents failing
                     // it are left out of the list.
-                    if (info.IsAllowed(SecurityRight.ViewPatientInfo))
+                    if (info.IsAllowed(SecurityRight.ViewResidents))
                     {
                         cbResident.Items.Add(new Telerik.WinControls.UI.RadListDataItem(info.PatientFullName, info));
                         if (patientGuid == info.PatientGUID)
@@ -162,8 +162,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 Application.UseWaitCursor = true;
                 // One View entry is logged per print run, before any report is printed and
                 // whatever the outcome.
-                UserActivityLogger.LogActivity(ScreenNames.GalsaNexPrint, _patientGuid, _patientFullName,
-                    ActionCodes.View);
+                UserActivityLogger.LogActivity(ScreenNames.REPORTS911, _patientGuid, _patientFullName,
+                    ActionCodes.VIEWED);
                 lblCurrentStatus.Visible = true;
                 var reports = ReportsUsedFor911.GetAllReports();
 
@@ -236,7 +236,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             }
         }
 
-        private void PrintReport(ReportInfo info)
+        private void PrintReport(Objects.ReadOnly.ReportInfo info)
         {
             PrintReport(info.Name, info.Title, info.PatientIdColumnName);
         }
@@ -252,7 +252,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 // Lets the status label repaint before the printing call blocks the UI thread.
                 Application.DoEvents();
 
-                var marInfo = DataCache.GetReportByName(ReportList.ReportScope.User, "MAR");
+                var marInfo = DataCache.GetReportByName(ReportList.ReportScope.Facility, "MAR");
                 if (marInfo == null)
                 {
                     MessageBoxOK.ShowMessageBox("Report", "MAR report isn't registered.", null);
@@ -280,7 +280,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 lblCurrentStatus.Text = $"{reportTitle} report is being printed now.";
 
                 Application.DoEvents();
-                var info = DataCache.GetReportByName(ReportList.ReportScope.User, reportName);
+                var info = DataCache.GetReportByName(ReportList.ReportScope.Facility, reportName);
                 if (info == null)
                 {
                     MessageBoxOK.ShowMessageBox("Report", $"{reportTitle} report isn't registered.", null);

@@ -205,8 +205,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
                     lblStatusDesc.Text = _lastReorder.StatusDesc;
                     lblReasonDesc.Text = _lastReorder.StatusDetails;
                     // The reason row is shown, and the status turns red, only when the pharmacy
-                    // asked for more information.
-                    var haveReason = _lastReorder.Status == ReorderStatus.RequiresMoreInfo;
+                    // rejected the reorder and gave its reason.
+                    var haveReason = _lastReorder.Status == ReorderStatus.Rejected;
                     lblReason.Visible = lblReasonDesc.Visible = haveReason;
                     lblStatusDesc.ForeColor = lblReasonDesc.ForeColor = haveReason ? Color.Red : Color.Black; 
                     showWarning = _lastReorder.ReorderDateTime.AddDays(7) > DateTime.Now;

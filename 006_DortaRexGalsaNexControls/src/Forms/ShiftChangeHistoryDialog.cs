@@ -60,7 +60,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
         {
             this._cartsPrepared = false;
             // Includes deactivated carts, so their past attempts can still be looked up.
-            this._carts = CartInfoView.ConvertFromModel2View(DataCache.GetCartList(EnvironmentInfo.CurrentFacility, CartGroup.Active_Deactivated), true, "All Trolleys");
+            this._carts = CartInfoView.ConvertFromModel2View(Util.DataCache.GetCartList(EnvironmentInfo.CurrentFacility, CartGroup.Active_Deactivated), true, "All Trolleys");
             // Setting DataSource raises SelectedValueChanged; the flag is still false here, so
             // that event is ignored.
             this.bsMedsCart.DataSource = this._carts;
