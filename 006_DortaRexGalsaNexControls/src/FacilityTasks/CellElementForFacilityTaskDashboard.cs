@@ -162,9 +162,9 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks {
             _btnEdit.Enabled = data.CanEdit;
             _btnTake.Enabled = data.CanTake;
 
-            // Done shows no badge, Due shows orange and Overdue shows red.
+            // Normal shows no badge, Due shows orange and Overdue shows red.
             switch (data.State) {
-                case TaskState.Done:
+                case TaskState.Normal:
                     _imgState.Image = null;
                     _backgroundPanel.PanelFill.BackColor = Color.Transparent;
                     break;

@@ -33,8 +33,8 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
 			// VisibleChanged can fire before anyone has logged in.
 			if (UserIdentity.LoggedInUser != null)
 			{
-                btnAdd.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.StoreTaskPage);
-                btnOpenTaskCenter.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ViewTaskCenterPage);
+                btnAdd.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ScheduleNewTask);
+                btnOpenTaskCenter.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditOrgTask);
             }
 		}
 
@@ -44,7 +44,7 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
 			{
 				Cursor = Cursors.WaitCursor;
 
-				chkShowTasksForOtherUsers.Visible = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.OrganizationTasksForOtherUsers);
+				chkShowTasksForOtherUsers.Visible = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ViewOrgTaskAssignedOnOtherUsers);
 
 				LoadCurrentTasks();
 				// Unboxing needs a selected item in cboShow, and LoggedInUser must be non-null

@@ -92,7 +92,7 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
                 }
                 catch (Exception ex)
                 {
-                    MessageBoxOK.ShowMessageBox("Error", ex.Message);
+                    MessageBoxOK.ShowMessageBox("Error", ex.Message, FindForm());
                 }
                 finally
                 {

@@ -93,7 +93,7 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
             // text or toggles they had before.
             switch (value.ScheduleType)
             {
-                case ScheduleType.NDays:
+                case ScheduleType.EveryNDays:
                     txtNDaysValue.Text = value.NNumberOfDays.ToString();
                     // If NStartingDate is null, only the check box is cleared and the picker keeps
                     // its previous date.
@@ -103,7 +103,7 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
                         dtpStartingDate.Value = (DateTime)value.NStartingDate;
                     }
                     break;
-                case ScheduleType.DayOfWeek:
+                case ScheduleType.DaysOfWeek:
                     btnSunday.IsChecked = value.Sunday;
                     btnMonday.IsChecked = value.Monday;
                     btnTuesday.IsChecked = value.Tuesday;
@@ -113,7 +113,7 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
                     btnSaturday.IsChecked = value.Saturday;
                     pnlDaysButtons.Focus();
                     break;
-                case ScheduleType.DayOfMonth:
+                case ScheduleType.DaysOfMonth:
                     // Joins the days with commas, e.g. {1, 15} becomes "1,15". An empty array
                     // gives an empty box, which txtDaysOfMonth_Validating rejects.
                     var txtValue = "";
@@ -137,13 +137,13 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
             // are ignored.
             switch ((ScheduleType)cbScheduleType.SelectedItem)
             {
-                case ScheduleType.NDays:
+                case ScheduleType.EveryNDays:
                     errorMsg = errProvider.GetError(txtNDaysValue);
                     break;
-                case ScheduleType.DayOfMonth:
+                case ScheduleType.DaysOfMonth:
                     errorMsg = errProvider.GetError(txtDaysOfMonth);
                     break;
-                case ScheduleType.DayOfWeek:
+                case ScheduleType.DaysOfWeek:
                     errorMsg = errProvider.GetError(pnlDaysButtons);
                     break;
             }
@@ -215,17 +215,17 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
         private void cbScheduleType_SelectedIndexChanged(object sender, EventArgs e)
         {
             var scheduleType = (ScheduleType)cbScheduleType.SelectedItem;
-            pnlDaysButtons.Visible = scheduleType == ScheduleType.DayOfWeek;
-            pnlDaysOfMonth.Visible = scheduleType == ScheduleType.DayOfMonth;
-            pnlEveryNDays.Visible = scheduleType == ScheduleType.NDays;
+            pnlDaysButtons.Visible = scheduleType == ScheduleType.DaysOfWeek;
+            pnlDaysOfMonth.Visible = scheduleType == ScheduleType.DaysOfMonth;
+            pnlEveryNDays.Visible = scheduleType == ScheduleType.EveryNDays;
 
             // A little fancy footwork here.  When you bring a child control into view programmatically (like .Show()) you need to make sure to put focus back
             // in the container control or the focus will jump out of the container.
-            if (scheduleType == ScheduleType.DayOfMonth)
+            if (scheduleType == ScheduleType.DaysOfMonth)
             {
                 txtDaysOfMonth.Focus();
             }
-            else if (scheduleType == ScheduleType.DayOfWeek)
+            else if (scheduleType == ScheduleType.DaysOfWeek)
             {
                 pnlDaysButtons.Focus();
             }

@@ -80,7 +80,7 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
             optEveryNHours.IsChecked = value.RepeatType == RepeatType.EveryNHours;
             tlEveryNHours.Visible = optEveryNHours.IsChecked;
 
-            optAtSpecificTimes.IsChecked = value.RepeatType == RepeatType.AtSpecificTimes;
+            optAtSpecificTimes.IsChecked = value.RepeatType == RepeatType.AtSpecificTime;
             flSpecificTime.Visible = optAtSpecificTimes.IsChecked;
 
             switch (value.RepeatType)
@@ -95,7 +95,7 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
                     dtpFrom.Value = value.RepeatFrom;
                     dtpTo.Value = value.RepeatTo;
                     break;
-                case RepeatType.AtSpecificTimes:
+                case RepeatType.AtSpecificTime:
                     try
                     {
                         flSpecificTime.SuspendLayout();
@@ -190,7 +190,7 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
 
         private void optAtSpecificTimes_IsCheckedChanged(object sender, EventArgs e)
         {
-            ChangeType(RepeatType.AtSpecificTimes);
+            ChangeType(RepeatType.AtSpecificTime);
         }
 
         private void dtpPerformTaskAt_ValueChanged(object sender, EventArgs e)

@@ -26,14 +26,12 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
                 var valueOptions = "";
                 switch (curDataType)
                 {
-                    case OrgTaskRecordTypes.Number:
-                        break;
-                    case OrgTaskRecordTypes.FreeformList:
+                    case OrgTaskRecordTypes.List:
                         // Each line becomes one entry, so an option that contains ';' reads back
                         // as two entries.
                         valueOptions = ";" + edtListOptions.Text.Replace(Environment.NewLine, ";");
                         break;
-                    case OrgTaskRecordTypes.Decimal:
+                    case OrgTaskRecordTypes.Number:
                         valueOptions = ";" + nudMin.Value.ToString()
                                        + ";" + nudMax.Value.ToString();
                         break;
@@ -68,8 +66,6 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
                 switch (valueOptionDataType)
                 {
                     case OrgTaskRecordTypes.Number:
-                        break;
-                    case OrgTaskRecordTypes.Decimal:
                         decimal min = 0;
                         decimal max = 100;
                         // Min and max are read only when there are exactly three parts; otherwise
@@ -88,7 +84,7 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
                         nudMin.Value = min;
                         nudMax.Value = max;
                         break;
-                    case OrgTaskRecordTypes.FreeformList:
+                    case OrgTaskRecordTypes.List:
                         var sb = new System.Text.StringBuilder();
                         // Every entry after the type becomes one line, each ending with a newline.
                         for (int i = 1; i < valueOptions.Count(); i++)
@@ -121,9 +117,9 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
         private void cbDataType_SelectedIndexChanged(object sender, EventArgs e)
         {
             var curDataType = (OrgTaskRecordTypes)cbDataType.SelectedItem;
-            tlListOptions.Visible = curDataType == OrgTaskRecordTypes.FreeformList;
-            tlMinMax.Visible = curDataType == OrgTaskRecordTypes.Decimal;
-            if (curDataType == OrgTaskRecordTypes.FreeformList)
+            tlListOptions.Visible = curDataType == OrgTaskRecordTypes.List;
+            tlMinMax.Visible = curDataType == OrgTaskRecordTypes.Number;
+            if (curDataType == OrgTaskRecordTypes.List)
             {
                 // Only the list type needs room for the multiline box; the other types fit in one
                 // row.

@@ -35,7 +35,7 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks {
             _canTake = UserIdentity.LoggedInUser != null;
             // Passes false so that no assignment event fires during construction.
             UpdateAssigned(false);
-            CanAssign = UserIdentity.LoggedInUser != null && UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ChangeTaskAssignment);
+            CanAssign = UserIdentity.LoggedInUser != null && UserIdentity.LoggedInUser.IsAllowed(SecurityRight.AssignOrgTaskToOtherUsers);
         }
 
         // This is where the UI-Grid-Control looks for column-addresses to figure out which columns it displays

@@ -49,7 +49,7 @@ namespace DortaRex.GalsaNex.Controls.Notifications
                     };
                     break;
                 case NotificationEditorType.Integer:
-                case NotificationEditorType.Float:
+                case NotificationEditorType.Decimal:
                     _editBox = new NumericUpDown
                     {
                         Size = new Size(158, 20),
@@ -241,7 +241,7 @@ namespace DortaRex.GalsaNex.Controls.Notifications
                     value = ((DateTimePicker)_editBox).Value.ToShortTimeString();
                     break;
                 case NotificationEditorType.Integer:
-                case NotificationEditorType.Float:
+                case NotificationEditorType.Decimal:
                     // The invariant culture keeps '.' as the decimal separator whatever the user's
                     // locale is.
                     value = ((NumericUpDown)_editBox).Value.ToString(CultureInfo.InvariantCulture);

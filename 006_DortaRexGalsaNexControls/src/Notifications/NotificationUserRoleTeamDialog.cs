@@ -181,12 +181,12 @@ namespace DortaRex.GalsaNex.Controls.Notifications
             var data = frmUserFuncRoles.SelectedItem;
             // No menu is shown when nothing is selected or when the selected item is of type
             // Current.
-            if (data == null || (data != null && data.Type == FuncRoleType.Current))
+            if (data == null || (data != null && data.Type == FuncRoleType.User))
             {
                 e.Cancel = true;
                 return;
             }
-            muViewMembersOfRole.Enabled = data.Type != FuncRoleType.Current;
+            muViewMembersOfRole.Enabled = data.Type != FuncRoleType.User;
             // The type prints as its enum name, e.g. "View the members of Role: Night Nurses".
             muViewMembersOfRole.Text = String.Format("View the members of {0}: {1}", data.Type, data.Name);
             menu.Items.Add(muViewMembersOfRole);

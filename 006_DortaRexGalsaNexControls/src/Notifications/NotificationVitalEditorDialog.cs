@@ -13,7 +13,7 @@ namespace DortaRex.GalsaNex.Controls.Notifications
     using DortaRex.GalsaNex.Controls.BaseForms;
     using DortaRex.GalsaNex.Objects;
     using DortaRex.GalsaNex.Objects.Utils;
-    using DortaRex.GalsaNex.Objects.VitalSign;
+    using static DortaRex.GalsaNex.Objects.VitalSign;
     using DortaRex.GalsaNex.Objects.Business.Notifications;
 
     #endregion usings
@@ -185,7 +185,7 @@ namespace DortaRex.GalsaNex.Controls.Notifications
                     // Must run after _vitalName is set above, because the property reads it.
                     switch (AdjustedEntryType)
                     {
-                        case VitalEntryType.Numeric:
+                        case VitalEntryType.Number:
                             // A missing bound falls back to 999 or -999. The second box shares the
                             // first box's range.
                             numUpDnValue1.Maximum = vitalSign.MaxValue == null ? 999 : vitalSign.MaxValue.Value;
@@ -232,7 +232,7 @@ namespace DortaRex.GalsaNex.Controls.Notifications
                             numUpDnValue1.DecimalPlaces = numUpDnValue2.DecimalPlaces = Math.Min(3, Math.Max(0, maxDecPlaces));
                             break;
 
-                        case VitalEntryType.TextEntry:
+                        case VitalEntryType.Text:
                             this.panelText.Visible = true;
                             this.lblTextLabel.Text = _vitalName;
                             cbCompare.Items.AddRange("Equal to,Not Equal to".Split(','));
@@ -360,10 +360,10 @@ namespace DortaRex.GalsaNex.Controls.Notifications
             {
                 if (_standardVitals.IndexOf(_vitalName) > -1)
                 {
-                    return VitalEntryType.Numeric;
+                    return VitalEntryType.Number;
                 }
                 var vitalSign = ClientVitalSignsProvider.Instance.LookupVitalSign(_vitalName);
-                return vitalSign == null ? VitalEntryType.TextEntry : vitalSign.EntryType;
+                return vitalSign == null ? VitalEntryType.Text : vitalSign.EntryType;
             }
         }
 

@@ -16,13 +16,22 @@ namespace DortaRex.GalsaNex.Controls.Notifications
     public delegate void DropWindowArgs(eDropDownState state);
 
     /// <summary>
+    /// The edge of the button the drop-down window lines up with.
+    /// </summary>
+    public enum eDockSide
+    {
+        Left,
+        Right
+    }
+
+    /// <summary>
     /// A picture that opens a drop-down window under itself when clicked (the notification, task
     /// and search buttons of the main window); a second click, a click elsewhere or CloseDropDown
     /// closes it. DropStateChanged tells the owner before the window opens and when it closes.
     /// </summary>
     public class PictureBoxDropDownControl : PictureBox
     {
-        private ToolStripDropDown _dropDown;
+        private DropDownContainer _dropDown;
         private ToolStripControlHost _host;
         private DateTime _closedByClickAt;
 
@@ -33,6 +42,12 @@ namespace DortaRex.GalsaNex.Controls.Notifications
             SizeMode = PictureBoxSizeMode.CenterImage;
             Cursor = Cursors.Hand;
         }
+
+        /// <summary>
+        /// Left: the window opens under the button from its left edge; Right: it ends at the
+        /// button's right edge (for buttons at the right of a bar).
+        /// </summary>
+        public eDockSide DockSide { get; set; }
 
         public bool IsDropped
         {
@@ -45,7 +60,7 @@ namespace DortaRex.GalsaNex.Controls.Notifications
         protected void InitializeDropDown(Control content)
         {
             _host = new ToolStripControlHost(content) { AutoSize = false, Margin = Padding.Empty, Padding = Padding.Empty, Size = content.Size };
-            _dropDown = new ToolStripDropDown { Padding = Padding.Empty, AutoSize = true };
+            _dropDown = new DropDownContainer { Padding = Padding.Empty, AutoSize = true };
             _dropDown.Items.Add(_host);
             _dropDown.Closed += DropDown_Closed;
         }
@@ -59,7 +74,7 @@ namespace DortaRex.GalsaNex.Controls.Notifications
 
             DropStateChanged?.Invoke(eDropDownState.Dropping);
             _host.Size = _host.Control.Size;
-            _dropDown.Show(this, new Point(0, Height));
+            _dropDown.Show(this, new Point(DockSide == eDockSide.Right ? Width - _host.Width : 0, Height));
         }
 
         public void CloseDropDown()
@@ -91,6 +106,25 @@ namespace DortaRex.GalsaNex.Controls.Notifications
                 _closedByClickAt = DateTime.Now;
             }
             DropStateChanged?.Invoke(eDropDownState.Closing);
+        }
+
+        /// <summary>
+        /// The drop-down window; the shown control is its child, so the control reaches it through
+        /// Parent. While Freeze is set (a dialog opened from the content is up) the window stays open
+        /// when the user clicks elsewhere; Close() still closes it.
+        /// </summary>
+        public class DropDownContainer : ToolStripDropDown
+        {
+            public bool Freeze { get; set; }
+
+            protected override void OnClosing(ToolStripDropDownClosingEventArgs e)
+            {
+                if (Freeze && e.CloseReason != ToolStripDropDownCloseReason.CloseCalled)
+                {
+                    e.Cancel = true;
+                }
+                base.OnClosing(e);
+            }
         }
 
         protected override void Dispose(bool disposing)

@@ -43,6 +43,11 @@ namespace DortaRex.GalsaNex.Controls.Simple
             }
         }
 
+        protected override RadDropDownListElement CreateDropDownListElement()
+        {
+            return new CustomEditorElement(this);
+        }
+
         public void SelectAll()
         {
             foreach (var item in Items)

@@ -329,7 +329,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.BaseControls
                 cbFilter.Items.Add(new CustomListDataItem
                 {
                     Text = "ADLs",
-                    Value = TreatmentFilter.ADLs,
+                    Value = TreatmentFilter.ADL,
                     Selected = true,
                     Checked = true
                 });
@@ -340,7 +340,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.BaseControls
                 cbFilter.Items.Add(new CustomListDataItem
                 {
                     Text = "Behaviors",
-                    Value = TreatmentFilter.Behaviors,
+                    Value = TreatmentFilter.Behavior,
                     Selected = true,
                     Checked = true
                 });
@@ -349,7 +349,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.BaseControls
             cbFilter.Items.Add(new CustomListDataItem
             {
                 Text = "Meds",
-                Value = TreatmentFilter.Meds,
+                Value = TreatmentFilter.Medications,
                 Selected = true,
                 Checked = true
             });
@@ -357,7 +357,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.BaseControls
             cbFilter.Items.Add(new CustomListDataItem
             {
                 Text = "Treatments",
-                Value = TreatmentFilter.Treatments,
+                Value = TreatmentFilter.PhysicalTreatments,
                 Selected = true,
                 Checked = true
             });
@@ -511,7 +511,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.BaseControls
 
         public object GetMultServerData<T, TC>(GetDataDelegate<T> deleg) where T : ReadOnlyListBase<T, TC> where TC : MultiServerItem<TC>
         {
-            return MultiServerUtils.GetMultiServerDataReadOnly<T, TC>(deleg, SourceServers);
+            return Objects.Utils.MultiServerUtils.GetMultiServerDataReadOnly<T, TC>(deleg, SourceServers);
         }
 
         public virtual void ReloadData(object newData) { }

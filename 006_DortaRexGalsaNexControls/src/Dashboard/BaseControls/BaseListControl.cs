@@ -27,7 +27,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.BaseControls
         /// <summary>
         /// Starts with an empty handler, so raising the event needs no null check.
         /// </summary>
-        public event EntitySelectedDelegate<TEntity> OnEntitySelected = delegate { };
+        public event Objects.Dashboard.EntitySelectedDelegate<TEntity> OnEntitySelected = delegate { };
         private const int AdditionalHeight = 7;
         #endregion
 

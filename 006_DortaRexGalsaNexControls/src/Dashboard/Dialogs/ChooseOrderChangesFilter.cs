@@ -58,12 +58,12 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Dialogs
 
         private void InitializeControls()
         {
-            if (OrderChangesFilterHelper.ContainsChange(this._filter, OrderChangesFilter.OrderChanges))
+            if (OrderChangesFilterHelper.ContainsChange(this._filter, OrderChangesFilter.OrderChange))
             {
                 this.chckbxOrderChanges.IsChecked = true;
             }
 
-            if (OrderChangesFilterHelper.ContainsChange(this._filter, OrderChangesFilter.ScheduleChanges))
+            if (OrderChangesFilterHelper.ContainsChange(this._filter, OrderChangesFilter.ScheduleChange))
             {
                 this.chckbxScheduleChanges.IsChecked = true;
             }
@@ -78,16 +78,16 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Dialogs
         {
             // Starts at Unknown and ORs in each checked box. With none checked the result stays
             // Unknown. With Order and Schedule checked it is OrderChanges | ScheduleChanges.
-            OrderChangesFilter filter = OrderChangesFilter.Unknown;
+            OrderChangesFilter filter = 0;
 
             if (this.chckbxOrderChanges.IsChecked)
             {
-                filter |= OrderChangesFilter.OrderChanges;
+                filter |= OrderChangesFilter.OrderChange;
             }
 
             if (this.chckbxScheduleChanges.IsChecked)
             {
-                filter |= OrderChangesFilter.ScheduleChanges;
+                filter |= OrderChangesFilter.ScheduleChange;
             }
 
             // This box is disabled in the designer, so only a filter assigned through Filter can

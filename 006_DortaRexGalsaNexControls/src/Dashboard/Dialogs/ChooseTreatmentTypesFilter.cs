@@ -62,21 +62,21 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Dialogs
         {
             // This only ticks boxes, never unticks them, so it relies on every box starting
             // unchecked.
-            if (_filter.ContainsType(TreatmentTypesFilter.MedicationTreatments)) chckbxMedicationTreatments.IsChecked = true;
-            if (_filter.ContainsType(TreatmentTypesFilter.Vitals)) chckbxVitals.IsChecked = true;
-            if (_filter.ContainsType(TreatmentTypesFilter.PhysicalTreatments)) chckbxPhysicalTreatments.IsChecked = true;
-            if (_filter.ContainsType(TreatmentTypesFilter.StandingOrders)) chckbxStandingOrders.IsChecked = true;
+            if (TreatmentTypesFilterHelper.ContainsType(_filter, TreatmentTypesFilter.MedicationTreatments)) chckbxMedicationTreatments.IsChecked = true;
+            if (TreatmentTypesFilterHelper.ContainsType(_filter, TreatmentTypesFilter.Vitals)) chckbxVitals.IsChecked = true;
+            if (TreatmentTypesFilterHelper.ContainsType(_filter, TreatmentTypesFilter.PhysicalTreatments)) chckbxPhysicalTreatments.IsChecked = true;
+            if (TreatmentTypesFilterHelper.ContainsType(_filter, TreatmentTypesFilter.StandingOrder)) chckbxStandingOrders.IsChecked = true;
         }
 
         private TreatmentTypesFilter CreateFilter()
         {
             // Starts at None, so with no box ticked the result is None. Ticked boxes are OR-ed
             // together, e.g. Vitals and Info Orders give Vitals | StandingOrders.
-            TreatmentTypesFilter filter = TreatmentTypesFilter.None;
+            TreatmentTypesFilter filter = 0;
             if (chckbxMedicationTreatments.IsChecked) filter |= TreatmentTypesFilter.MedicationTreatments;
             if (chckbxVitals.IsChecked) filter |= TreatmentTypesFilter.Vitals;
             if (chckbxPhysicalTreatments.IsChecked) filter |= TreatmentTypesFilter.PhysicalTreatments;
-            if (chckbxStandingOrders.IsChecked) filter |= TreatmentTypesFilter.StandingOrders;
+            if (chckbxStandingOrders.IsChecked) filter |= TreatmentTypesFilter.StandingOrder;
 
             return filter;
         }

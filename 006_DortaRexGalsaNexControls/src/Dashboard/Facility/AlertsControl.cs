@@ -79,8 +79,8 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
 
         public override object GetData()
         {
-            bool showPatientBehaviorAlerts = (Filter & TreatmentFilter.PatientBehaviors) == TreatmentFilter.PatientBehaviors;
-            bool showAdls                  = (Filter & TreatmentFilter.Adls)             == TreatmentFilter.Adls;
+            bool showPatientBehaviorAlerts = (Filter & TreatmentFilter.Behavior) == TreatmentFilter.Behavior;
+            bool showAdls                  = (Filter & TreatmentFilter.ADL)             == TreatmentFilter.ADL;
             var  nowTimeFrame              = ReminderTimeFrame.Create(DateTime.Now, TimeSpan.Zero);
             var reminders = CartGuid != Guid.Empty
                     ? _alc.GetCartReminders(CartGuid, nowTimeFrame.Begin, nowTimeFrame.End, showPatientBehaviorAlerts, showAdls, EnvironmentInfo.FeatureList.PatientStockCheckAlerts)
@@ -103,7 +103,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
             // Without a type filter every triggered reminder is kept. Otherwise each one is
             // matched by substring on TreatmentType and added at most once, by the first matching
             // branch. Types that match no branch are dropped.
-            if (Filter == TreatmentFilter.AllTreatments)
+            if (Filter == TreatmentFilter.ALL)
                 selectedReminders = triggeredReminders.ToList();
             else
             {
@@ -112,9 +112,9 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
                 {
                     if (reminder.TreatmentType.Contains("MedicationTreatment") && ((Filter & TreatmentFilter.Medications) == TreatmentFilter.Medications))
                         selectedReminders.Add(reminder);
-                    else if (reminder.TreatmentType.Contains("PhysicalTreatment") && ((Filter & TreatmentFilter.Physicals) == TreatmentFilter.Physicals))
+                    else if (reminder.TreatmentType.Contains("PhysicalTreatment") && ((Filter & TreatmentFilter.PhysicalTreatments) == TreatmentFilter.PhysicalTreatments))
                         selectedReminders.Add(reminder);
-                    else if (reminder.TreatmentType.Contains("VitalSignTreatment") && ((Filter & TreatmentFilter.VitalSigns) == TreatmentFilter.VitalSigns))
+                    else if (reminder.TreatmentType.Contains("VitalSignTreatment") && ((Filter & TreatmentFilter.Vitals) == TreatmentFilter.Vitals))
                         selectedReminders.Add(reminder);
                     else if (reminder.TreatmentType.Contains("ADLTreatment") && showAdls)
                         selectedReminders.Add(reminder);
@@ -149,13 +149,13 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
             {
                 // show only needed reminders
                 pnlContainer.SuspendLayout();
-                pnlContainer.ClearChildControls();
+                Base.ClearChildControls(pnlContainer);
 
                 int reminderCount = 0;
 
                 // The cap applies in last-name order, so patients later in the alphabet are the
                 // ones cut off.
-                foreach (var reminder in _reminders.SortByLastName())
+                foreach (var reminder in PatientRemindersHelper.SortByLastName(_reminders))
                 {
                     var newControl = new PatientReminderControl()
                                     {

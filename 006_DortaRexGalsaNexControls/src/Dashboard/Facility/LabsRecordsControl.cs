@@ -22,7 +22,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
         /// Read once, at construction, and only used to enable the button; the click handler checks
         /// the right again.
         /// </summary>
-        private readonly bool _securityCheck = UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.LabRecordsFacility);
+        private readonly bool _securityCheck = UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.RecordLabs);
         private LabInfo _selectedLabInfo;
 
         public LabsRecordsControl()
@@ -40,7 +40,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
 
         protected override IComboBoxData GetPeriodData()
         {
-            return new PeriodComdoBoxData(new()
+            return new PeriodComdoBoxData(new System.Collections.Generic.List<IComboBoxItem>()
             {
                 new PeriodComboBoxItem(PeriodComboBoxItem.PeriodInterval.Next7Days),
                 new PeriodComboBoxItem(PeriodComboBoxItem.PeriodInterval.Next14Days),
@@ -116,7 +116,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
 
                 // Rights are checked again at click time. If this throws, the catch below reports
                 // it.
-                UserIdentity.LoggedInUser.CheckAllowed(GalsaNex.Security.SecurityRight.LabRecordsFacility);
+                UserIdentity.LoggedInUser.CheckAllowed(global::GalsaNex.Security.SecurityRight.RecordLabs);
                 if (OfflineMonitor.CurrentlyOffline)
                 {
                     MessageBoxOK.ShowMessageBox("Cannot Edit", "You Cannot make changes to this data while Offline.", this.ParentForm, MessageBoxIcon.Asterisk);

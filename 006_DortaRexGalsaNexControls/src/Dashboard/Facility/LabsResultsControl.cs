@@ -23,7 +23,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
         /// Read once, when the control is built. It only sets whether the button is enabled; the
         /// click handler checks the right again.
         /// </summary>
-        private readonly bool _securityCheck = UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.LabResultsFacility);
+        private readonly bool _securityCheck = UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.RecordLabResults);
         /// <summary>
         /// Last row the list reported, or null when nothing is selected. The click handler does
         /// nothing while this is null.
@@ -47,7 +47,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
 
         protected override IComboBoxData GetPeriodData()
         {
-            return new PeriodComdoBoxData(new()
+            return new PeriodComdoBoxData(new System.Collections.Generic.List<IComboBoxItem>()
             {
                 new PeriodComboBoxItem(PeriodComboBoxItem.PeriodInterval.Today),
                 new PeriodComboBoxItem(PeriodComboBoxItem.PeriodInterval.Yesterday),
@@ -134,7 +134,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
 
                 // Rights are checked again at click time. If this throws, the catch below shows
                 // the error.
-                UserIdentity.LoggedInUser.CheckAllowed(GalsaNex.Security.SecurityRight.LabResultsFacility);
+                UserIdentity.LoggedInUser.CheckAllowed(global::GalsaNex.Security.SecurityRight.RecordLabResults);
                 // Checked before any form opens. The early return still passes through finally,
                 // which restores the cursor.
                 if (OfflineMonitor.CurrentlyOffline)

@@ -104,7 +104,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
             this.Name = "MissedMedsYesterdayControl";
             this.ReportName = "Missed Meds";
             this.Size = new System.Drawing.Size(700, 580);
-            this.OnPeriodItemChanged += new ComboBoxItemSelected(this.PeriodItemChanged);
+            this.OnPeriodItemChanged += new BaseControls.ComboBoxItemSelected(this.PeriodItemChanged);
             ((System.ComponentModel.ISupportInitialize)(this.cbDate)).EndInit();
             this.pnlBottom.ResumeLayout(false);
             this.pnlContent.ResumeLayout(false);

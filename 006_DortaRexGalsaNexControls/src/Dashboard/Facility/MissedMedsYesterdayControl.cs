@@ -69,7 +69,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
         {
             get
             {
-                return new List<Sorting>() { Sorting.Time, Sorting.MedCart };
+                return new List<Sorting>() { Sorting.ScheduledDateTime, Sorting.MedCart };
             }
         }
 
@@ -91,7 +91,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
         {
             get
             {
-                return Sorting.Time;
+                return Sorting.ScheduledDateTime;
             }
         }
 
@@ -142,7 +142,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
 
             // The button is re-evaluated on every reload against the logged-in user's right to
             // solve missed meds.
-            btnInsert.Enabled = UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.SolveMissedMeds);
+            btnInsert.Enabled = UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.EditResults);
         }
 
         public override object GetData()
@@ -265,7 +265,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
                     historyUpdater.MedInfo.Mode = MedPassResultInfoControl.UpdaterMode.InsertEx;
                     // A single checked row uses the one-row display type. Two or more use the
                     // multiple-row display type.
-                    historyUpdater.MedInfo.DisplayType = ordersForClosing.Count == 1 ? HistoryGrid.HistoryDisplayType.MissedMedExOne : HistoryGrid.HistoryDisplayType.MissedMedExMultiple;
+                    historyUpdater.MedInfo.DisplayType = ordersForClosing.Count == 1 ? HistoryGrid.HistoryDisplayType.SingleOrder : HistoryGrid.HistoryDisplayType.MultipleOrders;
                     historyUpdater.MedInfo.MissedMeds = ordersForClosing;
                     historyUpdater.MedInfo.OnClose += OnCloseMedPassResult;
                     // The editor is shown modeless over the parent form, so this method returns at

@@ -27,7 +27,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
 
         protected override IComboBoxData GetPeriodData()
         {
-            return new PeriodComdoBoxData(new()
+            return new PeriodComdoBoxData(new System.Collections.Generic.List<IComboBoxItem>()
             {
                 new PeriodComboBoxItem(PeriodComboBoxItem.PeriodInterval.Today),
                 new PeriodComboBoxItem(PeriodComboBoxItem.PeriodInterval.Yesterday),
@@ -63,7 +63,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
         public override object GetData()
         {
             PeriodComboBoxItem.GetDatesForPeriod(selectedInverval, out var startDate, out var endDate);            
-            return TreatmentRequestList.Get(this.Organization.OrganizationGUID, startDate);
+            return TreatmentRequestList.Get(this.Organization.OrganizationGUID, startDate, null);
         }
 
         protected override PeriodComboBoxItem.PeriodInterval? SelectedInverval

@@ -24,7 +24,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
 
         protected override IComboBoxData GetPeriodData()
         {
-            return new PeriodComdoBoxData(new()
+            return new PeriodComdoBoxData(new System.Collections.Generic.List<IComboBoxItem>()
             {
                 new PeriodComboBoxItem(PeriodComboBoxItem.PeriodInterval.Today),
                 new PeriodComboBoxItem(PeriodComboBoxItem.PeriodInterval.Next3Days),

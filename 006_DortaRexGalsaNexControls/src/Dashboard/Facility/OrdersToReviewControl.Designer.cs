@@ -61,7 +61,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
             // 
             this.pmtControl.AutoHeight = true;
             this.pmtControl.AutoScroll = true;
-            this.pmtControl.DefaultType = DortaRex.GalsaNex.Objects.Business.PickListItem.PickListTypeEnum.Unknown;
+            this.pmtControl.DefaultType = DortaRex.GalsaNex.Objects.Business.PickListItem.PickListTypeEnum.MedicationTreatment;
             this.pmtControl.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.pmtControl.Location = new System.Drawing.Point(0, -70);
             this.pmtControl.MinimumSize = new System.Drawing.Size(660, 442);
@@ -85,7 +85,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
             this.olControl.Name = "olControl";
             this.olControl.Size = new System.Drawing.Size(700, 178);
             this.olControl.TabIndex = 0;
-            this.olControl.OnEntitySelected += new EntitySelectedDelegate<Objects.Dashboard.Facility.NeedReviewOrderInfo>(this.OnTreatmentSelected);
+            this.olControl.OnEntitySelected += new Objects.Dashboard.EntitySelectedDelegate<Objects.Dashboard.Facility.NeedReviewOrderInfo>(this.OnTreatmentSelected);
             // 
             // lblOrderReviewType
             // 

@@ -112,7 +112,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
         {
             // Once a treatment no longer needs review and its status is known, its row leaves the
             // list. Otherwise the selected order takes the saved treatment.
-            if (!savedTreatment.NeedsReview && savedTreatment.ReviewStatus != Objects.Business.TreatmentReview.ReviewStatus.Unknown)
+            if (!savedTreatment.NeedsReview && savedTreatment.ReviewStatus != Objects.Business.TreatmentReview.ReviewStatus.None)
             {
                 //NCrunch: no coverage start
                 if (olControl.ExcludeFromOrdersList(_selectedOrder))
@@ -149,7 +149,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
                         _selectedOrder.SaveTreatment();
                     }
 
-                    if (_selectedOrder.ReviewStatus != Objects.Business.TreatmentReview.ReviewStatus.Unknown)
+                    if (_selectedOrder.ReviewStatus != Objects.Business.TreatmentReview.ReviewStatus.None)
                     {
                         if (olControl.ExcludeFromOrdersList(_selectedOrder))
                         {

@@ -60,7 +60,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
             this.IsReloadable = true;
             this.Name = "PRNsGivenControl";
             this.ReportName = "PRNs Given";
-            this.OnPeriodItemChanged += new ComboBoxItemSelected(this.PeriodItemChanged);
+            this.OnPeriodItemChanged += new BaseControls.ComboBoxItemSelected(this.PeriodItemChanged);
             ((System.ComponentModel.ISupportInitialize)(this.cbDate)).EndInit();
             this.pnlContent.ResumeLayout(false);
             this.ResumeLayout(false);

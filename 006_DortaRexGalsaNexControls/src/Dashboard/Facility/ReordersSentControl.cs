@@ -4,7 +4,7 @@ using DortaRex.GalsaNex.Controls.Dashboard.BaseControls;
 using DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls;
 using DortaRex.GalsaNex.Objects.Dashboard.Facility;
 using DortaRex.GalsaNex.Objects.Dashboard.Helper;
-using DortaRex.GalsaNex.Objects.FacilityDashboard;
+using DortaRex.GalsaNex.Objects.ReadOnly;
 
 namespace DortaRex.GalsaNex.Controls.Dashboard.Facility {
   public partial class ReordersSentControl : BaseDashboardControl {
@@ -45,14 +45,14 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility {
 
     public override void ReloadData(object newData) {
       // newData must be a ReorderSentList or null; any other type throws InvalidCastException.
-      rslControl.DataSource = (ReorderSentList)newData;
+      rslControl.DataSource = (ReorderList)newData;
       UpdateDataMeasure();
     }
 
     public override object GetData() {
       DateTime fromDate, toDate;
       PeriodComboBoxItem.GetDatesForPeriod(_selectedInverval, out fromDate, out toDate);
-      return ReorderSentList.Get(Organization.OrganizationId, Organization.OrganizationGUID, CartGuid, fromDate, toDate);
+      return ReorderList.Get(Organization.OrganizationId, fromDate, toDate);
     }
 
     protected override PeriodComboBoxItem.PeriodInterval? SelectedInverval {

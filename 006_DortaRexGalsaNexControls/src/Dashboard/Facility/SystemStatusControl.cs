@@ -28,15 +28,15 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility {
 
       // Worked out once, when the control is built. A later change to the facility setting or the
       // user's rights takes effect only when the control is created again.
-      _hasRightToActivateDevice = (EnvironmentInfo.CurrentFacility?.RequireDeviceActivation == true) && UserIdentity.LoggedInUser.IsAllowed(SecurityRight.CanActivateDevices);
+      _hasRightToActivateDevice = (EnvironmentInfo.CurrentFacility?.RequireDeviceActivation == true) && UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditFacilitySettings);
       ldslControl.SelectedItemChanged = item => {
                                           _selectedItem = item;
                                           if (item != null && _hasRightToActivateDevice) {
                                             pnlDeviceActivation.Visible = true;
-                                            // A NotActivated device offers Block, and any other
+                                            // An Allowed device offers Block, and any other
                                             // status offers Allow. This matches the toggle in
                                             // DoDeviceActivationAction.
-                                            btnDeviceActivation.Text = item.DeviceAccess == DeviceStatus.NotActivated ? "Block Device…" : "Allow Device…";
+                                            btnDeviceActivation.Text = item.DeviceAccess == DeviceStatus.Allowed ? "Block Device…" : "Allow Device…";
                                           } else {
                                             pnlDeviceActivation.Visible = false;
                                           }
@@ -82,7 +82,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility {
       }
 
       // Only blocking asks for confirmation. Allowing a device goes ahead at once.
-      if (_selectedItem.DeviceAccess == DeviceStatus.NotActivated) {
+      if (_selectedItem.DeviceAccess == DeviceStatus.Allowed) {
         const string confirmationText = "Blocking will deny anyone from using this computer to access GalsaNex for this facility.\r\n\r\nAre you sure you want to continue?";
         if (MessageBoxYesNo.ShowMessageBox("Warning", confirmationText, ParentForm) != DialogResult.Yes) {
           return;
@@ -93,7 +93,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility {
     }
 
     private void DoDeviceActivationAction() {
-      var activateValue = _selectedItem.DeviceAccess == DeviceStatus.NotActivated ? DeviceStatus.Activated : DeviceStatus.NotActivated;
+      var activateValue = _selectedItem.DeviceAccess == DeviceStatus.Allowed ? DeviceStatus.Blocked : DeviceStatus.Allowed;
       var result = ActivateDeviceCommand.ActivateDevice(_selectedItem.ComputerId, EnvironmentInfo.CurrentFacility.OrganizationGUID, UserIdentity.LoggedInUser, activateValue);
       // The grid row changes only when the command reports success, so after a failure the old
       // status stays shown.

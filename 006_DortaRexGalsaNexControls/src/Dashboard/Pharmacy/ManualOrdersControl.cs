@@ -20,7 +20,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
         #region Private Variables
 
         private PeriodComboBoxItem.PeriodInterval _selectedInverval;
-        private TreatmentTypesFilter _filter = TreatmentTypesFilter.AllOrderTypes;
+        private TreatmentTypesFilter _filter = TreatmentTypesFilter.MedicationTreatments | TreatmentTypesFilter.Vitals | TreatmentTypesFilter.PhysicalTreatments | TreatmentTypesFilter.StandingOrder;
 
         #endregion
 

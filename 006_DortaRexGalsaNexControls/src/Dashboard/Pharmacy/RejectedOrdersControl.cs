@@ -36,9 +36,9 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
             // It puts the button 6 px from the panel's right edge, and the Top|Right anchor keeps
             // it there on resize.
             this.btnChangeStatus.Left =  this.btnChangeStatus.Parent.Width - this.btnChangeStatus.Width - 6;
-            this.btnChangeStatus.AddItem<WorkflowStatus>(WorkflowStatus.New, "New");
-            this.btnChangeStatus.AddItem<WorkflowStatus>(WorkflowStatus.InWork, "In Work");
-            this.btnChangeStatus.AddItem<WorkflowStatus>(WorkflowStatus.Completed, "Completed");
+            this.btnChangeStatus.AddItem<WorkflowStatus>(WorkflowStatus.New, "New", null);
+            this.btnChangeStatus.AddItem<WorkflowStatus>(WorkflowStatus.InWork, "In Work", null);
+            this.btnChangeStatus.AddItem<WorkflowStatus>(WorkflowStatus.Completed, "Completed", null);
         }
 
         public override object Grid

@@ -161,7 +161,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
             this.ReportName = "Reorders Received";
             this.Size = new System.Drawing.Size(658, 400);
             this.TopFilterPanelHeight = 30;
-            this.OnPeriodItemChanged += new ComboBoxItemSelected(this.PeriodItemChanged);
+            this.OnPeriodItemChanged += new BaseControls.ComboBoxItemSelected(this.PeriodItemChanged);
             ((System.ComponentModel.ISupportInitialize)(this.cbDate)).EndInit();
             this.pnlContent.ResumeLayout(false);
             this.pnlContent.PerformLayout();

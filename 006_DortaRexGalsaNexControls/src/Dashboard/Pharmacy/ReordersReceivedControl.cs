@@ -26,16 +26,16 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
             // Pin the button to the right edge of its parent with a 6-pixel margin.
             btnChangeStatus.Left = btnChangeStatus.Parent.Width - btnChangeStatus.Width - 6;
 
-            btnChangeStatus.AddItem(ReorderStatus.Requested, "Requested");
-            btnChangeStatus.AddItem(ReorderStatus.SentToPharmacy, "Sent to pharmacy");
-            btnChangeStatus.AddItem(ReorderStatus.ReceivedByPharmacy, "Received by pharmacy");
-            btnChangeStatus.AddItem(ReorderStatus.InWork, "In Work");
-            btnChangeStatus.AddItem(ReorderStatus.Filled, "Filled");
-            btnChangeStatus.AddItem(ReorderStatus.FilledByOtherPharmacy, "Filled by Other Pharmacy");
-            btnChangeStatus.AddItem(ReorderStatus.Rejected, "Rejected");
-            btnChangeStatus.AddItem(ReorderStatus.RejectedRefillTooSoon, "Refill Too Soon");
-            btnChangeStatus.AddItem(ReorderStatus.RejectedNoRefillsRemaining, "No Refills Remaining");
-            btnChangeStatus.AddItem(ReorderStatus.RejectedNewScriptNeeded, "New Prescription Required");
+            btnChangeStatus.AddItem(ReorderStatus.Requested, "Requested", null);
+            btnChangeStatus.AddItem(ReorderStatus.SentToPharmacy, "Sent to pharmacy", null);
+            btnChangeStatus.AddItem(ReorderStatus.ReceivedByPharmacy, "Received by pharmacy", null);
+            btnChangeStatus.AddItem(ReorderStatus.InWork, "In Work", null);
+            btnChangeStatus.AddItem(ReorderStatus.Filled, "Filled", null);
+            btnChangeStatus.AddItem(ReorderStatus.FilledByOtherPharm, "Filled by Other Pharmacy", null);
+            btnChangeStatus.AddItem(ReorderStatus.Rejected, "Rejected", null);
+            btnChangeStatus.AddItem(ReorderStatus.RefillTooSoon, "Refill Too Soon", null);
+            btnChangeStatus.AddItem(ReorderStatus.NoRefillsRemaining, "No Refills Remaining", null);
+            btnChangeStatus.AddItem(ReorderStatus.NewRxRequired, "New Prescription Required", null);
 
             // fill the lit with the statuses;
             var options = new List<string>() { "Select All", "Clear All" , "New item"};
@@ -98,7 +98,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
             // ticked. Matching is by exact text, so "Filled by Other Pharmacy" does not count.
             bool isFilledOrRejected = cbFilterStatus.Items.Any(s => s.Selected && keys.Contains(s.Text)) ;
 
-            return this.GetMultServerData(() => ReordersReceivedList.Get(Organization.OrganizationId, base.CartGuid, startDate, endDate, !isFilledOrRejected));
+            return this.GetMultServerData<ReordersReceivedList, ReordersReceivedInfo>(() => ReordersReceivedList.Get(Organization.OrganizationId, base.CartGuid, startDate, endDate, !isFilledOrRejected));
         }
 
         public override void ReloadData(object newData)
@@ -237,7 +237,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
                 // reload is skipped.
                 foreach (var orderInfo in selOrders)
                 {
-                    MultiServerUtils.ExecuteOnServer(orderInfo.SourceServer, () =>
+                    Objects.Utils.MultiServerUtils.ExecuteOnServer(orderInfo.SourceServer, () =>
                     {
                         orderInfo.SetNewStatus(selStatus, rejectionReason);
                     });

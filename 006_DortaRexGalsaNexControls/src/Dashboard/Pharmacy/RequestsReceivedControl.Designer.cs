@@ -106,7 +106,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
             this.ReportName = "Reorders Received";
             this.Size = new System.Drawing.Size(658, 400);
             this.TopFilterPanelHeight = 30;
-            this.OnPeriodItemChanged += new DortaRex.GalsaNex.Controls.Dashboard.ComboBoxItemSelected(this.PeriodItemChanged);
+            this.OnPeriodItemChanged += new DortaRex.GalsaNex.Controls.Dashboard.BaseControls.ComboBoxItemSelected(this.PeriodItemChanged);
             ((System.ComponentModel.ISupportInitialize)(this.cbDate)).EndInit();
             this.pnlContent.ResumeLayout(false);
             this.pnlTopFilters.ResumeLayout(false);

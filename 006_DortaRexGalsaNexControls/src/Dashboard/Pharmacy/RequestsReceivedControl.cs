@@ -22,12 +22,11 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
             // button of 99, Left becomes 553.
             btnChangeStatus.Left = btnChangeStatus.Parent.Width - btnChangeStatus.Width - 6;
 
-            // The order of AddItem calls is the menu order. RequestStatus.Processed is shown to
-            // users as "Filled".
-            btnChangeStatus.AddItem(RequestStatus.Received, "Received");
-            btnChangeStatus.AddItem(RequestStatus.InWork, "In Work");
-            btnChangeStatus.AddItem(RequestStatus.Processed, "Filled");
-            btnChangeStatus.AddItem(RequestStatus.Rejected, "Rejected");
+            // The order of AddItem calls is the menu order.
+            btnChangeStatus.AddItem(RequestStatus.ReceivedByPharmacy, "Received", null);
+            btnChangeStatus.AddItem(RequestStatus.InWork, "In Work", null);
+            btnChangeStatus.AddItem(RequestStatus.Filled, "Filled", null);
+            btnChangeStatus.AddItem(RequestStatus.Rejected, "Rejected", null);
         }
         #endregion construction
         #region public members
@@ -180,7 +179,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
                     {
                         // Each request is updated on the server it came from, one call per
                         // request.
-                        MultiServerUtils.ExecuteOnServer(orderInfo.SourceServer, () =>
+                        Objects.Utils.MultiServerUtils.ExecuteOnServer(orderInfo.SourceServer, () =>
                         {
                             orderInfo.SetNewStatus(selStatus);
                         });

@@ -15,7 +15,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy {
         /// </summary>
         private PeriodComboBoxItem.PeriodInterval _selectedInverval = PeriodComboBoxItem.PeriodInterval.Today;
 
-        private OrderChangesFilter _filter = OrderChangesFilter.All;
+        private OrderChangesFilter _filter = OrderChangesFilter.OrderChange | OrderChangesFilter.ScheduleChange | OrderChangesFilter.AllOtherChanges;
         
         public RevisionsToOrdersControl() {
             InitializeComponent();

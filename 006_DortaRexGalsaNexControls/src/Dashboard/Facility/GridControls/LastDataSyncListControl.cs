@@ -181,7 +181,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
         /// </summary>
         private void UpdateForceRalteNixColumn(bool forced)
         {
-            if (!UserIdentity.LoggedInUser.IsAllowed(SecurityRight.CanModifyAdminSettings))
+            if (!UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditFacilitySettings))
             {
                 MessageBoxOK.ShowMessageBox("Information", "Only Administrator can change this option.", this.ParentForm, MessageBoxIcon.Information);
                 return;
@@ -225,7 +225,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
                 // lookup or the dialog go to an exception dialog.
                 Guid? guid = GetClientComputerGuidCommand.GetGuidById(info.ComputerId);
                 if (guid != null)
-                    ChangeHistoryDialog.ShowHistory(this.ParentForm, name, "Computer", guid.Value);
+                    ChangeHistoryDialog.ShowHistory(this.ParentForm, name, "Computer", guid.Value, false);
             }
             catch (Exception ex)
             {

@@ -81,14 +81,14 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
     {
       switch(sorting)
       {
-        case Sorting.Name:
+        case Sorting.TreatmentName:
           {
             Grid.MasterTemplate.SortDescriptors.Remove(_sortPyScheduledDateTime);
             Grid.MasterTemplate.SortDescriptors.Add(_sortPyResidentName);
             break;
           }
 
-        case Sorting.Time:
+        case Sorting.ScheduledDateTime:
           {
             Grid.MasterTemplate.SortDescriptors.Remove(_sortPyResidentName);
             Grid.MasterTemplate.SortDescriptors.Add(_sortPyScheduledDateTime);
@@ -105,7 +105,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
     {
       switch(grouping)
       {
-        case Grouping.Name:
+        case Grouping.ResidentName:
           {
             Grid.MasterTemplate.GroupDescriptors.Remove(_groupByScheduledDateTime);
             Grid.Columns["GroupByScheduledDateTime"].IsVisible = false;
@@ -113,7 +113,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
             break;
           }
 
-        case Grouping.Time:
+        case Grouping.ScheduledDateTime:
           {
             Grid.MasterTemplate.GroupDescriptors.Remove(_groupByResidentName);
             Grid.Columns["GroupByScheduledDateTime"].IsVisible = true;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using DortaRex.GalsaNex.Objects;
-using DortaRex.GalsaNex.Objects.FacilityDashboard;
+using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Controls.Dashboard.BaseControls;
 using DortaRex.GalsaNex.Controls.Util;
 using Telerik.WinControls.UI;
@@ -10,7 +10,7 @@ using DortaRex.GalsaNex.Objects.Dashboard.Facility;
 
 namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
 {
-  public partial class ReordersSentListControl : BaseListControl<ReorderSentList, ReorderSentInfo>
+  public partial class ReordersSentListControl : BaseListControl<ReorderList, ReorderInfo>
   {
     public ReordersSentListControl()
     {
@@ -25,8 +25,8 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
       RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "FullName", "Full Name", 100);
       RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "Description", "Description", 330);
       RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "ReorderFromAndDate", "Requested", 150);
-      RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "ReorderStatus", "Status", 150).WrapText = true;
-      RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "ReorderQty", "Qty", 50);
+      RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "StatusDesc", "Status", 150).WrapText = true;
+      RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "ReorderQuantity", "Qty", 50);
 
       // The GroupExpression name must match the column added above. "{1}" shows only the group
       // value in each header.
@@ -36,10 +36,10 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
       gridView.Columns["FullName"].IsVisible = false;
       // Qty is shown only when a current facility exists and has reorder quantity enabled. This is
       // read once, when the grid is initialised.
-      gridView.Columns["ReorderQty"].IsVisible = EnvironmentInfo.CurrentFacility != null && EnvironmentInfo.CurrentFacility.ReorderQuantityEnabled;
+      gridView.Columns["ReorderQuantity"].IsVisible = EnvironmentInfo.CurrentFacility != null && EnvironmentInfo.CurrentFacility.ReorderQuantityEnabled;
     }
 
-    protected override IList<string> GetValues(ReorderSentInfo entity)
+    protected override IList<string> GetValues(ReorderInfo entity)
     {
       return new List<string>() { entity.Description, entity.ReorderFromAndDate };
     }

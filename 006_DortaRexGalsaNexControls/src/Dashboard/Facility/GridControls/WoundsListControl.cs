@@ -23,7 +23,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls {
       aquiredDateColumn.DataTypeConverter = new DateTimeToPassedFromTodayDaysStringConverter();
       RadGridViewHelper.AddGridTextColumn(gridView, "ResidentName", "Resident", 120, ContentAlignment.MiddleLeft);
       RadGridViewHelper.AddGridTextColumn(gridView, "Description", "Title", 120, ContentAlignment.MiddleLeft);
-      RadGridViewHelper.AddGridTextColumn(gridView, "Status", "Status", 50, ContentAlignment.MiddleLeft).DataTypeConverter = new EnumToStringConverter<WoundStatus>(WoundStatus.Active);
+      RadGridViewHelper.AddGridTextColumn(gridView, "Status", "Status", 50, ContentAlignment.MiddleLeft).DataTypeConverter = new EnumToStringConverter<WoundStatus>(WoundStatus.New);
       RadGridViewHelper.AddGridTextColumn(gridView, "CareProviders", "Care Provider", 80, ContentAlignment.MiddleLeft);
       // Binding "this" passes the whole PatientWoundInfo to the converter, so it can combine
       // LastObservation with LastObservationResult.

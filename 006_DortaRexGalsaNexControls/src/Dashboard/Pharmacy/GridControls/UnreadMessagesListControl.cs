@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.Dashboard.BaseControls;
 using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Objects.Dashboard.Pharmacy;
+using DortaRex.GalsaNex.Objects.FacilityDashboard;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
 
