@@ -139,6 +139,12 @@ namespace DortaRex.GalsaNex.Objects
                 return null;
             }
         }
+        /// <summary>
+        /// Raised after another facility is selected, so what was kept for the previous one (the
+        /// web API clients) is dropped.
+        /// </summary>
+        public static event Action CurrentFacilityChanged;
+
         public static AssistedLivingCenter CurrentFacility
         {
             get
@@ -158,6 +164,7 @@ namespace DortaRex.GalsaNex.Objects
                 _selectedALC = value;
                 _selectedPharmacy = null;
                 _reportSettings = null;
+                CurrentFacilityChanged?.Invoke();
             }
         }
         public static Pharmacy CurrentPharmacy

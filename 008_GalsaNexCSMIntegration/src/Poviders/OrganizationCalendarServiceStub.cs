@@ -74,7 +74,7 @@ namespace GalsaNex.CSMIntegration.Poviders
         {
             // A null limitBy keeps every current patient; an empty list keeps none, since Contains
             // on no carts is false.
-            var patientIds = DortaRex.GalsaNex.Objects.EnvironmentInfo.CurrentFacility.GetPatientList(PatientList.Filter.CurrentPatients)
+            var patientIds = DortaRex.GalsaNex.Objects.EnvironmentInfo.CurrentFacility.GetPatientList(PatientList.Filter.Active)
                 .Where(p => limitBy?.Select(c => c.Id)?.Contains(p.CartGuid)??true)
                 .Select(p => p.PatientGUID).ToSet();
             return Task.FromResult(_appointments.Values.Where(app => patientIds.Contains(app.PatientId)).ToList());

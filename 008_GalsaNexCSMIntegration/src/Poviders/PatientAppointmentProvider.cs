@@ -9,6 +9,7 @@ using GalsaNex.CSMIntegration.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using PatientAppointment = DortaRex.GalsaNex.Objects.ReadOnly.PatientAppointment.PatientAppointment;
 
 namespace GalsaNex.CSMIntegration.Poviders
 {
