@@ -58,6 +58,7 @@ namespace DortaRex.GalsaNex.Objects
         PatientStockCheckAlerts,
         DisplayChartingButton,
         DisplayModuleMenuItem,
-        BowelHealth
+        BowelHealth,
+        RestrictUserAccess
     }
 }

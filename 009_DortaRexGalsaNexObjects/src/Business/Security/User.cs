@@ -681,7 +681,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
                 LocalCacheList.Clear();
         }
 
-        public void UpdateUserInCache(User user)
+        public static void UpdateUserInCache(User user)
         {
             lock (LocalCacheLock)
             {

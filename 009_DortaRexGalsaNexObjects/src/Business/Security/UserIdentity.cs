@@ -304,6 +304,14 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
         }
 
         /// <summary>
+        /// Takes away the right to add, change or remove residents' documents.
+        /// </summary>
+        public void ExcludeDocumentEditRights()
+        {
+            ExcludeRight(SecurityRight.ManageResidentDocuments);
+        }
+
+        /// <summary>
         /// The revoke array is sized to the permission array on first use, so the permission array
         /// must already be loaded. Rights whose index falls past its end are silently not revoked.
         /// </summary>
