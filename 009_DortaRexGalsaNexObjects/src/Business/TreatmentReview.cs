@@ -34,7 +34,9 @@ namespace DortaRex.GalsaNex.Objects.Business
             ManualByPharmacy = 8,
             ManualByFacility = 16,
             ADLs = 32,
-            Lab = 64
+            Lab = 64,
+            // Not a kind of order: the creator of an order may not review it.
+            CreatedByCurrentUser = 128
         }
         
         /// <summary>

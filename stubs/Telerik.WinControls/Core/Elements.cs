@@ -315,6 +315,7 @@ namespace Telerik.WinControls
     public class RootRadElement : VisualElement
     {
         readonly ComponentThemableElementTree tree;
+        public RootRadElement() { }
         public RootRadElement(ComponentThemableElementTree tree) { this.tree = tree; }
         public override ComponentThemableElementTree ElementTree => tree;
         public Rectangle ControlBounds { get => Get<Rectangle>(); set => Set(value); }

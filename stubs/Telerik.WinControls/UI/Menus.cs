@@ -108,6 +108,7 @@ namespace Telerik.WinControls.UI
     public class RadDropDownMenuElement : RadItem
     {
         public RadItemOwnerCollection Items { get; } = new RadItemOwnerCollection();
+        public BorderPrimitive Border { get; } = new BorderPrimitive();
     }
 
     /// <summary>Makes WinForms tool strip items from RadItems; a click on one clicks the RadItem.</summary>
