@@ -36,7 +36,7 @@ namespace DortaRex.GalsaNex.Controls
         public AdminInfoOrdersControl()
         {
             // SECURITY CHECK - Entering Administration
-            UserIdentity.LoggedInUser.CheckAllowed(SecurityRight.SAdmin);
+            UserIdentity.LoggedInUser.CheckAllowed(SecurityRight.EditInfoLibrary);
 
             InitializeComponent();
 
@@ -45,7 +45,7 @@ namespace DortaRex.GalsaNex.Controls
             if (GalsaNex.Objects.EnvironmentInfo.CurrentFacility != null)
             {
                 _alc = GalsaNex.Objects.EnvironmentInfo.CurrentFacility;
-                _categoryList = DataCache.GetInfoCategories(_alc.GetALCGuid());
+                _categoryList = Util.DataCache.GetInfoCategories(_alc.GetALCGuid());
                 _valueList = _categoryList.GetValues();
 
                 RadGridViewHelper.AddGridTextColumn(categoryList, typeof(string), "CategoryName", "Name", 200, true);

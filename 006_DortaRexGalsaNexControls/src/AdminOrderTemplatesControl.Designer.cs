@@ -92,7 +92,7 @@ namespace DortaRex.GalsaNex.Controls
 			this.treatmentEditControl1.AutoHeight = true;
 			this.treatmentEditControl1.AutoScroll = true;
 			this.treatmentEditControl1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.treatmentEditControl1.DefaultType = DortaRex.GalsaNex.Objects.Business.PickListItem.PickListTypeEnum.PickListTypeMeds;
+			this.treatmentEditControl1.DefaultType = DortaRex.GalsaNex.Objects.Business.PickListItem.PickListTypeEnum.MedicationTreatment;
 			this.treatmentEditControl1.Dock = System.Windows.Forms.DockStyle.Bottom;
 			this.treatmentEditControl1.Location = new System.Drawing.Point(0, 256);
 			this.treatmentEditControl1.MinimumSize = new System.Drawing.Size(2, 359);

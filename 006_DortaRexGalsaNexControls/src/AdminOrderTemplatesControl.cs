@@ -403,12 +403,12 @@ namespace DortaRex.GalsaNex.Controls
 		{
 			this._categoryGroup = categoryGroup;
 			// Checked before any controls are built.
-			UserIdentity.LoggedInUser.CheckAllowed(GalsaNex.Security.SecurityRight.CanEditDrugs);
+			UserIdentity.LoggedInUser.CheckAllowed(global::GalsaNex.Security.SecurityRight.EditOrderLibrary);
 			InitializeComponent();
 
 			// The ADL group edits with ADL pick lists and calls its categories services.
-			treatmentEditControl1.DefaultType = (categoryGroup == OrderTemplateCategoryGroup.ADLGroup) ? PickListItem.PickListTypeEnum.PickListTypeADL : PickListItem.PickListTypeEnum.PickListTypeMeds;
-			this._lblCategories.Text = (categoryGroup == OrderTemplateCategoryGroup.ADLGroup) ? "Services:" : "Categories:";
+			treatmentEditControl1.DefaultType = (categoryGroup == OrderTemplateCategoryGroup.ADL) ? PickListItem.PickListTypeEnum.ADLTreatment : PickListItem.PickListTypeEnum.MedicationTreatment;
+			this._lblCategories.Text = (categoryGroup == OrderTemplateCategoryGroup.ADL) ? "Services:" : "Categories:";
 
 			// Without a current facility, the category list is never loaded and stays null.
 			if (EnvironmentInfo.CurrentFacility != null)
@@ -431,11 +431,11 @@ namespace DortaRex.GalsaNex.Controls
 		{
 			switch (this._categoryGroup)
 			{
-				case OrderTemplateCategoryGroup.MedsGroup:
+				case OrderTemplateCategoryGroup.Order:
 					this.lblCategoryTitle.Text = "Order Templates";
 					this.btnNewADLTreatment.Visible = false;
 					break;
-				case OrderTemplateCategoryGroup.ADLGroup:
+				case OrderTemplateCategoryGroup.ADL:
 					this.lblCategoryTitle.Text = "ADL Library";
 					this.btnDeleteTemplate.Text = "Delete Item";
 					this.btnNewMedTreatment.Visible = 

@@ -297,7 +297,7 @@ namespace DortaRex.GalsaNex.Controls
         {
             if (CheckForUrlConfig(false))
             {
-                _monitor.GetAvailableUpdatesAsync(AppUpdaterServer.StringFormat.XML);
+                _monitor.GetAvailableUpdatesAsync(AppUpdaterObjects.AppUpdaterServer.StringFormat.XML);
             }
         }
 
@@ -313,10 +313,10 @@ namespace DortaRex.GalsaNex.Controls
             // This throws ArgumentException if no URL is known even after UpdateUrlRequired has
             // been raised. The async variant instead skips the check silently.
             CheckForUrlConfig(true);
-            Product prodInfo = _monitor.GetAvailableUpdates(AppUpdaterServer.StringFormat.XML);
+            Product prodInfo = _monitor.GetAvailableUpdates(AppUpdaterObjects.AppUpdaterServer.StringFormat.XML);
 
             bool displayRcUpdates = false;
-            if (UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.GetInternalUpdates))
+            if (UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.GlobalReleaseManager))
             {
                 displayRcUpdates = true;
             }

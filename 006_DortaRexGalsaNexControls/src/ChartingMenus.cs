@@ -47,12 +47,12 @@ namespace DortaRex.GalsaNex.Controls
 
 			// Mantis 5939 9/1/17
 			// Mantis #7706 - Allow user with a SecurityRight to access charting notes from resident list.
-			miChartingNote.SetVisible(alc.ChartingNotesEnabled && IsAllowed(SecurityRight.ChartNote));
-			miBowelHealthEntry.SetVisible(patientTrackBowelHealth && alc.EnableBowelHealthMonitoring && IsAllowed(SecurityRight.StartBowelHealthMonitoring));
-			miWoundObservation.SetVisible(alc.EnableWoundManagement && IsAllowed(SecurityRight.ManageWoundObservations));
-			miResidentVitalSign.SetVisible(IsAllowed(SecurityRight.AddResidentVitalSign));
+			miChartingNote.SetVisible(alc.ChartingNotesEnabled && IsAllowed(SecurityRight.RecordChartNotes));
+			miBowelHealthEntry.SetVisible(patientTrackBowelHealth && alc.EnableBowelHealthMonitoring && IsAllowed(SecurityRight.RecordBowelHealthAndIntakeOutput));
+			miWoundObservation.SetVisible(alc.EnableWoundManagement && IsAllowed(SecurityRight.RecordObservation));
+			miResidentVitalSign.SetVisible(IsAllowed(SecurityRight.RecordVitals));
 			// Mantis #6606 - Add Intake Output Menu Item to Resident Page
-			miIntakeOutput.SetVisible(alc.EnableIntakeOutput && IsAllowed(SecurityRight.StartBowelHealthMonitoring));
+			miIntakeOutput.SetVisible(alc.EnableIntakeOutput && IsAllowed(SecurityRight.RecordBowelHealthAndIntakeOutput));
 
 		}
 
@@ -169,7 +169,7 @@ namespace DortaRex.GalsaNex.Controls
 			_owner.ExecuteLongOperation(() =>
 			{
 				// The dialog result is not checked, and this handler saves nothing itself.
-				var dialog = _patientGuid != null ? new RecordIntakeOutputDialog(_patientGuid.Value, _patientFullName) : new RecordIntakeOutputDialog(null, null);
+				var dialog = _patientGuid != null ? new RecordIntakeOutputDialog(_patientGuid.Value, _patientFullName) : new RecordIntakeOutputDialog((Guid?)null, null);
 				dialog.ShowDialog(_owner.ParentForm);
 			});
 		}

@@ -154,7 +154,7 @@ namespace DortaRex.GalsaNex.Controls
         /// </summary>
         private static void InitializeReportPaths()
         {
-            var list = DataCache.GetReports(GalsaNex.Objects.ReadOnly.ReportList.ReportScope.OrgALC);
+            var list = DataCache.GetReports(GalsaNex.Objects.ReadOnly.ReportList.ReportScope.Facility);
             foreach (var report in list)
             {
                 if (report.Name.Equals("MAR", System.StringComparison.InvariantCultureIgnoreCase))

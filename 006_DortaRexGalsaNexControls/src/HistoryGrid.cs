@@ -112,7 +112,7 @@ namespace DortaRex.GalsaNex.Controls {
 
       // The PC Name column exists only for users with RightToSeePCNames while online. Otherwise
       // PCNAME_COLUMN_NAME stays null and the visibility pass has no extra column to keep.
-      if(UserIdentity.LoggedInUser.IsAllowed(SecurityRight.RightToSeePCNames) && !OfflineMonitor.CurrentlyOffline) {
+      if(UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ViewHistory) && !OfflineMonitor.CurrentlyOffline) {
         // The field name "this" binds the whole TreatmentResultInfo to the cell, so the converter
         // can read SessionGuid and IsOfflineResult. The witness column is bound the same way.
         var column = RadGridViewHelper.AddGridTextColumn(historyGridView, "this", "PC Name", 100, ContentAlignment.MiddleLeft);
@@ -145,7 +145,7 @@ namespace DortaRex.GalsaNex.Controls {
           // The cache is used only when a witness GUID exists but no stored name. If the user is
           // not cached, both parts are null and the result is a single space.
           if(result.WitnessGuid.HasValue && String.IsNullOrEmpty(result.WitnessName)) {
-            var user = DataCache.GetUser(result.WitnessGuid.Value);
+            var user = Util.DataCache.GetUser(result.WitnessGuid.Value);
             return user?.FirstName + " " + user?.LastName;
           } else {
             return result.WitnessName;
@@ -176,7 +176,7 @@ namespace DortaRex.GalsaNex.Controls {
 
         if(destinationType == DestinationType && result != null) {
           if(result.SessionGuid.HasValue) {
-            var session = DataCache.GetSessionInfo(result.SessionGuid.Value);
+            var session = Util.DataCache.GetSessionInfo(result.SessionGuid.Value);
 
             if(session != null) {
               // An asterisk marks results recorded offline. For example, PC "WS1" shows "WS1 *",

@@ -65,7 +65,7 @@ namespace DortaRex.GalsaNex.Controls
 			}
 			catch (Exception exp)
 			{
-				ExceptionDialog.DisplayException(exp, ParentForm);
+				Forms.ExceptionDialog.DisplayException(exp, ParentForm);
 			}
 			finally
 			{

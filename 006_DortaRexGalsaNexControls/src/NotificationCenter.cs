@@ -99,7 +99,7 @@ namespace DortaRex.GalsaNex.Controls
 		private NotificationConditionTypeList _conditionTypeList;
 		private Objects.ReadOnly.ContactList _contacts;
 		private UserNotificationList _archivedNotifications;
-		private readonly bool _isAllowedRuleAdmin = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(SecurityRight.Notifications_RuleAdmin);
+		private readonly bool _isAllowedRuleAdmin = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditNotificationRule);
 		private List<NotificationRule> _rules = new List<NotificationRule>();
 		NotificationRule SelectedRule
 		{

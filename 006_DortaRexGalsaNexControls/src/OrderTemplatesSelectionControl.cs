@@ -49,7 +49,7 @@ namespace DortaRex.GalsaNex.Controls
         /// </summary>
         public void UpdateList()
         {
-            var categoryGroup = EnvironmentInfo.CurrentFacility.GetOrderTemplateCategories(OrderTemplateCategoryGroup.CurrentlyUsed);
+            var categoryGroup = EnvironmentInfo.CurrentFacility.GetOrderTemplateCategories(OrderTemplateCategoryGroup.Order);
             _valueList = new List<OrderTemplatePickableValue>();
 
             // List order follows category order; the grid groups by category and sorts by title

@@ -68,7 +68,7 @@ namespace DortaRex.GalsaNex.Controls
 
             if (!InDesignMode(this))
             {
-                _securityCheck = IsUserAllowed(SecurityRight.AddEditRemoveBowelResults);
+                _securityCheck = IsUserAllowed(SecurityRight.RecordBowelHealthAndIntakeOutput);
                 btnAddBowelActivity.Enabled = _securityCheck;
                 btnViewInsertBowelActivity.Enabled = false;
             }
@@ -89,13 +89,13 @@ namespace DortaRex.GalsaNex.Controls
         }
 
         /// <summary>
-        /// By default ActivityLog starts unchecked.
+        /// By default ScheduledMeds starts unchecked.
         /// </summary>
-        private void BindFiltrationData(BowelMovementFilter? preset = BowelMovementFilter.Normal | BowelMovementFilter.Abnormal)
+        private void BindFiltrationData(BowelMovementFilter? preset = BowelMovementFilter.BowelMovements | BowelMovementFilter.PRNMeds)
         {
-            AddFilterValue(cbFilter, BowelMovementFilter.Normal, preset);
-            AddFilterValue(cbFilter, BowelMovementFilter.Abnormal, preset);
-            AddFilterValue(cbFilter, BowelMovementFilter.ActivityLog, preset);
+            AddFilterValue(cbFilter, BowelMovementFilter.BowelMovements, preset);
+            AddFilterValue(cbFilter, BowelMovementFilter.PRNMeds, preset);
+            AddFilterValue(cbFilter, BowelMovementFilter.ScheduledMeds, preset);
             cbFilter.SynchronizeText();
         }
 
@@ -220,7 +220,7 @@ namespace DortaRex.GalsaNex.Controls
         {
             string headerText = GenerateHeader();
 
-            this.ExecuteLongOperation(() => RadGridViewHelper.PrintGrid(ParentForm, lstRecords, headerText, Objects.Utils.ReportPrinter.TitleAlign.Left));
+            this.ExecuteLongOperation(() => RadGridViewHelper.PrintGrid(ParentForm, lstRecords, headerText, Util.ReportPrinter.TitleAlign.Left));
         }
 
         private void btnPrint_ExportCSVClick(object sender, EventArgs e)
@@ -243,7 +243,7 @@ namespace DortaRex.GalsaNex.Controls
         private void btnAddBowelActivity_Click(object sender, EventArgs e)
         {
             // Rights are checked again at click time, whatever the button's enabled state.
-            if(!UserIdentity.LoggedInUser.IsAllowed(SecurityRight.AddEditRemoveBowelResults))
+            if(!UserIdentity.LoggedInUser.IsAllowed(SecurityRight.RecordBowelHealthAndIntakeOutput))
                 return;
             try
             {
@@ -308,7 +308,7 @@ namespace DortaRex.GalsaNex.Controls
         {
             // Without the right the button keeps the state set in the constructor, which is
             // disabled.
-            if (!IsUserAllowed(SecurityRight.AddEditRemoveBowelResults))
+            if (!IsUserAllowed(SecurityRight.RecordBowelHealthAndIntakeOutput))
                 return;
             if (lstRecords.SelectedRows.Count == 0)
                 btnViewInsertBowelActivity.Enabled = false;

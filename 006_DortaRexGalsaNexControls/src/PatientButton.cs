@@ -128,28 +128,28 @@ namespace DortaRex.GalsaNex.Controls
 
                     bool showingPPE = false;
                     // The PPE icon appears only when the facility requires PPE and the resident's
-                    // level is not None. A null facility counts as not required.
-                    if ((EnvironmentInfo.CurrentFacility?.IsPPERequired ?? false) && _patientInfo.PPERequired != PPERequired.None)
+                    // level is not NotSpecific. A null facility counts as not required.
+                    if ((EnvironmentInfo.CurrentFacility?.IsPPERequired ?? false) && _patientInfo.PPERequired != PPERequired.NotSpecific)
                     {
                         showingPPE = true;
                         switch (_patientInfo.PPERequired)
                         {
-                            case PPERequired.Green:
+                            case PPERequired.Standard:
                                 {
                                     picPPE.Image = Properties.Resources.fa_head_side_mask_green;
                                 }
                                 break;
-                            case PPERequired.Yellow:
+                            case PPERequired.Contact:
                                 {
                                     picPPE.Image = Properties.Resources.fa_head_side_mask_yellow;
                                 }
                                 break;
-                            case PPERequired.Orange:
+                            case PPERequired.Droplet:
                                 {
                                     picPPE.Image = Properties.Resources.fa_head_side_mask_orange;
                                 }
                                 break;
-                            case PPERequired.Red:
+                            case PPERequired.Airborne:
                                 {
                                     picPPE.Image = Properties.Resources.fa_head_side_mask_red;
                                 }
@@ -212,35 +212,35 @@ namespace DortaRex.GalsaNex.Controls
                         ttInfo.SetToolTip(lblTooltipUpperLeft, "");
                     }
 
-                    // Code statuses not listed here hide the badge. DNR_ED uses a larger 44x19
+                    // Code statuses not listed here hide the badge. DNRCC_ARREST uses a larger 44x19
                     // badge.
                     bool showingDNR = true;
                     switch (_patientInfo.CodeStatus)
                     {
-                        case CodeStatus.ComfortCare:
+                        case CodeStatus.DoNotResuscitate:
                             picDNR.Image = DortaRex.GalsaNex.Controls.Properties.Resources.dnr;
                             picDNR.Size = new Size(39, 17);
 
                             break;
-                        case CodeStatus.DNR_DNACPR:
+                        case CodeStatus.DNRCC:
                             picDNR.Image = DortaRex.GalsaNex.Controls.Properties.Resources.dnrcc;
                             picDNR.Size = new Size(39, 17);
 
                             break;
-                        case CodeStatus.DNR_ED:
+                        case CodeStatus.DNRCC_ARREST:
                             picDNR.Image = DortaRex.GalsaNex.Controls.Properties.Resources.dnrcc_arrest;
                             picDNR.Size = new Size(44, 19);
 
                             break;
-                        case CodeStatus.ANDUK:
+                        case CodeStatus.AND_UK:
                             picDNR.Image = DortaRex.GalsaNex.Controls.Properties.Resources.and_uk;
                             picDNR.Size = new Size(39, 17);
                             break;
-                        case CodeStatus.DNACPRUK:
+                        case CodeStatus.DNACPR_UK:
                             picDNR.Image = DortaRex.GalsaNex.Controls.Properties.Resources.dnacpr_uk;
                             picDNR.Size = new Size(39, 17);
                             break;
-                        case CodeStatus.DNARUK:
+                        case CodeStatus.DNAR_UK:
                             picDNR.Image = DortaRex.GalsaNex.Controls.Properties.Resources.dnar_uk;
                             picDNR.Size = new Size(39, 17);
                             break;

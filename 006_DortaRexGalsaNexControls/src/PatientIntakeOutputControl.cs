@@ -77,7 +77,7 @@ namespace DortaRex.GalsaNex.Controls
             {
                 // The permission is cached once. SetOfflineState reuses it rather than asking
                 // again.
-                _securityCheck = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.pdm_recordintakeoutput);
+                _securityCheck = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.RecordBowelHealthAndIntakeOutput);
                 btnRecordBowelActivity.Enabled = _securityCheck && !_offline;
                 btnRecordIntakeOutput.Enabled = _securityCheck && !_offline;
                 btnViewEditRecord.Enabled = false;
@@ -239,7 +239,7 @@ namespace DortaRex.GalsaNex.Controls
                 // is restored in finally.
                 Cursor = Cursors.WaitCursor;
                 var row = lstRecords.SelectedRows[0].DataBoundItem as PatientIntakeOutputInfo;
-                ChangeHistoryDialog.ShowHistory(ParentForm, $"{_patientName} Intake/Output", "PatientIntakeOutput", row.Id);
+                ChangeHistoryDialog.ShowHistory(ParentForm, $"{_patientName} Intake/Output", "PatientIntakeOutput", row.Id, false);
             }
             catch (Exception ex)
             {
@@ -359,7 +359,7 @@ namespace DortaRex.GalsaNex.Controls
             }
 
             DialogResult? result = null;
-            if (data.EventType == Objects.Business.Enums.IntakeOutputType.BowelMovement)
+            if (data.EventType == Objects.Business.Enums.IntakeOutputType.BM)
             {
                 // The bowel entry is loaded fresh by patient and id. It is applied and saved only
                 // when the dialog returns OK, so Cancel stores nothing.
@@ -792,7 +792,7 @@ namespace DortaRex.GalsaNex.Controls
                         {
                             case IntakeOutputType.Output:
                                 break;
-                            case IntakeOutputType.BowelMovement:
+                            case IntakeOutputType.BM:
                                 return row.Amount;
                             default:
                                 return row.Amount + " %";
@@ -830,7 +830,7 @@ namespace DortaRex.GalsaNex.Controls
                     {
                         switch (row.EventType)
                         {
-                            case IntakeOutputType.BowelMovement:
+                            case IntakeOutputType.BM:
                                 break;
                             case IntakeOutputType.Output:
                                 return $"({row.Volume}) ml";
@@ -866,11 +866,11 @@ namespace DortaRex.GalsaNex.Controls
                 var row = value as PatientIntakeOutputInfo;
                 if (destinationType == DestinationType && row != null)
                 {
-                    if (row.EventType == IntakeOutputType.BowelMovement)
+                    if (row.EventType == IntakeOutputType.BM)
                     {
                         return "BM";
                     }
-                    else if (row.EventType == IntakeOutputType.Input)
+                    else if (row.EventType == IntakeOutputType.Intake)
                     {
                         return row.IntakeType?.Description();
                     }

@@ -143,7 +143,7 @@ namespace DortaRex.GalsaNex.Controls
             this.picFlag = new System.Windows.Forms.PictureBox();
             this.btnDCAllOrders = new Telerik.WinControls.UI.RadButton();
             this.btnCharting = new Telerik.WinControls.UI.RadDropDownButton();
-            this.mnuCharting = new DortaRex.GalsaNex.Controls.BaseControls.ChartingMenus();
+            this.mnuCharting = new DortaRex.GalsaNex.Controls.ChartingMenus();
             this.btnMarkReAssess = new Telerik.WinControls.UI.RadButton();
             this.btnQuickPrint911 = new Telerik.WinControls.UI.RadButton();
             this.btnEnrollFingerprint = new Telerik.WinControls.UI.RadButton();
@@ -1729,7 +1729,7 @@ namespace DortaRex.GalsaNex.Controls
         private System.Windows.Forms.Label lblTreatmentCart;
 		private System.Windows.Forms.BindingSource bsADLCart;
 		private Telerik.WinControls.UI.RadDropDownButton btnCharting;
-		private BaseControls.ChartingMenus mnuCharting;
+		private ChartingMenus mnuCharting;
 		private System.Windows.Forms.Label lblFacilId;
 		private System.Windows.Forms.Label _lblFacilId;
 		private Themes.GalsaNex_Theme galsaNex_Theme1;

@@ -26,7 +26,7 @@ using DortaRex.GalsaNex.Objects.Business.Enums;
 using System.Diagnostics.CodeAnalysis;
 using DortaRex.GalsaNex.Objects.Business.Facility;
 using DortaRex.GalsaNex.Objects.Business.FaceSheet;
-using DortaRex.GalsaNex.Objects.Business.ImportSettings;
+using static DortaRex.GalsaNex.Objects.Business.ImportSettings;
 using DortaRex.GalsaNex.Controls.OrderMgmt;
 using DortaRex.GalsaNex.Objects.Business.Common;
 using DortaRex.GalsaNex.Objects.Business.Biometrics;
@@ -78,7 +78,7 @@ namespace DortaRex.GalsaNex.Controls
 						this.patientBindingSource.DataSource = value;
 						if (Patient != null)
 						{
-							DisableAllExcept911(IsAllowed(SecurityRight.AccessAndUpdateResidentInfo, Patient));
+							DisableAllExcept911(IsAllowed(SecurityRight.EditResidents, Patient));
 							cbMedCart.SelectedValue = Patient.CartGuid;
 							if (pnlEnableAltMedCart.Visible)
 							{
@@ -93,7 +93,7 @@ namespace DortaRex.GalsaNex.Controls
 							txtImportNotes.Text = "      " + Patient.ImportNotes;
 							btnMarkReviewed.Visible = picFlag.Visible = txtImportNotes.Visible = Patient.NeedsReview;
 							
-							btnMarkReviewed.Enabled = DortaRex.GalsaNex.Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(SecurityRight.AccessAndUpdateResidentInfo);
+							btnMarkReviewed.Enabled = DortaRex.GalsaNex.Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditResidents);
 
 							DisplayIsActive();
 							
@@ -182,7 +182,7 @@ namespace DortaRex.GalsaNex.Controls
 			
 			_controlsOwnership = new Dictionary<System.Windows.Forms.Control, FieldOwnership>();
 
-			featureGUI1.AddControl(btnMerge, FeatureItemEnum.AdvancedImportSettings, false);
+			featureGUI1.AddControl(btnMerge, FeatureItemEnum.MergePatients, false);
 			AssistedLivingCenter facility = EnvironmentInfo.CurrentFacility;
 			if (facility != null)
 			{
@@ -216,7 +216,7 @@ namespace DortaRex.GalsaNex.Controls
 			{
 				// The permission is read once and cached for the control's lifetime.
 				if (_canEdit == null)
-					_canEdit = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.AccessAndUpdateResidentInfo);
+					_canEdit = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditResidents);
 				return _canEdit.Value;
 			}
 		}
@@ -236,8 +236,8 @@ namespace DortaRex.GalsaNex.Controls
 						_controlsOwnership.Add(firstNameTextBox, importSettings.GetPatientFieldOwnership(PatientFields.FirstName));
 						_controlsOwnership.Add(lastNameTextBox, importSettings.GetPatientFieldOwnership(PatientFields.LastName));
 						_controlsOwnership.Add(nickNameTextBox, importSettings.GetPatientFieldOwnership(PatientFields.Nickname));
-						_controlsOwnership.Add(ctlPrescriberName, importSettings.GetPatientFieldOwnership(PatientFields.PrescriberName));
-						_controlsOwnership.Add(roomNumberTextBox, importSettings.GetPatientFieldOwnership(PatientFields.RoomNumber));
+						_controlsOwnership.Add(ctlPrescriberName, importSettings.GetPatientFieldOwnership(PatientFields.Physician));
+						_controlsOwnership.Add(roomNumberTextBox, importSettings.GetPatientFieldOwnership(PatientFields.Room));
 						_controlsOwnership.Add(txtAllergies, importSettings.GetPatientFieldOwnership(PatientFields.Allergies));
 						_controlsOwnership.Add(dateOfBirthDateTimePicker, importSettings.GetPatientFieldOwnership(PatientFields.DOB));
 						_controlsOwnership.Add(genderComboBox, importSettings.GetPatientFieldOwnership(PatientFields.Gender));
@@ -482,10 +482,10 @@ namespace DortaRex.GalsaNex.Controls
 						if (PresenceStatusCodeHelper.IsDischarged(Patient.PresenceCode))
 						{
 							// Check for duplicate records - only if presence code = Discharged
-							if (EnvironmentInfo.FeatureList.IsSupported(FeatureItemEnum.AdvancedImportSettings))
+							if (EnvironmentInfo.FeatureList.IsSupported(FeatureItemEnum.MergePatients))
 							{
 								// The duplicate check on discharge runs only with
-								// AdvancedImportSettings. Choosing to merge returns without saving
+								// MergePatients. Choosing to merge returns without saving
 								// this edit.
 								var similarActivePatientsInDb = FindSimilarPatients();
 								if (similarActivePatientsInDb != null && similarActivePatientsInDb.Length > 0 && PromptToMergeWith(similarActivePatientsInDb))
@@ -593,10 +593,10 @@ namespace DortaRex.GalsaNex.Controls
 																				{RequiredFieldsForPatient.Diagnoses, () => !string.IsNullOrWhiteSpace(Patient.Diagnoses) },
 																				{RequiredFieldsForPatient.Diet, () => !string.IsNullOrWhiteSpace(Patient.Diet) },
 																				{RequiredFieldsForPatient.MedicalRecordNumber, () => !string.IsNullOrWhiteSpace(Patient.MedicalRecordNo) },
-																				{RequiredFieldsForPatient.MedicationSupplier, () => !string.IsNullOrWhiteSpace(Patient.PrimarySupplierGUID.ToString()) },
+																				{RequiredFieldsForPatient.PrimarySupplierGuid, () => !string.IsNullOrWhiteSpace(Patient.PrimarySupplierGUID.ToString()) },
 																				{RequiredFieldsForPatient.Physician, () => !string.IsNullOrWhiteSpace(Patient.PrescriberIdentity.Name) },
 																				{RequiredFieldsForPatient.CodeStatus, () => !string.IsNullOrWhiteSpace(CodeStatusHelper.ToString(Patient.CodeStatus)) }};
-			foreach (RequiredFieldsForPatient fieldToValidate in fieldsSetting.GetListOfOptions())
+			foreach (RequiredFieldsForPatient fieldToValidate in FlagsHelper.GetListOfOptions(fieldsSetting))
 			{
 				// Every option returned by the facility setting must have an entry in this map, or
 				// the lookup throws KeyNotFoundException. The message gets one line per missing
@@ -728,7 +728,7 @@ namespace DortaRex.GalsaNex.Controls
         private PatientInfo[] FindSimilarPatients()
         {
             List<PatientInfo> similar = new List<PatientInfo>();
-            ReadOnlyCollection<PatientInfo> resultset = EnvironmentInfo.CurrentFacility.GetPatientList(PatientList.Filter.Mini);
+            PatientList resultset = EnvironmentInfo.CurrentFacility.GetPatientList(PatientList.Filter.Active);
             foreach (PatientInfo patient in resultset)
             {
                 // The rules, in order: skip the record itself. With the same last name, match on
@@ -788,8 +788,8 @@ namespace DortaRex.GalsaNex.Controls
 			{
 				this.bsCodeStatusList.DataSource = CodeStatusHelper.GetListOfCodes();
 				this.bsPPERequiredList.DataSource = PPERequiredHelper.GetListOfCodes();
-				this.bsMedCartList.DataSource = this.bsMedCartList2.DataSource = DataCache.GetCartList(ControlsCommon.ALC, CartGroup.MAR);
-				this.bsTreatmentCart.DataSource = DataCache.GetCartList(ControlsCommon.ALC, CartGroup.TREATMENT);
+				this.bsMedCartList.DataSource = this.bsMedCartList2.DataSource = DataCache.GetCartList(ControlsCommon.ALC, CartGroup.Med);
+				this.bsTreatmentCart.DataSource = DataCache.GetCartList(ControlsCommon.ALC, CartGroup.Treatment);
 				this.bsADLCart.DataSource = DataCache.GetCartList(ControlsCommon.ALC, CartGroup.ADL);
 				
 				// Carts are reselected here because the cart lists only arrive now; the setter may
@@ -935,7 +935,7 @@ namespace DortaRex.GalsaNex.Controls
 		{
 			SupendMedicationDialog dlg = new SupendMedicationDialog();
 			var suspendMode = OrderMgmt.SuspendMedControl.SuspendMode.Patient;
-			var suspension = TreatmentSuspension.Create(Patient, SuspensionType.Suspend);
+			var suspension = TreatmentSuspension.Create(Patient, SuspensionType.Order);
 			dlg.SetValues(suspendMode, Patient, suspension);
 			if (dlg.ShowDialog(this.ParentForm) == DialogResult.OK)
 			{
@@ -1322,13 +1322,13 @@ namespace DortaRex.GalsaNex.Controls
 							fingerPrintEditor.IsAllowSignatureOverride = false;
 							signaturePadDialog.TitleBar.Text = String.Format("Enroll Fingerprint for {0} {1}",
 																		Patient.FirstName, Patient.LastName);
-							signaturePadDialog.Editor.IsInFingerprintMode = true;
-							signaturePadDialog.Editor.EnrollOnStartup = true;
+							fingerPrintEditor.IsInFingerprintMode = true;
+							fingerPrintEditor.EnrollOnStartup = true;
 							if (signaturePadDialog.ShowDialog() == DialogResult.OK)
 							{
 								if (fingerPrintEditor.IsFingerprintJustEnrolled)
 								{
-									Patient.Fingerprint = signaturePadDialog.Editor.FingerPrint;
+									Patient.Fingerprint = fingerPrintEditor.FingerPrint;
 									new BiometricUpdatePatientFingerprint(Patient.GUID, Patient.Fingerprint).Execute();
 									btnEnrollFingerprint.Text = "Re-enroll Fingerprint";
 								}

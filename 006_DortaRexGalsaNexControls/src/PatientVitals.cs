@@ -12,6 +12,7 @@ using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.ReadOnly;
+using GalsaNex.Security;
 
 namespace DortaRex.GalsaNex.Controls
 {
@@ -138,8 +139,8 @@ namespace DortaRex.GalsaNex.Controls
                   controls.CaregiverLabel.Text = "";
                }
                controls.HistoryButton.Enabled = !_offline;
-               // Recording also needs the ADD_VITALS right; history does not.
-               controls.RecordButton.Enabled = !_offline && UserIdentity.LoggedInUser.IsAllowed(CustomRights.ADD_VITALS);
+               // Recording also needs the RecordVitals right; history does not.
+               controls.RecordButton.Enabled = !_offline && UserIdentity.LoggedInUser.IsAllowed(SecurityRight.RecordVitals);
 
             }
          }

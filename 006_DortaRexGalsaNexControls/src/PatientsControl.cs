@@ -24,9 +24,7 @@ namespace DortaRex.GalsaNex.Controls
     {
         private AssistedLivingCenter _alc;
         private bool _loading;
-        private SecurityRight _filterRight = SecurityRight.CanSelectPatients_CartManagement
-            | SecurityRight.CanSelectPatients_ManageMedication
-            | SecurityRight.CanSelectPatients_ManagePatients;
+        private SecurityRight _filterRight = SecurityRight.ViewResidents;
         private readonly Stopwatch _watch = new Stopwatch();
 
         private Guid _selectedPatientGuid;
@@ -285,7 +283,7 @@ namespace DortaRex.GalsaNex.Controls
 
                             string cartName = "";
                             Collection<CartInfo> cartList =
-                                DataCache.GetCartList(_alc, CartGroup.MainList);
+                                DataCache.GetCartList(_alc, CartGroup.Med);
                             foreach (CartInfo cart in cartList)
                             {
                                 Guid pc = cart.CartGuid; //for avoid sharing violation
@@ -372,7 +370,7 @@ namespace DortaRex.GalsaNex.Controls
                 try
                 {
                     var medCarts = new Dictionary<Guid, string>();
-                    foreach (CartInfo cart in DataCache.GetCartList(_alc, CartGroup.MainList))
+                    foreach (CartInfo cart in DataCache.GetCartList(_alc, CartGroup.Med))
                     {
                         // Dictionary.Add throws ArgumentException if the cart list repeats a cart
                         // GUID.
@@ -436,7 +434,7 @@ namespace DortaRex.GalsaNex.Controls
 
             var listFilter = filter.ShowAll
                   ? PatientList.Filter.All
-                  : PatientList.Filter.ActiveOnly;
+                  : PatientList.Filter.Active;
 
             try
             {
@@ -446,7 +444,7 @@ namespace DortaRex.GalsaNex.Controls
                 var discontinue = new List<ListViewItem>();
 
                 var medCarts = new Dictionary<Guid, string>();
-                foreach (CartInfo cart in DataCache.GetCartList(filter.ALC, CartGroup.MainList))
+                foreach (CartInfo cart in DataCache.GetCartList(filter.ALC, CartGroup.Med))
                 {
                     medCarts.Add(cart.CartGuid, cart.CartName);
                 }

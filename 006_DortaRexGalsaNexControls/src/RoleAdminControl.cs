@@ -38,13 +38,13 @@ public partial class RoleAdminControl : UserControl
     {
         if (!Base.InDesignMode(this))
         {
-            UserIdentity.LoggedInUser.CheckAllowed(GalsaNex.Security.SecurityRight.UserManagement);
+            UserIdentity.LoggedInUser.CheckAllowed(global::GalsaNex.Security.SecurityRight.EditRoles);
         }
 
         InitializeComponent();
 
-        featureGUI1.AddControl(ctlEditRoles, FeatureItemEnum.AdminRolesAdd);
-        featureGUI1.AddControl(ctlEditTeams, FeatureItemEnum.AdminRolesAdd);
+        featureGUI1.AddControl(ctlEditRoles, FeatureItemEnum.CustomRoles);
+        featureGUI1.AddControl(ctlEditTeams, FeatureItemEnum.CustomRoles);
 
         _userPermissionsConfig = GetUserPermissionSettings.Get(EnvironmentInfo.FeatureList);
         lblTypeOfRole.Text = "";
@@ -89,14 +89,14 @@ public partial class RoleAdminControl : UserControl
                 _newRoleOrgId = alc.CorporateOrganizationId.Value;
             }
         }
-        var loadVendor = UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.ManageMapPermissions);
+        var loadVendor = UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.EditBuiltInRoles);
             
         // The permission and report lists are built once per control, because AddReportsToList
         // never clears. loadVendor is evaluated on every call but used only here.
         if (!_initComplete)
         {
             LoadPermissions(_includePharmCategories, _includeCorpCategories, loadVendor);
-            AddReportsToList(ReportList.Get());
+            AddReportsToList(ReportList.Get(true, (ReportList.ReportScope[])Enum.GetValues(typeof(ReportList.ReportScope))));
             // Tabs stay disabled until EditRole receives a role.
             tpGeneral.Enabled = false;
             tpPermissions.Enabled = false;
@@ -118,7 +118,7 @@ public partial class RoleAdminControl : UserControl
             {
                 // The checkbox is shown only for a center with a corporate organization, and only
                 // to users holding both rights.
-                chkShowCorp.Visible = UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.UserManagement) && UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.CorporateUserManagement);
+                chkShowCorp.Visible = UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.EditRoles) && UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.SetupCorporateSecurity);
                 if (includeCorpRoles)
                 {
                     var corpo = OrganizationBase.Get<Corporate>(alc2.CorporateOrganizationId.Value);
@@ -141,18 +141,18 @@ public partial class RoleAdminControl : UserControl
         lvwPermissions.Items.Clear();
         lvwPermissions.Groups.Clear();
 
-        var dictionaries = new List<Dictionary<GalsaNex.Security.SecurityGroup, string>>();
+        var dictionaries = new List<Dictionary<global::GalsaNex.Security.SecurityGroup, string>>();
         if (loadPharmacy)
         {
-            dictionaries.Add(GalsaNex.Security.SecurityHelper.GetPharmacyGroups());
+            dictionaries.Add(global::GalsaNex.Security.SecurityHelper.GetPharmacyGroups());
         }
         if (loadCorp)
         {
-            dictionaries.Add(GalsaNex.Security.SecurityHelper.GetCorporateGroups());
+            dictionaries.Add(global::GalsaNex.Security.SecurityHelper.GetCorporateGroups());
         }
         if (loadVendor)
         {
-            dictionaries.Add(GalsaNex.Security.SecurityHelper.GetVendorGroups());
+            dictionaries.Add(global::GalsaNex.Security.SecurityHelper.GetVendorGroups());
         }
         // Facility groups are always listed, after the pharmacy, corporate and vendor groups.
         dictionaries.Add(_userPermissionsConfig.FacilityGroups);
@@ -160,12 +160,12 @@ public partial class RoleAdminControl : UserControl
         {
             foreach (var kvp in groupDict.Where(x => !EnvironmentInfo.FeatureList.IsSecurityGroupHidden(x.Key)))
             {
-                var listViewGroup = new ListViewGroup(kvp.Value.ApplyGlossary());
+                var listViewGroup = new ListViewGroup(Glossary.ApplyGlossary(kvp.Value));
                 lvwPermissions.Groups.Add(listViewGroup);
                 foreach (var kvp1 in _userPermissionsConfig.GetSecurityRightTitles(kvp.Key)
                              .Where(x => !EnvironmentInfo.FeatureList.IsSecurityRightHidden(x.Key)))
                 {
-                    var item = new ListViewItem(kvp1.Value.ApplyGlossary()) { Tag = kvp1.Key };
+                    var item = new ListViewItem(Glossary.ApplyGlossary(kvp1.Value)) { Tag = kvp1.Key };
                     lvwPermissions.Items.Add(item);
                     listViewGroup.Items.Add(item);
                 }
@@ -223,13 +223,13 @@ public partial class RoleAdminControl : UserControl
                 }
                 if (role.IsBuiltInRole)
                 {
-                    _canEdit = UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.ManageMapPermissions);
+                    _canEdit = UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.EditBuiltInRoles);
                     lblTypeOfRole.Text = "Built-in Role";
                 }
                 else
                 {
                     // Custom roles of a pharmacy need the vendor management right instead.
-                    var right = _org is Pharmacy ? GalsaNex.Security.SecurityRight.VendorUserManagement : GalsaNex.Security.SecurityRight.UserManagement;
+                    var right = _org is Pharmacy ? global::GalsaNex.Security.SecurityRight.EditPharmRoles : global::GalsaNex.Security.SecurityRight.EditRoles;
                     _canEdit = UserIdentity.LoggedInUser.IsAllowed(right);
                     lblTypeOfRole.Text = role.IsRole ? "Custom Role" : "Team";
 
@@ -285,7 +285,7 @@ public partial class RoleAdminControl : UserControl
             }
             else
             {
-                var secInfo = _userPermissionsConfig.LookupInfo((GalsaNex.Security.SecurityRight)item.Tag);
+                var secInfo = _userPermissionsConfig.LookupInfo((global::GalsaNex.Security.SecurityRight)item.Tag);
                 item.Checked = role.GetIsAllowed((int)item.Tag) 
                               || role.GetIsAllowedByAlternateRight(secInfo)
                               || role.GetIsAllowedByUnmappedRight(secInfo);
@@ -402,7 +402,7 @@ public partial class RoleAdminControl : UserControl
             }
 
             var group = groupDict[groupName];
-            var item = new ListViewItem(report.Title.ApplyGlossary()) {Tag = report};
+            var item = new ListViewItem(Glossary.ApplyGlossary(report.Title)) {Tag = report};
             group.Items.Add(item);
             lvwReports.Items.Add(item);
         }
@@ -445,15 +445,15 @@ public partial class RoleAdminControl : UserControl
 
         if (_editedRole != null)
         {
-            var right = (GalsaNex.Security.SecurityRight)e.Item.Tag;
+            var right = (global::GalsaNex.Security.SecurityRight)e.Item.Tag;
             _editedRole.SetIsAllowed(right, e.Item.Checked);
 
             // All items are re-evaluated because one change can alter what alternate or unmapped
             // rights grant to others. Items whose state changes here raise this handler again.
             foreach (ListViewItem item in lvwPermissions.Items)
             {
-                var secInfo = _userPermissionsConfig.LookupInfo((GalsaNex.Security.SecurityRight)item.Tag);
-                item.Checked = _editedRole.GetIsAllowed((GalsaNex.Security.SecurityRight)item.Tag) 
+                var secInfo = _userPermissionsConfig.LookupInfo((global::GalsaNex.Security.SecurityRight)item.Tag);
+                item.Checked = _editedRole.GetIsAllowed((global::GalsaNex.Security.SecurityRight)item.Tag) 
                                || _editedRole.GetIsAllowedByAlternateRight(secInfo)
                                || _editedRole.GetIsAllowedByUnmappedRight(secInfo);
                 //reads as if disabled, but we dont disable the item to allow tooltips to show up

@@ -34,7 +34,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
         public ALCAdmin(Pharmacy pharmacy)
         {
             InitializeComponent();
-            alcManagementControl1.Enabled = (UserIdentity.LoggedInUser.IsAllowed(SecurityRight.AssistedLivingCenterMaintenance));
+            alcManagementControl1.Enabled = (UserIdentity.LoggedInUser.IsAllowed(SecurityRight.SetupFacilities));
             alcManagementControl1.Pharmacy = pharmacy;
             alcManagementControl1.FacilityChanged += OnFacilityChanged;
             alcManagementControl1.OnPendingChange += AlcManagementControl1_OnPendingChange;
@@ -44,7 +44,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
             tpUsers.Controls.Add(alcUserAdmin1);
             // User editing needs the user-maintenance right as well as the facility-maintenance
             // right.
-            alcUserAdmin1.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.UserMaintenance) && alcManagementControl1.Enabled;
+            alcUserAdmin1.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditUsers) && alcManagementControl1.Enabled;
             alcUserAdmin1.OnPendingChange += _alcUserAdmin1_OnPendingChange;
             // This runs last because the setter binds the list. Binding can select an item, and
             // that handler reaches into the tab controls, so they and their event hooks must exist
@@ -99,7 +99,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
                     // well.
                     organizationListBindingSource.DataSource =
                        OrganizationList.GetACLListForPharmacy(_pharmacy.OrganizationId, chkIncludeInactiveFacilities.Checked)
-                           .ExceptStatus(OrganizationStatus.Deleted, OrganizationStatus.Inactive);
+                           .ExceptStatus(OrganizationStatus.Archive, OrganizationStatus.InActive);
                 }
                 // After a rebind, reselect the remembered facility, but only if it is still
                 // listed. With inactive facilities hidden it may have been filtered out.
@@ -154,7 +154,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
                 else if (tabControl1.SelectedTab == tpUsers && alcUserAdmin1.Alc?.OrganizationId != _alc.OrganizationId)
                     alcUserAdmin1.Alc = _alc;
                 else if (tabControl1.SelectedTab == tpResidents && alcResidentManagementControl1.ALC?.OrganizationId != _alc.OrganizationId)
-                    MultiServerUtils.ExecuteOnServer(_alc.ServerGroup, delegate { alcResidentManagementControl1.ALC = _alc; });
+                    Objects.Utils.MultiServerUtils.ExecuteOnServer(_alc.ServerGroup, delegate { alcResidentManagementControl1.ALC = _alc; });
             }
             finally
             {

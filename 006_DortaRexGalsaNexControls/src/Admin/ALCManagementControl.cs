@@ -122,7 +122,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
         {
           // Any failure reading the logged-in user counts as no right. Design mode always allows
           // it so the designer can render.
-          return DesignMode || UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.HandleLicense);
+          return DesignMode || UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.SetupFacilities);
         }
         catch
         {
@@ -137,7 +137,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
       {
         try
         {
-          return DesignMode || UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.AdministerShiftChange);
+          return DesignMode || UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.SetupFacilities);
         }
         catch
         {

@@ -86,7 +86,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
         /// </summary>
         private void RunOnCorrectServer(MethodInvoker invokeMethod)
         {
-            MultiServerUtils.ExecuteOnServer(_alc.ServerGroup, invokeMethod);
+            Objects.Utils.MultiServerUtils.ExecuteOnServer(_alc.ServerGroup, invokeMethod);
         }
 
         private void bindPatientList()
@@ -99,11 +99,11 @@ namespace DortaRex.GalsaNex.Controls.Admin
                 PatientList.Filter filterList;
                 if (showAllCheckbox.Checked)
                 {
-                    filterList = PatientList.Filter.Both;
+                    filterList = PatientList.Filter.All;
                 }
                 else
                 {
-                    filterList = PatientList.Filter.ActiveOnly;
+                    filterList = PatientList.Filter.Active;
                 }
 
                 RunOnCorrectServer(() =>
@@ -115,7 +115,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
                 // _patient afterwards leaves the editor empty after each reload.
                 patientListBindingSource.DataSource = _patientList;
 
-                cartListBindingSource.DataSource = _alc.GetCartList(DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.CurrentFace);
+                cartListBindingSource.DataSource = _alc.GetCartList(DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med);
 
                 _patient = null;
                 bindPatient();
@@ -137,8 +137,8 @@ namespace DortaRex.GalsaNex.Controls.Admin
             }
 
             patientBindingSource.DataSource = _patient;
-            // Without the CanEditPatient right, a loaded resident is shown read-only.
-            pnlEditor.Enabled = UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.CanEditPatient);
+            // Without the EditResidents right, a loaded resident is shown read-only.
+            pnlEditor.Enabled = UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.EditResidents);
         }
 
         /// <summary>

@@ -72,7 +72,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
                 try
                 {
                     // Any exception, for example no logged-in identity, denies editing.
-                    return this.DesignMode || UserIdentity.LoggedInUser.IsAllowed( SecurityRight.Administration );
+                    return this.DesignMode || UserIdentity.LoggedInUser.IsAllowed( SecurityRight.EditUsers );
                 }
                 catch
                 {
@@ -87,7 +87,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
             {
                 try
                 {
-                    return this.DesignMode || UserIdentity.LoggedInUser.IsAllowed( SecurityRight.Administration );
+                    return this.DesignMode || UserIdentity.LoggedInUser.IsAllowed( SecurityRight.EditUsers );
                 }
                 catch
                 {
@@ -364,7 +364,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
                 if ( this._alc != null )
                 {
                     BindAlc();
-                    ctlRolesTeams.Init( FuncRoleType.Caregiver, Array.Empty<SecurityRight>(), new[] { new OrganizationInfoForRoles( _alc ) },
+                    ctlRolesTeams.Init( FuncRoleType.Role | FuncRoleType.Team, Array.Empty<SecurityRight>(), new[] { new OrganizationInfoForRoles( _alc ) },
                         FuncRoleColumns.Name, false );
                 }
             }

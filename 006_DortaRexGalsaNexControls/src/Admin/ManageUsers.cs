@@ -131,7 +131,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
 
         public ManageUsers(OrganizationBase alc)
         {
-            UserIdentity.LoggedInUser.CheckAllowed(SecurityRight.OrgManagement);
+            UserIdentity.LoggedInUser.CheckAllowed(SecurityRight.EditUsers);
             InitializeComponent();
             this.Alc = alc as AssistedLivingCenter;
             this.Pharmacy = alc as Pharmacy;
@@ -444,7 +444,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
                     this._user.FullName,
                     "User",
                     this._user.ContactGUID,
-                    isTypeSensitive: false);
+                    includeChildChanges: false);
             }
             catch (Exception ex)
             {
@@ -669,7 +669,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
             this.ToggleFields();
             this.ToggleButtons();
 
-            ctlRolesTeams.Init(FuncRoleType.User, new GalsaNex.Security.SecurityRight[0], new[] 
+            ctlRolesTeams.Init(FuncRoleType.User, new global::GalsaNex.Security.SecurityRight[0], new[] 
             {
                 new OrganizationInfoForRoles(_orgBase)
             }, FuncRoleColumns.Name, false);
@@ -755,13 +755,13 @@ namespace DortaRex.GalsaNex.Controls.Admin
                 if (_medCarts == null)
                 {
                     _medCarts = new List<KeyVal>();
-                    foreach (var cart in Alc.GetCartList(CartGroup.MedCart))
+                    foreach (var cart in Alc.GetCartList(CartGroup.Med))
                     {
                         _medCarts.Add(new KeyVal(cart.CartGuid, cart.CartName));
                     }
 
                     _treatCarts = new List<KeyVal>();
-                    foreach (var cart in Alc.GetCartList(CartGroup.ExternalTreatments))
+                    foreach (var cart in Alc.GetCartList(CartGroup.Treatment))
                     {
                         _treatCarts.Add(new KeyVal(cart.CartGuid, cart.CartName));
                     }
@@ -779,9 +779,9 @@ namespace DortaRex.GalsaNex.Controls.Admin
                     _inactivePatients = new List<KeyVal>();
                     if (Alc != null)
                     {
-                        // Residents ready for discharge are fetched along with active ones, and
+                        // Active and inactive residents are fetched together, and
                         // IsActive splits them into the two groups.
-                        foreach (var pi in Alc.GetPatientList(PatientList.Filter.ActivePlusReadyForDischarge))
+                        foreach (var pi in Alc.GetPatientList(PatientList.Filter.All))
                         {
                             var kv = new KeyVal(pi.PatientGUID, pi.PatientFullName);
                             if (pi.IsActive)

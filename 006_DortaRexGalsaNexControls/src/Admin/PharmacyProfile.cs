@@ -37,7 +37,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
 				{
 					// Restrict editing/visibility of Server Processing properties to only
 					// those allowed via roles
-					if (!UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.AllowDBAFunctions))
+					if (!UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.ManageInterfaceConfiguration))
 					{
 						chkIntegratedReordering.Visible = false;
 						edServerInstanceName.ReadOnly = true;
@@ -110,7 +110,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
 				_originalWebAuthorizationCode = _pharmacy.WebServiceAuthorizationGuid;
 
 				// Is ReadOnly or locked?
-				this.Enabled = UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.AllowChangesOnPharmacyPreferences);
+				this.Enabled = UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.SetupPharmacy);
 			}
 			else
 				ClearForm();
@@ -349,7 +349,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
 			// Select from a list of current user that are members of THIS Pharmacy.
 			try
 			{
-				var users = UserRoleDetailsList.GetForAlc(_pharmacy.OrganizationId);
+				var users = UserRoleDetailsList.GetForAlc(_pharmacy.OrganizationId, true);
 				var userNameList = users.Select(u => u.UserName).ToList();
 
 				string selectedUser = null;
@@ -425,7 +425,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
 
         private void muDisplayUserAssignedToThisCode_Click(object sender, EventArgs e)
         {
-            var users = UserRoleDetailsList.GetForAlc(_pharmacy.OrganizationId);
+            var users = UserRoleDetailsList.GetForAlc(_pharmacy.OrganizationId, false);
             // Case-insensitive match on the user ID text; if no user matches, nothing is shown.
             var user = users.FirstOrDefault(u => u.UserId.ToString()
                 .Equals(txtAuthCode.Text, StringComparison.OrdinalIgnoreCase));

@@ -53,7 +53,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
                 if (_pharmacy != null)
                 {
                     // this will set up for facility/pharmacy roles
-                    ctlRolesTeams.Init(FuncRoleType.Pharmacy, Enumerable.Empty<SecurityRight>(), new[] { new OrganizationInfoForRoles(value) }, FuncRoleColumns.Name, false);
+                    ctlRolesTeams.Init(FuncRoleType.Role | FuncRoleType.Team, Enumerable.Empty<SecurityRight>(), new[] { new OrganizationInfoForRoles(value) }, FuncRoleColumns.Name, false);
                     // With no pharmacy the whole control is disabled, see the else branch.
                     Enabled = true;
 
@@ -277,8 +277,8 @@ namespace DortaRex.GalsaNex.Controls.Admin
                         chkUserInactive.Checked = (_user.TerminationDate != null);
                         // This overrides the plain null check above. Editing is allowed only with
                         // both the demographics and manage-users update rights.
-                        pnlDataEntry.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.Demographics_Update) &&
-                                               UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ManageUsers_Update);
+                        pnlDataEntry.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditUsers) &&
+                                               UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditUsers);
 
                         LoadRolesAndTeams(_user);
                     }
@@ -295,7 +295,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
         {
             // Only site administrators can switch pharmacies. For everyone else the combo box is
             // hidden.
-            if (UserIdentity.LoggedInUser.IsAllowed(SecurityRight.App_Auth_Site_Admin))
+            if (UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditAllPharmacies))
             {
                 var pharmacyList = PharmacyList.Get();
 

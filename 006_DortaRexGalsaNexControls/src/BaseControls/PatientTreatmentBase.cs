@@ -2,6 +2,7 @@ using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.Inventory;
 using DortaRex.GalsaNex.Controls.OrderMgmt;
 using DortaRex.GalsaNex.Controls.Simple;
+using DortaRex.GalsaNex.Controls.Simple.Treatments;
 using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Controls.Properties;
 using DortaRex.GalsaNex.Core;
@@ -87,10 +88,10 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
             // The default validators always pass. Derived screens replace the entries for the
             // fields they actually show.
             _requiredFieldsValidating = new Dictionary<RequiredFieldsForOrder, Func<bool>>();
-            _requiredFieldsValidating.Add(RequiredFieldsForOrder.Indication, () => true);
-            _requiredFieldsValidating.Add(RequiredFieldsForOrder.Physician, () => true);
+            _requiredFieldsValidating.Add(RequiredFieldsForOrder.Route, () => true);
+            _requiredFieldsValidating.Add(RequiredFieldsForOrder.Prescriber, () => true);
             _requiredFieldsValidating.Add(RequiredFieldsForOrder.Diagnosis, () => true);
-            _requiredFieldsValidating.Add(RequiredFieldsForOrder.RxNumber, () => true);
+            _requiredFieldsValidating.Add(RequiredFieldsForOrder.Source, () => true);
         }
 
         /// <summary>
@@ -329,7 +330,7 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
         /// <summary>
         /// A null value shows a dashed placeholder and stores the default in Tag.
         /// </summary>
-        protected void SetupNullableDateBox(DateTimePicker ctl, DateTime? value, DateTime defaultValue)
+        protected void SetupNullableDateBox(System.Windows.Forms.DateTimePicker ctl, DateTime? value, DateTime defaultValue)
         {
             if (value.HasValue)
             {
@@ -536,7 +537,7 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
                 // optional.
                 return SelectedALC == null ||
                        (SelectedALC.EnableSecondSignatureForMedPass &&
-                        SelectedALC.SecondSignatureForMedPassType == SecondSignatureType.Optional);
+                        SelectedALC.SecondSignatureForMedPassType == SecondSignatureType.OnlyAtOrdersScreen);
             }
         }
 
@@ -641,7 +642,7 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
 	    /// </summary>
 	    protected void PromptForMedDisposition(Treatment treatment)
         {
-            if (!UserIdentity.LoggedInUser.IsAllowed(SecurityRight.OrderCompleted))
+            if (!UserIdentity.LoggedInUser.IsAllowed(SecurityRight.RecordDisposition))
                 return;
 
             var medTreatment = treatment as MedicationTreatment;
@@ -664,7 +665,7 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
 
         protected void PromptReceiveMeds(Treatment treatment)
         {
-            if (!UserIdentity.LoggedInUser.IsAllowed(SecurityRight.MedCheckMeds))
+            if (!UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ReceiveMeds))
                 return;
             var medTreatment = treatment as MedicationTreatment;
             if (!(medTreatment?.TrackInventory ?? false))
@@ -861,7 +862,7 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
 
             // Only the order-saved reason is remembered, and it is offered as the default next
             // time.
-            if (flag == ChangeLogReasonFlags.OrderSaved)
+            if (flag == ChangeLogReasonFlags.NewOrder)
             {
                 ChangeLogReasonHelper.RememberReason(flag, reason);
             }
@@ -869,7 +870,7 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
             // Schedule-change reasons go into the schedule annotations instead of ChangeLogReason.
             // They are not added to the mask, so they are asked again on every save. Repeated
             // order-level reasons are joined with " | ".
-            if (flag != ChangeLogReasonFlags.ModifySchedule)
+            if (flag != ChangeLogReasonFlags.ScheduleChange)
             {
                 _treatment.ChangeLogReason = string.IsNullOrWhiteSpace(_treatment.ChangeLogReason)
                     ? reason
@@ -1297,7 +1298,7 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
         /// </summary>
         protected void RequireReasonForIsControlled(bool isControlledChecked)
         {
-            _reasonIsNOTRequiredForUncontrolling = isControlledChecked || _treatment == null || !(_treatment is MedicationTreatment) ||  RequireReason(ChangeLogReasonFlags.SetControlled);
+            _reasonIsNOTRequiredForUncontrolling = isControlledChecked || _treatment == null || !(_treatment is MedicationTreatment) ||  RequireReason(ChangeLogReasonFlags.UncheckControlledDrug);
         }
 
         private readonly DateTime _defaultStartDateTime = new DateTime(2000, 1, 1);
@@ -1425,7 +1426,7 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
                 // discontinue reason prompt further down.
                 dcedChanged = Array.IndexOf(treat.ChangedProperties, endDatePattern) >= 0 && med.EndDateActual <= DateTime.Today.AddDays(1);
 
-                if (SelectedALC.RequireWitnessFlag.HasFlag(MedicationActivity.RequireWitness.WitnessForStopMeds) && dcedChanged)
+                if (SelectedALC.RequireWitnessFlag.HasFlag(MedicationActivity.RequireWitness.DCMed) && dcedChanged)
                 {
                     var patient = Patient.Get(treat.PatientGuid);
                     using (WitnessConfirmationDialog witnessDialog = new WitnessConfirmationDialog())
@@ -1552,26 +1553,26 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
 		    // blocks the save.
 		    if (!changeReasonRequired && _treatment.IsNew)
 		    {
-		        changeReasonRequired = !RequireReason(ChangeLogReasonFlags.OrderSaved);
+		        changeReasonRequired = !RequireReason(ChangeLogReasonFlags.NewOrder);
 		    }
             if (!changeReasonRequired && !_treatment.IsNew)
 			{
                 if (_treatment.TreatmentSchedule.IsDirty || _treatment.TreatmentSplits.HasOldSplitsWithChangedSchedule())
 				{
-				    changeReasonRequired = !RequireReason(ChangeLogReasonFlags.ModifySchedule);
+				    changeReasonRequired = !RequireReason(ChangeLogReasonFlags.ScheduleChange);
 				}
                 if (!changeReasonRequired && _treatment.TreatmentSplits.HasNewSplits())
                 {
-                    changeReasonRequired = !RequireReason(ChangeLogReasonFlags.OrderSplitted);
+                    changeReasonRequired = !RequireReason(ChangeLogReasonFlags.AddSplit);
                 }
 			}
             if (!changeReasonRequired && dcedChanged)
             {
-                changeReasonRequired = !RequireReason(ChangeLogReasonFlags.Discontinue);
+                changeReasonRequired = !RequireReason(ChangeLogReasonFlags.DCOrder);
             }
 		    if (!changeReasonRequired && !_reasonIsNOTRequiredForUncontrolling)
 		    {
-                changeReasonRequired = !RequireReason(ChangeLogReasonFlags.SetControlled);
+                changeReasonRequired = !RequireReason(ChangeLogReasonFlags.UncheckControlledDrug);
 		    }
             if (changeReasonRequired)
 			{
@@ -2172,7 +2173,7 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
         /// </summary>
         private void picOrderLock_DoubleClick(object sender, EventArgs e)
         {
-            if (_treatment == null || !UserIdentity.LoggedInUser.IsAllowed(SecurityRight.OrderUnfreezeTreatment))
+            if (_treatment == null || !UserIdentity.LoggedInUser.IsAllowed(SecurityRight.UnlockOrders))
                 return;
             
             var reason = "";

@@ -604,7 +604,7 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
                     _hotSpots.Add(new HotSpot(PredefinedHotSpots.Yes, leftX, bottomRow, DefStrWidth(PredefinedHotSpots.Yes), halfY));
                     _hotSpots.Add(new HotSpot(PredefinedHotSpots.No, rightX, bottomRow, DefStrWidth(PredefinedHotSpots.No), halfY));
                     _hotSpots.Add(new HotSpot(PredefinedHotSpots.Clear, 10, 5, 53, halfY));
-                    _hotSpots.Add(new HotSpot(PredefinedHotSpots.Ok, 197, 5, 19, halfY));
+                    _hotSpots.Add(new HotSpot(PredefinedHotSpots.OK, 197, 5, 19, halfY));
                     _hotSpots.Add(new HotSpot(PredefinedHotSpots.Back, leftX, bottomRow, DefStrWidth(PredefinedHotSpots.Back), halfY));
                     _hotSpots.Add(new HotSpot(PredefinedHotSpots.Next, rightX, bottomRow, DefStrWidth(PredefinedHotSpots.Next), halfY));
                     _hotSpots.Add(new HotSpot(PredefinedHotSpots.List, centerX - (DefStrWidth(PredefinedHotSpots.List) / 2), bottomRow, 30, halfY));
@@ -887,7 +887,7 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
                     _display.sigPlusNET1.ClearTablet();
                     SetInfoLabel("User clicked the Clear button", Color.Red, true);
                 }
-                else if (hotSpot.HotspotType == PredefinedHotSpots.Ok)
+                else if (hotSpot.HotspotType == PredefinedHotSpots.OK)
                 {
                     _display.sigPlusNET1.ClearSigWindow(1);
                     _display.sigPlusNET1.SetSigCompressionMode(1);

@@ -59,7 +59,7 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
                 // FingerPrintAndSignature.
                 if (!Enum.TryParse(value.TypeOfBiometric, true, out tobe))
                 {
-                    tobe = BiometricToCollect.FingerPrintAndSignature;
+                    tobe = BiometricToCollect.SignatureAndFingprint;
                 }
 
                 // if we are switch device usage, we need to forget about our device editor

@@ -155,7 +155,7 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
                 _display.btnSkipBiometric.Visible = true;
                 switch (value)
                 {
-                    case SignaturePadMode.Fingerprint_Enroll:
+                    case SignaturePadMode.Enroll:
                         IsInFingerprintMode = true;
                         _display.lblQuestion.WordWrap = true;
                         _display.btnSkipBiometric.Text = SKIPENROLL;
@@ -174,7 +174,7 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
                     default:
                         IsInFingerprintMode = false;
                         // Every mode not listed falls back to signing.
-                        base.Mode = SignaturePadMode.Sign;
+                        base.Mode = SignaturePadMode.Signature;
                         break;
                 }
                 _display.Refresh();
@@ -227,12 +227,12 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
             // Offline, enrollment is not attempted and a signature is requested instead.
             if (OfflineMonitor.CurrentlyOffline)
             {
-                Mode = SignaturePadMode.Sign;
+                Mode = SignaturePadMode.Signature;
                 SetInfoLabel("Currently Offline, Enrollment not possible, request signature", Color.Red);
                 return;
             }
 
-            Mode = SignaturePadMode.Fingerprint_Enroll;
+            Mode = SignaturePadMode.Enroll;
             IsFingerprintValidated = false;
             _fingerPrintImage = new byte[] { };
 
@@ -323,9 +323,9 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
             // when both are wanted and the print is already validated.
             if (!IsInFingerprintMode ||
                 TypeOfBiometric == BiometricToCollect.Signature ||
-                (TypeOfBiometric == BiometricToCollect.Both && IsFingerprintValidated))
+                (TypeOfBiometric == BiometricToCollect.SignatureAndFingprint && IsFingerprintValidated))
             {
-                Mode = SignaturePadMode.Sign;
+                Mode = SignaturePadMode.Signature;
             }
             else
             {
@@ -338,7 +338,7 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
             switch (TypeOfBiometric)
             {
                 case BiometricToCollect.Fingerprint:
-                case BiometricToCollect.Both:
+                case BiometricToCollect.SignatureAndFingprint:
                     Mode = SignaturePadMode.Fingerprint;
                     IsInFingerprintMode = true;
                     StartBiometricRead();
@@ -357,7 +357,7 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
                     base.Engage();
                     break;
                 case BiometricToCollect.Fingerprint:
-                case BiometricToCollect.Both:
+                case BiometricToCollect.SignatureAndFingprint:
                     if (EnrollOnStartup)
                     {
                         // A pending question takes the pad first. Enrollment or verification is
@@ -387,12 +387,12 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
             // In fingerprint modes with secondary override allowed, skip goes straight to signing
             // with no confirmation.
             if (Mode == SignaturePadMode.Fingerprint ||
-                Mode == SignaturePadMode.Fingerprint_Enroll)
+                Mode == SignaturePadMode.Enroll)
             {
                 if (TypeOfBiometric != BiometricToCollect.Signature &&
                     SignaturePad.AllowSecondaryBiometricOverride)
                 {
-                    Mode = SignaturePadMode.Sign;
+                    Mode = SignaturePadMode.Signature;
                     return;
                 }
             }
@@ -561,9 +561,9 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
 
                     // When both kinds are required and no signature has been accepted yet, a match
                     // moves the pad to signing instead of closing the dialog.
-                    if (TypeOfBiometric == BiometricToCollect.Both && !SignatureAccepted)
+                    if (TypeOfBiometric == BiometricToCollect.SignatureAndFingprint && !SignatureAccepted)
                     {
-                        Mode = SignaturePadMode.Sign;
+                        Mode = SignaturePadMode.Signature;
                     }
                     else if (_display.ParentForm != null)
                     {

@@ -69,11 +69,11 @@ namespace DortaRex.GalsaNex.Controls.Simple
             {
                 switch(TreatmentSchedule.AdvancedScheduleHelper.GetScheduleType(advancedScheduleString))
                 {
-                    case TreatmentSchedule.AdvancedScheduleHelper.AdvancedScheduleType.WeeklySchedule:
-                        // Weekly schedules have no upper limit on the show window.
+                    case TreatmentSchedule.AdvancedScheduleHelper.AdvancedScheduleType.OnOff:
+                        // On/off cycles have no upper limit on the show window.
                         return true;
                         
-                    case TreatmentSchedule.AdvancedScheduleHelper.AdvancedScheduleType.MonthlyIntervalSchedule:
+                    case TreatmentSchedule.AdvancedScheduleHelper.AdvancedScheduleType.MonthlyOnDayOfWeek:
                         if (showInAdvanceDays > 27)
                         {
                             MessageBoxOK.ShowMessageBox("Information", "For 'On the ..' the 'Can be shown' value cannot be greater than 27", ParentForm);
@@ -81,7 +81,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
                         }
                         break;
                         
-                    case TreatmentSchedule.AdvancedScheduleHelper.AdvancedScheduleType.YearlySchedule:
+                    case TreatmentSchedule.AdvancedScheduleHelper.AdvancedScheduleType.YearlyOnDate:
                         if (showInAdvanceDays > 364)
                         {
                             MessageBoxOK.ShowMessageBox("Information", "For 'Yearly' the 'Can be shown' value cannot be greater than 364", ParentForm);

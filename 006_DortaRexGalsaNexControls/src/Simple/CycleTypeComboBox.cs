@@ -97,9 +97,9 @@ namespace DortaRex.GalsaNex.Controls.Simple
 
             set
             {
-                // ClientUseDefault selects the entry at DefaultType's index, not the placeholder.
+                // UseDefault selects the entry at DefaultType's index, not the placeholder.
                 // Other values are used directly as the index.
-                if (value == CycleFillType.ClientUseDefault)
+                if (value == CycleFillType.UseDefault)
                     SelectedIndex = (int)_defaultType;
                 else
                     SelectedIndex = (int)value;

@@ -326,7 +326,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
 				// Last second of the current cycle. With 28-day cycles starting Mar 1 00:00, this
 				// is Mar 28 23:59:59.
 				DateTime date = CurrentCycleStartDate;
-				date = date.AddDays(Business.AssistedLivingCenter.CyclesInfoHolder.AmountOfDaysInCycle);
+				date = date.AddDays(Objects.Business.AssistedLivingCenter.CyclesInfoHolder.AmountOfDaysInCycle);
 				return date.AddSeconds(-1);
 			}
 		}
@@ -349,15 +349,15 @@ namespace DortaRex.GalsaNex.Controls.Simple
 			// When requested, a date not a whole number of cycles from currentCycleDate returns
 			// currentCycleDate itself.
 			if (Math.Abs((currentDate - currentCycleDate).TotalDays %
-				Business.AssistedLivingCenter.CyclesInfoHolder.AmountOfDaysInCycle) > _accuracy && useCurrentCycleDate)
+				Objects.Business.AssistedLivingCenter.CyclesInfoHolder.AmountOfDaysInCycle) > _accuracy && useCurrentCycleDate)
 				return currentCycleDate;
 
 			// With 28-day cycles and a date 30 days on, cycleNum≈1.07. Forward gives 2 (+56 days)
 			// and backward gives 1 (+28). On a boundary (1.0), forward gives 2 and backward gives
 			// 0.
-			double cycleNum = (currentDate - currentCycleDate).TotalDays / Business.AssistedLivingCenter.CyclesInfoHolder.AmountOfDaysInCycle;
+			double cycleNum = (currentDate - currentCycleDate).TotalDays / Objects.Business.AssistedLivingCenter.CyclesInfoHolder.AmountOfDaysInCycle;
 			int nextCycleNum = moveForward ? ((int)Math.Truncate(cycleNum) + 1) : ((int)Math.Ceiling(cycleNum) - 1);
-			return currentCycleDate.AddDays(nextCycleNum * Business.AssistedLivingCenter.CyclesInfoHolder.AmountOfDaysInCycle);
+			return currentCycleDate.AddDays(nextCycleNum * Objects.Business.AssistedLivingCenter.CyclesInfoHolder.AmountOfDaysInCycle);
 		}
 	}
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using DortaRex.GalsaNex.Objects.Business.MedicationTreatment;
+using static DortaRex.GalsaNex.Objects.Business.MedicationTreatment;
 using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 

@@ -45,9 +45,9 @@ namespace DortaRex.GalsaNex.Controls.Simple
             set {
                 if ( _modelUpdating) return;
                 // This depends on IsSelfAdminister, so bind that property before this one. A
-                // self-administered record with no party or ClientStaff is marked as an old
+                // self-administered record with no party or SelfOrHH is marked as an old
                 // record.
-                ctlResponsibleParty.IsOldRecord = IsSelfAdminister && (value == null || value == ResponsiblePartyType.ClientStaff );
+                ctlResponsibleParty.IsOldRecord = IsSelfAdminister && (value == null || value == ResponsiblePartyType.SelfOrHH );
                 ctlResponsibleParty.Type = value;
             }
         }
@@ -98,9 +98,9 @@ namespace DortaRex.GalsaNex.Controls.Simple
                 UpdateBindedModel( true );
             }
             else {
-                // Checking defaults the party to Client when none is set, writes the model, and
+                // Checking defaults the party to Self when none is set, writes the model, and
                 // then opens the picker.
-                ctlResponsibleParty.Type = ctlResponsibleParty.Type ?? ResponsiblePartyType.Client;
+                ctlResponsibleParty.Type = ctlResponsibleParty.Type ?? ResponsiblePartyType.Self;
                 UpdateBindedModel(true);
                 ctlResponsibleParty.ShowPopup();
             }

@@ -202,11 +202,11 @@ namespace DortaRex.GalsaNex.Controls.Simple
 			List<int> ids = new List<int>();
             foreach (var funcRole in roles)
             {
-                if (funcRole.Type == FuncRoleType.Person && funcRole.Tag is ContactInfo)
+                if (funcRole.Type == FuncRoleType.User && funcRole.Tag is ContactInfo)
                 {
                     ids.Add((funcRole.Tag as ContactInfo).ContactId);
                 }
-                else if (funcRole.Type == FuncRoleType.Role || funcRole.Type == FuncRoleType.Organization)
+                else if (funcRole.Type == FuncRoleType.Role || funcRole.Type == FuncRoleType.Team)
                 {
                     // A role or organization entry expands to every user holding it in each
                     // organization of the scope set through OrgInfos.
@@ -242,7 +242,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
 
             
             userRolesControl.AllRoles = roles;
-			AppConfig.Trace(TraceLevelType.Medium, "PerformedByControl.UpdateAllAvailableRoles execution time (ms): " + stopWatch.ElapsedMilliseconds);
+			AppConfig.Trace(TraceLevel.Info, "PerformedByControl.UpdateAllAvailableRoles execution time (ms): " + stopWatch.ElapsedMilliseconds);
 		}
 
 		#endregion

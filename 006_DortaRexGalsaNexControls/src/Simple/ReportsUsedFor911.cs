@@ -55,8 +55,8 @@ namespace DortaRex.GalsaNex.Controls.Simple
             // list. Only patient reports are kept.
             var reports =
                 (EnvironmentInfo.CurrentOrganization is Objects.Business.Corporate ?
-                ReportList.Get(true, ReportList.ReportScope.Unspecified, ReportList.ReportScope.Corporate) :
-                Util.DataCache.GetReports(ReportList.ReportScope.Unspecified))
+                ReportList.Get(true, ReportList.ReportScope.Facility, ReportList.ReportScope.Corporate) :
+                Util.DataCache.GetReports(ReportList.ReportScope.Facility))
                 .Where(x => x.IsPatientReport).ToList();
             return reports;
         }
@@ -74,12 +74,12 @@ namespace DortaRex.GalsaNex.Controls.Simple
             get
             {
                 var watch = Stopwatch.StartNew();
-                AppConfig.Trace(AppLogLevel.Debug, "ReportsUsedFor911.Enabled Start Calculating Enabled Flag.");
+                AppConfig.Trace(TraceLevel.Debug, "ReportsUsedFor911.Enabled Start Calculating Enabled Flag.");
                 string patientReportNames = EnvironmentInfo.CurrentFacility.PatientQuickPrintReports;
                 // With no quick-print reports configured, the feature is enabled.
                 if (string.IsNullOrEmpty(patientReportNames))
                 {
-                    AppConfig.Trace(AppLogLevel.Debug, "ReportsUsedFor911.Enabled execution time (ms): " + watch.ElapsedMilliseconds);
+                    AppConfig.Trace(TraceLevel.Debug, "ReportsUsedFor911.Enabled execution time (ms): " + watch.ElapsedMilliseconds);
                     return true;
                 }
                 var allReports = GetAllReports();
@@ -90,12 +90,12 @@ namespace DortaRex.GalsaNex.Controls.Simple
                     ReportInfo rpt = allReports.FirstOrDefault(ri => ri.Name == reportName);
                     if (rpt != null && !UserIdentity.LoggedInUser.IsReportAllowed(rpt))
                     {
-                        AppConfig.Trace(AppLogLevel.Debug, "ReportsUsedFor911.Enabled execution time (ms): " + watch.ElapsedMilliseconds);
+                        AppConfig.Trace(TraceLevel.Debug, "ReportsUsedFor911.Enabled execution time (ms): " + watch.ElapsedMilliseconds);
                         return false;
                     }
                 }
 
-                AppConfig.Trace(AppLogLevel.Debug, "ReportsUsedFor911.Enabled execution time (ms): " + watch.ElapsedMilliseconds);
+                AppConfig.Trace(TraceLevel.Debug, "ReportsUsedFor911.Enabled execution time (ms): " + watch.ElapsedMilliseconds);
                 return true;
             }
         }

@@ -52,8 +52,8 @@ namespace DortaRex.GalsaNex.Controls.Simple
         public static List<ReportInfo> GetAllReports()
         {
             var list = (EnvironmentInfo.CurrentOrganization is Corporate)
-                ? ReportList.Get(true, ReportList.ReportScope.Self, ReportList.ReportScope.Any)
-                : DataCache.GetReports(ReportList.ReportScope.Self);
+                ? ReportList.Get(true, ReportList.ReportScope.Facility, ReportList.ReportScope.Corporate)
+                : DataCache.GetReports(ReportList.ReportScope.Facility);
 
             return list.Where(x => x.CanBeUsedInDailyReport).ToList();
         }

@@ -51,7 +51,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
             if ((CurrentALC != null) && OrgScope == "F")
                 return CurrentALC.GetSupportedRoles();
 
-            return RoleList.GetRolesForOrg(EnvironmentInfo.CurrentOrganization?.OrganizationId ?? 0, null, OrgScope, BuiltInFlag.BuiltIn);
+            return RoleList.GetRolesForOrg(EnvironmentInfo.CurrentOrganization?.OrganizationId ?? 0, null, OrgScope, BuiltInFlag.IncludeOnlyVisible);
         }
 
 

@@ -96,7 +96,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
                 btnCharting.Visible = _alc.ChartingNotesEnabled;
                 cboChartingNoteCategories.Visible = btnCharting.Visible;
                 // The category list is editable only while Note is the chosen type.
-                cboChartingNoteCategories.Enabled = _chartingToObject.RequiredCharting == ChartingType.Note;
+                cboChartingNoteCategories.Enabled = _chartingToObject.RequiredCharting == ChartingType.ChartingNote;
                 var chartNoteCatetories = DataCache.GetChartNoteCategories(_alc, true);
                 cboChartingNoteCategories.Items.Clear();
                 // Placeholder at index 0, selected below; the binding added in BindControls then
@@ -172,10 +172,10 @@ namespace DortaRex.GalsaNex.Controls.Simple
                 return;
             }
 
-            cboChartingNoteCategories.Enabled = value == ChartingType.Note;
+            cboChartingNoteCategories.Enabled = value == ChartingType.ChartingNote;
             // The category is copied before RequiredCharting changes, so listeners of that change
             // already see it.
-            if (value == ChartingType.Note)
+            if (value == ChartingType.ChartingNote)
             {
                 _chartingToObject.RequiredChartingRefId = (Guid?)cboChartingNoteCategories.SelectedValue;
             }
@@ -310,7 +310,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
             btnNoCharting.TabIndex = 1;
             btnNoCharting.Text = "No Additional Charting";
             tlpCharting.SetColumnSpan(btnNoCharting, 2);
-            btnNoCharting.Tag = ChartingType.None;
+            btnNoCharting.Tag = ChartingType.Undefined;
             btnNoCharting.ToggleState = Telerik.WinControls.Enumerations.ToggleState.On;
             btnNoCharting.ButtonElement.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
 
@@ -322,7 +322,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
             btnCharting.TabIndex = 2;
             btnCharting.TabStop = false;
             btnCharting.Text = "Charting Note";
-            btnCharting.Tag = ChartingType.Note;
+            btnCharting.Tag = ChartingType.ChartingNote;
             btnCharting.ToggleState = Telerik.WinControls.Enumerations.ToggleState.Off;
             btnCharting.ButtonElement.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, 204);
 

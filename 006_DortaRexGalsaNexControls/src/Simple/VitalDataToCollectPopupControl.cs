@@ -40,7 +40,7 @@ namespace DortaRex.GalsaNex.Controls.Simple {
       DoubleBuffered = true;
       _vitalSigns = ClientVitalSignsProvider.Instance.GetVitalsCodes(false);
       _selectedVitalSigns = new Dictionary<Int32, String>();
-      _canEdit = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EnterVitalData);
+      _canEdit = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.RecordVitals);
     }
 
     [System.ComponentModel.DesignOnly(false)]
@@ -78,7 +78,7 @@ namespace DortaRex.GalsaNex.Controls.Simple {
     private void RefreshView() {
       try {
         pnlContent.SuspendLayout();
-        pnlContent.ClearChildControls();
+        BaseControls.Base.ClearChildControls(pnlContent);
         // With no treatment the panel stays empty, and finally still resumes layout.
         if (Treatment == null) return;
 

@@ -12,6 +12,7 @@ using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Business.Deployment;
 using DortaRex.GalsaNex.Objects.Business.Facility;
 using DortaRex.GalsaNex.Objects.ReadOnly.Facility;
+using DortaRex.GalsaNex.Objects.ReadOnly.Contacts;
 
 namespace DortaRex.GalsaNex.Controls.Util
 {
@@ -39,6 +40,19 @@ namespace DortaRex.GalsaNex.Controls.Util
         public static void ClearType<T>()
         {
             InternalDataCache.ClearCache<T>();
+        }
+
+        /// <summary>
+        /// As ClearType&lt;T&gt;(); with includeLists the cached lists of T items go too (after a
+        /// contact changes, ClearType&lt;ContactInfoNS&gt;(true) drops the contact lists).
+        /// </summary>
+        public static void ClearType<T>(bool includeLists)
+        {
+            InternalDataCache.ClearCache<T>();
+            if (includeLists)
+            {
+                InternalDataCache.ClearListsOf<T>();
+            }
         }
 
         /// <summary>
@@ -112,6 +126,70 @@ namespace DortaRex.GalsaNex.Controls.Util
             return InternalDataCache.GetObject<DrugClassList>(DrugClassList.Get, "ALL");
         }
 
+        #region Contacts
+
+        public static ContactDutyList GetContactDuties()
+        {
+            return InternalDataCache.GetObject<ContactDutyList>(ContactDutyList.GetAll, "ALL");
+        }
+
+        public static ContactRelationshipTypeList GetContactRelationships()
+        {
+            return InternalDataCache.GetObject<ContactRelationshipTypeList>(ContactRelationshipTypeList.GetAll, "ALL");
+        }
+
+        public static ContactTypeList GetContactTypes()
+        {
+            return InternalDataCache.GetObject<ContactTypeList>(ContactTypeList.GetAll, "ALL");
+        }
+
+        public static SpecialtyList GetSpecialties()
+        {
+            return InternalDataCache.GetObject<SpecialtyList>(SpecialtyList.GetAll, "ALL");
+        }
+
+        public static ContactCategoryList GetContactCategories()
+        {
+            return InternalDataCache.GetObject<ContactCategoryList>(ContactCategoryList.GetAll, "ALL");
+        }
+
+        /// <summary>
+        /// Null when no category carries the care provider name.
+        /// </summary>
+        public static Guid? GetCareProviderCategoryId()
+        {
+            return GetContactCategories().CareProviderCategory?.Id;
+        }
+
+        public static Guid? GetCompanyCategoryId()
+        {
+            return GetContactCategories().CompanyCategory?.Id;
+        }
+
+        /// <summary>
+        /// The contact type named like the Physician care provider type; null when there is none.
+        /// </summary>
+        public static Guid? GetPhysicianContactTypeId()
+        {
+            return GetContactTypes().PhysicianContactType?.Id;
+        }
+
+        public static string GetPhysicianContactTypeName()
+        {
+            return GetContactTypes().PhysicianContactType?.Name;
+        }
+
+        /// <summary>
+        /// Every company contact of the current organization, active or not.
+        /// </summary>
+        public static ContactInfoListNS GetOrganizationCompanies()
+        {
+            return InternalDataCache.GetObject<ContactInfoListNS, Guid, Guid?>(ContactInfoListNS.GetByOrganization,
+                EnvironmentInfo.CurrentOrganization.OrganizationGUID, GetCompanyCategoryId());
+        }
+
+        #endregion
+
         public static List<RoleInfo> GetALCRoles(AssistedLivingCenter alc)
         {
             return InternalDataCache.GetObject<List<RoleInfo>>(alc.GetSupportedRoles, "ALC");
@@ -120,9 +198,9 @@ namespace DortaRex.GalsaNex.Controls.Util
         public static List<RoleInfo> GetRolesAndTeamsForOrg(OrganizationInfoForRoles org)
         {
             // The org's DisableBuiltInRoles setting becomes the BuiltInFlag argument: true gives
-            // ExcludeBuiltIn, false gives IncludeBuiltIn.
+            // None, false gives IncludeAll.
             return ResilientCache.GetObject<List<RoleInfo>, int, Guid?, string, BuiltInFlag>(RoleList.GetForOrg, org.OrganizationId, org.DivisionId, org.Scope, org.DisableBuiltInRoles
-                ? BuiltInFlag.ExcludeBuiltIn : BuiltInFlag.IncludeBuiltIn);
+                ? BuiltInFlag.None : BuiltInFlag.IncludeAll);
         }
 
         public static LabTypeList GetLabTypes(AssistedLivingCenter alc)

@@ -18,8 +18,8 @@ namespace DortaRex.GalsaNex.Controls.Util
         {
             switch(scanStatus)
             {
-                case VirusScanStatus.NoScanAttempted: return NOT_SCANNED_MESSAGE;
-                case VirusScanStatus.Passed: return null;
+                case VirusScanStatus.Pending: return NOT_SCANNED_MESSAGE;
+                case VirusScanStatus.Success: return null;
                 default: return FAILED_SCAN_MESSAGE;
             }
         }
@@ -39,7 +39,7 @@ namespace DortaRex.GalsaNex.Controls.Util
                 }
 
             }
-            else if (@this.ScanStatus != VirusScanStatus.Passed)
+            else if (@this.ScanStatus != VirusScanStatus.Success)
             {
                 MessageBoxOK.ShowMessageBox("Virus Scan Status", FAILED_SCAN_MESSAGE +
                     NewLine + $"Contact Support if you require assistance with this.", parentForm);

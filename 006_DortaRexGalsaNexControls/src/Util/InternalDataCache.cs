@@ -129,6 +129,20 @@ namespace DortaRex.GalsaNex.Controls.Util
             }
         }
 
+        /// <summary>
+        /// Clears every cached type that is a list of T items (ContactInfoListNS for ContactInfoNS).
+        /// </summary>
+        public static void ClearListsOf<T>()
+        {
+            lock (_lock)
+            {
+                foreach (var type in _items.Keys.Where(t => typeof(IEnumerable<T>).IsAssignableFrom(t)).ToList())
+                {
+                    _items.Remove(type);
+                }
+            }
+        }
+
         public static void ClearAll()
         {
             lock (_lock)

@@ -105,7 +105,7 @@ namespace DortaRex.GalsaNex.Controls.Util
                 {
                     ret = ImageIndexesEnum.RedFlag;
                 }
-                else if (reviewEnabled == true && (DortaRex.GalsaNex.Objects.Business.TreatmentReview.ReviewStatus.NotReviewed == treatment.ReviewStatus))
+                else if (reviewEnabled == true && (DortaRex.GalsaNex.Objects.Business.TreatmentReview.ReviewStatus.Pending == treatment.ReviewStatus))
                 {
                     if (treatment.EndDateActual < DateTime.Now)
                     {
@@ -259,7 +259,7 @@ namespace DortaRex.GalsaNex.Controls.Util
         /// <returns>A string that represents the schedule</returns>
         public static string ScheduleDetails(this Treatment @this)
         {
-            if (@this is TherapyTreatment)
+            if (@this is PhysicalTreatment)
             {
                 return string.Empty;
             }
@@ -272,7 +272,7 @@ namespace DortaRex.GalsaNex.Controls.Util
                 else
                 {
                     string separator = ", ";
-                    string schedule = @this.TreatmentSchedule.GetSortedList().Select(ts => ts.Description).Join(separator);
+                    string schedule = string.Join(separator, @this.TreatmentSchedule.GetSortedList().Select(ts => ts.Description));
 
                     if (@this.IsSplitted)
                     {

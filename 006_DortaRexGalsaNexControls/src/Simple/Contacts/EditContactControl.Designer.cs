@@ -455,7 +455,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
             this.edtMobilePhone.TextMaskFormat = System.Windows.Forms.MaskFormat.ExcludePromptAndLiterals;
             this.edtMobilePhone.Text = "___-___-____";
             this.edtMobilePhone.TextChanged += new System.EventHandler(this.Phone_TextChanged);
-            this.edtMobilePhone.Tag = DortaRex.GalsaNex.Objects.Business.Enums.ContactPhoneType.Cell;
+            this.edtMobilePhone.Tag = DortaRex.GalsaNex.Objects.Business.Enums.ContactPhoneType.Mobile;
             // 
             // lblHomePhone
             // 

@@ -332,7 +332,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
             return result;
         }
 
-        private Guid? PhysicianContactTypeId => _physicianContactTypeId ?? (_physicianContactTypeId = DataCache.GetPhysicianContactTypeId());
+        private Guid? PhysicianContactTypeId => _physicianContactTypeId ?? (_physicianContactTypeId = Util.DataCache.GetPhysicianContactTypeId());
 
         private void InitControls()
         {
@@ -379,7 +379,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
                     BindRelationshipControl();
                     Relationship = _contact?.Relationship;
                     BindPhoneControls(_contact?.Phones);
-                    ctlAddress.Init(ContactAddressType.Home, _contact?.Address, isAddNotEditMode: true);
+                    ctlAddress.Init(ContactAddressType.Home, _contact?.Address);
                     BindDutiesControl(_contact?.Duties);
                     break;
                 case ContactDialogMode.AddCareProvider:
@@ -437,11 +437,11 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
                     cboContactType.Enabled = (_dialogMode == ContactDialogMode.AddCareProvider ||
                         _dialogMode == ContactDialogMode.ViewEditCareProvider); // Offline Contact or Physician shouldn't allow to change Contact Type
                     BindPhoneControls(_contact?.Phones);
-                    ctlAddress.Init(ContactAddressType.Regular, _contact?.Address, isAddNotEditMode: true);
+                    ctlAddress.Init(ContactAddressType.Work, _contact?.Address);
                     if (_dialogMode != ContactDialogMode.OfflinePhysician) // Offline Contact or Physician shouldn't allow to change Contact Type
                     {
                         BindContactTypeForCareProvider();
-                        ContactType = _dialogMode == ContactDialogMode.AddPhysician ? DataCache.GetPhysicianContactTypeName() : _contact?.ContactTypeName;
+                        ContactType = _dialogMode == ContactDialogMode.AddPhysician ? Util.DataCache.GetPhysicianContactTypeName() : _contact?.ContactTypeName;
                         var contactTypeId = _dialogMode == ContactDialogMode.AddPhysician ? PhysicianContactTypeId : _contact?.ContactTypeId;
                         BindSpecialtiesByContactType(contactTypeId, _contact?.Specialties);
                         BindCompaniesControl(_contact?.ParentContacts);
@@ -487,7 +487,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
                     lblWorkPhone.Visible = true;
                     lblFaxPhone.Visible = edtFaxPhone.Visible = true;
                     BindPhoneControls(_contact?.Phones);
-                    ctlAddress.Init(ContactAddressType.Regular, _contact?.Address, isAddNotEditMode: true);
+                    ctlAddress.Init(ContactAddressType.Work, _contact?.Address);
 
                     chkSameBillingAddress.Visible = true;
                     var isTheSame = ContactAddress.IsTheSame(_contact?.Address, _contact?.BillingAddress);
@@ -1132,7 +1132,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
             {
                 { "Duties", string.Join(", ", DutyNames) },
                 { $"{ContactPhoneType.Home} Phone", HomePhone },
-                { $"{ContactPhoneType.Cell} Phone", MobilePhone },
+                { $"{ContactPhoneType.Mobile} Phone", MobilePhone },
                 { $"{ContactPhoneType.Work} Phone", WorkPhone },
                 { $"{ContactPhoneType.Fax} Phone", FaxPhone }
             };
@@ -1153,7 +1153,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
 
             if (!string.IsNullOrWhiteSpace(MobilePhone) && IsValidPhoneNumber(MobilePhone))
             {
-                allowedPhoneTypes.Add(ContactPhoneType.Cell);
+                allowedPhoneTypes.Add(ContactPhoneType.Mobile);
             }
 
             if (!string.IsNullOrWhiteSpace(HomePhone) && IsValidPhoneNumber(HomePhone))
@@ -1184,7 +1184,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
             {
                 switch (p.PhoneType)
                 {
-                    case ContactPhoneType.Cell:
+                    case ContactPhoneType.Mobile:
                         MobilePhone = p.Phone;
                         break;
                     case ContactPhoneType.Work:
@@ -1209,7 +1209,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
             cboDuties.Items.Clear();
             var temp = currentDuties?.Where(x => !x.IsDeleted).Select(x => x.ContactDutyId);
 
-            var dutiesList = DataCache.GetContactDuties();
+            var dutiesList = Util.DataCache.GetContactDuties();
             cboDuties.Items.AddRange(dutiesList.Select(x => new RadCheckedListDataItem(x.Name) { Value = x.Id, Checked = temp?.Contains(x.Id) == true }));
             cboDuties.SelectedIndex = 0;
             cboDuties.ItemCheckedChanged += CheckedDropDownList_ItemCheckedChanged;
@@ -1221,7 +1221,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
             cboCompanies.Items.Clear();
             var duplicateNames = new System.Collections.Concurrent.ConcurrentDictionary<string, int>();
             var temp = currentCompanies?.Where(x => !x.IsDeleted).Select(x => x.ParentContactId);
-            var companies = DataCache.GetOrganizationCompanies().Where(x => x.IsActive ||
+            var companies = Util.DataCache.GetOrganizationCompanies().Where(x => x.IsActive ||
                 temp?.Contains(x.Id) == true);
             var listItems = companies?.Select(x =>
             {
@@ -1286,19 +1286,19 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
 
         private void BindContactTypeForCareProvider()
         {
-            BindContactTypeByCategory(DataCache.GetCareProviderCategoryId());
+            BindContactTypeByCategory(Util.DataCache.GetCareProviderCategoryId());
         }
 
         private void BindContactTypeForCompany()
         {
-            BindContactTypeByCategory(DataCache.GetCompanyCategoryId());
+            BindContactTypeByCategory(Util.DataCache.GetCompanyCategoryId());
         }
 
         private void BindContactTypeByCategory(Guid? categoryId)
         {
             cboContactType.SelectedValueChanged -= CboContactType_SelectedValueChanged; // Unsubscribe before filling controls
             cboContactType.Items.Clear();
-            var contactTypes = DataCache.GetContactTypes();
+            var contactTypes = Util.DataCache.GetContactTypes();
             cboContactType.Items.Add(new RadListDataItem("--Select--"));
             cboContactType.Items.AddRange(
                 contactTypes
@@ -1340,7 +1340,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
             cboSpecialties.Items.Clear();
             if (contactTypeId == null || contactTypeId == Guid.Empty)
                 return;
-            var specialties = DataCache.GetSpecialties()?.Where(s => s.ContactTypeId == contactTypeId);
+            var specialties = Util.DataCache.GetSpecialties()?.Where(s => s.ContactTypeId == contactTypeId);
             var temp = currentSpecialties?.Where(x => !x.IsDeleted).Select(x => x.SpecialtyId);
             cboSpecialties.Items.AddRange(specialties.Select(x => new RadCheckedListDataItem(x.Name) { Value = x.Id, Checked = temp?.Contains(x.Id) == true }));
             cboSpecialties.ItemCheckedChanged += CheckedDropDownList_ItemCheckedChanged;
@@ -1362,12 +1362,12 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
                 case ContactDialogMode.AddPhysician:
                 case ContactDialogMode.ViewEditPhysician:
                     updatedPhones.Add(ContactPhoneType.Work, new Tuple<string, string>(WorkPhone, WorkPhoneExt));
-                    updatedPhones.Add(ContactPhoneType.Cell, new Tuple<string, string>(MobilePhone, string.Empty));
+                    updatedPhones.Add(ContactPhoneType.Mobile, new Tuple<string, string>(MobilePhone, string.Empty));
                     updatedPhones.Add(ContactPhoneType.Fax, new Tuple<string, string>(FaxPhone, string.Empty));
                     break;
                 case ContactDialogMode.AddPersonalContact:
                 case ContactDialogMode.ViewEditPersonalContact:
-                    updatedPhones.Add(ContactPhoneType.Cell, new Tuple<string, string>(MobilePhone, string.Empty));
+                    updatedPhones.Add(ContactPhoneType.Mobile, new Tuple<string, string>(MobilePhone, string.Empty));
                     updatedPhones.Add(ContactPhoneType.Home, new Tuple<string, string>(HomePhone, string.Empty));
                     updatedPhones.Add(ContactPhoneType.Work, new Tuple<string, string>(WorkPhone, WorkPhoneExt));
                     break;
@@ -1521,7 +1521,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
         private void BindRelationshipControl()
         {
             cboRelationship.Items.Clear();
-            var items = DataCache.GetContactRelationships();
+            var items = Util.DataCache.GetContactRelationships();
             cboRelationship.Items.Add(new RadListDataItem("--None--"));
             cboRelationship.Items.AddRange(items.OrderBy(r => r.Name).Select(x => new RadListDataItem(x.Name, x.Name)));
             cboRelationship.SelectedIndex = 0;

@@ -1,4 +1,3 @@
-using GalsaNex.Controls.Contacts;
 using DortaRex.GalsaNex.Controls.Contacts;
 
 namespace DortaRex.GalsaNex.Controls.Simple.Contacts

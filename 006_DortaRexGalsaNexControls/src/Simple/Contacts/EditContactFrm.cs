@@ -2,7 +2,6 @@ using DortaRex.GalsaNex.Controls.BaseControls;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Objects.ReadOnly.Contacts;
-using GalsaNex.Controls.Contacts;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -248,7 +247,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
 
             UpdateWarningLabel(false);
 
-            SuppressEditContactEvents(() => ctlContact.Reset(resetMode: true));
+            SuppressEditContactEvents(() => ctlContact.Reset(hardReest: true));
 
             ResetMandatoryFields();
 

@@ -76,7 +76,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.FuncRoles
                 return;
             }
 
-            var popup = new UserFuncRolesPopup(RoleTypes.GetValueOrDefault(FuncRoleType.Default), VisibleColumns, _allRoles, FuncRoleColumns.Name, ShowGroups, ShowSelection, PreferencesKey)
+            var popup = new UserFuncRolesPopup(RoleTypes.GetValueOrDefault(FuncRoleType.All), VisibleColumns, _allRoles, FuncRoleColumns.Name, ShowGroups, ShowSelection, PreferencesKey)
             {
                 ParentControl = this,
                 Title = Title,

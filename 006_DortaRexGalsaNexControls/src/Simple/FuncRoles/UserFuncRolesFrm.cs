@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.Util;
+using DortaRex.GalsaNex.Controls.UserPreferences;
 using DortaRex.GalsaNex.Core.Util;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.Business.FuncRoles;
@@ -608,7 +609,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.FuncRoles
          }
 
          // FuncRoleType.None is passed as the fallback for a stored value that does not parse.
-         return filtersString.TryParseFlags(FuncRoleType.None);
+         return EnumExtensions.TryParseFlags(filtersString, FuncRoleType.None);
       }
 
       #endregion Preferences

@@ -135,7 +135,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.ResponsibleParty
             this.optSelfOrHH.TabStop = true;
             this.optSelfOrHH.Text = "Self of HH";
             this.optSelfOrHH.UseVisualStyleBackColor = true;
-            this.optSelfOrHH.Tag = Objects.Business.Enums.ResponsiblePartyType.SelfOrHomeHealth;
+            this.optSelfOrHH.Tag = Objects.Business.Enums.ResponsiblePartyType.SelfOrHH;
             this.optSelfOrHH.CheckedChanged += OnOptionChanged;
             // 
             // optSelf

@@ -28,7 +28,7 @@ namespace DortaRex.GalsaNex.Controls.Util.TypeConverters
                 var enumList = value as IEnumerable<TEnum>;
                 if (enumList != null)
                 {
-                    return enumList.ToDescriptionString(", ");
+                    return EnumExtensions.ToDescriptionString(enumList, ", ");
                 }
             }
 
