@@ -13,8 +13,11 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
     /// </summary>
     class SQLiteAdapter : IAdapter
     {
-        private static readonly Regex DboOwner = new Regex(@"\bdbo\.", RegexOptions.IgnoreCase);
+        private static readonly Regex DboOwner = new Regex(@"\[?\bdbo\]?\.", RegexOptions.IgnoreCase);
         private static readonly Regex GetDate = new Regex(@"\bGETDATE\s*\(\s*\)", RegexOptions.IgnoreCase);
+        private static readonly Regex GetUtcDate = new Regex(@"\bGETUTCDATE\s*\(\s*\)", RegexOptions.IgnoreCase);
+        private static readonly Regex NewId = new Regex(@"\bNEWID\s*\(\s*\)", RegexOptions.IgnoreCase);
+        private static readonly Regex TopCount = new Regex(@"\bTOP\s*\((\d+)\)", RegexOptions.IgnoreCase);
 
         public bool IsOfflineConnection
         {
@@ -108,6 +111,9 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
 
             // A GETDATE() outside DATEADD (converted above) is the local date and time.
             newSql = GetDate.Replace(newSql, "datetime('now','localtime')");
+            newSql = GetUtcDate.Replace(newSql, "datetime('now')");
+            // NEWID() is a new random GUID in its text form.
+            newSql = NewId.Replace(newSql, "lower(hex(randomblob(4)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(6)))");
 
             if (newSql.Contains("TOP (1)"))
             {
@@ -115,6 +121,14 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
                 // LIMIT 1 is appended at the end of the whole statement, which fits a single
                 // SELECT only.
                 newSql = newSql + "\r\nLIMIT 1";
+            }
+            else
+            {
+                // A TOP (n) with another count, as a caller formats it into the text, becomes
+                // LIMIT n at the end in the same way.
+                var top = TopCount.Match(newSql);
+                if (top.Success)
+                    newSql = newSql.Remove(top.Index, top.Length) + "\r\nLIMIT " + top.Groups[1].Value;
             }
             //since this sql-2-sql conversion so far is a hack
             //I couldn't find an equivalent way to do an unzero'd datetime.  
@@ -300,6 +314,17 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
                     // For DATEADD(month,-12,GETDATE()) this builds datetime('now','-12 months').
                     NewStatement = "datetime(" + targetDateValue + ",'" + sqliteModifier + "')";
 
+                    return true;
+                }
+            }
+            else
+            {
+                // An offset that is a column or a parameter becomes a modifier built when the
+                // statement runs: DATEADD(day, -@Days, x) gives datetime(x, (-@Days) || ' days').
+                int iPart = Array.IndexOf(fieldMapping, this.DatePartParam);
+                if (iPart >= 0 && iPart % 2 == 0)
+                {
+                    NewStatement = "datetime(" + targetDateValue + ", (" + OffsetParam + ") || ' " + fieldMapping[iPart + 1] + "')";
                     return true;
                 }
             }
