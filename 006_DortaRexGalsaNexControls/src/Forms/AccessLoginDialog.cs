@@ -1014,7 +1014,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
                     if (!migratedCheck && !curOrg.IsActive)
                     {
-                        if (curOrg.Status != OrganizationStatus.ReadOnly)
+                        if (curOrg.Status != OrganizationStatus.Archive)
                         {
                             this.DialogResult = DialogResult.None;
 
@@ -1173,7 +1173,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             }
         }
 
-        private async Task ValidateAccessToken(string token)
+        private async System.Threading.Tasks.Task ValidateAccessToken(string token)
         {
             var config = AppConfig.GetConfigValue("Workspace", "Authority", "");
             var signingKeys = await GetSigningKeys();
@@ -1216,7 +1216,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
         private async Task<LoginResult> PerformOIDCLogin()
         {
-            using var listener = new LoopbackTcpListener(25400, 25499);
+            using var listener = new LoopbackTcpListener(25400, 25499, null);
             var browser = new SystemBrowser(listener);
 
             var options = new OidcClientOptions()

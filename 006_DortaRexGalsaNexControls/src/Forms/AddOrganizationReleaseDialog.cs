@@ -96,7 +96,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             var organizationGuid = orgInfo.OrganizationGuid;
 
             //  If an OrganizationRelease already exists for this org. and version, use it.
-            var existingOrgRelease = DataCache.GetOrganizationReleases(_release.ClientAppId, organizationGuid: organizationGuid)
+            var existingOrgRelease = DataCache.GetOrganizationReleases(_release.ClientAppId, orgId: organizationGuid)
                 .FirstOrDefault(r => r.OrganizationId == organizationGuid && r != _release);
             if (existingOrgRelease != null)
             {
@@ -144,7 +144,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 this.txtOrganizationName.Text = info.OrganizationName;
                 // Shows the version of the first release found for this organisation in the same
                 // client app, or the placeholder when there is none.
-                this.txtCurrentVersion.Text = DataCache.GetOrganizationReleases(_release.ClientAppId, organizationGuid: info.OrganizationGuid)
+                this.txtCurrentVersion.Text = DataCache.GetOrganizationReleases(_release.ClientAppId, orgId: info.OrganizationGuid)
                     .FirstOrDefault()?.ClientAppRelease?.Version ?? NO_VERSION_TEXT;
 
                 //  Check for hold.

@@ -305,7 +305,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 			// With today as day 30, residents who departed on day 16 or later are still listed;
 			// active residents are always listed.
 			DateTime showDischergedPatientsUntil = DateTime.Today.AddDays(HIDE_DISCHARGED_PATIENTS_AFTER_DATE);
-			var residents = EnvironmentInfo.CurrentFacility.GetPatientList(PatientList.Filter.AdmittedPatients)
+			var residents = EnvironmentInfo.CurrentFacility.GetPatientList(PatientList.Filter.All)
 				.Where(p => UserIdentity.LoggedInUser.IsAllowed(p.PatientGUID))
 				.Where(p => p.IsActive || (p.DepartureDate >= showDischergedPatientsUntil)) // don't show patients that was discharged more than 14 days ago
 				.ToDictionary(p => p.PatientGUID);
@@ -431,21 +431,21 @@ namespace DortaRex.GalsaNex.Controls.Forms
 				// decimal.TryParse writes 0 on failure, so an unparsable part yields 0, not -1.
 				this._numeric1 = -1;
 				this._numeric2 = -1;
-				VitalSign.VitalEntryType EntryType = VitalSign.VitalEntryType.Control;
+				VitalSign.VitalEntryType EntryType = VitalSign.VitalEntryType.Text;
 
 				var vitalSignDecorator = ClientVitalSignsProvider.Instance.LookupVitalSign(_vitalCode);
 				if (vitalSignDecorator != null)
 				{
 					VitalSign rec = vitalSignDecorator.Vital;
 
-					// Entry type comes from Vital, then VitalBuiltIn, else Control; an unknown
-					// code also ends as Control.
+					// Entry type comes from Vital, then VitalBuiltIn, else Text; an unknown
+					// code also ends as Text.
 					EntryType = rec != null ? rec.EntryType :
-						vitalSignDecorator.VitalBuiltIn != null ? vitalSignDecorator.VitalBuiltIn.EntryType : VitalSign.VitalEntryType.Control;
+						vitalSignDecorator.VitalBuiltIn != null ? vitalSignDecorator.VitalBuiltIn.EntryType : VitalSign.VitalEntryType.Text;
 				}
 
 
-				if (EntryType == VitalSign.VitalEntryType.Numeric)
+				if (EntryType == VitalSign.VitalEntryType.Number)
 				{
 					// The decorator is non-null here, because Numeric is only reached when the
 					// lookup found one.

@@ -80,7 +80,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
             switch (t)
             {
-                case TreatmentSchedule.AdvancedScheduleHelper.AdvancedScheduleType.MonthDayWeekNoN:
+                case TreatmentSchedule.AdvancedScheduleHelper.AdvancedScheduleType.MonthlyOnDayOfWeek:
                     {
                         this.optDayInMonth.Checked = true;
                         int day = TreatmentSchedule.AdvancedScheduleHelper.GetDayNumber(sched);
@@ -95,7 +95,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                         break;
                     }
 
-                case TreatmentSchedule.AdvancedScheduleHelper.AdvancedScheduleType.DayOfYear:
+                case TreatmentSchedule.AdvancedScheduleHelper.AdvancedScheduleType.YearlyOnDate:
                     {
                         this.optYearly.Checked = true;
                         var monthDay = DateTime.Parse(TreatmentSchedule.AdvancedScheduleHelper.GetDateString(sched));
@@ -113,7 +113,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                         this.optOddDays.Checked = true;
                         break;
                     }
-                case TreatmentSchedule.AdvancedScheduleHelper.AdvancedScheduleType.GiveHoldToday:
+                case TreatmentSchedule.AdvancedScheduleHelper.AdvancedScheduleType.OnOff:
                     {
                         optGiveHold.Checked = true;
                         int give = TreatmentSchedule.AdvancedScheduleHelper.GetGiveDays(sched);

@@ -1,4 +1,5 @@
 using AppUpdaterObjects;
+using AppUpdaterObjects.Data;
 using DPUruNet;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Objects;
@@ -209,7 +210,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 			try
 			{
 				cboEnv.Items.Clear();
-				KeyValuePair<string, string>[] allPublicEnvironments = AppConfig.GetAllPublicEnvironments();
+				var allPublicEnvironments = AppConfig.GetAllPublicEnvironments();
 				foreach (KeyValuePair<string, string> keyValuePair in allPublicEnvironments)
 				{
 					cboEnv.Items.Add(keyValuePair.Key);

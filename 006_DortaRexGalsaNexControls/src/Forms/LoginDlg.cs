@@ -367,9 +367,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 }
                 else if (!EnvironmentInfo.CurrentOrganization.IsActive)
                 {
-                    // A ReadOnly organization still logs in, but edit rights are removed from the
-                    // identity before it is handed back.
-                    if (EnvironmentInfo.CurrentOrganization.Status != OrganizationStatus.ReadOnly)
+                    // An archived (read-only) organization still logs in, but edit rights are removed
+                    // from the identity before it is handed back.
+                    if (EnvironmentInfo.CurrentOrganization.Status != OrganizationStatus.Archive)
                     {
                         MessageBoxOK.ShowMessageBox("Access Denied", "Organization '" + EnvironmentInfo.CurrentOrganization.Name + "' is no longer active and all logins are disabled.\r\nLogin Failed.", this);
                         o = null;

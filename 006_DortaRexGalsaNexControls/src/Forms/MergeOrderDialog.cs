@@ -308,7 +308,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
 		private bool CheckMedsForMatch()
 		{
-			var isMatch = _medToKeep.HasDifferentGPI(_medToDiscard) == GPICompareState.Matching;
+			var isMatch = _medToKeep.HasDifferentGPI(_medToDiscard) == GPICompareState.Same;
 				   isMatch &= string.Compare(_medToKeep.DrugForm, _medToDiscard.DrugForm, true) == 0
 					       && string.Compare(_medToKeep.DrugStrength, _medToDiscard.DrugStrength, true) == 0;
 
@@ -422,7 +422,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 		private void BindCompatibleOrders(MedicationTreatment sourceMed)
 		{
 		    // Only orders with the same PRN flag as the source are candidates.
-		    TreatmentList list = TreatmentList.Get(sourceMed.PatientGuid, sourceMed.PRN, fullDetails: true);
+		    TreatmentList list = TreatmentList.Get(sourceMed.PatientGuid, sourceMed.PRN, lazyInit: false);
             List<TreatmentInfo> compatable = new List<TreatmentInfo>();
 
 			foreach (TreatmentInfo info in TreatmentListViewHelper.SortTreatments(list))
@@ -653,7 +653,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 keepOrder.EndDateTime = discardOrder.EndDateTime;
 
 				//Propagate to merged order if discarded order has review attributes set
-				if (discardOrder.ReviewStatus == TreatmentReview.ReviewStatus.Unknown && discardOrder.ReviewType != TreatmentReview.ReviewType.None)
+				if (discardOrder.ReviewStatus == TreatmentReview.ReviewStatus.Pending && discardOrder.ReviewType != TreatmentReview.ReviewType.None)
 				{
                     keepOrder.InitReviewStatus(discardOrder.ReviewType, true);
 				}
@@ -855,7 +855,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                     MessageBoxOK.ShowMessageBox("Information", $"Current inventory for this med is: {OnHand.ToString("F01")}", this.ParentForm);
                 }               
 
-                var mergeType = _mergeType == MergeType.ManualToImported ? TreatmentMergedCommand.MergeType.EMR : TreatmentMergedCommand.MergeType.Pharmacy;
+                var mergeType = _mergeType == MergeType.ManualToImported ? TreatmentMergedCommand.MergeType.ManualToImported : TreatmentMergedCommand.MergeType.FlipImported;
 
                 sessionCommands.Add(TreatmentMergedCommand.Log(_medToDiscard.GUID, _medToDiscard.Description, _medToKeep.GUID, _medToKeep.Description, UserIdentity.LoggedInUser.ContactGUID, _medToKeep.PatientGuid, mergeType, mergeData));
 

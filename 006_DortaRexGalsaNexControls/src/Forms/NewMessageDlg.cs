@@ -13,6 +13,7 @@ using DortaRex.GalsaNex.Objects.Business.FuncRoles;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using GalsaNex.Security;
 using DortaRex.GalsaNex.Controls.SpellChecker;
+using Message = DortaRex.GalsaNex.Objects.Business.Message;
 
 namespace DortaRex.GalsaNex.Controls.Forms
 {
@@ -45,7 +46,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 		{
 			InitializeComponent();
 
-      performedByControl.Init(FuncRoleType.Staff, new[] { SecurityRight.MessageSend }, null, FuncRoleColumns.Name | FuncRoleColumns.Organization, false);
+      performedByControl.Init(FuncRoleType.User, new[] { SecurityRight.SendReceiveMessages }, null, FuncRoleColumns.Name | FuncRoleColumns.Organization, false);
 			
       _newMsg = Message.CreateNewMessage();
 
@@ -175,7 +176,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
           // edit is applied and saved.
           _newMsg.Priority = chkUrgent.Checked
             ? Message.MessagePriority.Urgent
-            : Message.MessagePriority.Routine;
+            : Message.MessagePriority.Normal;
 
           _newMsg.ApplyEdit();
           _newMsg.Save();

@@ -46,7 +46,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             InitializeComponent();
             _patientId = patientId;
             _patientName = patientFullName;
-            ComboBoxHelper.BindEnum<IntakeRoute>(cboIntakeRoute, IntakeRoute.Oral, null);
+            ComboBoxHelper.BindEnum<IntakeRoute>(cboIntakeRoute, IntakeRoute.PO, null);
             ComboBoxHelper.BindEnum<OutputMethod>(cboOutputActivityType, default(OutputMethod), "-Select-");
             ComboBoxHelper.BindEnum<OutputType>(cboOutputType, default(OutputType), "-Select-");
             // A fixed resident label needs both a name and a non-empty id; otherwise the resident
@@ -275,7 +275,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
         private void BindResidentControl(Guid? patientId = null)
         {
             // Only residents the logged-in user is allowed to access are listed.
-            var patients = EnvironmentInfo.CurrentFacility.GetPatientList()
+            var patients = EnvironmentInfo.CurrentFacility.GetPatientList(PatientList.Filter.Active)
                 .Where(p => UserIdentity.LoggedInUser.IsAllowed(p.PatientGUID))
                 .ToDictionary(p => p.PatientGUID, p => p);
             cboResident.Items.Clear();
@@ -317,10 +317,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
         private void SetDefaultIntakeRoute(Guid? patientId)
         {
-            // When offline, or with no patient, the route is not looked up and defaults to Oral.
+            // When offline, or with no patient, the route is not looked up and defaults to PO (oral).
             if(!OfflineMonitor.CurrentlyOffline && patientId != null && patientId.HasValue)
             {
-                var values = PatientIntakeOutputList.Get(patientId.Value, DateTime.Now.AddDays(-7), DateTime.Now, IntakeOutputFilter.IntakeOnly);
+                var values = PatientIntakeOutputList.Get(patientId.Value, DateTime.Now.AddDays(-7), DateTime.Now, IntakeOutputFilter.Intake);
                 if(values.Count > 0)
                 {
                     // Uses the route of the most recent intake in the past 7 days.
@@ -329,7 +329,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 }
             }
             
-            cboIntakeRoute.SelectedValue = IntakeRoute.Oral;
+            cboIntakeRoute.SelectedValue = IntakeRoute.PO;
         }
 
         private void UpdateStateOfControls()
@@ -358,8 +358,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
             else
             {
                 bool hasOutputType = ((OutputType)(cboOutputType.SelectedValue ?? default(OutputType))) != default(OutputType);
-                bool outputAsMethod = ((OutputType)(cboOutputType.SelectedValue ?? default(OutputType))) == OutputType.Incontinence;
-                // Activity type is enabled only when the output type is Incontinence.
+                bool outputAsMethod = ((OutputType)(cboOutputType.SelectedValue ?? default(OutputType))) == OutputType.Urine;
+                // Activity type (how it was voided) is enabled only when the output type is Urine.
                 lblOutputActivityType.Enabled = cboOutputActivityType.Enabled = outputAsMethod && hasOutputType;
             }
         }
@@ -383,7 +383,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             this.ExecuteLongOperation(() =>
             {
                 // The change-log button is visible only after Init, so the document is set here.
-                ChangeHistoryDialog.ShowHistory(this.ParentForm, _patientName + " Intake/Output", "PatientIntakeOutput", _intakeOutputDocument.Id);
+                ChangeHistoryDialog.ShowHistory(this.ParentForm, _patientName + " Intake/Output", "PatientIntakeOutput", _intakeOutputDocument.Id, false);
             });
         }
     }

@@ -48,7 +48,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             optYes.Visible = (_recType == OrgTaskRecordTypes.YesNo);
             optNo.Visible = (_recType == OrgTaskRecordTypes.YesNo);
             nudNumber.Visible = (_recType == OrgTaskRecordTypes.Number);
-            cboAvailableOptions.Visible = (_recType == OrgTaskRecordTypes.Choices);
+            cboAvailableOptions.Visible = (_recType == OrgTaskRecordTypes.List);
 
             switch (_recType)
             {
@@ -61,7 +61,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 case OrgTaskRecordTypes.Number:
                     lblName.RelatedControl = nudNumber;
                     break;
-                case OrgTaskRecordTypes.Choices:
+                case OrgTaskRecordTypes.List:
                     lblName.RelatedControl = cboAvailableOptions;
                     break;
             }
@@ -111,7 +111,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                     nudNumber.Minimum = min;
                     nudNumber.Maximum = max;
                     break;
-                case OrgTaskRecordTypes.Choices:
+                case OrgTaskRecordTypes.List:
                     for (int i = 1; i < dataTypes.Count(); i++)
                     {
                         if (!string.IsNullOrWhiteSpace(dataTypes[i]))
@@ -229,7 +229,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                         case OrgTaskRecordTypes.Number:
                             _taskCluster.SetResult(nudNumber.Value.ToString());
                             break;
-                        case OrgTaskRecordTypes.Choices:
+                        case OrgTaskRecordTypes.List:
                             _taskCluster.SetResult(cboAvailableOptions.Text);
                             break;
                     }

@@ -15,7 +15,7 @@ using DortaRex.GalsaNex.Controls.Util;
 
 using DortaRex.GalsaNex.Controls.Localization;
 using DortaRex.GalsaNex.Core.Util;
-using DortaRex.GalsaNex.Objects.Business.AssistedLivingCenter;
+using static DortaRex.GalsaNex.Objects.Business.AssistedLivingCenter;
 
 using DortaRex.GalsaNex.Objects.Utils;
 
@@ -60,7 +60,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
         {
             this._cartsPrepared = false;
             // Includes deactivated carts, so their past attempts can still be looked up.
-            this._carts = CartInfoView.ConvertFromModel2View(Util.DataCache.GetCartList(EnvironmentInfo.CurrentFacility, CartGroup.Active_Deactivated), true, "All Trolleys");
+            this._carts = CartInfoView.ConvertFromModel2View(Util.DataCache.GetCartList(EnvironmentInfo.CurrentFacility, CartGroup.Med), true, "All Trolleys");
             // Setting DataSource raises SelectedValueChanged; the flag is still false here, so
             // that event is ignored.
             this.bsMedsCart.DataSource = this._carts;
@@ -112,7 +112,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             RadGridViewHelper.AddGridTextColumn(this.radGridView1, typeof(String), "FailedCountDisplay", "# Failed Items", 100, true);
             // Only Strict_Matches facilities get the two filter columns, so column count depends
             // on the facility mode.
-            if (EnvironmentInfo.CurrentFacility.ShiftChangeMode == ShiftChangeModeEnum.Strict_Matches)
+            if (EnvironmentInfo.CurrentFacility.ShiftChangeMode == ShiftChangeModeEnum.ShiftChangeAdvanced)
             {
                 RadGridViewHelper.AddGridTextColumn(this.radGridView1, typeof(String), "MedFilter", "Med Filter", 60, true);
                 RadGridViewHelper.AddGridTextColumn(this.radGridView1, typeof(String), "PatientFilter", "Resident Filter", 90, true);

@@ -94,11 +94,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
                     critCtl.Rule = r;
                     critCtl.EnableMaxValue = true;
                     // Only between comparisons have a lower bound to edit.
-                    critCtl.EnableMinValue = (r.Comparison == ComparisonType.BetweenInclusive ||
-                                              r.Comparison == ComparisonType.BetweenExclusive);
+                    critCtl.EnableMinValue = r.Comparison == ComparisonType.Between;
                     critCtl.EnableTypeChanges = false;
-                    // Only the Otherwise rule offers add and remove.
-                    critCtl.EnableAddRemove = r.Comparison == ComparisonType.Otherwise;
+                    // Only the catch-all (greater than the last range) rule offers add and remove.
+                    critCtl.EnableAddRemove = r.Comparison == ComparisonType.GreaterThan;
 
                     critCtl.Dock = DockStyle.Top;
                     pnlItems.Controls.Add(critCtl);
