@@ -1514,7 +1514,7 @@ CREATE TABLE tblMedInventory (
 );
 
 CREATE TABLE tblMedInventoryLog (
-    GUID UNIQUEIDENTIFIER,
+    GUID UNIQUEIDENTIFIER DEFAULT (lower(hex(randomblob(4)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(6)))),
     MedInventoryGUID UNIQUEIDENTIFIER,
     EntryDateTime DATETIME,
     ContactGUID UNIQUEIDENTIFIER,
@@ -2531,7 +2531,7 @@ CREATE TABLE Users (
     PRIMARY KEY (ContactGUID)
 );
 
-CREATE TABLE WorkspaceOrganization (
+CREATE TABLE ws_WorkspaceOrganization (
     ApplicationSubscriptionId UNIQUEIDENTIFIER,
     WorkspaceOrganizationid UNIQUEIDENTIFIER,
     MedsOrganizationid INT,
@@ -2542,7 +2542,7 @@ CREATE TABLE WorkspaceOrganization (
     PRIMARY KEY (ApplicationSubscriptionId)
 );
 
-CREATE TABLE WorkspaceUsers (
+CREATE TABLE ws_WorkspaceUsers (
     UserContactGUID UNIQUEIDENTIFIER,
     WorkspaceUserId UNIQUEIDENTIFIER,
     WorkspaceEmail NVARCHAR(320),

@@ -8,8 +8,8 @@ namespace GalsaNex.Tests.Objects
 {
     /// <summary>
     /// Runs a test of the business objects (009) in its own application domain, configured as the
-    /// program is (RunLocal, DBMgr over a SQLite file, 009's NHibernate mappings), with the schema
-    /// those mappings give already created.
+    /// program is (RunLocal, DBMgr over a SQLite file, 009's NHibernate mappings), with the database
+    /// created from the schema that ships with 009 (Database/GalsaNex.sql).
     /// </summary>
     public static class ObjectsDatabase
     {
@@ -70,11 +70,16 @@ namespace GalsaNex.Tests.Objects
             }
         }
 
+        public static string SchemaFile
+        {
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", "GalsaNex.sql"); }
+        }
+
         public class Runner : MarshalByRefObject
         {
             public void Run(Action test)
             {
-                DBMgr.ExportSchema(false, true);
+                Exec(File.ReadAllText(SchemaFile));
                 try
                 {
                     test();

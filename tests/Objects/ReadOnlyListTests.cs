@@ -13,8 +13,6 @@ namespace GalsaNex.Tests.Objects
             ObjectsDatabase.Run(() =>
             {
                 // The list sorts by two columns of the table that no class maps.
-                ObjectsDatabase.Exec("ALTER TABLE tblMedDestructionMethod ADD SortOrder INT");
-                ObjectsDatabase.Exec("ALTER TABLE tblMedDestructionMethod ADD MedDestructionMethodSysVal VARCHAR(30)");
                 Guid alc = Guid.NewGuid(), other = Guid.NewGuid();
                 const string insert = "INSERT INTO tblMedDestructionMethod (GUID, Version, MedDestructionMethodType, IsPharmacy, SeqNo, AssistedLivingCenterGUID, MedDestructionMethod, SortOrder, MedDestructionMethodSysVal) VALUES (@p0, 1, 'CustomMedDestructionMethod', 0, 0, @p1, @p2, @p3, @p4)";
                 ObjectsDatabase.Exec(insert, Guid.NewGuid(), alc, "Returned to pharmacy", 2, "B");

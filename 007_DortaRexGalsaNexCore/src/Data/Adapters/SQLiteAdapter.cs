@@ -15,6 +15,7 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
     {
         private static readonly Regex DboOwner = new Regex(@"\[?\bdbo\]?\.", RegexOptions.IgnoreCase);
         private static readonly Regex GetDate = new Regex(@"\bGETDATE\s*\(\s*\)", RegexOptions.IgnoreCase);
+        private static readonly Regex WsSchema = new Regex(@"\[?\bws\]?\.\[?(\w+)\]?", RegexOptions.IgnoreCase);
         private static readonly Regex GetUtcDate = new Regex(@"\bGETUTCDATE\s*\(\s*\)", RegexOptions.IgnoreCase);
         private static readonly Regex NewId = new Regex(@"\bNEWID\s*\(\s*\)", RegexOptions.IgnoreCase);
         private static readonly Regex TopCount = new Regex(@"\bTOP\s*\((\d+)\)", RegexOptions.IgnoreCase);
@@ -34,6 +35,8 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
 
             // SQLite has no schemas: the dbo. owner in front of a table or procedure name goes.
             newSql = DboOwner.Replace(newSql, "");
+            // A table of another schema is named schema_table, as NHibernate names it in SQLite.
+            newSql = WsSchema.Replace(newSql, "ws_$1");
             
             // For Sql in composing a string, they use '+'.  In SQLite we need to use '||'.  They have the same behavior.
             if (newSql.Contains("+"))
