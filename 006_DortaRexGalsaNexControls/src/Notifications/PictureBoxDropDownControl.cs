@@ -49,6 +49,11 @@ namespace DortaRex.GalsaNex.Controls.Notifications
         /// </summary>
         public eDockSide DockSide { get; set; }
 
+        /// <summary>
+        /// The part of the button (from its top left) the window hangs from; empty: the whole button.
+        /// </summary>
+        public Size AnchorSize { get; set; }
+
         public bool IsDropped
         {
             get { return _dropDown != null && _dropDown.Visible; }
@@ -74,7 +79,8 @@ namespace DortaRex.GalsaNex.Controls.Notifications
 
             DropStateChanged?.Invoke(eDropDownState.Dropping);
             _host.Size = _host.Control.Size;
-            _dropDown.Show(this, new Point(DockSide == eDockSide.Right ? Width - _host.Width : 0, Height));
+            var anchor = AnchorSize.IsEmpty ? Size : AnchorSize;
+            _dropDown.Show(this, new Point(DockSide == eDockSide.Right ? anchor.Width - _host.Width : 0, anchor.Height));
         }
 
         public void CloseDropDown()

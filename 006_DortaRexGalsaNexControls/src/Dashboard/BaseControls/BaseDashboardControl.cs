@@ -186,7 +186,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.BaseControls
 
         protected virtual IList<Grouping> SupportedGroupings => new List<Grouping>();
 
-        protected virtual Sorting DefaultSorting => Sorting.PatientName;
+        protected virtual Sorting DefaultSorting => Sorting.TreatmentName;
 
         protected virtual Grouping DefaultGrouping => Grouping.None;
 

@@ -69,7 +69,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
         {
             get
             {
-                return new List<Sorting>() { Sorting.ScheduledDateTime, Sorting.MedCart };
+                return new List<Sorting>() { Sorting.ScheduledDateTime, Sorting.TreatmentName };
             }
         }
 
@@ -80,7 +80,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
         {
             get
             {
-                return new List<Grouping>() { Grouping.MedCart, Grouping.None };
+                return new List<Grouping>() { Grouping.ResidentName, Grouping.None };
             }
         }
 
@@ -96,13 +96,13 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
         }
 
         /// <summary>
-        /// Sets MedCart as a default grouping
+        /// Sets resident as a default grouping
         /// </summary>
         protected override Grouping DefaultGrouping
         {
             get
             {
-                return Grouping.MedCart;
+                return Grouping.ResidentName;
             }
         }
 
