@@ -18,7 +18,7 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
         private static readonly Regex WsSchema = new Regex(@"\[?\bws\]?\.\[?(\w+)\]?", RegexOptions.IgnoreCase);
         private static readonly Regex GetUtcDate = new Regex(@"\bGETUTCDATE\s*\(\s*\)", RegexOptions.IgnoreCase);
         private static readonly Regex NewId = new Regex(@"\bNEWID\s*\(\s*\)", RegexOptions.IgnoreCase);
-        private static readonly Regex TopCount = new Regex(@"\bTOP\s*\((\d+)\)", RegexOptions.IgnoreCase);
+        private static readonly Regex TopCount = new Regex(@"\bTOP\s*(?:\((\d+)\)|(\d+)\b(?!\s+WITH\s+TIES))", RegexOptions.IgnoreCase);
 
         public bool IsOfflineConnection
         {
@@ -127,11 +127,11 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
             }
             else
             {
-                // A TOP (n) with another count, as a caller formats it into the text, becomes
-                // LIMIT n at the end in the same way.
+                // A TOP (n) with another count, as a caller formats it into the text, or a TOP n
+                // without brackets, becomes LIMIT n at the end in the same way.
                 var top = TopCount.Match(newSql);
                 if (top.Success)
-                    newSql = newSql.Remove(top.Index, top.Length) + "\r\nLIMIT " + top.Groups[1].Value;
+                    newSql = newSql.Remove(top.Index, top.Length) + "\r\nLIMIT " + (top.Groups[1].Success ? top.Groups[1] : top.Groups[2]).Value;
             }
             //since this sql-2-sql conversion so far is a hack
             //I couldn't find an equivalent way to do an unzero'd datetime.  
