@@ -327,11 +327,33 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
                 int iPart = Array.IndexOf(fieldMapping, this.DatePartParam);
                 if (iPart >= 0 && iPart % 2 == 0)
                 {
-                    NewStatement = "datetime(" + targetDateValue + ", (" + OffsetParam + ") || ' " + fieldMapping[iPart + 1] + "')";
+                    NewStatement = "datetime(" + targetDateValue + ", (" + WrittenOffset() + ") || ' " + fieldMapping[iPart + 1] + "')";
                     return true;
                 }
             }
             return false;
+        }
+
+        /// <summary>
+        /// The offset argument as the statement writes it: Parse upper-cases it, and a parameter
+        /// name must keep its case to bind in SQLite.
+        /// </summary>
+        private string WrittenOffset()
+        {
+            string stmt = OriginalStatement;
+            int start = stmt.IndexOf('(') + 1, depth = 0, arg = 0;
+            for (int i = start; i < stmt.Length; i++)
+            {
+                if (stmt[i] == '(') depth++;
+                else if (stmt[i] == ')') depth--;
+                else if (stmt[i] == ',' && depth == 0)
+                {
+                    if (arg == 1) return stmt.Substring(start, i - start).Trim();
+                    arg++;
+                    start = i + 1;
+                }
+            }
+            return OffsetParam;
         }
         
     }
