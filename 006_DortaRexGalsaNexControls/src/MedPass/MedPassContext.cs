@@ -34,16 +34,16 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                 switch (Mode)
                 {
                     case MedPassMode.NORMAL:
-                        return SecurityRight.MedpassPage_View_Medications;
+                        return SecurityRight.ViewMedPass;
                     case MedPassMode.BEHAVIOUR:
-                        return SecurityRight.MedpassPage_View_Behavior;
+                        return SecurityRight.ViewBehPass;
                     case MedPassMode.TREATMENTS:
-                        return SecurityRight.MedpassPage_View_Treatments;
+                        return SecurityRight.ViewTreatPass;
                     case MedPassMode.ADL:
-                        return SecurityRight.MedpassPage_View_Activities;
+                        return SecurityRight.ViewADLPass;
                     // Any mode not listed above falls back to the medication view right.
                     default:
-                        return SecurityRight.MedpassPage_View_Medications;
+                        return SecurityRight.ViewMedPass;
                 }
             }
         }
@@ -55,17 +55,17 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                 switch (Mode)
                 {
                     case MedPassMode.NORMAL:
-                        return SecurityRight.MedpassPage_Record_Medications;
+                        return SecurityRight.RecordMedications;
                     case MedPassMode.BEHAVIOUR:
-                        return SecurityRight.MedpassPage_Record_Behavior;
+                        return SecurityRight.RecordBehaviors;
                     case MedPassMode.TREATMENTS:
-                        return SecurityRight.MedpassPage_Record_Treatments;
+                        return SecurityRight.RecordTreatments;
                     case MedPassMode.ADL:
-                        return SecurityRight.MedpassPage_Record_Activities;
+                        return SecurityRight.RecordADLs;
                     // Any mode not listed above falls back to the medication record right,
                     // matching ViewRight.
                     default:
-                        return SecurityRight.MedpassPage_Record_Medications;
+                        return SecurityRight.RecordMedications;
                 }
             }
         }

@@ -37,7 +37,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
         private Guid _cartGuid = Guid.Empty;
         private bool _cartSelection = false;
 
-        private PickList.TypeFilter _typeFilter = PickList.TypeFilter.All;
+        private PickList.TypeFilter _typeFilter = PickList.TypeFilter.ALL;
 
         private List<PatientInfo> _patientList;
 
@@ -350,15 +350,15 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             // load appends each cart's list. Duplicates are dropped by PatientGUID because
             // _buttons is keyed by it and Dictionary.Add throws on a repeat. Planned residents are
             // left out.
-            _patientList = patients.DistinctBy(p => p.PatientGUID).Where(x => !x.PresenceCode.IsPlanned()).ToList();
+            _patientList = patients.GroupBy(p => p.PatientGUID).Select(g => g.First()).Where(x => !x.PresenceCode.IsPlanned()).ToList();
 
             String slotName = PassInfo.Slot != null ? PassInfo.Slot.DisplayName : "PRN";
 
-            if (TypeFilter == PickList.TypeFilter.ADLs)
+            if (TypeFilter == PickList.TypeFilter.ONLY_ADLS)
                 lblTitle.Text = slotName + " ADLs";
-            else if (TypeFilter == PickList.TypeFilter.RX)
+            else if (TypeFilter == PickList.TypeFilter.ONLY_TREATMENTS)
                 lblTitle.Text = slotName + " Treatments";
-            else if (TypeFilter == PickList.TypeFilter.BEHAVIORS)
+            else if (TypeFilter == PickList.TypeFilter.ONLY_BEHAVIORS)
                 lblTitle.Text = slotName + " Behaviors";
             else
                 lblTitle.Text = slotName + " $(Med Pass)";
@@ -935,7 +935,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                 _typeFilter = value;
                 // Behaviors hide the time filter dropdown. Set this before loading, since the
                 // title and item filtering read it.
-                pickListFilterDropDown1.Visible = (_typeFilter != PickList.TypeFilter.BEHAVIORS);
+                pickListFilterDropDown1.Visible = (_typeFilter != PickList.TypeFilter.ONLY_BEHAVIORS);
             }
         }
     }

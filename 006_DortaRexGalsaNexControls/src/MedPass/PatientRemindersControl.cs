@@ -68,7 +68,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                         }
                     }
                     int controlIndex = 0;
-                    foreach (PatientReminder patientReminder in Controls.Util.PatientRemindersHelper.SortByLastName(_patientReminders))
+                    foreach (PatientReminder patientReminder in Util.PatientRemindersHelper.SortByLastName(_patientReminders))
                     {
                         PatientReminderControl newControl;
                         // Handlers are attached only when a card is first created, not when a

@@ -27,7 +27,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
 
             if (item.IsItTimeForNextGive == false)
             {
-                UserWarningType type = UserWarningType.GiveIntervalNotMet;
+                UserWarningType type = UserWarningType.MinTimeBetweenAdminViolation;
 
                 string note;
                 if (MedPassWarningDialog.ShowMessageBox(item, null, type, CurrentFacility.RequireNoteForExceedParams, out note)

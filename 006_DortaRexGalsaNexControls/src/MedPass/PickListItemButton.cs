@@ -18,6 +18,7 @@ using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.Utils;
+using DortaRex.GalsaNex.Controls.Assessments;
 
 // ReSharper disable once CheckNamespace
 namespace DortaRex.GalsaNex.Controls.MedPass
@@ -175,7 +176,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
         /// <summary>
         /// Both the facility flag and the user's MARReOrder right are required.
         /// </summary>
-        private bool AllowReordering => _reorderSupported && Security.UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.MARReOrder);
+        private bool AllowReordering => _reorderSupported && Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.Reorder);
 
         public bool HistoryEnabled
         {
@@ -381,7 +382,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             }
             else
             {
-                if (_pickListItem.ReviewNeeded && (_pickListItem.IsPendingDC || _pickListItem.ReviewType == TreatmentReview.ReviewType.ChangeRequired))
+                if (_pickListItem.ReviewNeeded && (_pickListItem.IsPendingDC || _pickListItem.ReviewType == TreatmentReview.ReviewType.Changed))
                 {
                     vTagImage = _pickListItem.IsPendingDC ? Resources.dc_pending_tag : Resources.NeedsReview_tag;
                 }
@@ -389,7 +390,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                 {
                     vTagImage = Resources.discontinued_tag;
                 }
-                else if (_pickListItem.RequestStatus != RequestStatus.NotSpecified
+                else if (_pickListItem.RequestStatus != RequestStatus.None
                     && TreatmentRequest.IsStatusInProgress(_pickListItem.RequestStatus))
                 {
                     vTagImage = Resources.requested_tag;
@@ -457,7 +458,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             }
 
 
-            if (_pickListItem.TypeOfTreatment == PickListItem.PickListTypeEnum.VitalSign)
+            if (_pickListItem.TypeOfTreatment == PickListItem.PickListTypeEnum.VitalSignTreatment)
             {
                 var vLatest25hr = _pickListItem.GetLatestResultFor90Days();
                 if (vLatest25hr != null)
@@ -552,7 +553,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             rtf.Replace(@"\'01", " ");
             // This is appended after the marker cleanup. GetLastLabelText returns empty when there
             // is no last count, which leaves only the formatting codes.
-            if (_pickListItem.TypeOfTreatment == PickListItem.PickListTypeEnum.Behavior)
+            if (_pickListItem.TypeOfTreatment == PickListItem.PickListTypeEnum.BehaviorTreatment)
             {
                 var vAppend = @"\b\cf1\fs15" + GetLastLabelText();
                 rtf.Append(vAppend);
@@ -606,7 +607,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             // false, which hides stock.
             var showStock = EnvironmentInfo.CurrentFacility?.TrackInventory == true &&
                             EnvironmentInfo.CurrentFacility?.ShowCurrentStock == true &&
-                            _pickListItem.IsInventoryItem && _pickListItem.TypeOfTreatment == PickListItem.PickListTypeEnum.Medication;
+                            _pickListItem.IsInventoryItem && _pickListItem.TypeOfTreatment == PickListItem.PickListTypeEnum.MedicationTreatment;
             if (showStock)
             {
                 // "0.#" keeps at most one decimal: 12.0 shows "12", and 7.5 shows "7.5".
@@ -646,7 +647,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
 
         private void CalculateDoseRouteVisibility()
         {
-            _showDoseRoutePanel = EnvironmentInfo.FeatureList.ShowMedPassDosage && _pickListItem.TypeOfTreatment == PickListItem.PickListTypeEnum.Medication;
+            _showDoseRoutePanel = EnvironmentInfo.FeatureList.ShowMedPassDosage && _pickListItem.TypeOfTreatment == PickListItem.PickListTypeEnum.MedicationTreatment;
             // PRN medications can show the route and stock, but never a dose pill.
             _showDoses = _showDoseRoutePanel && !_pickListItem.IsPRN;
         }
@@ -674,8 +675,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             if (EnvironmentInfo.CurrentFacility != null &&
                 !EnvironmentInfo.CurrentFacility.EnableDrugHazard) return;
 
-            if (_pickListItem.TypeOfTreatment != PickListItem.PickListTypeEnum.Medication) return;
-            if (_pickListItem.DrugHazardLevel == HazardFlag.No) return;
+            if (_pickListItem.TypeOfTreatment != PickListItem.PickListTypeEnum.MedicationTreatment) return;
+            if (_pickListItem.DrugHazardLevel == HazardFlag.NotSelected) return;
 
             _showHazardInfoPanel = true;
         }
@@ -748,10 +749,10 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             {
                 switch (_pickListItem.TypeOfTreatment)
                 {
-                    case PickListItem.PickListTypeEnum.ADL:
+                    case PickListItem.PickListTypeEnum.ADLTreatment:
                         _icon = Resources.medpass_icon_adl;
                         break;
-                    case PickListItem.PickListTypeEnum.Medication:
+                    case PickListItem.PickListTypeEnum.MedicationTreatment:
                         _icon = _pickListItem.IsControlled ? Resources.medpass_icon_med_controlled
                             : Resources.medpass_icon_meds;
                         break;
@@ -761,13 +762,13 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                     case PickListItem.PickListTypeEnum.Task:
                         _icon = Resources.medpass_icon_task;
                         break;
-                    case PickListItem.PickListTypeEnum.VitalSign:
+                    case PickListItem.PickListTypeEnum.VitalSignTreatment:
                         _icon = Resources.medpass_icon_vital;
                         break;
-                    case PickListItem.PickListTypeEnum.Behavior:
+                    case PickListItem.PickListTypeEnum.BehaviorTreatment:
                         _icon = Resources.medpass_icon_behavior;
                         break;
-                    case PickListItem.PickListTypeEnum.LabResult:
+                    case PickListItem.PickListTypeEnum.LabTreatment:
                         _icon = Resources.medpass_icon_lab;
                         break;
                 }
@@ -798,7 +799,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
 
             switch (_pickListItem.TypeOfTreatment)
             {
-                case PickListItem.PickListTypeEnum.Medication:
+                case PickListItem.PickListTypeEnum.MedicationTreatment:
                     _isInformationBtnEnabled = true;
                     DosageLabel.Text += _pickListItem.ExtendedDescription;
                     DosageLabel.Visible = true;
@@ -825,19 +826,19 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                     DosageLabel.Visible = true;
                     DosageLabel.Text = _pickListItem.ScheduledDateTime.ToString("dd-MMM");
                     break;
-                case PickListItem.PickListTypeEnum.Behavior:
+                case PickListItem.PickListTypeEnum.BehaviorTreatment:
                     btnInformation.Visible = false;
                     btnPlan.Visible = true;
                     btnOptions.Visible = true;
                     FillOptionsButton();
                     break;
-                case PickListItem.PickListTypeEnum.ADL:
+                case PickListItem.PickListTypeEnum.ADLTreatment:
                     btnInformation.Visible = true;
                     _isInformationBtnEnabled = true;
                     break;
-                case PickListItem.PickListTypeEnum.VitalSign:
+                case PickListItem.PickListTypeEnum.VitalSignTreatment:
                     break;
-                case PickListItem.PickListTypeEnum.LabResult:
+                case PickListItem.PickListTypeEnum.LabTreatment:
                     _isInformationBtnEnabled = false;
                     btnReorder.Visible = false;
                     break;
@@ -854,7 +855,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             }
             else if (_pickListItem.SelfAdminister)
             {
-                DosageLabel.Text = _pickListItem.ResponsiblePartyType?.Description() ?? ResponsiblePartyType.Resident.Description();
+                DosageLabel.Text = _pickListItem.ResponsiblePartyType?.Description() ?? ResponsiblePartyType.Self.Description();
                 ttMain.SetToolTip(DosageLabel,
                     !string.IsNullOrEmpty(_pickListItem.ResponsiblePartyName) ?
                         _pickListItem.ResponsiblePartyName :
@@ -874,7 +875,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             var vFacility = EnvironmentInfo.CurrentFacility;
             // The pencil is shown only when review is needed, the user may edit orders, and the
             // facility allows approval in med pass.
-            if (_pickListItem.ReviewNeeded && Security.UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.MAREditOrder)
+            if (_pickListItem.ReviewNeeded && Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.EditOrders)
                 && vFacility != null && !vFacility.DisableAproveInMedPass)
             {
                 picEditOrder.Visible = true;
@@ -958,9 +959,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                 Treatment vTreat = _pickListItem.GetTreatment();
 
                 Cursor = Cursors.WaitCursor;
-                var c1 = Security.UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.MAREditOrder);//edit mode
-                var c3 = Security.UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.MARApproveOrders);//approval mode
-                var c4 = Security.UserIdentity.LoggedInUser.IsAllowed(vTreat.GetEditRight());
+                var c1 = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.EditOrders);//edit mode
+                var c3 = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.ReviewOrders);//approval mode
+                var c4 = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(vTreat.GetEditRight());
                 // Any one of the three rights is enough. The early return still restores the
                 // cursor in finally.
                 if (!(c1 || c3 || c4))
@@ -1014,14 +1015,14 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             try
             {
                 Cursor = Cursors.WaitCursor;
-                if (_pickListItem.TypeOfTreatment == PickListItem.PickListTypeEnum.ADL)
+                if (_pickListItem.TypeOfTreatment == PickListItem.PickListTypeEnum.ADLTreatment)
                 {
                     ADLInfoDialog handler = new ADLInfoDialog(_pickListItem);
                     handler.ShowDialog(ParentForm);
                 }
                 else if (EnvironmentInfo.FeatureList.DrugDatabase)
                 {
-                    var vPatient = DataCache.GetPatientInfo(_pickListItem.PatientGUID);
+                    var vPatient = Util.DataCache.GetPatientInfo(_pickListItem.PatientGUID);
                     DrugInformationDialog.Form.DrugItem(new DrugInformationDialog.DrugInformation()
                     {
                         Description = _pickListItem.Description,
@@ -1096,10 +1097,10 @@ namespace DortaRex.GalsaNex.Controls.MedPass
 
                 switch (_pickListItem.TypeOfTreatment)
                 {
-                    case PickListItem.PickListTypeEnum.Behavior:
+                    case PickListItem.PickListTypeEnum.BehaviorTreatment:
                         vDisplayType = HistoryGrid.HistoryDisplayType.BehaviorTreatment;
                         break;
-                    case PickListItem.PickListTypeEnum.ADL:
+                    case PickListItem.PickListTypeEnum.ADLTreatment:
                         vDisplayType = HistoryGrid.HistoryDisplayType.ADLTreatment;
                         break;
                 }
@@ -1108,20 +1109,20 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                 {
                     switch (_pickListItem.TypeOfTreatment)
                     {
-                        case PickListItem.PickListTypeEnum.Medication:
+                        case PickListItem.PickListTypeEnum.MedicationTreatment:
                             vDisplayType = HistoryGrid.HistoryDisplayType.PRNMedication;
                             if (_pickListItem.RecordNonPharmInterventions) vDisplayType = HistoryGrid.HistoryDisplayType.PRNMedicationWithInterventions;
                             break;
-                        case PickListItem.PickListTypeEnum.VitalSign:
+                        case PickListItem.PickListTypeEnum.VitalSignTreatment:
                             vDisplayType = HistoryGrid.HistoryDisplayType.PRNVital;
                             break;
                         case PickListItem.PickListTypeEnum.PhysicalTreatment:
                             vDisplayType = HistoryGrid.HistoryDisplayType.PRNPhysicalTreatment;
                             break;
-                        case PickListItem.PickListTypeEnum.ADL:
+                        case PickListItem.PickListTypeEnum.ADLTreatment:
                             vDisplayType = HistoryGrid.HistoryDisplayType.PRNADLTreatment;
                             break;
-                        case PickListItem.PickListTypeEnum.Behavior:
+                        case PickListItem.PickListTypeEnum.BehaviorTreatment:
                             vDisplayType = HistoryGrid.HistoryDisplayType.PRNBehaviorTreatment;
                             break;
                     }
@@ -1130,7 +1131,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                 {
                     vDisplayType = HistoryGrid.HistoryDisplayType.SlidingScaleTreatment;
                 }
-                else if (_pickListItem.TypeOfTreatment == PickListItem.PickListTypeEnum.VitalSign)
+                else if (_pickListItem.TypeOfTreatment == PickListItem.PickListTypeEnum.VitalSignTreatment)
                 {
                     vDisplayType = HistoryGrid.HistoryDisplayType.VitalSignTreatment;
                 }
@@ -1138,7 +1139,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                 vHistoryItem.DisplayBodyLocation = _pickListItem.RecordBodyLocation;
                 // The vital result columns are shown for vital signs and for any item that records
                 // data.
-                vHistoryItem.DisplayVitalResult = _pickListItem.RecordData || _pickListItem.TypeOfTreatment == PickListItem.PickListTypeEnum.VitalSign;
+                vHistoryItem.DisplayVitalResult = _pickListItem.RecordData || _pickListItem.TypeOfTreatment == PickListItem.PickListTypeEnum.VitalSignTreatment;
                 vHistoryItem.VitalSignName = _pickListItem.DataToRecord;
                 vHistoryItem.VitalSignName2 = _pickListItem.DataToRecord2;
                 vHistoryItem.VitalSignName3 = _pickListItem.DataToRecord3;

@@ -62,7 +62,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
         /// </summary>
         internal static bool _scanEnabled = true;
         private PatientTreatmentSignoffList _signoffControl;
-        private PickList.TypeFilter _typeFilter = PickList.TypeFilter.ItemTypes;
+        private PickList.TypeFilter _typeFilter = PickList.TypeFilter.ONLY_MEDS;
         private ChartingMenus mnuCharting;
 
         private AsyncDataLoaderForControl<TableLayoutPanel> _appointmentsDataLoader;
@@ -109,12 +109,12 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
         {
             btnSkipMedPass.Items.Clear();
             SecurityRight skipAllSecurityRight = IsBehaviorPass
-                ? SecurityRight.MedPass_SkipAll_Behavior
-                : TypeFilter == PickList.TypeFilter.Treat
-                    ? SecurityRight.MedPass_SkipAll_TAR
-                    : TypeFilter == PickList.TypeFilter.ADL
-                        ? SecurityRight.MedPass_SkipAll_ADL
-                        : SecurityRight.MedPass_SkipAll_MAR;
+                ? SecurityRight.RecordBehaviors
+                : TypeFilter == PickList.TypeFilter.ONLY_TREATMENTS
+                    ? SecurityRight.RecordTreatments
+                    : TypeFilter == PickList.TypeFilter.ONLY_ADLS
+                        ? SecurityRight.RecordADLs
+                        : SecurityRight.RecordMedications;
 
             bool securityRightForSkipAllExceptions = UserIdentity.LoggedInUser.IsAllowed(skipAllSecurityRight);
 
@@ -233,29 +233,29 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
             get
             {
                 var typeFilter = TypeFilter;
-                if (!this._alc.SepTreatments && typeFilter != PickList.TypeFilter.Behavior &&
-                    typeFilter != PickList.TypeFilter.ADL)
+                if (!this._alc.SepTreatments && typeFilter != PickList.TypeFilter.ONLY_BEHAVIORS &&
+                    typeFilter != PickList.TypeFilter.ONLY_ADLS)
                 {
                     _showTreatments = true;
                 }
 
-                if (_alc.SepTreatments && TypeFilter == PickList.TypeFilter.ItemTypes && !_showTreatments)
+                if (_alc.SepTreatments && TypeFilter == PickList.TypeFilter.ONLY_MEDS && !_showTreatments)
                 {
-                    typeFilter = PickList.TypeFilter.Med;
+                    typeFilter = PickList.TypeFilter.ONLY_MEDS;
                 }
                 else if (_showTreatments)
                 {
-                    typeFilter |= PickList.TypeFilter.Treat;
+                    typeFilter |= PickList.TypeFilter.ONLY_TREATMENTS;
                 }
 
                 if (btnBehaviors.IsChecked)
                 {
-                    typeFilter |= PickList.TypeFilter.Behavior;
+                    typeFilter |= PickList.TypeFilter.ONLY_BEHAVIORS;
                 }
 
                 if (btnShowAdl.IsChecked)
                 {
-                    typeFilter |= PickList.TypeFilter.ADL;
+                    typeFilter |= PickList.TypeFilter.ONLY_ADLS;
                 }
 
                 return typeFilter;
@@ -264,17 +264,17 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
 
         public bool IsBehaviorPass
         {
-            get { return TypeFilter == PickList.TypeFilter.Behavior; }
+            get { return TypeFilter == PickList.TypeFilter.ONLY_BEHAVIORS; }
         }
 
         public bool IsADLPass
         {
-            get { return TypeFilter == PickList.TypeFilter.ADL; }
+            get { return TypeFilter == PickList.TypeFilter.ONLY_ADLS; }
         }
 
         public bool IsTreatPass
         {
-            get { return TypeFilter == PickList.TypeFilter.Treat; }
+            get { return TypeFilter == PickList.TypeFilter.ONLY_TREATMENTS; }
         }
 
         private bool PatientAlreadySignedOff(Guid patientGuid)
@@ -304,8 +304,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
             barcodeScanError1.Visible = false;
 
             var treatableFiltersAreSelected = _alc != null && _alc.SepTreatments &&
-                                   (TypeFilter == PickList.TypeFilter.ItemTypes ||
-                                    TypeFilter == PickList.TypeFilter.Med);
+                                   (TypeFilter == PickList.TypeFilter.ONLY_MEDS ||
+                                    TypeFilter == PickList.TypeFilter.ONLY_MEDS);
 
             ChangeToggleButtonText(btnTreatments, "Treatments", _showTreatments);
             btnTreatments.Visible = treatableFiltersAreSelected;
@@ -318,7 +318,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
                 // TimeSlots to be set.
                 if (SelectedTimeSlot == null && TimeSlots != null)
                 {
-                    _selectedSlot = TimeSlots.FindSlotForCurrentTime();
+                    _selectedSlot = TimeSlots.FindSlotForCurrentTime(TimeSlots.FirstOrDefault()?.GroupType ?? TimeSlotGroup.MedPass);
                 }
 
                 GetMedPassDataCommand.MedPassParts parts = GetMedPassDataCommand.MedPassParts.PickList;
@@ -558,7 +558,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
             var endTime = DateTime.Today.AddDays(1);
             Guid medpassGuid = Guid.Empty;
             if (TimeSlots == null) {
-                filter = PickList.TypeFilter.PRN;
+                filter = PickList.TypeFilter.ALL;
             }
             else
             {
@@ -590,7 +590,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
             // right, or while offline, sign-offs never block the pass.
             if (EnvironmentInfo.CurrentFacility.DisableGatekeeper ||
                 !UserIdentity.LoggedInUser.IsFacilityUser ||
-                !UserIdentity.LoggedInUser.IsAllowed(SecurityRight.MedPass_SkipAll_MAR) ||
+                !UserIdentity.LoggedInUser.IsAllowed(SecurityRight.RecordMedications) ||
                 OfflineMonitor.CurrentlyOffline)
             {
                 return false;
@@ -663,7 +663,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
 
                 if (scanResult.IsError)
                 {
-                    barcodeScanError1.DisplayInvalidScanMessage(scanResult.PartialSuccess ? BarcodeScanError.StatusLevel.PartlyValid : BarcodeScanError.StatusLevel.Invalid, scanResult);
+                    barcodeScanError1.DisplayInvalidScanMessage(0, scanResult);
                     barcodeScanError1.Visible = true;
                     barcodeScanError1.BringToFront();
                 }
@@ -1032,8 +1032,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
                 {
                     CreateButtons();
 
-                    btnBehaviors.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.MedPass_Behavior_Schedule);
-                    btnTreatments.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.MedPass_Treatment_Schedule);
+                    btnBehaviors.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ViewBehPass);
+                    btnTreatments.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ViewTreatPass);
 
                     btnSaveSelections.Enabled = SaveSelectionBtnEnabled;
                     InitSkipAllButton();
@@ -1064,7 +1064,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
         {
             get {
                 return (_pickList.PickedCount > 0 || Patient?.IsPreSelected == true) &&
-                    UserIdentity.LoggedInUser.IsAllowed(SecurityRight.MedPass_Preselect);
+                    UserIdentity.LoggedInUser.IsAllowed(SecurityRight.PreSelectItems);
             }
         }
     
@@ -1148,9 +1148,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
                             }
                             
                             btn.Visible = false;
-                            btn.HistoryEnabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.MedPass_ShowPatientSummary, Patient);
+                            btn.HistoryEnabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ViewHistory, Patient);
                             btn.Patient = Patient;
-                            btn.FacilityReOrdering = EnvironmentInfo.FeatureList.Reordering && Pharmacy.FacilityReOrdering && UserIdentity.LoggedInUser.IsAllowed(SecurityRight.Facility_Reorder, Patient);
+                            btn.FacilityReOrdering = EnvironmentInfo.FeatureList.Reordering && Pharmacy.FacilityReOrdering && UserIdentity.LoggedInUser.IsAllowed(SecurityRight.Reorder, Patient);
                             PickListButtonsPanel.Controls.Add(btn);
                         }
 
@@ -1393,7 +1393,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
                 }
                 else if (IsADLPass)
                 {
-                    ReportInfo reportInfo = DataCache.GetReportByName(ReportList.ReportScope.Facility, "ADL");
+                    Objects.ReadOnly.ReportInfo reportInfo = DataCache.GetReportByName(ReportList.ReportScope.Facility, "ADL");
                     if (reportInfo != null)
                     {
                         Guid useCart = _patient.CartGuid;
@@ -1903,7 +1903,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
             this.lblTitle = new Telerik.WinControls.UI.RadLabelElement();
             this.lblBirthdateAndAge = new System.Windows.Forms.Label();
             this.lblDiagnosis = new System.Windows.Forms.Label();
-            this.patientButton1 = new DortaRex.GalsaNex.Controls.MedPass.PatientButton();
+            this.patientButton1 = new DortaRex.GalsaNex.Controls.PatientButton();
             this.tabCtrlForReviewing = new PickListItemButtonList.TabControlWithoutTabs();
             this.tabReviewPage = new System.Windows.Forms.TabPage();
             this.tlInformationalOrdersReview = new System.Windows.Forms.TableLayoutPanel();

@@ -10,14 +10,13 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.ReadOnly;
-using Security = DortaRex.GalsaNex.Objects.Business.Security.Security;
 
 namespace DortaRex.GalsaNex.Controls.OrderMgmt
 {
     using System;
 
     using DortaRex.GalsaNex.Objects;
-    using GalsaNex.Security;
+    using global::GalsaNex.Security;
 
     public class ADLOrdersControl : BaseControls.Base, Util.IPatientLazyLoadControl_ShareSuspendEvents
     {
@@ -33,7 +32,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             : base()
         {
             InitializeComponent();
-            treatmentEditControl1.DefaultType = PickListItem.PickListTypeEnum.ADL;
+            treatmentEditControl1.DefaultType = PickListItem.PickListTypeEnum.ADLTreatment;
             treatmentEditControl1.TreatmentSaved += ADLOrderSaved;
             // Forwards suspensions made in the editor to this control's subscribers, so other
             // screens can stay in step.
@@ -67,7 +66,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 treatmentEditControl1.Treatment = null;
                 // A null patient or a missing view right disables the whole control and empties
                 // the list.
-                if (_patient != null && UserIdentity.LoggedInUser.IsAllowed(SecurityRight.AllowViewADLOrders, _patient))
+                if (_patient != null && UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ViewOrders, _patient))
                 {
                     LoadADLOrderList(GetPatientADLs(), !chkShowDiscontinued.Checked);
                     this.Enabled = true;
@@ -92,9 +91,9 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             {
                 if (!_canEdit.HasValue)
                     if (Patient != null)
-                        _canEdit = IsAllowed(SecurityRight.EditADLOrder, Patient);
+                        _canEdit = IsAllowed(SecurityRight.EditNonMedOrders, Patient);
                     else
-                        _canEdit = IsAllowed(SecurityRight.EditADLOrder);
+                        _canEdit = IsAllowed(SecurityRight.EditNonMedOrders);
                 return _canEdit.Value;
             }
         }
@@ -110,9 +109,9 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             {
                 if (!_canCreate.HasValue)
                     if (Patient != null)
-                        _canCreate = IsAllowed(SecurityRight.EditADLOrder, Patient);
+                        _canCreate = IsAllowed(SecurityRight.EditNonMedOrders, Patient);
                     else
-                        _canCreate = IsAllowed(SecurityRight.EditADLOrder);
+                        _canCreate = IsAllowed(SecurityRight.EditNonMedOrders);
                 return _canCreate.Value;
             }
         }
@@ -189,7 +188,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // place.
             treatmentEditControl1.Enabled = !_offline && CanEdit && (treatmentEditControl1.Treatment != null);
             btnAddNew.Enabled = btnPick.Enabled = !this._offline && this.CanCreate;
-            btnStockItemsHistory.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ViewStockItemHistory)
+            btnStockItemsHistory.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ViewHistory)
                                            && !this._offline;
             // Raised after every rebuild, including the one triggered by a save or by the
             // checkbox.
@@ -373,7 +372,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
         private Guid CreateNewFromTemplate(Treatment template)
         {
-            template.AssignTemplateToPatient(Patient.PatientGUID, TreatmentReview.ReviewScope.Entire);
+            template.AssignTemplateToPatient(Patient.PatientGUID, TreatmentReview.ReviewScope.ADLs);
             // Starts at the top of the current hour, so 14:37 becomes 14:00 today.
             template.StartDateTime = DateTime.Today.AddHours(DateTime.Now.Hour);
             // Ends at 23:59 on the day ten years from today.
@@ -654,7 +653,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // treatmentEditControl1
             // 
             this.treatmentEditControl1.AutoScroll = true;
-            this.treatmentEditControl1.DefaultType = Objects.Business.PickListItem.PickListTypeEnum.ADL;
+            this.treatmentEditControl1.DefaultType = Objects.Business.PickListItem.PickListTypeEnum.ADLTreatment;
             this.treatmentEditControl1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.treatmentEditControl1.Location = new System.Drawing.Point(0, 359);
             this.treatmentEditControl1.MinimumSize = new System.Drawing.Size(0, 335);

@@ -9,7 +9,7 @@ using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.Business.FuncRoles;
 using DortaRex.GalsaNex.Objects.ReadOnly;
-using CommonFunctions = DortaRex.GalsaNex.Objects.Util.CommonFunctions;
+using GalsaNex.Security;
 
 namespace DortaRex.GalsaNex.Controls.OrderMgmt
 {
@@ -47,7 +47,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                         // nothing to select.
                         this.bsADLCategories.DataSource = (this.ShowCategory
                             ? DataCache.GetTemplateCategories(this.SelectedALC,
-                                OrderTemplateCategoryGroup.ADLTreatmentForm)
+                                OrderTemplateCategoryGroup.ADL)
                             : null);
                         this.bsADLTreatment.DataSource = this.Treatment;
                         this.errorProvider.DataSource = this.bsADLTreatment;
@@ -98,7 +98,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             this.InitializeComponent();
 
             // set default for main roles types
-            this.performedByControl.Init(FuncRoleType.ADLProvider, SecurityRight.EditScheduleAndActiveOrders,
+            this.performedByControl.Init(FuncRoleType.All, SecurityRight.RecordADLs,
                 new OrganizationInfoForRoles(this.SelectedALC));
             this.pnlLayoutTopExtra.Visible = false; // Hide wide extra panel
 

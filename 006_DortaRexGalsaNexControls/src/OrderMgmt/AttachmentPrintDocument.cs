@@ -53,7 +53,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
 			// TIFF is tested first so its frames are decoded one per page instead of being loaded
 			// as a single image.
-			if (this._docMimeType == MimeType.TIFF)
+			if (this._docMimeType == MimeType.ImageTiff)
 			{
 				// Reset here so printing the same document a second time starts again at the first
 				// frame.
@@ -94,7 +94,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
 		private void PrintImage(PrintPageEventArgs e)
 		{
-			if (this._docMimeType == MimeType.TIFF)
+			if (this._docMimeType == MimeType.ImageTiff)
 			{
 				// The index moves past the frame just taken, so with 3 frames the pages print
 				// frames 0, 1 and 2, and HasMorePages is false after frame 2.

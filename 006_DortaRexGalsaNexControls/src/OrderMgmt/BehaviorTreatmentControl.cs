@@ -8,7 +8,6 @@ using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.FuncRoles;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.ReadOnly.Facility;
-using DortaRex.GalsaNex.Utilities;
 using DortaRex.GalsaNex.Controls.BaseControls;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Controls.Simple.Classes;
@@ -117,8 +116,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         {
             InitializeComponent();
 
-            performedByControl.Init(FuncRoleType.BehaviorEntry, 
-                SecurityRight.Delegate_CreateBehavior,
+            performedByControl.Init(FuncRoleType.All, 
+                SecurityRight.RecordBehaviors,
                 new OrganizationInfoForRoles(SelectedALC));
 
 
@@ -254,12 +253,12 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             this.components = new System.ComponentModel.Container();
             System.Windows.Forms.Label DrugStrengthLabel;
             System.Windows.Forms.Label label1;
-            DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo dataInfo1 = new DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo(null);
-            DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo dataInfo2 = new DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo(null);
-            DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo dataInfo3 = new DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo(null);
-            DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo dataInfo4 = new DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo(null);
-            DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo dataInfo5 = new DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo(null);
-            DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo dataInfo6 = new DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo(null);
+            DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo dataInfo1 = new DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo((string)null);
+            DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo dataInfo2 = new DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo((string)null);
+            DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo dataInfo3 = new DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo((string)null);
+            DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo dataInfo4 = new DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo((string)null);
+            DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo dataInfo5 = new DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo((string)null);
+            DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo dataInfo6 = new DortaRex.GalsaNex.Objects.Business.Behavior.DataInfo((string)null);
             this.btnCreateSplitDates = new Telerik.WinControls.UI.RadButton();
             this.btnEditSplitDates = new Telerik.WinControls.UI.RadButton();
             this.btnAddSplit = new Telerik.WinControls.UI.RadButton();

@@ -15,7 +15,6 @@ using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Facility;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.ReadOnly;
-using DortaRex.GalsaNex.Objects.Utils;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using DortaRex.GalsaNex.Controls.Simple;
@@ -95,7 +94,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 // can edit. With no current facility, editing is also refused.
                 if (!facility.ForbidEditingChartNote)
                 {
-                    return _patient != null && DortaRex.GalsaNex.Controls.BaseControls.Base.IsAllowed(SecurityRight.EditChartingNote, _patient);
+                    return _patient != null && DortaRex.GalsaNex.Controls.BaseControls.Base.IsAllowed(SecurityRight.EditChartNotes, _patient);
                 }
                 return false;
             }
@@ -108,7 +107,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         {
             get
             {
-                return _patient != null && DortaRex.GalsaNex.Controls.BaseControls.Base.IsAllowed(SecurityRight.AddChartingNote, _patient);
+                return _patient != null && DortaRex.GalsaNex.Controls.BaseControls.Base.IsAllowed(SecurityRight.RecordChartNotes, _patient);
             }
         }
         public bool CanViewChangeLog
@@ -289,7 +288,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                     var printDocument = new RadGridViewPrintDocument(
                         gvChartNotes,
                         "Charting Notes for " + Patient.PatientFullName + "\r\n" + cboTimeRange.SelectedItem,
-                        ReportPrinter.TitleAlign.LEFT)
+                        ReportPrinter.TitleAlign.Left)
                     {
                     };
                     // A width of 0 gives the modified-flag image column no room in print.
@@ -323,7 +322,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 var title = string.Format("Note for {0} at {1}",
                     _patient.PatientFullName,
                     SelectedNote.EnteredDateTime.ToString(DateFormat.ShortDateTimeFormat));
-                ChangeHistoryDialog.ShowHistory(ParentForm, title, nameof(PatientChartNote), SelectedNote.GUID);
+                ChangeHistoryDialog.ShowHistory(ParentForm, title, nameof(PatientChartNote), SelectedNote.GUID, false);
             });
         }
 

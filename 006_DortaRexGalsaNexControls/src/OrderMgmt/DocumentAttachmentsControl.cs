@@ -123,7 +123,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 			_parentTitle = parentTitle;
             _patientGuid = patientId;
 
-			_docRefInfo = DataCache.GetDocumentReferenceTypeInfo(EnvironmentInfo.CurrentFacility, type);
+			_docRefInfo = Util.DataCache.GetDocumentReferenceTypeInfo(EnvironmentInfo.CurrentFacility, type);
 			cmbDocumentType.Items.Clear();
 			cmbDocumentType.Items.AddRange(_docRefInfo.DocumentTypes.ToArray());
 			cmbDocumentType.Text = _docRefInfo.DefaultDocumentType;
@@ -150,7 +150,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 				_documents = DocumentAttachmentList.Get(_referenceId, this._documentReferenceType.ToString(), false);
 				foreach (var d in _documents)
 				{
-					int rowIndex = grdDocuments.Rows.Add(d.Title, d.DocumentType, d.SizeInKilobytes, d.CreatedDateTime);
+					int rowIndex = grdDocuments.Rows.Add(d.Title, d.DocumentType, d.SizeInKilobytes, d.CreatedDateTime).Index;
 					grdDocuments.Rows[rowIndex].Tag = d;
 				}
 			}
@@ -199,10 +199,10 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 					// automatic one after FillGrid, logs a View.
 					_currentDoc = DocumentAttachment.Get(currentlySelectedDocument.GUID);
                     UserActivityLogger.LogActivity(
-                        ScreenNames.DocumentsPage,
+                        ScreenNames.DOCUMENT,
                         currentlySelectedDocument.GUID,
                         currentlySelectedDocument.Title,
-                        ActionCodes.View);                        
+                        ActionCodes.VIEWED);                        
                 }
 				else {
 					_currentDoc = null;
@@ -236,16 +236,16 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
 			if (_currentDoc != null)
 			{
-				createdByUser = DataCache.GetUser(_currentDoc.CreatedByContactGuid);
-				lastUpdatedByUser = DataCache.GetUser(_currentDoc.ContactGUID);
+				createdByUser = Util.DataCache.GetUser(_currentDoc.CreatedByContactGuid);
+				lastUpdatedByUser = Util.DataCache.GetUser(_currentDoc.ContactGUID);
                 lblCreatedBy.Text = (createdByUser != null) ? String.Format("{0} by {1}", _currentDoc.CreatedDateTime.ToString(DateFormat.LongDateShortTimeFormat), createdByUser.FullName) : "";
                 lblLastUpdated.Text = (lastUpdatedByUser != null) ? String.Format("{0} by {1}", _currentDoc.UpdatedDateTime.ToString(DateFormat.LongDateShortTimeFormat), lastUpdatedByUser.FullName) : "";
 				lblLastUpdated.Visible = _lblUpdated.Visible = !String.IsNullOrWhiteSpace(lblLastUpdated.Text);
 				lblFileName.Text = _currentDoc.FileName;
 				// Details are appended only for NoThreatsFound and Error, e.g. "Error - details";
 				// other statuses show the name alone.
-				txtScanStatus.Text = _currentDoc.ScanStatus == VirusScanStatus.NoThreatsFound ||
-				                     _currentDoc.ScanStatus == VirusScanStatus.Error
+				txtScanStatus.Text = _currentDoc.ScanStatus == VirusScanStatus.Success ||
+				                     _currentDoc.ScanStatus == VirusScanStatus.Failure
 					                     ? $"{_currentDoc.ScanStatus}" + (String.IsNullOrWhiteSpace(_currentDoc.ScanDetails) ? String.Empty : " - " + _currentDoc.ScanDetails) 
 					                     : $"{_currentDoc.ScanStatus}";
             }
@@ -528,7 +528,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 					
 					SetAttachment(type, rawData);
 					lblFileName.Text = _fileName;
-					txtScanStatus.Text = VirusScanStatus.NotScanned.ToString();
+					txtScanStatus.Text = VirusScanStatus.Pending.ToString();
 					// Title is focused and selected so the default title can be typed over.
 					txtTitle.Focus();
 					txtTitle.SelectAll();
@@ -564,7 +564,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 			
 			_fileName = "scanned.png";
 			byte[] rawData;
-			MimeType type = MimeType.Image_Png;
+			MimeType type = MimeType.ImagePng;
 
 			using (MemoryStream str = new MemoryStream())
 			{
@@ -587,7 +587,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
 			Bitmap firstBitmap = scannedPages[0];
 			byte[] rawData;
-			MimeType type = MimeType.Image_Tiff;
+			MimeType type = MimeType.ImageTiff;
 
 			using (MemoryStream str = new MemoryStream())
 			{
@@ -626,7 +626,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             if (_currentDoc == null || !_currentDoc.CheckVirusScanStatus(ParentForm))
                 return;
 
-			if (this._documentType == MimeType.Document_PDF)
+			if (this._documentType == MimeType.ApplicationPdf)
 			{
 				PrintPDF();
 				return;
@@ -843,8 +843,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         {
             if (_currentDoc != null && _currentDoc.CheckVirusScanStatus(ParentForm))
             {
-                UserActivityLogger.LogActivity(ScreenNames.DocumentsPage, _currentDoc.GUID,
-                    $"{_currentDoc.Title}/{_currentDoc.FileName}", ActionCodes.View);
+                UserActivityLogger.LogActivity(ScreenNames.DOCUMENT, _currentDoc.GUID,
+                    $"{_currentDoc.Title}/{_currentDoc.FileName}", ActionCodes.VIEWED);
                 Forms.DocumentViewer viewer = new DocumentViewer();
                 viewer.Show(ParentForm, _currentDoc);
             }
@@ -868,8 +868,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
 					// Logged before the data is fetched and written, so a failed write still
 					// leaves a Download entry.
-					UserActivityLogger.LogActivity(ScreenNames.DocumentsPage, _currentDoc.GUID,
-						$"{_currentDoc.Title}/{_currentDoc.FileName}", ActionCodes.Download);
+					UserActivityLogger.LogActivity(ScreenNames.DOCUMENT, _currentDoc.GUID,
+						$"{_currentDoc.Title}/{_currentDoc.FileName}", ActionCodes.DOWNLOADED);
 
                     string filePath = saveDlg.FileName;
                     

@@ -11,7 +11,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         private Telerik.WinControls.UI.RadButton btnViewEdit;
         private Telerik.WinControls.UI.RadButton btnPrint;
         private Telerik.WinControls.UI.RadButton btnEnterResult;
-        private DortaRex.GalsaNex.Controls.Util.AttachmentPreviewWithCachingControl ctlAttachmentPreview;
+        private DortaRex.GalsaNex.Controls.Documents.AttachmentPreviewWithCachingControl ctlAttachmentPreview;
         private Telerik.WinControls.UI.RadButton btnOtherResult;
         private System.Windows.Forms.Label lblLoading;
 
@@ -34,7 +34,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             this.btnOtherResult = new Telerik.WinControls.UI.RadButton();
             this.lblLoading = new System.Windows.Forms.Label();
             this.sptHorizontal = new System.Windows.Forms.Splitter();
-            this.ctlAttachmentPreview = new DortaRex.GalsaNex.Controls.Util.AttachmentPreviewWithCachingControl();
+            this.ctlAttachmentPreview = new DortaRex.GalsaNex.Controls.Documents.AttachmentPreviewWithCachingControl();
             this.pnlHistory.SuspendLayout();
             this.tlpHistory.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.grdHistory)).BeginInit();

@@ -11,6 +11,7 @@ using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using GalsaNex.Security;
+using DortaRex.GalsaNex.Objects;
 
 namespace DortaRex.GalsaNex.Controls.OrderMgmt
 {
@@ -40,8 +41,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             {
                 // In design mode these rights are never read and stay false, so the buttons below
                 // start disabled.
-                _recordLabsSecCheck = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.MAR_401_RecordLabs);
-                _recordLabResultsSecCheck = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.MAR_401_2_RecordLabResults);
+                _recordLabsSecCheck = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.RecordLabs);
+                _recordLabResultsSecCheck = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.RecordLabResults);
                 this.btnEnterResult.Enabled = _recordLabsSecCheck;
             }
             this.btnOtherResult.Enabled = this._recordLabsSecCheck;

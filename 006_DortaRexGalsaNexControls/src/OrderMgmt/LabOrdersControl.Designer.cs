@@ -116,7 +116,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             this.treatmentEditControl1.AutoHeight = false;
             this.treatmentEditControl1.AutoScroll = true;
             this.treatmentEditControl1.CardGuid = new System.Guid("00000000-0000-0000-0000-000000000000");
-            this.treatmentEditControl1.DefaultType = DortaRex.GalsaNex.Objects.Business.PickListItem.PickListTypeEnum.Laboratory;
+            this.treatmentEditControl1.DefaultType = DortaRex.GalsaNex.Objects.Business.PickListItem.PickListTypeEnum.LabTreatment;
             this.treatmentEditControl1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.treatmentEditControl1.Location = new System.Drawing.Point(0, 359);
             this.treatmentEditControl1.MinimumSize = new System.Drawing.Size(0, 335);

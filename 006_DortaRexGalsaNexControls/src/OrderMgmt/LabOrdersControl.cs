@@ -20,7 +20,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         public LabOrdersControl()
         {
             InitializeComponent();
-            treatmentEditControl1.DefaultType = PickListItem.PickListTypeEnum.Laboratory;
+            treatmentEditControl1.DefaultType = PickListItem.PickListTypeEnum.LabTreatment;
             treatmentEditControl1.TreatmentSaved += LabOrderSaved;
             TreatmentListViewHelper.FillImageList(imlMain);
 
@@ -59,7 +59,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
                 // With no patient or no VIEW right, the list is emptied and the whole control is
                 // disabled. The edit control was already cleared above.
-                if (_patient == null || !UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.VIEW, _patient))
+                if (_patient == null || !UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.ViewOrders, _patient))
                 {
                     lvwLabOrders.Items.Clear();
                     Enabled = false;
@@ -84,11 +84,11 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 {
                     if (Patient != null)
                     {
-                        _canEdit = IsAllowed(GalsaNex.Security.SecurityRight.EDIT_ORDERS, Patient);
+                        _canEdit = IsAllowed(global::GalsaNex.Security.SecurityRight.EditOrders, Patient);
                     }
                     else
                     {
-                        _canEdit = IsAllowed(GalsaNex.Security.SecurityRight.EDIT_ORDERS);
+                        _canEdit = IsAllowed(global::GalsaNex.Security.SecurityRight.EditOrders);
                     }
                 }
 
@@ -108,11 +108,11 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 {
                     if (Patient != null)
                     {
-                        _canCreate = IsAllowed(GalsaNex.Security.SecurityRight.EDIT_ORDERS, Patient);
+                        _canCreate = IsAllowed(global::GalsaNex.Security.SecurityRight.EditOrders, Patient);
                     }
                     else
                     {
-                        _canCreate = IsAllowed(GalsaNex.Security.SecurityRight.EDIT_ORDERS);
+                        _canCreate = IsAllowed(global::GalsaNex.Security.SecurityRight.EditOrders);
                     }
                 }
                 return _canCreate.Value;

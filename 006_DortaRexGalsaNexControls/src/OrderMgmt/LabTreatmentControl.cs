@@ -41,7 +41,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
          // Data cache and role lookups are skipped in the designer.
          if(!InDesignMode(this))
          {
-            performedByControl.Init(FuncRoleType.PhysOrders, SecurityRight.PathC_CartSettings_PRN_Manage, new OrganizationInfoForRoles(SelectedALC));
+            performedByControl.Init(FuncRoleType.All, SecurityRight.RecordLabs, new OrganizationInfoForRoles(SelectedALC));
             InitSpecimenAndLabTypes();
          }
 
@@ -51,8 +51,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
          UpdateExtraPanelHeight();
 
          // These checks read Treatment when they run, so a treatment must be assigned by then.
-         _requiredFieldsValidating[RequiredFieldsForOrder.LabTestDiagnosis] = () => !string.IsNullOrWhiteSpace(Treatment.Diagnosis);
-         _requiredFieldsValidating[RequiredFieldsForOrder.LabTestPrescriberName] = () => !string.IsNullOrWhiteSpace(Treatment.PrescriberName);
+         _requiredFieldsValidating[RequiredFieldsForOrder.Diagnosis] = () => !string.IsNullOrWhiteSpace(Treatment.Diagnosis);
+         _requiredFieldsValidating[RequiredFieldsForOrder.Prescriber] = () => !string.IsNullOrWhiteSpace(Treatment.PrescriberName);
       }
 
 
@@ -204,7 +204,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
       protected override void OnBeforeTreatmentSaved(ref bool cancel)
       {
           string message;
-          if(Treatment.SpecimenType == SpecimenTypes.NotSet){
+          if(Treatment.SpecimenType == SpecimenTypes.Unknown){
               message = "Please, select the Specimen Type.";
               MessageBoxOK.ShowMessageBox("Warning", message, ParentForm, MessageBoxIcon.Warning);
               cancel = true;

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Controls.MedPass;
 using Telerik.WinControls.UI;
+using DortaRex.GalsaNex.Controls.Simple.Treatments;
 namespace DortaRex.GalsaNex.Controls.OrderMgmt
 {
     partial class MedicationTreatmentControl
@@ -833,7 +834,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             this.cycleTypeComboBox1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.cycleTypeComboBox1.DataBindings.Add(new System.Windows.Forms.Binding("SelectedCode", this.medicationTreatmentBindingSource, "CycleType", true));
-            this.cycleTypeComboBox1.DefaultType = DortaRex.GalsaNex.Objects.Business.Enums.CycleFillType.NotSet;
+            this.cycleTypeComboBox1.DefaultType = DortaRex.GalsaNex.Objects.Business.Enums.CycleFillType.UseDefault;
             this.cycleTypeComboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cycleTypeComboBox1.FormattingEnabled = true;
             this.cycleTypeComboBox1.IncludeDefault = true;
@@ -845,7 +846,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             this.cycleTypeComboBox1.Location = new System.Drawing.Point(83, 91);
             this.cycleTypeComboBox1.Margin = new System.Windows.Forms.Padding(3, 1, 3, 1);
             this.cycleTypeComboBox1.Name = "cycleTypeComboBox1";
-            this.cycleTypeComboBox1.SelectedCode = DortaRex.GalsaNex.Objects.Business.Enums.CycleFillType.NotSet;
+            this.cycleTypeComboBox1.SelectedCode = DortaRex.GalsaNex.Objects.Business.Enums.CycleFillType.UseDefault;
             this.cycleTypeComboBox1.Size = new System.Drawing.Size(92, 21);
             this.cycleTypeComboBox1.TabIndex = 11;
             // 

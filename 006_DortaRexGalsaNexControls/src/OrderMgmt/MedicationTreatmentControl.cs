@@ -13,6 +13,7 @@ using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.ReadOnly.Facility;
+using DortaRex.GalsaNex.Controls.Assessments;
 
 namespace DortaRex.GalsaNex.Controls.OrderMgmt
 {
@@ -162,8 +163,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             if (!BaseControls.Base.InDesignMode(this))
             {
                 // Runtime-only setup. It is skipped in the designer.
-                chkPerformedBy.Init(DortaRex.GalsaNex.Objects.Business.FuncRoles.FuncRoleType.PerformOrder,
-                    GalsaNex.Security.SecurityRight.AdministerMedications,
+                chkPerformedBy.Init(DortaRex.GalsaNex.Objects.Business.FuncRoles.FuncRoleType.All,
+                    global::GalsaNex.Security.SecurityRight.RecordMedications,
                     new OrganizationInfoForRoles(SelectedALC));
             }
             Enabled = Treatment != null;
@@ -184,7 +185,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             _requiredFieldsValidating[RequiredFieldsForOrder.Diagnosis] = () => !string.IsNullOrWhiteSpace(Treatment.Diagnosis);
             _requiredFieldsValidating[RequiredFieldsForOrder.Prescriber] = () => !string.IsNullOrWhiteSpace(Treatment.PrescriberName);
             // An empty GUID counts as no supplier selected.
-            _requiredFieldsValidating[RequiredFieldsForOrder.Supplier] = () => Treatment.SupplierGUID.HasValue && Treatment.SupplierGUID.Value != Guid.Empty;
+            _requiredFieldsValidating[RequiredFieldsForOrder.Source] = () => Treatment.SupplierGUID.HasValue && Treatment.SupplierGUID.Value != Guid.Empty;
             _requiredFieldsValidating[RequiredFieldsForOrder.Route] = () => Treatment.RouteCode.HasValue;
             numMaxDosage.ValueChanged += NumMaxDosage_ValueChanged;
             numMinDosage.ValueChanged += NumMinDosage_ValueChanged;
@@ -493,7 +494,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             {
                 return true;
             }
-            if (EnvironmentInfo.CurrentFacility == null || !EnvironmentInfo.CurrentFacility.RequireWitnessFlag.HasFlag(DortaRex.GalsaNex.Objects.Business.MedicationActivity.RequireWitness.NewMedication))
+            if (EnvironmentInfo.CurrentFacility == null || !EnvironmentInfo.CurrentFacility.RequireWitnessFlag.HasFlag(DortaRex.GalsaNex.Objects.Business.MedicationActivity.RequireWitness.NewMed))
             {
                 return true;
             }

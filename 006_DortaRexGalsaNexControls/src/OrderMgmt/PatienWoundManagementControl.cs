@@ -178,8 +178,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             }
             else
             {
-               _canAddWound = UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.AddWound, _patient);
-               _canResolveWound = UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.ResolveWound, _patient);
+               _canAddWound = UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.CreateWound, _patient);
+               _canResolveWound = UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.ResolveWound, _patient);
                this.Enabled = true;
                btnAddWound.Enabled = _canAddWound;
 

@@ -8,7 +8,7 @@ using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Enums;
-using DortaRex.GalsaNex.Objects.EnvironmentInfo;
+using static DortaRex.GalsaNex.Objects.EnvironmentInfo;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Objects.Business.FuncRoles;
@@ -19,6 +19,7 @@ using DortaRex.GalsaNex.Controls.BaseControls;
 
 using Telerik.WinControls.UI;
 using GalsaNex.Security;
+using DortaRex.GalsaNex.Controls.Assessments;
 
 namespace DortaRex.GalsaNex.Controls.OrderMgmt
 {
@@ -30,7 +31,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 		public PhysicalTreatmentControl()
 		{
 			InitializeComponent();
-			performedByControl.Init(FuncRoleType.AdminHealthcareLicLevel, SecurityRight.RightMedicationOrderForm, new OrganizationInfoForRoles(SelectedALC));
+			performedByControl.Init(FuncRoleType.All, SecurityRight.RecordTreatments, new OrganizationInfoForRoles(SelectedALC));
 
 			this.Enabled = (Treatment != null);
 			// Cancels the whole save when SaveSelfAdministered returns false, which happens only
@@ -43,8 +44,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // Required-field checks read the bound treatment at validation time. Supplier counts
             // as missing when it is null or Guid.Empty.
             _requiredFieldsValidating[RequiredFieldsForOrder.Diagnosis] = () => !string.IsNullOrWhiteSpace(Treatment.Diagnosis);
-            _requiredFieldsValidating[RequiredFieldsForOrder.PrescriberIdentity] = () => !string.IsNullOrWhiteSpace(Treatment.PrescriberName);
-            _requiredFieldsValidating[RequiredFieldsForOrder.SupplierGuid] = () => Treatment.SupplierGUID.HasValue && Treatment.SupplierGUID.Value != Guid.Empty;
+            _requiredFieldsValidating[RequiredFieldsForOrder.Prescriber] = () => !string.IsNullOrWhiteSpace(Treatment.PrescriberName);
+            _requiredFieldsValidating[RequiredFieldsForOrder.Source] = () => Treatment.SupplierGUID.HasValue && Treatment.SupplierGUID.Value != Guid.Empty;
         }
 
 		/// <summary>

@@ -15,6 +15,7 @@ using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.Utils;
 using GalsaNex.Security;
 using TreatmentReview = DortaRex.GalsaNex.Objects.Business.TreatmentReview;
+using DortaRex.GalsaNex.Controls.Simple.Treatments;
 
 namespace DortaRex.GalsaNex.Controls.OrderMgmt
 {
@@ -126,7 +127,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         /// </summary>
         protected bool UserCanReviewOrders
         {
-            get { return UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ReviewOrder); }
+            get { return UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ReviewOrders); }
         }
 
         /// <summary>
@@ -140,13 +141,13 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             if (SelectedALC != null)
                 switch (SelectedALC.LevelOfReview)
                 {
-                    case TreatmentReview.LevelOfReview.None:
+                    case TreatmentReview.LevelOfReview.NoReview:
                         pnlButtons.Visible = pnlReviewed.Visible = false;
                         pnlNoReview.Visible = true;
                         break;
-                    case TreatmentReview.LevelOfReview.ErrorChecking:
-                    case TreatmentReview.LevelOfReview.Removed:
-                    case TreatmentReview.LevelOfReview.Verify:
+                    case TreatmentReview.LevelOfReview.ReviewEnabled:
+                    case TreatmentReview.LevelOfReview.ReviewRequiredTimed:
+                    case TreatmentReview.LevelOfReview.ReviewRequired:
                         // Starts as false, so with no treatment set, the Approve/Reject/Fix panel
                         // is shown.
                         bool? showButtons = false;
@@ -154,11 +155,11 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                         {
                             switch (_treatment.ReviewStatus)
                             {
-                                case TreatmentReview.ReviewStatus.NotNeeded:
+                                case TreatmentReview.ReviewStatus.None:
                                     showButtons = null; // Do nothing
                                     break;
 
-                                case TreatmentReview.ReviewStatus.InProgress:
+                                case TreatmentReview.ReviewStatus.Pending:
                                     // An in-progress order gets the action buttons only if its
                                     // review type can be reviewed; otherwise it gets the no-review
                                     // panel.
@@ -166,7 +167,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                                         showButtons = null; // Do nothing
                                     break;
 
-                                case TreatmentReview.ReviewStatus.Fixed:
+                                case TreatmentReview.ReviewStatus.Reviewed:
                                     showButtons = null; // Do nothing
                                     break;
 
@@ -241,7 +242,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             {
                 try
                 {
-                    var user = DataCache.GetUser(contactGuid);
+                    var user = Util.DataCache.GetUser(contactGuid);
                     _contactNames.Add(contactGuid, user.FullNameReverse);
                 }
                 catch (Exception)
@@ -257,14 +258,14 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         {
             switch (reviewType)
             {
-                case TreatmentReview.ReviewType.Orig:
-                case TreatmentReview.ReviewType.OrderChange:
+                case TreatmentReview.ReviewType.None:
+                case TreatmentReview.ReviewType.Changed:
                     return string.Empty;
 
                 case TreatmentReview.ReviewType.New:
                     return "Review: New Order";
 
-                case TreatmentReview.ReviewType.Discontinue:
+                case TreatmentReview.ReviewType.DC:
                     return "Review: Discontinue Order";
 
                 default:
@@ -331,7 +332,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // creators cannot review their own orders. _treatment is only dereferenced when the
             // flag is set.
             return SelectedALC == null 
-                || (SelectedALC.ReviewScope & TreatmentReview.Scope.CreatedByCurrentUser) == 0 
+                || (SelectedALC.ReviewScope & TreatmentReview.ReviewScope.CreatedByCurrentUser) == 0 
                 || !_treatment.IsCreatedByCurrentUser();
         }
 
@@ -434,7 +435,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         /// </summary>
         private void AdjustOrderStartDate(Treatment treatment)
         {
-            if(SelectedALC.LevelOfReview >= TreatmentReview.LevelOfReview.Verify 
+            if(SelectedALC.LevelOfReview >= TreatmentReview.LevelOfReview.ReviewRequired 
             && SelectedALC.AdjustOrderStartDateToApprovalDate)
             {
                 var datetimeNow = DateTime.Now;
@@ -483,7 +484,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                     string reason = null;
                     switch (_treatment.ReviewType)
                     {
-                        case TreatmentReview.ReviewType.Orig:
+                        case TreatmentReview.ReviewType.None:
                         case TreatmentReview.ReviewType.New:
                             if (GetInputDialog.ShowMessageBox("Reject New Order", "You have rejected this new order. It will be DC'd immediately.\r\n\r\nPlease provide a reason for the rejection:", ParentForm, ref reason) == DialogResult.OK)
                             {
@@ -497,10 +498,10 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                             break;
                         // An order change is not marked rejected here; the user only gets a
                         // warning.
-                        case TreatmentReview.ReviewType.OrderChange:
+                        case TreatmentReview.ReviewType.Changed:
                             MessageBoxOK.ShowMessageBox("Warning", "Contact your pharmacy to correct these changes.", ParentForm);
                             break;
-                        case TreatmentReview.ReviewType.Discontinue:
+                        case TreatmentReview.ReviewType.DC:
                             if (GetInputDialog.ShowMessageBox("Reject DC Order", "The End Date will be set to a year from now.  If you need to change it, please do so now.\r\n\r\nPlease provide a reason for the rejection:", ParentForm, ref reason) == DialogResult.OK)
                             {
                                 // Rejecting a discontinue keeps the order running for a year.

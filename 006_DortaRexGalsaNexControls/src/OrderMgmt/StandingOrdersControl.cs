@@ -79,7 +79,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 standingOrderEditControl1.StandingOrder = null;
                 // Without the EditClinicalOrders right for this patient, the list is emptied and
                 // the whole control is disabled.
-                if (_patient != null && UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.EditClinicalOrders, _patient))
+                if (_patient != null && UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.ViewOrders, _patient))
                 {
                     LoadStandingOrderList(StandingOrders.Get(_patient.PatientGUID), !chkDisplayDiscontinued.IsChecked);
                     Enabled = true;
@@ -100,7 +100,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 // user's rights is not seen.
                 if (_canEdit == null)
                 {
-                    _canEdit = UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.CreateStandingOrders);
+                    _canEdit = UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.EditOrders);
                 }
                 return _canEdit.Value;
             }
@@ -113,7 +113,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 // Cached on first read for the life of the control, as with CanEdit.
                 if (_canCreate == null)
                 {
-                    _canCreate = UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.CreateStandingOrders);
+                    _canCreate = UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.EditOrders);
                 }
                 return _canCreate.Value;
             }

@@ -148,9 +148,9 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             {
                 switch (_suspendInfo.SuspensionType)
                 {
-                    case SuspensionType.Suspension:
+                    case SuspensionType.Order:
                         break;
-                    case SuspensionType.Hold:
+                    case SuspensionType.PatientAbsence:
                         // Holds hide the scope choice.
                         pnlMode.Visible = false;
                         break;
@@ -260,7 +260,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                     {
                         switch (_suspendInfo.SuspensionType)
                         {
-                            case SuspensionType.Suspension:
+                            case SuspensionType.Order:
                                 dtStartPeriod.Value = _suspendInfo.StartDateTime;
                                 // End starts equal to start but is shown blank, so the user must
                                 // pick a resume time. The blank flag is checked before saving.
@@ -269,7 +269,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                                 // clears DisplayBlankDate.
                                 dtEndPeriod.DisplayBlankDate = true;
                                 break;
-                            case SuspensionType.Hold:
+                            case SuspensionType.PatientAbsence:
                                 tbReason.Text = _suspendInfo.Reason;
                                 dtStartPeriod.Value = _suspendInfo.StartDateTime;
                                 dtEndPeriod.Value = _suspendInfo.EndDateTime;
@@ -323,7 +323,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             {
                 switch (_suspendInfo.SuspensionType)
                 {
-                    case SuspensionType.Suspension:
+                    case SuspensionType.Order:
                         // Suspension checks in edit modes. The start-date and admin-time rules
                         // apply only while the start picker is enabled.
                         if(dtStartPeriod.Enabled && !CheckDateNowOrLater(dtStartPeriod.Value))
@@ -348,7 +348,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                             return false;
                         }
                         break;
-                    case SuspensionType.Hold:
+                    case SuspensionType.PatientAbsence:
                         if (dtStartPeriod.Value >= dtEndPeriod.Value)
                         {
                             MessageBoxOK.ShowMessageBox("Warning", "End date time must be greater than start date time.", this.ParentForm);
@@ -362,7 +362,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             
                 switch (_suspendInfo.SuspensionType)
                 {
-                    case SuspensionType.Suspension:
+                    case SuspensionType.Order:
                         // New suspensions are checked in full: start not before today, resume
                         // picked, length, order, note, and doses already given.
                         if (!CheckDateNowOrLater(dtStartPeriod.Value))
@@ -401,7 +401,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                         break;
                     // Holds only need a resume time after the start and a note. No date or length
                     // limits apply.
-                    case SuspensionType.Hold:
+                    case SuspensionType.PatientAbsence:
                         if (dtStartPeriod.Value >= dtEndPeriod.Value)
                         {
                             MessageBoxOK.ShowMessageBox("Warning", "End date time must be greater than start date time.", this.ParentForm);
@@ -461,7 +461,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
                 // Looks at picks scheduled from the proposed start up to now, across the listed
                 // order types.
-                PickList picksList = PickList.GetForPatient(GetPatientGuid(), Guid.Empty, EnvironmentInfo.CurrentFacility != null ? EnvironmentInfo.CurrentFacility.EnableAltMedCart : false, startDateTime, DateTime.Now, 0, PickList.TypeFilter.ByAdmission | PickList.TypeFilter.Dose | PickList.TypeFilter.PrnOrder | PickList.TypeFilter.IVPiggyback | PickList.TypeFilter.IVSolution | PickList.TypeFilter.Insulin | PickList.TypeFilter.Bolus | PickList.TypeFilter.SelfAdmin);
+                PickList picksList = PickList.GetForPatient(GetPatientGuid(), Guid.Empty, EnvironmentInfo.CurrentFacility != null ? EnvironmentInfo.CurrentFacility.EnableAltMedCart : false, startDateTime, DateTime.Now, 0, PickList.TypeFilter.ONLY_MEDS);
                 PickListItem itemWithAdmin = null;
 
                 foreach (PickListItem item in picksList)

@@ -92,7 +92,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
         public bool CanEdit
         {
-            get { return _patient != null && IsAllowed(SecurityRight.EditPRN, _patient); }
+            get { return _patient != null && IsAllowed(SecurityRight.EditTasks, _patient); }
         }
 
         /// <summary>
@@ -405,7 +405,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             UserInfo_Name user = null;
             if (contactGuid != null)
             {
-                user = DataCache.GetUser((Guid)contactGuid);
+                user = Util.DataCache.GetUser((Guid)contactGuid);
             }
 
             if (user != null)

@@ -18,6 +18,7 @@ using DortaRex.GalsaNex.Objects.ReadOnly;
 using GalsaNex.Security;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
+using DortaRex.GalsaNex.Controls.Simple.Treatments;
 
 namespace DortaRex.GalsaNex.Controls.OrderMgmt {
     /// <summary>
@@ -39,6 +40,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
         private Treatment _treatment;
         private PatientTreatmentBase _currentCtl;
         private AssistedLivingCenter _selALC;
+        private Pharmacy _selPharmacy;
         private bool _autoHeight;
         private Guid _cartGuid;
         private MedicationTreatmentControl _medTreatmentControl;
@@ -93,6 +95,23 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
             // Falls back to the current facility when no facility is set.
             get { return _selALC ?? EnvironmentInfo.CurrentFacility; }
             set { _selALC = value; }
+        }
+
+        /// <summary>
+        /// The pharmacy whose reorder rules apply; falls back to the current pharmacy.
+        /// </summary>
+        public Pharmacy SelectedPharmacy {
+            get { return _selPharmacy ?? EnvironmentInfo.CurrentPharmacy; }
+            set { _selPharmacy = value; }
+        }
+
+        /// <summary>
+        /// Edits an order of another facility and pharmacy (a pharmacy transfer's orders).
+        /// </summary>
+        public void SetTreatmentWithALC(Treatment treatment, AssistedLivingCenter alc, Pharmacy pharmacy) {
+            SelectedALC = alc;
+            SelectedPharmacy = pharmacy;
+            Treatment = treatment;
         }
 
         public string SourceServer { get; set; }
@@ -310,17 +329,17 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
         /// </summary>
         private PatientTreatmentBase CreateBlankControl(PickListItem.PickListTypeEnum type) {
             switch (DefaultType) {
-                case PickListItem.PickListTypeEnum.Medication:
+                case PickListItem.PickListTypeEnum.MedicationTreatment:
                     return new MedicationTreatmentControl();
-                case PickListItem.PickListTypeEnum.TreatmentPickList:
+                case PickListItem.PickListTypeEnum.PhysicalTreatment:
                     return new PhysicalTreatmentControl();
-                case PickListItem.PickListTypeEnum.Vital:
+                case PickListItem.PickListTypeEnum.VitalSignTreatment:
                     return new VitalSignTreatmentControl();
-                case PickListItem.PickListTypeEnum.ADL:
+                case PickListItem.PickListTypeEnum.ADLTreatment:
                     return new ADLTreatmentControl();
-                case PickListItem.PickListTypeEnum.Behavior:
+                case PickListItem.PickListTypeEnum.BehaviorTreatment:
                     return new BehaviorTreatmentControl();
-                case PickListItem.PickListTypeEnum.Lab:
+                case PickListItem.PickListTypeEnum.LabTreatment:
                     return new LabTreatmentControl();
                 default:
                     return new MedicationTreatmentControl();
@@ -340,11 +359,11 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
             // A fresh unsaved suspension is always kept when none is active. OnSuspendButtonClick
             // uses its IsNew to choose between adding and editing.
             if (_suspendInfo == null || _suspendInfo.IsEnded) {
-                _suspendInfo = TreatmentSuspension.Create(Treatment, SuspensionType.Suspend); //Create new one
+                _suspendInfo = TreatmentSuspension.Create(Treatment, SuspensionType.Order); //Create new one
             }
             // Admin history needs the MedAdminLogView right and a non-template order. It is
             // further limited to saved orders further down.
-            mnuHistory.Enabled = btnHistory.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.MedAdminLogView) && (_currentCtl == null || !_currentCtl.IsTemplateOrder);
+            mnuHistory.Enabled = btnHistory.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ViewHistory) && (_currentCtl == null || !_currentCtl.IsTemplateOrder);
             SetMenuVisible(mnuHistory, _currentCtl == null || !_currentCtl.IsTemplateOrder && !EnvironmentInfo.FeatureList.UKOperatingMode);
             btnHistory.Visible = _currentCtl == null || !_currentCtl.IsTemplateOrder;
             InitializeMergingFunctionality(Treatment);
@@ -365,7 +384,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
 
             // Falls back to the current facility when none is selected.
             var currentFacility = SelectedALC ?? EnvironmentInfo.CurrentFacility;
-            if (currentFacility.EnableOrderRequests && _treatment.IsManual && _treatment is MedicationTreatment && ShownAtOrdersScreen && IsAllowed(SecurityRight.PharmacyOrders)) {
+            if (currentFacility.EnableOrderRequests && _treatment.IsManual && _treatment is MedicationTreatment && ShownAtOrdersScreen && IsAllowed(SecurityRight.RequestOrders)) {
                 btnSaveDropdown.Visible = true;
                 // Narrows Save so the dropdown arrow shows beside it. With the designer layout the
                 // dropdown's Right is 618 + 48 = 666, so Save becomes 666 - 586 - 16 = 64 wide.
@@ -377,7 +396,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
                 mnuSaveAndSend.Enabled = !hasActiveRequest;
                 // These statuses mean a request already went out once, so the menu offers a
                 // re-send.
-                if (reqStatus == RequestStatus.Rejected || reqStatus == RequestStatus.Held || reqStatus == RequestStatus.Received) {
+                if (reqStatus == RequestStatus.Rejected || reqStatus == RequestStatus.InWork || reqStatus == RequestStatus.ReceivedByPharmacy) {
                     mnuSaveAndSend.Text = "Save / Re-Send Request ...";
                 } else {
                     mnuSaveAndSend.Text = "Save / Send Request ...";
@@ -404,7 +423,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
             bool includeInventory = (SelectedALC ?? EnvironmentInfo.CurrentFacility).TrackInventory;
             var enableMerging = EnvironmentInfo.FeatureList.MergeMeds && !EnvironmentInfo.EnforceOhioRestrictions && !Treatment.IsNew;
             var showInventory = Treatment is MedicationTreatment && !Treatment.IsNew && EnvironmentInfo.FeatureList.Inventory && includeInventory;
-            var showChangeType = IsAllowed(SecurityRight.EditOrder) && !(Treatment is Behavior) && !(Treatment is ADLTreatment) && !(Treatment is LabTreatment);
+            var showChangeType = IsAllowed(SecurityRight.EditOrders) && !(Treatment is Behavior) && !(Treatment is ADLTreatment) && !(Treatment is LabTreatment);
             var showDrugInfo = Treatment is MedicationTreatment && EnvironmentInfo.FeatureList.DrugDatabase;
 
             // In UK mode the inventory log is a bottom button; elsewhere it is a menu item.
@@ -417,8 +436,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
             SetMenuVisible(mnuReorder, IsReorderAvail);
             SetMenuVisible(mnuReorderHistory, IsReorderAvail);
             SetMenuVisible(mnuChangeType, showChangeType);
-            SetMenuVisible(mnuSaveAndSend, IsAllowed(SecurityRight.PharmacyOrders));
-            SetMenuVisible(mnuCancelRequest, IsAllowed(SecurityRight.PharmacyOrders));
+            SetMenuVisible(mnuSaveAndSend, IsAllowed(SecurityRight.RequestOrders));
+            SetMenuVisible(mnuCancelRequest, IsAllowed(SecurityRight.RequestOrders));
             SetMenuVisible(mnuChangeToMed, !(Treatment is MedicationTreatment));
             SetMenuVisible(mnuChangeToVital, !(Treatment is VitalSignTreatment));
             SetMenuVisible(mnuChangeToTreat, !(Treatment is PhysicalTreatment));
@@ -499,12 +518,12 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
         private void SetupControlsThatDependOnOfflineState(bool offline) {
             // Change log, suspend and documents all need a saved order and an online connection.
             var showHistory = !offline && Treatment != null && !Treatment.IsNew;
-            btnChangeLog.Enabled = showHistory && UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ViewChangeHistory);
-            btnReorder.Enabled = !offline && IsReorderAvail && UserIdentity.LoggedInUser.IsAllowed(SecurityRight.Reordering);
+            btnChangeLog.Enabled = showHistory && UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ViewChangeLog);
+            btnReorder.Enabled = !offline && IsReorderAvail && UserIdentity.LoggedInUser.IsAllowed(SecurityRight.Reorder);
             // CanEdit is read only when showHistory is true, which already requires a loaded,
             // saved order.
             btnSuspend.Enabled = showHistory && _currentCtl.CanEdit && UserIdentity.LoggedInUser.IsAllowed(Treatment.GetEditRight());
-            btnDocuments.Enabled = showHistory && UserIdentity.LoggedInUser.IsAllowed(SecurityRight.AttachmentMaintenance);
+            btnDocuments.Enabled = showHistory && UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ManageResidentDocuments);
             btnEnterResult.Enabled = !offline && Treatment != null && Treatment is LabTreatment && HasAdministeredResult;
         }
 
@@ -515,7 +534,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
         private bool IsReorderAvail {
             get {
                 return Reordering && Treatment != null && !Treatment.IsNew &&
-                       (!EnvironmentInfo.CurrentPharmacy.PreventReorders ||
+                       (!SelectedPharmacy.PreventReorders ||
                         TreatmentHelper.IsReorderEnabled(Treatment)); //Cannot reorder a med that is canceled/expired/on hold etc.
             }
         }
@@ -584,10 +603,10 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
         /// </summary>
         protected bool Reordering {
             get {
-                return EnvironmentInfo.CurrentPharmacy != null &&
-                       (UserIdentity.LoggedInUser.IsAllowed(SecurityRight.Reordering) &&
+                return SelectedPharmacy != null &&
+                       (UserIdentity.LoggedInUser.IsAllowed(SecurityRight.Reorder) &&
                         EnvironmentInfo.FeatureList.Reordering &&
-                        EnvironmentInfo.CurrentPharmacy.FacilityReOrdering &&
+                        SelectedPharmacy.FacilityReOrdering &&
                         EnvironmentInfo.FeatureList.ReorderingInMedPassAndOrders &&
                         !EnvironmentInfo.FeatureList.UKOperatingMode &&
                         (_currentCtl == null || !_currentCtl.IsTemplateOrder));
@@ -626,7 +645,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
         /// </summary>
         private void UpdateReorderButtonState() {
             btnReorder.Enabled = !OfflineMonitor.CurrentlyOffline && Treatment != null &&
-                                 UserIdentity.LoggedInUser.IsAllowed(SecurityRight.Reordering) && IsReorderAvail;
+                                 UserIdentity.LoggedInUser.IsAllowed(SecurityRight.Reorder) && IsReorderAvail;
         }
 
 
@@ -752,7 +771,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
                 // Before a new suspension is created, suspensions of this order that ended today
                 // are looked up. The user may reopen the last of them instead.
                 if (_suspendInfo.IsNew) {
-                    var hist = TreatmentSuspensions.GetHistory(SuspensionType.Suspend, _treatment.PatientGuid, _treatment.GUID, DateTime.Today, false);
+                    var hist = TreatmentSuspensions.GetHistory(SuspensionType.Order, _treatment.PatientGuid, _treatment.GUID, DateTime.Today, false);
                     if (hist.Count > 0) {
                         var prevSuspend = hist[hist.Count - 1];
                         string msg = $"Another suspension ended earlier today at {prevSuspend.EndDateTime.ToShortTimeString()}.\r\nWould you like to edit that suspension instead?\r\n\r\nClick Yes to edit the earlier one or No to create a new suspension.";
@@ -762,7 +781,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
                     }
                 }
                 var suspendTreatmentDialog = new SupendMedicationDialog();
-                var mode = _suspendInfo.IsNew ? SuspendMedControl.SuspendMode.AddSuspension : SuspendMedControl.SuspendMode.EditSuspension;
+                var mode = _suspendInfo.IsNew ? SuspendMedControl.SuspendMode.Simple : SuspendMedControl.SuspendMode.SimpleAllowEdit;
                 suspendTreatmentDialog.SetValues(mode, _treatment, _suspendInfo);
                 if (suspendTreatmentDialog.ShowDialog(this.ParentForm) == DialogResult.OK) {
                     try {
@@ -778,7 +797,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
                             // A deleted suspension is replaced by a fresh one, so the next click
                             // adds a new suspension instead of editing the removed one.
                             if (_suspendInfo.IsDeleted) {
-                                _suspendInfo = TreatmentSuspension.Create(Treatment, SuspensionType.Suspend); //Create new one
+                                _suspendInfo = TreatmentSuspension.Create(Treatment, SuspensionType.Order); //Create new one
                             }
                             _treatment.SuspendInfo = _suspendInfo;
                             _currentCtl.DisplayTitleLabel();
@@ -845,7 +864,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
                         historyFrm.PatientName = patientInfo.FirstName + " " + patientInfo.LastName;
                     }
                     // Offline, history covers one week instead of one month.
-                    HistoryFrm.HistoryPeriod periodType = _offline ? HistoryFrm.HistoryPeriod.OneWeek : HistoryFrm.HistoryPeriod.OneMonth;
+                    HistoryFrm.HistoryPeriod periodType = _offline ? HistoryFrm.HistoryPeriod.For7Days : HistoryFrm.HistoryPeriod.For30Days;
                     historyFrm.SetDialogValues(_treatment.GUID, administrationSchedule, periodType);
                     historyFrm.Owner = this.ParentForm;
                     HistoryGrid.HistoryDisplayType histType = HistoryGrid.HistoryDisplayType.MedicationTreatment;

@@ -843,12 +843,12 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // PM item is not created.
             if (cboShift.Visible && cboShift.Items.Count == 0)
             {
-                this.cboAMShift = CreateShiftMenuItem(TimeSlotTypeHelper.ConvertShiftToString(TimeSlotType.AM));
+                this.cboAMShift = CreateShiftMenuItem(TimeSlotTypeHelper.ConvertShiftToString(TimeSlotType.SHIFT_AM));
                 if (this._shiftsCount > 2)
                 {
-                    this.cboPMShift = CreateShiftMenuItem(TimeSlotTypeHelper.ConvertShiftToString(TimeSlotType.PM));
+                    this.cboPMShift = CreateShiftMenuItem(TimeSlotTypeHelper.ConvertShiftToString(TimeSlotType.SHIFT_PM));
                 }
-                this.cboNightShift = CreateShiftMenuItem(TimeSlotTypeHelper.ConvertShiftToString(TimeSlotType.Night));
+                this.cboNightShift = CreateShiftMenuItem(TimeSlotTypeHelper.ConvertShiftToString(TimeSlotType.SHIFT_NOC));
             }            
         }
         private void cboShiftItem_Click(object sender, EventArgs e)
@@ -858,11 +858,11 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             RadMenuItem[] mymenu = { cboAMShift, cboPMShift, cboNightShift };
             // The position in mymenu maps the clicked item to a slot type. When cboPMShift is
             // null, Night still sits at index 2.
-            TimeSlotType timeSlotType = new TimeSlotType[] { TimeSlotType.AM, TimeSlotType.PM, TimeSlotType.Night }[Array.IndexOf(mymenu, item)];
+            TimeSlotType timeSlotType = new TimeSlotType[] { TimeSlotType.SHIFT_AM, TimeSlotType.SHIFT_PM, TimeSlotType.SHIFT_NOC }[Array.IndexOf(mymenu, item)];
 
             // The first standard time slot of that type for the current facility wins. If none
             // matches, nothing changes.
-            foreach (var medPassTimeSlot in DataCache.GetTimeSlots(EnvironmentInfo.CurrentFacility, TimeSlotGroup.Standard))
+            foreach (var medPassTimeSlot in DataCache.GetTimeSlots(EnvironmentInfo.CurrentFacility, TimeSlotGroup.Shift))
             {
                 if (medPassTimeSlot.MedPassType == timeSlotType)
                 {

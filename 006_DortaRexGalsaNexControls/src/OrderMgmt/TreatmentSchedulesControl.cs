@@ -719,9 +719,9 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             {
                 // Shifts-only mode uses the facility's configured slots. Otherwise fixed times
                 // cover 00:00-06:59, 07:00-14:59 and 15:00-22:59.
-                CreateShiftSchedule(TimeSlotType.Morning);
-                CreateShiftSchedule(TimeSlotType.Afternoon);
-                CreateShiftSchedule(TimeSlotType.Evening);
+                CreateShiftSchedule(TimeSlotType.SHIFT_AM);
+                CreateShiftSchedule(TimeSlotType.SHIFT_PM);
+                CreateShiftSchedule(TimeSlotType.SHIFT_NOC);
             }
             else
             {
@@ -805,7 +805,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         {
             if (this.ShowShiftsOnly)
             {
-                CreateShiftSchedule(TimeSlotType.Morning);
+                CreateShiftSchedule(TimeSlotType.SHIFT_AM);
             }
             else
             {
@@ -819,7 +819,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         {
             if (this.ShowShiftsOnly)
             {
-                CreateShiftSchedule(TimeSlotType.Afternoon);
+                CreateShiftSchedule(TimeSlotType.SHIFT_PM);
             }
             else
             {
@@ -833,7 +833,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         {
             if (this.ShowShiftsOnly)
             {
-                CreateShiftSchedule(TimeSlotType.Evening);
+                CreateShiftSchedule(TimeSlotType.SHIFT_NOC);
             }
             else
             {

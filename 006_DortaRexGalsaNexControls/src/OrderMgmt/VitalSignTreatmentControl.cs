@@ -6,6 +6,8 @@ using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.Business.Enums;
+using DateTimePicker = System.Windows.Forms.DateTimePicker;
+using DortaRex.GalsaNex.Controls.Simple.Treatments;
 
 namespace DortaRex.GalsaNex.Controls.OrderMgmt
 {
@@ -108,7 +110,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                         // unchecked.
                         txtAlertMinutes.Text = (BaseTreatment.ShowAlertMinutes ?? SelectedALC.DefaultReminderMinutes).ToString();
 
-                        ttMain.SetToolTip(picSiteLocation, Util.BodyLocationHelper.GetTooltipFor(Treatment.SiteRotationPattern));
+                        ttMain.SetToolTip(picSiteLocation, Assessments.BodyLocationHelper.GetTooltipFor(Treatment.SiteRotationPattern));
                     }
                     else
                     {
@@ -157,7 +159,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         {
             InitializeComponent();
 
-            performedByControl.Init(FuncRoleType.Nurse, GalsaNexSecSystem.SecConstants.CreateOrder, new OrganizationInfoForRoles(SelectedALC));
+            performedByControl.Init(Objects.Business.FuncRoles.FuncRoleType.All, global::GalsaNex.Security.SecurityRight.RecordVitals, new OrganizationInfoForRoles(SelectedALC));
 
             // The control stays disabled until a treatment is assigned.
             this.Enabled = Treatment != null;
@@ -299,15 +301,15 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         {
             Forms.SiteRotationDlg dlg = new Forms.SiteRotationDlg()
                 {
-                    SelectedSitesLocation = Util.BodyLocationHelper.ParseSitesLocation(Treatment.SiteRotationPattern)
+                    SelectedSitesLocation = Assessments.BodyLocationHelper.ParseSitesLocation(Treatment.SiteRotationPattern)
                 }; 
 
             // Cancelling the dialog leaves the pattern and tooltip unchanged.
             if (dlg.ShowDialog(ParentForm) == DialogResult.OK)
             {
-                Treatment.SiteRotationPattern = Util.BodyLocationHelper.ConvertSitesLocation(dlg.SelectedSitesLocation);
+                Treatment.SiteRotationPattern = Assessments.BodyLocationHelper.ConvertSitesLocation(dlg.SelectedSitesLocation);
 
-                ttMain.SetToolTip(picSiteLocation, Util.BodyLocationHelper.GetTooltipFor(Treatment.SiteRotationPattern));
+                ttMain.SetToolTip(picSiteLocation, Assessments.BodyLocationHelper.GetTooltipFor(Treatment.SiteRotationPattern));
             }
 
         }
@@ -319,7 +321,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
         protected override void OnSiteRotationPatternUpdated()
         {
-            ttMain.SetToolTip(picSiteLocation, Util.BodyLocationHelper.GetTooltipFor(Treatment.SiteRotationPattern));
+            ttMain.SetToolTip(picSiteLocation, Assessments.BodyLocationHelper.GetTooltipFor(Treatment.SiteRotationPattern));
         }
 
         protected override void Dispose(bool disposing)

@@ -11,6 +11,7 @@ using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using Telerik.WinControls.UI;
+using DortaRex.GalsaNex.Controls.Assessments;
 
 namespace DortaRex.GalsaNex.Controls.MedPass.Configuration
 {

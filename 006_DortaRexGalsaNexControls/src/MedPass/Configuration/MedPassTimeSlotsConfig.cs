@@ -28,7 +28,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Configuration
     public MedPassTimeSlotsConfig()
     {
       InitializeComponent();
-      featureGUI1.AddControl(groupBox, FeatureItemEnum.SystemDefaultMedpassTimes);
+      featureGUI1.AddControl(groupBox, FeatureItemEnum.CustomPassTimes);
     }
 
     /// <summary>
@@ -215,7 +215,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Configuration
       MedPassTimeSlot slot = _timeSlots.AddNew();
       // A null from AddNew leaves everything unchanged. Otherwise the rows are rebuilt and the
       // times refitted to cover the day.
-      if (slot == null) return; slot.GroupType = Group; slot.MedPassType = TimeSlotType.MedPass; CreateControls(); FillTimeIntervlas2FullDay();
+      if (slot == null) return; slot.GroupType = Group; slot.MedPassType = TimeSlotType.CUSTOM; CreateControls(); FillTimeIntervlas2FullDay();
     }
 
     private void RemoveButtonClick(MedPassTimeSlotControl control)

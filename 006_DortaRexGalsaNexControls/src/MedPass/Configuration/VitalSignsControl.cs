@@ -92,7 +92,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Configuration
 
         public void LoadVitals()
         {
-            _vitalSigns = DataCache.GetVitalSigns(EnvironmentInfo.CurrentFacility);
+            _vitalSigns = Util.DataCache.GetVitalSigns(EnvironmentInfo.CurrentFacility);
             BindVitals();
             ToggleButtons();
         }
@@ -107,7 +107,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Configuration
             _vitalSigns.ApplyEdit();
             _vitalSigns = _vitalSigns.Save();
             _newVitalSignItem = null;
-            DataCache.ClearType<VitalSigns>();
+            Util.DataCache.ClearType<VitalSigns>();
             ClientVitalSignsProvider.Reset();
             LoadVitals();
         }

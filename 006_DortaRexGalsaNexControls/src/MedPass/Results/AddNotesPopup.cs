@@ -40,6 +40,21 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             Close();
         }
 
+        /// <summary>
+        /// An element of a Telerik control to open under: the popup opens under its control.
+        /// </summary>
+        public Telerik.WinControls.RadItem ParentRadItem
+        {
+            get { return _parentRadItem; }
+            set
+            {
+                _parentRadItem = value;
+                ParentControl = value?.ElementTree?.Control;
+            }
+        }
+
+        private Telerik.WinControls.RadItem _parentRadItem;
+
         public string NullText
         {
             get

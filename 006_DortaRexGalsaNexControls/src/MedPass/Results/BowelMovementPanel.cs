@@ -4,7 +4,7 @@ using DortaRex.GalsaNex.Controls.SpellChecker;
 using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.AdminResults;
-using DortaRex.GalsaNex.Objects.Business.BowelMovement;
+using static DortaRex.GalsaNex.Objects.Business.BowelMovement;
 using DortaRex.GalsaNex.Objects.Utils;
 using System;
 using System.Collections.Generic;
@@ -86,10 +86,10 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         {
             SpellCheckHelper.SetupSpellChecker(txtNotes);
 
-            ComboBoxHelper.BindEnum(cboSizeAmount, SizeType.None, "--SELECT--");
-            ComboBoxHelper.BindEnum(cboActivityType, ActivityType.Normal, new List<Enum>() { ActivityType.InquiredIfHad, ActivityType.NoneSattedDown });
+            ComboBoxHelper.BindEnum(cboSizeAmount, BowelMovement.SizeType.None, "--SELECT--");
+            ComboBoxHelper.BindEnum(cboActivityType, ActivityType.InToilet, new List<Enum>() { ActivityType.NoBMInquired, ActivityType.NoBMToileted });
             ComboBoxHelper.BindEnum(cboConsistency, ConsistencyType.None, "--SELECT--");
-            ComboBoxHelper.BindEnum(cboWitness, Witness.Yes, new List<Enum>() { Witness.No });
+            ComboBoxHelper.BindEnum(cboWitness, Witness.Witnessed, new List<Enum>() { Witness.None });
 
             // Gives the No button's inner element the same 4,3,3,3 padding that the designer gives
             // Yes and Skip.
@@ -127,9 +127,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         {
             // Add throws on a duplicate key, so each dictionary can be registered only once. Each
             // action raises the warning that ResetControls clears.
-            typeToControl.Add(MissedField.BowelSize, new KeyValuePair<Control, Action>(cboSizeAmount, () => lblSizeAmount.Status = MandatoryFieldLabel.StatusType.Warning));
-            typeToControl.Add(MissedField.BowelConsistency, new KeyValuePair<Control, Action>(cboConsistency, () => lblConsistency.Status = MandatoryFieldLabel.StatusType.Warning));
-            typeToControl.Add(MissedField.DidAnyBowelEvent, new KeyValuePair<Control, Action>(tlpPromptButtons, () => lblDidResidentHaveBM.Status = MandatoryFieldLabel.StatusType.Warning));
+            typeToControl.Add(MissedField.BM_Size, new KeyValuePair<Control, Action>(cboSizeAmount, () => lblSizeAmount.Status = MandatoryFieldLabel.StatusType.Warning));
+            typeToControl.Add(MissedField.BM_Consistency, new KeyValuePair<Control, Action>(cboConsistency, () => lblConsistency.Status = MandatoryFieldLabel.StatusType.Warning));
+            typeToControl.Add(MissedField.BM_Prompt, new KeyValuePair<Control, Action>(tlpPromptButtons, () => lblDidResidentHaveBM.Status = MandatoryFieldLabel.StatusType.Warning));
         }
 
         public void ResetControls()
@@ -153,7 +153,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             // A skipped result or either "No" reason shows only the prompt rows, so the height is
             // MIN_PANEL_HEIGTH alone. Otherwise the field height is added: if the base returns
             // 200, the panel gets 260.
-            return MIN_PANEL_HEIGTH + ((_adminResult.Cancelled || _adminResult.ActivityType == ActivityType.NoneSattedDown || _adminResult.ActivityType == ActivityType.InquiredIfHad)
+            return MIN_PANEL_HEIGTH + ((_adminResult.Cancelled || _adminResult.ActivityType == ActivityType.NoBMToileted || _adminResult.ActivityType == ActivityType.NoBMInquired)
                 ? 0 : base.AdjustOptimalHeight(optimaHeight));
         }
 
@@ -169,7 +169,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             // Skip is shown only when a result is present and it is skipable.
             this.btnSkip.Visible = _adminResult?.IsSkipable ?? false;
 
-            _adminResult.Reset();
+            _adminResult.Reset(canceled: true);
 
             HideColumns();
             AdoptLayoutToCurrentWidth();
@@ -190,9 +190,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             // itself.
             ClearBowelActivityItems();
             btnSkip.Image = Resources.smallCheck;
-            // Skip uses the same parameterless Reset as initial loading, while the other choices
-            // pass notYet: false.
-            _adminResult.Reset();
+            // Skip resets as initial loading does (not answered yet, so nothing is saved), while the
+            // other choices pass canceled: false.
+            _adminResult.Reset(canceled: true);
             HideColumns();
             AdoptLayoutToCurrentWidth();
         }
@@ -202,8 +202,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             ClearBowelActivityItems();
             btnYes.Image = Resources.smallCheck;
             // The witness is set after Reset, so the reset does not clear it.
-            _adminResult.Reset(notYet: false);
-            _adminResult.WitnessCode = Witness.Yes;
+            _adminResult.Reset(canceled: false);
+            _adminResult.WitnessCode = Witness.Witnessed;
 
             ShowColumns();
             AdoptLayoutToCurrentWidth();
@@ -214,9 +214,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             ClearBowelActivityItems();
             btnNo.Image = Resources.smallCheck;
             miInquiredNoBM.Image = Resources.smallCheck;
-            _adminResult.Reset(notYet: false);
+            _adminResult.Reset(canceled: false);
             // The activity type is set after Reset, so the reset does not overwrite it.
-            _adminResult.ActivityType = ActivityType.InquiredIfHad;
+            _adminResult.ActivityType = ActivityType.NoBMInquired;
             HideColumns();
             AdoptLayoutToCurrentWidth();
         }
@@ -226,8 +226,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             ClearBowelActivityItems();
             btnNo.Image = Resources.smallCheck;
             miToiletSitNoBM.Image = Resources.smallCheck;
-            _adminResult.Reset(notYet: false);
-            _adminResult.ActivityType = ActivityType.NoneSattedDown;
+            _adminResult.Reset(canceled: false);
+            _adminResult.ActivityType = ActivityType.NoBMToileted;
             HideColumns();
             AdoptLayoutToCurrentWidth();
         }

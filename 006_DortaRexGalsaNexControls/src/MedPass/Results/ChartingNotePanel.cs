@@ -90,8 +90,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         /// </summary>
         public void RegisterTheControls(IDictionary<MissedField, KeyValuePair<Control, Action>> typeToControl)
         {
-            typeToControl.Add(MissedField.Notes, new KeyValuePair<Control, Action>(txtNotes, () => lblNotes.Status = StatusType.Warning));
-            typeToControl.Add(MissedField.Category, new KeyValuePair<Control, Action>(txtNotes, () => lblCategory.Status = StatusType.Warning));
+            typeToControl.Add(MissedField.CN_Notes, new KeyValuePair<Control, Action>(txtNotes, () => lblNotes.Status = StatusType.Warning));
+            typeToControl.Add(MissedField.CN_Category, new KeyValuePair<Control, Action>(txtNotes, () => lblCategory.Status = StatusType.Warning));
         }
 
         public void ResetControls()

@@ -87,10 +87,10 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             cbResult.SelectedIndex = -1;
 
             _followUpState = PickListResultsBase.FollowUpState.DontUse;
-            bool promptUser = _adminResult.Properties.Contains(AdminResultTags.PromptPRNUser);
+            bool promptUser = _adminResult.Properties.Contains(AdminResultTags.AllowReasonAndFollowUp);
 
             // WaitToPromptPRNUserRDT wins over PromptPRNUser when both tags are present.
-            if (_adminResult.Properties.Contains(AdminResultTags.WaitToPromptPRNUserRDT))
+            if (_adminResult.Properties.Contains(AdminResultTags.PromtFollowUpCreation))
             {
                 _followUpState = PickListResultsBase.FollowUpState.PromtCreation;
             }

@@ -21,5 +21,10 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         void ResetControls();
 
         bool IsHiddenFromView { get; set; }
+
+        /// <summary>
+        /// The height the panel needs for its laid-out rows.
+        /// </summary>
+        int OptimalHeight { get; }
     }
 }

@@ -110,7 +110,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         /// </summary>
         public void RegisterTheControls(IDictionary<MissedField, KeyValuePair<Control, Action>> typeToControl)
         {
-            typeToControl.Add(MissedField.EpisodesOrDuration,
+            typeToControl.Add(MissedField.DosesGiven,
                 new KeyValuePair<Control, Action>(edtEpisodesOrDuration, () =>
                 {
                     lblEpisodesOrDuration.Status = MandatoryFieldLabel.StatusType.Warning;

@@ -110,20 +110,20 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             typeToControl.Add(MissedField.Site, 
                 new KeyValuePair<Control, Action>(ctlBodyLocation, () => lblSite.Status = MandatoryFieldLabel.StatusType.Warning));
 
-            typeToControl.Add(MissedField.FollowUp, 
+            typeToControl.Add(MissedField.PRNResult, 
                 new KeyValuePair<Control, Action>(ctlFollowUp, () => lblFollowUp.Status = MandatoryFieldLabel.StatusType.Warning));
 
-            typeToControl.Add(MissedField.Intervention,                 
+            typeToControl.Add(MissedField.PRNNonPharm,                 
                 new KeyValuePair<Control, Action>(ctlIntervention, () => lblInterventions.Status = MandatoryFieldLabel.StatusType.Warning));
 
-            typeToControl.Add(MissedField.Amount, 
+            typeToControl.Add(MissedField.DosesGiven, 
                 new KeyValuePair<Control, Action>(edtAmount, () => lblAmount.Status = MandatoryFieldLabel.StatusType.Warning));
 
             typeToControl.Add(MissedField.Reason,                 
                 new KeyValuePair<Control, Action>(cbReason, () => lblPurpose.Status = MandatoryFieldLabel.StatusType.Warning));
 
             // Duration has no mandatory label, so a miss there only moves focus to the list.
-            typeToControl.Add(MissedField.ActualTime,
+            typeToControl.Add(MissedField.ElapsedMinutes,
                 new KeyValuePair<Control, Action>(cbMoreOrLessTime, () => cbMoreOrLessTime.Focus()));
 
             ctlVitals.RegisterTheControls(typeToControl);
@@ -200,7 +200,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
 
             ctlFollowUp.AdminResult = _adminResult;
 
-            _hasVital = _adminResult.Properties.Contains(AdminResultTags.CanHaveVital);
+            _hasVital = _adminResult.Properties.Contains(AdminResultTags.HasVitals);
             ctlVitals.Visible = _hasVital;
             RememberControlAvailability(ctlVitals, _hasVital);
 
@@ -222,20 +222,20 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                 }
             }
 
-            _hasAmount = _adminResult.Properties.Contains(AdminResultTags.CanHaveAmount);
+            _hasAmount = _adminResult.Properties.Contains(AdminResultTags.HasAmount);
             tlpAmount.Visible = _hasAmount;
             RememberControlAvailability(tlpAmount, _hasAmount);
 
             if (_hasAmount)
                 edtAmount.DataBindings.Add("Text", _adminResult, "DosesGiven");
 
-            _hasGivenUnits = _adminResult.Properties.Contains(AdminResultTags.CanHaveGivenUnits);
+            _hasGivenUnits = _adminResult.Properties.Contains(AdminResultTags.HasGivenUnits);
             lblUnit.Visible = _hasGivenUnits;
 
             if (_hasGivenUnits)
                 lblUnit.DataBindings.Add("Text", _adminResult, "GiveUnits");
 
-            _hasScaleAmount = _adminResult.Properties.Contains(AdminResultTags.CanHaveScaleAmount);
+            _hasScaleAmount = _adminResult.Properties.Contains(AdminResultTags.HasScaleAmount);
             lblScaleAmount.Visible = _hasScaleAmount;
 
             if (_hasScaleAmount)
@@ -246,11 +246,11 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                 lblScaleAmount.Text = (_adminResult as MedTreatmentResult)?.ScaleAmmount ?? string.Empty;
             }
                 
-            _hasIntervention = _adminResult.Properties.Contains(AdminResultTags.CanHaveIntervention);
+            _hasIntervention = _adminResult.Properties.Contains(AdminResultTags.HasIntervention);
             tlpInterventions.Visible = _hasIntervention;
             RememberControlAvailability(tlpInterventions, _hasIntervention);
 
-            _hasSite = _adminResult.Properties.Contains(AdminResultTags.CanHaveSite);
+            _hasSite = _adminResult.Properties.Contains(AdminResultTags.HasBodyLocation);
             tlpSite.Visible = _hasSite;
             RememberControlAvailability(tlpSite, _hasSite);
 
@@ -266,9 +266,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                 ctlBodyLocation.Reset(_adminResult.SiteRotationPattern);
             }
 
-            _allowReasonAndFollowUp = _adminResult.Properties.Contains(AdminResultTags.CanHaveReasonAndFollowUp);
+            _allowReasonAndFollowUp = _adminResult.Properties.Contains(AdminResultTags.AllowReasonAndFollowUp);
             _dontShowReasonAtStart = _adminResult.Properties.Contains(AdminResultTags.DontShowReasonAtStart);
-            _dontShowReasonLaterToo = _adminResult.Properties.Contains(AdminResultTags.DontShowReasonLaterToo);
+            _dontShowReasonLaterToo = _adminResult.Properties.Contains(AdminResultTags.ReasonIsOptional);
 
             // The initial purpose visibility; it changes later when a follow-up is created.
             _isPurposeVisible = _allowReasonAndFollowUp && !_dontShowReasonAtStart;
@@ -299,7 +299,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
 
             // The duration row is only for AD orders, and only when the facility records ADL
             // duration.
-            bool checkTimeVisible = _adminResult.Type.HasFlag(AdminResultTypes.ADOrder) && _alc.RecordDurationADL;
+            bool checkTimeVisible = _adminResult.Type.HasFlag(AdminResultTypes.ADL) && _alc.RecordDurationADL;
             tlpMoreOrLessHelp.Visible = checkTimeVisible;
             RememberControlAvailability(tlpMoreOrLessHelp, checkTimeVisible);
 
@@ -345,7 +345,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
 
             // This runs on every key press in the duration list. When vitals are prioritized, the
             // vitals block is moved forward and given the first tab stop.
-            if (_adminResult.Properties.Contains(AdminResultTags.PrioritizeVitalSignsEntry) && _hasVital)
+            if (_adminResult.Type.HasFlag(AdminResultTypes.VitalSign) && _hasVital)
             {
                 ctlVitals.BringToFront();
                 pnlStarter.BringToFront();

@@ -62,7 +62,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         {
             // The action marks the Result label as a warning when this field is reported missing;
             // ResetControls sets it back to Normal.
-            typeToControl.Add( Enums.MissedField.Result,
+            typeToControl.Add( Enums.MissedField.TaskResult,
                                new KeyValuePair<Control, Action>( cbResult, () => lblResult.Status = MandatoryFieldLabel.StatusType.Warning ) );
         }
 

@@ -65,28 +65,28 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         /// </summary>
         public void RegisterTheControls( IDictionary<Enums.MissedField, KeyValuePair<Control,Action>> typeToControl)
         {
-            typeToControl.Add(Enums.MissedField.FirstVital, new KeyValuePair<Control, Action>(
+            typeToControl.Add(Enums.MissedField.Vital1, new KeyValuePair<Control, Action>(
                 GetControlOnNthVital(0)
                 , () => _labelByIndex[0].Status = MandatoryFieldLabel.StatusType.Warning
                 ));
             
-            typeToControl.Add(Enums.MissedField.SecondVital, new KeyValuePair<Control, Action>(
+            typeToControl.Add(Enums.MissedField.Vital2, new KeyValuePair<Control, Action>(
                 GetControlOnNthVital(1)
                 , () => _labelByIndex[1].Status = MandatoryFieldLabel.StatusType.Warning
             ));
-            typeToControl.Add(Enums.MissedField.ThirdVital, new KeyValuePair<Control, Action>(
+            typeToControl.Add(Enums.MissedField.Vital3, new KeyValuePair<Control, Action>(
                 GetControlOnNthVital(2)
                 , () => _labelByIndex[2].Status = MandatoryFieldLabel.StatusType.Warning
             ));
-            typeToControl.Add(Enums.MissedField.FourthVital, new KeyValuePair<Control, Action>(
+            typeToControl.Add(Enums.MissedField.Vital4, new KeyValuePair<Control, Action>(
                 GetControlOnNthVital(3)
                 , () => _labelByIndex[3].Status = MandatoryFieldLabel.StatusType.Warning
             ));
-            typeToControl.Add(Enums.MissedField.FifthVital, new KeyValuePair<Control, Action>(
+            typeToControl.Add(Enums.MissedField.Vital5, new KeyValuePair<Control, Action>(
                 GetControlOnNthVital(4)
                 , () => _labelByIndex[4].Status = MandatoryFieldLabel.StatusType.Warning
             ));
-            typeToControl.Add(Enums.MissedField.SixVital, new KeyValuePair<Control, Action>(
+            typeToControl.Add(Enums.MissedField.Vital6, new KeyValuePair<Control, Action>(
                 GetControlOnNthVital(5)
                 , () => _labelByIndex[5].Status = MandatoryFieldLabel.StatusType.Warning
             ));

@@ -65,7 +65,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         {
             SpellCheckHelper.SetupSpellChecker(txtNotes);
 
-            ComboBoxHelper.BindEnum(cboIntakeRoute, IntakeRoute.Oral, new List<Enum> { IntakeRoute.NotYetDefined });
+            ComboBoxHelper.BindEnum(cboIntakeRoute, IntakeRoute.PO, new List<Enum> { IntakeRoute.Undefined });
             cboIntakeRoute.SelectedValueChanged += (s, e) => UpdateStateOfControls();
 
             SetupOptCheckedChanged(_consumedOptions);
@@ -150,7 +150,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                 PatientIntakeOutputList list = PatientIntakeOutputList.Get(_adminResult.PatientId,
                                                                           DateTime.Now.AddDays(-7),
                                                                           DateTime.Now,
-                                                                          IntakeOutputFilter.Latest);
+                                                                          IntakeOutputFilter.Intake);
                 if (list.Count > 0)
                     cboIntakeRoute.SelectedValue = list.OrderByDescending(x => x.EventDateTime).ElementAt(0).IntakeRoute;
             }

@@ -334,7 +334,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                             interventionData.Outcome = OutcomeType.Improved;
                             break;
                         case (1):
-                            interventionData.Outcome = OutcomeType.NotChanged;
+                            interventionData.Outcome = OutcomeType.NoChange;
                             break;
                         case (2):
                             interventionData.Outcome = OutcomeType.Worsened;
@@ -342,7 +342,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                         case (-1):
                             break;
                         default:
-                            interventionData.Outcome = OutcomeType.NotChanged;
+                            interventionData.Outcome = OutcomeType.NoChange;
                             break;
                     }
 
@@ -396,13 +396,13 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                         interventionResult.Outcome = OutcomeType.Improved;
                         break;
                     case (1):
-                        interventionResult.Outcome = OutcomeType.NotChanged;
+                        interventionResult.Outcome = OutcomeType.NoChange;
                         break;
                     case (2):
                         interventionResult.Outcome = OutcomeType.Worsened;
                         break;
                     default:
-                        interventionResult.Outcome = OutcomeType.NotChanged;
+                        interventionResult.Outcome = OutcomeType.NoChange;
                         break;
                 }
 
@@ -478,7 +478,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                     case (OutcomeType.Improved):
                         _interventionRowItems[i].Outcome.SelectedIndex = 0;
                         break;
-                    case (OutcomeType.NotChanged):
+                    case (OutcomeType.NoChange):
                         _interventionRowItems[i].Outcome.SelectedIndex = 1;
                         break;
                     case (OutcomeType.Worsened):

@@ -160,11 +160,11 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         /// </summary>
         public void RegisterTheControls(IDictionary<MissedField, KeyValuePair<Control, Action>> typeToControl)
         {
-            typeToControl.Add(MissedField.Medication, new KeyValuePair<Control, Action>(cboMedication, () => this.lblMedication.Status = BaseControls.MandatoryFieldLabel.StatusType.Warning));
-            typeToControl.Add(MissedField.Quantity, new KeyValuePair<Control, Action>(txtQuantity, () => this.lblQuontity.Status = BaseControls.MandatoryFieldLabel.StatusType.Warning));
+            typeToControl.Add(MissedField.MD_Medication, new KeyValuePair<Control, Action>(cboMedication, () => this.lblMedication.Status = BaseControls.MandatoryFieldLabel.StatusType.Warning));
+            typeToControl.Add(MissedField.MD_Quantity, new KeyValuePair<Control, Action>(txtQuantity, () => this.lblQuontity.Status = BaseControls.MandatoryFieldLabel.StatusType.Warning));
 
-            typeToControl.Add(MissedField.Method, new KeyValuePair<Control, Action>(cboMethod, () => this.lblMethod.Status = BaseControls.MandatoryFieldLabel.StatusType.Warning));
-            typeToControl.Add(MissedField.Reason, new KeyValuePair<Control, Action>(cboReason, () => this.lblReason.Status = BaseControls.MandatoryFieldLabel.StatusType.Warning));
+            typeToControl.Add(MissedField.MD_Method, new KeyValuePair<Control, Action>(cboMethod, () => this.lblMethod.Status = BaseControls.MandatoryFieldLabel.StatusType.Warning));
+            typeToControl.Add(MissedField.MD_Reason, new KeyValuePair<Control, Action>(cboReason, () => this.lblReason.Status = BaseControls.MandatoryFieldLabel.StatusType.Warning));
         }
 
         /// <summary>

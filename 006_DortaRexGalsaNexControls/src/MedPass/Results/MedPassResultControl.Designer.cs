@@ -1,4 +1,4 @@
-using DortaRex.GalsaNex.Objects.EnvironmentInfo;
+using static DortaRex.GalsaNex.Objects.EnvironmentInfo;
 
 namespace DortaRex.GalsaNex.Controls.MedPass.Results
 {
@@ -67,7 +67,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
 			this.flpMarkers = new System.Windows.Forms.FlowLayoutPanel();
 			this.btnDelete = new Telerik.WinControls.UI.RadButton();
 			this.btnHold = new Telerik.WinControls.UI.RadButton();
-			this.ctlExceptions = new DortaRex.GalsaNex.Controls.MedPass.Results.StylishExceptionComboBox();
+			this.ctlExceptions = new DortaRex.GalsaNex.Controls.MedPass.StylishExceptionComboBox();
 			this.lblDueTime = new System.Windows.Forms.Label();
 			this.pnlCharting = new System.Windows.Forms.Panel();
 			this.pnlDisposition = new System.Windows.Forms.Panel();

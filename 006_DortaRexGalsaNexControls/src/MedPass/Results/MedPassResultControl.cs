@@ -12,7 +12,7 @@ using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Core.Util;
 using DortaRex.GalsaNex.Objects.Business.AdminResults;
 using DortaRex.GalsaNex.Objects.Business.AdminResults.Visitors;
-using DortaRex.GalsaNex.Objects.EnvironmentInfo;
+using static DortaRex.GalsaNex.Objects.EnvironmentInfo;
 using DortaRex.GalsaNex.Objects.ReadOnly.Facility;
 using Telerik.WinControls;
 
@@ -250,23 +250,23 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
 
 				// The flag and the picker visibility are set together so that
 				// CtlExceptions_SelectionChanged writes back only when the picker is shown.
-				_hasException = ctlExceptions.Visible = assignableProperties.Contains(AdminResultTags.Exception);
+				_hasException = ctlExceptions.Visible = assignableProperties.Contains(AdminResultTags.ExceptionAcceptable);
 
 				if (_hasException)
 				{
 					UpdateExceptionCtrl();
 				}
 
-				btnNote.Visible = assignableProperties.Contains(AdminResultTags.Note);
+				btnNote.Visible = assignableProperties.Contains(AdminResultTags.AllowNote);
 				UpdateButtonNoteImage();
 
 				// The hold button is hidden for every result.
 				btnHold.Visible = false;
 
-				btnEBox.Visible = EBoxAvailability && assignableProperties.Contains(AdminResultTags.EBox);
+				btnEBox.Visible = EBoxAvailability && assignableProperties.Contains(AdminResultTags.EBoxAvailable);
 				btnEBox.Image = _adminResult.TakeFromEBox ? _medkitIcon_checked : _medkitIcon;
 
-				btnDelete.Visible = assignableProperties.Contains(AdminResultTags.AllowDelete);
+				btnDelete.Visible = assignableProperties.Contains(AdminResultTags.Deletable);
 
 				UpdateHeight();
 			}
@@ -578,7 +578,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
 
 		private void RegisterTheControls(IDictionary<MissedField, KeyValuePair<Control, Action>> typeToControl)
 		{
-			typeToControl.Add(MissedField.Note, new KeyValuePair<Control, Action>(btnNote, () =>
+			typeToControl.Add(MissedField.MP_Notes, new KeyValuePair<Control, Action>(btnNote, () =>
 			{
 				// The red exclamation stays until ResetControls restores the plain one through
 				// InternalResetControls.

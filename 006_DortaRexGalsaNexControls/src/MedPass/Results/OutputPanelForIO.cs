@@ -72,8 +72,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         private void PrepareControls()
         {
             SpellCheckHelper.SetupSpellChecker(this.txtNotes);
-            ComboBoxHelper.BindEnum<OutputMethod>(this.cboActivityType, OutputMethod.NotSelected, "--SELECT--");
-            ComboBoxHelper.BindEnum<OutputType>(this.cboOutputType, OutputType.NotSelected, "--SELECT--");
+            ComboBoxHelper.BindEnum<OutputMethod>(this.cboActivityType, OutputMethod.Undefined, "--SELECT--");
+            ComboBoxHelper.BindEnum<OutputType>(this.cboOutputType, OutputType.Undefined, "--SELECT--");
 
             // This is hooked after the enum lists are bound, so later changes, including the value
             // pushed by BindControls, keep the activity row's enabled state in step.
@@ -115,12 +115,12 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         /// </summary>
         public void RegisterTheControls(IDictionary<MissedField, KeyValuePair<Control, Action>> typeToControl)
         {
-            typeToControl.Add(MissedField.Admin_IO_OutputBy, new KeyValuePair<Control, Action>(cboActivityType, () =>
+            typeToControl.Add(MissedField.IO_ActivityType, new KeyValuePair<Control, Action>(cboActivityType, () =>
             {
                 lblActivityType.Status = MandatoryFieldLabel.StatusType.Warning;
             }));
 
-            typeToControl.Add(MissedField.Admin_IO_OutputType, new KeyValuePair<Control, Action>(cboOutputType, () =>
+            typeToControl.Add(MissedField.IO_OutputType, new KeyValuePair<Control, Action>(cboOutputType, () =>
             {
                 lblOutputType.Status = MandatoryFieldLabel.StatusType.Warning;
             }));

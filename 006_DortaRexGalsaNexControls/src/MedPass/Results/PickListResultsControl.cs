@@ -55,7 +55,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             if (this.IsDesignMode) return ;
 
             Util.RadButtonAppearance.MakeFlat(this.picNote);
-            this.picNote.Image = this.picNote.Image.ConvertIconToColor(Objects.EnvironmentInfo.FeatureList.BorderColor);
+            this.picNote.Image = ControlsCommon.ConvertIconToColor(this.picNote.Image, Objects.EnvironmentInfo.FeatureList.BorderColor);
         }
 
         #region Lazy loading properties (values slowing down running time)
@@ -216,7 +216,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                 // treatment has already produced one.
                 if (_patientInfo.TrackBowelHealth &&
                     Objects.EnvironmentInfo.CurrentFacility.EnableBowelHealthMonitoring &&
-                    Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.PassChartingIntakeOutput, PatientInfo) &&
+                    Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.RecordBowelHealthAndIntakeOutput, PatientInfo) &&
                     GetExistedResult<Objects.Business.AdminResults.BowelMovementResult>().IsNullOrEmpty())
                 {
                     CreateControlForResult(new Objects.Business.AdminResults.BowelMovementResult(PatientId, true));
@@ -245,8 +245,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             this.UpdateWitnessNotePanelVisibility();
             // The exception selector and the note button appear only when some result carries the
             // matching tag.
-            this.ctlExceptions.Visible = _results.Any(t => t.Properties.Contains(Objects.Business.AdminResults.AdminResultTags.HandleExceptions));
-            this.picNote.Visible = _results.Any(t => t.Properties.Contains(Objects.Business.AdminResults.AdminResultTags.NoteResults));
+            this.ctlExceptions.Visible = _results.Any(t => t.Properties.Contains(Objects.Business.AdminResults.AdminResultTags.ExceptionAcceptable));
+            this.picNote.Visible = _results.Any(t => t.Properties.Contains(Objects.Business.AdminResults.AdminResultTags.AllowNote));
         }
 
         private void UpdateWitnessNotePanelVisibility()
@@ -268,7 +268,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                     // result agrees on one. For example, {A, A} shows A, while {A, none} or {A, B}
                     // shows Guid.Empty. Results with no exception count as Guid.Empty.
                     var idFirstCountCondition = _results.OfType<Objects.Business.AdminResults.TreatmentAdminResult>()
-                        .Where(t => t.Properties.Contains(Objects.Business.AdminResults.AdminResultTags.HandleExceptions))
+                        .Where(t => t.Properties.Contains(Objects.Business.AdminResults.AdminResultTags.ExceptionAcceptable))
                         .Select(t => t.Exception?.Id ?? Guid.Empty).Distinct();
 
                     this.ctlExceptions.SelectedExceptionGuid = idFirstCountCondition.IsNullOrEmpty() || idFirstCountCondition.Count() > 1 ? Guid.Empty : idFirstCountCondition.First();
@@ -284,14 +284,14 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             {
                 switch (admin.ChartingType)
                 {
-                    case Objects.Business.Enums.ChartingType.Wound:
+                    case Objects.Business.Enums.ChartingType.WoundObservation:
                         // Charting is offered for a wound treatment only when the wound exists and
                         // has no observation in this pass yet, so a second one is not created for
                         // the same wound.
                         var woundInfo = Objects.ReadOnly.PatientWoundInfoList.GetForTreatment(admin.TreatmentId, false).FirstOrDefault();
                         admin.ChartingEnabled = woundInfo != null && GetExistedResult<Objects.Business.AdminResults.WoundObservationResult>(r => r?.WoundId == woundInfo.Id).IsNullOrEmpty();
                         break;
-                    case Objects.Business.Enums.ChartingType.BowelMovement:
+                    case Objects.Business.Enums.ChartingType.BowelActivity:
                         // Only one bowel movement result is allowed per pass.
                         admin.ChartingEnabled = GetExistedResult<Objects.Business.AdminResults.BowelMovementResult>().IsNullOrEmpty();
                         break;
@@ -414,8 +414,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
 
                 var earlyLateNow = alc.PromptEarlyLateThreshold.Value;
                 // Only scheduled, non-PRN results with no exception, a full schedule window and no
-                // note yet are checked. IV push and behaviour-change results are left out.
-                foreach (var medResult in _results.OfType<Objects.Business.AdminResults.TreatmentAdminResult>().Where(r => r.Exception == null && !r.IsPRN && r.Type != Objects.Business.AdminResults.AdminResultTypes.IvPush && r.Type != Objects.Business.AdminResults.AdminResultTypes.PRN && r.Type != Objects.Business.AdminResults.AdminResultTypes.BehaviorChange && r.ScheduledDateTime!= null && r.ScheduledDateTimeEnd!= null && string.IsNullOrEmpty(r.Notes)))
+                // note yet are checked. Behaviour results are left out.
+                foreach (var medResult in _results.OfType<Objects.Business.AdminResults.TreatmentAdminResult>().Where(r => r.Exception == null && !r.IsPRN && r.Type != Objects.Business.AdminResults.AdminResultTypes.Behavior && r.ScheduledDateTime!= null && r.ScheduledDateTimeEnd!= null && string.IsNullOrEmpty(r.Notes)))
                 {
                     // Flags results given earlier than the window start, or later than the window
                     // end, by more than the threshold. With a 60 minute threshold and a
@@ -447,7 +447,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             // given today. At 01:30, an order due at 20:00 today is listed in the warning.
             if (DateTime.Now.Hour < 4)
             {
-                foreach (var medResult in _results.OfType<Objects.Business.AdminResults.TreatmentAdminResult>().Where(r => !r.IsPRN && r.Type != Objects.Business.AdminResults.AdminResultTypes.PRN && r.ScheduledDateTime!= null && r.ScheduledDateTimeEnd!= null))
+                foreach (var medResult in _results.OfType<Objects.Business.AdminResults.TreatmentAdminResult>().Where(r => !r.IsPRN && r.ScheduledDateTime!= null && r.ScheduledDateTimeEnd!= null))
                 {
                     // The range form is used only when the window end falls after its start;
                     // otherwise just the start time is shown.
@@ -556,7 +556,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
 
             var resultList = results.Select(m => this.DecimalTrunc(m.Dosage) + " x " + m.GiveUnits + " - " + m.Title).ToList();
 
-            var signatureList = Objects.Business.Biometrics.SignaturePadConfigList.Get(DortaRex.GalsaNex.Objects.Business.Biometrics.BiometricAreaUsage.MedPass);
+            var signatureList = Objects.Business.Biometrics.SignaturePadConfigList.Get(DortaRex.GalsaNex.Objects.Business.Biometrics.BiometricAreaUsage.MedPassDispense);
             // With no pad configured for med pass, saving always continues. A fingerprint result
             // is kept only if one was already accepted or just enrolled.
             if (signatureList.Count == 0)
@@ -593,7 +593,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                     // once the fingerprint is already validated or enrolled; otherwise both are.
                     // When no resident signature pad is set up, only the fingerprint is collected.
                     if(BiometricDialog.Editor.FingerprintSupportedDevice)
-                        BiometricDialog.Editor.TypeOfBiometric = fingerprint.IsFingerprintValidated || fingerprint.IsFingerprintJustEnrolled ? Objects.Business.Biometrics.BiometricToCollect.Signature : Objects.Business.Biometrics.BiometricToCollect.Both;
+                        BiometricDialog.Editor.TypeOfBiometric = fingerprint.IsFingerprintValidated || fingerprint.IsFingerprintJustEnrolled ? Objects.Business.Biometrics.BiometricToCollect.Signature : Objects.Business.Biometrics.BiometricToCollect.SignatureAndFingprint;
                     else
                         BiometricDialog.Editor.TypeOfBiometric = Objects.Business.Biometrics.BiometricToCollect.Signature;
                 }
@@ -796,7 +796,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                                                       // Only picked, non-self-administered treatment items
                                                       // that have a result are tied to the signature,
                                                       // matching the items GetSignature listed on the pad.
-                                                      _pickedItemList.Where(p => p.Picked && p.TypeOfTreatment == Objects.Business.PickListItem.PickListTypeEnum.Treatment && !p.SelfAdminister && p.Result != null).ForEach(r => _biometricResult.AddToRefItemObjects(r.Result.TreatmentResultGuid));
+                                                      _pickedItemList.Where(p => p.Picked && p.TypeOfTreatment == Objects.Business.PickListItem.PickListTypeEnum.MedicationTreatment && !p.SelfAdminister && p.Result != null).ForEach(r => _biometricResult.AddToRefItemObjects(r.Result.TreatmentResultGuid));
                                                       _biometricResult.Save();
                                                       _biometricResult = null;
                                                       BiometricDialog.Reset();
@@ -875,7 +875,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             CheckInterventionVisitor visitor = new CheckInterventionVisitor(ParentForm);
             // Stops at the first behaviour-change result whose intervention check fails; one
             // visitor is reused for all of them.
-            return !_results.Where(r => r.Type == Objects.Business.AdminResults.AdminResultTypes.BehaviorChange).Any(b => 
+            return !_results.Where(r => r.Type == Objects.Business.AdminResults.AdminResultTypes.Behavior).Any(b => 
             {
                 b.Accept(visitor);
                 return !visitor.CheckResult;
@@ -897,7 +897,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         {
             using (var dlg = new Forms.AddResultNoteDialog())
             {
-                dlg.ShowDialog(this.ParentForm, _results.Where(r => r.Properties.Contains(Objects.Business.AdminResults.AdminResultTags.NoteResults)));
+                dlg.ShowDialog(this.ParentForm, _results.Where(r => r.Properties.Contains(Objects.Business.AdminResults.AdminResultTags.AllowNote)));
             }
         }
 
@@ -965,10 +965,10 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         private void InitChartingButtons(Objects.ReadOnly.PatientInfo patientInfo)
         {
             var alc = Objects.EnvironmentInfo.CurrentFacility;
-            this.btnCreateTask.Enabled = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.AdministerTask, this.PatientInfo);
+            this.btnCreateTask.Enabled = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.EditTasks, this.PatientInfo);
 
             this.btnChartingNote.Visible = alc.ChartingNotesEnabled;
-            this.btnChartingNote.Enabled = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.AdministerChartingNotes, this.PatientInfo);
+            this.btnChartingNote.Enabled = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.RecordChartNotes, this.PatientInfo);
 
             this.btnMarkReAssess.Visible = alc.EnableAssessmentFlag;
             if (alc.EnableWoundManagement)
@@ -986,13 +986,13 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                     this.btnWoundObservation.Items.Add(mi);
                 });
 
-                this.btnWoundObservation.Enabled = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.PassWoundManagement, this.PatientInfo);
+                this.btnWoundObservation.Enabled = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.RecordObservation, this.PatientInfo);
             }
 
             if (alc.EnableIntakeOutput)
             {
                 this.btnIntakeOutput.Visible = true;
-                this.btnIntakeOutput.Enabled = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.PassChartingIntakeOutput, this.PatientInfo);
+                this.btnIntakeOutput.Enabled = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.RecordBowelHealthAndIntakeOutput, this.PatientInfo);
                 // The menu is filled only when the user may chart intake/output, so a disabled
                 // button has no items.
                 if (this.btnIntakeOutput.Enabled)
@@ -1000,7 +1000,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                     this.btnIntakeOutput.Items.Clear();
                     // Bowel movement is left out of the menu because it is added automatically in
                     // CreateResultItems.
-                    Enum.GetValues(typeof(Objects.Business.Enums.IntakeOutputType)).Cast<Enum>().Except((Enum)Objects.Business.Enums.IntakeOutputType.BowelMovement).ForEach(iot =>
+                    Enum.GetValues(typeof(Objects.Business.Enums.IntakeOutputType)).Cast<Enum>().Except(new[] { (Enum)Objects.Business.Enums.IntakeOutputType.BM }).ForEach(iot =>
                     {
                         var mi = new Telerik.WinControls.UI.RadMenuItem {Name = iot.Description()};
                         mi.Text = iot.Description();
@@ -1012,7 +1012,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             }
 
             this.btnMedDisposition.Visible = alc.TrackInventory;
-            this.btnMedDisposition.Enabled = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.MedDisposition, this.PatientInfo);
+            this.btnMedDisposition.Enabled = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.RecordDisposition, this.PatientInfo);
         }
 
         private IEnumerable<T> GetExistedResult<T>(Predicate<T> filter = null) where T : Objects.Business.AdminResults.BaseAdminResult
@@ -1091,7 +1091,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         /// </summary>
         private void CtlExceptions_SelectionChanged(object sender, Objects.ReadOnly.Facility.TreatmentExceptionInfo e)
         {
-            _results.OfType<Objects.Business.AdminResults.TreatmentAdminResult>().Where(t => t.Properties.Contains(Objects.Business.AdminResults.AdminResultTags.HandleExceptions)).ForEach(t => t.Exception = e);
+            _results.OfType<Objects.Business.AdminResults.TreatmentAdminResult>().Where(t => t.Properties.Contains(Objects.Business.AdminResults.AdminResultTags.ExceptionAcceptable)).ForEach(t => t.Exception = e);
         }
 
         public Objects.ReadOnly.Facility.TreatmentExceptionInfo SkipAllException { get; set; }

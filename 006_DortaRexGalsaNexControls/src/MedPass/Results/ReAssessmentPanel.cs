@@ -79,7 +79,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         /// </summary>
         public void RegisterTheControls(IDictionary<MissedField, KeyValuePair<Control, Action>> typeToControl)
         {
-            typeToControl.Add(MissedField.ReAssessmentNote, new KeyValuePair<Control, Action>(this.txtNotes, () =>
+            typeToControl.Add(MissedField.Reason, new KeyValuePair<Control, Action>(this.txtNotes, () =>
             {
                 this.lblNotes.Status = MandatoryFieldLabel.StatusType.Warning;
             }));

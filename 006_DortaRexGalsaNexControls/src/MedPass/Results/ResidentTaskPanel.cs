@@ -145,7 +145,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         {
             // Dictionary.Add throws if ResidentTask is already registered, so this runs once per
             // dictionary.
-            typeToControl.Add(MissedField.ResidentTask, new KeyValuePair<Control, System.Action>(txtCaption,
+            typeToControl.Add(MissedField.Name, new KeyValuePair<Control, System.Action>(txtCaption,
                                                                                           () =>
                                                                                           lblCaption.Status = MandatoryFieldLabel.StatusType.Warning));
         }

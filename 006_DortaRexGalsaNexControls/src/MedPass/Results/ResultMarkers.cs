@@ -61,7 +61,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                     marker.MarkerColor = PRN_COLOR;
                     marker.FontColor = Color.White;
                     break;
-                case AdminResultTags.CTRL:
+                case AdminResultTags.Controlled:
                     marker.Title = "CTRL";
                     marker.MarkerColor = CTRL_COLOR;
                     marker.FontColor = Color.White;
@@ -71,7 +71,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                     marker.MarkerColor = TASK_COLOR;
                     marker.FontColor = Color.White;
                     break;
-                case AdminResultTags.Witness:
+                case AdminResultTags.WitnessRequired:
                     marker.Title = "Witness";
                     marker.MarkerColor = WITNESS_COLOR;
                     marker.FontColor = Color.White;
@@ -104,7 +104,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                     marker.MarkerColor = ROUTE_COLOR;
                     marker.FontColor = Color.White;
                     break;
-                case AdminResultTags.SlidingScale:
+                case AdminResultTags.HasSlidingScale:
                     marker.Title = "Sliding Scale";
                     marker.MarkerColor = SLIDING_SCALE_COLOR;
                     marker.FontColor = Color.White;

@@ -84,7 +84,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         /// </summary>
         public void RegisterTheControls(IDictionary<Enums.MissedField, KeyValuePair<Control, Action>> typeToControl)
         {
-            typeToControl.Add(Enums.MissedField.WoundObservation_Observation, new KeyValuePair<Control, Action>(cboObservation, (() => lblObservation.Status = MandatoryFieldLabel.StatusType.Warning)));
+            typeToControl.Add(Enums.MissedField.WO_Observation, new KeyValuePair<Control, Action>(cboObservation, (() => lblObservation.Status = MandatoryFieldLabel.StatusType.Warning)));
         }
 
         /// <summary>

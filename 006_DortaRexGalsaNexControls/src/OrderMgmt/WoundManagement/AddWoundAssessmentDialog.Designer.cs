@@ -788,7 +788,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             this.optHydrocolloid.Size = new System.Drawing.Size(105, 23);
             this.optHydrocolloid.TabIndex = 7;
             this.optHydrocolloid.Text = "Hydro Colloid";
-            this.optHydrocolloid.Tag = Enums.WoundDressingType.Hydrocolloid;
+            this.optHydrocolloid.Tag = Enums.WoundDressingType.HydroColloid;
             // 
             // optCoban
             // 

@@ -70,7 +70,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             var lastAssessment = GetLastWoundAssessmentCommand.GetForWound(woundId);
             // Assigning the status fires the status handler, which fills or clears Next Due to
             // match the wound's current status.
-            WoundStatus = lastAssessment != null ? lastAssessment.WoundStatus : WoundStatus.Open;
+            WoundStatus = lastAssessment != null ? lastAssessment.WoundStatus : WoundStatus.New;
         }
 
         public AddWoundAssessmentDialog(string residentName, string woundDescirption, PatientWoundAssessment assessment, bool lastOneAssessment = false)
@@ -166,7 +166,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             if (assessment != null)
             {
                 // Only the first attachment referencing this assessment is shown or replaced.
-                _currAttachment = WoundAttachmentInfoList.GetByRef(assessment.Id, DocumentReferenceType.WoundAssesment).FirstOrDefault();
+                _currAttachment = WoundAttachmentInfoList.GetByRef(assessment.Id, DocumentReferenceType.WoundAssessment).FirstOrDefault();
                 if (_currAttachment != null)
                 {
                     lblFileName.Text = _currAttachment.AttachmentFileName;
@@ -220,12 +220,12 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
                     this.AsyncExecuteLongOperation(() =>
                     {
                         var lastAssessment = GetLastWoundAssessmentCommand.GetForWound(this.WoundId);
-                        this.Invoke(new Action(() => WoundStatus = lastAssessment != null ? lastAssessment.WoundStatus : WoundStatus.Open));
+                        this.Invoke(new Action(() => WoundStatus = lastAssessment != null ? lastAssessment.WoundStatus : WoundStatus.New));
                     });
                 }
                 else
                 {
-                    WoundStatus = WoundStatus.Open;
+                    WoundStatus = WoundStatus.New;
                 }                
             };
         }
@@ -405,10 +405,24 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             return result;
         }
 
+        /// <summary>
+        /// Checks each ToggleButton among the direct children whose Tag is in the selection and
+        /// unchecks the others; a null selection unchecks them all.
+        /// </summary>
+        private void SetToggleButtonSelection<TEnum>(Control.ControlCollection collection, IEnumerable<TEnum> selection) where TEnum : struct, IConvertible, IComparable, IFormattable
+        {
+            foreach (var cntrls in collection)
+            {
+                var toggleBtn = cntrls as ToggleButton;
+                if (toggleBtn != null && toggleBtn.Tag is TEnum)
+                    toggleBtn.IsChecked = selection != null && selection.Contains((TEnum)toggleBtn.Tag);
+            }
+        }
+
         // Bind combo controls
         private void BindWoundStatus()
         {
-            ComboBoxHelper.BindEnum(cboWoundStatus, WoundStatus.Open, "-Select-", new List<Enum>() { WoundStatus.Resolved });
+            ComboBoxHelper.BindEnum(cboWoundStatus, WoundStatus.New, "-Select-", new List<Enum>() { WoundStatus.Resolved });
 
             // Resolved clears Next Due and locks the picker. Any other status with no Next Due
             // gets Completed plus one day, e.g. completed at 14:00 gives 14:00 the next day.
@@ -463,7 +477,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
                 if (attachFileDialog.ShowDialog(this.ParentForm) != DialogResult.OK)
                     return null;
 
-                var refType = DocumentReferenceType.WoundAssesment;
+                var refType = DocumentReferenceType.WoundAssessment;
 
                 var info = new FileInfo(attachFileDialog.FileName);
                 var dlg = new WoundAttachmentInfoDialog(info.Name, refType);
@@ -542,7 +556,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
 
         private void SaveAssessment(object sender, EventArgs e)
         {
-            if (!this.ValidateMandatoryFields())
+            if (!this.GetMandatoryFields().ValidateMandatoryFields())
             {
                 this.ShowWarningLabel();
                 // btnSave carries DialogResult.OK. Resetting it to None keeps the dialog open for
@@ -578,8 +592,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             if (_newAttachment != null)
             {
                 // The attachment references both the assessment and the wound.
-                _newAttachment.References.Add(_assessment.Id, DocumentReferenceType.WoundAssesment);
-                _newAttachment.References.Add(this.WoundId, DocumentReferenceType.WoundAttachment);
+                _newAttachment.References.Add(_assessment.Id, DocumentReferenceType.WoundAssessment);
+                _newAttachment.References.Add(this.WoundId, DocumentReferenceType.Wound);
                 _newAttachment.ApplyEdit();
                 _newAttachment.Save();
             }

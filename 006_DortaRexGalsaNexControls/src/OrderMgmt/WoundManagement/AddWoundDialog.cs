@@ -11,6 +11,7 @@ using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using Telerik.WinControls.UI;
+using DateTimePicker = System.Windows.Forms.DateTimePicker;
 
 namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
 {
@@ -88,8 +89,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
 
         private void PrepareComboboxes()
         {
-            ComboBoxHelper.BindEnum(cbWoundStatus, WoundStatus.Active,
-                                    new List<Enum> {WoundStatus.Healed, WoundStatus.VeryActive });
+            ComboBoxHelper.BindEnum(cbWoundStatus, WoundStatus.New,
+                                    new List<Enum> {WoundStatus.Healing, WoundStatus.NotHealing });
             ComboBoxHelper.BindEnum(cbWoundType, WoundType.Unknown, SELECT_ITEM);
             cbWoundType.SelectedValueChanged += (s, e) => UpdateStateOfControls();
             ComboBoxHelper.BindEnum(cbSuspectedSource, WoundSuspectedSource.Unknown, SELECT_ITEM);

@@ -11,6 +11,7 @@ using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.ReadOnly;
+using DortaRex.GalsaNex.Core.Serialization.Mobile;
 
 namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
 {
@@ -38,13 +39,13 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
 
         private void PrepareComboboxes()
         {
-            var blackListForStatusCbs = new List<Enum>() { WoundStatus.None };
+            var blackListForStatusCbs = new List<Enum>() { WoundStatus.Undefined };
             ComboBoxHelper.BindEnum(cbWoundStatus, _wound.Status, blackListForStatusCbs);
             // Subscribed after BindEnum, so the initial binding does not run the handler.
             cbWoundStatus.SelectedValueChanged += CbWoundStatus_SelectedValueChanged;
             // None stays in this list as the "--SELECT--" entry, which keeps Save off until a
             // reason is picked.
-            ComboBoxHelper.BindEnum(cbResolutionReason, WoundResolutionReason.None, "--SELECT--");
+            ComboBoxHelper.BindEnum(cbResolutionReason, WoundResolutionReason.Undefined, "--SELECT--");
             cbResolutionReason.SelectedValueChanged += (s, e) => this.UpdateSaveButtonAvailability();
         }
 
@@ -63,8 +64,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             bool? updateEnable;
             // Save is enabled only for a new status other than None. Resolved also needs a reason,
             // so Open to Resolved with reason None stays disabled.
-            updateEnable = this.WoundStatus != _wound.Status && this.WoundStatus != WoundStatus.None &&
-                    (this.WoundStatus != WoundStatus.Resolved || (this.WoundStatus == WoundStatus.Resolved && this.WoundResolutionReason != WoundResolutionReason.None));
+            updateEnable = this.WoundStatus != _wound.Status && this.WoundStatus != WoundStatus.Undefined &&
+                    (this.WoundStatus != WoundStatus.Resolved || (this.WoundStatus == WoundStatus.Resolved && this.WoundResolutionReason != WoundResolutionReason.Undefined));
             this.btnSave.Enabled = updateEnable.Value;
         }
 

@@ -31,7 +31,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             this.btnAdd = new Telerik.WinControls.UI.RadButton();
             this.btnDelete = new Telerik.WinControls.UI.RadButton();
             this.sptHorizontal = new System.Windows.Forms.Splitter();
-            this.ctlAttachmentPreview = new DortaRex.GalsaNex.Controls.Util.AttachmentPreviewWithCachingControl();
+            this.ctlAttachmentPreview = new DortaRex.GalsaNex.Controls.Documents.AttachmentPreviewWithCachingControl();
             this.pnlForGrid.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.grdAttachment)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.grdAttachment.MasterTemplate)).BeginInit();
@@ -216,7 +216,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
         private System.Windows.Forms.Panel pnlForGrid;
         private System.Windows.Forms.Splitter sptHorizontal;
         private System.Windows.Forms.Panel pnlTop;
-        private DortaRex.GalsaNex.Controls.Util.AttachmentPreviewWithCachingControl ctlAttachmentPreview;
+        private DortaRex.GalsaNex.Controls.Documents.AttachmentPreviewWithCachingControl ctlAttachmentPreview;
         private System.Windows.Forms.Label lblAttachedDocuments;
         private Telerik.WinControls.UI.RadButton btnAdd;
         private Telerik.WinControls.UI.RadButton btnDelete;

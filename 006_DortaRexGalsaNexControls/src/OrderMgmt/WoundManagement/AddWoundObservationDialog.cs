@@ -1,0 +1,186 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls.BaseForms;
+using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Controls.Util;
+using DortaRex.GalsaNex.Objects.Business.Enums;
+using Telerik.WinControls.UI;
+
+namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
+{
+    /// <summary>
+    /// Enters (or edits) an observation of a resident's wound: how it looks compared with the last
+    /// time, when it was observed, and notes. OK needs an observation chosen and a time not in the
+    /// future; the caller saves the values.
+    /// </summary>
+    public class AddWoundObservationDialog : SkinnedFormBase
+    {
+        private Label lblResident;
+        private Label lblWound;
+        private Label lblObservation;
+        private RadDropDownList cboObservation;
+        private Label lblObservedTime;
+        private DateTimePicker dtpObserved;
+        private Label lblNotes;
+        private RadTextBox txtNotes;
+        private RadButton btnOK;
+        private RadButton btnCancel;
+
+        public AddWoundObservationDialog(Guid patientGuid, string patientName, Guid woundId, string woundDescription)
+            : this(patientGuid, patientName, Guid.Empty, woundId, woundDescription)
+        {
+        }
+
+        /// <summary>
+        /// observationId is the observation edited (Guid.Empty for a new one).
+        /// </summary>
+        public AddWoundObservationDialog(Guid patientGuid, string patientName, Guid observationId, Guid woundId, string woundDescription)
+        {
+            InitializeComponent();
+            WoundId = woundId;
+            Caption = observationId == Guid.Empty ? "Add Wound Observation" : "Edit Wound Observation";
+            lblResident.Text = "Resident: " + patientName;
+            lblWound.Text = "Wound: " + woundDescription;
+            ComboBoxHelper.BindEnum(cboObservation, WoundObservationCode.Undefined, "--SELECT--");
+            dtpObserved.Value = DateTime.Now;
+        }
+
+        public Guid WoundId { get; private set; }
+
+        public WoundObservationCode ObservationCode
+        {
+            get { return ((WoundObservationCode?)cboObservation.SelectedValue).GetValueOrDefault(); }
+            set { cboObservation.SelectedValue = value; }
+        }
+
+        public DateTime ObservedTime
+        {
+            get { return dtpObserved.Value; }
+            set { dtpObserved.Value = value; }
+        }
+
+        public string Notes
+        {
+            get { return txtNotes.Text; }
+            set { txtNotes.Text = value; }
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            if (ObservationCode == WoundObservationCode.Undefined || ObservedTime > DateTime.Now)
+            {
+                MessageBoxOK.ShowMessageBox("Wound Observation", "Choose the observation, at a time that is not in the future.", this, MessageBoxIcon.Exclamation);
+                return;
+            }
+
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        private void InitializeComponent()
+        {
+            this.lblResident = new Label();
+            this.lblWound = new Label();
+            this.lblObservation = new Label();
+            this.cboObservation = new RadDropDownList();
+            this.lblObservedTime = new Label();
+            this.dtpObserved = new DateTimePicker();
+            this.lblNotes = new Label();
+            this.txtNotes = new RadTextBox();
+            this.btnOK = new RadButton();
+            this.btnCancel = new RadButton();
+            this.contentPanel.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // lblResident
+            // 
+            this.lblResident.Location = new Point(12, 10);
+            this.lblResident.Size = new Size(420, 18);
+            // 
+            // lblWound
+            // 
+            this.lblWound.Location = new Point(12, 30);
+            this.lblWound.Size = new Size(420, 18);
+            // 
+            // lblObservation
+            // 
+            this.lblObservation.Location = new Point(12, 58);
+            this.lblObservation.Size = new Size(100, 20);
+            this.lblObservation.Text = "Observation:";
+            // 
+            // cboObservation
+            // 
+            this.cboObservation.DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList;
+            this.cboObservation.Location = new Point(116, 56);
+            this.cboObservation.Size = new Size(180, 20);
+            this.cboObservation.Name = "cboObservation";
+            // 
+            // lblObservedTime
+            // 
+            this.lblObservedTime.Location = new Point(12, 86);
+            this.lblObservedTime.Size = new Size(100, 20);
+            this.lblObservedTime.Text = "Observed:";
+            // 
+            // dtpObserved
+            // 
+            this.dtpObserved.CustomFormat = "g";
+            this.dtpObserved.Format = DateTimePickerFormat.Custom;
+            this.dtpObserved.Location = new Point(116, 84);
+            this.dtpObserved.Size = new Size(180, 20);
+            this.dtpObserved.Name = "dtpObserved";
+            // 
+            // lblNotes
+            // 
+            this.lblNotes.Location = new Point(12, 114);
+            this.lblNotes.Size = new Size(100, 20);
+            this.lblNotes.Text = "Notes:";
+            // 
+            // txtNotes
+            // 
+            this.txtNotes.Multiline = true;
+            this.txtNotes.ScrollBars = ScrollBars.Vertical;
+            this.txtNotes.Location = new Point(116, 112);
+            this.txtNotes.Size = new Size(316, 80);
+            this.txtNotes.Name = "txtNotes";
+            // 
+            // btnOK
+            // 
+            this.btnOK.Location = new Point(266, 204);
+            this.btnOK.Size = new Size(80, 24);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Text = "OK";
+            this.btnOK.Click += new EventHandler(this.btnOK_Click);
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.DialogResult = DialogResult.Cancel;
+            this.btnCancel.Location = new Point(352, 204);
+            this.btnCancel.Size = new Size(80, 24);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Text = "Cancel";
+            // 
+            // contentPanel
+            // 
+            this.contentPanel.Controls.Add(this.lblResident);
+            this.contentPanel.Controls.Add(this.lblWound);
+            this.contentPanel.Controls.Add(this.lblObservation);
+            this.contentPanel.Controls.Add(this.cboObservation);
+            this.contentPanel.Controls.Add(this.lblObservedTime);
+            this.contentPanel.Controls.Add(this.dtpObserved);
+            this.contentPanel.Controls.Add(this.lblNotes);
+            this.contentPanel.Controls.Add(this.txtNotes);
+            this.contentPanel.Controls.Add(this.btnOK);
+            this.contentPanel.Controls.Add(this.btnCancel);
+            // 
+            // AddWoundObservationDialog
+            // 
+            this.CancelButton = this.btnCancel;
+            this.ClientSize = new Size(448, 276);
+            this.Name = "AddWoundObservationDialog";
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.contentPanel.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+    }
+}
