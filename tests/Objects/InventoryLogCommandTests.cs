@@ -1,0 +1,41 @@
+using System;
+using System.Data;
+using DortaRex.GalsaNex.Core.NHibernate;
+using DortaRex.GalsaNex.Objects.Commands;
+using Xunit;
+
+namespace GalsaNex.Tests.Objects
+{
+    /// <summary>
+    /// The stock of a medication moves by the signed amount of each inventory log command, and each
+    /// command leaves a log row of its event; a reconciliation only stamps the stock.
+    /// </summary>
+    public class InventoryLogCommandTests
+    {
+        [Fact]
+        public void MedPassTakesFromStockAndReconciliationOnlyStampsIt()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                Guid treatment = Guid.NewGuid();
+                ObjectsDatabase.Exec("INSERT INTO tblMedInventory (GUID, TreatmentGUID, CurrentQuantity) VALUES (@p0, @p1, 10)", Guid.NewGuid(), treatment);
+
+                new MedPassMedInventoryLogCommand { TreatmentGuid = treatment, Amount = -2, EntryDateTime = DateTime.Now }.Log();
+                new ReconciliationMedInventoryLogCommand { TreatmentGuid = treatment, EntryDateTime = new DateTime(2026, 3, 1, 8, 0, 0) }.Log();
+
+                Assert.Equal("8|2026-03-01 08:00:00", Scalar("SELECT CAST(CAST(CurrentQuantity AS INT) AS TEXT) || '|' || LastReconciledDateTime FROM tblMedInventory"));
+                Assert.Equal("MED PASS:-2,RECONCILIATION:0", Scalar("SELECT group_concat(EventType || ':' || CAST(Amount AS INT)) FROM (SELECT * FROM tblMedInventoryLog ORDER BY EventType)"));
+            });
+        }
+
+        private static string Scalar(string sql)
+        {
+            using (IDbConnection conn = DBMgr.GetDBConnection())
+            using (IDbCommand cmd = conn.CreateCommand())
+            {
+                cmd.CommandText = sql;
+                return Convert.ToString(cmd.ExecuteScalar());
+            }
+        }
+    }
+}
