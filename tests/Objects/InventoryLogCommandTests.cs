@@ -28,7 +28,7 @@ namespace GalsaNex.Tests.Objects
             });
         }
 
-        private static string Scalar(string sql)
+        internal static string Scalar(string sql)
         {
             using (IDbConnection conn = DBMgr.GetDBConnection())
             using (IDbCommand cmd = conn.CreateCommand())
