@@ -1193,7 +1193,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
         /// </summary>
         public void Save() {
             if (!string.IsNullOrEmpty(SourceServer)) {
-                MultiServerUtils.ExecuteOnServer(SourceServer, () => _currentCtl.Save());
+                Objects.Utils.MultiServerUtils.ExecuteOnServer(SourceServer, () => _currentCtl.Save());
             } else {
                 _currentCtl.Save();
             }
