@@ -53,7 +53,8 @@ namespace GalsaNex.Tests.Core
             }
             finally
             {
-                AppDomain.Unload(domain);
+                // The domain is left loaded: after several domains were unloaded, Mono aborts when a
+                // later domain builds the same generic lists (mono_class_from_mono_type_internal).
                 Directory.Delete(dir, true);
             }
         }
