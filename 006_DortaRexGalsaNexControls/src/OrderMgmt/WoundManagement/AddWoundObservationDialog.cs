@@ -6,18 +6,22 @@ using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using Telerik.WinControls.UI;
+using System.Linq;
+using DortaRex.GalsaNex.Objects.ReadOnly;
 
 namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
 {
     /// <summary>
     /// Enters (or edits) an observation of a resident's wound: how it looks compared with the last
-    /// time, when it was observed, and notes. OK needs an observation chosen and a time not in the
-    /// future; the caller saves the values.
+    /// time, when it was observed, and notes. Opened without a wound (the resident's charting
+    /// menu), it lists the resident's open wounds to choose from. OK needs a wound, an observation
+    /// and a time not in the future; the caller saves the values.
     /// </summary>
     public class AddWoundObservationDialog : SkinnedFormBase
     {
         private Label lblResident;
         private Label lblWound;
+        private RadDropDownList cboWound;
         private Label lblObservation;
         private RadDropDownList cboObservation;
         private Label lblObservedTime;
@@ -27,9 +31,24 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
         private RadButton btnOK;
         private RadButton btnCancel;
 
-        public AddWoundObservationDialog(Guid patientGuid, string patientName, Guid woundId, string woundDescription)
-            : this(patientGuid, patientName, Guid.Empty, woundId, woundDescription)
+        /// <summary>
+        /// Without a wound the resident's open wounds are offered (none without a resident).
+        /// </summary>
+        public AddWoundObservationDialog(Guid? patientGuid, string patientName, Guid? woundId, string woundDescription)
+            : this(patientGuid ?? Guid.Empty, patientName, Guid.Empty, woundId ?? Guid.Empty, woundDescription)
         {
+            if (woundId == null)
+            {
+                lblWound.Text = "Wound:";
+                lblWound.Width = 100;
+                cboWound.Visible = true;
+                cboWound.DisplayMember = "FullLocation";
+                cboWound.ValueMember = "Id";
+                cboWound.DataSource = patientGuid == null
+                    ? new PatientWoundInfo[0]
+                    : PatientWoundInfoList.GetForPatient(patientGuid.Value).ToArray();
+                cboWound.SelectedIndex = cboWound.Items.Count > 0 ? 0 : -1;
+            }
         }
 
         /// <summary>
@@ -46,7 +65,13 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             dtpObserved.Value = DateTime.Now;
         }
 
-        public Guid WoundId { get; private set; }
+        public Guid WoundId
+        {
+            get { return cboWound.Visible ? (cboWound.SelectedValue as Guid?) ?? Guid.Empty : _woundId; }
+            private set { _woundId = value; }
+        }
+
+        private Guid _woundId;
 
         public WoundObservationCode ObservationCode
         {
@@ -68,9 +93,9 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (ObservationCode == WoundObservationCode.Undefined || ObservedTime > DateTime.Now)
+            if (WoundId == Guid.Empty || ObservationCode == WoundObservationCode.Undefined || ObservedTime > DateTime.Now)
             {
-                MessageBoxOK.ShowMessageBox("Wound Observation", "Choose the observation, at a time that is not in the future.", this, MessageBoxIcon.Exclamation);
+                MessageBoxOK.ShowMessageBox("Wound Observation", "Choose the wound and the observation, at a time that is not in the future.", this, MessageBoxIcon.Exclamation);
                 return;
             }
 
@@ -82,6 +107,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
         {
             this.lblResident = new Label();
             this.lblWound = new Label();
+            this.cboWound = new RadDropDownList();
             this.lblObservation = new Label();
             this.cboObservation = new RadDropDownList();
             this.lblObservedTime = new Label();
@@ -102,6 +128,14 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             // 
             this.lblWound.Location = new Point(12, 30);
             this.lblWound.Size = new Size(420, 18);
+            // 
+            // cboWound
+            // 
+            this.cboWound.DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList;
+            this.cboWound.Location = new Point(116, 28);
+            this.cboWound.Size = new Size(316, 20);
+            this.cboWound.Name = "cboWound";
+            this.cboWound.Visible = false;
             // 
             // lblObservation
             // 
@@ -164,6 +198,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             // 
             this.contentPanel.Controls.Add(this.lblResident);
             this.contentPanel.Controls.Add(this.lblWound);
+            this.contentPanel.Controls.Add(this.cboWound);
             this.contentPanel.Controls.Add(this.lblObservation);
             this.contentPanel.Controls.Add(this.cboObservation);
             this.contentPanel.Controls.Add(this.lblObservedTime);
