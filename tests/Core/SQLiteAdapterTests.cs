@@ -35,5 +35,26 @@ namespace GalsaNex.Tests.Core
                 Assert.Throws<InvalidExpressionException>(() => Scalar(conn, "SELECT Name FROM tblNote WITH(NOLOCK)"));
             }
         }
+
+        [Fact]
+        public void ParameterNamesMatchWhateverTheirCase()
+        {
+            using (var conn = new ConnectionWrapper(new SQLiteConnection("Data Source=:memory:")))
+            {
+                conn.Open();
+                Scalar(conn, "CREATE TABLE tblNote (Name nvarchar(20), Qty int)");
+                Scalar(conn, "INSERT INTO tblNote VALUES ('a', 1), ('b', 2)");
+                using (IDbCommand cmd = conn.CreateCommand())
+                {
+                    // SQL Server binds @qty to @Qty; so must the SQLite database standing in for it.
+                    cmd.CommandText = "SELECT Name FROM tblNote WHERE Qty = @Qty";
+                    IDbDataParameter p = cmd.CreateParameter();
+                    p.ParameterName = "@qty";
+                    p.Value = 2;
+                    cmd.Parameters.Add(p);
+                    Assert.Equal("b", cmd.ExecuteScalar());
+                }
+            }
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Text.RegularExpressions;
 using DortaRex.GalsaNex.Core.Data.Adapters;
 
 namespace DortaRex.GalsaNex.Core.Data
@@ -77,6 +78,7 @@ namespace DortaRex.GalsaNex.Core.Data
         {
             // The adapter casts _cmd to the provider command type, so this works only for the
             // matching provider.
+            MatchParameterNames();
             IDataAdapter dataAdap = _dataAdapter.GetDataAdapter(_cmd);
             DataSet ds = new DataSet();
             // Fill reads the whole result into memory before returning.
@@ -86,16 +88,34 @@ namespace DortaRex.GalsaNex.Core.Data
 
         #endregion
 
+        /// <summary>
+        /// SQL Server matches parameter names whatever their case, SQLite only as written: on
+        /// SQLite each parameter takes the spelling the statement uses (@CartGuid for @cartGuid).
+        /// </summary>
+        private void MatchParameterNames()
+        {
+            if (ConnectionType != ConnectionType.SQLite)
+                return;
+            foreach (IDataParameter parameter in _cmd.Parameters)
+            {
+                Match used = Regex.Match(_cmd.CommandText ?? string.Empty, Regex.Escape(parameter.ParameterName) + @"(?!\w)", RegexOptions.IgnoreCase);
+                if (used.Success)
+                    parameter.ParameterName = used.Value;
+            }
+        }
+
         #region IDbCommand
 
         public ConnectionType ConnectionType { get; private set; }
         public IDataReader ExecuteReader(CommandBehavior behavior)
         {
+            MatchParameterNames();
             return _cmd.ExecuteReader(behavior);
         }
 
         public IDataReader ExecuteReader()
         {
+            MatchParameterNames();
             return _cmd.ExecuteReader();
         }
 
@@ -124,12 +144,14 @@ namespace DortaRex.GalsaNex.Core.Data
 
         public int ExecuteNonQuery()
         {
+            MatchParameterNames();
             int nuResult = _cmd.ExecuteNonQuery();
             return nuResult;
         }
 
         public object ExecuteScalar()
         {
+            MatchParameterNames();
             object nuResult = _cmd.ExecuteScalar();
             return nuResult;
         }
