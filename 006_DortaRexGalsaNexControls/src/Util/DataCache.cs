@@ -188,6 +188,24 @@ namespace DortaRex.GalsaNex.Controls.Util
                 EnvironmentInfo.CurrentOrganization.OrganizationGUID, GetCompanyCategoryId());
         }
 
+        /// <summary>
+        /// Every contact of the current organization, of every category.
+        /// </summary>
+        public static ContactInfoListNS GetAllOrganizationContacts()
+        {
+            return InternalDataCache.GetObject<ContactInfoListNS, Guid, Guid?>(ContactInfoListNS.GetByOrganization,
+                EnvironmentInfo.CurrentOrganization.OrganizationGUID, null);
+        }
+
+        /// <summary>
+        /// One contact of each group of contacts that look alike, as the contact service finds them.
+        /// </summary>
+        public static List<DuplicateContactNS> GetDuplicateContactGroups()
+        {
+            return InternalDataCache.GetObject<List<DuplicateContactNS>>(
+                () => global::GalsaNex.CSMIntegration.Poviders.Contacts.ContactsProvider.GetDuplicateContactGroups().ToList(), "ALL");
+        }
+
         #endregion
 
         public static List<RoleInfo> GetALCRoles(AssistedLivingCenter alc)
