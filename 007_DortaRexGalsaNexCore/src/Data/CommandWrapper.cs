@@ -98,9 +98,11 @@ namespace DortaRex.GalsaNex.Core.Data
                 return;
             foreach (IDataParameter parameter in _cmd.Parameters)
             {
-                Match used = Regex.Match(_cmd.CommandText ?? string.Empty, Regex.Escape(parameter.ParameterName) + @"(?!\w)", RegexOptions.IgnoreCase);
-                if (used.Success)
-                    parameter.ParameterName = used.Value;
+                // The name may come with or without its @; only a parameter of the statement counts.
+                string name = parameter.ParameterName.TrimStart('@', ':', '$');
+                Match used = Regex.Match(_cmd.CommandText ?? string.Empty, @"(?<=[@:$])" + Regex.Escape(name) + @"(?!\w)", RegexOptions.IgnoreCase);
+                if (used.Success && used.Value != name)
+                    parameter.ParameterName = parameter.ParameterName.Substring(0, parameter.ParameterName.Length - name.Length) + used.Value;
             }
         }
 
