@@ -123,6 +123,7 @@ CREATE TABLE Contact (
     IsShared BIT,
     PrimaryContactId UNIQUEIDENTIFIER,
     UnrecognizedInfoWarn BIT,
+    EmailAddress NVARCHAR(255),
     IsDeleted BIT,
     PRIMARY KEY (Id)
 );
@@ -152,6 +153,7 @@ CREATE TABLE ContactReference (
     ContactId UNIQUEIDENTIFIER,
     ReferenceId UNIQUEIDENTIFIER,
     ReferenceType NVARCHAR(50),
+    RelationshipType NVARCHAR(100),
     IsPrimary BIT,
     IsDeleted BIT,
     PRIMARY KEY (Id)
@@ -1290,6 +1292,10 @@ CREATE TABLE tblFaceSheetConfig (
     AssistedLivingCenterGUID UNIQUEIDENTIFIER,
     Version INT,
     IncludeFields INT,
+    PersonalContactDutyFilter NVARCHAR(4000),
+    PersonalContactRelationshipFilter NVARCHAR(4000),
+    CareProvidersTypeFilter NVARCHAR(4000),
+    CompaniesTypeFilter NVARCHAR(4000),
     PRIMARY KEY (AssistedLivingCenterGUID)
 );
 

@@ -379,7 +379,7 @@ namespace Telerik.WinControls
         public ToolTipTextNeededEventArgs(ToolTip toolTip, string toolTipText) { ToolTip = toolTip; ToolTipText = toolTipText; }
         public ToolTip ToolTip { get; }
         public string ToolTipText { get; set; }
-        public Point Offset { get; set; }
+        public Size Offset { get; set; }
     }
 
     public delegate void ToolTipTextNeededEventHandler(object sender, ToolTipTextNeededEventArgs e);

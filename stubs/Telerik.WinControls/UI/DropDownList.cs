@@ -419,7 +419,7 @@ namespace Telerik.WinControls.UI
         public RadCheckedDropDownListElement CheckedDropDownListElement { get; }
 
         public bool Multiline { get; set; }
-        public IEnumerable<RadCheckedListDataItem> CheckedItems => Items.OfType<RadCheckedListDataItem>().Where(i => i.Checked).ToList();
+        public CheckedItemCollection CheckedItems => new CheckedItemCollection(this);
         public event RadCheckedListDataItemEventHandler ItemCheckedChanged;
 
         public override string Text
@@ -475,6 +475,18 @@ namespace Telerik.WinControls.UI
     {
         internal CheckedDropDownEditableAreaElement(RadCheckedDropDownList owner) { AutoCompleteTextBox = new CheckedAutoCompleteBoxElement(owner); }
         public CheckedAutoCompleteBoxElement AutoCompleteTextBox { get; }
+    }
+
+    /// <summary>The checked items of the list; clearing it unchecks every item.</summary>
+    public class CheckedItemCollection : IEnumerable<RadCheckedListDataItem>
+    {
+        readonly RadCheckedDropDownList owner;
+        internal CheckedItemCollection(RadCheckedDropDownList owner) { this.owner = owner; }
+        List<RadCheckedListDataItem> Checked => owner.Items.OfType<RadCheckedListDataItem>().Where(i => i.Checked).ToList();
+        public int Count => Checked.Count;
+        public void Clear() => owner.Text = "";
+        public IEnumerator<RadCheckedListDataItem> GetEnumerator() => Checked.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     /// <summary>The text of the checked items, "A;B"; setting it checks the items it names.</summary>

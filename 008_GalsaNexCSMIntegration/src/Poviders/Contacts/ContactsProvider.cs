@@ -162,6 +162,16 @@ namespace GalsaNex.CSMIntegration.Poviders.Contacts
 
         #region Links and states
 
+        public static void LinkCompanyToResident(Guid companyId, Guid residentId)
+        {
+            ThreadUsing.ExecuteInTask(() => Contacts.LinkCompanyToResident(companyId, residentId).Wait(), "Contacts_LinkingCompany");
+        }
+
+        public static void LinkCareProviderToResident(Guid careProviderId, Guid residentId)
+        {
+            ThreadUsing.ExecuteInTask(() => Contacts.LinkCareProviderToResident(careProviderId, residentId).Wait(), "Contacts_LinkingCareProvider");
+        }
+
         public static void UnLinkCompanyFromResident(Guid companyId, Guid residentId)
         {
             ThreadUsing.ExecuteInTask(() => Contacts.UnlinkCompanyFromResident(companyId, residentId).Wait(), "Contacts_UnlinkingCompany");

@@ -42,6 +42,12 @@ namespace DortaRex.GalsaNex.Objects.Business.Enums
         /// Duplicate
         /// </summary>
         [Description("Duplicate")]
-        Duplicate = 5
+        Duplicate = 5,
+
+        /// <summary>
+        /// Every category (the contact library's view of all contacts)
+        /// </summary>
+        [Description("All")]
+        All = 6
     }
 }

@@ -30,6 +30,20 @@ namespace DortaRex.GalsaNex.Objects.Business.FaceSheet
         [Property(Column = "IncludeFields", Type = "Int32", Access = "field")] 
         private int? _includeFields;
 
+        // The contacts section's filters: the Guids of the duties, relationships and contact types
+        // shown, joined by ","; empty when the section is not filtered.
+        [Property(Column = "PersonalContactDutyFilter", Type = "String", Access = "field")]
+        private string _personalContactDutyFilter;
+
+        [Property(Column = "PersonalContactRelationshipFilter", Type = "String", Access = "field")]
+        private string _personalContactRelationshipFilter;
+
+        [Property(Column = "CareProvidersTypeFilter", Type = "String", Access = "field")]
+        private string _careProvidersTypeFilter;
+
+        [Property(Column = "CompaniesTypeFilter", Type = "String", Access = "field")]
+        private string _companiesTypeFilter;
+
 
         // Stops NHibernate from doing a lookup for us here, which in turn means
         // we don't have to implement Version hack for NHibernate in derived
@@ -239,6 +253,61 @@ namespace DortaRex.GalsaNex.Objects.Business.FaceSheet
             }
         }
 
+        // The contacts section: which kinds of the resident's contacts the face sheet lists.
+        public bool ShowPrimaryContact
+        {
+            get { return (_includeFields & 1048576) != 0; }
+            set { SetFieldIncluded(1048576, value, "ShowPrimaryContact"); }
+        }
+
+        public bool ShowOtherPersonalContact
+        {
+            get { return (_includeFields & 2097152) != 0; }
+            set { SetFieldIncluded(2097152, value, "ShowOtherPersonalContact"); }
+        }
+
+        public bool ShowPCP
+        {
+            get { return (_includeFields & 4194304) != 0; }
+            set { SetFieldIncluded(4194304, value, "ShowPCP"); }
+        }
+
+        public bool ShowOtherCareProvider
+        {
+            get { return (_includeFields & 8388608) != 0; }
+            set { SetFieldIncluded(8388608, value, "ShowOtherCareProvider"); }
+        }
+
+        public bool ShowCompanies
+        {
+            get { return (_includeFields & 16777216) != 0; }
+            set { SetFieldIncluded(16777216, value, "ShowCompanies"); }
+        }
+
+        public string PersonalContactDutyFilter
+        {
+            get { return GetPropertyValue(_personalContactDutyFilter); }
+            set { SetPropertyValue(ref _personalContactDutyFilter, value, "PersonalContactDutyFilter"); }
+        }
+
+        public string PersonalContactRelationshipFilter
+        {
+            get { return GetPropertyValue(_personalContactRelationshipFilter); }
+            set { SetPropertyValue(ref _personalContactRelationshipFilter, value, "PersonalContactRelationshipFilter"); }
+        }
+
+        public string CareProvidersTypeFilter
+        {
+            get { return GetPropertyValue(_careProvidersTypeFilter); }
+            set { SetPropertyValue(ref _careProvidersTypeFilter, value, "CareProvidersTypeFilter"); }
+        }
+
+        public string CompaniesTypeFilter
+        {
+            get { return GetPropertyValue(_companiesTypeFilter); }
+            set { SetPropertyValue(ref _companiesTypeFilter, value, "CompaniesTypeFilter"); }
+        }
+
 
         /// <summary>
         /// Flips the bit only when its current state differs from the requested one, so setting an
@@ -305,6 +374,10 @@ namespace DortaRex.GalsaNex.Objects.Business.FaceSheet
             base.RegisterState(info, getState);
             GetOrSet(info, "_alcGuid", ref _alcGuid, getState);
             GetOrSet(info, "_includeFields", ref _includeFields, getState);
+            GetOrSet(info, "_personalContactDutyFilter", ref _personalContactDutyFilter, getState);
+            GetOrSet(info, "_personalContactRelationshipFilter", ref _personalContactRelationshipFilter, getState);
+            GetOrSet(info, "_careProvidersTypeFilter", ref _careProvidersTypeFilter, getState);
+            GetOrSet(info, "_companiesTypeFilter", ref _companiesTypeFilter, getState);
             GetOrSet(info, "_recordVersion", ref _recordVersion, getState);
         }
         #endregion

@@ -28,11 +28,22 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Contacts
         private bool _isShared;
         private Guid? _primaryContactId;
         private bool _unrecognizedInfoWarn;
+        private string _emailAddress;
+        private string _relationship;
         private MobileList<Guid> _dutyIds = new MobileList<Guid>();
         private MobileList<Guid> _specialtyIds = new MobileList<Guid>();
         private MobileList<Guid> _parentContactIds = new MobileList<Guid>();
 
         private ContactInfoNS() { }
+
+        /// <summary>
+        /// The row of a contact just saved, shown before the list is fetched again.
+        /// </summary>
+        public ContactInfoNS(ContactNS contact, ContactCategoryType categoryType)
+        {
+            _categoryType = categoryType;
+            CopyFrom(contact);
+        }
 
         internal ContactInfoNS(SafeDataReader dr)
         {
@@ -48,6 +59,8 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Contacts
             _isShared = dr.GetBoolean("IsShared");
             _primaryContactId = dr.GetValue("PrimaryContactId") == null ? (Guid?)null : dr.GetGuid("PrimaryContactId");
             _unrecognizedInfoWarn = dr.GetBoolean("UnrecognizedInfoWarn");
+            _emailAddress = dr.GetString("EmailAddress");
+            _relationship = dr.GetString("Relationship");
         }
 
         public Guid Id { get { return _id; } }
@@ -59,6 +72,22 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Contacts
         public string FullAddress { get { return _fullAddress; } }
         public bool IsShared { get { return _isShared; } }
         public Guid? PrimaryContactId { get { return _primaryContactId; } }
+
+        /// <summary>
+        /// The contact's primary e-mail address.
+        /// </summary>
+        public string EmailAddress { get { return _emailAddress; } }
+
+        /// <summary>
+        /// A personal contact's relationship to the resident the list is of.
+        /// </summary>
+        public string Relationship { get { return _relationship; } }
+
+        /// <summary>
+        /// The category's name ("Personal", "Care Provider", "Company"), by which a resident's
+        /// contacts are grouped.
+        /// </summary>
+        public string GroupType { get { return _categoryType.Description(); } }
 
         /// <summary>
         /// A personal contact (next of kin, friend...) belongs to one resident; the others are
@@ -126,6 +155,8 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Contacts
             _isShared = contact.IsShared;
             _primaryContactId = contact.PrimaryContactId;
             _unrecognizedInfoWarn = contact.UnrecognizedInformation.Count > 0;
+            _emailAddress = contact.Email?.EmailAddress;
+            _relationship = contact.Relationship;
             _dutyIds = new MobileList<Guid>((contact.Duties ?? new List<ContactReferenceDuty>()).Where(x => !x.IsDeleted).Select(x => x.ContactDutyId).Distinct());
             _specialtyIds = new MobileList<Guid>((contact.Specialties ?? new List<ContactSpecialty>()).Where(x => !x.IsDeleted).Select(x => x.SpecialtyId).Distinct());
             _parentContactIds = new MobileList<Guid>((contact.ParentContacts ?? new List<ContactContact>()).Where(x => !x.IsDeleted).Select(x => x.ParentContactId).Distinct());
@@ -151,6 +182,8 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Contacts
             GetOrSet(info, "_isShared", ref _isShared, getState);
             GetOrSet(info, "_primaryContactId", ref _primaryContactId, getState);
             GetOrSet(info, "_unrecognizedInfoWarn", ref _unrecognizedInfoWarn, getState);
+            GetOrSet(info, "_emailAddress", ref _emailAddress, getState);
+            GetOrSet(info, "_relationship", ref _relationship, getState);
             GetOrSet(info, "_dutyIds", ref _dutyIds, getState);
             GetOrSet(info, "_specialtyIds", ref _specialtyIds, getState);
             GetOrSet(info, "_parentContactIds", ref _parentContactIds, getState);
