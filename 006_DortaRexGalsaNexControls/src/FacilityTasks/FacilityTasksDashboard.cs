@@ -28,6 +28,23 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
 		#endregion
         public event EventHandler ShowNotificationConsole;
 
+		/// <summary>
+		/// Each grid shows one task per row, as a cell of the task's wrapper; the upcoming list is
+		/// for today until another period is picked.
+		/// </summary>
+		public FacilityTasksDashboard()
+		{
+			InitializeComponent();
+			foreach (var grid in new[] { grdCurrentTasks, grdFutureTasks })
+			{
+				grid.MasterTemplate.Columns.Add(new ColumnForFacilityTaskDashboard(nameof(WrapperForTaskForUsingInGrid.ThisData)));
+				grid.TableElement.RowHeight = 50;
+			}
+			cboShow.Items.AddRange(new object[] { QueryingPeriodType.CurrentShift, QueryingPeriodType.Today, QueryingPeriodType.Next3Days, QueryingPeriodType.Next7Days });
+			cboShow.SelectedItem = QueryingPeriodType.Today;
+			VisibleChanged += FacilityTasksDashboard_VisibleChanged;
+		}
+
 		private void FacilityTasksDashboard_VisibleChanged(object sender, EventArgs e)
 		{
 			// VisibleChanged can fire before anyone has logged in.

@@ -22,6 +22,12 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
         // Public Event
         public event EventHandler RepeatCodeChanged;
 
+        public ScheduleRepeatCodeControl()
+        {
+            InitializeComponent();
+            cbScheduleType.Items.AddRange(Enum.GetValues(typeof(ScheduleType)).Cast<object>().ToArray());
+        }
+
         [System.ComponentModel.Bindable(true)]
         public ScheduleRepeatCode RepeatCode
         {

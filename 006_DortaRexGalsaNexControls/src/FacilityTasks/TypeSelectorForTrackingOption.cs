@@ -15,13 +15,21 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
         public event EventHandler ValueChanged;
         public event PropertyChangedEventHandler PropertyChanged;
 
+        public TypeSelectorForTrackingOption()
+        {
+            InitializeComponent();
+            cbDataType.Format += cbDataType_Format;
+            cbDataType.Items.AddRange(Enum.GetValues(typeof(OrgTaskRecordTypes)).Cast<object>().ToArray());
+            cbDataType.SelectedItem = OrgTaskRecordTypes.Number;
+        }
+
         [Bindable(true)]
         public string Value
         {
             get
             {
                 // Serialized as the type name followed by ';'-separated options. For example, list
-                // lines A and B give "FreeformList;A;B", and Number has no options.
+                // lines A and B give "List;A;B", and Number gives its range, "Number;0;100".
                 var curDataType = (OrgTaskRecordTypes)cbDataType.SelectedItem;
                 var valueOptions = "";
                 switch (curDataType)

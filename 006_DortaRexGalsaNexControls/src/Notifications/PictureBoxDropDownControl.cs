@@ -67,6 +67,7 @@ namespace DortaRex.GalsaNex.Controls.Notifications
             _host = new ToolStripControlHost(content) { AutoSize = false, Margin = Padding.Empty, Padding = Padding.Empty, Size = content.Size };
             _dropDown = new DropDownContainer { Padding = Padding.Empty, AutoSize = true };
             _dropDown.Items.Add(_host);
+            _dropDown.PerformLayout();
             _dropDown.Closed += DropDown_Closed;
         }
 
