@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Objects.Business.Facility;
 
 namespace DortaRex.GalsaNex.Controls.Assessments

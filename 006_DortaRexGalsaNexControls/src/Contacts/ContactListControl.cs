@@ -179,7 +179,7 @@ namespace DortaRex.GalsaNex.Controls.Contacts
 
         /// <summary>
         /// Stores the context and builds the columns. _contactCategoryId stays null for the All
-        /// category. Edit rights come from AddReadOnlyContacts and decide whether the action column
+        /// category. Edit rights come from EditContact and decide whether the action column
         /// exists.
         /// </summary>
         public void Init(AssistedLivingCenter alc, string title, ContactCategoryType categoryType)
@@ -200,7 +200,7 @@ namespace DortaRex.GalsaNex.Controls.Contacts
 
             Title = title;
 
-            _editAllowed = IsAllowed(SecurityRight.AddReadOnlyContacts);
+            _editAllowed = IsAllowed(SecurityRight.EditContact);
             InitListRecordsControl(categoryType, _editAllowed);
         }
 

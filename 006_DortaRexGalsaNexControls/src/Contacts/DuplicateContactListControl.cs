@@ -29,7 +29,7 @@ namespace DortaRex.GalsaNex.Controls.Contacts
         private AssistedLivingCenter _alc = null;
         private IDictionary<Guid, Specialty> _specialties = null;
         private Guid? _contactCategoryId = null;
-        private ContactCategoryType _categoryType = ContactCategoryType.NA;
+        private ContactCategoryType _categoryType = ContactCategoryType.Unknown;
         private ObservableCollection<DuplicateContactNS> _contacts = null;       
         private IDictionary<Guid, ContactInfoNS> _companies = null;
         private bool _editAllowed = false;
@@ -151,7 +151,7 @@ namespace DortaRex.GalsaNex.Controls.Contacts
             // The edit right decides both whether Merge is shown and whether the wizard can open
             // at all. ShowMergeContactsWizard checks it again, so double-clicking a row also
             // respects it.
-            _editAllowed = IsAllowed(GalsaNex.Security.SecurityRight.AddNewOrEditContactRecord);
+            _editAllowed = IsAllowed(global::GalsaNex.Security.SecurityRight.EditContact);
             btnMergeContact.Visible = _editAllowed;
 
             // This must run after the dictionaries are assigned, because the column converters

@@ -75,8 +75,8 @@ namespace DortaRex.GalsaNex.Controls.Contacts
 
 			if (InDesignMode(this)) return;
 
-			_editSharedContactAllowed = IsUserAllowed(SecurityRight.ContactsEditSharedContent);
-			_editAllowed = IsUserAllowed(SecurityRight.ResidentEdit);
+			_editSharedContactAllowed = IsUserAllowed(SecurityRight.EditContact);
+			_editAllowed = IsUserAllowed(SecurityRight.EditResidents);
 
 			InitListRecordsControl(_editAllowed);
 			UpdateControlsState();

@@ -132,7 +132,7 @@ namespace DortaRex.GalsaNex.Controls.Cycle
             // Syncs the buttons, title and cycle view with whatever row is selected after
             // construction.
             lvPatient_SelectionChanged(lvPatient, new EventArgs());
-            SoftwareFeatureUsage.AddUse(SoftwareFeature.PatientChangeOverScreen);
+            SoftwareFeatureUsage.AddUse(SoftwareFeature.ResidentCycleChangeover);
         }
 
         private AssistedLivingCenter ALC
@@ -340,7 +340,7 @@ namespace DortaRex.GalsaNex.Controls.Cycle
             try
             {
                 Cursor = Cursors.WaitCursor;
-                var carts = _alc.GetCartList(CartGroup.MedCart);
+                var carts = _alc.GetCartList(CartGroup.Med);
                 int index = 0;
                 foreach (var cart in carts)
                 {
@@ -748,7 +748,7 @@ namespace DortaRex.GalsaNex.Controls.Cycle
             // review status is cleared.
             if (nextOrder.ReviewStatus == TreatmentReview.ReviewStatus.None &&
                 nextOrder.ReviewType != (TreatmentReview.ReviewType) (-1) &&
-                nextOrder.ReviewType != TreatmentReview.ReviewType.NoReview)
+                nextOrder.ReviewType != TreatmentReview.ReviewType.None)
                 currentOrder.InitReviewStatus(nextOrder.ReviewType, true);
             else
                 currentOrder.ClearReviewStatus();
@@ -765,7 +765,7 @@ namespace DortaRex.GalsaNex.Controls.Cycle
             cmdList.Add(TreatmentMergedCommand.ReAssignDocuments(nextOrder.GUID, currentOrder.GUID));
 
             cmdList.Add(TreatmentMergedCommand.Log(nextOrder.GUID, nextOrder.Description, currentOrder.GUID, prevDescription,
-                UserIdentity.LoggedInUser.ContactGUID, currentOrder.PatientGuid, TreatmentMergedCommand.MergeType.NextChangeOverCycle, mergeData));
+                UserIdentity.LoggedInUser.ContactGUID, currentOrder.PatientGuid, TreatmentMergedCommand.MergeType.CycleFlip, mergeData));
 
             // Stock moves only when both the order and the facility track inventory, and only a
             // positive on-hand quantity is transferred.
@@ -884,7 +884,7 @@ namespace DortaRex.GalsaNex.Controls.Cycle
                     SelectedPatient,
                     orderInfo.Item2,
                     false,
-                    null);
+                    null, 1, true, null, null);
             }
 
             return medCheckForOrder;
@@ -918,7 +918,7 @@ namespace DortaRex.GalsaNex.Controls.Cycle
                 Cursor = Cursors.WaitCursor;
 
                 MergeUndoDialog dlg = new MergeUndoDialog();
-                var diago = dlg.ShowDialog(ParentForm, SelectedPatient, TreatmentMergedCommand.MergeType.NextChangeOverCycle);
+                var diago = dlg.ShowDialog(ParentForm, SelectedPatient, TreatmentMergedCommand.MergeType.CycleFlip);
                 if (diago == DialogResult.OK)
                 {
                     LoadCycles(true);

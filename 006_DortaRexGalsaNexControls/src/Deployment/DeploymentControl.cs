@@ -13,7 +13,7 @@ namespace DortaRex.GalsaNex.Controls.Deployment
 
 			// Users without the right see the message and are left with lists that were never
 			// initialised.
-			if (!Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.GlobalDeploymentAdministration)) {
+			if (!Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.GlobalReleaseManager)) {
 				MessageBoxOK.ShowMessageBox("Permission violation", "Only a user with the Global Release Manager permission is allowed to schedule deployments.", ParentForm, MessageBoxIcon.Hand);
 				return;
 			}

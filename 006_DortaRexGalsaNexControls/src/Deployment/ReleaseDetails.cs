@@ -102,10 +102,10 @@ namespace DortaRex.GalsaNex.Controls.Deployment
             InitializeGridView(gridOrganizationReleases);
 
             ddlSequencing.Items.Add(new RadListDataItem("By Organization",
-                                                        Sequencing.Organization));
+                                                        Sequencing.ByOrganization));
 
             ddlSequencing.Items.Add(new RadListDataItem("By Facility",
-                                                        Sequencing.Facility));
+                                                        Sequencing.ByFacility));
         }
 
         public void CopyDataFromEntityToView(ClientAppRelease release)
@@ -128,7 +128,7 @@ namespace DortaRex.GalsaNex.Controls.Deployment
                         // Clears the picker's design-time date so a new release must get a start
                         // date before OnStartDateValidating passes.
                         if (!_release.StartDate.HasValue) dtpStartDate.NullableValue = null;
-                        if (!_release.SortOrder.HasValue) _release.SortOrder = Sequencing.Facility;
+                        if (!_release.SortOrder.HasValue) _release.SortOrder = Sequencing.ByFacility;
                         // New releases always start paused, whatever the loaded entity says.
                         _release.IsPaused = true;
                     }
@@ -173,7 +173,7 @@ namespace DortaRex.GalsaNex.Controls.Deployment
                     // editor at 0.
                     switch (_release.SortOrder)
                     {
-                        case Sequencing.Organization:
+                        case Sequencing.ByOrganization:
                             grpOrganization.Visible = true;
                             // A spin editor cannot show null, so a missing rate is shown as 0.
                             if (_release.ReleaseRate == null) seRate.Value = 0;
@@ -184,7 +184,7 @@ namespace DortaRex.GalsaNex.Controls.Deployment
                                 = _release.MaxPharmFacilCount.GetValueOrDefault(0);
                             grpFacility.Visible = false;
                             break;
-                        case Sequencing.Facility:
+                        case Sequencing.ByFacility:
                             grpFacility.Visible = true;
                             if (_release.ReleaseRate == null) seRate.Value = 0;
                             rcbFacilityWith.Checked
@@ -350,7 +350,7 @@ namespace DortaRex.GalsaNex.Controls.Deployment
                     rcbFacilityWith.Checked = rcbOrganizationWith.Checked = false;
                     seFaciltyBedsCount.Value = seOrganizationFaciltiesCount.Value = 0;
                     _release.ReleaseRate = null;
-                    _release.SortOrder = Sequencing.Facility;
+                    _release.SortOrder = Sequencing.ByFacility;
                     _release.MaxPharmFacilCount = null;
                 }
 
@@ -582,12 +582,12 @@ namespace DortaRex.GalsaNex.Controls.Deployment
             // checkbox.
             switch ((Sequencing)ddlSequencing.SelectedItem.Value)
             {
-                case Sequencing.Organization:
+                case Sequencing.ByOrganization:
                     grpOrganization.Visible              = true;
                     seOrganizationFaciltiesCount.Enabled = rcbOrganizationWith.Checked;
                     grpFacility.Visible                  = false;
                     break;
-                case Sequencing.Facility:
+                case Sequencing.ByFacility:
                     grpFacility.Visible             = true;
                     seFaciltyBedsCount.Enabled      = rcbFacilityWith.Checked;
                     grpOrganization.Visible         = false;

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.OrderMgmt;
 using DortaRex.GalsaNex.Controls.Simple;
+using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.ReadOnly;
@@ -123,17 +124,17 @@ namespace DortaRex.GalsaNex.Controls.Documents
                 // Other MIME types show no viewer.
                 switch (type)
                 {
-                    case MimeType.MTImage:
-                    case MimeType.MTJPEGImage:
-                    case MimeType.MTPNGImage:
-                    case MimeType.MTRawImage:
+                    case MimeType.ImageGif:
+                    case MimeType.ImageJpeg:
+                    case MimeType.ImagePng:
+                    case MimeType.ImageTiff:
 
                         GetImageViewer().LoadDocument(attachment.GetDataAsMemoryStream());
                         break;
-                    case MimeType.MTText:
+                    case MimeType.TextPlain:
                         GetTextBox().Text = attachment.GetDataAsText();
                         break;
-                    case MimeType.MTAdobePdf:
+                    case MimeType.ApplicationPdf:
                         GetPdfViewer().LoadDocument(attachment.GetDataAsMemoryStream());
                         break;
                 }
@@ -260,7 +261,7 @@ namespace DortaRex.GalsaNex.Controls.Documents
 
                 Cursor = Cursors.WaitCursor;
 
-                if (MimeTypeHelper.GetDocumentTypeByMimeString(attachment.MimeType) == MimeType.MTAdobePdf)
+                if (MimeTypeHelper.GetDocumentTypeByMimeString(attachment.MimeType) == MimeType.ApplicationPdf)
                 {
                     // _pdfViewer exists only after a PDF has been displayed in this control.
                     _pdfViewer.Print();

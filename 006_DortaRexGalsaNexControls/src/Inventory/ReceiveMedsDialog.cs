@@ -105,7 +105,7 @@ namespace DortaRex.GalsaNex.Controls.Inventory
                 txtCurrentQuantity.Text = inv == null ? txtCurrentQuantity.Text = "0" + drugForm : inv.CurrentQuantity.ToString("0.0##") + drugForm;
             }
 
-            if(!medTreatment.PharmacyRXCode.IsNullOrWhiteSpace())
+            if(!string.IsNullOrWhiteSpace(medTreatment.PharmacyRXCode))
             {
                 lblRXNumber.Text = " RX#: " + (medTreatment.PharmacyRXCode ?? "<Unknown>");
                 lblRXNumber.Visible = true;
@@ -187,7 +187,7 @@ namespace DortaRex.GalsaNex.Controls.Inventory
         private bool CheckValidToSave(out decimal qty)
         {
             qty = nudQuantity.Value;
-            var isValid = ValidateMandatoryFields();
+            var isValid = this.GetMandatoryFields().ValidateMandatoryFields();
             UpdateWarningLabel(!isValid);
             if(!isValid)
             {

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using System.Windows.Media.Imaging;
+using System.Drawing.Imaging;
 using Image = System.Drawing.Image;
 using Font = System.Drawing.Font;
 using Rectangle = System.Drawing.Rectangle;
@@ -28,7 +28,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 		Image _currentPrintImage;
 		MimeType _docMimeType;
 		DocumentAttachment _attachment;
-		TiffBitmapDecoder _tiffDecoder;
+		Image _tiffDecoder;
 		readonly Font PRINT_FONT = new Font("Arial",10);
 
 		public AttachmentPrintDocument(DocumentAttachment doc)
@@ -59,9 +59,9 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 				// frame.
 				this._currentTiffFrame = 0;
 
-				this._tiffDecoder = new TiffBitmapDecoder(this._attachment.GetDataAsMemoryStream(), BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default);
+				this._tiffDecoder = Image.FromStream(this._attachment.GetDataAsMemoryStream());
 
-				this._totalTiffFrameCount = _tiffDecoder.Frames.Count;
+				this._totalTiffFrameCount = _tiffDecoder.GetFrameCount(FrameDimension.Page);
 			}
 			else if (MimeTypeHelper.IsImageType(this._docMimeType))
 				this._currentPrintImage = this._attachment.GetDataAsImage();
@@ -71,17 +71,11 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         }
 
 		/// <summary>
-		/// Graphics.DrawImage needs a System.Drawing image, so the WPF frame is re-encoded as BMP
-		/// and read back as a Bitmap.
+		/// The TIFF page of the given index as a Bitmap of its own.
 		/// </summary>
-		private static Bitmap BitmapFromSource(BitmapSource bitmapsource) {
-
-			var bmpBitmapEncoder = new BmpBitmapEncoder { Frames = { BitmapFrame.Create(bitmapsource) } };
-			using (var memoryStream = new MemoryStream())
-			{
-				bmpBitmapEncoder.Save(memoryStream);
-				return new Bitmap(memoryStream);
-			}
+		private Bitmap BitmapFromFrame(int frame) {
+			this._tiffDecoder.SelectActiveFrame(FrameDimension.Page, frame);
+			return new Bitmap(this._tiffDecoder);
 		}
 
 		protected override void OnEndPrint(PrintEventArgs e)
@@ -98,7 +92,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 			{
 				// The index moves past the frame just taken, so with 3 frames the pages print
 				// frames 0, 1 and 2, and HasMorePages is false after frame 2.
-				this._currentPrintImage = BitmapFromSource(this._tiffDecoder.Frames[this._currentTiffFrame++]);
+				this._currentPrintImage = BitmapFromFrame(this._currentTiffFrame++);
                 e.HasMorePages = (this._currentTiffFrame < this._totalTiffFrameCount);
 			}
 

@@ -155,12 +155,12 @@ namespace DortaRex.GalsaNex.Controls.PatientAppointment
             // controls show as disabled.
             if (!InDesignMode(this))
             {
-                _allowEditingAppointment = UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.ApptSave);
-                _allowEditingTask = UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.AddDispose);
+                _allowEditingAppointment = UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.EditResidentAppointment);
+                _allowEditingTask = UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.EditTasks);
             }
 
             // The placeholder text is run through ApplyGlossary before it is shown.
-            edtPreparationInstructions.NullText = edtPreparationInstructions.NullText.ApplyGlossary();
+            edtPreparationInstructions.NullText = Glossary.ApplyGlossary(edtPreparationInstructions.NullText);
 
             pnlAddTask.Visible = false;
 

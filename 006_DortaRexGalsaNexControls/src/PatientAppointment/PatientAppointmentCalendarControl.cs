@@ -42,7 +42,7 @@ namespace DortaRex.GalsaNex.Controls.PatientAppointment
             if (DesignMode || IsDesignMode)
                 return;
 
-            _editAppAllowed = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ManageResidentAppointment);
+            _editAppAllowed = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditResidentAppointment);
             var dataSource = new SchedulerBindingDataSource
             {
                 EventProvider =

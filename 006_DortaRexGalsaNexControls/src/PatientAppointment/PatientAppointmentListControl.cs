@@ -63,7 +63,7 @@ namespace DortaRex.GalsaNex.Controls.PatientAppointment
 
             if (!InDesignMode(this))
             {
-                _alllowEdditing = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.PatientDemographic_AppointmentsEditAppointments);
+                _alllowEdditing = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditResidentAppointment);
                 btnAddAppointment.Enabled = _alllowEdditing;
             }
 

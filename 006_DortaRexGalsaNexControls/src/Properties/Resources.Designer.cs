@@ -63,6 +63,16 @@ namespace DortaRex.GalsaNex.Controls.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        public static System.Drawing.Bitmap activate {
+            get {
+                object obj = ResourceManager.GetObject("activate", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         public static System.Drawing.Bitmap and_uk {
             get {
                 object obj = ResourceManager.GetObject("and_uk", resourceCulture);
@@ -192,6 +202,16 @@ namespace DortaRex.GalsaNex.Controls.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        public static System.Drawing.Bitmap compress_alt_solid {
+            get {
+                object obj = ResourceManager.GetObject("compress_alt_solid", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         public static System.Drawing.Bitmap controlledImage {
             get {
                 object obj = ResourceManager.GetObject("controlledImage", resourceCulture);
@@ -235,6 +255,16 @@ namespace DortaRex.GalsaNex.Controls.Properties {
         public static System.Drawing.Bitmap dcd_smallicon_slim {
             get {
                 object obj = ResourceManager.GetObject("dcd_smallicon_slim", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap deactivate {
+            get {
+                object obj = ResourceManager.GetObject("deactivate", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -1396,9 +1426,39 @@ namespace DortaRex.GalsaNex.Controls.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        public static System.Drawing.Bitmap inactive {
+            get {
+                object obj = ResourceManager.GetObject("inactive", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         public static System.Drawing.Bitmap info {
             get {
                 object obj = ResourceManager.GetObject("info", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap info4 {
+            get {
+                object obj = ResourceManager.GetObject("info4", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap info_circle {
+            get {
+                object obj = ResourceManager.GetObject("info_circle", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -1855,6 +1915,16 @@ namespace DortaRex.GalsaNex.Controls.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        public static System.Drawing.Bitmap pcp {
+            get {
+                object obj = ResourceManager.GetObject("pcp", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         public static System.Drawing.Bitmap pin_icon_gray {
             get {
                 object obj = ResourceManager.GetObject("pin_icon_gray", resourceCulture);
@@ -1878,6 +1948,16 @@ namespace DortaRex.GalsaNex.Controls.Properties {
         public static System.Drawing.Bitmap play {
             get {
                 object obj = ResourceManager.GetObject("play", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap primary {
+            get {
+                object obj = ResourceManager.GetObject("primary", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -2178,6 +2258,16 @@ namespace DortaRex.GalsaNex.Controls.Properties {
         public static System.Drawing.Bitmap tomorrows {
             get {
                 object obj = ResourceManager.GetObject("tomorrows", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap unlink {
+            get {
+                object obj = ResourceManager.GetObject("unlink", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

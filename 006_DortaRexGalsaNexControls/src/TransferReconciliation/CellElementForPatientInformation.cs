@@ -6,8 +6,8 @@ using DortaRex.GalsaNex.Objects.Business.Security;
 using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.UI;
-using TreatmentsInformation;
-using TreatmentsInformation.ComparisonItem;
+using static DortaRex.GalsaNex.Controls.TransferReconciliation.TreatmentsInformation;
+using static DortaRex.GalsaNex.Controls.TransferReconciliation.TreatmentsInformation.ComparisonItem;
 
 namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 {
@@ -80,22 +80,22 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 
         private void TxtDetailsMouseLeave(object sender, EventArgs e)
         {
-            // Only SimpleRow text acts like a link: underlined on hover and clickable.
-            if (_data.ItemType != ComparisonItemType.SimpleRow)
+            // Only DrugRow text acts like a link: underlined on hover and clickable.
+            if (_data.ItemType != ComparisonItemType.DrugRow)
                 return;
             _txtDetails.Font = _casualFont;
         }
 
         private void TxtDetailsMouseEnter(object sender, EventArgs e)
         {
-            if (_data.ItemType != ComparisonItemType.SimpleRow)
+            if (_data.ItemType != ComparisonItemType.DrugRow)
                 return;
             _txtDetails.Font = _underlineFont;
         }
 
         private void TxtDetailsClick(object sender, EventArgs e)
         {
-            if (_data.ItemType != ComparisonItemType.SimpleRow)
+            if (_data.ItemType != ComparisonItemType.DrugRow)
                 return;
             _data.TextWasClicked();
         }
@@ -166,9 +166,9 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
             // or an icon from a previous row.
             if (data == null || data.IsStub)
                 return;
-            // Only SimpleRow text is styled as clickable; other row types keep whatever color and
+            // Only DrugRow text is styled as clickable; other row types keep whatever color and
             // font the element already has.
-            if (data.ItemType == ComparisonItemType.SimpleRow)
+            if (data.ItemType == ComparisonItemType.DrugRow)
             {
                 _txtDetails.ForeColor = Color.CornflowerBlue;
                 _txtDetails.Font = _casualFont;
@@ -195,7 +195,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
             get
             {
                 var user = UserIdentity.LoggedInUser;
-                return user.IsAllowed(GalsaNex.Security.SecurityRight.ReviewOrdersEhr);
+                return user.IsAllowed(global::GalsaNex.Security.SecurityRight.ReviewOrders);
             }
         }
 
@@ -209,9 +209,9 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
         private bool IsUserCanReviewCreatedOrders()
         {
             // The buttons stay enabled whenever the facility's ReviewScope lacks the
-            // CanReviewOthersSideEffects bit; when the bit is set, they are enabled only if the
+            // CreatedByCurrentUser bit; when the bit is set, they are enabled only if the
             // current user did not create this item.
-            return (EnvironmentInfo.CurrentFacility.ReviewScope & ReviewScope.CanReviewOthersSideEffects) <= 0 || !IsCreatedByCurrentUser();
+            return (EnvironmentInfo.CurrentFacility.ReviewScope & Objects.Business.TreatmentReview.ReviewScope.CreatedByCurrentUser) <= 0 || !IsCreatedByCurrentUser();
         }
 
         protected override SizeF ArrangeOverride(SizeF finalSize)

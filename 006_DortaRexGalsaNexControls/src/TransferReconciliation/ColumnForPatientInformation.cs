@@ -1,7 +1,7 @@
 using System;
 using Telerik.WinControls.UI;
-using TreatmentsInformation;
-using TreatmentsInformation.ComparisonItem;
+using static DortaRex.GalsaNex.Controls.TransferReconciliation.TreatmentsInformation;
+using static DortaRex.GalsaNex.Controls.TransferReconciliation.TreatmentsInformation.ComparisonItem;
 
 namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 {
@@ -13,7 +13,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
         }
 
         /// <summary>
-        /// Gives SimpleRow, RedFlagRow and NoteRow items the custom cell. Non-data rows, items that
+        /// Gives DrugRow, RedFlagRow and NoteRow items the custom cell. Non-data rows, items that
         /// are not a ComparisonItem, and other item types get the default cell.
         /// </summary>
         public override Type GetCellType(GridViewRowInfo row)
@@ -21,7 +21,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
             ComparisonItem item = row.DataBoundItem as ComparisonItem;
             if (row is GridViewDataRowInfo && item != null)
             {
-                if (item.ItemType == ComparisonItemType.SimpleRow ||
+                if (item.ItemType == ComparisonItemType.DrugRow ||
                     item.ItemType == ComparisonItemType.RedFlagRow ||
                     item.ItemType == ComparisonItemType.NoteRow)
                     return typeof (CellElementForPatientInformation);

@@ -19,7 +19,7 @@ using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.Business.Facility;
-using DortaRex.GalsaNex.Objects.Business.PickListItem;
+using static DortaRex.GalsaNex.Objects.Business.PickListItem;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Business.Transfer;
 using DortaRex.GalsaNex.Objects.ReadOnly;
@@ -116,7 +116,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 		/// </summary>
 		public PharmacyTransferReconciliationControl(AssistedLivingCenter alc, Pharmacy pharmacy)
 		{
-			UserIdentity.LoggedInUser.CheckAllowed(GalsaNex.Security.SecurityRight.transferReconciliation);
+			UserIdentity.LoggedInUser.CheckAllowed(global::GalsaNex.Security.SecurityRight.ReviewOrders);
 
 			InitializeComponent();
 
@@ -148,7 +148,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 					_staggeringPharmacy = OrganizationBase.GetByUid<Pharmacy>(_pharmacyTransfer.ToPharmacyId.Value);
 				}
 
-				_selectedCarts = BindFiltrationDataToListOfCarts(_alc.GetCartList(CartGroup.Active).OrderBy(c => c.CartName));
+				_selectedCarts = BindFiltrationDataToListOfCarts(_alc.GetCartList(CartGroup.Med).OrderBy(c => c.CartName));
 
 				_patientsLoader.OnErrorOccurred += OnErrorOccurred;
 				_patientsLoader.OnDataLoaded += OnPatientsLoaded;
@@ -886,7 +886,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 					GetSelectedTransferTreatment(false) ?? _patients.TransferTreatments.Add();
 
 			transferTreatment.PharmacyTransferId = _pharmacyTransfer.Id;
-			transferTreatment.Action = PharmacyTransferTreatmentAction.NewOrder;
+			transferTreatment.Action = PharmacyTransferTreatmentAction.Keep;
 			transferTreatment.FromTreatmentId = fromTreatment?.GUID;
 			transferTreatment.ToTreatmentId = toTreatment?.GUID;
 
@@ -927,7 +927,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 
 				// Undoing a Keep or Discontinue: the row held an order on one side only. The side
 				// the record does not reference gets a fresh stub.
-				if (transferTreatment.Action == PharmacyTransferTreatmentAction.NewOrder ||
+				if (transferTreatment.Action == PharmacyTransferTreatmentAction.Keep ||
 						transferTreatment.Action == PharmacyTransferTreatmentAction.Discontinue)
 				{
 					var index = gridCurrentOrders.CurrentRow.Index;
@@ -945,7 +945,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 
 					_patients.TransferTreatments.Remove(transferTreatment);
 					fromTransferTreatment.IsReconciled = toTransferTreatment.IsDiscontinued = fromTransferTreatment.IsDiscontinued = toTransferTreatment.IsReconciled = false;
-					fromTransferTreatment.Action = toTransferTreatment.Action = PharmacyTransferTreatmentAction.Reset;
+					fromTransferTreatment.Action = toTransferTreatment.Action = PharmacyTransferTreatmentAction.Undefined;
 				}
 				else
 				{
@@ -988,7 +988,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 				}
 
 				transferTreatment.PharmacyTransferId = _pharmacyTransfer.Id;
-				transferTreatment.Action = PharmacyTransferTreatmentAction.Match;
+				transferTreatment.Action = PharmacyTransferTreatmentAction.Reconciled;
 				transferTreatment.FromTreatmentId = fromTreatment?.GUID;
 				transferTreatment.ToTreatmentId = toTreatment?.GUID;
 
@@ -1172,11 +1172,11 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 		{
 			var fromTransferTreatment = _patients.TransferTreatments.FirstOrDefault(
 				x => x.FromTreatmentId != null && _currentOrders.FirstOrDefault(y => !y.IsStub &&
-					y.TransferTreatment.Id == x.FromTreatmentId && y.Action != PharmacyTransferTreatmentAction.Reset) != null);
+					y.TransferTreatment.Id == x.FromTreatmentId && y.Action != PharmacyTransferTreatmentAction.Undefined) != null);
 
 			var toTransferTreatment = _patients.TransferTreatments.FirstOrDefault(
 				x => x.ToTreatmentId != null && _newOrders.FirstOrDefault(y => !y.IsStub &&
-					y.TransferTreatment.Id == x.ToTreatmentId && y.Action != PharmacyTransferTreatmentAction.Reset) != null);
+					y.TransferTreatment.Id == x.ToTreatmentId && y.Action != PharmacyTransferTreatmentAction.Undefined) != null);
 
 			return fromTransferTreatment != null || toTransferTreatment != null;
 		}
@@ -1199,7 +1199,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 			}
 
 			fromTransferTreatment.IsReconciled = toTransferTreatment.IsReconciled = fromTransferTreatment.IsDiscontinued = toTransferTreatment.IsDiscontinued = false;
-			fromTransferTreatment.Action = toTransferTreatment.Action = PharmacyTransferTreatmentAction.Reset;
+			fromTransferTreatment.Action = toTransferTreatment.Action = PharmacyTransferTreatmentAction.Undefined;
 		}
 
 		/// <summary>
@@ -1225,7 +1225,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 
 				PharmacyTransferTreatment treatment = _patients.TransferTreatments.Add();
 				treatment.PharmacyTransferId = _pharmacyTransfer.Id;
-				treatment.Action = PharmacyTransferTreatmentAction.Reset;
+				treatment.Action = PharmacyTransferTreatmentAction.Undefined;
 				treatment.FromTreatmentId = current?.Treatment?.GUID;
 				treatment.ToTreatmentId = next?.Treatment?.GUID;
 			}
@@ -1324,7 +1324,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 					{
 						var treatment = _newOrders[index];
 						if (treatment.IsDiscontinued || treatment.IsReconciled ||
-								treatment.Action == PharmacyTransferTreatmentAction.NewOrder || FromTreatment == null)
+								treatment.Action == PharmacyTransferTreatmentAction.Keep || FromTreatment == null)
 						{
 							gridCurrentOrders.Rows[index].IsCurrent = true;
 							_trackSelectionIndexForCurrent = index;
@@ -1392,14 +1392,14 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 
 				switch (data.Action)
 				{
-					case PharmacyTransferTreatmentAction.Match:
+					case PharmacyTransferTreatmentAction.Reconciled:
 						e.CellElement.Image = _chevronIcon;
 						e.CellElement.ToolTipText = "Order matched. Existing order will DC and new order start at transfer date/time (" +
 							_pharmacyTransfer.TransferDateTime?.ToShortDateString() + ")"; break;
 
 					// In the current grid, a stub row marked NewOrder stands for a new-side order
 					// kept on its own.
-					case PharmacyTransferTreatmentAction.NewOrder:
+					case PharmacyTransferTreatmentAction.Keep:
 						if (data.IsStub == false)
 						{
 							e.CellElement.Image = _doubleChevronIcon;
@@ -1481,7 +1481,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 
 							// A kept current order is shown in both columns as the same wrapper
 							// object.
-							if (transferTreatment != null && transferTreatment.Action == PharmacyTransferTreatmentAction.NewOrder)
+							if (transferTreatment != null && transferTreatment.Action == PharmacyTransferTreatmentAction.Keep)
 							{
 								toTransferTreatment = currentOrdersList[currentIndex];
 							}
@@ -1537,7 +1537,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 								// The new order stands alone against a stub. currentIndex is not
 								// advanced, so the same current order is compared again with the
 								// next new order.
-								if (transferTreatment1 == null || transferTreatment1.Action == PharmacyTransferTreatmentAction.NewOrder
+								if (transferTreatment1 == null || transferTreatment1.Action == PharmacyTransferTreatmentAction.Keep
 									|| transferTreatment1.Action == PharmacyTransferTreatmentAction.Discontinue)
 								{
 									transferTreatment = null;
@@ -1569,7 +1569,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 								t => newOrdersList[newIndex].Id == t.ToTreatmentId);
 
 							if (transferTreatment == null
-								|| transferTreatment.Action == PharmacyTransferTreatmentAction.NewOrder
+								|| transferTreatment.Action == PharmacyTransferTreatmentAction.Keep
 								|| transferTreatment.Action == PharmacyTransferTreatmentAction.Discontinue)
 							{
 								fromTransferTreatment = new TransferTreatmentWrapper(_pharmacyTransfer.Id);
@@ -1870,7 +1870,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 			{
 				Cursor = Cursors.WaitCursor;
 
-				var report = DataCache.GetReportByName(ReportList.ReportScope.Reports, "TRANSFERRECONCILIATION");
+				var report = DataCache.GetReportByName(ReportList.ReportScope.Facility, "TRANSFERRECONCILIATION");
 				if (report != null)
 				{
 					var reportParameters = new Dictionary<string, string>()
@@ -2502,7 +2502,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 			teOrder.AutoSizeMode = AutoSizeMode.GrowAndShrink;
 			teOrder.CardGuid = new Guid("00000000-0000-0000-0000-000000000000");
 			tlpContent.SetColumnSpan(teOrder, 2);
-			teOrder.DefaultType = DortaRex.GalsaNex.Objects.Business.PickListItem.PickListTypeEnum.NotDefined;
+			teOrder.DefaultType = DortaRex.GalsaNex.Objects.Business.PickListItem.PickListTypeEnum.MedicationTreatment;
 			teOrder.Dock = DockStyle.Fill;
 			teOrder.Location = new Point(0, 376);
 			teOrder.Margin = new Padding(0);

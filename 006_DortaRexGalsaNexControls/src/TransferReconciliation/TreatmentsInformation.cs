@@ -198,7 +198,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
                         CurrentValue = currentInfo?.Description;
                         NewValue = newInfo?.Description;
                         var alc = EnvironmentInfo.CurrentFacility;
-                        var approveNeeded = alc == null || alc.LevelOfReview != LevelOfReview.None;
+                        var approveNeeded = alc == null || alc.LevelOfReview != TreatmentReview.LevelOfReview.NoReview;
                         NeedReviewForCurrent = false;
                         // Review is asked only for the new order, and only when the facility is
                         // unknown or its level of review is not None. Approving matched orders

@@ -198,6 +198,14 @@ namespace DortaRex.GalsaNex.Controls.Util
         }
 
         /// <summary>
+        /// The contacts of a resident: personal contacts, linked care providers and companies.
+        /// </summary>
+        public static ContactRefInfoList GetPatientContacts(Guid patientId)
+        {
+            return InternalDataCache.GetObject<ContactRefInfoList, Guid>(ContactRefInfoList.GetByResidentId, patientId);
+        }
+
+        /// <summary>
         /// One contact of each group of contacts that look alike, as the contact service finds them.
         /// </summary>
         public static List<DuplicateContactNS> GetDuplicateContactGroups()

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.FaceSheet.Classes;
 using DortaRex.GalsaNex.Core;
+using DortaRex.GalsaNex.Core.CSLACore;
 using Telerik.WinControls.UI;
 
 namespace DortaRex.GalsaNex.Controls.FaceSheet.Base
@@ -163,7 +164,7 @@ namespace DortaRex.GalsaNex.Controls.FaceSheet.Base
                 gridConfig.SuspendUpdate();
                 if (result == DialogResult.OK)
                 {
-                    entity.CopyState();
+                    ((IUndoableObject)entity).CopyState();
                     DataSource = DataSource.Save();
                     // This assumes the saved item is bound as the last row.
                     gridConfig.CurrentRow = gridConfig.Rows[gridConfig.Rows.Count - 1];

@@ -389,7 +389,7 @@ namespace DortaRex.GalsaNex.Controls.FaceSheet.Configuration
             InitializeComponent();
 
             // Skipped in the designer, where the facility and the data cache are not available.
-            if (!Base.InDesignMode(this))
+            if (!BaseControls.Base.InDesignMode(this))
             {
                 this.InitControls();
             }

@@ -45,8 +45,8 @@ namespace DortaRex.GalsaNex.Controls.FaceSheet.Profile
             // loads and the flag stays false, so a later refresh tries again.
             if (!_initialized && EnvironmentInfo.CurrentFacility != null)
             {
-                _contacts = EnvironmentInfo.CurrentFacility.GetFaceSheetFields(FaceSheetGroup.Contacts);
-                _providers = EnvironmentInfo.CurrentFacility.GetFaceSheetFields(FaceSheetGroup.Providers);
+                _contacts = EnvironmentInfo.CurrentFacility.GetFaceSheetFields(FaceSheetGroup.Contact);
+                _providers = EnvironmentInfo.CurrentFacility.GetFaceSheetFields(FaceSheetGroup.Provider);
 
                 InitializeData();
                 // Set only after InitializeData returns, so if initialization throws, the next

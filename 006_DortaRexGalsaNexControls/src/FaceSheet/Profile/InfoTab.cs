@@ -37,8 +37,8 @@ namespace DortaRex.GalsaNex.Controls.FaceSheet.Profile
         {
             if (!_initialized && EnvironmentInfo.CurrentFacility != null)
             {
-                _personalInfos = EnvironmentInfo.CurrentFacility.GetFaceSheetFields(FaceSheetGroup.PersonalInfo);
-                _healthInfos = EnvironmentInfo.CurrentFacility.GetFaceSheetFields(FaceSheetGroup.HealthInfo);
+                _personalInfos = EnvironmentInfo.CurrentFacility.GetFaceSheetFields(FaceSheetGroup.Personal);
+                _healthInfos = EnvironmentInfo.CurrentFacility.GetFaceSheetFields(FaceSheetGroup.Health);
                 _insurers = EnvironmentInfo.CurrentFacility.GetFaceSheetFields(FaceSheetGroup.Insurance);
 
                 // Must run after the three fields above are assigned, because InitializeData hands

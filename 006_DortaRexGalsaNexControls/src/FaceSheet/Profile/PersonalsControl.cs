@@ -29,10 +29,10 @@ namespace DortaRex.GalsaNex.Controls.FaceSheet.Profile
         {
             switch (field.DataEntryType)
             {
-                case FaceSheetFieldType.Text:
+                case FaceSheetFieldType.ShortText:
                     return new TextControl(field);
 
-                case FaceSheetFieldType.Numeric:
+                case FaceSheetFieldType.LongText:
                     return new TextControl(field);
 
                 case FaceSheetFieldType.YesNo:
@@ -61,7 +61,7 @@ namespace DortaRex.GalsaNex.Controls.FaceSheet.Profile
         /// </summary>
         protected override PatientAttributes GetData(Guid patientGuid)
         {
-            return EnvironmentInfo.CurrentFacility.GetPatientAttributes(patientGuid, FaceSheetGroup.PersonalInfo);
+            return EnvironmentInfo.CurrentFacility.GetPatientAttributes(patientGuid, FaceSheetGroup.Personal);
         }
     }
 }

@@ -20,7 +20,7 @@ namespace DortaRex.GalsaNex.Controls.FaceSheet.Profile.CustomFieldType
         {
             InitializeComponent();
             _textBox = new TextBox { Name = "tbValue", Width = 100, MaxLength = 50 };
-            if (Field.DataEntryType == FaceSheetFieldType.Paragraph)
+            if (Field.DataEntryType == FaceSheetFieldType.LongText)
             {
                 _textBox.Multiline = true;
                 _textBox.ScrollBars = ScrollBars.Vertical;
@@ -39,7 +39,7 @@ namespace DortaRex.GalsaNex.Controls.FaceSheet.Profile.CustomFieldType
         {
             // When this runs, it replaces the constructor's limits: Normal gets 50 and any other
             // type 32767. A Paragraph field then allows 32767 rather than 2000.
-            _textBox.MaxLength = Field.DataEntryType == FaceSheetFieldType.Normal ? 50 : 32767;
+            _textBox.MaxLength = Field.DataEntryType == FaceSheetFieldType.ShortText ? 50 : 32767;
             _textBox.Text = Entity.ItemValue;
         }
 
@@ -58,7 +58,7 @@ namespace DortaRex.GalsaNex.Controls.FaceSheet.Profile.CustomFieldType
             get
             {
                 // Only a paragraph box takes a whole row. A single-line box shares its row.
-                return Field.DataEntryType == FaceSheetFieldType.Paragraph;
+                return Field.DataEntryType == FaceSheetFieldType.LongText;
 
             }
         }
