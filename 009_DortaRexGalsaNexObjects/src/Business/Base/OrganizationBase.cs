@@ -395,6 +395,14 @@ namespace DortaRex.GalsaNex.Objects.Business.Base
         }
 
         /// <summary>
+        /// Retrieves an existing Organization by its GUID.
+        /// </summary>
+        public static T GetByUid<T>(Guid organizationGuid) where T : OrganizationBase
+        {
+            return DataPortal.Fetch<T>(new IdentityCriteria(typeof(T), organizationGuid));
+        }
+
+        /// <summary>
         /// Delete a Organization.
         /// </summary>
         /// <param name="organizationId">Organization identity.</param>
@@ -468,9 +476,9 @@ namespace DortaRex.GalsaNex.Objects.Business.Base
         protected override void DataPortal_Fetch(object criteria)
         {
             var identity = (IdentityCriteria)criteria;
-            // An identity carrying an ObjectId means a fetch by integer ID. That ID must first be
-            // turned into the mapped GUID identifier.
-            if (identity != null && identity.ObjectId != null)
+            // An identity carrying an integer ObjectId means a fetch by integer ID. That ID must first
+            // be turned into the mapped GUID identifier.
+            if (identity != null && identity.ObjectId is int)
             {
                 // Lookup GUID
                 var result =

@@ -68,6 +68,12 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.PatientAppointment
 
         public bool IsDeleted { get; set; }
 
+        // The task grid's button columns (edit, remove, view) are bound to these; the grid paints
+        // each button's picture itself, by the task's state, so they hold none.
+        public System.Drawing.Image EditButtonImage => null;
+        public System.Drawing.Image RemoveButtonImage => null;
+        public System.Drawing.Image ViewButtonImage => null;
+
         /// <summary>
         /// This is a shallow copy, but every member is a value type or an immutable string.
         /// </summary>
