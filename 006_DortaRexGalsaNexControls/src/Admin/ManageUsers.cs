@@ -136,7 +136,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
             this.Alc = alc as AssistedLivingCenter;
             this.Pharmacy = alc as Pharmacy;
 
-            featureGUI1.AddControl(this.chkRestrictUser, FeatureItemEnum.RestrictedUserPrivilege);
+            featureGUI1.AddControl(this.chkRestrictUser, FeatureItemEnum.RestrictUserAccess);
 
             ctlRolesTeams.UserRolesChanged += (s, e) => 
             {

@@ -5,6 +5,7 @@ using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business.Facility;
 using DortaRex.GalsaNex.Controls.BaseControls;
+using DortaRex.GalsaNex.Controls.Assessments;
 
 namespace DortaRex.GalsaNex.Controls.Simple
 {
