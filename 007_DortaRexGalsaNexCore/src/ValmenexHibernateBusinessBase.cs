@@ -51,12 +51,17 @@ namespace DortaRex.GalsaNex.Core
         protected override void DataPortal_Fetch(object criteria)
         {
             var identity = criteria as IdentityCriteria;
-            if (identity == null || identity.ObjectId == null)
-                throw new NotSupportedException(GetType().Name + " is fetched by an IdentityCriteria with an id.");
+            if (identity == null)
+                throw new NotSupportedException(GetType().Name + " is fetched by an IdentityCriteria.");
+            // A criteria with a filter and no id fetches the first object the filter matches; when
+            // none does, the object stays empty (its id unset).
+            object id = identity.ObjectId ?? FetchObjectId(identity);
+            if (id == null)
+                return;
             using (ISession session = DBMgr.OpenSession(MapToDatabaseAttribute.FromType(GetType()).FetchFrom))
             {
                 session.FlushMode = FlushMode.Manual;
-                session.Load(this, identity.ObjectId);
+                session.Load(this, id);
             }
             Init();
         }

@@ -27,11 +27,12 @@ namespace DortaRex.GalsaNex.Objects
         }
 
         /// <summary>
-        /// Starts from the base add path, then sets the schedule flag to the caller's choice.
+        /// Starts from the add path (the override above), then sets the schedule flag to the
+        /// caller's choice.
         /// </summary>
         public CommonText AddNew(bool isSchedule)
         {
-            CommonText childObj = base.AddNewCore() as CommonText;
+            CommonText childObj = AddNewCore() as CommonText;
             childObj.IsScheduleCode = isSchedule;
 
             return childObj;

@@ -30,7 +30,7 @@ namespace DortaRex.GalsaNex.Objects
             if (GetByCode(code) != null)
                 throw new InformationalException("Code '" + code + "' already exists in the list.");
 
-            var med = (Intervention)base.AddNewCore();
+            var med = (Intervention)AddNewCore();
             med.Code = code;
             med.Description = description;
             med.IsMed = isMed;

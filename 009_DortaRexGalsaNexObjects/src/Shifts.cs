@@ -22,12 +22,12 @@ namespace DortaRex.GalsaNex.Objects
         }
 
         /// <summary>
-        /// Goes through the override below, so the shift is created as a child of this list's
+        /// Goes through the override above, so the shift is created as a child of this list's
         /// facility.
         /// </summary>
         public ShiftTime AddWithName(string text)
         {
-            var obj = (ShiftTime) base.AddNewCore();
+            var obj = (ShiftTime) AddNewCore();
             obj.Name = text;
             return obj;
         }

@@ -17,7 +17,7 @@ namespace DortaRex.GalsaNex.Objects
         /// </summary>
         public SideEffect AddWithTitle(string text)
         {
-            var obj = (SideEffect)base.AddNewCore();
+            var obj = (SideEffect)AddNewCore();
             obj.Description = text;
             return obj;
         }
@@ -27,7 +27,7 @@ namespace DortaRex.GalsaNex.Objects
         /// </summary>
         public SideEffect Add(int num, string text)
         {
-            var obj = (SideEffect)base.AddNewCore();
+            var obj = (SideEffect)AddNewCore();
             obj.Number = num;
             obj.Description = text;
             return obj;

@@ -45,7 +45,8 @@ namespace GalsaNex.Tests.Objects
             }
             finally
             {
-                AppDomain.Unload(domain);
+                // The domain is left loaded, as DataPortalTests.RunInDomain leaves its own: Mono aborts
+                // when a domain builds generic lists after another one was unloaded.
                 Directory.Delete(dir, true);
             }
         }

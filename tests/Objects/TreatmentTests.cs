@@ -26,5 +26,19 @@ namespace GalsaNex.Tests.Objects
                 Assert.True(order.IsValid);
             });
         }
+
+        [Fact]
+        public void ScheduleLineAddedToAnOrderJoinsItsSchedule()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                var order = Treatment.Create<MedicationTreatment>(Guid.NewGuid());
+                int lines = order.TreatmentSchedule.Count;
+                TreatmentSchedule line = order.TreatmentSchedule.Add();
+                Assert.True(line.IsNew);
+                Assert.Equal(lines + 1, order.TreatmentSchedule.Count);
+                Assert.Same(line, order.TreatmentSchedule[lines]);
+            });
+        }
     }
 }

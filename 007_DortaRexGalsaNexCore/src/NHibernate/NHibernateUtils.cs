@@ -213,11 +213,13 @@ namespace DortaRex.GalsaNex.Core.NHibernate
                         }
 
                     // configuring NHibernate
-                    // A SQLite database (a "SQLite" dialect setting) stands in for SQL Server.
+                    // A SQLite database (a "SQLite" dialect setting) stands in for SQL Server; its
+                    // transactions take the isolation levels the code asks SQL Server for (read
+                    // uncommitted) as the nearest SQLite has.
                     if (isRemote && UsingSQLite)
                         config.SessionFactory().Integrate.Using<SQLiteDialect>()
                         .Connected.By<global::NHibernate.Driver.SQLite20Driver>()
-                        .Using(config.Properties["hibernate.connection.connection_string"]);
+                        .Using(config.Properties["hibernate.connection.connection_string"] + ";Flags=MapIsolationLevels");
                     else if (isRemote)
                         config.SessionFactory().Integrate
                         .Using<MsSql2000Dialect>()

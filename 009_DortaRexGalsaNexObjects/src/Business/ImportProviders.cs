@@ -27,7 +27,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             }
             else
             {
-                ImportProvider args = (ImportProvider)base.AddNewCore();
+                ImportProvider args = (ImportProvider)AddNewCore();
                 args.ProviderName = className;
                 return args;
             }

@@ -57,7 +57,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 
         public MedPassSelectedItem Add()
         {
-            return (MedPassSelectedItem)base.AddNewCore();
+            return (MedPassSelectedItem)AddNewCore();
         }
 
         protected override object AddNewCore()

@@ -44,7 +44,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 
         public TreatmentSchedule Add()
         {
-            return (TreatmentSchedule)base.AddNewCore();
+            return (TreatmentSchedule)AddNewCore();
         }
 
 

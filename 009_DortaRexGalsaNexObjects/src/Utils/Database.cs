@@ -15,7 +15,8 @@ namespace DortaRex.GalsaNex.Objects.Utils
 {
 	/// <summary>
 	/// Shared static helpers that route each call by connection type: SqlCommand gets SqlParameter
-	/// objects, and any other command is cast to SqlCeCommand.
+	/// objects, Core's command (the SQLite database) plain ones, and any other command is cast to
+	/// SqlCeCommand.
 	/// </summary>
 	public static class Database
 	{
@@ -473,16 +474,22 @@ namespace DortaRex.GalsaNex.Objects.Utils
 						BuildCommandParameters(cm, paramVals);
 
 					IDataAdapter dap;
+					DataSet ds = new DataSet();
 					if (cm is SqlCommand)
 					{
 						dap = new SqlDataAdapter((SqlCommand)cm);
+					}
+					else if (cm is CommandWrapper)
+					{
+						// Core's command (the SQLite database) fills through its own provider's adapter.
+						dap = null;
+						ds = ((CommandWrapper)cm).OpenDataSet();
 					}
 					else
 					{
 						dap = new SqlCeDataAdapter((SqlCeCommand)cm);
 					}
-					DataSet ds = new DataSet();
-					dap.Fill(ds);
+					dap?.Fill(ds);
 
 					// This assumes the query returns at least one result set. With none, Tables[0]
 					// throws.

@@ -32,6 +32,16 @@ namespace DortaRex.GalsaNex.Objects.Business.Base
     protected DateTime? _savedDateTime;
     protected DateTime SavedDateTime { get { if (_savedDateTime.HasValue) { return _savedDateTime.Value; } else { return DateTime.Now; } } }
 
+    /// <summary>
+    /// A copy that is no longer a child of the list it came from, so it can be saved on its own.
+    /// </summary>
+    public T DetachedClone()
+    {
+      T clone = Clone();
+      clone.MarkAsNotChild();
+      return clone;
+    }
+
     protected virtual SecurityRight? EditRight { get { return null; } }
     protected virtual object EditOrgKey { get { return null; } }
     internal static bool IsAllowed(SecurityRight right)
