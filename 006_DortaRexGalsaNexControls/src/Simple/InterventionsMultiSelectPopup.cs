@@ -19,13 +19,14 @@ namespace DortaRex.GalsaNex.Controls.Simple
 
         public InterventionsMultiSelectPopup()
         {
+            // Made before InitializeComponent: the form's auto-scaling there can already resize it.
+            _btnSave = new Button();
             InitializeComponent();
 
             this.SelectionWasChanged += InterventionsMultiSelectPopup_SelectionWasChanged;
 
             CustomInterventionSelected = false;
             NoneWasSelected = false;
-            _btnSave = new Button();
             this.Controls.Add(_btnSave);
             _btnSave.Name = "btnSave";
             _btnSave.Size = new System.Drawing.Size(100, 20);
