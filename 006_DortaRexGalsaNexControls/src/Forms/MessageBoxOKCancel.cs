@@ -108,7 +108,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            if (DialogResult == DialogResult.Cancel && CancelButton is RadButton last)
+            if ((DialogResult == DialogResult.Cancel || DialogResult == DialogResult.None) && CancelButton is RadButton last)
             {
                 DialogResult = last.DialogResult;
             }
