@@ -8,32 +8,20 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using Microsoft.Win32;
 using DortaRex.GalsaNex.Controls;
-using DortaRex.GalsaNex.Controls.Installation;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Controls.BaseForms;
-using DortaRex.GalsaNex.Controls.Eclipse;
-using DortaRex.GalsaNex.QABreakGlass;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
-using DortaRex.GalsaNex.Objects.Business.Messages;
 using DortaRex.GalsaNex.Objects.Business.Biometrics;
-using DortaRex.GalsaNex.Objects.EmailManagement;
-using DortaRex.GalsaNex.Objects.Licensing;
 using DortaRex.GalsaNex.Objects.Offline;
 using DortaRex.GalsaNex.Objects.ReadOnly;
-using DortaRex.GalsaNex.Objects.ThreadSafeDataHandler;
-using DortaRex.GalsaNex.Objects.Business.ALCManager;
 using DortaRex.GalsaNex.Objects.Business.UserDataAccessActivity;
-using DortaRex.GalsaNex.Objects.IoTPackages;
 using DortaRex.GalsaNex.Utilities;
 using System.Net.Http;
 using Telerik.WinControls.UI;
 using Telerik.WinControls;
 using DortaRex.GalsaNex.Controls.Localization;
-using DortaRex.GalsaNex.Objects.Business.MedicationPassControl.Background;
-using DortaRex.GalsaNex.Objects.SupportRelatedCollection;
-using DortaRex.GalsaNex.Objects.AuditLogging;
 
 
 
@@ -79,7 +67,7 @@ namespace DortaRex.GalsaNex.Forms
         /// </summary>
         private void mnuUtilityExportRXpertise_Click(object sender, EventArgs e)
         {
-            if (featureGUI1.CheckFeature(FeatureItemEnum.ActionLogReport, this) == false)
+            if (featureGUI1.CheckFeature(FeatureItemEnum.RxPertise, this) == false)
                 return;
 
             using (var dlg = new SaveFileDialog())
@@ -104,7 +92,7 @@ namespace DortaRex.GalsaNex.Forms
                         export.ExportToFile();
                         // The activity is logged only after ExportToFile returns, so a failed
                         // export leaves no "Exported" entry.
-                        UserActivityLogger.LogActivity(ScreenNames.SystemAdmin_AssistedLivingCenterMaintenanceDlg, ALC.OrganizationGUID, ALC.Name, ActionCodes.Exported);
+                        UserActivityLogger.LogActivity(ScreenNames.ADM_EXPORT_RX, ALC.OrganizationGUID, ALC.Name, ActionCodes.DOWNLOADED);
 
                         MessageBoxOK.ShowMessageBox("Export Complete", "All Data has successfully been exported.",
                                                     this, MessageBoxIcon.Information);
@@ -137,7 +125,7 @@ namespace DortaRex.GalsaNex.Forms
 
         private void mnuUtilExportToFile_Click(object sender, EventArgs e)
         {
-            if (featureGUI1.CheckFeature(FeatureItemEnum.QMar_Utility_Export, this) == false)
+            if (featureGUI1.CheckFeature(FeatureItemEnum.ExportData, this) == false)
                 return;
 
             // The export window is modeless and owned by this form, so the main window stays
@@ -190,7 +178,7 @@ namespace DortaRex.GalsaNex.Forms
         {
             try
             {
-                if (EnvironmentInfo.FeatureList.IsSupported(FeatureItemEnum.GalsaNexUniversity) == false)
+                if (EnvironmentInfo.FeatureList.IsSupported(FeatureItemEnum.QMUniversity) == false)
                     return;
 
                 Cursor = Cursors.WaitCursor;

@@ -5,7 +5,6 @@ using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business.Common;
 using DortaRex.GalsaNex.Controls.UserPreferences;
 using DortaRex.GalsaNex.Objects.Business.Facility;
-using DortaRex.GalsaNex.Objects.Exceptions;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.Offline;
 
@@ -166,7 +165,7 @@ namespace DortaRex.GalsaNex {
         {
             switch (group)
             {
-                case CartGroup.MedPass:
+                case CartGroup.Med:
                     CartGuid = cartGuid;
                     break;
                 case CartGroup.ADL:
@@ -184,7 +183,7 @@ namespace DortaRex.GalsaNex {
         {
             switch (group)
             {
-                case CartGroup.MedPass:
+                case CartGroup.Med:
                     return CartGuid;
                 case CartGroup.ADL:
                     return ADLCartGuid;
@@ -374,7 +373,7 @@ namespace DortaRex.GalsaNex {
 
         public static BowelMovementFilter BowelMovementFilter
         {
-            get { return (BowelMovementFilter)GetValue("BowelMovementFilter", (int)BowelMovementFilter.OnlyWithinPatientMedPasses); }
+            get { return (BowelMovementFilter)GetValue("BowelMovementFilter", (int)(BowelMovementFilter.BowelMovements | BowelMovementFilter.PRNMeds)); }
             set { SetValue("BowelMovementFilter", ((int)value).ToString()); }
         }
 

@@ -148,18 +148,18 @@ namespace DortaRex.GalsaNex.Forms
         #region Methods
         private void Initialize()
         {
-            InitializeCartsList(bsMedCarts, cbMedCart, _useAllCartsValue, CartGroup.MedCart, _selectedMedCartGuid);
+            InitializeCartsList(bsMedCarts, cbMedCart, _useAllCartsValue, CartGroup.Med, _selectedMedCartGuid);
             // Hidden lists are never bound, so their combo boxes stay empty unless shown here.
             if (MainForm.CurrentInstance.ALC.SepTreatmentCart && !_displayMedCartsOnly)
             {
                 pnlTreatmentCart.Visible = true;
-                InitializeCartsList(bsTreatmentCarts, cbTreatmentCart, _useAllCartsValue, CartGroup.TreatmentCart, _selectedTreatmentCartGuid);
+                InitializeCartsList(bsTreatmentCarts, cbTreatmentCart, _useAllCartsValue, CartGroup.Treatment, _selectedTreatmentCartGuid);
 
             }
             if(MainForm.CurrentInstance.ALC.ADLCartsEnabled && !_displayMedCartsOnly)
             {
                 pnlADLCart.Visible = true;
-                InitializeCartsList(bsADLCart, cbADLCart, _useAllCartsValue, CartGroup.Misc, _selectedADLCartGuid);
+                InitializeCartsList(bsADLCart, cbADLCart, _useAllCartsValue, CartGroup.ADL, _selectedADLCartGuid);
             }
 
         }

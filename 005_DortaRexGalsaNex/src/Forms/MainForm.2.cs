@@ -10,52 +10,31 @@ using System.Data.Common;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 using DortaRex.GalsaNex.Objects.Business.Common;
-using DortaRex.GalsaNex.Objects.Database;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Controls;
-using DortaRex.GalsaNex.Objects.DataAccess;
-using DortaRex.GalsaNex.Objects.Syncronization;
-using DortaRex.GalsaNex.Core.Objects.DataAccess;
-using DortaRex.GalsaNex.Core.Objects.Facility;
 using DortaRex.GalsaNex.Objects.Business;
-using DortaRex.GalsaNex.Objects.Business.Patient;
-using DortaRex.GalsaNex.Objects.Business.Medication;
 using DortaRex.GalsaNex.Controls.BaseControls;
-using DortaRex.GalsaNex.Objects.Exceptions;
 using DortaRex.GalsaNex.Controls.Admin;
 using DortaRex.GalsaNex.Objects.Utils;
 using DortaRex.GalsaNex.Objects.ReadOnly;
-using DortaRex.GalsaNex.Objects.Connectivity;
 using DortaRex.GalsaNex.Objects.Business.Facility;
 using DortaRex.GalsaNex.Objects.Offline;
 using System.Net.Http;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
-using DortaRex.GalsaNex.Core.Common;
-using DortaRex.GalsaNex.Plugins;
-using DortaRex.GalsaNex.Core.Objects;
 using Telerik.WinControls.UI;
 using DortaRex.GalsaNex.Core.Util;
 using DortaRex.GalsaNex.Objects.Business.UserDataAccessActivity;
-using DortaRex.GalsaNex.Forms.App.Upgrade;
-using DortaRex.GalsaNex.Objects.Business.CorporateServices;
-using DortaRex.GalsaNex.Forms.Onboarding;
 using System.Collections.Generic;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.Simple;
-using DortaRex.GalsaNex.Forms.Cycle;
 using DortaRex.GalsaNex.Controls.Cycle;
-using DortaRex.GalsaNex.Enums;
-using GalsaNex.Translation;
-using GalsaNex.External;
-using DortaRex.GalsaNex.Forms.Integrations;
 using DortaRex.GalsaNex.UserControls;
-using DortaRex.GalsaNex.UserControls.ADL;
-using DortaRex.GalsaNex.Core.Util.Auth0;
 using Newtonsoft.Json.Linq;
-using static GalsaNex.External.ADLEngine;
 using Telerik.WinControls;
 using Telerik.WinControls.UI.Localization;
+using ManageUsers = DortaRex.GalsaNex.UserControls.ManageUsers;
+using DortaRex.GalsaNex.Controls.Localization;
 namespace DortaRex.GalsaNex.Forms
 {
     /// <summary>
@@ -70,7 +49,7 @@ namespace DortaRex.GalsaNex.Forms
         /// </summary>
         private bool CheckForCartSelected(DortaRex.GalsaNex.Objects.Business.Facility.CartGroup cartGroup)
         {
-            if ((AppUserPreferences.CartGuid == Guid.Empty && cartGroup == CartGroup.MedDispensing)
+            if ((AppUserPreferences.CartGuid == Guid.Empty && cartGroup == CartGroup.Med)
                 || (this._alc.SepTreatmentCart && AppUserPreferences.TreatmentCartGuid == Guid.Empty && cartGroup == CartGroup.Treatment)
                 || (this._alc.ADLCartsEnabled && AppUserPreferences.ADLCartGuid == Guid.Empty && cartGroup == CartGroup.ADL))
             {
@@ -87,7 +66,7 @@ namespace DortaRex.GalsaNex.Forms
 
                 // The same test runs again after the dialog, because the user may cancel it, or
                 // decline it when offline, and leave the cart empty.
-                if ((AppUserPreferences.CartGuid == Guid.Empty && cartGroup == CartGroup.MedDispensing)
+                if ((AppUserPreferences.CartGuid == Guid.Empty && cartGroup == CartGroup.Med)
                 || (this._alc.SepTreatmentCart && AppUserPreferences.TreatmentCartGuid == Guid.Empty && cartGroup == CartGroup.Treatment)
                 || (this._alc.ADLCartsEnabled && AppUserPreferences.ADLCartGuid == Guid.Empty && cartGroup == CartGroup.ADL))
                 {
@@ -342,7 +321,7 @@ namespace DortaRex.GalsaNex.Forms
                     MedDestructionControl control = new MedDestructionControl(user, sortorder);
                     // Activity is logged only after a successful sign-in. Cancel shows nothing and
                     // logs nothing.
-                    UserActivityLogger.LogActivity(ScreenNames.ControlledDrugDestructionControl, this._alc.OrganizationGUID, this._alc.Name, ActionCodes.View);
+                    UserActivityLogger.LogActivity(ScreenNames.MED_DISPOSITION, this._alc.OrganizationGUID, this._alc.Name, ActionCodes.VIEWED);
                     this.ShowControl(control);
                 }
             }
@@ -471,7 +450,7 @@ namespace DortaRex.GalsaNex.Forms
                 var parameters = ControlsCommon.GetStandardReportParams(report, AppUserPreferences.CartGuid);
 
                 // Logging and usage counting happen only after the rights check passes.
-                UserActivityLogger.LogActivity(ScreenNames.Reports, report.GUID, report.Title, ActionCodes.View);
+                UserActivityLogger.LogActivity(ScreenNames.REPORTS, report.GUID, report.Title, ActionCodes.VIEWED);
                 SoftwareFeatureUsage.AddUse(SoftwareFeature.Reports);
 
                 // The viewer is modeless. Owner keeps it above the main form, and the cursor
@@ -560,12 +539,12 @@ namespace DortaRex.GalsaNex.Forms
         private void ApplyAuthorizationRules()
         {
             UserIdentity user = UserIdentity.LoggedInUser;
-            bool userManagementAllowed = user.IsAllowed(GalsaNex.Security.SecurityRight.UserManagement);
+            bool userManagementAllowed = user.IsAllowed(global::GalsaNex.Security.SecurityRight.EditUsers);
             // One right in the group is enough to show the settings menu.
-            bool facilitySetupAllowed = user.IsAllowedAny(GalsaNex.Security.SecurityGroup.ManageFacilitySettings);
+            bool facilitySetupAllowed = user.IsAllowedAny(global::GalsaNex.Security.SecurityGroup.FacilityAdmin);
             miSettings.Visibility = facilitySetupAllowed ? ElementVisibility.Visible : ElementVisibility.Collapsed;
             UsersMaintMenuItem.Visibility = userManagementAllowed ? ElementVisibility.Visible : ElementVisibility.Collapsed;
-            mnuDeploymentManager.Visibility = user.IsAllowed(GalsaNex.Security.SecurityRight.DeploymentManager) ? ElementVisibility.Visible : ElementVisibility.Collapsed;
+            mnuDeploymentManager.Visibility = user.IsAllowed(global::GalsaNex.Security.SecurityRight.GlobalReleaseManager) ? ElementVisibility.Visible : ElementVisibility.Collapsed;
         }
 
         /// <summary>

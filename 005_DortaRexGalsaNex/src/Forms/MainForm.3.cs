@@ -2,14 +2,8 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls;
-using DortaRex.GalsaNex.Controls.ClientCommands;
 using DortaRex.GalsaNex.Controls.Forms;
-using DortaRex.GalsaNex.Controls.ModelViews;
-using DortaRex.GalsaNex.Controls.ModelViews.MedAdmin;
-using DortaRex.GalsaNex.Controls.Provider;
-using DortaRex.GalsaNex.Controls.Users;
 using DortaRex.GalsaNex.Controls.Util;
-using DortaRex.GalsaNex.Controls.Workspace;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Offline;
@@ -17,14 +11,10 @@ using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Business.Common;
-using DortaRex.GalsaNex.Objects.Business.MedMaint.NewOrder;
 using DortaRex.GalsaNex.Objects.Commands;
-using DortaRex.GalsaNex.Objects.Controller;
-using DortaRex.GalsaNex.Objects.Controller.ClientConfig;
 using DortaRex.GalsaNex.Objects.Offline;
 using DortaRex.GalsaNex.Objects.Utils;
 using GalsaNex.Security;
-using GalsaNex.Security.SigningKeys;
 using Telerik.WinControls.UI;
 using AppUpdaterObjects;
 using System.Net.Http;
@@ -32,7 +22,6 @@ using Newtonsoft.Json;
 using System.Text;
 using System.Net.Http.Headers;
 using DortaRex.GalsaNex.Objects.Business.Security;
-using DortaRex.GalsaNex.Objects.Controller.Security;
 using System.Diagnostics;
 
 namespace DortaRex.GalsaNex.Forms
@@ -126,7 +115,7 @@ namespace DortaRex.GalsaNex.Forms
                     
                     // Timed from after sign-in and the migration prompt; the elapsed time is
                     // logged only when InitializeApplication is reached.
-                    loginMetric = ClientMetrics.StartMetric("AppStartup_AfterLogin", dbLog: false);
+                    loginMetric = ClientMetrics.StartMetric("AppStartup_AfterLogin", combine: false);
 
                     var currentOrg = EnvironmentInfo.CurrentOrganization;
                     // An organization that is a single facility goes straight to the checks; any
@@ -386,7 +375,7 @@ namespace DortaRex.GalsaNex.Forms
                 if (_alc.RequireDeviceActivation && isOnLine)
                 {
                     // A device already cached as activated skips the server query.
-                    if (_deviceStatus == DeviceStatus.Activated)
+                    if (_deviceStatus == DeviceStatus.Allowed)
                     {
                         return true;
                     }
@@ -398,14 +387,14 @@ namespace DortaRex.GalsaNex.Forms
 
                     bool kickout = false;
 
-                    if (_deviceStatus == DeviceStatus.Denied)
+                    if (_deviceStatus == DeviceStatus.Blocked)
                     {
                         var message = "This device has been denied access to this facility. Please contact your administrator for assistance.";
                         MessageBoxOK.ShowMessageBox("Information", message, ParentForm);
 
                         kickout = true;
                     }
-                    else if (_deviceStatus == DeviceStatus.ActivationNeeded)
+                    else if (_deviceStatus == DeviceStatus.Unknown)
                     {
                         // Activation needs an administrator sign-in; anything but OK from that
                         // dialog kicks the user out.
@@ -555,7 +544,7 @@ namespace DortaRex.GalsaNex.Forms
         {
             // Asks only when no client auth config exists and the feature is on, and only after
             // the user's ignore date has passed.
-            if (!Auth.Controller.ClientConfig.Exists && EnvironmentInfo.FeatureList.PasswordReset)
+            if (!Objects.Business.Security.Auth.Controller.ClientConfig.Exists && EnvironmentInfo.FeatureList.PasswordReset)
             {
                 if (user.LackOfSecurityInformation)
                 {

@@ -27,6 +27,7 @@ using DortaRex.GalsaNex.Utilities;
 using GalsaNex.Security;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
+using DortaRex.GalsaNex.Objects.Messaging;
 
 namespace DortaRex.GalsaNex.Forms
 {
@@ -140,30 +141,30 @@ namespace DortaRex.GalsaNex.Forms
 
 				mnuInvShiftChange.Visibility = (_alc.TrackInventory ? ElementVisibility.Visible : ElementVisibility.Collapsed);
 				mnuShiftChangeHistory.Visibility = (_alc.TrackInventory ? ElementVisibility.Visible : ElementVisibility.Collapsed);
-				mnuPassMeds.Visibility = (BaseControl.IsAllowedAny(SecurityGroup.MedPass_Pass) ? ElementVisibility.Visible : ElementVisibility.Collapsed);
-				DestroyMedsMenuItem.Visibility = (BaseControl.IsAllowed(SecurityRight.AdminMed_Destruction_Menu) ? ElementVisibility.Visible : ElementVisibility.Collapsed);
-				mnuPassMeds.Enabled = BaseControl.IsAllowed(SecurityRight.MedPass_FacTask_AccessMessage);
-				mnuAdminRoles.Enabled = (BaseControl.IsAllowed(SecurityRight.Security_Edit) && OfflineChecker.AreWeOnline());
-				miDropDownMenus.Enabled = BaseControl.IsAllowed(SecurityRight.Admin_DropDownMenus);
-				miFacilitySettings.Enabled = BaseControl.IsAllowed(SecurityRight.FacilitySettings);
-				miFaceSheetDesign.Enabled = BaseControl.IsAllowed(SecurityRight.Admin_Faceheet_Template_Menu);
-				miOrdersLibrary.Enabled = BaseControl.IsAllowed(SecurityRight.Library_Menu);
-				miInfoOrdersLibrary.Enabled = BaseControl.IsAllowed(SecurityRight.Admin_InfoLibrary_Menu);
-				mnuInvCycleFill.Enabled = (BaseControl.IsAllowed(SecurityRight.MedPass_Supply_Changeover_Menu) && !UserIdentity.LoggedInUser.IsRestrictedUser);
-				mnuInvReceiveMeds.Enabled = BaseControl.IsAllowed(SecurityRight.MedPass_Supply_Changeover_Menu);
-				mnuInvShiftChange.Enabled = BaseControl.IsAllowed(SecurityRight.MedPass_Inventory_Adjust_Menu);
-				mnuFacilityTasks.Enabled = BaseControl.IsAllowed(SecurityRight.MedPass_FacTask_Menu);
-				mnuPatientCycleChangeover.Enabled = BaseControl.IsAllowed(SecurityRight.AdminCycleSetting_Menu);
+				mnuPassMeds.Visibility = (BaseControl.IsAllowedAny(SecurityGroup.RecordingResults) ? ElementVisibility.Visible : ElementVisibility.Collapsed);
+				DestroyMedsMenuItem.Visibility = (BaseControl.IsAllowed(SecurityRight.RecordDisposition) ? ElementVisibility.Visible : ElementVisibility.Collapsed);
+				mnuPassMeds.Enabled = BaseControl.IsAllowed(SecurityRight.ViewMedPass);
+				mnuAdminRoles.Enabled = (BaseControl.IsAllowed(SecurityRight.EditRoles) && OfflineChecker.AreWeOnline());
+				miDropDownMenus.Enabled = BaseControl.IsAllowed(SecurityRight.EditFacilityDropdowns);
+				miFacilitySettings.Enabled = BaseControl.IsAllowed(SecurityRight.EditFacilitySettings);
+				miFaceSheetDesign.Enabled = BaseControl.IsAllowed(SecurityRight.EditFaceSheetConfig);
+				miOrdersLibrary.Enabled = BaseControl.IsAllowed(SecurityRight.EditOrderLibrary);
+				miInfoOrdersLibrary.Enabled = BaseControl.IsAllowed(SecurityRight.EditInfoLibrary);
+				mnuInvCycleFill.Enabled = (BaseControl.IsAllowed(SecurityRight.ReceiveMeds) && !UserIdentity.LoggedInUser.IsRestrictedUser);
+				mnuInvReceiveMeds.Enabled = BaseControl.IsAllowed(SecurityRight.ReceiveMeds);
+				mnuInvShiftChange.Enabled = BaseControl.IsAllowed(SecurityRight.RecordShiftChange);
+				mnuFacilityTasks.Enabled = BaseControl.IsAllowed(SecurityRight.ViewDashboard);
+				mnuPatientCycleChangeover.Enabled = BaseControl.IsAllowed(SecurityRight.EditOrders);
 				mnuPatientCycleChangeover.Visibility = (EnvironmentInfo.FeatureList.CycleSettings ? ElementVisibility.Visible : ElementVisibility.Collapsed);
 				mnuStockInventory.Visibility = ((EnvironmentInfo.FeatureList.StockInventory && _alc.EnableStockInventory) ? ElementVisibility.Visible : ElementVisibility.Collapsed);
-				mnuUtilityExportRXpertise.Enabled = (mnuUtilExportToFile.Enabled = BaseControl.IsAllowed(SecurityRight.Reports_Menu));
+				mnuUtilityExportRXpertise.Enabled = (mnuUtilExportToFile.Enabled = BaseControl.IsAllowed(SecurityRight.ExportData));
 				if (nonFacilityLogin)
 				{
 					mnuLogOff.Text = "Switch $(Facility)";
 				}
 
 				mnuAdminOptions.Visibility = (EnvironmentInfo.FeatureList.Offline ? mnuAdminOptions.Visibility : ElementVisibility.Collapsed);
-				picUniversity.Visible = EnvironmentInfo.FeatureList.IsSupported(FeatureItemEnum.Area_Med_Pass_Arab_League);
+				picUniversity.Visible = EnvironmentInfo.FeatureList.IsSupported(FeatureItemEnum.QMUniversity);
 				if (!picUniversity.Visible)
 				{
 					// Hiding the picture leaves its column in the table, so the width is set to
@@ -172,12 +173,12 @@ namespace DortaRex.GalsaNex.Forms
 				}
 
 				OrganizationStatus status = _alc.Status;
-				// Suspended removes med-pass rights and Cancelled removes edit rights. Any other
+				// InActive removes med-pass rights and Archive (read only) removes edit rights. Any other
 				// status leaves rights unchanged. This must happen before ApplyAuthorizationRules
 				// reads the rights.
-				if (status != OrganizationStatus.Suspended)
+				if (status != OrganizationStatus.InActive)
 				{
-					if (status == OrganizationStatus.Cancelled)
+					if (status == OrganizationStatus.Archive)
 					{
 						UserIdentity.LoggedInUser.ExcludeEditRights();
 					}
@@ -212,7 +213,7 @@ namespace DortaRex.GalsaNex.Forms
 			try
 			{
 				bool isRoomCartInvalid = false;
-				flag4 = IsCartSelected(AppUserPreferences.CartGuid, CartGroup.Regular, out isRoomCartInvalid);
+				flag4 = IsCartSelected(AppUserPreferences.CartGuid, CartGroup.Med, out isRoomCartInvalid);
 				// A stored cart that is no longer valid is cleared, so later code never starts
 				// reminders for it.
 				if (isRoomCartInvalid)
@@ -239,7 +240,7 @@ namespace DortaRex.GalsaNex.Forms
 				if (_alc.ADLCartsEnabled)
 				{
 					flag9 = true;
-					flag8 = IsCartSelected(AppUserPreferences.ADLCartGuid, CartGroup.ADLCart, out isRoomCartInvalid);
+					flag8 = IsCartSelected(AppUserPreferences.ADLCartGuid, CartGroup.ADL, out isRoomCartInvalid);
 					if (isRoomCartInvalid)
 					{
 						AppUserPreferences.ADLCartGuid = Guid.Empty;
@@ -263,7 +264,7 @@ namespace DortaRex.GalsaNex.Forms
 				// treatment or ADL carts, because that one cart is picked automatically.
 				if (!nonFacilityLogin && !flag4 && !flag6 && !flag8)
 				{
-					CartList cartList = DataCache.GetCartList(_alc, CartGroup.Regular);
+					CartList cartList = DataCache.GetCartList(_alc, CartGroup.Med);
 					if (cartList.Count == 1)
 					{
 						AppUserPreferences.CartGuid = cartList[0].CartGuid;
@@ -302,7 +303,7 @@ namespace DortaRex.GalsaNex.Forms
 				UserIdentity user2 = EnvironmentInfo.CurrentPrincipal.Identity as UserIdentity;
 				if (user2 != null)
 				{
-					if (user2.IsAllowed(SecurityRight.MedPass_FacTask_AccessMessage) || user2.IsAllowed(SecurityRight.MedPass_FacTask_ManageMessage) || user2.IsAllowed(SecurityRight.MedPass_FacTask_AdminSetup) || user2.IsAllowed(SecurityRight.MedPass_FacTask_AdminEditTask))
+					if (user2.IsAllowed(SecurityRight.RecordMedications) || user2.IsAllowed(SecurityRight.RecordTreatments) || user2.IsAllowed(SecurityRight.RecordADLs) || user2.IsAllowed(SecurityRight.RecordBehaviors))
 					{
 						ReminderEventHub.ReminderTriggered += ReminderEventHub_ReminderTriggered;
 						ReminderEventHub.RemindersCleared += ReminderEventHub_RemindersCleared;
@@ -321,7 +322,7 @@ namespace DortaRex.GalsaNex.Forms
 						ReminderMonitor.Start(_alc, AppUserPreferences.CartGuid, AppUserPreferences.TreatmentCartGuid, AppUserPreferences.ADLCartGuid, reminderInterval);
 					}
 
-					if (user2.IsAllowed(SecurityRight.MedPass_FacTask_AccessChat) && EnvironmentInfo.FeatureList.Messaging)
+					if (user2.IsAllowed(SecurityRight.SendReceiveMessages) && EnvironmentInfo.FeatureList.Messaging)
 					{
 						MessagingEventHub.NewMessages += MessagingEventHub_NewMessages;
 						MessagingMonitor.Start();
@@ -363,7 +364,7 @@ namespace DortaRex.GalsaNex.Forms
 					_delayMARDownloadTimer = new System.Timers.Timer(30000.0);
 					_delayMARDownloadTimer.Elapsed += _delayMARDownloadTimer_Elapsed;
 					_delayMARDownloadTimer.Start();
-					DisplayEmergencyMARStatus(null, notify: false);
+					DisplayEmergencyMARStatus(null, error: false);
 				}
 			}
 			catch (Exception ex9)
@@ -407,7 +408,7 @@ namespace DortaRex.GalsaNex.Forms
 						else
 						{
 							MessageBoxOK.ShowMessageBox("Trial Expired", "The trial period for this software has expired.  Please go to https://vendor-support.example/Support if you wish to sign up for this software.\r\n\r\nClick OK to close the application.", this, MessageBoxIcon.Hand);
-							LogOut(prompt: false);
+							LogOut(showLogin: false);
 						}
 					}
 				}
@@ -453,7 +454,7 @@ namespace DortaRex.GalsaNex.Forms
 
 			UserActivityLogger.Init();
 			PromtToUserHelpfullStuff();
-			UpdateMenuItems(forStart: false);
+			UpdateMenuItems(quickPrintMenuDefaultEnabled: false);
 			ApplyTheme();
 			// The heartbeat fires every 60000 ms, which is one minute.
 			_heartbeatTimer = new System.Timers.Timer(60000.0);
@@ -490,7 +491,7 @@ namespace DortaRex.GalsaNex.Forms
 				txtSearchBox.AddSearchGroup("Reports", from @group in GetSearchListFromMenu(mnuReports.Items).GroupBy((RadMenuItem item) => item.Text)
 													   select @group.First());
 			});
-			DisableBarCodeForControl(txtSearchBox);
+			DisableBarCodeForControl(new Control[] { txtSearchBox });
 			TaskHelper.RunBg(delegate
 			{
 				SpellCheckHelper.ForceInit();
@@ -583,13 +584,14 @@ namespace DortaRex.GalsaNex.Forms
 				return (WhenRaiseNextTime)EndInvoke(BeginInvoke(new Func<WhenRaiseNextTime>(ContactsConfigurationNeedAtention)));
 			}
 
-			// The contacts reminder uses the mandatory-page form of the dialog.
-			ConfigurationReminderDialog configurationReminderDialog = new ConfigurationReminderDialog(mandatoryPage: true);
+			// The contacts reminder cannot be turned off for good: it offers "in three months"
+			// instead of "never".
+			ConfigurationReminderDialog configurationReminderDialog = new ConfigurationReminderDialog(showInThreeMonthsInsteadOfNever: true);
 			configurationReminderDialog.SetNotification("We need to know who to contact for urgent matters. Please indicate primary contacts at the Facility Settings screen.");
 			configurationReminderDialog.SetCaptionForActionButton("Take me there");
 			if (configurationReminderDialog.ShowDialog() == DialogResult.OK)
 			{
-				ShowFacilitySettings(showContactsTab: true);
+				ShowFacilitySettings(bringContactTabFront: true);
 				return WhenRaiseNextTime.UserChooseOption;
 			}
 

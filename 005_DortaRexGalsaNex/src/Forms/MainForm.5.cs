@@ -15,48 +15,33 @@ using System.Web.UI;
 using System.Net.Http;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Utilities;
-using DortaRex.GalsaNex.Utilities.Extensions;
 using DortaRex.GalsaNex.Forms;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.Utils;
-using DortaRex.GalsaNex.Objects.Messaging;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.ServiceModel;
-using DortaRex.GalsaNex.Core.EventQueue;
 using DortaRex.GalsaNex.Core.NHibernate;
-using DortaRex.GalsaNex.Core.UserConfiguration;
-using DortaRex.GalsaNex.Objects.Utils.REGEX;
-using DortaRex.GalsaNex.Objects.Commands.Offline;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using System.Threading.Tasks;
 using DortaRex.GalsaNex.Objects.ReadOnly.Messaging;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls;
 using DortaRex.GalsaNex.Objects.Business.Facility;
-using Telerik.WinControls.UI.Export;
-using DortaRex.GalsaNex.Objects.REST;
-using DortaRex.GalsaNex.Objects.ReadOnly.Reports;
 using DortaRex.GalsaNex.Objects.Offline;
-using App = DortaRex.GalsaNex.Forms.App;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.UserControls;
 using DortaRex.GalsaNex.Controls.Util;
-using DortaRex.GalsaNex.Objects.ReadOnly.Orders;
-using DortaRex.GalsaNex.Controls.Forms.RTE.Reports;
 using DortaRex.GalsaNex.Core.Offline;
 using DortaRex.GalsaNex.Objects.Business.Common;
 using DortaRex.GalsaNex.Core.Extensions;
-using DortaRex.GalsaNex.Objects.Business.Common.MARAudit;
 using Telerik.WinControls.UI;
-using DortaRex.GalsaNex.Objects.Business.Message;
-using DortaRex.GalsaNex.Controls.Common;
 using Telerik.WinControls;
 using Telerik.WinControls.UI.Data;
-using TCatGlobal = DortaRex.GalsaNex.Objects.Global;
-using DortaRex.GalsaNex.Objects.Utils.Compatibility;
-using DortaRex.GalsaNex.Objects.ReadOnly.Security;
-using DortaRex.GalsaNex.Controls.Common.Grid;
-using DortaRex.GalsaNex.Objects.Impl;
+using DataCache = DortaRex.GalsaNex.Controls.Util.DataCache;
+using Task = System.Threading.Tasks.Task;
+using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.Objects.Business.FacilityTasks;
+using static DortaRex.GalsaNex.Objects.Business.Message;
+using DortaRex.GalsaNex.Objects.Messaging;
 
 namespace DortaRex.GalsaNex.Forms
 {
@@ -91,19 +76,19 @@ namespace DortaRex.GalsaNex.Forms
 
         private void ApplyFeatureList()
         {
-            featureGUI1.AddControl(miOrdersLibrary, FeatureItemEnum.BaseOrdersAdmin);
-            featureGUI1.AddControl(miInfoOrdersLibrary, FeatureItemEnum.BaseOrdersAdmin);
+            featureGUI1.AddControl(miOrdersLibrary, FeatureItemEnum.OrderLibrary);
+            featureGUI1.AddControl(miInfoOrdersLibrary, FeatureItemEnum.OrderLibrary);
 
-            featureGUI1.AddControl(miFaceSheetDesign, FeatureItemEnum.FaceSheetDesigner);
+            featureGUI1.AddControl(miFaceSheetDesign, FeatureItemEnum.FaceSheet);
 
-            featureGUI1.AddControl(mnuAdminRoles, FeatureItemEnum.RoleSecurityConfig);
+            featureGUI1.AddControl(mnuAdminRoles, FeatureItemEnum.CustomRoles);
             featureGUI1.AddControl(mnuHelpEmergencyMARs, FeatureItemEnum.EmergencyMAR);
 
-            featureGUI1.AddControl(mnuAdminUtil, FeatureItemEnum.Maint_Util);
+            featureGUI1.AddControl(mnuAdminUtil, FeatureItemEnum.UtilityMenu);
 
-            featureGUI1.AddControl(mnuUtilityExportRXpertise, FeatureItemEnum.Maint_Util_ExportRXpertise);
-            featureGUI1.AddControl(mnuUtilExportToFile, FeatureItemEnum.Maint_Util_ExportToFile);
-            featureGUI1.AddControl(miADLLibrary, FeatureItemEnum.ADLMaint);
+            featureGUI1.AddControl(mnuUtilityExportRXpertise, FeatureItemEnum.RxPertise);
+            featureGUI1.AddControl(mnuUtilExportToFile, FeatureItemEnum.ExportData);
+            featureGUI1.AddControl(miADLLibrary, FeatureItemEnum.ADL);
 
             // The separator follows the utilities menu visibility, so AddControl has to run first
             // to set that visibility.
@@ -113,7 +98,7 @@ namespace DortaRex.GalsaNex.Forms
         /// <summary> Updating Menu </summary>
         public void UpdateMedPassesMenu()
         {
-            FillMedPasses(TimeSlotGroup.None, mnuPassMeds);
+            FillMedPasses(TimeSlotGroup.MedPass, mnuPassMeds);
         }
 
         #endregion
@@ -134,7 +119,7 @@ namespace DortaRex.GalsaNex.Forms
                     // This handler runs on a timer thread, so status text reaches the menu item
                     // through BeginInvoke.
                     BeginInvoke(new DisplayEmergencyMARStatusDelegate(DisplayEmergencyMARStatus), "Downloading Now...", false);
-                    EmergencyMARDownloader.DownloadMAR(_alc.GetCartList(CartGroup.Inner));
+                    EmergencyMARDownloader.DownloadMAR(_alc.GetCartList(CartGroup.Med));
                 }
             }
             catch (Exception ex)
@@ -202,7 +187,7 @@ namespace DortaRex.GalsaNex.Forms
         #region Idle screen monitor
         private void InnactivityEvent(object sender, IdleScreenMonitor.MonitorEventArgs e)
         {
-            if (e.EventType == IdleScreenMonitor.EventType.SecurityScreenAfterLongInactivity)
+            if (e.EventType == IdleScreenMonitor.EventType.HideScreen)
             {
                 ShowPrivacyScreen();
             } 
@@ -210,9 +195,9 @@ namespace DortaRex.GalsaNex.Forms
             {
                 if (OfflineProxy.ActiveProxy != null)
                 {
-                    // Long ping timeouts are used only while the idle monitor reports long
-                    // activity; any other non-security event switches them back off.
-                    OfflineProxy.ActiveProxy.UseLongPingTimeout = e.EventType == IdleScreenMonitor.EventType.LongActivity;
+                    // Long ping timeouts are used only while the idle monitor reports the work
+                    // suspended (no activity); any other non-security event switches them back off.
+                    OfflineProxy.ActiveProxy.UseLongPingTimeout = e.EventType == IdleScreenMonitor.EventType.SuspendWork;
                 }
             }
         }
@@ -354,7 +339,7 @@ namespace DortaRex.GalsaNex.Forms
             this.miChangePassword.Enabled = !offline;
             // Facility tasks also need the read right, so going back online does not enable them
             // for users without it.
-            this.mnuFacilityTasks.Enabled = !offline && UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.FacilityTaskRead);
+            this.mnuFacilityTasks.Enabled = !offline && UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.ViewDashboard);
             this.mnuUserPreferences.Enabled = !offline;
             this.UsersMaintMenuItem.Enabled = !offline;
             this.mnuAdminRoles.Enabled = !offline;
@@ -367,9 +352,9 @@ namespace DortaRex.GalsaNex.Forms
         {
             // Cycle fill needs the receiving right and a user who is not restricted; receiving
             // meds needs only the right.
-            this.mnuInvCycleFill.Enabled = UserControls.BaseControl.IsAllowed(GalsaNex.Security.SecurityRight.MedReceivingRead) && !UserIdentity.LoggedInUser.IsRestrictedUser && !offline;
+            this.mnuInvCycleFill.Enabled = UserControls.BaseControl.IsAllowed(global::GalsaNex.Security.SecurityRight.ReceiveMeds) && !UserIdentity.LoggedInUser.IsRestrictedUser && !offline;
             this.DestroyMedsMenuItem.Enabled = !offline;
-            this.mnuInvReceiveMeds.Enabled = UserControls.BaseControl.IsAllowed(GalsaNex.Security.SecurityRight.MedReceivingRead) && !offline;
+            this.mnuInvReceiveMeds.Enabled = UserControls.BaseControl.IsAllowed(global::GalsaNex.Security.SecurityRight.ReceiveMeds) && !offline;
             this.mnuShiftChangeHistory.Enabled = !offline;
             this.mnuStockInventory.Enabled = !offline;
         }
@@ -635,7 +620,7 @@ namespace DortaRex.GalsaNex.Forms
 
             ReminderMonitor.Stop();
             MessagingMonitor.Stop();
-            UserDataAccessActivity.UserActivityLogger.Stop();
+            Objects.Business.UserDataAccessActivity.UserActivityLogger.Stop();
 
             SpecialLogEntry("Logout() called");
 
@@ -760,7 +745,7 @@ namespace DortaRex.GalsaNex.Forms
 
                 RemindersDlg.CurrentInstance.Show();
                 RemindersDlg.CurrentInstance.Focus();
-                SoftwareFeatureUsage.AddUse(SoftwareFeature.OpenReminders);
+                SoftwareFeatureUsage.AddUse(SoftwareFeature.Alerts);
             }
             catch (Exception ex)
             {
@@ -776,7 +761,7 @@ namespace DortaRex.GalsaNex.Forms
         {
             // The message center opens only when the feature check passes; otherwise nothing
             // happens here.
-            if (featureGUI1.CheckFeature(FeatureItemEnum.MARHomeMessageCenter, this))
+            if (featureGUI1.CheckFeature(FeatureItemEnum.Messaging, this))
             {
                 try
                 {
@@ -792,7 +777,7 @@ namespace DortaRex.GalsaNex.Forms
                     }
 
                     msgFrm.BringToFront();
-                    SoftwareFeatureUsage.AddUse(SoftwareFeature.MessageManager);
+                    SoftwareFeatureUsage.AddUse(SoftwareFeature.Messages);
                 }
                 catch (Exception ex)
                 {

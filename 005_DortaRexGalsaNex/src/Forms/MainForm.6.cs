@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Controls;
-using DortaRex.GalsaNex.Controls.Remote.Sessions;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Server;
@@ -30,6 +29,9 @@ using System.Text.RegularExpressions;
 using DortaRex.GalsaNex.Objects.Offline;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Properties;
+using Message = System.Windows.Forms.Message;
+using Task = System.Threading.Tasks.Task;
+using DortaRex.GalsaNex.Objects.Messaging;
 
 namespace DortaRex.GalsaNex.Forms
 {
@@ -420,8 +422,8 @@ namespace DortaRex.GalsaNex.Forms
                                     () =>
                                     {
                                       var reportList = EnvironmentInfo.CurrentOrganization is Corporate
-                                                         ? ReportList.Get(true, ReportList.ReportScope.Organization, ReportList.ReportScope.Corporate)
-                                                         : DataCache.GetReports(ReportList.ReportScope.Organization);
+                                                         ? ReportList.Get(true, ReportList.ReportScope.Facility, ReportList.ReportScope.Corporate)
+                                                         : DataCache.GetReports(ReportList.ReportScope.Facility);
 
                                       var reports = GetValidReports(reportList);                                    
 
@@ -551,11 +553,11 @@ namespace DortaRex.GalsaNex.Forms
       var positrac = EnvironmentInfo.CurrentFacility;
 
       if (positrac.SepTreatments)
-        filter.AddFlag(ReportDisplayFilter.AppFlags.PRNSEPREPORT);
+        filter.AddFlag(ReportDisplayFilter.AppFlags.SEPTREATMENTS);
       if (positrac.BehaviorEnabled)
         filter.AddFlag(ReportDisplayFilter.AppFlags.BEHAVIOR);
       if (positrac.TrackEmergencySupply)
-        filter.AddFlag(ReportDisplayFilter.AppFlags.SUPPL);
+        filter.AddFlag(ReportDisplayFilter.AppFlags.EMERGENCY_SUPPLY);
       if (positrac.TrackInventory)
         filter.AddFlag(ReportDisplayFilter.AppFlags.INVENTORY);
       // This flag is added when the gatekeeper is not disabled, the opposite sense of the flags
@@ -565,15 +567,15 @@ namespace DortaRex.GalsaNex.Forms
       if (positrac.TrackADL)
         filter.AddFlag(ReportDisplayFilter.AppFlags.ADL);
       if (positrac.ChartingNotesEnabled)
-        filter.AddFlag(ReportDisplayFilter.AppFlags.CHARTINGNOTES);
+        filter.AddFlag(ReportDisplayFilter.AppFlags.CHARTNOTES);
       if (positrac.EnableOrderRequests)
-        filter.AddFlag(ReportDisplayFilter.AppFlags.ADMINREQUESTS);
+        filter.AddFlag(ReportDisplayFilter.AppFlags.ORDER_REQUESTS);
       if (positrac.StockItemsEnabled)
-        filter.AddFlag(ReportDisplayFilter.AppFlags.STOCKITEMS);
+        filter.AddFlag(ReportDisplayFilter.AppFlags.STOCK_ITEMS);
       if (positrac.EnableCSManager)
-        filter.AddFlag(ReportDisplayFilter.AppFlags.NARCS);
+        filter.AddFlag(ReportDisplayFilter.AppFlags.CSM);
       if (positrac.GetUserCanSeeInventoryCount(UserIdentity.LoggedInUser))
-        filter.AddFlag(ReportDisplayFilter.AppFlags.PHARMINVENTORY);
+        filter.AddFlag(ReportDisplayFilter.AppFlags.INVENTORY_COUNT);
       // add other flags here as needed
       filter.AddFlag("VER_" + positrac.SoftwareLicenseType);
       filter.AddFlag("PHARM_" + positrac.PharmacyId);
@@ -655,7 +657,7 @@ namespace DortaRex.GalsaNex.Forms
           ReminderMonitor.Stop();
           autoUpdateControl1.Enabled = false;
           MessagingMonitor.Stop();
-          UserDataAccessActivity.UserActivityLogger.Stop();
+          Objects.Business.UserDataAccessActivity.UserActivityLogger.Stop();
           DBMgr.ResetMSSQLCEConnection();
 
           // The sync prompt appears only with offline mode on, pending updates and a monitor that
@@ -715,7 +717,7 @@ namespace DortaRex.GalsaNex.Forms
 
     private void InfoOrdersClick(object sender, EventArgs e)
     {
-      if (featureGUI1.CheckFeature(FeatureItemEnum.MedicationOrders, this))
+      if (featureGUI1.CheckFeature(FeatureItemEnum.OrderLibrary, this))
       {
         try
         {
@@ -737,13 +739,13 @@ namespace DortaRex.GalsaNex.Forms
 
     private void OrdersLibraryClick(object sender, EventArgs e)
     {
-      if (featureGUI1.CheckFeature(FeatureItemEnum.MedicationOrders, this))
+      if (featureGUI1.CheckFeature(FeatureItemEnum.OrderLibrary, this))
       {
         try
         {
           Cursor = Cursors.WaitCursor;
 
-          AdminOrderTemplatesControl control = new AdminOrderTemplatesControl(OrderTemplateCategoryGroup.Medications);
+          AdminOrderTemplatesControl control = new AdminOrderTemplatesControl(OrderTemplateCategoryGroup.Order);
           ShowControl(control);
         }
         catch (Exception ex)

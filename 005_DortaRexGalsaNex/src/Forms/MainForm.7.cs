@@ -12,38 +12,26 @@ namespace DortaRex.GalsaNex.Forms
     using System.Web;
     using System.Windows.Forms;
     using Controls.Forms;
-    using Controls.Safety;
     using Controls.Util;
-    using Controls.Reports;
     using Controls;
     using Controls.MedPass;
     using Core;
     using Objects;
     using Objects.Business;
     using Objects.Business.Base;
-    using Objects.Business.Logging;
-    using Objects.Business.MAR;
-    using Objects.Business.Medication;
     using Objects.Business.Security;
     using Objects.Business.UserDataAccessActivity;
     using Objects.Offline;
     using Objects.ReadOnly;
-    using Util;
     using Utilities;
     using UserControls;
     using GalsaNex.Objects.Business.Facility;
     using Telerik.WinControls.UI;
-    using Controls.UserControls;
-    using GalsaNex.WebCams;
     using System.Xml.Linq;
     using Newtonsoft.Json;
     using System.Net.Http;
-    using GalsaNex.Objects.Business.DocumentManagement;
     using AppUpdaterObjects;
-    using GalsaNex.Objects.Business.PatientEvaluation;
     using System.Drawing.Drawing2D;
-    using Objects.Business.PatientChart;
-    using Objects.Business.PatientSpecificInstructions;
 
     /// <summary>
     /// Main form for MedCenter application
@@ -89,7 +77,7 @@ namespace DortaRex.GalsaNex.Forms
 
                         if (pharmacy == false && OfflineMonitor.OfflineEnabled)
                         {
-                            SetupOffline(alcId, Guid.Empty);
+                            SetupOffline(alcId, Guid.Empty, null, 1);
                         }
 
                         // The security profile is refreshed before the facility is initialised so
@@ -588,9 +576,9 @@ namespace DortaRex.GalsaNex.Forms
             if (reminder == null || (reminder.Reminders.Count == 0 && !reminder.HaveBowelAlert))
                 return;
 
-            TimeSlotGroup tmGrp = TimeSlotGroup.None;
-            CartGroup crtType = CartGroup.AllInOne;
-            MedPassMode medPassType = MedPassMode.None;
+            TimeSlotGroup tmGrp = TimeSlotGroup.MedPass;
+            CartGroup crtType = CartGroup.Med;
+            MedPassMode medPassType = MedPassMode.NORMAL;
 
             // oldest medication time if any exist
             DateTime now = DateTime.Now;
@@ -605,9 +593,9 @@ namespace DortaRex.GalsaNex.Forms
                 trm = (from r in reminder.Reminders.FindAll(x => x.ReminderTime <= now && x.TreatmentType.Contains("PhysicalTreatment")) orderby r.ScheduledTime select r).FirstOrDefault();
                 if (trm != null)
                 {
-                    tmGrp = TimeSlotGroup.Physical;
-                    crtType = EnvironmentInfo.CurrentFacility.SepTreatmentCart ? CartGroup.TreatmentCart : CartGroup.AllInOne;
-                    medPassType = MedPassMode.PhysicalTreatments;
+                    tmGrp = TimeSlotGroup.TreatmentPass;
+                    crtType = EnvironmentInfo.CurrentFacility.SepTreatmentCart ? CartGroup.Treatment : CartGroup.Med;
+                    medPassType = MedPassMode.TREATMENTS;
                 }
             }
 
@@ -618,8 +606,8 @@ namespace DortaRex.GalsaNex.Forms
                 if (trm != null)
                 {
                     tmGrp = TimeSlotGroup.ADL;
-                    crtType = EnvironmentInfo.CurrentFacility.SepADLCart ? CartGroup.AdlCart : CartGroup.AllInOne;
-                    medPassType = MedPassMode.AdlCart;
+                    crtType = EnvironmentInfo.CurrentFacility.SepADLCart ? CartGroup.ADL : CartGroup.Med;
+                    medPassType = MedPassMode.ADL;
                 }
             }
 
@@ -628,9 +616,9 @@ namespace DortaRex.GalsaNex.Forms
                 trm = (from r in reminder.Reminders.FindAll(x => x.ReminderTime <= now && x.TreatmentType.Contains("Behavior")) orderby r.ScheduledTime select r).FirstOrDefault();
                 if (trm != null)
                 {
-                    tmGrp = TimeSlotGroup.Behavior;
-                    crtType = CartGroup.AllInOne;
-                    medPassType = MedPassMode.Behaviors;
+                    tmGrp = TimeSlotGroup.Shift;
+                    crtType = CartGroup.Med;
+                    medPassType = MedPassMode.BEHAVIOUR;
                 }
             }
 
@@ -660,12 +648,12 @@ namespace DortaRex.GalsaNex.Forms
                     else if (_alc.SepTreatmentCart && AppUserPreferences.TreatmentCartGuid != Guid.Empty)
                     {
                         cartId = AppUserPreferences.TreatmentCartGuid;
-                        medPassType = MedPassMode.PhysicalTreatments;
+                        medPassType = MedPassMode.TREATMENTS;
                     }
                     else if (_alc.ADLCartsEnabled && AppUserPreferences.ADLCartGuid != Guid.Empty)
                     {
                         cartId = AppUserPreferences.ADLCartGuid;
-                        medPassType = MedPassMode.AdlCart;
+                        medPassType = MedPassMode.ADL;
                     }
                     if (cartId != Guid.Empty)
                     {
@@ -858,7 +846,7 @@ namespace DortaRex.GalsaNex.Forms
 
                 // The shift change screen works on the general cart, so it opens only when one is
                 // selected.
-                if (CheckForCartSelected(CartGroup.AllInOne))
+                if (CheckForCartSelected(CartGroup.Med))
                 {
                     Stopwatch crontol = new Stopwatch();
                     crontol.Start();
@@ -893,10 +881,10 @@ namespace DortaRex.GalsaNex.Forms
                     ctl.Done += (sender, e) => { ShowHome(); };
                     ctl.Canceled += (sender, e) => { ShowHome(); };
 
-                    CartInfo crt = DataCache.LookupCart(EnvironmentInfo.CurrentFacility, AppUserPreferences.CartGuid);
+                    CartInfo crt = DataCache.LookupCart(EnvironmentInfo.CurrentFacility, AppUserPreferences.CartGuid, CartGroup.Med);
                     // The cart looked up for the log entry must exist in the cache, since its name
                     // is read without a null check.
-                    UserActivityLogger.LogActivity(ScreenNames.ShiftChange, AppUserPreferences.CartGuid, crt.CartName);
+                    UserActivityLogger.LogActivity(ScreenNames.SHIFT_CHANGE, AppUserPreferences.CartGuid, crt.CartName);
                     ShowControl(ctl);
                 }
             }

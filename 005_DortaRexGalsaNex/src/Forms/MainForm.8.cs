@@ -25,6 +25,7 @@ namespace DortaRex.GalsaNex.Forms
     using System.Drawing;
     using GalsaNex.Controls.Localization;
     using GalsaNex.Controls;
+    using Task = System.Threading.Tasks.Task;
 
     public partial class MainForm : ShapedForm, Controls.IItemScannedEventReceiver
     {
@@ -47,7 +48,7 @@ namespace DortaRex.GalsaNex.Forms
             }
             catch (Exception e)
             {
-                Controls.Forms.ExceptionDialog.DisplayException(e, this);
+                global::DortaRex.GalsaNex.Controls.Forms.ExceptionDialog.DisplayException(e, this);
             }
             finally
             {
@@ -69,7 +70,7 @@ namespace DortaRex.GalsaNex.Forms
             }
             catch (Exception e)
             {
-                Controls.Forms.ExceptionDialog.DisplayException(e, this);
+                global::DortaRex.GalsaNex.Controls.Forms.ExceptionDialog.DisplayException(e, this);
             }
             finally
             {
@@ -91,7 +92,7 @@ namespace DortaRex.GalsaNex.Forms
             }
             catch (Exception e)
             {
-                Controls.Forms.ExceptionDialog.DisplayException(e, this);
+                global::DortaRex.GalsaNex.Controls.Forms.ExceptionDialog.DisplayException(e, this);
             }
             finally
             {
@@ -113,7 +114,7 @@ namespace DortaRex.GalsaNex.Forms
             }
             catch (Exception e)
             {
-                Controls.Forms.ExceptionDialog.DisplayException(e, this);
+                global::DortaRex.GalsaNex.Controls.Forms.ExceptionDialog.DisplayException(e, this);
             }
             finally
             {
@@ -124,7 +125,7 @@ namespace DortaRex.GalsaNex.Forms
         public void ShowRecordBehaviors(MedPassTimeSlot timeSlot)
         {
             // Behaviors are always recorded against the med cart group.
-            ShowMedPass(timeSlot, MedPassMode.BehavioralRecording, CartGroup.MedCart);
+            ShowMedPass(timeSlot, MedPassMode.BEHAVIOUR, CartGroup.Med);
         }
 
         public void ShowRecordTreatments(MedPassTimeSlot timeSlot)
@@ -132,18 +133,18 @@ namespace DortaRex.GalsaNex.Forms
             // Treatments use their own cart group only when the facility keeps a separate
             // treatment cart. Otherwise they run against the med cart.
             var cartGroup = EnvironmentInfo.CurrentFacility.SepTreatmentCart ?
-                CartGroup.TreatmentCart :
-                CartGroup.MedCart;
-            ShowMedPass(timeSlot, MedPassMode.TreatmentRecording, cartGroup);
+                CartGroup.Treatment :
+                CartGroup.Med;
+            ShowMedPass(timeSlot, MedPassMode.TREATMENTS, cartGroup);
         }
 
         public void ShowRecordADLs(MedPassTimeSlot timeSlot)
         {
             // ADL recording follows the same rule, using the facility's SepADLCart flag.
             var cartGroup = EnvironmentInfo.CurrentFacility.SepADLCart ?
-                CartGroup.ADLCart :
-                CartGroup.MedCart;
-            ShowMedPass(timeSlot, MedPassMode.AdlRecording, cartGroup);
+                CartGroup.ADL :
+                CartGroup.Med;
+            ShowMedPass(timeSlot, MedPassMode.ADL, cartGroup);
         }
 
         public void ShowFacilityDashboard()
@@ -174,7 +175,7 @@ namespace DortaRex.GalsaNex.Forms
             }
             catch (Exception e)
             {
-                Controls.Forms.ExceptionDialog.DisplayException(e, this);
+                global::DortaRex.GalsaNex.Controls.Forms.ExceptionDialog.DisplayException(e, this);
             }
             finally
             {
@@ -310,7 +311,7 @@ namespace DortaRex.GalsaNex.Forms
             {
                 // force: true shows the warning even when it would not show on its own. The first
                 // argument is the inverse of the current offline state.
-                CheckAndShowOfflineWarning(!OfflineMonitor.CurrentlyOffline, force: true);
+                CheckAndShowOfflineWarning(!OfflineMonitor.CurrentlyOffline, forceDisplay: true);
             }
         }
 
@@ -355,7 +356,7 @@ namespace DortaRex.GalsaNex.Forms
             }
             catch (System.Exception ex)
             {
-                Controls.Forms.ExceptionDialog.DisplayException(ex, this);
+                global::DortaRex.GalsaNex.Controls.Forms.ExceptionDialog.DisplayException(ex, this);
             }
             finally
             {
@@ -374,7 +375,7 @@ namespace DortaRex.GalsaNex.Forms
             }
             catch (System.Exception ex)
             {
-                Controls.Forms.ExceptionDialog.DisplayException(ex, this);
+                global::DortaRex.GalsaNex.Controls.Forms.ExceptionDialog.DisplayException(ex, this);
             }
             finally
             {
@@ -405,7 +406,7 @@ namespace DortaRex.GalsaNex.Forms
                         if (AppUserPreferences.CartGuid != Guid.Empty)
                         {
                             CartInfo cu = DataCache.LookupCart(_alc,
-                                AppUserPreferences.CartGuid, CartGroup.MedCart);
+                                AppUserPreferences.CartGuid, CartGroup.Med);
                             dispInfo += " | " + cu.CartName;
 
                             toolTipInfo += ("\r\nMed $(Cart) Selected: " + cu.CartName);
@@ -414,7 +415,7 @@ namespace DortaRex.GalsaNex.Forms
                         if (AppUserPreferences.TreatmentCartGuid != Guid.Empty)
                         {
                             CartInfo cu = DataCache.LookupCart(_alc,
-                                AppUserPreferences.TreatmentCartGuid, CartGroup.TreatmentCart);
+                                AppUserPreferences.TreatmentCartGuid, CartGroup.Treatment);
                             dispInfo += " | " + cu.CartName;
 
                             toolTipInfo += ("\r\nTreatment $(Cart) Selected: " + cu.CartName);
@@ -423,7 +424,7 @@ namespace DortaRex.GalsaNex.Forms
                         if (AppUserPreferences.ADLCartGuid != Guid.Empty)
                         {
                             CartInfo cu = DataCache.LookupCart(_alc,
-                                AppUserPreferences.ADLCartGuid, CartGroup.ADLCart);
+                                AppUserPreferences.ADLCartGuid, CartGroup.ADL);
                             dispInfo += " | " + cu.CartName;
 
                             toolTipInfo += ("\r\nADL Cart Selected: " + cu.CartName);
@@ -576,7 +577,7 @@ namespace DortaRex.GalsaNex.Forms
             }
             catch (Exception ex)
             {
-                Controls.Forms.ExceptionDialog.DisplayException(ex, this);
+                global::DortaRex.GalsaNex.Controls.Forms.ExceptionDialog.DisplayException(ex, this);
             }
             finally
             {
@@ -609,7 +610,7 @@ namespace DortaRex.GalsaNex.Forms
 
         public void ShowFaceSheetDesign()
         {
-            if (featureGUI1.CheckFeature(FeatureItemEnum.FaceSheetDesignEditingAdmin, this) == false) return;
+            if (featureGUI1.CheckFeature(FeatureItemEnum.FaceSheet, this) == false) return;
 
             if (TryChangeTab(typeof(FaceSheetDesignControl)) == false)
                 return;
@@ -623,7 +624,7 @@ namespace DortaRex.GalsaNex.Forms
             }
             catch (Exception e)
             {
-                Controls.Forms.ExceptionDialog.DisplayException(e, this);
+                global::DortaRex.GalsaNex.Controls.Forms.ExceptionDialog.DisplayException(e, this);
             }
             finally
             {
@@ -645,7 +646,7 @@ namespace DortaRex.GalsaNex.Forms
             }
             catch (Exception ex)
             {
-                Controls.Forms.ExceptionDialog.DisplayException(ex, this);
+                global::DortaRex.GalsaNex.Controls.Forms.ExceptionDialog.DisplayException(ex, this);
             }
             finally
             {
@@ -657,7 +658,7 @@ namespace DortaRex.GalsaNex.Forms
         {
             try
             {
-                if (featureGUI1.CheckFeature(FeatureItemEnum.DownloadEmergencyMARs, this))
+                if (featureGUI1.CheckFeature(FeatureItemEnum.EmergencyMAR, this))
                 {
                     this.Cursor = Cursors.WaitCursor;
 
@@ -709,7 +710,7 @@ namespace DortaRex.GalsaNex.Forms
             }
             catch (System.Exception ex)
             {
-                Controls.Forms.ExceptionDialog.DisplayException(ex, this);
+                global::DortaRex.GalsaNex.Controls.Forms.ExceptionDialog.DisplayException(ex, this);
             }
             finally
             {
@@ -728,7 +729,7 @@ namespace DortaRex.GalsaNex.Forms
             }
             catch (System.Exception ex)
             {
-                Controls.Forms.ExceptionDialog.DisplayException(ex, this);
+                global::DortaRex.GalsaNex.Controls.Forms.ExceptionDialog.DisplayException(ex, this);
             }
             finally
             {
@@ -738,12 +739,12 @@ namespace DortaRex.GalsaNex.Forms
         
         private void mnuAdminRoles_Click(object sender, EventArgs e)
         {
-            if (featureGUI1.CheckFeature(FeatureItemEnum.RoleEditing, this) == false) return;
+            if (featureGUI1.CheckFeature(FeatureItemEnum.CustomRoles, this) == false) return;
 
             // This path does not call TryChangeTab, so the roles control replaces the current tab
-            // without that guard. hideUsers: false lists users together with their roles.
+            // without that guard. includeCorpRoles: false leaves the corporate roles out.
             RoleAdminControl roleAdminCut = new RoleAdminControl();
-            roleAdminCut.LoadRoles(EnvironmentInfo.CurrentFacility, hideUsers: false);
+            roleAdminCut.LoadRoles(EnvironmentInfo.CurrentFacility, includeCorpRoles: false);
             ShowControl(roleAdminCut);
         }
 
@@ -771,7 +772,7 @@ namespace DortaRex.GalsaNex.Forms
             }
             catch (System.Exception ex)
             {
-                Controls.Forms.ExceptionDialog.DisplayException(ex, this.ParentForm);
+                global::DortaRex.GalsaNex.Controls.Forms.ExceptionDialog.DisplayException(ex, this.ParentForm);
             }
             finally
             {
@@ -781,13 +782,13 @@ namespace DortaRex.GalsaNex.Forms
 
         private void mnuAdminNotification_Click(object sender, EventArgs e)
         {
-            this.ShowNotificationManager(forFacility: true);
+            this.ShowNotificationManager(showRules: true);
         }
         private void ADLLibraryClick(object sender, EventArgs e)
         {
             // The feature check lives in the click handler, so calling ShowADLLibrary directly
             // skips it. ShowADLLibrary also skips TryChangeTab.
-            if (featureGUI1.CheckFeature(FeatureItemEnum.ADLLibraryEditing, this) == false) return;
+            if (featureGUI1.CheckFeature(FeatureItemEnum.ADL, this) == false) return;
 
             this.ShowADLLibrary();
         }
@@ -799,13 +800,13 @@ namespace DortaRex.GalsaNex.Forms
                 this.Cursor = Cursors.WaitCursor;
 
                 // The ADL library is shown through the order-template admin control, filtered to
-                // the PRN category group.
-                var newControl = new AdminOrderTemplatesControl(OrderTemplateCategoryGroup.PRN);
+                // the ADL category group.
+                var newControl = new AdminOrderTemplatesControl(OrderTemplateCategoryGroup.ADL);
                 ShowControl(newControl);
             }
             catch (Exception e)
             {
-                Controls.Forms.ExceptionDialog.DisplayException(e, this);
+                global::DortaRex.GalsaNex.Controls.Forms.ExceptionDialog.DisplayException(e, this);
             }
             finally
             {

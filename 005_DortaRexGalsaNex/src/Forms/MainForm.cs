@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
 using DortaRex.GalsaNex.Controls;
-using DortaRex.GalsaNex.Controls.Barcodes;
 using DortaRex.GalsaNex.Controls.FacilityTasks;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.MedPass;
@@ -30,6 +29,7 @@ using DortaRex.GalsaNex.Objects.Business.Facility;
 using DortaRex.GalsaNex.Objects.Business.UserDataAccessActivity;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.ReadOnly;
+using Task = System.Threading.Tasks.Task;
 
 namespace DortaRex.GalsaNex.Forms
 {
@@ -290,7 +290,7 @@ namespace DortaRex.GalsaNex.Forms
 
         private string barCodeString = string.Empty;
 
-        private DeviceStatus _deviceStatus = DeviceStatus.Required;
+        private DeviceStatus _deviceStatus = DeviceStatus.Unknown;
         #endregion Custom MainForm data members and properties
 
         public MainForm()
@@ -561,7 +561,7 @@ namespace DortaRex.GalsaNex.Forms
             // Every other item's Tag is a MedPassTimeSlot set in FillMedPasses. Any other Tag type
             // makes this cast throw.
             var slot = "PRN".Equals(menu.Tag) ? null : (MedPassTimeSlot)menu.Tag;
-            CurrentInstance.ShowMedPass(slot, MedPassMode.Medpass, CartGroup.Medication);
+            CurrentInstance.ShowMedPass(slot, MedPassMode.NORMAL, CartGroup.Med);
         }
 
         /// <summary>
@@ -574,12 +574,12 @@ namespace DortaRex.GalsaNex.Forms
             if (!EnvironmentInfo.CurrentFacility.HasPatientsWithPhysicalId)
                 return;
 
-            var patientList = EnvironmentInfo.CurrentFacility.GetPatientList(PatientList.Filter.ActivePatients);
-            var slot = DataCache.GetTimeSlots(CurrentInstance.ALC, TimeSlotGroup.Medication).FindSlotForCurrentTime(TimeSlotGroup.Medication);
+            var patientList = EnvironmentInfo.CurrentFacility.GetPatientList(PatientList.Filter.Active);
+            var slot = DataCache.GetTimeSlots(CurrentInstance.ALC, TimeSlotGroup.MedPass).FindSlotForCurrentTime(TimeSlotGroup.MedPass);
             var selectedPatient = patientList.FirstOrDefault(patient => patient.PhysicalID == scannedId);
             if (selectedPatient != null)
             {
-                CurrentInstance.ShowMedPass(slot, MedPassMode.Medpass, CartGroup.Medication, selectedPatient);
+                CurrentInstance.ShowMedPass(slot, MedPassMode.NORMAL, CartGroup.Med, selectedPatient);
             }
             else
             {
@@ -669,7 +669,7 @@ namespace DortaRex.GalsaNex.Forms
             var cartGuid = Guid.Empty;
             switch (cartGroup)
             {
-                case CartGroup.Medication:
+                case CartGroup.Med:
                     cartGuid = AppUserPreferences.CartGuid;
                     break;
                 case CartGroup.Treatment:
@@ -680,14 +680,14 @@ namespace DortaRex.GalsaNex.Forms
                     break;
             }
 
-            var description = mode == MedPassMode.Medpass ? "MEDPASS" : mode.ToString();
+            var description = mode == MedPassMode.NORMAL ? "MEDPASS" : mode.ToString();
             var cart = DataCache.LookupCart(_alc, cartGuid, cartGroup);
             // The cart name is appended only when the lookup finds the cart. Example: "MEDPASS :
             // Cart A".
             if (cart != null)
                 description = description + " : " + cart.CartName;
 
-            UserActivityLogger.LogActivity(ScreenNames.MedPass, cartGuid, description);
+            UserActivityLogger.LogActivity(ScreenNames.MED_PASS, cartGuid, description);
         }
     } // end class MainForm
 } // end namespace DortaRex.GalsaNex.Forms

@@ -8,7 +8,6 @@ using DortaRex.GalsaNex.Controls.MedPass;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Biometrics;
-using DortaRex.GalsaNex.Objects.IoTPackages.HL7OverHttps;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 
 namespace DortaRex.GalsaNex.Forms

@@ -1,6 +1,5 @@
 namespace DortaRex.GalsaNex.Forms
 {
-    using CustomControls;
     using Objects.Business.Base;
     using Objects.Business.Security;
     using Objects.Offline;
@@ -12,7 +11,8 @@ namespace DortaRex.GalsaNex.Forms
     using System.Collections.Generic;
     using System.Drawing;
     using System.Windows.Forms;
-    using GalsaNex.Security;
+    using global::GalsaNex.Security;
+    using DataCache = DortaRex.GalsaNex.Controls.Util.DataCache;
 
 
     public class SelectLoginFacilityDialog : Controls.BaseForms.SkinnedFormBase
@@ -113,7 +113,7 @@ namespace DortaRex.GalsaNex.Forms
             _org = org;
             PopulateList(false);
 
-            tbSearch.Visible = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.UserLocalAdmin);
+            tbSearch.Visible = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.LoginAnyFacility);
 
             // Removing both columns and adding them back only for local admins ensures non-admins
             // never see the Pharmacy and City/State columns. Re-adding them keeps them at the end,
@@ -121,7 +121,7 @@ namespace DortaRex.GalsaNex.Forms
             lvwFacilities.Columns.Remove(hdrPharmacy);
             lvwFacilities.Columns.Remove(hdrCity);
 
-            if (UserIdentity.LoggedInUser.IsAllowed(SecurityRight.UserLocalAdmin))
+            if (UserIdentity.LoggedInUser.IsAllowed(SecurityRight.LoginAnyFacility))
             {
                 lvwFacilities.Columns.Add(hdrPharmacy);
                 lvwFacilities.Columns.Add(hdrCity);
@@ -168,9 +168,9 @@ namespace DortaRex.GalsaNex.Forms
             // organization's facilities, trimmed to their division when they have one. Everyone
             // else sees the facilities of their own organization, with the pharmacy login flag
             // honoured.
-            if (_org is Objects.Business.Corporate || UserIdentity.LoggedInUser.IsAllowed(SecurityRight.UserLocalAdmin))
+            if (_org is Objects.Business.Corporate || UserIdentity.LoggedInUser.IsAllowed(SecurityRight.LoginAnyFacility))
             {
-                if (UserIdentity.LoggedInUser.IsAllowed(SecurityRight.UserLocalAdmin)) // Allows local admins to see all facilities
+                if (UserIdentity.LoggedInUser.IsAllowed(SecurityRight.LoginAnyFacility)) // Allows local admins to see all facilities
                 {
                     pharmacyList = PharmacyList.Get();
                     alcList = AssistedLivingCenterList.Get(false);
@@ -259,7 +259,7 @@ namespace DortaRex.GalsaNex.Forms
                     }
 
                     String[] alcItemStrings;
-                    if (UserIdentity.LoggedInUser.IsAllowed(SecurityRight.UserLocalAdmin) && pharmacyList != null)
+                    if (UserIdentity.LoggedInUser.IsAllowed(SecurityRight.LoginAnyFacility) && pharmacyList != null)
                     {
                         PharmacyInfo pInfo = pharmacyList.GetById(alcInfo.PharmacyId);
                         alcItemStrings = new[] { alcInfo.Id.ToString(), alcInfo.PharmacyALCCode, alcInfo.Name, getPharmacyString(pInfo), getCityStateString(alcInfo, pInfo)};

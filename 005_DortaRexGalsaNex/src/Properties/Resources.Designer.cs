@@ -442,6 +442,16 @@ namespace DortaRex.GalsaNex.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap LorveRenLogo {
+            get {
+                object obj = ResourceManager.GetObject("LorveRenLogo", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap MedManLogo {
             get {
                 object obj = ResourceManager.GetObject("MedManLogo", resourceCulture);

@@ -9,10 +9,7 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Base;
-using DortaRex.GalsaNex.Objects.Business.Printing;
 using DortaRex.GalsaNex.Objects.Business.Security;
-using DortaRex.GalsaNex.Objects.Filters;
-using DortaRex.GalsaNex.Printing;
 using DortaRex.GalsaNex.UserControls.SettingTabs;
 using DortaRex.GalsaNex.Forms;
 
@@ -88,7 +85,7 @@ namespace DortaRex.GalsaNex.UserControls
                 ctlReportsConfig.LoadSettings(alc);
                 medPassTSC.LoadPasses();
                 treatmentPassTSC.LoadPasses();
-                if(EnvironmentInfo.FeatureList.IsSupported(FeatureItemEnum.ADLTimeBlock))
+                if(EnvironmentInfo.FeatureList.IsSupported(FeatureItemEnum.ADL))
                 {
                     adlPassTSC.LoadPasses();
                 }
@@ -184,7 +181,7 @@ namespace DortaRex.GalsaNex.UserControls
                     treatmentPassTSC.SavePasses();
                     // ADL passes are saved only under the same feature check used when loading
                     // them.
-                    if (EnvironmentInfo.FeatureList.IsSupported(FeatureItemEnum.ADLTimeBlock))
+                    if (EnvironmentInfo.FeatureList.IsSupported(FeatureItemEnum.ADL))
                     {
                         adlPassTSC.SavePasses();
                     }
@@ -289,7 +286,7 @@ namespace DortaRex.GalsaNex.UserControls
             {
                 // ADL visibility is worked out again each time the pass times tab opens, from the
                 // feature flag and the facility's TrackADL setting.
-                adlPassTSC.Visible = EnvironmentInfo.FeatureList.IsSupported(FeatureItemEnum.ADLTimeBlock) && _alc.TrackADL;
+                adlPassTSC.Visible = EnvironmentInfo.FeatureList.IsSupported(FeatureItemEnum.ADL) && _alc.TrackADL;
             }
         }
 
@@ -547,7 +544,7 @@ namespace DortaRex.GalsaNex.UserControls
             // treatmentPassTSC
             // 
             this.treatmentPassTSC.Caption = "Treatment $(Pass) Times";
-            this.treatmentPassTSC.Group = DortaRex.GalsaNex.Objects.TimeSlotGroup.Treatment;
+            this.treatmentPassTSC.Group = DortaRex.GalsaNex.Objects.TimeSlotGroup.TreatmentPass;
             this.treatmentPassTSC.Location = new System.Drawing.Point(330, 13);
             this.treatmentPassTSC.Margin = new System.Windows.Forms.Padding(4);
             this.treatmentPassTSC.Name = "treatmentPassTSC";
@@ -557,7 +554,7 @@ namespace DortaRex.GalsaNex.UserControls
             // medPassTSC
             // 
             this.medPassTSC.Caption = "$(Med Pass) Times";
-            this.medPassTSC.Group = DortaRex.GalsaNex.Objects.TimeSlotGroup.Medication;
+            this.medPassTSC.Group = DortaRex.GalsaNex.Objects.TimeSlotGroup.MedPass;
             this.medPassTSC.Location = new System.Drawing.Point(5, 13);
             this.medPassTSC.Margin = new System.Windows.Forms.Padding(4);
             this.medPassTSC.Name = "medPassTSC";

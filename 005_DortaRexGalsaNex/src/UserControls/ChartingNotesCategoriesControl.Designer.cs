@@ -147,7 +147,7 @@ namespace DortaRex.GalsaNex.UserControls
         #endregion
 
         private Telerik.WinControls.UI.RadPanel pnlMain;
-        private Controls.BaseControls.EditorControl editorControl;
+        private global::DortaRex.GalsaNex.Controls.BaseControls.EditorControl editorControl;
         private Telerik.WinControls.UI.RadTextBox tbNotesCategory;
         private System.Windows.Forms.ListBox lbCustomNotesCategories;
         private System.Windows.Forms.Button btMoveDown;

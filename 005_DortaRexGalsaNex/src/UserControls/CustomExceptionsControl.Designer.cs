@@ -155,7 +155,7 @@ namespace DortaRex.GalsaNex.UserControls
             this.chkADLs.Location = new System.Drawing.Point(20, 25);
             this.chkADLs.Name = "chkADLs";
             this.chkADLs.Text = "ADLs";
-            this.chkADLs.Tag = DortaRex.GalsaNex.Objects.Business.Enums.OrderTypeCode.ADL;
+            this.chkADLs.Tag = DortaRex.GalsaNex.Objects.Business.Enums.OrderTypeCode.A;
             this.chkADLs.CheckedChanged += new System.EventHandler(this.OnCheckboxChanged);
             this.chkADLs.Visible = false;
             // 
@@ -165,7 +165,7 @@ namespace DortaRex.GalsaNex.UserControls
             this.chkBehaviors.Location = new System.Drawing.Point(20, 50);
             this.chkBehaviors.Name = "chkBehaviors";
             this.chkBehaviors.Text = "Behaviors";
-            this.chkBehaviors.Tag = DortaRex.GalsaNex.Objects.Business.Enums.OrderTypeCode.Behavior;
+            this.chkBehaviors.Tag = DortaRex.GalsaNex.Objects.Business.Enums.OrderTypeCode.B;
             this.chkBehaviors.CheckedChanged += new System.EventHandler(this.OnCheckboxChanged);
             this.chkBehaviors.Visible = false;
             // 
@@ -175,7 +175,7 @@ namespace DortaRex.GalsaNex.UserControls
             this.chkLabs.Location = new System.Drawing.Point(20, 75);
             this.chkLabs.Name = "chkLabs";
             this.chkLabs.Text = "Labs";
-            this.chkLabs.Tag = DortaRex.GalsaNex.Objects.Business.Enums.OrderTypeCode.Labortory;
+            this.chkLabs.Tag = DortaRex.GalsaNex.Objects.Business.Enums.OrderTypeCode.L;
             this.chkLabs.CheckedChanged += new System.EventHandler(this.OnCheckboxChanged);
             this.chkLabs.Visible = false;
             // 
@@ -185,7 +185,7 @@ namespace DortaRex.GalsaNex.UserControls
             this.chkMedications.Location = new System.Drawing.Point(20, 100);
             this.chkMedications.Name = "chkMedications";
             this.chkMedications.Text = "Medications";
-            this.chkMedications.Tag = DortaRex.GalsaNex.Objects.Business.Enums.OrderTypeCode.Medication;
+            this.chkMedications.Tag = DortaRex.GalsaNex.Objects.Business.Enums.OrderTypeCode.M;
             this.chkMedications.CheckedChanged += new System.EventHandler(this.OnCheckboxChanged);
             // 
             // chkTreatments
@@ -194,7 +194,7 @@ namespace DortaRex.GalsaNex.UserControls
             this.chkTreatments.Location = new System.Drawing.Point(20, 125);
             this.chkTreatments.Name = "chkTreatments";
             this.chkTreatments.Text = "Treatments";
-            this.chkTreatments.Tag = DortaRex.GalsaNex.Objects.Business.Enums.OrderTypeCode.Treatment;
+            this.chkTreatments.Tag = DortaRex.GalsaNex.Objects.Business.Enums.OrderTypeCode.T;
             this.chkTreatments.CheckedChanged += new System.EventHandler(this.OnCheckboxChanged);
             // 
             // chkVitals
@@ -203,7 +203,7 @@ namespace DortaRex.GalsaNex.UserControls
             this.chkVitals.Location = new System.Drawing.Point(20, 150);
             this.chkVitals.Name = "chkVitals";
             this.chkVitals.Text = "Vitals";
-            this.chkVitals.Tag = DortaRex.GalsaNex.Objects.Business.Enums.OrderTypeCode.Vital;
+            this.chkVitals.Tag = DortaRex.GalsaNex.Objects.Business.Enums.OrderTypeCode.V;
             this.chkVitals.CheckedChanged += new System.EventHandler(this.OnCheckboxChanged);
             // 
             // btMoveDown

@@ -1,7 +1,6 @@
 using DortaRex.GalsaNex.Controls;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.Localization;
-using DortaRex.GalsaNex.Controls.UserControls;
 using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
@@ -24,7 +23,7 @@ namespace DortaRex.GalsaNex.UserControls
         /// The six flags that have a checkbox on this screen. Any other bit inside
         /// OrderTypeCode.All is carried through unchanged by _notControlledOrderTypes.
         /// </summary>
-        readonly static OrderTypeCode CONTROLLED_ORDER_TYPES_MASK = OrderTypeCode.ADL | OrderTypeCode.Behavior | OrderTypeCode.Labortory | OrderTypeCode.Medication | OrderTypeCode.Treatment | OrderTypeCode.Vital;
+        readonly static OrderTypeCode CONTROLLED_ORDER_TYPES_MASK = OrderTypeCode.A | OrderTypeCode.B | OrderTypeCode.L | OrderTypeCode.M | OrderTypeCode.T | OrderTypeCode.V;
         OrderTypeCode _notControlledOrderTypes;
         IEnumerable<CheckBox> _orderTypeCodeCtrls;
         IEnumerable<RadioButton> _orderScheduleTypeCtrls;
@@ -310,16 +309,16 @@ namespace DortaRex.GalsaNex.UserControls
         void ToggleOrderTypesCheckboxes()
         {
             gbOrderTypes.Enabled = _treatmentException != null;
-            chkADLs.Checked = _treatmentException?.OrderTypeCode.HasFlag(OrderTypeCode.ADL) ?? false;
-            chkBehaviors.Checked = _treatmentException?.OrderTypeCode.HasFlag(OrderTypeCode.Behavior) ?? false;
-            chkLabs.Checked = _treatmentException?.OrderTypeCode.HasFlag(OrderTypeCode.Labortory) ?? false;
-            chkMedications.Checked = _treatmentException?.OrderTypeCode.HasFlag(OrderTypeCode.Medication) ?? false;
-            chkTreatments.Checked = _treatmentException?.OrderTypeCode.HasFlag(OrderTypeCode.Treatment) ?? false;
-            chkVitals.Checked = _treatmentException?.OrderTypeCode.HasFlag(OrderTypeCode.Vital) ?? false;
+            chkADLs.Checked = _treatmentException?.OrderTypeCode.HasFlag(OrderTypeCode.A) ?? false;
+            chkBehaviors.Checked = _treatmentException?.OrderTypeCode.HasFlag(OrderTypeCode.B) ?? false;
+            chkLabs.Checked = _treatmentException?.OrderTypeCode.HasFlag(OrderTypeCode.L) ?? false;
+            chkMedications.Checked = _treatmentException?.OrderTypeCode.HasFlag(OrderTypeCode.M) ?? false;
+            chkTreatments.Checked = _treatmentException?.OrderTypeCode.HasFlag(OrderTypeCode.T) ?? false;
+            chkVitals.Checked = _treatmentException?.OrderTypeCode.HasFlag(OrderTypeCode.V) ?? false;
             // Keeps any OrderTypeCode bits outside the six checkbox flags, so
             // SelectedOrderTypeCode can add them back on save and edits through the checkboxes
             // never drop flags this screen doesn't show. With no selection it is cleared to None.
-            _notControlledOrderTypes = (_treatmentException?.OrderTypeCode ?? OrderTypeCode.None) & OrderTypeCode.All & ~CONTROLLED_ORDER_TYPES_MASK;
+            _notControlledOrderTypes = (_treatmentException?.OrderTypeCode ?? OrderTypeCode.Undefined) & OrderTypeCode.All & ~CONTROLLED_ORDER_TYPES_MASK;
         }
 
         void UpdateCheckboxStates()
@@ -516,17 +515,17 @@ namespace DortaRex.GalsaNex.UserControls
 
             public string Description { get => Exception.ExceptionDescription; }
 
-            public Image SupportADLs { get => Exception.OrderTypeCode.HasFlag(OrderTypeCode.ADL) ? CHECK_IMAGE : null; }
+            public Image SupportADLs { get => Exception.OrderTypeCode.HasFlag(OrderTypeCode.A) ? CHECK_IMAGE : null; }
 
-            public Image SupportBehaviors { get => Exception.OrderTypeCode.HasFlag(OrderTypeCode.Behavior) ? CHECK_IMAGE : null; }
+            public Image SupportBehaviors { get => Exception.OrderTypeCode.HasFlag(OrderTypeCode.B) ? CHECK_IMAGE : null; }
 
-            public Image SupportLabs { get => Exception.OrderTypeCode.HasFlag(OrderTypeCode.Labortory) ? CHECK_IMAGE : null; }
+            public Image SupportLabs { get => Exception.OrderTypeCode.HasFlag(OrderTypeCode.L) ? CHECK_IMAGE : null; }
 
-            public Image SupportMedications { get => Exception.OrderTypeCode.HasFlag(OrderTypeCode.Medication) ? CHECK_IMAGE : null; }
+            public Image SupportMedications { get => Exception.OrderTypeCode.HasFlag(OrderTypeCode.M) ? CHECK_IMAGE : null; }
 
-            public Image SupportTreatments { get => Exception.OrderTypeCode.HasFlag(OrderTypeCode.Treatment) ? CHECK_IMAGE : null; }
+            public Image SupportTreatments { get => Exception.OrderTypeCode.HasFlag(OrderTypeCode.T) ? CHECK_IMAGE : null; }
 
-            public Image SupportVitals { get => Exception.OrderTypeCode.HasFlag(OrderTypeCode.Vital) ? CHECK_IMAGE : null; }
+            public Image SupportVitals { get => Exception.OrderTypeCode.HasFlag(OrderTypeCode.V) ? CHECK_IMAGE : null; }
 
             public string ScheduleType { get => GetExceptionScheduleOrderType(Exception); }
 

@@ -96,7 +96,7 @@ public class CycleFillControl : BaseControl
     public CycleFillControl(AssistedLivingCenter alc, Guid? selectedCart, Guid checkPointGuid)
     {
         // Ensure login has rights access
-        UserIdentity.LoggedInUser.CheckAllowed(GalsaNex.Security.SecurityRight.CycleFillCheck);
+        UserIdentity.LoggedInUser.CheckAllowed(global::GalsaNex.Security.SecurityRight.ReceiveMeds);
 
         InitializeComponent();
         MainForm.CurrentInstance.EnableBarCodeForControl(this);
@@ -141,8 +141,8 @@ public class CycleFillControl : BaseControl
             ChangeCheckPoint(checkPointGuid);
         }
 
-        UserActivityLogger.LogActivity(ScreenNames.MedicationCheck, alc.OrganizationGUID, alc.Name, ActionCodes.Open);
-        SoftwareFeatureUsage.AddUse(SoftwareFeature.MedCheckCycle);
+        UserActivityLogger.LogActivity(ScreenNames.CYCLE_FILL, alc.OrganizationGUID, alc.Name, ActionCodes.VIEWED);
+        SoftwareFeatureUsage.AddUse(SoftwareFeature.CycleFill);
     }
 
     #endregion
@@ -215,7 +215,7 @@ public class CycleFillControl : BaseControl
             // current entries.
             DoSave(false, false);
 
-            var report = DataCache.GetReportByName(ReportList.ReportScope.AgencyReport, "MED_CHECK_CYCLE_FILL");
+            var report = DataCache.GetReportByName(ReportList.ReportScope.Facility, "MED_CHECK_CYCLE_FILL");
             if (report != null)
             {
                 var reportParameters = ControlsCommon.GetStandardReportParams(report, null);

@@ -25,7 +25,7 @@ namespace DortaRex.GalsaNex.UserControls
 			{
 				// check to see if current user has rights to access this form
 				// if not - throw an exception
-				UserIdentity.LoggedInUser.CheckAllowed(GalsaNex.Security.SecurityRight.OrganizationConfigure);
+				UserIdentity.LoggedInUser.CheckAllowed(global::GalsaNex.Security.SecurityRight.EditFacilityDropdowns);
 
 				// This reads CurrentFacility without a null check, so a facility must be set. It
 				// runs only after the rights check has passed.
@@ -128,7 +128,7 @@ namespace DortaRex.GalsaNex.UserControls
 
 		private void ApplyFeatureList()
 		{
-			featureGUI1.AddControl(tpADLCats, FeatureItemEnum.ADLs);
+			featureGUI1.AddControl(tpADLCats, FeatureItemEnum.ADL);
         }
 
         private void RemoveTab(RadPageViewPage page)

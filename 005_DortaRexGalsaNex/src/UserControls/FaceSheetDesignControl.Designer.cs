@@ -235,10 +235,10 @@ namespace DortaRex.GalsaNex.UserControls
         private Telerik.WinControls.UI.RadPageViewPage tabItemContacts;
         private Telerik.WinControls.UI.RadPageViewPage tabItemInsurance;
         private Telerik.WinControls.UI.RadPageViewPage tabItemHealthInfo;
-        private Controls.FaceSheet.Configuration.PersonalInfoControl personalInfoControl;
-        private Controls.FaceSheet.Configuration.ProvidersGridControl providersControl;
-        private Controls.FaceSheet.Configuration.ContactsGridControl contactsControl;
-        private Controls.FaceSheet.Configuration.InsuranceGridControl insuranceControl;
-        private Controls.FaceSheet.Configuration.HealthInfoGridControl healthInfoControl;
+        private global::DortaRex.GalsaNex.Controls.FaceSheet.Configuration.PersonalInfoControl personalInfoControl;
+        private global::DortaRex.GalsaNex.Controls.FaceSheet.Configuration.ProvidersGridControl providersControl;
+        private global::DortaRex.GalsaNex.Controls.FaceSheet.Configuration.ContactsGridControl contactsControl;
+        private global::DortaRex.GalsaNex.Controls.FaceSheet.Configuration.InsuranceGridControl insuranceControl;
+        private global::DortaRex.GalsaNex.Controls.FaceSheet.Configuration.HealthInfoGridControl healthInfoControl;
     }
 }

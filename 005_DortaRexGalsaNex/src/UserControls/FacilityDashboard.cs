@@ -11,7 +11,6 @@ using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.Localization;
 using DortaRex.GalsaNex.Controls.MedPass;
 using DortaRex.GalsaNex.Controls.Util;
-using DortaRex.GalsaNex.Core.Web;
 using DortaRex.GalsaNex.Forms;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
@@ -20,6 +19,8 @@ using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Business.UserDataAccessActivity;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using GalsaNex.Security;
+using ReportInfo = DortaRex.GalsaNex.Objects.ReadOnly.ReportInfo;
+using DortaRex.GalsaNex.Objects.Business.Facility;
 
 namespace DortaRex.GalsaNex.UserControls
 {
@@ -59,8 +60,8 @@ namespace DortaRex.GalsaNex.UserControls
         public FacilityDashboard()
         {
             // The access check runs before any control is built or any data is loaded.
-            UserIdentity.LoggedInUser.CheckAllowed(SecurityRight.DashboardAccess);
-            UserActivityLogger.LogActivity(ScreenNames.FacilityDashboard);
+            UserIdentity.LoggedInUser.CheckAllowed(SecurityRight.ViewDashboard);
+            UserActivityLogger.LogActivity(ScreenNames.DASHBOARD);
             InitializeComponent();
 
             allCartsCaption = Glossary.ApplyGlossary("All $(Carts)");
@@ -152,7 +153,7 @@ namespace DortaRex.GalsaNex.UserControls
 
             BindData();
 
-            SoftwareFeatureUsage.AddUse(SoftwareFeature.DashboardAccess);
+            SoftwareFeatureUsage.AddUse(SoftwareFeature.Dashboard);
         }
 
         #endregion
@@ -298,7 +299,7 @@ namespace DortaRex.GalsaNex.UserControls
                 // "All carts" is always the first entry and maps to Guid.Empty.
                 cbCarts.AddItem(Guid.Empty, allCartsCaption);
 
-                foreach (CartInfo info in DataCache.GetCartList(EnvironmentInfo.CurrentFacility))
+                foreach (CartInfo info in DataCache.GetCartList(EnvironmentInfo.CurrentFacility, CartGroup.Med))
                     cbCarts.AddItem(info.CartGuid, info.CartName);
 
                 // This assignment raises the selection-changed event, which is ignored here
@@ -433,7 +434,7 @@ namespace DortaRex.GalsaNex.UserControls
         private Telerik.WinControls.UI.SplitPanel pnlLabsRecords;
         private Telerik.WinControls.UI.SplitPanel pnlLabsResults;
         private Telerik.WinControls.UI.RadPageViewPage tabWounds;
-        private Controls.Simple.DropDownList cbCarts;
+        private global::DortaRex.GalsaNex.Controls.Simple.DropDownList cbCarts;
         private Telerik.WinControls.UI.RadDropDownList radComboBoxItem1;
         private SystemStatusControl systemStatusControl;
         private ReordersSentControl reordersSentControl;
@@ -447,7 +448,7 @@ namespace DortaRex.GalsaNex.UserControls
         private LabsRecordsControl labsRecordsControl;
         private LabsResultsControl labsResultsControl;
         private WoundsControl woundsControl;
-        private Controls.Themes.GalsaNex_Theme galsaNex_Theme1;
+        private global::DortaRex.GalsaNex.Controls.Themes.GalsaNex_Theme galsaNex_Theme1;
         private Telerik.WinControls.UI.RadPageViewPage tabOrderRequests;
         private OrderRequestsControl orderRequestsControl;
         private Telerik.WinControls.UI.RadPageViewPage tabOrdersExpiringSoon;

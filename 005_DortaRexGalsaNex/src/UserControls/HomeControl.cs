@@ -78,48 +78,48 @@ namespace DortaRex.GalsaNex.UserControls
 
             picDortaRexLogo.BackgroundImage = Resources.jalmeBexHealth;
 
-            btnRecordMeds.Enabled = IsAllowed(GalsaNex.Security.SecurityRight.Pass_Meds);
-            btnShiftChange.Enabled = IsAllowed(GalsaNex.Security.SecurityRight.Shift_change_Counts);
-            btnDestroyMeds.Enabled = IsAllowed(GalsaNex.Security.SecurityRight.Destroy_or_return_to_pharmacy);
+            btnRecordMeds.Enabled = IsAllowed(global::GalsaNex.Security.SecurityRight.ViewMedPass);
+            btnShiftChange.Enabled = IsAllowed(global::GalsaNex.Security.SecurityRight.RecordShiftChange);
+            btnDestroyMeds.Enabled = IsAllowed(global::GalsaNex.Security.SecurityRight.RecordDisposition);
 
-            btnRecordTreatments.Enabled = IsAllowed(GalsaNex.Security.SecurityRight.Pass_Treatments);
-            btnRecordADLs.Enabled = IsAllowed(GalsaNex.Security.SecurityRight.Record_ADLs);
-            btnReceiveMeds.Enabled = EnvironmentInfo.FeatureList.Inventory && IsAllowed(GalsaNex.Security.SecurityRight.Enter_received_inventory);
+            btnRecordTreatments.Enabled = IsAllowed(global::GalsaNex.Security.SecurityRight.ViewTreatPass);
+            btnRecordADLs.Enabled = IsAllowed(global::GalsaNex.Security.SecurityRight.ViewADLPass);
+            btnReceiveMeds.Enabled = EnvironmentInfo.FeatureList.Inventory && IsAllowed(global::GalsaNex.Security.SecurityRight.ReceiveMeds);
 
-            btnRecordBehaviors.Enabled = IsAllowed(GalsaNex.Security.SecurityRight.Pass_Behaviors);
+            btnRecordBehaviors.Enabled = IsAllowed(global::GalsaNex.Security.SecurityRight.ViewBehPass);
 
             btnCycleFill.Enabled = EnvironmentInfo.FeatureList.CycleFill
-            && IsAllowed(GalsaNex.Security.SecurityRight.Enter_received_inventory)
+            && IsAllowed(global::GalsaNex.Security.SecurityRight.ReceiveMeds)
             && !UserIdentity.LoggedInUser.IsRestrictedUser;
 
-            btnCharting.Enabled = IsAllowed(GalsaNex.Security.SecurityRight.Pass_Charting)
-            || IsAllowed(GalsaNex.Security.SecurityRight.Chart_Behavior)
-            || IsAllowed(GalsaNex.Security.SecurityRight.Chart_Observation)
-            || IsAllowed(GalsaNex.Security.SecurityRight.Pass_Bowel)
+            btnCharting.Enabled = IsAllowed(global::GalsaNex.Security.SecurityRight.RecordChartNotes)
+            || IsAllowed(global::GalsaNex.Security.SecurityRight.RecordBehaviors)
+            || IsAllowed(global::GalsaNex.Security.SecurityRight.RecordObservation)
+            || IsAllowed(global::GalsaNex.Security.SecurityRight.RecordBowelHealthAndIntakeOutput)
             ;
-            btnAdminDropDown.Enabled = IsAllowedAny(GalsaNex.Security.SecurityGroup.AdminOptions)
-                || IsAllowedAny(GalsaNex.Security.SecurityGroup.Inventory);
+            btnAdminDropDown.Enabled = IsAllowedAny(global::GalsaNex.Security.SecurityGroup.FacilityAdmin)
+                || IsAllowedAny(global::GalsaNex.Security.SecurityGroup.Other);
 
-            btnCycleChangeover.Enabled = EnvironmentInfo.FeatureList.CycleSettings && IsAllowed(GalsaNex.Security.SecurityRight.Create_and_Manage_Cycle_Dates);
+            btnCycleChangeover.Enabled = EnvironmentInfo.FeatureList.CycleSettings && IsAllowed(global::GalsaNex.Security.SecurityRight.EditOrders);
 
             // Without the dashboard feature or right, or for a restricted user, btnDashboard is
             // relabelled to open resident management; _useDashboardButtonForPatients routes its
             // click accordingly.
             if (!EnvironmentInfo.FeatureList.Dashboard
-                || !IsAllowed(GalsaNex.Security.SecurityRight.Dashboard)
+                || !IsAllowed(global::GalsaNex.Security.SecurityRight.ViewDashboard)
                 || UserIdentity.LoggedInUser.IsRestrictedUser)
             {
                 btnManageOrders.Text = "Orders";
-                btnManageOrders.Enabled = IsAllowed(GalsaNex.Security.SecurityRight.Edit_Orders);
+                btnManageOrders.Enabled = IsAllowed(global::GalsaNex.Security.SecurityRight.ViewOrders);
                 
                 btnDashboard.Text = "Residents";
                 btnDashboard.Image = Resources.fa_users;
                 _useDashboardButtonForPatients = true;
-                btnDashboard.Enabled = IsAllowed(GalsaNex.Security.SecurityRight.View_Patients);
+                btnDashboard.Enabled = IsAllowed(global::GalsaNex.Security.SecurityRight.ViewResidents);
             }
             else
             {
-                btnManageOrders.Enabled = IsAllowedAny(GalsaNex.Security.SecurityGroup.Residents) || IsAllowedAny(GalsaNex.Security.SecurityGroup.Orders);
+                btnManageOrders.Enabled = IsAllowedAny(global::GalsaNex.Security.SecurityGroup.ResidentManagement) || IsAllowedAny(global::GalsaNex.Security.SecurityGroup.OrderManagement);
             }
 
             UpdateControlView();
@@ -403,22 +403,22 @@ namespace DortaRex.GalsaNex.UserControls
 
         private void FillBehaviorPasses()
         {
-            FillPasses(TimeSlotGroup.Behavior, btnRecordBehaviors.Items);
+            FillPasses(TimeSlotGroup.Shift, btnRecordBehaviors.Items);
         }
 
         private void FillMedPasses()
         {
-            FillPasses(TimeSlotGroup.Med, btnRecordMeds.Items);
+            FillPasses(TimeSlotGroup.MedPass, btnRecordMeds.Items);
         }
 
         private void FillTreatmentPasses()
         {
-            FillPasses(TimeSlotGroup.Treatment, btnRecordTreatments.Items);
+            FillPasses(TimeSlotGroup.TreatmentPass, btnRecordTreatments.Items);
         }
 
         private void FillADLPasses()
         {
-            FillPasses(TimeSlotGroup.ADLTracking, btnRecordADLs.Items);
+            FillPasses(TimeSlotGroup.ADL, btnRecordADLs.Items);
         }
 
         /// <summary>
@@ -431,19 +431,19 @@ namespace DortaRex.GalsaNex.UserControls
 
             // ADL passes borrow the slots of the first enabled group, in the order ADL, then
             // treatment, then med.
-            if (grp == TimeSlotGroup.ADLTracking)
+            if (grp == TimeSlotGroup.ADL)
             {
                 //set the return group to the next level
                 var pGroup = MainForm.CurrentInstance.ALC.TrackADL
-                    ? TimeSlotGroup.ADLTracking
+                    ? TimeSlotGroup.ADL
                     : MainForm.CurrentInstance.ALC.SepTreatments
-                        ? TimeSlotGroup.Treatment
-                        : TimeSlotGroup.Med;
+                        ? TimeSlotGroup.TreatmentPass
+                        : TimeSlotGroup.MedPass;
 
                 // The slots are cloned before PassGroup is overwritten, so the cached slots of the
                 // other group keep their own PassGroup.
                 pTimeSlots = DataCache.GetTimeSlots(MainForm.CurrentInstance.ALC, pGroup).Clone();
-                foreach (var pSlot in pTimeSlots) { pSlot.PassGroup = TimeSlotGroup.ADLTracking; }
+                foreach (var pSlot in pTimeSlots) { pSlot.PassGroup = TimeSlotGroup.ADL; }
             }
             else
             {
@@ -495,19 +495,19 @@ namespace DortaRex.GalsaNex.UserControls
 
                 switch (group)
                 {
-                    case TimeSlotGroup.Med:
-                        MainForm.CurrentInstance.ShowMedPass(pt, DortaRex.GalsaNex.Controls.MedPass.MedPassMode.Medication);
+                    case TimeSlotGroup.MedPass:
+                        MainForm.CurrentInstance.ShowMedPass(pt, DortaRex.GalsaNex.Controls.MedPass.MedPassMode.NORMAL, CartGroup.Med);
                         break;
 
-                    case TimeSlotGroup.Treatment:
+                    case TimeSlotGroup.TreatmentPass:
                         MainForm.CurrentInstance.ShowRecordTreatments(pt);
                         break;
 
-                    case TimeSlotGroup.Behavior:
+                    case TimeSlotGroup.Shift:
                         MainForm.CurrentInstance.ShowRecordBehaviors(pt);
                         break;
 
-                    case TimeSlotGroup.ADLTracking:
+                    case TimeSlotGroup.ADL:
                         MainForm.CurrentInstance.ShowRecordADLs(pt);
                         break;
                 }
@@ -692,10 +692,10 @@ namespace DortaRex.GalsaNex.UserControls
             if(ReminderMonitor.CurrentReminders != null)
             {
                 int alertsCount = ReminderMonitor.CurrentReminders.TriggeredRemindersCount;
-                int medsCount = ReminderMonitor.CurrentReminders.GetReminderCountByType(TreatmentReminder.ReminderGroup.Medication);
-                int treatmentsCount = ReminderMonitor.CurrentReminders.GetReminderCountByType(TreatmentReminder.ReminderGroup.Treatment);
-                int adlTrackingCount = ReminderMonitor.CurrentReminders.GetReminderCountByType(TreatmentReminder.ReminderGroup.ADLTracking);
-                int behaviorCount = ReminderMonitor.CurrentReminders.GetReminderCountByType(TreatmentReminder.ReminderGroup.Behavior);
+                int medsCount = ReminderMonitor.CurrentReminders.GetReminderCountByType(TreatmentReminder.ReminderGroup.Meds);
+                int treatmentsCount = ReminderMonitor.CurrentReminders.GetReminderCountByType(TreatmentReminder.ReminderGroup.Treatments);
+                int adlTrackingCount = ReminderMonitor.CurrentReminders.GetReminderCountByType(TreatmentReminder.ReminderGroup.ADLs);
+                int behaviorCount = ReminderMonitor.CurrentReminders.GetReminderCountByType(TreatmentReminder.ReminderGroup.Behaviors);
 
                 if(!ControlsCommon.DisableMedAlertBubbles)
                 {
@@ -975,23 +975,23 @@ namespace DortaRex.GalsaNex.UserControls
         {
             btnReportsDropDown.Enabled = !offline;
 
-            btnDestroyMeds.Enabled = !offline && IsAllowed(GalsaNex.Security.SecurityRight.Destroy_or_return_to_pharmacy);
-            btnShiftChange.Enabled = IsAllowed(GalsaNex.Security.SecurityRight.Shift_change_Counts);
+            btnDestroyMeds.Enabled = !offline && IsAllowed(global::GalsaNex.Security.SecurityRight.RecordDisposition);
+            btnShiftChange.Enabled = IsAllowed(global::GalsaNex.Security.SecurityRight.RecordShiftChange);
             btnCycleFill.Enabled = !offline
                 && EnvironmentInfo.FeatureList.CycleFill
-                && IsAllowed(GalsaNex.Security.SecurityRight.Enter_received_inventory)
+                && IsAllowed(global::GalsaNex.Security.SecurityRight.ReceiveMeds)
                 && !UserIdentity.LoggedInUser.IsRestrictedUser;
-            btnReceiveMeds.Enabled = !offline && EnvironmentInfo.FeatureList.Inventory && IsAllowed(GalsaNex.Security.SecurityRight.Enter_received_inventory);
+            btnReceiveMeds.Enabled = !offline && EnvironmentInfo.FeatureList.Inventory && IsAllowed(global::GalsaNex.Security.SecurityRight.ReceiveMeds);
 
-            btnRecordBehaviors.Enabled = IsAllowed(GalsaNex.Security.SecurityRight.Edit_Behaviors);
+            btnRecordBehaviors.Enabled = IsAllowed(global::GalsaNex.Security.SecurityRight.ViewBehPass);
 
-            btnCharting.Enabled = IsAllowed(GalsaNex.Security.SecurityRight.Pass_Charting)
-            || IsAllowed(GalsaNex.Security.SecurityRight.Chart_Behavior)
-            || IsAllowed(GalsaNex.Security.SecurityRight.Chart_Observation)
-            || IsAllowed(GalsaNex.Security.SecurityRight.Pass_Bowel)
+            btnCharting.Enabled = IsAllowed(global::GalsaNex.Security.SecurityRight.RecordChartNotes)
+            || IsAllowed(global::GalsaNex.Security.SecurityRight.RecordBehaviors)
+            || IsAllowed(global::GalsaNex.Security.SecurityRight.RecordObservation)
+            || IsAllowed(global::GalsaNex.Security.SecurityRight.RecordBowelHealthAndIntakeOutput)
             ;
 
-            btnCycleChangeover.Enabled = !offline && IsAllowed(GalsaNex.Security.SecurityRight.Create_and_Manage_Cycle_Dates);
+            btnCycleChangeover.Enabled = !offline && IsAllowed(global::GalsaNex.Security.SecurityRight.EditOrders);
 
             btnDashboard.Enabled = !offline;
 
@@ -1174,7 +1174,7 @@ namespace DortaRex.GalsaNex.UserControls
             this.btnExtra3 = new DortaRex.GalsaNex.Controls.Simple.HomeScreenButton();
             this.btnExtra4 = new DortaRex.GalsaNex.Controls.Simple.HomeScreenButton();
             this.btnCharting = new DortaRex.GalsaNex.Controls.Simple.HomeScreenButtonDropDown();
-            this.mnuCharting = new DortaRex.GalsaNex.Controls.BaseControls.ChartingMenus();
+            this.mnuCharting = new DortaRex.GalsaNex.Controls.ChartingMenus();
             this.btnRecordADLs = new DortaRex.GalsaNex.Controls.Simple.HomeScreenButtonDropDown();
             this.btnRecordMeds = new DortaRex.GalsaNex.Controls.Simple.HomeScreenButtonDropDown();
             this.btnRecordBehaviors = new DortaRex.GalsaNex.Controls.Simple.HomeScreenButtonDropDown();
@@ -1901,8 +1901,8 @@ namespace DortaRex.GalsaNex.UserControls
         private HomeScreenButtonDropDown btnRecordADLs;
         private DortaRex.GalsaNex.Controls.Util.FeatureGUI featureGUI1;
         private HomeScreenButtonDropDown btnCharting;
-        private Controls.BaseControls.ChartingMenus mnuCharting;
-        private Controls.Themes.GalsaNex_Theme galsaNex_Theme1;
+        private global::DortaRex.GalsaNex.Controls.ChartingMenus mnuCharting;
+        private global::DortaRex.GalsaNex.Controls.Themes.GalsaNex_Theme galsaNex_Theme1;
         private ToolTip ttMain;
         private HomeScreenButton btnExtra3;
         private HomeScreenButton btnExtra4;

@@ -20,10 +20,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DortaRex.GalsaNex.Controls.Forms.QueueDialogs;
 using DortaRex.GalsaNex.Controls.Simple;
-using DortaRex.GalsaNex.Controls.Simple.Base.MultiSelectEntry;
 using Telerik.WinControls.Data;
+using DataCache = DortaRex.GalsaNex.Controls.Util.DataCache;
 
 namespace DortaRex.GalsaNex.UserControls
 {
@@ -59,11 +58,11 @@ namespace DortaRex.GalsaNex.UserControls
 
 		private void SecurityCheck()
 		{
-			if (UserIdentity.LoggedInUser.IsAllowed(SecurityRight.MaintainUsers))
+			if (UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditUsers))
 			{
 				pnlControls.Controls.Add(pnlUserPassword);
 			}
-			else if (UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ReadOnlyPasswordResetUser))
+			else if (UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ResetPasswords))
 			{
 				pnlControls.Visible = false;
 				radPanel1.Controls.Add(pnlUserPassword);
@@ -75,7 +74,7 @@ namespace DortaRex.GalsaNex.UserControls
 			{
 				// Neither right is held here, so this call is expected to refuse access. It runs
 				// before any data is loaded.
-				UserIdentity.LoggedInUser.CheckAllowed(SecurityRight.MaintainUsers);
+				UserIdentity.LoggedInUser.CheckAllowed(SecurityRight.EditUsers);
 			}
 		}
 
@@ -102,7 +101,7 @@ namespace DortaRex.GalsaNex.UserControls
 			ToggleButtons();
 
 			featureGUI1.AddControl(chkRestrictUser, FeatureItemEnum.RestrictUserAccess);
-			ctlRolesTeams.Init(FuncRoleType.Financial, new SecurityRight[] { }, new[] { new OrganizationInfoForRoles(ALC) }, FuncRoleColumns.RoleGroups);
+			ctlRolesTeams.Init(FuncRoleType.Role | FuncRoleType.Team, new SecurityRight[] { }, new[] { new OrganizationInfoForRoles(ALC) }, FuncRoleColumns.Name);
 			ctlRolesTeams.UserRolesChanged += (s, e) =>
 			{
 				if (!_loading)
@@ -899,7 +898,7 @@ namespace DortaRex.GalsaNex.UserControls
 				}
 
 				// does any other user already have the same initials?
-				foreach (var u in alc.GetUserList(activeUsersOnly: true))
+				foreach (var u in alc.GetUserList(activeOnly: true))
 				{
 					if (u.ContactId != user.ContactId
 						&& u.UserInitials == user.UserInitials)
@@ -980,7 +979,7 @@ namespace DortaRex.GalsaNex.UserControls
 				if (_medCarts == null)
 				{
 					_medCarts = new Dictionary<Guid, string>();
-					foreach (var info in ALC.GetCartList(CartGroup.Medication))
+					foreach (var info in ALC.GetCartList(CartGroup.Med))
 					{
 						_medCarts.Add(info.CartGuid, info.CartName);
 					}
@@ -1002,7 +1001,7 @@ namespace DortaRex.GalsaNex.UserControls
 				{
 					_activePatients = new Dictionary<Guid, string>();
 					_inactivePatients = new Dictionary<Guid, string>();
-					foreach (var info in ALC.GetPatientList(PatientList.Filter.AllActiveOrderedByName))
+					foreach (var info in ALC.GetPatientList(PatientList.Filter.Active))
 					{
 						if (info.IsActive)
 							_activePatients.Add(info.PatientGUID, info.PatientFullName);
@@ -1145,7 +1144,7 @@ namespace DortaRex.GalsaNex.UserControls
 			!isManagedExternally;
 
 			// Reset-only administrators always force a password change at next login.
-			if (UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ReadOnlyPasswordResetUser) && !UserIdentity.LoggedInUser.IsAllowed(SecurityRight.MaintainUsers))
+			if (UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ResetPasswords) && !UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditUsers))
 			{
 				chckbxRequirePasswordResetAtNextLogin.Checked = true;
 				chckbxRequirePasswordResetAtNextLogin.Enabled = false;
@@ -1185,7 +1184,7 @@ namespace DortaRex.GalsaNex.UserControls
 			try
 			{
 				Cursor = Cursors.WaitCursor;
-				ChangeHistoryDialog.ShowHistory(ParentForm, User.FullName, "User", User.ContactGUID);
+				ChangeHistoryDialog.ShowHistory(ParentForm, User.FullName, "User", User.ContactGUID, false);
 			}
 			catch (Exception ex)
 			{
@@ -1741,7 +1740,7 @@ namespace DortaRex.GalsaNex.UserControls
 			this.ctlRolesTeams.Size = new System.Drawing.Size(216, 21);
 			this.ctlRolesTeams.TabIndex = 1;
 			this.ctlRolesTeams.Title = "Select Roles";
-			this.ctlRolesTeams.VisibleColumns = DortaRex.GalsaNex.Controls.Simple.FuncRoles.FuncRoleColumns.RoleGroups;
+			this.ctlRolesTeams.VisibleColumns = DortaRex.GalsaNex.Controls.Simple.FuncRoles.FuncRoleColumns.Name;
 			// 
 			// dtTermDate
 			// 

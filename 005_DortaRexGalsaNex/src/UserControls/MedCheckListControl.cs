@@ -20,7 +20,6 @@ using DortaRex.GalsaNex.Controls.Inventory;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Forms.iTracker;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using GalsaNex.Security;
 
@@ -141,7 +140,7 @@ namespace DortaRex.GalsaNex.UserControls
 
                     // Only a treatment the user may alter inventory for is added. At most one
                     // entry is added per scanned code.
-                    if (UserIdentity.LoggedInUser.IsAllowed(SecurityRight.AlterInventory, item.PatientGuid, item.CartGUID))
+                    if (UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ReceiveMeds, item.PatientGuid, item.CartGUID, null))
                     {
                         validMeds = true;
                         AddEntry(item, _changeInventory);
@@ -393,7 +392,7 @@ namespace DortaRex.GalsaNex.UserControls
             // The facility medication list is loaded once, on first lookup, and reused for the
             // life of the control. LookupByGUID shares the same cache.
             if (_allFacilityMeds == null)
-                _allFacilityMeds = MedTreatmentList.GetForALCWithFilterByCart(EnvironmentInfo.CurrentFacility.OrganizationId, true, true, true, _checkPoint.CartGuid, showFutureMeds: EnvironmentInfo.CurrentFacility.ReorderQuantityEnabled);
+                _allFacilityMeds = MedTreatmentList.GetForALCWithFilterByCart(EnvironmentInfo.CurrentFacility.OrganizationId, true, true, true, _checkPoint.CartGuid, getRequestQuantity: EnvironmentInfo.CurrentFacility.ReorderQuantityEnabled);
 
             foreach (MedTreatmentInfo medTreatmentInfo in _allFacilityMeds)
             {
@@ -410,7 +409,7 @@ namespace DortaRex.GalsaNex.UserControls
         private MedTreatmentInfo LookupByGUID(Guid treatmentGuid)
         {
             if (_allFacilityMeds == null)
-                _allFacilityMeds = MedTreatmentList.GetForALCWithFilterByCart(EnvironmentInfo.CurrentFacility.OrganizationId, true, true, true, _checkPoint.CartGuid, showFutureMeds: EnvironmentInfo.CurrentFacility.ReorderQuantityEnabled);
+                _allFacilityMeds = MedTreatmentList.GetForALCWithFilterByCart(EnvironmentInfo.CurrentFacility.OrganizationId, true, true, true, _checkPoint.CartGuid, getRequestQuantity: EnvironmentInfo.CurrentFacility.ReorderQuantityEnabled);
 
             foreach (MedTreatmentInfo medTreatmentInfo in _allFacilityMeds)
             {
@@ -683,7 +682,7 @@ namespace DortaRex.GalsaNex.UserControls
             // The cached treatment is what gets stored with the entry and what feeds the detail
             // panel.
             MedTreatmentInfo safeItem = LookupByGUID(item.GUID);
-            _checkPoint.AddEntry(item.Description, item.PharmacyRXCode, item.GUID, safeItem, Guid.Empty, quantity, false, string.Empty, 1, affectsInventory, item.ExpectedPackageCount);
+            _checkPoint.AddEntry(item.Description, item.PharmacyRXCode, item.GUID, safeItem, Guid.Empty, quantity, false, string.Empty, 1, affectsInventory, item.ExpectedPackageCount, null);
             //INFO: Do not update the current patient list if the user has medications from other patients QM-909
             UpdateList(item.GUID);
             string schedule = chkSchedule.Checked ? GetScheduleDescription(safeItem) : "";

@@ -143,7 +143,7 @@ namespace DortaRex.GalsaNex.UserControls
                 {
                     var medInfor = complexList.Values[i];
                     if (!UserIdentity.LoggedInUser.IsAllowed(
-                            GalsaNex.Security.SecurityRight.rightViewMedPassFromCtrl,
+                            global::GalsaNex.Security.SecurityRight.ReceiveMeds,
                             medInfor.PatientGuid,
                             medInfor.CartGuid,
                             null))

@@ -1,10 +1,8 @@
 using DortaRex.GalsaNex.Controls;
-using DortaRex.GalsaNex.Controls.ControlsCommon;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Forms;
 using DortaRex.GalsaNex.Objects;
-using DortaRex.GalsaNex.Objects.Base;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Common;
 using DortaRex.GalsaNex.Objects.Business.Security;
@@ -14,8 +12,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using static DortaRex.GalsaNex.Controls.ControlsCommon.EventReceiver;
 using static DortaRex.GalsaNex.Controls.DestroyMeds;
+using static DortaRex.GalsaNex.Controls.ControlsCommon;
 
 namespace DortaRex.GalsaNex.UserControls
 {
@@ -44,7 +42,7 @@ namespace DortaRex.GalsaNex.UserControls
         /// </summary>
         public MedDestructionControl(UserIdentity witnessUser, PatientsControl.SortOrderHolder sortOrderHolder)
         {
-            UserIdentity.LoggedInUser.CheckAllowed(GalsaNex.Security.SecurityRight.AllowPatientEditingFromLooseMeds);
+            UserIdentity.LoggedInUser.CheckAllowed(global::GalsaNex.Security.SecurityRight.RecordDisposition);
             InitializeComponent();
 
             MainForm.CurrentInstance.EnableBarCodeForControl(this);
@@ -73,7 +71,7 @@ namespace DortaRex.GalsaNex.UserControls
             lvwDisposedMeds.DataBindings.Clear();
             lvwDisposedMeds.DataSource = _disposedMeds;
 
-            SoftwareFeatureUsage.AddUse(SoftwareFeature.MedDestruction);
+            SoftwareFeatureUsage.AddUse(SoftwareFeature.DrugDisposal);
         }
 
         private void DestroyMeds1_OnMedDisposed(DisposedMed obj)
@@ -357,7 +355,7 @@ namespace DortaRex.GalsaNex.UserControls
             this.patientsControl.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.patientsControl.FilterByRight = GalsaNex.Security.SecurityRight.AllowPatientEditingFromLooseMeds;
+            this.patientsControl.FilterByRight = global::GalsaNex.Security.SecurityRight.RecordDisposition;
             this.patientsControl.IgnoreKeystrokes = true;
             this.patientsControl.Location = new System.Drawing.Point(2, 23);
             this.patientsControl.Name = "patientsControl";

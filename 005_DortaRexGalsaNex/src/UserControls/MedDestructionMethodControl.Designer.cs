@@ -7,7 +7,7 @@ namespace DortaRex.GalsaNex.UserControls
         private System.Windows.Forms.ListBox lbMedDestructionMethods;
         private Telerik.WinControls.UI.RadTextBox tbMethod;
         private System.Windows.Forms.Label lblMethod;
-        private Controls.BaseControls.EditorControl editorControl;
+        private global::DortaRex.GalsaNex.Controls.BaseControls.EditorControl editorControl;
         private Telerik.WinControls.UI.RadPanel pnlMain;
         private System.Windows.Forms.Button btMoveDown;
         private System.Windows.Forms.Button btMoveUp;
@@ -38,7 +38,7 @@ namespace DortaRex.GalsaNex.UserControls
         	this.lbMedDestructionMethods = new System.Windows.Forms.ListBox();
         	this.tbMethod = new Telerik.WinControls.UI.RadTextBox();
         	this.lblMethod = new System.Windows.Forms.Label();
-        	this.editorControl = new Controls.BaseControls.EditorControl();
+        	this.editorControl = new global::DortaRex.GalsaNex.Controls.BaseControls.EditorControl();
         	this.pnlMain = new Telerik.WinControls.UI.RadPanel();
         	this.btMoveDown = new System.Windows.Forms.Button();
         	this.btMoveUp = new System.Windows.Forms.Button();

@@ -22,6 +22,7 @@ using DortaRex.GalsaNex.Objects.Offline;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.ReadOnly.Facility;
 using DortaRex.GalsaNex.Objects.Utils;
+using DataCache = DortaRex.GalsaNex.Controls.Util.DataCache;
 
 namespace DortaRex.GalsaNex.UserControls
 {
@@ -105,30 +106,30 @@ private MedPassContext _passInfo;
             throw new InformationalException("No $(Cart) Selected.  Cannot Continue");
         }
 
-        if (MedPassMode.ADLMode == _passInfo.Mode)
+        if (MedPassMode.ADL == _passInfo.Mode)
         {
-            patientButtons.TypeFilter = PickList.TypeFilter.ADL;
+            patientButtons.TypeFilter = PickList.TypeFilter.ONLY_ADLS;
             patientButtons.CartSelection = true;
             pickListItemButtonList1.ShowInADLPassMode();
         }
-        else if (MedPassMode.TreatmentPassMode == _passInfo.Mode)
+        else if (MedPassMode.TREATMENTS == _passInfo.Mode)
         {
-            patientButtons.TypeFilter = PickList.TypeFilter.Treatment;
+            patientButtons.TypeFilter = PickList.TypeFilter.ONLY_TREATMENTS;
             patientButtons.CartSelection = true;
             pickListItemButtonList1.ShowInTreatmentMode();
         }
-        else if (MedPassMode.BehaviorMode == _passInfo.Mode)
+        else if (MedPassMode.BEHAVIOUR == _passInfo.Mode)
         {
-            patientButtons.TypeFilter = PickList.TypeFilter.BehavioralPRN;
+            patientButtons.TypeFilter = PickList.TypeFilter.ONLY_BEHAVIORS;
             pickListItemButtonList1.ShowInBehaviorMode();
         }
         else
         {
-            patientButtons.TypeFilter = PickList.TypeFilter.Medication;
+            patientButtons.TypeFilter = PickList.TypeFilter.ONLY_MEDS;
 
             if (!alc.SepTreatments)
             {
-                patientButtons.TypeFilter |= PickList.TypeFilter.Treatment;
+                patientButtons.TypeFilter |= PickList.TypeFilter.ONLY_TREATMENTS;
             }
             pickListItemButtonList1.ShowInMedPassMode();
 
@@ -196,7 +197,7 @@ private MedPassContext _passInfo;
             if (!patientButtons.ClickPatientByPhysicalId(args.ScannedStrings[0]))
             {
                 // check the current patients for the scanned physical ID
-                var lostCardPatient = EnvironmentInfo.CurrentFacility.GetPatientList(PatientList.Filter.CurrentPatients).FirstOrDefault(x => x.PhysicalID == args.ScannedStrings[0]);
+                var lostCardPatient = EnvironmentInfo.CurrentFacility.GetPatientList(PatientList.Filter.Active).FirstOrDefault(x => x.PhysicalID == args.ScannedStrings[0]);
                 if (lostCardPatient != null)
                 {
                     ShowPatientPassData(lostCardPatient);
@@ -296,7 +297,7 @@ private MedPassContext _passInfo;
             if (patient.Picture == null)
             {
                 // reload the patient info from the cart's current patient list
-                var originalPatient = EnvironmentInfo.CurrentFacility.GetCartPatientList(patient.CartGuid, PatientList.Filter.CurrentPatients, true).FirstOrDefault(match => match.PatientGUID == patient.PatientGUID);
+                var originalPatient = EnvironmentInfo.CurrentFacility.GetCartPatientList(patient.CartGuid, PatientList.Filter.Active, true).FirstOrDefault(match => match.PatientGUID == patient.PatientGUID);
                 patient = originalPatient;
             }
             PatientInfo selectedPatient = patient;
@@ -340,7 +341,7 @@ private MedPassContext _passInfo;
                 passControl.EnrollOnStartup = string.IsNullOrEmpty(passControl.FingerPrint);
                 passControl.FingerprintOnStartup = !passControl.EnrollOnStartup;
 
-                _biometricDialog.Editor.Mode = SignaturePadMode.MedPass;
+                _biometricDialog.Editor.Mode = SignaturePadMode.Fingerprint;
                 if (_biometricDialog.Editor.IsDeviceConnected)
                 {
                     _biometricDialog.ListItems.Clear();
@@ -451,14 +452,14 @@ private MedPassContext _passInfo;
 
         switch (args.ButtonType)
         {
-            case PickListItemButtonList.ButtonType.Back:
+            case PickListItemButtonList.ButtonType.BackButton:
                 patientButtons.Visible = true;
                 pickListItemButtonList1.Visible = false;
                 pickListResultsControl1.Visible = false;
                 patientButtons.ScrollPatientButtonIntoView();
                 break;
 
-            case PickListItemButtonList.ButtonType.Dispense:
+            case PickListItemButtonList.ButtonType.DispenseButton:
                 this.ExecuteLongOperation(() => PickListItemsDispense(args.SkipAllException));
                 break;
         }
@@ -492,9 +493,9 @@ private MedPassContext _passInfo;
         skipchecks = skipAllException != null;
 
         if (pickListItemButtonList1.PickList.IncompletedPickedTreatments &&
-            _passInfo.Mode != MedPassMode.TreatmentPassMode) // treatment passes have no reason to give a warning
+            _passInfo.Mode != MedPassMode.TREATMENTS) // treatment passes have no reason to give a warning
         {
-            if (_passInfo.Mode == MedPassMode.BehaviorMode)
+            if (_passInfo.Mode == MedPassMode.BEHAVIOUR)
             {
                 string message = "One or more behaviors were not selected.\r\n\r\nClick OK to Continue or Cancel to go back and re-select.";
                 if (MessageBoxOKCancel.ShowMessageBox("Incomplete Selection", message, this.ParentForm, MessageBoxIcon.Warning) == DialogResult.Cancel)
@@ -650,7 +651,7 @@ private MedPassContext _passInfo;
         {
             if (item.Picked == true && item.Max24HourDosage > 0 && item.GivenForLast24Hours >= item.Max24HourDosage)
             {
-                var type = UserWarningType.DoseAmount;
+                var type = UserWarningType.DayMaximumDosageExceeding;
                 if (MedPassWarningDialog.ShowMessageBox(item, this.ParentForm, type) != DialogResult.OK)
                 {
                     return false;
@@ -789,7 +790,7 @@ private IContainer components;
         this.pickListItemButtonList1.Size = new System.Drawing.Size(1112, 497);
         this.pickListItemButtonList1.TabIndex = 1;
         this.pickListItemButtonList1.TimeSlots = null;
-        this.pickListItemButtonList1.TypeFilter = DortaRex.GalsaNex.Objects.Business.PickList.TypeFilter.AllMeds;
+        this.pickListItemButtonList1.TypeFilter = DortaRex.GalsaNex.Objects.Business.PickList.TypeFilter.ALL;
         this.pickListItemButtonList1.Visible = false;
         this.pickListItemButtonList1.ButtonClicked += new System.EventHandler<DortaRex.GalsaNex.Controls.MedPass.PickListItemButtonList.ButtonTypeEventArgs>(this.PickListItemButtonList_ButtonClicked);
         // 
@@ -811,7 +812,7 @@ private IContainer components;
         this.patientButtons.RaiseDataChangedEvents = false;
         this.patientButtons.Size = new System.Drawing.Size(1110, 495);
         this.patientButtons.TabIndex = 0;
-        this.patientButtons.TypeFilter = DortaRex.GalsaNex.Objects.Business.PickList.TypeFilter.AllMeds;
+        this.patientButtons.TypeFilter = DortaRex.GalsaNex.Objects.Business.PickList.TypeFilter.ALL;
         //
         // MedPass
         //

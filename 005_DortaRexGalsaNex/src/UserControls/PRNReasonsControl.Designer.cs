@@ -164,7 +164,7 @@ namespace DortaRex.GalsaNex.UserControls
 
         private Telerik.WinControls.UI.RadPanel pnlMain;
         private Telerik.WinControls.UI.RadTextBox tbPRNReason;
-        private Controls.BaseControls.EditorControl editorControl;
+        private global::DortaRex.GalsaNex.Controls.BaseControls.EditorControl editorControl;
         private System.Windows.Forms.ListBox lbPRNReasons;
         private System.Windows.Forms.Button btMoveDown;
         private System.Windows.Forms.Button btMoveUp;

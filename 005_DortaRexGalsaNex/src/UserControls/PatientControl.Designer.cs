@@ -14,7 +14,7 @@ namespace DortaRex.GalsaNex.UserControls
     private Telerik.WinControls.UI.RadPageViewPage tabProfile;
     private Telerik.WinControls.UI.RadPageViewPage tabTreatments;
     private DortaRex.GalsaNex.Controls.PatientProfile patientProfile;
-    private Controls.OrderMgmt.PatientTreatmentsControl patientTreatmentsControl1;
+    private global::DortaRex.GalsaNex.Controls.OrderMgmt.PatientTreatmentsControl patientTreatmentsControl1;
     private Telerik.WinControls.UI.RadPageViewPage tabTasks;
     private Telerik.WinControls.UI.RadPageViewPage tabLabs;
     private Telerik.WinControls.UI.RadPageViewPage tabWounds;
@@ -26,25 +26,25 @@ namespace DortaRex.GalsaNex.UserControls
     private Telerik.WinControls.UI.RadPageViewPage tabItemProfile;
     private Telerik.WinControls.UI.RadPageViewPage tabItemInfo;
     private Telerik.WinControls.UI.RadPageViewPage tabItemContacts;
-    private Controls.FaceSheet.Profile.ContactsTab contactsTab;
-    private Controls.FaceSheet.Profile.InfoTab infoTab;
-    private Controls.PatientsControl patientsControl;
+    private global::DortaRex.GalsaNex.Controls.FaceSheet.Profile.ContactsTab contactsTab;
+    private global::DortaRex.GalsaNex.Controls.FaceSheet.Profile.InfoTab infoTab;
+    private global::DortaRex.GalsaNex.Controls.PatientsControl patientsControl;
     private Telerik.WinControls.UI.RadPageViewPage tabADLs;
-    private Controls.Util.FeatureGUI featureGUI1;
+    private global::DortaRex.GalsaNex.Controls.Util.FeatureGUI featureGUI1;
     private Telerik.WinControls.UI.RadPageViewPage tabChartNotes;
     private System.Windows.Forms.Label _lblResidentTitle;
     private System.Windows.Forms.Label lblPatientName;
     private Telerik.WinControls.UI.RadPageViewPage tabItemVitals;
-    private Controls.PatientVitals patientVitals1;
+    private global::DortaRex.GalsaNex.Controls.PatientVitals patientVitals1;
     private Telerik.WinControls.UI.RadPageViewPage tabDocuments;
-    private Controls.OrderMgmt.DocumentAttachmentsControl documentAttachmentsControl1;
+    private global::DortaRex.GalsaNex.Controls.OrderMgmt.DocumentAttachmentsControl documentAttachmentsControl1;
     private Telerik.WinControls.UI.RadPageViewPage tabBowelHealth;
-    private Controls.PatientBowelHealthControl ctlPatientBowelHealthControl;
-    private Controls.PatientIntakeOutputControl ctlPatientIntakeOutputControl;
+    private global::DortaRex.GalsaNex.Controls.PatientBowelHealthControl ctlPatientBowelHealthControl;
+    private global::DortaRex.GalsaNex.Controls.PatientIntakeOutputControl ctlPatientIntakeOutputControl;
     private Telerik.WinControls.UI.RadPageView tabViewLab;
     private Telerik.WinControls.UI.RadPageViewPage pageLabOrders;
     private Telerik.WinControls.UI.RadPageViewPage pgvLabHistory;
-    private Controls.OrderMgmt.LabHistoryControl ctlLabHistory;
+    private global::DortaRex.GalsaNex.Controls.OrderMgmt.LabHistoryControl ctlLabHistory;
     private System.Windows.Forms.PictureBox imgOof;
     private System.Windows.Forms.FlowLayoutPanel pnlPatientInfo;
     private Telerik.WinControls.UI.RadPageViewPage tabIntakeOutput;
@@ -537,7 +537,7 @@ namespace DortaRex.GalsaNex.UserControls
       this.patientsControl.Anchor = (((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
                 | System.Windows.Forms.AnchorStyles.Left)
                 | System.Windows.Forms.AnchorStyles.Right);
-      this.patientsControl.FilterByRight = GalsaNex.Security.SecurityRight.ResidentGrouping;
+      this.patientsControl.FilterByRight = global::GalsaNex.Security.SecurityRight.ViewResidents;
       this.patientsControl.IgnoreKeystrokes = false;
       this.patientsControl.Location = new System.Drawing.Point(2, 26);
       this.patientsControl.Name = "patientsControl";

@@ -16,7 +16,6 @@ using DortaRex.GalsaNex.Objects.ReadOnly;
 using GalsaNex.Security;
 using DortaRex.GalsaNex.Controls.OrderMgmt;
 using DortaRex.GalsaNex.Controls.FaceSheet.Profile;
-using DortaRex.GalsaNex.Controls.OrderMgmt.LabOrderMgmt;
 
 namespace DortaRex.GalsaNex.UserControls
 {
@@ -121,7 +120,7 @@ namespace DortaRex.GalsaNex.UserControls
       };
 
       ApplyFeatureList();
-      SoftwareFeatureUsage.AddUse(SoftwareFeature.Residents);
+      SoftwareFeatureUsage.AddUse(SoftwareFeature.ResidentOrders);
     }
 
     private void OnNewLabWasCreated(object sender, EventArgs e)
@@ -168,8 +167,8 @@ namespace DortaRex.GalsaNex.UserControls
 
     private void ApplyFeatureList()
     {
-      featureGUI1.AddControl(tabItemInfo, FeatureItemEnum.PatientInfoOrders);
-      featureGUI1.AddControl(tabItemContacts, FeatureItemEnum.PatientInfoOrders);
+      featureGUI1.AddControl(tabItemInfo, FeatureItemEnum.FaceSheet);
+      featureGUI1.AddControl(tabItemContacts, FeatureItemEnum.FaceSheet);
     }
 
     public string ShowTreatment
@@ -378,14 +377,14 @@ namespace DortaRex.GalsaNex.UserControls
         {
           // The documents right is re-read on each display so a change in rights takes effect
           // without reopening.
-          _documentsTabEnabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ResidentDocuments);
+          _documentsTabEnabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ViewResidentDocuments);
           tabDocuments.Enabled = _documentsTabEnabled && _offline == false;
           lblPatientName.Text = patientInfo.PatientFullName;
           imgOof.Visible = patientInfo.IsOutOfFacility;
 
           if (PatientTabStrip.SelectedPage == tabProfile)
           {
-            bool hasEditProfile = IsAllowed(SecurityRight.ResidentProfileEdit, patientInfo);
+            bool hasEditProfile = IsAllowed(SecurityRight.EditResidents, patientInfo);
 
             // On patient change, unsaved edits on the previous patient are cancelled. Nothing
             // prompts before they are discarded.
@@ -409,7 +408,7 @@ namespace DortaRex.GalsaNex.UserControls
             if (tabStripPatientProfile.SelectedPage == tabDocuments)
             {
               documentAttachmentsControl1.Init(patientInfo.Patient);
-              bool isDocumentsAllowed = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ResidentDocuments);
+              bool isDocumentsAllowed = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ManageResidentDocuments);
               documentAttachmentsControl1.Enabled = isDocumentsAllowed && !patientInfo.Patient.IsNew;
             }
 
@@ -474,7 +473,7 @@ namespace DortaRex.GalsaNex.UserControls
 
     public override void SetOfflineState(bool offline)
     {
-      bool hasAddRight = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ResidentProfileEdit);
+      bool hasAddRight = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditResidents);
       // Adding residents needs both the edit right and a connection.
       NewPatientButtion.Enabled = hasAddRight && !offline;
       tabItemVitals.Enabled = !offline;
@@ -538,7 +537,7 @@ namespace DortaRex.GalsaNex.UserControls
       {
         Cursor = Cursors.WaitCursor;
         // Logged before display, so the view is recorded even if displaying it fails.
-        UserActivityLogger.LogActivity(ScreenNames.Patients, patientInfo.PatientGUID, patientInfo.PatientFullName, ActionCodes.Patient_Displayed);
+        UserActivityLogger.LogActivity(ScreenNames.ORDER_MGMT, patientInfo.PatientGUID, patientInfo.PatientFullName, ActionCodes.VIEWED);
         DisplayCurrentPatientOnSelectedTab(true);
       }
       catch (Exception ex)

@@ -21,18 +21,18 @@ namespace DortaRex.GalsaNex.UserControls
 
             _controlsByType = new Dictionary<PPERequired, Tuple<PictureBox, Telerik.WinControls.UI.RadTextBox, Telerik.WinControls.UI.RadTextBox>>()
             {
-                {PPERequired.Precaution_Standard, new Tuple<PictureBox, Telerik.WinControls.UI.RadTextBox, Telerik.WinControls.UI.RadTextBox>(picStandart, edtStandartLevel, edtStandardInstruction) },
-                {PPERequired.Precaution_Contact, new Tuple<PictureBox, Telerik.WinControls.UI.RadTextBox, Telerik.WinControls.UI.RadTextBox>(picContact, edtContactLevel, edtContactInstuction) },
-                {PPERequired.Precaution_Droplet, new Tuple<PictureBox, Telerik.WinControls.UI.RadTextBox, Telerik.WinControls.UI.RadTextBox>(picDroplet, edtDropletLevel, edtDropletInstruction) },
-                {PPERequired.Precaution_Airborne, new Tuple<PictureBox, Telerik.WinControls.UI.RadTextBox, Telerik.WinControls.UI.RadTextBox>(picAirborne, edtAirborneLevel, edtAirborneInstruction) },
+                {PPERequired.Standard, new Tuple<PictureBox, Telerik.WinControls.UI.RadTextBox, Telerik.WinControls.UI.RadTextBox>(picStandart, edtStandartLevel, edtStandardInstruction) },
+                {PPERequired.Contact, new Tuple<PictureBox, Telerik.WinControls.UI.RadTextBox, Telerik.WinControls.UI.RadTextBox>(picContact, edtContactLevel, edtContactInstuction) },
+                {PPERequired.Droplet, new Tuple<PictureBox, Telerik.WinControls.UI.RadTextBox, Telerik.WinControls.UI.RadTextBox>(picDroplet, edtDropletLevel, edtDropletInstruction) },
+                {PPERequired.Airborne, new Tuple<PictureBox, Telerik.WinControls.UI.RadTextBox, Telerik.WinControls.UI.RadTextBox>(picAirborne, edtAirborneLevel, edtAirborneInstruction) },
             };
 
             Dictionary<PPERequired, System.Drawing.Image> images = new Dictionary<PPERequired, System.Drawing.Image>()
             {
-                { PPERequired.Precaution_Standard, DortaRex.GalsaNex.Controls.Properties.Resources.fa_head_side_mask_green },
-                {  PPERequired.Precaution_Contact, DortaRex.GalsaNex.Controls.Properties.Resources.fa_head_side_mask_yellow},
-                {  PPERequired.Precaution_Droplet, DortaRex.GalsaNex.Controls.Properties.Resources.fa_head_side_mask_orange},
-                {  PPERequired.Precaution_Airborne, DortaRex.GalsaNex.Controls.Properties.Resources.fa_head_side_mask_red}
+                { PPERequired.Standard, DortaRex.GalsaNex.Controls.Properties.Resources.fa_head_side_mask_green },
+                {  PPERequired.Contact, DortaRex.GalsaNex.Controls.Properties.Resources.fa_head_side_mask_yellow},
+                {  PPERequired.Droplet, DortaRex.GalsaNex.Controls.Properties.Resources.fa_head_side_mask_orange},
+                {  PPERequired.Airborne, DortaRex.GalsaNex.Controls.Properties.Resources.fa_head_side_mask_red}
             };
 
             // Icons are set once here because the designer leaves the picture boxes empty.

@@ -42,7 +42,7 @@ namespace DortaRex.GalsaNex.UserControls
         {
             // The rights check runs before any controls are built, so a user without the receive
             // right never gets a half-built screen.
-            UserIdentity.LoggedInUser.CheckAllowed(SecurityRight.ReceiveMedication);
+            UserIdentity.LoggedInUser.CheckAllowed(SecurityRight.ReceiveMeds);
             InitializeComponent();
             MainForm.CurrentInstance.EnableBarCodeForControl(this);
 
@@ -68,7 +68,7 @@ namespace DortaRex.GalsaNex.UserControls
                 sourceComboBox.SelectedGUID = supplier.MedicationSupplierGUID;
             }
 
-            SoftwareFeatureUsage.AddUse(SoftwareFeature.ReceiveMedication);
+            SoftwareFeatureUsage.AddUse(SoftwareFeature.ReceiveMeds);
         }
         #endregion
 
@@ -292,7 +292,7 @@ namespace DortaRex.GalsaNex.UserControls
             MedicationSupplier supplier = sourceComboBox.SelectedItem;
             if (supplier != null)
             {
-                UserActivityLogger.LogActivity(ScreenNames.Delivery, supplier.MedicationSupplierGUID, supplier.MedicationSupplier, ActionCodes.View);
+                UserActivityLogger.LogActivity(ScreenNames.RECEIVE_MED_OPT, supplier.MedicationSupplierGUID, supplier.MedicationSupplier, ActionCodes.VIEWED);
             }
         }
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.BaseControls;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.Util;
-using DortaRex.GalsaNex.DAL;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using Telerik.WinControls.Data;

@@ -145,10 +145,10 @@ namespace DortaRex.GalsaNex.UserControls
                 _isSingleUserMode = true;
             }
 
-            UserIdentity.LoggedInUser.CheckAllowed(SecurityRight.UsingGalsaNex);
-            _userHasRightOnQuickAdjust = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.UsingQuickAdjust)
-                                         && UserIdentity.LoggedInUser.IsAllowed(SecurityRight.LogInventoryChangesWitnessLogin)
-                                         && UserIdentity.LoggedInUser.IsAllowed(SecurityRight.LogAdjusInventoryChanges);
+            UserIdentity.LoggedInUser.CheckAllowed(SecurityRight.RecordShiftChange);
+            _userHasRightOnQuickAdjust = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.RecordQuickAdjust)
+                                         && UserIdentity.LoggedInUser.IsAllowed(SecurityRight.RecordShiftChange)
+                                         && UserIdentity.LoggedInUser.IsAllowed(SecurityRight.RecordShiftChange);
 
             dateTimeLabel.Text = DateTime.Now.ToString(DateFormat.LongDateShortTimeFormat);
             ToggleSystemCountColumns(false);
@@ -158,10 +158,10 @@ namespace DortaRex.GalsaNex.UserControls
             var alc = EnvironmentInfo.CurrentFacility;
             // A count is limited to controlled items when the facility asks for it or uses
             // prompt-and-advance mode. The checkbox is shown only then.
-            _inventoryPromptCtrlOnly = alc != null && (alc.InventoryPromptCtrlOnly || alc.ShiftChangeMode == AssistedLivingCenter.ShiftChangeModeEnum.PromptAndAdvanceMode);
+            _inventoryPromptCtrlOnly = alc != null && (alc.InventoryPromptCtrlOnly || alc.ShiftChangeMode == AssistedLivingCenter.ShiftChangeModeEnum.ShiftChangeAdvanced);
             chkIncludeNonControlledItems.Visible = _inventoryPromptCtrlOnly;
 
-            chkIncludeNonControlledItems.Enabled = !(alc.ShiftChangeMode == AssistedLivingCenter.ShiftChangeModeEnum.PromptAndAdvanceMode);
+            chkIncludeNonControlledItems.Enabled = !(alc.ShiftChangeMode == AssistedLivingCenter.ShiftChangeModeEnum.ShiftChangeAdvanced);
 
             // Inventory is hidden only when every role the user holds is in the facility's hide
             // list. A user with no roles at all matches All and is hidden too.
@@ -230,7 +230,7 @@ namespace DortaRex.GalsaNex.UserControls
                     UpdateNewListWithExisted(list, _savedList);
                     BindData(list);
 
-                    if (EnvironmentInfo.CurrentFacility.ShiftChangeMode == AssistedLivingCenter.ShiftChangeModeEnum.PromptAndAdvanceMode)
+                    if (EnvironmentInfo.CurrentFacility.ShiftChangeMode == AssistedLivingCenter.ShiftChangeModeEnum.ShiftChangeAdvanced)
                     {
                         chkIncludeNonControlledItems.Show();
                     }
@@ -259,12 +259,12 @@ namespace DortaRex.GalsaNex.UserControls
                     Canceled(this, EventArgs.Empty);
             }
             radGridView1.Focus();
-            SetFocusToTextBoxColumn(radGridView1.GetFirstRow());
+            SetFocusToTextBoxColumn(DataGridViewHelper.GetFirstRow(radGridView1));
         }
 
         private void InitData()
         {
-            if (EnvironmentInfo.CurrentFacility.ShiftChangeMode == AssistedLivingCenter.ShiftChangeModeEnum.PromptAndAdvanceMode)
+            if (EnvironmentInfo.CurrentFacility.ShiftChangeMode == AssistedLivingCenter.ShiftChangeModeEnum.ShiftChangeAdvanced)
             {
                 if (_residentFilter != null && _residentFilter.Count > 0)
                 {
@@ -714,7 +714,7 @@ namespace DortaRex.GalsaNex.UserControls
         private GridViewRowInfo GetNextRow(GridViewRowInfo currentRow, bool forward)
         {
             // Only editable rows are visited, so Tab moves between Manual Count cells.
-            return radGridView1.GetNextRow(currentRow, /*onlyEditable*/true, forward);
+            return DataGridViewHelper.GetNextRow(radGridView1, currentRow, /*onlyEditable*/true, forward);
         }
 
         /// <summary>

@@ -60,19 +60,19 @@ namespace DortaRex.GalsaNex.UserControls
             grvStocks.EditorRequired += GrvStocks_EditorRequired;
             grvStocks.CellEndEdit += GrvStocks_CellEndEdit;
             // The permission check comes after the data has been bound and the handlers attached.
-            UserIdentity.LoggedInUser.CheckAllowed(SecurityRight.AccessStockInventoryFeature);
-            _userHasRightOnQuickAdjust = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.AccessAdjustmentDialog) && UserIdentity.LoggedInUser.IsAllowed(SecurityRight.AccessMedAdminInventoryLog);
+            UserIdentity.LoggedInUser.CheckAllowed(SecurityRight.RecordShiftChange);
+            _userHasRightOnQuickAdjust = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.RecordQuickAdjust) && UserIdentity.LoggedInUser.IsAllowed(SecurityRight.RecordShiftChange);
             btnAdjustInventory.Enabled = _userHasRightOnQuickAdjust;
             // Read once. A change to facility settings or user rights takes effect only when the
             // control is recreated.
             _userHasRightToSeeQuantity = _alc.GetUserCanSeeInventoryCount(UserIdentity.LoggedInUser);
 
-            btnEditOrder.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.AccessTreatment);
+            btnEditOrder.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditNonMedOrders);
 
             UpdateViewByState();
             ctlReconcileAcknowledgment.Visible = false;
             ctlReconcileAcknowledgment.PassedCredentialsCheck += CtlReconcileAcknowledgment_PassedCredentialsCheck;
-            SoftwareFeatureUsage.AddUse(SoftwareFeature.AccessStockInventory);
+            SoftwareFeatureUsage.AddUse(SoftwareFeature.StockInventory);
             Base.LocalizeControl(this);
         }
 
@@ -534,7 +534,7 @@ namespace DortaRex.GalsaNex.UserControls
                             if (value != decimal.Zero)
                             {
                                 var info = grvRow.DataBoundItem as StockInventoryInfo;
-                                medCheckin.AddStockEntry(info.MedicationName, info.Guid, value, info.IsInventoryItem);
+                                medCheckin.AddStockEntry(info.MedicationName, info.Guid, value, info.IsInventoryItem, null);
                             }
                         }
                     }
@@ -928,7 +928,7 @@ namespace DortaRex.GalsaNex.UserControls
                         ParentForm,
                         grvStocks,
                         header,
-                        DortaRex.GalsaNex.Objects.Utils.ReportPrinter.TitleAlign.LeftPad
+                        DortaRex.GalsaNex.Controls.Util.ReportPrinter.TitleAlign.Left
                     )
                 );
         }

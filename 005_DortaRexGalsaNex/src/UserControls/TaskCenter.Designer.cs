@@ -1160,11 +1160,11 @@ namespace DortaRex.GalsaNex.UserControls
         private System.Windows.Forms.ColumnHeader clhLastCompleted;
 		private System.Windows.Forms.Label lblStart;
 		private System.Windows.Forms.Label lblEnd;
-        private Controls.Simple.DateTimePicker dtpStart;
-        private Controls.Simple.DateTimePicker dtpEnd;
-		private Controls.FacilityTasks.TypeSelectorForTrackingOption ctlDataType;
+        private global::DortaRex.GalsaNex.Controls.Simple.DateTimePicker dtpStart;
+        private global::DortaRex.GalsaNex.Controls.Simple.DateTimePicker dtpEnd;
+		private global::DortaRex.GalsaNex.Controls.FacilityTasks.TypeSelectorForTrackingOption ctlDataType;
 		private System.Windows.Forms.TableLayoutPanel tlDetails;
-		private Controls.FacilityTasks.ScheduleRepeatTimesControl ctlScheduleRepeatTime;
+		private global::DortaRex.GalsaNex.Controls.FacilityTasks.ScheduleRepeatTimesControl ctlScheduleRepeatTime;
 		private GalsaNex.Controls.Simple.DocumentAttachmentButton btnAttachments;
 		private System.Windows.Forms.RadioButton optNonFloatingSchedule;
 		private System.Windows.Forms.RadioButton optFloatingSchedule;
@@ -1179,14 +1179,14 @@ namespace DortaRex.GalsaNex.UserControls
 		private System.Windows.Forms.Label lblEarly;
 		private System.Windows.Forms.Label lblMarksAsOverdueWhen;
 		private System.Windows.Forms.Label lblAfter;
-		private Controls.FacilityTasks.OverduePeriodControl ctlAllowCompleationUpTo;
-		private Controls.FacilityTasks.OverduePeriodControl ctlMarksAsOverdueWhen;
+		private global::DortaRex.GalsaNex.Controls.FacilityTasks.OverduePeriodControl ctlAllowCompleationUpTo;
+		private global::DortaRex.GalsaNex.Controls.FacilityTasks.OverduePeriodControl ctlMarksAsOverdueWhen;
 		private System.Windows.Forms.Label lblEarlyLateOptions;
 		private System.Windows.Forms.TableLayoutPanel tlTypeOfSchedule;
         private GalsaNex.Controls.Simple.ToggleButton optPrn;
 		private GalsaNex.Controls.Simple.ToggleButton optRoutine;
 		private System.Windows.Forms.TableLayoutPanel lpPerformTask;
-        private Controls.FacilityTasks.ScheduleRepeatCodeControl ctlScheduleRepeatCode;
+        private global::DortaRex.GalsaNex.Controls.FacilityTasks.ScheduleRepeatCodeControl ctlScheduleRepeatCode;
 		private System.Windows.Forms.TableLayoutPanel tlRequireEveryTime;
 		private System.Windows.Forms.TableLayoutPanel tlFloatingSchedule;
 		private System.Windows.Forms.FlowLayoutPanel flScheduleOptions;
@@ -1197,6 +1197,6 @@ namespace DortaRex.GalsaNex.UserControls
 		private System.Windows.Forms.PictureBox picDueDateTimeOptions;
 		private System.Windows.Forms.ToolTip toolTip;
         private System.Windows.Forms.CheckBox cbRequireWitness;
-        private Controls.Simple.PerformedByControl performedByControl;
+        private global::DortaRex.GalsaNex.Controls.Simple.PerformedByControl performedByControl;
 	}
 }

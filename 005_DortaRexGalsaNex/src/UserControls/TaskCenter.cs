@@ -35,13 +35,13 @@ namespace DortaRex.GalsaNex.UserControls
 		public TaskCenter()
 		{
 			InitializeComponent();
-            performedByControl.Init(FuncRoleType.Admin, new SecurityRight[] { }
-                , new OrganizationInfoForRoles[] { new OrganizationInfoForRoles(EnvironmentInfo.CurrentFacility) }, GalsaNex.Controls.Simple.FuncRoles.FuncRoleColumns.LayoutCompact, true);
+            performedByControl.Init(FuncRoleType.All, new SecurityRight[] { }
+                , new OrganizationInfoForRoles[] { new OrganizationInfoForRoles(EnvironmentInfo.CurrentFacility) }, GalsaNex.Controls.Simple.FuncRoles.FuncRoleColumns.Name, true);
             LoadTasksToView(_showDiscontinued);
 			SetAccessToControls(false);
 			ctlScheduleRepeatCode.RepeatCodeChanged += ctlScheduleRepeatCode_RepeatCodeChanged;
 			ctlScheduleRepeatTime.RepeatTimeChanged += ctlScheduleRepeatTime_RepeatTimeChanged;
-            Objects.Business.Security.UserIdentity.LoggedInUser.CheckAllowed(SecurityRight.Task_Center_View);
+            Objects.Business.Security.UserIdentity.LoggedInUser.CheckAllowed(SecurityRight.EditOrgTask);
 		}
 
 		public OrganizationTask CurrentTask
@@ -80,7 +80,7 @@ namespace DortaRex.GalsaNex.UserControls
 					}
 					else
 					{
-						btnAttachments.Init(_currentTask.GUID, DocumentReferenceType.OrganizationTask, _currentTask.Title);
+						btnAttachments.Init(_currentTask.GUID, DocumentReferenceType.FacilityTask, _currentTask.Title, true);
 					}
 				}
 				else
@@ -388,12 +388,12 @@ namespace DortaRex.GalsaNex.UserControls
 			optNonFloatingSchedule.Enabled = false;
 			if (_currentTask != null)
 			{
-				// The floating options can be turned on only when the pattern is DayOfWeak or
-				// Monthly and the repeat unit is Days or Weeks. Any other combination keeps both
+				// The floating options can be turned on only when the pattern is Daily or
+				// EveryNDays and the times are Once or EveryNHours (the schedule keeps floating only then). Any other combination keeps both
 				// options off.
-				if ((_currentTask.Schedule.ScheduleRepeatCode.ScheduleType == ScheduleType.DayOfWeak || _currentTask.Schedule.ScheduleRepeatCode.ScheduleType == ScheduleType.Monthly))
+				if ((_currentTask.Schedule.ScheduleRepeatCode.ScheduleType == ScheduleType.Daily || _currentTask.Schedule.ScheduleRepeatCode.ScheduleType == ScheduleType.EveryNDays))
 				{
-					if((_currentTask.Schedule.ScheduleRepeatTimes.RepeatType == RepeatType.Days || _currentTask.Schedule.ScheduleRepeatTimes.RepeatType == RepeatType.Weeks))
+					if((_currentTask.Schedule.ScheduleRepeatTimes.RepeatType == RepeatType.Once || _currentTask.Schedule.ScheduleRepeatTimes.RepeatType == RepeatType.EveryNHours))
 					{
 						optFloatingSchedule.Enabled = true;
 						optNonFloatingSchedule.Enabled = true;

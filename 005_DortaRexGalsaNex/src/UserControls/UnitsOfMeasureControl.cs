@@ -4,7 +4,6 @@ using System.Linq;
 using System.Web;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Forms;
-using DortaRex.GalsaNex.ObjectsHelper;
 
 namespace DortaRex.GalsaNex.UserControls
 {

@@ -70,8 +70,8 @@ namespace DortaRex.GalsaNex.UserControls.Controls
             if (AppConfigFile.Exists())
             {
                 var appConfigFile = new AppConfigFile();
-                loginSystem = appConfigFile.GetCustomSetting("LoginSystem");
-                loginRealm = appConfigFile.GetCustomSetting("LoginRealm");
+                loginSystem = appConfigFile.GetCustomSetting("LoginSystem", null);
+                loginRealm = appConfigFile.GetCustomSetting("LoginRealm", null);
             }
 
             bool reqPhysId = EnvironmentInfo.CurrentFacility.RequirePhysicalID;

@@ -11,6 +11,7 @@ using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.ReadOnly.Facility;
 using DortaRex.GalsaNex.Objects.Utils;
 using DortaRex.GalsaNex.Controls.Util;
+using DataCache = DortaRex.GalsaNex.Controls.Util.DataCache;
 
 namespace DortaRex.GalsaNex.UserControls.SettingTabs
 {
@@ -48,7 +49,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
         {
             // Partner software is shown only to users with the CorporateUsers right.
             cboPartnerSoftware.Visible = lblPartnerSoftware.Visible =
-                Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.CorporateUsers);
+                Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.SetupCorporation);
 
             tbFacilityName.Text = alc.Name;
             tbAddress1.Text = alc.Address1;
@@ -67,13 +68,13 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
             // SaveSettings then leaves the stored contacts and contact e-mail untouched.
             if (alc.CorporateOrganizationId != null && alc.CorporateOrganizationId != 0 &&
                 Objects.Business.Security.UserIdentity.LoggedInUser.IsPharmacyUser &&
-                !Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.CorporateUsers))
+                !Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.SetupCorporation))
                 gbFacilityContacts.Enabled = false;
             else
             {
                 List<UserRoleDetails> users = GenerateContactsList(alc);
 
-                LoadContactsInfo(alc, OrganizationContactType.Primary, mcbPrimaryContacts, users);
+                LoadContactsInfo(alc, OrganizationContactType.PrimaryContact, mcbPrimaryContacts, users);
                 mcbPrimaryContacts.ManuallyEnteredValues = alc.ContactEmail ?? "";
 
                 gbFacilityContacts.Enabled = true;
@@ -106,7 +107,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
             }
             if (gbFacilityContacts.Enabled)
             {
-                SaveContactsInfo(OrganizationContactType.Primary, mcbPrimaryContacts);
+                SaveContactsInfo(OrganizationContactType.PrimaryContact, mcbPrimaryContacts);
                 // This uses the same comma-to-semicolon and space-stripping normalization as
                 // ValidEmail, so the saved string has the same form that was validated.
                 _alc.ContactEmail = mcbPrimaryContacts.ManuallyEnteredValues.Replace(",", ";").Replace(" ", "");

@@ -772,7 +772,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 			optObfuscationLevel1.Name = "optObfuscationLevel1";
 			optObfuscationLevel1.Size = new System.Drawing.Size(111, 17);
 			optObfuscationLevel1.TabIndex = 13;
-			optObfuscationLevel1.Tag = Objects.Business.Enums.ObfuscationLevelType.FirstFullNameLastFullName;
+			optObfuscationLevel1.Tag = Objects.Business.Enums.ObfuscationLevelType.Level1;
 			optObfuscationLevel1.Text = "Level 1: Full name";
 			optObfuscationLevel1.UseVisualStyleBackColor = true;
 			// 
@@ -783,7 +783,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 			optObfuscationLevel2.Name = "optObfuscationLevel2";
 			optObfuscationLevel2.Size = new System.Drawing.Size(180, 17);
 			optObfuscationLevel2.TabIndex = 13;
-			optObfuscationLevel2.Tag = Objects.Business.Enums.ObfuscationLevelType.FirstFullNameLastInitial;
+			optObfuscationLevel2.Tag = Objects.Business.Enums.ObfuscationLevelType.Level2;
 			optObfuscationLevel2.Text = "Level 2: First name and last initial";
 			optObfuscationLevel2.UseVisualStyleBackColor = true;
 			// 
@@ -794,7 +794,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 			optObfuscationLevel3.Name = "optObfuscationLevel3";
 			optObfuscationLevel3.Size = new System.Drawing.Size(273, 17);
 			optObfuscationLevel3.TabIndex = 13;
-			optObfuscationLevel3.Tag = Objects.Business.Enums.ObfuscationLevelType.FirstInitialLastName3;
+			optObfuscationLevel3.Tag = Objects.Business.Enums.ObfuscationLevelType.Level3;
 			optObfuscationLevel3.Text = "Level 3: First initial and first 3 characters of last name";
 			optObfuscationLevel3.UseVisualStyleBackColor = true;
 			// 
@@ -805,7 +805,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 			optObfuscationLevel4.Name = "optObfuscationLevel4";
 			optObfuscationLevel4.Size = new System.Drawing.Size(151, 17);
 			optObfuscationLevel4.TabIndex = 13;
-			optObfuscationLevel4.Tag = Objects.Business.Enums.ObfuscationLevelType.FirstInitialLastInitial;
+			optObfuscationLevel4.Tag = Objects.Business.Enums.ObfuscationLevelType.Level4;
 			optObfuscationLevel4.Text = "Level 4: First and last initial";
 			optObfuscationLevel4.UseVisualStyleBackColor = true;
 			// 

@@ -90,18 +90,18 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 
 			// Each box is checked when its bit is set in the flags value.
 			// SaveRequiredFieldsSettings rebuilds the same flags, starting from None.
-			chkAllergiesRequired.Checked = (requiredPatientFields & RequiredFieldsForPatient.Allergy) == RequiredFieldsForPatient.Allergy;
-			chkDiagnosesRequired.Checked = (requiredPatientFields & RequiredFieldsForPatient.Diagnose) == RequiredFieldsForPatient.Diagnose;
+			chkAllergiesRequired.Checked = (requiredPatientFields & RequiredFieldsForPatient.Allergies) == RequiredFieldsForPatient.Allergies;
+			chkDiagnosesRequired.Checked = (requiredPatientFields & RequiredFieldsForPatient.Diagnoses) == RequiredFieldsForPatient.Diagnoses;
 			chkDietRequired.Checked = (requiredPatientFields & RequiredFieldsForPatient.Diet) == RequiredFieldsForPatient.Diet;
 			chkMedicalRecordNumber.Checked = (requiredPatientFields & RequiredFieldsForPatient.MedicalRecordNumber) == RequiredFieldsForPatient.MedicalRecordNumber;
-			chkPrimaryPharmacy.Checked = (requiredPatientFields & RequiredFieldsForPatient.PrimaryPharmacy) == RequiredFieldsForPatient.PrimaryPharmacy;
+			chkPrimaryPharmacy.Checked = (requiredPatientFields & RequiredFieldsForPatient.PrimarySupplierGuid) == RequiredFieldsForPatient.PrimarySupplierGuid;
 			chkPhysicianRequired.Checked = (requiredPatientFields & RequiredFieldsForPatient.Physician) == RequiredFieldsForPatient.Physician;
 			chkCodeStatusRequired.Checked = (requiredPatientFields & RequiredFieldsForPatient.CodeStatus) == RequiredFieldsForPatient.CodeStatus;
 		}
 
 		internal void ApplyFeatureList(FeatureGUI featureGUI1)
 		{
-			featureGUI1.AddControl(grpEmergencyMAR, FeatureItemEnum.EmergencyMARs);
+			featureGUI1.AddControl(grpEmergencyMAR, FeatureItemEnum.EmergencyMAR);
 			featureGUI1.AddControl(groupShiftTime, FeatureItemEnum.Behavior);
 			featureGUI1.AddControl(grpChartNotes, FeatureItemEnum.ChartingNotes);
 
@@ -223,9 +223,9 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 		{
 			// The defaults only apply when a slot is missing: day 07:00-14:59, evening
 			// 15:00-23:00, night 00:00-06:59.
-			var day = _shifts.GetOrCreateSlot(TimeSlotType.Day, TimeSlotGroup.Behaviors, new TimeSpan(7, 0, 0), new TimeSpan(14, 59, 0));
-			var evening = _shifts.GetOrCreateSlot(TimeSlotType.Evening, TimeSlotGroup.Behaviors, new TimeSpan(15, 0, 0), new TimeSpan(23, 00, 0));
-			var night = _shifts.GetOrCreateSlot(TimeSlotType.Night, TimeSlotGroup.Behaviors, new TimeSpan(00, 0, 0), new TimeSpan(6, 59, 0));
+			var day = _shifts.GetOrCreateSlot(TimeSlotType.SHIFT_AM, TimeSlotGroup.Shift, new TimeSpan(7, 0, 0), new TimeSpan(14, 59, 0));
+			var evening = _shifts.GetOrCreateSlot(TimeSlotType.SHIFT_PM, TimeSlotGroup.Shift, new TimeSpan(15, 0, 0), new TimeSpan(23, 00, 0));
+			var night = _shifts.GetOrCreateSlot(TimeSlotType.SHIFT_NOC, TimeSlotGroup.Shift, new TimeSpan(00, 0, 0), new TimeSpan(6, 59, 0));
 
 			dayFrom.Value = day.StartTime;
 			dayTo.Value = day.EndTime;
@@ -237,15 +237,15 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 
 		private void SaveRequiredFieldsSettings(AssistedLivingCenter alc)
 		{
-			var requiredPatientFields = RequiredFieldsForPatient.None;
+			var requiredPatientFields = RequiredFieldsForPatient.Nothing;
 
 			if (chkAllergiesRequired.Checked)
 			{
-				requiredPatientFields |= RequiredFieldsForPatient.Allergy;
+				requiredPatientFields |= RequiredFieldsForPatient.Allergies;
 			}
 			if (chkDiagnosesRequired.Checked)
 			{
-				requiredPatientFields |= RequiredFieldsForPatient.Diagnose;
+				requiredPatientFields |= RequiredFieldsForPatient.Diagnoses;
 			}
 			if (chkDietRequired.Checked)
 			{
@@ -257,7 +257,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 			}
 			if (chkPrimaryPharmacy.Checked)
 			{
-				requiredPatientFields |= RequiredFieldsForPatient.PrimaryPharmacy;
+				requiredPatientFields |= RequiredFieldsForPatient.PrimarySupplierGuid;
 			}
 			if (chkPhysicianRequired.Checked)
 			{
@@ -292,9 +292,9 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 		{
 			// Assumes BindShifts has already created all three slots. If it has not, GetSlot may
 			// return nothing.
-			var day = _shifts.GetSlot(TimeSlotType.Day);
-			var evening = _shifts.GetSlot(TimeSlotType.Evening);
-			var night = _shifts.GetSlot(TimeSlotType.Night);
+			var day = _shifts.GetSlot(TimeSlotType.SHIFT_AM);
+			var evening = _shifts.GetSlot(TimeSlotType.SHIFT_PM);
+			var night = _shifts.GetSlot(TimeSlotType.SHIFT_NOC);
 
 			day.StartTime = dayFrom.Value;
 			day.EndTime = dayTo.Value;

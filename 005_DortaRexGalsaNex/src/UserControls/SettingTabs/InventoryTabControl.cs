@@ -65,7 +65,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
             LoadRoles(alc);
             chkInventoryPromptCtrlOnly.IsChecked = alc.InventoryPromptCtrlOnly;
             chkInventoryIncludeAllScope.IsChecked = alc.InventoryIncludeAllScope;
-            chkShiftChangeMode.IsChecked = alc.ShiftChangeMode == AssistedLivingCenter.ShiftChangeModeEnum.AdvancedShiftChange;
+            chkShiftChangeMode.IsChecked = alc.ShiftChangeMode == AssistedLivingCenter.ShiftChangeModeEnum.ShiftChangeAdvanced;
             chkRequireNoteForQuickAdjust.Checked = alc.RequireNoteForQuickAdjust;
             grpInventoryTracking.Enabled = EnvironmentInfo.FeatureList.Inventory;
             chkIncludeDcMeds.IsChecked = alc.IncludeDcMedsInShiftChange;
@@ -117,7 +117,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
             alc.HideInventoryFromRoles = checkedRoles.ToArray();
             alc.InventoryPromptCtrlOnly = chkInventoryPromptCtrlOnly.IsChecked;
             alc.InventoryIncludeAllScope = chkInventoryIncludeAllScope.IsChecked;
-            alc.ShiftChangeMode = chkShiftChangeMode.IsChecked ? AssistedLivingCenter.ShiftChangeModeEnum.AdvancedShiftChange : AssistedLivingCenter.ShiftChangeModeEnum.RegularShiftChange;
+            alc.ShiftChangeMode = chkShiftChangeMode.IsChecked ? AssistedLivingCenter.ShiftChangeModeEnum.ShiftChangeAdvanced : AssistedLivingCenter.ShiftChangeModeEnum.ShiftChangeDefault;
             alc.MedDispositionOnDC = chkPromptMedDispOnMedDisc.Checked;
             alc.IncludeDcMedsInShiftChange = chkIncludeDcMeds.IsChecked;
             alc.StopShowingDcMeds = chkStopShowingAfter.IsChecked;

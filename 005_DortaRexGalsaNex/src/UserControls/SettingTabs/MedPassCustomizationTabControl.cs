@@ -12,7 +12,6 @@ using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Biometrics;
 using DortaRex.GalsaNex.Objects.Business.Enums;
-using DortaRex.GalsaNex.Objects.Business.Planning;
 using DortaRex.GalsaNex.Properties;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using GalsaNex.Security;
@@ -78,7 +77,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 
 			// Without the ADL feature, the ADL controls are neither loaded here nor saved in
 			// SaveSettings, so the stored values are left as they are.
-			if (EnvironmentInfo.FeatureList.IsSupported(FeatureItemEnum.ADLTracking))
+			if (EnvironmentInfo.FeatureList.IsSupported(FeatureItemEnum.ADL))
 			{
 				chckbxEnableADLTracking.IsChecked = alc.TrackADL;
 				chckbxSeparateADLCartDefinition.Enabled = alc.TrackADL;
@@ -119,7 +118,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 					rbtnAllMeds.Checked = true;
 					break;
 
-				case SecondSignatureType.ControlledMedsOnly:
+				case SecondSignatureType.ForControlledMedsOnly:
 					rbtnForControlledMeds.Checked = true;
 					break;
 
@@ -139,8 +138,8 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 			bool specificUserRoles = !string.IsNullOrEmpty(alc.SecondSignatureForUserRoles);
 			rbtnSecondSignatureForAllUsers.Checked = !specificUserRoles;
 			rbtnSecondSignatureForSpecificUserRoles.Checked = specificUserRoles;
-			ctlRolesTeams.Init(DortaRex.GalsaNex.Objects.Business.FuncRoles.FuncRoleType.Plus, new SecurityRight[0], new OrganizationInfoForRoles[] { new OrganizationInfoForRoles(alc) },
-				DortaRex.GalsaNex.Controls.Simple.FuncRoles.FuncRoleColumns.BriefName, false);
+			ctlRolesTeams.Init(DortaRex.GalsaNex.Objects.Business.FuncRoles.FuncRoleType.Role, new SecurityRight[0], new OrganizationInfoForRoles[] { new OrganizationInfoForRoles(alc) },
+				DortaRex.GalsaNex.Controls.Simple.FuncRoles.FuncRoleColumns.Name, false);
 			ctlRolesTeams.Enabled = specificUserRoles;
 			// RestrictedRoleList is set after Init.
 			ctlRolesTeams.RestrictedRoleList = alc.SecondSignatureForUserRoles;
@@ -160,12 +159,12 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 
 		public void ApplyFeatureList(FeatureGUI featureGUI1)
 		{
-			featureGUI1.AddControl(grpTreatmentMedPasses, FeatureItemEnum.TreatmentMedPasses);
-			featureGUI1.AddControl(grpbxTagsConfiguration, FeatureItemEnum.NewOrderTags);
-			featureGUI1.AddControl(grpPreSelection, FeatureItemEnum.MedPickList);
-			featureGUI1.AddControl(grpAlerts, FeatureItemEnum.NewOrderTags);
-			featureGUI1.AddControl(grpADLs, FeatureItemEnum.ADLTracking);
-			featureGUI1.AddControl(grpPatientCenteredCare, FeatureItemEnum.PatientCenteredCare);
+			featureGUI1.AddControl(grpTreatmentMedPasses, FeatureItemEnum.SeperateTreatments);
+			featureGUI1.AddControl(grpbxTagsConfiguration, FeatureItemEnum.CustomAlertTimes);
+			featureGUI1.AddControl(grpPreSelection, FeatureItemEnum.PreSelection);
+			featureGUI1.AddControl(grpAlerts, FeatureItemEnum.CustomAlertTimes);
+			featureGUI1.AddControl(grpADLs, FeatureItemEnum.ADL);
+			featureGUI1.AddControl(grpPatientCenteredCare, FeatureItemEnum.PatientCentered);
 			featureGUI1.AddControl(grpSecondSignature, FeatureItemEnum.SecondSignature);
 			featureGUI1.AddControl(grpStockItems, FeatureItemEnum.StockItems);
 
@@ -184,7 +183,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 			// Otherwise it is stored as null, which LoadSettings reads as false.
 			alc.PrintAllOnMAR = medTogether.Checked ? chckbPrintAllOnMAR.IsChecked : (bool?)null;
 		
-			if (EnvironmentInfo.FeatureList.IsSupported(FeatureItemEnum.ADLTracking))
+			if (EnvironmentInfo.FeatureList.IsSupported(FeatureItemEnum.ADL))
 			{
 				alc.TrackADL = chckbxEnableADLTracking.IsChecked;
 				// SepADLCart is kept unchanged while ADL tracking is off, so it survives turning
@@ -236,7 +235,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 				}
 				else if (rbtnForControlledMeds.Checked)
 				{
-					alc.SecondSignatureForMedPassType = SecondSignatureType.ControlledMedsOnly;
+					alc.SecondSignatureForMedPassType = SecondSignatureType.ForControlledMedsOnly;
 				}
 				else if (rbtnOnlyAtOrdersScreen.Checked)
 				{
@@ -487,7 +486,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 			rbtnForControlledMeds = new RadioButton();
 			rbtnSecondSignatureForAllUsers = new System.Windows.Forms.RadioButton();
 			rbtnSecondSignatureForSpecificUserRoles = new System.Windows.Forms.RadioButton();
-			ctlRolesTeams = new Controls.Simple.PerformedByControl();
+			ctlRolesTeams = new global::DortaRex.GalsaNex.Controls.Simple.PerformedByControl();
 			grpPatientCenteredCare = new GroupBox();
 			picHelpHover = new System.Windows.Forms.PictureBox();
 			cbEnablePtCenteredCare = new RadCheckBox();
@@ -498,9 +497,9 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 			lblExpiringOrdersDaysBefore = new Label();
 			lblDCdOrdersDaysAfter = new Label();
 			lblNewOrdersDaysAfter = new Label();
-			tbExpiringOrdersTag = new Controls.Simple.NumericTextBox();
-			tbDCdOrdersTag = new Controls.Simple.NumericTextBox();
-			tbNewOrdersTag = new Controls.Simple.NumericTextBox();
+			tbExpiringOrdersTag = new global::DortaRex.GalsaNex.Controls.Simple.NumericTextBox();
+			tbDCdOrdersTag = new global::DortaRex.GalsaNex.Controls.Simple.NumericTextBox();
+			tbNewOrdersTag = new global::DortaRex.GalsaNex.Controls.Simple.NumericTextBox();
 			lblExpiringOrders = new Label();
 			lblDCdOrders = new Label();
 			lblNewOrders = new Label();
@@ -1545,7 +1544,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 		private Panel pnlSecondSignatureRoles;
 		private RadioButton rbtnSecondSignatureForAllUsers;
 		private RadioButton rbtnSecondSignatureForSpecificUserRoles;
-		private Controls.Simple.PerformedByControl ctlRolesTeams;
+		private global::DortaRex.GalsaNex.Controls.Simple.PerformedByControl ctlRolesTeams;
 		private GroupBox grpPatientCenteredCare;
 		private PictureBox picHelpHover;
 		private RadCheckBox cbEnablePtCenteredCare;
@@ -1556,9 +1555,9 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 		private Label lblExpiringOrdersDaysBefore;
 		private Label lblDCdOrdersDaysAfter;
 		private Label lblNewOrdersDaysAfter;
-		private Controls.Simple.NumericTextBox tbExpiringOrdersTag;
-		private Controls.Simple.NumericTextBox tbDCdOrdersTag;
-		private Controls.Simple.NumericTextBox tbNewOrdersTag;
+		private global::DortaRex.GalsaNex.Controls.Simple.NumericTextBox tbExpiringOrdersTag;
+		private global::DortaRex.GalsaNex.Controls.Simple.NumericTextBox tbDCdOrdersTag;
+		private global::DortaRex.GalsaNex.Controls.Simple.NumericTextBox tbNewOrdersTag;
 		private Label lblExpiringOrders;
 		private Label lblDCdOrders;
 		private Label lblNewOrders;

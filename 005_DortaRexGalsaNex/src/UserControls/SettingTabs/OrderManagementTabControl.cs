@@ -47,7 +47,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
         /// </summary>
         public void LoadSettings(AssistedLivingCenter alc)
         {
-            chkDisableGatekeepr.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.SetDisableGatekeeper);
+            chkDisableGatekeepr.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ManageSystemConfiguration);
             
             // Cached because the toggle handlers check it after loading, to keep review switched
             // on and Meds in scope when the pharmacy has locked review.
@@ -67,19 +67,19 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
                     pnlReview.Enabled = false;
                     chckbxEnableOrderReview.IsChecked = false;
                     break;
-                case TreatmentReview.LevelOfReview.Allowed:
+                case TreatmentReview.LevelOfReview.ReviewEnabled:
                     pnlReview.Enabled = true;
                     chckbxEnableOrderReview.IsChecked = true;
                     rbtnReviewEnable.Checked = true;
                     break;
-                case TreatmentReview.LevelOfReview.Required:
+                case TreatmentReview.LevelOfReview.ReviewRequired:
                     pnlReview.Enabled = true;
                     chckbxEnableOrderReview.IsChecked = true;
                     rbtnReviewRequired.Checked = true;
                     break;
                 // The UI has no separate AutoApprove option. It is shown as Required with the
                 // auto-approve box ticked, and SaveSettings maps that pair back to AutoApprove.
-                case TreatmentReview.LevelOfReview.AutoApprove:
+                case TreatmentReview.LevelOfReview.ReviewRequiredTimed:
                     pnlReview.Enabled = true;
                     chckbxEnableOrderReview.IsChecked = true;
                     rbtnReviewRequired.Checked = true;
@@ -109,7 +109,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
             chkReviewTreats.IsChecked = (alc.ReviewScope & TreatmentReview.ReviewScope.Treatments) > 0;
             chkReviewVitals.IsChecked = (alc.ReviewScope & TreatmentReview.ReviewScope.Vitals) > 0;
             //Load checked meds as last so if no scope is selected (legacy data) set med to default.
-            chkReviewMeds.IsChecked = ((alc.ReviewScope & TreatmentReview.ReviewScope.Meds) > 0) ||
+            chkReviewMeds.IsChecked = ((alc.ReviewScope & TreatmentReview.ReviewScope.Medications) > 0) ||
                                       (!chkReviewTreats.IsChecked && !chkReviewVitals.IsChecked);
             
             chkReviewMeds.ToggleStateChanged += reviewScopeChanged;
@@ -120,8 +120,8 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
             
             // The manual-entry flags share the ReviewScope bit field with the Meds, Treatments and
             // Vitals scope bits.
-            chkEnteredManuallyByPharmacy.IsChecked = (alc.ReviewScope & TreatmentReview.ReviewScope.ManuallyByPharmacy) > 0;
-            chkEnteredManuallyByFacilityUsers.IsChecked = (alc.ReviewScope & TreatmentReview.ReviewScope.ManuallyByFacility) > 0;
+            chkEnteredManuallyByPharmacy.IsChecked = (alc.ReviewScope & TreatmentReview.ReviewScope.ManualByPharmacy) > 0;
+            chkEnteredManuallyByFacilityUsers.IsChecked = (alc.ReviewScope & TreatmentReview.ReviewScope.ManualByFacility) > 0;
             // The parent box is derived, not stored: it is on when either manual-entry bit is set.
             chkFlagNewManualOrdersForReview.IsChecked = chkEnteredManuallyByPharmacy.IsChecked || chkEnteredManuallyByFacilityUsers.IsChecked;
 
@@ -149,8 +149,8 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
             // underlying values 0, 1, 2.
             listBatchReorderCycleType.SelectedIndex = (int) alc.BatchReorderCycleType;
             chkReorderQuantityEnabled.Checked = alc.ReorderQuantityEnabled;
-            chkDCMeds.Checked = alc.RequireWitnessFlag.HasFlag(MedicationActivity.RequireWitness.DiscontinueMedication);
-            chkNewMeds.Checked = alc.RequireWitnessFlag.HasFlag(MedicationActivity.RequireWitness.AddMedication);
+            chkDCMeds.Checked = alc.RequireWitnessFlag.HasFlag(MedicationActivity.RequireWitness.DCMed);
+            chkNewMeds.Checked = alc.RequireWitnessFlag.HasFlag(MedicationActivity.RequireWitness.NewMed);
             cboDrugDatabase.SelectedKeyValue = alc.DrugDatabase;
             // Keys are strings, matching the items added in InitInteractionList.
             cboDrugInteraction.SelectedKeyValue = alc.DrugInteractionMgmtLevel.ToString();
@@ -223,8 +223,8 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
                                         ChangeLogReasonFlags.ScheduleChange;
             chkAddSplit.Checked = (fields & ChangeLogReasonFlags.AddSplit) ==
                                   ChangeLogReasonFlags.AddSplit;
-            chkControlledDrugs.Checked = (fields & ChangeLogReasonFlags.ControlledDrugs) ==
-                                         ChangeLogReasonFlags.ControlledDrugs;
+            chkControlledDrugs.Checked = (fields & ChangeLogReasonFlags.UncheckControlledDrug) ==
+                                         ChangeLogReasonFlags.UncheckControlledDrug;
         } 
 
         #endregion
@@ -266,12 +266,12 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
             if (!chckbxEnableOrderReview.IsChecked)
                 alc.LevelOfReview = TreatmentReview.LevelOfReview.NoReview;
             else if (rbtnReviewEnable.Checked)
-                alc.LevelOfReview = TreatmentReview.LevelOfReview.Allowed;
+                alc.LevelOfReview = TreatmentReview.LevelOfReview.ReviewEnabled;
             else
             {
                 alc.LevelOfReview = chkbxAutoApprove.IsChecked
-                                        ? TreatmentReview.LevelOfReview.AutoApprove
-                                        : TreatmentReview.LevelOfReview.Required;
+                                        ? TreatmentReview.LevelOfReview.ReviewRequiredTimed
+                                        : TreatmentReview.LevelOfReview.ReviewRequired;
 
                 // Hours are stored only for AutoApprove. Other levels leave the previous interval
                 // in the record.
@@ -281,7 +281,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 
             // ReviewScope is rebuilt from scratch here, dropping any manual-entry bits, which are
             // ORed back in further down.
-            alc.ReviewScope = (chkReviewMeds.IsChecked ? TreatmentReview.ReviewScope.Meds : TreatmentReview.ReviewScope.None)
+            alc.ReviewScope = (chkReviewMeds.IsChecked ? TreatmentReview.ReviewScope.Medications : TreatmentReview.ReviewScope.None)
                               | (chkReviewTreats.IsChecked ? TreatmentReview.ReviewScope.Treatments : TreatmentReview.ReviewScope.None)
                               | (chkReviewVitals.IsChecked ? TreatmentReview.ReviewScope.Vitals : TreatmentReview.ReviewScope.None);
 
@@ -296,16 +296,16 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
             // The manual-entry bits are added only while the parent box is on. Its handler also
             // clears both children when it is turned off.
             if (chkFlagNewManualOrdersForReview.IsChecked)
-                alc.ReviewScope |= (chkEnteredManuallyByPharmacy.IsChecked ? TreatmentReview.ReviewScope.ManuallyByPharmacy : 0) | 
-                                   (chkEnteredManuallyByFacilityUsers.IsChecked ? TreatmentReview.ReviewScope.ManuallyByFacility : 0);
+                alc.ReviewScope |= (chkEnteredManuallyByPharmacy.IsChecked ? TreatmentReview.ReviewScope.ManualByPharmacy : 0) | 
+                                   (chkEnteredManuallyByFacilityUsers.IsChecked ? TreatmentReview.ReviewScope.ManualByFacility : 0);
             
             alc.BatchReorderEnabled = chkBatchReorderEnabled.Checked;
             // This index-to-enum cast mirrors the load. Reordering the list items changes which
             // cycle is saved.
             alc.BatchReorderCycleType = (AssistedLivingCenter.BatchReorderCycleEnum) listBatchReorderCycleType.SelectedIndex;
             alc.ReorderQuantityEnabled = chkReorderQuantityEnabled.Checked;
-            alc.RequireWitnessFlag = (chkDCMeds.Checked ? MedicationActivity.RequireWitness.DiscontinueMedication : 0) |
-                                     (chkNewMeds.Checked ? MedicationActivity.RequireWitness.AddMedication : 0);
+            alc.RequireWitnessFlag = (chkDCMeds.Checked ? MedicationActivity.RequireWitness.DCMed : 0) |
+                                     (chkNewMeds.Checked ? MedicationActivity.RequireWitness.NewMed : 0);
             alc.DrugDatabase = cboDrugDatabase.SelectedKeyValue;
             // The interaction keys are "0", "2" and "3". int.Parse throws if nothing is selected,
             // because SelectedKeyValue is then null.
@@ -315,8 +315,8 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
             alc.EnableNonPharmInterventions = chkNonPharmInterventions.Checked;
 
             if (chkFlagNewManualOrdersForReview.IsChecked)
-                alc.ReviewScope |= (chkEnteredManuallyByPharmacy.IsChecked ? TreatmentReview.ReviewScope.ManuallyByPharmacy : 0) |
-                    (chkEnteredManuallyByFacilityUsers.IsChecked ? TreatmentReview.ReviewScope.ManuallyByFacility : 0);
+                alc.ReviewScope |= (chkEnteredManuallyByPharmacy.IsChecked ? TreatmentReview.ReviewScope.ManualByPharmacy : 0) |
+                    (chkEnteredManuallyByFacilityUsers.IsChecked ? TreatmentReview.ReviewScope.ManualByFacility : 0);
 
             // Without the feature, the stored cycle settings are left untouched, not reset.
             if (EnvironmentInfo.FeatureList.CycleSettings)
@@ -378,7 +378,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
                 fields |= ChangeLogReasonFlags.AddSplit;
 
             if (chkControlledDrugs.Checked)
-                fields |= ChangeLogReasonFlags.ControlledDrugs;
+                fields |= ChangeLogReasonFlags.UncheckControlledDrug;
 
             alc.RequireChangeLogReason = fields;
         }
@@ -948,7 +948,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
             // 
             // cycleTypeManual
             // 
-            this.cycleTypeManual.DefaultType = CycleFillType.None;
+            this.cycleTypeManual.DefaultType = CycleFillType.UseDefault;
             this.cycleTypeManual.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cycleTypeManual.FormattingEnabled = true;
             this.cycleTypeManual.IncludeDefault = false;
@@ -967,13 +967,13 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
             "Third Party"});
             this.cycleTypeManual.Location = new System.Drawing.Point(311, 66);
             this.cycleTypeManual.Name = "cycleTypeManual";
-            this.cycleTypeManual.SelectedCode = CycleFillType.None;
+            this.cycleTypeManual.SelectedCode = CycleFillType.UseDefault;
             this.cycleTypeManual.Size = new System.Drawing.Size(106, 21);
             this.cycleTypeManual.TabIndex = 27;
             // 
             // cycleTypeImported
             // 
-            this.cycleTypeImported.DefaultType = CycleFillType.None;
+            this.cycleTypeImported.DefaultType = CycleFillType.UseDefault;
             this.cycleTypeImported.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cycleTypeImported.FormattingEnabled = true;
             this.cycleTypeImported.IncludeDefault = false;
@@ -992,7 +992,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
             "Third Party"});
             this.cycleTypeImported.Location = new System.Drawing.Point(311, 42);
             this.cycleTypeImported.Name = "cycleTypeImported";
-            this.cycleTypeImported.SelectedCode = CycleFillType.None;
+            this.cycleTypeImported.SelectedCode = CycleFillType.UseDefault;
             this.cycleTypeImported.Size = new System.Drawing.Size(106, 21);
             this.cycleTypeImported.TabIndex = 26;
             // 

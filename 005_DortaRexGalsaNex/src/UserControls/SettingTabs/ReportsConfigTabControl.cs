@@ -5,10 +5,10 @@ using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.Localization;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Objects;
-using DortaRex.GalsaNex.Controls.PrintReportParameters;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.PrintReportParameters;
 using DortaRex.GalsaNex.Objects.ReadOnly;
+using DortaRex.GalsaNex.Controls.PrintReportParameters;
 
 namespace DortaRex.GalsaNex.UserControls.SettingTabs
 {
