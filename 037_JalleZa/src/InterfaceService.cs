@@ -14,6 +14,8 @@ using GalsaNex.Pharmacy.DataInterface.Engines.Base;
 using GalsaNex.Pharmacy.DataInterface.ServiceCommands;
 using System.Net.NetworkInformation;
 using System.Threading;
+using System.Diagnostics;
+using CommandBase = GalsaNex.Pharmacy.DataInterface.ServiceCommands.CommandBase;
 
 namespace JalleZa
 {

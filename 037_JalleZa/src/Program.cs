@@ -4,6 +4,7 @@ using System.ServiceProcess;
 using JalleZa.Forms;
 using System.IO;
 using System.Net;
+using System.Diagnostics;
 using DortaRex.GalsaNex.Objects.Commands;
 
 namespace JalleZa

@@ -10,12 +10,6 @@ using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Business.Security;
-using DortaRex.GalsaNex.Objects.Business.GalsaNex;
-using DortaRex.GalsaNex.Objects.Business.GalsaNex.Admin;
-using DortaRex.GalsaNex.Objects.Business.CRSIntegration;
-using DortaRex.GalsaNex.Objects.Business.Helpers;
-using DortaRex.GalsaNex.Objects.Reporting;
-using DortaRex.GalsaNex.Objects.WebAPI;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
@@ -44,12 +38,12 @@ namespace GalsaNexPharmacyAdmin
             // ACL
 
             // New Home Screen Button for Dashboard
-            this.btnDashboard.Enabled = UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.Pharmacy_Admin);
+            this.btnDashboard.Enabled = UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.ViewPharmacyDashboard);
 
             // Dashboard and Interface are gated by rights checked once at construction. Pharmacy,
             // Facilities and Reports are not gated here. If rights change, a new instance is
             // needed.
-            this.btnInterface.Enabled = UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.Pharmacy_Admin_Interface);
+            this.btnInterface.Enabled = UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.SetupInterface);
         }
         #endregion
 

@@ -7,9 +7,7 @@ using System.Threading;
 using DortaRex.GalsaNex.Controls.Forms;
 using System.Diagnostics;
 using DortaRex.GalsaNex.Controls.Themes;
-using DortaRex.GalsaNex.Objects.WebAPI;
 using DortaRex.GalsaNex.Controls.Simple;
-using DortaRex.GalsaNex.Objects.ViewModelObjects;
 using System.Net;
 
 namespace GalsaNexPharmacyAdmin

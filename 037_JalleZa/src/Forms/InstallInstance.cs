@@ -9,6 +9,7 @@ using ServiceProcess = System.ServiceProcess;
 using AppUpdaterObjects;
 using AppUpdaterObjects.Data;
 using AppUpdaterObjects.AppUpdaterServer;
+using StringFormat = AppUpdaterObjects.AppUpdaterServer.StringFormat;
 
 
 namespace JalleZa.Forms

@@ -52,12 +52,12 @@ namespace GalsaNexPharmacyAdmin.Forms
 
             // The field tabs are hidden when the provider cannot send the matching event type.
             // Their masks are still written back on OK.
-            if(!provider.SupportsMethod(UploadMethods.PatientDataResolved))
+            if(!provider.SupportsMethod(UploadMethods.PatientDataChange))
             {
                 tabNavigation.TabPages.Remove(tpPatientFields);
             }
 
-            if (!provider.SupportsMethod(UploadMethods.OrderDataChanged))
+            if (!provider.SupportsMethod(UploadMethods.OrderChangeImported))
             {
                 tabNavigation.TabPages.Remove(tpOrderFields);
             }

@@ -44,7 +44,7 @@ namespace GalsaNexPharmacyAdmin.Forms
             _pharmList = PharmacyList.Get();
 
             // Closed pharmacies never appear, so they can be chosen neither by name nor by number.
-            foreach (var p in _pharmList.Where(p => p.Status != OrganizationStatus.Closed))
+            foreach (var p in _pharmList.Where(p => p.Status != OrganizationStatus.InActive))
             {
                 var item = new SelPharmacy(p);
                 cboPharmacy.Items.Add(item);

@@ -6,7 +6,6 @@ using GalsaNex.Pharmacy.DataInterface;
 using GalsaNex.Pharmacy.DataInterface.ServiceCommands;
 using GalsaNex.Pharmacy.DataInterface.ServiceCommands.Handlers;
 
-using DortaRex.GalsaNex.Objects.ApplicationUpdates;
 
 namespace GalsaNexPharmacyAdmin.Forms
 {

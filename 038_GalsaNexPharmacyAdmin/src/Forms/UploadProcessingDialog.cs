@@ -131,34 +131,34 @@ namespace GalsaNexPharmacyAdmin.Forms
                     logItem.ForeColor = Color.White;
                     logItem.BackColor = Color.Red;
                     break;
-                case StatusType.Hidden:
+                case StatusType.Debug:
                     logItem.ForeColor = Color.Gray;
                     logItem.BackColor = Color.White;
                     break;
-                case StatusType.Info:
+                case StatusType.UpdateNotes:
                     logItem.ForeColor = Color.DarkGreen;
                     logItem.BackColor = Color.White;
                     logItem.Font = new Font(logItem.Font, FontStyle.Bold);
                     break;
-                case StatusType.Filtered:
+                case StatusType.Critical:
                     logItem.Font = new Font(logItem.Font, FontStyle.Bold);
                     logItem.ForeColor = Color.DarkRed;
                     logItem.BackColor = Color.White;
                     break;
-                case StatusType.Normal:
+                case StatusType.Informational:
                     logItem.ForeColor = Color.Black;
                     logItem.BackColor = Color.White;
                     break;
                 // Unlike the other types, these leave BackColor unchanged.
-                case StatusType.OtherPhaTask:
+                case StatusType.Important:
                     logItem.Font = new Font(logItem.Font, FontStyle.Bold);
                     logItem.ForeColor = Color.Black;
                     break;
-                case StatusType.OtherTask:
+                case StatusType.Warning:
                     logItem.Font = new Font(logItem.Font, FontStyle.Bold);
                     logItem.ForeColor = Color.Black;
                     break;
-                case StatusType.Test:
+                case StatusType.Summary:
                     break;
                 default:
                     break;

@@ -41,8 +41,8 @@ namespace GalsaNexPharmacyAdmin.UserControls
             // logged-in user they keep their designer default of hidden.
             if(UserIdentity.LoggedInUser != null)
             {
-                grpTrace.Visible = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.IsDeveloper);
-                chkPreventBackdating.Visible = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.IsDeveloper);
+                grpTrace.Visible = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ManageInterfaceConfiguration);
+                chkPreventBackdating.Visible = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ManageInterfaceConfiguration);
             }
             // The flag keeps these default checks from counting as user edits.
             _loadingPrefs = true;
@@ -164,7 +164,7 @@ namespace GalsaNexPharmacyAdmin.UserControls
                 cboTraceLogFile.SelectedIndex = settings.FileTraceLevel ?? 2;
                 cboTraceImportLog.SelectedIndex = settings.ImportLogTraceLevel ?? 0;
 
-                chkSmartFlipOnGPI.Checked = (settings.SmartFlipOptions & ImportSettings.SmartFlipOption.UseGpiClassification) == ImportSettings.SmartFlipOption.UseGpiClassification;
+                chkSmartFlipOnGPI.Checked = (settings.SmartFlipOptions & ImportSettings.SmartFlipOption.MatchGpi) == ImportSettings.SmartFlipOption.MatchGpi;
 
                 LoadInterfaceList(settings);
                 // This is assigned after the controls and interface list are filled, so it always
@@ -255,11 +255,11 @@ namespace GalsaNexPharmacyAdmin.UserControls
             // loaded are kept.
             if (chkSmartFlipOnGPI.Checked)
             {
-                settings.SmartFlipOptions |= ImportSettings.SmartFlipOption.UseGpiClassification;
+                settings.SmartFlipOptions |= ImportSettings.SmartFlipOption.MatchGpi;
             }
             else
             {
-                settings.SmartFlipOptions &= ~ImportSettings.SmartFlipOption.UseGpiClassification;
+                settings.SmartFlipOptions &= ~ImportSettings.SmartFlipOption.MatchGpi;
             }
 
             // The discontinue type is stored only while auto-discontinue is ticked. Otherwise it

@@ -1,7 +1,10 @@
+using DortaRex.GalsaNex.Objects.ReadOnly;
+
 namespace DortaRex.GalsaNex.Controls.Dashboard.BaseControls
 {
     /// <summary>
-    /// Raised by a dashboard for a report of its data to be printed.
+    /// Raised by a dashboard for one of its reports to be printed; the facility and pharmacy
+    /// dashboards hand the report to their main form's ShowReport.
     /// </summary>
-    public delegate void PrintReportDelegate(object sender);
+    public delegate void PrintReportDelegate(ReportInfo reportInfo);
 }
