@@ -1908,6 +1908,7 @@ CREATE TABLE tblReport (
     PatientIdColumnName NVARCHAR(50),
     CanBeUsedInDailyReport INT,
     InInstanceFolder BIT,
+    ReportScope NVARCHAR(20),
     PRIMARY KEY (GUID)
 );
 

@@ -40,7 +40,9 @@ namespace JalleZa
             if (_httpListener == null)
             {
                 _httpListener = new HttpListener();
-                _httpListener.Prefixes.Add("http://+:" + portNumber.ToString() + "/" + suffix);
+                // The address the listener binds is the InterfaceServiceHost setting; "+" (every
+                // address of this computer) when it is not set.
+                _httpListener.Prefixes.Add("http://" + DortaRex.GalsaNex.Core.AppConfig.GetConfigValue("InterfaceServiceHost", "+") + ":" + portNumber.ToString() + "/" + suffix);
                 _httpListener.Start();
                 _httpListener.BeginGetContext(new AsyncCallback(HandleHTTPRequest), _httpListener);
             }
