@@ -2,6 +2,11 @@
 // publisher, which these machines lack. The program only ends a synchronization it was handed.
 namespace System.Data.SqlServerCe
 {
+    /// <summary>
+    /// Called as a synchronization starts uploading a table (the table's name).
+    /// </summary>
+    public delegate void OnStartTableUpload(IAsyncResult ar, string tableName);
+
     public class SqlCeReplication
     {
         /// <summary>

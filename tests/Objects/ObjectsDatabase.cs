@@ -13,7 +13,7 @@ namespace GalsaNex.Tests.Objects
     /// </summary>
     public static class ObjectsDatabase
     {
-        private const string Config = @"<?xml version='1.0'?>
+        internal const string Config = @"<?xml version='1.0'?>
 <configuration>
   <configSections>
     <section name='GalsaNex' type='DortaRex.GalsaNex.Core.AppConfigSectionHandler, DortaRex.GalsaNex.Core' />

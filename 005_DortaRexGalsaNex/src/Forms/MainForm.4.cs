@@ -618,5 +618,24 @@ namespace DortaRex.GalsaNex.Forms
 
 			return configurationReminderDialog.WhenRaiseNextTime;
 		}
+
+		/// <summary>
+		/// Starts the reminders of settings worth changing, each with its Need-Attention dialog
+		/// above: the facility's primary contacts and Emergency MARs (for users who may change the
+		/// facility's settings), and RalteNix on this computer when the facility allows it.
+		/// </summary>
+		private void StartConfigurationMonitors()
+		{
+			bool canEditFacility = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditFacilitySettings);
+			ConfigurationMonitors.Instance.Start(ConfigurationForChecking.Contacts,
+				() => canEditFacility && !_alc.GetOrganizationContacts(OrganizationContactType.PrimaryContact).Any(),
+				ContactsConfigurationNeedAtention);
+			ConfigurationMonitors.Instance.Start(ConfigurationForChecking.EmergencyMARs,
+				() => canEditFacility && EnvironmentInfo.FeatureList.IsSupported(FeatureItemEnum.EmergencyMAR) && !_alc.DownloadMARs,
+				EmergencyMARsAtFacilityNeedAtention);
+			ConfigurationMonitors.Instance.Start(ConfigurationForChecking.MedAsshure,
+				() => _alc.OfflineEnabled && !AppUserPreferences.OfflineEnabled,
+				MedAsshureNeedAtention);
+		}
 	}
 }

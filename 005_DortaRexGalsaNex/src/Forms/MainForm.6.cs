@@ -369,6 +369,8 @@ namespace DortaRex.GalsaNex.Forms
 
         CurrentInstance = this;
         Login();
+        if (_alc != null)
+          StartConfigurationMonitors();
 
         // The window is forced to maximized on working areas smaller than 1200x750, whatever the
         // saved preference is.

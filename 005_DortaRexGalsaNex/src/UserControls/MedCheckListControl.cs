@@ -80,7 +80,7 @@ namespace DortaRex.GalsaNex.UserControls
                     MainForm.CurrentInstance.Cursor = Cursors.WaitCursor;
                     // A manual entry has no treatment, so Guid.Empty is passed. It always counts
                     // toward inventory, whatever ChangeInventory is set to.
-                    _checkPoint.AddEntry(dlg.DrugName, dlg.RX, Guid.Empty, resident:dlg.Resident, quantity:dlg.Quantity, flag: false, flagNotes: string.Empty, packageCount: 1, affectsInventory:true, expectedPackageCount: null, adjustNote: null);
+                    _checkPoint.AddEntry(dlg.DrugName, dlg.RX, Guid.Empty, medInfo: null, patientGUID: dlg.Resident, quantity:dlg.Quantity, flag: false, flagNotes: string.Empty, packageCount: 1, affectsInventory:true, expectedPkgCount: null, adjustNote: null);
                     UpdateList();
                     MainForm.CurrentInstance.Cursor = Cursors.Default;
                 }

@@ -470,6 +470,15 @@ namespace DortaRex.GalsaNex.UserControls
             return result;
         }
 
+        /// <summary>
+        /// Header captions wrap, so the count columns' long titles show whole.
+        /// </summary>
+        private void radGridView1_ViewCellFormatting(object sender, CellFormattingEventArgs e)
+        {
+            if (e.CellElement is GridHeaderCellElement)
+                e.CellElement.TextWrap = true;
+        }
+
         private void RadGridView1CellFormatting(object sender, CellFormattingEventArgs e)
         {
             if (e.CellElement.ColumnInfo.Name == dcDateColumnName)

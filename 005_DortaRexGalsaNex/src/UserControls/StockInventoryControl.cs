@@ -128,6 +128,15 @@ namespace DortaRex.GalsaNex.UserControls
             }
         }
 
+        /// <summary>
+        /// Header captions wrap, so the count columns' long titles show whole.
+        /// </summary>
+        private void OnViewCellFormatting(object sender, CellFormattingEventArgs e)
+        {
+            if (e.CellElement is GridHeaderCellElement)
+                e.CellElement.TextWrap = true;
+        }
+
         private void GrvStocks_CellEndEdit(object sender, GridViewCellEventArgs e)
         {
             // A cleared cell becomes zero rather than null, so a blind count cannot be left blank

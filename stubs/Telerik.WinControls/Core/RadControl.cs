@@ -38,6 +38,7 @@ namespace Telerik.WinControls
         public virtual void EndInit() { }
         public void SuspendUpdate() => SuspendLayout();
         public void ResumeUpdate() => ResumeLayout();
+        public void ResumeUpdate(bool performLayout) => ResumeLayout(performLayout);
     }
 
     /// <summary>

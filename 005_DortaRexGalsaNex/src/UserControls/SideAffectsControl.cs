@@ -1,0 +1,107 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Objects;
+
+namespace DortaRex.GalsaNex.UserControls
+{
+    /// <summary>
+    /// The facility's list of side effects (number and description) that results may record:
+    /// New starts an entry, Save stores the edited or new entry, Delete removes the selected one.
+    /// The list is saved as a whole, as the facility's other drop-down lists are.
+    /// </summary>
+    public class SideAffectsControl : BaseControl
+    {
+        private readonly ListBox lbSideEffects;
+        private readonly NumericUpDown udNumber;
+        private readonly TextBox tbDescription;
+        private readonly Button btnNew;
+        private readonly Button btnSave;
+        private readonly Button btnDelete;
+        private SideEffects _sideEffects;
+        private SideEffect _current;
+
+        public SideAffectsControl()
+        {
+            lbSideEffects = new ListBox { Location = new Point(8, 8), Size = new Size(300, 360), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom };
+            udNumber = new NumericUpDown { Location = new Point(410, 8), Size = new Size(80, 22), Maximum = 9999 };
+            tbDescription = new TextBox { Location = new Point(410, 38), Size = new Size(260, 22) };
+            btnNew = new Button { Text = "New", Location = new Point(410, 72), Size = new Size(80, 28) };
+            btnSave = new Button { Text = "Save", Location = new Point(500, 72), Size = new Size(80, 28) };
+            btnDelete = new Button { Text = "Delete", Location = new Point(590, 72), Size = new Size(80, 28) };
+            radPanel1.Controls.AddRange(new Control[]
+            {
+                lbSideEffects,
+                new Label { Text = "Number:", Location = new Point(320, 11), AutoSize = true }, udNumber,
+                new Label { Text = "Side Effect:", Location = new Point(320, 41), AutoSize = true }, tbDescription,
+                btnNew, btnSave, btnDelete
+            });
+            lbSideEffects.SelectedIndexChanged += (s, e) => Edit(lbSideEffects.SelectedItem as SideEffect);
+            tbDescription.TextChanged += (s, e) => ToggleButtons();
+            btnNew.Click += (s, e) => Edit(null);
+            btnSave.Click += OnSaveClick;
+            btnDelete.Click += OnDeleteClick;
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            if (Forms.MainForm.CurrentInstance != null)
+            {
+                _sideEffects = Forms.MainForm.CurrentInstance.ALC.GetSideEffects();
+                BindList();
+            }
+            Edit(null);
+        }
+
+        private void BindList()
+        {
+            FillObjectListBox(_sideEffects.OrderBy(s => s.Number).ThenBy(s => s.Description), lbSideEffects);
+        }
+
+        private void Edit(SideEffect sideEffect)
+        {
+            _current = sideEffect;
+            udNumber.Value = sideEffect?.Number ?? (_sideEffects != null && _sideEffects.Count > 0 ? _sideEffects.Max(s => s.Number) + 1 : 1);
+            tbDescription.Text = sideEffect?.Description ?? string.Empty;
+            ToggleButtons();
+        }
+
+        private void ToggleButtons()
+        {
+            btnSave.Enabled = _sideEffects != null && tbDescription.Text.Trim().Length > 0;
+            btnDelete.Enabled = _current != null;
+        }
+
+        private void OnSaveClick(object sender, EventArgs e)
+        {
+            var sideEffect = _current ?? _sideEffects.AddWithTitle(tbDescription.Text.Trim());
+            sideEffect.Number = (int)udNumber.Value;
+            sideEffect.Description = tbDescription.Text.Trim();
+            Save();
+        }
+
+        private void OnDeleteClick(object sender, EventArgs e)
+        {
+            if (_current == null)
+                return;
+            _sideEffects.Remove(_current);
+            Save();
+        }
+
+        private void Save()
+        {
+            _sideEffects.ApplyEdit();
+            if (!_sideEffects.IsSavable)
+            {
+                MessageBoxOK.ShowObjectCannotBeSaved("Side Effects", ParentForm);
+                return;
+            }
+            _sideEffects = _sideEffects.Save();
+            BindList();
+            Edit(null);
+        }
+    }
+}
