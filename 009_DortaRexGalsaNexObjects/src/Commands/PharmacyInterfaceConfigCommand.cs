@@ -144,9 +144,9 @@ namespace DortaRex.GalsaNex.Objects.Commands
                         _scheduleXml = rdr.IsDBNull(1) ? null : rdr.GetString(1);
                         _interfaceConfigXml = rdr.IsDBNull(2) ? null : rdr.GetString(2);
                         _lastSyncTime = rdr.IsDBNull(3) ? null : (DateTime?)rdr.GetDateTime(3);
-                        // Read by column name with a direct cast, so the column must come back as
-                        // an int.
-                        _uploadFrequency = (int)rdr["UploadFrequency"];
+                        // Read by column name; the SQLite database standing in for SQL Server gives the
+                        // ISNULL expression back as a long, so it is converted rather than cast.
+                        _uploadFrequency = Convert.ToInt32(rdr["UploadFrequency"]);
                     }
 
                     rdr.Close();
