@@ -29,6 +29,29 @@ namespace GalsaNex.Pharmacy.DataInterface
             return (node != null && node.InnerText.Length > 0) ? node.InnerText : defaultVal;
         }
 
+        public static new void SetNodeValue(XmlNode startNode, string path, string newValue)
+        {
+            SetNodeValue(startNode, path, newValue, true);
+        }
+
+        /// <summary>
+        /// As Core's, but a missing node on a path of element names ("Parameters/TraceLevel") is
+        /// created with the elements above it, as the command and data classes set their values.
+        /// </summary>
+        public static new void SetNodeValue(XmlNode startNode, string path, string newValue, bool createNew)
+        {
+            int slash = path.LastIndexOf('/');
+            if (createNew && slash > 0 && startNode.SelectSingleNode(path) == null)
+            {
+                if (newValue == null)
+                    return;
+                foreach (string name in path.Substring(0, slash).Split('/'))
+                    startNode = GetChildNode(startNode, name, true);
+                path = path.Substring(slash + 1);
+            }
+            DortaRex.GalsaNex.Core.Util.XMLUtil.SetNodeValue(startNode, path, newValue, createNew);
+        }
+
         /// <summary>
         /// Removes every child element matching the name; a missing child is not an error.
         /// </summary>
