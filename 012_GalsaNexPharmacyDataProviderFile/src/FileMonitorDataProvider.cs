@@ -292,7 +292,7 @@ namespace GalsaNex.Pharmacy.DataProvider.FileMonitor
                 if (command != null && results == null)
                 {
                     var result = command.CreateResults();
-                    result.SetStatus(StatusCodeEnum.ERROR, ex.GetType().Name, ex.Message, ex.StackTrace);
+                    result.SetStatus(StatusCodeEnum.CriticalAppErrors, ex.GetType().Name, ex.Message, ex.StackTrace);
                     results = result.ToXMLString();
                 }
             }

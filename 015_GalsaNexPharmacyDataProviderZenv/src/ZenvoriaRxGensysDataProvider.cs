@@ -275,17 +275,17 @@ namespace GalsaNex.Pharmacy.DataProvider.ZenvoriaRxGensys
                 newItem.KeepOlderEndDate = true;
             }
 
-            // Held ("HD") and cancelled ("CA") orders are flagged as fatal and not processed.
+            // Held ("HD") and cancelled ("CA") orders are flagged as ignored and not processed.
             // Returning false here skips everything below, including the IDs.
             if (ORCseg.OrderStatus.Value?.Equals("HD", StringComparison.OrdinalIgnoreCase) == true)
             {
-                newItem.SetFlag(ProcessingFlags.NoProcessing | ProcessingFlags.FatalError);
+                newItem.SetFlag(ProcessingFlags.OrderIgnoreHold);
                 return false;
             }
 
             if (ORCseg.OrderControl.Value.Equals("CA", StringComparison.OrdinalIgnoreCase))
             {
-                newItem.SetFlag(ProcessingFlags.NoProcessing | ProcessingFlags.FatalError);
+                newItem.SetFlag(ProcessingFlags.OrderIgnoreHold);
                 return false;
             }
 
@@ -484,8 +484,8 @@ namespace GalsaNex.Pharmacy.DataProvider.ZenvoriaRxGensys
                     {
                         string timeValidationMessage = "";
 
-                        TimeSpan? explicitTime, explicitTime2 = null;
-                        explicitTime = ProviderUtils.CalculateAdminTime(adminTimeCode, out timeValidationMessage, out explicitTime2);
+                        DateTime? explicitTime, explicitTime2 = null;
+                        explicitTime = ProviderUtils.CalculateAdminTime(adminTimeCode, ref timeValidationMessage, ref explicitTime2);
                         // An entry is kept when it yields a time or a validation message. Each
                         // entry gets its own copy of the base schedule, with the day settings from
                         // CalculateScheduleDays.
@@ -506,11 +506,11 @@ namespace GalsaNex.Pharmacy.DataProvider.ZenvoriaRxGensys
                                 // An unrecognised time clears PRN unless ApplyAdminTimeFlag maps
                                 // the code to an item flag and reports PRN itself.
                                 isPRN = false;    //if we have invalid admin times being specified then it cant be a PRN
-                                if (!ProviderUtils.ApplyAdminTimeFlag(adminTimeCode, newItem2, out isPRN))
+                                if (!ProviderUtils.ApplyAdminTimeFlag(adminTimeCode, newItem2, ref isPRN))
                                 {
                                     invalidTimes.Add(adminTimeCode);
                                     tmpSched.ValidationIssues.AddIssue(ValidationIssueLevel.Error, timeValidationMessage);
-                                    Trace(TraceLevel.Warning, "Admin Time '" + adminTimeCode + "' Invalid!");
+                                    Trace((int)TraceLevel.Warning, "Admin Time '" + adminTimeCode + "' Invalid!");
                                     // Rejected times are still kept as schedules when
                                     // SupportCommonTimes is on, and carry the error as a
                                     // validation issue.

@@ -1,0 +1,23 @@
+using System.IO;
+using GalsaNex.Pharmacy.DataInterface;
+using Xunit;
+
+namespace GalsaNex.Tests.Providers
+{
+    /// <summary>
+    /// Loads a pharmacy provider plug-in as 010 does: DataProviderInfo reads the provider's assembly
+    /// file (copied into the test's bin by its project reference), creates the named class and
+    /// hands it its settings (none given: an empty settings document, every value at its default).
+    /// </summary>
+    public static class ProviderTestHost
+    {
+        public static T Load<T>(string assemblyName, string className, string configXml = null) where T : class
+        {
+            string file = Path.Combine(Path.GetDirectoryName(typeof(ProviderTestHost).Assembly.Location), assemblyName + ".dll");
+            DataProviderInfo info = Assert.Single(DataProviderInfo.GetDataProvidersFromFile(file), d => d.ClassName == className);
+            T provider = DataProviderInfo.LoadProvider<T>(info.FileName, info.FullClassName);
+            ((ICoreProvider)provider).Config.LoadXml(configXml);
+            return provider;
+        }
+    }
+}
