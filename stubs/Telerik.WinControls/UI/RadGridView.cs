@@ -757,6 +757,8 @@ namespace Telerik.WinControls.UI
         }
 
         public GridViewDataColumn ColumnInfo { get; }
+        /// <summary>The cell's own font, else its grid's.</summary>
+        public new Font Font { get => base.Font ?? GridControl?.Font; set => base.Font = value; }
         public GridRowElement RowElement { get; }
         public GridViewRowInfo RowInfo => RowElement?.RowInfo;
         public GridTableElement TableElement => RowElement?.TableElement;

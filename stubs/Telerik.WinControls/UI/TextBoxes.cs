@@ -298,6 +298,13 @@ namespace Telerik.WinControls.UI
         public new DateTimePickerFormat Format { get => format; set { format = value; ShowFormat(); } }
         public new string CustomFormat { get => customFormat; set { customFormat = value; ShowFormat(); } }
 
+        /// <summary>The shown date; setting it reads the text as a date (text that is none leaves the value).</summary>
+        public override string Text
+        {
+            get => base.Text;
+            set { if (DateTime.TryParse(value, out DateTime date)) Value = date; }
+        }
+
         public DateTime? NullableValue
         {
             get => isNull ? (DateTime?)null : Value;
