@@ -18,7 +18,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
         private const string DATETIME_XML_FORMAT = "yyyy-MM-ddTHH:mm:ss";
         private const string DATE_XML_FORMAT = "yyyy-MM-dd";
 
-        public FrameworkDORVAFENDataProvider() : base("Framework DORVAFEN Provider", UploadMethods.DORVAFEN)
+        public FrameworkDORVAFENDataProvider() : base("Framework DORVAFEN Provider", UploadMethods.NewManual)
         {
         }
 
@@ -171,7 +171,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
         {
             get
             {
-                return BatchGrouping.Unspecified;
+                return BatchGrouping.Default;
             }
         }
 
@@ -237,7 +237,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                         XmlDocument responseDoc = new XmlDocument();
                         responseDoc.LoadXml(sResponse);
                         // An Error element in the response is turned into an NCPDPException. The
-                        // catch below then records it as a ServiceError with the NCPDP code and
+                        // catch below then records it as a CriticalAppErrors status with the NCPDP code and
                         // description, and stops sending the remaining messages.
                         XmlNode errorNode = responseDoc.SelectSingleNode("Message/Body/Error");
                         if (errorNode != null)
@@ -252,18 +252,18 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                             // got an ACCEPTED
                             XmlNode acceptedCode = responseDoc.SelectSingleNode("Message/Body/Status/Code");
                             // Only status code "010" counts as accepted. Any other code, or a
-                            // missing Status/Code node, is recorded as a ServiceError that carries
+                            // missing Status/Code node, is recorded as a CriticalAppErrors status that carries
                             // the raw response.
                             if (acceptedCode != null && acceptedCode.InnerText.Equals("010"))
                             {
                                 // The result status is overwritten for each message sent, so after
                                 // a batch it reflects the last message that was processed.
-                                res.SetStatus(StatusCodeEnum.Accepted, null, null, null);
+                                res.SetStatus(StatusCodeEnum.Success, null, null, null);
                             }
                             else
                             {
                                 // not sure what this is!
-                                res.SetStatus(StatusCodeEnum.ServiceError, "Unknown Error", "Unhandled NCPDP response status", sResponse);
+                                res.SetStatus(StatusCodeEnum.CriticalAppErrors, "Unknown Error", "Unhandled NCPDP response status", sResponse);
                             }
                         }
                     }
@@ -276,7 +276,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                 // building the messages.
                 ActivityLog.Trace(ActivityLog.LogLevelEnum.Error, "FW InsertOrderChange ERROR: " + ex.Message
                     + "\r\nSENT:" + sLastRequest + "\r\nRESP:" + sResponse);
-                res.SetStatus(StatusCodeEnum.ServiceError, ex.GetType().Name, ex.Message, ex.StackTrace);
+                res.SetStatus(StatusCodeEnum.CriticalAppErrors, ex.GetType().Name, ex.Message, ex.StackTrace);
             }
             return res.ToXMLString();
         }
@@ -319,6 +319,17 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                 results.Add(xml);
             }
             return results.ToArray();
+        }
+
+        // Reorders and patient changes send no message to the service (see InsertReorder).
+        public string[] GetReorderMessages(InsertReorderCommand cmd)
+        {
+            return new string[0];
+        }
+
+        public string[] GetPatientMessages(InsertPatientChangeCommand cmd)
+        {
+            return new string[0];
         }
 
         public string[] GetResponses(string pharmacyId, string facilityId)

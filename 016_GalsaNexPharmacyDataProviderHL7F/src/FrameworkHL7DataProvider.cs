@@ -844,14 +844,14 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
             // Check here to block entire message if Order Status is HD (HOLD)
             if ((ORCseg.OrderStatus.Value ?? "").Equals("HD", StringComparison.OrdinalIgnoreCase))
             {
-                newItem.SetFlag(ProcessingFlags.Ignore | ProcessingFlags.ProcessLogOnly);
+                newItem.SetFlag(ProcessingFlags.OrderIgnoreHold);
                 return false; // Block entire message from being imported.
             }
 
             // Check here to block entire message if Cancel; this is for onetime RX's that get a CA status on completion of administration.
             if (ORCseg.OrderControl.Value.Equals("CA", StringComparison.OrdinalIgnoreCase))
             {
-                newItem.SetFlag(ProcessingFlags.Ignore | ProcessingFlags.ProcessLogOnly);
+                newItem.SetFlag(ProcessingFlags.OrderIgnoreHold);
                 return false; // Block entire message from being imported.
             }
 
@@ -1108,7 +1108,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
             if (String.IsNullOrEmpty(newItem.UnitType) || String.IsNullOrEmpty(newItem.UnitSize))
             {
                 string tmpForm = null, tmpSize = null;
-                ProviderUtils.CalculateDrugStrengthAndForm(newItem.Title, "", ref tmpForm, ref tmpSize);
+                ProviderUtils.CalculateDrugStrengthAndForm(newItem.Title, "", out tmpForm, out tmpSize);
                 newItem.UnitSize = String.IsNullOrEmpty(newItem.UnitSize) ? tmpSize : newItem.UnitSize;
                 newItem.UnitType = String.IsNullOrEmpty(newItem.UnitType) ? tmpForm : newItem.UnitType;
             }
@@ -1186,7 +1186,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                 {
                     CategoryConfigData category = CategoryList[zasSeg.Code];
                     newItem.UniqueId = patientId + "_LIT" + newItem.UniqueId;
-                    ProviderUtils.ApplyCategoryConfig(newItem, category, CategoryConfigData.ImportType.LITERAL_ORDER);
+                    ProviderUtils.ApplyCategoryConfig(newItem, category, CategoryConfigData.ImportType.Informational);
                     hoaCodes = zasSeg.AllAdminTimes;
                 }
                 else
@@ -1494,8 +1494,8 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                 timesArray = adminTimesArray;
                 if (countTimes != adminTimesArray.Length)
                 {
-                    newItem2.SetFlag(ProcessingFlags.AddToQueue | ProcessingFlags.ProcessLogOnly | ProcessingFlags.NeedsAdminTimeVerify);
-                    newItem2.ValidationIssues.AddIssue(ValidationIssueLevel.Info, "Verify the schedule.");
+                    newItem2.SetFlag(ProcessingFlags.OrderReviewSet);
+                    newItem2.ValidationIssues.AddIssue(ValidationIssueLevel.Informational, "Verify the schedule.");
                 }
             }
 
@@ -1575,7 +1575,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                 ProviderUtils.CleanInvalidAdminTimes(invalidAdminTimeList);
                 if (invalidAdminTimeList.Count > 0)
                 {
-                    ((DataItemBase)(newSplit ?? (DataItemBase)newItem2)).ValidationIssues.AddIssue(ValidationIssueLevel.Info, "Unrecognized Admin Times Specified: " +
+                    ((DataItemBase)(newSplit ?? (DataItemBase)newItem2)).ValidationIssues.AddIssue(ValidationIssueLevel.Informational, "Unrecognized Admin Times Specified: " +
                         string.Join(",", invalidAdminTimeList.ToArray()));
                 }
             }
@@ -1718,7 +1718,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
 
         public bool SupportsMethod(UploadMethods method)
         {
-            var ops = UploadMethods.UploadSupply | UploadMethods.UploadCreateOrder;
+            var ops = UploadMethods.Reorder | UploadMethods.NewManual;
 
             // Only supply uploads and order creation go through this provider. Any flag overlap
             // counts as support.
@@ -1729,7 +1729,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
         {
             get
             {
-                return BatchGrouping.None;
+                return BatchGrouping.Default;
             }
         }
 
@@ -1802,14 +1802,14 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                     resultForm.ResponseMessage = result.ResponseMessage;
                     if (!result.Successful)
                     {
-                        resultForm.SetStatus(StatusCodeEnum.HardError, "Pharmacy Rejected", result.Error?.Message, "");
+                        resultForm.SetStatus(StatusCodeEnum.CriticalAppErrors, "Pharmacy Rejected", result.Error?.Message, "");
                     }
 
-                    // A rejection leaves HardError in place. A later successful reorder in the
-                    // same command overwrites it with Successful.
+                    // A rejection leaves CriticalAppErrors in place. A later successful reorder in the
+                    // same command overwrites it with Success.
                     if (resultForm.Status == StatusCodeEnum.None || result.Successful)
                     {
-                        resultForm.SetStatus(StatusCodeEnum.Successful, null, null, null);
+                        resultForm.SetStatus(StatusCodeEnum.Success, null, null, null);
                     }
                 }
             }
@@ -1819,24 +1819,30 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                 // the caller as success.
                 if (SuppressHL7Errors)
                 {
-                    resultForm.SetStatus(StatusCodeEnum.Successful, null, null, null);
+                    resultForm.SetStatus(StatusCodeEnum.Success, null, null, null);
                 }
                 else
                 {
-                    resultForm.SetStatus(StatusCodeEnum.HardError, "ERROR", hl7ex.Message, null);
+                    resultForm.SetStatus(StatusCodeEnum.CriticalAppErrors, "ERROR", hl7ex.Message, null);
                 }
             }
             catch (SocketException sockEx)
             {
                 System.Diagnostics.Trace.WriteLine(sockEx.Message);
-                resultForm.SetStatus(StatusCodeEnum.Retry, "SocketException", "Pharmacy did not receive.  Try Again.", null);
+                resultForm.SetStatus(StatusCodeEnum.NetworkErrors, "SocketException", "Pharmacy did not receive.  Try Again.", null);
             }
             catch (Exception ex)
             {
-                resultForm.SetStatus(StatusCodeEnum.UnrecoverableError, ex.GetType().Name, ex.Message, ex.StackTrace);
+                resultForm.SetStatus(StatusCodeEnum.CriticalAppErrors, ex.GetType().Name, ex.Message, ex.StackTrace);
             }
 
             return resultForm.ToXMLString();
+        }
+
+        // Patient changes are not sent to Framework (SupportsMethod names none).
+        public string InsertPatientChange(string adtCommand)
+        {
+            throw new NotImplementedException("InsertPatientChange not implemented by " + this.GetType().Name);
         }
 
         /// <summary>
@@ -1911,10 +1917,10 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                     var segmentData = new SegmentParameters();
                     switch (orderData.ChangeType)
                     {
-                        case UploadMethods.UploadOrderDiscontinue:
+                        case UploadMethods.DcImported:
                             segmentData.Add("Event", "DC");
                             break;
-                        case UploadMethods.UploadCreateOrder:
+                        case UploadMethods.NewManual:
                             segmentData.Add("Event", "NW");
                             break;
                         default:        // Change ... NOT IN SPEC.
@@ -1993,20 +1999,20 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                     var result = SendHL7Message(hl7Msg);
                 }
 
-                resultForm.SetStatus(StatusCodeEnum.Successful, null, null, null);
+                resultForm.SetStatus(StatusCodeEnum.Success, null, null, null);
             }
             catch (HL7Exception hl7ex)
             {
-                resultForm.SetStatus(StatusCodeEnum.HardError, "ERROR", hl7ex.Message, null);
+                resultForm.SetStatus(StatusCodeEnum.CriticalAppErrors, "ERROR", hl7ex.Message, null);
             }
             catch (SocketException sockEx)
             {
                 System.Diagnostics.Trace.WriteLine(sockEx.Message);
-                resultForm.SetStatus(StatusCodeEnum.Retry, "SocketException", "Pharmacy did not receive.  Try Again.", null);
+                resultForm.SetStatus(StatusCodeEnum.NetworkErrors, "SocketException", "Pharmacy did not receive.  Try Again.", null);
             }
             catch (Exception ex)
             {
-                resultForm.SetStatus(StatusCodeEnum.UnrecoverableError, ex.GetType().Name, ex.Message, ex.StackTrace);
+                resultForm.SetStatus(StatusCodeEnum.CriticalAppErrors, ex.GetType().Name, ex.Message, ex.StackTrace);
             }
 
             return resultForm.ToXMLString();

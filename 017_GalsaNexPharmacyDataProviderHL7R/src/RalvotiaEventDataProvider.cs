@@ -11,7 +11,6 @@ using NHapi.Base;
 using NHapi.Base.Model;
 using NHapi.Base.Parser;
 using NHapi.Model.V24.Datatype;
-using NHapi.Model.V24.Group;
 using NHapi.Model.V24.Message;
 using NHapi.Model.V24.Segment;
 using NHapi.Model.V25.Group;
@@ -271,7 +270,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
         {
             get
             {
-                return BatchGrouping.None;
+                return BatchGrouping.Default;
             }
         }
 
@@ -622,7 +621,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
 
         public bool SupportsMethod(UploadMethods method)
         {
-            UploadMethods whatSupported = UploadMethods.Reorder | UploadMethods.OrderChanges;
+            UploadMethods whatSupported = UploadMethods.Reorder | UploadMethods.NewManual;
             return (method & whatSupported) > 0;
         }
 
@@ -657,23 +656,23 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                     result.ResponseMessage = vendorResponse.ResponseMessage.Replace("\r", "\r\n");
                     if (vendorResponse.Error != null) throw vendorResponse.Error;
                 }
-                result.SetStatus(StatusCodeEnum.Successful, null, null, null);
+                result.SetStatus(StatusCodeEnum.Success, null, null, null);
             }
             catch (HL7Exception e)
             {
-                result.SetStatus(StatusCodeEnum.CommandProcessingError, "ERROR", e.Message, e.StackTrace);
+                result.SetStatus(StatusCodeEnum.CriticalAppErrors, "ERROR", e.Message, e.StackTrace);
             }
             catch (CommunicationException e)
             {
-                result.SetStatus(StatusCodeEnum.CommandNotReceived, "CommunicationException", "Pharmacy did not receive.  Try Again.", e.StackTrace);
+                result.SetStatus(StatusCodeEnum.NetworkErrors, "CommunicationException", "Pharmacy did not receive.  Try Again.", e.StackTrace);
             }
             catch (System.Net.Sockets.SocketException e)
             {
-                result.SetStatus(StatusCodeEnum.CommandNotReceived, "SocketException", "Pharmacy did not receive.  Try Again.", e.StackTrace);
+                result.SetStatus(StatusCodeEnum.NetworkErrors, "SocketException", "Pharmacy did not receive.  Try Again.", e.StackTrace);
             }
             catch (Exception e)
             {
-                result.SetStatus(StatusCodeEnum.UnexpectedError, e.GetType().Name, e.Message, e.StackTrace);
+                result.SetStatus(StatusCodeEnum.CriticalAppErrors, e.GetType().Name, e.Message, e.StackTrace);
             }
 
             return result.ToXMLString();
@@ -702,23 +701,23 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                     result.ResponseMessage = vendorResponse.ResponseMessage.Replace("\r", "\r\n");
                     if (vendorResponse.Error != null) throw vendorResponse.Error;
                 }
-                result.SetStatus(StatusCodeEnum.Successful, null, null, null);
+                result.SetStatus(StatusCodeEnum.Success, null, null, null);
             }
             catch (HL7Exception e)
             {
-                result.SetStatus(StatusCodeEnum.CommandProcessingError, "ERROR", e.Message, e.StackTrace, messageSent);
+                result.SetStatus(StatusCodeEnum.CriticalAppErrors, "ERROR", e.Message, e.StackTrace, messageSent);
             }
             catch (CommunicationException e)
             {
-                result.SetStatus(StatusCodeEnum.CommandNotReceived, "CommunicationException", "Pharmacy did not receive.  Try Again.", e.StackTrace, messageSent);
+                result.SetStatus(StatusCodeEnum.NetworkErrors, "CommunicationException", "Pharmacy did not receive.  Try Again.", e.StackTrace, messageSent);
             }
             catch (System.Net.Sockets.SocketException e)
             {
-                result.SetStatus(StatusCodeEnum.CommandNotReceived, "SocketException", "Pharmacy did not receive.  Try Again.", e.StackTrace, messageSent);
+                result.SetStatus(StatusCodeEnum.NetworkErrors, "SocketException", "Pharmacy did not receive.  Try Again.", e.StackTrace, messageSent);
             }
             catch (Exception e)
             {
-                result.SetStatus(StatusCodeEnum.UnexpectedError, e.GetType().Name, e.Message, e.StackTrace, messageSent);
+                result.SetStatus(StatusCodeEnum.CriticalAppErrors, e.GetType().Name, e.Message, e.StackTrace, messageSent);
             }
 
             return result.ToXMLString();
@@ -819,10 +818,10 @@ NTE|P|$(Comment)|RE|
                 // sends XO.
                 switch (o.ChangeType)
                 {
-                    case UploadMethods.DiscontinueOrder:
+                    case UploadMethods.DcImported:
                         vals.Add("Event", "DC"); 
                         break;
-                    case UploadMethods.OrderChanges:
+                    case UploadMethods.NewManual:
                         vals.Add("Event", "NW");
                         break;
                     default:

@@ -1,12 +1,10 @@
 using NHapi.Base.Model;
 using NHapi.Model.V24.Datatype;
-using NHapi.Model.V24.Group;
 using NHapi.Model.V24.Message;
 using NHapi.Model.V24.Segment;
 using GalsaNex.Pharmacy.DataInterface;
 using GalsaNex.Pharmacy.DataInterface.Data;
 using GalsaNex.Pharmacy.DataInterface.Engines.Base;
-using GalsaNex.Pharmacy.DataInterface.ProcessorLogs;
 using GalsaNex.Pharmacy.DataInterface.Providers;
 using GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia.SupportClasses;
 using System;
@@ -222,16 +220,16 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                             newItem.KeepOlderEndDate = true;
                         }
 
-                        // Held or cancelled orders are flagged to reject and delete any existing
-                        // copy, and parsing stops here.
+                        // Held or cancelled orders are flagged as ignored (on hold), and parsing
+                        // stops here.
                         if (orcStruct.OrderStatus?.Value.Equals("HD", StringComparison.OrdinalIgnoreCase) == true)
                         {
-                            newItem.SetFlag(ProcessingFlags.RejectOrder | ProcessingFlags.DeleteExisting);
+                            newItem.SetFlag(ProcessingFlags.OrderIgnoreHold);
                             return false;
                         }
                         else if (orcStruct.OrderControl.Value.Equals("CA", StringComparison.OrdinalIgnoreCase))
                         {
-                            newItem.SetFlag(ProcessingFlags.RejectOrder | ProcessingFlags.DeleteExisting);
+                            newItem.SetFlag(ProcessingFlags.OrderIgnoreHold);
                             return false;
                         }
 
@@ -361,7 +359,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                             {
                                 CategoryConfigData catData = CategoryList[cod2];
                                 if (catData != null)
-                                    ProviderUtils.ApplyCategoryConfig(newItem, catData, CategoryConfigData.ImportType.Authorized);
+                                    ProviderUtils.ApplyCategoryConfig(newItem, catData, CategoryConfigData.ImportType.Informational);
                                 else
                                     Trace(3, "Skipping Ancillary order with code '" + cod2 + "'.");
                             }

@@ -211,11 +211,11 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                 newItem.KeepOlderEndDate = true;
             }
 
-            // An order on hold is flagged for deletion and rejected before any other field is
-            // read.
+            // An order on hold is flagged as ignored (on hold) and rejected before any other
+            // field is read.
             if (ORCseg.OrderStatus.Value?.Equals("HD", StringComparison.OrdinalIgnoreCase) == true)
             {
-                newItem.SetFlag(ProcessingFlags.Delete);
+                newItem.SetFlag(ProcessingFlags.OrderIgnoreHold);
                 return false;
             }
             //Order messages may also come with order Control set as CA (cancel)
@@ -223,7 +223,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
             //Need to delete the item as well.
             if (ORCseg.OrderControl.Value.Equals("CA", StringComparison.OrdinalIgnoreCase))
             {
-                newItem.SetFlag(ProcessingFlags.Delete);
+                newItem.SetFlag(ProcessingFlags.OrderIgnoreHold);
                 return false;
             }
 
@@ -332,7 +332,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
             // Missing form or strength is derived from the title; values already sent are kept.
             if (string.IsNullOrEmpty(newItem.UnitType) || string.IsNullOrEmpty(newItem.UnitSize))
             {
-                ProviderUtils.CalculateDrugStrengthAndForm(newItem.Title, "", ref dosageForm, ref drugStrength);
+                ProviderUtils.CalculateDrugStrengthAndForm(newItem.Title, "", out dosageForm, out drugStrength);
                 newItem.UnitSize = string.IsNullOrEmpty(newItem.UnitSize) ? drugStrength : newItem.UnitSize;
                 newItem.UnitType = string.IsNullOrEmpty(newItem.UnitType) ? dosageForm : newItem.UnitType;
             }
@@ -708,8 +708,8 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                                 if (!ProviderUtils.ApplyAdminTimeFlag(timeValue, newItem2, ref isPRN))
                                 {
                                     invalidAdminTimes.Add(timeValue);
-                                    strData.ValidationIssues.AddIssue(ValidationIssueLevel.Structural, errMsg);
-                                    Trace(BaseHL7EventProvider.TraceLevel_25.Low_Level_Warnings, "Admin Time '" + timeValue + "' Invalid!");
+                                    strData.ValidationIssues.AddIssue(ValidationIssueLevel.Warning, errMsg);
+                                    Trace(5, "Admin Time '" + timeValue + "' Invalid!");
                                     // Invalid times are still stored as coded schedules only when
                                     // common times are supported.
                                     if (_parentProvider.SupportCommonTimes)
@@ -719,7 +719,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                             else
                             {
                                 if (string.IsNullOrWhiteSpace(timeValue))  // if "" passed in
-                                    strData.ValidationIssues.AddIssue(ValidationIssueLevel.Structural, errMsg);
+                                    strData.ValidationIssues.AddIssue(ValidationIssueLevel.Warning, errMsg);
 
                                 schedules.Add(strData);
 
@@ -739,7 +739,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                 ProviderUtils.CleanInvalidAdminTimes(invalidAdminTimes);
                 if (invalidAdminTimes.Count > 0) //when requested, add admin time comments
                 {
-                    (newSplit ?? (DataItemBase)newItem2).ValidationIssues.AddIssue(ValidationIssueLevel.ProcessingError, "Unrecognized Admin Times Specified: " + String.Join(",", invalidAdminTimes.ToArray())); //Include in invalid list
+                    (newSplit ?? (DataItemBase)newItem2).ValidationIssues.AddIssue(ValidationIssueLevel.Error, "Unrecognized Admin Times Specified: " + String.Join(",", invalidAdminTimes.ToArray())); //Include in invalid list
                     //don't modify the split anymore
                 }
             }

@@ -307,7 +307,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.PharmaServ
             //2.   completed – change CA
             if ("HD".Equals(ORCseg.OrderStatus.Value, StringComparison.OrdinalIgnoreCase))
             {
-                newItem.SetFlag(ProcessingFlags.Ignore | ProcessingFlags.DC);
+                newItem.SetFlag(ProcessingFlags.OrderIgnoreHold);
                 return false;
             }
             //N   New/Non-correction (may imply status of ‘Active’, may imply inactive with ‘C’ suffix)
@@ -315,7 +315,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.PharmaServ
             if ("CA".Equals(ORCseg.OrderControl.Value, StringComparison.OrdinalIgnoreCase))
             {
                 // An order control of CA is treated like HD.
-                newItem.SetFlag(ProcessingFlags.Ignore | ProcessingFlags.DC);
+                newItem.SetFlag(ProcessingFlags.OrderIgnoreHold);
                 return false;
             }
             if (IsValidDateValue(ORCseg.OrderEffectiveDateTime.Time.Value))
@@ -363,7 +363,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.PharmaServ
                 newItem.UnitSize += RXEseg.GiveStrengthUnits.Identifier.Value;
 
             if (String.IsNullOrEmpty(newItem.UnitSize))
-                newItem.UnitSize = ProviderUtils.CalculateDrugStrength(newItem.Title);
+                newItem.UnitSize = ProviderUtils.CalculateDrugStrength(newItem.Title, "");
 
             DecodeControlledSubstanceCode(RXEseg.ControlledSubstanceSchedule.Identifier.Value, newItem);
 
@@ -399,7 +399,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.PharmaServ
             //
             List<string> instructions = new List<string>();
 
-            ApplyStartDateFromTQ1(newItem, TQsegs);
+            ApplyStartDateFromTQ1(newItem, TQsegs, false);
 
             if (TQsegs.Length == 1)
             {
@@ -616,7 +616,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.PharmaServ
                                 //else, throw this admin time exception back at the user
                                 adminTimesRejected.Add(timestring);
                                 timeSchedule.ValidationIssues.AddIssue(ValidationIssueLevel.Warning, errorMsg);
-                                Trace(TraceLevels.Verbose, "Admin Time '" + timestring + "' Invalid!");
+                                Trace(5, "Admin Time '" + timestring + "' Invalid!");
                             }
                             // Rejected times are still added as rows, with a warning attached, so
                             // they stay visible on the schedule.
@@ -629,7 +629,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.PharmaServ
                 ProviderUtils.CleanInvalidAdminTimes(adminTimesRejected);
                 if (adminTimesRejected.Count > 0)
                 {
-                    (newSplit != null ? (DataItemBase)newSplit : (DataItemBase)newItem2).ValidationIssues.AddIssue(ValidationIssueLevel.Information, "Unrecognized Admin Times Specified: " + string.Join(",", adminTimesRejected.ToArray()));
+                    (newSplit != null ? (DataItemBase)newSplit : (DataItemBase)newItem2).ValidationIssues.AddIssue(ValidationIssueLevel.Informational, "Unrecognized Admin Times Specified: " + string.Join(",", adminTimesRejected.ToArray()));
                 }
             }
         }

@@ -21,7 +21,6 @@ using GalsaNex.Pharmacy.DataInterface.Util;
 using GalsaNex.Pharmacy.DataInterface.Providers;
 using GalsaNex.Pharmacy.DataInterface.Data;
 using GalsaNex.Pharmacy.DataInterface.Commands;
-using GalsaNex.Pharmacy.DataInterface.Options;
 using GalsaNex.Pharmacy.DataProvider.HL7.Eldetra.EldetraSvc;
 using GalsaNex.Pharmacy.DataProvider.HL7.Eldetra.EldetraNCPDP;
 
@@ -657,7 +656,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Eldetra
             ScheduleData templateSchedule = newItem.Schedules.CreateNew();
 			isPRN = false;
 
-			base.Trace(QmActivityLevel.Informational, "Using Custom SIG '"+sigSched.Code+"'");
+			base.Trace(3, "Using Custom SIG '"+sigSched.Code+"'");
 
 			templateSchedule.Daily = sigSched.Daily;
 			templateSchedule.EveryNDays = sigSched.EveryNDays;
@@ -838,7 +837,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Eldetra
 
 		public BatchGrouping BatchGroupBy
 		{
-			get { return BatchGrouping.None; }
+			get { return BatchGrouping.Default; }
 		}
 
 		public bool SupportsCombiningFor(UploadGroup group)
@@ -848,9 +847,9 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Eldetra
 
 		public bool SupportsMethod(UploadMethods method)
 		{
-			// TransferPatient and DeletePatient are handled in InsertPatientChange but are not
-			// listed here.
-			UploadMethods possibleMethods = UploadMethods.AddPatient | UploadMethods.DischargePatient | UploadMethods.ReadmitPatient | UploadMethods.UpdatePatient | UploadMethods.ChangeTreatment | UploadMethods.DiscontinueTreatment | UploadMethods.NewTreatment;
+			// RoomChange (a transfer) and None (a delete) are handled in InsertPatientChange but are
+			// not listed here.
+			UploadMethods possibleMethods = UploadMethods.Admit | UploadMethods.Discharge | UploadMethods.ReAdmit | UploadMethods.PatientDataChange | UploadMethods.OrderChangeImported | UploadMethods.DcImported | UploadMethods.NewManual;
 			return (method & possibleMethods) > 0;
 		}
 
@@ -866,7 +865,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Eldetra
             "ORC|RF|$(RXNumber)|$(RXNumber)||||^^^$(OrderStartDate)^^^^||||||||\r\n" +
             "RXO|$(NDC)^$(DrugName)|0||||^$(Instructions)|^$(Comment)||N||||000|\r\n";            
 
-			Commands.InsertReorderCommand cmd = new Commands.InsertReorderCommand(insertReorderCommand);
+			InsertReorderCommand cmd = new InsertReorderCommand(insertReorderCommand);
 			CommandResult result = cmd.CreateResults();
 
 			try
@@ -942,15 +941,15 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Eldetra
 			}
 			catch (NHapi.Base.HL7Exception hlExcep)
 			{
-				result.SetStatus(StatusCodeEnum.HL7ExceptionError, "ERROR", hlExcep.Message);
+				result.SetStatus(StatusCodeEnum.CriticalAppErrors, "ERROR", hlExcep.Message, null);
 			}
 			catch (System.Net.Sockets.SocketException)
 			{
-				result.SetStatus(StatusCodeEnum.SocketException, "SocketException", "Pharmacy did not receive.  Try Again.");
+				result.SetStatus(StatusCodeEnum.NetworkErrors, "SocketException", "Pharmacy did not receive.  Try Again.", null);
 			}
 			catch (Exception exception)
 			{
-				result.SetStatus(StatusCodeEnum.UnknownError, exception.GetType().Name, exception.Message, exception.StackTrace);
+				result.SetStatus(StatusCodeEnum.CriticalAppErrors, exception.GetType().Name, exception.Message, exception.StackTrace);
 			}
 
 			return result.ToXMLString();
@@ -963,7 +962,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Eldetra
 				"EVN|$(Event)|$(Date)|$(DateTime)|\r\n" +
 				"PID|1|$(QMPatientId)|$(PhPatientId)||$(PatientLastName)^$(PatientFirstName)||$(DOB)|$(Gender)|||||||ENG|||||||\r\n" +
 				"PV1|1|I|^$(RoomNumber)^||||^$(PhysicianLastName)^$(PhysicianFirstName)|||||||||||||||||||||||||||||||||||||$(AdmitDate)|$(DischargeDate)|\r\n";			
-			Commands.InsertPatientChangeCommand cmd = new Commands.InsertPatientChangeCommand(adtCommand);
+			InsertPatientChangeCommand cmd = new InsertPatientChangeCommand(adtCommand);
 			CommandResult result = cmd.CreateResults();
 
 			try
@@ -976,17 +975,17 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Eldetra
 					Dictionary<string, string> keyValues = new Dictionary<string, string>();
 					switch (patChange.ChangeType)
 					{
-						case UploadMethods.AddPatient: keyValues.Add("Event", "A01"); break;
-						case UploadMethods.DischargePatient: keyValues.Add("Event", "A03"); break;
-						case UploadMethods.ReadmitPatient: keyValues.Add("Event", "A01"); break;
-						case UploadMethods.TransferPatient: keyValues.Add("Event", "A02"); break;
-						case UploadMethods.UpdatePatient: keyValues.Add("Event", "A08"); break;
-						case UploadMethods.DeletePatient: break;
+						case UploadMethods.Admit: keyValues.Add("Event", "A01"); break;
+						case UploadMethods.Discharge: keyValues.Add("Event", "A03"); break;
+						case UploadMethods.ReAdmit: keyValues.Add("Event", "A01"); break;
+						case UploadMethods.RoomChange: keyValues.Add("Event", "A02"); break;
+						case UploadMethods.PatientDataChange: keyValues.Add("Event", "A08"); break;
+						case UploadMethods.None: break;
 					}
 					
 					// A discharge date is only sent for discharges. For other events the
 					// placeholder becomes empty.
-					if (patChange.DepartureDate != null && patChange.ChangeType == UploadMethods.DischargePatient)
+					if (patChange.DepartureDate != null && patChange.ChangeType == UploadMethods.Discharge)
 						keyValues.Add("DischargeDate", patChange.DepartureDate.Value.ToString("yyyyMMdd"));
 					else
 						keyValues.Add("DischargeDate", "");
@@ -1036,15 +1035,15 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Eldetra
 			}
 			catch (NHapi.Base.HL7Exception hlExcep)
 			{
-				result.SetStatus(StatusCodeEnum.HL7ExceptionError, "ERROR", hlExcep.Message);
+				result.SetStatus(StatusCodeEnum.CriticalAppErrors, "ERROR", hlExcep.Message, null);
 			}
 			catch (System.Net.Sockets.SocketException)
 			{
-				result.SetStatus(StatusCodeEnum.SocketException, "SocketException", "Pharmacy did not receive.  Try Again.");
+				result.SetStatus(StatusCodeEnum.NetworkErrors, "SocketException", "Pharmacy did not receive.  Try Again.", null);
 			}
 			catch (Exception exception)
 			{
-				result.SetStatus(StatusCodeEnum.UnknownError, exception.GetType().Name, exception.Message, exception.StackTrace);
+				result.SetStatus(StatusCodeEnum.CriticalAppErrors, exception.GetType().Name, exception.Message, exception.StackTrace);
 			}
 
 			return result.ToXMLString();
@@ -1060,7 +1059,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Eldetra
                 "RXO|$(NDC)^$(DrugName)|0||||^$(Instructions)|^$(Instructions_Overflow)$(Comment)||G||||000|\r\n" +
                 "NTE|1|P| \r\n";
 
-			Commands.InsertOrderChangeCommand cmd = new Commands.InsertOrderChangeCommand(orderChangeCommand);
+			InsertOrderChangeCommand cmd = new InsertOrderChangeCommand(orderChangeCommand);
 			CommandResult result = cmd.CreateResults();
 
 			try
@@ -1076,8 +1075,8 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Eldetra
 					{
 						// Every change type except discontinue and new is sent as XO.
 						default: keyValues.Add("Event", "XO"); break;
-						case UploadMethods.DiscontinueTreatment: keyValues.Add("Event", "DC"); break;
-						case UploadMethods.NewTreatment: keyValues.Add("Event", "NW"); break;
+						case UploadMethods.DcImported: keyValues.Add("Event", "DC"); break;
+						case UploadMethods.NewManual: keyValues.Add("Event", "NW"); break;
 					}
 
 					keyValues.Add("DOB", oData.PatientDOB != null ? oData.PatientDOB.Value.ToString("yyyyMMdd") : new DateTime(1900, 1, 1).ToString("yyyyMMdd"));
@@ -1151,15 +1150,15 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Eldetra
 			}
 			catch (NHapi.Base.HL7Exception hlExcep)
 			{
-				result.SetStatus(StatusCodeEnum.HL7ExceptionError, "ERROR", hlExcep.Message);
+				result.SetStatus(StatusCodeEnum.CriticalAppErrors, "ERROR", hlExcep.Message, null);
 			}
 			catch (System.Net.Sockets.SocketException)
 			{
-                result.SetStatus(StatusCodeEnum.SocketException, "SocketException", "Pharmacy did not receive.  Try Again.");
+                result.SetStatus(StatusCodeEnum.NetworkErrors, "SocketException", "Pharmacy did not receive.  Try Again.", null);
 			}
 			catch (Exception exception)
 			{
-				result.SetStatus(StatusCodeEnum.UnknownError, exception.GetType().Name, exception.Message, exception.StackTrace);
+				result.SetStatus(StatusCodeEnum.CriticalAppErrors, exception.GetType().Name, exception.Message, exception.StackTrace);
 			}
 
 			return result.ToXMLString();
@@ -1212,7 +1211,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Eldetra
 					break;
                 } catch (System.TimeoutException exc) {
                     retries--;
-                    Trace(GalsaNex.Pharmacy.DataInterface.QmActivityLevel.Errors, string.Format("Error Sending Msg with Error: {0} -- Retries Left: {1}", exc.Message, retries));
+                    Trace(1, string.Format("Error Sending Msg with Error: {0} -- Retries Left: {1}", exc.Message, retries));
 					if (retries > 0)
 						Thread.Sleep(5000);
 					else
@@ -1280,7 +1279,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Eldetra
 				catch (System.TimeoutException exc)
 				{
 					retries--;
-					Trace(QmActivityLevel.Errors, string.Format("Error Sending Msg with Error: {0} -- Retries Left: {1}", exc.Message, retries));
+					Trace(1, string.Format("Error Sending Msg with Error: {0} -- Retries Left: {1}", exc.Message, retries));
 					if (retries > 0)
 						Thread.Sleep(5000);
 					else

@@ -7,8 +7,6 @@ using System.ServiceModel.Syndication;
 using System.Xml;
 using System.IO;
 using Microsoft.Win32;
-using GalsaNex.Pharmacy.DataInterface.Data.HL7;
-using GalsaNex.Pharmacy.DataInterface.Hl7;
 using GalsaNex.Pharmacy.DataInterface.Util;
 using GalsaNex.Pharmacy.DataInterface.Commands;
 using GalsaNex.Pharmacy.DataInterface.Data;
@@ -192,7 +190,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Eldetra
                     String tradeName = "";
                     String trtStrength = "";
 
-                    ProviderUtils.CalculateDrugStrengthAndForm(trt.Title, "", true, ref tradeName, ref trtStrength);
+                    ProviderUtils.CalculateDrugStrengthAndForm(trt.Title, "", true, out tradeName, out trtStrength);
                     trt.UnitType = tradeName;
                     trt.UnitSize = trtStrength;
 

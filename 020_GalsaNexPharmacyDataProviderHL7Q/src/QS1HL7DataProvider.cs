@@ -8,7 +8,6 @@ using NHapi.Base.Model;
 using NHapi.Base.Model.Primitive;
 using NHapi.Base.Parser;
 using NHapi.Model.V22.Datatype;
-using NHapi.Model.V22.Message;
 using NHapi.Model.V22.Segment;
 using GalsaNex.Pharmacy.DataInterface;
 using GalsaNex.Pharmacy.DataInterface.Commands;
@@ -534,10 +533,10 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
         public bool HandlePatientMessage(IMessage msg, string rawMsg, out string errMsgOut)
         {
             UpdatePatientCommand cmd = FillPatientData(msg);
-            cmd.SaveMode = SaveModeEnum.TreatmentsOnlyIfChanged;
+            cmd.SaveMode = SaveModeEnum.All;
             cmd.SourceEventMessage = rawMsg;
             cmd.ReturnTraceData = true;
-            cmd.UpdateMode = UpdateModeEnum.Merge;
+            cmd.UpdateMode = UpdateModeEnum.Update;
             cmd.TraceLevel = ActivityLog.TraceLevel - 2;
 
             if (IsUploadEnabledForFacility(cmd.FacilityId))
@@ -545,7 +544,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
                 if (UpdateData != null)
                 {
                     CommandResult result = new CommandResult(UpdateData(this, cmd.GetType().Name, cmd.ToXMLString()));
-                    if (result.Status == StatusCodeEnum.AppFailure)
+                    if (result.Status == StatusCodeEnum.CriticalAppErrors)
                     {
                         // An application failure throws, which makes the socket handler retry once
                         // and then reply AE.
@@ -876,12 +875,12 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
                 // If this is a non-short term order and it is supposed to be extended, don't use the dates specificed integration
                 DateTime d = GetOrderEndDate(itemData, orderEndDate, isShortTermOrder, isOneYearOrder, quantityTiming1);
                 // A start date after the computed end date is pulled back to the end date and
-                // flagged for staff and director review.
+                // flagged as inverted dates.
                 if (itemData.StartDate > d)
                 {
                     itemData.StartDate = d;
                     itemData.PrescribedDate = itemData.StartDate.Date;
-                    itemData.SetFlag(ProcessingFlags.MarkForStaffReview | ProcessingFlags.IssueMessageForDirector | ProcessingFlags.OrderUpdated);
+                    itemData.SetFlag(ProcessingFlags.OrderInvertedDates);
                 }
                 itemData.EndDate = d;
             }
@@ -903,7 +902,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
                 if (ZAOseg == null)
                 {
                     // If there isn't a repeat pattern, it isn't worthy of going directly into GalsaNex, let's send it over for review.
-                    itemData.ValidationIssues.AddIssue(ValidationIssueLevel.CriticalError, "No Repeat pattern found for order");
+                    itemData.ValidationIssues.AddIssue(ValidationIssueLevel.Critical, "No Repeat pattern found for order");
                 }
             }
             else
@@ -950,7 +949,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
                 if (!ORCSeg.OrderControl.Value.Equals("DC") && ZMTseg != null && ZMTseg.RXStat != null && ZMTseg.RXStat.Equals("#"))
                 {
                     var reason = $"OrderControl={ORCSeg.OrderControl.Value} and RxStat = #, ignoring message";
-                    itemData.SetFlag(ProcessingFlags.VerifyNew | ProcessingFlags.IssueMessageForStaff | ProcessingFlags.OrderUpdated);
+                    itemData.SetFlag(ProcessingFlags.OrderIgnoreInvalid);
                     importOrder = false;
                     Trace(2, "Skipping Order (" + reason + ")...");
                 }
@@ -968,7 +967,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
                 if (!ORCSeg.OrderControl.Value.Equals("DC") && ZMTseg != null && ZMTseg.RXStat != null && ZMTseg.RXStat.Equals("#"))
                 {
                     skipReason = $"OrderControl={ORCSeg.OrderControl.Value} and RxStat = #, ignoring message";
-                    itemData.SetFlag(ProcessingFlags.VerifyNew | ProcessingFlags.IssueMessageForStaff | ProcessingFlags.OrderUpdated);
+                    itemData.SetFlag(ProcessingFlags.OrderIgnoreInvalid);
                     importOrder = false;
                     Trace(2, "Skipping Order (" + skipReason + ")...");
                 }
@@ -1027,10 +1026,10 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
         {
             bool forceUpload;
             UpdatePatientCommand cmd = FillOrderData(msg, out forceUpload);
-            cmd.SaveMode = SaveModeEnum.TreatmentsOnlyIfChanged;
+            cmd.SaveMode = SaveModeEnum.All;
             cmd.SourceEventMessage = rawMsg;
             cmd.ReturnTraceData = true;
-            cmd.UpdateMode = UpdateModeEnum.Merge;
+            cmd.UpdateMode = UpdateModeEnum.Update;
             cmd.TraceLevel = ActivityLog.TraceLevel - 2;
 
             if (IsUploadEnabledForFacility(cmd.FacilityId))
@@ -1042,7 +1041,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
                     if (cmd.Patient.Treatments.Count > 0 | forceUpload)
                     {
                         CommandResult result = new CommandResult(UpdateData(this, cmd.GetType().Name, cmd.ToXMLString()));
-                        if (result.Status == StatusCodeEnum.AppFailure)
+                        if (result.Status == StatusCodeEnum.CriticalAppErrors)
                         {
                             throw new Exception(result.ErrorId + " - " + result.ErrorDescription);
                         }
@@ -1389,7 +1388,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
 
                 if (!String.IsNullOrEmpty(hoAItem.ParseError))
                 {
-                    newItem.ValidationIssues.AddIssue(ValidationIssueLevel.CriticalError, hoAItem.ParseError);
+                    newItem.ValidationIssues.AddIssue(ValidationIssueLevel.Critical, hoAItem.ParseError);
                 }
                 // The nullable overload replaces the value when the stream sets one; the bool
                 // overload only ORs, so a flag set by any stream stays set.
@@ -1456,7 +1455,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
                                 unsupportedTimes.Add(time);
 
                                 // Send back an error, but still add the record
-                                actualSched.ValidationIssues.AddIssue(ValidationIssueLevel.CriticalError, errmsg);
+                                actualSched.ValidationIssues.AddIssue(ValidationIssueLevel.Critical, errmsg);
                                 this.Trace(5, "Admin Time '" + time + "' Invalid!");
                                 // An unrecognised time is kept as a schedule row only when
                                 // SupportCommonTimes is on; it is always reported as a critical
@@ -1478,7 +1477,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
             
             if (unsupportedTimes.Count > 0)
             {
-                newItem.ValidationIssues.AddIssue(ValidationIssueLevel.CriticalError, "Unrecognized Admin Times Specified: " + String.Join(",", unsupportedTimes.ToArray()) + ", please review and verify the entire schedule with the pharmacy.");
+                newItem.ValidationIssues.AddIssue(ValidationIssueLevel.Critical, "Unrecognized Admin Times Specified: " + String.Join(",", unsupportedTimes.ToArray()) + ", please review and verify the entire schedule with the pharmacy.");
             }
         }
 
@@ -1675,7 +1674,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
         {
             get
             {
-                return BatchGrouping.None;
+                return BatchGrouping.Default;
             }
         }
 
@@ -1687,7 +1686,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
         bool IUploadDataProvider.SupportsMethod(UploadMethods method)
         {
             //We are only going to support an ISLIVE, we can't currently post changes to QS1 system.
-            return (method == UploadMethods.IsLive);
+            return (method == UploadMethods.None);
         }
 
         string IUploadDataProvider.InsertReorder(string insertReorderCommand)
@@ -1741,16 +1740,16 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
             }
             catch (HL7Exception exh)
             {
-                result.SetStatus(StatusCodeEnum.DataFailure, "ERROR", exh.Message);
+                result.SetStatus(StatusCodeEnum.SomeDataErrors, "ERROR", exh.Message, null);
             }
             catch (SocketException)
             {
                 //Thrown when we aren't able to communicate with the QS1 system
-                result.SetStatus(StatusCodeEnum.SystemFailure, "SocketException", "Pharmacy did not receive.  Try Again.");
+                result.SetStatus(StatusCodeEnum.NetworkErrors, "SocketException", "Pharmacy did not receive.  Try Again.", null);
             }
             catch (Exception ex)
             {
-                result.SetStatus(StatusCodeEnum.AppFailure, ex.GetType().Name, ex.Message, ex.StackTrace);
+                result.SetStatus(StatusCodeEnum.CriticalAppErrors, ex.GetType().Name, ex.Message, ex.StackTrace);
             }
 
             return result.ToXMLString();

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Reflection;
 using NHapi.Base.Model;
-using NHapi.Base.parser;
 using NHapi.Base.validation;
 using GalsaNex.Pharmacy.DataInterface;
 

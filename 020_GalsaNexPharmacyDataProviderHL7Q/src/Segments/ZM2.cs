@@ -1,5 +1,6 @@
 using NHapi.Base.Model;
 using GalsaNex.Pharmacy.DataInterface.Util;
+using GalsaNex.Pharmacy.DataInterface.HL7Response.Segments;
 
 namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1.Segments
 {

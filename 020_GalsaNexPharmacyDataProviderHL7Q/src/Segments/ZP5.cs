@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using NHapi.Base.Model;
 using GalsaNex.Pharmacy.DataInterface.Util;
+using GalsaNex.Pharmacy.DataInterface.HL7Response.Segments;
 
 namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1.Segments
 {
