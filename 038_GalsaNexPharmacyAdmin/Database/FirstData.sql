@@ -5,13 +5,14 @@
 -- it); the interface service signs in by the administrator's contact GUID. The role holds the
 -- pharmacy administration rights (the 'A's stand at the rights' numbers: EditRoles 15, ViewPharmacyDashboard 26,
 -- SetupInterface 27, SetupFacilities 28, SetupPharmacy 29, AcceptProgramUpgrade_RX 41,
--- EditPharmRoles 43, UnlockOrders 46). The interface service listens on the pharmacy's port 8085.
+-- EditPharmRoles 43, UnlockOrders 46). The interface service listens on the pharmacy's port 8085 and uploads
+-- through the pharmacy's data provider, the file monitor plug-in (012, FileMonitorDataProvider).
 
 INSERT INTO tblOrganization (GUID, OrganizationName, OrganizationId, Status, IsActive, OrganizationClassType, TimeStamp)
 VALUES ('6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Main Street Pharmacy', 1, 'Active', 1, 'Pharmacy', CURRENT_TIMESTAMP);
 
-INSERT INTO tblPharmacy (PharmacyGuid, Name, IntegratedReorders, FacilityReOrdering, InterfaceServicePort, UploadFrequency)
-VALUES ('6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Main Street Pharmacy', 'N', 'N', 8085, 15);
+INSERT INTO tblPharmacy (PharmacyGuid, Name, DataProviderName, IntegratedReorders, FacilityReOrdering, InterfaceServicePort, UploadFrequency)
+VALUES ('6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Main Street Pharmacy', 'FileMonitorDataProvider', 'N', 'N', 8085, 15);
 
 INSERT INTO tblContact (GUID, ContactId, FirstName, LastName, EMailAddress, Title)
 VALUES ('0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01', 1, 'Pharmacy', 'Administrator', 'pharmacyadmin@example.com', 'Administrator');
