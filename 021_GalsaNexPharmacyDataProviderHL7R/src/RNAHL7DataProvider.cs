@@ -149,14 +149,14 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RNA
             // ORCmsg.ORC.OrderStatus == "HD" - New / Held status
             if (ORCseg.OrderStatus.Value?.Equals("HD", StringComparison.OrdinalIgnoreCase) ?? false)
             {
-                newItem.SetFlag(DataInterface.Engines.Base.ProcessingFlags.SkipAll);
+                newItem.SetFlag(DataInterface.Engines.Base.ProcessingFlags.OrderIgnoreHold);
                 return false;
             }
 
             // Cancel message, skip the order
             if (ORCseg.OrderControl.Value.Equals("CA", StringComparison.OrdinalIgnoreCase))
             {
-                newItem.SetFlag(DataInterface.Engines.Base.ProcessingFlags.SkipAll);
+                newItem.SetFlag(DataInterface.Engines.Base.ProcessingFlags.OrderIgnoreHold);
                 return false;
             }
 
@@ -209,17 +209,17 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RNA
                     var catCode = Regex.Match(newItem.UniqueId, CAT_CODE_REGEX).Value;
                     if (CategoryList[catCode] != null)
                     {
-                        DataInterface.ProviderUtils.ApplyCategoryConfig(newItem, CategoryList[catCode], DataInterface.Data.CategoryConfigData.ImportType.Add);
+                        DataInterface.ProviderUtils.ApplyCategoryConfig(newItem, CategoryList[catCode], DataInterface.Data.CategoryConfigData.ImportType.Informational);
                     }
                     else
                     {
-                        Trace(DataInterface.Util.TraceLevel.Warning, "Skipping Order with Category Code '" + catCode + "'");
+                        Trace(DataInterface.ActivityLog.LogLevel.Basic, "Skipping Order with Category Code '" + catCode + "'");
                         ret = false;
                     }
                 }
                 else
                 {
-                    Trace(DataInterface.Util.TraceLevel.Warning, "Ancillary order has no category defined.");
+                    Trace(DataInterface.ActivityLog.LogLevel.Basic, "Ancillary order has no category defined.");
                     ret = false;
                 }
             }
@@ -505,7 +505,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RNA
                                 {
                                     invalidTimes.Add(s);
                                     admin.ValidationIssues.AddIssue(DataInterface.ValidationIssueLevel.Error, invalidAdminTimeMessage);
-                                    Trace(DataInterface.Util.TraceLevel.Error, "Admin Time '" + s + "' Invalid!");
+                                    Trace(DataInterface.ActivityLog.LogLevel.Error, "Admin Time '" + s + "' Invalid!");
                                 }
                             }
                             else

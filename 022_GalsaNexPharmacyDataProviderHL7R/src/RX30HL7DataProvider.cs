@@ -124,7 +124,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RX30
             }
             else
             {
-               results.SetStatus(StatusCodeEnum.Failure, "ReorderRejected", errMsg);
+               results.SetStatus(StatusCodeEnum.CriticalAppErrors, "ReorderRejected", errMsg, "");
             }
             return results.ToXMLString();
 
@@ -132,7 +132,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RX30
          catch (Exception e)
          {
             CommandResult results = insertReorderCmd.CreateResults();
-            results.SetStatus(StatusCodeEnum.Failure, e.GetType().Name, e.Message, e.StackTrace);
+            results.SetStatus(StatusCodeEnum.CriticalAppErrors, e.GetType().Name, e.Message, e.StackTrace);
             return results.ToXMLString();
          }
       }
@@ -511,16 +511,16 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RX30
             updatePatientCmd.SourceEventMessage = rawMsg;
          }
 
-         updatePatientCmd.SaveMode = SaveModeEnum.ErrorOnChange;
+         updatePatientCmd.SaveMode = SaveModeEnum.Valid;
          updatePatientCmd.ReturnTraceData = true;
-         updatePatientCmd.UpdateMode = UpdateModeEnum.Synchronize;
+         updatePatientCmd.UpdateMode = UpdateModeEnum.Update;
          updatePatientCmd.TraceLevel = 1;
          if (UpdateData != null)
          {
             CommandResult result =
                new CommandResult(UpdateData(this, updatePatientCmd.GetType().Name, updatePatientCmd.ToXMLString()));
 
-            if (result.Status == StatusCodeEnum.Error)
+            if (result.Status == StatusCodeEnum.CriticalAppErrors)
             {
                errMsgOut = result.ErrorDescription;
                return ProcessResult.Failure;
@@ -819,9 +819,9 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RX30
       {
          errMsgOut = null;
 
-         cmd.SaveMode = SaveModeEnum.ErrorOnChange;
+         cmd.SaveMode = SaveModeEnum.Valid;
          cmd.ReturnTraceData = true;
-         cmd.UpdateMode = UpdateModeEnum.Synchronize;
+         cmd.UpdateMode = UpdateModeEnum.Update;
          cmd.TraceLevel = 1;
          if (UpdateData != null)
          {
@@ -834,7 +834,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RX30
                CommandResult result =
                   new CommandResult(UpdateData(this, cmd.GetType().Name, cmd.ToXMLString()));
 
-               if (result.Status == StatusCodeEnum.Error)
+               if (result.Status == StatusCodeEnum.CriticalAppErrors)
                {
                   throw new Exception(result.ErrorId + " - " + result.ErrorDescription);
                }
@@ -921,13 +921,13 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RX30
          // supply.
          if (ORCseg.OrderStatus.Value?.Equals("HD", StringComparison.OrdinalIgnoreCase) ?? false)
          {
-            newItem.SetFlag(ProcessingFlags.IsSupply);
+            newItem.SetFlag(ProcessingFlags.OrderIgnoreSupply);
             newItem.IsSupply = true;
          }
 
          if (ORCseg.OrderControl.Value.Equals("CA", StringComparison.OrdinalIgnoreCase))
          {
-            newItem.SetFlag(ProcessingFlags.IsSupply);
+            newItem.SetFlag(ProcessingFlags.OrderIgnoreSupply);
             newItem.IsSupply = true;
          }
 
@@ -1118,7 +1118,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RX30
                   string msg = "";
                   DateTime? end;
                   end = null;
-                  var timeOfDay = ProviderUtils.CalculateAdminTime(timeCode, out msg, out end);
+                  var timeOfDay = ProviderUtils.CalculateAdminTime(timeCode, ref msg, ref end);
                   // A code that yields neither a time nor a message is skipped silently.
                   if (timeOfDay.HasValue || msg.Length > 0)
                   {
@@ -1135,12 +1135,12 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RX30
                      // A code that produced a message but was consumed as an administration flag
                      // by ApplyAdminTimeFlag is dropped and not stored as a schedule. Unflagged
                      // codes with a message are kept, with a non-blocking validation issue.
-                     if (string.IsNullOrEmpty(msg) || !ProviderUtils.ApplyAdminTimeFlag(timeCode, newItem2, out isPRN))
+                     if (string.IsNullOrEmpty(msg) || !ProviderUtils.ApplyAdminTimeFlag(timeCode, newItem2, ref isPRN))
                      {
                         newSched2.TimeCode = timeCode;
                         if (!string.IsNullOrEmpty(msg))
                         {
-                           newSched2.ValidationIssues.AddIssue(ValidationIssueLevel.NonBlocking, msg);
+                           newSched2.ValidationIssues.AddIssue(ValidationIssueLevel.Warning, msg);
                            Trace(5, "Admin Time '" + timeCode + "' Invalid!");
                         }
 
@@ -1430,7 +1430,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RX30
 
       bool IUploadDataProvider.SupportsMethod(UploadMethods method)
       {
-         return method == UploadMethods.HL7_HTTP_CONNECTION;
+         return method == UploadMethods.Reorder;
       }
 
       string IUploadDataProvider.InsertPatientChange(string adtCommand)
@@ -1445,7 +1445,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RX30
 
       BatchGrouping IUploadDataProvider.BatchGroupBy
       {
-         get { return BatchGrouping.None; }
+         get { return BatchGrouping.Default; }
       }
 
       #endregion

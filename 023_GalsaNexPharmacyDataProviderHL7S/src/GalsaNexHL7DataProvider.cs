@@ -369,7 +369,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 			if (orderStatus != null && orderStatus.Value?.Equals("HD", StringComparison.OrdinalIgnoreCase) == true)
 			{
 				// don't process entered order (saved but not released?)
-				newItem.SetFlag(ProcessingFlags.SkipAll);
+				newItem.SetFlag(ProcessingFlags.OrderIgnoreHold);
 				return false;
 			}
 			
@@ -377,7 +377,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 			// status check above.
 			if (ORCseg.OrderControl.Value.Equals("CA", StringComparison.OrdinalIgnoreCase))
 			{
-				newItem.SetFlag(ProcessingFlags.SkipAll);
+				newItem.SetFlag(ProcessingFlags.OrderIgnoreHold);
 				return false;			
 			}
 			
@@ -574,7 +574,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 					}
 					else
 					{
-						Trace(TraceLevels.Error, "Vital '" + vital + "' cannot be added since 2 vitals already exist.");
+						Trace(ActivityLog.LogLevel.Error, "Vital '" + vital + "' cannot be added since 2 vitals already exist.");
 					}
 				}
 				
@@ -656,7 +656,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 				}
 				else
 				{
-					newItem2.ValidationIssues.AddIssue(ValidationIssueLevel.Errors, "Dosage invalid, cannot convert '" + TQseg.Quantity.Quantity.Value + "' to decimal");
+					newItem2.ValidationIssues.AddIssue(ValidationIssueLevel.Error, "Dosage invalid, cannot convert '" + TQseg.Quantity.Quantity.Value + "' to decimal");
 				}
 			}
 			
@@ -706,8 +706,8 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 								if (!ProviderUtils.ApplyAdminTimeFlag(code, newItem2, ref isPRN))
 								{
 									cleanupList.Add(code);
-									schedCopy.ValidationIssues.AddIssue(ValidationIssueLevel.Errors, codeMessage);
-									Trace(TraceLevels.Errors, "Admin Time '" + code + "' Invalid!");
+									schedCopy.ValidationIssues.AddIssue(ValidationIssueLevel.Error, codeMessage);
+									Trace(ActivityLog.LogLevel.Error, "Admin Time '" + code + "' Invalid!");
 									
 									// exclude only non-common codes that result in errors
 									if (this.SupportCommonTimes)
@@ -726,7 +726,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 				ProviderUtils.CleanInvalidAdminTimes(cleanupList);
 				if (cleanupList.Count > 0)
 				{
-					(newSplit ?? (DataItemBase)newItem2).ValidationIssues.AddIssue(ValidationIssueLevel.Warnings, "Unrecognized Admin Times Specified: " + string.Join(",", cleanupList.ToArray()));
+					(newSplit ?? (DataItemBase)newItem2).ValidationIssues.AddIssue(ValidationIssueLevel.Warning, "Unrecognized Admin Times Specified: " + string.Join(",", cleanupList.ToArray()));
 				}
 			}
 		}
@@ -912,7 +912,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 
 		public bool SupportsMethod(UploadMethods method)
 		{
-			return method == UploadMethods.InsertReorderFromFiles;
+			return method == UploadMethods.Reorder;
 		}
 		
 		public string InsertReorder(string insertReorderCommand)
@@ -944,15 +944,15 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 				}
 				catch (HL7Exception QMex)
 				{
-					response.SetStatus(StatusCodeEnum.ServerException, "ERROR", QMex.Message, QMex.StackTrace);
+					response.SetStatus(StatusCodeEnum.CriticalAppErrors, "ERROR", QMex.Message, QMex.StackTrace);
 				}
 				catch (SocketException QMex)
 				{
-					response.SetStatus(StatusCodeEnum.SocketException, "SocketException", "Pharmacy did not receive.  Try Again.", QMex.StackTrace);
+					response.SetStatus(StatusCodeEnum.NetworkErrors, "SocketException", "Pharmacy did not receive.  Try Again.", QMex.StackTrace);
 				}
 				catch (Exception ex)
 				{
-					response.SetStatus(StatusCodeEnum.OtherClientException, ex.GetType().Name, ex.Message, ex.StackTrace);
+					response.SetStatus(StatusCodeEnum.CriticalAppErrors, ex.GetType().Name, ex.Message, ex.StackTrace);
 				}
 			}
 			
@@ -1004,6 +1004,17 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 			return msgs.ToArray();
 		}
 
+		// Only reorders are sent to the pharmacy (SupportsMethod); patient and order changes are not.
+		public string InsertPatientChange(string adtCommand)
+		{
+			throw new NotSupportedException();
+		}
+
+		public string InsertOrderChange(string orderChangeCommand)
+		{
+			throw new NotSupportedException();
+		}
+
 
 
 		#region Custom Setup UI Stuff
@@ -1036,7 +1047,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 		{
 			get
 			{
-				return BatchGrouping.ERROR;
+				return BatchGrouping.Default;
 			}
 		}
 

@@ -109,7 +109,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
             {
                 // On failure a negative reply is still built, so the sender always gets a results
                 // file. fileContents is null if the read itself failed.
-                reply = ((IHL7EventProvider)this).GetReplyMsg(fileContents, false, new BaseHL7EventProvider.ErrorInfo() { Name = ex.GetType().Name, Details = ex.StackTrace, Title = ex.Message  });
+                reply = GetReplyMsg(fileContents, false, new BaseHL7EventProvider.ErrorInfo() { Name = ex.GetType().Name, Details = ex.StackTrace, Title = ex.Message  });
                 ProviderUtils.SaveErrorImportLog(1, GetType().Name, "Unable to process file '" + fileName + "'\r\nError Details:" + ex.ToString());
                 Trace(0, "Error Processing File:" + ex.Message);
             }

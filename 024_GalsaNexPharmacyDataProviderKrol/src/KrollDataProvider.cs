@@ -1483,7 +1483,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
                     {
                         //QW[1-7] - Specific day one week apart
                         int day = int.Parse(codeToCheck[2].ToString());
-                        SelectDayInSchedule(schedData, day);
+                        SelectDayInSchedule(schedData, day, true);
                         accepted.Add(codeToCheck);
                     }
                     else if (Regex.IsMatch(codeToCheck, "^Q[0-9]+W[1-7]$", RegexOptions.IgnoreCase)) //Qndwd
@@ -1544,7 +1544,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
                         foreach (string daystr in codeToCheck.Substring(codeToCheck.IndexOf('W') + 1).Split(','))
                         {
                             int d = int.Parse(daystr);
-                            SelectDayInSchedule(schedData, d);
+                            SelectDayInSchedule(schedData, d, true);
                         }
                         accepted.Add(codeToCheck);
                     }
@@ -1592,7 +1592,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
                         {
                             foreach (int d in GetDayNumber(codes.ToArray()))
                             {
-                                SelectDayInSchedule(schedData, d);
+                                SelectDayInSchedule(schedData, d, true);
                             }
                             accepted.Add(codeToCheck);
                         }

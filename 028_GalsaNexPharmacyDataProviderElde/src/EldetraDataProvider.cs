@@ -315,11 +315,11 @@ namespace GalsaNex.Pharmacy.DataProvider.Eldetra
                 if (hl7Exc != null)
                 {
                     errSeg.Hl7ErrorCode = new CweDataType() { Identifier = "207", Text = hl7Exc.Message };
-                    errSeg.Severity = ErrSeverity.Fatal;
+                    errSeg.Severity = ErrSeverity.F;
                     errSeg.DiagnosticInformation = hl7Exc.StackTrace;
                 }
                 else
-                    if (error.ErrorCode != ApplicationErrorCode.Unknown)
+                    if (error.ErrorCode != ApplicationErrorCode.NA)
                     {
                         errSeg.Hl7ErrorCode = new CweDataType() { Identifier = "207" };
                         errSeg.ApplicationErrorCode = new CweDataType((int)error.ErrorCode);
@@ -621,7 +621,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Eldetra
 
         public BatchGrouping BatchGroupBy
         {
-            get { return BatchGrouping.None; }
+            get { return BatchGrouping.Default; }
         }
 
         public bool SupportsCombiningFor(UploadGroup group)
@@ -633,7 +633,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Eldetra
         {
             // True only when every flag in method is one of these four upload kinds. A combined
             // value with any other flag returns false.
-            var sup = UploadMethods.NewOrder | UploadMethods.ChangeOrder | UploadMethods.DiscontinueOrder | UploadMethods.RejectedOrder;
+            var sup = UploadMethods.NewManual | UploadMethods.OrderChangeImported | UploadMethods.DcImported | UploadMethods.RejectedNewImported;
             return ((method & sup) == method);
         }
 
@@ -710,7 +710,7 @@ RXO|$(NDC)^$(DrugName)|0||||^$(Instructions)|^$(Comment)||N||||000|
                     if (UseNCPDP)
                     {
                         // Send Insert Reorder
-                        var ncpdpTemplate = NcpdpReplaceTempalteMacros(Properties.Resource.RESUPPLY, macros);
+                        var ncpdpTemplate = NcpdpReplaceTempalteMacros(Properties.Resources.RESUPPLY, macros);
                         reply = SendNCPDPMessage(ncpdpTemplate);
                         if (isFirst)
                         {
@@ -721,7 +721,7 @@ RXO|$(NDC)^$(DrugName)|0||||^$(Instructions)|^$(Comment)||N||||000|
                             if (reply.Error != null)
                                 throw reply.Error;
                             if (!reply.Successful)
-                                res.SetStatus(StatusCodeEnum.Failed, "Pharmacy Rejected", "", "");
+                                res.SetStatus(StatusCodeEnum.CriticalAppErrors, "Pharmacy Rejected", "", "");
                         }
                     }
                     else
@@ -736,38 +736,38 @@ RXO|$(NDC)^$(DrugName)|0||||^$(Instructions)|^$(Comment)||N||||000|
                             res.SourceMessage = hl7Msg;
                             res.ResponseMessage = reply.ResponseMessage.Replace("\r", "\r\n");
                             if (!reply.Successful)
-                                res.SetStatus(StatusCodeEnum.Failed, "Pharmacy Rejected", reply.Error?.Message, "");
+                                res.SetStatus(StatusCodeEnum.CriticalAppErrors, "Pharmacy Rejected", reply.Error?.Message, "");
                             // In the HL7 path, a successful reply sets Success even if something
                             // was set before, and a rejection stays Failed.
-                            if (res.Status == StatusCodeEnum.Unknown || reply.Successful)
+                            if (res.Status == StatusCodeEnum.None || reply.Successful)
                                 res.SetStatus(StatusCodeEnum.Success);
                         }
                     }
                 }
                 // Mark as success if just one ... problem was already found.  if more, send back more than one reply
-                if (res.Status == StatusCodeEnum.Unknown)
+                if (res.Status == StatusCodeEnum.None)
                     res.SetStatus(StatusCodeEnum.Success);
             }
             catch (NHapi.Base.HL7Exception ex)
             {
-                res.SetStatus(StatusCodeEnum.Failed, "ERROR", ex.Message);
+                res.SetStatus(StatusCodeEnum.CriticalAppErrors, "ERROR", ex.Message, "");
             }
             catch (SocketException ex)
             {
                 // Socket and timeout failures get their own status so the caller can tell the user
                 // to try again.
-                res.SetStatus(StatusCodeEnum.SocketException, "SocketException", "Pharmacy did not receive.  Try Again. (Error=" + ex.Message + ")");
+                res.SetStatus(StatusCodeEnum.NetworkErrors, "SocketException", "Pharmacy did not receive.  Try Again. (Error=" + ex.Message + ")", "");
             }
             catch (TimeoutException ex)
             {
-                res.SetStatus(StatusCodeEnum.SocketException, "TimeoutException", "Pharmacy did not receive.  Try Again. (Error=" + ex.Message + ")");
+                res.SetStatus(StatusCodeEnum.NetworkErrors, "TimeoutException", "Pharmacy did not receive.  Try Again. (Error=" + ex.Message + ")", "");
             }
             catch (Exception ex)
             {
                 // In NCPDP mode, unexpected errors are also written to a timestamped file in the
                 // log directory.
                 if (UseNCPDP) { File.AppendAllText(Path.Combine(ActivityLog.LogDirectory, "NCPDP_Error_" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".txt"), string.Format("{0}\r\n\r\n", ex)); }
-                res.SetStatus(StatusCodeEnum.UnhandledException, ex.GetType().Name, ex.Message, ex.StackTrace);
+                res.SetStatus(StatusCodeEnum.CriticalAppErrors, ex.GetType().Name, ex.Message, ex.StackTrace);
             }
             return res.ToXMLString();
         }
@@ -794,26 +794,26 @@ PV1|1|I|^$(RoomNumber)^||||^$(PhysicianLastName)^$(PhysicianFirstName)||||||||||
                     // Discharge sends A02, Transfer sends A08. Any other type adds no Event value.
                     switch (pd.ChangeType)
                     {
-                        case UploadMethods.NewPatient:
+                        case UploadMethods.Admit:
                             macros.Add("Event", "A01");
                             break;
-                        case UploadMethods.DeletePatient:
+                        case UploadMethods.Discharge:
                             macros.Add("Event", "A03");
                             break;
-                        case UploadMethods.UpdatePatient:
+                        case UploadMethods.PatientDataChange:
                             macros.Add("Event", "A01");
                             break;
-                        case UploadMethods.DischargePatient:
+                        case UploadMethods.PatientLeave:
                             macros.Add("Event", "A02");
                             break;
-                        case UploadMethods.TransferPatient:
+                        case UploadMethods.RoomChange:
                             macros.Add("Event", "A08");
                             break;
                     }
 
                     // A discharge date is filled in only for DeletePatient, the A03 event. Every
                     // other event sends it empty.
-                    if (pd.DepartureDate != null && pd.ChangeType == UploadMethods.DeletePatient)
+                    if (pd.DepartureDate != null && pd.ChangeType == UploadMethods.Discharge)
                         macros.Add("DischargeDate", pd.DepartureDate.Value.ToString("yyyyMMdd"));
                     else
                         macros.Add("DischargeDate", "");
@@ -868,15 +868,15 @@ PV1|1|I|^$(RoomNumber)^||||^$(PhysicianLastName)^$(PhysicianFirstName)||||||||||
             }
             catch (NHapi.Base.HL7Exception ex)
             {
-                res.SetStatus(StatusCodeEnum.Failed, "ERROR", ex.Message);
+                res.SetStatus(StatusCodeEnum.CriticalAppErrors, "ERROR", ex.Message, "");
             }
             catch (SocketException ex)
             {
-                res.SetStatus(StatusCodeEnum.SocketException, "SocketException", "Pharmacy did not receive.  Try Again. (Error=" + ex.Message + ")");
+                res.SetStatus(StatusCodeEnum.NetworkErrors, "SocketException", "Pharmacy did not receive.  Try Again. (Error=" + ex.Message + ")", "");
             }
             catch (Exception ex)
             {
-                res.SetStatus(StatusCodeEnum.UnhandledException, ex.GetType().Name, ex.Message, ex.StackTrace);
+                res.SetStatus(StatusCodeEnum.CriticalAppErrors, ex.GetType().Name, ex.Message, ex.StackTrace);
             }
             return res.ToXMLString();
         }
@@ -904,10 +904,10 @@ NTE|1|P|$(Comment)|";
                     // XO.
                     switch (oc.ChangeType)
                     {
-                        case UploadMethods.DiscontinueOrder:
+                        case UploadMethods.DcImported:
                             macros.Add("Event", "DC");
                             break;
-                        case UploadMethods.NewOrder:
+                        case UploadMethods.NewManual:
                             macros.Add("Event", "NW");
                             break;
                         default:
@@ -1002,7 +1002,7 @@ NTE|1|P|$(Comment)|";
                             throw reply.Error;
                         if (!reply.Successful)
                         {
-                            res.SetStatus(StatusCodeEnum.UnhandledException, "Rejected", "EldeTra Server rejected message.", "");
+                            res.SetStatus(StatusCodeEnum.CriticalAppErrors, "Rejected", "EldeTra Server rejected message.", "");
                             return res.ToXMLString();
                         }
                     }
@@ -1012,15 +1012,15 @@ NTE|1|P|$(Comment)|";
             }
             catch (NHapi.Base.HL7Exception ex)
             {
-                res.SetStatus(StatusCodeEnum.Failed, "ERROR", ex.Message);
+                res.SetStatus(StatusCodeEnum.CriticalAppErrors, "ERROR", ex.Message, "");
             }
             catch (SocketException ex)
             {
-                res.SetStatus(StatusCodeEnum.SocketException, "SocketException", "Pharmacy did not receive.  Try Again. (Error=" + ex.Message + ")");
+                res.SetStatus(StatusCodeEnum.NetworkErrors, "SocketException", "Pharmacy did not receive.  Try Again. (Error=" + ex.Message + ")", "");
             }
             catch (Exception ex)
             {
-                res.SetStatus(StatusCodeEnum.UnhandledException, ex.GetType().Name, ex.Message, ex.StackTrace);
+                res.SetStatus(StatusCodeEnum.CriticalAppErrors, ex.GetType().Name, ex.Message, ex.StackTrace);
             }
             return res.ToXMLString();
         }

@@ -181,14 +181,17 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
     {
       if (_clientSocket != null)
       {
-        if (_clientSocket.Connected)
+        // Cleared before closing: a pending accept completes on Close and must find no listener
+        // to re-arm.
+        Socket socket = _clientSocket;
+        _clientSocket = null;
+        if (socket.Connected)
         {
-          _clientSocket.Disconnect(false);
-          _clientSocket.Shutdown(SocketShutdown.Both);
+          socket.Shutdown(SocketShutdown.Both);
+          socket.Disconnect(false);
         }
 
-        _clientSocket.Close();
-        _clientSocket = null;
+        socket.Close();
       }
     }
 

@@ -1,0 +1,41 @@
+using GalsaNex.Pharmacy.DataInterface;
+using Xunit;
+
+namespace GalsaNex.Tests.Providers
+{
+    /// <summary>
+    /// The RNA HL7 provider (021), loaded as a plug-in, reads a pharmacy order message.
+    /// </summary>
+    public class RNAHL7Tests
+    {
+        [Fact]
+        public void OrderMessageYieldsPatientAndOrder()
+        {
+            var provider = HL7TestHost.Load("GalsaNex.Pharmacy.DataProvider.HL7.RNA", "RNAHL7DataProvider");
+            string message =
+                "MSH|^~\\&|RNA|PHARM|GalsaNex|FAC1|20240102120000||RDE^O11^RDE_O11|MSG7|P|2.5\r" +
+                "PID|1||P200||Roe^Ann||19380505|F\r" +
+                "PV1|1|I|ST1^10^A^^^^^2\r" +
+                "ORC|NW|RX900|1234B56|||||||||||20240102080000\r" +
+                "TQ1|1|2|QD|0900|||20240102080000||R||Take two tablets each morning\r" +
+                "RXE||NDC55^Furosemide 20mg|2||TAB|||||||||||||||||||||||||||||||||||||||D\r";
+
+            var commands = HL7TestHost.Receive(provider, message, out string reply);
+
+            Assert.Contains("MSA|CA|MSG7", reply);
+            PatientData patient = Assert.Single(commands).Patient;
+            Assert.Equal("Ann", patient.FirstName);
+            Assert.Equal("Roe", patient.LastName);
+            Assert.Equal("210-A", patient.Room);
+            TreatmentData order = Assert.Single(patient.Treatments);
+            Assert.Equal("Furosemide 20mg", order.Title);
+            Assert.Equal("NDC55", order.NDCNumber);
+            Assert.Equal("1234B56", order.UniqueId);
+            Assert.Equal("RX900", order.RXCode);
+            Assert.Equal("Take two tablets each morning", order.Instructions);
+            ScheduleData schedule = Assert.Single(order.Schedules);
+            Assert.Equal(9, schedule.TimeOfDay.Hour);
+            Assert.Equal(2m, schedule.Dosage);
+        }
+    }
+}
