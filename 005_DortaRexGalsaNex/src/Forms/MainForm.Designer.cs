@@ -25,8 +25,8 @@ namespace DortaRex.GalsaNex.Forms
             this.tmrAutoCloseNotification.Elapsed += this.OnCloseUrgentMsgNotification;
 
             // Menus
-            this.mnuPassMeds = new RadMenuItem("$(Pass Meds)");
-            this.mnuResidents = new RadMenuItem("$(Residents)");
+            this.mnuPassMeds = new RadMenuItem(DortaRex.GalsaNex.Controls.Localization.Glossary.ApplyGlossary("$(Pass Meds)"));
+            this.mnuResidents = new RadMenuItem(DortaRex.GalsaNex.Controls.Localization.Glossary.ApplyGlossary("$(Residents)"));
             this.manageResidentsMenuItem = Item("Manage $(Residents)", this.manageResidentsMenuItem_Click);
             this.manageOrdersMenuItem = Item("Manage Orders", this.manageOrdersMenuItem_Click);
             this.MARReportMenuItem = Item("MAR Report", this.MARReportMenuItem_Click);
