@@ -198,10 +198,9 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Eldetra
 			var ack = "\x000bMSH|^~\\&|GalsaNex||Rendatia||{0}||{4}|{1}|T|2.2\rMSA|{2}|{1}|{3}||||\r\u001c\r{5}";
 			if (!ReportErrorsInReply)
 			{
-				// When errors are not reported, every message gets AA, even ones that failed. {5}
-				// is not supplied here, but string.Format only throws for indexes past the
-				// argument count, and {5} is index 5 of 5 arguments.
-				return string.Format(ack, DateTime.Now.ToString("yyyyMMddHHmmss"), msgCtrlId, "AA", error, "ACK");
+				// When errors are not reported, every message gets AA, even ones that failed, and
+				// {5} (the ERR segment) is left empty.
+				return string.Format(ack, DateTime.Now.ToString("yyyyMMddHHmmss"), msgCtrlId, "AA", error, "ACK", "");
 
 			}
 
