@@ -118,7 +118,9 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
         public DataSet GetOrderById(string rxNumber, string pharmacyCode)
         {
             DataSet order = GetData(OrderSql, "@RxID", rxNumber, "@Store", pharmacyCode);
-            order.Tables.Add(TakeTable(GetData(PassTimesSql, "@RxID", rxNumber)));
+            DataTable passTimes = TakeTable(GetData(PassTimesSql, "@RxID", rxNumber));
+            passTimes.TableName = "PassTimes";
+            order.Tables.Add(passTimes);
             return order;
         }
 
