@@ -97,16 +97,20 @@ namespace GalsaNex.Pharmacy.DataInterface
         }
 
         /// <summary>
-        /// The id shown in status messages: the unique id, preceded by the RX number when it differs.
+        /// The id shown in status messages: the one a provider sets, else the unique id, preceded by the RX number when it differs.
         /// </summary>
         public string UniqueIdDescription
         {
             get
             {
+                string description = GetPropertyString("UniqueIdDescription", null);
+                if (!String.IsNullOrEmpty(description))
+                    return description;
                 if (String.IsNullOrEmpty(RXCode) || RXCode == UniqueId)
                     return UniqueId;
                 return "RX:" + RXCode + " ID:" + UniqueId;
             }
+            set { SetProperty("UniqueIdDescription", value); }
         }
 
         #endregion

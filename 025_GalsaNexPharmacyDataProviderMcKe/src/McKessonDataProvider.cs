@@ -1,5 +1,4 @@
 using GalsaNex.Pharmacy.DataInterface;
-using GalsaNex.Pharmacy.DataInterface.Attributes;
 using GalsaNex.Pharmacy.DataInterface.Commands;
 using GalsaNex.Pharmacy.DataInterface.Data;
 using GalsaNex.Pharmacy.DataInterface.Providers;
@@ -49,7 +48,7 @@ namespace GalsaNex.Pharmacy.DataProvider.McKesson
         }
 
         public McKessonDataProvider()
-            : base("McKesson Provider", UploadMethods.ByPassComputerName)
+            : base("McKesson Provider", UploadMethods.PackageBarCode)
         {
             this.InitializeMcKessonData();
         }
@@ -264,7 +263,7 @@ namespace GalsaNex.Pharmacy.DataProvider.McKesson
                     }
                         CommandResult cr = new CommandResult(ImportData(this, typeof(UpdateBarcodesCommand).Name, cmd.ToXMLString()));
 
-                    if (cr.Status == StatusCodeEnum.Successful)
+                    if (cr.Status == StatusCodeEnum.Success)
                     {
                         Trace(
                             1,

@@ -618,7 +618,7 @@ namespace GalsaNex.Pharmacy.DataProvider.MOT
             // Cleaning happens before the count check, so times removed here are not reported.
             ProviderUtils.CleanInvalidAdminTimes(invalidAdminTimes);
             if (invalidAdminTimes.Count > 0)
-                newItem.ValidationIssues.AddIssue(ValidationIssueLevel.Information, "Unrecognized Admin Times Specified: " + string.Join(",", invalidAdminTimes.ToArray()));
+                newItem.ValidationIssues.AddIssue(ValidationIssueLevel.Informational, "Unrecognized Admin Times Specified: " + string.Join(",", invalidAdminTimes.ToArray()));
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Telnorel
 
         #region Constructors
         public TelnorelDataProvider()
-            : base("Telnorel Provider", UploadMethods.AuxilaryFile)
+            : base("Telnorel Provider", UploadMethods.PackageBarCode)
         {
         }
         #endregion
@@ -33,7 +33,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Telnorel
         #region Public Properties
         public string MonitorFolder
         {
-            get { return base.Config.GetValue<String>("MonitorFolder", ""); }
+            get { return base.Config.GetValue("MonitorFolder", ""); }
             set { base.Config.SetValue("MonitorFolder", value); }
         }
         #endregion

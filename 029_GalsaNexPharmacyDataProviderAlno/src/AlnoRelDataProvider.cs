@@ -330,7 +330,7 @@ namespace GalsaNex.Pharmacy.DataProvider.AlnoRel
 						}
 					}
 					if (badAdminTimes.Count > 0)
-						treatmentData.ValidationIssues.AddIssue(ValidationIssueLevel.Problem, "Unrecognized Admin Times Specified: " + String.Join(",", badAdminTimes.ToArray()));
+						treatmentData.ValidationIssues.AddIssue(ValidationIssueLevel.Important, "Unrecognized Admin Times Specified: " + String.Join(",", badAdminTimes.ToArray()));
 				}
 				catch (Exception ex)
 				{

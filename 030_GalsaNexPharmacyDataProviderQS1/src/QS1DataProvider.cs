@@ -166,7 +166,7 @@ namespace GalsaNex.Pharmacy.DataProvider.QS1
                     }
                     catch (Exception ex)
                     {
-                        item.ValidationIssues.AddIssue(ValidationIssueLevel.DataStructureIssue, "Unable to process: " + ex.GetType().Name + ": " + ex.Message);
+                        item.ValidationIssues.AddIssue(ValidationIssueLevel.Error, "Unable to process: " + ex.GetType().Name + ": " + ex.Message);
 
                         list.Add(item);//Allow the system to show us some of the problematic records
                     }
@@ -316,7 +316,7 @@ namespace GalsaNex.Pharmacy.DataProvider.QS1
                     }
                     catch (Exception ex)
                     {
-                        item.ValidationIssues.AddIssue(ValidationIssueLevel.DataStructureIssue, "Unable to process: " + ex.GetType().Name + ": " + ex.Message);
+                        item.ValidationIssues.AddIssue(ValidationIssueLevel.Error, "Unable to process: " + ex.GetType().Name + ": " + ex.Message);
 
                         list.Add(item);//Allow the system to show us some of the problematic records
                     }
@@ -392,7 +392,7 @@ namespace GalsaNex.Pharmacy.DataProvider.QS1
                     {
                         string timeDescriptor = null;
                         DateTime? timeEnd = null;
-                        DateTime? adminTime = ProviderUtils.CalculateAdminTime(timeCode, out timeDescriptor, out timeEnd);
+                        DateTime? adminTime = ProviderUtils.CalculateAdminTime(timeCode, ref timeDescriptor, ref timeEnd);
                         // Codes that yield neither a time nor a descriptor are skipped. This
                         // assumes the descriptor comes back non-null whenever no time does.
                         if (adminTime.HasValue || timeDescriptor.Length > 0)

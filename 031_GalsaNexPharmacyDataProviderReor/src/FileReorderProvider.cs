@@ -108,13 +108,13 @@ namespace GalsaNex.Pharmacy.DataProvider.Reorder.Misc.FileWriter
 
                 WriteOutputFile(allValues, ReorderCSVFormat, "Reorder");
 
-                result.SetStatus(StatusCodeEnum.OK, null, null, null);
+                result.SetStatus(StatusCodeEnum.Success, null, null, null);
             }
             catch (Exception ex)
             {
                 // Failures are never thrown to the caller. The exception type, message and stack
                 // trace go back in the result XML.
-                result.SetStatus(StatusCodeEnum.Error, ex.GetType().Name, ex.Message, ex.StackTrace);
+                result.SetStatus(StatusCodeEnum.CriticalAppErrors, ex.GetType().Name, ex.Message, ex.StackTrace);
             }
 
             return result.ToXMLString();
@@ -158,11 +158,11 @@ namespace GalsaNex.Pharmacy.DataProvider.Reorder.Misc.FileWriter
 
                 WriteOutputFile(allValues, PatientCSVFormat, "PatientChange");
 
-                result.SetStatus(StatusCodeEnum.OK, null, null, null);
+                result.SetStatus(StatusCodeEnum.Success, null, null, null);
             }
             catch (Exception ex)
             {
-                result.SetStatus(StatusCodeEnum.Error, ex.GetType().Name, ex.Message, ex.StackTrace);
+                result.SetStatus(StatusCodeEnum.CriticalAppErrors, ex.GetType().Name, ex.Message, ex.StackTrace);
             }
 
             return result.ToXMLString();
@@ -209,11 +209,11 @@ namespace GalsaNex.Pharmacy.DataProvider.Reorder.Misc.FileWriter
 
                 WriteOutputFile(allValues, OrderCSVFormat, "OrderChange");
 
-                result.SetStatus(StatusCodeEnum.OK, null, null, null);
+                result.SetStatus(StatusCodeEnum.Success, null, null, null);
             }
             catch (Exception ex)
             {
-                result.SetStatus(StatusCodeEnum.Error, ex.GetType().Name, ex.Message, ex.StackTrace);
+                result.SetStatus(StatusCodeEnum.CriticalAppErrors, ex.GetType().Name, ex.Message, ex.StackTrace);
             }
 
             return result.ToXMLString();

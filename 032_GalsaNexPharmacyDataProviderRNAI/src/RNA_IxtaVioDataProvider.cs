@@ -353,7 +353,7 @@ namespace GalsaNex.Pharmacy.DataProvider.RNA.IxtaVio
                     {
                         // Unparsed times are listed once on the order, comma separated, as text in
                         // upper case.
-                        record.ValidationIssues.AddIssue(ValidationIssueLevel.Info, "Unrecognized Admin Times Specified: " + string.Join(",", unrecognizedAdminTimes.ToArray()));
+                        record.ValidationIssues.AddIssue(ValidationIssueLevel.Informational, "Unrecognized Admin Times Specified: " + string.Join(",", unrecognizedAdminTimes.ToArray()));
                     }
                 }
                 catch (Exception ex)
