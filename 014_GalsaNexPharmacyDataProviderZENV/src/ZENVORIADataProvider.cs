@@ -15,7 +15,7 @@ namespace GalsaNex.Pharmacy.DataProvider.ZENVORIA
     /// <summary>
     /// Summary description for ZENVORIADataProvider.
     /// </summary>
-    public class ZENVORIADataProvider : IInteractiveDataProvider
+    public class ZENVORIADataProvider : IInteractiveDataProvider, IUploadDataProvider
     {
         private ZENVORIAServer _server;
         private ConfigurationPanel _configPanel;
@@ -889,7 +889,7 @@ namespace GalsaNex.Pharmacy.DataProvider.ZENVORIA
         #region InsertReorderMethod
 
         /// <summary>
-        /// Only the first reorder in the command is sent. Any failure is returned as InvalidData
+        /// Only the first reorder in the command is sent. Any failure is returned as SomeDataErrors
         /// instead of being thrown.
         /// </summary>
         public string InsertReorder(string insertReorderCommand)
@@ -899,14 +899,14 @@ namespace GalsaNex.Pharmacy.DataProvider.ZENVORIA
           CommandResult results = command.CreateResults();
           try
           {
-            TreatmentData reorderItem = command.FirstReorder;
+            ReorderData reorderItem = command.FirstReorder;
             this.Server.Reorder(command.FirstReorder.FacilityId, command.FirstReorder.PatientId, command.FirstReorder.RXCode, command.FirstReorder.UserInitials);
 
             results.SetStatus(StatusCodeEnum.Success);
           }
           catch (Exception ex)
           {
-            results.SetStatus(StatusCodeEnum.InvalidData, ex.GetType().Name, ex.Message, ex.StackTrace);
+            results.SetStatus(StatusCodeEnum.SomeDataErrors, ex.GetType().Name, ex.Message, ex.StackTrace);
           }
           return results.ToXMLString();
         }
@@ -921,7 +921,7 @@ namespace GalsaNex.Pharmacy.DataProvider.ZENVORIA
         public GalsaNex.Pharmacy.DataInterface.BatchGrouping BatchGroupBy
         {
             get {
-                return GalsaNex.Pharmacy.DataInterface.BatchGrouping.None;
+                return GalsaNex.Pharmacy.DataInterface.BatchGrouping.Default;
             }
         }
 
@@ -943,8 +943,8 @@ namespace GalsaNex.Pharmacy.DataProvider.ZENVORIA
         public bool SupportsMethod(UploadMethods method)
         {
             // UploadMethods is tested as flags, so a combined value passes if it includes
-            // InsertReorder.
-            return (method & UploadMethods.InsertReorder) > 0;
+            // Reorder.
+            return (method & UploadMethods.Reorder) > 0;
         }
         #region Not Supported
         public string InsertPatientChange(string adtCommand)

@@ -133,6 +133,8 @@ namespace GalsaNex.Pharmacy.DataProvider.ZENVORIA {
 		        totalRead += readNow;
                 System.Threading.Thread.Sleep(5);
 		    }
+		    // Closed so its connection goes back to the pool; Mono holds it until then, and the third request waited.
+		    response.Close();
 		    string responseXml = Encoding.UTF8.GetString(responseBytes);
 			XmlDocument doc = new XmlDocument();
 			doc.LoadXml(responseXml);

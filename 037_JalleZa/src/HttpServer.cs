@@ -6,6 +6,9 @@ using System.Net;
 using System.IO;
 using GalsaNex.Pharmacy.DataInterface;
 
+// The ZENVORIA provider (014) answers its message-file requests through this server.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("GalsaNex.Pharmacy.DataProvider.ZENVORIA")]
+
 namespace JalleZa
 {
     class HttpServer : IDisposable
