@@ -1,11 +1,15 @@
+using System;
+using System.Net;
 using GalsaNex.Pharmacy.DataInterface;
+using GalsaNex.Pharmacy.DataInterface.Commands;
+using GalsaNex.Pharmacy.DataInterface.Data;
 using Xunit;
 
 namespace GalsaNex.Tests.Providers
 {
     /// <summary>
-    /// The Eldetra HL7 2.5 provider (028), loaded as a plug-in, reads a pharmacy order message whose
-    /// custom SIG segment (ZAS) makes it a standing order.
+    /// The Eldetra HL7 2.5 provider (028), loaded as a plug-in: it reads a pharmacy order message, and
+    /// it sends a reorder to the pharmacy's HL7 web service (the stand-in on 127.0.0.1).
     /// </summary>
     public class EldetraTests
     {
@@ -36,6 +40,47 @@ namespace GalsaNex.Tests.Providers
             Assert.True(order.IsStandingOrder);
             Assert.True(order.PrintOnMAR);
             Assert.False(order.ShowInMedPass);
+        }
+
+        [Fact]
+        public void ReorderIsSentToThePharmacyServiceAndAcknowledged()
+        {
+            using (var pharmacy = new EldetraServer.EldetraServer("home1", "secret"))
+            {
+                var provider = ProviderTestHost.Load<IUploadDataProvider>("GalsaNex.Pharmacy.DataProvider.Eldetra", "EldetraDataProvider");
+                provider.Config.SetValue("WebServiceUrl", pharmacy.Url);
+                provider.Config.SetValue("WebServiceUsername", "home1");
+                provider.Config.SetValue("WebServicePassword", "secret");
+                var command = new InsertReorderCommand();
+                ReorderData reorder = command.AddReorder();
+                reorder.FacilityId = "FAC5";
+                reorder.PatientGUID = Guid.NewGuid().ToString();
+                reorder.PatientLastName = "Kim";
+                reorder.PatientFirstName = "Sue";
+                reorder.TreatmentTitle = "Furosemide 20mg";
+                reorder.RXCode = "5001.02";
+                reorder.TreatmentUniqueId = "F500";
+                reorder.TreatmentInstructions = "Take one tablet daily";
+                reorder.TreatmentStartDate = new DateTime(2024, 1, 2);
+                reorder.Requestor = "Amy Nurse";
+
+                ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, errors) => certificate.GetCertHashString() == pharmacy.Certificate.Thumbprint;
+                CommandResult result;
+                try
+                {
+                    result = new CommandResult(provider.InsertReorder(command.ToXMLString()));
+                }
+                finally
+                {
+                    ServicePointManager.ServerCertificateValidationCallback = null;
+                }
+
+                Assert.Equal(StatusCodeEnum.Success, result.Status);
+                string sent = Assert.Single(pharmacy.Messages);
+                Assert.Contains("|OMP^O09|", sent);
+                Assert.Contains("ORC|RF|5001.02|F500^5001.02|", sent);
+                Assert.Contains("MSA|AA|", result.ResponseMessage);
+            }
         }
     }
 }
