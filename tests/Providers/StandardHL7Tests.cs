@@ -1,11 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
 using GalsaNex.Pharmacy.DataInterface;
+using GalsaNex.Pharmacy.DataInterface.Commands;
 using Xunit;
 
 namespace GalsaNex.Tests.Providers
 {
     /// <summary>
-    /// The standard HL7 provider (023), loaded as a plug-in, reads a pharmacy order message with its
-    /// GalsaNex Z segment (ZQM).
+    /// The standard HL7 providers (023), loaded as plug-ins: the socket provider reads a pharmacy order
+    /// message with its GalsaNex Z segment (ZQM); the file monitor reads a message file dropped in its
+    /// folder and writes the reply beside it.
     /// </summary>
     public class StandardHL7Tests
     {
@@ -36,6 +42,49 @@ namespace GalsaNex.Tests.Providers
             Assert.True(order.RecordSite);
             Assert.Equal("One capsule at bedtime", order.Instructions);
             Assert.Equal(21, Assert.Single(order.Schedules).TimeOfDay.Hour);
+        }
+
+        [Fact]
+        public void MessageFileInTheMonitorFolderIsImportedAndAnswered()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "hl7files-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "order1.HL7"),
+                "MSH|^~\\&|PHARMSYS|PHARM|GalsaNex|FAC3|20240102120000||RDE^O11^RDE_O11|MSG10|P|2.5\r" +
+                "PID|1||P410||Cho^Min||19470707|F\r" +
+                "PV1|1|I|ST2^15\r" +
+                "ORC|NW||F410|||||||||||20240102080000\r" +
+                "TQ1|1|1|QD|0800|||20240102080000||R||One tablet in the morning\r" +
+                "RXE||NDC78^Amlodipine 5mg|1||TAB||||||||||RX4101\r");
+            var provider = ProviderTestHost.Load<IEventMonitorDataProvider>("GalsaNex.Pharmacy.DataProvider.HL7.Standard", "HL7FileMonitorDataProvider");
+            provider.Config.SetValue("MonitorFolder", folder);
+            provider.Config.SetValue("DelaySeconds", "0");
+            var commands = new List<UpdatePatientCommand>();
+            provider.UpdateData += (sender, type, xml) =>
+            {
+                var command = (UpdatePatientCommand)UpdateDataCommand.LoadCommandData(xml);
+                commands.Add(command);
+                CommandResult result = command.CreateResults();
+                result.SetStatus(StatusCodeEnum.Success);
+                return result.ToXMLString();
+            };
+            string results = Path.Combine(folder, "order1.results");
+            provider.StartMonitor();
+            try
+            {
+                for (int i = 0; i < 200 && !(File.Exists(results) && File.ReadAllText(results).Contains("MSA")); i++)
+                    Thread.Sleep(100);
+            }
+            finally
+            {
+                provider.StopMonitor();
+            }
+
+            Assert.Contains("MSA|AA|MSG10", File.ReadAllText(results));
+            TreatmentData order = Assert.Single(Assert.Single(commands).Patient.Treatments);
+            Assert.Equal("Amlodipine 5mg", order.Title);
+            Assert.Equal("RX4101", order.RXCode);
+            Directory.Delete(folder, true);
         }
     }
 }
