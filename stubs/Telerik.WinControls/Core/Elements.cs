@@ -246,7 +246,9 @@ namespace Telerik.WinControls
 
         public Color BackColor { get => Get(Color.Empty); set => Set(value); }
         public Color ForeColor { get => Get(Color.Empty); set => Set(value); }
-        public Font Font { get => Get<Font>(); set => Set(value); }
+        /// <summary>Its own font, else its parent's, its control's, or the default font.</summary>
+        public Font Font { get => Get<Font>() ?? InheritedFont; set => Set(value); }
+        internal virtual Font InheritedFont => (Parent as VisualElement)?.Font ?? ElementTree?.Control?.Font ?? Control.DefaultFont;
         public System.Drawing.Drawing2D.SmoothingMode SmoothingMode { get => Get<System.Drawing.Drawing2D.SmoothingMode>(); set => Set(value); }
         public double Opacity { get => Get(1d); set => Set(value); }
         public bool DrawFill { get => Get(true); set => Set(value); }

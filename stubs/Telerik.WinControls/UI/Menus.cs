@@ -152,7 +152,7 @@ namespace Telerik.WinControls.UI
             stripItem.TextAlign = item.TextAlignment;
             stripItem.TextImageRelation = item.TextImageRelation;
             stripItem.Tag = item;
-            if (item.Font != null) stripItem.Font = item.Font;
+            if (item.HasLocal(nameof(VisualElement.Font))) stripItem.Font = item.Font;
             if (!item.ForeColor.IsEmpty) stripItem.ForeColor = item.ForeColor;
             if (!item.BackColor.IsEmpty) stripItem.BackColor = item.BackColor;
             stripItem.Click += (s, e) => item.PerformClick();

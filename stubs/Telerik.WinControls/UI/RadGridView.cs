@@ -460,7 +460,7 @@ namespace Telerik.WinControls.UI
             {
                 if (!element.BackColor.IsEmpty && (element.DrawFill || !element.HasLocal(nameof(LightVisualElement.DrawFill)))) { e.CellStyle.BackColor = element.BackColor; }
                 if (!element.ForeColor.IsEmpty) e.CellStyle.ForeColor = element.ForeColor;
-                if (element.Font != null) e.CellStyle.Font = element.Font;
+                if (element.HasLocal(nameof(VisualElement.Font))) e.CellStyle.Font = element.Font;
             }
             e.CellStyle.Alignment = Align(cell.HasLocal(nameof(cell.TextAlignment)) ? cell.TextAlignment : column.TextAlignment);
             if (column is GridViewImageColumn) e.Value = cell.Image ?? e.Value as Image;
@@ -757,8 +757,7 @@ namespace Telerik.WinControls.UI
         }
 
         public GridViewDataColumn ColumnInfo { get; }
-        /// <summary>The cell's own font, else its grid's.</summary>
-        public new Font Font { get => base.Font ?? GridControl?.Font; set => base.Font = value; }
+        internal override Font InheritedFont => GridControl?.Font ?? base.InheritedFont;
         public GridRowElement RowElement { get; }
         public GridViewRowInfo RowInfo => RowElement?.RowInfo;
         public GridTableElement TableElement => RowElement?.TableElement;

@@ -459,7 +459,7 @@ namespace Telerik.WinControls.UI
                     var row = new ListViewItem(texts) { Tag = item, Checked = item.CheckState == ToggleState.On, UseItemStyleForSubItems = item is ListViewDataItemGroup };
                     if (item is ListViewDataItemGroup)
                     {
-                        row.Font = new Font(visual.Font ?? Font, FontStyle.Bold);
+                        row.Font = new Font(visual.HasLocal(nameof(VisualElement.Font)) ? visual.Font : Font, FontStyle.Bold);
                         row.BackColor = SystemColors.ControlLight;
                         row.Text = (((ListViewDataItemGroup)item).Expanded ? "- " : "+ ") + visual.Text;
                     }
@@ -467,7 +467,7 @@ namespace Telerik.WinControls.UI
                     {
                         if (!visual.ForeColor.IsEmpty) row.ForeColor = visual.ForeColor;
                         if (!visual.BackColor.IsEmpty) row.BackColor = visual.BackColor;
-                        if (visual.Font != null) row.Font = visual.Font;
+                        if (visual.HasLocal(nameof(VisualElement.Font))) row.Font = visual.Font;
                         if (!item.Enabled) row.ForeColor = SystemColors.GrayText;
                         for (int c = 0; c < columns.Count; c++)
                         {
@@ -477,7 +477,8 @@ namespace Telerik.WinControls.UI
                             sub.Text = cell.Text;
                             if (!cell.ForeColor.IsEmpty || !visual.ForeColor.IsEmpty) sub.ForeColor = !cell.ForeColor.IsEmpty ? cell.ForeColor : visual.ForeColor;
                             if (!cell.BackColor.IsEmpty || !visual.BackColor.IsEmpty) sub.BackColor = !cell.BackColor.IsEmpty ? cell.BackColor : visual.BackColor;
-                            if (cell.Font != null || visual.Font != null) sub.Font = cell.Font ?? visual.Font;
+                            if (cell.HasLocal(nameof(VisualElement.Font)) || visual.HasLocal(nameof(VisualElement.Font)))
+                                sub.Font = cell.HasLocal(nameof(VisualElement.Font)) ? cell.Font : visual.Font;
                             if (c == 0 && cell.Image != null) visual.Image = cell.Image;
                         }
                     }
