@@ -128,7 +128,7 @@ namespace GalsaNex.Pharmacy.DataProvider.QS1
                 catch { }
             }
 
-            if (_splits[2] != string.Empty)
+            if (_splits[getColumnIndex("RX-Rx Stop Date")] != string.Empty)
             {
                 try
                 {

@@ -62,7 +62,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Data
         public DateTime? AdminDate
         {
             get { return GetPropertyDateTime("AdminDate", null); }
-            set { SetPropertyDate("AdminDate", value); }
+            set { SetPropertyDateTime("AdminDate", value); }
         }
 
         public DateTime? AdminTime
