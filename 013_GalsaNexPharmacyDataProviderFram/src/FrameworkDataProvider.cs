@@ -13,7 +13,7 @@ using GalsaNex.Pharmacy.DataInterface.Commands;
 
 namespace GalsaNex.Pharmacy.DataProvider.FrameworkLTC
 {
-    public class FrameworkDataProvider : IInteractiveDataProvider
+    public class FrameworkDataProvider : IInteractiveDataProvider, IUploadDataProvider
     {
         private FrameworkServer _server = null;
         private ConfigurationPanel _configPanel = null;
@@ -301,7 +301,7 @@ namespace GalsaNex.Pharmacy.DataProvider.FrameworkLTC
                     else
                     {
                         // If we couldn't find a matching NDC code, we'll apply a warning
-                        td.ValidationIssues.AddIssue(ValidationIssueLevel.Debug, "NDC Code not Found.");
+                        td.ValidationIssues.AddIssue(ValidationIssueLevel.Informational, "NDC Code not Found.");
 
                         // ... and if we couldn't, we'll attempt to calculate it from the description
                         this.CalculateDrugUnitAndDosage(td);
@@ -533,7 +533,7 @@ namespace GalsaNex.Pharmacy.DataProvider.FrameworkLTC
 
                     if (badAdminCodeList.Count > 0)
                     {
-                        td.ValidationIssues.AddIssue(ValidationIssueLevel.Information, "Unrecognized Admin Times Specified: " + String.Join(",", badAdminCodeList.ToArray()));
+                        td.ValidationIssues.AddIssue(ValidationIssueLevel.Informational, "Unrecognized Admin Times Specified: " + String.Join(",", badAdminCodeList.ToArray()));
                     }
 
                     // Reorder rows are always eligible. Rx batch rows must pass the review,
@@ -869,7 +869,7 @@ namespace GalsaNex.Pharmacy.DataProvider.FrameworkLTC
                             CategoryConfigData catConfig = this.CategoryList[category];
                             if (catConfig != null)
                             {
-                                ProviderUtils.ApplyCategoryConfig(td, catConfig, CategoryConfigData.ImportType.Literals);
+                                ProviderUtils.ApplyCategoryConfig(td, catConfig, CategoryConfigData.ImportType.Informational);
                             }
                             else
                             {
@@ -1341,7 +1341,7 @@ namespace GalsaNex.Pharmacy.DataProvider.FrameworkLTC
                 treat.UnitType = foundDosageForm;
                 treat.UnitSize = foundStrength;
 
-                treat.ValidationIssues.AddIssue(ValidationIssueLevel.Debug, "'" + drugTitle + "' Converted to: " + treat.Title);
+                treat.ValidationIssues.AddIssue(ValidationIssueLevel.Informational, "'" + drugTitle + "' Converted to: " + treat.Title);
             }
 
 
@@ -1955,7 +1955,7 @@ namespace GalsaNex.Pharmacy.DataProvider.FrameworkLTC
             }
             catch (Exception exc)
             {
-                result.SetStatus(StatusCodeEnum.InternalServerError, exc.GetType().Name, exc.Message, exc.StackTrace);
+                result.SetStatus(StatusCodeEnum.CriticalAppErrors, exc.GetType().Name, exc.Message, exc.StackTrace);
             }
 
 
@@ -1988,7 +1988,7 @@ namespace GalsaNex.Pharmacy.DataProvider.FrameworkLTC
 
         bool IUploadDataProvider.SupportsMethod(UploadMethods method)
         {
-            return (method == UploadMethods.InsertReorder);
+            return (method == UploadMethods.Reorder);
         }
 
 
@@ -2009,7 +2009,7 @@ namespace GalsaNex.Pharmacy.DataProvider.FrameworkLTC
 
         BatchGrouping IUploadDataProvider.BatchGroupBy
         {
-            get { return BatchGrouping.None; }
+            get { return BatchGrouping.Default; }
         }
         #endregion
     }

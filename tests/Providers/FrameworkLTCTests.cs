@@ -1,0 +1,109 @@
+using System;
+using System.Data;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using GalsaNex.Pharmacy.DataInterface;
+using GalsaNex.Pharmacy.DataInterface.Data;
+using GalsaNex.Pharmacy.DataProvider.FrameworkLTC;
+using Xunit;
+
+namespace GalsaNex.Tests.Providers
+{
+    /// <summary>
+    /// The Framework LTC provider (013), loaded as a plug-in, imports a facility's residents and orders from the
+    /// pharmacy's database. That is a SQL Server, which these machines lack: the provider's own queries run on rows
+    /// the test writes into a SQLite file, through a server handed to the provider as its Server property allows.
+    /// </summary>
+    public class FrameworkLTCTests
+    {
+        class SQLiteServer : FrameworkServer
+        {
+            readonly string _file;
+            public SQLiteServer(string file) { _file = file; }
+
+            DataSet Run(string query, params object[] parameters)
+            {
+                var sql = (string)typeof(FrameworkServer).Assembly.GetType("GalsaNex.Pharmacy.DataProvider.FrameworkLTC.Properties.Resources")
+                    .GetProperty(query, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                using (var conn = new SQLiteConnection("Data Source=" + _file))
+                using (var cmd = new SQLiteCommand(sql, conn))
+                {
+                    for (int i = 0; i < parameters.Length; i += 2) cmd.Parameters.AddWithValue((string)parameters[i], parameters[i + 1]);
+                    var result = new DataSet();
+                    new SQLiteDataAdapter(cmd).Fill(result);
+                    return result;
+                }
+            }
+
+            public override DataSet PatientListFromDB(string facilityId) => Run("PatientsSQL", "@FacID", facilityId);
+            public override DataSet PatientOrderListFromDB(string facilityId, string patientId, bool includeDrugData, DateTime sinceDate) =>
+                Run(includeDrugData ? "ReordersSQL_DrugInfo" : "ReordersSQL", "@FacID", facilityId, "@PatID", patientId, "@StartDate", sinceDate);
+            public override DataSet PatientLiteralOrderListFromDB(string facilityId, string patientId, bool includeDrugData, DateTime sinceDate) =>
+                Run(includeDrugData ? "PatientLitOrdsSQL_DrugInfo" : "PatientLitOrdsSQL", "@FacID", facilityId, "@PatID", patientId, "@StartDate", sinceDate);
+            public override DataSet SigCdListFromDB() => Run("SigCds");
+            public override DataSet DiagnosisCodesFromDB() => Run("DiagnosisCodes");
+        }
+
+        const string OrderColumns = "FacID VARCHAR, PatID VARCHAR, RoNo INT, RxNo INT, RxBatch VARCHAR, Split INT, LinkRoNo INT, TransType VARCHAR, " +
+            "ProfileOnly BIT, RxType VARCHAR, DrugLabelName VARCHAR, DispFor VARCHAR, NDC VARCHAR, OrigDt DATETIME, LastFillDt DATETIME, " +
+            "LastModifiedOn DATETIME, CutoffDt DATETIME, SplitStartDate DATETIME, SplitStopDate DATETIME, SIG VARCHAR, TimesPerDay DECIMAL, " +
+            "QtyPerDose DECIMAL, AdminTime VARCHAR, AdminType VARCHAR, AdminEveryNum INT, AdminMonthlyDays BLOB, EOD BIT, EODStartNextDay BIT, " +
+            "Sun BIT, Mon BIT, Tue BIT, Wed BIT, Thu BIT, Fri BIT, Sat BIT, TreatmentRx BIT, CCID VARCHAR, MCID VARCHAR, PhName VARCHAR, " +
+            "Notes VARCHAR, RxLabelText VARCHAR, MOP VARCHAR, ElecAdj BIT, UDRx BIT, PhrNPI VARCHAR";
+
+        [Fact]
+        public void DatabaseRowsYieldResidentsAndOrders()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "framework-" + Guid.NewGuid().ToString("N") + ".db");
+            string filled = DateTime.Today.AddDays(-3).ToString("yyyy-MM-dd 00:00:00");
+            using (var conn = new SQLiteConnection("Data Source=" + file))
+            {
+                conn.Open();
+                new SQLiteCommand(
+                    "CREATE TABLE Patients (FacID VARCHAR, PatID VARCHAR, PatFName VARCHAR, PatLName VARCHAR, BirthDate DATETIME, Sex VARCHAR, Room VARCHAR, " +
+                    "AdmDate DATETIME, DischargeDt DATETIME, Allergy VARCHAR, MedCond VARCHAR, SSN VARCHAR, PatStatus VARCHAR, PsuedoPatient BIT, PhID VARCHAR);" +
+                    "CREATE TABLE Physicians (PhID VARCHAR, PhLName VARCHAR, PhFName VARCHAR);" +
+                    "CREATE TABLE Ro (" + OrderColumns + "); CREATE TABLE Rxs (" + OrderColumns + ");" +
+                    "CREATE TABLE PatLits (FacID VARCHAR, PatID VARCHAR, PLID INT, LitCatCd VARCHAR, Descr VARCHAR, Txt VARCHAR, StartDt DATETIME, EndDt DATETIME, " +
+                    "TimesPerDay INT, AssocNDC VARCHAR, OnMedSht BIT, onTreatmentRec BIT, OnPhysOrd BIT, TimeVal VARCHAR, AdminType VARCHAR, AdminEveryNum INT, " +
+                    "AdminMonthlyDays BLOB, Sun BIT, Mon BIT, Tue BIT, Wed BIT, Thu BIT, Fri BIT, Sat BIT);" +
+                    "CREATE TABLE Ndcs (NDC VARCHAR, DosageForm VARCHAR, Strength VARCHAR, DeaClass VARCHAR, GenIDNo VARCHAR);" +
+                    "CREATE TABLE SigCds (SigCd VARCHAR, ExpTxt VARCHAR); CREATE TABLE MedConds (MCID VARCHAR, McName VARCHAR);" +
+                    "INSERT INTO Patients VALUES ('FAC1', 'P10', 'Jane', 'Doe', '1941-03-02 00:00:00', 'F', '12A', '2023-05-01 00:00:00', NULL, 'Sulfa', 'CHF', '1234', 'A', 0, 'PH1');" +
+                    "INSERT INTO Patients VALUES ('FAC2', 'P11', 'Other', 'Home', '1940-01-01 00:00:00', 'M', '1', NULL, NULL, NULL, NULL, NULL, 'A', 0, NULL);" +
+                    "INSERT INTO Physicians VALUES ('PH1', 'Grant', 'Lee');" +
+                    "INSERT INTO Ndcs VALUES ('00001', 'TAB', '0.125 mg', 'C-IV', 'G5');" +
+                    "INSERT INTO SigCds VALUES ('TAB1', 'Take 1 tablet'); INSERT INTO SigCds VALUES ('BID', 'twice daily');" +
+                    "INSERT INTO MedConds VALUES ('M1', 'Heart failure');", conn).ExecuteNonQuery();
+                foreach (string time in new[] { "0800", "2000" })
+                    new SQLiteCommand("INSERT INTO Ro (FacID, PatID, RoNo, RxNo, RxBatch, Split, TransType, RxType, DrugLabelName, NDC, OrigDt, LastFillDt, SIG, " +
+                        "QtyPerDose, AdminTime, AdminType, MCID) VALUES ('FAC1', 'P10', 55, 9001, '', 1, 'P', 'C', 'Digoxin 0.125mg', '00001', '2024-01-02 00:00:00', '" +
+                        filled + "', 'TAB1 BID', 1, '" + time + "', 'D', 'M1')", conn).ExecuteNonQuery();
+            }
+            var provider = ProviderTestHost.Load<IInteractiveDataProvider>("GalsaNex.Pharmacy.DataProvider.FrameworkLTC", "FrameworkDataProvider",
+                "<DataProviderList><Provider Name='GalsaNex.Pharmacy.DataProvider.FrameworkLTC.FrameworkDataProvider'><LoadNDCDataFromDB>Y</LoadNDCDataFromDB>" +
+                "<LoadSigCodesFromDB>Y</LoadSigCodesFromDB></Provider></DataProviderList>");
+            ((FrameworkDataProvider)provider).Server = new SQLiteServer(file);
+
+            PatientData patient = Assert.Single(new PatientDataList(XMLUtil.CreateDocumentNode(provider.GetPatientList("FAC1"))));
+            Assert.Equal("P10", patient.PatientID);
+            Assert.Equal("Doe", patient.LastName);
+            Assert.Equal(new DateTime(1941, 3, 2), patient.DOB);
+            Assert.Equal("Grant, Lee", patient.Physician);
+
+            TreatmentData order = Assert.Single(new TreatmentDataList(XMLUtil.CreateDocumentNode(provider.GetTreatments("FAC1", "P10"))));
+            Assert.Equal("Digoxin 0.125mg", order.Title);
+            Assert.Equal("9001", order.RXCode);
+            Assert.Equal("P10_55", order.UniqueId);
+            Assert.Equal("JD55", order.BarCode);
+            Assert.Equal("Take 1 tablet twice daily", order.Instructions);
+            Assert.Equal("0.125 mg", order.UnitSize);
+            Assert.True(order.IsControlled);
+            Assert.Equal("Heart failure", order.Diagnosis);
+            Assert.Equal(new[] { 8, 20 }, order.Schedules.Select(s => s.TimeOfDay.Hour));
+            File.Delete(file);
+        }
+    }
+}
