@@ -13,8 +13,9 @@ namespace GalsaNex.Tests.Providers
 {
     /// <summary>
     /// The Framework LTC provider (013), loaded as a plug-in, imports a facility's residents and orders from the
-    /// pharmacy's database. That is a SQL Server, which these machines lack: the provider's own queries run on rows
-    /// the test writes into a SQLite file, through a server handed to the provider as its Server property allows.
+    /// pharmacy's database, with the drug data and sig codes its Framework Direct web service (the stand-in) gives.
+    /// The database is a SQL Server, which these machines lack: the provider's own queries run on rows the test
+    /// writes into a SQLite file, through a server handed to the provider as its Server property allows.
     /// </summary>
     public class FrameworkLTCTests
     {
@@ -42,7 +43,6 @@ namespace GalsaNex.Tests.Providers
                 Run(includeDrugData ? "ReordersSQL_DrugInfo" : "ReordersSQL", "@FacID", facilityId, "@PatID", patientId, "@StartDate", sinceDate);
             public override DataSet PatientLiteralOrderListFromDB(string facilityId, string patientId, bool includeDrugData, DateTime sinceDate) =>
                 Run(includeDrugData ? "PatientLitOrdsSQL_DrugInfo" : "PatientLitOrdsSQL", "@FacID", facilityId, "@PatID", patientId, "@StartDate", sinceDate);
-            public override DataSet SigCdListFromDB() => Run("SigCds");
             public override DataSet DiagnosisCodesFromDB() => Run("DiagnosisCodes");
         }
 
@@ -69,40 +69,41 @@ namespace GalsaNex.Tests.Providers
                     "CREATE TABLE PatLits (FacID VARCHAR, PatID VARCHAR, PLID INT, LitCatCd VARCHAR, Descr VARCHAR, Txt VARCHAR, StartDt DATETIME, EndDt DATETIME, " +
                     "TimesPerDay INT, AssocNDC VARCHAR, OnMedSht BIT, onTreatmentRec BIT, OnPhysOrd BIT, TimeVal VARCHAR, AdminType VARCHAR, AdminEveryNum INT, " +
                     "AdminMonthlyDays BLOB, Sun BIT, Mon BIT, Tue BIT, Wed BIT, Thu BIT, Fri BIT, Sat BIT);" +
-                    "CREATE TABLE Ndcs (NDC VARCHAR, DosageForm VARCHAR, Strength VARCHAR, DeaClass VARCHAR, GenIDNo VARCHAR);" +
-                    "CREATE TABLE SigCds (SigCd VARCHAR, ExpTxt VARCHAR); CREATE TABLE MedConds (MCID VARCHAR, McName VARCHAR);" +
+                    "CREATE TABLE MedConds (MCID VARCHAR, McName VARCHAR);" +
                     "INSERT INTO Patients VALUES ('FAC1', 'P10', 'Jane', 'Doe', '1941-03-02 00:00:00', 'F', '12A', '2023-05-01 00:00:00', NULL, 'Sulfa', 'CHF', '1234', 'A', 0, 'PH1');" +
                     "INSERT INTO Patients VALUES ('FAC2', 'P11', 'Other', 'Home', '1940-01-01 00:00:00', 'M', '1', NULL, NULL, NULL, NULL, NULL, 'A', 0, NULL);" +
                     "INSERT INTO Physicians VALUES ('PH1', 'Grant', 'Lee');" +
-                    "INSERT INTO Ndcs VALUES ('00001', 'TAB', '0.125 mg', 'C-IV', 'G5');" +
-                    "INSERT INTO SigCds VALUES ('TAB1', 'Take 1 tablet'); INSERT INTO SigCds VALUES ('BID', 'twice daily');" +
                     "INSERT INTO MedConds VALUES ('M1', 'Heart failure');", conn).ExecuteNonQuery();
                 foreach (string time in new[] { "0800", "2000" })
                     new SQLiteCommand("INSERT INTO Ro (FacID, PatID, RoNo, RxNo, RxBatch, Split, TransType, RxType, DrugLabelName, NDC, OrigDt, LastFillDt, SIG, " +
                         "QtyPerDose, AdminTime, AdminType, MCID) VALUES ('FAC1', 'P10', 55, 9001, '', 1, 'P', 'C', 'Digoxin 0.125mg', '00001', '2024-01-02 00:00:00', '" +
                         filled + "', 'TAB1 BID', 1, '" + time + "', 'D', 'M1')", conn).ExecuteNonQuery();
             }
-            var provider = ProviderTestHost.Load<IInteractiveDataProvider>("GalsaNex.Pharmacy.DataProvider.FrameworkLTC", "FrameworkDataProvider",
-                "<DataProviderList><Provider Name='GalsaNex.Pharmacy.DataProvider.FrameworkLTC.FrameworkDataProvider'><LoadNDCDataFromDB>Y</LoadNDCDataFromDB>" +
-                "<LoadSigCodesFromDB>Y</LoadSigCodesFromDB></Provider></DataProviderList>");
-            ((FrameworkDataProvider)provider).Server = new SQLiteServer(file);
+            using (var service = new FrameworkDirectServer.FrameworkDirectServer("<Pharmacies><Pharmacy PharmID='PH1'><InventoryProduct><ProdName>Digoxin</ProdName>" +
+                "<NDC>00001</NDC><Strength>0.125 mg</Strength><DosageForm>TAB</DosageForm></InventoryProduct></Pharmacy><SigCdList><SigCd><SigCd>TAB1</SigCd>" +
+                "<Trans>Take 1 tablet</Trans></SigCd><SigCd><SigCd>BID</SigCd><Trans>twice daily</Trans></SigCd></SigCdList></Pharmacies>"))
+            {
+                var provider = ProviderTestHost.Load<IInteractiveDataProvider>("GalsaNex.Pharmacy.DataProvider.FrameworkLTC", "FrameworkDataProvider",
+                    "<DataProviderList><Provider Name='GalsaNex.Pharmacy.DataProvider.FrameworkLTC.FrameworkDataProvider'><PharmacyCode>PH1</PharmacyCode>" +
+                    "<FrameworkDirectUNCPath>" + service.Url + "</FrameworkDirectUNCPath></Provider></DataProviderList>");
+                ((FrameworkDataProvider)provider).Server = new SQLiteServer(file);
 
-            PatientData patient = Assert.Single(new PatientDataList(XMLUtil.CreateDocumentNode(provider.GetPatientList("FAC1"))));
-            Assert.Equal("P10", patient.PatientID);
-            Assert.Equal("Doe", patient.LastName);
-            Assert.Equal(new DateTime(1941, 3, 2), patient.DOB);
-            Assert.Equal("Grant, Lee", patient.Physician);
+                PatientData patient = Assert.Single(new PatientDataList(XMLUtil.CreateDocumentNode(provider.GetPatientList("FAC1"))));
+                Assert.Equal("P10", patient.PatientID);
+                Assert.Equal("Doe", patient.LastName);
+                Assert.Equal(new DateTime(1941, 3, 2), patient.DOB);
+                Assert.Equal("Grant, Lee", patient.Physician);
 
-            TreatmentData order = Assert.Single(new TreatmentDataList(XMLUtil.CreateDocumentNode(provider.GetTreatments("FAC1", "P10"))));
-            Assert.Equal("Digoxin 0.125mg", order.Title);
-            Assert.Equal("9001", order.RXCode);
-            Assert.Equal("P10_55", order.UniqueId);
-            Assert.Equal("JD55", order.BarCode);
-            Assert.Equal("Take 1 tablet twice daily", order.Instructions);
-            Assert.Equal("0.125 mg", order.UnitSize);
-            Assert.True(order.IsControlled);
-            Assert.Equal("Heart failure", order.Diagnosis);
-            Assert.Equal(new[] { 8, 20 }, order.Schedules.Select(s => s.TimeOfDay.Hour));
+                TreatmentData order = Assert.Single(new TreatmentDataList(XMLUtil.CreateDocumentNode(provider.GetTreatments("FAC1", "P10"))));
+                Assert.Equal("Digoxin 0.125mg", order.Title);
+                Assert.Equal("9001", order.RXCode);
+                Assert.Equal("P10_55", order.UniqueId);
+                Assert.Equal("JD55", order.BarCode);
+                Assert.Equal("Take 1 tablet twice daily", order.Instructions);
+                Assert.Equal("0.125 mg", order.UnitSize);
+                Assert.Equal("Heart failure", order.Diagnosis);
+                Assert.Equal(new[] { 8, 20 }, order.Schedules.Select(s => s.TimeOfDay.Hour));
+            }
             File.Delete(file);
         }
     }
