@@ -115,6 +115,8 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
             // A GETDATE() outside DATEADD (converted above) is the local date and time.
             newSql = GetDate.Replace(newSql, "datetime('now','localtime')");
             newSql = GetUtcDate.Replace(newSql, "datetime('now')");
+            // A SQLite file has no server: @@SERVERNAME reads as the local machine.
+            newSql = newSql.Replace("@@SERVERNAME", "'localhost'");
             // NEWID() is a new random GUID in its text form.
             newSql = NewId.Replace(newSql, "lower(hex(randomblob(4)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(6)))");
 
