@@ -1,0 +1,64 @@
+using System;
+using System.Linq;
+using DortaRex.GalsaNex.Objects.Dashboard.Enum;
+using DortaRex.GalsaNex.Objects.Dashboard.Facility;
+using DortaRex.GalsaNex.Objects.Dashboard.Pharmacy;
+using Xunit;
+
+namespace GalsaNex.Tests.Objects
+{
+    /// <summary>
+    /// The dashboards' lists of orders: the facility's orders to review (flagged, or new/DC with a
+    /// pending review) and the pharmacy's revisions to orders, by the kinds of change chosen.
+    /// </summary>
+    public class DashboardListTests
+    {
+        private static Guid Order(Guid patient, string description, string needsReview, string reviewType, string reviewStatus)
+        {
+            Guid order = Guid.NewGuid();
+            ObjectsDatabase.Exec("INSERT INTO tblTreatment (GUID, PatientGUID, Description, TreatmentType, PRN, NeedsReview, ReviewType, ReviewStatus) " +
+                "VALUES (@p0, @p1, @p2, 'MedicationTreatment', 'N', @p3, @p4, @p5)", order, patient, description, needsReview, reviewType, reviewStatus);
+            return order;
+        }
+
+        [Fact]
+        public void OrdersToReviewAreTheFlaggedAndThePendingNewOrDiscontinued()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                Guid patient = Guid.NewGuid();
+                ObjectsDatabase.Exec("INSERT INTO tblPatient (PatientGUID, AssistedLivingCenterId, FName, LName, IsActive) VALUES (@p0, 5, 'Ann', 'Lee', 'Y')", patient);
+                Order(patient, "Flagged", "Y", null, null);
+                Order(patient, "New", "N", "New", "Pending");
+                Order(patient, "Changed", "N", "Changed", "Pending");
+                Order(patient, "Reviewed", "N", "New", "Reviewed");
+
+                Assert.Equal(new[] { "Flagged", "New" }, NeedReviewOrderList.Get(5).Select(o => o.Description).OrderBy(d => d).ToArray());
+            });
+        }
+
+        [Fact]
+        public void RevisionsToOrdersKeepTheChosenKindsOfChange()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                Guid facility = Guid.NewGuid(), patient = Guid.NewGuid();
+                ObjectsDatabase.Exec("INSERT INTO tblOrganization (GUID, OrganizationId, OrganizationName) VALUES (@p0, 5, 'Oak House')", facility);
+                ObjectsDatabase.Exec("INSERT INTO tblAssistedLivingCenter (AssistedLivingCenterGUID, PharmacyId) VALUES (@p0, 7)", facility);
+                Guid order = Order(patient, "Aspirin", "N", null, null);
+                ObjectsDatabase.Exec("INSERT INTO tblPatient (PatientGUID, AssistedLivingCenterId, FName, LName, IsActive) VALUES (@p0, 5, 'Ann', 'Lee', 'Y')", patient);
+                foreach (var review in new[] { Tuple.Create("OrderChange", "Y"), Tuple.Create("ScheduleChange", "N") })
+                    ObjectsDatabase.Exec("INSERT INTO tblDataReview (GUID, AssistedLivingCenterGUID, ObjectGUID, ObjectType, ReviewType, NeedsReview, EventDateTime) " +
+                        "VALUES (@p0, @p1, @p2, 'MedicationTreatment', @p3, @p4, @p5)", Guid.NewGuid(), facility, order, review.Item1, review.Item2, DateTime.Today.AddHours(9));
+
+                Func<bool, OrderChangesFilter, string[]> changes = (excludeNoted, filter) =>
+                    RevisionToOrdersList.Get(7, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1), false, excludeNoted, filter)
+                        .Select(r => r.Change.ToString()).OrderBy(c => c).ToArray();
+
+                Assert.Equal(new[] { "OrderChange" }, changes(false, OrderChangesFilter.OrderChange));
+                Assert.Equal(new[] { "OrderChange", "ScheduleChange" }, changes(false, OrderChangesFilter.OrderChange | OrderChangesFilter.ScheduleChange));
+                Assert.Equal(new[] { "OrderChange" }, changes(true, OrderChangesFilter.OrderChange | OrderChangesFilter.ScheduleChange));
+            });
+        }
+    }
+}
