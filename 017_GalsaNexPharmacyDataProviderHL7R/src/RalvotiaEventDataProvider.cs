@@ -304,6 +304,9 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
         {
             base.StartMonitor();
             Config.DataChanged += Config_DataChanged;
+            // The sub providers read their settings from the same document as this provider.
+            SubProvider24.Config.LoadXmlDoc(Config.RootDocument);
+            SubProvider25.Config.LoadXmlDoc(Config.RootDocument);
             _portal = new RalvotiaPortal();
             _portal.OnMessageReceived += _portal_OnMessageReceived;
             _portal.Start(this);

@@ -19,6 +19,14 @@ namespace GalsaNex.Tests.Providers
 
         public static List<UpdatePatientCommand> Receive(IEventMonitorDataProvider provider, string message, out string reply)
         {
+            var commands = Capture(provider);
+            reply = ((BaseHL7EventProvider)provider).HandleRawHL7MessageTest(message);
+            return commands;
+        }
+
+        /// <summary>The patient commands the provider raises from now on, each answered as accepted.</summary>
+        public static List<UpdatePatientCommand> Capture(IEventMonitorDataProvider provider)
+        {
             var commands = new List<UpdatePatientCommand>();
             provider.UpdateData += (sender, messageType, xml) =>
             {
@@ -28,7 +36,6 @@ namespace GalsaNex.Tests.Providers
                 result.SetStatus(StatusCodeEnum.Success);
                 return result.ToXMLString();
             };
-            reply = ((BaseHL7EventProvider)provider).HandleRawHL7MessageTest(message);
             return commands;
         }
     }

@@ -1,9 +1,7 @@
-using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using GalsaNex.Pharmacy.DataInterface;
-using GalsaNex.Pharmacy.DataInterface.Commands;
 using Xunit;
 
 namespace GalsaNex.Tests.Providers
@@ -22,15 +20,7 @@ namespace GalsaNex.Tests.Providers
             provider.Config.SetValue("IPAddress", "127.0.0.1");
             provider.Config.SetValue("eMARPortNumber", emarPort.ToString());
             provider.Config.SetValue("ADTPortNumber", adtPort.ToString());
-            var commands = new List<UpdatePatientCommand>();
-            provider.UpdateData += (sender, type, xml) =>
-            {
-                var command = (UpdatePatientCommand)UpdateDataCommand.LoadCommandData(xml);
-                commands.Add(command);
-                CommandResult result = command.CreateResults();
-                result.SetStatus(StatusCodeEnum.Success);
-                return result.ToXMLString();
-            };
+            var commands = HL7TestHost.Capture(provider);
             string message =
                 "MSH|^~\\&|QS1|PHARM|GalsaNex|FAC4|20240102120000||RDE^O01|MSG4|P|2.2\r" +
                 "PID|1|||9001|Green, Paul||19290909|M\r" +

@@ -1,0 +1,59 @@
+using System.Net;
+using GalsaNex.Pharmacy.DataInterface;
+using RalvotiaServer;
+using Xunit;
+
+namespace GalsaNex.Tests.Providers
+{
+    /// <summary>
+    /// The Ralvotia provider (017), loaded as a plug-in and started as the interface service starts
+    /// it, fetches an order message from the pharmacy's message broker (the stand-in on this
+    /// machine, at the address of its WebServiceUrl setting).
+    /// </summary>
+    public class RalvotiaTests
+    {
+        [Fact]
+        public void OrderMessageFromMailboxYieldsPatientAndOrder()
+        {
+            using (var broker = new MessageBroker())
+            {
+                broker.Start();
+                broker.AddFacility("FAC5", "secret");
+                broker.Post("FAC5",
+                    "MSH|^~\\&|BROKER|PHARMACY|GALSANEX|FAC5|20240102120000||RDE^O11^RDE_O11|MSG5|P|2.5\r" +
+                    "PID|1||6001||White^Rose||19310101|F\r" +
+                    "PV1|1|I|^31^B\r" +
+                    "ORC|NW|PL5|RO5501|||||||||||20240102080000\r" +
+                    "TQ1|1|1|QD|0700|||20240102080000||R||Take one capsule every morning\r" +
+                    "RXE|^QD|NDC31^Omeprazole 20mg|1|||CAP|||||||||RX3101\r");
+
+                var provider = ProviderTestHost.Load<IEventMonitorDataProvider>("GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia", "RalvotiaEventDataProvider");
+                provider.Config.SetValue("WebServiceUrl", broker.Url);
+                provider.ActiveFacilityIDs = new[] { "GALSANEX|FAC5|secret" };
+                var commands = HL7TestHost.Capture(provider);
+
+                var trusted = ServicePointManager.ServerCertificateValidationCallback;
+                ServicePointManager.ServerCertificateValidationCallback = (s, cert, chain, errors) => cert.GetCertHashString() == broker.Certificate.GetCertHashString();
+                try
+                {
+                    provider.StartMonitor();   // the first mailbox check runs at once
+                }
+                finally
+                {
+                    provider.StopMonitor();
+                    ServicePointManager.ServerCertificateValidationCallback = trusted;
+                }
+
+                PatientData patient = Assert.Single(commands).Patient;
+                Assert.Equal("Rose", patient.FirstName);
+                Assert.Equal("White", patient.LastName);
+                TreatmentData order = Assert.Single(patient.Treatments);
+                Assert.Equal("Omeprazole 20mg", order.Title);
+                Assert.Equal("RX3101", order.RXCode);
+                Assert.Equal("RO5501", order.UniqueId);
+                Assert.Equal("Take one capsule every morning", order.Instructions);
+                Assert.Equal(7, Assert.Single(order.Schedules).TimeOfDay.Hour);
+            }
+        }
+    }
+}
