@@ -1646,9 +1646,7 @@ CREATE TABLE tblOrganization (
     SupportNoticeText NVARCHAR(1000),
     Scope NVARCHAR(50),
     DisableBuiltInRoles BIT,
-    CorporateOrganizationId INT,
     CorporateDivisionGuid UNIQUEIDENTIFIER,
-    PharmacyId INT,
     PRIMARY KEY (GUID)
 );
 
