@@ -1,0 +1,119 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Security.Principal;
+using System.Threading;
+using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Objects.Business.Security;
+using GalsaNex.Pharmacy.DataInterface;
+using GalsaNex.Pharmacy.DataInterface.Commands;
+using GalsaNex.Pharmacy.DataInterface.Providers;
+using GalsaNex.Tests.Objects;
+using Xunit;
+
+namespace GalsaNex.Tests.PharmacyInterface
+{
+    /// <summary>
+    /// The import engine (DataConnection) reading a pharmacy's data file, as the interface service
+    /// runs it for a pharmacy: residents and orders land in the database of the facility whose
+    /// pharmacy code the file names.
+    /// </summary>
+    public class ImportTests
+    {
+        private const int PharmacyId = 1, FacilityId = 2;
+
+        /// <summary>
+        /// A pharmacy, its facility with pharmacy code FAC1, and the service's user (a role that
+        /// allows everything), logged in.
+        /// </summary>
+        private static void FillDatabase()
+        {
+            Guid user = Guid.NewGuid(), role = Guid.NewGuid(), pharmacy = Guid.NewGuid(), facility = Guid.NewGuid();
+            ObjectsDatabase.Exec("INSERT INTO tblContact (GUID, ContactId, FirstName, LastName) VALUES (@p0, 1, 'Interface', 'Service')", user);
+            ObjectsDatabase.Exec("INSERT INTO Users (ContactGUID, OrganizationId, Username, OrganizationType, RestrictionList) VALUES (@p0, @p1, 'interface', 'Pharmacy', '')", user, PharmacyId);
+            ObjectsDatabase.Exec("INSERT INTO Role (Id, Role, Title, PermissionsMask, IsDeleted, AllowAllReports) VALUES (@p0, 'Interface', 'Interface', @p1, 0, 1)", role, new string('A', 50));
+            ObjectsDatabase.Exec("INSERT INTO UserRole (ID, UserId, RoleId, IsDeleted) VALUES (@p0, @p1, @p2, 0)", Guid.NewGuid(), user, role);
+            const string org = "INSERT INTO tblOrganization (GUID, OrganizationName, OrganizationId, Status, IsActive, OrganizationClassType) VALUES (@p0, @p1, @p2, 'Active', 1, @p3)";
+            ObjectsDatabase.Exec(org, pharmacy, "Corner Pharmacy", PharmacyId, typeof(DortaRex.GalsaNex.Objects.Business.Pharmacy).FullName);
+            ObjectsDatabase.Exec("INSERT INTO tblPharmacy (PharmacyGuid, Name) VALUES (@p0, 'Corner Pharmacy')", pharmacy);
+            ObjectsDatabase.Exec(org, facility, "Maple House", FacilityId, typeof(AssistedLivingCenter).FullName);
+            ObjectsDatabase.Exec("INSERT INTO tblAssistedLivingCenter (AssistedLivingCenterGUID, PharmacyALCCode, PharmacyId, AutoUploadData) VALUES (@p0, 'FAC1', @p1, 1)", facility, PharmacyId);
+            Assert.True(UserPrincipal.Login(user));
+        }
+
+        /// <summary>
+        /// Imports one resident (P100, Jane Doe) of facility FAC1 with the given orders.
+        /// </summary>
+        private static UpdateDataResult Import(string treatmentsXml)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            File.WriteAllText(file,
+                "<UpdateFacilityData><Parameters/><Data><Facility FacilityId='FAC1'><PatientList><Patient>" +
+                "<PatientId>P100</PatientId><FirstName>Jane</FirstName><LastName>Doe</LastName><Gender>F</Gender><DOB>1940-02-03</DOB>" +
+                "<TreatmentList>" + treatmentsXml + "</TreatmentList></Patient></PatientList></Facility></Data></UpdateFacilityData>");
+            try
+            {
+                var provider = new FileDataProvider();
+                provider.Config.LoadXml("");
+                var conn = new DataConnection(provider) { DataFileName = file, PharmacyId = PharmacyId, SaveAll = true, AllowSimultaneousProcessing = true };
+                conn.BeginProcessing();
+                return conn.CommandResult;
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        private static string Order(string uniqueId, string rx, string title)
+        {
+            return "<Treatment><UniqueId>" + uniqueId + "</UniqueId><RXCode>" + rx + "</RXCode><Title>" + title + "</Title>" +
+                   "<Instructions>Take one tablet daily</Instructions><StartDate>" + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + "</StartDate>" +
+                   "<AdminScheduleList><AdminSchedule><Daily>Y</Daily><TimeOfDay>08:00</TimeOfDay></AdminSchedule></AdminScheduleList></Treatment>";
+        }
+
+        [Fact]
+        public void PharmacyFileBecomesResidentAndOrders()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                IPrincipal outside = Thread.CurrentPrincipal;
+                FillDatabase();
+                try
+                {
+                    UpdateDataResult result = Import(Order("U1", "RX1", "Aspirin 81mg"));
+
+                    Assert.True(result.Status != StatusCodeEnum.CriticalAppErrors, result.ErrorDescription);
+                    Patient pat = Assert.Single(Patients.GetForALC(FacilityId, Patients.Filter.All));
+                    Assert.Equal("Jane", pat.FirstName);
+                    Assert.Equal("Doe", pat.LastName);
+                    Assert.Equal(new DateTime(1940, 2, 3), pat.DateOfBirth);
+                    Assert.Equal("P100", pat.PharmacyPatientCode);
+
+                    Treatment order = Assert.Single(Treatments.Get(pat.GUID).Cast<Treatment>());
+                    Assert.IsType<MedicationTreatment>(order);
+                    Assert.Equal("RX1", order.PharmacyRXCode);
+                    Assert.Equal("U1", order.PharmacyUniqueId);
+                    Assert.Equal("Aspirin 81mg", order.Description);
+                    Assert.Equal("Take one tablet daily", order.Instructions);
+                    Assert.Equal(8, Assert.Single(order.TreatmentSchedule.Cast<TreatmentSchedule>()).Time.Hour);
+
+                    // The next file no longer holds the first order: it is discontinued, the new one is
+                    // added, and the resident is matched, not created again.
+                    Import(Order("U2", "RX2", "Vitamin D 1000 IU"));
+
+                    pat = Assert.Single(Patients.GetForALC(FacilityId, Patients.Filter.All));
+                    Treatment[] orders = Treatments.Get(pat.GUID).Cast<Treatment>().OrderBy(t => t.PharmacyRXCode).ToArray();
+                    Assert.Equal(new[] { "RX1", "RX2" }, orders.Select(t => t.PharmacyRXCode));
+                    Assert.True(orders[0].EndDateTime <= DateTime.Now);
+                    Assert.True(orders[1].EndDateTime > DateTime.Now);
+                }
+                finally
+                {
+                    // The login would follow the test's thread back out of the test's domain.
+                    Thread.CurrentPrincipal = outside;
+                }
+            });
+        }
+    }
+}
