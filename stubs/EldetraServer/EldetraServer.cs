@@ -95,9 +95,9 @@ namespace EldetraServer
                     }
                 }
             }
-            catch (IOException)
+            catch (Exception e) when (e is IOException || e is AggregateException)
             {
-                // the client closed the connection
+                // the client closed the connection (Mono's SslStream wraps a failed read in an AggregateException)
             }
         }
 

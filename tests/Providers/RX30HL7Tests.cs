@@ -47,7 +47,7 @@ namespace GalsaNex.Tests.Providers
                         "PV1|1|I|^2R5B1" + new string('|', 41) + "20230101\r" +
                         "ORC|NW|RX3001|||||||||||||20240102080000\r" +
                         "TQ1|1|1|BID|0800,2000|||||||Take one tablet twice daily\r" +
-                        "RXE||^Metformin 500mg|1||TAB|||||||||RX3001\r\x1c\r");
+                        "RXE||^Metformin 500mg|1||TAB||||||||||RX3001\r\x1c\r");
                     pharmacy.GetStream().Write(message, 0, message.Length);
                     pharmacy.ReceiveTimeout = 20000;
                     var answer = new byte[4096];

@@ -125,9 +125,9 @@ namespace RalvotiaServer
                         ssl.Flush();
                     }
                 }
-                catch (IOException)
+                catch (Exception e) when (e is IOException || e is AggregateException)
                 {
-                    // the client went away
+                    // the client went away (Mono's SslStream wraps a failed read in an AggregateException)
                 }
             }
         }
