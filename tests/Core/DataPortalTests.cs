@@ -9,6 +9,7 @@ using DortaRex.GalsaNex.Core.Serialization.Mobile;
 using DortaRex.GalsaNex.Core.Server;
 using DortaRex.GalsaNex.Core.Sql.Filtration;
 using DortaRex.GalsaNex.Core.Validation;
+using GalsaNex.Tests.Objects;
 using Xunit;
 using ServerPortal = DortaRex.GalsaNex.Core.Server.Hosts.WebServicePortal;
 
@@ -21,42 +22,9 @@ namespace GalsaNex.Tests.Core
     /// </summary>
     public class DataPortalTests
     {
-        private const string Config = @"<?xml version='1.0'?>
-<configuration>
-  <configSections>
-    <section name='GalsaNex' type='DortaRex.GalsaNex.Core.AppConfigSectionHandler, DortaRex.GalsaNex.Core' />
-  </configSections>
-  <GalsaNex defaultEnvironment='Test'>
-    <Environment name='Test'>
-      <add key='RunLocal' value='true' />
-      <add key='NHibernateAssemblies' value='GalsaNex.Tests' />
-      <NHibernate>
-        <add key='hibernate.dialect' value='NHibernate.Dialect.SQLiteDialect' />
-        <add key='hibernate.connection.connection_string' value='Data Source={0};BinaryGUID=False' />
-      </NHibernate>
-    </Environment>
-  </GalsaNex>
-</configuration>";
-
         internal static void RunInDomain(Action<string> test)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "core-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string configFile = Path.Combine(dir, "test.config");
-            File.WriteAllText(configFile, string.Format(Config, Path.Combine(dir, "galsanex.db")));
-            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = configFile };
-            AppDomain domain = AppDomain.CreateDomain("core-test", null, setup);
-            try
-            {
-                var runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
-                runner.Run(test);
-            }
-            finally
-            {
-                // The domain is left loaded: after several domains were unloaded, Mono aborts when a
-                // later domain builds the same generic lists (mono_class_from_mono_type_internal).
-                Directory.Delete(dir, true);
-            }
+            ObjectsDatabase.InDomain<Runner>("GalsaNex.Tests", runner => runner.Run(test));
         }
 
         public class Runner : MarshalByRefObject

@@ -21,7 +21,7 @@ namespace GalsaNex.Tests.Objects
   <GalsaNex defaultEnvironment='Test'>
     <Environment name='Test'>
       <add key='RunLocal' value='true' />
-      <add key='NHibernateAssemblies' value='DortaRex.GalsaNex.Objects' />
+      <add key='NHibernateAssemblies' value='{1}' />
       <NHibernate>
         <add key='hibernate.dialect' value='NHibernate.Dialect.SQLiteDialect' />
         <add key='hibernate.connection.connection_string' value='Data Source={0};BinaryGUID=False' />
@@ -32,21 +32,29 @@ namespace GalsaNex.Tests.Objects
 
         public static void Run(Action test)
         {
+            InDomain<Runner>("DortaRex.GalsaNex.Objects", runner => runner.Run(test));
+        }
+
+        /// <summary>
+        /// Runs the test through a runner created in a new application domain whose configuration maps the
+        /// given assemblies over a SQLite file in a folder of its own.
+        /// </summary>
+        internal static void InDomain<TRunner>(string mappedAssemblies, Action<TRunner> run)
+        {
             string dir = Path.Combine(Path.GetTempPath(), "objects-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string configFile = Path.Combine(dir, "test.config");
-            File.WriteAllText(configFile, string.Format(Config, Path.Combine(dir, "galsanex.db")));
+            File.WriteAllText(configFile, string.Format(Config, Path.Combine(dir, "galsanex.db"), mappedAssemblies));
             var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = configFile };
             AppDomain domain = AppDomain.CreateDomain("objects-test", null, setup);
             try
             {
-                var runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
-                runner.Run(test);
+                run((TRunner)domain.CreateInstanceAndUnwrap(typeof(TRunner).Assembly.FullName, typeof(TRunner).FullName));
             }
             finally
             {
-                // The domain is left loaded, as DataPortalTests.RunInDomain leaves its own: Mono aborts
-                // when a domain builds generic lists after another one was unloaded.
+                // The domain is left loaded: after several domains were unloaded, Mono aborts when a
+                // later domain builds the same generic lists (mono_class_from_mono_type_internal).
                 Directory.Delete(dir, true);
             }
         }
