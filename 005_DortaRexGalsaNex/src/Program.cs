@@ -1,14 +1,11 @@
 using System;
-using System.Data;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.Themes;
 using DortaRex.GalsaNex.Core;
-using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Forms;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("GalsaNex.Tests")]
@@ -20,8 +17,8 @@ namespace DortaRex.GalsaNex
         /// <summary>
         /// The program's start: the configuration (App.config, read through Core's AppConfig), one
         /// running copy when the user's preference asks for it, the splash (not when the program
-        /// restarts itself after a logout, with "nosplash"), a SQLite database given its schema on
-        /// first use, then the main window, whose Load signs the user in.
+        /// restarts itself after a logout, with "nosplash"), then the main window, whose Load signs
+        /// the user in.
         /// </summary>
         [STAThread]
         static void Main(string[] args)
@@ -48,7 +45,6 @@ namespace DortaRex.GalsaNex
             }
 
             GalsaNex_Theme.UseAsDefault();
-            CreateDatabaseSchema();
 
             var mainForm = new MainForm(args);
             splash?.Close();
@@ -59,26 +55,6 @@ namespace DortaRex.GalsaNex
         {
             var current = Process.GetCurrentProcess();
             return Process.GetProcessesByName(current.ProcessName).Any(p => p.Id != current.Id);
-        }
-
-        /// <summary>
-        /// A SQLite database without tables (the file SQLite creates at the first connection) gets
-        /// the schema that ships beside the program, Database/GalsaNex.sql.
-        /// </summary>
-        internal static void CreateDatabaseSchema()
-        {
-            if (AppConfig.GetConfigValue("NHibernate", "hibernate.dialect", "").IndexOf("SQLite", StringComparison.OrdinalIgnoreCase) < 0)
-                return;
-
-            using (IDbConnection conn = DBMgr.GetDBConnection())
-            using (IDbCommand cmd = conn.CreateCommand())
-            {
-                cmd.CommandText = "SELECT COUNT(*) FROM sqlite_master WHERE type = 'table'";
-                if (Convert.ToInt32(cmd.ExecuteScalar()) > 0)
-                    return;
-                cmd.CommandText = File.ReadAllText(Path.Combine(AppConfig.ApplicationDirectory, "Database", "GalsaNex.sql"));
-                cmd.ExecuteNonQuery();
-            }
         }
 
         private static void DisplayUnhandledException(Exception ex)

@@ -1,9 +1,12 @@
 using System;
-using System.Data;
+using System.Data.SQLite;
 using System.IO;
-using DortaRex.GalsaNex;
-using DortaRex.GalsaNex.Core.NHibernate;
-using GalsaNex.Tests.Objects;
+using System.Linq;
+using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.Objects.Commands;
+using DortaRex.GalsaNex.Objects.ReadOnly;
 using Xunit;
 
 namespace GalsaNex.Tests.Main
@@ -11,22 +14,31 @@ namespace GalsaNex.Tests.Main
     public class ProgramStartTests
     {
         /// <summary>
-        /// The start (005 Program) gives a new SQLite database the schema shipped beside the program,
-        /// and a later start leaves that database and its rows as they are.
+        /// The start's sign-in (005 MainForm's login dialog, its password path) in a domain configured by 005's
+        /// App.config, over GalsaNex.db made from 009's schema and first data: the first data's nurse signs in to
+        /// her facility; a wrong password is refused.
         /// </summary>
         [Fact]
-        public void StartGivesANewDatabaseItsSchemaOnce()
+        public void FirstDataNurseSignsInToHerFacility()
         {
             string dir = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            string configFile = Path.Combine(dir, "start.config");
-            File.WriteAllText(configFile, string.Format(ObjectsDatabase.Config, Path.Combine(dir, "galsanex.db")));
-            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = configFile };
+            string baseDir = AppDomain.CurrentDomain.BaseDirectory;
+            using (var conn = new SQLiteConnection("Data Source=" + Path.Combine(dir, "GalsaNex.db")))
+            using (var cmd = conn.CreateCommand())
+            {
+                conn.Open();
+                cmd.CommandText = File.ReadAllText(Path.Combine(baseDir, "Database", "GalsaNex.sql"))
+                    + File.ReadAllText(Path.Combine(baseDir, "Database", "FirstData.sql"));
+                cmd.ExecuteNonQuery();
+            }
+            var setup = new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = Path.Combine(baseDir, "DortaRex.GalsaNex.exe.config") };
             AppDomain domain = AppDomain.CreateDomain("start-test", null, setup);
+            domain.SetData("DataDirectory", dir);
             try
             {
                 var runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
-                Assert.Equal("0,1", runner.Run());
+                Assert.Equal("False;True Maple House;True,False;2031;AM Ada: Lisinopril 10 mg tablet 08:00", runner.Run());
             }
             finally
             {
@@ -38,27 +50,39 @@ namespace GalsaNex.Tests.Main
         public class Runner : MarshalByRefObject
         {
             /// <summary>
-            /// The organizations counted after the first start, then after a second start that
-            /// follows an insert.
+            /// A wrong password, then the nurse's own, as the login dialog signs in (no outside login system,
+            /// 20 seconds, local on failure), and the facility the main window then reads; her rights; putting off
+            /// the password-reset question (twice: the second updates the first); then the AM med pass of her cart,
+            /// as the med pass screen fetches it: its residents she may see, and the resident's order in her pick list.
             /// </summary>
             public string Run()
             {
-                Program.CreateDatabaseSchema();
-                int first = CountOrganizations();
-                ObjectsDatabase.Exec("INSERT INTO tblOrganization (GUID, OrganizationName, OrganizationId, Status, IsActive) VALUES (@p0, @p1, 7, 'Active', 1)",
-                    Guid.NewGuid(), "Oak House");
-                Program.CreateDatabaseSchema();
-                return first + "," + CountOrganizations();
+                bool wrong = UserPrincipal.Login("nurse", "Nurse#2023", null, null, 20, true);
+                bool right = UserPrincipal.Login("nurse", "Nurse#2024", null, null, 20, true);
+                return wrong + ";" + right + " " + (EnvironmentInfo.CurrentOrganization as AssistedLivingCenter)?.Name
+                    + ";" + UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.ViewMedPass)
+                    + "," + UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.EditUsers)
+                    + ";" + PutOffPasswordReset() + ";" + MedPass();
             }
 
-            private static int CountOrganizations()
+            private static string PutOffPasswordReset()
             {
-                using (IDbConnection conn = DBMgr.GetDBConnection())
-                using (IDbCommand cmd = conn.CreateCommand())
-                {
-                    cmd.CommandText = "SELECT COUNT(*) FROM tblOrganization";
-                    return Convert.ToInt32(cmd.ExecuteScalar());
-                }
+                UpdateUserPreferenceCommand.SetUserPreference(UserPreferenceHelper.IGNORE_RESET_DATE, "2030-01-01");
+                UpdateUserPreferenceCommand.SetUserPreference(UserPreferenceHelper.IGNORE_RESET_DATE, "2031-01-01");
+                return new UserPreferenceHelper(UserIdentity.LoggedInUser.ContactGUID).IgnoreResetDate.Year.ToString();
+            }
+
+            private static string MedPass()
+            {
+                var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
+                MedPassTimeSlot slot = alc.GetPassTimeSlots(TimeSlotGroup.MedPass)[0];
+                var cart = new Guid("5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02");
+                var cartItems = PickList.GetForCart(alc.GetALCGuid(), cart, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, alc.EnableAltMedCart,
+                    slot.TodayStartTime, slot.TodayEndTime, PickList.TypeFilter.ONLY_MEDS);
+                var patient = alc.GetCartPatientList(cart, PatientList.Filter.Active, slot, cartItems, true)
+                    .Single(p => UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.ViewMedPass, p));
+                PickListItem item = patient.GetPickList(alc.EnableAltMedCart, slot.GUID, slot.TodayStartTime, slot.TodayEndTime, 0).Single();
+                return slot.DisplayName + " " + patient.FirstName + ": " + item.Description + " " + item.ScheduledDateTime.ToString("HH:mm");
             }
         }
     }

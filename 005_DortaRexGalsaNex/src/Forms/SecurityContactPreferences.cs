@@ -28,7 +28,7 @@ namespace DortaRex.GalsaNex.Forms
             _user = User.Get(contactGuid);
 
             Caption = "Password Reset Information";
-            ClientSize = new Size(460, 230);
+            ClientSize = new Size(460, 280);
             var lblInfo = new Label
             {
                 Text = "So that you can reset a forgotten password yourself, choose a security question, give its answer and your e-mail address.",

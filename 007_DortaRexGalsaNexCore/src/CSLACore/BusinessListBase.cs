@@ -86,6 +86,8 @@ namespace DortaRex.GalsaNex.Core.CSLACore
         {
             C child = this[index];
             base.RemoveItem(index);
+            // An item that is no child (a list of items built by its own fetch) is only taken out.
+            if (!child.IsChild) return;
             child.CopyStateTo(_editLevel);
             child.DeleteChild();
             if (!child.IsNew || child.EditLevelAdded() < _editLevel)

@@ -548,7 +548,9 @@ namespace DortaRex.GalsaNex.Core.NHibernate
             {
                 session.FlushMode = FlushMode.Never;
 
-                var query = session.CreateSQLQuery(rawSql);
+                // The T-SQL is adapted to the session's database, as on Core's own connections.
+                string sql;
+                var query = session.CreateSQLQuery(Data.Adapters.AdapterUtil.FromConnectionType(Data.ConnectionTypeUtil.GetConnectionType(session.Connection)).FixSQL(rawSql, out sql) ? sql : rawSql);
                 query.AddEntity(typeof (C));
 
                 if (parameters != null)

@@ -377,15 +377,16 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                                 preSelectEnabled = (bool)dr["PreSelectEnabled"];
                             }
 
-                            // COALESCE in the SQL keeps these columns non-null, so the int cast is
-                            // safe; zero or negative keeps the 7-day default.
-                            if ((int)dr["ShowNewFlagDays"] > 0)
+                            // COALESCE in the SQL keeps these columns non-null (the SQLite database standing
+                            // in for SQL Server gives them back as longs, so they are converted); zero or
+                            // negative keeps the 7-day default.
+                            if (Convert.ToInt32(dr["ShowNewFlagDays"]) > 0)
                             {
-                                showNewDays = (int)dr["ShowNewFlagDays"];
+                                showNewDays = Convert.ToInt32(dr["ShowNewFlagDays"]);
                             }
-                            if ((int)dr["ShowExpiringFlagDays"] > 0)
+                            if (Convert.ToInt32(dr["ShowExpiringFlagDays"]) > 0)
                             {
-                                showExpiringFlagDays = (int)dr["ShowExpiringFlagDays"];
+                                showExpiringFlagDays = Convert.ToInt32(dr["ShowExpiringFlagDays"]);
                             }
                         }
                     }

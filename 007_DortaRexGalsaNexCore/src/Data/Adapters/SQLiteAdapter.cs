@@ -18,7 +18,10 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
         private static readonly Regex WsSchema = new Regex(@"\[?\bws\]?\.\[?(\w+)\]?", RegexOptions.IgnoreCase);
         private static readonly Regex GetUtcDate = new Regex(@"\bGETUTCDATE\s*\(\s*\)", RegexOptions.IgnoreCase);
         private static readonly Regex NewId = new Regex(@"\bNEWID\s*\(\s*\)", RegexOptions.IgnoreCase);
+        private static readonly Regex InsertWithoutInto = new Regex(@"\bINSERT\s+(?!INTO\b|OR\b)(?=[\[\w])", RegexOptions.IgnoreCase);
         private static readonly Regex TopCount = new Regex(@"\bTOP\s*(?:\((\d+)\)|(\d+)\b(?!\s+WITH\s+TIES))", RegexOptions.IgnoreCase);
+        // An upsert's "IF @@ROWCOUNT = 0 BEGIN INSERT t (...) VALUES (...) END" after its UPDATE.
+        private static readonly Regex InsertIfNoRowCount = new Regex(@"\bIF\s+@@ROWCOUNT\s*=\s*0\s+BEGIN\s+INSERT\s+(?:INTO\s+)?(\w+\s*\([^()]*\))\s*VALUES\s*\(((?:[^()]|\(\))*)\)\s*END\b", RegexOptions.IgnoreCase);
 
         public bool IsOfflineConnection
         {
@@ -37,6 +40,8 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
             newSql = DboOwner.Replace(newSql, "");
             // A table of another schema is named schema_table, as NHibernate names it in SQLite.
             newSql = WsSchema.Replace(newSql, "ws_$1");
+            // The INSERT runs only when the UPDATE before it changed no row.
+            newSql = InsertIfNoRowCount.Replace(newSql, ";\r\nINSERT INTO $1 SELECT $2 WHERE changes() = 0");
             
             // For Sql in composing a string, they use '+'.  In SQLite we need to use '||'.  They have the same behavior.
             if (newSql.Contains("+"))
@@ -117,6 +122,8 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
             newSql = GetUtcDate.Replace(newSql, "datetime('now')");
             // A SQLite file has no server: @@SERVERNAME reads as the local machine.
             newSql = newSql.Replace("@@SERVERNAME", "'localhost'");
+            // T-SQL may leave out INTO after INSERT; SQLite needs it.
+            newSql = InsertWithoutInto.Replace(newSql, "INSERT INTO ");
             // NEWID() is a new random GUID in its text form.
             newSql = NewId.Replace(newSql, "lower(hex(randomblob(4)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(6)))");
 

@@ -194,6 +194,8 @@ namespace DortaRex.GalsaNex.Core.Sql.Filtration
     {
         public static string AsString(this Columns column)
         {
+            // Treatment_GUID is no alias and column: it is a suspension's own TreatmentGUID column.
+            if (column == Columns.Treatment_GUID) return "TreatmentGUID";
             return column.ToString().Replace("__", ".").Replace('_', '.');
         }
 

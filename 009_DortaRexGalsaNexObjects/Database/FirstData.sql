@@ -1,0 +1,89 @@
+-- The first data of the programs (005's GalsaNex, 038's Pharmacy Admin Center, 037's interface service),
+-- run after Database/GalsaNex.sql. Passwords are stored as User.PasswordMatches reads them: the MD5 of
+-- the upper-case user name and the password in UTF-16.
+--
+-- One pharmacy, its administrator and the administrator's role. The administrator signs in as
+-- "pharmacyadmin" with the password "Admin#2024"; the interface service signs in by the administrator's
+-- contact GUID. The role holds the pharmacy administration rights (the 'A's stand at the rights' numbers:
+-- EditRoles 15, ViewPharmacyDashboard 26, SetupInterface 27, SetupFacilities 28, SetupPharmacy 29,
+-- AcceptProgramUpgrade_RX 41, EditPharmRoles 43, UnlockOrders 46). The interface service listens on the
+-- pharmacy's port 8085 and uploads through the pharmacy's data provider, the file monitor plug-in (012,
+-- FileMonitorDataProvider).
+
+INSERT INTO tblOrganization (GUID, OrganizationName, OrganizationId, Status, IsActive, OrganizationClassType, TimeStamp)
+VALUES ('6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Main Street Pharmacy', 1, 'Active', 1, 'Pharmacy', CURRENT_TIMESTAMP);
+
+INSERT INTO tblPharmacy (PharmacyGuid, Name, DataProviderName, IntegratedReorders, FacilityReOrdering, InterfaceServicePort, UploadFrequency)
+VALUES ('6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Main Street Pharmacy', 'FileMonitorDataProvider', 'N', 'N', 8085, 15);
+
+INSERT INTO tblContact (GUID, ContactId, FirstName, LastName, EMailAddress, Title)
+VALUES ('0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01', 1, 'Pharmacy', 'Administrator', 'pharmacyadmin@example.com', 'Administrator');
+
+INSERT INTO Users (ContactGUID, OrganizationId, Username, UserInitials, PasswordHash, Algorithm, OrganizationType, Role,
+    ForcePasswordChange, LastPasswordChangeDate, RestrictionTypeCode, RestrictionList, MigrationComplete, ForcePinReset)
+VALUES ('0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01', 1, 'pharmacyadmin', 'PA', X'a836a5881ec0618633e2ce94c0725a1a', 'MD5', 'Pharmacy', 'Administrator',
+    0, CURRENT_TIMESTAMP, NULL, '', 0, 0);
+
+INSERT INTO Role (Id, Role, Description, Title, OrganizationId, RoleTypeCode, RoleScope, PermissionsMask, AllowAllReports, IsDeleted)
+VALUES ('2c9a7f1e-8b3d-4a6c-9e5f-1d2c3b4a5e01', 'PHARMADMIN', 'Pharmacy administration', 'Pharmacy Administrator', 1, 'Pharmacy', 'P',
+    '...............A..........AAAA...........A.A..A', 1, 0);
+
+INSERT INTO UserRole (ID, UserId, RoleId, IsDeleted, CreatedDateTime)
+VALUES ('7d4e3f2a-1b0c-4d9e-8f7a-6b5c4d3e2f01', '0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01', '2c9a7f1e-8b3d-4a6c-9e5f-1d2c3b4a5e01', 0, CURRENT_TIMESTAMP);
+
+-- One facility (assisted living center) that the pharmacy serves, with one cart, its nurse and the
+-- nurse's role. The nurse signs in to GalsaNex (005) as "nurse" with the password "Nurse#2024". The role
+-- holds the rights of the home screen's main jobs: ViewOrders 1, ViewHistory 2, ViewResidents 9,
+-- RecordMedications 16, ViewMedPass 35.
+
+INSERT INTO tblOrganization (GUID, OrganizationName, OrganizationId, Status, IsActive, OrganizationClassType, TimeStamp)
+VALUES ('3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Maple House', 2, 'Active', 1, 'AssistedLivingCenter', CURRENT_TIMESTAMP);
+
+INSERT INTO tblAssistedLivingCenter (AssistedLivingCenterGUID, Name, PharmacyId, PharmacyALCCode, ShiftsCount)
+VALUES ('3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Maple House', 1, 'MAPLE', 3);
+
+INSERT INTO tblCart (GUID, AssistedLivingCenterGUID, CartName, CartGroup, IsDefault, Version)
+VALUES ('5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Cart 1', 'Med', 1, 1);
+
+INSERT INTO tblContact (GUID, ContactId, FirstName, LastName, EMailAddress, Title)
+VALUES ('8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02', 2, 'Nora', 'Nurse', 'nurse@example.com', 'Nurse');
+
+INSERT INTO Users (ContactGUID, OrganizationId, Username, UserInitials, PasswordHash, Algorithm, OrganizationType, Role,
+    ForcePasswordChange, LastPasswordChangeDate, RestrictionTypeCode, RestrictionList, MigrationComplete, ForcePinReset)
+VALUES ('8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02', 2, 'nurse', 'NN', X'01719af43d58e22d3b0eab4f07c6f124', 'MD5', 'AssistedLivingCenter', 'Nurse',
+    0, CURRENT_TIMESTAMP, NULL, '', 0, 0);
+
+INSERT INTO Role (Id, Role, Description, Title, OrganizationId, RoleTypeCode, RoleScope, PermissionsMask, AllowAllReports, IsDeleted)
+VALUES ('9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c02', 'NURSE', 'Medication passes', 'Nurse', 2, 'AssistedLivingCenter', 'F',
+    '.AA......A......A..................A', 1, 0);
+
+INSERT INTO UserRole (ID, UserId, RoleId, IsDeleted, CreatedDateTime)
+VALUES ('4f3e2d1c-0b9a-4c8d-8e7f-6a5b4c3d2e02', '8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02', '9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c02', 0, CURRENT_TIMESTAMP);
+
+-- The facility's med passes (the home screen's Pass Meds menu), the four windows a new facility gets.
+
+INSERT INTO tblMedPassTimeSlot (GUID, Version, PassTypeGroup, DisplayName, AssistedLivingCenterGUID, MedPassType, StartTime, EndTime) VALUES
+    ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c11', 1, 'MedPass', 'AM', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'AM', '1753-01-01 00:00:00', '1753-01-01 10:29:59'),
+    ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c12', 1, 'MedPass', 'NOON', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'NOON', '1753-01-01 10:30:00', '1753-01-01 15:29:59'),
+    ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c13', 1, 'MedPass', 'PM', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'PM', '1753-01-01 15:30:00', '1753-01-01 18:59:59'),
+    ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c14', 1, 'MedPass', 'NIGHT', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'HS', '1753-01-01 19:00:00', '1753-01-01 23:59:59');
+
+-- One resident on the cart with one active medication order given daily at 8:00, until 2099.
+
+INSERT INTO tblPatient (PatientGUID, FName, LName, DateOfBirth, AssistedLivingCenterId, RoomNumber, CartGUID, TreatmentCartGUID,
+    IsActive, IsActiveAtPharmacy, PharmacyPatientCode, ArrivalDate, Gender, Version)
+VALUES ('6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Ada', 'Resident', '1940-03-12', 2, '101', '5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02',
+    '5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02', 'Y', 'Y', 'P100', '2024-01-01', 2, 1);
+
+INSERT INTO tblTreatment (GUID, OrderTypeCode, PatientGUID, Description, Instructions, StartDate, EndDate, PRN, SelfAdminister,
+    PharmacyRXCode, CreatedDateTime, Version)
+VALUES ('1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02', 'M', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Lisinopril 10 mg tablet',
+    'Take 1 tablet by mouth once daily', '2024-01-01', '2099-12-31', 'N', 'N', 'RX100', '2024-01-01', 1);
+
+INSERT INTO tblTreatmentSchedule (GUID, TreatmentGUID, Time, Dosage, Daily, CreationDate, Version)
+VALUES ('2b3c4d5e-6f7a-4b8c-9d0e-1f2a3b4c5d02', '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02', '1900-01-01 08:00:00', 1, 'Y', '2024-01-01', 1);
+
+-- The questions a user picks from for a self-service password reset (asked at the first sign-in).
+
+INSERT INTO PasswordResetQuestion (ID, QuestionText) VALUES ('0c1d2e3f-4a5b-4c6d-8e7f-9a0b1c2d3e01', 'What was the name of your first school?');
+INSERT INTO PasswordResetQuestion (ID, QuestionText) VALUES ('0c1d2e3f-4a5b-4c6d-8e7f-9a0b1c2d3e02', 'In which city were you born?');
