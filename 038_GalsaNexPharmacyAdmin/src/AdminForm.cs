@@ -241,6 +241,8 @@ namespace GalsaNexPharmacyAdmin
             DortaRex.GalsaNex.Controls.BaseControls.Base.ClearChildControls(pnlContent);
             control.Dock = DockStyle.Fill;
             pnlContent.Controls.Add(control);
+            // Glossary terms in the screen's texts ("$(Facility)", ...) read as their words.
+            DortaRex.GalsaNex.Controls.BaseControls.Base.LocalizeControl(control);
             pnlContent.ResumeLayout();
         }
 

@@ -180,6 +180,16 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             this.RaiseListChangedEvents = false;
             using (var conn = DBMgr.GetDBConnection())
             {
+                if (!(conn is SqlConnection))
+                {
+                    // A SqlCommand takes only a SQL Server connection: on another database its
+                    // text and parameters go to a command of that connection.
+                    var dbCm = conn.CreateCommand();
+                    dbCm.CommandText = cm.CommandText;
+                    foreach (IDataParameter p in cm.Parameters)
+                        Utils.Database.BuildCommandParameters(dbCm, p.ParameterName, p.Value);
+                    cm = dbCm;
+                }
                 cm.Connection = conn;
                 cm.CommandType = CommandType.Text;
                 using (SafeDataReader dr = new SafeDataReader(cm.ExecuteReader()))

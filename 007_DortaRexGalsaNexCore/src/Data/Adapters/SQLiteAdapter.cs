@@ -18,7 +18,7 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
         private static readonly Regex WsSchema = new Regex(@"\[?\bws\]?\.\[?(\w+)\]?", RegexOptions.IgnoreCase);
         private static readonly Regex GetUtcDate = new Regex(@"\bGETUTCDATE\s*\(\s*\)", RegexOptions.IgnoreCase);
         private static readonly Regex NewId = new Regex(@"\bNEWID\s*\(\s*\)", RegexOptions.IgnoreCase);
-        private static readonly Regex InsertWithoutInto = new Regex(@"\bINSERT\s+(?!INTO\b|OR\b)(?=[\[\w])", RegexOptions.IgnoreCase);
+        private static readonly Regex InsertWithoutInto = new Regex(@"\bINSERT\s+(?!INTO\b|OR\b|ON\b)(?=[\[\w])", RegexOptions.IgnoreCase);
         private static readonly Regex TopCount = new Regex(@"\bTOP\s*(?:\((\d+)\)|(\d+)\b(?!\s+WITH\s+TIES))", RegexOptions.IgnoreCase);
         // An upsert's "IF @@ROWCOUNT = 0 BEGIN INSERT t (...) VALUES (...) END" after its UPDATE.
         private static readonly Regex InsertIfNoRowCount = new Regex(@"\bIF\s+@@ROWCOUNT\s*=\s*0\s+BEGIN\s+INSERT\s+(?:INTO\s+)?(\w+\s*\([^()]*\))\s*VALUES\s*\(((?:[^()]|\(\))*)\)\s*END\b", RegexOptions.IgnoreCase);
