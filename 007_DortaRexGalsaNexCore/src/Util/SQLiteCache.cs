@@ -17,6 +17,14 @@ namespace DortaRex.GalsaNex.Core.Util
         static List<SQLConnData> _connList = new List<SQLConnData>();
         static object _connLock = new object();
 
+        // SQL Server's pass phrase functions, which the security answer commands call, on every
+        // SQLite connection opened from here on.
+        static SQLiteCache()
+        {
+            SQLiteFunction.RegisterFunction(typeof(Data.Adapters.EncryptByPassPhrase));
+            SQLiteFunction.RegisterFunction(typeof(Data.Adapters.DecryptByPassPhrase));
+        }
+
         /// <summary>
         /// Retrieves a managed connection object from a static connection cache
         /// for a specific connection string.  The connection string is the key

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
+using System.Linq;
+using System.Text;
 using System.Text.RegularExpressions;
 using DortaRex.GalsaNex.Core.Properties;
 
@@ -20,8 +22,14 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
         private static readonly Regex NewId = new Regex(@"\bNEWID\s*\(\s*\)", RegexOptions.IgnoreCase);
         private static readonly Regex InsertWithoutInto = new Regex(@"\bINSERT\s+(?!INTO\b|OR\b|ON\b)(?=[\[\w])", RegexOptions.IgnoreCase);
         private static readonly Regex TopCount = new Regex(@"\bTOP\s*(?:\((\d+)\)|(\d+)\b(?!\s+WITH\s+TIES))", RegexOptions.IgnoreCase);
-        // An upsert's "IF @@ROWCOUNT = 0 BEGIN INSERT t (...) VALUES (...) END" after its UPDATE.
-        private static readonly Regex InsertIfNoRowCount = new Regex(@"\bIF\s+@@ROWCOUNT\s*=\s*0\s+BEGIN\s+INSERT\s+(?:INTO\s+)?(\w+\s*\([^()]*\))\s*VALUES\s*\(((?:[^()]|\(\))*)\)\s*END\b", RegexOptions.IgnoreCase);
+        // T-SQL may start a statement without a semicolon after the one before it; SQLite needs one.
+        // Not within a quoted text or a comment, nor after a word that an INSERT, UPDATE or DELETE
+        // follows within a statement (ON DELETE, AFTER INSERT, a trigger's BEGIN...).
+        private static readonly Regex StatementBreak = new Regex(@"'[^']*'|--[^\r\n]*|/\*[\s\S]*?\*/|(?<=[\w)'\]])(?<!\b(?:BEGIN|ON|AFTER|BEFORE|OF|FOR|DO|THEN|ELSE))\s+(?=(?:INSERT|UPDATE|DELETE)\s+[\[\w])", RegexOptions.IgnoreCase);
+        // "IF @@ROWCOUNT = 0 BEGIN ... END [ELSE BEGIN ... END]" after the statement whose row count it tests.
+        private static readonly Regex IfRowCount = new Regex(@"\bIF\s+@@ROWCOUNT\s*([=<>]+)\s*(\d+)\s+BEGIN\b(.*?)(?<!@)\bEND\b(?:\s*ELSE\s+BEGIN\b(.*?)(?<!@)\bEND\b)?", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex BranchInsert = new Regex(@"^INSERT\s+(?:INTO\s+)?(\[?\w+\]?\s*\([^()]*\))\s*(?:VALUES\s*\((.*)\)|(.*))$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex BranchWhere = new Regex(@"\bWHERE\b(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
         public bool IsOfflineConnection
         {
@@ -40,8 +48,8 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
             newSql = DboOwner.Replace(newSql, "");
             // A table of another schema is named schema_table, as NHibernate names it in SQLite.
             newSql = WsSchema.Replace(newSql, "ws_$1");
-            // The INSERT runs only when the UPDATE before it changed no row.
-            newSql = InsertIfNoRowCount.Replace(newSql, ";\r\nINSERT INTO $1 SELECT $2 WHERE changes() = 0");
+            newSql = StatementBreak.Replace(newSql, m => m.Value.Trim().Length > 0 ? m.Value : ";\r\n");
+            newSql = IfRowCount.Replace(newSql, RowCountBranches);
             
             // For Sql in composing a string, they use '+'.  In SQLite we need to use '||'.  They have the same behavior.
             if (newSql.Contains("+"))
@@ -155,6 +163,36 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
 
             // Always true, so CommandWrapper sends this rewritten text even when nothing changed.
             return true;
+        }
+
+        /// <summary>
+        /// SQLite has no IF: the row count the statement before it left (changes()) is kept in a
+        /// temporary table, and each statement of a branch runs only where the test holds: an INSERT
+        /// selects its values under it, an UPDATE or DELETE adds it to its WHERE.
+        /// </summary>
+        private static string RowCountBranches(Match m)
+        {
+            string test = "(SELECT N FROM temp.LastRowCount) " + m.Groups[1].Value + " " + m.Groups[2].Value;
+            return ";\r\nCREATE TEMP TABLE IF NOT EXISTS LastRowCount (Id INTEGER PRIMARY KEY, N INTEGER);\r\n"
+                + "INSERT OR REPLACE INTO temp.LastRowCount VALUES (1, changes());\r\n"
+                + Branch(m.Groups[3].Value, test) + Branch(m.Groups[4].Value, "NOT (" + test + ")");
+        }
+
+        // The statements of a branch, as StatementBreak parted them.
+        private static string Branch(string body, string test)
+        {
+            var sql = new StringBuilder();
+            foreach (string statement in body.Split(';').Select(s => s.Trim()).Where(s => s.Length > 0))
+            {
+                Match insert = BranchInsert.Match(statement);
+                string gated = Regex.Replace(statement, @"^DELETE\s+(?!FROM\b)", "DELETE FROM ", RegexOptions.IgnoreCase);
+                if (insert.Success)
+                    sql.Append("INSERT INTO " + insert.Groups[1].Value + " SELECT * FROM (" + (insert.Groups[2].Success ? "SELECT " + insert.Groups[2].Value : insert.Groups[3].Value) + ") WHERE " + test);
+                else
+                    sql.Append(BranchWhere.IsMatch(gated) ? BranchWhere.Replace(gated, "WHERE " + test + " AND ($1)", 1) : gated + " WHERE " + test);
+                sql.Append(";\r\n");
+            }
+            return sql.ToString();
         }
 
         public IDataAdapter GetDataAdapter(IDbCommand cmd)
