@@ -2396,6 +2396,15 @@ CREATE TABLE tblUnitOfMeasure (
     PRIMARY KEY (GUID)
 );
 
+CREATE TABLE tblUploadCacheItem (
+    UploadGUID UNIQUEIDENTIFIER,
+    ObjectType NVARCHAR(100),
+    ObjectGUID UNIQUEIDENTIFIER,
+    Generation INT,
+    ErrorFlag BIT,
+    ErrorText NVARCHAR(4000)
+);
+
 CREATE TABLE tblUploadCacheItemData (
     ObjectGUID UNIQUEIDENTIFIER,
     ErrorDateTime DATETIME,
@@ -2403,6 +2412,17 @@ CREATE TABLE tblUploadCacheItemData (
     UploadSessionGUID UNIQUEIDENTIFIER,
     ObjectData NTEXT,
     FailedSQL NTEXT
+);
+
+CREATE TABLE tblUploadCacheSession (
+    GUID UNIQUEIDENTIFIER,
+    StartTime DATETIME,
+    EndTime DATETIME,
+    SessionGUID UNIQUEIDENTIFIER,
+    TaskCount INT,
+    ResultCount INT,
+    ErrorCount INT,
+    PRIMARY KEY (GUID)
 );
 
 CREATE TABLE tblUserContactPreferences (

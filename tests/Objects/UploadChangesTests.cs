@@ -9,7 +9,7 @@ namespace GalsaNex.Tests.Objects
 {
     /// <summary>
     /// The offline upload of a med pass selection: the first upload creates it with its items, a
-    /// later one updates it and drops the items it no longer holds.
+    /// later one updates it and drops the items it no longer holds; each upload is logged with its items.
     /// </summary>
     public class UploadChangesTests
     {
@@ -25,6 +25,8 @@ namespace GalsaNex.Tests.Objects
 
                 Assert.Equal("D:" + second, InventoryLogCommandTests.Scalar(
                     "SELECT group_concat(s.StatusCode || ':' || i.GUID) FROM tblMedPassSelection s JOIN tblMedPassSelectedItem i ON i.SelectionGUID = s.GUID"));
+                Assert.Equal("2:2", InventoryLogCommandTests.Scalar(
+                    "SELECT (SELECT COUNT(*) FROM tblUploadCacheSession) || ':' || (SELECT COUNT(*) FROM tblUploadCacheItem WHERE ObjectType = 'PassSelectionData')"));
             });
         }
 
