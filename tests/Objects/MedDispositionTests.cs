@@ -14,18 +14,21 @@ namespace GalsaNex.Tests.Objects
         [Fact]
         public void DisposalWithoutReasonIsNotSaved()
         {
-            MedDisposition disposal = DataPortal.Create<MedDisposition>();
-            disposal.ValidationRules.CheckRules();
-            Assert.Equal(new[] { "DestroyedQuantity", "Method", "Reason" },
-                disposal.BrokenRulesCollection.Select(r => r.Property).OrderBy(p => p).ToArray());
+            ObjectsDatabase.Run(() =>
+            {
+                MedDisposition disposal = DataPortal.Create<MedDisposition>();
+                disposal.ValidationRules.CheckRules();
+                Assert.Equal(new[] { "DestroyedQuantity", "Method", "Reason" },
+                    disposal.BrokenRulesCollection.Select(r => r.Property).OrderBy(p => p).ToArray());
 
-            disposal.Method = "Flushed";
-            disposal.DestroyedQuantity = 0.5m;
-            Assert.Equal("Reason", disposal.BrokenRulesCollection.Single().Property);
-            Assert.Throws<ValidationException>(() => disposal.Save());
+                disposal.Method = "Flushed";
+                disposal.DestroyedQuantity = 0.5m;
+                Assert.Equal("Reason", disposal.BrokenRulesCollection.Single().Property);
+                Assert.Throws<ValidationException>(() => disposal.Save());
 
-            disposal.Reason = "Refused";
-            Assert.True(disposal.IsValid);
+                disposal.Reason = "Refused";
+                Assert.True(disposal.IsValid);
+            });
         }
     }
 }
