@@ -4,17 +4,20 @@
 --
 -- One pharmacy, its administrator and the administrator's role. The administrator signs in as
 -- "pharmacyadmin" with the password "Admin#2024"; the interface service signs in by the administrator's
--- contact GUID. The role holds the pharmacy administration rights (the 'A's stand at the rights' numbers:
--- EditRoles 15, ViewPharmacyDashboard 26, SetupInterface 27, SetupFacilities 28, SetupPharmacy 29,
--- AcceptProgramUpgrade_RX 41, EditPharmRoles 43, UnlockOrders 46). The interface service listens on the
--- pharmacy's port 8085 and uploads through the pharmacy's data provider, the file monitor plug-in (012,
--- FileMonitorDataProvider).
+-- contact GUID. The role is a role (RoleTypeCode 'R'; 'T' is a team) with the pharmacy administration
+-- rights (the 'A's stand at the rights' numbers: EditUsers 14, EditRoles 15, ViewPharmacyDashboard 26,
+-- SetupInterface 27, SetupFacilities 28, SetupPharmacy 29, AcceptProgramUpgrade_RX 41, EditPharmRoles 43,
+-- UnlockOrders 46). The interface service listens on the pharmacy's port 8085 and uploads through the
+-- pharmacy's data provider, the file monitor plug-in (012, FileMonitorDataProvider), whose settings
+-- (InterfaceConfigXml, as 038's Interface screen saves them) have it take the command files (*.command)
+-- dropped in /tmp.
 
 INSERT INTO tblOrganization (GUID, OrganizationName, OrganizationId, Status, IsActive, OrganizationClassType, TimeStamp)
 VALUES ('6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Main Street Pharmacy', 1, 'Active', 1, 'Pharmacy', CURRENT_TIMESTAMP);
 
-INSERT INTO tblPharmacy (PharmacyGuid, Name, DataProviderName, IntegratedReorders, FacilityReOrdering, InterfaceServicePort, UploadFrequency)
-VALUES ('6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Main Street Pharmacy', 'FileMonitorDataProvider', 'N', 'N', 8085, 15);
+INSERT INTO tblPharmacy (PharmacyGuid, Name, DataProviderName, IntegratedReorders, FacilityReOrdering, InterfaceServicePort, UploadFrequency, InterfaceConfigXml)
+VALUES ('6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Main Street Pharmacy', 'FileMonitorDataProvider', 'N', 'N', 8085, 15,
+    '<DataProviderList><Provider Name="GalsaNex.Pharmacy.DataProvider.FileMonitor.FileMonitorDataProvider"><MonitorFolder>/tmp</MonitorFolder></Provider></DataProviderList>');
 
 INSERT INTO tblContact (GUID, ContactId, FirstName, LastName, EMailAddress, Title)
 VALUES ('0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01', 1, 'Pharmacy', 'Administrator', 'pharmacyadmin@example.com', 'Administrator');
@@ -25,22 +28,22 @@ VALUES ('0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01', 1, 'pharmacyadmin', 'PA', X'a836
     0, CURRENT_TIMESTAMP, NULL, '', 0, 0);
 
 INSERT INTO Role (Id, Role, Description, Title, OrganizationId, RoleTypeCode, RoleScope, PermissionsMask, AllowAllReports, IsDeleted)
-VALUES ('2c9a7f1e-8b3d-4a6c-9e5f-1d2c3b4a5e01', 'PHARMADMIN', 'Pharmacy administration', 'Pharmacy Administrator', 1, 'Pharmacy', 'P',
-    '...............A..........AAAA...........A.A..A', 1, 0);
+VALUES ('2c9a7f1e-8b3d-4a6c-9e5f-1d2c3b4a5e01', 'PHARMADMIN', 'Pharmacy administration', 'Pharmacy Administrator', 1, 'R', 'P',
+    '..............AA..........AAAA...........A.A..A', 1, 0);
 
 INSERT INTO UserRole (ID, UserId, RoleId, IsDeleted, CreatedDateTime)
 VALUES ('7d4e3f2a-1b0c-4d9e-8f7a-6b5c4d3e2f01', '0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01', '2c9a7f1e-8b3d-4a6c-9e5f-1d2c3b4a5e01', 0, CURRENT_TIMESTAMP);
 
--- One facility (assisted living center) that the pharmacy serves, with one cart, its nurse and the
--- nurse's role. The nurse signs in to GalsaNex (005) as "nurse" with the password "Nurse#2024". The role
--- holds the rights of the home screen's main jobs: ViewOrders 1, ViewHistory 2, ViewResidents 9,
--- RecordMedications 16, ViewMedPass 35.
+-- One facility (assisted living center) that the pharmacy serves, live and on its MAR since 2024, with
+-- one cart, its nurse and the nurse's role. The nurse signs in to GalsaNex (005) as "nurse" with the
+-- password "Nurse#2024". The role holds the rights of the home screen's main jobs: ViewOrders 1,
+-- ViewHistory 2, ViewResidents 9, RecordMedications 16, ViewMedPass 35.
 
 INSERT INTO tblOrganization (GUID, OrganizationName, OrganizationId, Status, IsActive, OrganizationClassType, TimeStamp)
 VALUES ('3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Maple House', 2, 'Active', 1, 'AssistedLivingCenter', CURRENT_TIMESTAMP);
 
-INSERT INTO tblAssistedLivingCenter (AssistedLivingCenterGUID, Name, PharmacyId, PharmacyALCCode, ShiftsCount)
-VALUES ('3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Maple House', 1, 'MAPLE', 3);
+INSERT INTO tblAssistedLivingCenter (AssistedLivingCenterGUID, Name, PharmacyId, PharmacyALCCode, ShiftsCount, GoLiveDateTime, MAROfRecordDate)
+VALUES ('3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Maple House', 1, 'MAPLE', 3, '2024-01-01', '2024-01-01');
 
 INSERT INTO tblCart (GUID, AssistedLivingCenterGUID, CartName, CartGroup, IsDefault, Version)
 VALUES ('5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Cart 1', 'Med', 1, 1);
@@ -54,7 +57,7 @@ VALUES ('8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02', 2, 'nurse', 'NN', X'01719af43d58
     0, CURRENT_TIMESTAMP, NULL, '', 0, 0);
 
 INSERT INTO Role (Id, Role, Description, Title, OrganizationId, RoleTypeCode, RoleScope, PermissionsMask, AllowAllReports, IsDeleted)
-VALUES ('9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c02', 'NURSE', 'Medication passes', 'Nurse', 2, 'AssistedLivingCenter', 'F',
+VALUES ('9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c02', 'NURSE', 'Medication passes', 'Nurse', 2, 'R', 'F',
     '.AA......A......A..................A', 1, 0);
 
 INSERT INTO UserRole (ID, UserId, RoleId, IsDeleted, CreatedDateTime)
