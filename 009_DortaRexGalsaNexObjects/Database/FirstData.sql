@@ -5,7 +5,8 @@
 -- One pharmacy, its administrator and the administrator's role. The administrator signs in as
 -- "pharmacyadmin" with the password "Admin#2024"; the interface service signs in by the administrator's
 -- contact GUID. The role is a role (RoleTypeCode 'R'; 'T' is a team) with the pharmacy administration
--- rights (the 'A's stand at the rights' numbers: EditUsers 14, EditRoles 15, ViewPharmacyDashboard 26,
+-- rights (the 'A's stand at the rights' numbers: EditOrders 4, EditInfoOrders 5, ViewResidents 9 and
+-- EditResidents 10, which the service's imports of residents and orders check, EditUsers 14, EditRoles 15, ViewPharmacyDashboard 26,
 -- SetupInterface 27, SetupFacilities 28, SetupPharmacy 29, AcceptProgramUpgrade_RX 41, EditPharmRoles 43,
 -- UnlockOrders 46). The interface service listens on the pharmacy's port 8085 and uploads through the
 -- pharmacy's data provider, the file monitor plug-in (012, FileMonitorDataProvider), whose settings
@@ -29,7 +30,7 @@ VALUES ('0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01', 1, 'pharmacyadmin', 'PA', X'a836
 
 INSERT INTO Role (Id, Role, Description, Title, OrganizationId, RoleTypeCode, RoleScope, PermissionsMask, AllowAllReports, IsDeleted)
 VALUES ('2c9a7f1e-8b3d-4a6c-9e5f-1d2c3b4a5e01', 'PHARMADMIN', 'Pharmacy administration', 'Pharmacy Administrator', 1, 'R', 'P',
-    '..............AA..........AAAA...........A.A..A', 1, 0);
+    '....AA...AA...AA..........AAAA...........A.A..A', 1, 0);
 
 INSERT INTO UserRole (ID, UserId, RoleId, IsDeleted, CreatedDateTime)
 VALUES ('7d4e3f2a-1b0c-4d9e-8f7a-6b5c4d3e2f01', '0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01', '2c9a7f1e-8b3d-4a6c-9e5f-1d2c3b4a5e01', 0, CURRENT_TIMESTAMP);

@@ -96,9 +96,9 @@ namespace DortaRex.GalsaNex.Objects
         {
             get
             {
-                if (Thread.CurrentPrincipal is UserPrincipal)
+                if (ApplicationContext.User is UserPrincipal)
                 {
-                    return (UserPrincipal)Thread.CurrentPrincipal;
+                    return (UserPrincipal)ApplicationContext.User;
                 }
                 return null;
             }
