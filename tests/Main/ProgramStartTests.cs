@@ -1,6 +1,8 @@
 using System;
 using System.Data.SQLite;
 using System.IO;
+using System.Security.Principal;
+using System.Threading;
 using System.Linq;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
@@ -57,12 +59,21 @@ namespace GalsaNex.Tests.Main
             /// </summary>
             public string Run()
             {
-                bool wrong = UserPrincipal.Login("nurse", "Nurse#2023", null, null, 20, true);
-                bool right = UserPrincipal.Login("nurse", "Nurse#2024", null, null, 20, true);
-                return wrong + ";" + right + " " + (EnvironmentInfo.CurrentOrganization as AssistedLivingCenter)?.Name
-                    + ";" + UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.ViewMedPass)
-                    + "," + UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.EditUsers)
-                    + ";" + PutOffPasswordReset() + ";" + MedPass();
+                IPrincipal outside = Thread.CurrentPrincipal;
+                try
+                {
+                    bool wrong = UserPrincipal.Login("nurse", "Nurse#2023", null, null, 20, true);
+                    bool right = UserPrincipal.Login("nurse", "Nurse#2024", null, null, 20, true);
+                    return wrong + ";" + right + " " + (EnvironmentInfo.CurrentOrganization as AssistedLivingCenter)?.Name
+                        + ";" + UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.ViewMedPass)
+                        + "," + UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.EditUsers)
+                        + ";" + PutOffPasswordReset() + ";" + MedPass();
+                }
+                finally
+                {
+                    // The login would follow the test's thread back out of the test's domain.
+                    Thread.CurrentPrincipal = outside;
+                }
             }
 
             private static string PutOffPasswordReset()

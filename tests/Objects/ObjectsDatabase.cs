@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Security.Principal;
+using System.Threading;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.NHibernate;
 
@@ -89,6 +91,9 @@ namespace GalsaNex.Tests.Objects
             public void Run(Action test)
             {
                 Exec(File.ReadAllText(SchemaFile));
+                // The test begins signed out; its sign-in would follow the thread out of the domain.
+                IPrincipal outside = Thread.CurrentPrincipal;
+                Thread.CurrentPrincipal = new GenericPrincipal(new GenericIdentity(""), new string[0]);
                 try
                 {
                     test();
@@ -97,6 +102,10 @@ namespace GalsaNex.Tests.Objects
                 {
                     // assertion exceptions do not cross application domains
                     throw new InvalidOperationException(ex.ToString());
+                }
+                finally
+                {
+                    Thread.CurrentPrincipal = outside;
                 }
             }
         }

@@ -1,6 +1,4 @@
 using System;
-using System.Security.Principal;
-using System.Threading;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Commands;
 using Xunit;
@@ -18,25 +16,16 @@ namespace GalsaNex.Tests.Objects
         {
             ObjectsDatabase.Run(() =>
             {
-                IPrincipal outside = Thread.CurrentPrincipal;
                 Guid guid = Guid.NewGuid();
                 ObjectsDatabase.Exec("INSERT INTO tblContact (GUID, ContactId, FirstName, LastName) VALUES (@p0, 1, 'Ada', 'Nurse')", guid);
                 ObjectsDatabase.Exec("INSERT INTO Users (ContactGUID, OrganizationId, Username, OrganizationType, RestrictionList) VALUES (@p0, 2, 'nurse', 'Facility', '')", guid);
-                try
-                {
-                    Assert.True(UserPrincipal.Login(guid));
-                    User user = User.Get(guid);
+                Assert.True(UserPrincipal.Login(guid));
+                User user = User.Get(guid);
 
-                    ChangeSecurityAnswerCommand.ChangeAnswer(user, "Großmühle School", "pass phrase");
+                ChangeSecurityAnswerCommand.ChangeAnswer(user, "Großmühle School", "pass phrase");
 
-                    Assert.Equal("Großmühle School", GetSecurityAnswerCommand.GetAnswer(user, "pass phrase"));
-                    Assert.Equal("", GetSecurityAnswerCommand.GetAnswer(user, "another phrase"));
-                }
-                finally
-                {
-                    // The login would follow the test's thread back out of the test's domain.
-                    Thread.CurrentPrincipal = outside;
-                }
+                Assert.Equal("Großmühle School", GetSecurityAnswerCommand.GetAnswer(user, "pass phrase"));
+                Assert.Equal("", GetSecurityAnswerCommand.GetAnswer(user, "another phrase"));
             });
         }
     }

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Security.Principal;
-using System.Threading;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using GalsaNex.Pharmacy.DataInterface;
@@ -77,42 +75,33 @@ namespace GalsaNex.Tests.PharmacyInterface
         {
             ObjectsDatabase.Run(() =>
             {
-                IPrincipal outside = Thread.CurrentPrincipal;
                 FillDatabase();
-                try
-                {
-                    UpdateDataResult result = Import(Order("U1", "RX1", "Aspirin 81mg"));
+                UpdateDataResult result = Import(Order("U1", "RX1", "Aspirin 81mg"));
 
-                    Assert.True(result.Status != StatusCodeEnum.CriticalAppErrors, result.ErrorDescription);
-                    Patient pat = Assert.Single(Patients.GetForALC(FacilityId, Patients.Filter.All));
-                    Assert.Equal("Jane", pat.FirstName);
-                    Assert.Equal("Doe", pat.LastName);
-                    Assert.Equal(new DateTime(1940, 2, 3), pat.DateOfBirth);
-                    Assert.Equal("P100", pat.PharmacyPatientCode);
+                Assert.True(result.Status != StatusCodeEnum.CriticalAppErrors, result.ErrorDescription);
+                Patient pat = Assert.Single(Patients.GetForALC(FacilityId, Patients.Filter.All));
+                Assert.Equal("Jane", pat.FirstName);
+                Assert.Equal("Doe", pat.LastName);
+                Assert.Equal(new DateTime(1940, 2, 3), pat.DateOfBirth);
+                Assert.Equal("P100", pat.PharmacyPatientCode);
 
-                    Treatment order = Assert.Single(Treatments.Get(pat.GUID).Cast<Treatment>());
-                    Assert.IsType<MedicationTreatment>(order);
-                    Assert.Equal("RX1", order.PharmacyRXCode);
-                    Assert.Equal("U1", order.PharmacyUniqueId);
-                    Assert.Equal("Aspirin 81mg", order.Description);
-                    Assert.Equal("Take one tablet daily", order.Instructions);
-                    Assert.Equal(8, Assert.Single(order.TreatmentSchedule.Cast<TreatmentSchedule>()).Time.Hour);
+                Treatment order = Assert.Single(Treatments.Get(pat.GUID).Cast<Treatment>());
+                Assert.IsType<MedicationTreatment>(order);
+                Assert.Equal("RX1", order.PharmacyRXCode);
+                Assert.Equal("U1", order.PharmacyUniqueId);
+                Assert.Equal("Aspirin 81mg", order.Description);
+                Assert.Equal("Take one tablet daily", order.Instructions);
+                Assert.Equal(8, Assert.Single(order.TreatmentSchedule.Cast<TreatmentSchedule>()).Time.Hour);
 
-                    // The next file no longer holds the first order: it is discontinued, the new one is
-                    // added, and the resident is matched, not created again.
-                    Import(Order("U2", "RX2", "Vitamin D 1000 IU"));
+                // The next file no longer holds the first order: it is discontinued, the new one is
+                // added, and the resident is matched, not created again.
+                Import(Order("U2", "RX2", "Vitamin D 1000 IU"));
 
-                    pat = Assert.Single(Patients.GetForALC(FacilityId, Patients.Filter.All));
-                    Treatment[] orders = Treatments.Get(pat.GUID).Cast<Treatment>().OrderBy(t => t.PharmacyRXCode).ToArray();
-                    Assert.Equal(new[] { "RX1", "RX2" }, orders.Select(t => t.PharmacyRXCode));
-                    Assert.True(orders[0].EndDateTime <= DateTime.Now);
-                    Assert.True(orders[1].EndDateTime > DateTime.Now);
-                }
-                finally
-                {
-                    // The login would follow the test's thread back out of the test's domain.
-                    Thread.CurrentPrincipal = outside;
-                }
+                pat = Assert.Single(Patients.GetForALC(FacilityId, Patients.Filter.All));
+                Treatment[] orders = Treatments.Get(pat.GUID).Cast<Treatment>().OrderBy(t => t.PharmacyRXCode).ToArray();
+                Assert.Equal(new[] { "RX1", "RX2" }, orders.Select(t => t.PharmacyRXCode));
+                Assert.True(orders[0].EndDateTime <= DateTime.Now);
+                Assert.True(orders[1].EndDateTime > DateTime.Now);
             });
         }
     }
