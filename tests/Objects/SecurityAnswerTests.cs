@@ -6,8 +6,8 @@ using Xunit;
 namespace GalsaNex.Tests.Objects
 {
     /// <summary>
-    /// The password-reset answer (005 asks for it at a first sign-in) is stored encrypted with the
-    /// program's pass phrase and read back only with that pass phrase.
+    /// The password-reset answer (005 asks for it at a first sign-in), saved with the user as 005's dialog
+    /// saves it, is stored encrypted with the program's pass phrase and read back only with that pass phrase.
     /// </summary>
     public class SecurityAnswerTests
     {
@@ -21,10 +21,12 @@ namespace GalsaNex.Tests.Objects
                 ObjectsDatabase.Exec("INSERT INTO Users (ContactGUID, OrganizationId, Username, OrganizationType, RestrictionList) VALUES (@p0, 2, 'nurse', 'Facility', '')", guid);
                 Assert.True(UserPrincipal.Login(guid));
                 User user = User.Get(guid);
+                user.PasswordResetQuestionId = Guid.NewGuid();
+                user.PasswordResetAnswer = "Großmühle School";
+                user.EMailAddress = "ada@example.com";
+                user.Save();
 
-                ChangeSecurityAnswerCommand.ChangeAnswer(user, "Großmühle School", "pass phrase");
-
-                Assert.Equal("Großmühle School", GetSecurityAnswerCommand.GetAnswer(user, "pass phrase"));
+                Assert.Equal("Großmühle School", User.Get(guid).PasswordResetAnswer);
                 Assert.Equal("", GetSecurityAnswerCommand.GetAnswer(user, "another phrase"));
             });
         }

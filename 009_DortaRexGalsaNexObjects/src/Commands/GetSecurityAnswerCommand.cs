@@ -68,10 +68,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
 
                         }, true);
 
-                    // This reader is not disposed, so it stays open until the connection is
-                    // closed.
-                    var reader = cmd.ExecuteReader();
-
+                    using (var reader = cmd.ExecuteReader())
                     if (!reader.IsClosed)
                     {
                         if (reader.Read())
