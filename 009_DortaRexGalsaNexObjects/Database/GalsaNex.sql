@@ -253,6 +253,7 @@ CREATE TABLE HomeScreenAlert (
 CREATE TABLE HomeScreenAlertDismissal (
     Id UNIQUEIDENTIFIER,
     AlertId UNIQUEIDENTIFIER,
+    DismissDateTime DATETIME,
     UserId UNIQUEIDENTIFIER,
     PRIMARY KEY (Id)
 );

@@ -56,5 +56,34 @@ namespace GalsaNex.Tests.Core
                 }
             }
         }
+
+        [Fact]
+        public void IfRunsTheBranchItsTestChose()
+        {
+            using (var conn = new ConnectionWrapper(new SQLiteConnection("Data Source=:memory:")))
+            {
+                conn.Open();
+                Scalar(conn, "CREATE TABLE tblNote (Name nvarchar(20), Qty int)");
+                const string upsert = "IF NOT EXISTS (SELECT 1 FROM tblNote WHERE Name = 'a')\r\nBEGIN\r\n INSERT tblNote (Name, Qty) VALUES ('a', 1)\r\nEND\r\nELSE\r\nBEGIN\r\n UPDATE tblNote SET Qty = Qty + 1 WHERE Name = 'a'\r\nEND";
+                Scalar(conn, upsert);
+                Scalar(conn, upsert);
+                // The test is read once: the insert of the first branch does not start the second.
+                Assert.Equal(2L, Convert.ToInt64(Scalar(conn, "SELECT SUM(Qty) FROM tblNote")));
+                Scalar(conn, "If NULL Is Not Null\r\n    Update tblNote Set Qty = 0\r\n    Where Name = 'a'");
+                Assert.Equal(2L, Convert.ToInt64(Scalar(conn, "SELECT SUM(Qty) FROM tblNote")));
+            }
+        }
+
+        [Fact]
+        public void DeclaredVariablesKeepTheirValues()
+        {
+            using (var conn = new ConnectionWrapper(new SQLiteConnection("Data Source=:memory:")))
+            {
+                conn.Open();
+                Scalar(conn, "CREATE TABLE tblNote (Name nvarchar(20), Qty int)");
+                Scalar(conn, "INSERT INTO tblNote VALUES ('a', 1), ('b', 2)");
+                Assert.Equal("b", Scalar(conn, "DECLARE @qty int, @name nvarchar(20)\r\nSELECT TOP 1 @qty = Qty + 1, @name = Name FROM tblNote WHERE Name = 'a'\r\n\r\nSELECT Name FROM tblNote WHERE Qty = @qty AND Name <> @name"));
+            }
+        }
     }
 }

@@ -30,6 +30,13 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
         private static readonly Regex IfRowCount = new Regex(@"\bIF\s+@@ROWCOUNT\s*([=<>]+)\s*(\d+)\s+BEGIN\b(.*?)(?<!@)\bEND\b(?:\s*ELSE\s+BEGIN\b(.*?)(?<!@)\bEND\b)?", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private static readonly Regex BranchInsert = new Regex(@"^INSERT\s+(?:INTO\s+)?(\[?\w+\]?\s*\([^()]*\))\s*(?:VALUES\s*\((.*)\)|(.*))$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private static readonly Regex BranchWhere = new Regex(@"\bWHERE\b(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        // "IF <test> <statement>" or "IF <test> BEGIN ... END [ELSE ...]" (IF @@ROWCOUNT is taken above;
+        // the IF of CREATE TABLE IF NOT EXISTS or DROP TABLE IF EXISTS is SQLite's own).
+        private static readonly Regex IfTest = new Regex(@"(?<!\b(?:TABLE|INDEX|VIEW|TRIGGER)\s+)\bIF\s+(?!@@ROWCOUNT\b)", RegexOptions.IgnoreCase);
+        // "DECLARE @v type[, @w type]" (not a table variable), and its values set by "SELECT [TOP 1] @v = ..." or "SET @v = ...".
+        private static readonly Regex Declare = new Regex(@"\bDECLARE\s+(@\w+\s+(?!TABLE\b)\w+(?:\s*\([^()]*\))?(?:\s*,\s*@\w+\s+(?!TABLE\b)\w+(?:\s*\([^()]*\))?)*)", RegexOptions.IgnoreCase);
+        private static readonly Regex Assign = new Regex(@"\b(?:SELECT(?:\s+TOP\s*\(?1\)?)?|SET)\s+(?=@\w+\s*=)", RegexOptions.IgnoreCase);
+        private static readonly Regex IfWord = new Regex(@"\G(?:BEGIN|CASE|END|ELSE|INSERT|UPDATE|DELETE|SELECT|SET|EXEC)\b", RegexOptions.IgnoreCase);
 
         public bool IsOfflineConnection
         {
@@ -49,7 +56,9 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
             // A table of another schema is named schema_table, as NHibernate names it in SQLite.
             newSql = WsSchema.Replace(newSql, "ws_$1");
             newSql = StatementBreak.Replace(newSql, m => m.Value.Trim().Length > 0 ? m.Value : ";\r\n");
+            newSql = Variables(newSql);
             newSql = IfRowCount.Replace(newSql, RowCountBranches);
+            newSql = IfBranches(newSql);
             
             // For Sql in composing a string, they use '+'.  In SQLite we need to use '||'.  They have the same behavior.
             if (newSql.Contains("+"))
@@ -176,6 +185,141 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
             return ";\r\nCREATE TEMP TABLE IF NOT EXISTS LastRowCount (Id INTEGER PRIMARY KEY, N INTEGER);\r\n"
                 + "INSERT OR REPLACE INTO temp.LastRowCount VALUES (1, changes());\r\n"
                 + Branch(m.Groups[3].Value, test) + Branch(m.Groups[4].Value, "NOT (" + test + ")");
+        }
+
+        /// <summary>
+        /// SQLite has no variables: a declared one is a row of a temporary table, set by an
+        /// INSERT OR REPLACE of each assignment, read where the statements name it.
+        /// </summary>
+        private static string Variables(string sql)
+        {
+            var names = new List<string>();
+            sql = Declare.Replace(sql, m =>
+            {
+                var declared = Regex.Matches(m.Groups[1].Value, @"@(\w+)").Cast<Match>().Select(v => v.Groups[1].Value).ToList();
+                names.AddRange(declared);
+                return "CREATE TEMP TABLE IF NOT EXISTS Variables (Name TEXT PRIMARY KEY, Value);\r\nDELETE FROM temp.Variables WHERE Name IN ('" + string.Join("','", declared) + "');\r\n";
+            });
+            if (names.Count == 0)
+                return sql;
+            Match a;
+            for (int from = 0; (a = Assign.Match(sql, from)).Success; )
+            {
+                // The assignments run up to the FROM of the statement, which ends at a semicolon or
+                // the next statement at the outer level.
+                int pos = a.Index + a.Length, depth = 0, fromAt = -1;
+                var commas = new List<int> { pos - 1 };
+                bool quoted = false;
+                for (; pos < sql.Length; pos++)
+                {
+                    if (!Outer(sql, pos, ref depth, ref quoted)) continue;
+                    if (sql[pos] == ';') break;
+                    if (sql[pos] == ',' && fromAt < 0) commas.Add(pos);
+                    Match word = Regex.Match(sql.Substring(pos, Math.Min(8, sql.Length - pos)), @"^(?:FROM|SELECT|INSERT|UPDATE|DELETE|DECLARE|EXEC|IF|CREATE)\b", RegexOptions.IgnoreCase);
+                    if (!word.Success || !WordStart(sql, pos)) continue;
+                    if (fromAt >= 0 || !word.Value.Equals("FROM", StringComparison.OrdinalIgnoreCase)) break;
+                    fromAt = pos;
+                }
+                int assignEnd = fromAt < 0 ? pos : fromAt;
+                string source = fromAt < 0 ? "" : " " + sql.Substring(fromAt, pos - fromAt).Trim();
+                commas.Add(assignEnd);
+                var sets = new StringBuilder();
+                for (int i = 0; i + 1 < commas.Count; i++)
+                {
+                    Match set = Regex.Match(sql.Substring(commas[i] + 1, commas[i + 1] - commas[i] - 1), @"^\s*@(\w+)\s*=([\s\S]*)$");
+                    sets.Append("INSERT OR REPLACE INTO temp.Variables SELECT '" + set.Groups[1].Value + "', " + set.Groups[2].Value.Trim() + source + ";\r\n");
+                }
+                sql = sql.Substring(0, a.Index) + sets + sql.Substring(pos);
+                from = a.Index + sets.Length;
+            }
+            foreach (string name in names.Distinct(StringComparer.OrdinalIgnoreCase))
+                sql = Regex.Replace(sql, @"(?<![@\w])@" + name + @"\b", "(SELECT Value FROM temp.Variables WHERE Name = '" + name + "')", RegexOptions.IgnoreCase);
+            return sql;
+        }
+
+        /// <summary>
+        /// SQLite has no IF: its test is evaluated once, before either branch runs, into a temporary
+        /// table, and each statement of the branches runs only where it holds (as with IF @@ROWCOUNT).
+        /// </summary>
+        private static string IfBranches(string sql)
+        {
+            Match m;
+            for (int from = 0; (m = IfTest.Match(sql, from)).Success; )
+            {
+                from = m.Index + m.Length;
+                if (sql.Substring(0, m.Index).Count(c => c == '\'') % 2 == 1)
+                    continue;
+                int pos = from;
+                string test = IfPart(sql, ref pos, 0).TrimEnd(';', ' ', '\r', '\n', '\t');
+                string then = IfBody(sql, ref pos), otherwise = "";
+                int next = pos;
+                while (next < sql.Length && (char.IsWhiteSpace(sql[next]) || sql[next] == ';')) next++;
+                Match word = IfWord.Match(sql, next);
+                if (word.Success && word.Value.Equals("ELSE", StringComparison.OrdinalIgnoreCase))
+                {
+                    pos = next + word.Length;
+                    otherwise = IfBody(sql, ref pos);
+                }
+                string gated = ";\r\nCREATE TEMP TABLE IF NOT EXISTS IfTest (Id INTEGER PRIMARY KEY, N INTEGER);\r\n"
+                    + "INSERT OR REPLACE INTO temp.IfTest VALUES (1, CASE WHEN " + test + " THEN 1 ELSE 0 END);\r\n"
+                    + Branch(then, "(SELECT N FROM temp.IfTest) = 1") + Branch(otherwise, "(SELECT N FROM temp.IfTest) = 0");
+                sql = sql.Substring(0, m.Index) + gated + sql.Substring(pos);
+                from = m.Index + gated.Length;
+            }
+            return sql;
+        }
+
+        // A branch of an IF: BEGIN ... END, or one statement.
+        private static string IfBody(string sql, ref int pos)
+        {
+            while (pos < sql.Length && (char.IsWhiteSpace(sql[pos]) || sql[pos] == ';')) pos++;
+            Match begin = IfWord.Match(sql, pos);
+            if (!begin.Success || !begin.Value.Equals("BEGIN", StringComparison.OrdinalIgnoreCase))
+                return IfPart(sql, ref pos, 1);
+            pos += begin.Length;
+            string body = IfPart(sql, ref pos, 2);
+            pos = Math.Min(sql.Length, pos + 3);
+            return body;
+        }
+
+        // The text from pos up to where an IF's test ends (part 0: a statement or BEGIN at the outer
+        // level), one statement ends (part 1: a semicolon, ELSE or an END), or a block ends (part 2: its END).
+        private static string IfPart(string sql, ref int pos, int part)
+        {
+            int start = pos, depth = 0, blocks = 0;
+            bool quoted = false;
+            for (; pos < sql.Length; pos++)
+            {
+                if (!Outer(sql, pos, ref depth, ref quoted)) continue;
+                if (sql[pos] == ';' && part < 2)
+                    break;
+                if (!WordStart(sql, pos))
+                    continue;
+                Match word = IfWord.Match(sql, pos);
+                if (!word.Success) continue;
+                string w = word.Value.ToUpperInvariant();
+                if (part == 0 && w != "CASE" && w != "END" && w != "ELSE") break;
+                if (w == "BEGIN" || w == "CASE") blocks++;
+                else if (w == "END" && blocks-- == 0) break;
+                else if (w == "ELSE" && blocks == 0 && part < 2) break;
+            }
+            return sql.Substring(start, pos - start);
+        }
+
+        // Steps the quote and bracket state over sql[pos]; true where it stands at the outer level,
+        // outside quoted text.
+        private static bool Outer(string sql, int pos, ref int depth, ref bool quoted)
+        {
+            if (sql[pos] == '\'') quoted = !quoted;
+            if (quoted) return false;
+            if (sql[pos] == '(') depth++;
+            else if (sql[pos] == ')') depth--;
+            return depth == 0;
+        }
+
+        private static bool WordStart(string sql, int pos)
+        {
+            return char.IsLetter(sql[pos]) && (pos == 0 || !(char.IsLetterOrDigit(sql[pos - 1]) || sql[pos - 1] == '_' || sql[pos - 1] == '@'));
         }
 
         // The statements of a branch, as StatementBreak parted them.
