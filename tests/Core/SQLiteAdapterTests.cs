@@ -47,7 +47,7 @@ namespace GalsaNex.Tests.Core
                 using (IDbCommand cmd = conn.CreateCommand())
                 {
                     // SQL Server binds @qty to @Qty; so must the SQLite database standing in for it.
-                    cmd.CommandText = "SELECT Name FROM tblNote WHERE Qty = @Qty";
+                    cmd.CommandText = "SELECT Name FROM tblNote WHERE Qty = @Qty AND @QTY > 1";
                     IDbDataParameter p = cmd.CreateParameter();
                     p.ParameterName = "@qty";
                     p.Value = 2;

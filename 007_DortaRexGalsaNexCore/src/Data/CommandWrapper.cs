@@ -1,4 +1,5 @@
 using System.Data;
+using System.Linq;
 using System.Text.RegularExpressions;
 using DortaRex.GalsaNex.Core.Data.Adapters;
 
@@ -100,7 +101,11 @@ namespace DortaRex.GalsaNex.Core.Data
             {
                 // The name may come with or without its @; only a parameter of the statement counts.
                 string name = parameter.ParameterName.TrimStart('@', ':', '$');
-                Match used = Regex.Match(_cmd.CommandText ?? string.Empty, @"(?<=[@:$])" + Regex.Escape(name) + @"(?!\w)", RegexOptions.IgnoreCase);
+                Regex spelling = new Regex(@"(?<=[@:$])" + Regex.Escape(name) + @"(?!\w)", RegexOptions.IgnoreCase);
+                Match used = spelling.Match(_cmd.CommandText ?? string.Empty);
+                // A statement that spells one parameter in two ways (@ReviewContactGuid, @ReviewContactGUID) takes the first.
+                if (used.Success && spelling.Matches(_cmd.CommandText).Cast<Match>().Any(m => m.Value != used.Value))
+                    _cmd.CommandText = spelling.Replace(_cmd.CommandText, used.Value);
                 if (used.Success && used.Value != name)
                     parameter.ParameterName = parameter.ParameterName.Substring(0, parameter.ParameterName.Length - name.Length) + used.Value;
             }
