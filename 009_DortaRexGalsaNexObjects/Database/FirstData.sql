@@ -77,7 +77,7 @@ INSERT INTO tblMedPassTimeSlot (GUID, Version, PassTypeGroup, DisplayName, Assis
 INSERT INTO tblPatient (PatientGUID, FName, LName, DateOfBirth, AssistedLivingCenterId, RoomNumber, CartGUID, TreatmentCartGUID,
     IsActive, IsActiveAtPharmacy, PharmacyPatientCode, ArrivalDate, Gender, Version)
 VALUES ('6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Ada', 'Resident', '1940-03-12', 2, '101', '5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02',
-    '5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02', 'Y', 'Y', 'P100', '2024-01-01', 2, 1);
+    '5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02', 'Y', 'Y', 'P100', '2024-01-01', 0, 1);
 
 INSERT INTO tblTreatment (GUID, OrderTypeCode, PatientGUID, Description, Instructions, StartDate, EndDate, PRN, SelfAdminister,
     PharmacyRXCode, CreatedDateTime, Version)
