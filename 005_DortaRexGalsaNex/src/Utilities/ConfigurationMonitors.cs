@@ -27,9 +27,7 @@ namespace DortaRex.GalsaNex.Utilities
         {
             lock (_lock)
             {
-                Timer timer = null;
-                timer = new Timer(_ => Check(what, needsAttention, askUser), null, FirstCheck, CheckInterval);
-                _timers.Add(timer);
+                _timers.Add(new Timer(_ => Check(what, needsAttention, askUser), null, FirstCheck, CheckInterval));
             }
         }
 
