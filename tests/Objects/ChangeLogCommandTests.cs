@@ -21,8 +21,8 @@ namespace GalsaNex.Tests.Objects
                 log.AddItem("Note", null, "retaken");
                 log.Log();
 
-                Assert.Equal("PatientVital|U|3|corrected", InventoryLogCommandTests.Scalar("SELECT ObjectType || '|' || ChangeType || '|' || ObjectVersion || '|' || ChangeNote FROM tblChangeLog"));
-                Assert.Equal("2;Note:-:retaken,NumericResult1:120:112", InventoryLogCommandTests.Scalar("SELECT count(*) || ';' || group_concat(FieldName || ':' || IFNULL(FromValue, '-') || ':' || ToValue) FROM (SELECT * FROM tblChangeLogDetail d JOIN tblChangeLog c ON c.GUID = d.ChangeGUID ORDER BY FieldName)"));
+                Assert.Equal("PatientVital|U|3|corrected", ObjectsDatabase.Scalar("SELECT ObjectType || '|' || ChangeType || '|' || ObjectVersion || '|' || ChangeNote FROM tblChangeLog"));
+                Assert.Equal("2;Note:-:retaken,NumericResult1:120:112", ObjectsDatabase.Scalar("SELECT count(*) || ';' || group_concat(FieldName || ':' || IFNULL(FromValue, '-') || ':' || ToValue) FROM (SELECT * FROM tblChangeLogDetail d JOIN tblChangeLog c ON c.GUID = d.ChangeGUID ORDER BY FieldName)"));
             });
         }
     }

@@ -1,6 +1,4 @@
 using System;
-using System.Data;
-using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Objects.Commands;
 using Xunit;
 
@@ -23,19 +21,9 @@ namespace GalsaNex.Tests.Objects
                 new MedPassMedInventoryLogCommand { TreatmentGuid = treatment, Amount = -2, EntryDateTime = DateTime.Now }.Log();
                 new ReconciliationMedInventoryLogCommand { TreatmentGuid = treatment, EntryDateTime = new DateTime(2026, 3, 1, 8, 0, 0) }.Log();
 
-                Assert.Equal("8|2026-03-01 08:00:00", Scalar("SELECT CAST(CAST(CurrentQuantity AS INT) AS TEXT) || '|' || LastReconciledDateTime FROM tblMedInventory"));
-                Assert.Equal("MED PASS:-2,RECONCILIATION:0", Scalar("SELECT group_concat(EventType || ':' || CAST(Amount AS INT)) FROM (SELECT * FROM tblMedInventoryLog ORDER BY EventType)"));
+                Assert.Equal("8|2026-03-01 08:00:00", ObjectsDatabase.Scalar("SELECT CAST(CAST(CurrentQuantity AS INT) AS TEXT) || '|' || LastReconciledDateTime FROM tblMedInventory"));
+                Assert.Equal("MED PASS:-2,RECONCILIATION:0", ObjectsDatabase.Scalar("SELECT group_concat(EventType || ':' || CAST(Amount AS INT)) FROM (SELECT * FROM tblMedInventoryLog ORDER BY EventType)"));
             });
-        }
-
-        internal static string Scalar(string sql)
-        {
-            using (IDbConnection conn = DBMgr.GetDBConnection())
-            using (IDbCommand cmd = conn.CreateCommand())
-            {
-                cmd.CommandText = sql;
-                return Convert.ToString(cmd.ExecuteScalar());
-            }
         }
     }
 }

@@ -81,6 +81,17 @@ namespace GalsaNex.Tests.Objects
             }
         }
 
+        /// <summary>The first value a query returns, as text.</summary>
+        public static string Scalar(string sql)
+        {
+            using (IDbConnection conn = DBMgr.GetDBConnection())
+            using (IDbCommand cmd = conn.CreateCommand())
+            {
+                cmd.CommandText = sql;
+                return Convert.ToString(cmd.ExecuteScalar());
+            }
+        }
+
         public static string SchemaFile
         {
             get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", "GalsaNex.sql"); }

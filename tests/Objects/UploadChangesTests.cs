@@ -23,9 +23,9 @@ namespace GalsaNex.Tests.Objects
                 Assert.Equal("SUCCESS", Upload(selection, "P", first, second));
                 Assert.Equal("SUCCESS", Upload(selection, "D", second));
 
-                Assert.Equal("D:" + second, InventoryLogCommandTests.Scalar(
+                Assert.Equal("D:" + second, ObjectsDatabase.Scalar(
                     "SELECT group_concat(s.StatusCode || ':' || i.GUID) FROM tblMedPassSelection s JOIN tblMedPassSelectedItem i ON i.SelectionGUID = s.GUID"));
-                Assert.Equal("2:2", InventoryLogCommandTests.Scalar(
+                Assert.Equal("2:2", ObjectsDatabase.Scalar(
                     "SELECT (SELECT COUNT(*) FROM tblUploadCacheSession) || ':' || (SELECT COUNT(*) FROM tblUploadCacheItem WHERE ObjectType = 'PassSelectionData')"));
             });
         }

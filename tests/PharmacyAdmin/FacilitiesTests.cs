@@ -1,8 +1,6 @@
 using System;
-using System.Data;
 using System.Linq;
 using System.Threading;
-using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using GalsaNex.Tests.Objects;
@@ -44,12 +42,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
             {
                 ExceptionLoggingCommand.LogException(new InvalidOperationException("value must be between MinDate and MaxDate"), Thread.CurrentThread, true);
 
-                using (IDbConnection conn = DBMgr.GetDBConnection())
-                using (IDbCommand cmd = conn.CreateCommand())
-                {
-                    cmd.CommandText = "SELECT ErrorDescription FROM tblApplicationErrors WHERE DisplayedToUser = 1";
-                    Assert.Equal("value must be between MinDate and MaxDate", cmd.ExecuteScalar());
-                }
+                Assert.Equal("value must be between MinDate and MaxDate", ObjectsDatabase.Scalar("SELECT ErrorDescription FROM tblApplicationErrors WHERE DisplayedToUser = 1"));
             });
         }
     }

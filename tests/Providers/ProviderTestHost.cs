@@ -1,4 +1,6 @@
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using GalsaNex.Pharmacy.DataInterface;
 using Xunit;
 
@@ -18,6 +20,16 @@ namespace GalsaNex.Tests.Providers
             T provider = DataProviderInfo.LoadProvider<T>(info.FileName, info.FullClassName);
             ((ICoreProvider)provider).Config.LoadXml(configXml);
             return provider;
+        }
+
+        /// <summary>A port of this machine free for a provider to listen on.</summary>
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
     }
 }

@@ -1,4 +1,3 @@
-using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using GalsaNex.Pharmacy.DataInterface;
@@ -16,7 +15,7 @@ namespace GalsaNex.Tests.Providers
         public void OrderMessageOnEmarPortYieldsPatientAndOrder()
         {
             var provider = ProviderTestHost.Load<IEventMonitorDataProvider>("GalsaNex.Pharmacy.DataProvider.HL7.QS1", "QS1HL7DataProvider");
-            int emarPort = FreePort(), adtPort = FreePort();
+            int emarPort = ProviderTestHost.FreePort(), adtPort = ProviderTestHost.FreePort();
             provider.Config.SetValue("IPAddress", "127.0.0.1");
             provider.Config.SetValue("eMARPortNumber", emarPort.ToString());
             provider.Config.SetValue("ADTPortNumber", adtPort.ToString());
@@ -62,15 +61,6 @@ namespace GalsaNex.Tests.Providers
             Assert.Equal("NDC990", order.NDCNumber);
             Assert.Equal("10MG", order.UnitSize);
             Assert.Equal(9, Assert.Single(order.Schedules).TimeOfDay.Hour);
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
     }
 }

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using GalsaNex.Pharmacy.DataInterface;
@@ -17,24 +15,12 @@ namespace GalsaNex.Tests.Providers
         [Fact]
         public void OrderMessageSentToItsPortYieldsPatientAndOrder()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-
+            int port = ProviderTestHost.FreePort();
             var provider = ProviderTestHost.Load<IEventMonitorDataProvider>("GalsaNex.Pharmacy.DataProvider.HL7.RX30", "RX30HL7DataProvider");
             provider.Config.SetValue("IPAddress", "127.0.0.1");
             provider.Config.SetValue("ListenProtNumber", port.ToString());
             provider.Config.SetValue("ReportErrorsInReply", "Y");
-            var commands = new List<UpdatePatientCommand>();
-            provider.UpdateData += (sender, type, xml) =>
-            {
-                var command = (UpdatePatientCommand)UpdateDataCommand.LoadCommandData(xml);
-                commands.Add(command);
-                CommandResult result = command.CreateResults();
-                result.SetStatus(StatusCodeEnum.Success);
-                return result.ToXMLString();
-            };
+            var commands = HL7TestHost.Capture(provider);
             string reply;
             provider.StartMonitor();
             try

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using GalsaNex.Pharmacy.DataInterface;
@@ -59,15 +58,7 @@ namespace GalsaNex.Tests.Providers
             var provider = ProviderTestHost.Load<IEventMonitorDataProvider>("GalsaNex.Pharmacy.DataProvider.HL7.Standard", "HL7FileMonitorDataProvider");
             provider.Config.SetValue("MonitorFolder", folder);
             provider.Config.SetValue("DelaySeconds", "0");
-            var commands = new List<UpdatePatientCommand>();
-            provider.UpdateData += (sender, type, xml) =>
-            {
-                var command = (UpdatePatientCommand)UpdateDataCommand.LoadCommandData(xml);
-                commands.Add(command);
-                CommandResult result = command.CreateResults();
-                result.SetStatus(StatusCodeEnum.Success);
-                return result.ToXMLString();
-            };
+            var commands = HL7TestHost.Capture(provider);
             string results = Path.Combine(folder, "order1.results");
             provider.StartMonitor();
             try
