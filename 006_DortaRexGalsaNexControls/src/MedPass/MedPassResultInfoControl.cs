@@ -326,7 +326,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                         var result = item != null
                             ? CreateResult(item.PatientGUID, item.TreatmentGUID, item.ScheduleGUID, item.SplitGuid, item.TypeOfTreatment,
                                 item.RecordBodyLocation, item.RecordData, item.IsSlidingScale, item.IsPRN, item.IsStockItem, exception)
-                            : CreateResult(_treatment.PatientGuid, _treatment.GUID, Guid.Empty, Guid.Empty, TypeOf(_treatment),
+                            : CreateResult(_treatment.PatientGuid, _treatment.GUID, Guid.Empty, Guid.Empty, PickListItem.GetTypeFromOrderTypeCode(_treatment.OrderTypeCode),
                                 false, VitalNamesOf(_treatment).Any(n => !string.IsNullOrEmpty(n)), false, true, false, exception);
                         if (item != null)
                         {
@@ -390,19 +390,6 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             }
 
             result.Save();
-        }
-
-        private static PickListItem.PickListTypeEnum TypeOf(Treatment treatment)
-        {
-            switch (treatment.OrderTypeCode)
-            {
-                case "T": return PickListItem.PickListTypeEnum.PhysicalTreatment;
-                case "A": return PickListItem.PickListTypeEnum.ADLTreatment;
-                case "V": return PickListItem.PickListTypeEnum.VitalSignTreatment;
-                case "B": return PickListItem.PickListTypeEnum.BehaviorTreatment;
-                case "L": return PickListItem.PickListTypeEnum.LabTreatment;
-                default: return PickListItem.PickListTypeEnum.MedicationTreatment;
-            }
         }
 
         private void btnClose_Click(object sender, EventArgs e)

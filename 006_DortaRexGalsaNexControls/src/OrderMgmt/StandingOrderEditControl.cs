@@ -3,6 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.BaseControls;
 using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Controls.Simple;
+using DortaRex.GalsaNex.Controls.Simple.Classes;
 using DortaRex.GalsaNex.Objects.Business;
 using Telerik.WinControls.UI;
 
@@ -11,7 +13,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
     /// <summary>
     /// Edits one informational (standing) order: title, text, start and end, and where it shows
     /// (med pass, MAR, physician's orders). A pharmacy's order keeps its title and text; its dates
-    /// are changed through the overrides. Save raises StandingOrderSaved.
+    /// are changed through the override pickers. Save raises StandingOrderSaved.
     /// </summary>
     public class StandingOrderEditControl : Base
     {
@@ -20,10 +22,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         private RadTextBox txtTitle;
         private Label lblDescription;
         private RadTextBox txtDescription;
-        private Label lblStart;
-        private DateTimePicker dtpStart;
-        private Label lblEnd;
-        private DateTimePicker dtpEnd;
+        private DateTimeOverridePicker dtoStart;
+        private DateTimeOverridePicker dtoEndDate;
         private RadCheckBox chkShowInMedPass;
         private RadCheckBox chkPrintOnMAR;
         private RadCheckBox chkPrintOnPO;
@@ -50,8 +50,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 bool hasOrder = value != null;
                 txtTitle.Text = value?.Title ?? string.Empty;
                 txtDescription.Text = value?.Description ?? string.Empty;
-                dtpStart.Value = hasOrder ? value.StartDateActual : DateTime.Today;
-                dtpEnd.Value = hasOrder ? value.EndDateActual : DateTime.Today;
+                dtoStart.ObjectWrapper = dtoEndDate.ObjectWrapper = hasOrder ? new StandingOrderDatesWrapper(value, CartGuid) : null;
                 chkShowInMedPass.Checked = hasOrder && value.ShowInMedPass;
                 chkPrintOnMAR.Checked = hasOrder && value.PrintOnMAR;
                 chkPrintOnPO.Checked = hasOrder && value.PrintOnPO;
@@ -73,7 +72,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 return;
             }
 
-            if (string.IsNullOrWhiteSpace(txtTitle.Text) || dtpEnd.Value < dtpStart.Value)
+            if (string.IsNullOrWhiteSpace(txtTitle.Text) || _standingOrder.EndDateActual < _standingOrder.StartDateActual)
             {
                 MessageBoxOK.ShowMessageBox("Informational Order", "Enter a title, and an end that is not before the start.", ParentForm, MessageBoxIcon.Exclamation);
                 return;
@@ -84,18 +83,6 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 Cursor = Cursors.WaitCursor;
                 _standingOrder.Title = txtTitle.Text.Trim();
                 _standingOrder.Description = txtDescription.Text;
-                if (_standingOrder.IsOwnedByPharmacy)
-                {
-                    // The pharmacy's dates stay; a different date is kept as the facility's override.
-                    _standingOrder.StartDateOverride = dtpStart.Value == _standingOrder.StartDate ? (DateTime?)null : dtpStart.Value;
-                    _standingOrder.EndDateOverride = dtpEnd.Value == _standingOrder.EndDate ? (DateTime?)null : dtpEnd.Value;
-                }
-                else
-                {
-                    _standingOrder.StartDate = dtpStart.Value;
-                    _standingOrder.EndDate = dtpEnd.Value;
-                }
-
                 _standingOrder.ShowInMedPass = chkShowInMedPass.Checked;
                 _standingOrder.PrintOnMAR = chkPrintOnMAR.Checked;
                 _standingOrder.PrintOnPO = chkPrintOnPO.Checked;
@@ -119,10 +106,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             this.txtTitle = new RadTextBox();
             this.lblDescription = new Label();
             this.txtDescription = new RadTextBox();
-            this.lblStart = new Label();
-            this.dtpStart = new DateTimePicker();
-            this.lblEnd = new Label();
-            this.dtpEnd = new DateTimePicker();
+            this.dtoStart = new DateTimeOverridePicker();
+            this.dtoEndDate = new DateTimeOverridePicker();
             this.chkShowInMedPass = new RadCheckBox();
             this.chkPrintOnMAR = new RadCheckBox();
             this.chkPrintOnPO = new RadCheckBox();
@@ -159,35 +144,21 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             this.txtDescription.Size = new Size(510, 90);
             this.txtDescription.Name = "txtDescription";
             // 
-            // lblStart
+            // dtoStart
             // 
-            this.lblStart.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            this.lblStart.Location = new Point(3, 130);
-            this.lblStart.Size = new Size(80, 20);
-            this.lblStart.Text = "Start:";
+            this.dtoStart.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.dtoStart.DataEntryType = DateTimeOverridePicker.EntryType.StartDate;
+            this.dtoStart.Location = new Point(33, 124);
+            this.dtoStart.Size = new Size(230, 32);
+            this.dtoStart.Name = "dtoStart";
             // 
-            // dtpStart
+            // dtoEndDate
             // 
-            this.dtpStart.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            this.dtpStart.Format = DateTimePickerFormat.Short;
-            this.dtpStart.Location = new Point(86, 128);
-            this.dtpStart.Size = new Size(110, 20);
-            this.dtpStart.Name = "dtpStart";
-            // 
-            // lblEnd
-            // 
-            this.lblEnd.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            this.lblEnd.Location = new Point(210, 130);
-            this.lblEnd.Size = new Size(40, 20);
-            this.lblEnd.Text = "End:";
-            // 
-            // dtpEnd
-            // 
-            this.dtpEnd.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            this.dtpEnd.Format = DateTimePickerFormat.Short;
-            this.dtpEnd.Location = new Point(252, 128);
-            this.dtpEnd.Size = new Size(110, 20);
-            this.dtpEnd.Name = "dtpEnd";
+            this.dtoEndDate.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.dtoEndDate.DataEntryType = DateTimeOverridePicker.EntryType.EndDate;
+            this.dtoEndDate.Location = new Point(270, 124);
+            this.dtoEndDate.Size = new Size(230, 32);
+            this.dtoEndDate.Name = "dtoEndDate";
             // 
             // chkShowInMedPass
             // 
@@ -225,10 +196,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             this.Controls.Add(this.txtTitle);
             this.Controls.Add(this.lblDescription);
             this.Controls.Add(this.txtDescription);
-            this.Controls.Add(this.lblStart);
-            this.Controls.Add(this.dtpStart);
-            this.Controls.Add(this.lblEnd);
-            this.Controls.Add(this.dtpEnd);
+            this.Controls.Add(this.dtoStart);
+            this.Controls.Add(this.dtoEndDate);
             this.Controls.Add(this.chkShowInMedPass);
             this.Controls.Add(this.chkPrintOnMAR);
             this.Controls.Add(this.chkPrintOnPO);
