@@ -110,7 +110,7 @@ namespace DortaRex.GalsaNex.Controls {
       ((GridViewDataColumn)colWitnessName).DataTypeConverter = new WitnessGuidToFullNameStringConverter();
       ((GridViewDataColumn)colWitnessName).UseDataTypeConverterWhenSorting = true;
 
-      // The PC Name column exists only for users with RightToSeePCNames while online. Otherwise
+      // The PC Name column exists only for users with ViewHistory while online. Otherwise
       // PCNAME_COLUMN_NAME stays null and the visibility pass has no extra column to keep.
       if(UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ViewHistory) && !OfflineMonitor.CurrentlyOffline) {
         // The field name "this" binds the whole TreatmentResultInfo to the cell, so the converter

@@ -276,9 +276,8 @@ namespace DortaRex.GalsaNex.Controls.Admin
                         // not overwrite TerminationDate during binding.
                         chkUserInactive.Checked = (_user.TerminationDate != null);
                         // This overrides the plain null check above. Editing is allowed only with
-                        // both the demographics and manage-users update rights.
-                        pnlDataEntry.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditUsers) &&
-                                               UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditUsers);
+                        // the user-editing right.
+                        pnlDataEntry.Enabled = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditUsers);
 
                         LoadRolesAndTeams(_user);
                     }

@@ -84,7 +84,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
         {
             get
             {
-                // Pharmacy users always qualify; anyone else needs the ViewDoseImportLog right.
+                // Pharmacy users always qualify; anyone else needs the ViewChangeLog right.
                 return UserIdentity.LoggedInUser.IsPharmacyUser || UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.ViewChangeLog);
             }
         }

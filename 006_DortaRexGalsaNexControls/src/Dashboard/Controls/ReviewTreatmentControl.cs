@@ -61,7 +61,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Controls
         public override void SetOfflineState(bool offline)
         {
             var hasRx =  UserIdentity.LoggedInUser.IsAllowed(SecurityRight.ReviewOrders);
-            // Going offline, or lacking MARExpandedPermissions, disables the button. This
+            // Going offline, or lacking ReviewOrders, disables the button. This
             // overrides the state set in InitializeControl.
             btnClearFlag.Enabled = !offline & hasRx;
             base.SetOfflineState(offline);

@@ -76,8 +76,8 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Dialogs
 
         private OrderChangesFilter CreateFilter()
         {
-            // Starts at Unknown and ORs in each checked box. With none checked the result stays
-            // Unknown. With Order and Schedule checked it is OrderChanges | ScheduleChanges.
+            // Starts at no flag and ORs in each checked box. With none checked the result stays
+            // 0. With Order and Schedule checked it is OrderChange | ScheduleChange.
             OrderChangesFilter filter = 0;
 
             if (this.chckbxOrderChanges.IsChecked)

@@ -70,8 +70,8 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Dialogs
 
         private TreatmentTypesFilter CreateFilter()
         {
-            // Starts at None, so with no box ticked the result is None. Ticked boxes are OR-ed
-            // together, e.g. Vitals and Info Orders give Vitals | StandingOrders.
+            // Starts at 0, so with no box ticked the result is 0. Ticked boxes are OR-ed
+            // together, e.g. Vitals and Info Orders give Vitals | StandingOrder.
             TreatmentTypesFilter filter = 0;
             if (chckbxMedicationTreatments.IsChecked) filter |= TreatmentTypesFilter.MedicationTreatments;
             if (chckbxVitals.IsChecked) filter |= TreatmentTypesFilter.Vitals;

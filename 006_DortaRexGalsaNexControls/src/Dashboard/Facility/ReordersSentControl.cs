@@ -44,7 +44,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility {
     }
 
     public override void ReloadData(object newData) {
-      // newData must be a ReorderSentList or null; any other type throws InvalidCastException.
+      // newData must be a ReorderList or null; any other type throws InvalidCastException.
       rslControl.DataSource = (ReorderList)newData;
       UpdateDataMeasure();
     }
