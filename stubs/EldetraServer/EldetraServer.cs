@@ -1,17 +1,12 @@
 // Stand-in for the Eldetra pharmacy's web services that 028's EldetraDataProvider sends to: the HL7 service
 // (submitMessage: an HL7 message in, the pharmacy's acknowledgement back in the same bytes) and the NCPDP SCRIPT
-// service (GetIncomingOrders: a SCRIPT message in, a SCRIPT status back). It serves SOAP over HTTPS on 127.0.0.1.
+// service (GetIncomingOrders: a SCRIPT message in, a SCRIPT status back). It serves SOAP over HTTPS on 127.0.0.1 (SoapServer).
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Security;
-using System.Net.Sockets;
-using System.Security.Authentication;
-using System.Security.Cryptography.X509Certificates;
 using System.Text;
-using System.Threading;
 using System.Xml;
+using HttpsSoapServer;
 
 namespace EldetraServer
 {
@@ -21,11 +16,10 @@ namespace EldetraServer
     /// Status 000 (Error 900 when it is no SCRIPT message); another account gets MSA|AR / Error 900.
     /// Every message received is kept in Messages.
     /// </summary>
-    public sealed class EldetraServer : IDisposable
+    public sealed class EldetraServer : SoapServer
     {
         private const string Tempuri = "http://tempuri.org/";
         private const string Script = "http://www.ncpdp.org/schema/SCRIPT";
-        private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
         private readonly string _userName;
         private readonly string _password;
 
@@ -33,75 +27,15 @@ namespace EldetraServer
         {
             _userName = userName;
             _password = password;
-            using (Stream pfx = typeof(EldetraServer).Assembly.GetManifestResourceStream("EldetraServer.localhost.pfx"))
-            {
-                var bytes = new byte[pfx.Length];
-                pfx.Read(bytes, 0, bytes.Length);
-                Certificate = new X509Certificate2(bytes, "");
-            }
-            _listener.Start();
-            Url = "https://127.0.0.1:" + ((IPEndPoint)_listener.LocalEndpoint).Port + "/";
-            new Thread(Accept) { IsBackground = true }.Start();
+            Start();
+            Url = BaseUrl;
         }
 
         public string Url { get; private set; }
 
-        /// <summary>
-        /// The server's certificate (self-signed), for a client to trust.
-        /// </summary>
-        public X509Certificate2 Certificate { get; private set; }
-
         public List<string> Messages { get; } = new List<string>();
 
-        public void Dispose()
-        {
-            _listener.Stop();
-        }
-
-        private void Accept()
-        {
-            try
-            {
-                while (true)
-                {
-                    TcpClient client = _listener.AcceptTcpClient();
-                    new Thread(() => Serve(client)) { IsBackground = true }.Start();
-                }
-            }
-            catch (SocketException)
-            {
-                // stopped
-            }
-        }
-
-        private void Serve(TcpClient client)
-        {
-            try
-            {
-                using (client)
-                using (var ssl = new SslStream(client.GetStream()))
-                {
-                    ssl.AuthenticateAsServer(Certificate, false, SslProtocols.Tls12, false);
-                    string headers;
-                    while ((headers = ReadHeaders(ssl)) != null)
-                    {
-                        if (headers.IndexOf("Expect: 100-continue", StringComparison.OrdinalIgnoreCase) >= 0)
-                            Write(ssl, "HTTP/1.1 100 Continue\r\n\r\n");
-                        var body = new byte[ContentLength(headers)];
-                        for (int read = 0; read < body.Length;)
-                            read += ssl.Read(body, read, body.Length - read);
-                        string reply = Answer(Encoding.UTF8.GetString(body));
-                        Write(ssl, "HTTP/1.1 200 OK\r\nContent-Type: text/xml; charset=utf-8\r\nContent-Length: " + Encoding.UTF8.GetByteCount(reply) + "\r\n\r\n" + reply);
-                    }
-                }
-            }
-            catch (Exception e) when (e is IOException || e is AggregateException)
-            {
-                // the client closed the connection (Mono's SslStream wraps a failed read in an AggregateException)
-            }
-        }
-
-        private string Answer(string soap)
+        protected override string Answer(string soap)
         {
             var doc = new XmlDocument();
             doc.LoadXml(soap);
@@ -175,34 +109,6 @@ namespace EldetraServer
         private static string SecurityElement(string text)
         {
             return System.Security.SecurityElement.Escape(text);
-        }
-
-        private static string ReadHeaders(Stream stream)
-        {
-            var headers = new StringBuilder();
-            int b;
-            while (!headers.ToString().EndsWith("\r\n\r\n"))
-            {
-                if ((b = stream.ReadByte()) < 0)
-                    return null;
-                headers.Append((char)b);
-            }
-            return headers.ToString();
-        }
-
-        private static int ContentLength(string headers)
-        {
-            foreach (string line in headers.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries))
-                if (line.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase))
-                    return int.Parse(line.Substring("Content-Length:".Length).Trim());
-            return 0;
-        }
-
-        private static void Write(Stream stream, string text)
-        {
-            byte[] bytes = Encoding.UTF8.GetBytes(text);
-            stream.Write(bytes, 0, bytes.Length);
-            stream.Flush();
         }
     }
 }

@@ -4,41 +4,27 @@
 // message: a "Check Mailbox" query (QBP^Q11) gets the facility's next message, or an ACK^Q11 with
 // MSA|CR once none is left; any other message (a reorder or order sent to the pharmacy) is kept in
 // Received and acknowledged with MSA|CA. The facility is MSH-4 and its password MSH-8; an unknown
-// facility or a wrong password is answered with an ERR segment.
+// facility or a wrong password is answered with an ERR segment. The HTTPS transport is SoapServer's.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Security;
-using System.Net.Sockets;
-using System.Security.Authentication;
-using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Xml.Linq;
+using HttpsSoapServer;
 
 namespace RalvotiaServer
 {
-    public class MessageBroker : IDisposable
+    public class MessageBroker : SoapServer
     {
         private const string ResponseNamespace = "http://www.rxpartner.example/MessageBrokerv2Response";
 
-        private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
         private readonly Dictionary<string, string> _passwords = new Dictionary<string, string>();
         private readonly Dictionary<string, Queue<string>> _mailboxes = new Dictionary<string, Queue<string>>();
         private readonly List<string> _received = new List<string>();
         private int _messageId;
 
-        public MessageBroker()
-        {
-            Certificate = new X509Certificate2(Convert.FromBase64String(ServerCertificate.Pfx), "");
-        }
-
-        /// <summary>The server's certificate, which a client on this machine is to trust.</summary>
-        public X509Certificate2 Certificate { get; }
-
-        public string Url => "https://127.0.0.1:" + ((IPEndPoint)_listener.LocalEndpoint).Port + "/Webservices/ProcessHL7Message";
+        public string Url => BaseUrl + "Webservices/ProcessHL7Message";
 
         /// <summary>The messages the pharmacy was sent, oldest first.</summary>
         public string[] Received
@@ -62,77 +48,18 @@ namespace RalvotiaServer
                 _mailboxes[facilityId].Enqueue(hl7Message);
         }
 
-        public void Start()
+        /// <summary>The SOAP reply to a MessageBrokerv2 request: the answer to the HL7 message it carries.</summary>
+        protected override string Answer(string soap)
         {
-            _listener.Start();
-            new Thread(Accept) { IsBackground = true }.Start();
+            string request = XDocument.Parse(soap).Descendants().First(e => e.Name.LocalName == "request").Value;
+            var response = new XElement(XName.Get("Envelope", "http://schemas.xmlsoap.org/soap/envelope/"),
+                new XElement(XName.Get("Body", "http://schemas.xmlsoap.org/soap/envelope/"),
+                    new XElement(XName.Get("MessageBrokerv2Response", ResponseNamespace),
+                        new XElement(XName.Get("MessageBrokerv2Result", ResponseNamespace), AnswerHL7(request)))));
+            return Serialize(response);
         }
 
-        public void Dispose()
-        {
-            _listener.Stop();
-        }
-
-        private void Accept()
-        {
-            while (true)
-            {
-                TcpClient client;
-                try
-                {
-                    client = _listener.AcceptTcpClient();
-                }
-                catch (SocketException)
-                {
-                    return;   // stopped
-                }
-                catch (ObjectDisposedException)
-                {
-                    return;
-                }
-                new Thread(() => Serve(client)) { IsBackground = true }.Start();
-            }
-        }
-
-        /// <summary>Answers the SOAP requests of one connection until the client closes it.</summary>
-        private void Serve(TcpClient client)
-        {
-            using (client)
-            using (var ssl = new SslStream(client.GetStream()))
-            {
-                try
-                {
-                    ssl.AuthenticateAsServer(Certificate, false, SslProtocols.Tls12, false);
-                    while (true)
-                    {
-                        string headers = ReadHeaders(ssl);
-                        if (headers == null)
-                            return;
-                        if (Header(headers, "Expect") == "100-continue")
-                            Write(ssl, "HTTP/1.1 100 Continue\r\n\r\n");
-                        var body = new byte[int.Parse(Header(headers, "Content-Length") ?? "0")];
-                        for (int read = 0; read < body.Length;)
-                            read += ssl.Read(body, read, body.Length - read);
-
-                        string request = XDocument.Parse(Encoding.UTF8.GetString(body)).Descendants().First(e => e.Name.LocalName == "request").Value;
-                        var response = new XElement(XName.Get("Envelope", "http://schemas.xmlsoap.org/soap/envelope/"),
-                            new XElement(XName.Get("Body", "http://schemas.xmlsoap.org/soap/envelope/"),
-                                new XElement(XName.Get("MessageBrokerv2Response", ResponseNamespace),
-                                    new XElement(XName.Get("MessageBrokerv2Result", ResponseNamespace), Answer(request)))));
-                        byte[] bytes = Encoding.UTF8.GetBytes(Serialize(response));
-                        Write(ssl, "HTTP/1.1 200 OK\r\nContent-Type: text/xml; charset=utf-8\r\nContent-Length: " + bytes.Length + "\r\n\r\n");
-                        ssl.Write(bytes);
-                        ssl.Flush();
-                    }
-                }
-                catch (Exception e) when (e is IOException || e is AggregateException)
-                {
-                    // the client went away (Mono's SslStream wraps a failed read in an AggregateException)
-                }
-            }
-        }
-
-        private string Answer(string hl7)
+        private string AnswerHL7(string hl7)
         {
             string[] msh = hl7.Split('\r', '\n')[0].Split('|');
             string field(int n) => msh.Length > n - 1 ? msh[n - 1] : "";   // MSH-n (MSH-1 is the separator)
@@ -166,33 +93,6 @@ namespace RalvotiaServer
             using (var writer = System.Xml.XmlWriter.Create(text, new System.Xml.XmlWriterSettings { OmitXmlDeclaration = true, NewLineHandling = System.Xml.NewLineHandling.Entitize }))
                 element.WriteTo(writer);
             return text.ToString();
-        }
-
-        /// <summary>The request line and headers, or null when the connection has ended.</summary>
-        private static string ReadHeaders(Stream stream)
-        {
-            var text = new StringBuilder();
-            int b;
-            while (!text.ToString().EndsWith("\r\n\r\n"))
-            {
-                if ((b = stream.ReadByte()) < 0)
-                    return null;
-                text.Append((char)b);
-            }
-            return text.ToString();
-        }
-
-        private static string Header(string headers, string name)
-        {
-            string line = headers.Split(new[] { "\r\n" }, StringSplitOptions.None)
-                                 .FirstOrDefault(l => l.StartsWith(name + ":", StringComparison.OrdinalIgnoreCase));
-            return line?.Substring(name.Length + 1).Trim();
-        }
-
-        private static void Write(Stream stream, string text)
-        {
-            byte[] bytes = Encoding.ASCII.GetBytes(text);
-            stream.Write(bytes, 0, bytes.Length);
         }
     }
 }
