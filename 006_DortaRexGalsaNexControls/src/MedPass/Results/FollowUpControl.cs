@@ -89,7 +89,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             _followUpState = PickListResultsBase.FollowUpState.DontUse;
             bool promptUser = _adminResult.Properties.Contains(AdminResultTags.AllowReasonAndFollowUp);
 
-            // WaitToPromptPRNUserRDT wins over PromptPRNUser when both tags are present.
+            // PromtFollowUpCreation wins over AllowReasonAndFollowUp when both tags are present.
             if (_adminResult.Properties.Contains(AdminResultTags.PromtFollowUpCreation))
             {
                 _followUpState = PickListResultsBase.FollowUpState.PromtCreation;
