@@ -26,13 +26,11 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
         // Not within a quoted text or a comment, nor after a word that an INSERT, UPDATE or DELETE
         // follows within a statement (ON DELETE, AFTER INSERT, a trigger's BEGIN...).
         private static readonly Regex StatementBreak = new Regex(@"'[^']*'|--[^\r\n]*|/\*[\s\S]*?\*/|(?<=[\w)'\]])(?<!\b(?:BEGIN|ON|AFTER|BEFORE|OF|FOR|DO|THEN|ELSE))\s+(?=(?:INSERT|UPDATE|DELETE)\s+[\[\w])", RegexOptions.IgnoreCase);
-        // "IF @@ROWCOUNT = 0 BEGIN ... END [ELSE BEGIN ... END]" after the statement whose row count it tests.
-        private static readonly Regex IfRowCount = new Regex(@"\bIF\s+@@ROWCOUNT\s*([=<>]+)\s*(\d+)\s+BEGIN\b(.*?)(?<!@)\bEND\b(?:\s*ELSE\s+BEGIN\b(.*?)(?<!@)\bEND\b)?", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private static readonly Regex BranchInsert = new Regex(@"^INSERT\s+(?:INTO\s+)?(\[?\w+\]?\s*\([^()]*\))\s*(?:VALUES\s*\((.*)\)|(.*))$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private static readonly Regex BranchWhere = new Regex(@"\bWHERE\b(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-        // "IF <test> <statement>" or "IF <test> BEGIN ... END [ELSE ...]" (IF @@ROWCOUNT is taken above;
-        // the IF of CREATE TABLE IF NOT EXISTS or DROP TABLE IF EXISTS is SQLite's own).
-        private static readonly Regex IfTest = new Regex(@"(?<!\b(?:TABLE|INDEX|VIEW|TRIGGER)\s+)\bIF\s+(?!@@ROWCOUNT\b)", RegexOptions.IgnoreCase);
+        // "IF <test> <statement>" or "IF <test> BEGIN ... END [ELSE ...]" (the IF of CREATE TABLE IF
+        // NOT EXISTS or DROP TABLE IF EXISTS is SQLite's own).
+        private static readonly Regex IfTest = new Regex(@"(?<!\b(?:TABLE|INDEX|VIEW|TRIGGER)\s+)\bIF\s+", RegexOptions.IgnoreCase);
         // "DECLARE @v type[, @w type]" (not a table variable), and its values set by "SELECT [TOP 1] @v = ..." or "SET @v = ...".
         private static readonly Regex Declare = new Regex(@"\bDECLARE\s+(@\w+\s+(?!TABLE\b)\w+(?:\s*\([^()]*\))?(?:\s*,\s*@\w+\s+(?!TABLE\b)\w+(?:\s*\([^()]*\))?)*)", RegexOptions.IgnoreCase);
         private static readonly Regex Assign = new Regex(@"\b(?:SELECT(?:\s+TOP\s*\(?1\)?)?|SET)\s+(?=@\w+\s*=)", RegexOptions.IgnoreCase);
@@ -57,7 +55,6 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
             newSql = WsSchema.Replace(newSql, "ws_$1");
             newSql = StatementBreak.Replace(newSql, m => m.Value.Trim().Length > 0 ? m.Value : ";\r\n");
             newSql = Variables(newSql);
-            newSql = IfRowCount.Replace(newSql, RowCountBranches);
             newSql = IfBranches(newSql);
             
             // For Sql in composing a string, they use '+'.  In SQLite we need to use '||'.  They have the same behavior.
@@ -175,19 +172,6 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
         }
 
         /// <summary>
-        /// SQLite has no IF: the row count the statement before it left (changes()) is kept in a
-        /// temporary table, and each statement of a branch runs only where the test holds: an INSERT
-        /// selects its values under it, an UPDATE or DELETE adds it to its WHERE.
-        /// </summary>
-        private static string RowCountBranches(Match m)
-        {
-            string test = "(SELECT N FROM temp.LastRowCount) " + m.Groups[1].Value + " " + m.Groups[2].Value;
-            return ";\r\nCREATE TEMP TABLE IF NOT EXISTS LastRowCount (Id INTEGER PRIMARY KEY, N INTEGER);\r\n"
-                + "INSERT OR REPLACE INTO temp.LastRowCount VALUES (1, changes());\r\n"
-                + Branch(m.Groups[3].Value, test) + Branch(m.Groups[4].Value, "NOT (" + test + ")");
-        }
-
-        /// <summary>
         /// SQLite has no variables: a declared one is a row of a temporary table, set by an
         /// INSERT OR REPLACE of each assignment, read where the statements name it.
         /// </summary>
@@ -239,7 +223,9 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
 
         /// <summary>
         /// SQLite has no IF: its test is evaluated once, before either branch runs, into a temporary
-        /// table, and each statement of the branches runs only where it holds (as with IF @@ROWCOUNT).
+        /// table (@@ROWCOUNT read as changes(), the row count of the statement before), and each
+        /// statement of the branches runs only where it holds: an INSERT selects its values under it,
+        /// an UPDATE or DELETE adds it to its WHERE.
         /// </summary>
         private static string IfBranches(string sql)
         {
@@ -250,7 +236,7 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
                 if (sql.Substring(0, m.Index).Count(c => c == '\'') % 2 == 1)
                     continue;
                 int pos = from;
-                string test = IfPart(sql, ref pos, 0).TrimEnd(';', ' ', '\r', '\n', '\t');
+                string test = Regex.Replace(IfPart(sql, ref pos, 0).TrimEnd(';', ' ', '\r', '\n', '\t'), @"@@ROWCOUNT\b", "changes()", RegexOptions.IgnoreCase);
                 string then = IfBody(sql, ref pos), otherwise = "";
                 int next = pos;
                 while (next < sql.Length && (char.IsWhiteSpace(sql[next]) || sql[next] == ';')) next++;
