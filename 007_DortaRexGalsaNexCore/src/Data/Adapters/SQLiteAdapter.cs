@@ -21,6 +21,7 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
         private static readonly Regex GetUtcDate = new Regex(@"\bGETUTCDATE\s*\(\s*\)", RegexOptions.IgnoreCase);
         private static readonly Regex NewId = new Regex(@"\bNEWID\s*\(\s*\)", RegexOptions.IgnoreCase);
         private static readonly Regex InsertWithoutInto = new Regex(@"\bINSERT\s+(?!INTO\b|OR\b|ON\b)(?=[\[\w])", RegexOptions.IgnoreCase);
+        private static readonly Regex DeleteWithoutFrom = new Regex(@"(?<!\b(?:ON|AFTER|BEFORE|OF|FOR)\s+)\bDELETE\s+(?!FROM\b|ON\b)(?=[\[\w])", RegexOptions.IgnoreCase);
         private static readonly Regex TopCount = new Regex(@"\bTOP\s*(?:\((\d+)\)|(\d+)\b(?!\s+WITH\s+TIES))", RegexOptions.IgnoreCase);
         // T-SQL may start a statement without a semicolon after the one before it; SQLite needs one.
         // Not within a quoted text or a comment, nor after a word that an INSERT, UPDATE or DELETE
@@ -138,6 +139,8 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
             newSql = newSql.Replace("@@SERVERNAME", "'localhost'");
             // T-SQL may leave out INTO after INSERT; SQLite needs it.
             newSql = InsertWithoutInto.Replace(newSql, "INSERT INTO ");
+            // T-SQL may leave out FROM after DELETE; SQLite needs it.
+            newSql = DeleteWithoutFrom.Replace(newSql, "DELETE FROM ");
             // NEWID() is a new random GUID in its text form.
             newSql = NewId.Replace(newSql, "lower(hex(randomblob(4)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(6)))");
 
@@ -315,11 +318,10 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
             foreach (string statement in body.Split(';').Select(s => s.Trim()).Where(s => s.Length > 0))
             {
                 Match insert = BranchInsert.Match(statement);
-                string gated = Regex.Replace(statement, @"^DELETE\s+(?!FROM\b)", "DELETE FROM ", RegexOptions.IgnoreCase);
                 if (insert.Success)
                     sql.Append("INSERT INTO " + insert.Groups[1].Value + " SELECT * FROM (" + (insert.Groups[2].Success ? "SELECT " + insert.Groups[2].Value : insert.Groups[3].Value) + ") WHERE " + test);
                 else
-                    sql.Append(BranchWhere.IsMatch(gated) ? BranchWhere.Replace(gated, "WHERE " + test + " AND ($1)", 1) : gated + " WHERE " + test);
+                    sql.Append(BranchWhere.IsMatch(statement) ? BranchWhere.Replace(statement, "WHERE " + test + " AND ($1)", 1) : statement + " WHERE " + test);
                 sql.Append(";\r\n");
             }
             return sql.ToString();
