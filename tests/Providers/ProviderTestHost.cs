@@ -1,3 +1,5 @@
+using System;
+using System.Data.SQLite;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -20,6 +22,21 @@ namespace GalsaNex.Tests.Providers
             T provider = DataProviderInfo.LoadProvider<T>(info.FileName, info.FullClassName);
             ((ICoreProvider)provider).Config.LoadXml(configXml);
             return provider;
+        }
+
+        /// <summary>A new SQLite file <c>name.db</c>, in a folder of its own, after the given SQL has run on it.</summary>
+        public static string SQLiteDatabase(string name, string sql)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), name + "-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string database = Path.Combine(folder, name + ".db");
+            using (var conn = new SQLiteConnection("Data Source=" + database))
+            {
+                conn.Open();
+                using (var cmd = new SQLiteCommand(sql, conn))
+                    cmd.ExecuteNonQuery();
+            }
+            return database;
         }
 
         /// <summary>A port of this machine free for a provider to listen on.</summary>

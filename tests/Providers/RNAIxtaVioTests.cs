@@ -1,5 +1,4 @@
 using System;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using GalsaNex.Pharmacy.DataInterface;
@@ -17,36 +16,25 @@ namespace GalsaNex.Tests.Providers
         [Fact]
         public void DatabaseRowsYieldResidentAndOrder()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "rna-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "odbc.ini"), "[RNATEST]\nDriver=SQLite3\n");
-            Environment.SetEnvironmentVariable("ODBCINI", Path.Combine(folder, "odbc.ini"));
-            string database = Path.Combine(folder, "rna.db");
-            using (var conn = new SQLiteConnection("Data Source=" + database))
-            {
-                conn.Open();
-                using (var cmd = conn.CreateCommand())
-                {
-                    cmd.CommandText =
-                        "CREATE TABLE patients (patient_id VARCHAR(10), facility_code VARCHAR(10), patient_first_name VARCHAR(30), patient_last_name VARCHAR(30), " +
-                        "patient_mi VARCHAR(1), patient_birthdate VARCHAR(10), patient_sex VARCHAR(1), patient_alergies_1 VARCHAR(5), patient_alergies_2 VARCHAR(5), " +
-                        "patient_alergies_v VARCHAR(5), allergy1 VARCHAR(5), allergy2 VARCHAR(5), allergy3 VARCHAR(5), allergy4 VARCHAR(5), allergy5 VARCHAR(5), allergy6 VARCHAR(5));" +
-                        "CREATE TABLE reference_codes (code_reference VARCHAR(3), code VARCHAR(5), description VARCHAR(40));" +
-                        "CREATE TABLE products (product_cd VARCHAR(10), generic_name VARCHAR(40), brand_name VARCHAR(40), strength VARCHAR(10), dosage_form VARCHAR(5));" +
-                        "CREATE TABLE orders (order_no VARCHAR(10), order_no_orig VARCHAR(10), order_no_from VARCHAR(10), order_cd VARCHAR(10), patient_id VARCHAR(10), " +
-                        "PrnStatus INT, order_date_orig VARCHAR(10), begin_date VARCHAR(10), end_date VARCHAR(10), daily_dose VARCHAR(5), sig VARCHAR(80), " +
-                        "fill_date_1 VARCHAR(10), fill_date_2 VARCHAR(10), fill_date_3 VARCHAR(10), fill_date_4 VARCHAR(10), fill_date_5 VARCHAR(10), fill_date_6 VARCHAR(10), " +
-                        "pass_time_1 VARCHAR(8), pass_time_2 VARCHAR(8), pass_time_3 VARCHAR(8), pass_time_4 VARCHAR(8), " +
-                        "unit_dose_1 VARCHAR(5), unit_dose_2 VARCHAR(5), unit_dose_3 VARCHAR(5), unit_dose_4 VARCHAR(5));" +
-                        "INSERT INTO patients VALUES ('P1', 'FAC1', 'Ruth', 'Hale', '', '1938-04-02', 'F', 'PCN', NULL, NULL, 'LTX', NULL, NULL, NULL, NULL, NULL);" +
-                        "INSERT INTO patients VALUES ('P9', 'OTHER', 'Al', 'Ng', '', '1940-01-01', 'M', NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL);" +
-                        "INSERT INTO reference_codes VALUES ('DAM', 'PCN', 'Penicillin'), ('DAM', 'LTX', 'Latex'), ('DOS', 'TAB', 'Tablet');" +
-                        "INSERT INTO products VALUES ('MET25', 'Metoprolol', 'Lopressor', '25MG', 'TAB');" +
-                        "INSERT INTO orders VALUES ('5001', '4001', NULL, 'MET25', 'P1', 0, '2024-01-01', '2024-01-01', '2030-06-30', '2', 'Take one tablet', " +
-                        "'2024-02-01', '2024-03-01', NULL, NULL, NULL, NULL, '08:00', '8PM', NULL, NULL, '1', 'H', NULL, NULL);";
-                    cmd.ExecuteNonQuery();
-                }
-            }
+            string database = ProviderTestHost.SQLiteDatabase("rna",
+                "CREATE TABLE patients (patient_id VARCHAR(10), facility_code VARCHAR(10), patient_first_name VARCHAR(30), patient_last_name VARCHAR(30), " +
+                "patient_mi VARCHAR(1), patient_birthdate VARCHAR(10), patient_sex VARCHAR(1), patient_alergies_1 VARCHAR(5), patient_alergies_2 VARCHAR(5), " +
+                "patient_alergies_v VARCHAR(5), allergy1 VARCHAR(5), allergy2 VARCHAR(5), allergy3 VARCHAR(5), allergy4 VARCHAR(5), allergy5 VARCHAR(5), allergy6 VARCHAR(5));" +
+                "CREATE TABLE reference_codes (code_reference VARCHAR(3), code VARCHAR(5), description VARCHAR(40));" +
+                "CREATE TABLE products (product_cd VARCHAR(10), generic_name VARCHAR(40), brand_name VARCHAR(40), strength VARCHAR(10), dosage_form VARCHAR(5));" +
+                "CREATE TABLE orders (order_no VARCHAR(10), order_no_orig VARCHAR(10), order_no_from VARCHAR(10), order_cd VARCHAR(10), patient_id VARCHAR(10), " +
+                "PrnStatus INT, order_date_orig VARCHAR(10), begin_date VARCHAR(10), end_date VARCHAR(10), daily_dose VARCHAR(5), sig VARCHAR(80), " +
+                "fill_date_1 VARCHAR(10), fill_date_2 VARCHAR(10), fill_date_3 VARCHAR(10), fill_date_4 VARCHAR(10), fill_date_5 VARCHAR(10), fill_date_6 VARCHAR(10), " +
+                "pass_time_1 VARCHAR(8), pass_time_2 VARCHAR(8), pass_time_3 VARCHAR(8), pass_time_4 VARCHAR(8), " +
+                "unit_dose_1 VARCHAR(5), unit_dose_2 VARCHAR(5), unit_dose_3 VARCHAR(5), unit_dose_4 VARCHAR(5));" +
+                "INSERT INTO patients VALUES ('P1', 'FAC1', 'Ruth', 'Hale', '', '1938-04-02', 'F', 'PCN', NULL, NULL, 'LTX', NULL, NULL, NULL, NULL, NULL);" +
+                "INSERT INTO patients VALUES ('P9', 'OTHER', 'Al', 'Ng', '', '1940-01-01', 'M', NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL);" +
+                "INSERT INTO reference_codes VALUES ('DAM', 'PCN', 'Penicillin'), ('DAM', 'LTX', 'Latex'), ('DOS', 'TAB', 'Tablet');" +
+                "INSERT INTO products VALUES ('MET25', 'Metoprolol', 'Lopressor', '25MG', 'TAB');" +
+                "INSERT INTO orders VALUES ('5001', '4001', NULL, 'MET25', 'P1', 0, '2024-01-01', '2024-01-01', '2030-06-30', '2', 'Take one tablet', " +
+                "'2024-02-01', '2024-03-01', NULL, NULL, NULL, NULL, '08:00', '8PM', NULL, NULL, '1', 'H', NULL, NULL);");
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(database), "odbc.ini"), "[RNATEST]\nDriver=SQLite3\n");
+            Environment.SetEnvironmentVariable("ODBCINI", Path.Combine(Path.GetDirectoryName(database), "odbc.ini"));
             var provider = ProviderTestHost.Load<IInteractiveDataProvider>("GalsaNex.Pharmacy.DataProvider.RNA.IxtaVio", "RNA_IxtaVioDataProvider",
                 "<DataProviderList><Provider Name='GalsaNex.Pharmacy.DataProvider.RNA.IxtaVio.RNA_IxtaVioDataProvider'><DatabaseServer>RNATEST</DatabaseServer>" +
                 "<DatabaseName>" + database + "</DatabaseName></Provider></DataProviderList>");
