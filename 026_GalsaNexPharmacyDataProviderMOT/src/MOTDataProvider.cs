@@ -113,7 +113,7 @@ namespace GalsaNex.Pharmacy.DataProvider.MOT
             }
         }
 
-        public DateTime LastSyncDateTime { get; set; }
+        public DateTime LastSyncDateTime { get { return _lastSyncDate; } set { _lastSyncDate = value; } }
 
         /// <summary>
         /// A full resync, or an unset last-sync date, queries from 1900-01-01. Otherwise it backs

@@ -1,6 +1,7 @@
-// Stand-in for the SQL Server databases that 029's AlnoRel and 033's RxKey providers read through SqlClient. It
-// speaks TDS 7.4 on 127.0.0.1 (no encryption, any login) and runs each batch or sp_executesql call on the SQLite file
-// of the login's database, its schema dbo being the same file.
+// Stand-in for the SQL Server databases that 029's AlnoRel and 033's RxKey providers read through SqlClient, and 026's
+// MOT provider through FreeTDS's ODBC driver. It speaks TDS 7.4 on 127.0.0.1 (no encryption, any login) and runs each
+// batch or sp_executesql call, stored procedures included, on the SQLite file of the login's database, its schema dbo
+// being the same file.
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
@@ -87,7 +88,7 @@ namespace SqlServer
                         }
                         catch (Exception e) when (e is SQLiteException || e is NotSupportedException)
                         {
-                            Error(w, e is SQLiteException ? 50000 : 2812, e.Message);
+                            Error(w, 50000, e.Message);
                             Done(w, 0xFD, 0x0002, 0);
                         }
                         Write(stream, reply.ToArray());
@@ -122,7 +123,7 @@ namespace SqlServer
             }
             var db = new SQLiteConnection("Data Source=" + file + ";BinaryGUID=False");
             db.Open();
-            using (var attach = new SQLiteCommand("ATTACH DATABASE @file AS dbo", db))
+            using (var attach = new SQLiteCommand("ATTACH DATABASE @file AS dbo; CREATE TABLE IF NOT EXISTS sql_modules (name TEXT PRIMARY KEY COLLATE NOCASE, definition TEXT)", db))
             {
                 attach.Parameters.AddWithValue("@file", file);
                 attach.ExecuteNonQuery();
@@ -219,8 +220,50 @@ namespace SqlServer
             }
         }
 
+        private static readonly Regex CreateProcedure = new Regex(@"^\s*CREATE\s+PROC(?:EDURE)?\s+([\w.]+)(.*?)\s+AS\s+(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex ExecProcedure = new Regex(@"^\s*EXEC(?:UTE)?\s+([\w.]+)\s*(.*?)[\s;]*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+
+        /// <summary>
+        /// CREATE PROCEDURE keeps the procedure in the database's sql_modules; EXEC runs its body with its parameters bound,
+        /// in order, to the arguments (the caller's parameters, quoted strings or other literals).
+        /// </summary>
         private static void Execute(SQLiteConnection db, string sql, List<KeyValuePair<string, object>> parameters, BinaryWriter w, bool procedure)
         {
+            Match create = CreateProcedure.Match(sql), exec = ExecProcedure.Match(sql);
+            if (create.Success)
+            {
+                using (var save = new SQLiteCommand("INSERT OR REPLACE INTO sql_modules (name, definition) VALUES (@name, @definition)", db))
+                {
+                    save.Parameters.AddWithValue("@name", create.Groups[1].Value);
+                    save.Parameters.AddWithValue("@definition", sql);
+                    save.ExecuteNonQuery();
+                }
+                Done(w, (byte)(procedure ? 0xFE : 0xFD), 0, 0);
+                return;
+            }
+            if (exec.Success)
+            {
+                using (var find = new SQLiteCommand("SELECT definition FROM sql_modules WHERE name = @name", db))
+                {
+                    find.Parameters.AddWithValue("@name", exec.Groups[1].Value);
+                    create = CreateProcedure.Match(find.ExecuteScalar() as string ?? "");
+                }
+                if (!create.Success)
+                    throw new NotSupportedException("Could not find stored procedure '" + exec.Groups[1].Value + "'.");
+                MatchCollection names = Regex.Matches(create.Groups[2].Value, @"@\w+");
+                string[] arguments = exec.Groups[2].Value.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                var bound = new List<KeyValuePair<string, object>>();
+                for (int i = 0; i < names.Count && i < arguments.Length; i++)
+                {
+                    string argument = arguments[i].Trim();
+                    object value = argument.StartsWith("@")
+                        ? parameters.Find(p => p.Key.Equals(argument, StringComparison.OrdinalIgnoreCase)).Value
+                        : argument.Equals("NULL", StringComparison.OrdinalIgnoreCase) ? DBNull.Value : (object)argument.TrimStart('N').Trim('\'');
+                    bound.Add(new KeyValuePair<string, object>(names[i].Value, value));
+                }
+                sql = create.Groups[3].Value;
+                parameters = bound;
+            }
             using (var cmd = new SQLiteCommand(sql, db))
             {
                 foreach (var parameter in parameters)

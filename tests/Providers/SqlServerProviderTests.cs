@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using GalsaNex.Pharmacy.DataInterface;
@@ -88,6 +89,65 @@ namespace GalsaNex.Tests.Providers
                 new[] { order.UniqueId, order.RXCode, order.Title, order.GenericEquivalent, order.BarCode });
             Assert.Equal(new[] { "One tablet in the morning 08:00 1", "Half a tablet at night 20:00 0.5" },
                 order.Splits.Select(s => s.Instructions + " " + s.Schedules.Single().TimeOfDay.ToString("HH:mm") + " " + s.Schedules.Single().Dosage.ToString("0.##")).ToArray());
+        }
+
+        /// <summary>
+        /// MOT (026), over ODBC through FreeTDS's driver: the stored procedures it calls, created here on tables with a resident
+        /// and her orders; as 010 hands it the last sync, it reads the orders changed since the day before and the admin times.
+        /// </summary>
+        [Fact]
+        public void MOTProceduresYieldResidentAndOrdersChangedSinceLastSync()
+        {
+            string database = ProviderTestHost.SQLiteDatabase("MOT",
+                "CREATE TABLE Patients (PatientID INT, CostCenter NVARCHAR(10), DOB DATETIME, FirstName NVARCHAR(30), LastName NVARCHAR(30), " +
+                "Gender NVARCHAR(1), Nickname NVARCHAR(30), Room NVARCHAR(10), AdmitDate DATETIME, Allergies NVARCHAR(80), Diagnosis NVARCHAR(80), " +
+                "Physician NVARCHAR(40), IsActive NVARCHAR(1));" +
+                "CREATE TABLE Orders (UniqueId NVARCHAR(10), PatientID INT, GenericEquivalent NVARCHAR(40), RXCode INT, NewRXCode INT, OldRXCode INT, " +
+                "Title NVARCHAR(40), Instructions NVARCHAR(80), UpdatedDate DATETIME, StartDate DATETIME, dtEndDate DATETIME, EndDate DATETIME, " +
+                "IsPRN NVARCHAR(1), isTreatment NVARCHAR(1), isTitleEditable NVARCHAR(1), IsControlled NVARCHAR(1), IsVitalSign NVARCHAR(1), " +
+                "RecordSite NVARCHAR(1), RecordVitalName NVARCHAR(20), VitalSignName NVARCHAR(20), UnitType NVARCHAR(10), UnitSize NVARCHAR(10), " +
+                "TimesPerDay INT, DosesPerDay INT);" +
+                "CREATE TABLE AdminTimes (RxNumber NVARCHAR(10), TimeOfDay NVARCHAR(10), DOM NVARCHAR(1), DOM_Start SMALLINT, DOM_End SMALLINT, " +
+                "Daily NVARCHAR(1), EveryNDays SMALLINT, InitialDelayDays SMALLINT, Sunday NVARCHAR(1), Monday NVARCHAR(1), Tuesday NVARCHAR(1), " +
+                "Wednesday NVARCHAR(1), Thursday NVARCHAR(1), Friday NVARCHAR(1), Saturday NVARCHAR(1));" +
+                "INSERT INTO Patients VALUES (4711, 'CC1', '1938-04-02 00:00:00', 'Ruth', 'Hale', 'F', 'Ruthie', '12A', '2024-01-10 00:00:00', " +
+                "'Penicillin', 'Hypertension', 'Ames, John', 'Y'), (4712, 'CC9', NULL, 'Al', 'Ng', 'U', '', '', NULL, '', '', NULL, 'Y');" +
+                "INSERT INTO Orders VALUES ('R5001', 4711, 'Metoprolol', 5001, 0, 4001, 'Lopressor 25MG', 'One tablet twice a day', '2024-03-01 10:00:00', " +
+                "'2024-01-01 00:00:00', '2099-06-30 00:00:00', NULL, 'N', 'N', 'N', 'N', 'N', 'N', NULL, NULL, 'TAB', '1', 2, 2)," +
+                "('R5002', 4711, NULL, 5002, 0, 0, 'Aspirin 81MG', 'One tablet daily', '2024-02-01 10:00:00', '2024-01-01 00:00:00', NULL, NULL, " +
+                "'N', 'N', 'N', 'N', 'N', 'N', NULL, NULL, 'TAB', '1', 1, 1);" +
+                "INSERT INTO AdminTimes VALUES ('R5001', '0800', 'N', NULL, NULL, 'Y', 1, 0, 'N', 'N', 'N', 'N', 'N', 'N', 'N')," +
+                "('R5001', '2000', 'N', NULL, NULL, 'Y', 1, 0, 'N', 'N', 'N', 'N', 'N', 'N', 'N');");
+            string folder = Path.GetDirectoryName(database);
+            using (var server = new TdsServer(folder))
+            {
+                using (var conn = new SqlConnection("Data Source=" + server.DataSource + ";Initial Catalog=MOT;User Id=dba;Password=sql"))
+                {
+                    conn.Open();
+                    foreach (string procedure in new[] {
+                        "CREATE PROCEDURE dba.QM_PatientListForLoc @facilityId NVARCHAR(10), @startDate NVARCHAR(10) AS SELECT * FROM Patients WHERE CostCenter = @facilityId",
+                        "CREATE PROCEDURE dba.QM_OrderListForPatient @patientId NVARCHAR(10), @startDate NVARCHAR(10) AS " +
+                        "SELECT * FROM Orders WHERE PatientID = @patientId AND UpdatedDate >= @startDate",
+                        "CREATE PROCEDURE dba.QM_OrderAdminTimes @rxNumber NVARCHAR(10) AS SELECT * FROM AdminTimes WHERE RxNumber = @rxNumber" })
+                        new SqlCommand(procedure, conn).ExecuteNonQuery();
+                }
+                File.WriteAllText(Path.Combine(folder, "odbc.ini"), "[MOTTEST]\nDriver=FreeTDS\nServer=127.0.0.1\nPort=" + server.DataSource.Split(',')[1] +
+                    "\nDatabase=MOT\nTDS_Version=7.4\n");
+                Environment.SetEnvironmentVariable("ODBCINI", Path.Combine(folder, "odbc.ini"));
+                var provider = ProviderTestHost.Load<IIncrementalDataProvider>("GalsaNex.Pharmacy.DataProvider.MOT", "MOTDataProvider",
+                    "<DataProviderList><Provider Name='GalsaNex.Pharmacy.DataProvider.MOT.MOTDataProvider'><DSN>MOTTEST</DSN></Provider></DataProviderList>");
+                provider.LastSyncDateTime = new DateTime(2024, 3, 2);
+
+                PatientData resident = Assert.Single(new PatientDataList(XMLUtil.CreateDocumentNode(provider.GetPatientList("CC1"))));
+                TreatmentData order = Assert.Single(new TreatmentDataList(XMLUtil.CreateDocumentNode(provider.GetTreatments("CC1", resident.PatientID))));
+
+                Assert.Equal(new[] { "4711", "Ruth", "Hale", "Penicillin", "John", "Ames" },
+                    new[] { resident.PatientID, resident.FirstName, resident.LastName, resident.Allergies, resident.PhysicianFirstName, resident.PhysicianLastName });
+                Assert.Equal(new[] { "R5001", "5001", "4001", "Lopressor 25MG", "Metoprolol" },
+                    new[] { order.UniqueId, order.RXCode, order.OldRXCode, order.Title, order.GenericEquivalent });
+                Assert.Equal(new DateTime(2099, 6, 30), order.EndDate);
+                Assert.Equal(new[] { "08:00", "20:00" }, order.Schedules.Select(s => s.TimeOfDay.ToString("HH:mm")).ToArray());
+            }
         }
 
         /// <summary>The provider's one resident of facility FAC1, and her one order, as the stand-in serving the database gives them.</summary>
