@@ -442,8 +442,9 @@ namespace GalsaNex.Pharmacy.DataProvider.FileMonitor
                 _fileScanTimer.Dispose();
                 _fileScanTimer = null;
             }
-            // Stopping the server also empties its queue and its list of files already added.
-            if (_server != null) _server.Stop = true;
+            // Stopping the server also empties its queue and its list of files already added; its
+            // workers end, so the next file starts a new server.
+            if (_server != null) { _server.Stop = true; _server = null; }
         }
         // Not used because we work on File-Name extensions
         public string[] ActiveFacilityIDs { get; set; }

@@ -108,7 +108,7 @@ namespace GalsaNex.Pharmacy.DataProvider.ZENVORIA {
 			request.Headers.Add("SOAPAction", string.Format("\"http://ftp.hbsrx.com/SOAP/HBSWS#{0}\"",msgName));
             request.UserAgent = "GalsaNex Interface";
 			request.ContentType = "text/xml;charset=UTF-8";
-            request.Timeout = Math.Max(_timeoutSeconds, 30) * 1000;
+            request.Timeout = Math.Max(Math.Max(_timeoutSeconds, 30) * 1000, Timeout);
 			request.Method = "Post";
             request.AutomaticDecompression = DecompressionMethods.None;
 		    request.AllowAutoRedirect = false;

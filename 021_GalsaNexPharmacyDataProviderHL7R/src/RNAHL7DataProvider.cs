@@ -412,7 +412,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RNA
                 // Code is specified, Derive repeat pattern from the code and the duration
                 foreach (var code in (repeatCode.Identifier.Value ?? "").Split(' '))
                 {
-                    DataInterface.ProviderUtils.CalculateAdminFrequency(repeatCode.Identifier.Value, schedule);
+                    DataInterface.ProviderUtils.CalculateAdminFrequency(code, schedule);
                 }
             }
             else if (rpt.CalendarAlignment.Value == "DW")

@@ -235,6 +235,7 @@ namespace GalsaNex.Pharmacy.DataProvider.McKesson
 
         public void ProcessData(string facilityId, string[] patientIds)
         {
+            InitializeMcKessonData();
             _pharmacyPatientCodes = patientIds;
 
             Trace(3, "Reading source files...");
@@ -300,8 +301,8 @@ namespace GalsaNex.Pharmacy.DataProvider.McKesson
             }
             finally
             {
-                // Nulling the table means the next use must reload it from disk.
-                // InitializeMcKessonData does this only from the constructor.
+                // Nulling the table means the next use must reload it from disk, as the next
+                // ProcessData does.
                 McKessonData = null;
             }
         }

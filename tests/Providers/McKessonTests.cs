@@ -11,7 +11,7 @@ namespace GalsaNex.Tests.Providers
     /// <summary>
     /// The McKesson provider (025), loaded as a plug-in, reads the pouch rows of a packaging XML file from its monitor
     /// folder and hands each patient's packages to the service as one barcode command; a pouch's second Rx joins the first
-    /// pill's Rx numbers.
+    /// pill's Rx numbers. The next facility code of a run reads its own file.
     /// </summary>
     public class McKessonTests
     {
@@ -47,6 +47,12 @@ namespace GalsaNex.Tests.Providers
             Assert.Equal(new DateTime(2024, 3, 5, 8, 0, 0), morning.AdminTime);
             Assert.Equal(new[] { "RX1,RX2:1" }, morning.Pills.Select(p => p.Barcode + ":" + p.Quantity).ToArray());
             Assert.Equal(new DateTime(2024, 3, 5, 20, 0, 0), packages.Single(p => p.PackageId == "BC200").AdminTime);
+
+            // the next facility code of the run, on the same provider
+            File.WriteAllText(file, "<Pouches>" + Pouch(patientId + "B", "BC300", "RX3", "1", "2024-03-06 8:00:00 AM") + "</Pouches>");
+            provider.ProcessData("FAC2", new[] { patientId + "B" });
+            Assert.Equal("FAC2", received.FacilityId);
+            Assert.Equal("BC300", Assert.Single(Assert.Single(received.PatientPackages)).PackageId);
         }
 
         private static string Pouch(string patientId, string barcode, string rx, string quantity, string adminTime)

@@ -17,7 +17,7 @@ namespace GalsaNex.Tests.Providers
                 "PID|1||P200||Roe^Ann||19380505|F\r" +
                 "PV1|1|I|ST1^10^A^^^^^2\r" +
                 "ORC|NW|RX900|1234B56|||||||||||20240102080000\r" +
-                "TQ1|1|2|QD|0900|||20240102080000||R||Take two tablets each morning\r" +
+                "TQ1|1|2|Q2D QAM|0900|||20240102080000||R||Take two tablets each morning\r" +
                 "RXE||NDC55^Furosemide 20mg|2||TAB|||||||||||||||||||||||||||||||||||||||D\r";
 
             var commands = HL7TestHost.Receive(provider, message, out string reply);
@@ -36,6 +36,7 @@ namespace GalsaNex.Tests.Providers
             ScheduleData schedule = Assert.Single(order.Schedules);
             Assert.Equal(9, schedule.TimeOfDay.Hour);
             Assert.Equal(2m, schedule.Dosage);
+            Assert.Equal(2, schedule.EveryNDays);
         }
     }
 }

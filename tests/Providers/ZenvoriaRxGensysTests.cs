@@ -16,12 +16,12 @@ namespace GalsaNex.Tests.Providers
         {
             var provider = HL7TestHost.Load("GalsaNex.Pharmacy.DataProvider.ZenvoriaRxGensys", "ZenvoriaRxGensysDataProvider");
             string message =
-                "MSH|^~\\&|RXGENSYS|PHARM|GalsaNex|FAC1|20240102120000||RDE^O11^RDE_O11|MSG7|P|2.5\r\n" +
-                "PID|1||P200||Roe^Anna||19380512|F\r\n" +
-                "PV1|1|I|ST2^12^B\r\n" +
-                "TQ1|1|1^TAB||0800,2000|||20240102080000||R||Take one tablet twice daily\r\n" +
-                "RXE|^BID|NDC456^Metformin 500mg|1|||TAB|||||||||RX901-2||||||||||500|mg\r\n" +
-                "ORC|NW|QM7|F7001|||||||||||20240102080000\r\n";
+                "MSH|^~\\&|RXGENSYS|PHARM|GalsaNex|FAC1|20240102120000||RDE^O11^RDE_O11|MSG7|P|2.5\r" +
+                "PID|1||P200||Roe^Anna||19380512|F\r" +
+                "PV1|1|I|ST2^12^B\r" +
+                "TQ1|1|1^TAB||0800,2000|||20240102080000||R||Take one tablet twice daily\r" +
+                "RXE|^BID|NDC456^Metformin 500mg|1|||TAB|||||||||RX901-2||||||||||500|mg\r" +
+                "ORC|NW|QM7|F7001|||||||||||20240102080000\r";
 
             var commands = HL7TestHost.Receive(provider, message, out string reply);
 

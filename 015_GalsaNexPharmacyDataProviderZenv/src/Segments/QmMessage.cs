@@ -159,7 +159,7 @@ namespace GalsaNex.Pharmacy.DataProvider.ZenvoriaRxGensys.Segments
             _rawSegments = new List<string>();
             // Lone CR, CRLF and LF line endings all become one split point. Blank lines are
             // discarded.
-            _rawSegments.AddRange(_rawMessage.Replace("\r", "").Split(new string[] { "\n" }, StringSplitOptions.RemoveEmptyEntries));
+            _rawSegments.AddRange(_rawMessage.Replace("\r\n", "\n").Replace('\r', '\n').Split(new string[] { "\n" }, StringSplitOptions.RemoveEmptyEntries));
             FixSegmentOrder();
         }
 
