@@ -120,6 +120,7 @@ namespace DortaRex.GalsaNex {
         {
             _currentTreatmentCart = null;
             _currentCart = null;
+            _currentADLCart = null;
         }
 
         

@@ -529,6 +529,7 @@ namespace GalsaNex.Pharmacy.DataInterface
 			try
 			{
 				ReorderProcessor reorderProcessor = new ReorderProcessor(GetReorderProvider(alc.GetALCGuid(), alc.OrganizationId), this, alc, UploadMethods.Reorder);
+				reorderProcessor.SaveData = this.SaveValid;
 				reorderProcessor.ProcessData();
 			}
 			catch (Exception ex)

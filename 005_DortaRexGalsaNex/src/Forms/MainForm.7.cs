@@ -100,11 +100,13 @@ namespace DortaRex.GalsaNex.Forms
                         // The reminder monitor is stopped before reinitialising so no reminder for
                         // the old facility is raised during the switch.
                         ReminderMonitor.Stop();
-                        InitializeApplication(av, true, isPharmacyUser, false);
-                        // Configuration monitors and activity logging are stopped after
-                        // InitializeApplication; whatever restarts them is outside this method.
-                        ConfigurationMonitors.Instance.Stop();
+                        // The activity logger is stopped before InitializeApplication starts it
+                        // again for the new facility.
                         UserActivityLogger.Stop();
+                        InitializeApplication(av, true, isPharmacyUser, false);
+                        // Configuration monitors are stopped after InitializeApplication;
+                        // whatever restarts them is outside this method.
+                        ConfigurationMonitors.Instance.Stop();
                         ShowHome(true);
                     }
                 }
@@ -649,11 +651,13 @@ namespace DortaRex.GalsaNex.Forms
                     {
                         cartId = AppUserPreferences.TreatmentCartGuid;
                         medPassType = MedPassMode.TREATMENTS;
+                        crtType = CartGroup.Treatment;
                     }
                     else if (_alc.ADLCartsEnabled && AppUserPreferences.ADLCartGuid != Guid.Empty)
                     {
                         cartId = AppUserPreferences.ADLCartGuid;
                         medPassType = MedPassMode.ADL;
+                        crtType = CartGroup.ADL;
                     }
                     if (cartId != Guid.Empty)
                     {

@@ -151,7 +151,7 @@ namespace GalsaNex.Security
         {
             return new Dictionary<SecurityGroup, string>
             {
-                [SecurityGroup.PharmacyAdmin] = "Corporate Admin"
+                [SecurityGroup.CorporateAdmin] = "Corporate Admin"
             };
         }
 
