@@ -301,9 +301,10 @@ namespace GalsaNex.Pharmacy.DataInterface
 
         public void SetUploadDueNow()
         {
-            // Moves the reorder start time into the far past. This only makes a run due while no
-            // end time has been recorded.
+            // Moves the reorder start time into the far past and forgets the last end time, so a
+            // run is due.
             _lastReorderDateTime = DateTime.MinValue;
+            _lastReorderEndDateTime = null;
         }
 
         public bool IsRunning
@@ -467,7 +468,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                         conn.IsFullPatientProfile = true;
                     }
                     conn.TraceLevel = ActivityLog.TraceLevel;
-                    conn.SourceEventMessage = updateCommand.SourceEventMessage;
+                    conn.SourceEventMessage = string.IsNullOrEmpty(updateCommand.SourceEventMessage) ? message : updateCommand.SourceEventMessage;
                     conn.ProcessAdminTimeKeywords = updateCommand.ProcessAdminTimeKeywords;
                     conn.FacilityDataInput = new FacilityData(updateCommand.Patient.Node, updateCommand.FacilityId, updateCommand.PatientHasUniqueId);
                     conn.CommandResult = updateCommand.CreateResults();

@@ -208,7 +208,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 
 	[Serializable()]
 	[Class(0, Table = "tblStandingOrder", Lazy = false, SelectBeforeUpdate = true)]
-	[ChangeTracking(TypeName = "StandingOrder", Enabled = true, GUIDMember = "_StandingOrderGuid", VersionMember = "_recordVersion", ParentGUIDMember = "_patientGUID")]
+	[ChangeTracking(TypeName = "StandingOrder", Enabled = true, GUIDMember = "_StandingOrderGuid", VersionMember = "_recordVersion", ParentGUIDMember = "_patientGuid")]
 	public class StandingOrder : BusinessBase<StandingOrder>
 	{
 		#region Members

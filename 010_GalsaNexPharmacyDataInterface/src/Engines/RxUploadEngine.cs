@@ -47,7 +47,10 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines
                     this.ImportLog.AssistedLivingCenterGUID = alc.GUID;
 
                     var settings = UploadSupportDataCache.GetImportSettings(pharmacy.OrganizationGUID, alc.GUID, alc.Id);
+                    // Each facility counts in CurrentStats, which the run's totals (the import log's counts) then take in.
+                    this.CurrentStats.Clear();
                     ProcessFacility(alc, settings, configXml);
+                    this.TotalStats.Add(this.CurrentStats);
                 }
                 catch (Exception ex)
                 {

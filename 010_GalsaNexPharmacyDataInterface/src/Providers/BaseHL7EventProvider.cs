@@ -741,6 +741,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
 					{
 						var msgInfo = new MessageInfo()
 						{
+							FacilityId = queue.FacilityId,
 							PatientId = queue.PatientId,
 							OrderId = orderInfo.OrderId,
 							RawMsg = orderInfo.OriginalMessageRaw

@@ -265,11 +265,6 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
                     var isPatientPopulated = PopulatePatientData(cmd.Patient, msg, msgInfo);
                     var newItem = cmd.Patient.Treatments.CreateNew();
 
-                    // This call fills newItem once, and the condition below calls
-                    // PopulateOrderData on the same item again. Both calls write the same fields
-                    // and look up the physician both times.
-                    PopulateOrderData(newItem, msg);
-
                     // The order goes into the queue only when both the patient and order data were
                     // filled in. Otherwise nothing is added and the caller gets Skipped.
                     if  (isPatientPopulated && PopulateOrderData(newItem, msg))
