@@ -119,7 +119,7 @@ namespace JalleZa
 
                     // get the matching environmetn id from the exe also
                     string environment = "PROD";
-                    if (fileInfo.DirectoryName.Contains("instances"))
+                    if (fileInfo.DirectoryName.IndexOf("instances", StringComparison.OrdinalIgnoreCase) >= 0)
                     {
                         environment = Path.GetFileName(fileInfo.DirectoryName).Substring(12);
                     }

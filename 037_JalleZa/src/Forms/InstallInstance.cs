@@ -205,7 +205,7 @@ namespace JalleZa.Forms
         private void SaveConfig(string appDir, string instanceName, Guid custID, Guid authID)
         {
             var c = new AppConfigFile();
-            var opCfg = new Configuration(appDir, c.DefaultEnvironment, true);
+            var opCfg = new Configuration(appDir, this.txtEnv.Text, true);
             opCfg.LoginUserGuid = authID;
             opCfg.Save();
 
