@@ -227,7 +227,7 @@ namespace SqlServer
         /// CREATE PROCEDURE keeps the procedure in the database's sql_modules; EXEC runs its body with its parameters bound,
         /// in order, to the arguments (the caller's parameters, quoted strings or other literals).
         /// </summary>
-        private static void Execute(SQLiteConnection db, string sql, List<KeyValuePair<string, object>> parameters, BinaryWriter w, bool procedure)
+        private static void Execute(SQLiteConnection db, string sql, List<KeyValuePair<string, object>> parameters, BinaryWriter w, bool rpc)
         {
             Match create = CreateProcedure.Match(sql), exec = ExecProcedure.Match(sql);
             if (create.Success)
@@ -238,7 +238,7 @@ namespace SqlServer
                     save.Parameters.AddWithValue("@definition", sql);
                     save.ExecuteNonQuery();
                 }
-                Done(w, (byte)(procedure ? 0xFE : 0xFD), 0, 0);
+                Done(w, (byte)(rpc ? 0xFE : 0xFD), 0, 0);
                 return;
             }
             if (exec.Success)
@@ -277,14 +277,14 @@ namespace SqlServer
                         long rows = 0;
                         for (; reader.Read(); rows++)
                             Row(reader, types, w);
-                        Done(w, (byte)(procedure ? 0xFF : 0xFD), 0x0011, rows);
+                        Done(w, (byte)(rpc ? 0xFF : 0xFD), 0x0011, rows);
                     } while (reader.NextResult());
-                    if (procedure)
+                    if (rpc)
                     {
                         w.Write((byte)0x79);
                         w.Write(0);
                     }
-                    Done(w, (byte)(procedure ? 0xFE : 0xFD), (ushort)(reader.RecordsAffected >= 0 ? 0x0010 : 0), Math.Max(0, reader.RecordsAffected));
+                    Done(w, (byte)(rpc ? 0xFE : 0xFD), (ushort)(reader.RecordsAffected >= 0 ? 0x0010 : 0), Math.Max(0, reader.RecordsAffected));
                 }
             }
         }

@@ -56,29 +56,24 @@ namespace GalsaNex.Tests.Providers
         [Fact]
         public void DatabaseRowsYieldResidentsAndOrders()
         {
-            string file = Path.Combine(Path.GetTempPath(), "framework-" + Guid.NewGuid().ToString("N") + ".db");
             string filled = DateTime.Today.AddDays(-3).ToString("yyyy-MM-dd 00:00:00");
-            using (var conn = new SQLiteConnection("Data Source=" + file))
-            {
-                conn.Open();
-                new SQLiteCommand(
-                    "CREATE TABLE Patients (FacID VARCHAR, PatID VARCHAR, PatFName VARCHAR, PatLName VARCHAR, BirthDate DATETIME, Sex VARCHAR, Room VARCHAR, " +
-                    "AdmDate DATETIME, DischargeDt DATETIME, Allergy VARCHAR, MedCond VARCHAR, SSN VARCHAR, PatStatus VARCHAR, PsuedoPatient BIT, PhID VARCHAR);" +
-                    "CREATE TABLE Physicians (PhID VARCHAR, PhLName VARCHAR, PhFName VARCHAR);" +
-                    "CREATE TABLE Ro (" + OrderColumns + "); CREATE TABLE Rxs (" + OrderColumns + ");" +
-                    "CREATE TABLE PatLits (FacID VARCHAR, PatID VARCHAR, PLID INT, LitCatCd VARCHAR, Descr VARCHAR, Txt VARCHAR, StartDt DATETIME, EndDt DATETIME, " +
-                    "TimesPerDay INT, AssocNDC VARCHAR, OnMedSht BIT, onTreatmentRec BIT, OnPhysOrd BIT, TimeVal VARCHAR, AdminType VARCHAR, AdminEveryNum INT, " +
-                    "AdminMonthlyDays BLOB, Sun BIT, Mon BIT, Tue BIT, Wed BIT, Thu BIT, Fri BIT, Sat BIT);" +
-                    "CREATE TABLE MedConds (MCID VARCHAR, McName VARCHAR);" +
-                    "INSERT INTO Patients VALUES ('FAC1', 'P10', 'Jane', 'Doe', '1941-03-02 00:00:00', 'F', '12A', '2023-05-01 00:00:00', NULL, 'Sulfa', 'CHF', '1234', 'A', 0, 'PH1');" +
-                    "INSERT INTO Patients VALUES ('FAC2', 'P11', 'Other', 'Home', '1940-01-01 00:00:00', 'M', '1', NULL, NULL, NULL, NULL, NULL, 'A', 0, NULL);" +
-                    "INSERT INTO Physicians VALUES ('PH1', 'Grant', 'Lee');" +
-                    "INSERT INTO MedConds VALUES ('M1', 'Heart failure');", conn).ExecuteNonQuery();
-                foreach (string time in new[] { "0800", "2000" })
-                    new SQLiteCommand("INSERT INTO Ro (FacID, PatID, RoNo, RxNo, RxBatch, Split, TransType, RxType, DrugLabelName, NDC, OrigDt, LastFillDt, SIG, " +
-                        "QtyPerDose, AdminTime, AdminType, MCID) VALUES ('FAC1', 'P10', 55, 9001, '', 1, 'P', 'C', 'Digoxin 0.125mg', '00001', '2024-01-02 00:00:00', '" +
-                        filled + "', 'TAB1 BID', 1, '" + time + "', 'D', 'M1')", conn).ExecuteNonQuery();
-            }
+            string file = ProviderTestHost.SQLiteDatabase("framework",
+                "CREATE TABLE Patients (FacID VARCHAR, PatID VARCHAR, PatFName VARCHAR, PatLName VARCHAR, BirthDate DATETIME, Sex VARCHAR, Room VARCHAR, " +
+                "AdmDate DATETIME, DischargeDt DATETIME, Allergy VARCHAR, MedCond VARCHAR, SSN VARCHAR, PatStatus VARCHAR, PsuedoPatient BIT, PhID VARCHAR);" +
+                "CREATE TABLE Physicians (PhID VARCHAR, PhLName VARCHAR, PhFName VARCHAR);" +
+                "CREATE TABLE Ro (" + OrderColumns + "); CREATE TABLE Rxs (" + OrderColumns + ");" +
+                "CREATE TABLE PatLits (FacID VARCHAR, PatID VARCHAR, PLID INT, LitCatCd VARCHAR, Descr VARCHAR, Txt VARCHAR, StartDt DATETIME, EndDt DATETIME, " +
+                "TimesPerDay INT, AssocNDC VARCHAR, OnMedSht BIT, onTreatmentRec BIT, OnPhysOrd BIT, TimeVal VARCHAR, AdminType VARCHAR, AdminEveryNum INT, " +
+                "AdminMonthlyDays BLOB, Sun BIT, Mon BIT, Tue BIT, Wed BIT, Thu BIT, Fri BIT, Sat BIT);" +
+                "CREATE TABLE MedConds (MCID VARCHAR, McName VARCHAR);" +
+                "INSERT INTO Patients VALUES ('FAC1', 'P10', 'Jane', 'Doe', '1941-03-02 00:00:00', 'F', '12A', '2023-05-01 00:00:00', NULL, 'Sulfa', 'CHF', '1234', 'A', 0, 'PH1');" +
+                "INSERT INTO Patients VALUES ('FAC2', 'P11', 'Other', 'Home', '1940-01-01 00:00:00', 'M', '1', NULL, NULL, NULL, NULL, NULL, 'A', 0, NULL);" +
+                "INSERT INTO Physicians VALUES ('PH1', 'Grant', 'Lee');" +
+                "INSERT INTO MedConds VALUES ('M1', 'Heart failure');" +
+                string.Concat(new[] { "0800", "2000" }.Select(time =>
+                    "INSERT INTO Ro (FacID, PatID, RoNo, RxNo, RxBatch, Split, TransType, RxType, DrugLabelName, NDC, OrigDt, LastFillDt, SIG, " +
+                    "QtyPerDose, AdminTime, AdminType, MCID) VALUES ('FAC1', 'P10', 55, 9001, '', 1, 'P', 'C', 'Digoxin 0.125mg', '00001', '2024-01-02 00:00:00', '" +
+                    filled + "', 'TAB1 BID', 1, '" + time + "', 'D', 'M1');")));
             using (var service = new FrameworkDirectServer.FrameworkDirectServer("<Pharmacies><Pharmacy PharmID='PH1'><InventoryProduct><ProdName>Digoxin</ProdName>" +
                 "<NDC>00001</NDC><Strength>0.125 mg</Strength><DosageForm>TAB</DosageForm></InventoryProduct></Pharmacy><SigCdList><SigCd><SigCd>TAB1</SigCd>" +
                 "<Trans>Take 1 tablet</Trans></SigCd><SigCd><SigCd>BID</SigCd><Trans>twice daily</Trans></SigCd></SigCdList></Pharmacies>"))

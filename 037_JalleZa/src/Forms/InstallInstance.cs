@@ -204,7 +204,6 @@ namespace JalleZa.Forms
 
         private void SaveConfig(string appDir, string instanceName, Guid custID, Guid authID)
         {
-            var c = new AppConfigFile();
             var opCfg = new Configuration(appDir, this.txtEnv.Text, true);
             opCfg.LoginUserGuid = authID;
             opCfg.Save();
