@@ -45,9 +45,9 @@ namespace DortaRex.GalsaNex.Controls
         {
             get
             {
-                // Paths resolve from the running process's main module, so the Updates folder and
-                // GalsaNexUpdater.exe must sit beside that executable.
-                return Process.GetCurrentProcess().MainModule.FileName;
+                // Paths resolve from the program's executable (under Mono the process's main module is
+                // mono itself), so the Updates folder and GalsaNexUpdater.exe must sit beside it.
+                return Application.ExecutablePath;
             }
         }
         protected string AppRunningDirectory

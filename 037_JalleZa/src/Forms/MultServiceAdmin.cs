@@ -342,16 +342,9 @@ namespace JalleZa.Forms
 		{
 			if (inst != null)
 			{
-				#region Service Status
-				ServiceControllerStatus status =
-					ServiceAdmin.GetStatus(inst.Name, Environment.MachineName);
-
-				// The status is shown as the enum member name, for example "Running" or
-				// "StopPending".
-				this.lblStatus.Text = Enum.GetName(typeof(ServiceControllerStatus), status);
-				#endregion
-
 				#region Version
+				// Read before the status, which needs the service control manager, so Upgrade has the
+				// version where the status cannot be read (Mono has no service control manager).
 				// set the version
 				string exePath = System.IO.Path.Combine(inst.InstallDir, "JalleZa.exe");
 				this.lblID.Text = inst.Name;
@@ -367,6 +360,15 @@ namespace JalleZa.Forms
 				{
 					this.lblVersion.Text = "<unknown>";
 				}
+				#endregion
+
+				#region Service Status
+				ServiceControllerStatus status =
+					ServiceAdmin.GetStatus(inst.Name, Environment.MachineName);
+
+				// The status is shown as the enum member name, for example "Running" or
+				// "StopPending".
+				this.lblStatus.Text = Enum.GetName(typeof(ServiceControllerStatus), status);
 				#endregion
 
 				#region Enable Buttons
