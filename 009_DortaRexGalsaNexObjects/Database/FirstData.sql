@@ -91,3 +91,67 @@ VALUES ('2b3c4d5e-6f7a-4b8c-9d0e-1f2a3b4c5d02', '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3
 
 INSERT INTO PasswordResetQuestion (ID, QuestionText) VALUES ('0c1d2e3f-4a5b-4c6d-8e7f-9a0b1c2d3e01', 'What was the name of your first school?');
 INSERT INTO PasswordResetQuestion (ID, QuestionText) VALUES ('0c1d2e3f-4a5b-4c6d-8e7f-9a0b1c2d3e02', 'In which city were you born?');
+
+-- Drug database
+-- The drug database of the drug lookups (Medi-Span ids): a few drugs, the resident's order (Lisinopril)
+-- among them, with their categories, label warnings, adverse effects and the interactions between them;
+-- Maple House uses it. A few BNF drugs for the UK mode.
+
+INSERT INTO DrugDatabase (Name, DisplayValue) VALUES ('MEDISPAN', 'Medi-Span');
+
+INSERT INTO QM_DrugId (DispensableDrugId, Name, GPI, NDC, IsCommon, MedicationDatabase, MdDrugId, DrugForm, DrugStrength, EquivalentName,
+    DEAClassCode, IsControlled, IsRecordSite, IsSlidingScale, IsPsychotropic) VALUES
+    (10001, 'Lisinopril 10 mg tablet', '36100030000310', '00093111101', 1, 'MEDISPAN', '10001', 'TABLET', '10 MG', 'Zestril', 0, 0, 0, 0, 0),
+    (10002, 'Ibuprofen 200 mg tablet', '66100020000305', '00904579161', 1, 'MEDISPAN', '10002', 'TABLET', '200 MG', 'Advil', 0, 0, 0, 0, 0),
+    (10003, 'Warfarin 5 mg tablet', '83200030000320', '00093172101', 1, 'MEDISPAN', '10003', 'TABLET', '5 MG', 'Coumadin', 0, 0, 0, 0, 0),
+    (10004, 'Aspirin 81 mg chewable tablet', '64100010000510', '00904201973', 1, 'MEDISPAN', '10004', 'TABLET, CHEWABLE', '81 MG', 'Bayer', 0, 0, 0, 0, 0),
+    (10005, 'Senna 8.6 mg tablet', '46200050000305', '00904516561', 1, 'MEDISPAN', '10005', 'TABLET', '8.6 MG', 'Senokot', 0, 0, 0, 0, 0),
+    (10006, 'Oxycodone 5 mg tablet', '65100075100305', '00406055201', 0, 'MEDISPAN', '10006', 'TABLET', '5 MG', 'Roxicodone', 2, 1, 0, 0, 0),
+    (10007, 'Insulin lispro 100 unit/mL injection', '27104070002020', '00002751001', 0, 'MEDISPAN', '10007', 'SOLUTION', '100 UNIT/ML', 'Humalog', 0, 0, 1, 1, 0);
+
+UPDATE tblTreatment SET DispensableDrugId = 10001, NDC = '00093111101', DrugDatabase = 'MEDISPAN' WHERE GUID = '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02';
+UPDATE tblAssistedLivingCenter SET DrugDatabase = 'MEDISPAN' WHERE AssistedLivingCenterGUID = '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02';
+
+INSERT INTO tblDrugCategoryName (Id, ParentId, DisplayText) VALUES
+    (1, NULL, 'Cardiovascular'), (2, 1, 'ACE Inhibitors'), (3, NULL, 'Analgesics'), (4, 3, 'NSAIDs'), (5, NULL, 'Anticoagulants'),
+    (6, NULL, 'Laxatives'), (7, 3, 'Opioids'), (8, NULL, 'Antidiabetics');
+
+INSERT INTO DrugCategoryDrug (DispensableDrugId, CategoryId) VALUES
+    (10001, 1), (10001, 2), (10002, 3), (10002, 4), (10003, 5), (10004, 3), (10005, 6), (10006, 3), (10006, 7), (10007, 8);
+
+INSERT INTO DrugLabelWarning (GPI, LabelNumber, SequenceCode, LabelText) VALUES
+    ('36100030000310', 1, 1, 'May cause dizziness. '),
+    ('36100030000310', 1, 2, 'Rise slowly from a sitting or lying position.'),
+    ('36100030000310', 2, 1, 'Do not use salt substitutes containing potassium without asking your doctor.'),
+    ('83200030000320', 1, 1, 'Report any unusual bleeding or bruising.');
+
+INSERT INTO DrugAdverseEffect (GPI, AdverseEffectCode, AdverseEffectTypeCode, SecurityLevel, SeverityLevel, MedicalConditionName, OnsetLevel,
+    IncidenceLevel, DocumentationLevel, GendersEffected, DurationOfEffect) VALUES
+    ('36100030000310', 'AE1001', 'S', '1', 'Mild', 'Dry cough', 'Delayed', 'Common', 'Established', 'Both', 'While taking'),
+    ('36100030000310', 'AE1002', 'S', '2', 'Moderate', 'Hyperkalemia', 'Delayed', 'Less common', 'Established', 'Both', 'While taking'),
+    ('36100030000310', 'AE1003', 'S', '3', 'Severe', 'Angioedema', 'Rapid', 'Rare', 'Established', 'Both', 'Acute'),
+    ('83200030000320', 'AE3001', 'S', '3', 'Severe', 'Bleeding', 'Delayed', 'Common', 'Established', 'Both', 'While taking');
+
+INSERT INTO DrugAdverseEffectCoExisting (GPI, AdverseEffectCode, MedicalConditionName) VALUES
+    ('36100030000310', 'AE1002', 'Renal impairment'),
+    ('36100030000310', 'AE1002', 'Diabetes mellitus'),
+    ('83200030000320', 'AE3001', 'Peptic ulcer');
+
+INSERT INTO DrugInteraction (DispensableDrugId1, DispensableDrugId2, SeverityId, Severity, OnSet, Documentation, MGMTId, MGMT, Warning,
+    Effects, Mechanism, Management, Discussion, [References]) VALUES
+    (10001, 10002, 2, 'Moderate', 'Delayed', 'Probable', 2, 'Review is suggested',
+        'NSAIDs may reduce the effect of ACE inhibitors on blood pressure.', 'Higher blood pressure; worse kidney function.',
+        'NSAIDs inhibit the renal prostaglandins the ACE inhibitor relies on.', 'Check blood pressure and kidney function; use the lowest NSAID dose.',
+        'Seen most in the elderly and in patients with poor kidney function.', 'Drug interaction facts.'),
+    (10003, 10004, 1, 'Major', 'Rapid', 'Established', 3, 'Requires professional intervention',
+        'Aspirin raises the risk of bleeding with warfarin.', 'Bleeding.',
+        'Aspirin inhibits platelets and may irritate the stomach lining.', 'Avoid together unless the prescriber intends it; watch for bleeding.',
+        'Low-dose aspirin is sometimes given with warfarin on purpose.', 'Drug interaction facts.'),
+    (10003, 10002, 1, 'Major', 'Delayed', 'Probable', 3, 'Requires professional intervention',
+        'NSAIDs raise the risk of bleeding with warfarin.', 'Bleeding, mostly of the stomach.',
+        'NSAIDs inhibit platelets and may injure the stomach lining.', 'Avoid together; use another pain reliever.',
+        'Acetaminophen is the usual alternative.', 'Drug interaction facts.');
+
+INSERT INTO BnfDrug (VmpId, AmppId, VmppId, Title, DrugForm, DrugStrength, PackTitle, BrandTitle) VALUES
+    ('318953003', '1313211000001100', '1099011000001100', 'Lisinopril 10mg tablets', 'Tablet', '10mg', '28 tablet', 'Zestril 10mg tablets'),
+    ('322236009', '1437911000001100', '1056211000001100', 'Paracetamol 500mg tablets', 'Tablet', '500mg', '32 tablet', 'Panadol 500mg tablets');

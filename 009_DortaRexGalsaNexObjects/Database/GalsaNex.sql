@@ -16,6 +16,18 @@ CREATE TABLE BannedPassword (
     PRIMARY KEY ([key])
 );
 
+-- The drug database of the UK (BNF): its drugs (VMP), packs (VMPP) and branded packs (AMPP).
+CREATE TABLE BnfDrug (
+    VmpId NVARCHAR(20),
+    AmppId NVARCHAR(20),
+    VmppId NVARCHAR(20),
+    Title NVARCHAR(255),
+    DrugForm NVARCHAR(100),
+    DrugStrength NVARCHAR(100),
+    PackTitle NVARCHAR(255),
+    BrandTitle NVARCHAR(255)
+);
+
 CREATE TABLE ClientApp (
     Id UNIQUEIDENTIFIER,
     CreatedByUserId UNIQUEIDENTIFIER,
@@ -192,12 +204,66 @@ CREATE TABLE DocumentAttachmentReferenceType (
     PRIMARY KEY (Id)
 );
 
+-- The drug database: a drug (QM_DrugId, by its GPI) has its adverse effects, each with the medical
+-- conditions that restrict it; its categories (tblDrugCategoryName); interactions between two drugs.
+CREATE TABLE DrugAdverseEffect (
+    GPI NVARCHAR(20),
+    AdverseEffectCode NVARCHAR(20),
+    AdverseEffectTypeCode NVARCHAR(20),
+    SecurityLevel NVARCHAR(20),
+    SeverityLevel NVARCHAR(20),
+    MedicalConditionName NVARCHAR(255),
+    OnsetLevel NVARCHAR(20),
+    IncidenceLevel NVARCHAR(20),
+    DocumentationLevel NVARCHAR(20),
+    GendersEffected NVARCHAR(20),
+    DurationOfEffect NVARCHAR(50),
+    PRIMARY KEY (GPI, AdverseEffectCode)
+);
+
+CREATE TABLE DrugAdverseEffectCoExisting (
+    GPI NVARCHAR(20),
+    AdverseEffectCode NVARCHAR(20),
+    MedicalConditionName NVARCHAR(255)
+);
+
+CREATE TABLE DrugCategoryDrug (
+    DispensableDrugId INT,
+    CategoryId INT,
+    PRIMARY KEY (DispensableDrugId, CategoryId)
+);
+
+-- The drug databases a facility may choose (tblAssistedLivingCenter.DrugDatabase).
+CREATE TABLE DrugDatabase (
+    Name NVARCHAR(40),
+    DisplayValue NVARCHAR(100),
+    PRIMARY KEY (Name)
+);
+
 CREATE TABLE DrugImage (
     NDC NVARCHAR(20),
     DispensableDrugID INT,
     GPI NVARCHAR(20),
     DrugImage BLOB,
     PRIMARY KEY (NDC)
+);
+
+CREATE TABLE DrugInteraction (
+    DispensableDrugId1 INT,
+    DispensableDrugId2 INT,
+    SeverityId INT,
+    Severity NVARCHAR(50),
+    OnSet NVARCHAR(50),
+    Documentation NVARCHAR(50),
+    MGMTId INT,
+    MGMT NVARCHAR(100),
+    Warning NVARCHAR(1000),
+    Effects NVARCHAR(1000),
+    Mechanism NVARCHAR(1000),
+    Management NVARCHAR(1000),
+    Discussion NVARCHAR(2000),
+    [References] NVARCHAR(2000),
+    PRIMARY KEY (DispensableDrugId1, DispensableDrugId2)
 );
 
 CREATE TABLE DrugLabelWarning (
@@ -225,8 +291,13 @@ CREATE TABLE EmailMessage (
     FromContactId UNIQUEIDENTIFIER,
     FromName NVARCHAR(100),
     ToList NVARCHAR(1000),
+    CCList NVARCHAR(1000),
+    BCCList NVARCHAR(1000),
     Subject NVARCHAR(255),
     MessageBody NTEXT,
+    IsHtml BIT,
+    Priority INT,
+    Category NVARCHAR(50),
     CreatedDateTime DATETIME
 );
 
@@ -718,6 +789,26 @@ CREATE TABLE PharmacyTransferTreatment (
     PRIMARY KEY (Id)
 );
 
+-- The physicians (prescribers) a facility knows.
+CREATE TABLE Physician (
+    Id UNIQUEIDENTIFIER,
+    FacilityId UNIQUEIDENTIFIER,
+    LastName NVARCHAR(50),
+    FirstName NVARCHAR(50),
+    NPI NVARCHAR(20),
+    PhoneNumber NVARCHAR(20),
+    FaxNumber NVARCHAR(20),
+    Email NVARCHAR(100),
+    DEANumber NVARCHAR(20),
+    Address1 NVARCHAR(100),
+    City NVARCHAR(50),
+    State NVARCHAR(10),
+    ZipCode NVARCHAR(10),
+    LastModifiedUserId UNIQUEIDENTIFIER,
+    LastModifiedDateTime DATETIME,
+    PRIMARY KEY (Id)
+);
+
 CREATE TABLE PpeRequirements (
     ID UNIQUEIDENTIFIER,
     AlcId UNIQUEIDENTIFIER,
@@ -791,6 +882,16 @@ CREATE TABLE QM_DrugId (
     GPI NVARCHAR(20),
     NDC NVARCHAR(20),
     IsCommon BIT,
+    MedicationDatabase NVARCHAR(20),
+    MdDrugId NVARCHAR(40),
+    DrugForm NVARCHAR(30),
+    DrugStrength NVARCHAR(30),
+    EquivalentName NVARCHAR(50),
+    DEAClassCode INT DEFAULT 0,
+    IsControlled BIT DEFAULT 0,
+    IsRecordSite BIT DEFAULT 0,
+    IsSlidingScale BIT DEFAULT 0,
+    IsPsychotropic BIT DEFAULT 0,
     PRIMARY KEY (DispensableDrugId)
 );
 
@@ -857,6 +958,15 @@ CREATE TABLE SigPadUsage (
     OperatorCancelledWithContinue BIT,
     UserClickedAccept BIT,
     PRIMARY KEY (Id)
+);
+
+-- The single sign-on tokens handed to the portal (TeltaLorSSO), one for each user and facility asked.
+CREATE TABLE SignOnToken (
+    Token NVARCHAR(50),
+    UserId UNIQUEIDENTIFIER,
+    FacilityId UNIQUEIDENTIFIER,
+    CreatedDateTime DATETIME,
+    PRIMARY KEY (Token)
 );
 
 CREATE TABLE Specialty (
@@ -2593,3 +2703,361 @@ CREATE TRIGGER tblOrganization_OrganizationId AFTER INSERT ON tblOrganization WH
 BEGIN
     UPDATE tblOrganization SET OrganizationId = (SELECT COALESCE(MAX(OrganizationId), 0) + 1 FROM tblOrganization) WHERE GUID = NEW.GUID;
 END;
+
+-- Stored procedures. SQLite has none: as in SQL Server (sys.sql_modules) each one is kept here by its
+-- name with its CREATE PROCEDURE text, and Core's command wrapper runs its body in place of a
+-- stored-procedure command or an EXEC statement on this database (each parameter standing for its
+-- argument, else its default). The bodies are in SQLite SQL.
+CREATE TABLE sql_modules (
+    name TEXT COLLATE NOCASE,
+    definition TEXT,
+    PRIMARY KEY (name)
+);
+
+INSERT INTO sql_modules (name, definition) VALUES ('app_BnfFindDrug', 'CREATE PROCEDURE app_BnfFindDrug @VmpId NVARCHAR(20) = NULL, @AmppId NVARCHAR(20) = NULL, @Title NVARCHAR(255) = NULL AS
+SELECT VmpId, AmppId, VmppId, Title, DrugForm, DrugStrength, PackTitle, BrandTitle
+FROM BnfDrug
+WHERE (@VmpId IS NULL OR VmpId = @VmpId) AND (@AmppId IS NULL OR AmppId = @AmppId)
+    AND (@Title IS NULL OR Title LIKE ''%'' || @Title || ''%'')
+ORDER BY Title');
+
+INSERT INTO sql_modules (name, definition) VALUES ('app_CopyMedPassResults', 'CREATE PROCEDURE app_CopyMedPassResults @manuallyEnteredTreatmentGuid UNIQUEIDENTIFIER, @importedTreatmentGuid UNIQUEIDENTIFIER,
+    @manuallyEnteredSchedulesGuids NVARCHAR(4000), @importedSchedulesGuids NVARCHAR(4000), @selectedMedPassResults INT AS
+DELETE FROM tblTreatmentResult WHERE TreatmentGUID = @importedTreatmentGuid AND @selectedMedPassResults = 1;
+INSERT INTO tblTreatmentResult (GUID, BodyLocationCode, ElapsedSeconds, SplitGUID, WitnessGUID, PatientGUID, IsStockItem, SessionGUID,
+    IsOfflineResult, UserName, TreatmentGUID, ScheduledTime, AdministeredTime, Results, AdditionalComments, Exception, ScheduleGUID,
+    ContactGUID, ScheduledTimeEnd, Version, IsModified, FromEBox, Reason, Doses, VitalResult1, VitalResult2, VitalResult3, VitalResult4,
+    VitalResult5, VitalResult6, ResultTypeCode, ScannedFlag, offline_available, TimeStamp)
+WITH RECURSIVE schedules (Manual, Imported, ManualRest, ImportedRest) AS (
+    SELECT '''', '''', @manuallyEnteredSchedulesGuids || '','', @importedSchedulesGuids || '',''
+    UNION ALL SELECT substr(ManualRest, 1, instr(ManualRest, '','') - 1), substr(ImportedRest, 1, instr(ImportedRest, '','') - 1),
+        substr(ManualRest, instr(ManualRest, '','') + 1), substr(ImportedRest, instr(ImportedRest, '','') + 1)
+    FROM schedules WHERE ManualRest <> '''')
+SELECT lower(hex(randomblob(4)) || ''-'' || hex(randomblob(2)) || ''-'' || hex(randomblob(2)) || ''-'' || hex(randomblob(2)) || ''-'' || hex(randomblob(6))), r.BodyLocationCode, r.ElapsedSeconds, r.SplitGUID, r.WitnessGUID, t.PatientGUID, r.IsStockItem, r.SessionGUID,
+    r.IsOfflineResult, r.UserName, t.GUID, r.ScheduledTime, r.AdministeredTime, r.Results, r.AdditionalComments, r.Exception,
+    COALESCE(s.Imported, r.ScheduleGUID), r.ContactGUID, r.ScheduledTimeEnd, 1, r.IsModified, r.FromEBox, r.Reason, r.Doses,
+    r.VitalResult1, r.VitalResult2, r.VitalResult3, r.VitalResult4, r.VitalResult5, r.VitalResult6, r.ResultTypeCode, r.ScannedFlag,
+    r.offline_available, datetime(''now'', ''localtime'')
+FROM tblTreatmentResult r
+INNER JOIN tblTreatment t ON t.GUID = @importedTreatmentGuid
+LEFT OUTER JOIN schedules s ON s.Manual <> '''' AND lower(s.Manual) = lower(r.ScheduleGUID)
+WHERE r.TreatmentGUID = @manuallyEnteredTreatmentGuid AND @selectedMedPassResults IN (1, 2)');
+
+INSERT INTO sql_modules (name, definition) VALUES ('app_DeleteMedPassResults', 'CREATE PROCEDURE app_DeleteMedPassResults @deleteMedPassResults NVARCHAR(4000) AS
+DELETE FROM tblTreatmentResult WHERE instr('','' || lower(@deleteMedPassResults) || '','', '','' || lower(GUID) || '','') > 0');
+
+INSERT INTO sql_modules (name, definition) VALUES ('app_DrugCategories', 'CREATE PROCEDURE app_DrugCategories @DrugId INT = NULL, @NDC INT = NULL AS
+SELECT DISTINCT m.CategoryId
+FROM DrugCategoryDrug m
+INNER JOIN QM_DrugId d ON d.DispensableDrugId = m.DispensableDrugId
+WHERE d.DispensableDrugId = @DrugId OR (@NDC <> 0 AND CAST(d.NDC AS INTEGER) = @NDC)
+ORDER BY m.CategoryId');
+
+INSERT INTO sql_modules (name, definition) VALUES ('app_DrugCategoryList', 'CREATE PROCEDURE app_DrugCategoryList AS
+SELECT Id AS CategoryId, DisplayText AS CategoryName, Id AS SortOrder, ParentId AS ParentCategoryId, DisplayText AS AbbreviatedCategoryName
+FROM tblDrugCategoryName
+ORDER BY Id');
+
+INSERT INTO sql_modules (name, definition) VALUES ('app_DrugIdentifiersForTreatmentGuid', 'CREATE PROCEDURE app_DrugIdentifiersForTreatmentGuid @TreatmentGuid UNIQUEIDENTIFIER AS
+SELECT COALESCE(t.NDC, d.NDC) AS NDC, t.DispensableDrugId AS DispensableDrugID, d.GPI
+FROM tblTreatment t
+LEFT OUTER JOIN QM_DrugId d ON d.DispensableDrugId = t.DispensableDrugId
+WHERE t.GUID = @TreatmentGuid');
+
+INSERT INTO sql_modules (name, definition) VALUES ('app_DrugInfoLookup', 'CREATE PROCEDURE app_DrugInfoLookup @MedicationDatabase NVARCHAR(20) = ''MEDISPAN'', @DrugId INT = NULL, @MdDrugId NVARCHAR(40) = NULL AS
+SELECT DispensableDrugId AS DispensableDrugID, Name AS DisplayName, DrugForm, DrugStrength, EquivalentName, MdDrugId, DEAClassCode,
+    IsControlled, IsRecordSite, IsSlidingScale, IsPsychotropic
+FROM QM_DrugId
+WHERE COALESCE(MedicationDatabase, ''MEDISPAN'') = @MedicationDatabase AND (DispensableDrugId = @DrugId OR MdDrugId = @MdDrugId)');
+
+INSERT INTO sql_modules (name, definition) VALUES ('app_DrugInteractionWarning', 'CREATE PROCEDURE app_DrugInteractionWarning @PatientGUID UNIQUEIDENTIFIER, @NDC NVARCHAR(20), @DrugName NVARCHAR(250),
+    @DispensableDrugID INT = NULL AS
+SELECT t.Description AS DrugName2, i.OnSet, i.SeverityId, i.Severity, i.Documentation, i.MGMTId, i.MGMT, i.Warning, i.Effects,
+    i.Mechanism, i.Management, i.Discussion, i.[References]
+FROM tblTreatment t
+INNER JOIN DrugInteraction i ON i.DispensableDrugId1 = t.DispensableDrugId
+    AND i.DispensableDrugId2 = COALESCE(@DispensableDrugID, (SELECT DispensableDrugId FROM QM_DrugId WHERE NDC = @NDC))
+WHERE t.PatientGUID = @PatientGUID AND t.OrderTypeCode = ''M''
+    AND (COALESCE(t.EndDateOverride, t.EndDate) IS NULL OR COALESCE(t.EndDateOverride, t.EndDate) > datetime(''now'', ''localtime''))
+UNION ALL
+SELECT t.Description, i.OnSet, i.SeverityId, i.Severity, i.Documentation, i.MGMTId, i.MGMT, i.Warning, i.Effects,
+    i.Mechanism, i.Management, i.Discussion, i.[References]
+FROM tblTreatment t
+INNER JOIN DrugInteraction i ON i.DispensableDrugId2 = t.DispensableDrugId
+    AND i.DispensableDrugId1 = COALESCE(@DispensableDrugID, (SELECT DispensableDrugId FROM QM_DrugId WHERE NDC = @NDC))
+WHERE t.PatientGUID = @PatientGUID AND t.OrderTypeCode = ''M''
+    AND (COALESCE(t.EndDateOverride, t.EndDate) IS NULL OR COALESCE(t.EndDateOverride, t.EndDate) > datetime(''now'', ''localtime''));
+SELECT t.NDC, t.Description, NULL AS KDC1, t.DispensableDrugId AS DispensableDrugID
+FROM tblTreatment t
+WHERE t.PatientGUID = @PatientGUID AND t.OrderTypeCode = ''M'' AND t.DispensableDrugId IS NOT NULL
+    AND (COALESCE(t.EndDateOverride, t.EndDate) IS NULL OR COALESCE(t.EndDateOverride, t.EndDate) > datetime(''now'', ''localtime''))');
+
+INSERT INTO sql_modules (name, definition) VALUES ('app_DrugListLookup', 'CREATE PROCEDURE app_DrugListLookup @MedicationDatabase NVARCHAR(20) = ''MEDISPAN'', @CommonDrugsOnly BIT = 0 AS
+SELECT DispensableDrugId AS DispensableDrugID, Name AS DisplayName, MdDrugId
+FROM QM_DrugId
+WHERE COALESCE(MedicationDatabase, ''MEDISPAN'') = @MedicationDatabase AND (@CommonDrugsOnly = 0 OR IsCommon = 1)
+ORDER BY Name');
+
+INSERT INTO sql_modules (name, definition) VALUES ('app_GetDrugAdverseEffects', 'CREATE PROCEDURE app_GetDrugAdverseEffects @TreatmentGuid UNIQUEIDENTIFIER AS
+SELECT e.AdverseEffectCode, e.AdverseEffectTypeCode, e.SecurityLevel, e.SeverityLevel, e.MedicalConditionName, e.OnsetLevel,
+    e.IncidenceLevel, e.DocumentationLevel, e.GendersEffected, e.DurationOfEffect
+FROM tblTreatment t
+INNER JOIN QM_DrugId d ON d.DispensableDrugId = t.DispensableDrugId
+INNER JOIN DrugAdverseEffect e ON e.GPI = d.GPI
+WHERE t.GUID = @TreatmentGuid
+ORDER BY e.AdverseEffectCode;
+SELECT c.AdverseEffectCode, c.MedicalConditionName
+FROM tblTreatment t
+INNER JOIN QM_DrugId d ON d.DispensableDrugId = t.DispensableDrugId
+INNER JOIN DrugAdverseEffectCoExisting c ON c.GPI = d.GPI
+WHERE t.GUID = @TreatmentGuid');
+
+INSERT INTO sql_modules (name, definition) VALUES ('app_GetDrugDatabaseNames', 'CREATE PROCEDURE app_GetDrugDatabaseNames AS
+SELECT Name, DisplayValue FROM DrugDatabase ORDER BY DisplayValue');
+
+INSERT INTO sql_modules (name, definition) VALUES ('app_GetOrgHomeScreenData', 'CREATE PROCEDURE app_GetOrgHomeScreenData @OrganizationGUID UNIQUEIDENTIFIER, @UserId UNIQUEIDENTIFIER AS
+SELECT o.*, a.*, u.Username, u.Role AS UserRole
+FROM tblOrganization o
+LEFT OUTER JOIN tblAssistedLivingCenter a ON a.AssistedLivingCenterGUID = o.GUID
+LEFT OUTER JOIN Users u ON u.ContactGUID = @UserId
+WHERE o.GUID = @OrganizationGUID');
+
+INSERT INTO sql_modules (name, definition) VALUES ('app_LogChanges', 'CREATE PROCEDURE app_LogChanges @ObjectGUID UNIQUEIDENTIFIER, @ObjectVersion INT = NULL, @ObjectType NVARCHAR(50), @ChangeType CHAR(1),
+    @ChangeDateTime DATETIME, @ContactGUID UNIQUEIDENTIFIER, @ParentObjectGUID UNIQUEIDENTIFIER = NULL, @ChangeNote NVARCHAR(1000) = NULL,
+    @Field0 NVARCHAR(100) = NULL, @FromValue0 NVARCHAR(1000) = NULL, @ToValue0 NVARCHAR(1000) = NULL,
+    @Field1 NVARCHAR(100) = NULL, @FromValue1 NVARCHAR(1000) = NULL, @ToValue1 NVARCHAR(1000) = NULL,
+    @Field2 NVARCHAR(100) = NULL, @FromValue2 NVARCHAR(1000) = NULL, @ToValue2 NVARCHAR(1000) = NULL,
+    @Field3 NVARCHAR(100) = NULL, @FromValue3 NVARCHAR(1000) = NULL, @ToValue3 NVARCHAR(1000) = NULL,
+    @Field4 NVARCHAR(100) = NULL, @FromValue4 NVARCHAR(1000) = NULL, @ToValue4 NVARCHAR(1000) = NULL AS
+INSERT INTO tblChangeLog (GUID, ContactGuid, ObjectGuid, ParentObjectGuid, ObjectType, ObjectVersion, ChangeType, ChangeDateTime,
+    ChangeDateTimeUTC, ChangeNote, processed_flag)
+VALUES (lower(hex(randomblob(4)) || ''-'' || hex(randomblob(2)) || ''-'' || hex(randomblob(2)) || ''-'' || hex(randomblob(2)) || ''-'' || hex(randomblob(6))), @ContactGUID, @ObjectGUID, @ParentObjectGUID, @ObjectType, @ObjectVersion, @ChangeType, @ChangeDateTime,
+    datetime(''now''), @ChangeNote, 0);
+INSERT INTO tblChangeLogDetail (ChangeGUID, FieldName, FromValue, ToValue)
+SELECT (SELECT GUID FROM tblChangeLog ORDER BY rowid DESC LIMIT 1), d.FieldName, d.FromValue, d.ToValue
+FROM (SELECT @Field0 AS FieldName, @FromValue0 AS FromValue, @ToValue0 AS ToValue
+    UNION ALL SELECT @Field1, @FromValue1, @ToValue1
+    UNION ALL SELECT @Field2, @FromValue2, @ToValue2
+    UNION ALL SELECT @Field3, @FromValue3, @ToValue3
+    UNION ALL SELECT @Field4, @FromValue4, @ToValue4) d
+WHERE d.FieldName IS NOT NULL');
+
+INSERT INTO sql_modules (name, definition) VALUES ('app_MergePatients', 'CREATE PROCEDURE app_MergePatients @ContactGUID UNIQUEIDENTIFIER, @ClientDateTime DATETIME, @FromPatientGUID UNIQUEIDENTIFIER,
+    @ToPatientGUID UNIQUEIDENTIFIER, @KeepExistingOrders BIT, @KeepNewOrders BIT, @CopyPatientId BIT, @CopyPicture BIT, @CopyCart BIT,
+    @ReAdmit BIT, @CopyFacilityId BIT AS
+UPDATE tblTreatment SET EndDateOverride = @ClientDateTime, UpdatedByContactGUID = @ContactGUID
+WHERE ((PatientGUID = @FromPatientGUID AND @KeepExistingOrders = 0) OR (PatientGUID = @ToPatientGUID AND @KeepNewOrders = 0))
+    AND (COALESCE(EndDateOverride, EndDate) IS NULL OR COALESCE(EndDateOverride, EndDate) > @ClientDateTime);
+UPDATE tblTreatment SET PatientGUID = @ToPatientGUID WHERE PatientGUID = @FromPatientGUID;
+UPDATE tblTreatmentResult SET PatientGUID = @ToPatientGUID WHERE PatientGUID = @FromPatientGUID;
+UPDATE tblPatient SET
+    PharmacyPatientCode = CASE WHEN @CopyPatientId = 1 THEN (SELECT f.PharmacyPatientCode FROM tblPatient f WHERE f.PatientGUID = @FromPatientGUID) ELSE PharmacyPatientCode END,
+    FacilityPatientCode = CASE WHEN @CopyFacilityId = 1 THEN (SELECT f.FacilityPatientCode FROM tblPatient f WHERE f.PatientGUID = @FromPatientGUID) ELSE FacilityPatientCode END,
+    Picture = CASE WHEN @CopyPicture = 1 THEN (SELECT f.Picture FROM tblPatient f WHERE f.PatientGUID = @FromPatientGUID) ELSE Picture END,
+    CartGUID = CASE WHEN @CopyCart = 1 THEN (SELECT f.CartGUID FROM tblPatient f WHERE f.PatientGUID = @FromPatientGUID) ELSE CartGUID END,
+    TreatmentCartGUID = CASE WHEN @CopyCart = 1 THEN (SELECT f.TreatmentCartGUID FROM tblPatient f WHERE f.PatientGUID = @FromPatientGUID) ELSE TreatmentCartGUID END,
+    ADLCartGUID = CASE WHEN @CopyCart = 1 THEN (SELECT f.ADLCartGUID FROM tblPatient f WHERE f.PatientGUID = @FromPatientGUID) ELSE ADLCartGUID END,
+    IsActive = CASE WHEN @ReAdmit = 1 THEN ''Y'' ELSE IsActive END,
+    DepartureDate = CASE WHEN @ReAdmit = 1 THEN NULL ELSE DepartureDate END,
+    Version = COALESCE(Version, 0) + 1
+WHERE PatientGUID = @ToPatientGUID;
+UPDATE tblPatient SET IsActive = ''N'', DepartureDate = @ClientDateTime,
+    PharmacyPatientCode = CASE WHEN @CopyPatientId = 1 THEN NULL ELSE PharmacyPatientCode END, Version = COALESCE(Version, 0) + 1
+WHERE PatientGUID = @FromPatientGUID');
+
+INSERT INTO sql_modules (name, definition) VALUES ('app_PhysicianInfoLookup', 'CREATE PROCEDURE app_PhysicianInfoLookup @PhysicianId UNIQUEIDENTIFIER AS
+SELECT Id, LastName, FirstName, Email, FaxNumber, PhoneNumber, NPI, DEANumber, Address1, City, State, ZipCode
+FROM Physician
+WHERE Id = @PhysicianId');
+
+INSERT INTO sql_modules (name, definition) VALUES ('app_PhysicianInfoUpdate', 'CREATE PROCEDURE app_PhysicianInfoUpdate @CreateNew BIT, @NeedUpdateReferences BIT, @PhysicianId UNIQUEIDENTIFIER, @FacilityId UNIQUEIDENTIFIER,
+    @LastName NVARCHAR(50), @FirstName NVARCHAR(50), @NPI NVARCHAR(20), @PhoneNumber NVARCHAR(20), @FaxNumber NVARCHAR(20),
+    @Email NVARCHAR(100), @DEANumber NVARCHAR(20), @Address1 NVARCHAR(100), @City NVARCHAR(50), @State NVARCHAR(10),
+    @ZipCode NVARCHAR(10), @UserId UNIQUEIDENTIFIER AS
+INSERT INTO Physician (Id, FacilityId, LastName, FirstName, NPI, PhoneNumber, FaxNumber, Email, DEANumber, Address1, City, State, ZipCode,
+    LastModifiedUserId, LastModifiedDateTime)
+SELECT lower(hex(randomblob(4)) || ''-'' || hex(randomblob(2)) || ''-'' || hex(randomblob(2)) || ''-'' || hex(randomblob(2)) || ''-'' || hex(randomblob(6))), @FacilityId, @LastName, @FirstName, @NPI, @PhoneNumber, @FaxNumber, @Email, @DEANumber, @Address1, @City, @State, @ZipCode,
+    @UserId, datetime(''now'', ''localtime'')
+WHERE @CreateNew = 1;
+UPDATE Physician SET LastName = @LastName, FirstName = @FirstName, NPI = @NPI, PhoneNumber = @PhoneNumber, FaxNumber = @FaxNumber,
+    Email = @Email, DEANumber = @DEANumber, Address1 = @Address1, City = @City, State = @State, ZipCode = @ZipCode,
+    LastModifiedUserId = @UserId, LastModifiedDateTime = datetime(''now'', ''localtime'')
+WHERE Id = @PhysicianId AND @CreateNew = 0;
+UPDATE tblTreatment SET PrescriberName = @LastName || '', '' || @FirstName WHERE PrescriberId = @PhysicianId AND @NeedUpdateReferences = 1;
+UPDATE tblPatient SET Physician = @LastName || '', '' || @FirstName WHERE PhysicianId = @PhysicianId AND @NeedUpdateReferences = 1;
+SELECT Id FROM Physician WHERE (@CreateNew = 1 AND rowid = last_insert_rowid()) OR (@CreateNew = 0 AND Id = @PhysicianId)');
+
+INSERT INTO sql_modules (name, definition) VALUES ('app_PhysicianListLookup', 'CREATE PROCEDURE app_PhysicianListLookup @FacilityId UNIQUEIDENTIFIER AS
+SELECT Id, LastName, FirstName, Email, FaxNumber, PhoneNumber, NPI, DEANumber, Address1, City, State, ZipCode
+FROM Physician
+WHERE FacilityId = @FacilityId
+ORDER BY LastName, FirstName');
+
+INSERT INTO sql_modules (name, definition) VALUES ('app_rx_GetPatient', 'CREATE PROCEDURE app_rx_GetPatient @OrganizationId INT, @PatientPharmacyCode NVARCHAR(50), @PharmacyId INT, @FirstName NVARCHAR(50),
+    @LastName NVARCHAR(50), @DateOfBirth DATETIME = NULL, @SSN NVARCHAR(11) = NULL AS
+SELECT p.PatientGUID
+FROM tblPatient p
+WHERE p.AssistedLivingCenterId = @OrganizationId
+    AND (@PharmacyId = -1 OR EXISTS (SELECT 1 FROM tblOrganization o
+        INNER JOIN tblAssistedLivingCenter a ON a.AssistedLivingCenterGUID = o.GUID
+        WHERE o.OrganizationId = p.AssistedLivingCenterId AND a.PharmacyId = @PharmacyId))
+    AND ((COALESCE(@PatientPharmacyCode, '''') <> '''' AND p.PharmacyPatientCode = @PatientPharmacyCode)
+        OR (COALESCE(@SSN, '''') <> '''' AND p.SSN = @SSN)
+        OR (p.FName = @FirstName AND p.LName = @LastName AND (@DateOfBirth IS NULL OR date(p.DateOfBirth) = date(@DateOfBirth))))
+ORDER BY CASE WHEN p.PharmacyPatientCode = @PatientPharmacyCode THEN 0 ELSE 1 END, p.IsActive DESC
+LIMIT 1');
+
+INSERT INTO sql_modules (name, definition) VALUES ('app_rx_GetSimilarOrder', 'CREATE PROCEDURE app_rx_GetSimilarOrder @PatientGuid UNIQUEIDENTIFIER, @Title NVARCHAR(250), @EndDate DATETIME, @Prn CHAR(1) AS
+SELECT t.GUID AS TreatmentGuid, t.OrderTypeCode, ''Similar'' AS FoundBy
+FROM tblTreatment t
+WHERE t.PatientGUID = @PatientGuid AND t.Description = @Title AND COALESCE(t.PRN, ''N'') = COALESCE(@Prn, ''N'')
+    AND date(COALESCE(t.EndDateOverride, t.EndDate)) = date(@EndDate)
+ORDER BY t.CreatedDateTime DESC
+LIMIT 1');
+
+INSERT INTO sql_modules (name, definition) VALUES ('app_rx_GetTreatment', 'CREATE PROCEDURE app_rx_GetTreatment @PatientGuid UNIQUEIDENTIFIER, @PharmacyUniqueId NVARCHAR(100), @PharmacyRxCode NVARCHAR(30),
+    @OldRxCode NVARCHAR(30), @OldUniqueId NVARCHAR(100), @OrderRequestId NVARCHAR(50) AS
+SELECT TreatmentGuid, OrderTypeCode, FoundBy
+FROM (SELECT t.GUID AS TreatmentGuid, t.OrderTypeCode, ''PharmacyUniqueId'' AS FoundBy, 1 AS Pick FROM tblTreatment t
+        WHERE t.PatientGUID = @PatientGuid AND t.PharmacyUniqueId = @PharmacyUniqueId
+    UNION ALL SELECT t.GUID, t.OrderTypeCode, ''PharmacyRxCode'', 2 FROM tblTreatment t
+        WHERE t.PatientGUID = @PatientGuid AND t.PharmacyRXCode = @PharmacyRxCode
+    UNION ALL SELECT t.GUID, t.OrderTypeCode, ''OldUniqueId'', 3 FROM tblTreatment t
+        WHERE t.PatientGUID = @PatientGuid AND t.PharmacyUniqueId = @OldUniqueId
+    UNION ALL SELECT t.GUID, t.OrderTypeCode, ''OldRxCode'', 4 FROM tblTreatment t
+        WHERE t.PatientGUID = @PatientGuid AND (t.PharmacyRXCode = @OldRxCode OR t.AltPharmacyRXCode = @OldRxCode)
+    UNION ALL SELECT t.GUID, t.OrderTypeCode, ''OrderRequestId'', 5 FROM tblTreatment t
+        WHERE t.PatientGUID = @PatientGuid AND lower(t.RequestGUID) = lower(@OrderRequestId))
+ORDER BY Pick
+LIMIT 1');
+
+INSERT INTO sql_modules (name, definition) VALUES ('app_UpdateRequestStatus', 'CREATE PROCEDURE app_UpdateRequestStatus @RequestGUID UNIQUEIDENTIFIER, @StatusDateTime DATETIME, @Status NVARCHAR(20), @Note NVARCHAR(2000),
+    @ContactGUID UNIQUEIDENTIFIER, @TreatmentGUID UNIQUEIDENTIFIER, @UnLink BIT, @STAT BIT, @FlagRejection BIT, @AllowSubstitutions BIT,
+    @DoNotFill BIT AS
+INSERT INTO tblTreatmentRequest (GUID, TreatmentGUID, ContactGUID, RequestDateTime, RequestNotes, Status, STAT, AllowSubstitutions, DoNotFill)
+SELECT @RequestGUID, @TreatmentGUID, @ContactGUID, @StatusDateTime, @Note, @Status, @STAT, @AllowSubstitutions, @DoNotFill
+WHERE NOT EXISTS (SELECT 1 FROM tblTreatmentRequest WHERE GUID = @RequestGUID);
+UPDATE tblTreatmentRequest SET Status = @Status, StatusDetails = COALESCE(@Note, StatusDetails),
+    CompletedDateTime = CASE WHEN @Status IN (''Completed'', ''Cancelled'', ''Rejected'', ''Filled'') THEN @StatusDateTime ELSE CompletedDateTime END
+WHERE GUID = @RequestGUID AND @Status <> ''Requested'';
+UPDATE tblTreatment SET RequestStatus = @Status, RequestGUID = CASE WHEN @UnLink = 1 THEN NULL ELSE @RequestGUID END,
+    NeedsReview = CASE WHEN @FlagRejection = 1 THEN ''Y'' ELSE NeedsReview END
+WHERE GUID = (SELECT TreatmentGUID FROM tblTreatmentRequest WHERE GUID = @RequestGUID)');
+
+INSERT INTO sql_modules (name, definition) VALUES ('CopyTreatmentInventoryTransactions', 'CREATE PROCEDURE CopyTreatmentInventoryTransactions @sourceTreatmentGuid UNIQUEIDENTIFIER, @destTreatmentGuid UNIQUEIDENTIFIER,
+    @updatecontactguid UNIQUEIDENTIFIER AS
+INSERT INTO tblMedInventory (GUID, TreatmentGUID, CurrentQuantity, LastUpdated, LastUpdateContactGUID)
+SELECT lower(hex(randomblob(4)) || ''-'' || hex(randomblob(2)) || ''-'' || hex(randomblob(2)) || ''-'' || hex(randomblob(2)) || ''-'' || hex(randomblob(6))), @destTreatmentGuid, 0, datetime(''now'', ''localtime''), @updatecontactguid
+WHERE NOT EXISTS (SELECT 1 FROM tblMedInventory WHERE TreatmentGUID = @destTreatmentGuid)
+    AND EXISTS (SELECT 1 FROM tblMedInventory WHERE TreatmentGUID = @sourceTreatmentGuid);
+INSERT INTO tblMedInventoryLog (MedInventoryGUID, EntryDateTime, ContactGUID, WitnessGUID, EventType, Amount, CurrentQuantity, ReferenceGUID,
+    ReferenceType, TimeStamp, Note)
+SELECT d.GUID, l.EntryDateTime, l.ContactGUID, l.WitnessGUID, l.EventType, l.Amount, l.CurrentQuantity, l.ReferenceGUID, l.ReferenceType,
+    datetime(''now'', ''localtime''), l.Note
+FROM tblMedInventoryLog l
+INNER JOIN tblMedInventory s ON s.GUID = l.MedInventoryGUID
+INNER JOIN tblMedInventory d ON d.TreatmentGUID = @destTreatmentGuid
+WHERE s.TreatmentGUID = @sourceTreatmentGuid;
+UPDATE tblMedInventory
+SET CurrentQuantity = COALESCE(CurrentQuantity, 0) + COALESCE((SELECT s.CurrentQuantity FROM tblMedInventory s WHERE s.TreatmentGUID = @sourceTreatmentGuid), 0),
+    LastUpdated = datetime(''now'', ''localtime''), LastUpdateContactGUID = @updatecontactguid
+WHERE TreatmentGUID = @destTreatmentGuid');
+
+INSERT INTO sql_modules (name, definition) VALUES ('GetNotificationRulesWithObsoleteParameters', 'CREATE PROCEDURE GetNotificationRulesWithObsoleteParameters @OrgId INT AS
+SELECT DISTINCT r.Id AS RuleId, ct.Name AS ConditionName
+FROM NotificationRule r
+INNER JOIN NotificationRuleValue v ON v.NotificationRuleId = r.Id
+INNER JOIN NotificationConditionType ct ON ct.Id = v.NotificationConditionTypeId
+INNER JOIN NotificationTemplate t ON t.Id = r.NotificationTemplateId
+WHERE r.OrganizationId = @OrgId AND instr(COALESCE(t.TemplateHTML, ''''), ct.Name) = 0');
+
+INSERT INTO sql_modules (name, definition) VALUES ('GetPatientBowelHealthLog', 'CREATE PROCEDURE GetPatientBowelHealthLog @PatientGuid UNIQUEIDENTIFIER, @StartDate DATETIME, @EndDate DATETIME AS
+SELECT b.Id AS GUID, 0 AS IsMed, 0 AS IsPRN, b.EventDateTime, b.Note, u.UserInitials, NULL AS Description, NULL AS MedType, NULL AS Doses,
+    NULL AS Exception, b.ActivityCode, b.ConsistencyCode, b.WitnessCode, b.SizeCode
+FROM PatientBowelResult b
+LEFT OUTER JOIN Users u ON u.ContactGUID = b.UserId
+WHERE b.PatientId = @PatientGuid AND b.EventDateTime BETWEEN @StartDate AND @EndDate
+UNION ALL
+SELECT r.GUID, 1, CASE WHEN t.PRN = ''Y'' THEN 1 ELSE 0 END, r.AdministeredTime, r.AdditionalComments, u.UserInitials, t.Description,
+    CASE WHEN t.PRN = ''Y'' THEN ''PRN'' ELSE ''Scheduled'' END, r.Doses, r.Exception, NULL, NULL, NULL, NULL
+FROM tblTreatmentResult r
+INNER JOIN tblTreatment t ON t.GUID = r.TreatmentGUID
+LEFT OUTER JOIN Users u ON u.ContactGUID = r.ContactGUID
+WHERE t.PatientGUID = @PatientGuid AND t.RequiredCharting LIKE ''BowelActivity%'' AND r.AdministeredTime BETWEEN @StartDate AND @EndDate
+ORDER BY 4 DESC');
+
+INSERT INTO sql_modules (name, definition) VALUES ('GetPendingDataReviewItems', 'CREATE PROCEDURE GetPendingDataReviewItems @AssistedLivingCenterGUID UNIQUEIDENTIFIER, @StartDate DATETIME, @EndDate DATETIME,
+    @EventFilter NVARCHAR(1000) AS
+SELECT dr.GUID, dr.ObjectType, dr.ObjectGUID, dr.ReviewStatus, dr.ReviewType, dr.EventDateTime, dr.EventDetails, dr.ItemTitle,
+    p.PatientGUID, dr.ItemID, t.GUID AS TreatmentGUID, p.RoomNumber, p.DateOfBirth, p.LName || '', '' || p.FName AS PatientName,
+    c.FirstName || '' '' || c.LastName AS EditUser, t.Description AS OrderName, COALESCE(t.StartDateOverride, t.StartDate) AS OrderStartDate,
+    COALESCE(t.EndDateOverride, t.EndDate) AS OrderEndDate, t.PharmacyRXCode, COALESCE(t.ImportNotes, p.ImportNotes) AS ImportNotes,
+    dr.NeedsReview, cart.CartName, cld.FieldName AS EventFieldName, cld.FromValue AS EventOldValue, cld.ToValue AS EventNewValue
+FROM tblDataReview dr
+LEFT OUTER JOIN tblTreatment t ON t.GUID = COALESCE(dr.TreatmentGUID, CASE WHEN dr.ObjectType <> ''Patient'' THEN dr.ObjectGUID END)
+LEFT OUTER JOIN tblPatient p ON p.PatientGUID = COALESCE(dr.PatientGUID, t.PatientGUID)
+LEFT OUTER JOIN tblCart cart ON cart.GUID = p.CartGUID
+LEFT OUTER JOIN tblContact c ON c.GUID = dr.ContactGUID
+LEFT OUTER JOIN tblChangeLog cl ON cl.ObjectGuid = dr.ObjectGUID AND cl.ChangeDateTime = dr.EventDateTime
+LEFT OUTER JOIN tblChangeLogDetail cld ON cld.ChangeGUID = cl.GUID
+WHERE dr.AssistedLivingCenterGUID = @AssistedLivingCenterGUID AND dr.EventDateTime BETWEEN @StartDate AND @EndDate
+    AND COALESCE(dr.ReviewStatus, ''New'') = ''New'' AND '','' || @EventFilter || '','' LIKE ''%,'' || dr.ReviewType || '',%''
+ORDER BY dr.EventDateTime, dr.GUID');
+
+INSERT INTO sql_modules (name, definition) VALUES ('GetSignOnToken', 'CREATE PROCEDURE GetSignOnToken @UserId UNIQUEIDENTIFIER, @FacilityId UNIQUEIDENTIFIER AS
+INSERT INTO SignOnToken (Token, UserId, FacilityId, CreatedDateTime) VALUES (lower(hex(randomblob(16))), @UserId, @FacilityId, datetime(''now''));
+SELECT Token FROM SignOnToken WHERE rowid = last_insert_rowid()');
+
+INSERT INTO sql_modules (name, definition) VALUES ('maint_MoveToCorporation', 'CREATE PROCEDURE maint_MoveToCorporation @AlcId UNIQUEIDENTIFIER, @Username NVARCHAR(320), @RoleId UNIQUEIDENTIFIER AS
+UPDATE UserRole SET IsDeleted = 1, LastModifiedDateTime = datetime(''now'', ''localtime'')
+WHERE UserId = (SELECT ContactGUID FROM Users WHERE Username = @Username) AND RoleId <> @RoleId AND COALESCE(IsDeleted, 0) = 0;
+INSERT INTO UserRole (ID, UserId, RoleId, IsDeleted, CreatedDateTime)
+SELECT lower(hex(randomblob(4)) || ''-'' || hex(randomblob(2)) || ''-'' || hex(randomblob(2)) || ''-'' || hex(randomblob(2)) || ''-'' || hex(randomblob(6))), u.ContactGUID, @RoleId, 0, datetime(''now'', ''localtime'')
+FROM Users u
+WHERE u.Username = @Username
+    AND NOT EXISTS (SELECT 1 FROM UserRole ur WHERE ur.UserId = u.ContactGUID AND ur.RoleId = @RoleId AND COALESCE(ur.IsDeleted, 0) = 0);
+UPDATE Users SET OrganizationId = (SELECT a.CorporateOrganizationId FROM tblAssistedLivingCenter a WHERE a.AssistedLivingCenterGUID = @AlcId),
+    OrganizationType = COALESCE((SELECT o.OrganizationClassType FROM tblOrganization o
+        INNER JOIN tblAssistedLivingCenter a ON o.OrganizationId = a.CorporateOrganizationId
+        WHERE a.AssistedLivingCenterGUID = @AlcId), OrganizationType),
+    Role = COALESCE((SELECT r.Role FROM Role r WHERE r.Id = @RoleId), Role)
+WHERE Username = @Username');
+
+INSERT INTO sql_modules (name, definition) VALUES ('maint_MoveUserToOrgSSOUpdate', 'CREATE PROCEDURE maint_MoveUserToOrgSSOUpdate @OrganizationId INT, @Username NVARCHAR(320), @RoleName NVARCHAR(20) AS
+UPDATE UserRole SET IsDeleted = 1, LastModifiedDateTime = datetime(''now'', ''localtime'')
+WHERE UserId = (SELECT ContactGUID FROM Users WHERE Username = @Username) AND COALESCE(IsDeleted, 0) = 0;
+INSERT INTO UserRole (ID, UserId, RoleId, IsDeleted, CreatedDateTime)
+SELECT lower(hex(randomblob(4)) || ''-'' || hex(randomblob(2)) || ''-'' || hex(randomblob(2)) || ''-'' || hex(randomblob(2)) || ''-'' || hex(randomblob(6))), u.ContactGUID, r.Id, 0, datetime(''now'', ''localtime'')
+FROM Users u
+INNER JOIN Role r ON r.Role = @RoleName AND (r.OrganizationId = @OrganizationId OR r.OrganizationId IS NULL) AND COALESCE(r.IsDeleted, 0) = 0
+WHERE u.Username = @Username
+ORDER BY r.OrganizationId IS NULL
+LIMIT 1;
+UPDATE Users SET OrganizationId = @OrganizationId, OrganizationType = ''AssistedLivingCenter'', Role = @RoleName WHERE Username = @Username;
+UPDATE ws_WorkspaceUsers SET Role = @RoleName, UpdateDate = datetime(''now'', ''localtime'')
+WHERE UserContactGUID = (SELECT ContactGUID FROM Users WHERE Username = @Username)');
+
+INSERT INTO sql_modules (name, definition) VALUES ('PostNotificationMessage', 'CREATE PROCEDURE PostNotificationMessage @NotificationRuleId UNIQUEIDENTIFIER, @Message NTEXT, @Priority INT, @ContactGuids NVARCHAR(4000) AS
+INSERT INTO UserNotification (Id, NotificationRuleId, RowTimeStampUTC, ContactGuid, Message, Priority, Acknowledged, LastUpdatedUTC)
+WITH RECURSIVE contacts (ContactGuid, Rest) AS (
+    SELECT '''', @ContactGuids || '',''
+    UNION ALL SELECT trim(substr(Rest, 1, instr(Rest, '','') - 1)), substr(Rest, instr(Rest, '','') + 1) FROM contacts WHERE Rest <> '''')
+SELECT lower(hex(randomblob(4)) || ''-'' || hex(randomblob(2)) || ''-'' || hex(randomblob(2)) || ''-'' || hex(randomblob(2)) || ''-'' || hex(randomblob(6))), NULLIF(@NotificationRuleId, ''00000000-0000-0000-0000-000000000000''), datetime(''now''), lower(ContactGuid), @Message,
+    @Priority, 0, datetime(''now'')
+FROM contacts
+WHERE ContactGuid <> ''''');
+
+INSERT INTO sql_modules (name, definition) VALUES ('sys_SendEmail', 'CREATE PROCEDURE sys_SendEmail @ToList NVARCHAR(1000), @Subject NVARCHAR(255), @MessageBody NTEXT, @CCList NVARCHAR(1000) = NULL,
+    @BCCList NVARCHAR(1000) = NULL, @IsHtml BIT = 0, @Priority INT = 99, @Category NVARCHAR(50) = NULL,
+    @FromContactId UNIQUEIDENTIFIER = NULL, @FromName NVARCHAR(100) = NULL AS
+INSERT INTO EmailMessage (FromContactId, FromName, ToList, CCList, BCCList, Subject, MessageBody, IsHtml, Priority, Category, CreatedDateTime)
+VALUES (@FromContactId, @FromName, @ToList, @CCList, @BCCList, @Subject, @MessageBody, @IsHtml, @Priority, @Category, datetime(''now'', ''localtime''))');
+
+INSERT INTO sql_modules (name, definition) VALUES ('ws_GetWorkspaceUserListByAlcId', 'CREATE PROCEDURE ws_GetWorkspaceUserListByAlcId @AlcId INT AS
+SELECT w.UserContactGUID AS UserContactGuid, w.WorkspaceUserId, w.WorkspaceEmail, w.WorkspaceUsername, w.AuthentificationType,
+    w.CreationDate, w.UpdateDate, w.MigrationComplete, w.MigratedViaWorkspace, w.Role, w.Active
+FROM ws_WorkspaceUsers w
+INNER JOIN Users u ON u.ContactGUID = w.UserContactGUID
+WHERE u.OrganizationId = @AlcId
+    OR u.OrganizationId = (SELECT a.CorporateOrganizationId FROM tblAssistedLivingCenter a
+        INNER JOIN tblOrganization o ON o.GUID = a.AssistedLivingCenterGUID WHERE o.OrganizationId = @AlcId)');

@@ -79,6 +79,7 @@ namespace DortaRex.GalsaNex.Core.Data
         {
             // The adapter casts _cmd to the provider command type, so this works only for the
             // matching provider.
+            RunProcedures();
             MatchParameterNames();
             IDataAdapter dataAdap = _dataAdapter.GetDataAdapter(_cmd);
             DataSet ds = new DataSet();
@@ -88,6 +89,39 @@ namespace DortaRex.GalsaNex.Core.Data
         }
 
         #endregion
+
+        /// <summary>
+        /// SQLite has no stored procedures: its database keeps each one's CREATE PROCEDURE text in its
+        /// table sql_modules, and a stored-procedure command (its parameters as the named arguments)
+        /// or an EXEC statement runs that body in its place.
+        /// </summary>
+        private void RunProcedures()
+        {
+            if (ConnectionType != ConnectionType.SQLite)
+                return;
+            string sql = _cmd.CommandText;
+            if (_commandType == CommandType.StoredProcedure)
+                sql = "EXEC " + _commandText + " " + string.Join(", ", _cmd.Parameters.Cast<IDataParameter>()
+                    .Select(p => "@" + p.ParameterName.TrimStart('@') + " = @" + p.ParameterName.TrimStart('@')));
+            sql = ((SQLiteAdapter)_dataAdapter).ExecProcedures(sql, Definition);
+            if (sql != _cmd.CommandText)
+                _cmd.CommandText = sql;
+        }
+
+        // A procedure's definition, from the database of the command.
+        private string Definition(string name)
+        {
+            using (IDbCommand find = _cmd.Connection.CreateCommand())
+            {
+                find.Transaction = _cmd.Transaction;
+                find.CommandText = "SELECT definition FROM sql_modules WHERE name = @name";
+                IDbDataParameter parameter = find.CreateParameter();
+                parameter.ParameterName = "@name";
+                parameter.Value = name;
+                find.Parameters.Add(parameter);
+                return find.ExecuteScalar() as string;
+            }
+        }
 
         /// <summary>
         /// SQL Server matches parameter names whatever their case, SQLite only as written: on
@@ -116,12 +150,14 @@ namespace DortaRex.GalsaNex.Core.Data
         public ConnectionType ConnectionType { get; private set; }
         public IDataReader ExecuteReader(CommandBehavior behavior)
         {
+            RunProcedures();
             MatchParameterNames();
             return _cmd.ExecuteReader(behavior);
         }
 
         public IDataReader ExecuteReader()
         {
+            RunProcedures();
             MatchParameterNames();
             return _cmd.ExecuteReader();
         }
@@ -151,6 +187,7 @@ namespace DortaRex.GalsaNex.Core.Data
 
         public int ExecuteNonQuery()
         {
+            RunProcedures();
             MatchParameterNames();
             int nuResult = _cmd.ExecuteNonQuery();
             return nuResult;
@@ -158,6 +195,7 @@ namespace DortaRex.GalsaNex.Core.Data
 
         public object ExecuteScalar()
         {
+            RunProcedures();
             MatchParameterNames();
             object nuResult = _cmd.ExecuteScalar();
             return nuResult;
@@ -189,16 +227,22 @@ namespace DortaRex.GalsaNex.Core.Data
             }
         }
 
+        // SQLite's command takes no other type than Text: on SQLite the wrapper keeps the type itself.
+        private CommandType _commandType = CommandType.Text;
+
         public CommandType CommandType
         {
             get
             {
-                return _cmd.CommandType;
+                return ConnectionType == ConnectionType.SQLite ? _commandType : _cmd.CommandType;
             }
 
             set
             {
-                _cmd.CommandType = value;
+                if (ConnectionType == ConnectionType.SQLite)
+                    _commandType = value;
+                else
+                    _cmd.CommandType = value;
             }
         }
 

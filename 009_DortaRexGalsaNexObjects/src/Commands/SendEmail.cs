@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
+using DortaRex.GalsaNex.Objects.Utils;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.NHibernate;
 using DortaRex.GalsaNex.Core.Offline;
@@ -118,29 +118,29 @@ namespace DortaRex.GalsaNex.Objects.Commands
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.CommandText = "sys_SendEmail";
 
-                cmd.Parameters.Add(new SqlParameter("@ToList", _toList));
-                cmd.Parameters.Add(new SqlParameter("@Subject", _subject));
-                cmd.Parameters.Add(new SqlParameter("@MessageBody", _message));
+                Database.BuildCommandParameters(cmd, "@ToList", _toList);
+                Database.BuildCommandParameters(cmd, "@Subject", _subject);
+                Database.BuildCommandParameters(cmd, "@MessageBody", _message);
 
                 // An empty optional value is left out instead of sent as an empty string, so the
                 // procedure uses its own default.
                 if (!string.IsNullOrEmpty(_ccList))
-                    cmd.Parameters.Add(new SqlParameter("@CCList", _ccList));
+                    Database.BuildCommandParameters(cmd, "@CCList", _ccList);
 
                 if (!string.IsNullOrEmpty(_bccList))
-                    cmd.Parameters.Add(new SqlParameter("@BCCList", _bccList));
+                    Database.BuildCommandParameters(cmd, "@BCCList", _bccList);
 
-                cmd.Parameters.Add(new SqlParameter("@IsHtml", _isHtml));
-                cmd.Parameters.Add(new SqlParameter("@Priority", _priority));
+                Database.BuildCommandParameters(cmd, "@IsHtml", _isHtml);
+                Database.BuildCommandParameters(cmd, "@Priority", _priority);
 
                 if (!string.IsNullOrEmpty(_category))
-                    cmd.Parameters.Add(new SqlParameter("@Category", _category));
+                    Database.BuildCommandParameters(cmd, "@Category", _category);
 
                 if (_fromContactId != Guid.Empty)
-                    cmd.Parameters.Add(new SqlParameter("@FromContactId", _fromContactId));
+                    Database.BuildCommandParameters(cmd, "@FromContactId", _fromContactId);
 
                 if (!string.IsNullOrEmpty(_fromName))
-                    cmd.Parameters.Add(new SqlParameter("@FromName", _fromName));
+                    Database.BuildCommandParameters(cmd, "@FromName", _fromName);
 
                 // The connection is opened only if it is not already open.
                 if (cnn.State != ConnectionState.Open)

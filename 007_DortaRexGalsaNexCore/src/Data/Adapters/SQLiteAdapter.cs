@@ -36,6 +36,13 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
         private static readonly Regex Declare = new Regex(@"\bDECLARE\s+(@\w+\s+(?!TABLE\b)\w+(?:\s*\([^()]*\))?(?:\s*,\s*@\w+\s+(?!TABLE\b)\w+(?:\s*\([^()]*\))?)*)", RegexOptions.IgnoreCase);
         private static readonly Regex Assign = new Regex(@"\b(?:SELECT(?:\s+TOP\s*\(?1\)?)?|SET)\s+(?=@\w+\s*=)", RegexOptions.IgnoreCase);
         private static readonly Regex IfWord = new Regex(@"\G(?:BEGIN|CASE|END|ELSE|INSERT|UPDATE|DELETE|SELECT|SET|EXEC)\b", RegexOptions.IgnoreCase);
+        // An EXEC statement: the procedure's name (its owner left out) and its arguments, up to the end
+        // of the statement; quoted text and comments are passed over.
+        private static readonly Regex Exec = new Regex(@"'[^']*'|--[^\r\n]*|\bEXEC(?:UTE)?\s+(?:\[?dbo\]?\.)?\[?(\w+)\]?([^;]*)", RegexOptions.IgnoreCase);
+        // A procedure as the database keeps it: CREATE PROCEDURE name <parameters> AS <body>, each
+        // parameter "@name type [= default]".
+        private static readonly Regex Procedure = new Regex(@"^\s*CREATE\s+PROC(?:EDURE)?\s+[\[\]\w.]+(.*?)\s+AS\s+(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex Declared = new Regex(@"^@(\w+)[^=]*(?:=\s*(.*))?$", RegexOptions.Singleline);
 
         public bool IsOfflineConnection
         {
@@ -325,6 +332,57 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
                 sql.Append(";\r\n");
             }
             return sql.ToString();
+        }
+
+        /// <summary>
+        /// SQLite has no stored procedures: each EXEC statement becomes the body of its procedure, as
+        /// definition gives it (by the procedure's name), each parameter of the body standing for its
+        /// argument (named, else at its place), else its default, else NULL.
+        /// </summary>
+        internal string ExecProcedures(string sql, Func<string, string> definition)
+        {
+            return Exec.Replace(sql, exec =>
+            {
+                if (!exec.Groups[1].Success)
+                    return exec.Value;
+                Match procedure = Procedure.Match(definition(exec.Groups[1].Value) ?? "");
+                if (!procedure.Success)
+                    throw new InvalidOperationException("Could not find stored procedure '" + exec.Groups[1].Value + "'.");
+                List<string> arguments = Items(exec.Groups[2].Value), parameters = Items(procedure.Groups[1].Value);
+                var values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                for (int i = 0; i < parameters.Count; i++)
+                {
+                    Match parameter = Declared.Match(parameters[i]);
+                    string name = parameter.Groups[1].Value;
+                    Match named = arguments.Select(a => Regex.Match(a, @"^@" + name + @"\s*=\s*(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline)).FirstOrDefault(a => a.Success);
+                    values[name] = named != null ? named.Groups[1].Value
+                        : i < arguments.Count && !Regex.IsMatch(arguments[i], @"^@\w+\s*=") ? arguments[i]
+                        : parameter.Groups[2].Success ? parameter.Groups[2].Value : "NULL";
+                }
+                string body;
+                FixSQL(procedure.Groups[2].Value, out body);
+                body = Regex.Replace(body, @"(?<![@\w])@(\w+)\b", p => values.ContainsKey(p.Groups[1].Value) ? "(" + values[p.Groups[1].Value].Trim() + ")" : p.Value);
+                // The body stands as statements of their own (T-SQL may leave out the semicolon before an EXEC).
+                return ";\r\n" + ExecProcedures(body, definition) + ";\r\n";
+            });
+        }
+
+        // The items of a comma-separated list at its outer level (arguments, parameters).
+        private static List<string> Items(string list)
+        {
+            var items = new List<string>();
+            int depth = 0, start = 0;
+            bool quoted = false;
+            for (int pos = 0; pos <= list.Length; pos++)
+            {
+                if (pos < list.Length && (!Outer(list, pos, ref depth, ref quoted) || list[pos] != ','))
+                    continue;
+                string item = list.Substring(start, pos - start).Trim();
+                if (item.Length > 0)
+                    items.Add(item);
+                start = pos + 1;
+            }
+            return items;
         }
 
         public IDataAdapter GetDataAdapter(IDbCommand cmd)
