@@ -23,6 +23,15 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void FirstDataNurseSignsInToHerFacility()
         {
+            Assert.Equal("False;True Maple House;True,False;2031;AM Ada: Lisinopril 10 mg tablet 08:00", InProgram<Runner>(runner => runner.Run()));
+        }
+
+        /// <summary>
+        /// Runs a runner in an application domain configured by 005's App.config, over GalsaNex.db made in a
+        /// folder of its own from 009's schema and first data.
+        /// </summary>
+        internal static string InProgram<TRunner>(Func<TRunner, string> run)
+        {
             string dir = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string baseDir = AppDomain.CurrentDomain.BaseDirectory;
@@ -39,8 +48,7 @@ namespace GalsaNex.Tests.Main
             domain.SetData("DataDirectory", dir);
             try
             {
-                var runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
-                Assert.Equal("False;True Maple House;True,False;2031;AM Ada: Lisinopril 10 mg tablet 08:00", runner.Run());
+                return run((TRunner)domain.CreateInstanceAndUnwrap(typeof(TRunner).Assembly.FullName, typeof(TRunner).FullName));
             }
             finally
             {

@@ -29,7 +29,7 @@ namespace Telerik.WinControls.Data
         public GroupDescriptor(string propertyName) { GroupNames.Add(new SortDescriptor(propertyName, ListSortDirection.Ascending)); }
         public GroupDescriptor(params SortDescriptor[] groupNames) { GroupNames.AddRange(groupNames); }
         public SortDescriptorCollection GroupNames { get; } = new SortDescriptorCollection();
-        /// <summary>Group header text: {0} is the grouped column's header, {1} the group's value.</summary>
+        /// <summary>Group header text: {0} is the grouped column's header, {1} the group's value, {2} on the values of its Aggregates.</summary>
         public string Format { get; set; } = "{0}: {1}";
     }
 
@@ -294,17 +294,29 @@ namespace Telerik.WinControls.UI
             var result = new List<GridViewRowInfo>();
             foreach (var group in groups)
             {
-                var value = string.Join(", ", ((group.Key as GroupKey)?.Values ?? new[] { group.Key }).Select(v => Convert.ToString(v)));
-                var args = new GroupSummaryEvaluationEventArgs(value, group, descriptor.Format ?? "{0}: {1}", this);
-                Owner?.OnGroupSummaryEvaluate(args);
-                group.Header = string.Format(args.FormatString ?? "{1}", Columns[first]?.HeaderText ?? first, args.Value);
+                // The header's arguments: {0} the grouped column's header, {1} the group's value, then the descriptor's aggregates.
+                var arguments = new[] { Columns[first]?.HeaderText ?? first, group.Key is GroupKey key ? string.Join(", ", key.Values.Select(v => Convert.ToString(v))) : group.Key }
+                    .Concat(descriptor.Aggregates.Select(a => Aggregate(a, group.Items))).ToArray();
+                group.Header = string.Format(descriptor.Format ?? "{0}: {1}", arguments);
                 var groupRow = new GridViewGroupRowInfo(this, group.Header, group.Key) { Parent = parent, Group = group };
                 group.GroupRow = groupRow;
+                var args = new GroupSummaryEvaluationEventArgs(arguments[1], group, descriptor.Format ?? "{0}: {1}", this);
+                Owner?.OnGroupSummaryEvaluate(args);
+                arguments[1] = args.Value;
+                group.Header = groupRow.HeaderText = string.Format(args.FormatString ?? "{1}", arguments);
                 groupRow.SetChildren(Group(group.Items.ToList(), level + 1, groupRow));
                 foreach (var child in groupRow.ChildRowList) child.Parent = groupRow;
                 result.Add(groupRow);
             }
             return result;
+        }
+
+        /// <summary>An aggregate of a group's rows, as "Max(Field)" (the one function the callers use).</summary>
+        static object Aggregate(string expression, IEnumerable<GridViewRowInfo> rows)
+        {
+            var parts = expression.TrimEnd(')', ' ').Split('(');
+            if (!parts[0].Trim().Equals("Max", StringComparison.OrdinalIgnoreCase)) throw new NotSupportedException("Aggregate " + expression);
+            return rows.Select(r => r.ValueOf(parts[1].Trim())).OrderBy(v => v, Comparer<object>.Create(CompareValues)).LastOrDefault();
         }
 
         public IComparer<Group<GridViewRowInfo>> GroupComparer { get => groupComparer; set { groupComparer = value; Refresh(); } }

@@ -134,12 +134,11 @@ namespace Telerik.WinControls.UI
             if (item is RadMenuItemBase menu)
             {
                 var menuItem = new ToolStripMenuItem { Checked = (menu as RadMenuItem)?.IsChecked ?? false };
-                var children = menu.Items.Concat(menu.Children.OfType<RadHostItem>()).ToList();
-                if (children.Count > 0)
-                {
-                    menuItem.DropDownItems.Add(new ToolStripSeparator());
-                    menuItem.DropDownOpening += (s, e) => Fill(menuItem.DropDownItems, children);
-                }
+                // The drop-down shows the children the item has when it opens (Mono opens a menu bar item on a
+                // mouse press even without drop-down items), so those added, removed or enabled later show too.
+                List<RadItem> Children() => menu.Items.Concat(menu.Children.OfType<RadHostItem>()).ToList();
+                if (Children().Count > 0) menuItem.DropDownItems.Add(new ToolStripSeparator());
+                menuItem.DropDownOpening += (s, e) => Fill(menuItem.DropDownItems, Children());
                 stripItem = menuItem;
             }
             else if (item is RadLabelElement) stripItem = new ToolStripStatusLabel { Spring = (bool)item.GetValue(RadStatusStrip.SpringProperty) };
