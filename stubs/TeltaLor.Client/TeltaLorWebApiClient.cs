@@ -1,12 +1,14 @@
 // Stand-in for the TeltaLor web API client library (TeltaLor.Client): the HTTP client. It sends each
 // action as a JSON request to "<base address>api/<module>/<action>"; the base address is the
-// environment variable TELTALOR_API_URL, else the appSettings key "TeltaLorApiUrl", else this machine.
+// environment variable TELTALOR_API_URL, else the appSettings key "TeltaLorApiUrl", else this machine. It signs in
+// first (api/Account/SignIn, with its facility and sign-on token) and sends the access token it gets with each action.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Text;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
@@ -30,9 +32,17 @@ namespace TeltaLor.Client
             FacilityId = options.AuthorizationOptions?.FacilityId ?? Guid.Empty;
         }
 
-        public static Task<TeltaLorWebApiClient> Create(TeltaLorWebApiClientOptions options)
+        /// <summary>
+        /// Signs in; a refused sign-in throws, with its status code (401) in the message.
+        /// </summary>
+        public static async Task<TeltaLorWebApiClient> Create(TeltaLorWebApiClientOptions options)
         {
-            return Task.FromResult(new TeltaLorWebApiClient(options));
+            var client = new TeltaLorWebApiClient(options);
+            var signIn = new { options.ClientName, options.ClientVersion, options.ComputerId, client.FacilityId, options.AuthorizationOptions?.SSOToken };
+            var answer = JObject.Parse(await client.Send(HttpMethod.Post, "Account", "SignIn",
+                new TeltaLorWebApiClientHttpParms { Payload = CSJsonConvert.Serialize(signIn) }).ConfigureAwait(false));
+            client._http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", (string)answer["accessToken"]);
+            return client;
         }
 
         public T GetService<T>() where T : ApiServiceBase

@@ -23,6 +23,15 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void FirstDataNurseSignsInToHerFacility()
         {
+            Assert.Equal("False;True Maple House;True,False;2031;AM Ada: Lisinopril 10 mg tablet 08:00", InProgram<Runner>(runner => runner.Run()));
+        }
+
+        /// <summary>
+        /// Runs a runner in a domain configured by 005's App.config (with the appSettings given, if any), over GalsaNex.db
+        /// made from 009's schema and first data in a folder of its own.
+        /// </summary>
+        internal static string InProgram<TRunner>(Func<TRunner, string> run, string appSettings = null)
+        {
             string dir = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string baseDir = AppDomain.CurrentDomain.BaseDirectory;
@@ -34,13 +43,19 @@ namespace GalsaNex.Tests.Main
                     + File.ReadAllText(Path.Combine(baseDir, "Database", "FirstData.sql"));
                 cmd.ExecuteNonQuery();
             }
-            var setup = new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = Path.Combine(baseDir, "DortaRex.GalsaNex.exe.config") };
+            string config = Path.Combine(baseDir, "DortaRex.GalsaNex.exe.config");
+            if (appSettings != null)
+            {
+                File.WriteAllText(Path.Combine(dir, "program.config"), File.ReadAllText(config)
+                    .Replace("</configSections>", "</configSections><appSettings>" + appSettings + "</appSettings>"));
+                config = Path.Combine(dir, "program.config");
+            }
+            var setup = new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = config };
             AppDomain domain = AppDomain.CreateDomain("start-test", null, setup);
             domain.SetData("DataDirectory", dir);
             try
             {
-                var runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
-                Assert.Equal("False;True Maple House;True,False;2031;AM Ada: Lisinopril 10 mg tablet 08:00", runner.Run());
+                return run((TRunner)domain.CreateInstanceAndUnwrap(typeof(TRunner).Assembly.FullName, typeof(TRunner).FullName));
             }
             finally
             {

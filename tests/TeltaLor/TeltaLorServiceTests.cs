@@ -1,6 +1,16 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Security.Principal;
+using System.Threading;
 using System.Threading.Tasks;
+using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.Objects.ReadOnly.Contacts;
+using ContactPhone = DortaRex.GalsaNex.Objects.ReadOnly.Contacts.ContactPhone;
+using GalsaNex.CSMIntegration.Poviders.Contacts;
+using GalsaNex.Tests.Main;
+using GalsaNex.Tests.Objects;
 using Newtonsoft.Json;
 using NodaTime;
 using TeltaLor.Client;
@@ -15,51 +25,56 @@ namespace GalsaNex.Tests.TeltaLor
 {
     public class TeltaLorServiceTests
     {
-        static string Json(object value) => JsonConvert.SerializeObject(value);
+        static readonly Guid Ada = new Guid("6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02");
+        static readonly Guid Personal = Guid.NewGuid(), Company = Guid.NewGuid(), CareProvider = Guid.NewGuid();
 
-        static Task<TeltaLorWebApiClient> Client() => TeltaLorWebApiClient.Create(new TeltaLorWebApiClientOptions
+        /// <summary>
+        /// The TeltaLor web API stand-in over a data folder of its own holding these files (name, content), the
+        /// contact categories in its lookups; the clients are pointed at it through TELTALOR_API_URL.
+        /// </summary>
+        static TeltaLorServer.TeltaLorServer StandIn(params (string File, object Data)[] files)
         {
-            AuthorizationOptions = new TeltaLorWebApiClientAuthorizationOptions { FacilityId = Guid.NewGuid() }
+            string dir = Path.Combine(Path.GetTempPath(), "teltalor-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var lookups = new { contactCategories = new[] { new { id = Personal, name = "Personal" }, new { id = Company, name = "Company" },
+                new { id = CareProvider, name = "Care Provider" } } };
+            foreach (var (file, data) in files.Prepend(("lookups", lookups)))
+                File.WriteAllText(Path.Combine(dir, file + ".json"), JsonConvert.SerializeObject(data));
+            var server = new TeltaLorServer.TeltaLorServer(dir);
+            Environment.SetEnvironmentVariable("TELTALOR_API_URL", server.Url);
+            return server;
+        }
+
+        static Task<TeltaLorWebApiClient> Client(string ssoToken = "token") => TeltaLorWebApiClient.Create(new TeltaLorWebApiClientOptions
+        {
+            AuthorizationOptions = new TeltaLorWebApiClientAuthorizationOptions { FacilityId = Guid.NewGuid(), SSOToken = ssoToken }
         });
 
         [Fact]
         public async Task AResidentsContactsComeBackAsTheKindTheirCategoryNames()
         {
-            Guid personal = Guid.NewGuid(), company = Guid.NewGuid(), careProvider = Guid.NewGuid(), resident = Guid.NewGuid();
-            var lookups = Json(new { contactCategories = new[] {
-                new { id = personal, name = "Personal" }, new { id = company, name = "Company" }, new { id = careProvider, name = "Care Provider" } } });
-            var contacts = Json(new object[] {
-                new { categoryId = personal, firstName = "Ann", relationship = "Daughter" },
-                new { categoryId = careProvider, name = "Dr Lee", npi = "1234567890" } });
+            Guid resident = Guid.NewGuid();
+            var contacts = new object[] {
+                new { id = Guid.NewGuid(), categoryId = Personal, firstName = "Ann", references = new[] { new { referenceId = resident, relationshipType = "Daughter" } } },
+                new { id = Guid.NewGuid(), categoryId = CareProvider, name = "Dr Lee", npi = "1234567890", references = new[] { new { referenceId = resident } } },
+                new { id = Guid.NewGuid(), categoryId = Personal, firstName = "Bob", references = new[] { new { referenceId = Guid.NewGuid() } } } };
 
-            using (new ApiListener((request, body) =>
-                request == "GET /api/Contacts/GetContactsLookupTypes" ? lookups :
-                request == $"GET /api/Contacts/GetPatientContacts?patientId={resident}" ? contacts : null))
+            using (StandIn(("contacts", contacts)))
             {
                 var result = (await (await (await Client()).Contacts()).GetResidentsContacts(resident)).ToList();
 
+                Assert.Equal(2, result.Count);
                 Assert.Equal("Daughter", Assert.IsType<PersonalContact>(result[0]).Relationship);
                 Assert.Equal("1234567890", Assert.IsType<CareProviderContact>(result[1]).NPI);
+                await Assert.ThrowsAnyAsync<Exception>(() => Client(null));
             }
         }
 
         [Fact]
         public async Task ANewAppointmentIsPostedAndComesBackWithTheResidentsName()
         {
-            Guid resident = Guid.NewGuid(), created = Guid.NewGuid();
-            string posted = null;
-            using (new ApiListener((request, body) =>
-            {
-                switch (request)
-                {
-                    case "GET /api/OrganizationCalendar/GetFacilityCarts": return "[]";
-                    case "GET /api/OrganizationCalendar/GetFacilityPatients": return Json(new[] { new { residentId = resident, firstName = "Mary", lastName = "Hill" } });
-                    case "POST /api/OrganizationCalendar/PostPatientAppointment":
-                        posted = body;
-                        return Json(new { id = created, patientId = resident, title = "Dentist", scheduledDateTime = "2024-05-02T09:30:00" });
-                }
-                return null;
-            }))
+            Guid resident = Guid.NewGuid(), cart = Guid.NewGuid();
+            using (StandIn(("patients", new[] { new { residentId = resident, firstName = "Mary", lastName = "Hill", cartGuid = cart } })))
             {
                 var calendar = await (await Client()).Calendar();
                 var appointment = await calendar.CreatePatientAppointmentAsync(new PatientAppointmentTasks
@@ -67,12 +82,87 @@ namespace GalsaNex.Tests.TeltaLor
                     PatientId = resident, Title = "Dentist", ScheduledDateTime = new LocalDateTime(2024, 5, 2, 9, 30),
                     PatientTasks = { new PatientTask { Name = "Bring the insurance card", ReminderMinutes = 30 } }
                 });
+                var listed = (await calendar.GetPatientAppointmentsAsync(new List<Cart> { new Cart { Id = cart } })).Single();
 
-                Assert.Contains("\"scheduledDateTime\":\"2024-05-02T09:30:00\"", posted);
-                Assert.Contains("\"name\":\"Bring the insurance card\",", posted);
-                Assert.Equal(created, appointment.Id);
                 Assert.Equal(new LocalDateTime(2024, 5, 2, 9, 30), appointment.ScheduledDateTime);
                 Assert.Equal("Mary", appointment.FirstName);
+                Assert.Equal(appointment.Id, listed.Id);
+                Assert.Equal("Mary", listed.FirstName);
+                Assert.Equal("Bring the insurance card", listed.PatientTasks.Single().Name);
+            }
+        }
+
+        /// <summary>
+        /// The nurse adds a personal contact of Ada through 008, as the resident's contacts (006 PatientContactsControl)
+        /// save a new one, against the stand-in, and it comes back when she opens it.
+        /// </summary>
+        [Fact]
+        public void AResidentsNewContactIsAddedAndReadBackThrough008()
+        {
+            using (StandIn())
+                Assert.Equal("Ann Hill Daughter True 5550100", ProgramStartTests.InProgram<Runner>(runner => runner.AddAndOpen()));
+        }
+
+        /// <summary>
+        /// In the Demo environment 008 reads the resident's contacts from the program's own database.
+        /// </summary>
+        [Fact]
+        public void TheDemoEnvironmentReadsAResidentsContactFromTheProgramsDatabase()
+        {
+            Assert.Equal("Ann Hill: Ann Hill Daughter", ProgramStartTests.InProgram<Runner>(runner => runner.ListAndOpen(),
+                "<add key='TeltaLorApiEnvironment' value='Demo' />"));
+        }
+
+        public class Runner : MarshalByRefObject
+        {
+            public string AddAndOpen()
+            {
+                return SignedIn(() =>
+                {
+                    var added = ContactsProvider.CreatePersonalContact(new ContactNS { FirstName = "Ann", LastName = "Hill", DisplayName = "Ann Hill",
+                        Relationship = "Daughter", IsPrimary = true, Phones = new List<ContactPhone> { new ContactPhone { Phone = "5550100", IsPrimary = true } } }, Ada);
+                    var opened = ContactsProvider.GetPersonalContact(added.Id.Value, Ada);
+                    return opened.DisplayName + " " + opened.Relationship + " " + opened.IsPrimary + " " + opened.Phones.Single().Phone;
+                });
+            }
+
+            /// <summary>The resident's contact list, as the contacts control fetches it, and her contact opened through 008.</summary>
+            public string ListAndOpen()
+            {
+                return SignedIn(() =>
+                {
+                    Guid type = Guid.NewGuid(), contact = Guid.NewGuid();
+                    ObjectsDatabase.Exec("INSERT INTO ContactCategory (ID, Name, CategoryType) VALUES (@p0, 'Personal', 2)", Personal);
+                    ObjectsDatabase.Exec("INSERT INTO ContactType (ID, ContactCategoryId, Name) VALUES (@p0, @p1, 'Family')", type, Personal);
+                    ObjectsDatabase.Exec("INSERT INTO Contact (Id, OrganizationId, ContactTypeId, DisplayName, IsActive, IsShared, UnrecognizedInfoWarn, IsDeleted) " +
+                        "VALUES (@p0, '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', @p1, 'Ann Hill', 1, 0, 0, 0)", contact, type);
+                    ObjectsDatabase.Exec("INSERT INTO ContactReference (Id, ContactId, ReferenceId, ReferenceType, RelationshipType, IsPrimary, IsDeleted) " +
+                        "VALUES (@p0, @p1, @p2, 'Patient', 'Daughter', 1, 0)", Guid.NewGuid(), contact, Ada);
+                    var listed = string.Join(",", DortaRex.GalsaNex.Controls.Util.DataCache.GetPatientContacts(Ada).Select(c => c.DisplayName));
+                    var opened = ContactsProvider.GetPersonalContact(contact, Ada);
+                    return listed + ": " + opened.DisplayName + " " + opened.Relationship;
+                });
+            }
+
+            /// <summary>The nurse signs in, and her session is logged as the main window logs it.</summary>
+            private static string SignedIn(Func<string> job)
+            {
+                IPrincipal outside = Thread.CurrentPrincipal;
+                try
+                {
+                    UserPrincipal.Login("nurse", "Nurse#2024", null, null, 20, true);
+                    DortaRex.GalsaNex.Objects.LogClientSessionCommand.Log();
+                    return job();
+                }
+                catch (Exception ex)
+                {
+                    // exceptions of other assemblies do not all cross application domains
+                    throw new InvalidOperationException(ex.ToString());
+                }
+                finally
+                {
+                    Thread.CurrentPrincipal = outside;
+                }
             }
         }
     }

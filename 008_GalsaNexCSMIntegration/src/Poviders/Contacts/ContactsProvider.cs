@@ -67,6 +67,10 @@ namespace GalsaNex.CSMIntegration.Poviders.Contacts
         static ContactsProvider()
         {
             RegisterMappings();
+            // The local service maps the facility's own contact rows, which hold the name as DisplayName.
+            Mapper.Register<ContactInfoNS, VM.PersonalContact>().After((src, dst) => dst.Name = src.DisplayName);
+            Mapper.Register<ContactInfoNS, VM.CompanyContact>().After((src, dst) => dst.Name = src.DisplayName);
+            Mapper.Register<ContactInfoNS, VM.CareProviderContact>().After((src, dst) => dst.Name = src.DisplayName);
             ThreadUsing.OnSessionReset += Reset;
             EnvironmentInfo.CurrentFacilityChanged += Reset;
         }
