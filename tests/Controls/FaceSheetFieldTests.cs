@@ -1,3 +1,9 @@
+using System.Drawing;
+using System.Linq;
+using DockStyle = System.Windows.Forms.DockStyle;
+using Panel = System.Windows.Forms.Panel;
+using TableLayoutPanel = System.Windows.Forms.TableLayoutPanel;
+using DortaRex.GalsaNex.Controls.FaceSheet.Profile;
 using DortaRex.GalsaNex.Controls.FaceSheet.Profile.CustomFieldType;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Objects.Business.FaceSheet;
@@ -33,6 +39,27 @@ namespace GalsaNex.Tests.Controls
             Assert.True(control.IsEmpty());
             control.UpdateContactData();
             Assert.Null(unanswered.ItemValue);
+        }
+
+        /// <summary>
+        /// The resident's Contacts tab docks its personal contacts section at the top at a caption's height: the section
+        /// grows to show the fields of its contact (name, phones, address...) for them to be filled in.
+        /// </summary>
+        [Fact]
+        public void ContactsSectionGrowsToShowItsContactsFields()
+        {
+            var field = DataPortal.Create<FaceSheetField>();
+            field.Title = "Emergency Contact";
+            var fields = DataPortal.Create<FaceSheetFields>();
+            fields.Add(field);
+            var section = new ContactsControl { Dock = DockStyle.Top, MinimumSize = new Size(500, 40), Size = new Size(576, 43) };
+            var tab = new Panel { Size = new Size(576, 500) };
+            tab.Controls.Add(section);
+            section.Initialize(fields);
+            tab.PerformLayout();
+
+            var contact = section.Controls.OfType<TableLayoutPanel>().Single();
+            Assert.True(contact.Bottom <= section.ClientSize.Height && contact.Height > 100, contact.Bounds + " in " + section.ClientSize);
         }
     }
 }

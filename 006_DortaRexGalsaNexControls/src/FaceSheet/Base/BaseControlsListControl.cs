@@ -45,6 +45,9 @@ namespace DortaRex.GalsaNex.Controls.FaceSheet.Base
             };
             Controls.Add(_tlpFields);
             Controls.Add(_lblCaption);
+            // The section grows with its fields (the tab docks it at the top at a caption's height).
+            AutoSize = true;
+            AutoSizeMode = AutoSizeMode.GrowAndShrink;
         }
 
         protected abstract string GetCaption();
