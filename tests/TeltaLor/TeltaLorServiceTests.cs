@@ -148,6 +148,8 @@ namespace GalsaNex.Tests.TeltaLor
             private static string SignedIn(Func<string> job)
             {
                 IPrincipal outside = Thread.CurrentPrincipal;
+                // Signed out first: a sign-in over a user's principal left on the thread keeps it on that thread only.
+                Thread.CurrentPrincipal = new GenericPrincipal(new GenericIdentity(""), new string[0]);
                 try
                 {
                     UserPrincipal.Login("nurse", "Nurse#2024", null, null, 20, true);
