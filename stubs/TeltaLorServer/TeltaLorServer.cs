@@ -30,7 +30,7 @@ namespace TeltaLorServer
 
         readonly HttpListener _listener = new HttpListener();
         readonly string _folder;
-        readonly Dictionary<string, Guid> _sessions = new Dictionary<string, Guid>();
+        readonly HashSet<string> _sessions = new HashSet<string>();
         readonly Dictionary<string, Func<NameValueCollection, JToken, JToken>> _actions = new Dictionary<string, Func<NameValueCollection, JToken, JToken>>();
 
         /// <param name="port">0 takes a free port.</param>
@@ -92,7 +92,7 @@ namespace TeltaLorServer
                 {
                     if (path == "api/Account/SignIn")
                         reply = SignIn(body).ToString(Formatting.None);
-                    else if (!_sessions.ContainsKey((request.Headers["Authorization"] ?? "").Replace("Bearer ", "")))
+                    else if (!_sessions.Contains((request.Headers["Authorization"] ?? "").Replace("Bearer ", "")))
                         throw new ApiError(401, "Unauthorized: sign in first");
                     else if (_actions.TryGetValue(request.HttpMethod + " " + path.Replace("api/", ""), out var action))
                         reply = action(request.QueryString, body)?.ToString(Formatting.None) ?? "";
@@ -118,7 +118,7 @@ namespace TeltaLorServer
             if (string.IsNullOrEmpty((string)model?["ssoToken"]) || !Guid.TryParse((string)model["facilityId"], out Guid facility) || facility == Guid.Empty)
                 throw new ApiError(401, "Unauthorized: a sign-on token and a facility are needed");
             string token = Guid.NewGuid().ToString("N");
-            _sessions[token] = facility;
+            _sessions.Add(token);
             return new JObject { ["accessToken"] = token };
         }
 
