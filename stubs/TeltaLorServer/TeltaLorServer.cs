@@ -115,7 +115,7 @@ namespace TeltaLorServer
 
         private JObject SignIn(JToken model)
         {
-            if (string.IsNullOrEmpty((string)model?["ssoToken"]) || !Guid.TryParse((string)model["facilityId"], out Guid facility) || facility == Guid.Empty)
+            if (string.IsNullOrEmpty((string)(model as JObject)?["ssoToken"]) || !Guid.TryParse((string)model["facilityId"], out Guid facility) || facility == Guid.Empty)
                 throw new ApiError(401, "Unauthorized: a sign-on token and a facility are needed");
             string token = Guid.NewGuid().ToString("N");
             _sessions.Add(token);
