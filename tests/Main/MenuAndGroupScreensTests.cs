@@ -23,19 +23,19 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void PassMedsMenuShowsThePassesFilledAfterTheMenuBar()
         {
-            Assert.Equal("AM,NOON,PM,NIGHT", ProgramStartTests.InProgramDomain<Runner, string>(runner => runner.PassMedsMenu()));
+            Assert.Equal("AM,NOON,PM,NIGHT", ProgramStartTests.InProgram<Runner>(runner => runner.PassMedsMenu()));
         }
 
         [Fact]
         public void ShiftChangeHeadsEachResidentsGroupWithHerRoom()
         {
-            Assert.Equal("Resident, Ada (101);Resident, Ada (101)", ProgramStartTests.InProgramDomain<Runner, string>(runner => runner.ShiftChangeGroups()));
+            Assert.Equal("Resident, Ada (101);Resident, Ada (101)", ProgramStartTests.InProgram<Runner>(runner => runner.ShiftChangeGroups()));
         }
 
         [Fact]
         public void ChangeHistorySizesEachGroupToItsHeader()
         {
-            Assert.Equal("U  by Pharmacy Administrator (Main Street Pharmacy);True", ProgramStartTests.InProgramDomain<Runner, string>(runner => runner.ChangeHistoryGroup()));
+            Assert.Equal("U  by Pharmacy Administrator (Main Street Pharmacy);True", ProgramStartTests.InProgram<Runner>(runner => runner.ChangeHistoryGroup()));
         }
 
         public class Runner : MarshalByRefObject

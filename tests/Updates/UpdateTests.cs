@@ -57,7 +57,7 @@ namespace GalsaNex.Tests.Updates
             Environment.CurrentDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DortaRex.GalsaNex");
 
             Assert.Equal("True GalsaNex 0.0.0.0 -> 1.0.0.0",
-                ProgramStartTests.InProgramDomain<CheckForUpdates, string>(check => check.Run(new Uri(_server.Url).Port)));
+                ProgramStartTests.InProgram<CheckForUpdates>(check => check.Run(new Uri(_server.Url).Port)));
         }
 
         [Fact]
