@@ -25,6 +25,28 @@ namespace GalsaNex.Tests.Main
         {
             string dir = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
+            try
+            {
+                Assert.Equal("False;True Maple House;True,False;2031;AM Ada: Lisinopril 10 mg tablet 08:00", InProgramDomain<Runner>(dir, ProgramConfig).Run());
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>005's App.config, as its build puts it beside the tests.</summary>
+        internal static string ProgramConfig
+        {
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DortaRex.GalsaNex.exe.config"); }
+        }
+
+        /// <summary>
+        /// A runner in a new domain configured by the given file (005's App.config or a copy of it), over GalsaNex.db made
+        /// in dir from 009's schema and first data. The domain stays loaded, as in ObjectsDatabase (Mono aborts after unloads).
+        /// </summary>
+        internal static TRunner InProgramDomain<TRunner>(string dir, string configFile)
+        {
             string baseDir = AppDomain.CurrentDomain.BaseDirectory;
             using (var conn = new SQLiteConnection("Data Source=" + Path.Combine(dir, "GalsaNex.db")))
             using (var cmd = conn.CreateCommand())
@@ -34,19 +56,10 @@ namespace GalsaNex.Tests.Main
                     + File.ReadAllText(Path.Combine(baseDir, "Database", "FirstData.sql"));
                 cmd.ExecuteNonQuery();
             }
-            var setup = new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = Path.Combine(baseDir, "DortaRex.GalsaNex.exe.config") };
-            AppDomain domain = AppDomain.CreateDomain("start-test", null, setup);
+            var setup = new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = configFile };
+            AppDomain domain = AppDomain.CreateDomain("program-test", null, setup);
             domain.SetData("DataDirectory", dir);
-            try
-            {
-                var runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
-                Assert.Equal("False;True Maple House;True,False;2031;AM Ada: Lisinopril 10 mg tablet 08:00", runner.Run());
-            }
-            finally
-            {
-                // The domain stays loaded, as in ObjectsDatabase (Mono aborts after unloads).
-                Directory.Delete(dir, true);
-            }
+            return (TRunner)domain.CreateInstanceAndUnwrap(typeof(TRunner).Assembly.FullName, typeof(TRunner).FullName);
         }
 
         public class Runner : MarshalByRefObject

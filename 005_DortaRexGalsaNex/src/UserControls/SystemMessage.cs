@@ -22,7 +22,7 @@ namespace DortaRex.GalsaNex.UserControls
 
         public SystemMessage()
         {
-            lblMessage = new Label { Dock = DockStyle.Fill, Font = new Font("Microsoft Sans Serif", 10F), Padding = new Padding(6) };
+            lblMessage = new Label { Dock = DockStyle.Fill, Font = new Font("Microsoft Sans Serif", 10F), Padding = new Padding(6, 2, 6, 2) };
             lblPosted = new Label { Dock = DockStyle.Bottom, Height = 18, ForeColor = Color.DimGray, Padding = new Padding(6, 0, 0, 0) };
             lnkMore = new LinkLabel { Dock = DockStyle.Bottom, Height = 18, Text = "More information...", Padding = new Padding(6, 0, 0, 0), Visible = false };
             btnClose = new Button { Dock = DockStyle.Right, Width = 28, Text = "X", FlatStyle = FlatStyle.Flat };
