@@ -26,11 +26,17 @@ namespace GalsaNex.Tests.Main
             Assert.Equal("False;True Maple House;True,False;2031;AM Ada: Lisinopril 10 mg tablet 08:00", InProgram<Runner>(runner => runner.Run()));
         }
 
+        /// <summary>005's App.config, as its build puts it beside the tests.</summary>
+        internal static string ProgramConfig
+        {
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DortaRex.GalsaNex.exe.config"); }
+        }
+
         /// <summary>
-        /// Runs a runner in a domain configured by 005's App.config (with the appSettings given, if any), over GalsaNex.db
+        /// Runs a runner in a domain configured by 005's App.config (as the edit given, if any, changes it), over GalsaNex.db
         /// made from 009's schema and first data in a folder of its own.
         /// </summary>
-        internal static string InProgram<TRunner>(Func<TRunner, string> run, string appSettings = null)
+        internal static string InProgram<TRunner>(Func<TRunner, string> run, Func<string, string> edit = null)
         {
             string dir = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -43,13 +49,8 @@ namespace GalsaNex.Tests.Main
                     + File.ReadAllText(Path.Combine(baseDir, "Database", "FirstData.sql"));
                 cmd.ExecuteNonQuery();
             }
-            string config = Path.Combine(baseDir, "DortaRex.GalsaNex.exe.config");
-            if (appSettings != null)
-            {
-                File.WriteAllText(Path.Combine(dir, "program.config"), File.ReadAllText(config)
-                    .Replace("</configSections>", "</configSections><appSettings>" + appSettings + "</appSettings>"));
-                config = Path.Combine(dir, "program.config");
-            }
+            string config = Path.Combine(dir, "program.config");
+            File.WriteAllText(config, (edit ?? (text => text))(File.ReadAllText(ProgramConfig)));
             var setup = new AppDomainSetup { ApplicationBase = baseDir, ConfigurationFile = config };
             AppDomain domain = AppDomain.CreateDomain("start-test", null, setup);
             domain.SetData("DataDirectory", dir);

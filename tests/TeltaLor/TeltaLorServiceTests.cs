@@ -110,7 +110,7 @@ namespace GalsaNex.Tests.TeltaLor
         public void TheDemoEnvironmentReadsAResidentsContactFromTheProgramsDatabase()
         {
             Assert.Equal("Ann Hill: Ann Hill Daughter", ProgramStartTests.InProgram<Runner>(runner => runner.ListAndOpen(),
-                "<add key='TeltaLorApiEnvironment' value='Demo' />"));
+                config => config.Replace("</configSections>", "</configSections><appSettings><add key='TeltaLorApiEnvironment' value='Demo' /></appSettings>")));
         }
 
         public class Runner : MarshalByRefObject
