@@ -148,30 +148,26 @@ namespace DortaRex.GalsaNex.Objects.Commands
                         // GPI, though the adverse effect procedure is keyed by treatment id.
                         if (!string.IsNullOrEmpty(gpi))
                         {
-                            SqlDataAdapter da = null;
-                            DataSet ds = new DataSet();
+                            DataSet ds = null;
 
                             try
                             {
-                                using (SqlCommand adapterCommand = (SqlCommand)connection.CreateCommand())
+                                using (IDbCommand adapterCommand = connection.CreateCommand())
                                 {
                                     adapterCommand.CommandText = "app_GetDrugAdverseEffects";
                                     adapterCommand.CommandType = CommandType.StoredProcedure;
-                                    adapterCommand.Parameters.AddWithValue("@TreatmentGuid", _treamtmentGuid);
+                                    Database.BuildCommandParameters(adapterCommand, "@TreatmentGuid", _treamtmentGuid);
 
-                                    da = new SqlDataAdapter(adapterCommand);
                                     // The procedure must return two result sets: the effects, and
                                     // then their co-existing conditions.
-                                    da.Fill(ds);
+                                    ds = Database.FillDataSet(adapterCommand);
 
                                     LoadAdverseEffectsCollection(ds);
                                 }
                             }
                             finally
                             {
-                                ds.Dispose();
-                                if (da != null)
-                                    da.Dispose();
+                                ds?.Dispose();
                             }
 
                             command.CommandText = Resources.SQLGetDrugLabelWarnings;

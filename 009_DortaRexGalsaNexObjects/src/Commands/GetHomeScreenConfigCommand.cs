@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
 using System.Linq;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Core.Data;
@@ -53,15 +52,15 @@ namespace DortaRex.GalsaNex.Objects.Commands
 
 		protected override void DataPortal_Execute()
 		{
-			using (SqlConnection conn = (SqlConnection)DBMgr.GetDBConnection())
+			using (IDbConnection conn = DBMgr.GetDBConnection())
 			{
-				var orgDataSet = new DataSet();
+				DataSet orgDataSet;
 				using (var loadOrgCmd = conn.CreateCommand())
 				{
 					loadOrgCmd.CommandText = "app_GetOrgHomeScreenData";
 					loadOrgCmd.CommandType = CommandType.StoredProcedure;
 					Database.BuildCommandParameters(loadOrgCmd, "@OrganizationGUID", _orgGuid, "@UserId", _userId);
-					new SqlDataAdapter(loadOrgCmd).Fill(orgDataSet);
+					orgDataSet = Database.FillDataSet(loadOrgCmd);
 				}
 
 				_buttons = new MobileList<HomeScreenButtonInfo>(this.FilterItems(orgDataSet, LoadButtons(conn)));
@@ -160,7 +159,7 @@ WHERE	alc.AssistedLivingCenterGUID = @FacilityId";
 			return false;
 		}
 
-		private List<HomeScreenImageInfo> LoadImages(SqlConnection conn)
+		private List<HomeScreenImageInfo> LoadImages(IDbConnection conn)
 		{
 			var items = new List<HomeScreenImageInfo>();
 			try
@@ -189,7 +188,7 @@ ORDER BY Level DESC";
 		}
 
 
-		private List<HomeScreenButtonInfo> LoadButtons(SqlConnection conn)
+		private List<HomeScreenButtonInfo> LoadButtons(IDbConnection conn)
 		{
 			var items = new List<HomeScreenButtonInfo>();
 			try
@@ -197,7 +196,7 @@ ORDER BY Level DESC";
 				using (var cmd = conn.CreateCommand())
 				{
 					cmd.CommandText = Resources.SQLGetHomeScreenButtonData;
-					cmd.Parameters.AddWithValue("@OrgGUID", _orgGuid);
+					Database.BuildCommandParameters(cmd, "@OrgGUID", _orgGuid);
 
 					using (var dr = new SafeDataReader(cmd.ExecuteReader()))
 					{
@@ -217,7 +216,7 @@ ORDER BY Level DESC";
 		}
 
 
-		private List<HomeScreenAlertInfo> LoadAlerts(SqlConnection conn)
+		private List<HomeScreenAlertInfo> LoadAlerts(IDbConnection conn)
 		{
 			var items = new List<HomeScreenAlertInfo>();
 			try
@@ -230,7 +229,7 @@ LEFT JOIN HomeScreenAlertDismissal hsad WITH (NOLOCK) ON hsa.Id = hsad.AlertId A
 WHERE GETDATE() BETWEEN ISNULL(hsa.StartDate,'1900-01-01') AND ISNULL(hsa.EndDate,'2999-01-01')
 AND hsa.Enabled = 1
 AND hsad.Id IS NULL ";
-					cmd.Parameters.AddWithValue("@UserId", _userId);
+					Database.BuildCommandParameters(cmd, "@UserId", _userId);
 
 					using (var dr = new SafeDataReader(cmd.ExecuteReader()))
 					{

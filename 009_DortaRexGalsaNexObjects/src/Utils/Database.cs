@@ -473,29 +473,26 @@ namespace DortaRex.GalsaNex.Objects.Utils
 					if (paramVals != null && paramVals.Length > 0)
 						BuildCommandParameters(cm, paramVals);
 
-					IDataAdapter dap;
-					DataSet ds = new DataSet();
-					if (cm is SqlCommand)
-					{
-						dap = new SqlDataAdapter((SqlCommand)cm);
-					}
-					else if (cm is CommandWrapper)
-					{
-						// Core's command (the SQLite database) fills through its own provider's adapter.
-						dap = null;
-						ds = ((CommandWrapper)cm).OpenDataSet();
-					}
-					else
-					{
-						dap = new SqlCeDataAdapter((SqlCeCommand)cm);
-					}
-					dap?.Fill(ds);
+					DataSet ds = FillDataSet(cm);
 
 					// This assumes the query returns at least one result set. With none, Tables[0]
 					// throws.
 					return ds.Tables[0].Rows.Count > 0 ? ds.Tables[0].Rows[0] : null;
 				}
 			}
+		}
+
+		/// <summary>
+		/// The command's result sets, filled through its own provider's data adapter: SqlClient's,
+		/// Core's command (the SQLite database) through its own, else SQL CE's.
+		/// </summary>
+		public static DataSet FillDataSet(IDbCommand cm)
+		{
+			if (cm is CommandWrapper)
+				return ((CommandWrapper)cm).OpenDataSet();
+			DataSet ds = new DataSet();
+			(cm is SqlCommand ? (IDataAdapter)new SqlDataAdapter((SqlCommand)cm) : new SqlCeDataAdapter((SqlCeCommand)cm)).Fill(ds);
+			return ds;
 		}
 
 		public static void ExecSQL(DBConnectionGroup connGroup, string sql, params object[] paramVals)
