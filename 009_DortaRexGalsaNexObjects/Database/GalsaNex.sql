@@ -1034,6 +1034,7 @@ CREATE TABLE tblBehaviorIntervention (
     Code NVARCHAR(255),
     Number INT,
     Prompt BIT,
+    Category NVARCHAR(50),
     PRIMARY KEY (GUID)
 );
 

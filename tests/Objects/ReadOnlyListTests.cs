@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.ReadOnly.Facility;
 using Xunit;
 
@@ -26,6 +28,29 @@ namespace GalsaNex.Tests.Objects
                     list.Select(m => m.MedDestructionMethod).ToArray());
                 Assert.Equal(Guid.Empty, list.Last().Id);
                 Assert.True(list.IsReadOnly);
+            });
+        }
+
+        [Fact]
+        public void InterventionsAndSideEffectsOfAFacilityComeInTheirOrder()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                // Admin > Settings > Interventions and Side Effects: the lists sort by a column of their table.
+                Guid alc = Guid.NewGuid();
+                ObjectsDatabase.Exec("INSERT INTO tblOrganization (GUID, OrganizationName, OrganizationId, IsActive, OrganizationClassType) VALUES (@p0, 'Maple House', 2, 1, 'AssistedLivingCenter')", alc);
+                ObjectsDatabase.Exec("INSERT INTO tblAssistedLivingCenter (AssistedLivingCenterGUID, Name, PharmacyId) VALUES (@p0, 'Maple House', 1)", alc);
+                const string intervention = "INSERT INTO tblBehaviorIntervention (GUID, AssistedLivingCenterGUID, Description, Code, Category, IsMed, Prompt, Number, Version) VALUES (@p0, @p1, @p2, @p2, @p3, 0, 0, 0, 1)";
+                ObjectsDatabase.Exec(intervention, Guid.NewGuid(), alc, "Redirect", "Verbal");
+                ObjectsDatabase.Exec(intervention, Guid.NewGuid(), alc, "Walk", "Activity");
+                const string sideEffect = "INSERT INTO tblSideEffect (GUID, AssistedLivingCenterGUID, Description, Number, Version) VALUES (@p0, @p1, @p2, @p3, 1)";
+                ObjectsDatabase.Exec(sideEffect, Guid.NewGuid(), alc, "Drowsiness", 2);
+                ObjectsDatabase.Exec(sideEffect, Guid.NewGuid(), alc, "Nausea", 1);
+
+                var facility = OrganizationBase.Get<AssistedLivingCenter>(2);
+
+                Assert.Equal(new[] { "Walk", "Redirect" }, facility.GetInterventions().Select(i => i.Description).ToArray());
+                Assert.Equal(new[] { "Nausea", "Drowsiness" }, facility.GetSideEffects().Select(e => e.Description).ToArray());
             });
         }
     }

@@ -273,10 +273,11 @@ namespace DortaRex.GalsaNex.UserControls
             }
             else
             {
-                description.Text = null;
+                // Empty, not null: Mono's text box raises TextChanged for null over "", which calls this again.
+                description.Text = "";
                 description.Enabled = false;
                 txtCode.Enabled = false;
-                txtCode.Text = null;
+                txtCode.Text = "";
                 editorControl.SaveButtonEnable = false;
                 editorControl.DeleteButtonEnable = false;
                 editorControl.CancelButtonEnable = false;

@@ -175,8 +175,8 @@ namespace DortaRex.GalsaNex.Core.Sql.Filtration
     }
 
     /// <summary>
-    /// The columns lists are sorted by; "Table__Column" and "Alias_Column" stand for
-    /// "Table.Column" and "Alias.Column".
+    /// The columns lists are sorted by; "Table__Column" and "Alias_Column" name the column of
+    /// the list's own table.
     /// </summary>
     public enum Columns
     {
@@ -196,7 +196,10 @@ namespace DortaRex.GalsaNex.Core.Sql.Filtration
         {
             // Treatment_GUID is no alias and column: it is a suspension's own TreatmentGUID column.
             if (column == Columns.Treatment_GUID) return "TreatmentGUID";
-            return column.ToString().Replace("__", ".").Replace('_', '.');
+            // A list's HQL hands a bare column name through to SQL, but takes "Alias.Column" for a
+            // property path ("Unable to resolve path [C.Category]"): the column alone is named.
+            string name = column.ToString();
+            return name.Substring(name.LastIndexOf('_') + 1);
         }
 
         public static string AsString(this SortOrder order)
