@@ -6,18 +6,20 @@
 -- "pharmacyadmin" with the password "Admin#2024"; the interface service signs in by the administrator's
 -- contact GUID. The role is a role (RoleTypeCode 'R'; 'T' is a team) with the pharmacy administration
 -- rights (the 'A's stand at the rights' numbers: EditOrders 4, EditInfoOrders 5, ViewResidents 9 and
--- EditResidents 10, which the service's imports of residents and orders check, EditUsers 14, EditRoles 15, ViewPharmacyDashboard 26,
+-- EditResidents 10, which the service's imports of residents and orders check, EditFacilitySettings 11, which saving a facility
+-- in the Facilities screen checks, EditUsers 14, EditRoles 15, ViewPharmacyDashboard 26,
 -- SetupInterface 27, SetupFacilities 28, SetupPharmacy 29, AcceptProgramUpgrade_RX 41, EditPharmRoles 43,
 -- UnlockOrders 46). The interface service listens on the pharmacy's port 8085 and uploads through the
 -- pharmacy's data provider, the file monitor plug-in (012, FileMonitorDataProvider), whose settings
 -- (InterfaceConfigXml, as 038's Interface screen saves them) have it take the command files (*.command)
--- dropped in /tmp.
+-- dropped in /tmp. It has never synchronised: its last sync date is the earliest SQL Server date, as the program
+-- gives a new pharmacy.
 
 INSERT INTO tblOrganization (GUID, OrganizationName, OrganizationId, Status, IsActive, OrganizationClassType, TimeStamp)
 VALUES ('6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Main Street Pharmacy', 1, 'Active', 1, 'Pharmacy', CURRENT_TIMESTAMP);
 
-INSERT INTO tblPharmacy (PharmacyGuid, Name, DataProviderName, IntegratedReorders, FacilityReOrdering, InterfaceServicePort, UploadFrequency, InterfaceConfigXml)
-VALUES ('6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Main Street Pharmacy', 'FileMonitorDataProvider', 'N', 'N', 8085, 15,
+INSERT INTO tblPharmacy (PharmacyGuid, Name, DataProviderName, IntegratedReorders, FacilityReOrdering, InterfaceServicePort, UploadFrequency, LastSyncDate, InterfaceConfigXml)
+VALUES ('6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Main Street Pharmacy', 'FileMonitorDataProvider', 'N', 'N', 8085, 15, '1753-01-01 00:00:00',
     '<DataProviderList><Provider Name="GalsaNex.Pharmacy.DataProvider.FileMonitor.FileMonitorDataProvider"><MonitorFolder>/tmp</MonitorFolder></Provider></DataProviderList>');
 
 INSERT INTO tblContact (GUID, ContactId, FirstName, LastName, EMailAddress, Title)
@@ -30,39 +32,51 @@ VALUES ('0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01', 1, 'pharmacyadmin', 'PA', X'a836
 
 INSERT INTO Role (Id, Role, Description, Title, OrganizationId, RoleTypeCode, RoleScope, PermissionsMask, AllowAllReports, IsDeleted)
 VALUES ('2c9a7f1e-8b3d-4a6c-9e5f-1d2c3b4a5e01', 'PHARMADMIN', 'Pharmacy administration', 'Pharmacy Administrator', 1, 'R', 'P',
-    '....AA...AA...AA..........AAAA...........A.A..A', 1, 0);
+    '....AA...AAA..AA..........AAAA...........A.A..A', 1, 0);
 
 INSERT INTO UserRole (ID, UserId, RoleId, IsDeleted, CreatedDateTime)
 VALUES ('7d4e3f2a-1b0c-4d9e-8f7a-6b5c4d3e2f01', '0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01', '2c9a7f1e-8b3d-4a6c-9e5f-1d2c3b4a5e01', 0, CURRENT_TIMESTAMP);
 
 -- One facility (assisted living center) that the pharmacy serves, live and on its MAR since 2024, with
--- one cart, its nurse and the nurse's role. The nurse signs in to GalsaNex (005) as "nurse" with the
+-- one cart, its nurse and its administrator with their roles. The nurse signs in to GalsaNex (005) as "nurse" with the
 -- password "Nurse#2024". The role holds the rights of the home screen's main jobs: ViewOrders 1,
--- ViewHistory 2, ViewResidents 9, RecordMedications 16, ViewMedPass 35.
+-- ViewHistory 2, ViewResidents 9, RecordMedications 16, ViewMedPass 35. Its administrator signs in as "facilityadmin" with
+-- the password "Admin#2024"; her role holds every right of the facility's security groups (those a facility role offers:
+-- Facility Admin, Security Admin, Resident and Order Management, Recording Results, User Tasks, Lab, Wound, Other,
+-- Assessments, Analytics, Billing, Leads, Incidents, TeltaLor Manager), the rights the facility's screens check. The
+-- facility's data revision (Help > Test Connection reads it) starts at 1; its Quick Print 911 reports are the MAR and the
+-- face sheet.
 
 INSERT INTO tblOrganization (GUID, OrganizationName, OrganizationId, Status, IsActive, OrganizationClassType, TimeStamp)
 VALUES ('3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Maple House', 2, 'Active', 1, 'AssistedLivingCenter', CURRENT_TIMESTAMP);
 
-INSERT INTO tblAssistedLivingCenter (AssistedLivingCenterGUID, Name, PharmacyId, PharmacyALCCode, ShiftsCount, GoLiveDateTime, MAROfRecordDate)
-VALUES ('3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Maple House', 1, 'MAPLE', 3, '2024-01-01', '2024-01-01');
+INSERT INTO tblAssistedLivingCenter (AssistedLivingCenterGUID, Name, PharmacyId, PharmacyALCCode, ShiftsCount, GoLiveDateTime, MAROfRecordDate,
+    DataRevision, PatientQuickPrintReports)
+VALUES ('3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Maple House', 1, 'MAPLE', 3, '2024-01-01', '2024-01-01', 1, 'MAR,FACESHEET');
 
 INSERT INTO tblCart (GUID, AssistedLivingCenterGUID, CartName, CartGroup, IsDefault, Version)
 VALUES ('5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Cart 1', 'Med', 1, 1);
 
-INSERT INTO tblContact (GUID, ContactId, FirstName, LastName, EMailAddress, Title)
-VALUES ('8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02', 2, 'Nora', 'Nurse', 'nurse@example.com', 'Nurse');
+INSERT INTO tblContact (GUID, ContactId, FirstName, LastName, EMailAddress, Title) VALUES
+    ('8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02', 2, 'Nora', 'Nurse', 'nurse@example.com', 'Nurse'),
+    ('8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03', 3, 'Fran', 'Admin', 'facilityadmin@example.com', 'Administrator');
 
 INSERT INTO Users (ContactGUID, OrganizationId, Username, UserInitials, PasswordHash, Algorithm, OrganizationType, Role,
-    ForcePasswordChange, LastPasswordChangeDate, RestrictionTypeCode, RestrictionList, MigrationComplete, ForcePinReset)
-VALUES ('8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02', 2, 'nurse', 'NN', X'01719af43d58e22d3b0eab4f07c6f124', 'MD5', 'AssistedLivingCenter', 'Nurse',
+    ForcePasswordChange, LastPasswordChangeDate, RestrictionTypeCode, RestrictionList, MigrationComplete, ForcePinReset) VALUES
+    ('8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02', 2, 'nurse', 'NN', X'01719af43d58e22d3b0eab4f07c6f124', 'MD5', 'AssistedLivingCenter', 'Nurse',
+    0, CURRENT_TIMESTAMP, NULL, '', 0, 0),
+    ('8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03', 2, 'facilityadmin', 'FA', X'f5e8f2ef4515f4cedf2e9d14dbf964f8', 'MD5', 'AssistedLivingCenter', 'Administrator',
     0, CURRENT_TIMESTAMP, NULL, '', 0, 0);
 
-INSERT INTO Role (Id, Role, Description, Title, OrganizationId, RoleTypeCode, RoleScope, PermissionsMask, AllowAllReports, IsDeleted)
-VALUES ('9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c02', 'NURSE', 'Medication passes', 'Nurse', 2, 'R', 'F',
-    '.AA......A......A..................A', 1, 0);
+INSERT INTO Role (Id, Role, Description, Title, OrganizationId, RoleTypeCode, RoleScope, PermissionsMask, AllowAllReports, IsDeleted) VALUES
+    ('9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c02', 'NURSE', 'Medication passes', 'Nurse', 2, 'R', 'F',
+    '.AA......A......A..................A', 1, 0),
+    ('9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c03', 'FACILITYADMIN', 'Facility administration', 'Facility Administrator', 2, 'R', 'F',
+    '.AAAAAAAAAAAAAAAAAA.AAAAAA.......AAAAAAAA...AA.AAAAAAAAAA..AAAAAA.AAAAAA....AA..............AAA.....AA.......................AAAA.....................AAA......................AA.......................AAA........AAA', 1, 0);
 
-INSERT INTO UserRole (ID, UserId, RoleId, IsDeleted, CreatedDateTime)
-VALUES ('4f3e2d1c-0b9a-4c8d-8e7f-6a5b4c3d2e02', '8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02', '9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c02', 0, CURRENT_TIMESTAMP);
+INSERT INTO UserRole (ID, UserId, RoleId, IsDeleted, CreatedDateTime) VALUES
+    ('4f3e2d1c-0b9a-4c8d-8e7f-6a5b4c3d2e02', '8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02', '9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c02', 0, CURRENT_TIMESTAMP),
+    ('4f3e2d1c-0b9a-4c8d-8e7f-6a5b4c3d2e03', '8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03', '9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c03', 0, CURRENT_TIMESTAMP);
 
 -- The facility's med passes (the home screen's Pass Meds menu), the four windows a new facility gets.
 
@@ -72,20 +86,66 @@ INSERT INTO tblMedPassTimeSlot (GUID, Version, PassTypeGroup, DisplayName, Assis
     ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c13', 1, 'MedPass', 'PM', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'PM', '1753-01-01 15:30:00', '1753-01-01 18:59:59'),
     ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c14', 1, 'MedPass', 'NIGHT', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'HS', '1753-01-01 19:00:00', '1753-01-01 23:59:59');
 
--- One resident on the cart with one active medication order given daily at 8:00, until 2099.
+-- One resident on the cart with one active medication order given daily at 8:00, until 2099 (its type is the class the
+-- program saves a medication order as).
 
 INSERT INTO tblPatient (PatientGUID, FName, LName, DateOfBirth, AssistedLivingCenterId, RoomNumber, CartGUID, TreatmentCartGUID,
     IsActive, IsActiveAtPharmacy, PharmacyPatientCode, ArrivalDate, Gender, Version)
 VALUES ('6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Ada', 'Resident', '1940-03-12', 2, '101', '5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02',
     '5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02', 'Y', 'Y', 'P100', '2024-01-01', 0, 1);
 
-INSERT INTO tblTreatment (GUID, OrderTypeCode, PatientGUID, Description, Instructions, StartDate, EndDate, PRN, SelfAdminister,
+INSERT INTO tblTreatment (GUID, TreatmentType, OrderTypeCode, PatientGUID, Description, Instructions, StartDate, EndDate, PRN, SelfAdminister,
     PharmacyRXCode, CreatedDateTime, Version)
-VALUES ('1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02', 'M', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Lisinopril 10 mg tablet',
+VALUES ('1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02', 'MedicationTreatment', 'M', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Lisinopril 10 mg tablet',
     'Take 1 tablet by mouth once daily', '2024-01-01', '2099-12-31', 'N', 'N', 'RX100', '2024-01-01', 1);
 
 INSERT INTO tblTreatmentSchedule (GUID, TreatmentGUID, Time, Dosage, Daily, CreationDate, Version)
 VALUES ('2b3c4d5e-6f7a-4b8c-9d0e-1f2a3b4c5d02', '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02', '1900-01-01 08:00:00', 1, 'Y', '2024-01-01', 1);
+
+-- The facility's reasons for a dose not given (the med pass offers them for one item and for Skip All), for every
+-- kind of order, routine or PRN, as the program saves a facility's own reason.
+
+INSERT INTO tblTreatmentException (GUID, SeqNo, Exception, ExceptionDescription, AssistedLivingCenterGUID, AffectsInventory, RequireNote,
+    RequireWitness, RecordDisposition, OrderScheduleType, OrderTypeCodes, ExceptionType, Version) VALUES
+    ('3c4d5e6f-7a8b-4c9d-8e0f-1a2b3c4d5e01', 1, 'Refused', 'Refused', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 0, 0, 0, 0, 'All', 'A,B,L,M,T,V', 'CustomTreatmentException', 1),
+    ('3c4d5e6f-7a8b-4c9d-8e0f-1a2b3c4d5e02', 2, 'Held', 'Held', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 0, 0, 0, 0, 'All', 'A,B,L,M,T,V', 'CustomTreatmentException', 1);
+
+-- The reports the Reports menus list: the facility's MAR (the med pass's View MAR and Residents > MAR Report find it by
+-- its name), the resident face sheet (both per resident, for Quick Print 911), a resident list, and the pharmacy's
+-- facility list (038). Every role here may run every report.
+
+INSERT INTO tblReport (GUID, ReportName, ReportDescription, ReportPath, Active, SortIndex, ReportTitle, SecurityIndex, IsPatientReport,
+    PatientIdColumnName, CanBeUsedInDailyReport, InInstanceFolder, ReportScope) VALUES
+    ('4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f01', 'MAR', 'Medication administration record', '/GalsaNexReports/PatientMAR', 'Y', 1, 'MAR', 1, 1, 'PatientGUID', 0, 0, 'Facility'),
+    ('4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f02', 'FACESHEET', 'The resident''s face sheet', '/GalsaNexReports/FaceSheet', 'Y', 2, 'Face Sheet', 2, 1, 'PatientGUID', 0, 0, 'Facility'),
+    ('4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f03', 'RESIDENT_LIST', 'The facility''s residents by room', '/GalsaNexReports/ResidentList', 'Y', 3, 'Resident List', 3, 0, NULL, 0, 0, 'Facility'),
+    ('4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f04', 'FACILITY_LIST', 'The pharmacy''s facilities', '/GalsaNexReports/FacilityList', 'Y', 1, 'Facility List', 4, 0, NULL, 0, 0, 'Pharmacy');
+
+-- Notification templates, for every organisation, in two categories, which the new-rule wizard offers. A template's
+-- links name the condition types whose editors set them: Recipient (roles and teams) and Resident (the facility's
+-- residents, from its query).
+
+INSERT INTO NotificationQuery (Id, Query) VALUES
+    ('5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a01', 'SELECT p.PatientGUID, p.FName + '' '' + p.LName AS Name FROM tblPatient p WHERE p.AssistedLivingCenterId = @ORGID AND p.IsActive = ''Y'' ORDER BY p.LName, p.FName');
+
+INSERT INTO NotificationConditionType (Id, Name, Description, NotificationQueryId, KeyColumns, EditorType, DisplayColumnName, DisplayBool) VALUES
+    ('6f7a8b9c-0d1e-4f2a-9b3c-4d5e6f7a8b01', 'Recipient', 'The roles and teams who are notified.', NULL, 'ContactGUID', 'Role', 'Name', 'or'),
+    ('6f7a8b9c-0d1e-4f2a-9b3c-4d5e6f7a8b02', 'Resident', 'The residents the rule watches.', '5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a01', 'PatientGUID', 'Role', 'Name', 'or');
+
+INSERT INTO NotificationTemplate (Id, Name, TemplateHTML, Category) VALUES
+    ('7a8b9c0d-1e2f-4a3b-8c4d-5e6f7a8b9c01', 'Medication refused',
+     'Notify <a href="@Recipients-Recipient=">recipients</a> when <a href="@Residents-Resident=">a resident</a> refuses a medication.', 'Medications'),
+    ('7a8b9c0d-1e2f-4a3b-8c4d-5e6f7a8b9c02', 'Resident admitted',
+     'Notify <a href="@Recipients-Recipient=">recipients</a> when a resident is admitted.', 'Residents');
+
+-- The kinds of document attached to the facility (Admin > Documents), to a resident and to an order, for every
+-- organisation, with the rights to view, add and edit them (ViewDashboard 24 and EditFacilitySettings 11;
+-- ViewResidentDocuments 52 and ManageResidentDocuments 50) and their document types, the first the default.
+
+INSERT INTO DocumentAttachmentReferenceType (Id, OrganizationId, ReferenceType, Name, ViewPermission, AddPermission, EditPermission, IsDeleted, DocumentTypes) VALUES
+    ('8b9c0d1e-2f3a-4b4c-9d5e-6f7a8b9c0d01', NULL, 'Facility', 'Facility Documents', 24, 11, 11, 0, 'Policy,Inspection,Other'),
+    ('8b9c0d1e-2f3a-4b4c-9d5e-6f7a8b9c0d02', NULL, 'Patient', 'Resident Documents', 52, 50, 50, 0, 'Face Sheet,Physician Order,Insurance,Other'),
+    ('8b9c0d1e-2f3a-4b4c-9d5e-6f7a8b9c0d03', NULL, 'Treatment', 'Order Documents', 52, 50, 50, 0, 'Physician Order,Prescription,Other');
 
 -- The questions a user picks from for a self-service password reset (asked at the first sign-in).
 

@@ -18,10 +18,10 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// The start's sign-in (005 MainForm's login dialog, its password path) in a domain configured by 005's
         /// App.config, over GalsaNex.db made from 009's schema and first data: the first data's nurse signs in to
-        /// her facility; a wrong password is refused.
+        /// her facility; a wrong password is refused; the facility administrator signs in with the rights she lacks.
         /// </summary>
         [Fact]
-        public void FirstDataNurseSignsInToHerFacility()
+        public void FirstDataUsersSignInToTheirFacility()
         {
             string dir = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -40,7 +40,8 @@ namespace GalsaNex.Tests.Main
             try
             {
                 var runner = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
-                Assert.Equal("False;True Maple House;True,False;2031;AM Ada: Lisinopril 10 mg tablet 08:00", runner.Run());
+                Assert.Equal("False;True Maple House;True,False;2031;AM Ada: Lisinopril 10 mg tablet 08:00 MedicationTreatment Held,Refused;"
+                    + "True Maple House;True;MAR,FACESHEET,RESIDENT_LIST", runner.Run());
             }
             finally
             {
@@ -55,7 +56,9 @@ namespace GalsaNex.Tests.Main
             /// A wrong password, then the nurse's own, as the login dialog signs in (no outside login system,
             /// 20 seconds, local on failure), and the facility the main window then reads; her rights; putting off
             /// the password-reset question (twice: the second updates the first); then the AM med pass of her cart,
-            /// as the med pass screen fetches it: its residents she may see, and the resident's order in her pick list.
+            /// as the med pass screen fetches it: its residents she may see, the resident's order in her pick list, the
+            /// order itself (as its Info opens it) and the reasons Skip All offers. Then the facility administrator signs
+            /// in, with a right the nurse lacks, and the facility's reports (its Reports menu).
             /// </summary>
             public string Run()
             {
@@ -67,7 +70,7 @@ namespace GalsaNex.Tests.Main
                     return wrong + ";" + right + " " + (EnvironmentInfo.CurrentOrganization as AssistedLivingCenter)?.Name
                         + ";" + UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.ViewMedPass)
                         + "," + UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.EditUsers)
-                        + ";" + PutOffPasswordReset() + ";" + MedPass();
+                        + ";" + PutOffPasswordReset() + ";" + MedPass() + ";" + FacilityAdmin();
                 }
                 finally
                 {
@@ -93,7 +96,16 @@ namespace GalsaNex.Tests.Main
                 var patient = alc.GetCartPatientList(cart, PatientList.Filter.Active, slot, cartItems, true)
                     .Single(p => UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.ViewMedPass, p));
                 PickListItem item = patient.GetPickList(alc.EnableAltMedCart, slot.GUID, slot.TodayStartTime, slot.TodayEndTime, 0).Single();
-                return slot.DisplayName + " " + patient.FirstName + ": " + item.Description + " " + item.ScheduledDateTime.ToString("HH:mm");
+                return slot.DisplayName + " " + patient.FirstName + ": " + item.Description + " " + item.ScheduledDateTime.ToString("HH:mm")
+                    + " " + item.GetTreatment().GetType().Name + " " + string.Join(",", new[] { item }.GetCommonExceptions(alc.GetTreatmentExceptionList()).Select(e => e.ExceptionDescription));
+            }
+
+            private static string FacilityAdmin()
+            {
+                bool signedIn = UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true);
+                return signedIn + " " + (EnvironmentInfo.CurrentOrganization as AssistedLivingCenter)?.Name
+                    + ";" + UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.EditUsers)
+                    + ";" + string.Join(",", ReportList.Get(true, ReportList.ReportScope.Facility).Select(r => r.Name));
             }
         }
     }
