@@ -10,7 +10,6 @@ using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using GalsaNex.Security;
-using GalsaNex.Tests.Objects;
 using GalsaNex.Tests.Providers;
 using Xunit;
 
@@ -22,7 +21,7 @@ namespace GalsaNex.Tests.Main
         /// Admin > Roles, in a domain configured by 005's App.config (its application server, DataPortalUrl, moved to a free
         /// port of this computer, where the application server stand-in answers): the menu item is offered for the EditRoles
         /// right when the online probe reaches that server (MainForm.4.cs), which also serves the system message beside it;
-        /// then, as the roles screen does, a new role with its title and a right is saved, the nurse made its member, and
+        /// then, as the roles screen does, a new role with its title and a right is saved, the facility administrator made its member, and
         /// the facility's custom roles list it.
         /// </summary>
         [Fact]
@@ -39,7 +38,7 @@ namespace GalsaNex.Tests.Main
             try
             {
                 using (new ApplicationServer.ApplicationServer(url, site))
-                    Assert.Equal("True;Upgrade tonight;Med Tech,Nurse;True;Nurse",
+                    Assert.Equal("True;Upgrade tonight;Facility Administrator,Med Tech,Nurse;True;Admin",
                         ProgramStartTests.InProgram<Runner>(runner => runner.Run(), text => text.Replace(portal, url)));
             }
             finally
@@ -55,9 +54,7 @@ namespace GalsaNex.Tests.Main
                 IPrincipal outside = Thread.CurrentPrincipal;
                 try
                 {
-                    // The first data's nurse, given EditRoles (right 15) in this copy of it.
-                    ObjectsDatabase.Exec("UPDATE Role SET PermissionsMask = @p0 WHERE Role = 'NURSE'", ".AA......A.....AA..................A");
-                    UserPrincipal.Login("nurse", "Nurse#2024", null, null, 20, true);
+                    UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true);
                     bool offered = UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditRoles) && OfflineChecker.AreWeOnline();
                     var fetched = new ManualResetEvent(false);
                     RemoteSystemConfig.ConfigUpdated += (sender, e) => fetched.Set();
