@@ -12,7 +12,8 @@
 -- UnlockOrders 46). The interface service listens on the pharmacy's port 8085 and uploads through the
 -- pharmacy's data provider, the file monitor plug-in (012, FileMonitorDataProvider), whose settings
 -- (InterfaceConfigXml, as 038's Interface screen saves them) have it take the command files (*.command)
--- dropped in /tmp. It has never synchronised: its last sync date is the earliest SQL Server date, as the program
+-- dropped in /tmp, each handed to the service's scheduler (UseSimpleModeProcessing N), whose status messages the service
+-- keeps for GetStatusMessages (the provider's own simple-mode queue passes no status to the service). It has never synchronised: its last sync date is the earliest SQL Server date, as the program
 -- gives a new pharmacy.
 
 INSERT INTO tblOrganization (GUID, OrganizationName, OrganizationId, Status, IsActive, OrganizationClassType, TimeStamp)
@@ -20,7 +21,7 @@ VALUES ('6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Main Street Pharmacy', 1, 'Acti
 
 INSERT INTO tblPharmacy (PharmacyGuid, Name, DataProviderName, IntegratedReorders, FacilityReOrdering, InterfaceServicePort, UploadFrequency, LastSyncDate, InterfaceConfigXml)
 VALUES ('6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Main Street Pharmacy', 'FileMonitorDataProvider', 'N', 'N', 8085, 15, '1753-01-01 00:00:00',
-    '<DataProviderList><Provider Name="GalsaNex.Pharmacy.DataProvider.FileMonitor.FileMonitorDataProvider"><MonitorFolder>/tmp</MonitorFolder></Provider></DataProviderList>');
+    '<DataProviderList><Provider Name="GalsaNex.Pharmacy.DataProvider.FileMonitor.FileMonitorDataProvider"><MonitorFolder>/tmp</MonitorFolder><UseSimpleModeProcessing>N</UseSimpleModeProcessing></Provider></DataProviderList>');
 
 INSERT INTO tblContact (GUID, ContactId, FirstName, LastName, EMailAddress, Title)
 VALUES ('0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01', 1, 'Pharmacy', 'Administrator', 'pharmacyadmin@example.com', 'Administrator');
