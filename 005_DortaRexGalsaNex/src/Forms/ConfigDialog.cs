@@ -113,9 +113,8 @@ namespace DortaRex.GalsaNex.Forms
                         (!MainForm.CurrentInstance.ALC.ADLCartsEnabled || (_selectedADLCartGuid == Guid.Empty)))
                     {
                         MessageBoxOK.ShowMessageBox("Invalid $(Cart) selected", "You must select a valid $(Cart) before you are able to perform a $(Med Pass).", this, MessageBoxIcon.Warning);
-                        // Resetting DialogResult keeps the dialog open, because the OK button's
-                        // designer result of OK would otherwise close it after this handler.
-                        DialogResult = DialogResult.None;
+                        // Returning before the result is set keeps the dialog open.
+                        return;
                     }
                 }
 
@@ -128,6 +127,8 @@ namespace DortaRex.GalsaNex.Forms
             {
                 Cursor = Cursors.Default;
             }
+            // Set here, not on the OK button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+            DialogResult = DialogResult.OK;
         }
 
         private void CancelButtonClick(object sender, EventArgs e)

@@ -1208,6 +1208,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
 			this.flowBtnPanel.Controls.Add(this.btnUpload);
 			this.flowBtnPanel.Controls.Add(this.btnEmergencyMARs);
 			this.flowBtnPanel.Dock = System.Windows.Forms.DockStyle.Right;
+			// A column on both runtimes (Mono lays a docked, auto-sized left-to-right panel out in one row).
+			this.flowBtnPanel.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
 			this.flowBtnPanel.Location = new System.Drawing.Point(497, 3);
 			this.flowBtnPanel.Name = "flowBtnPanel";
 			this.flowBtnPanel.Padding = new System.Windows.Forms.Padding(0, 4, 0, 0);

@@ -133,9 +133,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
         if (contactIds == null || contactIds.Count == 0)
           {
           MessageBoxOK.ShowMessageBox("Invalid Message Entry", "You must select at least one recipient for the message.", this.ParentForm, MessageBoxIcon.Asterisk);
-          // SendButton carries DialogResult OK, so resetting it to None keeps the dialog open for
-          // the user to correct the entry.
-          this.DialogResult = DialogResult.None;
+          // The early returns leave the dialog open for the user to correct the entry.
           return;
           }
 
@@ -143,14 +141,12 @@ namespace DortaRex.GalsaNex.Controls.Forms
         // but Yes cancels the send.
         if (String.IsNullOrEmpty(txtSubject.Text) && MessageBoxYesNo.ShowMessageBox("No Subject", "The subject for this message is empty.\r\nAre you sure you want to send it with a blank subject?", this, MessageBoxIcon.Question) != DialogResult.Yes)
           {
-          DialogResult = DialogResult.None;
           return;
           }
 
         if (String.IsNullOrEmpty(MessageTextBox.Text) && MessageBoxYesNo.ShowMessageBox("No Message", "The text for this message is empty.\r\nAre you sure you want to send it with a blank message?", this, MessageBoxIcon.Question)
           != DialogResult.Yes)
           {
-          DialogResult = DialogResult.None;
           return;
           }
 
@@ -194,6 +190,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
         {
         Cursor = Cursors.Default;
         }
+      // Set here, not on SendButton: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+      DialogResult = DialogResult.OK;
       }
 
     private void NewMessageDlg_Shown(object sender, EventArgs e)
@@ -314,7 +312,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
       // SendButton
       // 
       this.SendButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-      this.SendButton.DialogResult = System.Windows.Forms.DialogResult.OK;
       this.SendButton.DisplayStyle = Telerik.WinControls.DisplayStyle.ImageAndText;
       this.SendButton.ImageAlignment = System.Drawing.ContentAlignment.MiddleLeft;
       this.SendButton.Location = new System.Drawing.Point(394, 303);

@@ -345,7 +345,8 @@ namespace Telerik.WinControls.UI
 
     public class RadMenu : RadItemsControl
     {
-        public RadMenu() : base(new MenuStrip()) { Dock = DockStyle.Top; Height = 24; }
+        /// <summary>Items that do not fit the width wrap onto another row, as RadMenu lays them out.</summary>
+        public RadMenu() : base(new MenuStrip { LayoutStyle = ToolStripLayoutStyle.Flow }) { Dock = DockStyle.Top; Height = 24; }
         public bool AllowMerge { get; set; }
         public Orientation Orientation { get => Strip.LayoutStyle == ToolStripLayoutStyle.VerticalStackWithOverflow ? Orientation.Vertical : Orientation.Horizontal; set => Strip.LayoutStyle = value == Orientation.Vertical ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.HorizontalStackWithOverflow; }
     }

@@ -1,0 +1,373 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls.Admin;
+using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Controls.Simple;
+using DortaRex.GalsaNex.Controls.Themes;
+using DortaRex.GalsaNex.Core;
+using DortaRex.GalsaNex.Forms;
+using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.Objects.Commands;
+using DortaRex.GalsaNex.Objects.ReadOnly.Messaging;
+using DortaRex.GalsaNex.UserControls;
+using DortaRex.GalsaNex.Utilities;
+using GalsaNex.Tests.Objects;
+using Telerik.WinControls;
+using Telerik.WinControls.UI;
+using Xunit;
+using static GalsaNex.Tests.Main.MenuAndGroupScreensTests.Runner;
+
+namespace GalsaNex.Tests.Main
+{
+    /// <summary>
+    /// 005's Help menu, Log Off, its own Admin items (Computer Options, Select Cart, User Preferences, Change Password,
+    /// Change PIN), Utilities and Messages, each through the screen or command its menu item opens, on the first data.
+    /// </summary>
+    public class HelpAndPersonalJobsTests
+    {
+        static string Run(Func<Runner, string> job) => ProgramStartTests.InProgram(job);
+
+        [Fact]
+        public void HelpAndContactUsHandTheApplicationServersPagesToTheSystem()
+        {
+            Assert.Equal("http://127.0.0.1:8086/GalsaNex/Help.htm;http://127.0.0.1:8086/GalsaNex/Contact.htm", Run(r => r.HelpPages()));
+        }
+
+        [Fact]
+        public void UploadFilesPutsTheFileInTheOrganizationsUploadFolder()
+        {
+            Assert.Equal("a log line", Run(r => r.UploadFile()));
+        }
+
+        [Fact]
+        public void TestConnectionReachesTheDatabase()
+        {
+            Assert.Equal("Server: local database;True", Run(r => r.TestConnection()));
+        }
+
+        [Fact]
+        public void DiagnosticsShowsItsButtonsBesideTheDetails()
+        {
+            Assert.Equal("False;http://127.0.0.1:8086/GalsaNex/WebServicePortal.asmx", Run(r => r.Diagnostics()));
+        }
+
+        [Fact]
+        public void LoadThemeLoadsTheChosenFile()
+        {
+            Assert.Equal("True", Run(r => r.LoadTheme()));
+        }
+
+        [Fact]
+        public void AboutShowsTheEnvironmentAndFacility()
+        {
+            Assert.Equal("Connected To: PROD;Facility ID: 2", Run(r => r.About()));
+        }
+
+        [Fact]
+        public void LogOffFitsTheMenuBarOfTheMainWindow()
+        {
+            Assert.Equal("Main", Run(r => r.LogOff()));
+        }
+
+        [Fact]
+        public void ComputerOptionsAreSaved()
+        {
+            Assert.Equal("Computer Options;True", Run(r => r.ComputerOptions()));
+        }
+
+        [Fact]
+        public void SelectCartStaysOpenUntilACartIsChosen()
+        {
+            Assert.Equal("OK;Invalid Cart selected;5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02", Run(r => r.SelectCart()));
+        }
+
+        [Fact]
+        public void UserPreferencesSaveTheSecurityQuestion()
+        {
+            Assert.Equal("Frances;True", Run(r => r.UserPreferences()));
+        }
+
+        [Fact]
+        public void ChangePasswordTakesTheNewPassword()
+        {
+            Assert.Equal("Success;True", Run(r => r.ChangePassword()));
+        }
+
+        [Fact]
+        public void ChangePinSetsThePin()
+        {
+            Assert.Equal("OK;Success;True", Run(r => r.ChangePin()));
+        }
+
+        [Fact]
+        public void ExportsWriteTheResidentsAndOrders()
+        {
+            Assert.Equal("\"Resident\",\"Ada\";\"Resident\",\"Ada\",\"Y\",\"Lisinopril 10 mg tablet\";M|Resident, Ada|101|Lisinopril 10 mg tablet",
+                Run(r => r.Exports()));
+        }
+
+        [Fact]
+        public void MessageToTheNurseIsSentAndRead()
+        {
+            Assert.Equal("OK;Invalid Message Entry;Fran Admin: Cart check", Run(r => r.Message()));
+        }
+
+        public class Runner : MarshalByRefObject
+        {
+            const string Admin = "facilityadmin", Password = "Admin#2024";
+
+            public string HelpPages() => SignedIn(Admin, Password, () =>
+                EnvironmentInfo.FeatureList.SupportUrl + ";" + EnvironmentInfo.FeatureList.ContactUrl.Split('?')[0]);
+
+            /// <summary>Help > Upload Files sends a chosen file to the server, which keeps it by organization.</summary>
+            public string UploadFile() => SignedIn(Admin, Password, () =>
+            {
+                string file = Path.GetTempFileName();
+                File.WriteAllText(file, "a log line");
+                int organization = EnvironmentInfo.CurrentOrganization.OrganizationId;
+                CustomerFileUploadCommand.UploadFile(organization, file, "notes.log.backup");
+                string folder = Path.Combine(AppConfig.ConfigDirectory, "Upload", organization.ToString());
+                try { return File.ReadAllText(Path.Combine(folder, "notes.log.backup")); }
+                finally { Directory.Delete(folder, true); File.Delete(file); File.Delete(file + ".copy"); }
+            });
+
+            public string TestConnection() => SignedIn(Admin, Password, () =>
+            {
+                using (var check = new ConnectionCheck())
+                {
+                    check.ShowAndStartTest();
+                    var log = All(check).OfType<TextBox>().Single();
+                    for (int i = 0; i < 200 && !log.Text.Contains("version"); i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(50);
+                    }
+                    return log.Lines[0] + ";" + log.Text.Contains("Success!");
+                }
+            });
+
+            /// <summary>The column of buttons on the General tab and the details beside it (the user, the data server).</summary>
+            public string Diagnostics() => SignedIn(Admin, Password, () =>
+            {
+                using (var dialog = new DiagnosticsDialog())
+                {
+                    dialog.Show();
+                    Application.DoEvents();
+                    Control Named(string name) => All(dialog).Single(c => c.Name == name);
+                    return Named("flowBtnPanel").Bounds.IntersectsWith(Named("lblLoginUser").Bounds) + ";" + Named("lblDataUrl").Text;
+                }
+            });
+
+            public string LoadTheme() => SignedIn(Admin, Password, () =>
+            {
+                string folder = Path.Combine(Path.GetTempPath(), "theme-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(folder);
+                File.WriteAllText(Path.Combine(folder, "Blue.tssp"), "");
+                GalsaNex_Theme.LoadFromFile(Path.Combine(folder, "Blue.tssp"));
+                Directory.Delete(folder, true);
+                return (ThemeResolutionService.GetTheme("Blue") != null).ToString();
+            });
+
+            public string About() => SignedIn(Admin, Password, () =>
+            {
+                using (var about = new AboutDialog())
+                    return All(about).Single(c => c.Name == "lblEnvironment").Text + ";" + All(about).Single(c => c.Name == "lblFacilityID").Text;
+            });
+
+            /// <summary>The menu row of the main window at its size, with the menu bar where its columns leave it.</summary>
+            public string LogOff() => SignedIn(Admin, Password, () =>
+            {
+                var form = new MainForm();
+                Control row = All(form).OfType<RadMenu>().Single().Parent;
+                using (var window = new Form { ClientSize = new Size(form.ClientSize.Width, row.Height) })
+                {
+                    window.Controls.Add(row);
+                    window.Show();
+                    Application.DoEvents();
+                    return All(window).OfType<MenuStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == "Log Off").Placement.ToString();
+                }
+            });
+
+            /// <summary>Show alerts when they come due, turned over and saved, then back as it was.</summary>
+            public string ComputerOptions() => SignedIn(Admin, Password, () =>
+            {
+                string saved = null;
+                bool Toggle()
+                {
+                    using (var window = new Form())
+                    using (var options = new ComputerOptionsControl())
+                    {
+                        window.Controls.Add(options);
+                        window.Show();
+                        var alerts = All(options).OfType<CheckBox>().Single(c => c.Text == "Show alerts when they come due");
+                        alerts.Checked = !alerts.Checked;
+                        saved = Modal(() => All(options).OfType<Button>().Single(b => b.Text == "Save").PerformClick());
+                        return alerts.Checked;
+                    }
+                }
+                bool turned = Toggle();
+                bool read = !Toggle();
+                return saved + ";" + (turned == read);
+            });
+
+            /// <summary>OK with no cart (the dialog stays for the user to choose), then with the facility's cart (MainForm.ShowClientConfiguration).</summary>
+            public string SelectCart() => SignedIn(Admin, Password, () =>
+            {
+                MainForm.CurrentInstance = new MainForm();
+                using (var dialog = new ConfigDialog(false, false, Guid.Empty, Guid.Empty, Guid.Empty))
+                {
+                    var carts = All(dialog).OfType<ComboBox>().Single(c => c.Name == "cbMedCart");
+                    var ok = All(dialog).OfType<RadButton>().Single(b => b.Name == "btnOK");
+                    string shown = Modal(dialog,
+                        () => { carts.SelectedValue = Guid.Empty; ok.PerformClick(); },
+                        () => { carts.SelectedIndex = carts.Items.Count - 1; ok.PerformClick(); });
+                    return shown + ";" + dialog.SelectedMedCartGuid;
+                }
+            });
+
+            public string UserPreferences() => SignedIn(Admin, Password, () =>
+            {
+                using (var window = new Form())
+                using (var preferences = new UserPreferences())
+                {
+                    window.Controls.Add(preferences);
+                    window.Show();
+                    preferences.LoadCurrentUser();
+                    All(preferences).Single(c => c.Name == "firstNameTextBox").Text = "Frances";
+                    All(preferences).OfType<ComboBox>().Single(c => c.Name == "cboSecurityQuestion").SelectedIndex = 1;
+                    All(preferences).Single(c => c.Name == "txtAnswer").Text = "Springfield";
+                    typeof(UserPreferences).GetMethod("OnSaveButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(preferences, new object[] { null, EventArgs.Empty });
+                    return ObjectsDatabase.Scalar("SELECT FirstName FROM tblContact WHERE FirstName = 'Frances'") + ";"
+                        + (ObjectsDatabase.Scalar("SELECT PasswordResetQuestionId IS NOT NULL FROM Users WHERE Username = 'facilityadmin'") == "1");
+                }
+            });
+
+            public string ChangePassword() => SignedIn(Admin, Password, () =>
+            {
+                using (var window = new Form())
+                using (var change = new ChangePassword())
+                {
+                    window.Controls.Add(change);
+                    window.Show();
+                    change.Init();
+                    All(change).Single(c => c.Name == "tbCurrentPassword").Text = Password;
+                    All(change).Single(c => c.Name == "tbNewPassword").Text = "Admin#2025";
+                    All(change).Single(c => c.Name == "tbConfirmPassword").Text = "Admin#2025";
+                    string shown = Modal(() => All(change).OfType<RadButton>().Single(b => b.Name == "btnOk").PerformClick());
+                    return shown + ";" + UserPrincipal.Login(Admin, "Admin#2025", null, null, 20, true);
+                }
+            });
+
+            /// <summary>The PIN dialog the sign-in shows a migrated user without a PIN (MainForm.CheckPinReset).</summary>
+            public string ChangePin() => SignedIn("nurse", "Nurse#2024", () =>
+            {
+                using (var dialog = new ChangePinDialog())
+                {
+                    string shown = Modal(dialog, () =>
+                    {
+                        All(dialog).Single(c => c.Name == "txtNewPin").Text = "24682468";
+                        All(dialog).Single(c => c.Name == "txtConfirmPin").Text = "24682468";
+                        All(dialog).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                    });
+                    return shown + ";" + (ObjectsDatabase.Scalar("SELECT PinHash IS NOT NULL FROM Users WHERE Username = 'nurse'") == "1");
+                }
+            });
+
+            /// <summary>Utilities > Export Data to File (residents, then orders, as its Export writes the chosen file) and Export to RxPertise.</summary>
+            public string Exports() => SignedIn(Admin, Password, () =>
+            {
+                string file = Path.GetTempFileName();
+                var lines = new List<string>();
+                using (var export = new ExportDataToFile())
+                {
+                    export.Show();
+                    foreach (var (method, arguments) in new[] { ("ExportPatientData", new object[] { file, true }), ("ExportOrderData", new object[] { file, true, true }) })
+                    {
+                        typeof(ExportDataToFile).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(export, arguments);
+                        string[] row = File.ReadAllLines(file)[1].Split(',');
+                        lines.Add(string.Join(",", row.Skip(method == "ExportPatientData" ? 1 : 2).Take(method == "ExportPatientData" ? 2 : 4)));
+                    }
+                }
+                new RXpertiseExport(EnvironmentInfo.CurrentFacility, file).ExportToFile();
+                string[] order = File.ReadAllLines(file)[1].Split('|');
+                File.Delete(file);
+                return string.Join(";", lines) + ";" + string.Join("|", order[0], order[2], order[3], order[4]);
+            });
+
+            /// <summary>Send with no recipient, then to the nurse of the facility; the nurse's unread messages list it.</summary>
+            public string Message()
+            {
+                string sent = SignedIn(Admin, Password, () =>
+                {
+                    using (var dialog = new NewMessageDlg())
+                    {
+                        var send = All(dialog).OfType<RadButton>().Single(b => b.Name == "SendButton");
+                        string shown = Modal(dialog,
+                            send.PerformClick,
+                            () =>
+                            {
+                                All(dialog).OfType<OrganizationEntry>().Single().SelectOrganizations(new[] { EnvironmentInfo.CurrentFacility.OrganizationId });
+                                All(dialog).OfType<PerformedByControl>().Single().RestrictedRoleList = "8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02";
+                                // Typed, then left for the button (the boxes' bindings write when they are left).
+                                foreach (var (box, text) in new[] { ("txtSubject", "Cart check"), ("MessageTextBox", "Please count Cart 1 before the NOON pass.") })
+                                {
+                                    All(dialog).Single(c => c.Name == box).Focus();
+                                    All(dialog).Single(c => c.Name == box).Text = text;
+                                }
+                                send.Focus();
+                                send.PerformClick();
+                            });
+                        return shown;
+                    }
+                });
+                return sent + ";" + SignedIn("nurse", "Nurse#2024", () =>
+                    string.Join(",", MessageList.GetUnreadMessages().Select(m => m.SenderName + ": " + m.Subject)));
+            }
+
+            /// <summary>
+            /// Runs each step while the dialog is shown modally, closing the message boxes they show (their captions are
+            /// kept); the dialog's result, then the captions.
+            /// </summary>
+            static string Modal(Form dialog, params Action[] steps)
+            {
+                var queue = new Queue<Action>(steps);
+                var captions = new List<string>();
+                using (var closer = CloseMessageBoxes(captions))
+                using (var driver = new Timer { Interval = 300 })
+                {
+                    driver.Tick += (sender, e) =>
+                    {
+                        driver.Stop();
+                        if (queue.Count == 0) dialog.Close();
+                        else { queue.Dequeue()(); driver.Start(); }
+                    };
+                    driver.Start();
+                    return dialog.ShowDialog() + ";" + string.Join(",", captions);
+                }
+            }
+
+            /// <summary>Runs a click that shows message boxes, closing them; their captions.</summary>
+            static string Modal(Action click)
+            {
+                var captions = new List<string>();
+                using (CloseMessageBoxes(captions))
+                    click();
+                return string.Join(",", captions);
+            }
+
+            static Timer CloseMessageBoxes(List<string> captions)
+            {
+                var closer = new Timer { Interval = 100 };
+                closer.Tick += (sender, e) => Application.OpenForms.OfType<MessageBoxOK>().ToList().ForEach(box => { captions.Add(box.Caption); box.Close(); });
+                closer.Start();
+                return closer;
+            }
+        }
+    }
+}
