@@ -786,8 +786,8 @@ namespace DortaRex.GalsaNex.Controls
 		{
 			if (!DesignMode)
 			{
-				this.bsCodeStatusList.DataSource = CodeStatusHelper.GetListOfCodes();
-				this.bsPPERequiredList.DataSource = PPERequiredHelper.GetListOfCodes();
+				this.bsCodeStatusList.DataSource = CodeStatusHelper.GetListOfCodes().ToList();
+				this.bsPPERequiredList.DataSource = PPERequiredHelper.GetListOfCodes().ToList();
 				this.bsMedCartList.DataSource = this.bsMedCartList2.DataSource = DataCache.GetCartList(ControlsCommon.ALC, CartGroup.Med);
 				this.bsTreatmentCart.DataSource = DataCache.GetCartList(ControlsCommon.ALC, CartGroup.Treatment);
 				this.bsADLCart.DataSource = DataCache.GetCartList(ControlsCommon.ALC, CartGroup.ADL);

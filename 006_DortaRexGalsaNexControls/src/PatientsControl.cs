@@ -930,6 +930,8 @@ namespace DortaRex.GalsaNex.Controls
 
 
         #region Dawing
+        private static readonly Bitmap OofIcon = Resources.oof_smallicon;
+
         private void OnPatientListDrawSubItem(object sender, DrawListViewSubItemEventArgs e)
         {
             // Only column 1 is custom drawn. OwnerDraw is on, so every other cell, and the header,
@@ -941,26 +943,25 @@ namespace DortaRex.GalsaNex.Controls
                 e.DrawDefault = false;
                 // Custom drawing skips the list view's own selection painting, so the cell copies
                 // it. It uses the highlight color when focused and the control color when
-                // unfocused, since HideSelection is off.
+                // unfocused, since HideSelection is off. The cell is filled with that color
+                // rather than given it: setting a sub-item's color repaints the list (Mono).
+                Color backColor;
                 if (e.Item.Selected && e.Item.ListView.Focused)
                 {
-                    e.SubItem.BackColor = SystemColors.Highlight;
-                    e.SubItem.ForeColor = e.Item.ListView.BackColor;
+                    backColor = SystemColors.Highlight;
                 }
                 else if (e.Item.Selected && !e.Item.ListView.Focused)
                 {
-                    e.SubItem.BackColor = SystemColors.Control;
-                    e.SubItem.ForeColor = e.Item.ListView.ForeColor;
+                    backColor = SystemColors.Control;
                 }
                 else
                 {
-                    e.SubItem.BackColor = e.Item.ListView.BackColor;
-                    e.SubItem.ForeColor = e.Item.ListView.ForeColor;
+                    backColor = e.Item.ListView.BackColor;
                 }
 
-                e.DrawBackground();
+                using (var brush = new SolidBrush(backColor)) e.Graphics.FillRectangle(brush, e.Bounds);
                 var patient = e.Item.Tag as PatientInfo;
-                Bitmap icon = Resources.oof_smallicon;
+                Bitmap icon = OofIcon;
 
                 if (patient != null && patient.IsOutOfFacility && icon != null)
                 {

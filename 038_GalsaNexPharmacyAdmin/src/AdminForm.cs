@@ -138,7 +138,9 @@ namespace GalsaNexPharmacyAdmin
             var btnRoles = new RadButton { Text = "Edit Roles...", Dock = DockStyle.Bottom };
             btnRoles.Click += (s, e) => new RoleMaintenance().ShowDialog(this, pharmacy);
 
-            var screen = new Panel();
+            // The panel starts at the profile's size: docked into a smaller one, Mono's layout loses
+            // the profile's anchoring and its Save button falls below the screen.
+            var screen = new Panel { Size = profile.Size };
             screen.Controls.Add(profile);
             screen.Controls.Add(btnRoles);
             ShowControl(screen);

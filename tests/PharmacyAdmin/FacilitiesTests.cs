@@ -1,16 +1,25 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls;
+using DortaRex.GalsaNex.Controls.Admin;
+using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.ReadOnly;
+using GalsaNex.Tests.Controls;
 using GalsaNex.Tests.Objects;
+using Telerik.WinControls.UI;
 using Xunit;
 
 namespace GalsaNex.Tests.PharmacyAdmin
 {
     /// <summary>
-    /// What the Pharmacy Admin Center's screens rest on, over the SQLite database: the Facilities screen lists
-    /// the pharmacy's facilities, and an error the program shows is written to the error log.
+    /// The Pharmacy Admin Center's Facilities screen over the SQLite database: it lists the pharmacy's facilities,
+    /// and shown, adds one and shows its users and residents; an error the program shows is written to the error
+    /// log, and its dialog's OK gives the window back.
     /// </summary>
     public class FacilitiesTests
     {
@@ -43,6 +52,68 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 ExceptionLoggingCommand.LogException(new InvalidOperationException("value must be between MinDate and MaxDate"), Thread.CurrentThread, true);
 
                 Assert.Equal("value must be between MinDate and MaxDate", ObjectsDatabase.Scalar("SELECT ErrorDescription FROM tblApplicationErrors WHERE DisplayedToUser = 1"));
+            });
+        }
+
+        /// <summary>
+        /// The error dialog's OK closes it and gives the window back: it only hid the dialog, after which Mono left
+        /// the window disabled. (A second tick would close a dialog still open, so that the test ends.)
+        /// </summary>
+        [Fact]
+        public void ErrorDialogOkGivesTheWindowBack()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                using (var window = new Form())
+                using (var clicks = new System.Windows.Forms.Timer { Interval = 300 })
+                {
+                    window.Show();
+                    int ticks = 0;
+                    clicks.Tick += (s, e) =>
+                    {
+                        var dialog = Application.OpenForms.OfType<ExceptionDialog>().Single();
+                        if (++ticks == 1) ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
+                        else dialog.Close();
+                    };
+                    clicks.Start();
+                    ExceptionDialog.DisplayException(new InvalidOperationException("value must be between MinDate and MaxDate"), window);
+                    clicks.Stop();
+                    Assert.Equal(1, ticks);
+                    Assert.True(window.Enabled);
+                }
+            });
+        }
+
+        /// <summary>
+        /// The Facilities screen (AdminForm.ShowALCAdmin's ALCAdmin) adds a facility, whose go-live and MAR-of-record
+        /// dates are empty, then shows Maple House's users and her resident, as .NET's binding shows them: Mono's
+        /// threw on the empty dates (its Binding drops the designer's formattingEnabled), on the name of an existing
+        /// user written back, and on the resident's active flag bound to a check box's CheckState.
+        /// </summary>
+        [Fact]
+        public void FacilitiesScreenAddsAFacilityAndShowsItsUsersAndResidents()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                ScreenHost.SignIn("pharmacyadmin", "Admin#2024");
+                ControlsCommon.InitControls(EnvironmentInfo.CurrentPharmacy);
+                var admin = new ALCAdmin(EnvironmentInfo.CurrentPharmacy);
+                using (var screen = new ScreenHost(admin))
+                {
+                    var profile = ScreenHost.Field<ALCManagementControl>(admin, "alcManagementControl1");
+                    typeof(ALCManagementControl).GetMethod("OnNewButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(profile, new object[] { null, EventArgs.Empty });
+                    Assert.Null(profile.ALC.GoLiveDateTime);
+
+                    var tabs = ScreenHost.Field<TabControl>(admin, "tabControl1");
+                    tabs.SelectedTab = ScreenHost.Field<TabPage>(admin, "tpUsers");
+                    ScreenHost.Pump(300);
+                    Assert.Equal("nurse", ScreenHost.Field<TextBox>(ScreenHost.Field<ManageUsers>(admin, "alcUserAdmin1"), "usernameTextBox").Text);
+
+                    tabs.SelectedTab = ScreenHost.Field<TabPage>(admin, "tpResidents");
+                    ScreenHost.Pump(300);
+                    Assert.True(ScreenHost.Field<CheckBox>(ScreenHost.Field<ALCResidentManagementControl>(admin, "alcResidentManagementControl1"), "isActiveCheckBox").Checked);
+                    Assert.Empty(screen.Errors);
+                }
             });
         }
     }

@@ -429,9 +429,10 @@ namespace DortaRex.GalsaNex.Forms
 
                                       var reports = GetValidReports(reportList);                                    
 
-                                      // The menu is built on the UI thread. Invoke blocks, so the
-                                      // trace that follows runs only after the menu is filled.
-                                      this.Invoke(
+                                      // The menu is built on the UI thread. EndInvoke waits, so the
+                                      // trace that follows runs only after the menu is filled (Mono's
+                                      // Invoke runs it here while the form's handle is being made).
+                                      this.EndInvoke(this.BeginInvoke(
                                                   new System.Action(
                                                                     () =>
                                                                     {
@@ -439,7 +440,7 @@ namespace DortaRex.GalsaNex.Forms
                                                                       AppConfig.Trace(2, "Finished filling reports menu.");
                                                                     }
                                                                    )
-                                                 );
+                                                 ));
 
                                       AppConfig.Trace(2, "Loading reports task finished.");
                                     }

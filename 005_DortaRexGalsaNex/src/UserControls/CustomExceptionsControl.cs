@@ -99,7 +99,7 @@ namespace DortaRex.GalsaNex.UserControls
                 var orderByResult = _treatmentExceptions.OrderBy(item => item.SeqNo);
                 // The wrappers are rebuilt on every bind, so the grid shows current values only
                 // after this is called again.
-                gvExceptions.MasterTemplate.DataSource = orderByResult.Select(exc => new TreatmentExceptionItem(exc, _alc.TrackInventory));
+                gvExceptions.MasterTemplate.DataSource = orderByResult.Select(exc => new TreatmentExceptionItem(exc, _alc.TrackInventory)).ToList();
                 
             }
             finally

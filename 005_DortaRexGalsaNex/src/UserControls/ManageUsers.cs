@@ -76,6 +76,9 @@ namespace DortaRex.GalsaNex.UserControls
 				// before any data is loaded.
 				UserIdentity.LoggedInUser.CheckAllowed(SecurityRight.EditUsers);
 			}
+			// The panel joins its parent after the designer bound its boxes; Mono passes it no
+			// binding context then (a new user's typed name never reached the user).
+			pnlUserPassword.BindingContext = BindingContext;
 		}
 
 		private bool _corpAdminRoleExists = true;
@@ -1828,7 +1831,8 @@ namespace DortaRex.GalsaNex.UserControls
 			// 
 			// txtUsername
 			// 
-			this.txtUsername.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.cMUserBindingSource, "Username", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			// FormattingEnabled again: Mono's Binding constructor drops it (an existing user's name written back then threw).
+			this.txtUsername.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.cMUserBindingSource, "Username", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged) { FormattingEnabled = true });
 			this.txtUsername.Location = new System.Drawing.Point(108, 3);
 			this.txtUsername.Name = "txtUsername";
 			this.txtUsername.Size = new System.Drawing.Size(218, 20);

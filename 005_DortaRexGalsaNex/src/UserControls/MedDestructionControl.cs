@@ -267,7 +267,6 @@ namespace DortaRex.GalsaNex.UserControls
             // patientListBindingSource
             // 
             this.patientListBindingSource.DataSource = typeof(DortaRex.GalsaNex.Objects.ReadOnly.PatientInfo);
-            this.patientListBindingSource.Sort = "PatientFullName";
             // 
             // barCodeErrorControl1
             // 

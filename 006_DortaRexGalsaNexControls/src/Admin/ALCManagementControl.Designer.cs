@@ -454,7 +454,8 @@ namespace DortaRex.GalsaNex.Controls.Admin
             // dpMARofRecord
             // 
             this.dpMARofRecord.CustomFormat = "d-MMM-yyyy";
-            this.dpMARofRecord.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.assistedLivingCenterBindingSource, "MARofRecordDate", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            // FormattingEnabled again: Mono's Binding constructor drops it (a facility without the date then threw).
+            this.dpMARofRecord.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.assistedLivingCenterBindingSource, "MARofRecordDate", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged) { FormattingEnabled = true });
             this.dpMARofRecord.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dpMARofRecord.Location = new System.Drawing.Point(138, 225);
             this.dpMARofRecord.Name = "dpMARofRecord";
@@ -465,7 +466,8 @@ namespace DortaRex.GalsaNex.Controls.Admin
             // dpGoLive
             // 
             this.dpGoLive.CustomFormat = "d-MMM-yyyy";
-            this.dpGoLive.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.assistedLivingCenterBindingSource, "GoLiveDateTime", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            // FormattingEnabled again: Mono's Binding constructor drops it (a facility without the date then threw).
+            this.dpGoLive.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.assistedLivingCenterBindingSource, "GoLiveDateTime", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged) { FormattingEnabled = true });
             this.dpGoLive.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
             this.dpGoLive.Location = new System.Drawing.Point(138, 198);
             this.dpGoLive.Name = "dpGoLive";

@@ -542,7 +542,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
             // 
             // isActiveCheckBox
             // 
-            this.isActiveCheckBox.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.patientBindingSource, "IsActive", true));
+            this.isActiveCheckBox.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.patientBindingSource, "IsActive", true));
             this.isActiveCheckBox.Location = new System.Drawing.Point(290, 1);
             this.isActiveCheckBox.Name = "isActiveCheckBox";
             this.isActiveCheckBox.Size = new System.Drawing.Size(58, 24);
@@ -562,7 +562,8 @@ namespace DortaRex.GalsaNex.Controls.Admin
             // 
             // arrivalDateDateTimePicker
             // 
-            this.arrivalDateDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.patientBindingSource, "ArrivalDate", true));
+            // FormattingEnabled again: Mono's Binding constructor drops it (a resident without the date then threw).
+            this.arrivalDateDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.patientBindingSource, "ArrivalDate", true) { FormattingEnabled = true });
             this.arrivalDateDateTimePicker.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.arrivalDateDateTimePicker.Location = new System.Drawing.Point(95, 194);
             this.arrivalDateDateTimePicker.Name = "arrivalDateDateTimePicker";
@@ -571,7 +572,8 @@ namespace DortaRex.GalsaNex.Controls.Admin
             // 
             // DateOfBirthDateTimePicker
             // 
-            this.DateOfBirthDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.patientBindingSource, "DateOfBirth", true));
+            // FormattingEnabled again: Mono's Binding constructor drops it (a resident without the date then threw).
+            this.DateOfBirthDateTimePicker.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.patientBindingSource, "DateOfBirth", true) { FormattingEnabled = true });
             this.DateOfBirthDateTimePicker.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.DateOfBirthDateTimePicker.Location = new System.Drawing.Point(95, 147);
             this.DateOfBirthDateTimePicker.Name = "DateOfBirthDateTimePicker";
@@ -656,7 +658,8 @@ namespace DortaRex.GalsaNex.Controls.Admin
             // 
             // dpDepartDate
             // 
-            this.dpDepartDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.patientBindingSource, "DepartureDate", true));
+            // FormattingEnabled again: Mono's Binding constructor drops it (a resident without the date then threw).
+            this.dpDepartDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.patientBindingSource, "DepartureDate", true) { FormattingEnabled = true });
             this.dpDepartDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.dpDepartDate.Location = new System.Drawing.Point(288, 194);
             this.dpDepartDate.Name = "dpDepartDate";

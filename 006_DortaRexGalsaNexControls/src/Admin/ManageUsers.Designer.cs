@@ -593,7 +593,8 @@ namespace DortaRex.GalsaNex.Controls.Admin
             // 
             // usernameTextBox
             // 
-            this.usernameTextBox.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.cMUserBindingSource, "Username", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            // FormattingEnabled again: Mono's Binding constructor drops it (an existing user's name written back then threw).
+            this.usernameTextBox.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.cMUserBindingSource, "Username", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged) { FormattingEnabled = true });
             this.usernameTextBox.Location = new System.Drawing.Point(110, 180);
             this.usernameTextBox.Name = "usernameTextBox";
             this.usernameTextBox.Size = new System.Drawing.Size(216, 20);

@@ -143,7 +143,7 @@ namespace DortaRex.GalsaNex.Controls.Contacts
                     // OrderBy is lazy, so the query only runs when the grid enumerates it.
                     _residents = CSM.ContactsProvider.GetResidentsByContactIds(DuplicateContactIds).OrderBy(x => x.Resident);
 
-                    lstAffectedResidents.DataSource = _residents;
+                    lstAffectedResidents.DataSource = _residents.ToList();
                     lstAffectedResidents.CurrentRow = null; // clear selection by default
                 }));
             });

@@ -232,7 +232,7 @@ namespace DortaRex.GalsaNex.Controls.Contacts
 					// The query is deferred: the provider is called again and re-filtered each
 					// time _contacts is enumerated, including by SelectedContacts.
 					_contacts = GetContacts().Where(x => x.IsActive).OrderBy(x => x.DisplayName);
-					lstDuplicateContacts.DataSource = _contacts;
+					lstDuplicateContacts.DataSource = _contacts.ToList();
 					// Clears the default current row so no contact appears picked after binding.
 					lstDuplicateContacts.CurrentRow = null;
 				}));

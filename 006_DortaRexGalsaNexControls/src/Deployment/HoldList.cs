@@ -260,7 +260,7 @@ namespace DortaRex.GalsaNex.Controls.Deployment
                 // The checkbox only decides which of the loaded holds are bound. Removed holds are
                 // always loaded, and toggling the checkbox triggers a full reload.
                 gridHolds.DataSource = !cbxShowRemovedHolds.IsChecked
-                    ? _holds.Where(h => !h.IsDeleted)
+                    ? _holds.Where(h => !h.IsDeleted).ToList()
                     : _holds.AsEnumerable();
 
                 // update state of buttons

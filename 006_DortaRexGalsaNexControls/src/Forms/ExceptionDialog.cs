@@ -320,7 +320,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            this.Hide();
+            this.Close();
         }
 
         private void btnCopyToClipboard_Click(object sender, EventArgs e)

@@ -54,7 +54,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             }
 
             this.btnApplyToAll.Enabled = exceptionsList.Intersect(_commonExceptions).Any();
-            this.srcTreatmentExceptionList.DataSource = exceptionsList;
+            this.srcTreatmentExceptionList.DataSource = exceptionsList.ToList();
             this.cboException.DropDownListElement.DropDownWidth = PickListResultsBase.ComputeDropDownWidth(this.cboException);
         }
 

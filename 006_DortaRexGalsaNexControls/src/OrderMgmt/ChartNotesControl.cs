@@ -136,7 +136,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                     // Notes with a TreatmentGUID were charted during a med pass and are left out
                     // unless the checkbox is on. The filter is applied at bind time, so toggling
                     // the checkbox has to reload.
-                    gvChartNotes.DataSource = _chartNotes?.Where(c => _showMedPassResults || c.TreatmentGUID == null);
+                    gvChartNotes.DataSource = _chartNotes?.Where(c => _showMedPassResults || c.TreatmentGUID == null).ToList();
                 }
                 else
                 {

@@ -1,0 +1,162 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls;
+using DortaRex.GalsaNex.Forms;
+using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Objects.Business.FacilityTasks;
+using DortaRex.GalsaNex.Objects.Business.Notifications;
+using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.Objects.Business.UserDataAccessActivity;
+using DortaRex.GalsaNex.Objects.Commands;
+using DortaRex.GalsaNex.Objects.Messaging;
+using DortaRex.GalsaNex.UserControls;
+using GalsaNex.Tests.Controls;
+using GalsaNex.Tests.Objects;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace GalsaNex.Tests.Main
+{
+    /// <summary>
+    /// 005's main window and its screens, shown under the test run's X server on the first data.
+    /// </summary>
+    public class MainWindowTests
+    {
+        /// <summary>
+        /// The main window as its Load makes it once the nurse has signed in and put off her password-reset
+        /// question (Login: her facility, then InitializeApplication, which starts the reports menu's fill), shown.
+        /// </summary>
+        private static ScreenHost Start()
+        {
+            ScreenHost.SignIn("nurse", "Nurse#2024");
+            UpdateUserPreferenceCommand.SetUserPreference(UserPreferenceHelper.IGNORE_RESET_DATE, DateTime.Today.AddDays(7).ToString("yyyy-MM-dd"));
+            Assert.True(UserPrincipal.Login("nurse", "Nurse#2024", null, null, 20, true));
+            var main = new MainForm(new[] { "nosplash" });
+            main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, "MainForm_Load");
+            main.Load += (s, e) =>
+            {
+                MainForm.CurrentInstance = main;
+                main.InitAlc((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization);
+                typeof(MainForm).GetMethod("InitializeApplication", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(main, new object[] { true, false, false, false });
+            };
+            // Closed, it stops the monitors the start began, as a log-off does (and the notifications' one,
+            // which the program leaves to its end).
+            main.Disposed += (s, e) =>
+            {
+                NotificationMonitor.Stop();
+                ReminderMonitor.Stop();
+                MessagingMonitor.Stop();
+                UserActivityLogger.Stop();
+                OrganizationTaskMonitor.Instance.StopMonitoring();
+            };
+            return new ScreenHost(main);
+        }
+
+        /// <summary>
+        /// Runs the test on a thread of its own (the main window's constructor names its thread, which a thread
+        /// allows once) with the started main window and the trace written since the start; a window that does
+        /// not come back within a minute fails it.
+        /// </summary>
+        private static void Run(Action<ScreenHost, StringWriter> test)
+        {
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    var trace = new StringWriter();
+                    Trace.Listeners.Add(new TextWriterTraceListener(trace));
+                    using (ScreenHost screen = Start())
+                        test(screen, trace);
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            if (!thread.Join(TimeSpan.FromMinutes(1))) throw new TimeoutException("The main window did not come back.");
+            if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
+        }
+
+        /// <summary>
+        /// Quick Print 911 Reports is turned on when the reports menu is filled, which its worker hands to the
+        /// window's thread (its trace says which thread filled it). Mono ran the fill on the worker at once while
+        /// the window was made, before the start turned the item off, and nothing turned it on again.
+        /// </summary>
+        [Fact]
+        public void QuickPrint911IsOnOnceTheReportsAreIn()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ScreenHost.Field<System.Threading.Tasks.Task>(screen.Window, "_reportLoadingTask").Wait();
+                ScreenHost.Pump(300);
+                Trace.Flush();
+                Assert.Empty(screen.Errors);
+                Assert.Contains("[" + Thread.CurrentThread.ManagedThreadId + "] Warning: Finished filling reports menu.", trace.ToString());
+                Assert.True(ScreenHost.Field<RadMenuItem>(screen.Window, "mnuQuickPrint911").Enabled);
+            }));
+        }
+
+        /// <summary>
+        /// Manage Residents (ShowPatientManagement) opens on the first data's resident: her profile binds its
+        /// code-status and PPE lists (LINQ queries, which Mono's BindingSource could not take), and the resident
+        /// list, which its owner draws, paints and rests (Mono repainted it without end when its drawing set the
+        /// cells' colours).
+        /// </summary>
+        [Fact]
+        public void ManageResidentsOpensOnTheResident()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ((MainForm)screen.Window).ShowPatientManagement();
+                var residents = ScreenHost.Field<Panel>(screen.Window, "ContentPanel").Controls.OfType<PatientControl>().Single();
+                var list = ScreenHost.Field<PatientsControl>(residents, "patientsControl");
+                do ScreenHost.Pump(100); while (list.IsLoading);
+                list.SelectPatientByGuid(new Guid("6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02"));
+                ScreenHost.Pump(300);
+                Assert.Empty(screen.Errors);
+                var profile = ScreenHost.Field<PatientProfile>(residents, "patientProfile");
+                Assert.Equal("Ada", profile.Patient.FirstName);
+                Assert.Equal("-- Not Specified --", ScreenHost.Field<ComboBox>(profile, "cboCodeStatus").Text);
+
+                int paints = 0;
+                ScreenHost.Field<ListView>(list, "lvPatients").DrawSubItem += (s, e) => paints++;
+                ScreenHost.Pump(500);
+                Assert.Equal(0, paints);
+            }));
+        }
+
+        /// <summary>
+        /// Med Destruction (the control ShowMedDestruction shows for the witness who signed in) opens with the
+        /// facility's resident (its designer sorted a list that Mono refuses to sort). The nurse holds every right
+        /// here: the first data has no one who records dispositions.
+        /// </summary>
+        [Fact]
+        public void MedDestructionOpens()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ObjectsDatabase.Exec("UPDATE Role SET PermissionsMask = '" + new string('A', 90) + "' WHERE Role = 'NURSE'");
+                Assert.True(UserPrincipal.Login("nurse", "Nurse#2024", null, null, 20, true));
+                var control = new MedDestructionControl(UserIdentity.LoggedInUser, new PatientsControl.SortOrderHolder());
+                using (var destruction = new ScreenHost(control))
+                {
+                    var list = ScreenHost.Field<PatientsControl>(control, "patientsControl");
+                    do ScreenHost.Pump(100); while (list.IsLoading);
+                    Assert.Empty(destruction.Errors);
+                    Assert.Equal(1, list.PatientsCount);
+                }
+            }));
+        }
+    }
+}
