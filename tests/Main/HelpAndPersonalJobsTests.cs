@@ -17,6 +17,7 @@ using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.ReadOnly.Messaging;
 using DortaRex.GalsaNex.UserControls;
 using DortaRex.GalsaNex.Utilities;
+using GalsaNex.Tests.Controls;
 using GalsaNex.Tests.Objects;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
@@ -142,12 +143,9 @@ namespace GalsaNex.Tests.Main
                 using (var check = new ConnectionCheck())
                 {
                     check.ShowAndStartTest();
-                    var log = All(check).OfType<TextBox>().Single();
-                    for (int i = 0; i < 200 && !log.Text.Contains("version"); i++)
-                    {
-                        Application.DoEvents();
-                        System.Threading.Thread.Sleep(50);
-                    }
+                    var log = ScreenHost.Field<TextBox>(check, "txtLog");
+                    for (int i = 0; i < 100 && !log.Text.Contains("version"); i++)
+                        ScreenHost.Pump(100);
                     return log.Lines[0] + ";" + log.Text.Contains("Success!");
                 }
             });
@@ -155,13 +153,9 @@ namespace GalsaNex.Tests.Main
             /// <summary>The column of buttons on the General tab and the details beside it (the user, the data server).</summary>
             public string Diagnostics() => SignedIn(Admin, Password, () =>
             {
-                using (var dialog = new DiagnosticsDialog())
-                {
-                    dialog.Show();
-                    Application.DoEvents();
-                    Control Named(string name) => All(dialog).Single(c => c.Name == name);
-                    return Named("flowBtnPanel").Bounds.IntersectsWith(Named("lblLoginUser").Bounds) + ";" + Named("lblDataUrl").Text;
-                }
+                using (var dialog = new ScreenHost(new DiagnosticsDialog()))
+                    return ScreenHost.Field<FlowLayoutPanel>(dialog.Window, "flowBtnPanel").Bounds.IntersectsWith(ScreenHost.Field<Label>(dialog.Window, "lblLoginUser").Bounds)
+                        + ";" + ScreenHost.Field<Label>(dialog.Window, "lblDataUrl").Text;
             });
 
             public string LoadTheme() => SignedIn(Admin, Password, () =>
@@ -177,21 +171,16 @@ namespace GalsaNex.Tests.Main
             public string About() => SignedIn(Admin, Password, () =>
             {
                 using (var about = new AboutDialog())
-                    return All(about).Single(c => c.Name == "lblEnvironment").Text + ";" + All(about).Single(c => c.Name == "lblFacilityID").Text;
+                    return ScreenHost.Field<Label>(about, "lblEnvironment").Text + ";" + ScreenHost.Field<Label>(about, "lblFacilityID").Text;
             });
 
-            /// <summary>The menu row of the main window at its size, with the menu bar where its columns leave it.</summary>
+            /// <summary>The menu row of the main window (40 high) at its width, the menu bar where the row's columns leave it.</summary>
             public string LogOff() => SignedIn(Admin, Password, () =>
             {
                 var form = new MainForm();
                 Control row = All(form).OfType<RadMenu>().Single().Parent;
-                using (var window = new Form { ClientSize = new Size(form.ClientSize.Width, row.Height) })
-                {
-                    window.Controls.Add(row);
-                    window.Show();
-                    Application.DoEvents();
-                    return All(window).OfType<MenuStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == "Log Off").Placement.ToString();
-                }
+                using (new ScreenHost(new Form { ClientSize = new Size(form.ClientSize.Width, 40) }, row))
+                    return All(row).OfType<MenuStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == "Log Off").Placement.ToString();
             });
 
             /// <summary>Show alerts when they come due, turned over and saved, then back as it was.</summary>
@@ -200,12 +189,10 @@ namespace GalsaNex.Tests.Main
                 string saved = null;
                 bool Toggle()
                 {
-                    using (var window = new Form())
-                    using (var options = new ComputerOptionsControl())
+                    var options = new ComputerOptionsControl();
+                    using (new ScreenHost(options))
                     {
-                        window.Controls.Add(options);
-                        window.Show();
-                        var alerts = All(options).OfType<CheckBox>().Single(c => c.Text == "Show alerts when they come due");
+                        var alerts = ScreenHost.Field<CheckBox>(options, "chkAutoShowAlerts");
                         alerts.Checked = !alerts.Checked;
                         saved = Modal(() => All(options).OfType<Button>().Single(b => b.Text == "Save").PerformClick());
                         return alerts.Checked;
@@ -222,8 +209,8 @@ namespace GalsaNex.Tests.Main
                 MainForm.CurrentInstance = new MainForm();
                 using (var dialog = new ConfigDialog(false, false, Guid.Empty, Guid.Empty, Guid.Empty))
                 {
-                    var carts = All(dialog).OfType<ComboBox>().Single(c => c.Name == "cbMedCart");
-                    var ok = All(dialog).OfType<RadButton>().Single(b => b.Name == "btnOK");
+                    var carts = ScreenHost.Field<ComboBox>(dialog, "cbMedCart");
+                    var ok = ScreenHost.Field<RadButton>(dialog, "btnOK");
                     string shown = Modal(dialog,
                         () => { carts.SelectedValue = Guid.Empty; ok.PerformClick(); },
                         () => { carts.SelectedIndex = carts.Items.Count - 1; ok.PerformClick(); });
@@ -233,15 +220,13 @@ namespace GalsaNex.Tests.Main
 
             public string UserPreferences() => SignedIn(Admin, Password, () =>
             {
-                using (var window = new Form())
-                using (var preferences = new UserPreferences())
+                var preferences = new UserPreferences();
+                using (new ScreenHost(preferences))
                 {
-                    window.Controls.Add(preferences);
-                    window.Show();
                     preferences.LoadCurrentUser();
-                    All(preferences).Single(c => c.Name == "firstNameTextBox").Text = "Frances";
-                    All(preferences).OfType<ComboBox>().Single(c => c.Name == "cboSecurityQuestion").SelectedIndex = 1;
-                    All(preferences).Single(c => c.Name == "txtAnswer").Text = "Springfield";
+                    ScreenHost.Field<TextBox>(preferences, "firstNameTextBox").Text = "Frances";
+                    ScreenHost.Field<ComboBox>(preferences, "cboSecurityQuestion").SelectedIndex = 1;
+                    ScreenHost.Field<TextBox>(preferences, "txtAnswer").Text = "Springfield";
                     typeof(UserPreferences).GetMethod("OnSaveButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(preferences, new object[] { null, EventArgs.Empty });
                     return ObjectsDatabase.Scalar("SELECT FirstName FROM tblContact WHERE FirstName = 'Frances'") + ";"
                         + (ObjectsDatabase.Scalar("SELECT PasswordResetQuestionId IS NOT NULL FROM Users WHERE Username = 'facilityadmin'") == "1");
@@ -250,16 +235,14 @@ namespace GalsaNex.Tests.Main
 
             public string ChangePassword() => SignedIn(Admin, Password, () =>
             {
-                using (var window = new Form())
-                using (var change = new ChangePassword())
+                var change = new ChangePassword();
+                using (new ScreenHost(change))
                 {
-                    window.Controls.Add(change);
-                    window.Show();
                     change.Init();
-                    All(change).Single(c => c.Name == "tbCurrentPassword").Text = Password;
-                    All(change).Single(c => c.Name == "tbNewPassword").Text = "Admin#2025";
-                    All(change).Single(c => c.Name == "tbConfirmPassword").Text = "Admin#2025";
-                    string shown = Modal(() => All(change).OfType<RadButton>().Single(b => b.Name == "btnOk").PerformClick());
+                    ScreenHost.Field<TextBox>(change, "tbCurrentPassword").Text = Password;
+                    ScreenHost.Field<TextBox>(change, "tbNewPassword").Text = "Admin#2025";
+                    ScreenHost.Field<TextBox>(change, "tbConfirmPassword").Text = "Admin#2025";
+                    string shown = Modal(ScreenHost.Field<RadButton>(change, "btnOk").PerformClick);
                     return shown + ";" + UserPrincipal.Login(Admin, "Admin#2025", null, null, 20, true);
                 }
             });
@@ -271,8 +254,9 @@ namespace GalsaNex.Tests.Main
                 {
                     string shown = Modal(dialog, () =>
                     {
-                        All(dialog).Single(c => c.Name == "txtNewPin").Text = "24682468";
-                        All(dialog).Single(c => c.Name == "txtConfirmPin").Text = "24682468";
+                        var pin = All(dialog).OfType<ChangePin>().Single();
+                        ScreenHost.Field<TextBox>(pin, "txtNewPin").Text = "24682468";
+                        ScreenHost.Field<TextBox>(pin, "txtConfirmPin").Text = "24682468";
                         All(dialog).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
                     });
                     return shown + ";" + (ObjectsDatabase.Scalar("SELECT PinHash IS NOT NULL FROM Users WHERE Username = 'nurse'") == "1");
@@ -307,18 +291,18 @@ namespace GalsaNex.Tests.Main
                 {
                     using (var dialog = new NewMessageDlg())
                     {
-                        var send = All(dialog).OfType<RadButton>().Single(b => b.Name == "SendButton");
+                        var send = ScreenHost.Field<RadButton>(dialog, "SendButton");
                         string shown = Modal(dialog,
                             send.PerformClick,
                             () =>
                             {
-                                All(dialog).OfType<OrganizationEntry>().Single().SelectOrganizations(new[] { EnvironmentInfo.CurrentFacility.OrganizationId });
-                                All(dialog).OfType<PerformedByControl>().Single().RestrictedRoleList = "8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02";
+                                ScreenHost.Field<OrganizationEntry>(dialog, "cboOrganization").SelectOrganizations(new[] { EnvironmentInfo.CurrentFacility.OrganizationId });
+                                ScreenHost.Field<PerformedByControl>(dialog, "performedByControl").RestrictedRoleList = "8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02";
                                 // Typed, then left for the button (the boxes' bindings write when they are left).
                                 foreach (var (box, text) in new[] { ("txtSubject", "Cart check"), ("MessageTextBox", "Please count Cart 1 before the NOON pass.") })
                                 {
-                                    All(dialog).Single(c => c.Name == box).Focus();
-                                    All(dialog).Single(c => c.Name == box).Text = text;
+                                    ScreenHost.Field<Control>(dialog, box).Focus();
+                                    ScreenHost.Field<Control>(dialog, box).Text = text;
                                 }
                                 send.Focus();
                                 send.PerformClick();
