@@ -9,6 +9,9 @@ using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Forms;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("GalsaNex.Tests")]
+// The program's GUID: the dashboards of 006 (BaseDashboardControl.Organization) read it from the entry assembly and show
+// the current facility's data for this one.
+[assembly: System.Runtime.InteropServices.Guid("fc1f363a-b07d-4ef0-be98-93f823678b6a")]
 
 namespace DortaRex.GalsaNex
 {
