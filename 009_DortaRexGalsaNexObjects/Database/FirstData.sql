@@ -153,6 +153,11 @@ INSERT INTO DocumentAttachmentReferenceType (Id, OrganizationId, ReferenceType, 
 INSERT INTO PasswordResetQuestion (ID, QuestionText) VALUES ('0c1d2e3f-4a5b-4c6d-8e7f-9a0b1c2d3e01', 'What was the name of your first school?');
 INSERT INTO PasswordResetQuestion (ID, QuestionText) VALUES ('0c1d2e3f-4a5b-4c6d-8e7f-9a0b1c2d3e02', 'In which city were you born?');
 
+-- Emergency MARs (home screen, Help > Emergency MARs): Maple House has them on (their password set, as Facility Settings'
+-- General tab sets it), so a computer that takes them (Computer Options) downloads its carts' MARs of the day.
+
+UPDATE tblAssistedLivingCenter SET EmergencyMarPassword = 'Mar#2024' WHERE AssistedLivingCenterGUID = '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02';
+
 -- Drug database
 -- The drug database of the drug lookups (Medi-Span ids): a few drugs, the resident's order (Lisinopril)
 -- among them, with their categories, label warnings, adverse effects and the interactions between them;

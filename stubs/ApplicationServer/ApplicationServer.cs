@@ -1,7 +1,7 @@
 // Stand-in for GalsaNex's application server: the web site of the data portal (AppConfig.DataPortalUrl), which 006's
 // OfflineChecker probes (a GET of the portal's address: any answer that is no error means online) and from which 009's
 // RemoteSystemConfig reads SYSTEM_CONFIG.XML (the file beside the portal); 005's Help... and Contact Us open its pages
-// (Help.htm, Contact.htm beside the portal). The business objects run in the client
+// (Help.htm, Contact.htm beside the portal) and 009's EmergencyMARDownloader fetches the MARs put beside it. The business objects run in the client
 // (RunLocal), so the portal takes no data portal calls here.
 using System;
 using System.IO;

@@ -4,20 +4,26 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
+using System.Security.Principal;
+using System.Threading;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.BaseControls;
 using DortaRex.GalsaNex.Forms;
+using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Objects.Business.Facility;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.UserControls;
 using GalsaNex.Tests.Controls;
 using GalsaNex.Tests.Objects;
+using GalsaNex.Tests.Providers;
 using Xunit;
 
 namespace GalsaNex.Tests.Main
 {
     /// <summary>
     /// 005's home screen buttons and Admin > Settings > Medication Suppliers, in the main window as MainWindowTests starts it
-    /// after the nurse's sign-in, on the first data.
+    /// after the nurse's sign-in, and Help > Emergency MARs' downloads, on the first data.
     /// </summary>
     public class HomeScreenAndSupplierTests
     {
@@ -100,6 +106,63 @@ namespace GalsaNex.Tests.Main
                 Assert.Equal("Main Street Pharmacy;Corner Drugs Ltd;-Inventory Adjustment -", string.Join(";", list.Items.Cast<object>()));
                 Assert.Equal("Main Street Pharmacy,Corner Drugs Ltd", ObjectsDatabase.Scalar("SELECT group_concat(MedicationSupplier) FROM (SELECT MedicationSupplier FROM tblMedicationSupplier ORDER BY SeqNo)"));
             }));
+        }
+
+        /// <summary>
+        /// Help > Emergency MARs opens the folder of the MARs the program downloads (it hands the folder to the system, whose
+        /// file manager these machines lack). MainForm's timer downloads them, for a facility with Emergency MARs on and a
+        /// computer that takes them, from the EmergencyMARLocation of the application server's SYSTEM_CONFIG.XML: each med
+        /// cart's MAR of the day. The stand-in's file (here on a free port) names the stand-in itself, which serves the MAR put
+        /// in its site (the file named none: no MAR came, "MAR Download URL is invalid").
+        /// </summary>
+        [Fact]
+        public void EmergencyMARsComeFromTheApplicationServer()
+        {
+            string site = Path.Combine(Path.GetTempPath(), "emar-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(site);
+            string server = "127.0.0.1:" + ProviderTestHost.FreePort();
+            File.WriteAllText(Path.Combine(site, "SYSTEM_CONFIG.XML"), File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "..", "..", "..", "..", "stubs", "ApplicationServer", "Site", "SYSTEM_CONFIG.XML")).Replace("127.0.0.1:8086", server));
+            File.WriteAllText(Path.Combine(site, DateTime.Today.ToString("yyyyMMdd") + "_5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02.PDF"), "%PDF-1.4" + new string('%', 600));
+            try
+            {
+                using (new ApplicationServer.ApplicationServer("http://" + server + "/GalsaNex/WebServicePortal.asmx", site))
+                    Assert.Equal("Cart 1 [" + DateTime.Today.ToString("dd-MMM-yyyy") + "].pdf",
+                        ProgramStartTests.InProgram<Runner>(runner => runner.DownloadMARs(), text => text.Replace("127.0.0.1:8086", server)));
+            }
+            finally
+            {
+                Directory.Delete(site, true);
+            }
+        }
+
+        public class Runner : MarshalByRefObject
+        {
+            /// <summary>The facility administrator signed in, the system configuration fetched, the facility's MARs downloaded.</summary>
+            public string DownloadMARs()
+            {
+                IPrincipal outside = Thread.CurrentPrincipal;
+                try
+                {
+                    UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true);
+                    var fetched = new ManualResetEvent(false);
+                    RemoteSystemConfig.ConfigUpdated += (sender, e) => fetched.Set();
+                    RemoteSystemConfig.BeginListening();
+                    fetched.WaitOne(20000);
+                    var downloaded = new ManualResetEvent(false);
+                    EmergencyMARDownloader.QueueProcessingCompleted += (sender, e) => downloaded.Set();
+                    EmergencyMARDownloader.DownloadMAR(((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetCartList(CartGroup.Med));
+                    downloaded.WaitOne(20000);
+                    string folder = EmergencyMARDownloader.LocalDirectoryPath;
+                    if (!Directory.Exists(folder)) return EmergencyMARDownloader.Status;
+                    try { return string.Join(";", Directory.GetFiles(folder).Select(Path.GetFileName)); }
+                    finally { Directory.Delete(folder, true); }
+                }
+                finally
+                {
+                    Thread.CurrentPrincipal = outside;
+                }
+            }
         }
     }
 }
