@@ -1252,7 +1252,8 @@ namespace DortaRex.GalsaNex.Controls
             // 
             // cbMedCart
             // 
-            this.cbMedCart.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.patientBindingSource, "CartGuid", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            // FormattingEnabled again: Mono's Binding constructor drops it (a new resident without a cart then threw).
+            this.cbMedCart.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.patientBindingSource, "CartGuid", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged) { FormattingEnabled = true });
             this.cbMedCart.DataSource = this.bsMedCartList;
             this.cbMedCart.DisplayMember = "CartName";
             this.cbMedCart.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;

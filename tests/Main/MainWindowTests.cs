@@ -26,7 +26,7 @@ namespace GalsaNex.Tests.Main
     /// <summary>
     /// 005's main window and its screens, shown under the test run's X server on the first data.
     /// </summary>
-    public class MainWindowTests
+    public partial class MainWindowTests
     {
         /// <summary>
         /// The main window as its Load makes it once the nurse has signed in and put off her password-reset
@@ -119,10 +119,9 @@ namespace GalsaNex.Tests.Main
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
                 ((MainForm)screen.Window).ShowPatientManagement();
-                var residents = ScreenHost.Field<Panel>(screen.Window, "ContentPanel").Controls.OfType<PatientControl>().Single();
+                PatientControl residents = Residents(screen);
                 var list = ScreenHost.Field<PatientsControl>(residents, "patientsControl");
-                do ScreenHost.Pump(100); while (list.IsLoading);
-                list.SelectPatientByGuid(new Guid("6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02"));
+                list.SelectPatientByGuid(Ada);
                 ScreenHost.Pump(300);
                 Assert.Empty(screen.Errors);
                 var profile = ScreenHost.Field<PatientProfile>(residents, "patientProfile");

@@ -120,7 +120,7 @@ namespace GalsaNex.Tests.Main
                 }
             }
 
-            static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+            internal static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
     }
 }

@@ -1,0 +1,141 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls;
+using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Controls.OrderMgmt;
+using DortaRex.GalsaNex.Controls.Simple;
+using DortaRex.GalsaNex.Forms;
+using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Objects.Business.Facility;
+using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.UserControls;
+using GalsaNex.Tests.Controls;
+using GalsaNex.Tests.Objects;
+using Xunit;
+
+namespace GalsaNex.Tests.Main
+{
+    /// <summary>005's Residents menu: Manage Residents, Manage Orders and the MAR report, as the facility administrator.</summary>
+    public partial class MainWindowTests
+    {
+        private static readonly Guid Ada = new Guid("6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02");
+
+        /// <summary>The residents screen the main window shows, once its list of residents is in.</summary>
+        private static PatientControl Residents(ScreenHost screen)
+        {
+            var residents = ScreenHost.Field<Panel>(screen.Window, "ContentPanel").Controls.OfType<PatientControl>().Single();
+            var list = ScreenHost.Field<PatientsControl>(residents, "patientsControl");
+            do ScreenHost.Pump(100); while (list.IsLoading);
+            return residents;
+        }
+
+        /// <summary>
+        /// Manage Residents' New Resident (the nurse may not add one) puts the new resident in the profile (Mono's
+        /// binding threw pushing her empty cart: its binding was made without formatting), and Save,
+        /// with her names, adds her to the facility on the cart the profile offered.
+        /// </summary>
+        [Fact]
+        public void ManageResidentsAddsAResident()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+                ((MainForm)screen.Window).ShowPatientManagement();
+                PatientControl residents = Residents(screen);
+                ScreenHost.Field<Button>(residents, "NewPatientButtion").PerformClick();
+                var profile = ScreenHost.Field<PatientProfile>(residents, "patientProfile");
+                ScreenHost.Field<TextBox>(profile, "firstNameTextBox").Text = "Bea";
+                ScreenHost.Field<TextBox>(profile, "lastNameTextBox").Text = "Newcomer";
+                profile.Save();
+                ScreenHost.Pump(300);
+                Assert.Empty(screen.Errors);
+                Assert.Equal("Newcomer, Bea,Resident, Ada", string.Join(",", ScreenHost.Field<ListView>(ScreenHost.Field<PatientsControl>(residents, "patientsControl"), "lvPatients").Items.Cast<ListViewItem>().Select(i => i.Text)));
+                Assert.Equal("5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02", ObjectsDatabase.Scalar("SELECT CartGUID FROM tblPatient WHERE FName = 'Bea'"));
+            }));
+        }
+
+        /// <summary>
+        /// Manage Orders on the first data's resident: her order opens (its check boxes bound CheckState to a bool, which
+        /// Mono's binding cannot cast), as does a new order of each kind Add offers, and a lab and an ADL order as their
+        /// tabs make them (the treatment's and vital sign's unset dates reached Mono's binding unformatted; the behavior's
+        /// interventions were sorted by a column their table lacked, and its intervention boxes and their table's cells
+        /// resized each other without end: the window froze), and the vital sign's vitals to record list the charting
+        /// categories (a column their table lacked). A medication added with a schedule and saved (past the interaction
+        /// warning) is in her orders and in tomorrow's AM pass at 08:00.
+        /// </summary>
+        [Fact]
+        public void ManageOrdersOpensEachKindAndAddsAScheduledOrder()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+                ((MainForm)screen.Window).ShowTreatmentManagement();
+                PatientControl residents = Residents(screen);
+                ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
+                ScreenHost.Pump(300);
+                var orders = ScreenHost.Field<PatientTreatmentsControl>(residents, "patientTreatmentsControl1");
+                var list = ScreenHost.Field<ListView>(orders, "lvwOrders");
+                list.Items[0].Selected = true;
+                ScreenHost.Pump(300);
+                var edit = ScreenHost.Field<TreatmentEditControl>(orders, "treatmentEditControl1");
+                Assert.Equal("Lisinopril 10 mg tablet", edit.Treatment.Description);
+
+                var kinds = ScreenHost.Field<ContextMenuStrip>(orders, "mnuAddNew").Items.Cast<ToolStripItem>().ToList();
+                foreach (ToolStripItem kind in kinds.Skip(1))
+                {
+                    kind.PerformClick();
+                    ScreenHost.Pump(300);
+                    Control shown = ScreenHost.Field<Control>(edit, "_currentCtl");
+                    if (shown is VitalSignTreatmentControl)
+                        ScreenHost.Field<VitalSignEntry>(ScreenHost.Field<Control>(shown, "vitalDataToCollectControl"), "tbVitals").ShowPopupControl();
+                    ScreenHost.Pump(300);
+                }
+
+                foreach (Control tab in new Control[] { new LabOrdersControl { Patient = orders.Patient }, new ADLOrdersControl { Patient = orders.Patient } })
+                    using (var host = new ScreenHost(tab))
+                    {
+                        ScreenHost.Field<Button>(tab, "btnAddNew").PerformClick();
+                        ScreenHost.Pump(300);
+                        Assert.Empty(host.Errors);
+                    }
+
+                kinds[0].PerformClick();
+                ScreenHost.Pump(300);
+                Control medication = ScreenHost.Field<Control>(edit, "_currentCtl");
+                edit.Treatment.Description = "Senna 8.6 mg tablet";
+                edit.Treatment.Instructions = "Take 1 tablet at bedtime";
+                ScreenHost.Field<Button>(MenuAndGroupScreensTests.Runner.All(medication).OfType<TreatmentSchedulesControl>().Single(), "addTreatmentSchedule").PerformClick();
+                var warning = new Timer { Interval = 100, Enabled = true };
+                warning.Tick += (s, e) => { foreach (var dialog in Application.OpenForms.OfType<DrugInteractionWarningDialog>().ToList()) dialog.DialogResult = DialogResult.OK; };
+                edit.Save();
+                warning.Dispose();
+                ScreenHost.Pump(300);
+                Assert.Empty(screen.Errors);
+                Assert.Contains("Senna 8.6 mg tablet", list.Items.Cast<ListViewItem>().Select(i => i.Text));
+
+                var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
+                MedPassTimeSlot am = alc.GetPassTimeSlots(TimeSlotGroup.MedPass)[0];
+                var pass = PickList.GetForCart(alc.GetALCGuid(), new Guid("5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02"), CartGroup.Med, alc.EnableAltMedCart,
+                    am.TodayStartTime.AddDays(1), am.TodayEndTime.AddDays(1), PickList.TypeFilter.ONLY_MEDS);
+                Assert.Equal("08:00", pass.Single(i => i.Description == "Senna 8.6 mg tablet").ScheduledDateTime.ToString("HH:mm"));
+            }));
+        }
+
+        /// <summary>Residents > MAR Report opens the facility's MAR in the report viewer (the stand-in shows what it is given).</summary>
+        [Fact]
+        public void MarReportOpensTheMar()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ((MainForm)screen.Window).showMARReport();
+                ScreenHost.Pump(300);
+                Form mar = Application.OpenForms.OfType<MARReportViewer>().Single();
+                Assert.Empty(screen.Errors);
+                Assert.Contains("/GalsaNexReports/PatientMAR", string.Join("\n", MenuAndGroupScreensTests.Runner.All(mar).Select(c => c.Text)));
+                mar.Close();
+            }));
+        }
+    }
+}
