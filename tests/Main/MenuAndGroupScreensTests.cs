@@ -105,7 +105,7 @@ namespace GalsaNex.Tests.Main
                 });
             }
 
-            static string SignedIn(string user, string password, Func<string> screen)
+            internal static string SignedIn(string user, string password, Func<string> screen)
             {
                 IPrincipal outside = Thread.CurrentPrincipal;
                 try
