@@ -17,7 +17,7 @@ using Xunit;
 
 namespace GalsaNex.Tests.Main
 {
-    /// <summary>005's Residents menu: Manage Residents and Manage Orders, as the facility administrator.</summary>
+    /// <summary>005's Residents menu: Manage Residents, Manage Orders and the MAR report, as the facility administrator.</summary>
     public partial class MainWindowTests
     {
         private static readonly Guid Ada = new Guid("6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02");
@@ -120,6 +120,21 @@ namespace GalsaNex.Tests.Main
                 var pass = PickList.GetForCart(alc.GetALCGuid(), new Guid("5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02"), CartGroup.Med, alc.EnableAltMedCart,
                     am.TodayStartTime.AddDays(1), am.TodayEndTime.AddDays(1), PickList.TypeFilter.ONLY_MEDS);
                 Assert.Equal("08:00", pass.Single(i => i.Description == "Senna 8.6 mg tablet").ScheduledDateTime.ToString("HH:mm"));
+            }));
+        }
+
+        /// <summary>Residents > MAR Report opens the facility's MAR in the report viewer (the stand-in shows what it is given).</summary>
+        [Fact]
+        public void MarReportOpensTheMar()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ((MainForm)screen.Window).showMARReport();
+                ScreenHost.Pump(300);
+                Form mar = Application.OpenForms.OfType<MARReportViewer>().Single();
+                Assert.Empty(screen.Errors);
+                Assert.Contains("/GalsaNexReports/PatientMAR", string.Join("\n", MenuAndGroupScreensTests.Runner.All(mar).Select(c => c.Text)));
+                mar.Close();
             }));
         }
     }
