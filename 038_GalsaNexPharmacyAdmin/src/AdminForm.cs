@@ -126,7 +126,8 @@ namespace GalsaNexPharmacyAdmin
         }
 
         /// <summary>
-        /// The pharmacy's own settings, with its roles edited in their own window.
+        /// The pharmacy's own settings, with its roles edited in their own window; its Advanced
+        /// Configuration opens the settings of the pharmacy's interface.
         /// </summary>
         public void ShowPharmacyAdmin()
         {
@@ -138,12 +139,46 @@ namespace GalsaNexPharmacyAdmin
             var btnRoles = new RadButton { Text = "Edit Roles...", Dock = DockStyle.Bottom };
             btnRoles.Click += (s, e) => new RoleMaintenance().ShowDialog(this, pharmacy);
 
+            // Beside the interface of Advanced Configuration.
+            Control cboInterface = profile.Controls.Find("cboInterface", true)[0];
+            var btnInterface = new RadButton { Text = "Settings...", AutoSize = true, Location = new System.Drawing.Point(cboInterface.Right + 6, cboInterface.Top - 1) };
+            btnInterface.Click += (s, e) => RunAction(() => EditInterfaceSettings(pharmacy));
+            cboInterface.Parent.Controls.Add(btnInterface);
+
             // The panel starts at the profile's size: docked into a smaller one, Mono's layout loses
             // the profile's anchoring and its Save button falls below the screen.
             var screen = new Panel { Size = profile.Size };
             screen.Controls.Add(profile);
             screen.Controls.Add(btnRoles);
             ShowControl(screen);
+        }
+
+        /// <summary>
+        /// The settings panel of the pharmacy's interface (its data provider), in a window of its
+        /// own; OK saves them in the pharmacy's interface configuration.
+        /// </summary>
+        private void EditInterfaceSettings(Pharmacy pharmacy)
+        {
+            var provider = DataProviderInfo.LoadProvider<IDataProvider>(pharmacy.DataProviderName);
+            provider.Config.LoadXml(PharmacyInterfaceConfigCommand.GetConfig(pharmacy.OrganizationGUID).InterfaceConfigXml);
+            UserControl panel = provider.ConfigurationPanel;
+            var ok = new RadButton { Text = "OK", DialogResult = DialogResult.OK };
+            var cancel = new RadButton { Text = "Cancel", DialogResult = DialogResult.Cancel };
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32, FlowDirection = FlowDirection.RightToLeft };
+            buttons.Controls.AddRange(new Control[] { cancel, ok });
+            using (var dialog = new Form { Text = provider.Title, ClientSize = new System.Drawing.Size(panel.Width, panel.Height + buttons.Height),
+                AcceptButton = ok, CancelButton = cancel, StartPosition = FormStartPosition.CenterParent })
+            {
+                panel.Dock = DockStyle.Fill;
+                dialog.Controls.Add(panel);
+                dialog.Controls.Add(buttons);
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    // The panel takes each value as its box is left (validated), the closed panel's too.
+                    dialog.ValidateChildren();
+                    PharmacyInterfaceConfigCommand.UpdateInterfaceConfig(pharmacy.OrganizationGUID, provider.Config.ToXmlString());
+                }
+            }
         }
 
         /// <summary>

@@ -5,8 +5,11 @@ using System.Threading;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls;
 using DortaRex.GalsaNex.Controls.Admin;
+using DortaRex.GalsaNex.Controls.BaseControls;
 using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using GalsaNex.Tests.Controls;
@@ -18,7 +21,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
 {
     /// <summary>
     /// The Pharmacy Admin Center's Facilities screen over the SQLite database: it lists the pharmacy's facilities,
-    /// and shown, adds one and shows its users and residents; an error the program shows is written to the error
+    /// and shown, adds one and shows its users and residents, saves a facility and a user's details; an error the program shows is written to the error
     /// log, and its dialog's OK gives the window back.
     /// </summary>
     public class FacilitiesTests
@@ -115,6 +118,48 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     Assert.Empty(screen.Errors);
                 }
             });
+        }
+
+        /// <summary>
+        /// The Facilities screen saves Maple House's edited phone number and, on its Users tab, a user's edited details
+        /// with her roles: the roles box lists the facility's roles, hers selected (it listed the facility's users, so her
+        /// role showed as none), and a role added to hers is saved with them.
+        /// </summary>
+        [Fact]
+        public void FacilitiesScreenSavesMapleHouseAndAUsersDetailsWithHerRoles()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                ScreenHost.SignIn("pharmacyadmin", "Admin#2024");
+                ControlsCommon.InitControls(EnvironmentInfo.CurrentPharmacy);
+                var admin = new ALCAdmin(EnvironmentInfo.CurrentPharmacy);
+                using (var screen = new ScreenHost(admin))
+                {
+                    var profile = ScreenHost.Field<ALCManagementControl>(admin, "alcManagementControl1");
+                    ScreenHost.Field<TextBox>(profile, "txtPhone").Text = "555-0101";
+                    Save(profile);
+
+                    var tabs = ScreenHost.Field<TabControl>(admin, "tabControl1");
+                    tabs.SelectedTab = ScreenHost.Field<TabPage>(admin, "tpUsers");
+                    ScreenHost.Pump(300);
+                    var users = ScreenHost.Field<ManageUsers>(admin, "alcUserAdmin1");
+                    var roles = ScreenHost.Field<PerformedByControl>(users, "ctlRolesTeams");
+                    Assert.Equal("Facility Administrator", roles.Text);
+                    ScreenHost.Field<TextBox>(users, "titleTextBox").Text = "Director";
+                    roles.AllRoles.Single(r => r.Name == "Nurse").Selected = true;
+                    Save(users);
+
+                    Assert.Equal("555-0101;Director;Facility Administrator,Nurse", ObjectsDatabase.Scalar("SELECT PhoneNumber FROM tblOrganization WHERE OrganizationId = 2")
+                        + ";" + ObjectsDatabase.Scalar("SELECT Title FROM tblContact WHERE GUID = '8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03'") + ";"
+                        + string.Join(",", UserRoleList.GetRolesLinkedToUser(new Guid("8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03")).Where(r => r.IsLinkActive).Select(r => Role.Get(r.RoleId).Title).OrderBy(t => t)));
+                    Assert.Empty(screen.Errors);
+                }
+            });
+        }
+
+        static void Save(Control editor)
+        {
+            ScreenHost.Field<RadButton>(ScreenHost.Field<ImageButton4Editor>(ScreenHost.Field<EditorControl>(editor, "editorControl1"), "ibtnSave"), "btnAction").PerformClick();
         }
     }
 }

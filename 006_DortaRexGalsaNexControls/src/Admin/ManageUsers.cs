@@ -669,7 +669,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
             this.ToggleFields();
             this.ToggleButtons();
 
-            ctlRolesTeams.Init(FuncRoleType.User, new global::GalsaNex.Security.SecurityRight[0], new[] 
+            ctlRolesTeams.Init(FuncRoleType.Role | FuncRoleType.Team, new global::GalsaNex.Security.SecurityRight[0], new[] 
             {
                 new OrganizationInfoForRoles(_orgBase)
             }, FuncRoleColumns.Name, false);

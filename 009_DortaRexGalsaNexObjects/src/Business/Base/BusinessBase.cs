@@ -191,6 +191,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Base
         }
       }
       T obj = base.Save();
+      _savedDateTime = null;
       _savedByContactGUID = null;
       _changedValues = null;
       _witnessGUID = null;

@@ -1,0 +1,46 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.ReadOnly;
+using GalsaNex.Tests.Main;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace GalsaNex.Tests.PharmacyAdmin
+{
+    public class AdminCenterTests
+    {
+        /// <summary>
+        /// The pharmacy administrator signs in to his pharmacy; the Dashboard shows its tabs, with their counts, over the
+        /// pharmacy's facilities; the pharmacy's report (the Reports menu) runs through the report viewer.
+        /// </summary>
+        [Fact]
+        public void AdministratorSeesTheDashboardAndRunsThePharmacysReport()
+        {
+            Assert.Equal("Pharmacy Admin Center - Main Street Pharmacy;Flagged Orders (0),Manual Order Changes (0),Revisions to Orders (0),"
+                + "Rejected Orders (0),Orders Expiring Soon (0),Resident Admit/Discharge (0),Messages (0),Reorders Received (0),Order Requests (0),"
+                + "System Status,Facility Usage;All Facilities,Maple House;Facility List: PHARMACYID = 1",
+                AdminCenter.Run<Runner>(runner => runner.Run()));
+        }
+
+        public class Runner : MarshalByRefObject
+        {
+            public string Run() => AdminCenter.Screen(form => form.ShowDashboard(), (form, dashboard) =>
+            {
+                var tabs = MenuAndGroupScreensTests.Runner.All(dashboard).OfType<RadPageViewPage>().ToList();
+                // Each tab counts its rows in the background.
+                var clock = System.Diagnostics.Stopwatch.StartNew();
+                while (tabs.Count(p => p.Text.Contains("(")) < 9 && clock.Elapsed.TotalSeconds < 30) Application.DoEvents();
+                var facilities = AdminCenter.Find<RadDropDownList>(dashboard, "cbFacilities").Items.Select(i => i.Text);
+                form.ShowReport(ReportList.Get(true, ReportList.ReportScope.Pharmacy).Single());
+                using (var viewer = Application.OpenForms.OfType<ReportViewer>().Single())
+                {
+                    string report = MenuAndGroupScreensTests.Runner.All(viewer).OfType<TextBox>().Single().Lines.Single(l => l.Contains("PHARMACYID")).Trim();
+                    return form.Text + ";" + string.Join(",", tabs.Select(p => p.Text)) + ";" + string.Join(",", facilities) + ";" + viewer.Text + ": " + report;
+                }
+            });
+        }
+    }
+}

@@ -1,0 +1,123 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Objects.Commands;
+using GalsaNex.Pharmacy.DataInterface;
+using GalsaNex.Tests.Objects;
+using GalsaNexPharmacyAdmin;
+using GalsaNexPharmacyAdmin.Forms;
+using Xunit;
+
+namespace GalsaNex.Tests.PharmacyAdmin
+{
+    /// <summary>
+    /// The Interface screen of the Pharmacy Admin Center, as its buttons and dialogs are used.
+    /// </summary>
+    public class InterfaceTests
+    {
+        /// <summary>
+        /// The import settings, a data ownership rule and an added interface (the reorder file writer with its output
+        /// folder and events) are saved: the settings and the interface in the pharmacy's import settings, the
+        /// interface's own settings in the pharmacy's interface configuration.
+        /// </summary>
+        [Fact]
+        public void ImportSettingsOwnershipAndAnAddedInterfaceAreSaved()
+        {
+            Assert.Equal("True;Pharmacy;FileReorderProvider 256;<OutputFolder>/tmp/reorders</OutputFolder>", AdminCenter.Run<Runner>(runner => runner.Settings()));
+        }
+
+        /// <summary>
+        /// The service's commands, read in the program as the service runs on this computer (the first data names no other):
+        /// Install Service goes through the Windows service control manager, Upload Now uploads the facility included in
+        /// scheduled uploads, the transaction log lists a provider's transaction and Log Files shows the activity log.
+        /// </summary>
+        [Fact]
+        public void ServiceCommandsRunInTheProgram()
+        {
+            Assert.Equal("Installing Service....Install Failed with Error NotImplementedException;** Maple House **;PATIENT Ada Resident;True",
+                AdminCenter.Run<Runner>(runner => runner.ServiceCommands()));
+        }
+
+        public class Runner : MarshalByRefObject
+        {
+            public string Settings() => AdminCenter.Screen(form => form.ShowInterface(), (form, screen) =>
+            {
+                AdminCenter.Find<CheckBox>(screen, "chkEnableSmartFlip").Checked = true;
+                AdminCenter.WhenShown<EditFieldOwnership>(dialog =>
+                {
+                    AdminCenter.Find<DataGridView>(dialog, "grdFields").Rows[0].Cells[1].Value = ImportSettings.FieldOwnership.Pharmacy;
+                    AdminCenter.Find<Button>(dialog, "btnOK").PerformClick();
+                });
+                AdminCenter.Find<Button>(screen, "btnFieldOwnership").PerformClick();
+                AdminCenter.WhenShown<SelectItemFromListDialog>(dialog =>
+                {
+                    var items = AdminCenter.Find<ComboBox>(dialog, "cboItems");
+                    items.SelectedItem = items.Items.Cast<DataProviderInfo>().Single(p => p.FriendlyName == "File Writer");
+                    AdminCenter.WhenShown<EditProviderConfig>(config =>
+                    {
+                        AdminCenter.Find<TextBox>(config, "txtOutputFolder").Text = "/tmp/reorders";
+                        AdminCenter.Find<CheckedListBox>(config, "lstMethods").SetItemChecked(0, true);
+                        config.ValidateChildren();
+                        AdminCenter.Find<Button>(config, "FormOkButton").PerformClick();
+                    });
+                    AdminCenter.Find<Button>(dialog, "btnOK").PerformClick();
+                });
+                AdminCenter.Find<Button>(screen, "btnAddProvider").PerformClick();
+                AdminCenter.Press(screen, "Save");
+
+                var pharmacy = EnvironmentInfo.CurrentPharmacy;
+                var settings = ImportSettings.Get(pharmacy.OrganizationGUID);
+                var provider = settings.Providers.Single();
+                string config = PharmacyInterfaceConfigCommand.GetConfig(pharmacy.OrganizationGUID).InterfaceConfigXml;
+                return settings.SmartFlipEnabled + ";" + settings.GetPatientFieldOwnership(ImportSettings.PatientFields.FirstName) + ";"
+                    + provider.ProviderName + " " + provider.SupportedMethods + ";" + config.Substring(config.IndexOf("<OutputFolder>"), 42);
+            });
+
+            public string ServiceCommands()
+            {
+                // Maple House is included in scheduled uploads (Facilities); a provider logged a transaction and an activity.
+                ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET AutoUploadData = 1");
+                string run = Guid.NewGuid().ToString("N");
+                TransactionLog.LogPatientTx(DateTime.Now, true, run, "Ada Resident", null, "PID|1||" + run);
+                string activity = "Checked " + run;
+                ActivityLog.Trace(0, activity);
+                return AdminCenter.Screen(form => form.ShowInterface(), (form, screen) =>
+                {
+                    string install = null, upload = null;
+                    AdminCenter.WhenShown<InstallInterfaceService>(dialog =>
+                    {
+                        var users = AdminCenter.Find<ComboBox>(dialog, "cboUser");
+                        users.SelectedIndex = 0;
+                        AdminCenter.Find<Button>(dialog, "btnInstall").PerformClick();
+                        install = AdminCenter.Find<TextBox>(dialog, "txtStatus").Text;
+                        dialog.Close();
+                    });
+                    AdminCenter.Press(screen, "Install Service...");
+                    AdminCenter.WhenShown<UploadProcessingDialog>(dialog =>
+                    {
+                        AdminCenter.Find<NumericUpDown>(dialog, "txtTraceLevel").Value = 3;
+                        var start = AdminCenter.Find<Button>(dialog, "btnStart");
+                        start.PerformClick();
+                        while (!start.Enabled) Application.DoEvents();
+                        upload = string.Join("\n", AdminCenter.Find<ListView>(dialog, "lvwSummary").Items.Cast<ListViewItem>().Select(i => i.Text.Substring(12)));
+                        dialog.Close();
+                    });
+                    AdminCenter.Press(screen, "Upload Now...");
+                    AdminCenter.Press(screen, "Transaction Log...");
+                    AdminCenter.Press(screen, "Log Files...");
+                    using (var transactions = Application.OpenForms.OfType<TransactionLogViewer>().Single())
+                    using (var logs = Application.OpenForms.OfType<LogFileViewer>().Single())
+                    {
+                        var entry = AdminCenter.Find<ListView>(transactions, "lvwLog").Items.Cast<ListViewItem>().Single(i => i.SubItems[3].Text == run);
+                        AdminCenter.Find<ComboBox>(logs, "cboLogFile").SelectedIndex = 0;
+                        return install.Substring(0, install.IndexOf(" - ")) + ";" + upload.Split('\n').First(l => l.Contains("Maple House")).Trim() + ";"
+                            + entry.SubItems[2].Text + " " + entry.SubItems[4].Text + ";" + AdminCenter.Find<RichTextBox>(logs, "rtbFileContents").Text.Contains(activity);
+                    }
+                });
+            }
+        }
+    }
+}

@@ -1,0 +1,95 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls;
+using DortaRex.GalsaNex.Controls.Admin;
+using DortaRex.GalsaNex.Controls.BaseControls;
+using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Commands;
+using DortaRex.GalsaNex.Objects.ReadOnly;
+using GalsaNex.Tests.Controls;
+using GalsaNex.Tests.Main;
+using GalsaNex.Tests.Objects;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace GalsaNex.Tests.PharmacyAdmin
+{
+    /// <summary>
+    /// The Pharmacy Conf screen of the Pharmacy Admin Center: the pharmacy's settings, its interface's settings.
+    /// </summary>
+    public class PharmacyConfTests
+    {
+        /// <summary>
+        /// The pharmacy's settings, edited and saved twice, are listed by Change History over an earlier change, the
+        /// newest first: each save with its own fields (a second save of the screen's pharmacy kept the first save's
+        /// time, and its fields were logged with the first save as well), the changes numbered in time (the list
+        /// numbered them newest first, so the newest was listed last).
+        /// </summary>
+        [Fact]
+        public void SavedSettingsAreListedNewestFirstByChangeHistory()
+        {
+            Assert.Equal("002: City,State;001: PhoneNumber", AdminCenter.Run<Runner>(runner => runner.SaveAndHistory()));
+        }
+
+        /// <summary>
+        /// Advanced Configuration opens the settings of the pharmacy's interface (012's file monitor's panel), which OK
+        /// saves in the pharmacy's interface configuration.
+        /// </summary>
+        [Fact]
+        public void AdvancedConfigurationSavesTheInterfacesSettings()
+        {
+            Assert.Equal("File Monitor Provider /tmp;<DelaySeconds>5</DelaySeconds>", AdminCenter.Run<Runner>(runner => runner.InterfaceSettings()));
+        }
+
+        public class Runner : MarshalByRefObject
+        {
+            public string SaveAndHistory()
+            {
+                var change = Guid.NewGuid();
+                ObjectsDatabase.Exec("INSERT INTO tblChangeLog (GUID, ContactGuid, ObjectGuid, ObjectType, ChangeType, ChangeDateTime) VALUES (@p0, '0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01', '6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Pharmacy', 'U', @p1)",
+                    change, DateTime.Now.AddDays(-1));
+                ObjectsDatabase.Exec("INSERT INTO tblChangeLogDetail (ChangeGUID, FieldName, FromValue, ToValue) VALUES (@p0, 'PhoneNumber', '', '555-0100')", change);
+                return AdminCenter.Screen(form => form.ShowPharmacyAdmin(), (form, screen) =>
+                {
+                    var profile = MenuAndGroupScreensTests.Runner.All(screen).OfType<PharmacyProfile>().Single();
+                    var save = ScreenHost.Field<RadButton>(ScreenHost.Field<ImageButton4Editor>(ScreenHost.Field<EditorControl>(profile, "editorControl1"), "ibtnSave"), "btnAction");
+                    foreach (var typed in new[] { Tuple.Create("cityTextBox", "Springfield"), Tuple.Create("stateTextBox", "IL") })
+                    {
+                        // The box's binding writes what was typed as the box is left.
+                        var box = ScreenHost.Field<TextBox>(profile, typed.Item1);
+                        box.Text = typed.Item2;
+                        box.DataBindings["Text"].WriteValue();
+                        save.PerformClick();
+                    }
+                    ScreenHost.Field<RadButton>(profile, "btnChangeLog").PerformClick();
+                    using (var dialog = Application.OpenForms.OfType<ChangeHistoryDialog>().Single())
+                    {
+                        var groups = MenuAndGroupScreensTests.Runner.All(dialog).OfType<RadGridView>().Single().MasterTemplate.ChildRows.Cast<GridViewGroupRowInfo>();
+                        return string.Join(";", groups.Select(g => g.HeaderText.Substring(0, 3) + ": "
+                            + string.Join(",", g.ChildRows.Select(r => ((ChangeHistoryInfo)r.DataBoundItem).FieldName))));
+                    }
+                });
+            }
+
+            public string InterfaceSettings() => AdminCenter.Screen(form => form.ShowPharmacyAdmin(), (form, screen) =>
+            {
+                string folder = null;
+                AdminCenter.When(() => Application.OpenForms.Cast<Form>().Any(f => f.Text == "File Monitor Provider"), () =>
+                {
+                    var dialog = Application.OpenForms.Cast<Form>().Single(f => f.Text == "File Monitor Provider");
+                    var panel = MenuAndGroupScreensTests.Runner.All(dialog).OfType<UserControl>().Single();
+                    folder = ScreenHost.Field<TextBox>(panel, "txtMonitorFolder").Text;
+                    ScreenHost.Field<NumericUpDown>(panel, "numDelaySeconds").Value = 5;
+                    AdminCenter.Press(dialog, "OK");
+                });
+                var profile = MenuAndGroupScreensTests.Runner.All(screen).OfType<PharmacyProfile>().Single();
+                ScreenHost.Field<TabControl>(profile, "tabMain").SelectedTab = ScreenHost.Field<TabPage>(profile, "tpConfig");
+                AdminCenter.Press(screen, "Settings...");
+                string config = PharmacyInterfaceConfigCommand.GetConfig(EnvironmentInfo.CurrentPharmacy.OrganizationGUID).InterfaceConfigXml;
+                return "File Monitor Provider " + folder + ";" + config.Substring(config.IndexOf("<DelaySeconds>"), 30);
+            });
+        }
+    }
+}
