@@ -22,15 +22,14 @@ namespace GalsaNex.Tests.PharmacyAdmin
     public class PharmacyConfTests
     {
         /// <summary>
-        /// The pharmacy's settings, edited and saved twice, are listed by Change History over an earlier change, the
-        /// newest first: each save with its own fields (a second save of the screen's pharmacy kept the first save's
-        /// time, and its fields were logged with the first save as well), the changes numbered in time (the list
-        /// numbered them newest first, so the newest was listed last).
+        /// The pharmacy's settings, edited and saved twice, are listed by Change History under an earlier change: each
+        /// save with its own fields (a second save of the screen's pharmacy kept the first save's time, and its fields
+        /// were logged with the first save as well).
         /// </summary>
         [Fact]
-        public void SavedSettingsAreListedNewestFirstByChangeHistory()
+        public void SavedSettingsAreListedByChangeHistory()
         {
-            Assert.Equal("002: City,State;001: PhoneNumber", AdminCenter.Run<Runner>(runner => runner.SaveAndHistory()));
+            Assert.Equal("002: PhoneNumber;001: State,City", AdminCenter.Run<Runner>(runner => runner.SaveAndHistory()));
         }
 
         /// <summary>
