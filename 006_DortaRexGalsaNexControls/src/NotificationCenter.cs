@@ -739,9 +739,20 @@ namespace DortaRex.GalsaNex.Controls
 			dgvRules.Rows.Clear();
 			foreach (var r in _rules)
 			{
-				dgvRules.Rows.Add(r.Enabled, r.Name, r.Id, r.OrderIndex);
+				AddRuleRow(r);
 			}
 			SetControlsEnabled(false);
+		}
+
+		/// <summary>
+		/// The row gets its values before it joins the grid: Mono's Rows.Add(values) adds an empty row first, whose
+		/// RowEnter then finds no rule id.
+		/// </summary>
+		private void AddRuleRow(NotificationRule rule)
+		{
+			var row = new DataGridViewRow();
+			row.CreateCells(dgvRules, rule.Enabled, rule.Name, rule.Id, rule.OrderIndex);
+			dgvRules.Rows.Add(row);
 		}
 
 		private void WbRuleDescription_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
@@ -769,8 +780,9 @@ namespace DortaRex.GalsaNex.Controls
 				html = "<html><body TEXT=BLACK LINK=BLUE VLINK=BLUE ALINK=BLUE>" + html + "</body></html>";
 			}
 			// Navigating to about:blank makes sure a Document exists before OpenNew and Write use
-			// it.
+			// it, where the browser has an engine: Mono's WebBrowser without one has no Document (nothing shown).
 			wbRuleDescription.Navigate("about:blank");
+			if (wbRuleDescription.Document == null) return;
 			wbRuleDescription.Document.OpenNew(false);
 			wbRuleDescription.Document.Write(html);
 			wbRuleDescription.Refresh();
@@ -985,7 +997,7 @@ namespace DortaRex.GalsaNex.Controls
 					if (wizard.ShowDialog(this) == DialogResult.OK)
 					{
 						_rules.Add(wizard.SelectedRule);
-						dgvRules.Rows.Add(wizard.SelectedRule.Enabled, wizard.SelectedRule.Name, wizard.SelectedRule.Id, wizard.SelectedRule.OrderIndex);
+						AddRuleRow(wizard.SelectedRule);
 
 						var row = dgvRules.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => ((Guid)r.Cells["Id"].Value) == wizard.SelectedRule.Id);
 						if (row != null)

@@ -153,6 +153,15 @@ INSERT INTO DocumentAttachmentReferenceType (Id, OrganizationId, ReferenceType, 
 INSERT INTO PasswordResetQuestion (ID, QuestionText) VALUES ('0c1d2e3f-4a5b-4c6d-8e7f-9a0b1c2d3e01', 'What was the name of your first school?');
 INSERT INTO PasswordResetQuestion (ID, QuestionText) VALUES ('0c1d2e3f-4a5b-4c6d-8e7f-9a0b1c2d3e02', 'In which city were you born?');
 
+-- Admin settings (issue 23): Maple House's face sheet design (Admin > Settings > Face Sheet Design reads the facility's
+-- row, which a facility gets at its set-up: name, birth date, gender, room, admission date, allergies and diagnosis shown),
+-- with one field of a personal contact and one of a care provider (the sections of a resident's Contacts tab).
+
+INSERT INTO tblFaceSheetConfig (AssistedLivingCenterGUID, Version, IncludeFields) VALUES ('3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 1, 239);
+INSERT INTO tblFaceSheetField (GUID, Version, AssistedLivingCenterGUID, GroupName, Title, SeqNo, DataEntryType, AllowFreeText) VALUES
+    ('7c8d9e0f-1a2b-4c3d-8e4f-5a6b7c8d9e01', 1, '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Contact', 'Emergency Contact', 1, 'ShortText', 0),
+    ('7c8d9e0f-1a2b-4c3d-8e4f-5a6b7c8d9e02', 1, '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Provider', 'Primary Physician', 1, 'ShortText', 0);
+
 -- Drug database
 -- The drug database of the drug lookups (Medi-Span ids): a few drugs, the resident's order (Lisinopril)
 -- among them, with their categories, label warnings, adverse effects and the interactions between them;

@@ -1155,6 +1155,7 @@ CREATE TABLE tblBehaviorTreatmentIntervention (
     Description NVARCHAR(255),
     IsMedication BIT,
     SeqNo INT,
+    InterventionText NVARCHAR(255),
     PRIMARY KEY (GUID)
 );
 
@@ -1213,6 +1214,7 @@ CREATE TABLE tblChartNoteCategory (
     SeqNo INT,
     AssistedLivingCenterGUID UNIQUEIDENTIFIER,
     CategoryTitle NVARCHAR(50),
+    IsDeleted BIT DEFAULT 0,
     PRIMARY KEY (GUID)
 );
 

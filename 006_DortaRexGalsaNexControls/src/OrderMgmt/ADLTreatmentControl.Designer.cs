@@ -374,7 +374,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // 
             this.chkRequireFollowUpResult.AutoSize = true;
             this.tlpGeneralMidleColumn.SetColumnSpan(this.chkRequireFollowUpResult, 2);
-            this.chkRequireFollowUpResult.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.bsADLTreatment, "IsFollowUpRequired", true));
+            this.chkRequireFollowUpResult.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsADLTreatment, "IsFollowUpRequired", true));
             this.chkRequireFollowUpResult.Dock = System.Windows.Forms.DockStyle.Fill;
             this.chkRequireFollowUpResult.Location = new System.Drawing.Point(3, 27);
             this.chkRequireFollowUpResult.Margin = new System.Windows.Forms.Padding(3, 1, 3, 1);

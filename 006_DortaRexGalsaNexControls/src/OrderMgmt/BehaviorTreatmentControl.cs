@@ -748,7 +748,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // chkbxRequireSecondSignature
             // 
             this.chkbxRequireSecondSignature.AutoSize = true;
-            this.chkbxRequireSecondSignature.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.medicationBindingSource, "RequireSecondSignature", true));
+            this.chkbxRequireSecondSignature.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.medicationBindingSource, "RequireSecondSignature", true));
             this.chkbxRequireSecondSignature.Location = new System.Drawing.Point(11, 29);
             this.chkbxRequireSecondSignature.Name = "chkbxRequireSecondSignature";
             this.chkbxRequireSecondSignature.Size = new System.Drawing.Size(151, 17);

@@ -328,7 +328,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
          // 
          // chkPrintOnTAR
          // 
-         this.chkPrintOnTAR.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.LabTreatmentBindingSource, "PrintOnTAR", true));
+         this.chkPrintOnTAR.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.LabTreatmentBindingSource, "PrintOnTAR", true));
          this.chkPrintOnTAR.Location = new System.Drawing.Point(77, 1);
          this.chkPrintOnTAR.Margin = new System.Windows.Forms.Padding(1);
          this.chkPrintOnTAR.Name = "chkPrintOnTAR";
@@ -468,7 +468,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
          // chkRequireResultDocument
          // 
          this.chkRequireResultDocument.AutoSize = true;
-         this.chkRequireResultDocument.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.LabTreatmentBindingSource, "RequireLabResult", true));
+         this.chkRequireResultDocument.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.LabTreatmentBindingSource, "RequireLabResult", true));
          this.chkRequireResultDocument.Location = new System.Drawing.Point(3, 86);
          this.chkRequireResultDocument.Name = "chkRequireResultDocument";
          this.chkRequireResultDocument.Size = new System.Drawing.Size(148, 17);
@@ -536,7 +536,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
          this.chkRecordObservation.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left)));
          this.chkRecordObservation.AutoSize = true;
-         this.chkRecordObservation.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.LabTreatmentBindingSource, "RequireWoundObservation", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+         this.chkRecordObservation.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.LabTreatmentBindingSource, "RequireWoundObservation", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
          this.chkRecordObservation.DataBindings.Add(new System.Windows.Forms.Binding("Visible", this.LabTreatmentBindingSource, "IsWoundOrder", true, System.Windows.Forms.DataSourceUpdateMode.Never));
          this.chkRecordObservation.Location = new System.Drawing.Point(3, 126);
          this.chkRecordObservation.Margin = new System.Windows.Forms.Padding(2);

@@ -294,7 +294,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // IsControlledCheckBox
             // 
             this.IsControlledCheckBox.AutoSize = true;
-            this.IsControlledCheckBox.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.medicationTreatmentBindingSource, "IsControlled", true));
+            this.IsControlledCheckBox.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.medicationTreatmentBindingSource, "IsControlled", true));
             this.IsControlledCheckBox.Location = new System.Drawing.Point(8, 90);
             this.IsControlledCheckBox.Name = "IsControlledCheckBox";
             this.IsControlledCheckBox.Size = new System.Drawing.Size(99, 17);
@@ -439,7 +439,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // chkPrintOnPO
             // 
             this.chkPrintOnPO.AutoSize = true;
-            this.chkPrintOnPO.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.medicationTreatmentBindingSource, "PrintOnPO", true));
+            this.chkPrintOnPO.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.medicationTreatmentBindingSource, "PrintOnPO", true));
             this.chkPrintOnPO.Location = new System.Drawing.Point(84, 1);
             this.chkPrintOnPO.Margin = new System.Windows.Forms.Padding(3, 1, 3, 1);
             this.chkPrintOnPO.Name = "chkPrintOnPO";
@@ -450,7 +450,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // chkPrintOnTAR
             // 
             this.chkPrintOnTAR.AutoSize = true;
-            this.chkPrintOnTAR.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.medicationTreatmentBindingSource, "PrintOnTAR", true));
+            this.chkPrintOnTAR.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.medicationTreatmentBindingSource, "PrintOnTAR", true));
             this.chkPrintOnTAR.Location = new System.Drawing.Point(30, 1);
             this.chkPrintOnTAR.Margin = new System.Windows.Forms.Padding(30, 1, 3, 1);
             this.chkPrintOnTAR.Name = "chkPrintOnTAR";
@@ -654,7 +654,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             | System.Windows.Forms.AnchorStyles.Left)));
             this.chkbxRequireSecondSignature.AutoSize = true;
             this.tlpAdvancedRightColumn.SetColumnSpan(this.chkbxRequireSecondSignature, 2);
-            this.chkbxRequireSecondSignature.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.medicationTreatmentBindingSource,
+            this.chkbxRequireSecondSignature.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.medicationTreatmentBindingSource,
                 "RequireSecondSignature", true));
             this.chkbxRequireSecondSignature.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.chkbxRequireSecondSignature.Location = new System.Drawing.Point(3, 111);
@@ -1130,7 +1130,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // 
             this.chkRequireFollowUpResult.AutoSize = true;
             this.tlpAdvancedRightColumn.SetColumnSpan(this.chkRequireFollowUpResult, 2);
-            this.chkRequireFollowUpResult.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.medicationTreatmentBindingSource, "IsFollowUpRequired", true));
+            this.chkRequireFollowUpResult.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.medicationTreatmentBindingSource, "IsFollowUpRequired", true));
             this.chkRequireFollowUpResult.Dock = System.Windows.Forms.DockStyle.Fill;
             this.chkRequireFollowUpResult.Location = new System.Drawing.Point(3, 130);
             this.chkRequireFollowUpResult.Margin = new System.Windows.Forms.Padding(3, 1, 3, 1);
@@ -1179,7 +1179,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             | System.Windows.Forms.AnchorStyles.Left)));
             this.chkRecordNonPharmInterventions.AutoSize = true;
             this.tlpAdvancedLeftColumn.SetColumnSpan(this.chkRecordNonPharmInterventions, 2);
-            this.chkRecordNonPharmInterventions.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.medicationTreatmentBindingSource, "RecordNonPharmInterventions", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.chkRecordNonPharmInterventions.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.medicationTreatmentBindingSource, "RecordNonPharmInterventions", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.chkRecordNonPharmInterventions.Location = new System.Drawing.Point(2, 154);
             this.chkRecordNonPharmInterventions.Margin = new System.Windows.Forms.Padding(3, 1, 3, 1);
             this.chkRecordNonPharmInterventions.Name = "chkRecordNonPharmInterventions";
@@ -1248,7 +1248,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             this.trackInventoryCheckBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left)));
             this.trackInventoryCheckBox.AutoSize = true;
-            this.trackInventoryCheckBox.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.medicationTreatmentBindingSource, "TrackInventory", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.trackInventoryCheckBox.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.medicationTreatmentBindingSource, "TrackInventory", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.trackInventoryCheckBox.Location = new System.Drawing.Point(3, 1);
             this.trackInventoryCheckBox.Margin = new System.Windows.Forms.Padding(3, 1, 1, 1);
             this.trackInventoryCheckBox.Name = "trackInventoryCheckBox";

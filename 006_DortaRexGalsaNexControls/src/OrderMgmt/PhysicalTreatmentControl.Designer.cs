@@ -452,7 +452,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 			// 
 			// chkPrintOnTAR
 			// 
-			this.chkPrintOnTAR.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.PhysicalTreatmentBindingSource, "PrintOnTAR", true));
+			this.chkPrintOnTAR.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.PhysicalTreatmentBindingSource, "PrintOnTAR", true));
 			this.chkPrintOnTAR.Location = new System.Drawing.Point(77, 1);
 			this.chkPrintOnTAR.Margin = new System.Windows.Forms.Padding(1);
 			this.chkPrintOnTAR.Name = "chkPrintOnTAR";
@@ -474,7 +474,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 			// 
 			this.chkbxRequireSecondSignature.AutoSize = true;
 			this.tlpAdvancedRightColumn.SetColumnSpan(this.chkbxRequireSecondSignature, 2);
-			this.chkbxRequireSecondSignature.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.PhysicalTreatmentBindingSource, "RequireSecondSignature", true));
+			this.chkbxRequireSecondSignature.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.PhysicalTreatmentBindingSource, "RequireSecondSignature", true));
 			this.chkbxRequireSecondSignature.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.chkbxRequireSecondSignature.Location = new System.Drawing.Point(3, 87);
 			this.chkbxRequireSecondSignature.Margin = new System.Windows.Forms.Padding(3, 1, 3, 1);
@@ -607,7 +607,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 			// dtLastPrescribed
 			// 
 			this.dtLastPrescribed.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-			this.dtLastPrescribed.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.PhysicalTreatmentBindingSource, "LastPrescribedDate", true));
+			// FormattingEnabled again: Mono's Binding constructor drops it (a new order without the date then threw).
+			this.dtLastPrescribed.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.PhysicalTreatmentBindingSource, "LastPrescribedDate", true) { FormattingEnabled = true });
 			this.dtLastPrescribed.Format = System.Windows.Forms.DateTimePickerFormat.Short;
 			this.dtLastPrescribed.Location = new System.Drawing.Point(103, 45);
 			this.dtLastPrescribed.Margin = new System.Windows.Forms.Padding(3, 1, 3, 1);
@@ -659,7 +660,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 			// 
 			this.chkRequireFollowUpResult.AutoSize = true;
 			this.tlpAdvancedRightColumn.SetColumnSpan(this.chkRequireFollowUpResult, 2);
-			this.chkRequireFollowUpResult.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.PhysicalTreatmentBindingSource, "IsFollowUpRequired", true));
+			this.chkRequireFollowUpResult.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.PhysicalTreatmentBindingSource, "IsFollowUpRequired", true));
 			this.chkRequireFollowUpResult.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.chkRequireFollowUpResult.Location = new System.Drawing.Point(3, 106);
 			this.chkRequireFollowUpResult.Margin = new System.Windows.Forms.Padding(3, 1, 3, 1);

@@ -547,7 +547,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // chkPrintOnPO
             // 
             this.chkPrintOnPO.AutoSize = true;
-            this.chkPrintOnPO.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.vitalSignTreatmentBindingSource, "PrintOnPO", true));
+            this.chkPrintOnPO.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.vitalSignTreatmentBindingSource, "PrintOnPO", true));
             this.chkPrintOnPO.Location = new System.Drawing.Point(22, 33);
             this.chkPrintOnPO.Name = "chkPrintOnPO";
             this.chkPrintOnPO.Size = new System.Drawing.Size(80, 17);
@@ -606,7 +606,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // dtOriginDate
             // 
             this.dtOriginDate.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.dtOriginDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.vitalSignTreatmentBindingSource, "OriginDate", true));
+            // FormattingEnabled again: Mono's Binding constructor drops it (a new order without the date then threw).
+            this.dtOriginDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.vitalSignTreatmentBindingSource, "OriginDate", true) { FormattingEnabled = true });
             this.dtOriginDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.dtOriginDate.Location = new System.Drawing.Point(558, 8);
             this.dtOriginDate.Name = "dtOriginDate";
@@ -629,7 +630,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // 
             this.chkbxRequireSecondSignature.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.chkbxRequireSecondSignature.AutoSize = true;
-            this.chkbxRequireSecondSignature.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.vitalSignTreatmentBindingSource, "RequireSecondSignature", true));
+            this.chkbxRequireSecondSignature.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.vitalSignTreatmentBindingSource, "RequireSecondSignature", true));
             this.chkbxRequireSecondSignature.Location = new System.Drawing.Point(468, 51);
             this.chkbxRequireSecondSignature.Name = "chkbxRequireSecondSignature";
             this.chkbxRequireSecondSignature.Size = new System.Drawing.Size(151, 17);

@@ -204,7 +204,9 @@ namespace DortaRex.GalsaNex.Controls.Simple {
         #endregion
 
         private void InterventionComboBox_Resize(object sender, System.EventArgs e) {
-            // The control's height is held to one combo row whenever it is resized.
+            // The control's height is held to one combo row whenever it is resized, its least height too: Mono's
+            // table layout shrinks it to its cell after each resize, and the two resized it without end.
+            this.MinimumSize = new System.Drawing.Size(0, this.cboList.Height);
             this.Height = this.cboList.Height;
         }
 

@@ -689,7 +689,8 @@ namespace Telerik.WinControls.UI
         public bool IsCurrent
         {
             get => ViewTemplate?.Owner?.CurrentRow == this;
-            set { if (value && ViewTemplate?.Owner != null) ViewTemplate.Owner.CurrentRow = this; }
+            // False leaves the grid with no current row (005 Interventions un-selects after binding).
+            set { var owner = ViewTemplate?.Owner; if (owner != null && (value || owner.CurrentRow == this)) owner.CurrentRow = value ? this : null; }
         }
 
         internal object GetValue(GridViewColumn column)

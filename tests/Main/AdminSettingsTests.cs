@@ -1,0 +1,283 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls;
+using DortaRex.GalsaNex.Controls.FaceSheet.Configuration;
+using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Controls.OrderMgmt;
+using DortaRex.GalsaNex.Controls.Simple;
+using DortaRex.GalsaNex.Forms;
+using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Objects.Business.Facility;
+using DortaRex.GalsaNex.UserControls;
+using GalsaNex.Tests.Controls;
+using GalsaNex.Tests.Objects;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace GalsaNex.Tests.Main
+{
+    /// <summary>
+    /// 005 Admin > Settings, as the facility administrator of the first data uses each screen: an entry added, edited
+    /// and listed. A dialog a screen opens is answered (Yes or OK) and its words end the result.
+    /// </summary>
+    public class AdminSettingsTests
+    {
+        [Fact]
+        public void OrdersLibraryMakesATemplateOfEachKindAndEditsOne()
+        {
+            Assert.Equal("Agitation plan Behavior,BP check Vital Sign,Pain relief Medication,Wound dressing Treatment;Take with food;True;",
+                ProgramStartTests.InProgram<Runner>(runner => runner.OrdersLibrary()));
+        }
+
+        [Fact]
+        public void AdlLibraryMakesAnItemOfAService()
+        {
+            Assert.Equal("Shower Assisted shower ADL;", ProgramStartTests.InProgram<Runner>(runner => runner.AdlLibrary()));
+        }
+
+        [Fact]
+        public void InfoOrdersLibraryAddsAnOrderToACategory()
+        {
+            Assert.Equal("Diet: Low salt diet (MAR, Med Pass);", ProgramStartTests.InProgram<Runner>(runner => runner.InfoOrdersLibrary()));
+        }
+
+        [Fact]
+        public void DropDownMenusSiteIsAddedAndEdited()
+        {
+            Assert.Equal("LA - Left arm (upper);", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
+        }
+
+        [Fact]
+        public void FaceSheetDesignShowsTheFacilitysFields()
+        {
+            Assert.Equal("True;Primary Physician;Emergency Contact;", ProgramStartTests.InProgram<Runner>(runner => runner.FaceSheetDesign()));
+        }
+
+        [Fact]
+        public void InterventionSavedThenPickedShowsItsDescription()
+        {
+            Assert.Equal("no row;WL Take for a walk;", ProgramStartTests.InProgram<Runner>(runner => runner.Interventions()));
+        }
+
+        [Fact]
+        public void SideEffectIsAddedAndEdited()
+        {
+            Assert.Equal("Drowsiness (daytime);", ProgramStartTests.InProgram<Runner>(runner => runner.SideEffects()));
+        }
+
+        public class Runner : MarshalByRefObject
+        {
+            /// <summary>
+            /// A category, then a template of each kind the Add New buttons make (their titles, descriptions and, for a vital
+            /// sign, what to record, for a behaviour its first intervention), each saved; then the medication's instructions edited. The first intervention box of the
+            /// behaviour editor settles at one height (it and its table cell undid each other's height under Mono).
+            /// </summary>
+            public string OrdersLibrary() => Admin(() =>
+            {
+                var screen = new AdminOrderTemplatesControl(OrderTemplateCategoryGroup.Order);
+                return OnForm(screen, () =>
+                {
+                    var editor = NewTemplates(screen, "Pain", ("btnNewMedTreatment", "Pain relief", "Ibuprofen 200 mg tablet"),
+                        ("btnNewVitalsTreatment", "BP check", "Blood pressure"), ("btnNewPhysicalTreatment", "Wound dressing", "Change dressing"),
+                        ("btnNewBehaviorTreatment", "Agitation plan", "Agitation"));
+                    var templates = Named<ListView>(screen, "lvwTreatments");
+                    string listed = string.Join(",", templates.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text));
+                    var behaviour = templates.Items.Cast<ListViewItem>().FirstOrDefault(i => i.Text == "Agitation plan");
+                    if (behaviour == null) return listed;
+                    behaviour.Selected = true;
+                    // A box still resized after 20 resizes in all is taken off its table (they would go on without end).
+                    int resized = 0;
+                    foreach (var box in All(screen).OfType<InterventionComboBox>().ToList())
+                        box.Resize += (s, e) => { if (++resized >= 20) box.Parent?.Controls.Remove(box); };
+                    Application.DoEvents();
+                    bool settled = resized < 20;
+                    templates.Items.Cast<ListViewItem>().First(i => i.Text == "Pain relief").Selected = true;
+                    editor.Treatment.Instructions = "Take with food";
+                    editor.Save();
+                    return listed + ";" + ObjectsDatabase.Scalar("SELECT Instructions FROM tblTreatment WHERE Description = 'Ibuprofen 200 mg tablet'") + ";" + settled;
+                });
+            });
+
+            /// <summary>The ADL library (a facility that tracks ADLs): a service, an ADL item of it.</summary>
+            public string AdlLibrary() => Admin(() =>
+            {
+                var screen = new AdminOrderTemplatesControl(OrderTemplateCategoryGroup.ADL);
+                return OnForm(screen, () =>
+                {
+                    NewTemplates(screen, "Bathing", ("btnNewADLTreatment", "Shower", "Assisted shower"));
+                    var item = Named<ListView>(screen, "lvwTreatments").Items.Cast<ListViewItem>().Single();
+                    return item.Text + " " + item.SubItems[1].Text + " " + item.SubItems[2].Text;
+                });
+            });
+
+            /// <summary>A category (New Category's name), then each template saved with its editor's Save.</summary>
+            static TreatmentEditControl NewTemplates(AdminOrderTemplatesControl screen, string category, params (string button, string title, string description)[] templates)
+            {
+                typeof(AdminOrderTemplatesControl).GetMethod("SaveCategory", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(screen, new object[] { category });
+                Named<ListView>(screen, "lvwCategories").Items[0].Selected = true;
+                var editor = Named<TreatmentEditControl>(screen, "treatmentEditControl1");
+                foreach (var (button, title, description) in templates)
+                {
+                    Click(Named<Control>(screen, button));
+                    Named<TextBox>(screen, "txtTemplateName").Text = title;
+                    editor.Treatment.Description = description;
+                    if (editor.Treatment is VitalSignTreatment)
+                    {
+                        // Record: the vitals picker (with the facility's chart note categories), BP its first vital.
+                        All(screen).OfType<VitalSignEntry>().Single().ShowPopupControl();
+                        using (var picker = Application.OpenForms.OfType<VitalDataToCollectPopup>().Single())
+                            All(picker).OfType<ComboBox>().First(c => c.Enabled).Text = "BP";
+                    }
+                    if (editor.Treatment is Behavior behavior) behavior.Intervention1 = new Behavior.DataInfo { Text = "Take for a walk" };
+                    editor.Save();
+                }
+                return editor;
+            }
+
+            /// <summary>A category and an order of it, each named in the New dialog.</summary>
+            public string InfoOrdersLibrary() => Admin(() =>
+            {
+                var screen = new AdminInfoOrdersControl();
+                var names = new Queue<string>(new[] { "Diet", "Low salt diet" });
+                return OnForm(screen, () =>
+                {
+                    Click(Named<Control>(Named<Control>(screen, "categoryButtons"), "ibtnNew"));
+                    Named<RadPageView>(screen, "radTabStrip1").SelectedPage = (RadPageViewPage)Named<Control>(screen, "tpOrders");
+                    Click(Named<Control>(Named<Control>(screen, "valueButtons"), "ibtnNew"));
+                    return string.Join(",", Named<RadGridView>(screen, "valueList").Rows.Select(value =>
+                        value.Cells["CategoryName"].Value + ": " + value.Cells["OrderText"].Value + " (" + value.Cells["Settings"].Value + ")"));
+                }, dialog =>
+                {
+                    if (!(dialog is CreateOrdersOrCategory)) return false;
+                    Named<RadTextBox>(dialog, "DescriptionText").Text = names.Dequeue();
+                    Click(Named<Control>(dialog, "ibtnSave"));
+                    return true;
+                });
+            });
+
+            /// <summary>Drop-Down Menus' Sites: a site added, then its description edited.</summary>
+            public string Sites() => Admin(() =>
+            {
+                var screen = new BodyLocationControl();
+                return OnForm(screen, () =>
+                {
+                    var editor = Named<Control>(screen, "editorControl");
+                    Click(Named<Control>(editor, "ibtnNew"));
+                    Named<TextBox>(screen, "txtCode").Text = "LA";
+                    Named<TextBox>(screen, "txtDescription").Text = "Left arm";
+                    Click(Named<Control>(editor, "ibtnSave"));
+                    var sites = Named<ListBox>(screen, "bodyLocationList");
+                    sites.SelectedIndex = 0;
+                    Click(sites);
+                    Named<TextBox>(screen, "txtDescription").Text = "Left arm (upper)";
+                    Click(Named<Control>(editor, "ibtnSave"));
+                    return string.Join(",", sites.Items.Cast<BodyLocation>().Select(s => s.CodeAndDescription));
+                });
+            });
+
+            /// <summary>The face sheet design of the facility: its standard fields and its provider and contact fields.</summary>
+            public string FaceSheetDesign() => Admin(() =>
+            {
+                var screen = new FaceSheetDesignControl();
+                return OnForm(screen, () => Named<RadCheckBox>(screen, "chckbxName").IsChecked
+                    + ";" + Titles(All(screen).OfType<ProvidersGridControl>().Single()) + ";" + Titles(All(screen).OfType<ContactsGridControl>().Single()));
+            });
+
+            static string Titles(Control fields) => string.Join(",", All(fields).OfType<RadGridView>().Single().Rows.Select(r => r.Cells["Title"].Value));
+
+            /// <summary>An intervention saved (the list then has no row picked), then picked in the list.</summary>
+            public string Interventions() => Admin(() =>
+            {
+                var screen = new InterventionsControl();
+                return OnForm(screen, () =>
+                {
+                    var editor = Named<Control>(screen, "editorControl");
+                    Click(Named<Control>(editor, "ibtnNew"));
+                    Named<TextBox>(screen, "txtCode").Text = "WL";
+                    Named<TextBox>(screen, "description").Text = "Take for a walk";
+                    Click(Named<Control>(editor, "ibtnSave"));
+                    var list = Named<RadGridView>(screen, "gridList");
+                    string picked = list.CurrentRow == null ? "no row" : "a row";
+                    list.CurrentRow = list.Rows[0];
+                    return picked + ";" + Named<TextBox>(screen, "txtCode").Text + " " + Named<TextBox>(screen, "description").Text;
+                });
+            });
+
+            /// <summary>A side effect added (New, its text, Save), then picked, edited and saved.</summary>
+            public string SideEffects() => Admin(() =>
+            {
+                var screen = new SideAffectsControl();
+                return OnForm(screen, () =>
+                {
+                    var text = All(screen).OfType<TextBox>().Single(t => !(t.Parent is UpDownBase));
+                    var list = All(screen).OfType<ListBox>().Single();
+                    Func<string, Button> button = name => All(screen).OfType<Button>().Single(b => b.Text == name);
+                    button("New").PerformClick();
+                    text.Text = "Drowsiness";
+                    button("Save").PerformClick();
+                    list.SelectedIndex = 0;
+                    text.Text = "Drowsiness (daytime)";
+                    button("Save").PerformClick();
+                    return string.Join(",", list.Items.Cast<object>().Select(i => list.GetItemText(i)));
+                });
+            });
+
+            /// <summary>The first data's facility administrator (and Maple House, which tracks ADLs) at the main window.</summary>
+            internal static string Admin(Func<string> screen)
+            {
+                ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET TrackADL = 1");
+                return MenuAndGroupScreensTests.Runner.SignedIn("facilityadmin", "Admin#2024", () =>
+                {
+                    MainForm.CurrentInstance = new MainForm();
+                    return screen();
+                });
+            }
+
+            /// <summary>
+            /// Runs the steps on the screen shown in a ScreenHost, answering each dialog they open: 'answer' may take it (true),
+            /// else it is answered Yes or OK. Returns the steps' result, then the words of each dialog answered and the errors shown.
+            /// </summary>
+            internal static string OnForm(Control screen, Func<string> steps, Func<Form, bool> answer = null)
+            {
+                var dialogs = new List<string>();
+                using (var host = new ScreenHost(screen))
+                using (var answering = new Timer { Interval = 100 })
+                {
+                    answering.Tick += (sender, e) =>
+                    {
+                        foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != host.Window && f.Visible && f.Modal && !(f is ExceptionDialog)).ToList())
+                        {
+                            try { if (answer != null && answer(dialog)) continue; }
+                            catch (Exception x) { dialogs.Add(x.Message); }
+                            dialogs.Add(string.Join(" ", All(dialog).OfType<Label>().Select(l => l.Text).Where(t => t.Length > 0)));
+                            var yes = All(dialog).OfType<Button>().FirstOrDefault(b => b.Visible && (b.Text == "Yes" || b.Text == "OK"));
+                            if (yes == null) dialog.Close();
+                            else yes.PerformClick();
+                        }
+                    };
+                    answering.Start();
+                    string result = steps();
+                    return result + ";" + string.Join("|", dialogs.Concat(host.Errors));
+                }
+            }
+
+            internal static T Named<T>(Control parent, string name) where T : Control => All(parent).OfType<T>().First(c => c.Name == name);
+
+            internal static IEnumerable<Control> All(Control parent) => MenuAndGroupScreensTests.Runner.All(parent);
+
+            /// <summary>A click on a shown, enabled button (the one inside an image button of the editor bars) or list.</summary>
+            internal static void Click(Control control)
+            {
+                if (!control.Enabled || !control.Visible) throw new InvalidOperationException(control.Name + " is not shown enabled");
+                var button = control as Button ?? All(control).OfType<Button>().SingleOrDefault();
+                if (button is RadButton radButton) radButton.PerformClick();
+                else if (button != null) button.PerformClick();
+                else typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+            }
+        }
+    }
+}
