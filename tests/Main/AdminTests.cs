@@ -7,6 +7,9 @@ using DortaRex.GalsaNex.Controls;
 using DortaRex.GalsaNex.Controls.OrderMgmt;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.Controls.Simple;
+using DortaRex.GalsaNex.UserControls;
 using GalsaNex.Tests.Objects;
 using Telerik.WinControls.UI;
 using Xunit;
@@ -15,7 +18,7 @@ using static GalsaNex.Tests.Main.AdminSettingsTests.Runner;
 namespace GalsaNex.Tests.Main
 {
     /// <summary>
-    /// 005 Admin's Notifications and Documents, as the first data's facility administrator uses them (AdminSettingsTests'
+    /// 005 Admin's Notifications, Documents and Manage Users, as the first data's facility administrator uses them (AdminSettingsTests'
     /// screen host answers the dialogs).
     /// </summary>
     public class AdminTests
@@ -33,8 +36,45 @@ namespace GalsaNex.Tests.Main
             Assert.Equal("Fire drill policy Policy policy.png;", ProgramStartTests.InProgram<Runner>(runner => runner.Documents()));
         }
 
+        [Fact]
+        public void ManageUsersAddsAUserWithARoleEditsHerAndResetsHerPassword()
+        {
+            Assert.Equal("Admin,Fran,Cook,Carla,Nurse,Nora;You must enter initials for this user.;True",
+                ProgramStartTests.InProgram<Runner>(runner => runner.ManageUsers()));
+        }
+
         public class Runner : MarshalByRefObject
         {
+            /// <summary>
+            /// Manage Users: New (a name, a password and the nurse role) saved first without initials, then with them; the
+            /// user listed, picked, her first name edited and saved; picked again, her password reset; she signs in with it.
+            /// </summary>
+            public string ManageUsers() => Admin(() =>
+            {
+                var screen = new ManageUsers(EnvironmentInfo.CurrentFacility);
+                var save = Named<Control>(Named<Control>(screen, "editorControl1"), "ibtnSave");
+                var users = Named<RadListView>(screen, "lvUsers");
+                void Pick() => users.SelectedItem = users.Items.First(i => i.SubItems[0].ToString().StartsWith("Cook"));
+                void Type(params (string box, string text)[] boxes) { foreach (var (box, text) in boxes) Named<TextBox>(screen, box).Text = text; }
+                string made = OnForm(screen, () =>
+                {
+                    Click(Named<Control>(Named<Control>(screen, "editorControl1"), "ibtnNew"));
+                    Type(("txtUsername", "carlcook"), ("firstNameTextBox", "Carl"), ("lastNameTextBox", "Cook"), ("txtPassword", "Cook#2024"), ("txtReenterPassword", "Cook#2024"));
+                    Named<PerformedByControl>(screen, "ctlRolesTeams").RestrictedRoleList = "9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c02";
+                    Click(save);
+                    Type(("txtInitials", "CC"));
+                    Click(save);
+                    Pick();
+                    Type(("firstNameTextBox", "Carla"));
+                    Click(save);
+                    Pick();
+                    Type(("txtPassword", "Cook#2025"), ("txtReenterPassword", "Cook#2025"));
+                    Click(save);
+                    return string.Join(",", users.Items.Select(i => i.SubItems[0]));
+                });
+                return made + ";" + UserPrincipal.Login("carlcook", "Cook#2025", null, null, 20, true);
+            });
+
             /// <summary>
             /// The Notification Center's rules: New Rule's wizard (its first template, OK) lists the rule, which its Enabled box,
             /// clicked off and on, saves; the center opened again lists it.
