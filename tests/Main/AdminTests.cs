@@ -1,0 +1,131 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls;
+using DortaRex.GalsaNex.Controls.OrderMgmt;
+using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.Controls.Simple;
+using DortaRex.GalsaNex.UserControls;
+using GalsaNex.Tests.Objects;
+using Telerik.WinControls.UI;
+using Xunit;
+using static GalsaNex.Tests.Main.AdminSettingsTests.Runner;
+
+namespace GalsaNex.Tests.Main
+{
+    /// <summary>
+    /// 005 Admin's Notifications, Documents and Manage Users, as the first data's facility administrator uses them (AdminSettingsTests'
+    /// screen host answers the dialogs).
+    /// </summary>
+    public class AdminTests
+    {
+        [Fact]
+        public void NotificationRuleFromTheWizardIsSavedAndListed()
+        {
+            Assert.Equal("Medication refused;Category: Template: Rule name:;Medication refused;;Medication refused 1",
+                ProgramStartTests.InProgram<Runner>(runner => runner.NotificationRule()));
+        }
+
+        [Fact]
+        public void DocumentIsAttachedToTheFacility()
+        {
+            Assert.Equal("Fire drill policy Policy policy.png;", ProgramStartTests.InProgram<Runner>(runner => runner.Documents()));
+        }
+
+        [Fact]
+        public void ManageUsersAddsAUserWithARoleEditsHerAndResetsHerPassword()
+        {
+            Assert.Equal("Admin,Fran,Cook,Carla,Nurse,Nora;You must enter initials for this user.;True",
+                ProgramStartTests.InProgram<Runner>(runner => runner.ManageUsers()));
+        }
+
+        public class Runner : MarshalByRefObject
+        {
+            /// <summary>
+            /// Manage Users: New (a name, a password and the nurse role) saved first without initials, then with them; the
+            /// user listed, picked, her first name edited and saved; picked again, her password reset; she signs in with it.
+            /// </summary>
+            public string ManageUsers() => Admin(() =>
+            {
+                var screen = new ManageUsers(EnvironmentInfo.CurrentFacility);
+                var save = Named<Control>(Named<Control>(screen, "editorControl1"), "ibtnSave");
+                var users = Named<RadListView>(screen, "lvUsers");
+                void Pick() => users.SelectedItem = users.Items.First(i => i.SubItems[0].ToString().StartsWith("Cook"));
+                void Type(params (string box, string text)[] boxes) { foreach (var (box, text) in boxes) Named<TextBox>(screen, box).Text = text; }
+                string made = OnForm(screen, () =>
+                {
+                    Click(Named<Control>(Named<Control>(screen, "editorControl1"), "ibtnNew"));
+                    Type(("txtUsername", "carlcook"), ("firstNameTextBox", "Carl"), ("lastNameTextBox", "Cook"), ("txtPassword", "Cook#2024"), ("txtReenterPassword", "Cook#2024"));
+                    Named<PerformedByControl>(screen, "ctlRolesTeams").RestrictedRoleList = "9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c02";
+                    Click(save);
+                    Type(("txtInitials", "CC"));
+                    Click(save);
+                    Pick();
+                    Type(("firstNameTextBox", "Carla"));
+                    Click(save);
+                    Pick();
+                    Type(("txtPassword", "Cook#2025"), ("txtReenterPassword", "Cook#2025"));
+                    Click(save);
+                    return string.Join(",", users.Items.Select(i => i.SubItems[0]));
+                });
+                return made + ";" + UserPrincipal.Login("carlcook", "Cook#2025", null, null, 20, true);
+            });
+
+            /// <summary>
+            /// The Notification Center's rules: New Rule's wizard (its first template, OK) lists the rule, which its Enabled box,
+            /// clicked off and on, saves; the center opened again lists it.
+            /// </summary>
+            public string NotificationRule() => Admin(() =>
+            {
+                // The program's version (the condition types are those of its version), which a domain without the program
+                // as its entry assembly does not know.
+                typeof(EnvironmentInfo).GetField("_appVersion", BindingFlags.Static | BindingFlags.NonPublic)
+                    .SetValue(null, Assembly.Load("DortaRex.GalsaNex").GetName().Version.ToString());
+                var center = new NotificationCenter(EnvironmentInfo.CurrentFacility);
+                string made = OnForm(center, () =>
+                {
+                    center.DisplayRulesTab();
+                    Click(Named<Control>(center, "btnNewRule"));
+                    MethodInfo enabledClick = typeof(NotificationCenter).GetMethod("dgvRules_CellContentClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                    for (int i = 0; i < 2; i++) enabledClick.Invoke(center, new object[] { null, new DataGridViewCellEventArgs(0, 0) });
+                    return Rules(center);
+                });
+                var again = new NotificationCenter(EnvironmentInfo.CurrentFacility);
+                return made + ";" + OnForm(again, () => { again.DisplayRulesTab(); return Rules(again); })
+                    + ";" + ObjectsDatabase.Scalar("SELECT Name || ' ' || Enabled FROM NotificationRule");
+            });
+
+            static string Rules(NotificationCenter center)
+                => string.Join(",", Named<DataGridView>(center, "dgvRules").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+
+            /// <summary>Admin > Documents of the facility: New (the file picked in its file dialog), a title, Save.</summary>
+            public string Documents() => Admin(() =>
+            {
+                string file = Path.Combine(Path.GetTempPath(), "policy.png");
+                File.WriteAllBytes(file, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAAAAAA6fptVAAAACklEQVR4nGNgAAAAAgABSK+kcQAAAABJRU5ErkJggg=="));
+                var screen = new DocumentAttachmentsControl();
+                return OnForm(screen, () =>
+                {
+                    screen.Init(EnvironmentInfo.CurrentFacility.OrganizationGUID, DocumentReferenceType.Facility, "Maple House");
+                    Click(Named<Control>(screen, "btnNew"));
+                    Named<Control>(screen, "txtTitle").Text = "Fire drill policy";
+                    Click(Named<Control>(screen, "btnSave"));
+                    return string.Join(",", Named<RadGridView>(screen, "grdDocuments").Rows.Select(r => r.Cells["Title"].Value + " " + r.Cells["DocumentType"].Value))
+                        + " " + ObjectsDatabase.Scalar("SELECT FileName FROM tblDocumentAttachment");
+                }, dialog =>
+                {
+                    // Mono's file dialog: the file's name typed, then Open.
+                    var name = All(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                    if (name == null) return false;
+                    name.Text = file;
+                    All(dialog).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                    return true;
+                });
+            });
+        }
+    }
+}
