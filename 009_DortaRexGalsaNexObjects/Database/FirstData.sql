@@ -153,6 +153,25 @@ INSERT INTO DocumentAttachmentReferenceType (Id, OrganizationId, ReferenceType, 
 INSERT INTO PasswordResetQuestion (ID, QuestionText) VALUES ('0c1d2e3f-4a5b-4c6d-8e7f-9a0b1c2d3e01', 'What was the name of your first school?');
 INSERT INTO PasswordResetQuestion (ID, QuestionText) VALUES ('0c1d2e3f-4a5b-4c6d-8e7f-9a0b1c2d3e02', 'In which city were you born?');
 
+-- Facility Settings and inventory: Maple House's password, discontinued-meds, shift-change and bowel-alert numbers, in the
+-- ranges of the settings' spinners (an empty one is below a spinner's minimum, and Facility Settings could not open); the
+-- resident's order has its inventory tracked, with its inventory record at 0, as Manage Orders saves an order whose Track
+-- Inventory is ticked (Receive Meds and Cycle Fill ask its quantity, Shift Change counts it, once Facility Settings turns
+-- inventory tracking on); the facility's own method and reason for a med destruction (Admin's drop-down menus keep them).
+
+UPDATE tblAssistedLivingCenter SET PasswordExpirationDays = 90, StrongPasswordLength = 8, StrongPasswordNonAlphaCount = 1,
+    StopShowingDcMedsDaysCount = 7, ShowDischargedResidentInShiftChangeForDays = 7, BowelAlertPeriod = 48
+WHERE AssistedLivingCenterGUID = '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02';
+
+UPDATE tblTreatment SET IsInventoryItem = 1 WHERE GUID = '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02';
+INSERT INTO tblMedInventory (GUID, TreatmentGUID, CurrentQuantity, LastUpdated)
+VALUES ('9d0e1f2a-3b4c-4d5e-8f6a-7b8c9d0e1f02', '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02', 0, '2024-01-01');
+
+INSERT INTO tblMedDestructionMethod (GUID, MedDestructionMethod, AssistedLivingCenterGUID, MedDestructionMethodType, Version, SeqNo, IsPharmacy, SortOrder)
+VALUES ('0e1f2a3b-4c5d-4e6f-9a7b-8c9d0e1f2a01', 'Destroyed on site', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'CustomMedDestructionMethod', 1, 1, 0, 1);
+INSERT INTO tblMedDestructionReason (GUID, MedDestructionReason, AssistedLivingCenterGUID, MedDestructionReasonType, Version, SeqNo, SortOrder)
+VALUES ('0e1f2a3b-4c5d-4e6f-9a7b-8c9d0e1f2a02', 'Discontinued', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'CustomMedDestructionReason', 1, 1, 1);
+
 -- Drug database
 -- The drug database of the drug lookups (Medi-Span ids): a few drugs, the resident's order (Lisinopril)
 -- among them, with their categories, label warnings, adverse effects and the interactions between them;

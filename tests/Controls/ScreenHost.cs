@@ -73,6 +73,22 @@ namespace GalsaNex.Tests.Controls
             while (watch.ElapsedMilliseconds < milliseconds);
         }
 
+        /// <summary>
+        /// Answers the next window of the given kind once it shows (a modal dialog the screen opens), as the user would.
+        /// </summary>
+        public static void Answer<T>(Action<T> answer) where T : Form
+        {
+            var watch = new System.Windows.Forms.Timer { Interval = 100 };
+            watch.Tick += (s, e) =>
+            {
+                T window = Application.OpenForms.OfType<T>().FirstOrDefault(w => w.Visible);
+                if (window == null) return;
+                watch.Dispose();
+                answer(window);
+            };
+            watch.Start();
+        }
+
         /// <summary>A control's field (the designer's controls are private).</summary>
         public static T Field<T>(object owner, string name)
         {

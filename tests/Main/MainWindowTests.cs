@@ -26,7 +26,7 @@ namespace GalsaNex.Tests.Main
     /// <summary>
     /// 005's main window and its screens, shown under the test run's X server on the first data.
     /// </summary>
-    public class MainWindowTests
+    public partial class MainWindowTests
     {
         /// <summary>
         /// The main window as its Load makes it once the nurse has signed in and put off her password-reset

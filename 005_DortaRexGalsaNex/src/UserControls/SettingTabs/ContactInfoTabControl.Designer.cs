@@ -272,13 +272,13 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
             // 
             // cboFacilityType
             // 
+            this.cboFacilityType.SelectedCode = null;
             this.cboFacilityType.DataSource = this.bsOrganizationTypeList;
             this.cboFacilityType.DisplayMember = "TextToDisplay";
             this.cboFacilityType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboFacilityType.FormattingEnabled = true;
             this.cboFacilityType.Location = new System.Drawing.Point(150, 142);
             this.cboFacilityType.Name = "cboFacilityType";
-            this.cboFacilityType.SelectedCode = null;
             this.cboFacilityType.Size = new System.Drawing.Size(136, 21);
             this.cboFacilityType.TabIndex = 8;
             this.cboFacilityType.ValueMember = "Code";

@@ -1,0 +1,239 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls;
+using DortaRex.GalsaNex.Forms;
+using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.UserControls;
+using GalsaNex.Tests.Controls;
+using GalsaNex.Tests.Objects;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace GalsaNex.Tests.Main
+{
+    /// <summary>005's Facility Settings and inventory screens, for the first data's facility administrator.</summary>
+    public partial class MainWindowTests
+    {
+        /// <summary>
+        /// Admin > Settings > Facility Settings (ShowFacilitySettings) opens on the first data (Mono refused its facility-type
+        /// box's selection once the box had its list; Maple House's numbers were below its spinners' minimums), lists the drug
+        /// databases and saves its tabs: inventory tracking turned on, the facility type and address.
+        /// </summary>
+        [Fact]
+        public void FacilitySettingsTurnInventoryTrackingOn()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ALCSettings settings = TurnOnInventoryTracking(screen);
+                Assert.Empty(screen.Errors);
+                Assert.Equal("Medi-Span", ScreenHost.Field<Control>(ScreenHost.Field<Control>(settings, "ctlOrderManagement"), "cboDrugDatabase").Text);
+                Assert.Equal("1 AL 12 Elm Street", ObjectsDatabase.Scalar("SELECT a.TrackInventory || ' ' || a.FacilityType || ' ' || o.Address1 "
+                    + "FROM tblAssistedLivingCenter a JOIN tblOrganization o ON o.GUID = a.AssistedLivingCenterGUID"));
+            }));
+        }
+
+        /// <summary>
+        /// Receive Meds (the source picked, the resident's order picked with the quantity received, Done) and Cycle Fill (the
+        /// order moved in with its quantity, Finished) add to the order's inventory once Facility Settings tracks it.
+        /// </summary>
+        [Fact]
+        public void ReceivedAndCycleFilledMedsAddToInventory()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                TurnOnInventoryTracking(screen);
+                var main = (MainForm)screen.Window;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.SelectItemFromListDialog>(dialog =>
+                {
+                    ScreenHost.Field<ComboBox>(dialog, "cboItems").SelectedIndex = 0;
+                    ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick();
+                });
+                main.ShowReceiveMeds();
+                var receive = Content<ReceiveMedsControl>(screen);
+                ScreenHost.Answer<PickMedDialog>(dialog =>
+                {
+                    ScreenHost.Field<ListView>(dialog, "lvMeds").Items[0].Selected = true;
+                    dialog.GetType().GetMethod("AddSelected", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dialog, null);
+                    dialog.Close();
+                });
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Inventory.DrugQuantityDialog>(dialog => Quantity(dialog, 30));
+                ((MedCheckListControl)ScreenHost.Field<Control>(receive, "_medCheckList")).PickupEntry();
+                ScreenHost.Field<IButtonControl>(receive, "okButton").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("30", ObjectsDatabase.Scalar("SELECT CAST(CurrentQuantity AS INT) FROM tblMedInventory"));
+
+                ScreenHost.Answer<ConfigDialog>(dialog =>
+                {
+                    ScreenHost.Field<ComboBox>(dialog, "cbMedCart").SelectedIndex = 1;
+                    ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick();
+                });
+                main.ShowCycleFill();
+                var fill = Content<CycleFillControl>(screen);
+                var meds = ScreenHost.Field<RadGridView>(ScreenHost.Field<Control>(fill, "_medicationList"), "gridList");
+                meds.CurrentRow = meds.Rows[0];
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Inventory.DrugQuantityDialog>(dialog => Quantity(dialog, 28));
+                ScreenHost.Field<IButtonControl>(fill, "addButton").PerformClick();
+                ScreenHost.Field<IButtonControl>(fill, "finishedButton").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("58", ObjectsDatabase.Scalar("SELECT CAST(CurrentQuantity AS INT) FROM tblMedInventory"));
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
+        /// <summary>
+        /// Shift Change, once Facility Settings tracks inventory: the resident's order counted (as it stands, 0), reconciled and
+        /// signed by the facility administrator with the nurse as witness; its history then lists it.
+        /// </summary>
+        [Fact]
+        public void ShiftChangeCountedAndSignedIsInItsHistory()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                TurnOnInventoryTracking(screen);
+                ((MainForm)screen.Window).ShowShiftChange();
+                var shift = Content<ShiftChange>(screen);
+                var grid = ScreenHost.Field<RadGridView>(shift, "radGridView1");
+                grid.CurrentRow = grid.Rows.Single();
+                grid.CurrentColumn = grid.Columns["ManualCount"];
+                grid.BeginEdit();
+                grid.ActiveEditor.Value = 0m;
+                grid.EndEdit();
+                ScreenHost.Field<IButtonControl>(shift, "btnReconcile").PerformClick();
+                var sign = ScreenHost.Field<Control>(shift, "ctlReconcileAcknowledgment");
+                ScreenHost.Field<TextBox>(sign, "tbUserPassword").Text = "Admin#2024";
+                ScreenHost.Field<TextBox>(sign, "tbWitnessName").Text = "nurse";
+                ScreenHost.Field<TextBox>(sign, "tbWitnessPassword").Text = "Nurse#2024";
+                ScreenHost.Field<IButtonControl>(sign, "btnDone").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("1 Nurse", ObjectsDatabase.Scalar("SELECT s.IsSuccessful || ' ' || c.LastName FROM tblShiftChangeAttempt s JOIN tblContact c ON c.GUID = s.WitnessGUID"));
+
+                ((MainForm)screen.Window).ShowShiftChange();
+                string history = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.ShiftChangeHistoryDialog>(dialog =>
+                {
+                    var row = ScreenHost.Field<RadGridView>(dialog, "radGridView1").Rows.Single();
+                    history = string.Join(" ", row.Cells.Select(c => c.Value));
+                    dialog.Close();
+                });
+                ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnHistory").PerformClick();
+                Assert.Contains("Nora Nurse", history);
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
+        /// <summary>
+        /// Med Destruction (the control ShowMedDestruction makes for the witness who signs in, the nurse) for the facility
+        /// administrator, once Facility Settings tracks inventory: saved without a reason it says what is missing; with the
+        /// facility's method and reason it records the disposal, its witness, and takes it from the order's inventory.
+        /// </summary>
+        [Fact]
+        public void MedDestructionRecordsReasonMethodAndWitness()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                TurnOnInventoryTracking(screen);
+                ObjectsDatabase.Exec("UPDATE tblMedInventory SET CurrentQuantity = 30");
+                Assert.True(UserPrincipal.CheckLoginCredentials("nurse", "Nurse#2024", null, null, 2, out UserPrincipal witness));
+                var control = new MedDestructionControl((UserIdentity)witness.Identity, new PatientsControl.SortOrderHolder());
+                using (var destruction = new ScreenHost(control))
+                {
+                    var residents = ScreenHost.Field<PatientsControl>(control, "patientsControl");
+                    do ScreenHost.Pump(100); while (residents.IsLoading);
+                    residents.SelectPatientByGuid(new Guid("6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02"));
+                    ScreenHost.Pump(300);
+                    var dispose = ScreenHost.Field<Control>(ScreenHost.Field<Control>(control, "destroyMeds1"), "ctlDisposeMed");
+                    string message = null;
+                    ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box =>
+                    {
+                        message = ScreenHost.Field<Label>(box, "message").Text;
+                        box.Close();
+                    });
+                    ScreenHost.Field<IButtonControl>(dispose, "btnSave").PerformClick();
+                    Assert.Contains("Reason required", message);
+
+                    ScreenHost.Field<RadDropDownList>(dispose, "cbMedDestructionMethodList").SelectedIndex = 0;
+                    ScreenHost.Field<RadDropDownList>(dispose, "cbMedDestructionReasonList").SelectedIndex = 0;
+                    ScreenHost.Field<IButtonControl>(dispose, "btnSave").PerformClick();
+                    ScreenHost.Pump(300);
+                    Assert.Empty(destruction.Errors);
+                }
+                Assert.Equal("Destroyed on site Discontinued Nurse 29", ObjectsDatabase.Scalar("SELECT d.Method || ' ' || d.Reason || ' ' || c.LastName || ' ' "
+                    + "|| (SELECT CAST(CurrentQuantity AS INT) FROM tblMedInventory) FROM tblMedDestruction d JOIN tblContact c ON c.ContactId = d.WitnessContactId"));
+            }));
+        }
+
+        /// <summary>
+        /// Stock Inventory and Resident Cycle Changeover, whose menu items stay behind their licence features (StockInventory,
+        /// CycleSettings, off for the first data's facility), opened as their menu items open them, for the facility administrator.
+        /// </summary>
+        [Fact]
+        public void StockInventoryAndCycleChangeoverOpenBehindTheirLicence()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+                var main = (MainForm)screen.Window;
+                Assert.False(DortaRex.GalsaNex.Objects.EnvironmentInfo.FeatureList.StockInventory || DortaRex.GalsaNex.Objects.EnvironmentInfo.FeatureList.CycleSettings);
+                main.ShowStockInventory();
+                Content<StockInventoryControl>(screen);
+                main.ShowPatientCycleChangeover();
+                Content<DortaRex.GalsaNex.Controls.Cycle.PatientCycleChangeoverControl>(screen);
+                ScreenHost.Pump(300);
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
+        /// <summary>
+        /// The reports list, in the menu bar's Reports and the home screen's Reports button (which copies it), shows the first
+        /// data's reports; one opened from the home screen shows in the report window through the report viewer stand-in.
+        /// </summary>
+        [Fact]
+        public void ReportsListOpensAReport()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ScreenHost.Field<System.Threading.Tasks.Task>(screen.Window, "_reportLoadingTask").Wait();
+                ScreenHost.Pump(300);
+                var menu = ScreenHost.Field<RadMenuItem>(screen.Window, "mnuReports").Items;
+                var home = ScreenHost.Field<DortaRex.GalsaNex.Controls.Simple.HomeScreenButtonDropDown>(Content<HomeControl>(screen), "btnReportsDropDown").Items;
+                Assert.Equal("MAR,Face Sheet,Resident List,,Quick Print 911 Reports", string.Join(",", menu.Select(i => i.Text)));
+                Assert.Equal(menu.Select(i => i.Text), home.Select(i => i.Text));
+                home.Single(i => i.Text == "Resident List").PerformClick();
+                ScreenHost.Pump(300);
+                var viewer = Application.OpenForms.OfType<DortaRex.GalsaNex.Controls.Forms.ReportViewer>().Single();
+                Assert.Contains("Report: /GalsaNexReports/ResidentList", ScreenHost.Field<Control>(viewer, "reportViewer1").Controls[0].Text);
+                viewer.Close();
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
+        /// <summary>Facility Settings as the facility administrator opens and saves it, with inventory tracking turned on.</summary>
+        private static ALCSettings TurnOnInventoryTracking(ScreenHost screen)
+        {
+            Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+            ((MainForm)screen.Window).ShowFacilitySettings();
+            var settings = Content<ALCSettings>(screen);
+            ScreenHost.Field<RadioButton>(ScreenHost.Field<Control>(settings, "ctlInventory"), "rbTurnOn").Checked = true;
+            var contact = ScreenHost.Field<Control>(settings, "ctlContactInfo");
+            ScreenHost.Field<Control>(contact, "tbAddress1").Text = "12 Elm Street";
+            ScreenHost.Field<ComboBox>(contact, "cboFacilityType").SelectedIndex = 1;
+            ScreenHost.Field<IButtonControl>(ScreenHost.Field<Control>(ScreenHost.Field<Control>(settings, "editorControl"), "ibtnSave"), "btnAction").PerformClick();
+            ScreenHost.Pump(300);
+            return settings;
+        }
+
+        /// <summary>The screen the main window shows.</summary>
+        private static T Content<T>(ScreenHost screen) where T : Control
+        {
+            return ScreenHost.Field<Panel>(screen.Window, "ContentPanel").Controls.OfType<T>().Single();
+        }
+
+        /// <summary>Enters a quantity in the quantity dialog and confirms it.</summary>
+        private static void Quantity(Form dialog, decimal quantity)
+        {
+            ScreenHost.Field<NumericUpDown>(dialog, "nudQuantity").Value = quantity;
+            ScreenHost.Field<IButtonControl>(dialog, "btnOk").PerformClick();
+        }
+    }
+}
