@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls;
@@ -206,6 +207,43 @@ namespace GalsaNex.Tests.Main
                 viewer.Close();
                 Assert.Empty(screen.Errors);
             }));
+        }
+
+        /// <summary>
+        /// Reports > Quick Print 911 Reports, for the first data's resident, prints the facility's two (the MAR and the face sheet)
+        /// through the report viewer stand-in, on the printer of the print server stand-in (which libcups reaches through
+        /// CUPS_SERVER; without a printer Mono's printing says that no printers are installed).
+        /// </summary>
+        [Fact]
+        public void QuickPrint911PrintsTheFacilitysReports()
+        {
+            int port = GalsaNex.Tests.Providers.ProviderTestHost.FreePort();
+            using (var printer = new PrintServer.PrintServer(Path.Combine(Path.GetTempPath(), "printed-" + Guid.NewGuid().ToString("N")), port))
+            {
+                Environment.SetEnvironmentVariable("CUPS_SERVER", "127.0.0.1:" + port);
+                try
+                {
+                    ObjectsDatabase.Run(() => Run((screen, trace) =>
+                    {
+                        ScreenHost.Field<System.Threading.Tasks.Task>(screen.Window, "_reportLoadingTask").Wait();
+                        ScreenHost.Pump(300);
+                        ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.QuickPrint911Dlg>(dialog =>
+                        {
+                            ScreenHost.Field<RadDropDownList>(dialog, "cbResident").SelectedIndex = 1;
+                            ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick();
+                        });
+                        ScreenHost.Field<RadMenuItem>(screen.Window, "mnuQuickPrint911").PerformClick();
+                        Assert.Empty(screen.Errors);
+                    }));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("CUPS_SERVER", null);
+                }
+                Assert.Equal(2, printer.Printed.Count);
+                Assert.StartsWith("%!PS", File.ReadAllText(printer.Printed[0]));
+                Directory.Delete(Path.GetDirectoryName(printer.Printed[0]), true);
+            }
         }
 
         /// <summary>Facility Settings as the facility administrator opens and saves it, with inventory tracking turned on.</summary>
