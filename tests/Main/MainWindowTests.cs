@@ -2,10 +2,13 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls;
+using DortaRex.GalsaNex.Controls.MedPass;
+using DortaRex.GalsaNex.Controls.MedPass.Results;
 using DortaRex.GalsaNex.Forms;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
@@ -15,6 +18,7 @@ using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Business.UserDataAccessActivity;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.Messaging;
+using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.UserControls;
 using GalsaNex.Tests.Controls;
 using GalsaNex.Tests.Objects;
@@ -156,6 +160,34 @@ namespace GalsaNex.Tests.Main
                     Assert.Empty(destruction.Errors);
                     Assert.Equal(1, list.PatientsCount);
                 }
+            }));
+        }
+
+        /// <summary>
+        /// Ada's 8:00 dose in her med pass (ShowMedPass, as Pass Meds > AM shows it), picked, and Next: its confirmation
+        /// lists it in full (the results' list is the last row of a table, to which .NET gives the spare height; Mono
+        /// left it the 20 pixels its style sized, under the dose's row).
+        /// </summary>
+        [Fact]
+        public void MedPassConfirmsThePickedDose()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                var main = (MainForm)screen.Window;
+                var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
+                var slot = DortaRex.GalsaNex.Controls.Util.DataCache.GetTimeSlots(alc, TimeSlotGroup.MedPass)[0];
+                slot.PassDate = DateTime.Today;
+                main.ShowMedPass(slot, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, alc.GetPatientList(PatientList.Filter.Active)[0], false);
+                ScreenHost.Pump(1000);
+                var medPass = ScreenHost.Field<Panel>(main, "ContentPanel").Controls.OfType<DortaRex.GalsaNex.UserControls.MedPass>().Single();
+                var list = ScreenHost.Field<PickListItemButtonList>(medPass, "pickListItemButtonList1");
+                var tile = list.Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single();
+                typeof(PickListItemButton).GetMethod("MedPanel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
+                ((RadButton)list.Controls.Find("DispenseButton", true)[0]).PerformClick();
+                ScreenHost.Pump(1000);
+                var items = ScreenHost.Field<FlowLayoutPanel>(ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1"), "flpContainerForResultItems");
+                Assert.True(items.Controls[0].Bottom <= items.ClientSize.Height, items.Bounds + " " + items.Controls[0].Bounds);
+                Assert.Empty(screen.Errors);
             }));
         }
     }
