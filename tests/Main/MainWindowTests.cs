@@ -190,5 +190,27 @@ namespace GalsaNex.Tests.Main
                 Assert.Empty(screen.Errors);
             }));
         }
+
+        /// <summary>
+        /// The resident search box lists the menu's matches in its drop-down and leaves the keys to the box (Mono's
+        /// drop-down, once shown, took the keyboard: what the user typed next went to the list).
+        /// </summary>
+        [Fact]
+        public void SearchBoxListsMatchesAndKeepsTheKeys()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ScreenHost.Field<System.Threading.Tasks.Task>(screen.Window, "_reportLoadingTask").Wait();
+                ScreenHost.Pump(300);
+                var box = ScreenHost.Field<DortaRex.GalsaNex.Controls.Simple.SearchDropDownTextBox>(screen.Window, "txtSearchBox");
+                box.Focus();
+                box.Text = "Manage R";
+                box.RaiseTextChangedEvent();
+                ScreenHost.Pump(1500);
+                Assert.Equal("Manage Residents", ScreenHost.Field<RadListView>(box, "lstItems").Items[0].Text);
+                Assert.Null(typeof(Application).GetProperty("KeyboardCapture", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null, null));
+                Assert.Empty(screen.Errors);
+            }));
+        }
     }
 }

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
@@ -43,6 +44,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
             InitializeComponent();
 
             _popup = new PopupWindow(pnlDropDown);
+            _popup.PerformLayout();
             _popup.Closed += _popup_Closed;
         }
 
@@ -177,6 +179,8 @@ namespace DortaRex.GalsaNex.Controls.Simple
                 // Right-aligns the popup under this control, shifted 5 px right. For example,
                 // Right = 400 and width 255 give x = 150.
                 _popup.Show(Parent, new Point(Right - _popup.Width + 5, Bottom));
+                // Mono's drop-down, once shown, takes every key (.NET's leaves them to the box): they go back to the box.
+                typeof(Application).GetProperty("KeyboardCapture", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, null);
             }
 
             _dropDownState = true;
