@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Security.Principal;
 using System.Threading;
@@ -27,19 +25,7 @@ namespace GalsaNex.Tests.Main
     /// </summary>
     public class HomeScreenAndSupplierTests
     {
-        /// <summary>MainWindowTests.Run: the started main window on a thread of its own.</summary>
-        static void Run(Action<ScreenHost> test)
-        {
-            try
-            {
-                typeof(MainWindowTests).GetMethod("Run", BindingFlags.NonPublic | BindingFlags.Static)
-                    .Invoke(null, new object[] { (Action<ScreenHost, StringWriter>)((screen, trace) => test(screen)) });
-            }
-            catch (TargetInvocationException ex)
-            {
-                ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
-            }
-        }
+        static void Run(Action<ScreenHost> test) => MainWindowTests.Run((screen, trace) => test(screen));
 
         static T Shown<T>(ScreenHost screen) => ScreenHost.Field<Panel>(screen.Window, "ContentPanel").Controls.OfType<T>().Single();
 

@@ -68,7 +68,7 @@ namespace GalsaNex.Tests.Main
         /// allows once) with the started main window and the trace written since the start; a window that does
         /// not come back within a minute fails it.
         /// </summary>
-        private static void Run(Action<ScreenHost, StringWriter> test)
+        internal static void Run(Action<ScreenHost, StringWriter> test)
         {
             Exception failure = null;
             var thread = new Thread(() =>
