@@ -21,14 +21,34 @@ namespace GalsaNex.Tests.Main
     public partial class MainWindowTests
     {
         /// <summary>
-        /// The home screen's Charting > Resident Vital Sign, for the first data's resident, saves her blood pressure with its
-        /// note, and her Vitals tab in Manage Residents shows it.
+        /// The home screen's Charting, for the first data's resident: a Charting Note (once the facility takes them and has a
+        /// category) opens with its observed time shown (the picker's bound is the dialog's making, before Init sets the time,
+        /// which Telerik's picker takes, and its format is .NET's "g") and saves; a Resident Vital Sign saves her blood
+        /// pressure with its note, and her Vitals tab in Manage Residents shows it.
         /// </summary>
         [Fact]
-        public void ChartingRecordsAVitalSign()
+        public void ChartingRecordsANoteAndAVitalSign()
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
+                var main = (MainForm)screen.Window;
+                ObjectsDatabase.Exec("INSERT INTO tblChartNoteCategory (GUID, SeqNo, AssistedLivingCenterGUID, CategoryTitle) VALUES ('" + Guid.NewGuid() + "', 0, '" + main.ALC.GetALCGuid() + "', 'General')");
+                main.ALC.ChartingNotesEnabled = true;
+                main.ShowHome(true);
+                string observed = null;
+                ScreenHost.Answer<AddChartingNoteDialog>(dialog =>
+                {
+                    observed = ScreenHost.Field<Control>(dialog, "dtpObserved").Text;
+                    ScreenHost.Field<RadDropDownList>(dialog, "cboResident").SelectedIndex = 1;
+                    ScreenHost.Field<RadDropDownList>(dialog, "cboCategory").SelectedIndex = 1;
+                    ScreenHost.Field<RadTextBox>(dialog, "txtDetails").Text = "Ate well.";
+                    ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
+                });
+                var charting = ScreenHost.Field<HomeScreenButtonDropDown>(Content<HomeControl>(screen), "btnCharting").Items;
+                charting.Single(i => i.Text == "Charting Note").PerformClick();
+                Assert.True(DateTime.TryParse(observed, out _), observed);
+                Assert.Equal("Ate well.", ObjectsDatabase.Scalar("SELECT NoteText FROM tblPatientChartNote WHERE PatientGUID = '" + Ada + "'"));
+
                 ScreenHost.Answer<AddPatientVitalExtendedDialog>(dialog =>
                 {
                     ScreenHost.Field<RadDropDownList>(dialog, "cbResident").SelectedIndex = 1;
@@ -36,10 +56,10 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.Field<RadTextBox>(dialog, "edtNote").Text = "after lunch";
                     ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
                 });
-                ScreenHost.Field<HomeScreenButtonDropDown>(Content<HomeControl>(screen), "btnCharting").Items.Single(i => i.Text == "Resident Vital Sign").PerformClick();
+                charting.Single(i => i.Text == "Resident Vital Sign").PerformClick();
                 Assert.Equal("BP 120/80 after lunch", ObjectsDatabase.Scalar("SELECT v.VitalCode || ' ' || v.RawResult || ' ' || r.Note FROM tblPatientVital v JOIN tblPatientVitalResult r ON r.PatientGUID = v.PatientGUID"));
 
-                ((MainForm)screen.Window).ShowPatientManagement();
+                main.ShowPatientManagement();
                 PatientControl residents = Residents(screen);
                 ScreenHost.Field<RadPageView>(residents, "tabStripPatientProfile").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "tabItemVitals");
                 ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);

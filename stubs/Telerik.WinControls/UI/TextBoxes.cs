@@ -318,11 +318,13 @@ namespace Telerik.WinControls.UI
             OnValueChanged(EventArgs.Empty);
         }
 
+        /// <summary>The date; one outside MinDate..MaxDate takes the nearer end, where 006's DateTimePickerWithBounds pulls it (RadDateTimePicker takes it; a DateTimePicker throws).</summary>
         public new DateTime Value
         {
             get => base.Value;
             set
             {
+                value = value > MaxDate ? MaxDate : value < MinDate ? MinDate : value;
                 bool wasNull = isNull;
                 isNull = false;
                 if (wasNull) ShowFormat();
@@ -341,7 +343,8 @@ namespace Telerik.WinControls.UI
             else
             {
                 base.Format = format;
-                base.CustomFormat = customFormat;
+                // A one-letter format is .NET's standard one ("g"), as RadDateTimePicker formats; a picker shows nothing for it.
+                base.CustomFormat = customFormat?.Length == 1 ? CultureInfo.CurrentCulture.DateTimeFormat.GetAllDateTimePatterns(customFormat[0])[0] : customFormat;
             }
         }
 
