@@ -191,7 +191,8 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
-        /// The resident search box lists the menu's matches in its drop-down and leaves the keys to the box (Mono's
+        /// The resident search box takes the click (its results panel lay over its text until laid out), lists the menu's
+        /// matches in its drop-down and leaves the keys to the box (Mono's
         /// drop-down, once shown, took the keyboard: what the user typed next went to the list).
         /// </summary>
         [Fact]
@@ -202,6 +203,8 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<System.Threading.Tasks.Task>(screen.Window, "_reportLoadingTask").Wait();
                 ScreenHost.Pump(300);
                 var box = ScreenHost.Field<DortaRex.GalsaNex.Controls.Simple.SearchDropDownTextBox>(screen.Window, "txtSearchBox");
+                // The results panel lies in the drop-down, not over the box's text, where it took the clicks.
+                Assert.False(box.Controls.Contains(ScreenHost.Field<Panel>(box, "pnlDropDown")));
                 box.Focus();
                 box.Text = "Manage R";
                 box.RaiseTextChangedEvent();
