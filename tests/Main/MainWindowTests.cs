@@ -172,18 +172,8 @@ namespace GalsaNex.Tests.Main
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
-                var main = (MainForm)screen.Window;
-                var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
-                var slot = DortaRex.GalsaNex.Controls.Util.DataCache.GetTimeSlots(alc, TimeSlotGroup.MedPass)[0];
-                slot.PassDate = DateTime.Today;
-                main.ShowMedPass(slot, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, alc.GetPatientList(PatientList.Filter.Active)[0], false);
-                ScreenHost.Pump(1000);
-                var medPass = ScreenHost.Field<Panel>(main, "ContentPanel").Controls.OfType<DortaRex.GalsaNex.UserControls.MedPass>().Single();
-                var list = ScreenHost.Field<PickListItemButtonList>(medPass, "pickListItemButtonList1");
-                var tile = list.Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single();
-                typeof(PickListItemButton).GetMethod("MedPanel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
-                ((RadButton)list.Controls.Find("DispenseButton", true)[0]).PerformClick();
-                ScreenHost.Pump(1000);
+                var medPass = OpenMedPass(screen);
+                PickTheDoseAndNext(medPass);
                 var items = ScreenHost.Field<FlowLayoutPanel>(ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1"), "flpContainerForResultItems");
                 Assert.True(items.Controls[0].Bottom <= items.ClientSize.Height, items.Bounds + " " + items.Controls[0].Bounds);
                 Assert.Empty(screen.Errors);

@@ -64,7 +64,7 @@ namespace Telerik.WinControls
             if (control is IElementChangeSink sink && sink.OnElementChanged(element, property)) return;
             bool root = element is RootRadElement;
             bool main = element.Parent is RootRadElement;
-            bool primitive = element is BasePrimitive && element.Parent?.Parent is RootRadElement;
+            bool primitive = element is BasePrimitive && (element.Parent?.Parent is RootRadElement || element.Parent is UI.ActionButtonElement);
             if (!root && !main && !primitive) return;
             try
             {

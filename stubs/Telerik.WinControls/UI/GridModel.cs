@@ -498,9 +498,10 @@ namespace Telerik.WinControls.UI
         public bool AllowNaturalSort { get; set; }
         public virtual Type GetCellType(GridViewRowInfo row) => typeof(GridDataCellElement);
 
-        /// <summary>The text a cell shows: the value through FormatString ("{0:d}" or "d").</summary>
+        /// <summary>The text a cell shows: the value through the DataTypeConverter set, then FormatString ("{0:d}" or "d").</summary>
         internal virtual string Format(object value)
         {
+            if (Get<TypeConverter>(name: nameof(DataTypeConverter)) is TypeConverter converter && converter.CanConvertTo(typeof(string))) value = converter.ConvertTo(null, FormatInfo ?? System.Globalization.CultureInfo.CurrentCulture, value, typeof(string));
             if (value == null || value == DBNull.Value) return NullValue?.ToString() ?? "";
             var format = FormatString;
             if (string.IsNullOrEmpty(format)) return Convert.ToString(value, FormatInfo ?? System.Globalization.CultureInfo.CurrentCulture);

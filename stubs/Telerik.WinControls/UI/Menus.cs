@@ -308,9 +308,23 @@ namespace Telerik.WinControls.UI
 
         public void HideDropDown() => DropDownButtonElement.DropDownMenu.ClosePopup(RadPopupCloseReason.CloseCalled);
 
+        bool paintingFace;
+
+        /// <summary>
+        /// Telerik's text element draws the text unclipped at the middle of the padded box; Mono's button drew none where
+        /// the font's line was taller than that box less its 4-pixel inset, so the text is drawn here then.
+        /// </summary>
+        bool TextOverflows => Font.Height >= Height - Padding.Vertical - 8;
+        public override string Text { get => paintingFace && TextOverflows ? "" : base.Text; set => base.Text = value; }
+
         protected override void OnPaint(PaintEventArgs pevent)
         {
-            base.OnPaint(pevent);
+            paintingFace = true;
+            try { base.OnPaint(pevent); }
+            finally { paintingFace = false; }
+            if (TextOverflows)
+                TextRenderer.DrawText(pevent.Graphics, Text, Font, new Rectangle(Padding.Left + 4, Padding.Top, Width - Padding.Horizontal - 8, Height - Padding.Vertical),
+                    Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.NoClipping);
             if (ShowArrow)
                 ControlPaint.DrawComboButton(pevent.Graphics, new Rectangle(Width - 16, (Height - 12) / 2, 12, 12), ButtonState.Flat);
         }

@@ -1,0 +1,118 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls.MedPass;
+using DortaRex.GalsaNex.Controls.MedPass.Results;
+using DortaRex.GalsaNex.Forms;
+using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Objects.ReadOnly;
+using DortaRex.GalsaNex.UserControls;
+using GalsaNex.Tests.Controls;
+using GalsaNex.Tests.Objects;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace GalsaNex.Tests.Main
+{
+    /// <summary>005's med pass: Ada's 8:00 dose not given, and its history and MAR.</summary>
+    public partial class MainWindowTests
+    {
+        /// <summary>Ada's med pass at the first time slot (ShowMedPass, as Pass Meds > AM shows it), with her doses listed.</summary>
+        private static DortaRex.GalsaNex.UserControls.MedPass OpenMedPass(ScreenHost screen)
+        {
+            var main = (MainForm)screen.Window;
+            var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
+            var slot = DortaRex.GalsaNex.Controls.Util.DataCache.GetTimeSlots(alc, TimeSlotGroup.MedPass)[0];
+            slot.PassDate = DateTime.Today;
+            main.ShowMedPass(slot, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, alc.GetPatientList(PatientList.Filter.Active)[0], false);
+            ScreenHost.Pump(1000);
+            return ScreenHost.Field<Panel>(main, "ContentPanel").Controls.OfType<DortaRex.GalsaNex.UserControls.MedPass>().Single();
+        }
+
+        /// <summary>The med pass's one dose picked (its tile clicked) and Next: the confirmation page.</summary>
+        private static void PickTheDoseAndNext(DortaRex.GalsaNex.UserControls.MedPass medPass)
+        {
+            var list = ScreenHost.Field<PickListItemButtonList>(medPass, "pickListItemButtonList1");
+            var tile = list.Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single();
+            typeof(PickListItemButton).GetMethod("MedPanel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
+            ((RadButton)list.Controls.Find("DispenseButton", true)[0]).PerformClick();
+            ScreenHost.Pump(1000);
+        }
+
+        /// <summary>
+        /// Ada's 8:00 dose not given: Skip All > Refused puts it on the confirmation page refused (its exception button,
+        /// a Telerik drop-down button whose padded box is lower than its bold font's line, showed no text in its stand-in:
+        /// the fill and font set on its action button never reached the button, and Mono drew no text that overflowed);
+        /// Back, then Next with nothing picked asks the reason in "Items Not Given": Held, and Record All saves it held.
+        /// </summary>
+        [Fact]
+        public void MedPassRecordsTheDoseNotGiven()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                var medPass = OpenMedPass(screen);
+                var list = ScreenHost.Field<PickListItemButtonList>(medPass, "pickListItemButtonList1");
+                ScreenHost.Field<RadDropDownButton>(list, "btnSkipMedPass").Items.Cast<RadMenuItem>().Single(i => i.Text == "Refused").PerformClick();
+                ScreenHost.Pump(1000);
+                var results = ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1");
+                var dose = ScreenHost.Field<StylishExceptionComboBox>(results.Controls.Find("MedPassResultControl", true).Single(), "ctlExceptions").DropDownElement;
+                Assert.Equal(Color.FromArgb(246, 178, 107).ToArgb(), dose.BackColor.ToArgb());
+                using (var face = new Bitmap(dose.Width, dose.Height))
+                {
+                    using (var g = Graphics.FromImage(face))
+                        typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dose, new object[] { new PaintEventArgs(g, dose.ClientRectangle) });
+                    Assert.Contains(Enumerable.Range(8, 40), x => face.GetPixel(x, dose.Height / 3).ToArgb() == Color.Black.ToArgb());
+                }
+
+                ScreenHost.Field<RadButton>(results, "btnBack").PerformClick();
+                ScreenHost.Answer<MedPassPickExceptionsDlg>(dialog =>
+                {
+                    var reason = ScreenHost.Field<RadDropDownList>(ScreenHost.Field<System.Collections.Generic.List<MedPassPickExceptionsDlgItem>>(dialog, "_rows").Single(), "cboException");
+                    reason.SelectedIndex = reason.FindStringExact("Held");
+                    ScreenHost.Field<Button>(dialog, "btnOk").PerformClick();
+                });
+                ((RadButton)list.Controls.Find("DispenseButton", true)[0]).PerformClick();
+                ScreenHost.Pump(1000);
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                ScreenHost.Field<RadButton>(results, "btnRecord").PerformClick();
+                ScreenHost.Pump(1000);
+                Assert.Empty(screen.Errors);
+                Assert.Equal("Held", ObjectsDatabase.Scalar("SELECT group_concat(Exception) FROM tblTreatmentResult"));
+            }));
+        }
+
+        /// <summary>
+        /// Ada's 8:00 dose given (picked, Next, Record All, OK); her med pass again: the dose's History lists it, its
+        /// Witness column blank (the column binds the whole result and shows it through its DataTypeConverter, which
+        /// the grid's stand-in skipped: it showed the result's GUID), and View MAR opens the MAR in the report viewer.
+        /// </summary>
+        [Fact]
+        public void MedPassHistoryAndMarShowTheDose()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                var medPass = OpenMedPass(screen);
+                PickTheDoseAndNext(medPass);
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                ScreenHost.Field<RadButton>(ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1"), "btnRecord").PerformClick();
+                ScreenHost.Pump(1000);
+
+                var list = ScreenHost.Field<PickListItemButtonList>(OpenMedPass(screen), "pickListItemButtonList1");
+                var tile = list.Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single();
+                typeof(PickListItemButton).GetMethod("HistoryButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
+                ScreenHost.Pump(1000);
+                var grid = ScreenHost.Field<RadGridView>(ScreenHost.Field<DortaRex.GalsaNex.Controls.HistoryGrid>(DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance, "historyGrid"), "historyGridView");
+                Assert.Equal("Nora Nurse", grid.Rows.Single().Cells["NurseFullName"].Value);
+                Assert.Equal("", ((string)grid.Controls.OfType<DataGridView>().Single().Rows[0].Cells["WitnessName"].FormattedValue).Trim());
+
+                ((RadButton)list.Controls.Find("MARButton", true)[0]).PerformClick();
+                ScreenHost.Pump(1000);
+                Assert.Single(Application.OpenForms.OfType<DortaRex.GalsaNex.Controls.Forms.MARReportViewer>());
+                Assert.Empty(screen.Errors);
+            }));
+        }
+    }
+}
