@@ -318,7 +318,10 @@ namespace GalsaNex.Tests.Main
             /// Runs each step while the dialog is shown modally, closing the message boxes they show (their captions are
             /// kept); the dialog's result, then the captions.
             /// </summary>
-            static string Modal(Form dialog, params Action[] steps)
+            static string Modal(Form dialog, params Action[] steps) => Modal(dialog, dialog.ShowDialog, steps);
+
+            /// <summary>As Modal, the dialog shown by the given call (the program's own ShowDialog of it).</summary>
+            internal static string Modal(Form dialog, Func<DialogResult> show, params Action[] steps)
             {
                 var queue = new Queue<Action>(steps);
                 var captions = new List<string>();
@@ -332,7 +335,7 @@ namespace GalsaNex.Tests.Main
                         else { queue.Dequeue()(); driver.Start(); }
                     };
                     driver.Start();
-                    return dialog.ShowDialog() + ";" + string.Join(",", captions);
+                    return show() + ";" + string.Join(",", captions);
                 }
             }
 

@@ -45,6 +45,8 @@ namespace DortaRex.GalsaNex.Forms
             // Required for Windows Form Designer support
             //
             InitializeComponent();
+            // Cancel's result is set in its handler (Mono's dialog closes as soon as a button's result is set, before the handler runs).
+            btnCancel.DialogResult = DialogResult.None;
             _useAllCartsValue = useAllCartsValue;
             _displayMedCartsOnly = showOnlyMedCarts;
             _selectedMedCartGuid = selectedMedCartGuid;
@@ -139,10 +141,10 @@ namespace DortaRex.GalsaNex.Forms
             //
             if ((AppUserPreferences.CartGuid == Guid.Empty) && (MessageBoxOKCancel.ShowMessageBox("No $(Cart) selected", "You must select a valid $(Cart) before you are able to perform a $(Med Pass).\r\nAre you sure you want to continue without selecting a $(Cart)?", this, DialogResult.Yes, DialogResult.No, MessageBoxIcon.Warning) == DialogResult.No))
             {
-                // Answering No cancels the close that the Cancel button's designer result would
-                // cause; with a saved cart no prompt is shown.
-                DialogResult = DialogResult.None;
+                // Answering No keeps the dialog open; with a saved cart no prompt is shown.
+                return;
             }
+            DialogResult = DialogResult.Cancel;
         }
         #endregion
 

@@ -74,8 +74,7 @@ namespace DortaRex.GalsaNex.Forms
                     if (tbSearch.Text.Trim().Equals(itemKey))
                     {
                         item.Selected = true;
-                        // PerformClick runs btnOK_Click and also applies the button's DialogResult
-                        // of OK, which closes the dialog unless the handler resets it to None.
+                        // PerformClick runs btnOK_Click, which closes the dialog with OK once its checks pass.
                         btnOK.PerformClick();
                         return;
                     }
@@ -133,8 +132,7 @@ namespace DortaRex.GalsaNex.Forms
             if (result == DialogResult.OK)
             {
                 disableOffline = chkDisableOffline.Checked;
-                // Safe to index only because btnOK_Click sets DialogResult to None whenever
-                // nothing is selected and more than one item is shown.
+                // Safe to index only because btnOK_Click sets OK only once an item is selected.
                 AssistedLivingCenterInfo alci = (AssistedLivingCenterInfo)lvwFacilities.SelectedItems[0].Tag;
                 selectedFacilityId = alci.Id;
             }
@@ -367,8 +365,8 @@ namespace DortaRex.GalsaNex.Forms
         {
             try
             {
-                // With exactly one item listed, OK picks it automatically. Otherwise, setting
-                // DialogResult to None keeps the dialog open.
+                // With exactly one item listed, OK picks it automatically. Otherwise, returning
+                // before the result is set keeps the dialog open.
                 if (lvwFacilities.SelectedItems.Count == 0)
                 {
                     if (lvwFacilities.Items.Count == 1)
@@ -379,7 +377,6 @@ namespace DortaRex.GalsaNex.Forms
                     else
                     {
                         MessageBoxOK.ShowMessageBox("Invalid Selection", "You must select a $(Facility) to Continue", this, MessageBoxIcon.Error);
-                        DialogResult = DialogResult.None;
                         return;
                     }
                 }
@@ -414,10 +411,11 @@ namespace DortaRex.GalsaNex.Forms
                 // An exception here, as anywhere in this handler, keeps the dialog open and shows
                 // the error instead of returning OK.
                 MainForm.CheckCanSwithToFacilityWhileOffline(facilityId);
+                // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+                DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {
-                DialogResult = DialogResult.None;
                 ExceptionDialog.DisplayException(ex, this);
             }
         }
@@ -512,7 +510,6 @@ namespace DortaRex.GalsaNex.Forms
             // btnOK
             // 
             this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(391, 277);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(74, 23);

@@ -182,7 +182,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(152, 3);
             this.btnOK.Name = "btnOK";
             this.btnOK.RootElement.AccessibleDescription = null;

@@ -114,9 +114,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 this.Cursor = Cursors.WaitCursor;
                 if (!this.Validate())
                 {
-                    // Leaving the dialog open needs this because btnOK carries DialogResult.OK,
-                    // which would otherwise close it after the click.
-                    this.DialogResult = DialogResult.None;
                     return;
                 }
 
@@ -134,6 +131,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
                                                                   ctlAllowCompleationUpTo.OverdueMinutes,
                                                                   ctlMarksAsOverdueWhen.OverdueMinutes,
                                                                   txtTitle.Text, txtInstructions.Text);
+                // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+                this.DialogResult = DialogResult.OK;
             }
             finally
             {

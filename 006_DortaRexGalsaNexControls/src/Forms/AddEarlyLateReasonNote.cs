@@ -45,13 +45,14 @@ namespace DortaRex.GalsaNex.Controls.Forms
             if (reasons.Any(string.IsNullOrWhiteSpace))
             {
                 MessageBoxOK.ShowMessageBox("Reason Required", "Please enter the reason for each early or late administration.", this, MessageBoxIcon.Warning);
-                DialogResult = DialogResult.None;
                 return;
             }
             for (var i = 0; i < _results.Count; i++)
             {
                 _results[i].Notes = reasons[i];
             }
+            // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+            DialogResult = DialogResult.OK;
         }
 
         private void InitializeComponent()
@@ -109,7 +110,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(412, 240);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 28);

@@ -38,7 +38,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // btnDone
             // 
             this.btnDone.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnDone.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnDone.Location = new System.Drawing.Point(343, 268);
             this.btnDone.Name = "btnDone";
             this.btnDone.Size = new System.Drawing.Size(80, 26);

@@ -92,7 +92,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
         {
             //
             // Check here if they've selected and already scheduled item.  If so display message
-            // and set dialog result to none.
+            // and leave the dialog open.
             //
             var duplicates = new System.Collections.Generic.List<PickListItem>();
             foreach (var item in this.SelectedItems)
@@ -111,11 +111,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 string duplicateNames = String.Join("\n", duplicates.Select(x => x.TemplateTitle));
                 string txtWarning = ("$(Stock Item(s)) : \n" + duplicateNames  + "\nhas already been selected and cannot be added a second time.");
                 MessageBoxOK.ShowMessageBox("Warning", txtWarning, this.ParentForm);
-                // The OK button carries DialogResult.OK. Resetting it to None keeps the dialog
-                // open so the user can uncheck the duplicates.
-                this.DialogResult = DialogResult.None;
+                return;
             }
-
+            // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+            this.DialogResult = DialogResult.OK;
         }
     }
 }

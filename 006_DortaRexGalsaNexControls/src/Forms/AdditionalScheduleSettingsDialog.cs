@@ -34,10 +34,11 @@ namespace DortaRex.GalsaNex.Controls.Forms
         {
             if (!settingsControl.IsSettingsValidForSchedule(_schedule))
             {
-                DialogResult = DialogResult.None;
                 return;
             }
             settingsControl.ApplySettingsToSchedule(_schedule);
+            // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+            DialogResult = DialogResult.OK;
         }
 
         private void InitializeComponent()
@@ -59,7 +60,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(228, 212);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 28);

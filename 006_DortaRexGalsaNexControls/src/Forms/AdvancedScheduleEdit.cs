@@ -177,15 +177,14 @@ namespace DortaRex.GalsaNex.Controls.Forms
         {
             if (!ctlAdditionalScheduleSettings.IsSettingsValidForSchedule(_treatmentSchedule))
             {
-                // btnOK carries DialogResult.OK, so resetting it to None is what keeps the dialog
-                // open when the additional settings fail validation.
-                this.DialogResult = DialogResult.None;
                 return;
             }
 
             // This runs inside the click, before ShowDialog returns, so the additional settings
             // reach the schedule before AdvancedSchedule is rewritten after the dialog closes.
             ctlAdditionalScheduleSettings.ApplySettingsToSchedule(_treatmentSchedule);
+            // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+            this.DialogResult = DialogResult.OK;
         }
     }
 }

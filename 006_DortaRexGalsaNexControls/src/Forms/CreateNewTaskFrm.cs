@@ -114,8 +114,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
                     {
                         MessageBoxOK.ShowMessageBox("Invalid Entry", "You must enter a Task Name.", this.ParentForm, MessageBoxIcon.Warning);
                         taskNameTextBox.Focus();
-                        // Keeps the dialog open so a task name can be entered.
-                        this.DialogResult = System.Windows.Forms.DialogResult.None;
                     }
                     else
                     {
@@ -129,6 +127,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
                         {
                             DortaRex.GalsaNex.Objects.Offline.OfflineMonitor.CurrentMonitor.RefreshStatusInfo();
                         }
+                        // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+                        this.DialogResult = System.Windows.Forms.DialogResult.OK;
                     }
                 }
                 catch (Exception ex)
@@ -362,7 +362,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // btnOK
             // 
             this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(359, 290);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 28);

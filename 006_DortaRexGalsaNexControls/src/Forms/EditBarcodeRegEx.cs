@@ -56,11 +56,12 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 {
                     new Regex(txtRegex.Text);
                 }
+                // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+                DialogResult = DialogResult.OK;
             }
             catch (ArgumentException ex)
             {
                 MessageBoxOK.ShowMessageBox("Invalid Expression", ex.Message, this, MessageBoxIcon.Warning);
-                DialogResult = DialogResult.None;
             }
         }
 
@@ -116,7 +117,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(250, 112);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 28);

@@ -73,10 +73,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
             {
                 MessageBoxOK.ShowMessageBox("Invalid Entry", "Please enter a value in the space provided.", ParentForm,
                                             MessageBoxIcon.Asterisk);
-                // Resetting to None cancels the close that OKButton's OK result would cause.
-                DialogResult = DialogResult.None;
                 return;
             }
+            // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+            DialogResult = DialogResult.OK;
         }
 
         #region Dispose
@@ -117,7 +117,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // OKButton
             // 
             this.OKButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.OKButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.OKButton.DisplayStyle = Telerik.WinControls.DisplayStyle.ImageAndText;
             this.OKButton.ImageAlignment = System.Drawing.ContentAlignment.MiddleLeft;
             this.OKButton.Location = new System.Drawing.Point(278, 86);

@@ -171,8 +171,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            // The dialog stays open unless everything is valid and saved.
-            DialogResult = DialogResult.None;
+            // The dialog stays open unless everything is valid and saved (btnSave carries no result: Mono closes at once on it).
             var labType = cboLabType.SelectedItem as LabType;
             if (_mode == DisplayMode.CreateNewForAnyLab && labType == null)
             {
@@ -359,7 +358,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // btnSave
             // 
-            this.btnSave.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnSave.Location = new System.Drawing.Point(316, 362);
             this.btnSave.Name = "btnSave";
             this.btnSave.Size = new System.Drawing.Size(75, 28);

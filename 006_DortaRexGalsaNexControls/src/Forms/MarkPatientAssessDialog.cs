@@ -30,11 +30,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
             if (string.IsNullOrWhiteSpace(this.txtReason.Text))
             {
                 MessageBoxOK.ShowMessageBox("Invalid Entry", "Please enter a reason.", this, MessageBoxIcon.Asterisk);
-                // The OK button carries DialogResult OK; resetting to None keeps the dialog open,
-                // so a blank reason is never returned.
-                this.DialogResult = System.Windows.Forms.DialogResult.None;
                 return;
             }
+            // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+            this.DialogResult = System.Windows.Forms.DialogResult.OK;
         }
     }
 }

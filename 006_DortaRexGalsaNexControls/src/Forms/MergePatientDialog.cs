@@ -60,13 +60,14 @@ namespace DortaRex.GalsaNex.Controls.Forms
             if (target == null)
             {
                 MessageBoxOK.ShowMessageBox("Merge Residents", "Please select the resident to merge into.", this, MessageBoxIcon.Warning);
-                DialogResult = DialogResult.None;
                 return;
             }
 
             MergePatientsCommand.Merge(_patient.GUID, target.PatientGUID, chkKeepExistingOrders.Checked, chkKeepNewOrders.Checked,
                 chkCopyPatientId.Checked, chkCopyPhoto.Checked, chkCopyCart.Checked, chkReAdmit.Checked, chkCopyFacilityId.Checked);
             NewPatient = Patient.Get(target.PatientGUID);
+            // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+            DialogResult = DialogResult.OK;
         }
 
         private CheckBox NewCheckBox(string name, string text, int top, bool isChecked)
@@ -107,7 +108,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // btnMerge
             // 
-            this.btnMerge.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnMerge.Location = new System.Drawing.Point(314, 228);
             this.btnMerge.Name = "btnMerge";
             this.btnMerge.Size = new System.Drawing.Size(75, 28);

@@ -263,9 +263,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
                 if (!ValidateData())
                 {
-                    // Save has DialogResult.OK, so clicking it would close the dialog. Resetting
-                    // to None keeps it open so the user can correct the flagged fields.
-                    DialogResult = DialogResult.None;
                     return;
                 }
 
@@ -289,7 +286,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
                     {
                         // Declining the rename keeps the dialog open and saves nothing, including
                         // changes to the other fields.
-                        DialogResult = DialogResult.None;
                         return;
                     }
                     applyToHistory = true;
@@ -321,6 +317,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 // Info now returns the values as saved, so callers that read it after an OK result
                 // see the trimmed and stripped data.
                 _info = oldValue;
+                // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+                DialogResult = DialogResult.OK;
             }
             finally
             {
@@ -640,7 +638,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // btnSave
             // 
-            this.btnSave.DialogResult = DialogResult.OK;
             this.btnSave.Location = new Point(12, 3);
             this.btnSave.Name = "btnSave";
             this.btnSave.Size = new Size(75, 23);

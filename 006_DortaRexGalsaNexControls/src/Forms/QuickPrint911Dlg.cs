@@ -327,8 +327,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
         {
             if (cbResident.SelectedIndex == 0)
             {
-                // btnOK carries DialogResult.OK. Resetting to None keeps the dialog open.
-                DialogResult = DialogResult.None;
                 return;
             }
 
@@ -336,7 +334,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
             var info = item?.Value as PatientInfo;
             if (info == null)
             {
-                DialogResult = DialogResult.None;
                 return;
             }
 
@@ -361,6 +358,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
             }
 
             StartPrinting();
+            // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+            DialogResult = DialogResult.OK;
         }
 
         private void QuickPrint911Dlg_Shown(object sender, EventArgs e)
@@ -443,7 +442,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // btnOK
             // 
             this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(108, 79);
             this.btnOK.Name = "btnOK";
             // 

@@ -247,8 +247,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
             if (cboMessageTo.Visible && cboMessageTo.SelectedItem == null)
             {
                 MessageBoxOK.ShowMessageBox("Invalid Recipient", "You must select a valid message recipient", this, MessageBoxIcon.Exclamation);
-                // btnOk carries DialogResult.OK, so resetting to None keeps the dialog open.
-                this.DialogResult = DialogResult.None;
                 return;
             }
 
@@ -260,7 +258,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 {
                     if (MessageBoxOKCancel.ShowMessageBox("Enter New Reorder", "A reorder request has already been submitted for this medication in the past 7 days.  Are you sure you want to create a new request?", this, DialogResult.Yes, DialogResult.No, MessageBoxIcon.Exclamation) == DialogResult.No)
                     {
-                        this.DialogResult = DialogResult.None;
                         return;
                     }
                 }
@@ -274,7 +271,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
                     {
                         if (MessageBoxOKCancel.ShowMessageBox("Enter New Reorder", "This medication has been refilled in the past 7 days.  Are you sure you want to create a new request?", this, DialogResult.Yes, DialogResult.No, MessageBoxIcon.Exclamation) == DialogResult.No)
                         {
-                            this.DialogResult = DialogResult.None;
                             return;
                         }
                     }
@@ -344,6 +340,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 msg.MessageText = buf.ToString();
                 msg.Save();
             }
+            // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+            this.DialogResult = DialogResult.OK;
         }
 
         private void chkSendMessage_ToggleStateChanged(object sender, StateChangedEventArgs args)
@@ -489,7 +487,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // btnOk
             // 
             this.btnOk.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new System.Drawing.Size(84, 25);
             this.btnOk.TabIndex = 2;

@@ -253,7 +253,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(367, 3);
             this.btnOK.Name = "btnOK";
             this.btnOK.RootElement.ControlBounds = new System.Drawing.Rectangle(367, 3, 110, 24);

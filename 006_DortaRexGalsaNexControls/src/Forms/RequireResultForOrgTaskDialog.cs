@@ -201,9 +201,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
         {
             if (!Validate())
             {
-                // btnOK carries DialogResult.OK, so resetting to None keeps the dialog open after
-                // a failed check.
-                DialogResult = DialogResult.None;
                 return;
             }
             else
@@ -239,6 +236,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 {
                     _taskCluster.SetEarlyLateReason(txtEarlyLateReason.Text);
                 }
+                // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+                DialogResult = DialogResult.OK;
             }
         }
 

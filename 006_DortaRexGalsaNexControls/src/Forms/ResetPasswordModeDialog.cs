@@ -51,12 +51,13 @@ namespace DortaRex.GalsaNex.Controls.Forms
             if (string.IsNullOrEmpty(address))
             {
                 MessageBoxOK.ShowMessageBox("Reset Password", "The mobile provider of this user is unknown. Please contact a Facility Administrator for assistance.", this, MessageBoxIcon.Warning);
-                DialogResult = DialogResult.None;
                 return;
             }
 
             ResetPasswordCommand.ResetPassword(_user.ContactGuid, _user.UserName, address);
             MessageBoxOK.ShowMessageBox("Reset Password", "A new password has been sent. You must change it at your next login.", this, MessageBoxIcon.Information);
+            // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+            DialogResult = DialogResult.OK;
         }
 
         private void InitializeComponent()
@@ -94,7 +95,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(216, 100);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 28);

@@ -132,8 +132,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 MessageBoxOK.ShowMessageBox("Invalid Selection",
                                             "You must select the vital to use for this calculator.", this,
                                             MessageBoxIcon.Warning);
-                // OKButton's DialogResult is OK, so it is reset to None to keep the dialog open.
-                DialogResult = DialogResult.None;
                 return;
             }
 
@@ -147,7 +145,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
                     MessageBoxOK.ShowMessageBox("Invalid Entry",
                                                 "You must specify 'Give Units' or a message for each item in the list.",
                                                 this, MessageBoxIcon.Warning);
-                    DialogResult = DialogResult.None;
                     return;
                 }
                 crit.RefreshRule();
@@ -155,6 +152,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
             // VitalIndex is written only after every rule has passed.
             _calc.VitalIndex = cboVital.SelectedIndex;
+            // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+            DialogResult = DialogResult.OK;
         }
 
         private void btnDelete_Click(object sender, EventArgs e)
@@ -162,12 +161,12 @@ namespace DortaRex.GalsaNex.Controls.Forms
             var result = MessageBoxYesNo.ShowMessageBox("Confirm Delete",
                                                         "This will permanently remove this sliding scale calculator.\r\n\r\nContinue?",
                                                         this);
-            // btnDelete's DialogResult is OK, so a confirmed delete closes the dialog with OK, and
-            // declining resets it to keep the dialog open.
+            // A confirmed delete closes the dialog with OK; declining keeps it open.
             if (result == DialogResult.Yes)
+            {
                 _calc.Delete();
-            else
-                DialogResult = DialogResult.None;
+                DialogResult = DialogResult.OK;
+            }
         }
 
         #region Dispose
@@ -241,7 +240,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // OKButton
             // 
             this.OKButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.OKButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.OKButton.DisplayStyle = Telerik.WinControls.DisplayStyle.ImageAndText;
             this.OKButton.ImageAlignment = System.Drawing.ContentAlignment.MiddleLeft;
             this.OKButton.Location = new System.Drawing.Point(475, 248);
@@ -272,7 +270,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // btnDelete
             // 
             this.btnDelete.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.btnDelete.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnDelete.DisplayStyle = Telerik.WinControls.DisplayStyle.ImageAndText;
             this.btnDelete.ImageAlignment = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnDelete.Location = new System.Drawing.Point(11, 248);

@@ -42,9 +42,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (!suspendMedControl.CheckTreatmentBeforeSave())
+            // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+            if (suspendMedControl.CheckTreatmentBeforeSave())
             {
-                DialogResult = DialogResult.None;
+                DialogResult = DialogResult.OK;
             }
         }
 
@@ -77,7 +78,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // btnOK
             // 
             this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(408, 372);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 28);

@@ -79,8 +79,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
             if (PeriodEnd.HasValue && PeriodEnd.Value < PeriodStart)
             {
                 MessageBoxOK.ShowMessageBox("Invalid Entry", "The end cannot be before the start.", this, MessageBoxIcon.Warning);
-                DialogResult = DialogResult.None;
+                return;
             }
+            // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+            DialogResult = DialogResult.OK;
         }
 
         private void InitializeComponent()
@@ -148,7 +150,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(220, 144);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 28);

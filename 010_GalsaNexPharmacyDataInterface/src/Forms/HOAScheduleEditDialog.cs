@@ -78,11 +78,12 @@ namespace GalsaNex.Pharmacy.DataInterface.Forms
                     _sched.TimesOfDay = timesOfDay.ToArray();
                     _sched.Doses = udDoses.Value;
                 }
+                // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+                this.DialogResult = System.Windows.Forms.DialogResult.OK;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(this, "Error: " + ex.GetType().Name + " - " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                this.DialogResult = System.Windows.Forms.DialogResult.None;
             }
         }
 

@@ -27,11 +27,10 @@ namespace GalsaNex.Pharmacy.DataInterface.Forms {
             try {
                 this._sched.Code = this.txtSIGCode.Text;
                 this._sched.TimesOfDay = this.txtTimes.Lines;
+                // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+                this.DialogResult = DialogResult.OK;
             } catch (Exception ex) {
                 MessageBox.Show(this, "Error: " + ex.GetType().Name + " - " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // Resetting DialogResult keeps the dialog open after a failed assignment, since
-                // btnOK would otherwise close it with OK.
-                this.DialogResult = DialogResult.None;
             }
         }
 
@@ -111,7 +110,6 @@ namespace GalsaNex.Pharmacy.DataInterface.Forms {
             // btnOK
             // 
             this.btnOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.btnOK.DialogResult = DialogResult.OK;
             this.btnOK.Location = new Point(101, 91);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new Size(75, 26);

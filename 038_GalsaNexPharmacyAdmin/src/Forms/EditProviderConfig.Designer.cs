@@ -71,7 +71,6 @@ namespace GalsaNexPharmacyAdmin.Forms
             // 
             this.FormOkButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.FormOkButton.BackColor = System.Drawing.SystemColors.Window;
-            this.FormOkButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.FormOkButton.Location = new System.Drawing.Point(828, 403);
             this.FormOkButton.Name = "FormOkButton";
             this.FormOkButton.Size = new System.Drawing.Size(75, 28);

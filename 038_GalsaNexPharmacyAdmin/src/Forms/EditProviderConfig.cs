@@ -164,13 +164,14 @@ namespace GalsaNexPharmacyAdmin.Forms
         private void FormOkButton_Click(object sender, EventArgs e)
         {
             // Rejects the dialog if any event-type bit chosen here is also in the mask returned
-            // for the other interfaces. Setting DialogResult to None keeps the form open even
-            // though the OK button's DialogResult is OK.
+            // for the other interfaces, which keeps the form open.
             if ((this._allProviders.GetAlreadySupportedMethods(this._config) &  SelectedMethods) != 0)
             {
                 DortaRex.GalsaNex.Controls.Forms.MessageBoxOK.ShowMessageBox("Invalid Selections", "One or more selected Methods is already in use by another interface.", this, MessageBoxIcon.Error);
-                this.DialogResult = DialogResult.None;
+                return;
             } 
+            // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+            this.DialogResult = DialogResult.OK;
         }
 
         class ListValue

@@ -895,7 +895,6 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             this.btnSave.Size = new System.Drawing.Size(84, 25);
             this.btnSave.TabIndex = 17;
             this.btnSave.Text = "Save";
-            this.btnSave.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnSave.Click += new System.EventHandler(this.SaveAssessment);
             this.btnSave.Enabled = true;
             // 

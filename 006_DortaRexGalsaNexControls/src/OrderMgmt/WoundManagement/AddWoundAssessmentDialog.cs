@@ -559,9 +559,6 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             if (!this.GetMandatoryFields().ValidateMandatoryFields())
             {
                 this.ShowWarningLabel();
-                // btnSave carries DialogResult.OK. Resetting it to None keeps the dialog open for
-                // corrections.
-                this.DialogResult = System.Windows.Forms.DialogResult.None;
                 return;
             }
 
@@ -602,6 +599,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             // above leaves the old attachment in place.
             if (this.AttachmentWasReplaced)
                 DeleteDocumentCommand.Delete(_currAttachment.AttachmentGuid);
+            // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+            this.DialogResult = System.Windows.Forms.DialogResult.OK;
         }
 
         public bool AttachmentWasReplaced

@@ -279,15 +279,12 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
 
             if (mandFieldsWarning || dataWarning)
             {
-                // btnSave carries DialogResult.OK, so a click would close the hosting dialog.
-                // Resetting the result to None keeps the dialog open so the user can fix the
-                // fields.
+                // Returning false keeps the hosting dialog open so the user can fix the fields.
                 if (_parentDialog != null) 
                 {
                     // The red label only reflects missing mandatory fields. If only the data check
                     // failed, the label is hidden.
                     UpdateWarningLabel(mandFieldsWarning);
-                    _parentDialog.DialogResult = DialogResult.None;
                 }
                 return false;
             }
@@ -486,7 +483,9 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
 
         private void Save(object sender, EventArgs e)
         {
-            Save();
+            // Set here, not on btnSave: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+            if (Save() && _parentDialog != null)
+                _parentDialog.DialogResult = DialogResult.OK;
         }
 
         private void OnSaveClicked()
