@@ -62,8 +62,9 @@ namespace GalsaNex.Tests.Main
         /// tabs make them (the treatment's and vital sign's unset dates reached Mono's binding unformatted; the behavior's
         /// interventions were sorted by a column their table lacked, and its intervention boxes and their table's cells
         /// resized each other without end: the window froze), and the vital sign's vitals to record list the charting
-        /// categories (a column their table lacked). A medication added with a schedule and saved (past the interaction
-        /// warning) is in her orders and in tomorrow's AM pass at 08:00.
+        /// categories (a column their table lacked). A medication added with a second part of the dose added and removed
+        /// (its schedule's part changes as the order saves: "database is locked" on SQLite), a schedule, and saved (past
+        /// the interaction warning) is in her orders and in tomorrow's AM pass at 08:00.
         /// </summary>
         [Fact]
         public void ManageOrdersOpensEachKindAndAddsAScheduledOrder()
@@ -106,6 +107,8 @@ namespace GalsaNex.Tests.Main
                 Control medication = ScreenHost.Field<Control>(edit, "_currentCtl");
                 edit.Treatment.Description = "Senna 8.6 mg tablet";
                 edit.Treatment.Instructions = "Take 1 tablet at bedtime";
+                ScreenHost.Field<Button>(medication, "btnAddSplit").PerformClick();
+                ScreenHost.Field<Button>(medication, "btnRemoveSplit").PerformClick();
                 ScreenHost.Field<Button>(MenuAndGroupScreensTests.Runner.All(medication).OfType<TreatmentSchedulesControl>().Single(), "addTreatmentSchedule").PerformClick();
                 var warning = new Timer { Interval = 100, Enabled = true };
                 warning.Tick += (s, e) => { foreach (var dialog in Application.OpenForms.OfType<DrugInteractionWarningDialog>().ToList()) dialog.DialogResult = DialogResult.OK; };

@@ -215,11 +215,12 @@ namespace DortaRex.GalsaNex.Core.NHibernate
                     // configuring NHibernate
                     // A SQLite database (a "SQLite" dialect setting) stands in for SQL Server; its
                     // transactions take the isolation levels the code asks SQL Server for (read
-                    // uncommitted) as the nearest SQLite has.
+                    // uncommitted) as the nearest SQLite has, and begin, as SQL Server's do, without a
+                    // lock (a command on DBMgr's connection in a save's transaction writes before it).
                     if (isRemote && UsingSQLite)
                         config.SessionFactory().Integrate.Using<SQLiteDialect>()
                         .Connected.By<global::NHibernate.Driver.SQLite20Driver>()
-                        .Using(config.Properties["hibernate.connection.connection_string"] + ";Flags=MapIsolationLevels");
+                        .Using(config.Properties["hibernate.connection.connection_string"] + ";Flags=MapIsolationLevels;Default IsolationLevel=ReadCommitted");
                     else if (isRemote)
                         config.SessionFactory().Integrate
                         .Using<MsSql2000Dialect>()
