@@ -215,7 +215,9 @@ namespace GalsaNexPharmacyAdmin
                 buttons.Controls.Add(button);
             }
 
-            var screen = new Panel();
+            // The panel starts at the content area's size: made smaller, its button row is moved down
+            // once shown, and Mono does not draw the moved row until the window next repaints.
+            var screen = new Panel { Size = pnlContent.ClientSize };
             screen.Controls.Add(settings);
             screen.Controls.Add(buttons);
             ShowControl(screen);

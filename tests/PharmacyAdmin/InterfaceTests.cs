@@ -32,12 +32,13 @@ namespace GalsaNex.Tests.PharmacyAdmin
         /// <summary>
         /// The service's commands, read in the program as the service runs on this computer (the first data names no other):
         /// Install Service goes through the Windows service control manager, Upload Now uploads the facility included in
-        /// scheduled uploads, the transaction log lists a provider's transaction and Log Files shows the activity log.
+        /// scheduled uploads, the transaction log lists a provider's transaction and Log Files shows the activity log; their row of
+        /// buttons is drawn as the screen shows.
         /// </summary>
         [Fact]
         public void ServiceCommandsRunInTheProgram()
         {
-            Assert.Equal("Installing Service....Install Failed with Error NotImplementedException;** Maple House **;PATIENT Ada Resident;True",
+            Assert.Equal("Installing Service....Install Failed with Error NotImplementedException;** Maple House **;PATIENT Ada Resident;True;True",
                 AdminCenter.Run<Runner>(runner => runner.ServiceCommands()));
         }
 
@@ -84,7 +85,14 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 TransactionLog.LogPatientTx(DateTime.Now, true, run, "Ada Resident", null, "PID|1||" + run);
                 string activity = "Checked " + run;
                 ActivityLog.Trace(0, activity);
-                return AdminCenter.Screen(form => form.ShowInterface(), (form, screen) =>
+                // The button row lies at the content area's bottom as the screen joins the window: Mono drew no row moved there later.
+                bool rowAtBottom = false;
+                return AdminCenter.Screen(form =>
+                {
+                    Control content = form.Controls["pnlContent"];
+                    content.ControlAdded += (s, e) => rowAtBottom = e.Control.Controls.OfType<FlowLayoutPanel>().Single().Bottom == content.ClientSize.Height;
+                    form.ShowInterface();
+                }, (form, screen) =>
                 {
                     string install = null, upload = null;
                     AdminCenter.WhenShown<InstallInterfaceService>(dialog =>
@@ -114,7 +122,8 @@ namespace GalsaNex.Tests.PharmacyAdmin
                         var entry = AdminCenter.Find<ListView>(transactions, "lvwLog").Items.Cast<ListViewItem>().Single(i => i.SubItems[3].Text == run);
                         AdminCenter.Find<ComboBox>(logs, "cboLogFile").SelectedIndex = 0;
                         return install.Substring(0, install.IndexOf(" - ")) + ";" + upload.Split('\n').First(l => l.Contains("Maple House")).Trim() + ";"
-                            + entry.SubItems[2].Text + " " + entry.SubItems[4].Text + ";" + AdminCenter.Find<RichTextBox>(logs, "rtbFileContents").Text.Contains(activity);
+                            + entry.SubItems[2].Text + " " + entry.SubItems[4].Text + ";" + AdminCenter.Find<RichTextBox>(logs, "rtbFileContents").Text.Contains(activity)
+                            + ";" + rowAtBottom;
                     }
                 });
             }
