@@ -194,7 +194,7 @@ namespace GalsaNex.Tests.Main
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
-                ScreenHost.Field<System.Threading.Tasks.Task>(screen.Window, "_reportLoadingTask").Wait();
+                ReportsLoaded(screen);
                 ScreenHost.Pump(300);
                 var menu = ScreenHost.Field<RadMenuItem>(screen.Window, "mnuReports").Items;
                 var home = ScreenHost.Field<DortaRex.GalsaNex.Controls.Simple.HomeScreenButtonDropDown>(Content<HomeControl>(screen), "btnReportsDropDown").Items;
@@ -225,7 +225,7 @@ namespace GalsaNex.Tests.Main
                 {
                     ObjectsDatabase.Run(() => Run((screen, trace) =>
                     {
-                        ScreenHost.Field<System.Threading.Tasks.Task>(screen.Window, "_reportLoadingTask").Wait();
+                        ReportsLoaded(screen);
                         ScreenHost.Pump(300);
                         ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.QuickPrint911Dlg>(dialog =>
                         {

@@ -92,6 +92,13 @@ namespace GalsaNex.Tests.Main
             if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
         }
 
+        /// <summary>Pumps the window's messages until the reports menu is filled (its worker hands the fill to this thread).</summary>
+        internal static void ReportsLoaded(ScreenHost screen)
+        {
+            var loading = ScreenHost.Field<System.Threading.Tasks.Task>(screen.Window, "_reportLoadingTask");
+            while (!loading.IsCompleted) ScreenHost.Pump(50);
+        }
+
         /// <summary>
         /// Quick Print 911 Reports is turned on when the reports menu is filled, which its worker hands to the
         /// window's thread (its trace says which thread filled it). Mono ran the fill on the worker at once while
@@ -102,7 +109,7 @@ namespace GalsaNex.Tests.Main
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
-                ScreenHost.Field<System.Threading.Tasks.Task>(screen.Window, "_reportLoadingTask").Wait();
+                ReportsLoaded(screen);
                 ScreenHost.Pump(300);
                 Trace.Flush();
                 Assert.Empty(screen.Errors);
@@ -190,7 +197,7 @@ namespace GalsaNex.Tests.Main
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
-                ScreenHost.Field<System.Threading.Tasks.Task>(screen.Window, "_reportLoadingTask").Wait();
+                ReportsLoaded(screen);
                 ScreenHost.Pump(300);
                 var box = ScreenHost.Field<DortaRex.GalsaNex.Controls.Simple.SearchDropDownTextBox>(screen.Window, "txtSearchBox");
                 // The results panel lies in the drop-down, not over the box's text, where it took the clicks.
