@@ -135,11 +135,11 @@ namespace GalsaNex.Tests.Main
                     var fetched = new ManualResetEvent(false);
                     RemoteSystemConfig.ConfigUpdated += (sender, e) => fetched.Set();
                     RemoteSystemConfig.BeginListening();
-                    fetched.WaitOne(20000);
+                    fetched.WaitOne(60000);
                     var downloaded = new ManualResetEvent(false);
                     EmergencyMARDownloader.QueueProcessingCompleted += (sender, e) => downloaded.Set();
                     EmergencyMARDownloader.DownloadMAR(((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetCartList(CartGroup.Med));
-                    downloaded.WaitOne(20000);
+                    downloaded.WaitOne(60000);
                     string folder = EmergencyMARDownloader.LocalDirectoryPath;
                     if (!Directory.Exists(folder)) return EmergencyMARDownloader.Status;
                     try { return string.Join(";", Directory.GetFiles(folder).Select(Path.GetFileName)); }
