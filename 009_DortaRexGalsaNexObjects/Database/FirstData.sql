@@ -186,6 +186,16 @@ VALUES ('0e1f2a3b-4c5d-4e6f-9a7b-8c9d0e1f2a02', 'Discontinued', '3a8d5e21-6c4b-4
 
 UPDATE tblAssistedLivingCenter SET EmergencyMarPassword = 'Mar#2024' WHERE AssistedLivingCenterGUID = '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02';
 
+-- Built-in roles (issue 31): the roles the code names, with no OrganizationId, each in the scope its caller reads
+-- (RoleList.GetBuiltIn): PharmacyDataEntry for facilities ('F'), which a facility's role picker lists and a pharmacy user saved
+-- without a role is given (its rights: ViewOrders 1, EditOrders 4, ViewResidents 9, EditResidents 10), and CorpAdmin for a
+-- corporation ('C'; SetupCorporation 30, SetupCorporateSecurity 31).
+
+INSERT INTO Role (Id, Role, Description, Title, OrganizationId, RoleTypeCode, RoleScope, PermissionsMask, AllowAllReports, IsDeleted) VALUES
+    ('1d2e3f4a-5b6c-4d7e-8f9a-0b1c2d3e4f31', 'PharmacyDataEntry', 'Pharmacy data entry', 'Pharmacy Data Entry', NULL, 'R', 'F', '.A..A....AA', 1, 0),
+    ('1d2e3f4a-5b6c-4d7e-8f9a-0b1c2d3e4f32', 'CorpAdmin', 'Corporate administration', 'Corporate Administrator', NULL, 'R', 'C',
+    '..............................AA', 1, 0);
+
 -- Drug database
 -- The drug database of the drug lookups (Medi-Span ids): a few drugs, the resident's order (Lisinopril)
 -- among them, with their categories, label warnings, adverse effects and the interactions between them;

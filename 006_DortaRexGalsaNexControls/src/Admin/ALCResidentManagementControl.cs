@@ -633,7 +633,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
             // 
             // cmbCartList
             // 
-            this.cmbCartList.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.patientBindingSource, "CartGuid", true));
+            this.cmbCartList.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.patientBindingSource, "CartGuid", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.cmbCartList.DataSource = this.cartListBindingSource;
             this.cmbCartList.DisplayMember = "CartName";
             this.cmbCartList.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
