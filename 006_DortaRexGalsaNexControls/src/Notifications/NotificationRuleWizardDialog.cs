@@ -11,8 +11,8 @@ namespace DortaRex.GalsaNex.Controls.Notifications
 {
     /// <summary>
     /// Starts a new notification rule: the user picks a category, then one of its templates, and
-    /// may rename it. OK leaves the new (unsaved) rule of the organization in SelectedRule; its
-    /// condition values are then edited on the rule screen.
+    /// may rename it. OK saves the new rule of the organization and leaves it in SelectedRule (the rule screen lists it
+    /// by the Id its save gives it); its condition values are then edited on the rule screen.
     /// </summary>
     public class NotificationRuleWizardDialog : SkinnedFormBase
     {
@@ -64,7 +64,7 @@ namespace DortaRex.GalsaNex.Controls.Notifications
             {
                 Name = txtName.Text.Trim(),
                 OrganizationId = _organization.OrganizationId
-            };
+            }.Save();
             DialogResult = DialogResult.OK;
         }
 
