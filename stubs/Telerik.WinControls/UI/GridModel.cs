@@ -236,6 +236,9 @@ namespace Telerik.WinControls.UI
             if (e.ListChangedType == ListChangedType.ItemChanged) Owner?.OnRowsChanged(false);
             else if (e.ListChangedType != ListChangedType.PropertyDescriptorAdded && e.ListChangedType != ListChangedType.PropertyDescriptorChanged
                 && e.ListChangedType != ListChangedType.PropertyDescriptorDeleted) LoadRows(ListBinding.List(dataSource, dataMember));
+            // The row of an item added to the list becomes current, as SelectLastAddedRow says.
+            if (e.ListChangedType == ListChangedType.ItemAdded && SelectLastAddedRow && Owner != null && e.NewIndex >= 0 && e.NewIndex < Rows.Count)
+                Owner.CurrentRow = Rows[e.NewIndex];
         }
 
         public void BeginUpdate() => updateLevel++;
