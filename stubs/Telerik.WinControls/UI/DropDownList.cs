@@ -40,7 +40,8 @@ namespace Telerik.WinControls.UI
         internal void Bind(object item, string displayMember, string valueMember)
         {
             SetDataBoundItem(true, item);
-            Text = Convert.ToString(ListBinding.Read(item, displayMember) ?? "");
+            // Without a DisplayMember the ValueMember gives the text, as a ListControl's ValueMember becomes its DisplayMember.
+            Text = Convert.ToString(ListBinding.Read(item, string.IsNullOrEmpty(displayMember) ? valueMember : displayMember) ?? "");
             Value = string.IsNullOrEmpty(valueMember) ? item : ListBinding.Read(item, valueMember);
         }
 
