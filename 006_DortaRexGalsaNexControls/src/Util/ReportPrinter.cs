@@ -387,7 +387,9 @@ namespace DortaRex.GalsaNex.Controls.Util
 
             var pt = PointF.Add(location, corr);
             var rcText = new RectangleF(pt, dim);
-            pGraphics.DrawString(sText, pFont, Brushes.Black, rcText);
+            // NoClip: the rectangle is the text's own measure, so nothing is cut; Mono's printer graphics clips a
+            // layout rectangle at another scale than it draws (points for its 1/100 inch), which lost the page's text.
+            pGraphics.DrawString(sText, pFont, Brushes.Black, rcText, new StringFormat(StringFormatFlags.NoClip));
 
             return Rectangle.Round(rcText);
         }
