@@ -18,8 +18,8 @@ namespace GalsaNex.Tests.Main
     {
         /// <summary>
         /// Shift Change > History > Print, once a shift change is signed, on the print server stand-in's printer: the page has
-        /// the history's text, its title and its row (each text was clipped to its measured rectangle, which Mono's printer
-        /// graphics placed at another scale than the text: the page had its lines only).
+        /// the history's text, its title (its glossary term applied) and its row (each text was clipped to its measured
+        /// rectangle, which Mono's printer graphics placed at another scale than the text: the page had its lines only).
         /// </summary>
         [Fact]
         public void ShiftChangeHistoryPrintsItsRows()
@@ -75,7 +75,7 @@ namespace GalsaNex.Tests.Main
                 }
                 // The page's texts: the strings of its PostScript text operators, joined.
                 string text = string.Concat(Regex.Matches(File.ReadAllText(printer.Printed.Single()), @"\(([^()]*)\)").Cast<Match>().Select(m => m.Groups[1].Value));
-                Assert.Contains("History Log", text);
+                Assert.Contains("Shift Change History Log", text);
                 Assert.Contains("Fran Admin", text);
                 Directory.Delete(Path.GetDirectoryName(printer.Printed[0]), true);
             }

@@ -130,7 +130,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
         {
             this.ExecuteLongOperation((() =>
             {
-                RadGridViewHelper.PrintGrid(this.ParentForm, this.radGridView1, "$(Shift Change) History Log", ReportPrinter.TitleAlign.Center);
+                RadGridViewHelper.PrintGrid(this.ParentForm, this.radGridView1, Glossary.ApplyGlossary("$(Shift Change) History Log"), ReportPrinter.TitleAlign.Center);
             }));
         }
 
