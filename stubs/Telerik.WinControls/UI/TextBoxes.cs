@@ -234,6 +234,9 @@ namespace Telerik.WinControls.UI
         public string NullText { get => MaskedEditBoxElement.NullText; set => MaskedEditBoxElement.NullText = value; }
         public event EventHandler ValueChanged;
 
+        /// <summary>A null text is taken as empty, as Telerik's box takes it (Mono's MaskedTextBox threw on it).</summary>
+        public override string Text { get => base.Text; set => base.Text = value ?? ""; }
+
         public MaskType MaskType { get => maskType; set { maskType = value; ApplyMask(); } }
         public new string Mask { get => mask; set { mask = value ?? ""; ApplyMask(); } }
 
