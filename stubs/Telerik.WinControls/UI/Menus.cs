@@ -153,7 +153,9 @@ namespace Telerik.WinControls.UI
             stripItem.Tag = item;
             if (item.HasLocal(nameof(VisualElement.Font))) stripItem.Font = item.Font;
             if (!item.ForeColor.IsEmpty) stripItem.ForeColor = item.ForeColor;
-            if (!item.BackColor.IsEmpty) stripItem.BackColor = item.BackColor;
+            // A menu item's colour is its fill's, as Telerik draws it; the strip's own white stayed under white text.
+            var back = item is RadMenuItemBase filled && !filled.FillPrimitive.BackColor.IsEmpty ? filled.FillPrimitive.BackColor : item.BackColor;
+            if (!back.IsEmpty) stripItem.BackColor = back;
             stripItem.Click += (s, e) => item.PerformClick();
             stripItem.MouseDown += (s, e) => item.RaiseMouseDown(e);
             return stripItem;
