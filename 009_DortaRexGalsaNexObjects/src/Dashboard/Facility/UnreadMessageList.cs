@@ -18,7 +18,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Facility
             list.IsReadOnly = false;
             foreach (MessageInfo message in MessageList.GetUnreadMessages())
                 list.Add(new UnreadMessageInfo(message));
-            list.IsReadOnly = true;
+            list.IsReadOnly = false;
             list.RaiseListChangedEvents = true;
             return list;
         }
