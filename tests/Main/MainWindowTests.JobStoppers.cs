@@ -1,0 +1,113 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls;
+using DortaRex.GalsaNex.Controls.Dashboard.Facility;
+using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Controls.MedPass;
+using DortaRex.GalsaNex.Controls.MedPass.Results;
+using DortaRex.GalsaNex.Controls.Messaging;
+using DortaRex.GalsaNex.Controls.OrderMgmt;
+using DortaRex.GalsaNex.Forms;
+using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.UserControls;
+using GalsaNex.Tests.Controls;
+using GalsaNex.Tests.Objects;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace GalsaNex.Tests.Main
+{
+    /// <summary>005's jobs that a fault stopped: a new physician, the reasons for a dose not given, a message marked read.</summary>
+    public partial class MainWindowTests
+    {
+        /// <summary>
+        /// Manage Residents, Ada's physician box: a name typed that is not on file, "Add it now?" Yes, and the Physician
+        /// dialog (its phone's masked box is given the new physician's null phone: the stand-in threw on it) saved: the
+        /// physician is added and is Ada's.
+        /// </summary>
+        [Fact]
+        public void PhysicianBoxAddsANewPhysician()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+                ((MainForm)screen.Window).ShowPatientManagement();
+                PatientControl residents = Residents(screen);
+                ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
+                ScreenHost.Pump(300);
+                var physician = ScreenHost.Field<PhysicianLookupWithIconControl>(ScreenHost.Field<PatientProfile>(residents, "patientProfile"), "ctlPrescriberName");
+                ScreenHost.Answer<MessageBoxOKCancel>(question => ScreenHost.Field<RadButton>(question, "btnOK").PerformClick());
+                ScreenHost.Answer<PhysicianDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick());
+                typeof(PhysicianLookupWithIconControl).GetMethod("CtlPhysician_NewItemEntered", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(physician, new object[] { null, "Grace Hopper" });
+                ScreenHost.Pump(300);
+                Assert.Empty(screen.Errors);
+                Assert.Equal("Hopper, Grace", physician.Physician.Name);
+                Assert.Equal(ObjectsDatabase.Scalar("SELECT Id FROM Physician WHERE LastName = 'Hopper' AND FirstName = 'Grace'"), physician.Physician.Id.ToString());
+            }));
+        }
+
+        /// <summary>
+        /// The med pass's confirmation: the dose's exception drop-down lists the reasons on the facility's colour, on which
+        /// their white text shows (the stand-in left its items on the menu's white).
+        /// </summary>
+        [Fact]
+        public void MedPassExceptionReasonsShowOnTheirColour()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                var medPass = OpenMedPass(screen);
+                PickTheDoseAndNext(medPass);
+                var results = ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1");
+                var exceptions = ScreenHost.Field<StylishExceptionComboBox>(results.Controls.Find("MedPassResultControl", true).Single(), "ctlExceptions").DropDownElement;
+                exceptions.ShowDropDown();
+                ScreenHost.Pump(300);
+                var menu = ScreenHost.Field<ContextMenuStrip>(exceptions.DropDownButtonElement.DropDownMenu, "strip");
+                using (var shown = new Bitmap(menu.Width, menu.Height))
+                {
+                    menu.DrawToBitmap(shown, new Rectangle(Point.Empty, menu.Size));
+                    foreach (ToolStripItem reason in menu.Items)
+                        Assert.Equal(EnvironmentInfo.FeatureList.BorderColor.ToArgb(), shown.GetPixel(reason.Bounds.Right - 4, reason.Bounds.Top + 2).ToArgb());
+                }
+                menu.Close();
+                Assert.Equal("Held,Refused", string.Join(",", menu.Items.Cast<ToolStripItem>().Select(i => i.Text)));
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
+        /// <summary>
+        /// The dashboard's Unread Messages: a message the facility administrator sent herself, Mark as Read: it leaves the
+        /// list and the count (the list was left read-only: "Remove is an invalid operation").
+        /// </summary>
+        [Fact]
+        public void DashboardMarksAMessageRead()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+                var note = DortaRex.GalsaNex.Objects.Business.Message.CreateNewMessage();
+                note.ToContactId = UserIdentity.LoggedInUser.ContactId;
+                note.Subject = "Shift note";
+                note.MessageText = "Please check cart 1.";
+                note.Save();
+                var messages = new UnreadMessagesControl();
+                using (var page = new ScreenHost(messages))
+                {
+                    messages.ReloadData();
+                    ScreenHost.Pump(300);
+                    Assert.Equal(1, messages.GetDataMeasure());
+                    ScreenHost.Field<RadButton>(ScreenHost.Field<MessageDetails>(messages, "messageDetails"), "btnMarkRead").PerformClick();
+                    ScreenHost.Pump(300);
+                    Assert.Empty(page.Errors);
+                    Assert.Equal(0, messages.GetDataMeasure());
+                }
+                Assert.NotEqual("1753", ObjectsDatabase.Scalar("SELECT strftime('%Y', DateReceived) FROM tblMessage"));
+            }));
+        }
+    }
+}
