@@ -164,6 +164,10 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             this.instructionsRTF.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.instructionsRTF.Cursor = System.Windows.Forms.Cursors.Hand;
             this.instructionsRTF.Dock = System.Windows.Forms.DockStyle.Fill;
+            // The box's own font is its RTF's (Microsoft Sans Serif, \fs17, which Mono reads as 8 points): Mono sets the box's
+            // font on the whole text as the box's handle is made, and a font left over from the RTF at a line's start then
+            // made its measuring throw "Item has already been added" when the tile was shown.
+            this.instructionsRTF.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F);
             this.instructionsRTF.ForeColor = System.Drawing.Color.Black;
             this.instructionsRTF.Location = new System.Drawing.Point(0, 0);
             this.instructionsRTF.Margin = new System.Windows.Forms.Padding(5);
