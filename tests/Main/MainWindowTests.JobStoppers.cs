@@ -22,7 +22,10 @@ using Xunit;
 
 namespace GalsaNex.Tests.Main
 {
-    /// <summary>005's jobs that a fault stopped: a new physician, the reasons for a dose not given, a message marked read.</summary>
+    /// <summary>
+    /// 005's jobs that a fault stopped: a new physician, the reasons for a dose not given, a message marked read, a resident
+    /// opened in the med pass again.
+    /// </summary>
     public partial class MainWindowTests
     {
         /// <summary>
@@ -107,6 +110,32 @@ namespace GalsaNex.Tests.Main
                     Assert.Equal(0, messages.GetDataMeasure());
                 }
                 Assert.NotEqual("1753", ObjectsDatabase.Scalar("SELECT strftime('%Y', DateReceived) FROM tblMessage"));
+            }));
+        }
+
+        /// <summary>
+        /// Pass Meds > AM, Ada, then again from the home screen: her dose's tile shows (Mono set the box's font on the
+        /// instructions' RTF as the box's handle was made, and its text measuring then threw "Item has already been added").
+        /// </summary>
+        [Fact]
+        public void MedPassOpensTheResidentAgain()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                var main = (MainForm)screen.Window;
+                var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
+                var slot = DortaRex.GalsaNex.Controls.Util.DataCache.GetTimeSlots(alc, TimeSlotGroup.MedPass)[0];
+                for (int pass = 0; pass < 2; pass++)
+                {
+                    main.ShowHome(true);
+                    main.ShowMedPass(slot, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med);
+                    ScreenHost.Pump(1000);
+                    var residents = ScreenHost.Field<MedPassPatientButtonList>(ScreenHost.Field<Panel>(main, "ContentPanel").Controls.OfType<DortaRex.GalsaNex.UserControls.MedPass>().Single(), "patientButtons");
+                    typeof(MedPassPatientButtonList).GetMethod("BtnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(residents, new object[] { MenuAndGroupScreensTests.Runner.All(residents).OfType<PatientButton>().Single(), EventArgs.Empty });
+                    ScreenHost.Pump(1000);
+                }
+                Assert.Empty(screen.Errors);
             }));
         }
     }
