@@ -3,6 +3,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.Primitives;
@@ -43,7 +44,19 @@ namespace Telerik.WinControls.UI
         public DisplayStyle DisplayStyle { get => face.Style; set => face.Style = value; }
         public new Image Image { get => face.Image; set => face.Image = value; }
         public override string Text { get => face.HidesText ? "" : base.Text; set => base.Text = value; }
-        protected override void OnPaint(PaintEventArgs pevent) => face.Paint(() => base.OnPaint(pevent));
+
+        static readonly FieldInfo monoTextFlags = typeof(ButtonBase).GetField("text_format_flags", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        /// <summary>
+        /// Mono lays a button's text out 4 pixels inside each edge with GDI+'s LineLimit, which draws no line that does not
+        /// fit whole, so a button that low (the vital history's, 21 pixels) showed none; Telerik's shows its one line there.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs pevent)
+        {
+            if (monoTextFlags != null && ClientSize.Height - 8 <= Font.Height)
+                monoTextFlags.SetValue(this, (TextFormatFlags)monoTextFlags.GetValue(this) | TextFormatFlags.SingleLine);
+            face.Paint(() => base.OnPaint(pevent));
+        }
 
         /// <summary>A button whose border or fill element is hidden is drawn flat, without them.</summary>
         bool IElementChangeSink.OnElementChanged(RadElement element, string property)
