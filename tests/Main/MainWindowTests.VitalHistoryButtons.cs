@@ -1,9 +1,11 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Forms;
 using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.UserControls;
 using GalsaNex.Tests.Controls;
 using GalsaNex.Tests.Objects;
@@ -12,24 +14,31 @@ using Xunit;
 
 namespace GalsaNex.Tests.Main
 {
+    /// <summary>006's vital History dialog, opened from 005's resident Vitals tab.</summary>
     public partial class MainWindowTests
     {
+        /// <summary>The Vitals tab's Blood Pressure row (Record..., History...) of Ada, signed in as the facility administrator.</summary>
+        private static TableLayoutPanel AdaVitals(ScreenHost screen)
+        {
+            Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+            ((MainForm)screen.Window).ShowPatientManagement();
+            PatientControl residents = Residents(screen);
+            ScreenHost.Field<RadPageView>(residents, "tabStripPatientProfile").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "tabItemVitals");
+            ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
+            ScreenHost.Pump(300);
+            return ScreenHost.Field<TableLayoutPanel>(ScreenHost.Field<PatientVitals>(residents, "patientVitals1"), "tblData");
+        }
+
         /// <summary>
-        /// The vital History's buttons, 21 pixels high, show their text (Mono drew none on a button that low: its text
-        /// layout keeps only whole lines).
+        /// The History's buttons, 21 pixels high, show their text (Mono drew none on a button that low: its text layout
+        /// keeps only whole lines).
         /// </summary>
         [Fact]
         public void VitalHistoryButtonsShowTheirText()
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
-                Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
-                ((MainForm)screen.Window).ShowPatientManagement();
-                PatientControl residents = Residents(screen);
-                ScreenHost.Field<RadPageView>(residents, "tabStripPatientProfile").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "tabItemVitals");
-                ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
-                ScreenHost.Pump(300);
-                var row = ScreenHost.Field<TableLayoutPanel>(ScreenHost.Field<PatientVitals>(residents, "patientVitals1"), "tblData");
+                var row = AdaVitals(screen);
                 int dark = -1;
                 ScreenHost.Answer<PatientVitalHistoryDialog>(history =>
                 {
@@ -46,6 +55,53 @@ namespace GalsaNex.Tests.Main
                 });
                 ((RadButton)row.GetControlFromPosition(5, 0)).PerformClick();
                 Assert.True(dark > 20, "dark pixels in Close: " + dark);
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
+        /// <summary>
+        /// After an edit of the older of two readings (the second row, newest first) is saved, that reading stays selected
+        /// (the row's place in the unsorted rows was taken for its place in the sorted ones, so the other was selected).
+        /// </summary>
+        [Fact]
+        public void VitalHistoryKeepsTheEditedReadingSelected()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                var row = AdaVitals(screen);
+                foreach (var reading in new[] { "120/80", "134/86" })
+                {
+                    ScreenHost.Answer<AddPatientVitalExtendedDialog>(dialog =>
+                    {
+                        ScreenHost.Field<Control>(dialog, "ctlVitalsPanel").Controls.OfType<RadTextBox>().Single().Text = reading;
+                        ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
+                    });
+                    ((RadButton)row.GetControlFromPosition(4, 0)).PerformClick();
+                    ScreenHost.Pump(1100);
+                }
+                string selected = null;
+                ScreenHost.Answer<PatientVitalHistoryDialog>(history =>
+                {
+                    var grid = ScreenHost.Field<RadGridView>(history, "grdData");
+                    grid.ClearSelection();
+                    grid.ChildRows[1].IsSelected = true;
+                    ScreenHost.Answer<AddPatientVitalExtendedDialog>(edit =>
+                    {
+                        ScreenHost.Field<RadButton>(edit, "btnEdit").PerformClick();
+                        ScreenHost.Field<Control>(edit, "ctlVitalsPanel").Controls.OfType<RadTextBox>().Single().Text = "122/78";
+                        ScreenHost.Answer<GetInputDialog>(reason =>
+                        {
+                            ScreenHost.Field<RadTextBox>(reason, "txtData").Text = "wrong cuff";
+                            ScreenHost.Field<RadButton>(reason, "OKButton").PerformClick();
+                        });
+                        ScreenHost.Field<RadButton>(edit, "btnSave").PerformClick();
+                    });
+                    ScreenHost.Field<RadButton>(history, "btnViewEdit").PerformClick();
+                    selected = string.Join(",", grid.SelectedRows.Select(r => ((PatientVitalResultInfo)r.DataBoundItem).RawResult));
+                    history.Close();
+                });
+                ((RadButton)row.GetControlFromPosition(5, 0)).PerformClick();
+                Assert.Equal("122/78", selected);
                 Assert.Empty(screen.Errors);
             }));
         }

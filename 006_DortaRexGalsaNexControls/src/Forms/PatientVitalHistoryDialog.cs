@@ -210,7 +210,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 // The row position is taken before reloading and then reused. If the last row was
                 // removed, it is clamped to the new last row. For example, deleting index 4 of 5
                 // rows leaves 4 rows, so index 3 is selected.
-                int i = grdData.SelectedRows[0].Index;
+                int i = grdData.ChildRows.IndexOf(grdData.SelectedRows[0]);
                 LoadResults(_startDate, item.VitalCode);
                 if (grdData.RowCount > 0)
                 {
@@ -339,7 +339,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
                 // Capture the position before LoadResults rebinds the grid, so the same spot can
                 // be reselected afterwards.
-                int i = grdData.SelectedRows[0].Index;
+                int i = grdData.ChildRows.IndexOf(grdData.SelectedRows[0]);
                 LoadResults(_startDate, _vitalCode);
                 // Only the restored row should stay selected after the reload.
                 grdData.ClearSelection();
