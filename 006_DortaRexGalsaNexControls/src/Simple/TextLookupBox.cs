@@ -491,7 +491,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
         private void HideDropDown()
         {
             if (_popup != null)
-                _popup.Hide();
+                _popup.Close();
         }
 
         private void _popup_Closed(object sender, ToolStripDropDownClosedEventArgs e)
