@@ -2790,7 +2790,7 @@ INNER JOIN DrugInteraction i ON i.DispensableDrugId2 = t.DispensableDrugId
     AND i.DispensableDrugId1 = COALESCE(@DispensableDrugID, (SELECT DispensableDrugId FROM QM_DrugId WHERE NDC = @NDC))
 WHERE t.PatientGUID = @PatientGUID AND t.OrderTypeCode = ''M''
     AND (COALESCE(t.EndDateOverride, t.EndDate) IS NULL OR COALESCE(t.EndDateOverride, t.EndDate) > datetime(''now'', ''localtime''));
-SELECT t.NDC, t.Description, NULL AS KDC1, t.DispensableDrugId AS DispensableDrugID
+SELECT t.NDC, t.Description, t.DispensableDrugId AS KDC1, t.DispensableDrugId AS DispensableDrugID
 FROM tblTreatment t
 WHERE t.PatientGUID = @PatientGUID AND t.OrderTypeCode = ''M'' AND t.DispensableDrugId IS NOT NULL
     AND (COALESCE(t.EndDateOverride, t.EndDate) IS NULL OR COALESCE(t.EndDateOverride, t.EndDate) > datetime(''now'', ''localtime''))');
