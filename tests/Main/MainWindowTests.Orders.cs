@@ -1,0 +1,116 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls;
+using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Controls.OrderMgmt;
+using DortaRex.GalsaNex.Controls.Simple;
+using DortaRex.GalsaNex.Forms;
+using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.Objects.Commands;
+using DortaRex.GalsaNex.UserControls;
+using GalsaNex.Tests.Controls;
+using GalsaNex.Tests.Objects;
+using Xunit;
+
+namespace GalsaNex.Tests.Main
+{
+    /// <summary>New medication orders in Manage Orders, as the facility administrator, and the drug interaction warning their save shows.</summary>
+    public partial class MainWindowTests
+    {
+        /// <summary>
+        /// Two new medication orders, each typed in the Medication box and picked from its list with Enter (the list
+        /// was hidden without its Closed event under Mono: the pick was lost, and the list never opened again), keep
+        /// the picked drug, and the second, Warfarin with Aspirin on file, is warned of as Major.
+        /// </summary>
+        [Fact]
+        public void NewMedicationOrdersKeepTheDrugPickedFromTheList()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                PatientTreatmentsControl orders = AdasOrders(screen);
+                TreatmentEditControl edit = NewMedication(orders);
+                Pick(edit, "Asp");
+                Assert.Equal("81 MG", ScreenHost.Field<TextBox>(ScreenHost.Field<Control>(edit, "_currentCtl"), "DrugStrengthTextBox").Text);
+                SaveMedication(edit);
+                Pick(NewMedication(orders), "War");
+                DrugInteraction warning = SaveMedication(edit);
+                Assert.Empty(screen.Errors);
+                Assert.Equal("10004|81 MG|TABLET, CHEWABLE", ObjectsDatabase.Scalar("SELECT DispensableDrugID || '|' || DrugStrength || '|' || DrugForm FROM tblTreatment WHERE Description = 'Aspirin 81 mg chewable tablet'"));
+                Assert.Equal("Aspirin 81 mg chewable tablet: Major", string.Join(",", warning.Interactions.Select(i => i.DrugName + ": " + i.SeverityDesc)));
+            }));
+        }
+
+        /// <summary>
+        /// The warning for a new Ibuprofen order lists none of the resident's drugs under Items Not Checked (the
+        /// procedure gave no drug's value for KDC1, so every drug on file was listed there): her Lisinopril is checked.
+        /// </summary>
+        [Fact]
+        public void InteractionWarningChecksTheDrugsOnFile()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                TreatmentEditControl edit = NewMedication(AdasOrders(screen));
+                edit.Treatment.Description = "Ibuprofen 200 mg tablet";
+                edit.Treatment.DrugId = 10002;
+                DrugInteraction warning = SaveMedication(edit);
+                Assert.Empty(screen.Errors);
+                Assert.Equal("Lisinopril 10 mg tablet: Moderate", string.Join(",", warning.Interactions.Select(i => i.DrugName + ": " + i.SeverityDesc)));
+                Assert.Empty(warning.DrugNamesNotCompared);
+            }));
+        }
+
+        /// <summary>Manage Orders on the first data's resident, as the facility administrator.</summary>
+        private static PatientTreatmentsControl AdasOrders(ScreenHost screen)
+        {
+            Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+            ((MainForm)screen.Window).ShowTreatmentManagement();
+            PatientControl residents = Residents(screen);
+            ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
+            ScreenHost.Pump(300);
+            return ScreenHost.Field<PatientTreatmentsControl>(residents, "patientTreatmentsControl1");
+        }
+
+        /// <summary>The orders' Add > Medication.</summary>
+        private static TreatmentEditControl NewMedication(PatientTreatmentsControl orders)
+        {
+            ScreenHost.Field<ContextMenuStrip>(orders, "mnuAddNew").Items[0].PerformClick();
+            ScreenHost.Pump(300);
+            return ScreenHost.Field<TreatmentEditControl>(orders, "treatmentEditControl1");
+        }
+
+        /// <summary>Types in the Medication box, which opens its list, and presses Enter on the list's first drug.</summary>
+        private static void Pick(TreatmentEditControl edit, string typed)
+        {
+            var lookup = ScreenHost.Field<DrugLookupBox>(ScreenHost.Field<Control>(edit, "_currentCtl"), "txtDrugNameLookup");
+            ScreenHost.Field<TextBox>(lookup, "txtEntry").Text = typed;
+            ScreenHost.Pump(300);
+            typeof(TextLookupBox<DrugId, GetDrugInfoCommand.DrugInfo>).GetMethod("txtEntryForDrop_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(lookup, new object[] { ScreenHost.Field<TextBox>(lookup, "txtEntryForDrop"), new KeyEventArgs(Keys.Return) });
+            ScreenHost.Pump(300);
+        }
+
+        /// <summary>Gives the new order its instructions and a schedule and saves it, past the interaction warning, which it returns.</summary>
+        private static DrugInteraction SaveMedication(TreatmentEditControl edit)
+        {
+            Control medication = ScreenHost.Field<Control>(edit, "_currentCtl");
+            edit.Treatment.Instructions = "Take 1 tablet daily";
+            ScreenHost.Field<Button>(MenuAndGroupScreensTests.Runner.All(medication).OfType<TreatmentSchedulesControl>().Single(), "addTreatmentSchedule").PerformClick();
+            DrugInteraction shown = null;
+            var warning = new Timer { Interval = 100, Enabled = true };
+            warning.Tick += (s, e) =>
+            {
+                foreach (var dialog in Application.OpenForms.OfType<DrugInteractionWarningDialog>().ToList())
+                {
+                    shown = ScreenHost.Field<DrugInteraction>(dialog, "_interactions");
+                    dialog.DialogResult = DialogResult.OK;
+                }
+            };
+            edit.Save();
+            warning.Dispose();
+            ScreenHost.Pump(300);
+            return shown;
+        }
+    }
+}
