@@ -23,6 +23,7 @@ namespace Telerik.WinControls.UI
         List<GridViewRowInfo> shown = new List<GridViewRowInfo>();
         GridViewRowInfo currentRow;
         bool syncing;
+        static readonly Image NoImage = new Bitmap(1, 1);
         readonly Dictionary<(GridViewRowInfo, GridViewColumn), GridDataCellElement> cells = new Dictionary<(GridViewRowInfo, GridViewColumn), GridDataCellElement>();
         readonly Dictionary<GridViewRowInfo, GridDataRowElement> rowElements = new Dictionary<GridViewRowInfo, GridDataRowElement>();
         BaseGridEditor activeEditor;
@@ -463,7 +464,8 @@ namespace Telerik.WinControls.UI
                 if (element.HasLocal(nameof(VisualElement.Font))) e.CellStyle.Font = element.Font;
             }
             e.CellStyle.Alignment = Align(cell.HasLocal(nameof(cell.TextAlignment)) ? cell.TextAlignment : column.TextAlignment);
-            if (column is GridViewImageColumn) e.Value = cell.Image ?? e.Value as Image;
+            // Mono's image cell draws its red cross for no image, where Telerik draws nothing.
+            if (column is GridViewImageColumn) e.Value = cell.Image ?? e.Value as Image ?? NoImage;
             else if (column is GridViewCheckBoxColumn) e.Value = e.Value is bool b ? b : (object)false;
             else if (column is GridViewComboBoxColumn && !view.Rows[e.RowIndex].Cells[e.ColumnIndex].IsInEditMode) { }
             else { e.Value = cell.DrawText ? cell.Text : ""; e.FormattingApplied = true; }
