@@ -50,5 +50,29 @@ namespace GalsaNex.Tests.Main
                 Assert.Empty(screen.Errors);
             }));
         }
+
+        /// <summary>
+        /// The Record dialog of a vital shows its Save and Cancel buttons whole (the dialog, made 350 pixels wide for the
+        /// value alone, cut Save off and hid Cancel: the table's fixed columns before them take 320 pixels).
+        /// </summary>
+        [Fact]
+        public void VitalRecordDialogShowsItsButtons()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                var row = AdaVitals(screen);
+                bool whole = false;
+                ScreenHost.Answer<AddPatientVitalExtendedDialog>(dialog =>
+                {
+                    var save = ScreenHost.Field<RadButton>(dialog, "btnSave");
+                    var cancel = ScreenHost.Field<RadButton>(dialog, "btnCancel");
+                    whole = save.Parent.ClientRectangle.Contains(save.Bounds) && save.Parent.ClientRectangle.Contains(cancel.Bounds);
+                    dialog.Close();
+                });
+                ((RadButton)row.GetControlFromPosition(4, 0)).PerformClick();
+                Assert.True(whole);
+                Assert.Empty(screen.Errors);
+            }));
+        }
     }
 }

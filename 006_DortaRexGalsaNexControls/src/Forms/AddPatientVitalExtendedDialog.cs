@@ -239,8 +239,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
 				this.lblVital.Visible = this.cbVitals.Visible = false; this.tlpBase.RowStyles[2].Height = 0;
 				this.lblNote.Visible = this.edtNote.Visible = false; this.tlpBase.RowStyles[6].Height = 0;
 				// Only the value panel and the Save and Cancel buttons remain, so the form is
-				// shrunk to fit them.
-				this.Size = new Size(350, 160);
+				// shrunk to fit them (the table's fixed columns take 510 pixels).
+				this.Size = new Size(530, 160);
 			}
 			else
 			{
