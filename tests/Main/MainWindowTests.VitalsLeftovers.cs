@@ -1,7 +1,12 @@
+using System;
+using System.Data.SQLite;
 using System.Drawing;
 using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Core.NHibernate;
 using GalsaNex.Tests.Controls;
 using GalsaNex.Tests.Objects;
 using Telerik.WinControls.UI;
@@ -73,6 +78,44 @@ namespace GalsaNex.Tests.Main
                 Assert.True(whole);
                 Assert.Empty(screen.Errors);
             }));
+        }
+
+        /// <summary>
+        /// Once the Residents screen has listed the residents, another connection may write ("database is locked" for
+        /// every save until the program restarted: the review settings' reader, never closed, kept its read lock until
+        /// the collector finalized it, which for an object it had kept could be a long time: here the finalizer is held).
+        /// </summary>
+        [Fact]
+        public void ResidentsScreenLeavesTheDatabaseFreeToWrite()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                HoldFinalizer();
+                GC.Collect();
+                Assert.True(FinalizerHeld.In.WaitOne(5000));
+                try
+                {
+                    AdaVitals(screen);
+                    using (var other = new SQLiteConnection(DBMgr.ConnectionString))
+                    using (var write = new SQLiteCommand("BEGIN EXCLUSIVE; ROLLBACK;", other) { CommandTimeout = 1 })
+                    {
+                        other.Open();
+                        write.ExecuteNonQuery();
+                    }
+                }
+                finally { FinalizerHeld.Go.Set(); }
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void HoldFinalizer() => new FinalizerHeld();
+
+        /// <summary>Its finalizer waits for Go, so that no other object is finalized meanwhile.</summary>
+        private class FinalizerHeld
+        {
+            public static readonly ManualResetEvent In = new ManualResetEvent(false), Go = new ManualResetEvent(false);
+            ~FinalizerHeld() { In.Set(); Go.WaitOne(); }
         }
     }
 }

@@ -365,7 +365,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                         cm.CommandType = CommandType.Text;
                         foreach (string key in sqlParams.Keys)
                             Database.BuildCommandParameters(cm, new object[] { key, sqlParams[key] }, true);
-                        IDataReader dr = cm.ExecuteReader();
+                        using (IDataReader dr = cm.ExecuteReader())
                         if (dr.Read())
                         {
                             if (dr["LevelOfReview"] != DBNull.Value)
