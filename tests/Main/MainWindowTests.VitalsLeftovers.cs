@@ -91,10 +91,10 @@ namespace GalsaNex.Tests.Main
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
                 HoldFinalizer();
-                GC.Collect();
-                Assert.True(FinalizerHeld.In.WaitOne(5000));
                 try
                 {
+                    GC.Collect();
+                    Assert.True(FinalizerHeld.In.WaitOne(5000));
                     AdaVitals(screen);
                     using (var other = new SQLiteConnection(DBMgr.ConnectionString))
                     using (var write = new SQLiteCommand("BEGIN EXCLUSIVE; ROLLBACK;", other) { CommandTimeout = 1 })
