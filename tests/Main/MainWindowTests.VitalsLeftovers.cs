@@ -103,7 +103,7 @@ namespace GalsaNex.Tests.Main
                         write.ExecuteNonQuery();
                     }
                 }
-                finally { FinalizerHeld.Go.Set(); }
+                finally { FinalizerHeld.Go.Set(); GC.WaitForPendingFinalizers(); }
                 Assert.Empty(screen.Errors);
             }));
         }
@@ -111,7 +111,7 @@ namespace GalsaNex.Tests.Main
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void HoldFinalizer() => new FinalizerHeld();
 
-        /// <summary>Its finalizer waits for Go, so that no other object is finalized meanwhile.</summary>
+        /// <summary>Its finalizer waits for Go, so that no other object is finalized meanwhile (and is out of it before the test's domain goes).</summary>
         private class FinalizerHeld
         {
             public static readonly ManualResetEvent In = new ManualResetEvent(false), Go = new ManualResetEvent(false);
