@@ -82,6 +82,27 @@ namespace GalsaNex.Tests.Main
             }));
         }
 
+        /// <summary>Counts the resident's order in Shift Change (0, once inventory is tracked), reconciles it and signs, with the nurse as witness.</summary>
+        private static void ReconcileShiftChange(ScreenHost screen)
+        {
+            TurnOnInventoryTracking(screen);
+            ((MainForm)screen.Window).ShowShiftChange();
+            var shift = Content<ShiftChange>(screen);
+            var grid = ScreenHost.Field<RadGridView>(shift, "radGridView1");
+            grid.CurrentRow = grid.Rows.Single();
+            grid.CurrentColumn = grid.Columns["ManualCount"];
+            grid.BeginEdit();
+            grid.ActiveEditor.Value = 0m;
+            grid.EndEdit();
+            ScreenHost.Field<IButtonControl>(shift, "btnReconcile").PerformClick();
+            var sign = ScreenHost.Field<Control>(shift, "ctlReconcileAcknowledgment");
+            ScreenHost.Field<TextBox>(sign, "tbUserPassword").Text = "Admin#2024";
+            ScreenHost.Field<TextBox>(sign, "tbWitnessName").Text = "nurse";
+            ScreenHost.Field<TextBox>(sign, "tbWitnessPassword").Text = "Nurse#2024";
+            ScreenHost.Field<IButtonControl>(sign, "btnDone").PerformClick();
+            ScreenHost.Pump(300);
+        }
+
         /// <summary>
         /// Shift Change, once Facility Settings tracks inventory: the resident's order counted (as it stands, 0), reconciled and
         /// signed by the facility administrator with the nurse as witness; its history then lists it.
@@ -91,22 +112,7 @@ namespace GalsaNex.Tests.Main
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
-                TurnOnInventoryTracking(screen);
-                ((MainForm)screen.Window).ShowShiftChange();
-                var shift = Content<ShiftChange>(screen);
-                var grid = ScreenHost.Field<RadGridView>(shift, "radGridView1");
-                grid.CurrentRow = grid.Rows.Single();
-                grid.CurrentColumn = grid.Columns["ManualCount"];
-                grid.BeginEdit();
-                grid.ActiveEditor.Value = 0m;
-                grid.EndEdit();
-                ScreenHost.Field<IButtonControl>(shift, "btnReconcile").PerformClick();
-                var sign = ScreenHost.Field<Control>(shift, "ctlReconcileAcknowledgment");
-                ScreenHost.Field<TextBox>(sign, "tbUserPassword").Text = "Admin#2024";
-                ScreenHost.Field<TextBox>(sign, "tbWitnessName").Text = "nurse";
-                ScreenHost.Field<TextBox>(sign, "tbWitnessPassword").Text = "Nurse#2024";
-                ScreenHost.Field<IButtonControl>(sign, "btnDone").PerformClick();
-                ScreenHost.Pump(300);
+                ReconcileShiftChange(screen);
                 Assert.Equal("1 Nurse", ObjectsDatabase.Scalar("SELECT s.IsSuccessful || ' ' || c.LastName FROM tblShiftChangeAttempt s JOIN tblContact c ON c.GUID = s.WitnessGUID"));
 
                 ((MainForm)screen.Window).ShowShiftChange();

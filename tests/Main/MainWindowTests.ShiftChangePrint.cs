@@ -32,22 +32,7 @@ namespace GalsaNex.Tests.Main
                 {
                     ObjectsDatabase.Run(() => Run((screen, trace) =>
                     {
-                        TurnOnInventoryTracking(screen);
-                        ((MainForm)screen.Window).ShowShiftChange();
-                        var shift = Content<ShiftChange>(screen);
-                        var grid = ScreenHost.Field<RadGridView>(shift, "radGridView1");
-                        grid.CurrentRow = grid.Rows.Single();
-                        grid.CurrentColumn = grid.Columns["ManualCount"];
-                        grid.BeginEdit();
-                        grid.ActiveEditor.Value = 0m;
-                        grid.EndEdit();
-                        ScreenHost.Field<IButtonControl>(shift, "btnReconcile").PerformClick();
-                        var sign = ScreenHost.Field<Control>(shift, "ctlReconcileAcknowledgment");
-                        ScreenHost.Field<TextBox>(sign, "tbUserPassword").Text = "Admin#2024";
-                        ScreenHost.Field<TextBox>(sign, "tbWitnessName").Text = "nurse";
-                        ScreenHost.Field<TextBox>(sign, "tbWitnessPassword").Text = "Nurse#2024";
-                        ScreenHost.Field<IButtonControl>(sign, "btnDone").PerformClick();
-                        ScreenHost.Pump(300);
+                        ReconcileShiftChange(screen);
 
                         ((MainForm)screen.Window).ShowShiftChange();
                         ScreenHost.Answer<ShiftChangeHistoryDialog>(dialog =>
