@@ -44,6 +44,14 @@ namespace DortaRex.GalsaNex.Controls.Simple
             base.OnVisibleChanged(e);
             Init() ;
         }
+
+        // Mono's ComboBox in DropDownList style raises no TextChanged as an item is picked, so a binding of its Text
+        // never wrote the pick.
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            OnTextChanged(e);
+        }
         [Bindable(true)]
         public OrganizationStatus SelectedStatus
         {
