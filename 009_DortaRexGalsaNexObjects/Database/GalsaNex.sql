@@ -1472,6 +1472,7 @@ CREATE TABLE tblImportLog (
     SourceMessageHash INT,
     SourceMessageDescription NVARCHAR(1000),
     ParsedMessageXml NVARCHAR(200000),
+    TimeStamp DATETIME DEFAULT (datetime('now','localtime')),
     PRIMARY KEY (Guid)
 );
 

@@ -32,8 +32,8 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
         // "IF <test> <statement>" or "IF <test> BEGIN ... END [ELSE ...]" (the IF of CREATE TABLE IF
         // NOT EXISTS or DROP TABLE IF EXISTS is SQLite's own).
         private static readonly Regex IfTest = new Regex(@"(?<!\b(?:TABLE|INDEX|VIEW|TRIGGER)\s+)\bIF\s+", RegexOptions.IgnoreCase);
-        // "DECLARE @v type[, @w type]" (not a table variable), and its values set by "SELECT [TOP 1] @v = ..." or "SET @v = ...".
-        private static readonly Regex Declare = new Regex(@"\bDECLARE\s+(@\w+\s+(?!TABLE\b)\w+(?:\s*\([^()]*\))?(?:\s*,\s*@\w+\s+(?!TABLE\b)\w+(?:\s*\([^()]*\))?)*)", RegexOptions.IgnoreCase);
+        // "DECLARE @v type[, @w type] [= value]" (not a table variable), and its values set by "SELECT [TOP 1] @v = ..." or "SET @v = ...".
+        private static readonly Regex Declare = new Regex(@"\bDECLARE\s+(@\w+\s+(?!TABLE\b)\w+(?:\s*\([^()]*\))?(?:\s*,\s*@\w+\s+(?!TABLE\b)\w+(?:\s*\([^()]*\))?)*)(\s*=)?", RegexOptions.IgnoreCase);
         private static readonly Regex Assign = new Regex(@"\b(?:SELECT(?:\s+TOP\s*\(?1\)?)?|SET)\s+(?=@\w+\s*=)", RegexOptions.IgnoreCase);
         private static readonly Regex IfWord = new Regex(@"\G(?:BEGIN|CASE|END|ELSE|INSERT|UPDATE|DELETE|SELECT|SET|EXEC)\b", RegexOptions.IgnoreCase);
         // An EXEC statement: the procedure's name (its owner left out) and its arguments, up to the end
@@ -81,6 +81,13 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
             if (newSql.Contains("NOLOCK"))
                 throw new InvalidExpressionException("NOLOCK TABLE Hints are NOT supported in SQLite.  Make sure table hint is formatted exactly as 'WITH (NOLOCK)'");
 
+            // DATEDIFF(part, start, end) counts the part's boundaries crossed between the two dates.
+            for (int iDateDiff; (iDateDiff = newSql.IndexOf("DATEDIFF")) >= 0; )
+            {
+                var fix = new DateDiffConverter(newSql, iDateDiff);
+                newSql = newSql.Replace(fix.OriginalStatement, fix.NewStatement);
+            }
+
             if (newSql.Contains("DATEADD"))
             {
                 // A DATEADD at index 0 is never converted, as the loop needs a position above 0,
@@ -121,8 +128,8 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
                 // throws.
                 while (iSqlCompact > 0)
                 {
-                    // A CONVERT with other than two arguments throws ArgumentException from the
-                    // convertor.
+                    // A CONVERT with other than two arguments, or a third that is no date style, throws
+                    // ArgumentException from the convertor.
                     fixes.Add(new ConvertConvertor(newSql, iSqlCompact));
                     iSqlCompact = newSql.IndexOf("CONVERT", iSqlCompact + 1);
                 }
@@ -192,7 +199,8 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
             {
                 var declared = Regex.Matches(m.Groups[1].Value, @"@(\w+)").Cast<Match>().Select(v => v.Groups[1].Value).ToList();
                 names.AddRange(declared);
-                return "CREATE TEMP TABLE IF NOT EXISTS Variables (Name TEXT PRIMARY KEY, Value);\r\nDELETE FROM temp.Variables WHERE Name IN ('" + string.Join("','", declared) + "');\r\n";
+                return "CREATE TEMP TABLE IF NOT EXISTS Variables (Name TEXT PRIMARY KEY, Value);\r\nDELETE FROM temp.Variables WHERE Name IN ('" + string.Join("','", declared) + "');\r\n"
+                    + (m.Groups[2].Success ? "SET @" + declared.Last() + " =" : "");
             });
             if (names.Count == 0)
                 return sql;
@@ -407,6 +415,9 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
 
         public string NewStatement { get; private set; }
 
+        // The date styles taken, each with its SQLite format: 20 and 120 'yyyy-mm-dd hh:mi:ss', 21 and 121 with milliseconds.
+        private static readonly string[] DateStyles = { "20", "%Y-%m-%d %H:%M:%S", "120", "%Y-%m-%d %H:%M:%S", "21", "%Y-%m-%d %H:%M:%f", "121", "%Y-%m-%d %H:%M:%f" };
+
         /// <summary>
         /// Input a value for sqlStr like this:
         ///   CONVERT(nvarchar,OrderNumber)
@@ -422,7 +433,7 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
             // Parse uppercases and removes spaces from every argument except the last one.
             var paramList = Parse(sqlStr, startPos);
 
-            // Only two-argument CONVERT is handled; a style argument gives three and throws.
+            int iStyle = paramList.Count == 3 ? Array.IndexOf(DateStyles, paramList[2].Trim()) : -1;
             if (paramList.Count == 2)
             {
                 DataTypeParam = paramList[0];
@@ -430,6 +441,11 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
 
                 if (!BuildSQLiteStatement())
                     throw new System.ArgumentException("Unable to construct equivalent SQLite Function");
+            }
+            // A date's text in a style: CONVERT(VARCHAR(30), x, 21) gives strftime('%Y-%m-%d %H:%M:%f', x).
+            else if (iStyle >= 0 && iStyle % 2 == 0)
+            {
+                NewStatement = "strftime('" + DateStyles[iStyle + 1] + "', " + WrittenArgument(1) + ")";
             }
             else
             {
@@ -564,35 +580,35 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
                 int iPart = Array.IndexOf(fieldMapping, this.DatePartParam);
                 if (iPart >= 0 && iPart % 2 == 0)
                 {
-                    NewStatement = "datetime(" + targetDateValue + ", (" + WrittenOffset() + ") || ' " + fieldMapping[iPart + 1] + "')";
+                    NewStatement = "datetime(" + targetDateValue + ", (" + WrittenArgument(1) + ") || ' " + fieldMapping[iPart + 1] + "')";
                     return true;
                 }
             }
             return false;
         }
-
-        /// <summary>
-        /// The offset argument as the statement writes it: Parse upper-cases it, and a parameter
-        /// name must keep its case to bind in SQLite.
-        /// </summary>
-        private string WrittenOffset()
-        {
-            string stmt = OriginalStatement;
-            int start = stmt.IndexOf('(') + 1, depth = 0, arg = 0;
-            for (int i = start; i < stmt.Length; i++)
-            {
-                if (stmt[i] == '(') depth++;
-                else if (stmt[i] == ')') depth--;
-                else if (stmt[i] == ',' && depth == 0)
-                {
-                    if (arg == 1) return stmt.Substring(start, i - start).Trim();
-                    arg++;
-                    start = i + 1;
-                }
-            }
-            return OffsetParam;
-        }
         
+    }
+
+    /// <summary>
+    /// SQL Server DATEDIFF(part, start, end) counts the boundaries of the date part crossed from start to end:
+    /// DATEDIFF(MINUTE,GETDATE(),GETUTCDATE()). SQLite counts them as the difference of the dates' seconds
+    /// in whole parts: (CAST(strftime('%s', end) AS INTEGER) / 60 - CAST(strftime('%s', start) AS INTEGER) / 60).
+    /// </summary>
+    class DateDiffConverter : SqlStatementParser
+    {
+        public string NewStatement { get; private set; }
+
+        public DateDiffConverter(string sqlStr, int startPos)
+        {
+            // The date parts taken, each with its seconds.
+            string[] seconds = { "D", "86400", "DAY", "86400", "H", "3600", "HOUR", "3600", "N", "60", "MINUTE", "60", "S", "1", "SECOND", "1" };
+            var paramList = Parse(sqlStr, startPos);
+            int iPart = paramList.Count == 3 ? Array.IndexOf(seconds, paramList[0]) : -1;
+            if (iPart < 0 || iPart % 2 == 1)
+                throw new System.ArgumentException("Unable to determine parameters for DATEDIFF function");
+            NewStatement = "(CAST(strftime('%s', " + paramList[2] + ") AS INTEGER) / " + seconds[iPart + 1]
+                + " - CAST(strftime('%s', " + WrittenArgument(1) + ") AS INTEGER) / " + seconds[iPart + 1] + ")";
+        }
     }
 
     /// <summary>
@@ -607,6 +623,28 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
         /// returns the substring captured in method Parse.
         /// </summary>
         public string OriginalStatement { get { return _originalStmt; } }
+
+        /// <summary>
+        /// An argument before the last, as the statement writes it: Parse upper-cases it, and a parameter
+        /// name must keep its case to bind in SQLite.
+        /// </summary>
+        protected string WrittenArgument(int index)
+        {
+            string stmt = OriginalStatement;
+            int start = stmt.IndexOf('(') + 1, depth = 0, arg = 0;
+            for (int i = start; i < stmt.Length; i++)
+            {
+                if (stmt[i] == '(') depth++;
+                else if (stmt[i] == ')') depth--;
+                else if (stmt[i] == ',' && depth == 0)
+                {
+                    if (arg == index) return stmt.Substring(start, i - start).Trim();
+                    arg++;
+                    start = i + 1;
+                }
+            }
+            return null;
+        }
 
         /// <summary>
         /// Input a value for Stmt like this:
