@@ -226,7 +226,7 @@ namespace DortaRex.GalsaNex.Core.Validation
 
         public void AddRule(RuleHandler handler, RuleArgs args, int priority)
         {
-            Manager.AddRule(new RuleMethod<object, RuleArgs>(new RuleHandler<object, RuleArgs>(handler), args, priority));
+            Manager.AddRule(new RuleMethod<object, RuleArgs>((RuleHandler<object, RuleArgs>)Delegate.CreateDelegate(typeof(RuleHandler<object, RuleArgs>), handler.Target, handler.Method), args, priority));
         }
 
         public void AddRule<T>(RuleHandler<T, RuleArgs> handler, string propertyName)
