@@ -1,7 +1,11 @@
 using System;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.Admin;
+using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Utilities;
 using GalsaNex.Tests.Objects;
 using Xunit;
 using static GalsaNex.Tests.Main.AdminSettingsTests.Runner;
@@ -18,8 +22,26 @@ namespace GalsaNex.Tests.Main
                 ProgramStartTests.InProgram<Runner>(runner => runner.EmptyFirstName()));
         }
 
+        [Fact]
+        public void RxPertiseExportWritesTheMedicationOrdersOnly()
+        {
+            Assert.Equal("H;M Lisinopril 10 mg tablet", ProgramStartTests.InProgram<Runner>(runner => runner.RxPertise()));
+        }
+
         public class Runner : MarshalByRefObject
         {
+            /// <summary>The resident's treatment order beside her medication order, then Utilities > Export to RxPertise: each line's kind and order.</summary>
+            public string RxPertise() => Admin(() =>
+            {
+                ObjectsDatabase.Exec("INSERT INTO tblTreatment (GUID, TreatmentType, OrderTypeCode, PatientGUID, Description, StartDate, EndDate, PRN, SelfAdminister, CreatedDateTime, Version) "
+                    + "VALUES ('1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c34', 'PhysicalTreatment', 'T', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Check blood pressure', '2024-01-01', '2099-12-31', 'N', 'N', '2024-01-01', 1)");
+                string file = Path.GetTempFileName();
+                new RXpertiseExport(EnvironmentInfo.CurrentFacility, file).ExportToFile();
+                var lines = File.ReadAllLines(file).Select(l => l.Split('|')).Select(l => l[0] == "M" ? "M " + l[4] : l[0]).ToList();
+                File.Delete(file);
+                return string.Join(";", lines);
+            });
+
             /// <summary>User Preferences saved with a security question, then with the first name emptied: the name kept, and the message.</summary>
             public string EmptyFirstName() => Admin(() =>
             {

@@ -16,7 +16,7 @@ using DortaRex.GalsaNex.Objects.Utils;
 namespace DortaRex.GalsaNex.Objects.ReadOnly
 {
     /// <summary>
-    /// Read-only list of treatment rows. Every factory builds a filter that DataPortal_Fetch
+    /// Read-only list of medication treatment rows. Every factory builds a filter that DataPortal_Fetch
     /// appends to the base treatment query, so each filter has to compile to a valid WHERE clause
     /// for that query.
     /// </summary>
