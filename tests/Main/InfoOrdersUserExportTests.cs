@@ -3,7 +3,13 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls;
 using DortaRex.GalsaNex.Controls.Admin;
+using DortaRex.GalsaNex.Controls.OrderMgmt;
+using DortaRex.GalsaNex.Forms;
+using DortaRex.GalsaNex.UserControls;
+using GalsaNex.Tests.Controls;
+using Telerik.WinControls.UI;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Utilities;
 using GalsaNex.Tests.Objects;
@@ -15,6 +21,31 @@ namespace GalsaNex.Tests.Main
     /// <summary>Issue 34: an informational order added on a resident's Info Orders, a user's empty first name, the RxPertise export.</summary>
     public class InfoOrdersUserExportTests
     {
+        /// <summary>Residents > Ada > Info Orders > Add: the new order typed and saved (the editor was left greyed).</summary>
+        [Fact]
+        public void InfoOrdersAddTypesAndSavesANewOrder()
+        {
+            ObjectsDatabase.Run(() => MainWindowTests.Run((screen, trace) =>
+            {
+                Assert.True(DortaRex.GalsaNex.Objects.Business.Security.UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+                ((MainForm)screen.Window).ShowPatientManagement();
+                var residents = ScreenHost.Field<Panel>(screen.Window, "ContentPanel").Controls.OfType<PatientControl>().Single();
+                var list = ScreenHost.Field<PatientsControl>(residents, "patientsControl");
+                do ScreenHost.Pump(100); while (list.IsLoading);
+                list.SelectPatientByGuid(new Guid("6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02"));
+                ScreenHost.Field<RadPageView>(residents, "PatientTabStrip").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "tabStandingOrders");
+                ScreenHost.Pump(300);
+                var orders = All(residents).OfType<StandingOrdersControl>().Single();
+                Click(Named<Control>(orders, "btnAddNew"));
+                var editor = Named<StandingOrderEditControl>(orders, "standingOrderEditControl1");
+                Named<RadTextBox>(editor, "txtTitle").Text = "Diet";
+                Named<RadTextBox>(editor, "txtDescription").Text = "Low salt diet";
+                Click(Named<Control>(editor, "btnSave"));
+                Assert.Empty(screen.Errors);
+                Assert.Equal("Diet: Low salt diet", ObjectsDatabase.Scalar("SELECT Title || ': ' || Description FROM tblStandingOrder"));
+            }));
+        }
+
         [Fact]
         public void UserPreferencesRefuseAnEmptyFirstName()
         {

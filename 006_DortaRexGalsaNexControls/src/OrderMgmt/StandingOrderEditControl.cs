@@ -48,6 +48,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             {
                 _standingOrder = value;
                 bool hasOrder = value != null;
+                Enabled = hasOrder;
                 txtTitle.Text = value?.Title ?? string.Empty;
                 txtDescription.Text = value?.Description ?? string.Empty;
                 dtoStart.ObjectWrapper = dtoEndDate.ObjectWrapper = hasOrder ? new StandingOrderDatesWrapper(value, CartGuid) : null;
