@@ -7,12 +7,13 @@ using DortaRex.GalsaNex.Controls;
 using DortaRex.GalsaNex.Controls.Admin;
 using DortaRex.GalsaNex.Controls.OrderMgmt;
 using DortaRex.GalsaNex.Forms;
-using DortaRex.GalsaNex.UserControls;
-using GalsaNex.Tests.Controls;
-using Telerik.WinControls.UI;
 using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.UserControls;
 using DortaRex.GalsaNex.Utilities;
+using GalsaNex.Tests.Controls;
 using GalsaNex.Tests.Objects;
+using Telerik.WinControls.UI;
 using Xunit;
 using static GalsaNex.Tests.Main.AdminSettingsTests.Runner;
 
@@ -27,7 +28,7 @@ namespace GalsaNex.Tests.Main
         {
             ObjectsDatabase.Run(() => MainWindowTests.Run((screen, trace) =>
             {
-                Assert.True(DortaRex.GalsaNex.Objects.Business.Security.UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+                Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
                 ((MainForm)screen.Window).ShowPatientManagement();
                 var residents = ScreenHost.Field<Panel>(screen.Window, "ContentPanel").Controls.OfType<PatientControl>().Single();
                 var list = ScreenHost.Field<PatientsControl>(residents, "patientsControl");
