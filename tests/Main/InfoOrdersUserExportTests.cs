@@ -1,0 +1,95 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls;
+using DortaRex.GalsaNex.Controls.Admin;
+using DortaRex.GalsaNex.Controls.OrderMgmt;
+using DortaRex.GalsaNex.Forms;
+using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.UserControls;
+using DortaRex.GalsaNex.Utilities;
+using GalsaNex.Tests.Controls;
+using GalsaNex.Tests.Objects;
+using Telerik.WinControls.UI;
+using Xunit;
+using static GalsaNex.Tests.Main.AdminSettingsTests.Runner;
+
+namespace GalsaNex.Tests.Main
+{
+    /// <summary>Issue 34: an informational order added on a resident's Info Orders, a user's empty first name, the RxPertise export.</summary>
+    public class InfoOrdersUserExportTests
+    {
+        /// <summary>Residents > Ada > Info Orders > Add: the new order typed and saved (the editor was left greyed).</summary>
+        [Fact]
+        public void InfoOrdersAddTypesAndSavesANewOrder()
+        {
+            ObjectsDatabase.Run(() => MainWindowTests.Run((screen, trace) =>
+            {
+                Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+                ((MainForm)screen.Window).ShowPatientManagement();
+                var residents = ScreenHost.Field<Panel>(screen.Window, "ContentPanel").Controls.OfType<PatientControl>().Single();
+                var list = ScreenHost.Field<PatientsControl>(residents, "patientsControl");
+                do ScreenHost.Pump(100); while (list.IsLoading);
+                list.SelectPatientByGuid(new Guid("6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02"));
+                ScreenHost.Field<RadPageView>(residents, "PatientTabStrip").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "tabStandingOrders");
+                ScreenHost.Pump(300);
+                var orders = All(residents).OfType<StandingOrdersControl>().Single();
+                Click(Named<Control>(orders, "btnAddNew"));
+                var editor = Named<StandingOrderEditControl>(orders, "standingOrderEditControl1");
+                Named<RadTextBox>(editor, "txtTitle").Text = "Diet";
+                Named<RadTextBox>(editor, "txtDescription").Text = "Low salt diet";
+                Click(Named<Control>(editor, "btnSave"));
+                Assert.Empty(screen.Errors);
+                Assert.Equal("Diet: Low salt diet", ObjectsDatabase.Scalar("SELECT Title || ': ' || Description FROM tblStandingOrder"));
+            }));
+        }
+
+        [Fact]
+        public void UserPreferencesRefuseAnEmptyFirstName()
+        {
+            Assert.Equal("Fran;User cannot be saved for the following reasons:\r\n\r\nFirstName required",
+                ProgramStartTests.InProgram<Runner>(runner => runner.EmptyFirstName()));
+        }
+
+        [Fact]
+        public void RxPertiseExportWritesTheMedicationOrdersOnly()
+        {
+            Assert.Equal("H;M Lisinopril 10 mg tablet", ProgramStartTests.InProgram<Runner>(runner => runner.RxPertise()));
+        }
+
+        public class Runner : MarshalByRefObject
+        {
+            /// <summary>The resident's treatment order beside her medication order, then Utilities > Export to RxPertise: each line's kind and order.</summary>
+            public string RxPertise() => Admin(() =>
+            {
+                ObjectsDatabase.Exec("INSERT INTO tblTreatment (GUID, TreatmentType, OrderTypeCode, PatientGUID, Description, StartDate, EndDate, PRN, SelfAdminister, CreatedDateTime, Version) "
+                    + "VALUES ('1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c34', 'PhysicalTreatment', 'T', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Check blood pressure', '2024-01-01', '2099-12-31', 'N', 'N', '2024-01-01', 1)");
+                string file = Path.GetTempFileName();
+                new RXpertiseExport(EnvironmentInfo.CurrentFacility, file).ExportToFile();
+                var lines = File.ReadAllLines(file).Select(l => l.Split('|')).Select(l => l[0] == "M" ? "M " + l[4] : l[0]).ToList();
+                File.Delete(file);
+                return string.Join(";", lines);
+            });
+
+            /// <summary>User Preferences saved with a security question, then with the first name emptied: the name kept, and the message.</summary>
+            public string EmptyFirstName() => Admin(() =>
+            {
+                var screen = new UserPreferences();
+                return OnForm(screen, () =>
+                {
+                    var save = typeof(UserPreferences).GetMethod("OnSaveButtonClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                    screen.LoadCurrentUser();
+                    Named<ComboBox>(screen, "cboSecurityQuestion").SelectedIndex = 1;
+                    Named<TextBox>(screen, "txtAnswer").Text = "Springfield";
+                    save.Invoke(screen, new object[] { null, EventArgs.Empty });
+                    Named<TextBox>(screen, "firstNameTextBox").Text = "";
+                    save.Invoke(screen, new object[] { null, EventArgs.Empty });
+                    return ObjectsDatabase.Scalar("SELECT c.FirstName FROM tblContact c JOIN Users u ON u.ContactGUID = c.GUID WHERE u.Username = 'facilityadmin'");
+                });
+            });
+        }
+    }
+}
