@@ -1,8 +1,9 @@
 using System;
+using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Forms;
@@ -23,6 +24,17 @@ namespace GalsaNex.Tests.Main
         /// </summary>
         [Fact]
         public void ShiftChangeHistoryPrintsItsRows()
+        {
+            // Ink where the title and the row's user (Fran Admin) are.
+            using (var page = PrintShiftChangeHistory())
+            {
+                Assert.False(Ink(page, new Rectangle(300, 50, 250, 20)).IsEmpty);
+                Assert.False(Ink(page, new Rectangle(450, 104, 100, 15)).IsEmpty);
+            }
+        }
+
+        /// <summary>Shift Change counted and signed, then its History > Print on the print server stand-in's printer: the page it got.</summary>
+        private static Bitmap PrintShiftChangeHistory()
         {
             int port = GalsaNex.Tests.Providers.ProviderTestHost.FreePort();
             using (var printer = new PrintServer.PrintServer(Path.Combine(Path.GetTempPath(), "printed-" + Guid.NewGuid().ToString("N")), port))
@@ -58,11 +70,13 @@ namespace GalsaNex.Tests.Main
                 {
                     Environment.SetEnvironmentVariable("CUPS_SERVER", null);
                 }
-                // The page's texts: the strings of its PostScript text operators, joined.
-                string text = string.Concat(Regex.Matches(File.ReadAllText(printer.Printed.Single()), @"\(([^()]*)\)").Cast<Match>().Select(m => m.Groups[1].Value));
-                Assert.Contains("Shift Change History Log", text);
-                Assert.Contains("Fran Admin", text);
-                Directory.Delete(Path.GetDirectoryName(printer.Printed[0]), true);
+                // The page rendered by Ghostscript, at 100 dots an inch: a dot a page unit (1/100 inch).
+                string page = printer.Printed.Single() + ".png";
+                var gs = new ProcessStartInfo("gs", "-q -dSAFER -dBATCH -dNOPAUSE -sDEVICE=pnggray -r100 -sOutputFile=" + page + " " + printer.Printed[0]) { UseShellExecute = false };
+                Process.Start(gs).WaitForExit();
+                var png = new Bitmap(new MemoryStream(File.ReadAllBytes(page)));
+                Directory.Delete(Path.GetDirectoryName(page), true);
+                return png;
             }
         }
     }

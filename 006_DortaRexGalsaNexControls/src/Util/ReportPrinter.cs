@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Linq;
 
 namespace DortaRex.GalsaNex.Controls.Util
@@ -387,9 +388,17 @@ namespace DortaRex.GalsaNex.Controls.Util
 
             var pt = PointF.Add(location, corr);
             var rcText = new RectangleF(pt, dim);
-            // NoClip: the rectangle is the text's own measure, so nothing is cut; Mono's printer graphics clips a
-            // layout rectangle at another scale than it draws (points for its 1/100 inch), which lost the page's text.
-            pGraphics.DrawString(sText, pFont, Brushes.Black, rcText, new StringFormat(StringFormatFlags.NoClip));
+            // The text is a path, placed and sized (its em in page units) as the lines are: Mono's printer graphics draws a
+            // string in points, not its 1/100 inch. It wraps at maxWidth as measured; no height, so no line of it is cut.
+            // Black fills it as a clip: Mono's FillPath also strokes a path a point wide, which blots small type.
+            using (var path = new GraphicsPath())
+            {
+                path.AddString(sText, pFont.FontFamily, (int)pFont.Style, pFont.GetHeight(pGraphics) * pFont.FontFamily.GetEmHeight(pFont.Style) / pFont.FontFamily.GetLineSpacing(pFont.Style), new RectangleF(pt, new SizeF(maxWidth, 0)), StringFormat.GenericDefault);
+                var state = pGraphics.Save();
+                pGraphics.SetClip(path, CombineMode.Intersect);
+                pGraphics.FillRectangle(Brushes.Black, path.GetBounds());
+                pGraphics.Restore(state);
+            }
 
             return Rectangle.Round(rcText);
         }
