@@ -397,6 +397,12 @@ namespace DortaRex.GalsaNex.Controls.Simple
                     txtEntry.Text = (string)lstItems.SelectedItem;
                     txtEntryForDrop.Text = (string)lstItems.SelectedItem;
                 }
+                else
+                    // A new name too: the binding reads txtEntry as the focus moves, and Mono's
+                    // writes it back into both boxes.
+                    txtEntry.Text = txtEntryForDrop.Text;
+                // Mono moves the focus to the next control only from within the form.
+                txtEntry.Focus();
 
                 // Focus moves first, then hiding the popup raises Closed, which runs
                 // SelectCurrentItem while the list selection is still set.
@@ -416,6 +422,9 @@ namespace DortaRex.GalsaNex.Controls.Simple
                 txtEntry.Text = (string)lstItems.SelectedItem;
                 txtEntryForDrop.Text = (string)lstItems.SelectedItem;
             }
+            else
+                txtEntry.Text = txtEntryForDrop.Text;
+            txtEntry.Focus();
             Parent.SelectNextControl(this, true, true, true, true);
             HideDropDown();
         }
@@ -477,6 +486,9 @@ namespace DortaRex.GalsaNex.Controls.Simple
                 // The popup opens at this control's Location in Parent coordinates and covers
                 // txtEntry. Typing continues in txtEntryForDrop at the same caret and selection.
                 _popup.Show(Parent, Location);
+                // Mono's drop-down, once shown, takes every key (.NET's leaves them to the box), even
+                // once closed: they go back to the box.
+                typeof(Application).GetProperty("KeyboardCapture", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)?.SetValue(null, null);
 
                 txtEntryForDrop.Focus();
                 txtEntryForDrop.SelectionStart = txtEntry.SelectionStart;

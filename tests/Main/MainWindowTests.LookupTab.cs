@@ -1,0 +1,40 @@
+using System.Reflection;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls.OrderMgmt;
+using GalsaNex.Tests.Controls;
+using GalsaNex.Tests.Objects;
+using Xunit;
+
+namespace GalsaNex.Tests.Main
+{
+    /// <summary>Leaving a lookup box with Tab, as the facility administrator.</summary>
+    public partial class MainWindowTests
+    {
+        /// <summary>
+        /// A drug name not in the Medication box's list, left with Tab (which its list's drop-down takes): the order keeps
+        /// the name, the Strength box takes the focus, and no drop-down holds the keyboard (Mono's kept it: the keys went to
+        /// the closed list, or nowhere, and a dialog opened from the box ended the program).
+        /// </summary>
+        [Fact]
+        public void TabLeavesTheMedicationBoxWithANewName()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                TreatmentEditControl edit = NewMedication(AdasOrders(screen));
+                Control medication = ScreenHost.Field<Control>(edit, "_currentCtl");
+                var lookup = ScreenHost.Field<DrugLookupBox>(medication, "txtDrugNameLookup");
+                ScreenHost.Field<TextBox>(lookup, "txtEntry").Focus();
+                ScreenHost.Field<TextBox>(lookup, "txtEntry").Text = "Q";
+                ScreenHost.Pump(300);
+                ScreenHost.Field<TextBox>(lookup, "txtEntryForDrop").Text = "Qwertine";
+                var popup = ScreenHost.Field<ToolStripDropDown>(lookup, "_popup");
+                typeof(ToolStripDropDown).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(popup, new object[] { Keys.Tab });
+                ScreenHost.Pump(300);
+                Assert.Equal("Qwertine", edit.Treatment.Description);
+                Assert.True(ScreenHost.Field<TextBox>(medication, "DrugStrengthTextBox").Focused);
+                Assert.Null(typeof(Application).GetProperty("KeyboardCapture", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null, null));
+                Assert.Empty(screen.Errors);
+            }));
+        }
+    }
+}
