@@ -13,12 +13,12 @@ namespace Telerik.WinControls.UI
 {
     /// <summary>
     /// A tab control whose pages are RadPageViewPages. A page whose Item is collapsed leaves the
-    /// tab row but stays in Pages.
+    /// tab row but stays in Pages, and takes its place again when shown.
     /// </summary>
     public class RadPageView : TabControl, ISupportInitialize, IElementChangeSink
     {
         readonly ComponentThemableElementTree tree;
-        readonly List<RadPageViewPage> hidden = new List<RadPageViewPage>();
+        readonly List<RadPageViewPage> hidden = new List<RadPageViewPage>(), order = new List<RadPageViewPage>();
 
         public RadPageView()
         {
@@ -71,6 +71,12 @@ namespace Telerik.WinControls.UI
             if (DefaultPage != null) SelectedPage = DefaultPage;
         }
 
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control is RadPageViewPage page && !order.Contains(page)) order.Add(page);
+        }
+
         internal IEnumerable<RadPageViewPage> AllPages
             => TabPages.OfType<RadPageViewPage>().Concat(hidden);
 
@@ -89,8 +95,9 @@ namespace Telerik.WinControls.UI
 
         internal void ShowPage(RadPageViewPage page, bool visible)
         {
-            if (visible && hidden.Remove(page)) TabPages.Add(page);
+            if (visible && hidden.Remove(page)) TabPages.Insert(TabPages.OfType<RadPageViewPage>().Count(p => order.IndexOf(p) < order.IndexOf(page)), page);
             else if (!visible && TabPages.Contains(page)) { hidden.Add(page); TabPages.Remove(page); }
+            page.HiddenIn = hidden.Contains(page) ? this : null;
         }
     }
 
@@ -125,7 +132,8 @@ namespace Telerik.WinControls.UI
         }
 
         public RadPageViewItem Item { get; }
-        public RadPageView Owner => Parent as RadPageView;
+        internal RadPageView HiddenIn;
+        public RadPageView Owner => Parent as RadPageView ?? HiddenIn;
         public Image Image { get => Item.Image; set => Item.Image = value; }
         public SizeF ItemSize { get; set; }
         public string Title { get; set; }
