@@ -69,6 +69,16 @@ namespace DortaRex.GalsaNex.Controls.Simple.Base
             }
         }
 
+        /// <summary>
+        /// Mono's Form.OnLayout returns before laying out the children of an AutoSize form whose size already holds
+        /// them, so they kept the size they were laid out at before it was set: they are laid out here.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            if (AutoSize) LayoutEngine.Layout(this, levent);
+        }
+
         protected override void OnDeactivate(EventArgs e)
         {
             base.OnDeactivate(e);
