@@ -1317,6 +1317,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
         /// </summary>
         private class TabControlWithoutTabs : System.Windows.Forms.TabControl
         {
+            // Mono's TabControl sends no TCM_ADJUSTRECT (0x1328, answered below): its pages take the whole control here, over the tabs.
+            public override System.Drawing.Rectangle DisplayRectangle => DesignMode ? base.DisplayRectangle : ClientRectangle;
+
             protected override void WndProc(ref System.Windows.Forms.Message m)
             {
                 if (m.Msg == 0x1328 && !DesignMode)

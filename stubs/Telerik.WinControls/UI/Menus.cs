@@ -355,7 +355,8 @@ namespace Telerik.WinControls.UI
         public RadItemOwnerCollection Items { get; }
 
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); Strip.Font = Font; }
-        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); Strip.BackColor = BackColor; }
+        /// <summary>A transparent colour (a Rad control's, from its parent) gives the strip the tool strip's own: Mono's tool strip draws it black.</summary>
+        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); Strip.BackColor = BackColor.A == 255 ? BackColor : SystemColors.Control; }
         protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); Strip.ForeColor = ForeColor; }
     }
 
