@@ -1,0 +1,92 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls;
+using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Controls.MedPass;
+using DortaRex.GalsaNex.Controls.Simple;
+using DortaRex.GalsaNex.Controls.Simple.FuncRoles;
+using DortaRex.GalsaNex.Forms;
+using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.UserControls;
+using GalsaNex.Tests.Controls;
+using GalsaNex.Tests.Objects;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace GalsaNex.Tests.Main
+{
+    /// <summary>Screens drawn through the Telerik stand-in: the residents' side tabs, the recipients' pop-up, the med pass's titles.</summary>
+    public partial class MainWindowTests
+    {
+        /// <summary>
+        /// A new resident saved, Ada's side tabs are back in their order (the page view dropped a hidden page's owner, so
+        /// showing it again put it nowhere).
+        /// </summary>
+        [Fact]
+        public void NewResidentSavedLeavesTheSideTabs()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+                ((MainForm)screen.Window).ShowPatientManagement();
+                PatientControl residents = Residents(screen);
+                ScreenHost.Field<Button>(residents, "NewPatientButtion").PerformClick();
+                var profile = ScreenHost.Field<PatientProfile>(residents, "patientProfile");
+                ScreenHost.Field<TextBox>(profile, "firstNameTextBox").Text = "Bea";
+                ScreenHost.Field<TextBox>(profile, "lastNameTextBox").Text = "Newcomer";
+                profile.Save();
+                ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
+                ScreenHost.Pump(300);
+                Assert.Equal("tabItemProfile,tabItemVitals,tabItemInfo,tabItemContacts,tabDocuments",
+                    string.Join(",", ScreenHost.Field<RadPageView>(residents, "tabStripPatientProfile").TabPages.Cast<TabPage>().Select(p => p.Name)));
+            }));
+        }
+
+        /// <summary>
+        /// New Message, its organization picked, To: the recipients' pop-up gives its Name column its width (the pop-up,
+        /// sized to its columns, kept its children at their first size: Mono lays out no children of a form that sizes itself).
+        /// </summary>
+        [Fact]
+        public void RecipientsPopupShowsTheNames()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+                using (var dialog = new NewMessageDlg())
+                using (new ScreenHost(dialog))
+                {
+                    ScreenHost.Field<OrganizationEntry>(dialog, "cboOrganization").SelectOrganizations(new[] { EnvironmentInfo.CurrentFacility.OrganizationId });
+                    ScreenHost.Field<UserFuncRolesControl>(ScreenHost.Field<PerformedByControl>(dialog, "performedByControl"), "userRolesControl").ShowPopup();
+                    ScreenHost.Pump(300);
+                    var popup = Application.OpenForms.OfType<UserFuncRolesPopup>().Single();
+                    var name = ScreenHost.Field<ListViewDetailColumn>(ScreenHost.Field<UserFuncRolesFrm>(popup, "frmUserFuncRoles"), "colName");
+                    popup.Close();
+                    Assert.True(name.Width >= name.MinWidth, name.Width.ToString());
+                }
+            }));
+        }
+
+        /// <summary>
+        /// Ada's med pass: the Diagnoses title strip is drawn in its own colour (the stand-in gave its strip the parents'
+        /// transparent one, which Mono draws black, under black text), and the page fills the tab control, its tabs hidden.
+        /// </summary>
+        [Fact]
+        public void MedPassShowsItsTitlesAndNoTabs()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                var list = ScreenHost.Field<PickListItemButtonList>(OpenMedPass(screen), "pickListItemButtonList1");
+                var title = ScreenHost.Field<RadStatusStrip>(list, "titleBar");
+                using (var shown = new Bitmap(title.Width, title.Height))
+                {
+                    using (var g = Graphics.FromImage(shown)) g.CopyFromScreen(title.PointToScreen(Point.Empty), Point.Empty, title.Size);
+                    Assert.NotEqual(Color.Black.ToArgb(), shown.GetPixel(title.Width - 5, title.Height / 2).ToArgb());
+                }
+                var tabs = ScreenHost.Field<TabControl>(list, "tabCtrlForReviewing");
+                Assert.Equal(tabs.ClientRectangle, tabs.SelectedTab.Bounds);
+            }));
+        }
+    }
+}
