@@ -43,11 +43,22 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 Find<TextBox>(login, "txtUsername").Text = "pharmacyadmin";
                 var next = Find<Button>(login, "btnNext");
                 next.PerformClick();
-                When(() => next.Text == "Sign in", () =>
+                // The password once its screen shows; Sign in is pressed again while the dialog stays (now and then a
+                // run's press came to nothing under Mono, and the test waited without end).
+                DateTime pressed = DateTime.MinValue;
+                EventHandler signIn = null;
+                signIn = (sender, e) =>
                 {
-                    Find<TextBox>(login, "txtPassword").Text = "Admin#2024";
-                    next.PerformClick();
-                });
+                    if (!login.Visible)
+                        Application.Idle -= signIn;
+                    else if (next.Text == "Sign in" && DateTime.Now - pressed > TimeSpan.FromSeconds(5))
+                    {
+                        pressed = DateTime.Now;
+                        Find<TextBox>(login, "txtPassword").Text = "Admin#2024";
+                        next.PerformClick();
+                    }
+                };
+                Application.Idle += signIn;
             });
             // The home screen shows once the sign-in is done.
             When(() => AdminForm.CurrentInstance?.Controls["pnlContent"].Controls.OfType<PharmacyAdminCenter>().Any() == true, () =>
