@@ -13,6 +13,7 @@ using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.UserControls;
 using GalsaNex.Tests.Controls;
 using GalsaNex.Tests.Objects;
+using Telerik.WinControls.UI;
 using Xunit;
 
 namespace GalsaNex.Tests.Main
@@ -53,6 +54,11 @@ namespace GalsaNex.Tests.Main
                 Assert.Empty(screen.Errors);
                 Assert.Equal("Newcomer, Bea,Resident, Ada", string.Join(",", ScreenHost.Field<ListView>(ScreenHost.Field<PatientsControl>(residents, "patientsControl"), "lvPatients").Items.Cast<ListViewItem>().Select(i => i.Text)));
                 Assert.Equal("5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02", ObjectsDatabase.Scalar("SELECT CartGUID FROM tblPatient WHERE FName = 'Bea'"));
+                // Ada's side tabs are back in their order (the stand-in's page view dropped a hidden page's owner).
+                ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
+                ScreenHost.Pump(300);
+                Assert.Equal("tabItemProfile,tabItemVitals,tabItemInfo,tabItemContacts,tabDocuments",
+                    string.Join(",", ScreenHost.Field<RadPageView>(residents, "tabStripPatientProfile").TabPages.Cast<TabPage>().Select(p => p.Name)));
             }));
         }
 

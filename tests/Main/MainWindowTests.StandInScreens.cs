@@ -17,33 +17,9 @@ using Xunit;
 
 namespace GalsaNex.Tests.Main
 {
-    /// <summary>Screens drawn through the Telerik stand-in: the residents' side tabs, the recipients' pop-up, the med pass's titles.</summary>
+    /// <summary>Screens drawn through the Telerik stand-in: the recipients' pop-up, the med pass's titles.</summary>
     public partial class MainWindowTests
     {
-        /// <summary>
-        /// A new resident saved, Ada's side tabs are back in their order (the page view dropped a hidden page's owner, so
-        /// showing it again put it nowhere).
-        /// </summary>
-        [Fact]
-        public void NewResidentSavedLeavesTheSideTabs()
-        {
-            ObjectsDatabase.Run(() => Run((screen, trace) =>
-            {
-                Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
-                ((MainForm)screen.Window).ShowPatientManagement();
-                PatientControl residents = Residents(screen);
-                ScreenHost.Field<Button>(residents, "NewPatientButtion").PerformClick();
-                var profile = ScreenHost.Field<PatientProfile>(residents, "patientProfile");
-                ScreenHost.Field<TextBox>(profile, "firstNameTextBox").Text = "Bea";
-                ScreenHost.Field<TextBox>(profile, "lastNameTextBox").Text = "Newcomer";
-                profile.Save();
-                ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
-                ScreenHost.Pump(300);
-                Assert.Equal("tabItemProfile,tabItemVitals,tabItemInfo,tabItemContacts,tabDocuments",
-                    string.Join(",", ScreenHost.Field<RadPageView>(residents, "tabStripPatientProfile").TabPages.Cast<TabPage>().Select(p => p.Name)));
-            }));
-        }
-
         /// <summary>
         /// New Message, its organization picked, To: the recipients' pop-up gives its Name column its width (the pop-up,
         /// sized to its columns, kept its children at their first size: Mono lays out no children of a form that sizes itself).

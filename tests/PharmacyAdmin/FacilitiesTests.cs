@@ -121,7 +121,8 @@ namespace GalsaNex.Tests.PharmacyAdmin
         }
 
         /// <summary>
-        /// The Facilities screen saves Maple House's edited phone number and, on its Users tab, a user's edited details
+        /// The Facilities screen saves Maple House's edited phone number and picked status (Mono's drop-down raised no
+        /// TextChanged on a pick, so its Text binding never wrote it) and, on its Users tab, a user's edited details
         /// with her roles: the roles box lists the facility's roles, hers selected (it listed the facility's users, so her
         /// role showed as none), and a role added to hers is saved with them.
         /// </summary>
@@ -137,6 +138,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 {
                     var profile = ScreenHost.Field<ALCManagementControl>(admin, "alcManagementControl1");
                     ScreenHost.Field<TextBox>(profile, "txtPhone").Text = "555-0101";
+                    ScreenHost.Field<ComboBox>(profile, "organizationStatusComboBox1").SelectedItem = "Test";
                     Save(profile);
 
                     var tabs = ScreenHost.Field<TabControl>(admin, "tabControl1");
@@ -149,7 +151,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     roles.AllRoles.Single(r => r.Name == "Nurse").Selected = true;
                     Save(users);
 
-                    Assert.Equal("555-0101;Director;Facility Administrator,Nurse", ObjectsDatabase.Scalar("SELECT PhoneNumber FROM tblOrganization WHERE OrganizationId = 2")
+                    Assert.Equal("555-0101 Test;Director;Facility Administrator,Nurse", ObjectsDatabase.Scalar("SELECT PhoneNumber || ' ' || Status FROM tblOrganization WHERE OrganizationId = 2")
                         + ";" + ObjectsDatabase.Scalar("SELECT Title FROM tblContact WHERE GUID = '8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03'") + ";"
                         + string.Join(",", UserRoleList.GetRolesLinkedToUser(new Guid("8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03")).Where(r => r.IsLinkActive).Select(r => Role.Get(r.RoleId).Title).OrderBy(t => t)));
                     Assert.Empty(screen.Errors);

@@ -1,9 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using DortaRex.GalsaNex.Controls.Admin;
-using DortaRex.GalsaNex.Controls.BaseControls;
-using GalsaNex.Tests.Controls;
 using GalsaNex.Tests.Main;
 using GalsaNex.Tests.Objects;
 using Telerik.WinControls.UI;
@@ -11,19 +8,9 @@ using Xunit;
 
 namespace GalsaNex.Tests.PharmacyAdmin
 {
-    /// <summary>Issue 35: a facility's Status as the Facilities screen saves it, and the Dashboard's System Status.</summary>
+    /// <summary>The Dashboard's System Status.</summary>
     public class StatusTests
     {
-        /// <summary>
-        /// The Status picked for Maple House is saved: Mono's drop-down raised no TextChanged as it was picked, so its
-        /// Text binding never wrote it.
-        /// </summary>
-        [Fact]
-        public void FacilitiesSavesThePickedStatus()
-        {
-            Assert.Equal("Test", AdminCenter.Run<Runner>(runner => runner.PickStatus()));
-        }
-
         /// <summary>
         /// System Status shows the last import's age from its UTC time, which the SQLite adapter now reads (the T-SQL's
         /// DECLARE with a value, DATEDIFF and CONVERT with a style made it throw).
@@ -36,14 +23,6 @@ namespace GalsaNex.Tests.PharmacyAdmin
 
         public class Runner : MarshalByRefObject
         {
-            public string PickStatus() => AdminCenter.Screen(form => form.ShowALCAdmin(), (form, screen) =>
-            {
-                var profile = MenuAndGroupScreensTests.Runner.All(screen).OfType<ALCManagementControl>().Single();
-                AdminCenter.Find<ComboBox>(profile, "organizationStatusComboBox1").SelectedItem = "Test";
-                ScreenHost.Field<RadButton>(ScreenHost.Field<ImageButton4Editor>(ScreenHost.Field<EditorControl>(profile, "editorControl1"), "ibtnSave"), "btnAction").PerformClick();
-                return ObjectsDatabase.Scalar("SELECT Status FROM tblOrganization WHERE OrganizationId = 2");
-            });
-
             public string LastActivity()
             {
                 ObjectsDatabase.Exec("INSERT INTO tblImportLog (Guid, PharmacyId, ImportStartDate, FinishDateTime, ImportType, TimeStamp) "
