@@ -22,7 +22,7 @@ namespace GalsaNex.Tests.Main
     /// <summary>Issue 34: an informational order added on a resident's Info Orders, a user's empty first name, the RxPertise export.</summary>
     public class InfoOrdersUserExportTests
     {
-        /// <summary>Residents > Ada > Info Orders > Add: the new order typed and saved (the editor was left greyed).</summary>
+        /// <summary>Residents > Ada > Info Orders > Add: the new order typed and saved (the editor was left greyed); without its text, Save names the broken rule (it threw into an error dialog).</summary>
         [Fact]
         public void InfoOrdersAddTypesAndSavesANewOrder()
         {
@@ -40,6 +40,12 @@ namespace GalsaNex.Tests.Main
                 Click(Named<Control>(orders, "btnAddNew"));
                 var editor = Named<StandingOrderEditControl>(orders, "standingOrderEditControl1");
                 Named<RadTextBox>(editor, "txtTitle").Text = "Diet";
+                string message = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box => { message = box.Caption + ": " + ScreenHost.Field<Label>(box, "message").Text; box.Close(); });
+                Click(Named<Control>(editor, "btnSave"));
+                Assert.Matches("(?s)^Cannot Save: .*Description must be specified\\.", message);
+                Assert.Empty(screen.Errors);
+                Assert.Equal("0", ObjectsDatabase.Scalar("SELECT (SELECT COUNT(*) FROM tblStandingOrder) + (SELECT COUNT(*) FROM tblApplicationErrors)"));
                 Named<RadTextBox>(editor, "txtDescription").Text = "Low salt diet";
                 Click(Named<Control>(editor, "btnSave"));
                 Assert.Empty(screen.Errors);

@@ -64,7 +64,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
         /// <summary>
         /// Writes the fields into the order and saves it; nothing happens without an order, and an
-        /// order without a title or ending before it starts is refused with a message.
+        /// order without a title or ending before it starts, or breaking one of its rules, is refused with a message.
         /// </summary>
         public void Save()
         {
@@ -87,6 +87,11 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 _standingOrder.ShowInMedPass = chkShowInMedPass.Checked;
                 _standingOrder.PrintOnMAR = chkPrintOnMAR.Checked;
                 _standingOrder.PrintOnPO = chkPrintOnPO.Checked;
+                if (!_standingOrder.IsValid)
+                {
+                    MessageBoxOK.ShowMessageBox("Cannot Save", "Order cannot be saved for the following reason(s):\r\n\r\n\t- " + string.Join("\r\n\t- ", _standingOrder.BrokenRulesCollection), ParentForm, MessageBoxIcon.Error);
+                    return;
+                }
                 _standingOrder.ApplyEdit();
                 StandingOrder = _standingOrder.Save();
                 StandingOrderSaved?.Invoke(this, EventArgs.Empty);
