@@ -66,7 +66,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
             });
         }
 
-        /// <summary>Signs in as the pharmacy's administrator, adds Oak Lodge on the Facilities screen and opens the given tab.</summary>
+        /// <summary>Signs in as the pharmacy's administrator, adds Oak Lodge on the Facilities screen, which keeps it selected, and opens the given tab.</summary>
         static ScreenHost OakLodge(out ALCAdmin admin, string tab)
         {
             ScreenHost.SignIn("pharmacyadmin", "Admin#2024");
@@ -78,9 +78,9 @@ namespace GalsaNex.Tests.PharmacyAdmin
             ScreenHost.Field<TextBox>(profile, "nameTextBox").Text = "Oak Lodge";
             ScreenHost.Field<TextBox>(profile, "pharmacyALCCodeTextBox").Text = "OAK";
             Press(profile, "ibtnSave");
-            var facilities = ScreenHost.Field<ListBox>(admin, "organizationListListBox");
-            facilities.SelectedIndex = facilities.FindStringExact("Oak Lodge");
-            ScreenHost.Pump(300);
+            // The saved facility stays selected and shown (the list's selection was cleared, the first facility shown).
+            Assert.Equal("Oak Lodge", ScreenHost.Field<ListBox>(admin, "organizationListListBox").Text);
+            Assert.Equal("Oak Lodge", profile.ALC.Name);
             ScreenHost.Field<TabControl>(admin, "tabControl1").SelectedTab = ScreenHost.Field<TabPage>(admin, tab);
             ScreenHost.Pump(300);
             return screen;

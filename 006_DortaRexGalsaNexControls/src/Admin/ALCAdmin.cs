@@ -88,6 +88,9 @@ namespace DortaRex.GalsaNex.Controls.Admin
             try
             {
                 Cursor = Cursors.WaitCursor;
+                // The rebind selects the first facility, whose handler replaces _alc, so the
+                // remembered facility is read first.
+                var alc = _alc;
                 if (chkIncludeInactiveFacilities.Checked)
                 {
                     organizationListBindingSource.DataSource =
@@ -103,14 +106,14 @@ namespace DortaRex.GalsaNex.Controls.Admin
                 }
                 // After a rebind, reselect the remembered facility, but only if it is still
                 // listed. With inactive facilities hidden it may have been filtered out.
-                if (_alc != null && organizationListListBox.Items.Cast<OrganizationInfo>().FirstOrDefault(o => o.OrganizationGuid.Equals(_alc.OrganizationGUID)) !=
-                    null)
+                if (alc != null && organizationListListBox.Items.Cast<OrganizationInfo>().FirstOrDefault(o => o.OrganizationGuid.Equals(alc.OrganizationGUID)) is
+                    OrganizationInfo found)
                 {
                     organizationListListBox.BeginUpdate();
                     // Clearing the selection first means assigning the item is a change of
                     // selection rather than a no-op.
                     organizationListListBox.SelectedIndex = -1;
-                    organizationListListBox.SelectedItem = _alc;
+                    organizationListListBox.SelectedItem = found;
                     organizationListListBox.EndUpdate();
                 }
             }
