@@ -18,14 +18,16 @@ namespace GalsaNex.Tests.InterfaceService
         /// <summary>
         /// The interface service started as mono-service starts it (OnStart, PROD, 037's App.config and GalsaNexService.config)
         /// over the first data, the pharmacy's port and its file monitor's folder moved to this test's own: a command file
-        /// dropped in the folder is imported, its results file written, and the import shows in GetStatusMessages.
+        /// dropped in the folder is imported, its results file written, and the import shows in GetStatusMessages. After
+        /// the scheduler's config refreshes (the first saves the schedule the import changed) a second file is imported too.
         /// </summary>
         [Fact]
         public void ACommandFilesImportShowsInTheServicesStatusMessages()
         {
             string serviceConfig = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "JalleZa.exe.config");
-            Assert.Contains("Starting upload of Facility 'Maple House'", ProgramStartTests.InProgram<Runner>(runner => runner.Run(),
-                text => File.ReadAllText(serviceConfig)));
+            string messages = ProgramStartTests.InProgram<Runner>(runner => runner.Run(), text => File.ReadAllText(serviceConfig));
+            Assert.Contains("Starting upload of Facility 'Maple House'", messages);
+            Assert.EndsWith("P401 residents: 1", messages);
         }
 
         public class Runner : MarshalByRefObject
@@ -35,19 +37,29 @@ namespace GalsaNex.Tests.InterfaceService
                 string folder = Path.Combine(Path.GetTempPath(), "monitor-" + Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(folder);
                 ObjectsDatabase.Exec("UPDATE tblPharmacy SET InterfaceServicePort = @p0, InterfaceConfigXml = REPLACE(InterfaceConfigXml, '/tmp', @p1)",
-                    ProviderTestHost.FreePort(), folder + "</MonitorFolder><DelaySeconds>0</DelaySeconds><MonitorFolder>" + folder);
+                    ProviderTestHost.FreePort(), folder + "</MonitorFolder><DelaySeconds>1</DelaySeconds><MonitorFolder>" + folder);
                 var service = new JalleZa.InterfaceService();
                 MethodInfo start = typeof(JalleZa.InterfaceService).GetMethod("OnStart", BindingFlags.Instance | BindingFlags.NonPublic);
                 start.Invoke(service, new object[] { new[] { "PROD" } });
                 try
                 {
-                    File.WriteAllText(Path.Combine(folder, "maple.command"), "<Facility FacilityId='MAPLE'><PatientList><Patient><PatientId>P400</PatientId>"
-                        + "<FirstName>Iris</FirstName><LastName>Moss</LastName></Patient></PatientList></Facility>");
-                    var clock = Stopwatch.StartNew();
-                    while (!File.Exists(Path.Combine(folder, "maple.results")) && clock.Elapsed.TotalSeconds < 60) Thread.Sleep(200);
+                    Action<string, string> drop = (name, id) =>
+                    {
+                        File.WriteAllText(Path.Combine(folder, name + ".command"), "<Facility FacilityId='MAPLE'><PatientList><Patient><PatientId>" + id
+                            + "</PatientId><FirstName>Iris</FirstName><LastName>Moss</LastName></Patient></PatientList></Facility>");
+                        var clock = Stopwatch.StartNew();
+                        while (!File.Exists(Path.Combine(folder, name + ".results")) && clock.Elapsed.TotalSeconds < 60) Thread.Sleep(200);
+                    };
+                    drop("maple", "P400");
                     var message = new XmlDocument();
                     message.LoadXml("<GetStatusMessages TypeName='" + typeof(GetStatusMessagesCommand).FullName + "' />");
-                    return string.Join("\n", service.HandleGetStatusMessages(new GetStatusMessagesCommand(message.DocumentElement)).LogEntries.Select(e => e.Message));
+                    string messages = string.Join("\n", service.HandleGetStatusMessages(new GetStatusMessagesCommand(message.DocumentElement)).LogEntries.Select(e => e.Message));
+                    // The monitor timer's two next config refreshes, as its ticks run them.
+                    object sched = typeof(JalleZa.InterfaceService).GetField("_sched", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(service);
+                    for (int i = 0; i < 2; i++)
+                        sched.GetType().GetMethod("RefreshConfigurationFromServer", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sched, new object[] { 0, 15 });
+                    drop("second", "P401");
+                    return messages + "\nP401 residents: " + ObjectsDatabase.Scalar("SELECT count(*) FROM tblPatient WHERE PharmacyPatientCode = 'P401'");
                 }
                 finally
                 {

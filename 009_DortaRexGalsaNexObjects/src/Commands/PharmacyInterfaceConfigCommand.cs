@@ -45,7 +45,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
         }
 
         /// <summary>
-        /// Builds an update; whichever of the three values is null is sent to the update as null.
+        /// Builds an update; whichever of the three values is null keeps its stored value.
         /// </summary>
         public PharmacyInterfaceConfigCommand(Guid pharmacyGuid, string interfaceXml, string scheduleXml, DateTime? lastSyncTime)
         {
@@ -71,8 +71,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
 
         public static PharmacyInterfaceConfigCommand UpdateInterfaceConfig(Guid pharmacyGuid, string newConfigXml)
         {
-            // Only one value is set per update method; how the stored SQL treats the null ones
-            // decides whether they are cleared or kept.
+            // Only one value is set per update method; the stored SQL keeps the null ones as they are.
             return DataPortal.Execute(new PharmacyInterfaceConfigCommand(pharmacyGuid, newConfigXml, null, null));
         }
 
