@@ -46,7 +46,9 @@ namespace GalsaNex.Tests.Main
         /// Ada's 8:00 dose not given: Skip All > Refused puts it on the confirmation page refused (its exception button,
         /// a Telerik drop-down button whose padded box is lower than its bold font's line, showed no text in its stand-in:
         /// the fill and font set on its action button never reached the button, and Mono drew no text that overflowed);
-        /// Back, then Next with nothing picked asks the reason in "Items Not Given": Held, and Record All saves it held.
+        /// Back, then Next with nothing picked asks the reason in "Items Not Given", its row naming the dose (the name's label was
+        /// held to 13 pixels, lower than a line of Mono's font, and Mono's label draws no line that does not fit whole) clear of
+        /// the row's icons, and Apply To All whole (4 pixels inside each edge): Held, and Record All saves it held.
         /// </summary>
         [Fact]
         public void MedPassRecordsTheDoseNotGiven()
@@ -68,14 +70,31 @@ namespace GalsaNex.Tests.Main
                 }
 
                 ScreenHost.Field<RadButton>(results, "btnBack").PerformClick();
+                string named = null;
+                bool applyWhole = false;
                 ScreenHost.Answer<MedPassPickExceptionsDlg>(dialog =>
                 {
-                    var reason = ScreenHost.Field<RadDropDownList>(ScreenHost.Field<System.Collections.Generic.List<MedPassPickExceptionsDlgItem>>(dialog, "_rows").Single(), "cboException");
+                    var row = ScreenHost.Field<System.Collections.Generic.List<MedPassPickExceptionsDlgItem>>(dialog, "_rows").Single();
+                    var name = ScreenHost.Field<Label>(row, "lblTreatementDescription");
+                    var apply = ScreenHost.Field<RadButton>(row, "btnApplyToAll");
+                    Func<Control, Rectangle> inRow = c => row.RectangleToClient(c.RectangleToScreen(c.ClientRectangle));
+                    using (var face = new Bitmap(name.Width, name.Height))
+                    {
+                        using (var g = Graphics.FromImage(face))
+                            typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(name, new object[] { new PaintEventArgs(g, name.ClientRectangle) });
+                        if (name.Visible && row.ClientRectangle.Contains(inRow(name)) && inRow(name).Left >= inRow(ScreenHost.Field<PictureBox>(row, "picInfo")).Right
+                            && Enumerable.Range(0, face.Width * face.Height).Any(i => face.GetPixel(i % face.Width, i / face.Width).ToArgb() == Color.Black.ToArgb()))
+                            named = name.Text;
+                    }
+                    applyWhole = TextRenderer.MeasureText(apply.Text, apply.Font).Width <= apply.Width - 8 && inRow(apply).Right <= inRow(ScreenHost.Field<PictureBox>(row, "picNote")).Left;
+                    var reason = ScreenHost.Field<RadDropDownList>(row, "cboException");
                     reason.SelectedIndex = reason.FindStringExact("Held");
                     ScreenHost.Field<Button>(dialog, "btnOk").PerformClick();
                 });
                 ((RadButton)list.Controls.Find("DispenseButton", true)[0]).PerformClick();
                 ScreenHost.Pump(1000);
+                Assert.StartsWith("Lisinopril", named);
+                Assert.True(applyWhole);
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
                 ScreenHost.Field<RadButton>(results, "btnRecord").PerformClick();
                 ScreenHost.Pump(1000);

@@ -25,7 +25,7 @@ namespace DortaRex.GalsaNex.UserControls
         public MedPassPickExceptionsDlg(PickList pickList, TreatmentExceptionList exceptionList)
         {
             Caption = "Items Not Given";
-            ClientSize = new Size(520, 420);
+            ClientSize = new Size(640, 420);
             var lblInfo = new Label
             {
                 Dock = DockStyle.Top,
@@ -35,8 +35,8 @@ namespace DortaRex.GalsaNex.UserControls
             };
             var pnlRows = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true };
             var pnlButtons = new Panel { Dock = DockStyle.Bottom, Height = 44 };
-            btnOk = new Button { Text = "OK", Size = new Size(90, 30), Location = new Point(320, 7), DialogResult = DialogResult.OK, Enabled = false };
-            var btnCancel = new Button { Text = "Cancel", Size = new Size(90, 30), Location = new Point(416, 7), DialogResult = DialogResult.Cancel };
+            btnOk = new Button { Text = "OK", Size = new Size(90, 30), Location = new Point(440, 7), DialogResult = DialogResult.OK, Enabled = false };
+            var btnCancel = new Button { Text = "Cancel", Size = new Size(90, 30), Location = new Point(536, 7), DialogResult = DialogResult.Cancel };
             pnlButtons.Controls.Add(btnOk);
             pnlButtons.Controls.Add(btnCancel);
             contentPanel.Controls.Add(pnlRows);
@@ -53,7 +53,7 @@ namespace DortaRex.GalsaNex.UserControls
 
             foreach (var item in items)
             {
-                var row = new MedPassPickExceptionsDlgItem(exceptions, commonExceptions) { Width = 480 };
+                var row = new MedPassPickExceptionsDlgItem(exceptions, commonExceptions) { Width = 600 };
                 row.Item = item;
                 row.ApplyToAllClicked += OnApplyToAll;
                 row.ExceptionChanged += (s, e) => UpdateOk();

@@ -118,7 +118,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             // 
             // btnApplyToAll
             // 
-            this.btnApplyToAll.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnApplyToAll.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
             this.btnApplyToAll.DisplayStyle = Telerik.WinControls.DisplayStyle.ImageAndText;
             this.btnApplyToAll.ImageAlignment = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnApplyToAll.Location = new System.Drawing.Point(0, 0);
@@ -136,7 +137,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             //
             this.lblTreatementDescription.AutoSize = true;
             this.lblTreatementDescription.Location = new System.Drawing.Point(0, 0);
-            this.lblTreatementDescription.MaximumSize = new System.Drawing.Size(375, 13);
+            this.lblTreatementDescription.MaximumSize = new System.Drawing.Size(375, 0);
             this.lblTreatementDescription.Name = "lblTreatementDescription";
             this.lblTreatementDescription.Size = new System.Drawing.Size(77, 35);
             this.lblTreatementDescription.TabIndex = 0;

@@ -147,6 +147,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             {
                 style_height = (this.Height * style_height) / 100;
             }
+            // The icons keep their own place: the name starts past the info icon and the table ends before the note icon.
+            this.lblTreatementDescription.Margin = new Padding(picInfo.Right + 3, 6, 0, 0);
+            this.Padding = new Padding(0, 0, picNote.Width, 0);
             this.picNote.Location = new Point(this.Width - picNote.Width, style_height);
             this.picEditNote.Location = new Point(picNote.Left, picNote.Location.Y + picNote.Height / 2);
         }
