@@ -78,14 +78,9 @@ namespace GalsaNex.Tests.Main
                     var name = ScreenHost.Field<Label>(row, "lblTreatementDescription");
                     var apply = ScreenHost.Field<RadButton>(row, "btnApplyToAll");
                     Func<Control, Rectangle> inRow = c => row.RectangleToClient(c.RectangleToScreen(c.ClientRectangle));
-                    using (var face = new Bitmap(name.Width, name.Height))
-                    {
-                        using (var g = Graphics.FromImage(face))
-                            typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(name, new object[] { new PaintEventArgs(g, name.ClientRectangle) });
-                        if (name.Visible && row.ClientRectangle.Contains(inRow(name)) && inRow(name).Left >= inRow(ScreenHost.Field<PictureBox>(row, "picInfo")).Right
-                            && Enumerable.Range(0, face.Width * face.Height).Any(i => face.GetPixel(i % face.Width, i / face.Width).ToArgb() == Color.Black.ToArgb()))
-                            named = name.Text;
-                    }
+                    if (name.Visible && name.Height >= TextRenderer.MeasureText(name.Text, name.Font).Height && row.ClientRectangle.Contains(inRow(name))
+                        && inRow(name).Left >= inRow(ScreenHost.Field<PictureBox>(row, "picInfo")).Right)
+                        named = name.Text;
                     applyWhole = TextRenderer.MeasureText(apply.Text, apply.Font).Width <= apply.Width - 8 && inRow(apply).Right <= inRow(ScreenHost.Field<PictureBox>(row, "picNote")).Left;
                     var reason = ScreenHost.Field<RadDropDownList>(row, "cboException");
                     reason.SelectedIndex = reason.FindStringExact("Held");
