@@ -48,15 +48,21 @@ namespace GalsaNex.Tests.Main
         /// the fill and font set on its action button never reached the button, and Mono drew no text that overflowed);
         /// Back, then Next with nothing picked asks the reason in "Items Not Given", its row naming the dose (the name's label was
         /// held to 13 pixels, lower than a line of Mono's font, and Mono's label draws no line that does not fit whole) clear of
-        /// the row's icons, and Apply To All whole (4 pixels inside each edge): Held, and Record All saves it held.
+        /// the row's icons, and Apply To All whole (4 pixels inside each edge): Held, and Record All saves it held. Beside her
+        /// doses stands her info order shown in the med pass (Diet), not the one printed on the MAR only (the pass data was
+        /// asked without her info orders, and the list stayed empty).
         /// </summary>
         [Fact]
         public void MedPassRecordsTheDoseNotGiven()
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
+                foreach (var order in new[] { "'Diet', 'Low salt diet', 'Y', 'N'", "'Fall Precautions', 'Walker at all times', 'N', 'Y'" })
+                    ObjectsDatabase.Exec("INSERT INTO tblStandingOrder (GUID, Version, PatientGUID, Title, Description, ShowInMedPass, PrintOnMAR, StartDate, EndDate, PrintOnPO, IsTitleEditable) "
+                        + "VALUES (@p0, 1, '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', " + order + ", '2024-01-01', '2099-12-31', 1, 0)", Guid.NewGuid());
                 var medPass = OpenMedPass(screen);
                 var list = ScreenHost.Field<PickListItemButtonList>(medPass, "pickListItemButtonList1");
+                Assert.Equal("Low salt diet;Diet", string.Join(";", ScreenHost.Field<InfoOrderList>(list, "_infoOrderList1").Controls.Cast<Control>().Select(c => c.Text)));
                 ScreenHost.Field<RadDropDownButton>(list, "btnSkipMedPass").Items.Cast<RadMenuItem>().Single(i => i.Text == "Refused").PerformClick();
                 ScreenHost.Pump(1000);
                 var results = ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1");

@@ -321,7 +321,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
                     _selectedSlot = TimeSlots.FindSlotForCurrentTime(TimeSlots.FirstOrDefault()?.GroupType ?? TimeSlotGroup.MedPass);
                 }
 
-                GetMedPassDataCommand.MedPassParts parts = GetMedPassDataCommand.MedPassParts.PickList;
+                GetMedPassDataCommand.MedPassParts parts = GetMedPassDataCommand.MedPassParts.PickList | GetMedPassDataCommand.MedPassParts.StandingOrders;
                 // Sign-offs are requested only when the gatekeeper is on, the caller did not
                 // disable them, and this resident has not been signed off in this control.
                 if (!EnvironmentInfo.CurrentFacility.DisableGatekeeper && !disableSignoff && !PatientAlreadySignedOff(Patient.PatientGUID))
