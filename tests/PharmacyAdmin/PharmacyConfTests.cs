@@ -5,6 +5,7 @@ using DortaRex.GalsaNex.Controls;
 using DortaRex.GalsaNex.Controls.Admin;
 using DortaRex.GalsaNex.Controls.BaseControls;
 using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.ReadOnly;
@@ -29,7 +30,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         [Fact]
         public void SavedSettingsAreListedByChangeHistory()
         {
-            Assert.Equal("002: PhoneNumber;001: State,City", AdminCenter.Run<Runner>(runner => runner.SaveAndHistory()));
+            Assert.Equal("002: PhoneNumber;001: State,City;True EASTERN", AdminCenter.Run<Runner>(runner => runner.SaveAndHistory()));
         }
 
         /// <summary>
@@ -66,8 +67,15 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     using (var dialog = Application.OpenForms.OfType<ChangeHistoryDialog>().Single())
                     {
                         var groups = MenuAndGroupScreensTests.Runner.All(dialog).OfType<RadGridView>().Single().MasterTemplate.ChildRows.Cast<GridViewGroupRowInfo>();
-                        return string.Join(";", groups.Select(g => g.HeaderText.Substring(0, 3) + ": "
+                        string history = string.Join(";", groups.Select(g => g.HeaderText.Substring(0, 3) + ": "
                             + string.Join(",", g.ChildRows.Select(r => ((ChangeHistoryInfo)r.DataBoundItem).FieldName))));
+                        // The Time Zone box without a zone lets the validation (the focus's leave, the window's close) pass; a
+                        // zone picked is saved with the pharmacy.
+                        bool left = form.ValidateChildren();
+                        ScreenHost.Field<TimezoneComboBox>(profile, "timezoneComboBox1").SelectedCode = "EASTERN";
+                        form.ValidateChildren();
+                        save.PerformClick();
+                        return history + ";" + left + " " + ObjectsDatabase.Scalar("SELECT TimezoneCode FROM tblOrganization WHERE GUID = '6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01'");
                     }
                 });
             }

@@ -492,7 +492,9 @@ namespace DortaRex.GalsaNex.Controls.Admin
 			// 
 			// timezoneComboBox1
 			// 
-			this.timezoneComboBox1.DataBindings.Add(new System.Windows.Forms.Binding("SelectedCode", this.pharmacyBindingSource, "TimezoneCode", true));
+			// No zone ("- SELECT -") is written as null: Mono's Binding wrote its default DataSourceNullValue, DBNull, into the string,
+			// failed, and cancelled the leave, so the focus, and the window's close (it validates every child), stayed in the box.
+			this.timezoneComboBox1.DataBindings.Add(new System.Windows.Forms.Binding("SelectedCode", this.pharmacyBindingSource, "TimezoneCode", true) { DataSourceNullValue = null });
 			this.timezoneComboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.timezoneComboBox1.FormattingEnabled = true;
 			this.timezoneComboBox1.Items.AddRange(new object[] {
