@@ -22,7 +22,9 @@ namespace GalsaNex.Tests.Main
     {
         /// <summary>
         /// New Message, its organization picked, To: the recipients' pop-up gives its Name column its width (the pop-up,
-        /// sized to its columns, kept its children at their first size: Mono lays out no children of a form that sizes itself).
+        /// sized to its columns, kept its children at their first size: Mono lays out no children of a form that sizes itself);
+        /// its Selected Users list holds only the users ticked (it listed every user: the list was filtered with its filtering
+        /// off), under their organization.
         /// </summary>
         [Fact]
         public void RecipientsPopupShowsTheNames()
@@ -37,9 +39,16 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.Field<UserFuncRolesControl>(ScreenHost.Field<PerformedByControl>(dialog, "performedByControl"), "userRolesControl").ShowPopup();
                     ScreenHost.Pump(300);
                     var popup = Application.OpenForms.OfType<UserFuncRolesPopup>().Single();
-                    var name = ScreenHost.Field<ListViewDetailColumn>(ScreenHost.Field<UserFuncRolesFrm>(popup, "frmUserFuncRoles"), "colName");
+                    var form = ScreenHost.Field<UserFuncRolesFrm>(popup, "frmUserFuncRoles");
+                    var name = ScreenHost.Field<ListViewDetailColumn>(form, "colName");
+                    var rows = new[] { "lvItems", "lvSelection" }.Select(list => ScreenHost.Field<RadListView>(form, list).Controls.OfType<ListView>().Single().Items).ToArray();
+                    System.Func<string> selected = () => string.Join(";", rows[1].Cast<ListViewItem>().Select(r => r.Text));
+                    string none = selected();
+                    rows[0].Cast<ListViewItem>().First(r => r.Text.Contains("Nurse")).Checked = true;
+                    string nurse = selected();
                     popup.Close();
                     Assert.True(name.Width >= name.MinWidth, name.Width.ToString());
+                    Assert.Equal("/- Maple House;Nurse Nora", none + "/" + nurse);
                 }
             }));
         }

@@ -76,7 +76,7 @@ namespace Telerik.WinControls.UI
         public ListViewDataItemGroup() { }
         public ListViewDataItemGroup(string text) : base(text) { }
         internal List<ListViewDataItem> Members { get; } = new List<ListViewDataItem>();
-        public IReadOnlyList<ListViewDataItem> Items => Members.Where(i => i.Owner != null && i.Owner.Items.Contains(i)).ToList();
+        public IReadOnlyList<ListViewDataItem> Items => Members.Where(i => i.Owner != null && i.Owner.Items.Contains(i) && i.Owner.Passes(i)).ToList();
         public bool Expanded { get => Get(true); set => Set(value); }
     }
 
@@ -407,10 +407,12 @@ namespace Telerik.WinControls.UI
             => item[column.Name] ?? (column.FieldName != null ? ListBinding.Read(item.Value, column.FieldName) : null)
                ?? (Columns.IndexOf(column) is int i && i >= 0 && i < item.SubItems.Count ? item.SubItems[i] : null);
 
+        internal bool Passes(ListViewDataItem item) => !enableFiltering || filter == null || filter(item);
+
         IEnumerable<ListViewDataItem> Ordered()
         {
             IEnumerable<ListViewDataItem> items = Items.Where(i => i.Visible);
-            if (enableFiltering && filter != null) items = items.Where(i => filter(i));
+            items = items.Where(Passes);
             var list = items.ToList();
             var comparer = ListViewElement.DataView.Comparer;
             if (comparer != null) return list.OrderBy(i => i, comparer);

@@ -787,6 +787,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.FuncRoles
          this.lvSelection.EnableCustomGrouping = true;
          this.lvSelection.UseCompatibleTextRendering = true;
          this.lvSelection.HeaderHeight = 24F;
+         this.lvSelection.EnableFiltering = true;
          this.lvSelection.AllowEdit = false;
          this.lvSelection.AllowColumnReorder = false;
          this.lvSelection.AllowDragDrop = false;
