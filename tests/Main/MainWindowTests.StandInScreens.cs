@@ -24,7 +24,7 @@ namespace GalsaNex.Tests.Main
         /// New Message, its organization picked, To: the recipients' pop-up gives its Name column its width (the pop-up,
         /// sized to its columns, kept its children at their first size: Mono lays out no children of a form that sizes itself);
         /// its Selected Users list holds only the users ticked (it listed every user: the list was filtered with its filtering
-        /// off), under their organization.
+        /// off), under their organization; a click on the Users group header's box ticks nothing (it threw: no user under it).
         /// </summary>
         [Fact]
         public void RecipientsPopupShowsTheNames()
@@ -46,6 +46,9 @@ namespace GalsaNex.Tests.Main
                     string none = selected();
                     rows[0].Cast<ListViewItem>().First(r => r.Text.Contains("Nurse")).Checked = true;
                     string nurse = selected();
+                    var header = rows[0].Cast<ListViewItem>().First(r => r.Tag is ListViewDataItemGroup);
+                    header.Checked = true;
+                    Assert.False(header.Checked);
                     popup.Close();
                     Assert.True(name.Width >= name.MinWidth, name.Width.ToString());
                     Assert.Equal("/- Maple House;Nurse Nora", none + "/" + nurse);

@@ -371,6 +371,7 @@ namespace Telerik.WinControls.UI
         void OnViewItemChecked(object sender, ItemCheckedEventArgs e)
         {
             if (rebuilding || !(e.Item.Tag is ListViewDataItem item)) return;
+            if (item is ListViewDataItemGroup) { e.Item.Checked = false; return; } // a group's header has no check box to tick
             var state = e.Item.Checked ? ToggleState.On : ToggleState.Off;
             if (item.CheckState == state) return;
             updateLevel++;
