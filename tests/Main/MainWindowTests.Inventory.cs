@@ -19,7 +19,8 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// Admin > Settings > Facility Settings (ShowFacilitySettings) opens on the first data (Mono refused its facility-type
         /// box's selection once the box had its list; Maple House's numbers were below its spinners' minimums), lists the drug
-        /// databases and saves its tabs: inventory tracking turned on, the facility type and address.
+        /// databases and saves its tabs: inventory tracking turned on, the facility type and address. Reports Config's Facility Print Preferences
+        /// list the facility's MAR and Face Sheet (its report list was fetched with no scope, so none).
         /// </summary>
         [Fact]
         public void FacilitySettingsTurnInventoryTrackingOn()
@@ -29,6 +30,8 @@ namespace GalsaNex.Tests.Main
                 ALCSettings settings = TurnOnInventoryTracking(screen);
                 Assert.Empty(screen.Errors);
                 Assert.Equal("Medi-Span", ScreenHost.Field<Control>(ScreenHost.Field<Control>(settings, "ctlOrderManagement"), "cboDrugDatabase").Text);
+                Assert.Equal("MAR,Face Sheet", string.Join(",", ScreenHost.Field<ListBox>(ScreenHost.Field<Control>(settings, "ctlReportsConfig"), "ReportTypesList")
+                    .Items.Cast<DortaRex.GalsaNex.Objects.ReadOnly.ReportInfo>().Select(report => report.Title)));
                 Assert.Equal("1 AL 12 Elm Street", ObjectsDatabase.Scalar("SELECT a.TrackInventory || ' ' || a.FacilityType || ' ' || o.Address1 "
                     + "FROM tblAssistedLivingCenter a JOIN tblOrganization o ON o.GUID = a.AssistedLivingCenterGUID"));
             }));

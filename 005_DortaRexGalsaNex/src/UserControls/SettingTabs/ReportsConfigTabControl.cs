@@ -62,7 +62,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
         private void LoadReportDynamicParametrs(AssistedLivingCenter alc)
         {
             _reportInfos.Clear();
-            ReportList rep = ReportList.Get(true);
+            ReportList rep = ReportList.Get(true, ReportList.ReportScope.Facility);
             foreach (ReportInfo report in rep)
             {
                 // Only these five reports get facility print preferences. Names are compared
