@@ -36,7 +36,7 @@ namespace GalsaNex.Tests.Main
 
         /// <summary>
         /// Receive Meds (the source picked, the resident's order picked with the quantity received, Done) and Cycle Fill (the
-        /// order moved in with its quantity, Finished) add to the order's inventory once Facility Settings tracks it.
+        /// order moved in by a double-click with its quantity, Finished) add to the order's inventory once Facility Settings tracks it.
         /// </summary>
         [Fact]
         public void ReceivedAndCycleFilledMedsAddToInventory()
@@ -72,9 +72,12 @@ namespace GalsaNex.Tests.Main
                 main.ShowCycleFill();
                 var fill = Content<CycleFillControl>(screen);
                 var meds = ScreenHost.Field<RadGridView>(ScreenHost.Field<Control>(fill, "_medicationList"), "gridList");
+                meds.MasterTemplate.ExpandAll();
                 meds.CurrentRow = meds.Rows[0];
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Inventory.DrugQuantityDialog>(dialog => Quantity(dialog, 28));
-                ScreenHost.Field<IButtonControl>(fill, "addButton").PerformClick();
+                int shown = ScreenHost.Field<System.Collections.Generic.List<GridViewRowInfo>>(meds, "shown").IndexOf(meds.Rows[0]);
+                typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(ScreenHost.Field<DataGridView>(meds, "view"), new object[] { new DataGridViewCellEventArgs(2, shown) });
                 ScreenHost.Field<IButtonControl>(fill, "finishedButton").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("58", ObjectsDatabase.Scalar("SELECT CAST(CurrentQuantity AS INT) FROM tblMedInventory"));

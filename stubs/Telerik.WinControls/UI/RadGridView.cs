@@ -69,7 +69,7 @@ namespace Telerik.WinControls.UI
             view.RowPostPaint += OnRowPostPaint;
             view.SelectionChanged += (s, e) => { if (!syncing) SelectionChanged?.Invoke(this, EventArgs.Empty); };
             view.CellClick += (s, e) => { OnGroupClick(e); CellClick?.Invoke(this, CellArgs(e.RowIndex, e.ColumnIndex)); };
-            view.CellDoubleClick += (s, e) => CellDoubleClick?.Invoke(this, CellArgs(e.RowIndex, e.ColumnIndex));
+            view.CellDoubleClick += (s, e) => CellDoubleClick?.Invoke(RowAt(e.RowIndex) is GridViewDataRowInfo r && ColumnAt(e.ColumnIndex) is GridViewDataColumn c ? new GridDataCellElement(c, new GridDataRowElement(r)) : (object)this, CellArgs(e.RowIndex, e.ColumnIndex));
             view.CellContentClick += (s, e) => { if (ColumnAt(e.ColumnIndex) is GridViewCommandColumn && RowAt(e.RowIndex) != null) CommandCellClick?.Invoke(this, CellArgs(e.RowIndex, e.ColumnIndex)); };
             view.CellBeginEdit += OnCellBeginEdit;
             view.CellEndEdit += (s, e) => { CellEndEdit?.Invoke(this, CellArgs(e.RowIndex, e.ColumnIndex)); activeEditor = null; };
