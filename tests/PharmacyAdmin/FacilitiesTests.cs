@@ -114,7 +114,12 @@ namespace GalsaNex.Tests.PharmacyAdmin
 
                     tabs.SelectedTab = ScreenHost.Field<TabPage>(admin, "tpResidents");
                     ScreenHost.Pump(300);
-                    Assert.True(ScreenHost.Field<CheckBox>(ScreenHost.Field<ALCResidentManagementControl>(admin, "alcResidentManagementControl1"), "isActiveCheckBox").Checked);
+                    var residents = ScreenHost.Field<ALCResidentManagementControl>(admin, "alcResidentManagementControl1");
+                    Assert.True(ScreenHost.Field<CheckBox>(residents, "isActiveCheckBox").Checked);
+                    // New over her (her cart picked) shows an empty resident: Mono's binding wrote the Cart box's lost pick
+                    // into the new resident's cart as DBNull, and threw.
+                    typeof(ALCResidentManagementControl).GetMethod("OnNewButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(residents, new object[] { null, EventArgs.Empty });
+                    Assert.Equal("", ScreenHost.Field<TextBox>(residents, "firstNameTextBox").Text);
                     Assert.Empty(screen.Errors);
                 }
             });

@@ -635,7 +635,8 @@ namespace DortaRex.GalsaNex.Controls.Admin
             // 
             // Written as a cart is picked: on leaving the box, Mono's Binding wrote no selection (a facility without carts) into
             // the Guid cart, failed, and cancelled the leave, so the focus, and every click and key, stayed in the box.
-            this.cmbCartList.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.patientBindingSource, "CartGuid", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            // FormattingEnabled again: Mono's Binding constructor drops it (New over a resident with a cart then threw).
+            this.cmbCartList.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.patientBindingSource, "CartGuid", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged) { FormattingEnabled = true });
             this.cmbCartList.DataSource = this.cartListBindingSource;
             this.cmbCartList.DisplayMember = "CartName";
             this.cmbCartList.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
