@@ -110,6 +110,17 @@ namespace GalsaNex.Tests.Main
                     Assert.Equal(0, messages.GetDataMeasure());
                 }
                 Assert.NotEqual("1753", ObjectsDatabase.Scalar("SELECT strftime('%Y', DateReceived) FROM tblMessage"));
+                // Missed Meds lists yesterday's 8:00 dose, its row drawn with its tick box.
+                var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
+                var missed = new DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls.MissedMedsListControl();
+                using (var page = new ScreenHost(missed))
+                {
+                    missed.DataSource = DortaRex.GalsaNex.Objects.Dashboard.Facility.MissedMedList.Get(alc.OrganizationId, alc.OrganizationGUID, Guid.Empty, false,
+                        DateTime.Today.AddDays(-1), DateTime.Today, DortaRex.GalsaNex.Objects.Dashboard.Enum.TreatmentFilter.ALL);
+                    ScreenHost.Pump(300);
+                    Assert.Single(missed.DataSource);
+                    Assert.Empty(page.Errors);
+                }
             }));
         }
 

@@ -556,6 +556,7 @@ namespace Telerik.WinControls.UI
         public bool EnableHeaderCheckBox { get; set; }
         public bool ThreeState { get; set; }
         public EditMode EditMode { get; set; }
+        public override Type GetCellType(GridViewRowInfo row) => typeof(GridCheckBoxCellElement);
     }
 
     public class GridViewImageColumn : GridViewDataColumn

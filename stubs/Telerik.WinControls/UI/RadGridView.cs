@@ -407,7 +407,7 @@ namespace Telerik.WinControls.UI
         void OnCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
             var row = RowAt(e.RowIndex);
-            if (row is GridViewGroupRowInfo) { e.Cancel = true; return; }
+            if (row is GridViewGroupRowInfo || FormattedCell(e.RowIndex, e.ColumnIndex) is GridCheckBoxCellElement check && !check.Children[0].Enabled) { e.Cancel = true; return; }
             var args = new GridViewCellCancelEventArgs(row, ColumnAt(e.ColumnIndex));
             CellBeginEdit?.Invoke(this, args);
             e.Cancel = args.Cancel;
@@ -794,6 +794,12 @@ namespace Telerik.WinControls.UI
     public class GridGroupContentCellElement : GridCellElement
     {
         public GridGroupContentCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { }
+    }
+
+    /// <summary>A check box column's cell; its one child is the check box, which, disabled, keeps the cell's tick.</summary>
+    public class GridCheckBoxCellElement : GridDataCellElement
+    {
+        public GridCheckBoxCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { Children.Add(new RadElement()); }
     }
 
     public class GridCommandCellElement : GridDataCellElement
