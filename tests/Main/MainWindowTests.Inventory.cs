@@ -20,7 +20,8 @@ namespace GalsaNex.Tests.Main
         /// Admin > Settings > Facility Settings (ShowFacilitySettings) opens on the first data (Mono refused its facility-type
         /// box's selection once the box had its list; Maple House's numbers were below its spinners' minimums), lists the drug
         /// databases and saves its tabs: inventory tracking turned on, the facility type and address. Reports Config's Facility Print Preferences
-        /// list the facility's MAR and Face Sheet (its report list was fetched with no scope, so none).
+        /// list the facility's MAR and Face Sheet (its report list was fetched with no scope, so none). Contact Info's Primary
+        /// Contacts drop-down shows its list of users with their tick boxes (the stand-in showed two blank entries, the list a sub-menu).
         /// </summary>
         [Fact]
         public void FacilitySettingsTurnInventoryTrackingOn()
@@ -34,6 +35,14 @@ namespace GalsaNex.Tests.Main
                     .Items.Cast<DortaRex.GalsaNex.Objects.ReadOnly.ReportInfo>().Select(report => report.Title)));
                 Assert.Equal("1 AL 12 Elm Street", ObjectsDatabase.Scalar("SELECT a.TrackInventory || ' ' || a.FacilityType || ' ' || o.Address1 "
                     + "FROM tblAssistedLivingCenter a JOIN tblOrganization o ON o.GUID = a.AssistedLivingCenterGUID"));
+                var contacts = ScreenHost.Field<Control>(ScreenHost.Field<Control>(settings, "ctlContactInfo"), "mcbPrimaryContacts");
+                var dropDown = ScreenHost.Field<RadDropDownButton>(contacts, "dropDownButton");
+                dropDown.ShowDropDown();
+                var users = ScreenHost.Field<ListView>(contacts, "_listView");
+                var shown = Assert.Single(ScreenHost.Field<ContextMenuStrip>(dropDown.DropDownButtonElement.DropDownMenu, "strip").Items);
+                Assert.Same(users, ((ToolStripControlHost)shown).Control);
+                Assert.True(users.Visible && users.CheckBoxes && users.Items.Count == 2);
+                dropDown.HideDropDown();
             }));
         }
 

@@ -117,7 +117,8 @@ namespace Telerik.WinControls.UI
         internal static void Fill(ToolStripItemCollection target, IEnumerable<RadItem> items)
         {
             target.Clear();
-            foreach (var item in items)
+            // An element stands once in its tree, so an item added twice shows once.
+            foreach (var item in items.Distinct())
             {
                 if (item.Visibility == ElementVisibility.Collapsed) continue;
                 var stripItem = Create(item);
@@ -130,6 +131,9 @@ namespace Telerik.WinControls.UI
         {
             if (item is RadMenuSeparatorItem) return new ToolStripSeparator();
             if (item is RadHostItem host && host.HostedControl != null) return new ToolStripControlHost(host.HostedControl);
+            // A menu item with no items that hosts a control shows that control in the drop-down itself, at the item's size.
+            if (item is RadMenuItemBase { HasChildren: false } holder && holder.Children.OfType<RadHostItem>().FirstOrDefault()?.HostedControl is Control hosted)
+                return new ToolStripControlHost(hosted) { AutoSize = false, Size = item.Size };
             ToolStripItem stripItem;
             if (item is RadMenuItemBase menu)
             {
