@@ -332,8 +332,8 @@ namespace DortaRex.GalsaNex.Controls
                             Dock = DockStyle.Fill
                          };
          // Tag points back to the set so one handler serves every row.
-         result.RecordButton = new Telerik.WinControls.UI.RadButton {Text = "Record", Tag = result};
-         result.HistoryButton = new Telerik.WinControls.UI.RadButton { Text = "History", Tag = result };
+         result.RecordButton = new Telerik.WinControls.UI.RadButton {Text = "Record", Tag = result, AutoSize = true};
+         result.HistoryButton = new Telerik.WinControls.UI.RadButton { Text = "History", Tag = result, AutoSize = true };
 
          ttMain.SetToolTip(result.HistoryButton, "History for " + result.VitalText);
          ttMain.SetToolTip(result.RecordButton, "Record new " + result.VitalText);

@@ -31,7 +31,8 @@ namespace GalsaNex.Tests.Main
 
         /// <summary>
         /// The History's buttons, 21 pixels high, show their text (Mono drew none on a button that low: its text layout
-        /// keeps only whole lines).
+        /// keeps only whole lines); the row's Record and History hold their words 4 pixels inside each edge (their columns
+        /// cut them to the designer's 50 pixels, narrower than Mono's font draws them).
         /// </summary>
         [Fact]
         public void VitalHistoryButtonsShowTheirText()
@@ -39,6 +40,8 @@ namespace GalsaNex.Tests.Main
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
                 var row = AdaVitals(screen);
+                foreach (var button in new[] { 4, 5 }.Select(column => (RadButton)row.GetControlFromPosition(column, 0)))
+                    Assert.True(TextRenderer.MeasureText(button.Text, button.Font).Width <= button.Width - 8, button.Text + " in " + button.Width);
                 int dark = -1;
                 ScreenHost.Answer<PatientVitalHistoryDialog>(history =>
                 {
