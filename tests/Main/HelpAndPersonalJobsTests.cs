@@ -49,7 +49,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void TestConnectionReachesTheDatabase()
         {
-            Assert.Equal("Server: local database;True", Run(r => r.TestConnection()));
+            Assert.Equal("Server: local database;True;True", Run(r => r.TestConnection()));
         }
 
         [Fact]
@@ -146,7 +146,8 @@ namespace GalsaNex.Tests.Main
                     var log = ScreenHost.Field<TextBox>(check, "txtLog");
                     for (int i = 0; i < 100 && !log.Text.Contains("version"); i++)
                         ScreenHost.Pump(100);
-                    return log.Lines[0] + ";" + log.Text.Contains("Success!");
+                    var close = ScreenHost.Field<RadButton>(check, "btnClose");
+                    return log.Lines[0] + ";" + log.Text.Contains("Success!") + ";" + close.Parent.ClientRectangle.Contains(close.Bounds);
                 }
             });
 

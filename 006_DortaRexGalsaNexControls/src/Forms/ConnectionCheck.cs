@@ -124,6 +124,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // contentPanel
             // 
+            this.contentPanel.Size = new System.Drawing.Size(488, 284);
             this.contentPanel.Controls.Add(this.txtLog);
             this.contentPanel.Controls.Add(this.btnStart);
             this.contentPanel.Controls.Add(this.btnClose);
