@@ -64,7 +64,8 @@ namespace GalsaNex.Tests.Main
 
         /// <summary>
         /// Manage Orders on the first data's resident: her order opens (its check boxes bound CheckState to a bool, which
-        /// Mono's binding cannot cast), as does a new order of each kind Add offers, and a lab and an ADL order as their
+        /// Mono's binding cannot cast), with Approve and Reject whole in their review strip (Mono's font scaled the buttons,
+        /// not the strip: "Reje"), as does a new order of each kind Add offers, and a lab and an ADL order as their
         /// tabs make them (the treatment's and vital sign's unset dates reached Mono's binding unformatted; the behavior's
         /// interventions were sorted by a column their table lacked, and its intervention boxes and their table's cells
         /// resized each other without end: the window froze), and the vital sign's vitals to record list the charting
@@ -88,6 +89,9 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 var edit = ScreenHost.Field<TreatmentEditControl>(orders, "treatmentEditControl1");
                 Assert.Equal("Lisinopril 10 mg tablet", edit.Treatment.Description);
+                var review = ScreenHost.Field<Control>(ScreenHost.Field<Control>(edit, "_currentCtl"), "reviewOrderControl");
+                foreach (var button in new[] { "btnApprove", "btnReject" }.Select(name => ScreenHost.Field<RadButton>(review, name)))
+                    Assert.True(TextRenderer.MeasureText(button.Text, button.Font).Width <= Math.Min(button.Right, review.Width) - button.Left - 8, button.Text + " in " + review.Width);
 
                 var kinds = ScreenHost.Field<ContextMenuStrip>(orders, "mnuAddNew").Items.Cast<ToolStripItem>().ToList();
                 foreach (ToolStripItem kind in kinds.Skip(1))

@@ -176,6 +176,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoSize = true;
             this.Controls.Add(this.pnlButtons);
             this.Controls.Add(this.pnlReviewed);
             this.Controls.Add(this.pnlNoReview);
