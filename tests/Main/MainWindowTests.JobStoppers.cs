@@ -110,16 +110,24 @@ namespace GalsaNex.Tests.Main
                     Assert.Equal(0, messages.GetDataMeasure());
                 }
                 Assert.NotEqual("1753", ObjectsDatabase.Scalar("SELECT strftime('%Y', DateReceived) FROM tblMessage"));
-                // Missed Meds lists yesterday's 8:00 dose, its row drawn with its tick box.
+                // Missed Meds lists yesterday's 8:00 dose, its row drawn with its tick box, under its resident's header (bound
+                // while the list stood 9 pixels high, as the dashboard binds it before its layout); the grouped column is hidden.
                 var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
                 var missed = new DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls.MissedMedsListControl();
                 using (var page = new ScreenHost(missed))
                 {
+                    var view = missed.Grid.Controls.OfType<DataGridView>().Single();
+                    missed.Group(DortaRex.GalsaNex.Objects.Dashboard.Enum.Grouping.ResidentName);
+                    missed.Dock = DockStyle.None;
+                    missed.Height = 9;
                     missed.DataSource = DortaRex.GalsaNex.Objects.Dashboard.Facility.MissedMedList.Get(alc.OrganizationId, alc.OrganizationGUID, Guid.Empty, false,
                         DateTime.Today.AddDays(-1), DateTime.Today, DortaRex.GalsaNex.Objects.Dashboard.Enum.TreatmentFilter.ALL);
+                    missed.Dock = DockStyle.Fill;
                     ScreenHost.Pump(300);
                     Assert.Single(missed.DataSource);
                     Assert.Empty(page.Errors);
+                    Assert.Equal(0, view.VerticalScrollingOffset);
+                    Assert.False(view.Columns.Contains("GroupByResidentName"));
                 }
             }));
         }

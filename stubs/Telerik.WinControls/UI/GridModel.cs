@@ -115,7 +115,7 @@ namespace Telerik.WinControls.UI
             Columns = new GridViewColumnCollection(this);
             Rows = new GridViewRowCollection(this);
             SortDescriptors.CollectionChanged += (s, e) => Refresh();
-            GroupDescriptors.CollectionChanged += (s, e) => Refresh();
+            GroupDescriptors.CollectionChanged += (s, e) => { Owner?.OnColumnsChanged(); Refresh(); };
             FilterDescriptors.CollectionChanged += (s, e) => Refresh();
             TableHeaderRow = new GridViewTableHeaderRowInfo(this);
         }

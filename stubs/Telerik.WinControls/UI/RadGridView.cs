@@ -304,7 +304,7 @@ namespace Telerik.WinControls.UI
             try
             {
                 view.Columns.Clear();
-                foreach (var column in Columns.Where(c => c.IsVisible))
+                foreach (var column in Columns.Where(c => c.IsVisible && (MasterTemplate.ShowGroupedColumns || !c.IsGrouped)))
                 {
                     DataGridViewColumn c = column is GridViewCheckBoxColumn ? new DataGridViewCheckBoxColumn()
                         : column is GridViewImageColumn image ? new DataGridViewImageColumn { ImageLayout = image.ImageLayout == ImageLayout.Stretch ? DataGridViewImageCellLayout.Stretch : image.ImageLayout == ImageLayout.Zoom ? DataGridViewImageCellLayout.Zoom : DataGridViewImageCellLayout.Normal }
@@ -658,6 +658,12 @@ namespace Telerik.WinControls.UI
             protected override void OnKeyDown(KeyEventArgs e) { UserInput++; try { base.OnKeyDown(e); } finally { UserInput--; } }
             protected override bool ProcessDataGridViewKey(KeyEventArgs e) { UserInput++; try { return base.ProcessDataGridViewKey(e); } finally { UserInput--; } }
             protected override bool ProcessDialogKey(Keys keyData) { UserInput++; try { return base.ProcessDialogKey(keyData); } finally { UserInput--; } }
+            /// <summary>Mono keeps the scroll of a grid shown too low for its rows (the current row scrolled in) when it grows to hold them all, with no scroll bar left to bring the rows above back.</summary>
+            protected override void OnResize(EventArgs e)
+            {
+                if (Rows.GetRowsHeight(DataGridViewElementStates.Visible) <= ClientSize.Height - (ColumnHeadersVisible ? ColumnHeadersHeight : 0) - (HorizontalScrollBar.Visible ? HorizontalScrollBar.Height : 0)) VerticalScrollBar.Value = 0;
+                base.OnResize(e);
+            }
         }
     }
 
