@@ -33,13 +33,14 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DocumentIsAttachedToTheFacility()
         {
-            Assert.Equal("Fire drill policy Policy policy.png;", ProgramStartTests.InProgram<Runner>(runner => runner.Documents()));
+            Assert.Equal("Fire drill policy Policy policy.png True;This file has not yet been scanned for viruses.\nAre you certain you want to proceed?",
+                ProgramStartTests.InProgram<Runner>(runner => runner.Documents()));
         }
 
         [Fact]
         public void ManageUsersAddsAUserWithARoleEditsHerAndResetsHerPassword()
         {
-            Assert.Equal("Admin,Fran,Cook,Carla,Nurse,Nora;You must enter initials for this user.;True",
+            Assert.Equal("Admin,Fran,Cook,Carla,Nurse,Nora;You must enter initials for this user.;True;User True",
                 ProgramStartTests.InProgram<Runner>(runner => runner.ManageUsers()));
         }
 
@@ -47,7 +48,8 @@ namespace GalsaNex.Tests.Main
         {
             /// <summary>
             /// Manage Users: New (a name, a password and the nurse role) saved first without initials, then with them; the
-            /// user listed, picked, her first name edited and saved; picked again, her password reset; she signs in with it.
+            /// user listed, picked, her first name edited and saved; picked again, her password reset; she signs in with it. Her
+            /// "Require password reset at next login", ticked as she was made, is in the change log (its SQL Server batch failed on SQLite).
             /// </summary>
             public string ManageUsers() => Admin(() =>
             {
@@ -61,6 +63,7 @@ namespace GalsaNex.Tests.Main
                     Click(Named<Control>(Named<Control>(screen, "editorControl1"), "ibtnNew"));
                     Type(("txtUsername", "carlcook"), ("firstNameTextBox", "Carl"), ("lastNameTextBox", "Cook"), ("txtPassword", "Cook#2024"), ("txtReenterPassword", "Cook#2024"));
                     Named<PerformedByControl>(screen, "ctlRolesTeams").RestrictedRoleList = "9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c02";
+                    Named<CheckBox>(screen, "chckbxRequirePasswordResetAtNextLogin").Checked = true;
                     Click(save);
                     Type(("txtInitials", "CC"));
                     Click(save);
@@ -72,7 +75,8 @@ namespace GalsaNex.Tests.Main
                     Click(save);
                     return string.Join(",", users.Items.Select(i => i.SubItems[0]));
                 });
-                return made + ";" + UserPrincipal.Login("carlcook", "Cook#2025", null, null, 20, true);
+                return made + ";" + UserPrincipal.Login("carlcook", "Cook#2025", null, null, 20, true) + ";" + ObjectsDatabase.Scalar("SELECT c.ObjectType || ' ' || d.ToValue"
+                    + " FROM tblChangeLogDetail d JOIN tblChangeLog c ON c.GUID = d.ChangeGUID WHERE d.FieldName = 'ForcePasswordChange'");
             });
 
             /// <summary>
@@ -102,7 +106,11 @@ namespace GalsaNex.Tests.Main
             static string Rules(NotificationCenter center)
                 => string.Join(",", Named<DataGridView>(center, "dgvRules").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
 
-            /// <summary>Admin > Documents of the facility: New (the file picked in its file dialog), a title, Save.</summary>
+            /// <summary>
+            /// Admin > Documents of the facility: New (the file picked in its file dialog), a title, Save; Download... writes the same
+            /// bytes to the file named in its dialog, once the user is sure of a file not yet scanned for viruses (its read's DATALENGTH
+            /// was no SQLite function).
+            /// </summary>
             public string Documents() => Admin(() =>
             {
                 string file = Path.Combine(Path.GetTempPath(), "policy.png");
@@ -114,15 +122,18 @@ namespace GalsaNex.Tests.Main
                     Click(Named<Control>(screen, "btnNew"));
                     Named<Control>(screen, "txtTitle").Text = "Fire drill policy";
                     Click(Named<Control>(screen, "btnSave"));
+                    File.Delete(file + ".copy");
+                    Click(Named<Control>(screen, "btnDownload"));
                     return string.Join(",", Named<RadGridView>(screen, "grdDocuments").Rows.Select(r => r.Cells["Title"].Value + " " + r.Cells["DocumentType"].Value))
-                        + " " + ObjectsDatabase.Scalar("SELECT FileName FROM tblDocumentAttachment");
+                        + " " + ObjectsDatabase.Scalar("SELECT FileName FROM tblDocumentAttachment") + " " + (File.Exists(file + ".copy") && File.ReadAllBytes(file + ".copy").SequenceEqual(File.ReadAllBytes(file)));
                 }, dialog =>
                 {
-                    // Mono's file dialog: the file's name typed, then Open.
+                    // Mono's file dialog: the file's name typed, then Open (or Save).
                     var name = All(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
                     if (name == null) return false;
-                    name.Text = file;
-                    All(dialog).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                    var button = All(dialog).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save");
+                    name.Text = button.Text == "Save" ? file + ".copy" : file;
+                    button.PerformClick();
                     return true;
                 });
             });

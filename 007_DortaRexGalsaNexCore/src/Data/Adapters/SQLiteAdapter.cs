@@ -34,6 +34,10 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
         private static readonly Regex IfTest = new Regex(@"(?<!\b(?:TABLE|INDEX|VIEW|TRIGGER)\s+)\bIF\s+", RegexOptions.IgnoreCase);
         // "DECLARE @v type[, @w type] [= value]" (not a table variable), and its values set by "SELECT [TOP 1] @v = ..." or "SET @v = ...".
         private static readonly Regex Declare = new Regex(@"\bDECLARE\s+(@\w+\s+(?!TABLE\b)\w+(?:\s*\([^()]*\))?(?:\s*,\s*@\w+\s+(?!TABLE\b)\w+(?:\s*\([^()]*\))?)*)(\s*=)?", RegexOptions.IgnoreCase);
+        // "DECLARE @t TABLE (columns)", and an INSERT's "OUTPUT inserted.c[, ...] INTO @t [(columns)]" before its VALUES (...).
+        private static readonly Regex TableVariable = new Regex(@"\bDECLARE\s+@(\w+)\s+TABLE\s*(\((?>[^()]+|\((?<d>)|\)(?<-d>))*(?(d)(?!))\))", RegexOptions.IgnoreCase);
+        private static readonly Regex OutputInto = new Regex(@"\bINSERT\s+(?:INTO\s+)?(\[?\w+\]?)\s*(?:\([^()]*\))?(\s+OUTPUT\s+(.+?)\s+INTO\s+@(\w+)(\s*\([^()]*\))?)\s*VALUES\s*\((?>[^()']+|'[^']*'|\((?<d>)|\)(?<-d>))*(?(d)(?!))\)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex DataLength = new Regex(@"\bDATALENGTH\s*\(", RegexOptions.IgnoreCase);
         private static readonly Regex Assign = new Regex(@"\b(?:SELECT(?:\s+TOP\s*\(?1\)?)?|SET)\s+(?=@\w+\s*=)", RegexOptions.IgnoreCase);
         private static readonly Regex IfWord = new Regex(@"\G(?:BEGIN|CASE|END|ELSE|INSERT|UPDATE|DELETE|SELECT|SET|EXEC)\b", RegexOptions.IgnoreCase);
         // An EXEC statement: the procedure's name (its owner left out) and its arguments, up to the end
@@ -62,6 +66,7 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
             // A table of another schema is named schema_table, as NHibernate names it in SQLite.
             newSql = WsSchema.Replace(newSql, "ws_$1");
             newSql = StatementBreak.Replace(newSql, m => m.Value.Trim().Length > 0 ? m.Value : ";\r\n");
+            newSql = TableVariables(newSql);
             newSql = Variables(newSql);
             newSql = IfBranches(newSql);
             
@@ -149,6 +154,8 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
             // A GETDATE() outside DATEADD (converted above) is the local date and time.
             newSql = GetDate.Replace(newSql, "datetime('now','localtime')");
             newSql = GetUtcDate.Replace(newSql, "datetime('now')");
+            // DATALENGTH(x) is the bytes of x: SQLite's length() of a blob (of a text, its characters).
+            newSql = DataLength.Replace(newSql, "length(");
             // A SQLite file has no server: @@SERVERNAME reads as the local machine.
             newSql = newSql.Replace("@@SERVERNAME", "'localhost'");
             // T-SQL may leave out INTO after INSERT; SQLite needs it.
@@ -186,6 +193,26 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
 
             // Always true, so CommandWrapper sends this rewritten text even when nothing changed.
             return true;
+        }
+
+        /// <summary>
+        /// A table variable is a temporary table, emptied where it is declared; an INSERT's OUTPUT of the inserted row's
+        /// columns INTO it is an INSERT of them after that statement, read from the row it added (last_insert_rowid()).
+        /// </summary>
+        private static string TableVariables(string sql)
+        {
+            var tables = new List<string>();
+            sql = TableVariable.Replace(sql, m =>
+            {
+                tables.Add(m.Groups[1].Value);
+                return "CREATE TEMP TABLE IF NOT EXISTS " + m.Groups[1].Value + " " + m.Groups[2].Value + ";\r\nDELETE FROM temp." + m.Groups[1].Value + ";\r\n";
+            });
+            sql = OutputInto.Replace(sql, m => m.Value.Remove(m.Groups[2].Index - m.Index, m.Groups[2].Length)
+                + ";\r\nINSERT INTO @" + m.Groups[4].Value + m.Groups[5].Value + " SELECT " + Regex.Replace(m.Groups[3].Value, @"\bINSERTED\.", "", RegexOptions.IgnoreCase)
+                + " FROM " + m.Groups[1].Value + " WHERE rowid = last_insert_rowid();\r\n");
+            foreach (string name in tables)
+                sql = Regex.Replace(sql, @"(?<![@\w])@" + name + @"\b", "temp." + name, RegexOptions.IgnoreCase);
+            return sql;
         }
 
         /// <summary>
