@@ -70,8 +70,10 @@ namespace GalsaNex.Tests.Main
         /// interventions were sorted by a column their table lacked, and its intervention boxes and their table's cells
         /// resized each other without end: the window froze), and the vital sign's vitals to record list the charting
         /// categories (a column their table lacked). A medication added with a second part of the dose added and removed
-        /// (its schedule's part changes as the order saves: "database is locked" on SQLite), a schedule, and saved (past
-        /// the interaction warning) is in her orders and in tomorrow's AM pass at 08:00.
+        /// (its schedule's part changes as the order saves: "database is locked" on SQLite), a schedule, then split in two
+        /// parts, the second with its instructions and schedule (its schedules' parts were written on a second connection
+        /// while the save's transaction held the file: "database is locked"), and saved (past the interaction warning) is in
+        /// her orders and both its parts in tomorrow's AM pass at 08:00.
         /// </summary>
         [Fact]
         public void ManageOrdersOpensEachKindAndAddsAScheduledOrder()
@@ -120,6 +122,9 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<Button>(medication, "btnAddSplit").PerformClick();
                 ScreenHost.Field<Button>(medication, "btnRemoveSplit").PerformClick();
                 ScreenHost.Field<Button>(MenuAndGroupScreensTests.Runner.All(medication).OfType<TreatmentSchedulesControl>().Single(), "addTreatmentSchedule").PerformClick();
+                ScreenHost.Field<Button>(medication, "btnAddSplit").PerformClick();
+                ScreenHost.Field<TextBox>(medication, "instructionsTextBox").Text = "Take 1 more tablet";
+                ScreenHost.Field<Button>(MenuAndGroupScreensTests.Runner.All(medication).OfType<TreatmentSchedulesControl>().Single(), "addTreatmentSchedule").PerformClick();
                 var warning = new Timer { Interval = 100, Enabled = true };
                 warning.Tick += (s, e) => { foreach (var dialog in Application.OpenForms.OfType<DrugInteractionWarningDialog>().ToList()) dialog.DialogResult = DialogResult.OK; };
                 edit.Save();
@@ -132,7 +137,8 @@ namespace GalsaNex.Tests.Main
                 MedPassTimeSlot am = alc.GetPassTimeSlots(TimeSlotGroup.MedPass)[0];
                 var pass = PickList.GetForCart(alc.GetALCGuid(), new Guid("5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02"), CartGroup.Med, alc.EnableAltMedCart,
                     am.TodayStartTime.AddDays(1), am.TodayEndTime.AddDays(1), PickList.TypeFilter.ONLY_MEDS);
-                Assert.Equal("08:00", pass.Single(i => i.Description == "Senna 8.6 mg tablet").ScheduledDateTime.ToString("HH:mm"));
+                Assert.Equal("08:00 Take 1 more tablet,08:00 Take 1 tablet at bedtime", string.Join(",", pass.Where(i => i.Description == "Senna 8.6 mg tablet")
+                    .Select(i => i.ScheduledDateTime.ToString("HH:mm ") + i.Instructions).OrderBy(i => i)));
             }));
         }
 

@@ -1015,11 +1015,11 @@ namespace DortaRex.GalsaNex.Objects.Business
 
         public override void Save(ISession session)
         {
-            UpdateResultsIfSplitWasChanged();
+            UpdateResultsIfSplitWasChanged(session);
             base.Save(session);
         }
 
-        private void UpdateResultsIfSplitWasChanged()
+        private void UpdateResultsIfSplitWasChanged(ISession session = null)
         {
             // The split results are updated only when SplitGuid was set and its value differs from
             // the one loaded in Init.
@@ -1027,7 +1027,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             {
                 if (this._originSplitGuid != this._splitGuid) 
                 {
-                    Objects.Commands.UpdateSplitInfoForResultsCommand.UpdateForSchedule(this._GUID, _splitGuid);
+                    Objects.Commands.UpdateSplitInfoForResultsCommand.UpdateForSchedule(this._GUID, _splitGuid, session);
                 }
             }
 

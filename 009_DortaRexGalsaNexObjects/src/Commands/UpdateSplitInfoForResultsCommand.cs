@@ -16,7 +16,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
 	/// Sets the split on the administration results of one schedule.
 	/// </summary>
 	[Serializable()]
-    public class UpdateSplitInfoForResultsCommand : CommandBase
+    public class UpdateSplitInfoForResultsCommand : SessionCommand
 	{
         private Guid _scheduleGuid;
         private Guid? _splitGuid;
@@ -31,10 +31,10 @@ namespace DortaRex.GalsaNex.Objects.Commands
 		#region Factory Methods
 
 		/// <summary>
-		/// A null splitGuid writes NULL into SplitGUID for the matching results.
+		/// A null splitGuid writes NULL into SplitGUID for the matching results; a session given runs it in its transaction.
 		/// </summary>
-		public static void UpdateForSchedule(Guid scheduleGuid, Guid? splitGuid)
-		{ DataPortal.Execute(new UpdateSplitInfoForResultsCommand(scheduleGuid, splitGuid)); }
+		public static void UpdateForSchedule(Guid scheduleGuid, Guid? splitGuid, NHibernate.ISession session = null)
+		{ DataPortal.Execute(new UpdateSplitInfoForResultsCommand(scheduleGuid, splitGuid) { Session = session }); }
 
 		#endregion
 
@@ -47,25 +47,16 @@ namespace DortaRex.GalsaNex.Objects.Commands
             GetOrSet(info, "_splitGuid", ref _splitGuid, getState);
         }
 
-		protected override void DataPortal_Execute()
+		protected override void InitCommand(IDbCommand command)
 		{
-			using (IDbConnection connection = DBMgr.GetDBConnection())
-			{
-				// The treatment is looked up from the schedule first. If the schedule is not
-				// found, @TreatGUID stays NULL and the equality matches no rows.
-				string commandText = @"
+			// The treatment is looked up from the schedule first. If the schedule is not
+			// found, @TreatGUID stays NULL and the equality matches no rows.
+			command.CommandText = @"
 DECLARE @TreatGUID uniqueidentifier
 SELECT @TreatGUID = TreatmentGUID FROM tblTreatmentSchedule WHERE GUID = @scheduleGuid
 
 UPDATE tblTreatmentResult SET SplitGUID = @splitGuid WHERE ScheduleGUID = @scheduleGuid AND TreatmentGUID = @TreatGUID";
-				
-				using (IDbCommand command = connection.CreateCommand())
-				{
-					command.CommandText = commandText;
-					Utils.Database.BuildCommandParameters(command, new object[] { "@splitGuid", _splitGuid, "@scheduleGuid", _scheduleGuid});
-					command.ExecuteNonQuery();
-				}
-			}
+			Utils.Database.BuildCommandParameters(command, new object[] { "@splitGuid", _splitGuid, "@scheduleGuid", _scheduleGuid});
 		}
 
 		#endregion
