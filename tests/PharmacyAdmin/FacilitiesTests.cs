@@ -127,9 +127,10 @@ namespace GalsaNex.Tests.PharmacyAdmin
 
         /// <summary>
         /// The Facilities screen saves Maple House's edited phone number and picked status (Mono's drop-down raised no
-        /// TextChanged on a pick, so its Text binding never wrote it) and, on its Users tab, a user's edited details
-        /// with her roles: the roles box lists the facility's roles, hers selected (it listed the facility's users, so her
-        /// role showed as none), and a role added to hers is saved with them.
+        /// TextChanged on a pick, so its Text binding never wrote it) and time zone, picked after another and none (its box,
+        /// bound twice, told no change; none is written as null) and, on its Users tab, a user's edited details with her roles:
+        /// the roles box lists the facility's roles, hers selected (it listed the facility's users, so her role showed as none),
+        /// and a role added to hers is saved with them.
         /// </summary>
         [Fact]
         public void FacilitiesScreenSavesMapleHouseAndAUsersDetailsWithHerRoles()
@@ -144,6 +145,8 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     var profile = ScreenHost.Field<ALCManagementControl>(admin, "alcManagementControl1");
                     ScreenHost.Field<TextBox>(profile, "txtPhone").Text = "555-0101";
                     ScreenHost.Field<ComboBox>(profile, "organizationStatusComboBox1").SelectedItem = "Test";
+                    foreach (string zone in new[] { "GMT", "- SELECT -", "Central Time" })
+                        ScreenHost.Field<TimezoneComboBox>(profile, "timezoneComboBox1").SelectedItem = zone;
                     Save(profile);
 
                     var tabs = ScreenHost.Field<TabControl>(admin, "tabControl1");
@@ -156,7 +159,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     roles.AllRoles.Single(r => r.Name == "Nurse").Selected = true;
                     Save(users);
 
-                    Assert.Equal("555-0101 Test;Director;Facility Administrator,Nurse", ObjectsDatabase.Scalar("SELECT PhoneNumber || ' ' || Status FROM tblOrganization WHERE OrganizationId = 2")
+                    Assert.Equal("555-0101 Test CENTRAL;Director;Facility Administrator,Nurse", ObjectsDatabase.Scalar("SELECT PhoneNumber || ' ' || Status || ' ' || TimezoneCode FROM tblOrganization WHERE OrganizationId = 2")
                         + ";" + ObjectsDatabase.Scalar("SELECT Title FROM tblContact WHERE GUID = '8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03'") + ";"
                         + string.Join(",", UserRoleList.GetRolesLinkedToUser(new Guid("8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03")).Where(r => r.IsLinkActive).Select(r => Role.Get(r.RoleId).Title).OrderBy(t => t)));
                     Assert.Empty(screen.Errors);

@@ -477,8 +477,8 @@ namespace DortaRex.GalsaNex.Controls.Admin
             // 
             // timezoneComboBox1
             // 
-            this.timezoneComboBox1.DataBindings.Add(new System.Windows.Forms.Binding("SelectedCode", this.assistedLivingCenterBindingSource, "TimezoneCode", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this.timezoneComboBox1.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.assistedLivingCenterBindingSource, "TimezoneCode", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            // No zone ("- SELECT -") is written as null, as in Pharmacy Conf (Mono's default DataSourceNullValue, DBNull, fails on the string).
+            this.timezoneComboBox1.DataBindings.Add(new System.Windows.Forms.Binding("SelectedCode", this.assistedLivingCenterBindingSource, "TimezoneCode", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged) { DataSourceNullValue = null });
             this.timezoneComboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.timezoneComboBox1.FormattingEnabled = true;
             this.timezoneComboBox1.Items.AddRange(new object[] {

@@ -79,6 +79,16 @@ namespace DortaRex.GalsaNex.Controls.Simple {
             }
         }
 
+        /// <summary>
+        /// Raised as the selected timezone changes, so that a binding of SelectedCode writes it then.
+        /// </summary>
+        public event EventHandler SelectedCodeChanged;
+
+        protected override void OnSelectedIndexChanged(EventArgs e) {
+            base.OnSelectedIndexChanged(e);
+            SelectedCodeChanged?.Invoke(this, e);
+        }
+
         #region Component Designer generated code
 
         /// <summary> 
