@@ -21,7 +21,8 @@ namespace GalsaNex.Tests.Main
         /// box's selection once the box had its list; Maple House's numbers were below its spinners' minimums), lists the drug
         /// databases and saves its tabs: inventory tracking turned on, the facility type and address. Reports Config's Facility Print Preferences
         /// list the facility's MAR and Face Sheet (its report list was fetched with no scope, so none). Contact Info's Primary
-        /// Contacts drop-down shows its list of users with their tick boxes (the stand-in showed two blank entries, the list a sub-menu).
+        /// Contacts drop-down shows its list of users with their tick boxes (the stand-in showed two blank entries, the list a sub-menu);
+        /// a user ticked there is stored once at each save, and none once unticked (the cleared list deleted none of its stored ones).
         /// </summary>
         [Fact]
         public void FacilitySettingsTurnInventoryTrackingOn()
@@ -42,7 +43,16 @@ namespace GalsaNex.Tests.Main
                 var shown = Assert.Single(ScreenHost.Field<ContextMenuStrip>(dropDown.DropDownButtonElement.DropDownMenu, "strip").Items);
                 Assert.Same(users, ((ToolStripControlHost)shown).Control);
                 Assert.True(users.Visible && users.CheckBoxes && users.Items.Count == 2);
+                users.Items[0].Checked = true;
                 dropDown.HideDropDown();
+                // A contact ticked is stored once however often the settings are saved, and unticked, no more.
+                var save = ScreenHost.Field<IButtonControl>(ScreenHost.Field<Control>(ScreenHost.Field<Control>(settings, "editorControl"), "ibtnSave"), "btnAction");
+                save.PerformClick();
+                save.PerformClick();
+                string stored = ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblOrganizationContact");
+                users.Items[0].Checked = false;
+                save.PerformClick();
+                Assert.Equal("1 0", stored + " " + ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblOrganizationContact"));
             }));
         }
 

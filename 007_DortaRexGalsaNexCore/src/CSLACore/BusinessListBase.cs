@@ -94,6 +94,13 @@ namespace DortaRex.GalsaNex.Core.CSLACore
                 DeletedList.Add(child);
         }
 
+        // Clear takes each child out as Remove does, so a stored one is deleted at save.
+        protected override void ClearItems()
+        {
+            while (Count > 0) RemoveItem(0);
+            base.ClearItems();
+        }
+
         void IParent.RemoveChild(IEditableBusinessObject child)
         {
             int index = IndexOf((C)child);
