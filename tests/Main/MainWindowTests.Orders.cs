@@ -7,6 +7,9 @@ using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.OrderMgmt;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Forms;
+using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Objects.Business.Facility;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.UserControls;
@@ -58,6 +61,48 @@ namespace GalsaNex.Tests.Main
                 Assert.Empty(screen.Errors);
                 Assert.Equal("Lisinopril 10 mg tablet: Moderate", string.Join(",", warning.Interactions.Select(i => i.DrugName + ": " + i.SeverityDesc)));
                 Assert.Empty(warning.DrugNamesNotCompared);
+            }));
+        }
+
+        /// <summary>
+        /// Ada's order held from its Suspend/Hold from today's start to 9:00 tomorrow: the dialog shows OK and Cancel inside it (they
+        /// were added to its content panel at the base dialog's size and carried past its edges), and the hold keeps her dose out of
+        /// today's pass (its tile shows it held, its tag and "ends tomorrow" mark: a second picture threw in Mono's rich text box),
+        /// and the day after tomorrow it is given again.
+        /// </summary>
+        [Fact]
+        public void HoldKeepsTheDoseOutOfThePassUntilItEnds()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                PatientTreatmentsControl orders = AdasOrders(screen);
+                ScreenHost.Field<ListView>(orders, "lvwOrders").Items[0].Selected = true;
+                ScreenHost.Pump(300);
+                bool inside = false;
+                ScreenHost.Answer<SupendMedicationDialog>(dialog =>
+                {
+                    var buttons = new[] { "btnOK", "btnCancel" }.Select(name => ScreenHost.Field<Telerik.WinControls.UI.RadButton>(dialog, name)).ToList();
+                    inside = buttons.All(b => b.Parent.ClientRectangle.Contains(b.Bounds));
+                    var hold = ScreenHost.Field<Control>(dialog, "suspendMedControl");
+                    foreach (var (picker, at) in new[] { ("dtStartPeriod", DateTime.Today), ("dtEndPeriod", DateTime.Today.AddHours(33)) })
+                    {
+                        ScreenHost.Field<System.Windows.Forms.DateTimePicker>(ScreenHost.Field<Control>(hold, picker), "dtpDate").Value = at.Date;
+                        ScreenHost.Field<ComboBox>(ScreenHost.Field<Control>(hold, picker), "cboTimeOfDay").SelectedIndex = at.Hour;
+                    }
+                    ScreenHost.Field<TextBox>(hold, "tbReason").Text = "Blood pressure low";
+                    buttons[0].PerformClick();
+                });
+                ScreenHost.Field<Telerik.WinControls.UI.RadButton>(ScreenHost.Field<TreatmentEditControl>(orders, "treatmentEditControl1"), "btnSuspend").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.True(inside);
+                var tile = ScreenHost.Field<DortaRex.GalsaNex.Controls.MedPass.PickListItemButtonList>(OpenMedPass(screen), "pickListItemButtonList1")
+                    .Controls.Find("PickListItemButton", true).OfType<DortaRex.GalsaNex.Controls.MedPass.PickListItemButton>().Single();
+                Assert.True(ScreenHost.Field<PickListItem>(tile, "_pickListItem").IsSuspended);
+                var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
+                MedPassTimeSlot am = alc.GetPassTimeSlots(TimeSlotGroup.MedPass)[0];
+                Assert.False(PickList.GetForCart(alc.GetALCGuid(), new Guid("5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02"), CartGroup.Med, alc.EnableAltMedCart,
+                    am.TodayStartTime.AddDays(2), am.TodayEndTime.AddDays(2), PickList.TypeFilter.ONLY_MEDS).Single().IsSuspended);
+                Assert.Empty(screen.Errors);
             }));
         }
 

@@ -97,6 +97,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // contentPanel
             // 
+            this.contentPanel.Size = new System.Drawing.Size(568, 414);
             this.contentPanel.Controls.Add(this.suspendMedControl);
             this.contentPanel.Controls.Add(this.btnOK);
             this.contentPanel.Controls.Add(this.btnCancel);
