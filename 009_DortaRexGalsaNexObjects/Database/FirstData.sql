@@ -87,8 +87,8 @@ INSERT INTO tblMedPassTimeSlot (GUID, Version, PassTypeGroup, DisplayName, Assis
     ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c13', 1, 'MedPass', 'PM', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'PM', '1753-01-01 15:30:00', '1753-01-01 18:59:59'),
     ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c14', 1, 'MedPass', 'NIGHT', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'HS', '1753-01-01 19:00:00', '1753-01-01 23:59:59');
 
--- One resident on the cart with one active medication order given daily at 8:00, until 2099 (its type is the class the
--- program saves a medication order as).
+-- One resident on the cart with one active medication order given daily at 8:00, until 2049 (an order may end at most 50
+-- years ahead: DC All Orders refuses a batch holding one past that), its type the class the program saves a medication order as.
 
 INSERT INTO tblPatient (PatientGUID, FName, LName, DateOfBirth, AssistedLivingCenterId, RoomNumber, CartGUID, TreatmentCartGUID,
     IsActive, IsActiveAtPharmacy, PharmacyPatientCode, ArrivalDate, Gender, Version)
@@ -98,7 +98,7 @@ VALUES ('6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Ada', 'Resident', '1940-03-12',
 INSERT INTO tblTreatment (GUID, TreatmentType, OrderTypeCode, PatientGUID, Description, Instructions, StartDate, EndDate, PRN, SelfAdminister,
     PharmacyRXCode, CreatedDateTime, Version)
 VALUES ('1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02', 'MedicationTreatment', 'M', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Lisinopril 10 mg tablet',
-    'Take 1 tablet by mouth once daily', '2024-01-01', '2099-12-31', 'N', 'N', 'RX100', '2024-01-01', 1);
+    'Take 1 tablet by mouth once daily', '2024-01-01', '2049-12-31', 'N', 'N', 'RX100', '2024-01-01', 1);
 
 INSERT INTO tblTreatmentSchedule (GUID, TreatmentGUID, Time, Dosage, Daily, CreationDate, Version)
 VALUES ('2b3c4d5e-6f7a-4b8c-9d0e-1f2a3b4c5d02', '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02', '1900-01-01 08:00:00', 1, 'Y', '2024-01-01', 1);

@@ -35,7 +35,8 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// Manage Residents' New Resident (the nurse may not add one) puts the new resident in the profile (Mono's
         /// binding threw pushing her empty cart: its binding was made without formatting), and Save,
-        /// with her names, adds her to the facility on the cart the profile offered.
+        /// with her names, adds her to the facility on the cart the profile offered. Ada discharged, DC All Orders ends her
+        /// order (the first data's ended past the 50 years an order may, so the whole batch was refused).
         /// </summary>
         [Fact]
         public void ManageResidentsAddsAResident()
@@ -59,6 +60,16 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Equal("tabItemProfile,tabItemVitals,tabItemInfo,tabItemContacts,tabDocuments",
                     string.Join(",", ScreenHost.Field<RadPageView>(residents, "tabStripPatientProfile").TabPages.Cast<TabPage>().Select(p => p.Name)));
+                var status = ScreenHost.Field<ComboBox>(profile, "cboPresenceCode");
+                status.SelectedIndex = status.FindStringExact("Discharged");
+                ScreenHost.Answer<DischargeResidentDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                profile.Save();
+                ScreenHost.Pump(300);
+                ScreenHost.Answer<DCAllOrdersDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                ScreenHost.Field<RadButton>(profile, "btnDCAllOrders").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("0", ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblTreatment WHERE PatientGUID = '" + Ada + "' AND COALESCE(EndDateOverride, EndDate) > '" + DateTime.Today.AddDays(1).ToString("yyyy-MM-dd") + "'"));
+                Assert.Empty(screen.Errors);
             }));
         }
 
