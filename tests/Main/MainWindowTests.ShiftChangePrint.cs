@@ -44,6 +44,7 @@ namespace GalsaNex.Tests.Main
                 {
                     ObjectsDatabase.Run(() => Run((screen, trace) =>
                     {
+                        string menu = null;
                         ReconcileShiftChange(screen);
 
                         ((MainForm)screen.Window).ShowShiftChange();
@@ -55,14 +56,24 @@ namespace GalsaNex.Tests.Main
                             {
                                 var print = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
                                 if (print == null) return;
-                                watch.Dispose();
                                 AdminSettingsTests.Runner.All(print).OfType<Button>().First(b => b.Text == "OK").PerformClick();
                             };
                             watch.Start();
-                            typeof(ShiftChangeHistoryDialog).GetMethod("btnPrint_PrintClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                            // Print pressed on its arrow (its menu, Export to CSV, and no print: the stand-in raised no arrow press,
+                            // so each press printed), then on its face.
+                            var button = ScreenHost.Field<DortaRex.GalsaNex.Controls.Simple.PrintExportButton>(dialog, "btnPrint");
+                            foreach (int x in new[] { button.Width - 6, 6 })
+                            {
+                                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0) });
+                                button.PerformClick();
+                                menu = menu ?? button.IsPopupOpen + " " + string.Join(",", ScreenHost.Field<ContextMenuStrip>(button.DropDownButtonElement.DropDownMenu, "strip").Items.Cast<ToolStripItem>().Select(i => i.Text));
+                                button.HideDropDown();
+                            }
+                            watch.Dispose();
                             dialog.Close();
                         });
                         ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnHistory").PerformClick();
+                        Assert.Equal("True Export to CSV", menu);
                         Assert.Empty(screen.Errors);
                     }));
                 }

@@ -297,6 +297,16 @@ namespace Telerik.WinControls.UI
             ShowDropDown();
         }
 
+        /// <summary>
+        /// A press on the arrow (drawn 16 pixels from the right edge) is its arrow button's MouseDown, as Telerik raises it
+        /// before the drop-down opens (PrintExportButton opens its Export to CSV menu only then, and prints otherwise).
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (ShowArrow && e.X >= Width - 18) DropDownButtonElement.ArrowButton.RaiseMouseDown(e);
+            base.OnMouseDown(e);
+        }
+
         public void ShowDropDown()
         {
             var args = new RadPopupOpeningEventArgs(Point.Empty);
