@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls;
 using DortaRex.GalsaNex.Controls.Forms;
@@ -82,7 +84,9 @@ namespace GalsaNex.Tests.Main
         /// resized each other without end: the window froze), and the vital sign's vitals to record list the charting
         /// categories (a column their table lacked). A medication added with a second part of the dose added and removed
         /// (its schedule's part changes as the order saves: "database is locked" on SQLite), a schedule, and saved (past
-        /// the interaction warning) is in her orders and in tomorrow's AM pass at 08:00.
+        /// the interaction warning) is in her orders and in tomorrow's AM pass at 08:00. Its schedule is on days of the week,
+        /// tomorrow and the day after next picked: a picked day shows its letter (bold in its 20-pixel button, which Mono's
+        /// text layout left blank), and the days picked are the days stored.
         /// </summary>
         [Fact]
         public void ManageOrdersOpensEachKindAndAddsAScheduledOrder()
@@ -131,6 +135,17 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<Button>(medication, "btnAddSplit").PerformClick();
                 ScreenHost.Field<Button>(medication, "btnRemoveSplit").PerformClick();
                 ScreenHost.Field<Button>(MenuAndGroupScreensTests.Runner.All(medication).OfType<TreatmentSchedulesControl>().Single(), "addTreatmentSchedule").PerformClick();
+                var schedule = MenuAndGroupScreensTests.Runner.All(medication).OfType<TreatmentScheduleControl>().Single();
+                ScreenHost.Field<RadMenuItem>(schedule, "cboItemDaysOfWeek").PerformClick();
+                var days = ScreenHost.Field<RadToggleButton[]>(schedule, "_dayOfWeekButtons");
+                int tomorrow = (int)DateTime.Today.AddDays(1).DayOfWeek, later = (tomorrow + 2) % 7;
+                foreach (int day in new[] { tomorrow, later })
+                    typeof(RadToggleButton).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(days[day], new object[] { EventArgs.Empty });
+                using (var face = new Bitmap(days[tomorrow].Width, days[tomorrow].Height))
+                {
+                    days[tomorrow].DrawToBitmap(face, new Rectangle(Point.Empty, face.Size));
+                    Assert.True(Enumerable.Range(4, face.Width - 8).Sum(x => Enumerable.Range(4, face.Height - 8).Count(y => face.GetPixel(x, y).GetBrightness() < 0.4f)) > 10);
+                }
                 var warning = new Timer { Interval = 100, Enabled = true };
                 warning.Tick += (s, e) => { foreach (var dialog in Application.OpenForms.OfType<DrugInteractionWarningDialog>().ToList()) dialog.DialogResult = DialogResult.OK; };
                 edit.Save();
@@ -138,6 +153,8 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Empty(screen.Errors);
                 Assert.Contains("Senna 8.6 mg tablet", list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Equal(string.Concat(Enumerable.Range(0, 7).Select(d => d == tomorrow || d == later ? "Y" : "N")), ObjectsDatabase.Scalar("SELECT s.Sunday || s.Monday || s.Tuesday "
+                    + "|| s.Wednesday || s.Thursday || s.Friday || s.Saturday FROM tblTreatmentSchedule s JOIN tblTreatment t ON t.GUID = s.TreatmentGUID WHERE t.Description = 'Senna 8.6 mg tablet'"));
 
                 var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
                 MedPassTimeSlot am = alc.GetPassTimeSlots(TimeSlotGroup.MedPass)[0];

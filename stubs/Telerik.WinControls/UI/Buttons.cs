@@ -45,7 +45,7 @@ namespace Telerik.WinControls.UI
         public new Image Image { get => face.Image; set => face.Image = value; }
         public override string Text { get => face.HidesText ? "" : base.Text; set => base.Text = value; }
 
-        static readonly FieldInfo monoTextFlags = typeof(ButtonBase).GetField("text_format_flags", BindingFlags.Instance | BindingFlags.NonPublic);
+        internal static readonly FieldInfo monoTextFlags = typeof(ButtonBase).GetField("text_format_flags", BindingFlags.Instance | BindingFlags.NonPublic);
 
         /// <summary>
         /// Mono lays a button's text out 4 pixels inside each edge with GDI+'s LineLimit, which draws no line that does not
@@ -146,7 +146,17 @@ namespace Telerik.WinControls.UI
         public DisplayStyle DisplayStyle { get => face.Style; set => face.Style = value; }
         public new Image Image { get => face.Image; set => face.Image = value; }
         public override string Text { get => face.HidesText ? "" : base.Text; set => base.Text = value; }
-        protected override void OnPaint(PaintEventArgs pevent) => face.Paint(() => base.OnPaint(pevent));
+
+        /// <summary>
+        /// As RadButton's: a toggle shown as a push button keeps its one line where the font's line is taller than the
+        /// button less Mono's insets (a schedule's picked weekday, bold at 10 points in 20 pixels, showed no letter).
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs pevent)
+        {
+            if (RadButton.monoTextFlags != null && Appearance == Appearance.Button && ClientSize.Height - 8 <= Font.Height)
+                RadButton.monoTextFlags.SetValue(this, (TextFormatFlags)RadButton.monoTextFlags.GetValue(this) | TextFormatFlags.SingleLine);
+            face.Paint(() => base.OnPaint(pevent));
+        }
     }
 
     public class RadCheckBox : RadToggleButton
