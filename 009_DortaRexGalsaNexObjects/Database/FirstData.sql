@@ -113,14 +113,19 @@ INSERT INTO tblTreatmentException (GUID, SeqNo, Exception, ExceptionDescription,
 
 -- The reports the Reports menus list: the facility's MAR (the med pass's View MAR and Residents > MAR Report find it by
 -- its name), the resident face sheet (both per resident, for Quick Print 911), a resident list, and the pharmacy's
--- facility list (038). Every role here may run every report.
+-- facility list (038); and the facility's reports that the code opens by their names, the TAR (a treatment pass's View TAR)
+-- and the ADL log (the ADL pass's View ADL Log), per resident as the MAR, and Cycle Fill's printout. Every role here may
+-- run every report.
 
 INSERT INTO tblReport (GUID, ReportName, ReportDescription, ReportPath, Active, SortIndex, ReportTitle, SecurityIndex, IsPatientReport,
     PatientIdColumnName, CanBeUsedInDailyReport, InInstanceFolder, ReportScope) VALUES
     ('4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f01', 'MAR', 'Medication administration record', '/GalsaNexReports/PatientMAR', 'Y', 1, 'MAR', 1, 1, 'PatientGUID', 0, 0, 'Facility'),
     ('4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f02', 'FACESHEET', 'The resident''s face sheet', '/GalsaNexReports/FaceSheet', 'Y', 2, 'Face Sheet', 2, 1, 'PatientGUID', 0, 0, 'Facility'),
     ('4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f03', 'RESIDENT_LIST', 'The facility''s residents by room', '/GalsaNexReports/ResidentList', 'Y', 3, 'Resident List', 3, 0, NULL, 0, 0, 'Facility'),
-    ('4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f04', 'FACILITY_LIST', 'The pharmacy''s facilities', '/GalsaNexReports/FacilityList', 'Y', 1, 'Facility List', 4, 0, NULL, 0, 0, 'Pharmacy');
+    ('4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f04', 'FACILITY_LIST', 'The pharmacy''s facilities', '/GalsaNexReports/FacilityList', 'Y', 1, 'Facility List', 4, 0, NULL, 0, 0, 'Pharmacy'),
+    ('4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f05', 'TAR', 'Treatment administration record', '/GalsaNexReports/PatientTAR', 'Y', 4, 'TAR', 5, 1, 'PatientGUID', 0, 0, 'Facility'),
+    ('4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f06', 'ADL', 'Activities of daily living log', '/GalsaNexReports/ADLLog', 'Y', 5, 'ADL Log', 6, 1, 'PatientGUID', 0, 0, 'Facility'),
+    ('4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f07', 'MED_CHECK_CYCLE_FILL', 'The meds checked in by a cycle fill', '/GalsaNexReports/CycleFill', 'Y', 6, 'Cycle Fill', 7, 0, NULL, 0, 0, 'Facility');
 
 -- Notification templates, for every organisation, in two categories, which the new-rule wizard offers. A template's
 -- links name the condition types whose editors set them: Recipient (roles and teams) and Resident (the facility's

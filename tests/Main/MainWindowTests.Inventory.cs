@@ -20,7 +20,7 @@ namespace GalsaNex.Tests.Main
         /// Admin > Settings > Facility Settings (ShowFacilitySettings) opens on the first data (Mono refused its facility-type
         /// box's selection once the box had its list; Maple House's numbers were below its spinners' minimums), lists the drug
         /// databases and saves its tabs: inventory tracking turned on, the facility type and address. Reports Config's Facility Print Preferences
-        /// list the facility's MAR and Face Sheet (its report list was fetched with no scope, so none). Contact Info's Primary
+        /// list the facility's MAR, Face Sheet and TAR (its report list was fetched with no scope, so none). Contact Info's Primary
         /// Contacts drop-down shows its list of users with their tick boxes (the stand-in showed two blank entries, the list a sub-menu).
         /// </summary>
         [Fact]
@@ -31,7 +31,7 @@ namespace GalsaNex.Tests.Main
                 ALCSettings settings = TurnOnInventoryTracking(screen);
                 Assert.Empty(screen.Errors);
                 Assert.Equal("Medi-Span", ScreenHost.Field<Control>(ScreenHost.Field<Control>(settings, "ctlOrderManagement"), "cboDrugDatabase").Text);
-                Assert.Equal("MAR,Face Sheet", string.Join(",", ScreenHost.Field<ListBox>(ScreenHost.Field<Control>(settings, "ctlReportsConfig"), "ReportTypesList")
+                Assert.Equal("MAR,Face Sheet,TAR", string.Join(",", ScreenHost.Field<ListBox>(ScreenHost.Field<Control>(settings, "ctlReportsConfig"), "ReportTypesList")
                     .Items.Cast<DortaRex.GalsaNex.Objects.ReadOnly.ReportInfo>().Select(report => report.Title)));
                 Assert.Equal("1 AL 12 Elm Street", ObjectsDatabase.Scalar("SELECT a.TrackInventory || ' ' || a.FacilityType || ' ' || o.Address1 "
                     + "FROM tblAssistedLivingCenter a JOIN tblOrganization o ON o.GUID = a.AssistedLivingCenterGUID"));
@@ -49,6 +49,7 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// Receive Meds (the source picked, the resident's order picked with the quantity received, Done) and Cycle Fill (the
         /// order moved in by a double-click with its quantity, Finished) add to the order's inventory once Facility Settings tracks it.
+        /// Cycle Fill's report button opens its printout, MED_CHECK_CYCLE_FILL (missing from the first data: "not found"), for the fill.
         /// </summary>
         [Fact]
         public void ReceivedAndCycleFilledMedsAddToInventory()
@@ -90,6 +91,11 @@ namespace GalsaNex.Tests.Main
                 int shown = ScreenHost.Field<System.Collections.Generic.List<GridViewRowInfo>>(meds, "shown").IndexOf(meds.Rows[0]);
                 typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .Invoke(ScreenHost.Field<DataGridView>(meds, "view"), new object[] { new DataGridViewCellEventArgs(2, shown) });
+                string printout = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.ReportViewer>(viewer => { printout = ScreenHost.Field<Control>(viewer, "reportViewer1").Controls[0].Text; viewer.Close(); });
+                ScreenHost.Field<IButtonControl>(fill, "reportButton").PerformClick();
+                Assert.Contains("Report: /GalsaNexReports/CycleFill", printout);
+                Assert.Matches("CYCLEFILLID = [0-9a-f-]{36}", printout);
                 ScreenHost.Field<IButtonControl>(fill, "finishedButton").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("58", ObjectsDatabase.Scalar("SELECT CAST(CurrentQuantity AS INT) FROM tblMedInventory"));
@@ -219,7 +225,7 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 var menu = ScreenHost.Field<RadMenuItem>(screen.Window, "mnuReports").Items;
                 var home = ScreenHost.Field<DortaRex.GalsaNex.Controls.Simple.HomeScreenButtonDropDown>(Content<HomeControl>(screen), "btnReportsDropDown").Items;
-                Assert.Equal("MAR,Face Sheet,Resident List,,Quick Print 911 Reports", string.Join(",", menu.Select(i => i.Text)));
+                Assert.Equal("MAR,Face Sheet,Resident List,TAR,ADL Log,Cycle Fill,,Quick Print 911 Reports", string.Join(",", menu.Select(i => i.Text)));
                 Assert.Equal(menu.Select(i => i.Text), home.Select(i => i.Text));
                 home.Single(i => i.Text == "Resident List").PerformClick();
                 ScreenHost.Pump(300);

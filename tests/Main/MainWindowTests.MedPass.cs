@@ -21,13 +21,13 @@ namespace GalsaNex.Tests.Main
     public partial class MainWindowTests
     {
         /// <summary>Ada's med pass at the first time slot (ShowMedPass, as Pass Meds > AM shows it), with her doses listed.</summary>
-        private static DortaRex.GalsaNex.UserControls.MedPass OpenMedPass(ScreenHost screen)
+        private static DortaRex.GalsaNex.UserControls.MedPass OpenMedPass(ScreenHost screen, MedPassMode mode = MedPassMode.NORMAL)
         {
             var main = (MainForm)screen.Window;
             var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
             var slot = DortaRex.GalsaNex.Controls.Util.DataCache.GetTimeSlots(alc, TimeSlotGroup.MedPass)[0];
             slot.PassDate = DateTime.Today;
-            main.ShowMedPass(slot, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, alc.GetPatientList(PatientList.Filter.Active)[0], false);
+            main.ShowMedPass(slot, mode, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, alc.GetPatientList(PatientList.Filter.Active)[0], false);
             ScreenHost.Pump(1000);
             return ScreenHost.Field<Panel>(main, "ContentPanel").Controls.OfType<DortaRex.GalsaNex.UserControls.MedPass>().Single();
         }
@@ -107,7 +107,9 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// Ada's 8:00 dose given (picked, Next, Record All, OK); her med pass again: the dose's History lists it, its
         /// Witness column blank (the column binds the whole result and shows it through its DataTypeConverter, which
-        /// the grid's stand-in skipped: it showed the result's GUID), and View MAR opens the MAR in the report viewer.
+        /// the grid's stand-in skipped: it showed the result's GUID), and View MAR opens the MAR in the report viewer; her
+        /// treatment pass's View TAR and ADL pass's View ADL Log (for the facility administrator, whose rights open them) open
+        /// theirs for her (the first data lacked TAR and ADL).
         /// </summary>
         [Fact]
         public void MedPassHistoryAndMarShowTheDose()
@@ -131,6 +133,16 @@ namespace GalsaNex.Tests.Main
                 ((RadButton)list.Controls.Find("MARButton", true)[0]).PerformClick();
                 ScreenHost.Pump(1000);
                 Assert.Single(Application.OpenForms.OfType<DortaRex.GalsaNex.Controls.Forms.MARReportViewer>());
+                Assert.True(DortaRex.GalsaNex.Objects.Business.Security.UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+                foreach (var (mode, report) in new[] { (MedPassMode.TREATMENTS, "PatientTAR"), (MedPassMode.ADL, "ADLLog") })
+                {
+                    var open = Application.OpenForms.Cast<Form>().ToList();
+                    ((RadButton)OpenMedPass(screen, mode).Controls.Find("MARButton", true)[0]).PerformClick();
+                    ScreenHost.Pump(1000);
+                    Form viewer = Application.OpenForms.Cast<Form>().Except(open).Single();
+                    Assert.Matches("Report: /GalsaNexReports/" + report + "(.|\n)*patientGuid = " + Ada, string.Join("\n", MenuAndGroupScreensTests.Runner.All(viewer).Select(c => c.Text)));
+                    viewer.Close();
+                }
                 Assert.Empty(screen.Errors);
             }));
         }

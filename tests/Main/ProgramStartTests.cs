@@ -24,7 +24,7 @@ namespace GalsaNex.Tests.Main
         public void FirstDataUsersSignInToTheirFacility()
         {
             Assert.Equal("False;True Maple House;True,False;2031;AM Ada: Lisinopril 10 mg tablet 08:00 MedicationTreatment Held,Refused;"
-                + "True Maple House;True;MAR,FACESHEET,RESIDENT_LIST", InProgram<Runner>(runner => runner.Run()));
+                + "True Maple House;True;MAR,FACESHEET,RESIDENT_LIST,TAR,ADL,MED_CHECK_CYCLE_FILL", InProgram<Runner>(runner => runner.Run()));
         }
 
         /// <summary>005's App.config, as its build puts it beside the tests.</summary>
