@@ -87,8 +87,8 @@ INSERT INTO tblMedPassTimeSlot (GUID, Version, PassTypeGroup, DisplayName, Assis
     ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c13', 1, 'MedPass', 'PM', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'PM', '1753-01-01 15:30:00', '1753-01-01 18:59:59'),
     ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c14', 1, 'MedPass', 'NIGHT', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'HS', '1753-01-01 19:00:00', '1753-01-01 23:59:59');
 
--- One resident on the cart with one active medication order given daily at 8:00, until 2099 (its type is the class the
--- program saves a medication order as).
+-- One resident on the cart with one active medication order given daily at 8:00, until 2049 (an order may end at most 50
+-- years ahead: DC All Orders refuses a batch holding one past that), its type the class the program saves a medication order as.
 
 INSERT INTO tblPatient (PatientGUID, FName, LName, DateOfBirth, AssistedLivingCenterId, RoomNumber, CartGUID, TreatmentCartGUID,
     IsActive, IsActiveAtPharmacy, PharmacyPatientCode, ArrivalDate, Gender, Version)
@@ -98,7 +98,7 @@ VALUES ('6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Ada', 'Resident', '1940-03-12',
 INSERT INTO tblTreatment (GUID, TreatmentType, OrderTypeCode, PatientGUID, Description, Instructions, StartDate, EndDate, PRN, SelfAdminister,
     PharmacyRXCode, CreatedDateTime, Version)
 VALUES ('1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02', 'MedicationTreatment', 'M', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Lisinopril 10 mg tablet',
-    'Take 1 tablet by mouth once daily', '2024-01-01', '2099-12-31', 'N', 'N', 'RX100', '2024-01-01', 1);
+    'Take 1 tablet by mouth once daily', '2024-01-01', '2049-12-31', 'N', 'N', 'RX100', '2024-01-01', 1);
 
 INSERT INTO tblTreatmentSchedule (GUID, TreatmentGUID, Time, Dosage, Daily, CreationDate, Version)
 VALUES ('2b3c4d5e-6f7a-4b8c-9d0e-1f2a3b4c5d02', '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02', '1900-01-01 08:00:00', 1, 'Y', '2024-01-01', 1);
@@ -113,14 +113,19 @@ INSERT INTO tblTreatmentException (GUID, SeqNo, Exception, ExceptionDescription,
 
 -- The reports the Reports menus list: the facility's MAR (the med pass's View MAR and Residents > MAR Report find it by
 -- its name), the resident face sheet (both per resident, for Quick Print 911), a resident list, and the pharmacy's
--- facility list (038). Every role here may run every report.
+-- facility list (038); and the facility's reports that the code opens by their names, the TAR (a treatment pass's View TAR)
+-- and the ADL log (the ADL pass's View ADL Log), per resident as the MAR, and Cycle Fill's printout. Every role here may
+-- run every report.
 
 INSERT INTO tblReport (GUID, ReportName, ReportDescription, ReportPath, Active, SortIndex, ReportTitle, SecurityIndex, IsPatientReport,
     PatientIdColumnName, CanBeUsedInDailyReport, InInstanceFolder, ReportScope) VALUES
     ('4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f01', 'MAR', 'Medication administration record', '/GalsaNexReports/PatientMAR', 'Y', 1, 'MAR', 1, 1, 'PatientGUID', 0, 0, 'Facility'),
     ('4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f02', 'FACESHEET', 'The resident''s face sheet', '/GalsaNexReports/FaceSheet', 'Y', 2, 'Face Sheet', 2, 1, 'PatientGUID', 0, 0, 'Facility'),
     ('4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f03', 'RESIDENT_LIST', 'The facility''s residents by room', '/GalsaNexReports/ResidentList', 'Y', 3, 'Resident List', 3, 0, NULL, 0, 0, 'Facility'),
-    ('4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f04', 'FACILITY_LIST', 'The pharmacy''s facilities', '/GalsaNexReports/FacilityList', 'Y', 1, 'Facility List', 4, 0, NULL, 0, 0, 'Pharmacy');
+    ('4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f04', 'FACILITY_LIST', 'The pharmacy''s facilities', '/GalsaNexReports/FacilityList', 'Y', 1, 'Facility List', 4, 0, NULL, 0, 0, 'Pharmacy'),
+    ('4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f05', 'TAR', 'Treatment administration record', '/GalsaNexReports/PatientTAR', 'Y', 4, 'TAR', 5, 1, 'PatientGUID', 0, 0, 'Facility'),
+    ('4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f06', 'ADL', 'Activities of daily living log', '/GalsaNexReports/ADLLog', 'Y', 5, 'ADL Log', 6, 1, 'PatientGUID', 0, 0, 'Facility'),
+    ('4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f07', 'MED_CHECK_CYCLE_FILL', 'The meds checked in by a cycle fill', '/GalsaNexReports/CycleFill', 'Y', 6, 'Cycle Fill', 7, 0, NULL, 0, 0, 'Facility');
 
 -- Notification templates, for every organisation, in two categories, which the new-rule wizard offers. A template's
 -- links name the condition types whose editors set them: Recipient (roles and teams) and Resident (the facility's

@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls;
 using DortaRex.GalsaNex.Controls.Forms;
@@ -35,7 +37,8 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// Manage Residents' New Resident (the nurse may not add one) puts the new resident in the profile (Mono's
         /// binding threw pushing her empty cart: its binding was made without formatting), and Save,
-        /// with her names, adds her to the facility on the cart the profile offered.
+        /// with her names, adds her to the facility on the cart the profile offered. Ada discharged, DC All Orders ends her
+        /// order (the first data's ended past the 50 years an order may, so the whole batch was refused).
         /// </summary>
         [Fact]
         public void ManageResidentsAddsAResident()
@@ -59,6 +62,16 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Equal("tabItemProfile,tabItemVitals,tabItemInfo,tabItemContacts,tabDocuments",
                     string.Join(",", ScreenHost.Field<RadPageView>(residents, "tabStripPatientProfile").TabPages.Cast<TabPage>().Select(p => p.Name)));
+                var status = ScreenHost.Field<ComboBox>(profile, "cboPresenceCode");
+                status.SelectedIndex = status.FindStringExact("Discharged");
+                ScreenHost.Answer<DischargeResidentDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                profile.Save();
+                ScreenHost.Pump(300);
+                ScreenHost.Answer<DCAllOrdersDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                ScreenHost.Field<RadButton>(profile, "btnDCAllOrders").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("0", ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblTreatment WHERE PatientGUID = '" + Ada + "' AND COALESCE(EndDateOverride, EndDate) > '" + DateTime.Today.AddDays(1).ToString("yyyy-MM-dd") + "'"));
+                Assert.Empty(screen.Errors);
             }));
         }
 
@@ -70,10 +83,12 @@ namespace GalsaNex.Tests.Main
         /// interventions were sorted by a column their table lacked, and its intervention boxes and their table's cells
         /// resized each other without end: the window froze), and the vital sign's vitals to record list the charting
         /// categories (a column their table lacked). A medication added with a second part of the dose added and removed
-        /// (its schedule's part changes as the order saves: "database is locked" on SQLite), a schedule, then split in two
-        /// parts, the second with its instructions and schedule (its schedules' parts were written on a second connection
-        /// while the save's transaction held the file: "database is locked"), and saved (past the interaction warning) is in
-        /// her orders and both its parts in tomorrow's AM pass at 08:00.
+        /// (its schedule's part changes as the order saves: "database is locked" on SQLite), a schedule on days of the week,
+        /// tomorrow and the day after next picked (a picked day shows its letter, bold in its 20-pixel button, which Mono's
+        /// text layout left blank; the days picked are the days stored), then split in two parts, the second with its
+        /// instructions and schedule (its schedules' parts were written on a second connection while the save's transaction
+        /// held the file: "database is locked"), and saved (past the interaction warning) is in her orders and both its parts
+        /// in tomorrow's AM pass at 08:00.
         /// </summary>
         [Fact]
         public void ManageOrdersOpensEachKindAndAddsAScheduledOrder()
@@ -122,6 +137,17 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<Button>(medication, "btnAddSplit").PerformClick();
                 ScreenHost.Field<Button>(medication, "btnRemoveSplit").PerformClick();
                 ScreenHost.Field<Button>(MenuAndGroupScreensTests.Runner.All(medication).OfType<TreatmentSchedulesControl>().Single(), "addTreatmentSchedule").PerformClick();
+                var schedule = MenuAndGroupScreensTests.Runner.All(medication).OfType<TreatmentScheduleControl>().Single();
+                ScreenHost.Field<RadMenuItem>(schedule, "cboItemDaysOfWeek").PerformClick();
+                var days = ScreenHost.Field<RadToggleButton[]>(schedule, "_dayOfWeekButtons");
+                int tomorrow = (int)DateTime.Today.AddDays(1).DayOfWeek, later = (tomorrow + 2) % 7;
+                foreach (int day in new[] { tomorrow, later })
+                    typeof(RadToggleButton).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(days[day], new object[] { EventArgs.Empty });
+                using (var face = new Bitmap(days[tomorrow].Width, days[tomorrow].Height))
+                {
+                    days[tomorrow].DrawToBitmap(face, new Rectangle(Point.Empty, face.Size));
+                    Assert.True(Enumerable.Range(4, face.Width - 8).Sum(x => Enumerable.Range(4, face.Height - 8).Count(y => face.GetPixel(x, y).GetBrightness() < 0.4f)) > 10);
+                }
                 ScreenHost.Field<Button>(medication, "btnAddSplit").PerformClick();
                 ScreenHost.Field<TextBox>(medication, "instructionsTextBox").Text = "Take 1 more tablet";
                 ScreenHost.Field<Button>(MenuAndGroupScreensTests.Runner.All(medication).OfType<TreatmentSchedulesControl>().Single(), "addTreatmentSchedule").PerformClick();
@@ -132,6 +158,8 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Empty(screen.Errors);
                 Assert.Contains("Senna 8.6 mg tablet", list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Contains(string.Concat(Enumerable.Range(0, 7).Select(d => d == tomorrow || d == later ? "Y" : "N")), ObjectsDatabase.Scalar("SELECT group_concat(s.Sunday || s.Monday || s.Tuesday "
+                    + "|| s.Wednesday || s.Thursday || s.Friday || s.Saturday) FROM tblTreatmentSchedule s JOIN tblTreatment t ON t.GUID = s.TreatmentGUID WHERE t.Description = 'Senna 8.6 mg tablet'").ToString().Split(','));
 
                 var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
                 MedPassTimeSlot am = alc.GetPassTimeSlots(TimeSlotGroup.MedPass)[0];
