@@ -129,6 +129,47 @@ namespace GalsaNex.Tests.Main
                     Assert.Equal(0, view.VerticalScrollingOffset);
                     Assert.False(view.Columns.Contains("GroupByResidentName"));
                 }
+                // The dashboard's list opens grouped once (its drop-downs raised SelectedValueChanged twice, so two nested
+                // headers), None shows it ungrouped (Resident then added its group again); its header's tick box ticks the
+                // row (the stand-in drew a header as text); Insert offers the reasons and draws the time given (the dialog
+                // was left unloaded; a picker took "g" as no pattern): Held saved, the dose leaves the list.
+                var dashboard = new MissedMedsYesterdayControl();
+                using (var page = new ScreenHost(dashboard))
+                {
+                    var grid = (RadGridView)dashboard.Grid;
+                    var groupBy = ScreenHost.Field<RadDropDownList>(dashboard, "cbGroupBy");
+                    typeof(DortaRex.GalsaNex.Controls.Dashboard.BaseControls.BaseDashboardControl).GetMethod("BindGroupingData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dashboard, null);
+                    Assert.Single(grid.GroupDescriptors);
+                    groupBy.SelectedValue = DortaRex.GalsaNex.Objects.Dashboard.Enum.Grouping.None;
+                    Assert.Empty(grid.GroupDescriptors);
+                    groupBy.SelectedValue = DortaRex.GalsaNex.Objects.Dashboard.Enum.Grouping.ResidentName;
+                    Assert.Single(grid.GroupDescriptors);
+                    dashboard.ReloadData(DortaRex.GalsaNex.Objects.Dashboard.Facility.MissedMedList.Get(alc.OrganizationId, alc.OrganizationGUID, Guid.Empty, false,
+                        DateTime.Today.AddDays(-1), DateTime.Today, DortaRex.GalsaNex.Objects.Dashboard.Enum.TreatmentFilter.ALL));
+                    ScreenHost.Pump(300);
+                    var view = grid.Controls.OfType<DataGridView>().Single();
+                    var box = ScreenHost.Field<System.Collections.IDictionary>(grid, "groupCells").Values.Cast<GridCellElement>().Single().Children[0].Bounds;
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1,
+                        (view.RowHeadersVisible ? view.RowHeadersWidth : 0) + box.X + 6, view.GetRowDisplayRectangle(0, false).Y + box.Y + 6, 0) });
+                    Assert.True(((DortaRex.GalsaNex.Objects.Dashboard.Facility.MissedMedList)grid.DataSource).Single().IsChecked);
+                    ScreenHost.Field<RadButton>(dashboard, "btnInsert").PerformClick();
+                    ScreenHost.Pump(300);
+                    var insert = Application.OpenForms.OfType<HistoryUpdaterFrm>().Single().MedInfo;
+                    var reasons = ScreenHost.Field<RadDropDownList>(insert, "cboException");
+                    Assert.Equal("(given - no exception),Held,Refused", string.Join(",", reasons.Items.Select(i => i.Text)));
+                    var given = ScreenHost.Field<DateTimePicker>(insert, "dtpAdministered");
+                    using (var drawn = new Bitmap(given.Width, given.Height))
+                    {
+                        given.DrawToBitmap(drawn, new Rectangle(Point.Empty, given.Size));
+                        Assert.Contains(Enumerable.Range(2, 60), x => Enumerable.Range(2, given.Height - 4).Any(y => drawn.GetPixel(x, y).GetBrightness() < 0.3));
+                    }
+                    reasons.SelectedIndex = 1;
+                    ScreenHost.Field<RadButton>(insert, "btnSave").PerformClick();
+                    ScreenHost.Pump(300);
+                    Assert.Empty(page.Errors);
+                    Assert.Equal(0, dashboard.GetDataMeasure());
+                    Assert.Equal("Held", ObjectsDatabase.Scalar("SELECT Exception FROM tblTreatmentResult"));
+                }
             }));
         }
 

@@ -53,7 +53,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
         private Label lblMissedMeds;
         private ListBox lstMissedMeds;
         private Label lblAdministered;
-        private DateTimePicker dtpAdministered;
+        private Simple.DateTimePickerWithBounds dtpAdministered;
         private Label lblAmount;
         private RadSpinEditor edtAmount;
         private Label lblException;
@@ -121,6 +121,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                     lstMissedMeds.Items.Add(string.Format("{0:g}  {1} - {2}", missed.MissedMedDateTime, missed.FullName, missed.Description));
                 }
 
+                LoadFields(null);
                 UpdateControls();
             }
         }
@@ -417,7 +418,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             this.lblMissedMeds = new Label();
             this.lstMissedMeds = new ListBox();
             this.lblAdministered = new Label();
-            this.dtpAdministered = new DateTimePicker();
+            this.dtpAdministered = new Simple.DateTimePickerWithBounds();
             this.lblAmount = new Label();
             this.edtAmount = new RadSpinEditor();
             this.lblException = new Label();

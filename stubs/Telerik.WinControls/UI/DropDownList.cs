@@ -335,6 +335,9 @@ namespace Telerik.WinControls.UI
         protected virtual void OnSelectedIndexChanged(int position)
             => SelectedIndexChanged?.Invoke(this, new PositionChangedEventArgs(position));
 
+        /// <summary>Mono's combo box raises SelectedValueChanged as its index is set; the list raises it once a change, with its values.</summary>
+        protected override void OnSelectedValueChanged(EventArgs e) { if (e is ValueChangedEventArgs) base.OnSelectedValueChanged(e); }
+
         protected override void OnDropDown(EventArgs e)
         {
             if (readOnly) { BeginInvoke((Action)(() => DroppedDown = false)); return; }

@@ -26,6 +26,8 @@ namespace Telerik.WinControls.UI
         static readonly Image NoImage = new Bitmap(1, 1);
         readonly Dictionary<(GridViewRowInfo, GridViewColumn), GridDataCellElement> cells = new Dictionary<(GridViewRowInfo, GridViewColumn), GridDataCellElement>();
         readonly Dictionary<GridViewRowInfo, GridDataRowElement> rowElements = new Dictionary<GridViewRowInfo, GridDataRowElement>();
+        readonly Dictionary<string, GridCellElement> groupCells = new Dictionary<string, GridCellElement>();
+        (GridViewRowInfo row, RadElement element) pressed;
         BaseGridEditor activeEditor;
         RadElement hovered;
 
@@ -68,6 +70,7 @@ namespace Telerik.WinControls.UI
             };
             view.RowPostPaint += OnRowPostPaint;
             view.SelectionChanged += (s, e) => { if (!syncing) SelectionChanged?.Invoke(this, EventArgs.Empty); };
+            view.CellMouseDown += (s, e) => pressed = (RowAt(e.RowIndex), GroupElementAt(e));
             view.CellClick += (s, e) => { OnGroupClick(e); CellClick?.Invoke(this, CellArgs(e.RowIndex, e.ColumnIndex)); };
             view.CellDoubleClick += (s, e) => CellDoubleClick?.Invoke(RowAt(e.RowIndex) is GridViewDataRowInfo r && ColumnAt(e.ColumnIndex) is GridViewDataColumn c ? new GridDataCellElement(c, new GridDataRowElement(r)) : (object)this, CellArgs(e.RowIndex, e.ColumnIndex));
             view.CellContentClick += (s, e) => { if (ColumnAt(e.ColumnIndex) is GridViewCommandColumn && RowAt(e.RowIndex) != null) CommandCellClick?.Invoke(this, CellArgs(e.RowIndex, e.ColumnIndex)); };
@@ -371,6 +374,7 @@ namespace Telerik.WinControls.UI
                 shown = list;
                 foreach (var key in cells.Keys.Where(k => !list.Contains(k.Item1)).ToList()) cells.Remove(key);
                 foreach (var key in rowElements.Keys.Where(k => !list.Contains(k)).ToList()) rowElements.Remove(key);
+                foreach (var key in groupCells.Keys.Where(k => !list.OfType<GridViewGroupRowInfo>().Any(g => g.Key == k)).ToList()) groupCells.Remove(key);
                 if (view.RowCount != list.Count)
                 {
                     try { view.CurrentCell = null; } catch (Exception e) when (e is InvalidOperationException || e is ArgumentException) { }
@@ -547,7 +551,11 @@ namespace Telerik.WinControls.UI
             return cell ?? new GridDataCellElement(column, row);
         }
 
-        /// <summary>A group row shows only its header text, across the whole row.</summary>
+        /// <summary>
+        /// A group row shows, across the whole row, its header cell (made once for the group; CreateCell may give its own, as
+        /// Telerik asks for each group header; a group made again keeps it): the cell's check boxes after the expand sign,
+        /// then the header text.
+        /// </summary>
         void OnRowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             if (!(RowAt(e.RowIndex) is GridViewGroupRowInfo group)) return;
@@ -555,8 +563,39 @@ namespace Telerik.WinControls.UI
             var bounds = new Rectangle(left, e.RowBounds.Y, e.RowBounds.Width - left, e.RowBounds.Height - 1);
             using (var back = new SolidBrush(SystemColors.ControlLight)) e.Graphics.FillRectangle(back, bounds);
             using (var bold = new Font(Font, FontStyle.Bold))
-                TextRenderer.DrawText(e.Graphics, new string(' ', 2 * group.HierarchyLevel) + (group.IsExpanded ? "- " : "+ ") + group.HeaderText, bold, bounds,
-                    SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
+            {
+                var sign = new string(' ', 2 * group.HierarchyLevel) + (group.IsExpanded ? "- " : "+ ");
+                var cell = GroupCell(group);
+                int x = TextRenderer.MeasureText(e.Graphics, sign, bold, bounds.Size).Width;
+                foreach (var check in cell.Children.OfType<RadToggleButtonElement>().Where(c => c.IsVisible))
+                {
+                    check.Arrange(new RectangleF(x, (bounds.Height - 13) / 2, 13, 13));
+                    ControlPaint.DrawCheckBox(e.Graphics, new Rectangle(bounds.X + x, bounds.Y + check.Bounds.Y, 13, 13), check.ToggleState == Enumerations.ToggleState.On ? ButtonState.Checked : ButtonState.Normal);
+                    x += 17;
+                }
+                var flags = TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis;
+                TextRenderer.DrawText(e.Graphics, sign, bold, bounds, SystemColors.ControlText, flags);
+                TextRenderer.DrawText(e.Graphics, group.HeaderText, bold, new Rectangle(bounds.X + x, bounds.Y, bounds.Width - x, bounds.Height), SystemColors.ControlText, flags);
+            }
+        }
+
+        GridCellElement GroupCell(GridViewGroupRowInfo group)
+        {
+            if (groupCells.TryGetValue(group.Key, out var cell)) return cell;
+            var row = new GridRowElement(group) { TableElement = TableElement };
+            var args = new GridViewCreateCellEventArgs(row, null, typeof(GridGroupContentCellElement));
+            CreateCell?.Invoke(this, args);
+            return groupCells[group.Key] = args.CellElement ?? new GridGroupContentCellElement(null, row);
+        }
+
+        /// <summary>The check box of a group row's header cell under the mouse, as the row last drew it.</summary>
+        RadElement GroupElementAt(DataGridViewCellMouseEventArgs e)
+        {
+            if (!(RowAt(e.RowIndex) is GridViewGroupRowInfo group) || !groupCells.TryGetValue(group.Key, out var cell) || e.ColumnIndex < 0) return null;
+            var at = view.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+            var row = view.GetRowDisplayRectangle(e.RowIndex, false);
+            var point = new Point(at.X + e.X - (view.RowHeadersVisible ? view.RowHeadersWidth : 0), at.Y + e.Y - row.Y);
+            return cell.Children.OfType<RadToggleButtonElement>().FirstOrDefault(c => c.IsVisible && c.Bounds.Contains(point));
         }
 
         void OnCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
@@ -619,9 +658,16 @@ namespace Telerik.WinControls.UI
                 c.HeaderCell.SortGlyphDirection = c.Tag is GridViewColumn gc ? (gc.SortOrder == RadSortOrder.Ascending ? SortOrder.Ascending : gc.SortOrder == RadSortOrder.Descending ? SortOrder.Descending : SortOrder.None) : SortOrder.None;
         }
 
+        /// <summary>A click on a group row's check box makes the row current and ticks or clears it; elsewhere it expands or collapses the group.</summary>
         void OnGroupClick(DataGridViewCellEventArgs e)
         {
-            if (RowAt(e.RowIndex) is GridViewGroupRowInfo group) group.IsExpanded = !group.IsExpanded;
+            if (!(RowAt(e.RowIndex) is GridViewGroupRowInfo group)) return;
+            var hit = pressed.row == group ? pressed.element : null;
+            pressed = default;
+            if (!(hit is RadToggleButtonElement check)) { group.IsExpanded = !group.IsExpanded; return; }
+            SetCurrent(group, false);
+            check.ToggleState = check.ToggleState == Enumerations.ToggleState.On ? Enumerations.ToggleState.Off : Enumerations.ToggleState.On;
+            view.InvalidateRow(e.RowIndex);
         }
 
         void OnViewPaint(object sender, PaintEventArgs e)

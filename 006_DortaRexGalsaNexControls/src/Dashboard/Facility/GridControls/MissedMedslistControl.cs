@@ -98,8 +98,8 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
     }
 
     /// <summary>
-    /// The scheduled date/time column is visible only while grouping by time; any other value
-    /// leaves grouping unchanged.
+    /// The scheduled date/time column is visible only while grouping by time; None removes the
+    /// grouping.
     /// </summary>
     public override void Group(Grouping grouping)
     {
@@ -118,6 +118,14 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
             Grid.MasterTemplate.GroupDescriptors.Remove(_groupByResidentName);
             Grid.Columns["GroupByScheduledDateTime"].IsVisible = true;
             Grid.MasterTemplate.GroupDescriptors.Add(_groupByScheduledDateTime);
+            break;
+          }
+
+        case Grouping.None:
+          {
+            Grid.MasterTemplate.GroupDescriptors.Remove(_groupByResidentName);
+            Grid.MasterTemplate.GroupDescriptors.Remove(_groupByScheduledDateTime);
+            Grid.Columns["GroupByScheduledDateTime"].IsVisible = false;
             break;
           }
       }
