@@ -134,5 +134,60 @@ namespace GalsaNex.Tests.Main
                 Assert.Empty(screen.Errors);
             }));
         }
+
+        /// <summary>
+        /// Ada's Tasks tab: a task typed and saved, [New], a second typed and saved: two tasks (New's blank task was bound to
+        /// the saved one again, as the stand-in's grid made its first row current once more after the code cleared it). They
+        /// reach the med pass of the hour (its list took only tasks whose completed time is NULL, where a task not
+        /// completed holds 1753-01-01; its rows there were not to be given, "NO SCHEDULE") as both do, picked there with their
+        /// result, Next and Record All: they are completed.
+        /// </summary>
+        [Fact]
+        public void ResidentTasksAreAddedAndCompletedInTheMedPass()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                Assert.True(DortaRex.GalsaNex.Objects.Business.Security.UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+                var main = (MainForm)screen.Window;
+                main.ShowTreatmentManagement();
+                PatientControl residents = Residents(screen);
+                ScreenHost.Field<DortaRex.GalsaNex.Controls.PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
+                ScreenHost.Field<RadPageView>(residents, "PatientTabStrip").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "tabTasks");
+                ScreenHost.Pump(300);
+                var tasks = MenuAndGroupScreensTests.Runner.All(residents).OfType<DortaRex.GalsaNex.Controls.OrderMgmt.TaskMaintenance>().Single();
+                foreach (var name in new[] { "Check feet", "Walk" })
+                {
+                    ScreenHost.Field<RadButton>(tasks, "newButton").PerformClick();
+                    var box = ScreenHost.Field<TextBox>(tasks, "taskNameTextBox");
+                    box.Text = name;
+                    box.DataBindings[0].WriteValue();
+                    ScreenHost.Field<RadButton>(tasks, "saveButton").PerformClick();
+                    ScreenHost.Pump(300);
+                }
+                Assert.Equal("Check feet,Walk", ObjectsDatabase.Scalar("SELECT group_concat(TaskName) FROM (SELECT TaskName FROM tblTask ORDER BY TaskName)"));
+
+                var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
+                var slot = DortaRex.GalsaNex.Controls.Util.DataCache.GetTimeSlots(alc, TimeSlotGroup.MedPass).Single(s => s.TodayStartTime <= DateTime.Now && DateTime.Now <= s.TodayEndTime);
+                slot.PassDate = DateTime.Today;
+                main.ShowMedPass(slot, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, alc.GetPatientList(PatientList.Filter.Active)[0], false);
+                ScreenHost.Pump(1000);
+                var medPass = ScreenHost.Field<Panel>(main, "ContentPanel").Controls.OfType<DortaRex.GalsaNex.UserControls.MedPass>().Single();
+                var list = ScreenHost.Field<PickListItemButtonList>(medPass, "pickListItemButtonList1");
+                foreach (var tile in list.Controls.Find("PickListItemButton", true).OfType<PickListItemButton>())
+                    typeof(PickListItemButton).GetMethod("MedPanel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
+                ((RadButton)list.Controls.Find("DispenseButton", true)[0]).PerformClick();
+                ScreenHost.Pump(1000);
+                foreach (var result in MenuAndGroupScreensTests.Runner.All(medPass).OfType<InputPanelForTasks>().Select(panel => ScreenHost.Field<RadDropDownList>(panel, "cbResult")))
+                {
+                    result.Text = "Done";
+                    result.DataBindings[0].WriteValue();
+                }
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                ScreenHost.Field<RadButton>(ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1"), "btnRecord").PerformClick();
+                ScreenHost.Pump(1000);
+                Assert.Empty(screen.Errors);
+                Assert.Equal("2", ObjectsDatabase.Scalar("SELECT count(*) FROM tblTask WHERE CompletedTime > '1900-01-01' AND CompletionResults = 'Done'"));
+            }));
+        }
     }
 }

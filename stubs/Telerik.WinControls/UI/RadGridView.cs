@@ -22,6 +22,7 @@ namespace Telerik.WinControls.UI
         readonly GridDataView view = new GridDataView();
         List<GridViewRowInfo> shown = new List<GridViewRowInfo>();
         GridViewRowInfo currentRow;
+        object clearedFor = new object();
         bool syncing;
         static readonly Image NoImage = new Bitmap(1, 1);
         readonly Dictionary<(GridViewRowInfo, GridViewColumn), GridDataCellElement> cells = new Dictionary<(GridViewRowInfo, GridViewColumn), GridDataCellElement>();
@@ -191,7 +192,7 @@ namespace Telerik.WinControls.UI
         public GridViewRowInfo CurrentRow
         {
             get => currentRow;
-            set => SetCurrent(value, false);
+            set { clearedFor = value == null ? DataSource : new object(); SetCurrent(value, false); }
         }
 
         public GridViewDataColumn CurrentColumn
@@ -386,7 +387,9 @@ namespace Telerik.WinControls.UI
                 view.Invalidate();
             }
             finally { syncing = false; }
-            var current = currentRow != null && list.Contains(currentRow) ? currentRow : list.FirstOrDefault(r => !(r is GridViewGroupRowInfo)) ?? list.FirstOrDefault();
+            // A current row the code cleared stays cleared (an update or sort keeps it so) until other data is bound.
+            var current = currentRow != null && list.Contains(currentRow) ? currentRow : currentRow == null && clearedFor == DataSource ? null
+                : list.FirstOrDefault(r => !(r is GridViewGroupRowInfo)) ?? list.FirstOrDefault();
             if (current != currentRow) SetCurrent(current, false);
             else ShowCurrent();
         }
