@@ -59,6 +59,21 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Equal("tabItemProfile,tabItemVitals,tabItemInfo,tabItemContacts,tabDocuments",
                     string.Join(",", ScreenHost.Field<RadPageView>(residents, "tabStripPatientProfile").TabPages.Cast<TabPage>().Select(p => p.Name)));
+                // Her Change Log, a change a pharmacy import made: the pointer over its image (the stand-in handed the grid, not
+                // the cell, to the handler: "Specified cast is not valid") and a click open the import's log.
+                ObjectsDatabase.Exec("INSERT INTO tblImportLog (Guid, ImportStartDate) VALUES ('0d1e2f3a-4b5c-4d6e-8f70-819203a4b5c6', datetime('now', 'localtime'));"
+                    + "INSERT INTO tblChangeLog (GUID, ObjectGuid, ObjectType, ObjectVersion, ChangeType, ChangeDateTime, ImportLogGuid) VALUES ('1e2f3a4b-5c6d-4e7f-8091-a2b3c4d5e6f7', '"
+                    + Ada + "', 'Patient', 2, 'U', datetime('now', 'localtime'), '0d1e2f3a-4b5c-4d6e-8f70-819203a4b5c6');"
+                    + "INSERT INTO tblChangeLogDetail VALUES ('1e2f3a4b-5c6d-4e7f-8091-a2b3c4d5e6f7', 'RoomNumber', '100', '101')");
+                ScreenHost.Field<RadButton>(profile, "btnChangeLog").PerformClick();
+                ScreenHost.Pump(300);
+                var view = ScreenHost.Field<RadGridView>(Application.OpenForms.OfType<ChangeHistoryDialog>().Single(), "gridView").Controls.OfType<DataGridView>().Single();
+                foreach (var step in new[] { "OnCellMouseMove", "OnCellMouseClick" })
+                    typeof(DataGridView).GetMethod(step, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, new object[] {
+                        new DataGridViewCellMouseEventArgs(view.ColumnCount - 1, 1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+                ScreenHost.Pump(300);
+                Assert.Empty(screen.Errors);
+                Assert.Single(Application.OpenForms.OfType<ImportLogDetailDialog>());
             }));
         }
 

@@ -504,7 +504,8 @@ namespace Telerik.WinControls.UI
             var cell = FormattedCell(e.RowIndex, e.ColumnIndex);
             Hover(cell == null ? null : ElementPainter.HitTest(cell, e.Location), e.RowIndex, e.ColumnIndex);
             hovered?.RaiseMouseMove(new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta));
-            CellMouseMove?.Invoke(this, new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta));
+            // Telerik hands the cell element under the pointer.
+            if (cell != null) CellMouseMove?.Invoke(cell, new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta));
         }
 
         void Hover(RadElement element, int rowIndex, int columnIndex)
@@ -520,7 +521,7 @@ namespace Telerik.WinControls.UI
         {
             var cell = FormattedCell(e.RowIndex, e.ColumnIndex);
             if (cell == null || e.Button != MouseButtons.Left) return;
-            for (var element = ElementPainter.HitTest(cell, e.Location); element != null && element != cell; element = element.Parent)
+            for (var element = ElementPainter.HitTest(cell, e.Location) ?? cell; element != null; element = element == cell ? null : element.Parent)
                 if (element is RadItem item) { item.PerformClick(); view.InvalidateCell(e.ColumnIndex, e.RowIndex); break; }
         }
 
