@@ -62,16 +62,6 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Equal("tabItemProfile,tabItemVitals,tabItemInfo,tabItemContacts,tabDocuments",
                     string.Join(",", ScreenHost.Field<RadPageView>(residents, "tabStripPatientProfile").TabPages.Cast<TabPage>().Select(p => p.Name)));
-                var status = ScreenHost.Field<ComboBox>(profile, "cboPresenceCode");
-                status.SelectedIndex = status.FindStringExact("Discharged");
-                ScreenHost.Answer<DischargeResidentDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
-                profile.Save();
-                ScreenHost.Pump(300);
-                ScreenHost.Answer<DCAllOrdersDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
-                ScreenHost.Field<RadButton>(profile, "btnDCAllOrders").PerformClick();
-                ScreenHost.Pump(300);
-                Assert.Equal("0", ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblTreatment WHERE PatientGUID = '" + Ada + "' AND COALESCE(EndDateOverride, EndDate) > '" + DateTime.Today.AddDays(1).ToString("yyyy-MM-dd") + "'"));
-                Assert.Empty(screen.Errors);
                 // Her Change Log, a change a pharmacy import made: the pointer over its image (the stand-in handed the grid, not
                 // the cell, to the handler: "Specified cast is not valid") and a click open the import's log.
                 ObjectsDatabase.Exec("INSERT INTO tblImportLog (Guid, ImportStartDate) VALUES ('0d1e2f3a-4b5c-4d6e-8f70-819203a4b5c6', datetime('now', 'localtime'));"
@@ -87,6 +77,16 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Empty(screen.Errors);
                 Assert.Single(Application.OpenForms.OfType<ImportLogDetailDialog>());
+                var status = ScreenHost.Field<ComboBox>(profile, "cboPresenceCode");
+                status.SelectedIndex = status.FindStringExact("Discharged");
+                ScreenHost.Answer<DischargeResidentDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                profile.Save();
+                ScreenHost.Pump(300);
+                ScreenHost.Answer<DCAllOrdersDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                ScreenHost.Field<RadButton>(profile, "btnDCAllOrders").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("0", ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblTreatment WHERE PatientGUID = '" + Ada + "' AND COALESCE(EndDateOverride, EndDate) > '" + DateTime.Today.AddDays(1).ToString("yyyy-MM-dd") + "'"));
+                Assert.Empty(screen.Errors);
             }));
         }
 
