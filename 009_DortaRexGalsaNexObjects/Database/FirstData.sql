@@ -196,6 +196,38 @@ INSERT INTO Role (Id, Role, Description, Title, OrganizationId, RoleTypeCode, Ro
     ('1d2e3f4a-5b6c-4d7e-8f9a-0b1c2d3e4f32', 'CorpAdmin', 'Corporate administration', 'Corporate Administrator', NULL, 'R', 'C',
     '..............................AA', 1, 0);
 
+-- Wounds and labs (issue 47), for every organisation: the wound locations a new wound's Front and Back offer (WoundLocationList
+-- reads each row as a view, a general location and one of its details), and the default lab types (no OrganizationId) a lab
+-- order offers by its specimen, with the components whose results a lab's result records (a number, with its normal range, or
+-- text).
+
+INSERT INTO PatientWoundLocations (Id, View, LocationGeneral, LocationDetail, IsDeleted) VALUES
+    ('b7c8d9e0-1f2a-4b3c-8d4e-5f6a7b8c9d01', 'Front', 'Head', 'Forehead', 0),
+    ('b7c8d9e0-1f2a-4b3c-8d4e-5f6a7b8c9d02', 'Front', 'Head', 'Chin', 0),
+    ('b7c8d9e0-1f2a-4b3c-8d4e-5f6a7b8c9d03', 'Front', 'Arm', 'Left forearm', 0),
+    ('b7c8d9e0-1f2a-4b3c-8d4e-5f6a7b8c9d04', 'Front', 'Arm', 'Right forearm', 0),
+    ('b7c8d9e0-1f2a-4b3c-8d4e-5f6a7b8c9d05', 'Front', 'Leg', 'Left shin', 0),
+    ('b7c8d9e0-1f2a-4b3c-8d4e-5f6a7b8c9d06', 'Front', 'Leg', 'Right shin', 0),
+    ('b7c8d9e0-1f2a-4b3c-8d4e-5f6a7b8c9d07', 'Back', 'Shoulder', 'Left shoulder blade', 0),
+    ('b7c8d9e0-1f2a-4b3c-8d4e-5f6a7b8c9d08', 'Back', 'Shoulder', 'Right shoulder blade', 0),
+    ('b7c8d9e0-1f2a-4b3c-8d4e-5f6a7b8c9d09', 'Back', 'Lower back', 'Sacrum', 0),
+    ('b7c8d9e0-1f2a-4b3c-8d4e-5f6a7b8c9d10', 'Back', 'Lower back', 'Coccyx', 0),
+    ('b7c8d9e0-1f2a-4b3c-8d4e-5f6a7b8c9d11', 'Back', 'Heel', 'Left heel', 0),
+    ('b7c8d9e0-1f2a-4b3c-8d4e-5f6a7b8c9d12', 'Back', 'Heel', 'Right heel', 0);
+
+INSERT INTO LabType (ID, OrganizationId, Title, SpecimenType, IsDeleted, IsMostUsed) VALUES
+    ('c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e01', NULL, 'Complete Blood Count', 'BloodDraw', 0, 1),
+    ('c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e02', NULL, 'Basic Metabolic Panel', 'BloodDraw', 0, 0),
+    ('c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e03', NULL, 'Urinalysis', 'Urine', 0, 1);
+
+INSERT INTO LabTypeComponent (Id, LabTypeId, EntryName, EntryTitle, EntryType, ValueList, MinValue, MaxValue) VALUES
+    ('d9e0f1a2-3b4c-4d5e-8f6a-7b8c9d0e1f01', 'c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e01', 'WBC', 'White blood cells (K/uL)', 'Number', NULL, 4.5, 11),
+    ('d9e0f1a2-3b4c-4d5e-8f6a-7b8c9d0e1f02', 'c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e01', 'HGB', 'Hemoglobin (g/dL)', 'Number', NULL, 12, 16),
+    ('d9e0f1a2-3b4c-4d5e-8f6a-7b8c9d0e1f03', 'c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e02', 'Sodium', 'Sodium (mmol/L)', 'Number', NULL, 135, 145),
+    ('d9e0f1a2-3b4c-4d5e-8f6a-7b8c9d0e1f04', 'c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e02', 'Potassium', 'Potassium (mmol/L)', 'Number', NULL, 3.5, 5),
+    ('d9e0f1a2-3b4c-4d5e-8f6a-7b8c9d0e1f05', 'c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e03', 'Appearance', 'Appearance', 'Text', NULL, 0, 0),
+    ('d9e0f1a2-3b4c-4d5e-8f6a-7b8c9d0e1f06', 'c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e03', 'Protein', 'Protein', 'Text', NULL, 0, 0);
+
 -- Drug database
 -- The drug database of the drug lookups (Medi-Span ids): a few drugs, the resident's order (Lisinopril)
 -- among them, with their categories, label warnings, adverse effects and the interactions between them;

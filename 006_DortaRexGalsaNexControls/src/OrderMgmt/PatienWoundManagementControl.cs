@@ -96,7 +96,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
             // The history control is only reassigned for a different wound, so reselecting the
             // same wound does not reload it or change the tab.
-            if (_selectedWound != null && !object.Equals(ctlCareHistory.PatientWound, _selectedWound))
+            if (_selectedWound != null && ctlCareHistory.PatientWound?.Id != _selectedWound.Id)
             {
                ctlCareHistory.PatientWound = _selectedWound;
 

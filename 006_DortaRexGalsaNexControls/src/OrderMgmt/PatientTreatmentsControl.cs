@@ -16,8 +16,9 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
     /// <summary>
     /// A resident's orders screen: the list of the resident's orders (or, for a wound's care plan,
     /// the orders linked to the wound) with the order editor below it. Selecting a row edits that
-    /// order, Add creates a new medication, treatment, vital sign or behaviour order, and a
-    /// scanned barcode matching an order's RX number or NDC selects it.
+    /// order, Add creates a new medication, treatment, vital sign or behaviour order (for a wound, it
+    /// links the resident's orders to the wound), and a scanned barcode matching an order's RX
+    /// number or NDC selects it.
     /// </summary>
     public class PatientTreatmentsControl : Base
     {
@@ -159,7 +160,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
         public override void SetOfflineState(bool offline)
         {
-            btnAddNew.Enabled = !offline && _wound == null && CanEdit;
+            btnAddNew.Enabled = !offline && CanEdit;
             base.SetOfflineState(offline);
         }
 
@@ -217,7 +218,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 lvwOrders.EndUpdate();
             }
 
-            btnAddNew.Enabled = !_offline && _wound == null && CanEdit;
+            btnAddNew.Enabled = !_offline && CanEdit;
             TreatmentsReloaded?.Invoke(_patient, _treatments);
         }
 
@@ -335,7 +336,12 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             this.btnAddNew.Size = new Size(80, 24);
             this.btnAddNew.Name = "btnAddNew";
             this.btnAddNew.Text = "Add";
-            this.btnAddNew.Click += (s, e) => this.mnuAddNew.Show(this.btnAddNew, new Point(0, this.btnAddNew.Height));
+            this.btnAddNew.Click += (s, e) =>
+            {
+                if (_wound == null) this.mnuAddNew.Show(this.btnAddNew, new Point(0, this.btnAddNew.Height));
+                else using (var dialog = new WoundManagement.LinkExistingOrdersToWoundDialog(_wound, _patient))
+                    if (dialog.ShowDialog(ParentForm) == DialogResult.OK) LoadList();
+            };
             // 
             // pnlTop
             // 

@@ -41,7 +41,8 @@ namespace Telerik.WinControls.UI
 
         public RadPageViewPage SelectedPage
         {
-            get => SelectedTab as RadPageViewPage;
+            // Mono's SelectedTab keeps its index as the pages go (a page view being disposed), and throws past the last.
+            get => SelectedIndex >= 0 && SelectedIndex < TabCount ? SelectedTab as RadPageViewPage : null;
             set { if (value != null && TabPages.Contains(value)) SelectedTab = value; }
         }
 

@@ -4,6 +4,9 @@ using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.BaseForms;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.Util;
+using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using Telerik.WinControls.UI;
 using System.Linq;
@@ -14,25 +17,28 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
     /// <summary>
     /// Enters (or edits) an observation of a resident's wound: how it looks compared with the last
     /// time, when it was observed, and notes. Opened without a wound (the resident's charting
-    /// menu), it lists the resident's open wounds to choose from. OK needs a wound, an observation
+    /// menu), it lists the resident's open wounds to choose from; opened without a resident too (the
+    /// home screen's charting menu), a resident is picked first. OK needs a wound, an observation
     /// and a time not in the future; the caller saves the values.
     /// </summary>
     public class AddWoundObservationDialog : SkinnedFormBase
     {
         private Label lblResident;
+        private RadDropDownList cboResident;
         private Label lblWound;
         private RadDropDownList cboWound;
         private Label lblObservation;
         private RadDropDownList cboObservation;
         private Label lblObservedTime;
-        private DateTimePicker dtpObserved;
+        private Simple.DateTimePickerWithBounds dtpObserved;
         private Label lblNotes;
         private RadTextBox txtNotes;
         private RadButton btnOK;
         private RadButton btnCancel;
 
         /// <summary>
-        /// Without a wound the resident's open wounds are offered (none without a resident).
+        /// Without a wound the resident's open wounds are offered; without a resident the residents
+        /// the user may see are offered first, and the picked one's open wounds.
         /// </summary>
         public AddWoundObservationDialog(Guid? patientGuid, string patientName, Guid? woundId, string woundDescription)
             : this(patientGuid ?? Guid.Empty, patientName, Guid.Empty, woundId ?? Guid.Empty, woundDescription)
@@ -41,14 +47,30 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             {
                 lblWound.Text = "Wound:";
                 lblWound.Width = 100;
-                cboWound.Visible = true;
+                cboWound.Visible = _pickWound = true;
                 cboWound.DisplayMember = "FullLocation";
                 cboWound.ValueMember = "Id";
-                cboWound.DataSource = patientGuid == null
-                    ? new PatientWoundInfo[0]
-                    : PatientWoundInfoList.GetForPatient(patientGuid.Value).ToArray();
-                cboWound.SelectedIndex = cboWound.Items.Count > 0 ? 0 : -1;
+                if (patientGuid == null)
+                {
+                    lblResident.Text = "Resident:";
+                    lblResident.Width = 100;
+                    cboResident.Visible = true;
+                    cboResident.Items.Add(new RadListDataItem("-Pick a Resident-", Guid.Empty));
+                    foreach (var patient in EnvironmentInfo.CurrentFacility.GetPatientList(PatientList.Filter.Active).Where(p => UserIdentity.LoggedInUser.IsAllowed(p.PatientGUID)))
+                        cboResident.Items.Add(new RadListDataItem(patient.PatientFullName, patient.PatientGUID));
+                    cboResident.SelectedIndex = 0;
+                    cboResident.SelectedValueChanged += (s, e) => ShowWounds(cboResident.SelectedValue as Guid?);
+                }
+                ShowWounds(patientGuid);
             }
+        }
+
+        private void ShowWounds(Guid? patientGuid)
+        {
+            cboWound.DataSource = patientGuid == null || patientGuid == Guid.Empty
+                ? new PatientWoundInfo[0]
+                : PatientWoundInfoList.GetForPatient(patientGuid.Value).ToArray();
+            cboWound.SelectedIndex = cboWound.Items.Count > 0 ? 0 : -1;
         }
 
         /// <summary>
@@ -67,11 +89,12 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
 
         public Guid WoundId
         {
-            get { return cboWound.Visible ? (cboWound.SelectedValue as Guid?) ?? Guid.Empty : _woundId; }
+            get { return _pickWound ? (cboWound.SelectedValue as Guid?) ?? Guid.Empty : _woundId; }
             private set { _woundId = value; }
         }
 
         private Guid _woundId;
+        private bool _pickWound;
 
         public WoundObservationCode ObservationCode
         {
@@ -106,12 +129,13 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
         private void InitializeComponent()
         {
             this.lblResident = new Label();
+            this.cboResident = new RadDropDownList();
             this.lblWound = new Label();
             this.cboWound = new RadDropDownList();
             this.lblObservation = new Label();
             this.cboObservation = new RadDropDownList();
             this.lblObservedTime = new Label();
-            this.dtpObserved = new DateTimePicker();
+            this.dtpObserved = new Simple.DateTimePickerWithBounds();
             this.lblNotes = new Label();
             this.txtNotes = new RadTextBox();
             this.btnOK = new RadButton();
@@ -123,6 +147,14 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             // 
             this.lblResident.Location = new Point(12, 10);
             this.lblResident.Size = new Size(420, 18);
+            // 
+            // cboResident
+            // 
+            this.cboResident.DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList;
+            this.cboResident.Location = new Point(116, 8);
+            this.cboResident.Size = new Size(316, 20);
+            this.cboResident.Name = "cboResident";
+            this.cboResident.Visible = false;
             // 
             // lblWound
             // 
@@ -197,6 +229,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             // contentPanel
             // 
             this.contentPanel.Controls.Add(this.lblResident);
+            this.contentPanel.Controls.Add(this.cboResident);
             this.contentPanel.Controls.Add(this.lblWound);
             this.contentPanel.Controls.Add(this.cboWound);
             this.contentPanel.Controls.Add(this.lblObservation);

@@ -1,0 +1,118 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls;
+using DortaRex.GalsaNex.Controls.OrderMgmt;
+using DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement;
+using DortaRex.GalsaNex.Controls.Simple;
+using DortaRex.GalsaNex.Forms;
+using DortaRex.GalsaNex.Objects.Business.Enums;
+using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.UserControls;
+using GalsaNex.Tests.Controls;
+using GalsaNex.Tests.Objects;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace GalsaNex.Tests.Main
+{
+    /// <summary>005's wound management, once Facility Settings turns it on, on the first data's resident.</summary>
+    public partial class MainWindowTests
+    {
+        /// <summary>
+        /// Ada's Wounds tab: a skin tear added at a location of the first data (Front, Arm, Left forearm); an assessment that
+        /// makes it Healing is listed (the wound list's reload handed the reselected wound to a new tab as it looked like
+        /// another, and the assessments' wound was lost: Application Error); the care plan's Add links her Lisinopril, which
+        /// Change Status > Resolved offers to discontinue; an observation from her Charting button and one from the home
+        /// Charting (her picked, then her wound) are stored under the wound at the time shown; leaving her screen shows no error
+        /// (the page view's selected page once its pages were gone).
+        /// </summary>
+        [Fact]
+        public void WoundIsAssessedObservedAndGivenItsCarePlan()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+                var main = (MainForm)screen.Window;
+                main.ALC.EnableWoundManagement = true;
+                main.ShowPatientManagement();
+                PatientControl residents = Residents(screen);
+                var tab = ScreenHost.Field<RadPageViewPage>(residents, "tabWounds");
+                ScreenHost.Field<RadPageView>(residents, "PatientTabStrip").SelectedPage = tab;
+                ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
+                ScreenHost.Pump(300);
+                var wounds = tab.Controls.OfType<PatienWoundManagementControl>().Single();
+
+                ScreenHost.Answer<AddWoundDialog>(dialog =>
+                {
+                    ScreenHost.Field<ComboBox>(dialog, "cbWoundType").SelectedValue = WoundType.SkinTear;
+                    ScreenHost.Field<ToggleButton>(dialog, "optFront").IsChecked = true;
+                    ScreenHost.Field<ComboBox>(dialog, "cbMainLocation").SelectedIndex = 1;
+                    ScreenHost.Field<ComboBox>(dialog, "cbDetailedLocation").SelectedIndex = 1;
+                    ScreenHost.Field<ComboBox>(dialog, "cbSuspectedSource").SelectedValue = WoundSuspectedSource.Accident;
+                    ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
+                });
+                ScreenHost.Field<RadButton>(wounds, "btnAddWound").PerformClick();
+                ScreenHost.Pump(300);
+                string wound = ObjectsDatabase.Scalar("SELECT Id FROM PatientWound");
+                Assert.Equal("Front - Arm - Left forearm", ObjectsDatabase.Scalar("SELECT LocationArea || ' - ' || LocationGeneral || ' - ' || LocationDetail FROM PatientWound"));
+
+                var pages = ScreenHost.Field<RadPageView>(wounds, "tabViewLab");
+                pages.SelectedPage = ScreenHost.Field<RadPageViewPage>(wounds, "pageAssessments");
+                var assessments = ScreenHost.Field<AssessmentsControl>(wounds, "ctlAssessments");
+                ScreenHost.Answer<AddWoundAssessmentDialog>(dialog =>
+                {
+                    ScreenHost.Field<RadDropDownList>(dialog, "cboWoundStatus").SelectedValue = WoundStatus.Healing;
+                    ScreenHost.Field<RadTextBox>(dialog, "txtCompletedBy").Text = "Fran";
+                    ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
+                });
+                ScreenHost.Field<RadButton>(assessments, "btnAdd").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Empty(screen.Errors);
+                Assert.Equal(1, ScreenHost.Field<RadGridView>(assessments, "grdAssessments").Rows.Count);
+
+                pages.SelectedPage = ScreenHost.Field<RadPageViewPage>(wounds, "pageCarePlan");
+                var plan = ScreenHost.Field<PatientTreatmentsControl>(ScreenHost.Field<CarePlanControl>(wounds, "ctlCarePlan"), "ctlTreatment");
+                ScreenHost.Answer<LinkExistingOrdersToWoundDialog>(dialog =>
+                {
+                    ScreenHost.Field<RadGridView>(dialog, "grdOrders").Rows[0].Cells["clmSelected"].Value = true;
+                    ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
+                });
+                ScreenHost.Field<RadButton>(plan, "btnAddNew").PerformClick();
+                Assert.Equal("Lisinopril 10 mg tablet", ScreenHost.Field<ListView>(plan, "lvwOrders").Items.Cast<ListViewItem>().Single().Text);
+                string discontinued = null;
+                ScreenHost.Answer<ChangeStatusWoundDialog>(dialog =>
+                {
+                    ScreenHost.Field<ComboBox>(dialog, "cbWoundStatus").SelectedValue = WoundStatus.Resolved;
+                    discontinued = string.Join(",", ScreenHost.Field<RadGridView>(dialog, "grdOrders").Rows.Select(r => r.Cells["colTitle"].Value));
+                    dialog.Close();
+                });
+                ScreenHost.Field<RadButton>(wounds, "btnChangeStatusWound").PerformClick();
+                Assert.Equal("Lisinopril 10 mg tablet", discontinued);
+
+                string observed = null;
+                Action<AddWoundObservationDialog> observe = dialog =>
+                {
+                    observed = ScreenHost.Field<Control>(dialog, "dtpObserved").Text;
+                    ScreenHost.Field<RadDropDownList>(dialog, "cboObservation").SelectedValue = WoundObservationCode.Same;
+                    ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
+                };
+                ScreenHost.Field<RadPageView>(residents, "PatientTabStrip").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "tabProfile");
+                ScreenHost.Pump(300);
+                ScreenHost.Answer(observe);
+                ScreenHost.Field<ChartingMenus>(ScreenHost.Field<PatientProfile>(residents, "patientProfile"), "mnuCharting").OfType<RadMenuItem>().Single(i => i.Text == "Wound Observation").PerformClick();
+                main.ShowHome(true);
+                ScreenHost.Pump(300);
+                Assert.Empty(screen.Errors);
+                ScreenHost.Answer<AddWoundObservationDialog>(dialog =>
+                {
+                    ScreenHost.Field<RadDropDownList>(dialog, "cboResident").SelectedIndex = 1;
+                    observe(dialog);
+                });
+                ScreenHost.Field<HomeScreenButtonDropDown>(Content<HomeControl>(screen), "btnCharting").Items.Single(i => i.Text == "Wound Observation").PerformClick();
+                Assert.Equal(wound + "," + wound, ObjectsDatabase.Scalar("SELECT group_concat(PatientWoundId) FROM PatientWoundObservation"));
+                Assert.Equal(DateTime.Parse(observed).ToString("yyyy-MM-dd HH:mm"), ObjectsDatabase.Scalar("SELECT max(substr(ObservedDateTime, 1, 16)) FROM PatientWoundObservation"));
+            }));
+        }
+    }
+}
