@@ -36,6 +36,16 @@ namespace DortaRex.GalsaNex.Controls.Simple {
         }
 
         /// <summary>
+        /// Raised as the text changes: a binding of Value that updates on property change listens to it.
+        /// </summary>
+        public event EventHandler ValueChanged;
+
+        protected override void OnTextChanged(EventArgs e) {
+            base.OnTextChanged(e);
+            ValueChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
         /// Clean up any resources being used.
         /// </summary>
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>

@@ -1,0 +1,58 @@
+using System.Linq;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls;
+using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Controls.Simple;
+using DortaRex.GalsaNex.Forms;
+using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.UserControls;
+using GalsaNex.Tests.Controls;
+using GalsaNex.Tests.Objects;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace GalsaNex.Tests.Main
+{
+    /// <summary>005's intake/output, once Facility Settings turns it on, on the first data's resident.</summary>
+    public partial class MainWindowTests
+    {
+        /// <summary>
+        /// Ada's Intake/Output tab: fluids of 240 ml recorded, then edited (showing 240) to 300 ml, are stored and listed with
+        /// the volume typed (the volume box's Value binding writes back on its ValueChanged, which 006's NumericTextBox lacked:
+        /// 0 ml).
+        /// </summary>
+        [Fact]
+        public void IntakeOutputStoresTheVolumeTyped()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+                var main = (MainForm)screen.Window;
+                main.ALC.EnableIntakeOutput = true;
+                main.ShowPatientManagement();
+                PatientControl residents = Residents(screen);
+                ScreenHost.Field<RadPageView>(residents, "tabStripPatientProfile").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "tabIntakeOutput");
+                ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
+                ScreenHost.Pump(300);
+                var records = ScreenHost.Field<PatientIntakeOutputControl>(residents, "ctlPatientIntakeOutputControl");
+                var shown = new System.Collections.Generic.List<string>();
+                foreach (var (button, volume) in new[] { ("btnRecordIntakeOutput", "240"), ("btnViewEditRecord", "300") })
+                {
+                    ScreenHost.Answer<RecordIntakeOutputDialog>(dialog =>
+                    {
+                        shown.Add(ScreenHost.Field<NumericTextBox>(dialog, "txtIntakeFluidVolume").Text);
+                        ScreenHost.Field<NumericTextBox>(dialog, "txtIntakeFluidVolume").Text = volume;
+                        ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
+                    });
+                    ScreenHost.Field<RadButton>(records, button).PerformClick();
+                    ScreenHost.Pump(300);
+                    Assert.Equal(volume, ObjectsDatabase.Scalar("SELECT VolumeInML FROM PatientIntakeOutput"));
+                    var list = ScreenHost.Field<RadGridView>(records, "lstRecords").Controls.OfType<DataGridView>().Single();
+                    Assert.Equal(volume + " ml", list.Rows.Cast<DataGridViewRow>().Single().Cells[list.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Volume").Index].FormattedValue);
+                }
+                Assert.Equal("0,240", string.Join(",", shown));
+                Assert.Empty(screen.Errors);
+            }));
+        }
+    }
+}
