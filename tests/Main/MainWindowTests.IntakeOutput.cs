@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.Simple;
-using DortaRex.GalsaNex.Forms;
-using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.UserControls;
 using GalsaNex.Tests.Controls;
 using GalsaNex.Tests.Objects;
@@ -26,14 +24,7 @@ namespace GalsaNex.Tests.Main
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
-                Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
-                var main = (MainForm)screen.Window;
-                main.ALC.EnableIntakeOutput = true;
-                main.ShowPatientManagement();
-                PatientControl residents = Residents(screen);
-                ScreenHost.Field<RadPageView>(residents, "tabStripPatientProfile").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "tabIntakeOutput");
-                ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
-                ScreenHost.Pump(300);
+                PatientControl residents = AdasPage(screen, alc => alc.EnableIntakeOutput = true, "tabStripPatientProfile", "tabIntakeOutput");
                 var records = ScreenHost.Field<PatientIntakeOutputControl>(residents, "ctlPatientIntakeOutputControl");
                 var shown = new System.Collections.Generic.List<string>();
                 foreach (var (button, volume) in new[] { ("btnRecordIntakeOutput", "240"), ("btnViewEditRecord", "300") })

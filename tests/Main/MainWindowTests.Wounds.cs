@@ -6,6 +6,7 @@ using DortaRex.GalsaNex.Controls.OrderMgmt;
 using DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Forms;
+using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.UserControls;
@@ -20,6 +21,22 @@ namespace GalsaNex.Tests.Main
     public partial class MainWindowTests
     {
         /// <summary>
+        /// Ada's screen in Manage Residents for the facility administrator, on the given page of the given tab strip, once
+        /// the facility's feature is turned on (as Facility Settings' General tab does).
+        /// </summary>
+        private static PatientControl AdasPage(ScreenHost screen, Action<AssistedLivingCenter> turnOn, string strip, string page)
+        {
+            Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+            turnOn(((MainForm)screen.Window).ALC);
+            ((MainForm)screen.Window).ShowPatientManagement();
+            PatientControl residents = Residents(screen);
+            ScreenHost.Field<RadPageView>(residents, strip).SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, page);
+            ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
+            ScreenHost.Pump(300);
+            return residents;
+        }
+
+        /// <summary>
         /// Ada's Wounds tab: a skin tear added at a location of the first data (Front, Arm, Left forearm); an assessment that
         /// makes it Healing is listed (the wound list's reload handed the reselected wound to a new tab as it looked like
         /// another, and the assessments' wound was lost: Application Error); the care plan's Add links her Lisinopril, which
@@ -32,16 +49,9 @@ namespace GalsaNex.Tests.Main
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
-                Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
                 var main = (MainForm)screen.Window;
-                main.ALC.EnableWoundManagement = true;
-                main.ShowPatientManagement();
-                PatientControl residents = Residents(screen);
-                var tab = ScreenHost.Field<RadPageViewPage>(residents, "tabWounds");
-                ScreenHost.Field<RadPageView>(residents, "PatientTabStrip").SelectedPage = tab;
-                ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
-                ScreenHost.Pump(300);
-                var wounds = tab.Controls.OfType<PatienWoundManagementControl>().Single();
+                PatientControl residents = AdasPage(screen, alc => alc.EnableWoundManagement = true, "PatientTabStrip", "tabWounds");
+                var wounds = ScreenHost.Field<RadPageViewPage>(residents, "tabWounds").Controls.OfType<PatienWoundManagementControl>().Single();
 
                 ScreenHost.Answer<AddWoundDialog>(dialog =>
                 {

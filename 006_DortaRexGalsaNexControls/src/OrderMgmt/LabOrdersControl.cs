@@ -442,24 +442,24 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             {
                 e.DrawDefault = false;
                 // Mirrors normal selection colours. Focused selection uses Highlight, and
-                // unfocused selection uses Control because HideSelection is off.
+                // unfocused selection uses Control because HideSelection is off. The cell is filled
+                // with that colour rather than given it: setting a sub-item's colour repaints the
+                // list (Mono, without end).
+                Color backColor;
                 if (e.Item.Selected && e.Item.ListView.Focused)
                 {
-                    e.SubItem.BackColor = SystemColors.Highlight;
-                    e.SubItem.ForeColor = e.Item.ListView.BackColor;
+                    backColor = SystemColors.Highlight;
                 }
                 else if (e.Item.Selected && !e.Item.ListView.Focused)
                 {
-                    e.SubItem.BackColor = SystemColors.Control;
-                    e.SubItem.ForeColor = e.Item.ListView.ForeColor;
+                    backColor = SystemColors.Control;
                 }
                 else
                 {
-                    e.SubItem.BackColor = e.Item.ListView.BackColor;
-                    e.SubItem.ForeColor = e.Item.ListView.ForeColor;
+                    backColor = e.Item.ListView.BackColor;
                 }
 
-                e.DrawBackground();
+                using (var brush = new SolidBrush(backColor)) e.Graphics.FillRectangle(brush, e.Bounds);
 
                 var rx = e.Item.Tag as TreatmentInfo;
                 var img = Resources.paperclip_small;

@@ -1,0 +1,93 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls;
+using DortaRex.GalsaNex.Controls.Dashboard.Facility;
+using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Controls.MedPass;
+using DortaRex.GalsaNex.Controls.MedPass.Results;
+using DortaRex.GalsaNex.Controls.OrderMgmt;
+using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Objects.Dashboard.Facility;
+using DortaRex.GalsaNex.Objects.ReadOnly;
+using DortaRex.GalsaNex.UserControls;
+using GalsaNex.Tests.Controls;
+using GalsaNex.Tests.Objects;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace GalsaNex.Tests.Main
+{
+    /// <summary>005's lab management, once Facility Settings turns it on, on the first data's resident.</summary>
+    public partial class MainWindowTests
+    {
+        /// <summary>
+        /// Ada's Labs tab: a lab order of the first data's default lab types (Blood, Complete Blood Count) saves, daily at
+        /// 8:00 (there were no lab types: "Please, select the Lab Type."), and her lab orders are listed (setting a sub-item's
+        /// colours while drawing it repainted the list without end: the window froze); collected in today's AM pass, it stands
+        /// on the Dashboard's Lab Results with its components, and its results entered in her Labs history show there.
+        /// </summary>
+        [Fact]
+        public void LabOrderIsCollectedAndItsResultsRecorded()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                PatientControl residents = AdasPage(screen, alc => alc.EnableLabManagement = true, "PatientTabStrip", "tabLabs");
+                var orders = ScreenHost.Field<RadPageViewPage>(residents, "pageLabOrders").Controls.OfType<LabOrdersControl>().Single();
+                ScreenHost.Field<Button>(orders, "btnAddNew").PerformClick();
+                ScreenHost.Pump(300);
+                var edit = ScreenHost.Field<TreatmentEditControl>(orders, "treatmentEditControl1");
+                Control order = ScreenHost.Field<Control>(edit, "_currentCtl");
+                ScreenHost.Field<ComboBox>(order, "cbSpecimentType").SelectedItem = SpecimenTypes.BloodDraw;
+                ScreenHost.Field<ComboBox>(order, "cbLabType").SelectedIndex = 1;
+                edit.Treatment.Description = "Complete Blood Count";
+                edit.Treatment.Instructions = "Draw before breakfast";
+                edit.Treatment.StartDateTime = DateTime.Today;
+                ScreenHost.Field<Button>(MenuAndGroupScreensTests.Runner.All(order).OfType<TreatmentSchedulesControl>().Single(), "addTreatmentSchedule").PerformClick();
+                orders.Save();
+                ScreenHost.Pump(300);
+                Assert.Equal("c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e01", ObjectsDatabase.Scalar("SELECT LabTypeId FROM tblTreatment WHERE OrderTypeCode = 'L'"));
+
+                var medPass = OpenMedPass(screen);
+                var list = ScreenHost.Field<PickListItemButtonList>(medPass, "pickListItemButtonList1");
+                foreach (var tile in list.Controls.Find("PickListItemButton", true).OfType<PickListItemButton>())
+                    typeof(PickListItemButton).GetMethod("MedPanel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
+                ((RadButton)list.Controls.Find("DispenseButton", true)[0]).PerformClick();
+                ScreenHost.Pump(1000);
+                ScreenHost.Answer<MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                ScreenHost.Field<RadButton>(ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1"), "btnRecord").PerformClick();
+                ScreenHost.Pump(1000);
+
+                var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
+                var due = LabAdminList.Get(alc.OrganizationId, alc.OrganizationGUID, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1), false);
+                var results = new LabsResultsControl();
+                using (var dashboard = new ScreenHost(results))
+                {
+                    results.ReloadData(due);
+                    ScreenHost.Pump(300);
+                    Assert.Equal("Complete Blood Count: HGB,WBC", due.Single().LabName + ": " + string.Join(",", due.Single().Components.Select(c => c.Name)));
+                    Assert.Empty(dashboard.Errors);
+                }
+
+                residents = AdasPage(screen, alc => { }, "PatientTabStrip", "tabLabs");
+                ScreenHost.Field<RadPageView>(residents, "tabViewLab").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "pgvLabHistory");
+                var history = ScreenHost.Field<LabHistoryControl>(residents, "ctlLabHistory");
+                var labs = ScreenHost.Field<RadGridView>(history, "grdHistory");
+                labs.Rows[0].IsSelected = labs.Rows[0].IsCurrent = true;
+                ScreenHost.Answer<LabResultsUpdateFrm>(dialog =>
+                {
+                    var values = ScreenHost.Field<DataGridView>(dialog, "gridComponents");
+                    values.Rows[0].Cells[1].Value = "13.5";
+                    values.Rows[1].Cells[1].Value = "7.2";
+                    ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
+                });
+                ScreenHost.Field<RadButton>(history, "btnEnterResult").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("HGB 13.5,WBC 7.2", string.Join(",", ((PatientLabInfo)labs.Rows.Single().DataBoundItem).Components.Select(c => c.EntryName + " " + c.RawResult)));
+                Assert.Empty(screen.Errors);
+            }));
+        }
+    }
+}
