@@ -220,13 +220,13 @@ INSERT INTO LabType (ID, OrganizationId, Title, SpecimenType, IsDeleted, IsMostU
     ('c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e02', NULL, 'Basic Metabolic Panel', 'BloodDraw', 0, 0),
     ('c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e03', NULL, 'Urinalysis', 'Urine', 0, 1);
 
-INSERT INTO LabTypeComponent (Id, LabTypeId, EntryName, EntryTitle, EntryType, ValueList, MinValue, MaxValue) VALUES
-    ('d9e0f1a2-3b4c-4d5e-8f6a-7b8c9d0e1f01', 'c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e01', 'WBC', 'White blood cells (K/uL)', 'Number', NULL, 4.5, 11),
-    ('d9e0f1a2-3b4c-4d5e-8f6a-7b8c9d0e1f02', 'c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e01', 'HGB', 'Hemoglobin (g/dL)', 'Number', NULL, 12, 16),
-    ('d9e0f1a2-3b4c-4d5e-8f6a-7b8c9d0e1f03', 'c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e02', 'Sodium', 'Sodium (mmol/L)', 'Number', NULL, 135, 145),
-    ('d9e0f1a2-3b4c-4d5e-8f6a-7b8c9d0e1f04', 'c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e02', 'Potassium', 'Potassium (mmol/L)', 'Number', NULL, 3.5, 5),
-    ('d9e0f1a2-3b4c-4d5e-8f6a-7b8c9d0e1f05', 'c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e03', 'Appearance', 'Appearance', 'Text', NULL, 0, 0),
-    ('d9e0f1a2-3b4c-4d5e-8f6a-7b8c9d0e1f06', 'c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e03', 'Protein', 'Protein', 'Text', NULL, 0, 0);
+INSERT INTO LabTypeComponent (Id, LabTypeId, EntryName, EntryTitle, EntryType, ValueList, MinValue, MaxValue, IsDeleted) VALUES
+    ('d9e0f1a2-3b4c-4d5e-8f6a-7b8c9d0e1f01', 'c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e01', 'WBC', 'White blood cells (K/uL)', 'Number', NULL, 4.5, 11, 0),
+    ('d9e0f1a2-3b4c-4d5e-8f6a-7b8c9d0e1f02', 'c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e01', 'HGB', 'Hemoglobin (g/dL)', 'Number', NULL, 12, 16, 0),
+    ('d9e0f1a2-3b4c-4d5e-8f6a-7b8c9d0e1f03', 'c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e02', 'Sodium', 'Sodium (mmol/L)', 'Number', NULL, 135, 145, 0),
+    ('d9e0f1a2-3b4c-4d5e-8f6a-7b8c9d0e1f04', 'c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e02', 'Potassium', 'Potassium (mmol/L)', 'Number', NULL, 3.5, 5, 0),
+    ('d9e0f1a2-3b4c-4d5e-8f6a-7b8c9d0e1f05', 'c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e03', 'Appearance', 'Appearance', 'Text', NULL, 0, 0, 0),
+    ('d9e0f1a2-3b4c-4d5e-8f6a-7b8c9d0e1f06', 'c8d9e0f1-2a3b-4c4d-9e5f-6a7b8c9d0e03', 'Protein', 'Protein', 'Text', NULL, 0, 0, 0);
 
 -- Drug database
 -- The drug database of the drug lookups (Medi-Span ids): a few drugs, the resident's order (Lisinopril)

@@ -384,6 +384,7 @@ CREATE TABLE LabTypeComponent (
     ValueList NVARCHAR(255),
     MinValue DECIMAL(19,2),
     MaxValue DECIMAL(19,2),
+    IsDeleted BIT,
     PRIMARY KEY (Id)
 );
 

@@ -27,7 +27,8 @@ namespace GalsaNex.Tests.Main
         /// Ada's Labs tab: a lab order of the first data's default lab types (Blood, Complete Blood Count) saves, daily at
         /// 8:00 (there were no lab types: "Please, select the Lab Type."), and her lab orders are listed (setting a sub-item's
         /// colours while drawing it repainted the list without end: the window froze); collected in today's AM pass, it stands
-        /// on the Dashboard's Lab Results with its components, and its results entered in her Labs history show there.
+        /// on the Dashboard's Lab Results with its components, and its results entered in her Labs history show there; Other
+        /// Result lists the components of the lab type picked (their table lacked the IsDeleted its list reads).
         /// </summary>
         [Fact]
         public void LabOrderIsCollectedAndItsResultsRecorded()
@@ -74,6 +75,15 @@ namespace GalsaNex.Tests.Main
                 residents = AdasPage(screen, alc => { }, "PatientTabStrip", "tabLabs");
                 ScreenHost.Field<RadPageView>(residents, "tabViewLab").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "pgvLabHistory");
                 var history = ScreenHost.Field<LabHistoryControl>(residents, "ctlLabHistory");
+                string outside = null;
+                ScreenHost.Answer<LabResultsUpdateFrm>(dialog =>
+                {
+                    ScreenHost.Field<ComboBox>(dialog, "cboLabType").SelectedIndex = 2;
+                    outside = string.Join(",", ScreenHost.Field<DataGridView>(dialog, "gridComponents").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+                    dialog.Close();
+                });
+                ScreenHost.Field<RadButton>(history, "btnOtherResult").PerformClick();
+                Assert.Equal("Appearance,Protein", outside);
                 var labs = ScreenHost.Field<RadGridView>(history, "grdHistory");
                 labs.Rows[0].IsSelected = labs.Rows[0].IsCurrent = true;
                 ScreenHost.Answer<LabResultsUpdateFrm>(dialog =>
