@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls;
+using DortaRex.GalsaNex.Controls.Dashboard;
 using DortaRex.GalsaNex.Controls.Dashboard.Facility;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.MedPass;
@@ -27,7 +28,7 @@ namespace GalsaNex.Tests.Main
         /// Ada's Labs tab: a lab order of the first data's default lab types (Blood, Complete Blood Count) saves, daily at
         /// 8:00 (there were no lab types: "Please, select the Lab Type."), and her lab orders are listed (setting a sub-item's
         /// colours while drawing it repainted the list without end: the window froze); collected in today's AM pass, it stands
-        /// on the Dashboard's Lab Results with its components, and its results entered in her Labs history show there; Other
+        /// on the Dashboard's Lab Results with its components (its period, shown as the last 15 days, left today out), and its results entered in her Labs history show there; Other
         /// Result lists the components of the lab type picked (their table lacked the IsDeleted its list reads).
         /// </summary>
         [Fact]
@@ -61,11 +62,13 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadButton>(ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1"), "btnRecord").PerformClick();
                 ScreenHost.Pump(1000);
 
-                var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
-                var due = LabAdminList.Get(alc.OrganizationId, alc.OrganizationGUID, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1), false);
                 var results = new LabsResultsControl();
                 using (var dashboard = new ScreenHost(results))
                 {
+                    var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
+                    PeriodComboBoxItem.GetDatesForPeriod((PeriodComboBoxItem.PeriodInterval)typeof(LabsResultsControl).GetProperty("SelectedInverval",
+                        BindingFlags.NonPublic | BindingFlags.Instance).GetValue(results), out var from, out var to);
+                    var due = LabAdminList.Get(alc.OrganizationId, alc.OrganizationGUID, Guid.Empty, from, to, false);
                     results.ReloadData(due);
                     ScreenHost.Pump(300);
                     Assert.Equal("Complete Blood Count: HGB,WBC", due.Single().LabName + ": " + string.Join(",", due.Single().Components.Select(c => c.Name)));

@@ -18,7 +18,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
         /// Period the query uses. GetData reads this field, so it must hold the new interval before
         /// any reload.
         /// </summary>
-        private PeriodComboBoxItem.PeriodInterval _selectedInverval = PeriodComboBoxItem.PeriodInterval.Previous14Days;
+        private PeriodComboBoxItem.PeriodInterval _selectedInverval = PeriodComboBoxItem.PeriodInterval.Last15Days;
         /// <summary>
         /// Read once, when the control is built. It only sets whether the button is enabled; the
         /// click handler checks the right again.
