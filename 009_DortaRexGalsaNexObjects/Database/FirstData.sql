@@ -87,6 +87,14 @@ INSERT INTO tblMedPassTimeSlot (GUID, Version, PassTypeGroup, DisplayName, Assis
     ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c13', 1, 'MedPass', 'PM', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'PM', '1753-01-01 15:30:00', '1753-01-01 18:59:59'),
     ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c14', 1, 'MedPass', 'NIGHT', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'HS', '1753-01-01 19:00:00', '1753-01-01 23:59:59');
 
+-- The facility's shifts (Behavior Tracking's shifts in Facility Settings, Record Behaviors, a behavior order's shift), the
+-- three a new facility gets: day, evening and night.
+
+INSERT INTO tblMedPassTimeSlot (GUID, Version, PassTypeGroup, DisplayName, AssistedLivingCenterGUID, MedPassType, StartTime, EndTime) VALUES
+    ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c21', 1, 'Shift', 'Day', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'SHIFT_AM', '1753-01-01 07:00:00', '1753-01-01 14:59:00'),
+    ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c22', 1, 'Shift', 'Evening', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'SHIFT_PM', '1753-01-01 15:00:00', '1753-01-01 23:00:00'),
+    ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c23', 1, 'Shift', 'Night', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'SHIFT_NOC', '1753-01-01 00:00:00', '1753-01-01 06:59:00');
+
 -- One resident on the cart with one active medication order given daily at 8:00, until 2099 (its type is the class the
 -- program saves a medication order as).
 

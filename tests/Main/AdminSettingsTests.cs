@@ -36,7 +36,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void AdlLibraryMakesAnItemOfAService()
         {
-            Assert.Equal("Shower Assisted shower ADL;", ProgramStartTests.InProgram<Runner>(runner => runner.AdlLibrary()));
+            Assert.Equal("Shower Assisted shower ADL;4 inside;Assisted shower;", ProgramStartTests.InProgram<Runner>(runner => runner.AdlLibrary()));
         }
 
         [Fact]
@@ -102,15 +102,34 @@ namespace GalsaNex.Tests.Main
                 });
             });
 
-            /// <summary>The ADL library (a facility that tracks ADLs): a service, an ADL item of it.</summary>
+            /// <summary>
+            /// The ADL library (a facility that tracks ADLs): a service, an ADL item of it; then the resident's ADLs tab, Pick from
+            /// List...: Add ADL Orders shows its four buttons inside (they were added at the base dialog's size and carried past
+            /// its edges), and Select All, Add makes her order of the item.
+            /// </summary>
             public string AdlLibrary() => Admin(() =>
             {
                 var screen = new AdminOrderTemplatesControl(OrderTemplateCategoryGroup.ADL);
-                return OnForm(screen, () =>
+                string library = OnForm(screen, () =>
                 {
                     NewTemplates(screen, "Bathing", ("btnNewADLTreatment", "Shower", "Assisted shower"));
                     var item = Named<ListView>(screen, "lvwTreatments").Items.Cast<ListViewItem>().Single();
                     return item.Text + " " + item.SubItems[1].Text + " " + item.SubItems[2].Text;
+                });
+                var adls = new ADLOrdersControl { Patient = ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(DortaRex.GalsaNex.Objects.ReadOnly.PatientList.Filter.Active)[0] };
+                int inside = 0;
+                return library + OnForm(adls, () =>
+                {
+                    Click(Named<Control>(adls, "btnPick"));
+                    return inside + " inside;" + ObjectsDatabase.Scalar("SELECT group_concat(Description) FROM tblTreatment WHERE OrderTypeCode = 'A' AND PatientGUID = '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02'");
+                }, dialog =>
+                {
+                    if (!(dialog is AddADLOrdersDialog)) return false;
+                    var buttons = new[] { "btnSelectAll", "btnSelectNone", "btnOK", "btnCancel" }.Select(name => Named<Control>(dialog, name)).ToList();
+                    inside = buttons.Count(b => b.Parent.ClientRectangle.Contains(b.Bounds));
+                    Click(buttons[0]);
+                    Click(buttons[2]);
+                    return true;
                 });
             });
 

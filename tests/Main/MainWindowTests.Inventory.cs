@@ -43,6 +43,14 @@ namespace GalsaNex.Tests.Main
                 Assert.Same(users, ((ToolStripControlHost)shown).Control);
                 Assert.True(users.Visible && users.CheckBoxes && users.Items.Count == 2);
                 dropDown.HideDropDown();
+
+                // Med Pass Customization scrolls to its last setting at the program's size (Mono measured no Fill-docked column).
+                ScreenHost.Field<RadPageView>(settings, "radTabStrip1").SelectedPage = ScreenHost.Field<RadPageViewPage>(settings, "tabItemMedPassCustomization");
+                ScreenHost.Pump(300);
+                var table = ScreenHost.Field<TableLayoutPanel>(ScreenHost.Field<Control>(settings, "ctlMedPassCustomization"), "tlpMedPass");
+                var last = ScreenHost.Field<Control>(ScreenHost.Field<Control>(settings, "ctlMedPassCustomization"), "chkPPERequirements");
+                table.AutoScrollPosition = new System.Drawing.Point(0, table.DisplayRectangle.Height);
+                Assert.True(table.ClientRectangle.Contains(table.RectangleToClient(last.RectangleToScreen(last.ClientRectangle))), table.RectangleToClient(last.RectangleToScreen(last.ClientRectangle)).ToString());
             }));
         }
 
@@ -176,11 +184,21 @@ namespace GalsaNex.Tests.Main
 
                     ScreenHost.Field<RadDropDownList>(dispose, "cbMedDestructionMethodList").SelectedIndex = 0;
                     ScreenHost.Field<RadDropDownList>(dispose, "cbMedDestructionReasonList").SelectedIndex = 0;
-                    ScreenHost.Field<IButtonControl>(dispose, "btnSave").PerformClick();
+                    // 40 typed and Save, the negative-inventory warning answered No, then 2 typed and Save (Mono's box kept 40
+                    // until Return was pressed).
+                    var quantity = ScreenHost.Field<NumericUpDown>(dispose, "nudMedDestroyedQuantity");
+                    foreach (string typed in new[] { "40", "2" })
+                    {
+                        quantity.Focus();
+                        quantity.Controls[1].Text = typed;
+                        ScreenHost.Field<Control>(dispose, "btnSave").Focus();
+                        ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOKCancel>(box => box.Close());
+                        ScreenHost.Field<IButtonControl>(dispose, "btnSave").PerformClick();
+                    }
                     ScreenHost.Pump(300);
                     Assert.Empty(destruction.Errors);
                 }
-                Assert.Equal("Destroyed on site Discontinued Nurse 29", ObjectsDatabase.Scalar("SELECT d.Method || ' ' || d.Reason || ' ' || c.LastName || ' ' "
+                Assert.Equal("Destroyed on site Discontinued Nurse 2 28", ObjectsDatabase.Scalar("SELECT d.Method || ' ' || d.Reason || ' ' || c.LastName || ' ' || CAST(d.DestroyedQuantity AS INT) || ' ' "
                     + "|| (SELECT CAST(CurrentQuantity AS INT) FROM tblMedInventory) FROM tblMedDestruction d JOIN tblContact c ON c.ContactId = d.WitnessContactId"));
             }));
         }

@@ -61,6 +61,44 @@ namespace GalsaNex.Tests.Main
             }));
         }
 
+        /// <summary>
+        /// A new PRN order, its Hazard Level picked (Moderate) and its Min and Max Dosage typed (1 and 2), saved with the Save
+        /// button, keeps all three (the level's box never took the order's binding under Mono, and the first figure typed in
+        /// a number box never reached its value), and shows them again when opened.
+        /// </summary>
+        [Fact]
+        public void NewPrnOrderKeepsItsHazardLevelAndDosages()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                PatientTreatmentsControl orders = AdasOrders(screen);
+                DortaRex.GalsaNex.Objects.EnvironmentInfo.CurrentFacility.EnableDrugHazard = true;
+                TreatmentEditControl edit = NewMedication(orders);
+                Control medication = ScreenHost.Field<Control>(edit, "_currentCtl");
+                edit.Treatment.Description = "Acetaminophen 325 mg tablet";
+                edit.Treatment.Instructions = "1 tablet as needed";
+                ScreenHost.Field<ToggleButton>(medication, "optPRN").IsChecked = true;
+                foreach (var (box, typed) in new[] { ("numMinDosage", "1"), ("numMaxDosage", "2") })
+                    ScreenHost.Field<NumericUpDown>(medication, box).Controls[1].Text = typed;
+                var hazard = ScreenHost.Field<ComboBox>(medication, "cboHazardLevel");
+                hazard.Focus();
+                hazard.SelectedIndex = 3;
+                var save = ScreenHost.Field<Button>(edit, "btnSave");
+                save.Focus();
+                var warning = new Timer { Interval = 100, Enabled = true };
+                warning.Tick += (s, e) => { foreach (var dialog in Application.OpenForms.OfType<DrugInteractionWarningDialog>().ToList()) dialog.DialogResult = DialogResult.OK; };
+                save.PerformClick();
+                warning.Dispose();
+                ScreenHost.Pump(300);
+                Assert.Empty(screen.Errors);
+                Assert.Equal("3 1 2", ObjectsDatabase.Scalar("SELECT DrugHazardLevel || ' ' || CAST(MinPRNDosage AS INT) || ' ' || CAST(MaxPRNDosage AS INT) FROM tblTreatment WHERE PRN = 'Y'"));
+                ScreenHost.Field<ListView>(orders, "lvwOrders").Items.Cast<ListViewItem>().Single(i => i.Text.StartsWith("Acet")).Selected = true;
+                ScreenHost.Pump(300);
+                medication = ScreenHost.Field<Control>(edit, "_currentCtl");
+                Assert.Equal("Moderate 1.000 2.000", ScreenHost.Field<ComboBox>(medication, "cboHazardLevel").Text + " " + ScreenHost.Field<NumericUpDown>(medication, "numMinDosage").Text + " " + ScreenHost.Field<NumericUpDown>(medication, "numMaxDosage").Text);
+            }));
+        }
+
         /// <summary>Manage Orders on the first data's resident, as the facility administrator.</summary>
         private static PatientTreatmentsControl AdasOrders(ScreenHost screen)
         {

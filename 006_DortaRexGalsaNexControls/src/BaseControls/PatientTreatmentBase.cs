@@ -2283,8 +2283,8 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
             this.optPRN = new DortaRex.GalsaNex.Controls.Simple.ToggleButton();
             this.pnlBottom = new System.Windows.Forms.Panel();
             this.pnlTabArea = new System.Windows.Forms.Panel();
-            this.numMaxDosage = new System.Windows.Forms.NumericUpDown();
-            this.numMinDosage = new System.Windows.Forms.NumericUpDown();
+            this.numMaxDosage = new DortaRex.GalsaNex.Controls.Simple.CustomNumericUpDown();
+            this.numMinDosage = new DortaRex.GalsaNex.Controls.Simple.CustomNumericUpDown();
             this.lblMaxDosage = new System.Windows.Forms.Label();
             this.lblMinDosage = new System.Windows.Forms.Label();
             this.picOrderLock = new System.Windows.Forms.PictureBox();

@@ -95,6 +95,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // contentPanel
             // 
+            this.contentPanel.Size = new System.Drawing.Size(768, 494);
             this.contentPanel.Controls.Add(this.selectionControl);
             this.contentPanel.Controls.Add(this.btnSelectAll);
             this.contentPanel.Controls.Add(this.btnSelectNone);

@@ -549,8 +549,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
         }
 
         /// <summary>
-        /// Without time slots, the query is PRN items from today's midnight to the next midnight
-        /// with an empty pass GUID. Otherwise it covers the full selected slot.
+        /// Without time slots (the PRN pass), the query keeps only the PRN follow-ups due from today's
+        /// midnight to the next, with an empty pass GUID (updatePRN adds the PRN orders). Otherwise it
+        /// covers the full selected slot.
         /// </summary>
         private PickList GetListOfTreatments() {
             PickList.TypeFilter filter;
@@ -558,7 +559,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
             var endTime = DateTime.Today.AddDays(1);
             Guid medpassGuid = Guid.Empty;
             if (TimeSlots == null) {
-                filter = PickList.TypeFilter.ALL;
+                filter = PickList.TypeFilter.ONLY_PRN_FOLLOWUPS;
             }
             else
             {

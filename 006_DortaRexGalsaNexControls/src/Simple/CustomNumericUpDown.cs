@@ -97,6 +97,9 @@ namespace DortaRex.GalsaNex.Controls.Simple
                 this.Controls[TEXTBOX_CONTROL_INDEX].Text = currentValue.TrimEnd(new char[] { '0' });
             }
         }
+        // Mono's UpDownBase leaves ChangingText set when the box writes the text it already shows (no TextChanged to clear
+        // it): the user's next keystroke then counted as the box's own, and Value kept the old number. .NET's setter clears it.
+        public override string Text { get => base.Text; set { base.Text = value; ChangingText = false; } }
         protected override void OnValidating(CancelEventArgs e)
         {
             if (!e.Cancel)

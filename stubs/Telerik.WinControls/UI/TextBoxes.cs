@@ -379,6 +379,9 @@ namespace Telerik.WinControls.UI
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
 
+        // Mono's UpDownBase leaves ChangingText set when the box writes the text it already shows (no TextChanged to clear
+        // it): the user's next keystroke then counted as the box's own, and Value kept the old number. .NET's setter clears it.
+        public override string Text { get => base.Text; set { base.Text = value; ChangingText = false; } }
         public bool ShowUpDownButtons { get => Controls.Count == 0 || Controls[0].Visible; set { if (Controls.Count > 0) Controls[0].Visible = value; } }
         public bool ShowBorder { get; set; } = true;
         public bool EnableNullValueInput { get; set; }

@@ -592,7 +592,9 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 			pnlMedPassLeft.Controls.Add(grpPromptEarlyLate);
 			pnlMedPassLeft.Controls.Add(grpADLs);
 			pnlMedPassLeft.Controls.Add(grpTreatmentMedPasses);
-			pnlMedPassLeft.Dock = DockStyle.Fill;
+			// Top, not Fill, in their cells (both columns): Mono's scrolling measures no Fill-docked child, so the table never
+			// scrolled to the lower settings.
+			pnlMedPassLeft.Dock = DockStyle.Top;
 			pnlMedPassLeft.Location = new Point(0, 0);
 			pnlMedPassLeft.Margin = new Padding(0);
 			pnlMedPassLeft.MinimumSize = new Size(446, 0);
@@ -986,7 +988,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 			pnlMedPassRight.Controls.Add(grpPatientCenteredCare);
 			pnlMedPassRight.Controls.Add(grpAlerts);
 			pnlMedPassRight.Controls.Add(grpbxTagsConfiguration);
-			pnlMedPassRight.Dock = DockStyle.Fill;
+			pnlMedPassRight.Dock = DockStyle.Top;
 			pnlMedPassRight.Location = new Point(456, 0);
 			pnlMedPassRight.Margin = new Padding(0);
 			pnlMedPassRight.MinimumSize = new Size(306, 0);

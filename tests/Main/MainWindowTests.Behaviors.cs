@@ -1,0 +1,163 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls;
+using DortaRex.GalsaNex.Controls.MedPass;
+using DortaRex.GalsaNex.Controls.MedPass.Results;
+using DortaRex.GalsaNex.Controls.OrderMgmt;
+using DortaRex.GalsaNex.Controls.Simple;
+using DortaRex.GalsaNex.Forms;
+using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Objects.ReadOnly;
+using DortaRex.GalsaNex.UserControls;
+using GalsaNex.Tests.Controls;
+using GalsaNex.Tests.Objects;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace GalsaNex.Tests.Main
+{
+    /// <summary>005's behaviors: Behavior Tracking turned on, a behavior order on a shift, and the shift's Record Behaviors.</summary>
+    public partial class MainWindowTests
+    {
+        /// <summary>
+        /// Facility Settings saves with Behavior Tracking on, without a word (the first data had no shifts: the three made in
+        /// their place had no name, which a slot must have: "Cannot Save Shift time definition"); a behavior order, Wandering,
+        /// takes the day shift picked for it (there was none to pick); home's Record Behaviors lists the shifts, and the day
+        /// shift's pass records Wandering with its 2 episodes typed in (Mono's box kept 0 until an arrow key) and its intervention.
+        /// </summary>
+        [Fact]
+        public void BehaviorOrderIsRecordedOnItsShift()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                string message = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box => { message = ScreenHost.Field<Label>(box, "message").Text; box.Close(); });
+                Assert.True(DortaRex.GalsaNex.Objects.Business.Security.UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+                var main = (MainForm)screen.Window;
+                main.ShowFacilitySettings();
+                var settings = Content<ALCSettings>(screen);
+                ScreenHost.Field<RadCheckBox>(ScreenHost.Field<Control>(settings, "ctlGeneralSettings"), "chkBehaviorsEnabled").IsChecked = true;
+                ScreenHost.Field<IButtonControl>(ScreenHost.Field<Control>(ScreenHost.Field<Control>(settings, "editorControl"), "ibtnSave"), "btnAction").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Null(message);
+
+                TreatmentEditControl edit = NewBehavior(screen, "Wandering");
+                Control behavior = ScreenHost.Field<Control>(edit, "_currentCtl");
+                ScreenHost.Field<Button>(MenuAndGroupScreensTests.Runner.All(behavior).OfType<TreatmentSchedulesControl>().Single(), "addTreatmentSchedule").PerformClick();
+                ScreenHost.Pump(300);
+                var shift = ScreenHost.Field<RadDropDownButton>(MenuAndGroupScreensTests.Runner.All(behavior).OfType<TreatmentScheduleControl>().Single(), "cboShift");
+                shift.Items.Cast<RadMenuItem>().First().PerformClick();
+                SaveBackDated(edit);
+                Assert.Equal("7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c21", ObjectsDatabase.Scalar("SELECT ShiftGUID FROM tblTreatmentSchedule WHERE ShiftGUID IS NOT NULL"));
+
+                main.ShowHome(true);
+                ScreenHost.Pump(300);
+                var passes = ScreenHost.Field<HomeScreenButtonDropDown>(Content<HomeControl>(screen), "btnRecordBehaviors").Items.Cast<RadMenuItem>().ToList();
+                Assert.Equal("Night,Day,Evening", string.Join(",", passes.Select(p => p.Text)));
+                var day = (MedPassTimeSlot)passes[1].Tag;
+                day.PassDate = DateTime.Today.AddDays(-1);
+                main.ShowMedPass(day, MedPassMode.BEHAVIOUR, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(PatientList.Filter.Active)[0], false);
+                ScreenHost.Pump(1000);
+                var medPass = Content<DortaRex.GalsaNex.UserControls.MedPass>(screen);
+                PickTheDoseAndNext(medPass);
+                RecordTwoEpisodes(medPass);
+                Assert.Empty(screen.Errors);
+                Assert.Equal("2 Redirect Improved", Episodes());
+            }));
+        }
+
+        /// <summary>
+        /// The PRN pass (Pass Meds > PRN, no time slot) of Ada, who has a PRN medication and a PRN behavior (orders without
+        /// schedule rows), lists her PRN orders only, PRN Behaviors shown: it took her routine doses of the day (the 08:00 one left
+        /// unpicked kept the pass from saving anything, without a word) and each PRN order a second time as read with no
+        /// schedule ("NO SCHEDULE ... Admin Schedule is invalid", greyed), also in her AM pass. Agitation's 2 episodes recorded are stored,
+        /// the PRN medication left unpicked (an unpicked PRN counted as an item still to pick, and nothing was saved).
+        /// </summary>
+        [Fact]
+        public void PrnPassListsPrnOrdersAndRecordsABehavior()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET EnablePRNPass = 1, BehaviorsEnabled = 1");
+                ObjectsDatabase.Exec("INSERT INTO tblTreatment (GUID, TreatmentType, OrderTypeCode, PatientGUID, Description, Instructions, StartDate, EndDate, PRN, SelfAdminister, CreatedDateTime, Version) "
+                    + "VALUES (@p0, 'MedicationTreatment', 'M', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Acetaminophen 325 mg tablet', '1 tablet as needed', '2024-01-01', '2099-12-31', 'Y', 'N', '2024-01-01', 1)", Guid.NewGuid());
+                TreatmentEditControl edit = NewBehavior(screen, "Agitation");
+                ScreenHost.Field<ToggleButton>(ScreenHost.Field<Control>(edit, "_currentCtl"), "optPRN").IsChecked = true;
+                SaveBackDated(edit);
+                Assert.DoesNotContain("Acetaminophen", string.Join(",", Tiles(OpenMedPass(screen))));
+
+                var main = (MainForm)screen.Window;
+                main.ShowMedPass(null, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(PatientList.Filter.Active)[0]);
+                ScreenHost.Pump(1000);
+                var medPass = Content<DortaRex.GalsaNex.UserControls.MedPass>(screen);
+                var list = ScreenHost.Field<PickListItemButtonList>(medPass, "pickListItemButtonList1");
+                ScreenHost.Field<RadToggleButton>(list, "btnBehaviors").IsChecked = true;
+                ScreenHost.Pump(500);
+                Assert.Equal("Acetaminophen 325 mg tablet PRN,Agitation PRN", string.Join(",", Tiles(medPass).OrderBy(t => t)));
+                var tile = list.Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single(t => t.Visible && t.PickListItem.Description == "Agitation");
+                typeof(PickListItemButton).GetMethod("MedPanel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
+                ((RadButton)list.Controls.Find("DispenseButton", true)[0]).PerformClick();
+                ScreenHost.Pump(1000);
+                RecordTwoEpisodes(medPass);
+                Assert.Empty(screen.Errors);
+                Assert.Equal("2 Redirect Improved", Episodes());
+            }));
+        }
+
+        /// <summary>The tiles of the med pass shown: each item's description and time (PRN, NO SCHEDULE or its hour).</summary>
+        private static string[] Tiles(DortaRex.GalsaNex.UserControls.MedPass medPass) => ScreenHost.Field<PickListItemButtonList>(medPass, "pickListItemButtonList1")
+            .Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Where(t => t.Visible && t.PickListItem != null)
+            .Select(t => t.PickListItem.Description + " " + ScreenHost.Field<Label>(t, "TimeLabel").Text).ToArray();
+
+        /// <summary>Manage Orders' Add > Behavior for Ada, named, with its instructions, an intervention (Redirect) and yesterday's start.</summary>
+        private static TreatmentEditControl NewBehavior(ScreenHost screen, string name)
+        {
+            PatientTreatmentsControl orders = AdasOrders(screen);
+            ScreenHost.Field<ContextMenuStrip>(orders, "mnuAddNew").Items.Cast<ToolStripItem>().Single(i => i.Text == "Behavior").PerformClick();
+            ScreenHost.Pump(300);
+            var edit = ScreenHost.Field<TreatmentEditControl>(orders, "treatmentEditControl1");
+            edit.Treatment.Description = name;
+            edit.Treatment.Instructions = "Redirect to the lounge";
+            edit.Treatment.StartDateTime = DateTime.Today.AddDays(-1);
+            ((Behavior)edit.Treatment).Intervention1 = new Behavior.DataInfo { Text = "Redirect" };
+            return edit;
+        }
+
+        /// <summary>Saves the order, its back-dated start's issue answered OK.</summary>
+        private static void SaveBackDated(TreatmentEditControl edit)
+        {
+            ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.ShowIssuesDialog>(issues => ScreenHost.Field<RadButton>(issues, "btnOK").PerformClick());
+            edit.Save();
+            ScreenHost.Pump(300);
+        }
+
+        /// <summary>On the confirmation page, the behavior's 2 episodes typed, its intervention (Redirect) and outcome picked, and Record All.</summary>
+        private static void RecordTwoEpisodes(DortaRex.GalsaNex.UserControls.MedPass medPass)
+        {
+            var results = ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1");
+            var input = MenuAndGroupScreensTests.Runner.All(results).OfType<InputPanelForBehaviors>().Single();
+            var episodes = ScreenHost.Field<RadSpinEditor>(input, "edtEpisodesOrDuration");
+            episodes.Focus();
+            episodes.Controls[1].Text = "2";
+            var panel = ScreenHost.Field<InterventionPanel>(input, "ctlInterventionPanel");
+            var intervention = ScreenHost.Field<ComboBox>(ScreenHost.Field<InterventionComboBox>(panel, "interventionComboBox1"), "cboList");
+            intervention.Focus();
+            ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.GetInputDialog>(medication => medication.Close());
+            intervention.SelectedItem = intervention.Items.Cast<Behavior.DataInfo>().Single(i => i.Text == "Redirect");
+            var outcome = ScreenHost.Field<ComboBox>(panel, "outcome1");
+            outcome.Focus();
+            outcome.SelectedIndex = 0;
+            ScreenHost.Field<RadButton>(results, "btnRecord").Focus();
+            ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+            ScreenHost.Field<RadButton>(results, "btnRecord").PerformClick();
+            ScreenHost.Pump(1000);
+        }
+
+        /// <summary>The results stored: episodes, intervention and outcome.</summary>
+        private static string Episodes() => ObjectsDatabase.Scalar("SELECT CAST(r.Doses AS INT) || ' ' || i.InterventionDescription || ' ' || i.Outcome "
+            + "FROM tblTreatmentResult r JOIN tblTreatmentResultIntervention i ON i.ResultGUID = r.GUID");
+    }
+}
