@@ -151,8 +151,9 @@ namespace GalsaNex.Tests.Main
         /// Ada's Tasks tab: a task typed and saved, [New], a second typed and saved: two tasks (New's blank task was bound to
         /// the saved one again, as the stand-in's grid made its first row current once more after the code cleared it). They
         /// reach the med pass of the hour (its list took only tasks whose completed time is NULL, where a task not
-        /// completed holds 1753-01-01; its rows there were not to be given, "NO SCHEDULE") as both do, picked there with their
-        /// result, Next and Record All: they are completed.
+        /// completed holds 1753-01-01; its rows there were not to be given, "NO SCHEDULE") as both do. One picked there with its
+        /// result, Next and Record All is completed, the other left for later (its "not picked" rule held the pass unsavable, and
+        /// Record All saved nothing without a word); the pass again: the other completed.
         /// </summary>
         [Fact]
         public void ResidentTasksAreAddedAndCompletedInTheMedPass()
@@ -181,24 +182,25 @@ namespace GalsaNex.Tests.Main
                 var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
                 var slot = DortaRex.GalsaNex.Controls.Util.DataCache.GetTimeSlots(alc, TimeSlotGroup.MedPass).Single(s => s.TodayStartTime <= DateTime.Now && DateTime.Now <= s.TodayEndTime);
                 slot.PassDate = DateTime.Today;
-                main.ShowMedPass(slot, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, alc.GetPatientList(PatientList.Filter.Active)[0], false);
-                ScreenHost.Pump(1000);
-                var medPass = ScreenHost.Field<Panel>(main, "ContentPanel").Controls.OfType<DortaRex.GalsaNex.UserControls.MedPass>().Single();
-                var list = ScreenHost.Field<PickListItemButtonList>(medPass, "pickListItemButtonList1");
-                foreach (var tile in list.Controls.Find("PickListItemButton", true).OfType<PickListItemButton>())
-                    typeof(PickListItemButton).GetMethod("MedPanel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
-                ((RadButton)list.Controls.Find("DispenseButton", true)[0]).PerformClick();
-                ScreenHost.Pump(1000);
-                foreach (var result in MenuAndGroupScreensTests.Runner.All(medPass).OfType<InputPanelForTasks>().Select(panel => ScreenHost.Field<RadDropDownList>(panel, "cbResult")))
+                foreach (var completed in new[] { "1", "2" })
                 {
+                    main.ShowMedPass(slot, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, alc.GetPatientList(PatientList.Filter.Active)[0], false);
+                    ScreenHost.Pump(1000);
+                    var medPass = ScreenHost.Field<Panel>(main, "ContentPanel").Controls.OfType<DortaRex.GalsaNex.UserControls.MedPass>().Single();
+                    var list = ScreenHost.Field<PickListItemButtonList>(medPass, "pickListItemButtonList1");
+                    var tile = list.Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().First();
+                    typeof(PickListItemButton).GetMethod("MedPanel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
+                    ((RadButton)list.Controls.Find("DispenseButton", true)[0]).PerformClick();
+                    ScreenHost.Pump(1000);
+                    var result = ScreenHost.Field<RadDropDownList>(MenuAndGroupScreensTests.Runner.All(medPass).OfType<InputPanelForTasks>().Single(), "cbResult");
                     result.Text = "Done";
                     result.DataBindings[0].WriteValue();
+                    ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                    ScreenHost.Field<RadButton>(ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1"), "btnRecord").PerformClick();
+                    ScreenHost.Pump(1000);
+                    Assert.Empty(screen.Errors);
+                    Assert.Equal(completed, ObjectsDatabase.Scalar("SELECT count(*) FROM tblTask WHERE CompletedTime > '1900-01-01' AND CompletionResults = 'Done'"));
                 }
-                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
-                ScreenHost.Field<RadButton>(ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1"), "btnRecord").PerformClick();
-                ScreenHost.Pump(1000);
-                Assert.Empty(screen.Errors);
-                Assert.Equal("2", ObjectsDatabase.Scalar("SELECT count(*) FROM tblTask WHERE CompletedTime > '1900-01-01' AND CompletionResults = 'Done'"));
             }));
         }
     }
