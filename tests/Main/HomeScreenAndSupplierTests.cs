@@ -82,6 +82,10 @@ namespace GalsaNex.Tests.Main
 
                 click("ibtnNew");
                 Assert.False(button("ibtnSave").Enabled);
+                // The pointer on a button shows its caption under it, a whole line of its font.
+                typeof(Control).GetMethod("OnMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button("ibtnSave"), new object[] { EventArgs.Empty });
+                var caption = ((ImageButton4Editor)button("ibtnSave").Parent).lblCaption;
+                Assert.True(caption.Visible && caption.Height >= TextRenderer.MeasureText(caption.Text, caption.Font).Height, caption.Text + " " + caption.Height);
                 name.Text = "Corner Drug";
                 click("ibtnSave");
                 list.SelectedIndex = 1;

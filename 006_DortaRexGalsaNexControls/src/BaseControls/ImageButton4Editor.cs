@@ -14,6 +14,8 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
             InitializeComponent();
             // The caption starts hidden even though the designer shows it.
             lblCaption.Visible = false;
+            // The caption takes its font's line: the designer's 13 pixels are lower than Mono's, and Mono's label draws no line that does not fit whole.
+            lblCaption.Height = lblCaption.PreferredHeight;
         }
 
         protected override void OnEnabledChanged(System.EventArgs e)
