@@ -33,7 +33,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DocumentIsAttachedToTheFacility()
         {
-            Assert.Equal("Fire drill policy Policy policy.png True;This file has not yet been scanned for viruses.\nAre you certain you want to proceed?",
+            Assert.Equal("Fire drill policy Policy policy.png True True;This file has not yet been scanned for viruses.\nAre you certain you want to proceed?",
                 ProgramStartTests.InProgram<Runner>(runner => runner.Documents()));
         }
 
@@ -107,7 +107,7 @@ namespace GalsaNex.Tests.Main
                 => string.Join(",", Named<DataGridView>(center, "dgvRules").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
 
             /// <summary>
-            /// Admin > Documents of the facility: New (the file picked in its file dialog), a title, Save; Download... writes the same
+            /// Admin > Documents of the facility: New (the file picked in its file dialog), a title, Save; Download... (clear of the Title box) writes the same
             /// bytes to the file named in its dialog, once the user is sure of a file not yet scanned for viruses (its read's DATALENGTH
             /// was no SQLite function).
             /// </summary>
@@ -122,10 +122,11 @@ namespace GalsaNex.Tests.Main
                     Click(Named<Control>(screen, "btnNew"));
                     Named<Control>(screen, "txtTitle").Text = "Fire drill policy";
                     Click(Named<Control>(screen, "btnSave"));
+                    bool clear = Named<Control>(screen, "btnDownload").Left > Named<Control>(screen, "txtTitle").Right;
                     File.Delete(file + ".copy");
                     Click(Named<Control>(screen, "btnDownload"));
                     return string.Join(",", Named<RadGridView>(screen, "grdDocuments").Rows.Select(r => r.Cells["Title"].Value + " " + r.Cells["DocumentType"].Value))
-                        + " " + ObjectsDatabase.Scalar("SELECT FileName FROM tblDocumentAttachment") + " " + (File.Exists(file + ".copy") && File.ReadAllBytes(file + ".copy").SequenceEqual(File.ReadAllBytes(file)));
+                        + " " + ObjectsDatabase.Scalar("SELECT FileName FROM tblDocumentAttachment") + " " + (File.Exists(file + ".copy") && File.ReadAllBytes(file + ".copy").SequenceEqual(File.ReadAllBytes(file))) + " " + clear;
                 }, dialog =>
                 {
                     // Mono's file dialog: the file's name typed, then Open (or Save).

@@ -469,6 +469,9 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
 	        bool isNewAssignment = _isNew || _currentDoc == null;
 
+	        // Mono's anchors move no hidden control, so the one of Open and Download hidden as the screen grew stayed behind:
+	        // both take View's column again as one of them shows.
+	        btnOpen.Left = btnDownload.Left = btnView.Left;
 	        btnDownload.Visible = !isNewAssignment;
 	        // Open and Download share one spot. Open shows for a new document or no selection,
 	        // Download for a stored one.
