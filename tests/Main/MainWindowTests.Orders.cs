@@ -107,9 +107,9 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
-        /// A new PRN order, its Hazard Level picked (Moderate) and its Min and Max Dosage typed (1 and 2), saved with the Save
-        /// button, keeps all three (the level's box never took the order's binding under Mono, and the first figure typed in
-        /// a number box never reached its value), and shows them again when opened.
+        /// A new PRN order, its Route (Buccal), TAR print option and Hazard Level picked (Moderate) and its Min and Max Dosage typed
+        /// (1 and 2), saved with the Save button, keeps them all (the Advanced columns' boxes never took the order's binding under
+        /// Mono, and the first figure typed in a number box never reached its value), and shows them again when opened.
         /// </summary>
         [Fact]
         public void NewPrnOrderKeepsItsHazardLevelAndDosages()
@@ -125,6 +125,12 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<ToggleButton>(medication, "optPRN").IsChecked = true;
                 foreach (var (box, typed) in new[] { ("numMinDosage", "1"), ("numMaxDosage", "2") })
                     ScreenHost.Field<NumericUpDown>(medication, box).Controls[1].Text = typed;
+                var route = ScreenHost.Field<RouteComboBox>(medication, "cbRoute");
+                route.Focus();
+                route.SelectedRoute = DortaRex.GalsaNex.Objects.Business.Enums.TreatmentRoute.Buccal;
+                var tar = ScreenHost.Field<CheckBox>(medication, "chkPrintOnTAR");
+                tar.Focus();
+                tar.Checked = true;
                 var hazard = ScreenHost.Field<ComboBox>(medication, "cboHazardLevel");
                 hazard.Focus();
                 hazard.SelectedIndex = 3;
@@ -136,11 +142,11 @@ namespace GalsaNex.Tests.Main
                 warning.Dispose();
                 ScreenHost.Pump(300);
                 Assert.Empty(screen.Errors);
-                Assert.Equal("3 1 2", ObjectsDatabase.Scalar("SELECT DrugHazardLevel || ' ' || CAST(MinPRNDosage AS INT) || ' ' || CAST(MaxPRNDosage AS INT) FROM tblTreatment WHERE PRN = 'Y'"));
+                Assert.Equal("3 1 2 Buccal 1", ObjectsDatabase.Scalar("SELECT DrugHazardLevel || ' ' || CAST(MinPRNDosage AS INT) || ' ' || CAST(MaxPRNDosage AS INT) || ' ' || RouteCode || ' ' || OnTAR FROM tblTreatment WHERE PRN = 'Y'"));
                 ScreenHost.Field<ListView>(orders, "lvwOrders").Items.Cast<ListViewItem>().Single(i => i.Text.StartsWith("Acet")).Selected = true;
                 ScreenHost.Pump(300);
                 medication = ScreenHost.Field<Control>(edit, "_currentCtl");
-                Assert.Equal("Moderate 1.000 2.000", ScreenHost.Field<ComboBox>(medication, "cboHazardLevel").Text + " " + ScreenHost.Field<NumericUpDown>(medication, "numMinDosage").Text + " " + ScreenHost.Field<NumericUpDown>(medication, "numMaxDosage").Text);
+                Assert.Equal("Moderate 1.000 2.000 BUCCAL True", ScreenHost.Field<ComboBox>(medication, "cboHazardLevel").Text + " " + ScreenHost.Field<NumericUpDown>(medication, "numMinDosage").Text + " " + ScreenHost.Field<NumericUpDown>(medication, "numMaxDosage").Text + " " + route.Text + " " + tar.Checked);
             }));
         }
 

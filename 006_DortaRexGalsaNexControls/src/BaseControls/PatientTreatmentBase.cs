@@ -130,6 +130,10 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
                     SuspendLayout();
                     _loading = true;
                     _treatment = value;
+                    // Mono tells a control of its parent's BindingContext only when it joins a created parent: the controls that
+                    // the screens put in the base's panels after those had one (the Advanced columns) were never told, and
+                    // their bindings never connected (the route, source, print options, dates picked were lost).
+                    HandOnBindingContext(Controls);
                     // Must precede SetupSchedulesAndSplits, which indexes TreatmentSplits by this
                     // GUID.
                     _currentSplitGuid = CalculateSplitGuid(_currentSplitGuid, _treatment);
@@ -172,6 +176,15 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
                     _loading = false;
                     ResumeLayout();
                 }
+            }
+        }
+
+        private void HandOnBindingContext(ControlCollection controls)
+        {
+            foreach (Control control in controls)
+            {
+                control.BindingContext = BindingContext;
+                HandOnBindingContext(control.Controls);
             }
         }
 

@@ -806,7 +806,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // dtExpireDate
             // 
             this.dtExpireDate.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.dtExpireDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.medicationTreatmentBindingSource, "ExpirationDate", true));
+            // FormattingEnabled again (the three dates): Mono's Binding constructor drops it (an order without the date then threw).
+            this.dtExpireDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.medicationTreatmentBindingSource, "ExpirationDate", true) { FormattingEnabled = true });
             this.dtExpireDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.dtExpireDate.Location = new System.Drawing.Point(6, 1);
             this.dtExpireDate.Margin = new System.Windows.Forms.Padding(3, 1, 3, 1);
@@ -819,7 +820,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // dtOriginDate
             // 
             this.dtOriginDate.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.dtOriginDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.medicationTreatmentBindingSource, "OriginDate", true));
+            this.dtOriginDate.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.medicationTreatmentBindingSource, "OriginDate", true) { FormattingEnabled = true });
             this.dtOriginDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.dtOriginDate.Location = new System.Drawing.Point(105, 1);
             this.dtOriginDate.Margin = new System.Windows.Forms.Padding(3, 1, 3, 1);
@@ -955,7 +956,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // dtLastPrescribed
             // 
             this.dtLastPrescribed.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.dtLastPrescribed.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.medicationTreatmentBindingSource, "LastPrescribedDate", true));
+            this.dtLastPrescribed.DataBindings.Add(new System.Windows.Forms.Binding("Value", this.medicationTreatmentBindingSource, "LastPrescribedDate", true) { FormattingEnabled = true });
             this.dtLastPrescribed.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.dtLastPrescribed.Location = new System.Drawing.Point(105, 45);
             this.dtLastPrescribed.Margin = new System.Windows.Forms.Padding(3, 1, 3, 1);

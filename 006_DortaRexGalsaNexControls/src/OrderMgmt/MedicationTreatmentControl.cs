@@ -179,9 +179,6 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             chkbxRequireSecondSignature.Visible = ShowSecondSigCheckbox;
             UpdateExtraPanelHeight();
             FillHazardList();
-            // Mono connects a binding only when its control is told of a BindingContext; the box's table joined the base's
-            // panel after that panel had one, so the box never was (the level picked never reached the order).
-            cboHazardLevel.BindingContext = BindingContext;
             SetupVisibilityAndPositionForHazard();
             // The validators read Treatment when they run, not at construction, so they follow
             // later rebinding.
