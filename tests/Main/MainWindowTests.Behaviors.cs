@@ -24,9 +24,11 @@ namespace GalsaNex.Tests.Main
     {
         /// <summary>
         /// Facility Settings saves with Behavior Tracking on, without a word (the first data had no shifts: the three made in
-        /// their place had no name, which a slot must have: "Cannot Save Shift time definition"); a behavior order, Wandering,
-        /// takes the day shift picked for it (there was none to pick); home's Record Behaviors lists the shifts, and the day
-        /// shift's pass records Wandering with its 2 episodes typed in (Mono's box kept 0 until an arrow key) and its intervention.
+        /// their place had no name, which a slot must have: "Cannot Save Shift time definition"); behavior orders, Wandering and
+        /// Agitation, take the day shift picked for them (there was none to pick); home's Record Behaviors lists the shifts, and
+        /// tomorrow's day shift pass records Wandering with its 2 episodes typed in (Mono's box kept 0 until an arrow key) and its
+        /// intervention, Agitation left for later (a dose whose range ends over an hour from now can be postponed: the Items
+        /// Not Given prompt skipped it, but its 'not picked' rule kept the pass unsavable, and nothing was saved, without a word).
         /// </summary>
         [Fact]
         public void BehaviorOrderIsRecordedOnItsShift()
@@ -44,13 +46,16 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Null(message);
 
-                TreatmentEditControl edit = NewBehavior(screen, "Wandering");
-                Control behavior = ScreenHost.Field<Control>(edit, "_currentCtl");
-                ScreenHost.Field<Button>(MenuAndGroupScreensTests.Runner.All(behavior).OfType<TreatmentSchedulesControl>().Single(), "addTreatmentSchedule").PerformClick();
-                ScreenHost.Pump(300);
-                var shift = ScreenHost.Field<RadDropDownButton>(MenuAndGroupScreensTests.Runner.All(behavior).OfType<TreatmentScheduleControl>().Single(), "cboShift");
-                shift.Items.Cast<RadMenuItem>().First().PerformClick();
-                SaveBackDated(edit);
+                foreach (var name in new[] { "Wandering", "Agitation" })
+                {
+                    TreatmentEditControl edit = NewBehavior(screen, name);
+                    Control behavior = ScreenHost.Field<Control>(edit, "_currentCtl");
+                    ScreenHost.Field<Button>(MenuAndGroupScreensTests.Runner.All(behavior).OfType<TreatmentSchedulesControl>().Single(), "addTreatmentSchedule").PerformClick();
+                    ScreenHost.Pump(300);
+                    var shift = ScreenHost.Field<RadDropDownButton>(MenuAndGroupScreensTests.Runner.All(behavior).OfType<TreatmentScheduleControl>().Single(), "cboShift");
+                    shift.Items.Cast<RadMenuItem>().First().PerformClick();
+                    SaveBackDated(edit);
+                }
                 Assert.Equal("7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c21", ObjectsDatabase.Scalar("SELECT ShiftGUID FROM tblTreatmentSchedule WHERE ShiftGUID IS NOT NULL"));
 
                 main.ShowHome(true);
@@ -58,11 +63,11 @@ namespace GalsaNex.Tests.Main
                 var passes = ScreenHost.Field<HomeScreenButtonDropDown>(Content<HomeControl>(screen), "btnRecordBehaviors").Items.Cast<RadMenuItem>().ToList();
                 Assert.Equal("Night,Day,Evening", string.Join(",", passes.Select(p => p.Text)));
                 var day = (MedPassTimeSlot)passes[1].Tag;
-                day.PassDate = DateTime.Today.AddDays(-1);
+                day.PassDate = DateTime.Today.AddDays(1);
                 main.ShowMedPass(day, MedPassMode.BEHAVIOUR, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(PatientList.Filter.Active)[0], false);
                 ScreenHost.Pump(1000);
                 var medPass = Content<DortaRex.GalsaNex.UserControls.MedPass>(screen);
-                PickTheDoseAndNext(medPass);
+                PickTheDoseAndNext(medPass, "Wandering");
                 RecordTwoEpisodes(medPass);
                 Assert.Empty(screen.Errors);
                 Assert.Equal("2 Redirect Improved", Episodes());
@@ -74,7 +79,8 @@ namespace GalsaNex.Tests.Main
         /// schedule rows), lists her PRN orders only, PRN Behaviors shown: it took her routine doses of the day (the 08:00 one left
         /// unpicked kept the pass from saving anything, without a word) and each PRN order a second time as read with no
         /// schedule ("NO SCHEDULE ... Admin Schedule is invalid", greyed), also in her AM pass. Agitation's 2 episodes recorded are stored,
-        /// the PRN medication left unpicked (an unpicked PRN counted as an item still to pick, and nothing was saved).
+        /// the PRN medication left unpicked (an unpicked PRN counted as an item still to pick, and nothing was saved). Then a dose of the
+        /// PRN medication given there for Pain shows in its History (a PRN result, with no scheduled time, fell outside every range).
         /// </summary>
         [Fact]
         public void PrnPassListsPrnOrdersAndRecordsABehavior()
@@ -104,6 +110,31 @@ namespace GalsaNex.Tests.Main
                 RecordTwoEpisodes(medPass);
                 Assert.Empty(screen.Errors);
                 Assert.Equal("2 Redirect Improved", Episodes());
+
+                ObjectsDatabase.Exec("INSERT INTO tblPRNReason (GUID, AssistedLivingCenterGUID, ReasonCode, SeqNo) VALUES (@p0, '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Pain', 0)", Guid.NewGuid());
+                main.ShowMedPass(null, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(PatientList.Filter.Active)[0]);
+                ScreenHost.Pump(1000);
+                PickTheDoseAndNext(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "Acetaminophen 325 mg tablet");
+                var results = ScreenHost.Field<PickListResultsControl>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListResultsControl1");
+                var input = MenuAndGroupScreensTests.Runner.All(results).OfType<InputPanelForOrders>().Single();
+                var amount = ScreenHost.Field<RadTextBox>(input, "edtAmount");
+                amount.Focus();
+                amount.Text = "1";
+                var purpose = ScreenHost.Field<RadDropDownList>(input, "cbReason");
+                purpose.Focus();
+                purpose.SelectedIndex = 0;
+                ScreenHost.Field<RadButton>(results, "btnRecord").Focus();
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                ScreenHost.Field<RadButton>(results, "btnRecord").PerformClick();
+                ScreenHost.Pump(1000);
+                main.ShowMedPass(null, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(PatientList.Filter.Active)[0]);
+                ScreenHost.Pump(1000);
+                tile = ScreenHost.Field<PickListItemButtonList>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListItemButtonList1").Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single(t => t.Visible && t.PickListItem.Description.StartsWith("Acet"));
+                typeof(PickListItemButton).GetMethod("HistoryButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
+                ScreenHost.Pump(1000);
+                var grid = ScreenHost.Field<RadGridView>(ScreenHost.Field<DortaRex.GalsaNex.Controls.HistoryGrid>(DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance, "historyGrid"), "historyGridView");
+                Assert.Equal("Pain", Assert.Single(grid.Rows).Cells["ReasonGiven"].Value);
+                Assert.Empty(screen.Errors);
             }));
         }
 

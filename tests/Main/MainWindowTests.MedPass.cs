@@ -32,11 +32,11 @@ namespace GalsaNex.Tests.Main
             return ScreenHost.Field<Panel>(main, "ContentPanel").Controls.OfType<DortaRex.GalsaNex.UserControls.MedPass>().Single();
         }
 
-        /// <summary>The med pass's one dose picked (its tile clicked) and Next: the confirmation page.</summary>
-        private static void PickTheDoseAndNext(DortaRex.GalsaNex.UserControls.MedPass medPass)
+        /// <summary>The med pass's one dose (or the one named) picked (its tile clicked) and Next: the confirmation page.</summary>
+        private static void PickTheDoseAndNext(DortaRex.GalsaNex.UserControls.MedPass medPass, string name = null)
         {
             var list = ScreenHost.Field<PickListItemButtonList>(medPass, "pickListItemButtonList1");
-            var tile = list.Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single();
+            var tile = list.Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single(t => name == null || t.Visible && t.PickListItem.Description == name);
             typeof(PickListItemButton).GetMethod("MedPanel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
             ((RadButton)list.Controls.Find("DispenseButton", true)[0]).PerformClick();
             ScreenHost.Pump(1000);

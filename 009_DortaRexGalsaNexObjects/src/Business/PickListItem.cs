@@ -2299,10 +2299,10 @@ namespace DortaRex.GalsaNex.Objects.Business
             PickListItem item = (PickListItem)target;
             // The rule breaks only for items that still need action: not picked, not cancelled,
             // not completed, not self-administered, not PRN (given only when needed, as
-            // ShouldBePicked has it), not a task (left for a later pass, as
-            // PickList.IncompletedPickedTreatments has it) and currently pickable. It also sets
-            // the flag that reports incomplete picks.
-            if (!item._picked && !item._cancelled && !item.Completed && !item._selfAdminister && !item.IsPRN && !item.IsTask && item.CanBePicked)
+            // ShouldBePicked has it), not a task nor a ranged dose that can still be postponed
+            // (left for a later pass, as PickList.IncompletedPickedTreatments has them) and
+            // currently pickable. It also sets the flag that reports incomplete picks.
+            if (!item._picked && !item._cancelled && !item.Completed && !item._selfAdminister && !item.IsPRN && !item.IsTask && !item.CanBePostponed && item.CanBePicked)
             {
                 e.Description = "The item labled \"" + item._description + "\" is not picked.";
                 e.Severity = RuleSeverity.Error;
