@@ -150,6 +150,38 @@ namespace GalsaNex.Tests.Main
             }));
         }
 
+        /// <summary>
+        /// Order requests, once 038 enables them for Maple House: a new Lisinopril order's Save / Send Request, confirmed,
+        /// stores its request, Requested, and the Dashboard's Order Requests shows its row whole, the order's name below its
+        /// (empty) Rx number and the time asked below "by Fran Admin" (the list's columns were not word-wrapped: its rows
+        /// stood one line high, showing an empty order and no time).
+        /// </summary>
+        [Fact]
+        public void OrderRequestIsStoredAndListedWhole()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET EnableOrderRequests = @p0", true);
+                TreatmentEditControl edit = NewMedication(AdasOrders(screen));
+                Pick(edit, "Lisin");
+                SaveMedication(edit);
+                ScreenHost.Answer<CreateRequestDialog>(dialog => ScreenHost.Field<Telerik.WinControls.UI.RadButton>(dialog, "btnOK").PerformClick());
+                ScreenHost.Field<Telerik.WinControls.UI.RadMenuItem>(edit, "mnuSaveAndSend").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Empty(screen.Errors);
+                Assert.Equal("Requested Lisinopril 10 mg tablet", ObjectsDatabase.Scalar("SELECT r.Status || ' ' || t.Description FROM tblTreatmentRequest r JOIN tblTreatment t ON t.GUID = r.TreatmentGUID"));
+                var requests = new DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls.OrderRequestsListControl();
+                using (var page = new ScreenHost(requests))
+                {
+                    requests.DataSource = DortaRex.GalsaNex.Objects.ReadOnly.TreatmentRequestList.Get(EnvironmentInfo.CurrentFacility.OrganizationGUID, DateTime.Today, null);
+                    ScreenHost.Pump(300);
+                    var view = requests.Grid.Controls.OfType<DataGridView>().Single();
+                    var row = view.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Description"].Value as string == Environment.NewLine + "Lisinopril 10 mg tablet");
+                    Assert.True(row.Height >= 2 * view.Font.Height, row.Height + " pixels");
+                }
+            }));
+        }
+
         /// <summary>Manage Orders on the first data's resident, as the facility administrator.</summary>
         private static PatientTreatmentsControl AdasOrders(ScreenHost screen)
         {

@@ -24,9 +24,9 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
         {
             RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "GroupExpression", "Group Expression", 200, true);
             RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "FullName", "Full Name", 100, true);
-            RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "Description", "Description", 250, true);
-            RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "ReorderBy", "Reorder By", 150, true);
-            RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "OrderStatus", "Order Status", 200, true);
+            RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "Description", "Description", 250, true).WrapText = true;
+            RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "ReorderBy", "Reorder By", 150, true).WrapText = true;
+            RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "OrderStatus", "Order Status", 200, true).WrapText = true;
 
             //List group
             GroupDescriptor groupDescriptor =
