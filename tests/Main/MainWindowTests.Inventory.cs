@@ -61,6 +61,9 @@ namespace GalsaNex.Tests.Main
                 var last = ScreenHost.Field<Control>(ScreenHost.Field<Control>(settings, "ctlMedPassCustomization"), "chkPPERequirements");
                 table.AutoScrollPosition = new System.Drawing.Point(0, table.DisplayRectangle.Height);
                 Assert.True(table.ClientRectangle.Contains(table.RectangleToClient(last.RectangleToScreen(last.ClientRectangle))), table.RectangleToClient(last.RectangleToScreen(last.ClientRectangle)).ToString());
+                // Second Signature's roles box ("(none)") lies under no control above it (the radio beside it hid its start).
+                var roles = ScreenHost.Field<Control>(ScreenHost.Field<Control>(settings, "ctlMedPassCustomization"), "ctlRolesTeams");
+                Assert.DoesNotContain(roles.Parent.Controls.Cast<Control>().TakeWhile(c => c != roles), c => c.Visible && c.Bounds.IntersectsWith(roles.Bounds));
             }));
         }
 

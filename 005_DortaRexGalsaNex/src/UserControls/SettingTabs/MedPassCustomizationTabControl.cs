@@ -1178,6 +1178,8 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 			pnlSecondSignatureRoles.Controls.Add(rbtnSecondSignatureForAllUsers);
 			pnlSecondSignatureRoles.Controls.Add(rbtnSecondSignatureForSpecificUserRoles);
 			pnlSecondSignatureRoles.Controls.Add(ctlRolesTeams);
+			// Above the radio beside it: Mono sizes the radio past the box's left end, which hid "(none)".
+			ctlRolesTeams.BringToFront();
 			pnlSecondSignatureRoles.Location = new Point(30, 34);
 			pnlSecondSignatureRoles.Margin = new Padding(4);
 			pnlSecondSignatureRoles.Name = "grpSecondSignature";
