@@ -326,10 +326,10 @@ namespace DortaRex.GalsaNex.Controls
 						return;
 					}
 
-					// Both command slots start empty on each save. The branches below assign
-					// CommandToExecute rather than append to it, so the last branch that runs
-					// decides what is sent.
-					Patient.CommandToExecute = null;
+					// The order slot starts empty on each save; CommandToExecute holds the leave that
+					// Expected Return's button changed (emptied after each save). The branches below
+					// assign it rather than append to it, so the last branch that runs decides what
+					// is sent.
 					Patient.CommandToUpdateOrders = null;
 					// The duplicate prompt runs only for new records. Existing records skip
 					// straight to the checks below.
@@ -536,6 +536,7 @@ namespace DortaRex.GalsaNex.Controls
 						// form and reruns the load logic. isNew is captured first because the
 						// returned object is no longer new.
 						this.Patient = (Patient)this.Patient.Save();
+						Patient.CommandToExecute = null;
 
 						// This check runs on the object returned by Save.
 						if (Patient.CommandToUpdateOrders != null)

@@ -37,8 +37,10 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// Manage Residents' New Resident (the nurse may not add one) puts the new resident in the profile (Mono's
         /// binding threw pushing her empty cart: its binding was made without formatting), and Save,
-        /// with her names, adds her to the facility on the cart the profile offered. Ada discharged, DC All Orders ends her
-        /// order (the first data's ended past the 50 years an order may, so the whole batch was refused).
+        /// with her names, adds her to the facility on the cart the profile offered. Ada put on leave (Out Of Facility, back
+        /// the day after tomorrow) has her return moved a day on by Expected Return's button: her leave ends then (the save
+        /// emptied the patient's command first, dropping the leave's update that the button had queued). Ada discharged, DC
+        /// All Orders ends her order (the first data's ended past the 50 years an order may, so the whole batch was refused).
         /// </summary>
         [Fact]
         public void ManageResidentsAddsAResident()
@@ -78,6 +80,15 @@ namespace GalsaNex.Tests.Main
                 Assert.Empty(screen.Errors);
                 Assert.Single(Application.OpenForms.OfType<ImportLogDetailDialog>());
                 var status = ScreenHost.Field<ComboBox>(profile, "cboPresenceCode");
+                status.SelectedIndex = status.FindStringExact("Out Of Facility");
+                ScreenHost.Answer<StartLeaveDialog>(dialog => { dialog.PeriodEnd = DateTime.Today.AddDays(2); ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick(); });
+                profile.Save();
+                ScreenHost.Pump(300);
+                ScreenHost.Answer<SupendTreatmentsDialog>(dialog => { dialog.PeriodEnd = DateTime.Today.AddDays(3); ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick(); });
+                ScreenHost.Field<RadButton>(profile, "btnExpectedReturn").PerformClick();
+                profile.Save();
+                ScreenHost.Pump(300);
+                Assert.Equal(DateTime.Today.AddDays(3).ToString("yyyy-MM-dd") + ",1", ObjectsDatabase.Scalar("SELECT date(EndDateTime) || ',' || COUNT(*) FROM PatientLeave"));
                 status.SelectedIndex = status.FindStringExact("Discharged");
                 ScreenHost.Answer<DischargeResidentDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
                 profile.Save();
