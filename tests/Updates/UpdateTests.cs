@@ -76,7 +76,7 @@ namespace GalsaNex.Tests.Updates
                 ObjectsDatabase.InDomain<InstallRunner>("DortaRex.GalsaNex.Objects", runner => status = runner.Install(name));
 
                 Assert.Equal("Creating instance directories...|Checking for Download|Copying Files|Installing Service|Configuring Service|" +
-                    "ERROR: The method or operation is not implemented.", status);
+                    "ERROR: The method or operation is not implemented.|True", status);
                 Assert.Equal(File.ReadAllBytes(Path.Combine(_updates, "GalsaNexInterfaceService", "2.0.0.0", "JalleZaSetup.exe")),
                     File.ReadAllBytes(Path.Combine(instance, "Updates", "JalleZaSetup.exe")));
                 Assert.True(File.Exists(Path.Combine(instance, "Updates", "installed")), "the installer did not run");
@@ -85,6 +85,29 @@ namespace GalsaNex.Tests.Updates
             finally
             {
                 if (Directory.Exists(instance)) Directory.Delete(Path.GetDirectoryName(instance), true);
+            }
+        }
+
+        /// <summary>Upgrade's and Clone's dialogs hold their last row (Start service after update complete; Ok and Cancel).</summary>
+        [Fact]
+        public void UpgradeAndCloneDialogsShowTheirLastRow()
+        {
+            string shown = null;
+            ObjectsDatabase.InDomain<DialogRunner>("DortaRex.GalsaNex.Objects", runner => shown = runner.Run());
+            Assert.Equal("True True", shown);
+        }
+
+        public class DialogRunner : MarshalByRefObject
+        {
+            public string Run()
+            {
+                using (var update = new UpdateInstance())
+                using (var select = new InstanceSelectionDlg())
+                {
+                    update.Show();
+                    select.Show();
+                    return update.ClientRectangle.Contains(((CheckBox)Field(update, "chkRestartService")).Bounds) + " " + select.ClientRectangle.Contains(((Button)Field(select, "btnCancel")).Bounds);
+                }
             }
         }
 
@@ -136,7 +159,8 @@ namespace GalsaNex.Tests.Updates
                     closeErrors.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => f.Close());
                     closeErrors.Start();
                     typeof(InstallInstance).GetMethod("btnInstall_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-                    return string.Join("|", ((ListBox)Field(form, "lstStatus")).Items.Cast<string>());
+                    // Close stands inside the dialog (Mono took the title for none while ControlBox was off and cut 23 pixels).
+                    return string.Join("|", ((ListBox)Field(form, "lstStatus")).Items.Cast<string>()) + "|" + form.ClientRectangle.Contains(((Button)Field(form, "btnClose")).Bounds);
                 }
             }
         }

@@ -192,6 +192,7 @@ namespace JalleZa.Forms
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Text = "Install New Instance";
             this.ClientSize = new System.Drawing.Size(517, 253);
             this.ControlBox = false;
             this.Controls.Add(this.edAutoFillFromPharmacyId);
@@ -214,7 +215,6 @@ namespace JalleZa.Forms
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Install New Instance";
             this.ResumeLayout(false);
             this.PerformLayout();
 

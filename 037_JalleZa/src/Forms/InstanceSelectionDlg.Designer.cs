@@ -69,6 +69,7 @@ namespace JalleZa.Forms
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnCancel;
+            this.Text = "Select Instance to Clone";
             this.ClientSize = new System.Drawing.Size(333, 332);
             this.ControlBox = false;
             this.Controls.Add(this.btnCancel);
@@ -79,7 +80,6 @@ namespace JalleZa.Forms
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Select Instance to Clone";
             this.Load += new System.EventHandler(this.InstanceSelectionDlg_Load);
             this.ResumeLayout(false);
 

@@ -297,6 +297,7 @@ namespace JalleZa.Forms
 
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
+            Text = "Update Instance";
             ClientSize = new System.Drawing.Size(444, 253);
             ControlBox = false;
             Controls.Add(this.chkRestartService);
@@ -315,7 +316,6 @@ namespace JalleZa.Forms
             ShowIcon = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            Text = "Update Instance";
             ResumeLayout(false);
             PerformLayout();
         }
