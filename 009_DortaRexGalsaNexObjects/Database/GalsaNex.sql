@@ -2464,6 +2464,15 @@ CREATE TABLE tblTreatmentSchedule (
     PRIMARY KEY (GUID)
 );
 
+CREATE TABLE tblTreatmentSignoff (
+    TreatmentGUID UNIQUEIDENTIFIER,
+    Version INT,
+    SignoffDateTime DATETIME,
+    Username NVARCHAR(255),
+    SignoffType NVARCHAR(50),
+    Comment NVARCHAR(1000)
+);
+
 CREATE TABLE tblTreatmentSplit (
     GUID UNIQUEIDENTIFIER,
     Version INT,

@@ -105,7 +105,8 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
-        /// Ada's 8:00 dose given (picked, Next, Record All, OK); her med pass again: the dose's History lists it, its
+        /// Ada's 8:00 dose given (her order changed by the pharmacy acknowledged first: OK stored no sign-off, the schema lacked
+        /// tblTreatmentSignoff; picked, Next, Record All, OK); her med pass again: the dose's History lists it, its
         /// Witness column blank (the column binds the whole result and shows it through its DataTypeConverter, which
         /// the grid's stand-in skipped: it showed the result's GUID), and View MAR opens the MAR in the report viewer; her
         /// treatment pass's View TAR and ADL pass's View ADL Log (for the facility administrator, whose rights open them) open
@@ -116,7 +117,10 @@ namespace GalsaNex.Tests.Main
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET NeedsAcknowledgement = 'Y'");
                 var medPass = OpenMedPass(screen);
+                ScreenHost.Field<RadButton>(medPass.Controls.Find("PatientTreatmentSignoffList", true).Single(), "btnOK").PerformClick();
+                Assert.Equal("1", ObjectsDatabase.Scalar("SELECT count(*) FROM tblTreatmentSignoff"));
                 PickTheDoseAndNext(medPass);
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
                 ScreenHost.Field<RadButton>(ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1"), "btnRecord").PerformClick();
