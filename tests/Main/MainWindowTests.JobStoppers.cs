@@ -170,6 +170,14 @@ namespace GalsaNex.Tests.Main
                     Assert.Equal(0, dashboard.GetDataMeasure());
                     Assert.Equal("Held", ObjectsDatabase.Scalar("SELECT Exception FROM tblTreatmentResult"));
                 }
+                // Home > Dashboard, Order Requests, Labs and Wounds on: every page's tab ends inside the strip down the left
+                // (Mono kept a row's last tab, Reorders Sent, past the strip's end, out of reach).
+                alc.EnableOrderRequests = alc.EnableLabManagement = alc.EnableWoundManagement = true;
+                ((MainForm)screen.Window).ShowFacilityDashboard();
+                ScreenHost.Pump(300);
+                var strip = ScreenHost.Field<RadPageView>(ScreenHost.Field<Panel>(screen.Window, "ContentPanel").Controls.OfType<FacilityDashboard>().Single(), "tabStrip");
+                Assert.Equal(13, strip.TabCount);
+                Assert.All(Enumerable.Range(0, strip.TabCount), i => Assert.True(strip.GetTabRect(i).Bottom <= strip.ClientSize.Height, strip.TabPages[i].Text + " " + strip.GetTabRect(i)));
             }));
         }
 

@@ -6,6 +6,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Telerik.WinControls.UI.Docking;
 
@@ -76,6 +77,28 @@ namespace Telerik.WinControls.UI
         {
             base.OnControlAdded(e);
             if (e.Control is RadPageViewPage page && !order.Contains(page)) order.Add(page);
+        }
+
+        // Mono deals a side strip's tabs into rows keeping in each row the tab that crosses the strip's end (it wraps after
+        // it), out of reach past the strip: the rows are dealt again, a tab that would cross starting the next, the selected
+        // tab's row next to the pages.
+        public override Rectangle DisplayRectangle
+        {
+            get
+            {
+                var tabs = Enumerable.Range(0, TabCount).Select(GetTabRect).ToList();
+                if ((Alignment == TabAlignment.Left || Alignment == TabAlignment.Right) && tabs.Any(t => t.Bottom > Height))
+                {
+                    int rows = 1, at = tabs[0].Top;
+                    var dealt = tabs.Select(t => { if (at > tabs[0].Top && at + t.Height > Height) { rows++; at = tabs[0].Top; } at += t.Height; return rows; }).ToList();
+                    int selected = SelectedIndex >= 0 ? dealt[SelectedIndex] : 1;
+                    for (int i = 0; i < TabCount; i++)
+                        typeof(TabPage).GetProperty("Row", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(TabPages[i], dealt[i] == selected ? 1 : dealt[i] == 1 ? selected : dealt[i]);
+                    typeof(TabControl).GetField("row_count", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(this, rows);
+                    typeof(TabControl).GetMethod("SizeTabs", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(this, null);
+                }
+                return base.DisplayRectangle;
+            }
         }
 
         internal IEnumerable<RadPageViewPage> AllPages
