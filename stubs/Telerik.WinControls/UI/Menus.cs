@@ -331,16 +331,19 @@ namespace Telerik.WinControls.UI
         /// the font's line was taller than that box less its 4-pixel inset, so the text is drawn here then.
         /// </summary>
         bool TextOverflows => Font.Height >= Height - Padding.Vertical - 8;
-        public override string Text { get => paintingFace && TextOverflows ? "" : base.Text; set => base.Text = value; }
+        /// <summary>With its arrow, Telerik lays the text left of it, aligned there (Mono's button drew it over the arrow).</summary>
+        bool OwnText => ShowArrow || TextOverflows;
+        public override string Text { get => paintingFace && OwnText ? "" : base.Text; set => base.Text = value; }
 
         protected override void OnPaint(PaintEventArgs pevent)
         {
             paintingFace = true;
             try { base.OnPaint(pevent); }
             finally { paintingFace = false; }
-            if (TextOverflows)
-                TextRenderer.DrawText(pevent.Graphics, Text, Font, new Rectangle(Padding.Left + 4, Padding.Top, Width - Padding.Horizontal - 8, Height - Padding.Vertical),
-                    Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.NoClipping);
+            if (OwnText && DisplayStyle != DisplayStyle.Image && DisplayStyle != DisplayStyle.None)
+                TextRenderer.DrawText(pevent.Graphics, Text, Font, ShowArrow ? new Rectangle(Padding.Left + 2, Padding.Top, Width - Padding.Horizontal - 18, Height - Padding.Vertical)
+                    : new Rectangle(Padding.Left + 4, Padding.Top, Width - Padding.Horizontal - 8, Height - Padding.Vertical), Enabled ? ForeColor : SystemColors.GrayText,
+                    ShowArrow ? ElementBridge.Flags(TextAlign, false) : TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.NoClipping);
             if (ShowArrow)
                 ControlPaint.DrawComboButton(pevent.Graphics, new Rectangle(Width - 16, (Height - 12) / 2, 12, 12), ButtonState.Flat);
         }
