@@ -73,7 +73,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void LogOffFitsTheMenuBarOfTheMainWindow()
         {
-            Assert.Equal("Main", Run(r => r.LogOff()));
+            Assert.Equal("Main;True", Run(r => r.LogOff()));
         }
 
         [Fact]
@@ -175,13 +175,19 @@ namespace GalsaNex.Tests.Main
                     return ScreenHost.Field<Label>(about, "lblEnvironment").Text + ";" + ScreenHost.Field<Label>(about, "lblFacilityID").Text;
             });
 
-            /// <summary>The menu row of the main window (40 high) at its width, the menu bar where the row's columns leave it.</summary>
+            /// <summary>The menu row of the main window (40 high) at its width, the menu bar where the row's columns leave it; Log Off on the bar's line.</summary>
             public string LogOff() => SignedIn(Admin, Password, () =>
             {
                 var form = new MainForm();
                 Control row = All(form).OfType<RadMenu>().Single().Parent;
                 using (new ScreenHost(new Form { ClientSize = new Size(form.ClientSize.Width, 40) }, row))
-                    return All(row).OfType<MenuStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == "Log Off").Placement.ToString();
+                {
+                    var bar = All(row).OfType<MenuStrip>().Single();
+                    var logOff = bar.Items.Cast<ToolStripItem>().Single(i => i.Text == "Log Off");
+                    // The bar as the row shows it (the strip stands taller than the row, which cuts it off).
+                    var shown = Rectangle.Intersect(bar.Parent.Bounds, row.ClientRectangle);
+                    return logOff.Placement + ";" + shown.Contains(row.RectangleToClient(bar.RectangleToScreen(logOff.Bounds)));
+                }
             });
 
             /// <summary>Show alerts when they come due, turned over and saved, then back as it was.</summary>

@@ -361,6 +361,8 @@ namespace Telerik.WinControls.UI
             Strip = strip;
             Strip.Dock = DockStyle.Fill;
             Strip.GripStyle = ToolStripGripStyle.Hidden;
+            // The items show in the control's font, as Telerik draws them; Mono's tool strip's own is its 11-point menu font.
+            Strip.Font = Font;
             Controls.Add(Strip);
             Items = new RadItemOwnerCollection(RootElement);
             Items.Changed += (s, e) => ToolStripItems.Fill(Strip.Items, Items);
