@@ -193,10 +193,12 @@ namespace GalsaNex.Tests.Main
                 var main = (MainForm)screen.Window;
                 var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
                 var slot = DortaRex.GalsaNex.Controls.Util.DataCache.GetTimeSlots(alc, TimeSlotGroup.MedPass)[0];
+                // Today's pass, whatever the hour (after 22:00 the program asks whether the AM pass is today's or tomorrow's).
+                slot.PassDate = DateTime.Today;
                 for (int pass = 0; pass < 2; pass++)
                 {
                     main.ShowHome(true);
-                    main.ShowMedPass(slot, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med);
+                    main.ShowMedPass(slot, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, null, false);
                     ScreenHost.Pump(1000);
                     var residents = ScreenHost.Field<MedPassPatientButtonList>(ScreenHost.Field<Panel>(main, "ContentPanel").Controls.OfType<DortaRex.GalsaNex.UserControls.MedPass>().Single(), "patientButtons");
                     typeof(MedPassPatientButtonList).GetMethod("BtnClick", BindingFlags.NonPublic | BindingFlags.Instance)
