@@ -48,7 +48,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DropDownMenusSiteIsAddedAndEdited()
         {
-            Assert.Equal("LA - Left arm (upper);", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
+            Assert.Equal("LA - Left arm (upper);True;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
         }
 
         [Fact]
@@ -195,8 +195,16 @@ namespace GalsaNex.Tests.Main
                     Named<TextBox>(screen, "txtDescription").Text = "Left arm (upper)";
                     Click(Named<Control>(editor, "ibtnSave"));
                     return string.Join(",", sites.Items.Cast<BodyLocation>().Select(s => s.CodeAndDescription));
-                });
+                }) + Exceptions();
             });
+
+            /// <summary>Drop-Down Menus' Exceptions: its editor buttons and its list inside the screen (Mono's group box took the
+            /// designer's size of its order types' table as its own, and pushed them below the screen's end).</summary>
+            static string Exceptions()
+            {
+                var screen = new CustomExceptionsControl();
+                return OnForm(screen, () => (Named<Control>(screen, "gvExceptions").Bottom <= Named<Control>(screen, "pnlMain").Height).ToString());
+            }
 
             /// <summary>The face sheet design of the facility: its standard fields and its provider and contact fields.</summary>
             public string FaceSheetDesign() => Admin(() =>

@@ -112,7 +112,7 @@ namespace DortaRex.GalsaNex.UserControls
             this.pnlOrderTypes.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.pnlOrderTypes.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.pnlOrderTypes.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 100F));
-            this.pnlOrderTypes.Size = new System.Drawing.Size(516, 414);
+            this.pnlOrderTypes.Size = new System.Drawing.Size(114, 196);
             this.pnlOrderTypes.TabIndex = 0;
             // 
             // chkRequireNote
