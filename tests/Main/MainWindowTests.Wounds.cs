@@ -40,9 +40,10 @@ namespace GalsaNex.Tests.Main
         /// Ada's Wounds tab: a skin tear added at a location of the first data (Front, Arm, Left forearm); an assessment that
         /// makes it Healing is listed (the wound list's reload handed the reselected wound to a new tab as it looked like
         /// another, and the assessments' wound was lost: Application Error); the care plan's Add links her Lisinopril, which
-        /// Change Status > Resolved offers to discontinue; an observation from her Charting button and one from the home
-        /// Charting (her picked, then her wound) are stored under the wound at the time shown; leaving her screen shows no error
-        /// (the page view's selected page once its pages were gone).
+        /// Change Status > Resolved offers to discontinue; an observation added in the Care History tab is listed and can be
+        /// edited there (its View/Edit stayed greyed: the stand-in grid raised no SelectionChanged as the reload selected it);
+        /// one from her Charting button and one from the home Charting (her picked, then her wound) are stored under the wound
+        /// at the time shown; leaving her screen shows no error (the page view's selected page once its pages were gone).
         /// </summary>
         [Fact]
         public void WoundIsAssessedObservedAndGivenItsCarePlan()
@@ -107,6 +108,19 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.Field<RadDropDownList>(dialog, "cboObservation").SelectedValue = WoundObservationCode.Same;
                     ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
                 };
+                pages.SelectedPage = ScreenHost.Field<RadPageViewPage>(wounds, "pageCareHistory");
+                var history = ScreenHost.Field<CareHistoryControl>(wounds, "ctlCareHistory");
+                ScreenHost.Answer(observe);
+                ScreenHost.Field<RadButton>(history, "btnAdd").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.True(ScreenHost.Field<RadButton>(history, "btnViewEdit").Enabled);
+                ScreenHost.Answer<AddWoundObservationDialog>(dialog =>
+                {
+                    ScreenHost.Field<RadDropDownList>(dialog, "cboObservation").SelectedValue = WoundObservationCode.Better;
+                    ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
+                });
+                ScreenHost.Field<RadButton>(history, "btnViewEdit").PerformClick();
+                Assert.Equal("Better", ObjectsDatabase.Scalar("SELECT ObservationCode FROM PatientWoundObservation"));
                 ScreenHost.Field<RadPageView>(residents, "PatientTabStrip").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "tabProfile");
                 ScreenHost.Pump(300);
                 ScreenHost.Answer(observe);
@@ -120,7 +134,7 @@ namespace GalsaNex.Tests.Main
                     observe(dialog);
                 });
                 ScreenHost.Field<HomeScreenButtonDropDown>(Content<HomeControl>(screen), "btnCharting").Items.Single(i => i.Text == "Wound Observation").PerformClick();
-                Assert.Equal(wound + "," + wound, ObjectsDatabase.Scalar("SELECT group_concat(PatientWoundId) FROM PatientWoundObservation"));
+                Assert.Equal(wound + "," + wound + "," + wound, ObjectsDatabase.Scalar("SELECT group_concat(PatientWoundId) FROM PatientWoundObservation"));
                 Assert.Equal(DateTime.Parse(observed).ToString("yyyy-MM-dd HH:mm"), ObjectsDatabase.Scalar("SELECT max(substr(ObservedDateTime, 1, 16)) FROM PatientWoundObservation"));
             }));
         }

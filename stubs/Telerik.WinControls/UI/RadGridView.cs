@@ -364,9 +364,13 @@ namespace Telerik.WinControls.UI
             view.InvalidateRow(index);
         }
 
-        /// <summary>Shows the template's child rows again; the current row stays if it is still shown.</summary>
+        /// <summary>
+        /// Shows the template's child rows again; the current row stays if it is still shown. Other rows selected so
+        /// (bound data's first row) raise SelectionChanged, as Telerik's grid does.
+        /// </summary>
         internal void OnRowsChanged(bool rebuilt)
         {
+            var selected = SelectedRows.Select(r => r.DataBoundItem ?? r).ToList();
             var list = new List<GridViewRowInfo>();
             Flatten(MasterTemplate.ChildRowList, list);
             syncing = true;
@@ -392,6 +396,7 @@ namespace Telerik.WinControls.UI
                 : list.FirstOrDefault(r => !(r is GridViewGroupRowInfo)) ?? list.FirstOrDefault();
             if (current != currentRow) SetCurrent(current, false);
             else ShowCurrent();
+            if (!selected.SequenceEqual(SelectedRows.Select(r => r.DataBoundItem ?? r))) SelectionChanged?.Invoke(this, EventArgs.Empty);
         }
 
         static void Flatten(IEnumerable<GridViewRowInfo> rows, List<GridViewRowInfo> into)
