@@ -29,7 +29,8 @@ namespace GalsaNex.Tests.Main
         /// 8:00 (there were no lab types: "Please, select the Lab Type."), and her lab orders are listed (setting a sub-item's
         /// colours while drawing it repainted the list without end: the window froze); collected in today's AM pass, it stands
         /// on the Dashboard's Lab Results with its components (its period, shown as the last 15 days, left today out), and its results entered in her Labs history show there; Other
-        /// Result lists the components of the lab type picked (their table lacked the IsDeleted its list reads).
+        /// Result lists the components of the lab type picked (their table lacked the IsDeleted its list reads), and its
+        /// result saved is listed in her history (the history's query left out a result marked "Outside Result").
         /// </summary>
         [Fact]
         public void LabOrderIsCollectedAndItsResultsRecorded()
@@ -99,6 +100,15 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadButton>(history, "btnEnterResult").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("HGB 13.5,WBC 7.2", string.Join(",", ((PatientLabInfo)labs.Rows.Single().DataBoundItem).Components.Select(c => c.EntryName + " " + c.RawResult)));
+                ScreenHost.Answer<LabResultsUpdateFrm>(dialog =>
+                {
+                    ScreenHost.Field<ComboBox>(dialog, "cboLabType").SelectedIndex = 2;
+                    ScreenHost.Field<DataGridView>(dialog, "gridComponents").Rows[0].Cells[1].Value = "Clear";
+                    ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
+                });
+                ScreenHost.Field<RadButton>(history, "btnOtherResult").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Contains("Appearance Clear", labs.Rows.SelectMany(r => ((PatientLabInfo)r.DataBoundItem).Components).Select(c => c.EntryName + " " + c.RawResult));
                 Assert.Empty(screen.Errors);
             }));
         }
