@@ -68,7 +68,7 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
-        /// Receive Meds (the source picked, the resident's order picked with the quantity received, Done) and Cycle Fill (the
+        /// Receive Meds (the source picked, the resident's order picked with its Add and the quantity received, Done) and Cycle Fill (the
         /// order moved in by a double-click with its quantity, Finished) add to the order's inventory once Facility Settings tracks it.
         /// Cycle Fill's report button opens its printout, MED_CHECK_CYCLE_FILL (missing from the first data: "not found"), for the fill.
         /// </summary>
@@ -89,7 +89,10 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Answer<PickMedDialog>(dialog =>
                 {
                     ScreenHost.Field<ListView>(dialog, "lvMeds").Items[0].Selected = true;
-                    dialog.GetType().GetMethod("AddSelected", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dialog, null);
+                    // Add and Close lie inside the dialog's content below its title bar (they were cut off under its edge).
+                    var panel = ScreenHost.Field<Panel>(dialog, "contentPanel");
+                    Assert.All(panel.Controls.OfType<Button>(), button => Assert.True(panel.ClientRectangle.Contains(button.Bounds), button.Text));
+                    panel.Controls.OfType<Button>().Single(button => button.Text == "Add").PerformClick();
                     dialog.Close();
                 });
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Inventory.DrugQuantityDialog>(dialog => Quantity(dialog, 30));

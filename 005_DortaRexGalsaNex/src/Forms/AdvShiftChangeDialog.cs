@@ -27,7 +27,7 @@ namespace DortaRex.GalsaNex.Forms
         public AdvShiftChangeDialog()
         {
             Caption = "Shift Change";
-            ClientSize = new Size(380, 420);
+            ClientSize = new Size(380, 420 + TitleBar.Height + Padding.Vertical);
             var lblInfo = new Label { Text = "Count the medications of these residents (none ticked: all residents):", Location = new Point(12, 10), Size = new Size(350, 30) };
             clbResidents = new CheckedListBox { Location = new Point(12, 44), Size = new Size(352, 270), CheckOnClick = true };
             var chkAll = new CheckBox { Text = "All residents", Location = new Point(12, 320), AutoSize = true };

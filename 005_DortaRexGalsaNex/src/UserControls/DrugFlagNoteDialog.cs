@@ -14,7 +14,7 @@ namespace DortaRex.GalsaNex.UserControls
         public DrugFlagNoteDialog(string note)
         {
             Caption = "Flag Note";
-            ClientSize = new Size(420, 200);
+            ClientSize = new Size(420, 200 + TitleBar.Height + Padding.Vertical);
             var lblNote = new Label { Text = "Why is this medication flagged?", Location = new Point(12, 10), AutoSize = true };
             tbNote = new TextBox { Multiline = true, Location = new Point(12, 32), Size = new Size(392, 100), Text = note ?? string.Empty, ScrollBars = ScrollBars.Vertical };
             var btnOk = new Button { Text = "OK", Location = new Point(218, 142), Size = new Size(90, 30), DialogResult = DialogResult.OK };

@@ -29,7 +29,7 @@ namespace DortaRex.GalsaNex.UserControls
         public DrugInformationDialog()
         {
             Caption = "Add Medication";
-            ClientSize = new Size(430, 230);
+            ClientSize = new Size(430, 230 + TitleBar.Height + Padding.Vertical);
             tbDrugName = new TextBox { Location = new Point(120, 12), Size = new Size(290, 22) };
             tbRx = new TextBox { Location = new Point(120, 44), Size = new Size(290, 22) };
             cbResident = new ComboBox { Location = new Point(120, 76), Size = new Size(290, 22), DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = nameof(PatientInfo.PatientFullName) };

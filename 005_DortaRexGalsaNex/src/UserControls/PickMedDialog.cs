@@ -25,7 +25,7 @@ namespace DortaRex.GalsaNex.UserControls
         public PickMedDialog()
         {
             Caption = "Pick Medication";
-            ClientSize = new Size(640, 420);
+            ClientSize = new Size(640, 420 + TitleBar.Height + Padding.Vertical);
             tbSearch = new TextBox { Location = new Point(70, 10), Size = new Size(555, 22) };
             lvMeds = new ListView
             {

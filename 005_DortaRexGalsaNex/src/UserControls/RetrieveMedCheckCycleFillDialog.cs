@@ -21,7 +21,7 @@ namespace DortaRex.GalsaNex.UserControls
         public RetrieveMedCheckCycleFillDialog(IEnumerable<MedCheckCycleFill> cycleFills)
         {
             Caption = "Open $(Cycle Fill)";
-            ClientSize = new Size(600, 360);
+            ClientSize = new Size(600, 360 + TitleBar.Height + Padding.Vertical);
             lvChecks = new ListView { Location = new Point(12, 12), Size = new Size(573, 290), View = View.Details, FullRowSelect = true, MultiSelect = false, HideSelection = false };
             lvChecks.Columns.Add("Started", 140);
             lvChecks.Columns.Add("$(Cart)", 120);

@@ -27,7 +27,7 @@ namespace DortaRex.GalsaNex.UserControls
             _selected = selectedGuids;
 
             Caption = "Add Deliveries";
-            ClientSize = new Size(600, 360);
+            ClientSize = new Size(600, 360 + TitleBar.Height + Padding.Vertical);
             lvDeliveries = new ListView { Location = new Point(12, 12), Size = new Size(573, 290), View = View.Details, CheckBoxes = true, FullRowSelect = true };
             lvDeliveries.Columns.Add("Received", 160);
             lvDeliveries.Columns.Add("Supplier", 170);
