@@ -206,13 +206,17 @@ namespace GalsaNex.Tests.Main
 
                     ScreenHost.Field<RadDropDownList>(dispose, "cbMedDestructionMethodList").SelectedIndex = 0;
                     ScreenHost.Field<RadDropDownList>(dispose, "cbMedDestructionReasonList").SelectedIndex = 0;
-                    // 40 typed and Save, the negative-inventory warning answered No, then 2 typed and Save (Mono's box kept 40
-                    // until Return was pressed).
+                    // 40 typed and Save, the negative-inventory warning answered No, then 1 typed, the box's up arrow clicked (2) and
+                    // Save (Mono's box kept 40 until Return was pressed; its arrows left it unfocused, and Save recorded 1).
                     var quantity = ScreenHost.Field<NumericUpDown>(dispose, "nudMedDestroyedQuantity");
-                    foreach (string typed in new[] { "40", "2" })
+                    foreach (string typed in new[] { "40", "1" })
                     {
                         quantity.Focus();
                         quantity.Controls[1].Text = typed;
+                        ScreenHost.Field<Control>(dispose, "btnSave").Focus();
+                        foreach (string press in typed == "1" ? new[] { "OnMouseDown", "OnMouseUp" } : new string[0])
+                            typeof(Control).GetMethod(press, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                                .Invoke(quantity.Controls[0], new object[] { new MouseEventArgs(MouseButtons.Left, 1, quantity.Controls[0].Width / 2, 2, 0) });
                         ScreenHost.Field<Control>(dispose, "btnSave").Focus();
                         ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOKCancel>(box => box.Close());
                         ScreenHost.Field<IButtonControl>(dispose, "btnSave").PerformClick();

@@ -100,6 +100,10 @@ namespace DortaRex.GalsaNex.Controls.Simple
         // Mono's UpDownBase leaves ChangingText set when the box writes the text it already shows (no TextChanged to clear
         // it): the user's next keystroke then counted as the box's own, and Value kept the old number. .NET's setter clears it.
         public override string Text { get => base.Text; set { base.Text = value; ChangingText = false; } }
+        // Mono's arrow buttons leave the box unfocused (.NET's take the focus), so the number they set was never validated
+        // into the box's binding when the user went on to Save.
+        public override void UpButton() { Focus(); base.UpButton(); }
+        public override void DownButton() { Focus(); base.DownButton(); }
         protected override void OnValidating(CancelEventArgs e)
         {
             if (!e.Cancel)
