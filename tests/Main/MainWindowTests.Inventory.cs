@@ -68,7 +68,7 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
-        /// Receive Meds (the source picked, the resident's order picked with the quantity received, Done) and Cycle Fill (the
+        /// Receive Meds (the source picked, the resident's order picked with its Add and the quantity received, Done) and Cycle Fill (the
         /// order moved in by a double-click with its quantity, Finished) add to the order's inventory once Facility Settings tracks it.
         /// Cycle Fill's report button opens its printout, MED_CHECK_CYCLE_FILL (missing from the first data: "not found"), for the fill.
         /// </summary>
@@ -89,7 +89,10 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Answer<PickMedDialog>(dialog =>
                 {
                     ScreenHost.Field<ListView>(dialog, "lvMeds").Items[0].Selected = true;
-                    dialog.GetType().GetMethod("AddSelected", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dialog, null);
+                    // Add and Close lie inside the dialog's content below its title bar (they were cut off under its edge).
+                    var panel = ScreenHost.Field<Panel>(dialog, "contentPanel");
+                    Assert.All(panel.Controls.OfType<Button>(), button => Assert.True(panel.ClientRectangle.Contains(button.Bounds), button.Text));
+                    panel.Controls.OfType<Button>().Single(button => button.Text == "Add").PerformClick();
                     dialog.Close();
                 });
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Inventory.DrugQuantityDialog>(dialog => Quantity(dialog, 30));
@@ -147,7 +150,8 @@ namespace GalsaNex.Tests.Main
 
         /// <summary>
         /// Shift Change, once Facility Settings tracks inventory: the resident's order counted (as it stands, 0), reconciled and
-        /// signed by the facility administrator with the nurse as witness; its history then lists it.
+        /// signed by the facility administrator with the nurse as witness; its history then lists it. A count below the stock,
+        /// Quick-Adjusted without the disposal's reason and method, is refused with the rules it breaks.
         /// </summary>
         [Fact]
         public void ShiftChangeCountedAndSignedIsInItsHistory()
@@ -167,6 +171,32 @@ namespace GalsaNex.Tests.Main
                 });
                 ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnHistory").PerformClick();
                 Assert.Contains("Nora Nurse", history);
+
+                // 28 counted of 30, not reconciled: Quick-Adjust's OK with the disposal's reason and method left empty says so
+                // (its save threw an Application Error once the witness signed in; a witness login asked for is closed).
+                ObjectsDatabase.Exec("UPDATE tblMedInventory SET CurrentQuantity = 30");
+                ((MainForm)screen.Window).ShowShiftChange();
+                var shift = Content<ShiftChange>(screen);
+                var grid = ScreenHost.Field<RadGridView>(shift, "radGridView1");
+                grid.CurrentRow = grid.Rows.Single();
+                grid.CurrentColumn = grid.Columns["ManualCount"];
+                grid.BeginEdit();
+                grid.ActiveEditor.Value = 28m;
+                grid.EndEdit();
+                ScreenHost.Field<IButtonControl>(shift, "btnReconcile").PerformClick();
+                string refused = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.BatchAdjustInventoryDialog>(dialog =>
+                {
+                    ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box => { refused = ScreenHost.Field<Label>(box, "message").Text; box.Close(); });
+                    using (var login = new Timer { Interval = 100, Enabled = true })
+                    {
+                        login.Tick += (s, e) => Application.OpenForms.OfType<DortaRex.GalsaNex.Controls.Forms.AccessLoginDialog>().ToList().ForEach(f => f.Close());
+                        ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick();
+                    }
+                    dialog.Close();
+                });
+                ScreenHost.Field<IButtonControl>(shift, "btnAdjustInventory").PerformClick();
+                Assert.Contains("Reason required", refused);
                 Assert.Empty(screen.Errors);
             }));
         }
@@ -203,13 +233,17 @@ namespace GalsaNex.Tests.Main
 
                     ScreenHost.Field<RadDropDownList>(dispose, "cbMedDestructionMethodList").SelectedIndex = 0;
                     ScreenHost.Field<RadDropDownList>(dispose, "cbMedDestructionReasonList").SelectedIndex = 0;
-                    // 40 typed and Save, the negative-inventory warning answered No, then 2 typed and Save (Mono's box kept 40
-                    // until Return was pressed).
+                    // 40 typed and Save, the negative-inventory warning answered No, then 1 typed, the box's up arrow clicked (2) and
+                    // Save (Mono's box kept 40 until Return was pressed; its arrows left it unfocused, and Save recorded 1).
                     var quantity = ScreenHost.Field<NumericUpDown>(dispose, "nudMedDestroyedQuantity");
-                    foreach (string typed in new[] { "40", "2" })
+                    foreach (string typed in new[] { "40", "1" })
                     {
                         quantity.Focus();
                         quantity.Controls[1].Text = typed;
+                        ScreenHost.Field<Control>(dispose, "btnSave").Focus();
+                        foreach (string press in typed == "1" ? new[] { "OnMouseDown", "OnMouseUp" } : new string[0])
+                            typeof(Control).GetMethod(press, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                                .Invoke(quantity.Controls[0], new object[] { new MouseEventArgs(MouseButtons.Left, 1, quantity.Controls[0].Width / 2, 2, 0) });
                         ScreenHost.Field<Control>(dispose, "btnSave").Focus();
                         ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOKCancel>(box => box.Close());
                         ScreenHost.Field<IButtonControl>(dispose, "btnSave").PerformClick();
