@@ -113,8 +113,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
 
         /// <summary>
         /// Checks each editor against its vital's entry type: numbers (each part of a two-part
-        /// vital) must parse, yes/no vitals take Y or N. The first failing vital's name is given.
-        /// Ranges are left to the vital sign provider's validation.
+        /// vital) must parse, yes/no vitals take Y or N; an empty editor fails too (the vital sign
+        /// provider refuses an empty value without a message). The first failing vital's name is
+        /// given. Ranges are left to the vital sign provider's validation.
         /// </summary>
         public bool ValidateAll(out string invalidControlName)
         {
@@ -137,7 +138,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             var specification = ClientVitalSignsProvider.Instance.LookupVitalSign(vitalName);
             if (specification == null || text.Length == 0)
             {
-                return true;
+                return text.Length > 0;
             }
 
             switch (specification.EntryType)
