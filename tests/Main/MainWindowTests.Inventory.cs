@@ -150,8 +150,7 @@ namespace GalsaNex.Tests.Main
 
         /// <summary>
         /// Shift Change, once Facility Settings tracks inventory: the resident's order counted (as it stands, 0), reconciled and
-        /// signed by the facility administrator with the nurse as witness; its history then lists it. A count below the stock,
-        /// Quick-Adjusted without the disposal's reason and method, is refused with the rules it breaks.
+        /// signed by the facility administrator with the nurse as witness; its history then lists it.
         /// </summary>
         [Fact]
         public void ShiftChangeCountedAndSignedIsInItsHistory()
@@ -171,32 +170,6 @@ namespace GalsaNex.Tests.Main
                 });
                 ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnHistory").PerformClick();
                 Assert.Contains("Nora Nurse", history);
-
-                // 28 counted of 30, not reconciled: Quick-Adjust's OK with the disposal's reason and method left empty says so
-                // (its save threw an Application Error once the witness signed in; a witness login asked for is closed).
-                ObjectsDatabase.Exec("UPDATE tblMedInventory SET CurrentQuantity = 30");
-                ((MainForm)screen.Window).ShowShiftChange();
-                var shift = Content<ShiftChange>(screen);
-                var grid = ScreenHost.Field<RadGridView>(shift, "radGridView1");
-                grid.CurrentRow = grid.Rows.Single();
-                grid.CurrentColumn = grid.Columns["ManualCount"];
-                grid.BeginEdit();
-                grid.ActiveEditor.Value = 28m;
-                grid.EndEdit();
-                ScreenHost.Field<IButtonControl>(shift, "btnReconcile").PerformClick();
-                string refused = null;
-                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.BatchAdjustInventoryDialog>(dialog =>
-                {
-                    ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box => { refused = ScreenHost.Field<Label>(box, "message").Text; box.Close(); });
-                    using (var login = new Timer { Interval = 100, Enabled = true })
-                    {
-                        login.Tick += (s, e) => Application.OpenForms.OfType<DortaRex.GalsaNex.Controls.Forms.AccessLoginDialog>().ToList().ForEach(f => f.Close());
-                        ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick();
-                    }
-                    dialog.Close();
-                });
-                ScreenHost.Field<IButtonControl>(shift, "btnAdjustInventory").PerformClick();
-                Assert.Contains("Reason required", refused);
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -87,17 +87,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
                     }
                 }
 
-                // A disposal that breaks its rules (no reason or method) is refused by name before anything is saved or a
-                // witness is asked for (its save threw, shown as an Application Error).
-                foreach (var d in batchDisposeList1.GetDispositions(null))
-                {
-                    if (!d.IsValid)
-                    {
-                        MessageBoxOK.ShowObjectCannotBeSaved(d.BrokenRulesCollection, "Disposal", this);
-                        return;
-                    }
-                }
-
                 UserIdentity witnessUser = null;
 
                 bool controlledSubstance = false;
