@@ -68,6 +68,8 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(1000);
                 var medPass = Content<DortaRex.GalsaNex.UserControls.MedPass>(screen);
                 PickTheDoseAndNext(medPass, "Wandering");
+                // From midnight to 4:00 Record warns that the shift is not due until later (CheckPastMidnightAdmins); OK goes on.
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOKCancel>(box => ScreenHost.Field<RadButton>(box, "btnOK").PerformClick());
                 RecordTwoEpisodes(medPass);
                 Assert.Empty(screen.Errors);
                 Assert.Equal("2 Redirect Improved", Episodes());

@@ -186,6 +186,9 @@ namespace GalsaNex.Tests.Main
                 var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
                 var slot = DortaRex.GalsaNex.Controls.Util.DataCache.GetTimeSlots(alc, TimeSlotGroup.MedPass).Single(s => s.TodayStartTime <= DateTime.Now && DateTime.Now <= s.TodayEndTime);
                 slot.PassDate = DateTime.Today;
+                // Ada's order ends yesterday, so the pass holds the tasks alone at any hour (from midnight to 10:30 the AM pass
+                // also holds her 8:00 dose, which Record asks a reason for as not given).
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET EndDate = @p0", DateTime.Today.AddDays(-1));
                 foreach (var completed in new[] { "1", "2" })
                 {
                     main.ShowMedPass(slot, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, alc.GetPatientList(PatientList.Filter.Active)[0], false);
