@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls;
 using DortaRex.GalsaNex.Controls.FaceSheet.Configuration;
 using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Controls.MedPass.Configuration;
 using DortaRex.GalsaNex.Controls.OrderMgmt;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Forms;
@@ -48,7 +49,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DropDownMenusSiteIsAddedAndEdited()
         {
-            Assert.Equal("LA - Left arm (upper);True;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
+            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
         }
 
         [Fact]
@@ -195,8 +196,37 @@ namespace GalsaNex.Tests.Main
                     Named<TextBox>(screen, "txtDescription").Text = "Left arm (upper)";
                     Click(Named<Control>(editor, "ibtnSave"));
                     return string.Join(",", sites.Items.Cast<BodyLocation>().Select(s => s.CodeAndDescription));
-                }) + Exceptions();
+                }) + Exceptions() + Vitals();
             });
+
+            /// <summary>Drop-Down Menus' Vitals (loaded as its tab does): a Pick from List vital, its two values typed in the values
+            /// grid's new row (the grid offered none), saved, then picked again with its values.</summary>
+            static string Vitals()
+            {
+                var screen = new VitalSignsControl();
+                return OnForm(screen, () =>
+                {
+                    screen.LoadVitals();
+                    var editor = Named<Control>(screen, "VitalsEditorControl");
+                    Click(Named<Control>(editor, "ibtnNew"));
+                    Named<TextBox>(screen, "tbCode").Text = "MOOD";
+                    Named<RadioButton>(screen, "optList").Checked = true;
+                    var grid = Named<RadGridView>(screen, "grdValues");
+                    var values = All(grid).OfType<DataGridView>().Single();
+                    int row = 0;
+                    foreach (var (column, text) in new[] { (0, "H"), (1, "Happy"), (0, "S"), (1, "Sad") })
+                    {
+                        values.CurrentCell = values[column, row = column == 0 ? values.NewRowIndex : row];
+                        values.BeginEdit(true);
+                        values.EditingControl.Text = text;
+                        values.EndEdit();
+                    }
+                    Click(Named<Control>(editor, "ibtnSave"));
+                    var mood = Named<ListView>(screen, "listView").Items.Cast<ListViewItem>().Last();
+                    mood.Selected = true;
+                    return mood.Text + " " + mood.SubItems[2].Text + " " + string.Join(",", grid.Rows.Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value));
+                });
+            }
 
             /// <summary>Drop-Down Menus' Exceptions: its editor buttons and its list inside the screen (Mono's group box took the
             /// designer's size of its order types' table as its own, and pushed them below the screen's end).</summary>

@@ -60,6 +60,7 @@ namespace Telerik.WinControls.UI
                     r.SetValue(c, activeEditor != null ? activeEditor.Convert(e.Value) : e.Value);
                     ValueChanged?.Invoke(this, EventArgs.Empty);
                 }
+                else if (e.RowIndex == shown.Count && ColumnAt(e.ColumnIndex) is GridViewDataColumn column) AddUserRow(column, activeEditor != null ? activeEditor.Convert(e.Value) : e.Value);
             };
             view.CellFormatting += OnCellFormatting;
             view.CellPainting += OnCellPainting;
@@ -284,10 +285,32 @@ namespace Telerik.WinControls.UI
         internal void OnDataBindingComplete() => DataBindingComplete?.Invoke(this, new GridViewBindingCompleteEventArgs(ListChangedType.Reset));
         internal void OnUserAddedRow(GridViewRowInfo row) => UserAddedRow?.Invoke(this, new GridViewRowEventArgs(row));
 
+        /// <summary>
+        /// A value typed in the new row makes a row of Rows (of a bound grid: a new item added to its list). The view's new
+        /// row, still being edited, shows it; the view adds its next new row itself.
+        /// </summary>
+        void AddUserRow(GridViewDataColumn column, object value)
+        {
+            var row = new GridViewDataRowInfo(MasterTemplate);
+            var list = MasterTemplate.IsBound ? ListBinding.List(DataSource, DataMember) : null;
+            if (list != null) row.DataBoundItem = Activator.CreateInstance(ListBindingHelper.GetListItemType(list));
+            row.SetValue(column, value);
+            addingUserRow = true;
+            try
+            {
+                list?.Add(row.DataBoundItem);
+                if (list is IBindingList) OnUserAddedRow(Rows.First(r => r.DataBoundItem == row.DataBoundItem));
+                else Rows.Add(row);
+            }
+            finally { addingUserRow = false; }
+        }
+        bool addingUserRow;
+
         internal void OnTemplateChanged()
         {
             var t = MasterTemplate;
             view.ReadOnly = t.ReadOnly || !t.AllowEditRow;
+            view.AllowUserToAddRows = t.AllowAddNewRow && !view.ReadOnly;
             view.MultiSelect = t.MultiSelect;
             view.SelectionMode = t.SelectionMode == GridViewSelectionMode.CellSelect ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
             view.ColumnHeadersVisible = t.ShowColumnHeaders;
@@ -376,11 +399,11 @@ namespace Telerik.WinControls.UI
                 foreach (var key in cells.Keys.Where(k => !list.Contains(k.Item1)).ToList()) cells.Remove(key);
                 foreach (var key in rowElements.Keys.Where(k => !list.Contains(k)).ToList()) rowElements.Remove(key);
                 foreach (var key in groupCells.Keys.Where(k => !list.OfType<GridViewGroupRowInfo>().Any(g => g.Key == k)).ToList()) groupCells.Remove(key);
-                if (view.RowCount != list.Count)
+                if (view.RowCount != list.Count + (view.AllowUserToAddRows && !addingUserRow ? 1 : 0))
                 {
                     try { view.CurrentCell = null; } catch (Exception e) when (e is InvalidOperationException || e is ArgumentException) { }
                     view.Rows.Clear();
-                    view.RowCount = list.Count;
+                    view.RowCount = list.Count + (view.AllowUserToAddRows ? 1 : 0);
                 }
                 for (int i = 0; i < list.Count; i++)
                     if (list[i].Height > 0 || list[i].MinHeight > 0) view.Rows[i].Height = Math.Max(Math.Max(list[i].Height, list[i].MinHeight), 2);
