@@ -157,6 +157,11 @@ namespace GalsaNex.Tests.Main
 
                 kinds[0].PerformClick();
                 ScreenHost.Pump(300);
+                // A new order opens on the Everything tab, taller than the room below the list: the orders screen scrolls to its Save.
+                var save = ScreenHost.Field<RadButton>(edit, "btnSave");
+                Assert.Equal("Everything", ScreenHost.Field<RadPageView>(edit, "tabOrderNavigator").SelectedPage.Text);
+                orders.ScrollControlIntoView(save);
+                Assert.True(orders.RectangleToScreen(orders.ClientRectangle).Contains(save.RectangleToScreen(save.ClientRectangle)), "Save out of view");
                 Control medication = ScreenHost.Field<Control>(edit, "_currentCtl");
                 edit.Treatment.Description = "Senna 8.6 mg tablet";
                 edit.Treatment.Instructions = "Take 1 tablet at bedtime";
