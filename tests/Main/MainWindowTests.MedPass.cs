@@ -186,8 +186,8 @@ namespace GalsaNex.Tests.Main
                 var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
                 var slot = DortaRex.GalsaNex.Controls.Util.DataCache.GetTimeSlots(alc, TimeSlotGroup.MedPass).Single(s => s.TodayStartTime <= DateTime.Now && DateTime.Now <= s.TodayEndTime);
                 slot.PassDate = DateTime.Today;
-                // Ada's order ends yesterday, so the pass holds the tasks alone at any hour (from midnight to 10:30 the AM pass
-                // also holds her 8:00 dose, which Record asks a reason for as not given).
+                // Ada's order ends yesterday and the tasks' tile is picked: from midnight to 10:30 the AM pass also shows her 8:00
+                // dose, which Record would otherwise ask a reason for as not given.
                 ObjectsDatabase.Exec("UPDATE tblTreatment SET EndDate = @p0", DateTime.Today.AddDays(-1));
                 foreach (var completed in new[] { "1", "2" })
                 {
@@ -195,7 +195,7 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.Pump(1000);
                     var medPass = ScreenHost.Field<Panel>(main, "ContentPanel").Controls.OfType<DortaRex.GalsaNex.UserControls.MedPass>().Single();
                     var list = ScreenHost.Field<PickListItemButtonList>(medPass, "pickListItemButtonList1");
-                    var tile = list.Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().First();
+                    var tile = list.Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().First(t => t.PickListItem.IsTask);
                     typeof(PickListItemButton).GetMethod("MedPanel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
                     ((RadButton)list.Controls.Find("DispenseButton", true)[0]).PerformClick();
                     ScreenHost.Pump(1000);
