@@ -170,6 +170,28 @@ namespace GalsaNex.Tests.Main
                 });
                 ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnHistory").PerformClick();
                 Assert.Contains("Nora Nurse", history);
+
+                // 20 counted of 30, not reconciled: Quick-Adjust's Reason cell, made current as a click makes it, opens its list
+                // with the reasons' names (Mono's rebind on the first combo edit ended it at once, storing the first one's ID).
+                ObjectsDatabase.Exec("UPDATE tblMedInventory SET CurrentQuantity = 30");
+                ((MainForm)screen.Window).ShowShiftChange();
+                var grid = ScreenHost.Field<RadGridView>(Content<ShiftChange>(screen), "radGridView1");
+                grid.CurrentRow = grid.Rows.Single();
+                grid.CurrentColumn = grid.Columns["ManualCount"];
+                grid.BeginEdit();
+                grid.ActiveEditor.Value = 20m;
+                grid.EndEdit();
+                ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnReconcile").PerformClick();
+                string reason = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.BatchAdjustInventoryDialog>(dialog =>
+                {
+                    var items = ScreenHost.Field<DataGridView>(ScreenHost.Field<Control>(dialog, "batchDisposeList1"), "gridItems");
+                    items.CurrentCell = items[3, 0];
+                    reason = items.IsCurrentCellInEditMode ? items.EditingControl.Text : null;
+                    dialog.Close();
+                });
+                ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnAdjustInventory").PerformClick();
+                Assert.Equal("Discontinued", reason);
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -28,6 +28,10 @@ namespace DortaRex.GalsaNex.Controls.Inventory
         public BatchDisposeList()
         {
             InitializeComponent();
+            // Mono's grid makes its form's BindingContext on its first combo edit and rebinds, which ends that edit at once,
+            // storing the first reason's or method's ID; with its own context the list stays open, on the click itself.
+            gridItems.BindingContext = new BindingContext();
+            gridItems.EditMode = DataGridViewEditMode.EditOnEnter;
         }
 
         public void AddItem(InventoryInfoInterface item)
