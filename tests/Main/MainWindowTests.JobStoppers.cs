@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -14,6 +15,7 @@ using DortaRex.GalsaNex.Forms;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.UserControls;
 using GalsaNex.Tests.Controls;
 using GalsaNex.Tests.Objects;
@@ -205,6 +207,46 @@ namespace GalsaNex.Tests.Main
                         .Invoke(residents, new object[] { MenuAndGroupScreensTests.Runner.All(residents).OfType<PatientButton>().Single(), EventArgs.Empty });
                     ScreenHost.Pump(1000);
                 }
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
+        /// <summary>
+        /// Facility Settings' Require Device Activation on, the next sign-in (MainForm.CheckDeviceActivation) asks an administrator
+        /// to activate this computer: the dialog's Activate and Cancel lie inside it (they were cut off under its edge), a wrong
+        /// password gets its message, facilityadmin's activates it, and the stored status lets the next sign-in in unasked.
+        /// </summary>
+        [Fact]
+        public void DeviceActivationIsAskedAndStored()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                EnvironmentInfo.CurrentFacility.RequireDeviceActivation = true;
+                // ActivateDeviceCommand records the program's entry assembly, which the test's domain lacks: an empty one runs first.
+                var entry = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("Entry"), System.Reflection.Emit.AssemblyBuilderAccess.Save, Path.GetTempPath());
+                var type = entry.DefineDynamicModule("Entry", "Entry.exe").DefineType("Entry");
+                type.DefineMethod("Main", MethodAttributes.Static, null, null).GetILGenerator().Emit(System.Reflection.Emit.OpCodes.Ret);
+                entry.SetEntryPoint(type.CreateType().GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic));
+                entry.Save("Entry.exe");
+                AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(Path.GetTempPath(), "Entry.exe"));
+                bool inside = false;
+                string refused = null;
+                ScreenHost.Answer<DeviceActivationLoginDialog>(dialog =>
+                {
+                    var panel = ScreenHost.Field<Panel>(dialog, "contentPanel");
+                    inside = panel.Controls.OfType<Button>().All(button => panel.ClientRectangle.Contains(button.Bounds));
+                    ScreenHost.Field<TextBox>(dialog, "tbUsername").Text = "facilityadmin";
+                    ScreenHost.Field<TextBox>(dialog, "tbPassword").Text = "wrong";
+                    ScreenHost.Answer<MessageBoxOK>(box => { refused = ScreenHost.Field<Label>(box, "message").Text; box.Close(); });
+                    panel.Controls.OfType<Button>().Single(button => button.Text == "Activate").PerformClick();
+                    ScreenHost.Field<TextBox>(dialog, "tbPassword").Text = "Admin#2024";
+                    panel.Controls.OfType<Button>().Single(button => button.Text == "Activate").PerformClick();
+                });
+                typeof(MainForm).GetMethod("CheckDeviceActivation", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen.Window, new object[] { true });
+                Assert.True(inside);
+                Assert.Equal("The username or password is not correct.", refused);
+                Assert.NotNull(ScreenHost.Field<AssistedLivingCenter>(screen.Window, "_alc"));
+                Assert.Equal(DeviceStatus.Allowed, GetDeviceStatusCommand.GetDeviceStatus(DortaRex.GalsaNex.Objects.Utils.ProcessorInfo.ProcessorId, EnvironmentInfo.CurrentFacility.OrganizationGUID));
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -24,7 +24,7 @@ namespace DortaRex.GalsaNex.Forms
         public DeviceActivationLoginDialog()
         {
             Caption = "Device Activation";
-            ClientSize = new Size(400, 200);
+            ClientSize = new Size(400, 200 + TitleBar.Height + Padding.Vertical);
             var lblInfo = new Label
             {
                 Text = "This computer is not activated for this facility. An administrator must sign in to activate it.",
