@@ -207,7 +207,7 @@ namespace GalsaNex.Tests.Main
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
                 TurnOnInventoryTracking(screen);
-                ObjectsDatabase.Exec("UPDATE tblMedInventory SET CurrentQuantity = 30");
+                ObjectsDatabase.Exec("UPDATE tblMedInventory SET CurrentQuantity = 30; UPDATE tblTreatment SET SplitType = 'N'");
                 Assert.True(UserPrincipal.CheckLoginCredentials("nurse", "Nurse#2024", null, null, 2, out UserPrincipal witness));
                 var control = new MedDestructionControl((UserIdentity)witness.Identity, new PatientsControl.SortOrderHolder());
                 using (var destruction = new ScreenHost(control))
@@ -226,6 +226,10 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.Field<IButtonControl>(dispose, "btnSave").PerformClick();
                     Assert.Contains("Reason required", message);
 
+                    // The order saved unsplit ('N') is not listed as split; 40 past the stock, No, then Cancel puts back the last
+                    // saved (none) without an error (Mono's binding wrote DBNull into the string Reason); the row picked again.
+                    var orders = ScreenHost.Field<RadGridView>(ScreenHost.Field<Control>(control, "destroyMeds1"), "fridMedTreatmentList");
+                    Assert.Equal("N", orders.Rows.Single().Cells["PRN"].Value);
                     ScreenHost.Field<RadDropDownList>(dispose, "cbMedDestructionMethodList").SelectedIndex = 0;
                     ScreenHost.Field<RadDropDownList>(dispose, "cbMedDestructionReasonList").SelectedIndex = 0;
                     // 40 typed and Save, the negative-inventory warning answered No, then 1 typed, the box's up arrow clicked (2) and
@@ -242,6 +246,12 @@ namespace GalsaNex.Tests.Main
                         ScreenHost.Field<Control>(dispose, "btnSave").Focus();
                         ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOKCancel>(box => box.Close());
                         ScreenHost.Field<IButtonControl>(dispose, "btnSave").PerformClick();
+                        if (typed != "40") continue;
+                        ScreenHost.Field<IButtonControl>(dispose, "btnCancel").PerformClick();
+                        Assert.Empty(destruction.Errors);
+                        orders.CurrentRow = orders.Rows.Single();
+                        ScreenHost.Field<RadDropDownList>(dispose, "cbMedDestructionMethodList").SelectedIndex = 0;
+                        ScreenHost.Field<RadDropDownList>(dispose, "cbMedDestructionReasonList").SelectedIndex = 0;
                     }
                     ScreenHost.Pump(300);
                     Assert.Empty(destruction.Errors);

@@ -151,7 +151,8 @@ namespace DortaRex.GalsaNex.Controls.Simple
             // cbMedDestructionReasonList
             // 
             this.cbMedDestructionReasonList.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
-            this.cbMedDestructionReasonList.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.medDestructionBindingSource, "Reason", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            // No pick is written as null (Mono's default DataSourceNullValue, DBNull, fails on the string), here and for the method.
+            this.cbMedDestructionReasonList.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.medDestructionBindingSource, "Reason", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged) { DataSourceNullValue = null });
             this.cbMedDestructionReasonList.DataSource = this.medDestructionReasonListBindingSource;
             this.cbMedDestructionReasonList.DisplayMember = "MedDestructionReason";
             this.cbMedDestructionReasonList.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -170,7 +171,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
             // cbMedDestructionMethodList
             // 
             this.cbMedDestructionMethodList.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
-            this.cbMedDestructionMethodList.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.medDestructionBindingSource, "Method", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cbMedDestructionMethodList.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.medDestructionBindingSource, "Method", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged) { DataSourceNullValue = null });
             this.cbMedDestructionMethodList.DataSource = this.medDestructionMethodListBindingSource;
             this.cbMedDestructionMethodList.DisplayMember = "MedDestructionMethod";
             this.cbMedDestructionMethodList.Dock = System.Windows.Forms.DockStyle.Fill;
