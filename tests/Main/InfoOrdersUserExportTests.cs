@@ -50,6 +50,20 @@ namespace GalsaNex.Tests.Main
                 Click(Named<Control>(editor, "btnSave"));
                 Assert.Empty(screen.Errors);
                 Assert.Equal("Diet: Low salt diet", ObjectsDatabase.Scalar("SELECT Title || ': ' || Description FROM tblStandingOrder"));
+                // Pick from List: OK and Cancel lie inside the dialog's content (they were laid out below its edge); the library's
+                // order ticked and OK is added to her info orders.
+                ObjectsDatabase.Exec("INSERT INTO tblInfoCategory VALUES ('11111111-2222-4333-8444-555555555501', (SELECT AssistedLivingCenterGUID FROM tblAssistedLivingCenter), 'Fluids'); "
+                    + "INSERT INTO tblInfoCategoryValue VALUES ('11111111-2222-4333-8444-555555555502', '11111111-2222-4333-8444-555555555501', 1, 1, 'Encourage fluids', 0)");
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.AddInfoOrdersDialog>(dialog =>
+                {
+                    var panel = ScreenHost.Field<Panel>(dialog, "contentPanel");
+                    Assert.All(panel.Controls.OfType<RadButton>(), button => Assert.True(panel.ClientRectangle.Contains(button.Bounds), button.Text));
+                    Named<RadGridView>(dialog, "mainGrid").Rows.Single().Cells["Selected"].Value = true;
+                    ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
+                });
+                Click(Named<Control>(orders, "btnPick"));
+                Assert.Empty(screen.Errors);
+                Assert.Equal("Fluids: Encourage fluids", ObjectsDatabase.Scalar("SELECT Title || ': ' || Description FROM tblStandingOrder WHERE Title = 'Fluids'"));
             }));
         }
 

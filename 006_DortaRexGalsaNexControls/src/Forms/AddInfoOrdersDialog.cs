@@ -33,6 +33,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
             this.btnCancel = new Telerik.WinControls.UI.RadButton();
             ((System.ComponentModel.ISupportInitialize)(this.btnOK)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnCancel)).BeginInit();
+            // The size first, so the content panel has its own size when its anchored controls are added.
+            this.ClientSize = new System.Drawing.Size(580, 540);
             this.contentPanel.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -77,7 +79,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             this.CancelButton = this.btnCancel;
             this.Caption = "Informational Orders";
-            this.ClientSize = new System.Drawing.Size(580, 540);
             this.Name = "AddInfoOrdersDialog";
             ((System.ComponentModel.ISupportInitialize)(this.btnOK)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnCancel)).EndInit();
