@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -369,6 +370,29 @@ namespace GalsaNex.Tests.Main
         {
             ScreenHost.Field<NumericUpDown>(dialog, "nudQuantity").Value = quantity;
             ScreenHost.Field<IButtonControl>(dialog, "btnOk").PerformClick();
+        }
+
+        /// <summary>
+        /// The med pass's "Orders not yet due." warning (006 PickListResultsControl, recorded between midnight and 4:00; its own test
+        /// in MainWindowTests.Behaviors runs only then) in the two-answer box: the whole message fits its label, the box grown to it
+        /// (the fixed box cut it after "you or an administrator must").
+        /// </summary>
+        [Fact]
+        public void NotYetDueWarningIsShownWhole()
+        {
+            string text = "WARNING !!!!\r\n\r\nThe orders listed below are not due until much later today.  If you choose to continue, these orders will "
+                + "be listed as given\r\n\r\n TODAY, Tuesday, Dec 15.\r\n\r\nIf you are trying to record these meds for yesterday, you or an administrator "
+                + "must insert the Med Pass result manually.\r\n\r\nClick OK if you want to proceed anyway.\r\n\r\n[20:00]  Lisinopril 10 mg tablet";
+            Size needed = Size.Empty, shown = Size.Empty;
+            ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOKCancel>(box =>
+            {
+                var message = ScreenHost.Field<Label>(box, "message");
+                needed = TextRenderer.MeasureText(message.Text, message.Font, new Size(message.Width, 0), TextFormatFlags.WordBreak);
+                shown = message.Size;
+                box.Close();
+            });
+            DortaRex.GalsaNex.Controls.Forms.MessageBoxOKCancel.ShowMessageBox("Orders not yet due.", text, null, MessageBoxIcon.Hand);
+            Assert.True(needed.Height <= shown.Height, needed + " in " + shown);
         }
     }
 }

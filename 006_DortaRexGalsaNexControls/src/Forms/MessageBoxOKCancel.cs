@@ -102,6 +102,13 @@ namespace DortaRex.GalsaNex.Controls.Forms
         protected override void OnShown(System.EventArgs e)
         {
             base.OnShown(e);
+            // The box grows to its message (as far as the screen lets it), so a long one is read whole; measured once shown, as
+            // the label then has its laid-out width.
+            int more = TextRenderer.MeasureText(message.Text, message.Font, new System.Drawing.Size(message.Width, 0), TextFormatFlags.WordBreak).Height - message.Height;
+            if (more > 0)
+            {
+                Height = System.Math.Min(Height + more, Screen.FromControl(this).WorkingArea.Height);
+            }
             AcceptButton = btnOK.Visible ? btnOK : btnNo;
             CancelButton = btnCancel.Visible ? btnCancel : btnNo;
         }
