@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -207,7 +208,7 @@ namespace GalsaNex.Tests.Main
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
                 TurnOnInventoryTracking(screen);
-                ObjectsDatabase.Exec("UPDATE tblMedInventory SET CurrentQuantity = 30");
+                ObjectsDatabase.Exec("UPDATE tblMedInventory SET CurrentQuantity = 30; UPDATE tblTreatment SET SplitType = 'N'");
                 Assert.True(UserPrincipal.CheckLoginCredentials("nurse", "Nurse#2024", null, null, 2, out UserPrincipal witness));
                 var control = new MedDestructionControl((UserIdentity)witness.Identity, new PatientsControl.SortOrderHolder());
                 using (var destruction = new ScreenHost(control))
@@ -226,6 +227,10 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.Field<IButtonControl>(dispose, "btnSave").PerformClick();
                     Assert.Contains("Reason required", message);
 
+                    // The order saved unsplit ('N') is not listed as split; 40 past the stock, No, then Cancel puts back the last
+                    // saved (none) without an error (Mono's binding wrote DBNull into the string Reason); the row picked again.
+                    var orders = ScreenHost.Field<RadGridView>(ScreenHost.Field<Control>(control, "destroyMeds1"), "fridMedTreatmentList");
+                    Assert.Equal("N", orders.Rows.Single().Cells["PRN"].Value);
                     ScreenHost.Field<RadDropDownList>(dispose, "cbMedDestructionMethodList").SelectedIndex = 0;
                     ScreenHost.Field<RadDropDownList>(dispose, "cbMedDestructionReasonList").SelectedIndex = 0;
                     // 40 typed and Save, the negative-inventory warning answered No, then 1 typed, the box's up arrow clicked (2) and
@@ -242,6 +247,12 @@ namespace GalsaNex.Tests.Main
                         ScreenHost.Field<Control>(dispose, "btnSave").Focus();
                         ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOKCancel>(box => box.Close());
                         ScreenHost.Field<IButtonControl>(dispose, "btnSave").PerformClick();
+                        if (typed != "40") continue;
+                        ScreenHost.Field<IButtonControl>(dispose, "btnCancel").PerformClick();
+                        Assert.Empty(destruction.Errors);
+                        orders.CurrentRow = orders.Rows.Single();
+                        ScreenHost.Field<RadDropDownList>(dispose, "cbMedDestructionMethodList").SelectedIndex = 0;
+                        ScreenHost.Field<RadDropDownList>(dispose, "cbMedDestructionReasonList").SelectedIndex = 0;
                     }
                     ScreenHost.Pump(300);
                     Assert.Empty(destruction.Errors);
@@ -359,6 +370,29 @@ namespace GalsaNex.Tests.Main
         {
             ScreenHost.Field<NumericUpDown>(dialog, "nudQuantity").Value = quantity;
             ScreenHost.Field<IButtonControl>(dialog, "btnOk").PerformClick();
+        }
+
+        /// <summary>
+        /// The med pass's "Orders not yet due." warning (006 PickListResultsControl, recorded between midnight and 4:00; its own test
+        /// in MainWindowTests.Behaviors runs only then) in the two-answer box: the whole message fits its label, the box grown to it
+        /// (the fixed box cut it after "you or an administrator must").
+        /// </summary>
+        [Fact]
+        public void NotYetDueWarningIsShownWhole()
+        {
+            string text = "WARNING !!!!\r\n\r\nThe orders listed below are not due until much later today.  If you choose to continue, these orders will "
+                + "be listed as given\r\n\r\n TODAY, Tuesday, Dec 15.\r\n\r\nIf you are trying to record these meds for yesterday, you or an administrator "
+                + "must insert the Med Pass result manually.\r\n\r\nClick OK if you want to proceed anyway.\r\n\r\n[20:00]  Lisinopril 10 mg tablet";
+            Size needed = Size.Empty, shown = Size.Empty;
+            ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOKCancel>(box =>
+            {
+                var message = ScreenHost.Field<Label>(box, "message");
+                needed = TextRenderer.MeasureText(message.Text, message.Font, new Size(message.Width, 0), TextFormatFlags.WordBreak);
+                shown = message.Size;
+                box.Close();
+            });
+            DortaRex.GalsaNex.Controls.Forms.MessageBoxOKCancel.ShowMessageBox("Orders not yet due.", text, null, MessageBoxIcon.Hand);
+            Assert.True(needed.Height <= shown.Height, needed + " in " + shown);
         }
     }
 }
