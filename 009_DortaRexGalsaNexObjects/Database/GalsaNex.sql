@@ -2410,6 +2410,7 @@ CREATE TABLE tblTreatmentResultIntervention (
     Outcome NVARCHAR(255),
     SideEffects NVARCHAR(255),
     SeqNo INT,
+    InterventionText NVARCHAR(255),
     PRIMARY KEY (GUID)
 );
 

@@ -81,8 +81,9 @@ namespace GalsaNex.Tests.Main
         /// schedule rows), lists her PRN orders only, PRN Behaviors shown: it took her routine doses of the day (the 08:00 one left
         /// unpicked kept the pass from saving anything, without a word) and each PRN order a second time as read with no
         /// schedule ("NO SCHEDULE ... Admin Schedule is invalid", greyed), also in her AM pass. Agitation's 2 episodes recorded are stored,
-        /// the PRN medication left unpicked (an unpicked PRN counted as an item still to pick, and nothing was saved). Then a dose of the
-        /// PRN medication given there for Pain shows in its History (a PRN result, with no scheduled time, fell outside every range).
+        /// and its History lists them, the PRN medication left unpicked (an unpicked PRN counted as an item still to pick, and nothing
+        /// was saved). Then a dose of the PRN medication given there for Pain shows in its History (a PRN result, with no scheduled
+        /// time, fell outside every range).
         /// </summary>
         [Fact]
         public void PrnPassListsPrnOrdersAndRecordsABehavior()
@@ -112,6 +113,18 @@ namespace GalsaNex.Tests.Main
                 RecordTwoEpisodes(medPass);
                 Assert.Empty(screen.Errors);
                 Assert.Equal("2 Redirect Improved", Episodes());
+                // Agitation's History lists the episode (its interventions were sorted by InterventionText, a column the schema lacked).
+                main.ShowMedPass(null, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(PatientList.Filter.Active)[0]);
+                ScreenHost.Pump(1000);
+                list = ScreenHost.Field<PickListItemButtonList>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListItemButtonList1");
+                ScreenHost.Field<RadToggleButton>(list, "btnBehaviors").IsChecked = true;
+                ScreenHost.Pump(500);
+                tile = list.Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single(t => t.Visible && t.PickListItem.Description == "Agitation");
+                typeof(PickListItemButton).GetMethod("HistoryButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
+                ScreenHost.Pump(1000);
+                Assert.Empty(screen.Errors);
+                Assert.Single(ScreenHost.Field<RadGridView>(ScreenHost.Field<DortaRex.GalsaNex.Controls.HistoryGrid>(DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance, "historyGrid"), "historyGridView").Rows);
+                DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance.Close();
 
                 ObjectsDatabase.Exec("INSERT INTO tblPRNReason (GUID, AssistedLivingCenterGUID, ReasonCode, SeqNo) VALUES (@p0, '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Pain', 0)", Guid.NewGuid());
                 main.ShowMedPass(null, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(PatientList.Filter.Active)[0]);
