@@ -2148,7 +2148,6 @@ CREATE TABLE tblTask (
     ScheduledTime DATETIME,
     CompletedTime DATETIME,
     CompletionResults NVARCHAR(255),
-    CompletedBy NVARCHAR(255),
     Version INT,
     ReminderMinutes INT,
     RelatedScheduledTreatmentId NVARCHAR(255),

@@ -157,7 +157,8 @@ namespace GalsaNex.Tests.Main
         /// reach the med pass of the hour (its list took only tasks whose completed time is NULL, where a task not
         /// completed holds 1753-01-01; its rows there were not to be given, "NO SCHEDULE") as both do. One picked there with its
         /// result, Next and Record All is completed, the other left for later (its "not picked" rule held the pass unsavable, and
-        /// Record All saved nothing without a word); the pass again: the other completed.
+        /// Record All saved nothing without a word); the pass again: the other completed. Her Tasks > View Completed names
+        /// who completed them.
         /// </summary>
         [Fact]
         public void ResidentTasksAreAddedAndCompletedInTheMedPass()
@@ -208,6 +209,16 @@ namespace GalsaNex.Tests.Main
                     Assert.Empty(screen.Errors);
                     Assert.Equal(completed, ObjectsDatabase.Scalar("SELECT count(*) FROM tblTask WHERE CompletedTime > '1900-01-01' AND CompletionResults = 'Done'"));
                 }
+                // Her Tasks > View Completed names who completed each (the schema's own empty tblTask.CompletedBy was read).
+                main.ShowTreatmentManagement();
+                residents = Residents(screen);
+                ScreenHost.Field<DortaRex.GalsaNex.Controls.PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
+                ScreenHost.Field<RadPageView>(residents, "PatientTabStrip").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "tabTasks");
+                ScreenHost.Pump(300);
+                tasks = MenuAndGroupScreensTests.Runner.All(residents).OfType<DortaRex.GalsaNex.Controls.OrderMgmt.TaskMaintenance>().Single();
+                ScreenHost.Field<DortaRex.GalsaNex.Controls.Simple.ToggleButton>(tasks, "toggleCompleted").IsChecked = true;
+                ScreenHost.Pump(300);
+                Assert.Equal("Fran Admin,Fran Admin", string.Join(",", ScreenHost.Field<RadGridView>(tasks, "taskListGridView").Rows.Select(r => r.Cells["CompletedBy0"].Value)));
             }));
         }
     }
