@@ -171,6 +171,9 @@ namespace GalsaNex.Tests.Main
                     Assert.Empty(page.Errors);
                     Assert.Equal(0, dashboard.GetDataMeasure());
                     Assert.Equal("Held", ObjectsDatabase.Scalar("SELECT Exception FROM tblTreatmentResult"));
+                    // Med Pass Progress counts that dose as due and done (it kept only the doses still to give: 0, 0, "--").
+                    Assert.Equal("1 0 100%", string.Join(",", DortaRex.GalsaNex.Objects.FacilityDashboard.MedPassProgressList.Get(alc.OrganizationId, alc.OrganizationGUID, Guid.Empty, false,
+                        DateTime.Today.AddDays(-1), DateTime.Today, DortaRex.GalsaNex.Objects.Dashboard.Enum.TreatmentFilter.ALL).Where(p => p.MedsDue > 0).Select(p => p.MedsDue + " " + p.MedsLeft + " " + p.PercentCompleteText)));
                 }
                 // Home > Dashboard, Order Requests, Labs and Wounds on: every page's tab ends inside the strip down the left
                 // (Mono kept a row's last tab, Reorders Sent, past the strip's end, out of reach).

@@ -109,7 +109,8 @@ namespace DortaRex.GalsaNex.Objects.FacilityDashboard
                 {
                     if (!pickItem.IsFilterCanBeApplied(searchCriteria.Filter) || pickItem.IsTask)
                         continue;
-                    if (!pickItem.CalculateShouldBePicked(pickItem.ScheduledDateTime, true, true))
+                    // A given dose stays due: the schedule's test asks only of the doses not yet given.
+                    if (!pickItem.Completed && !pickItem.CalculateShouldBePicked(pickItem.ScheduledDateTime, true, true))
                         continue;
 
                     byPeriod[MedPassPeriodHelper.GetMedPassPeriodByTime(pickItem.ScheduledDateTime, pickItem.ScheduledDateTimeEnd)].Add(pickItem);
