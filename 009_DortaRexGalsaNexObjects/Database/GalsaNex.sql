@@ -2148,7 +2148,6 @@ CREATE TABLE tblTask (
     ScheduledTime DATETIME,
     CompletedTime DATETIME,
     CompletionResults NVARCHAR(255),
-    CompletedBy NVARCHAR(255),
     Version INT,
     ReminderMinutes INT,
     RelatedScheduledTreatmentId NVARCHAR(255),
@@ -2410,6 +2409,7 @@ CREATE TABLE tblTreatmentResultIntervention (
     Outcome NVARCHAR(255),
     SideEffects NVARCHAR(255),
     SeqNo INT,
+    InterventionText NVARCHAR(255),
     PRIMARY KEY (GUID)
 );
 
