@@ -49,7 +49,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DropDownMenusSiteIsAddedAndEdited()
         {
-            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
+            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
         }
 
         [Fact]
@@ -196,8 +196,23 @@ namespace GalsaNex.Tests.Main
                     Named<TextBox>(screen, "txtDescription").Text = "Left arm (upper)";
                     Click(Named<Control>(editor, "ibtnSave"));
                     return string.Join(",", sites.Items.Cast<BodyLocation>().Select(s => s.CodeAndDescription));
-                }) + Exceptions() + Vitals();
+                }) + Exceptions() + Vitals() + ReceivedMedFlags();
             });
+
+            /// <summary>Drop-Down Menus' Received Med Flags: opened with no flags (its cleared description ended the program), a
+            /// flag added and listed.</summary>
+            static string ReceivedMedFlags()
+            {
+                var screen = new ReceivedMedFlagsControl();
+                return OnForm(screen, () =>
+                {
+                    var editor = Named<Control>(screen, "editorControl");
+                    Click(Named<Control>(editor, "ibtnNew"));
+                    Named<RadTextBox>(screen, "tbDescription").Text = "Fridge";
+                    Click(Named<Control>(editor, "ibtnSave"));
+                    return string.Join(",", Named<RadGridView>(screen, "gridList").Rows.Select(r => r.Cells["Description"].Value));
+                });
+            }
 
             /// <summary>Drop-Down Menus' Vitals (loaded as its tab does): a Pick from List vital, its two values typed in the values
             /// grid's new row (the grid offered none), saved, then picked again with its values.</summary>

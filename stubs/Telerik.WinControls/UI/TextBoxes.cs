@@ -163,7 +163,7 @@ namespace Telerik.WinControls.UI
         public override string Text
         {
             get => base.Text;
-            set { if (Allows(base.Text, value ?? "")) base.Text = value; }
+            set { value = value ?? ""; if (Allows(base.Text, value)) base.Text = value; }
         }
 
         /// <summary>Typing, backspace, delete and paste are checked before they change the text.</summary>
