@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.Notifications;
+using DortaRex.GalsaNex.Controls.OrderMgmt;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Forms;
 using DortaRex.GalsaNex.Objects.Business;
@@ -70,6 +71,16 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
                 ScreenHost.Pump(300);
                 Assert.Contains("120 / 80", ScreenHost.Field<TableLayoutPanel>(ScreenHost.Field<PatientVitals>(residents, "patientVitals1"), "tblData").Controls.OfType<Label>().Select(l => l.Text));
+
+                // Her Chart Notes tab lists the note and then rests: each row's height, set again unchanged as it was drawn, repainted
+                // it without end (the grid is hidden at 500 formattings, so that the fault fails rather than hangs).
+                ScreenHost.Field<RadPageView>(residents, "PatientTabStrip").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "tabChartNotes");
+                var notes = ScreenHost.Field<RadGridView>(ScreenHost.Field<RadPageViewPage>(residents, "tabChartNotes").Controls.OfType<ChartNotesControl>().Single(), "gvChartNotes");
+                int formatted = 0;
+                notes.RowFormatting += (sender, e) => { if (++formatted == 500) notes.Hide(); };
+                ScreenHost.Pump(1000);
+                Assert.Equal("Ate well.", notes.Rows.Single().Cells["NoteText"].Value);
+                Assert.InRange(formatted, 1, 100);
                 Assert.Empty(screen.Errors);
             }));
         }

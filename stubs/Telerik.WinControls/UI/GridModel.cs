@@ -669,7 +669,7 @@ namespace Telerik.WinControls.UI
         public int Index { get; internal set; } = -1;
         public object Tag { get; set; }
         public string ErrorText { get; set; }
-        public int Height { get => height; set { height = value; ViewTemplate?.Owner?.OnRowChanged(this); } }
+        public int Height { get => height; set { if (height == value) return; height = value; ViewTemplate?.Owner?.OnRowChanged(this); } }
         int height = -1;
         public int MinHeight { get; set; }
         public int MaxHeight { get; set; }
