@@ -9,6 +9,8 @@ using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Controls.Simple;
+using DortaRex.GalsaNex.Controls.Forms;
+using GalsaNex.Tests.Controls;
 using DortaRex.GalsaNex.UserControls;
 using GalsaNex.Tests.Objects;
 using Telerik.WinControls.UI;
@@ -33,7 +35,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DocumentIsAttachedToTheFacility()
         {
-            Assert.Equal("Fire drill policy Policy policy.png True True;This file has not yet been scanned for viruses.\nAre you certain you want to proceed?",
+            Assert.Equal("Fire drill policy Policy policy.pdf True True 1;This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?",
                 ProgramStartTests.InProgram<Runner>(runner => runner.Documents()));
         }
 
@@ -109,12 +111,12 @@ namespace GalsaNex.Tests.Main
             /// <summary>
             /// Admin > Documents of the facility: New (the file picked in its file dialog), a title, Save; Download... (clear of the Title box) writes the same
             /// bytes to the file named in its dialog, once the user is sure of a file not yet scanned for viruses (its read's DATALENGTH
-            /// was no SQLite function).
+            /// was no SQLite function); View... shows the PDF's one page (the viewer read it from where the PDF check had left it).
             /// </summary>
             public string Documents() => Admin(() =>
             {
-                string file = Path.Combine(Path.GetTempPath(), "policy.png");
-                File.WriteAllBytes(file, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAAAAAA6fptVAAAACklEQVR4nGNgAAAAAgABSK+kcQAAAABJRU5ErkJggg=="));
+                string file = Path.Combine(Path.GetTempPath(), "policy.pdf");
+                File.WriteAllText(file, "%PDF-1.4\n1 0 obj << /Type /Page >> endobj\n%%EOF\n");
                 var screen = new DocumentAttachmentsControl();
                 return OnForm(screen, () =>
                 {
@@ -125,8 +127,13 @@ namespace GalsaNex.Tests.Main
                     bool clear = Named<Control>(screen, "btnDownload").Left > Named<Control>(screen, "txtTitle").Right;
                     File.Delete(file + ".copy");
                     Click(Named<Control>(screen, "btnDownload"));
+                    Click(Named<Control>(screen, "btnView"));
+                    ScreenHost.Pump(1000);
+                    var viewer = Application.OpenForms.OfType<DocumentViewer>().Single();
+                    int pages = All(viewer).OfType<RadPdfViewer>().Single().PageCount;
+                    viewer.Close();
                     return string.Join(",", Named<RadGridView>(screen, "grdDocuments").Rows.Select(r => r.Cells["Title"].Value + " " + r.Cells["DocumentType"].Value))
-                        + " " + ObjectsDatabase.Scalar("SELECT FileName FROM tblDocumentAttachment") + " " + (File.Exists(file + ".copy") && File.ReadAllBytes(file + ".copy").SequenceEqual(File.ReadAllBytes(file))) + " " + clear;
+                        + " " + ObjectsDatabase.Scalar("SELECT FileName FROM tblDocumentAttachment") + " " + (File.Exists(file + ".copy") && File.ReadAllBytes(file + ".copy").SequenceEqual(File.ReadAllBytes(file))) + " " + clear + " " + pages;
                 }, dialog =>
                 {
                     // Mono's file dialog: the file's name typed, then Open (or Save).

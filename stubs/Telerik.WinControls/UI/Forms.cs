@@ -201,6 +201,7 @@ namespace Telerik.WinControls.UI
         public void LoadDocument(Stream stream)
         {
             documentName = "";
+            if (stream.CanSeek) stream.Position = 0;
             using (var copy = new MemoryStream()) { stream.CopyTo(copy); Load(copy.ToArray()); }
         }
 
