@@ -109,6 +109,22 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadButton>(history, "btnOtherResult").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Contains("Appearance Clear", labs.Rows.SelectMany(r => ((PatientLabInfo)r.DataBoundItem).Components).Select(c => c.EntryName + " " + c.RawResult));
+
+                // Under a newer collection without results, a result saved on the second row leaves View/Edit on (the grid selected
+                // it beside the first row, whose state the buttons took), and the blood count's row shows both its results' lines.
+                ObjectsDatabase.Exec("INSERT INTO tblTreatmentResult (GUID, PatientGUID, TreatmentGUID, ScheduledTime, AdministeredTime) SELECT '" + Guid.NewGuid()
+                    + "', PatientGUID, TreatmentGUID, ScheduledTime, '" + DateTime.Now.AddHours(1).ToString("yyyy-MM-dd HH:mm:ss") + "' FROM tblTreatmentResult WHERE TreatmentGUID = (SELECT GUID FROM tblTreatment WHERE OrderTypeCode = 'L')");
+                var ada = history.Patient;
+                history.Patient = null;
+                history.Patient = ada;
+                labs.ChildRows[1].IsSelected = labs.ChildRows[1].IsCurrent = true;
+                ScreenHost.Answer<LabResultsUpdateFrm>(dialog => ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick());
+                ScreenHost.Field<RadButton>(history, "btnViewEdit").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.True(ScreenHost.Field<RadButton>(history, "btnViewEdit").Enabled);
+                var shown = MenuAndGroupScreensTests.Runner.All(labs).OfType<DataGridView>().Single();
+                int count = labs.ChildRows.ToList().FindIndex(r => ((PatientLabInfo)r.DataBoundItem).Results.Contains("\n"));
+                Assert.True(shown.Rows[count].Height >= 2 * shown.Font.Height, shown.Rows[count].Height + " px");
                 Assert.Empty(screen.Errors);
             }));
         }

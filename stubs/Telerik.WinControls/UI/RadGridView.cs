@@ -237,6 +237,8 @@ namespace Telerik.WinControls.UI
             var args = new GridViewSelectionCancelEventArgs(new[] { row });
             SelectionChanging?.Invoke(this, args);
             if (args.Cancel) return;
+            // One row selected at a time without MultiSelect, as Telerik's grid: the others are let go first.
+            if (selected && !MultiSelect && SelectedRows.Any(r => r != row)) { syncing = true; view.ClearSelection(); syncing = false; }
             if (view.SelectionMode == DataGridViewSelectionMode.FullRowSelect) view.Rows[index].Selected = selected;
             else foreach (DataGridViewCell cell in view.Rows[index].Cells) cell.Selected = selected;
         }
@@ -411,6 +413,8 @@ namespace Telerik.WinControls.UI
                 }
                 for (int i = 0; i < list.Count; i++)
                     if (list[i].Height > 0 || list[i].MinHeight > 0) view.Rows[i].Height = Math.Max(Math.Max(list[i].Height, list[i].MinHeight), 2);
+                    // AutoSizeRows grows a row to its cells' lines, as Telerik's grid does (Mono's own sizing leaves it one line short).
+                    else if (AutoSizeRows) view.Rows[i].Height = view.Rows[i].Cells.Cast<DataGridViewCell>().Select(c => TextRenderer.MeasureText(c.FormattedValue as string ?? "", c.InheritedStyle.Font).Height + 6).Concat(new[] { view.RowTemplate.Height }).Max();
                 view.Invalidate();
             }
             finally { syncing = false; }
