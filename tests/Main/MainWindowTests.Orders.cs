@@ -68,7 +68,10 @@ namespace GalsaNex.Tests.Main
         /// Ada's order held from its Suspend/Hold from today's start to 9:00 tomorrow: the dialog shows OK and Cancel inside it (they
         /// were added to its content panel at the base dialog's size and carried past its edges), and the hold keeps her dose out of
         /// today's pass (its tile shows it held, its tag and "ends tomorrow" mark: a second picture threw in Mono's rich text box),
-        /// and the day after tomorrow it is given again.
+        /// and the day after tomorrow it is given again. With Multiple Orders the dialog's orders list grows the hold editor,
+        /// and OK and Cancel stay whole below it (they stood at a fixed place, behind the list). The order read again with
+        /// its hold, the hold's Resume moved an hour on is stored (the edit level the order's binding copied down to its hold
+        /// was never applied, and the hold's Save looped for ever).
         /// </summary>
         [Fact]
         public void HoldKeepsTheDoseOutOfThePassUntilItEnds()
@@ -82,8 +85,11 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Answer<SupendMedicationDialog>(dialog =>
                 {
                     var buttons = new[] { "btnOK", "btnCancel" }.Select(name => ScreenHost.Field<Telerik.WinControls.UI.RadButton>(dialog, name)).ToList();
-                    inside = buttons.All(b => b.Parent.ClientRectangle.Contains(b.Bounds));
                     var hold = ScreenHost.Field<Control>(dialog, "suspendMedControl");
+                    ScreenHost.Field<ToggleButton>(hold, "optMultMeds").IsChecked = true;
+                    ScreenHost.Pump(300);
+                    inside = buttons.All(b => b.Parent.ClientRectangle.Contains(b.Bounds) && b.Top >= hold.Bottom);
+                    ScreenHost.Field<ToggleButton>(hold, "optSingleMed").IsChecked = true;
                     foreach (var (picker, at) in new[] { ("dtStartPeriod", DateTime.Today), ("dtEndPeriod", DateTime.Today.AddHours(33)) })
                     {
                         ScreenHost.Field<System.Windows.Forms.DateTimePicker>(ScreenHost.Field<Control>(hold, picker), "dtpDate").Value = at.Date;
@@ -102,6 +108,70 @@ namespace GalsaNex.Tests.Main
                 MedPassTimeSlot am = alc.GetPassTimeSlots(TimeSlotGroup.MedPass)[0];
                 Assert.False(PickList.GetForCart(alc.GetALCGuid(), new Guid("5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02"), CartGroup.Med, alc.EnableAltMedCart,
                     am.TodayStartTime.AddDays(2), am.TodayEndTime.AddDays(2), PickList.TypeFilter.ONLY_MEDS).Single().IsSuspended);
+                orders = AdasOrders(screen);
+                ScreenHost.Field<ListView>(orders, "lvwOrders").Items[0].Selected = true;
+                ScreenHost.Pump(300);
+                ScreenHost.Answer<SupendMedicationDialog>(dialog =>
+                {
+                    var hold = ScreenHost.Field<Control>(dialog, "suspendMedControl");
+                    ScreenHost.Field<ComboBox>(ScreenHost.Field<Control>(hold, "dtEndPeriod"), "cboTimeOfDay").SelectedIndex = 10;
+                    ScreenHost.Field<Telerik.WinControls.UI.RadButton>(dialog, "btnOK").PerformClick();
+                });
+                ScreenHost.Field<Telerik.WinControls.UI.RadButton>(ScreenHost.Field<TreatmentEditControl>(orders, "treatmentEditControl1"), "btnSuspend").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal(DateTime.Today.AddHours(34), DateTime.Parse(ObjectsDatabase.Scalar("SELECT EndDateTime FROM tblTreatmentSuspension")));
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
+        /// <summary>
+        /// A hold made from Ada's profile (Suspend Orders, All Resident Orders as it opens there, Resume tomorrow, a note) is stored
+        /// on her order (the orders' listener only read them again).
+        /// </summary>
+        [Fact]
+        public void HoldFromTheProfileIsStoredOnHerOrders()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+                ((MainForm)screen.Window).ShowPatientManagement();
+                PatientControl residents = Residents(screen);
+                ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
+                ScreenHost.Pump(300);
+                ScreenHost.Answer<SupendMedicationDialog>(dialog =>
+                {
+                    var hold = ScreenHost.Field<Control>(dialog, "suspendMedControl");
+                    ScreenHost.Field<System.Windows.Forms.DateTimePicker>(ScreenHost.Field<Control>(hold, "dtEndPeriod"), "dtpDate").Value = DateTime.Today.AddDays(1);
+                    ScreenHost.Field<TextBox>(hold, "tbReason").Text = "Hospital visit";
+                    ScreenHost.Field<Telerik.WinControls.UI.RadButton>(dialog, "btnOK").PerformClick();
+                });
+                ScreenHost.Field<Telerik.WinControls.UI.RadButton>(ScreenHost.Field<PatientProfile>(residents, "patientProfile"), "btnSuspendOrders").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("Hospital visit", ObjectsDatabase.Scalar("SELECT Reason FROM tblTreatmentSuspension WHERE TreatmentGUID = '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02'"));
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
+        /// <summary>
+        /// The nurse (View History, not Edit Orders) picks Ada's order: its Admin History... can be clicked (the whole editor was
+        /// disabled), while its Save stays off.
+        /// </summary>
+        [Fact]
+        public void NurseReadsAnOrderAndOpensItsHistory()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                Assert.True(UserPrincipal.Login("nurse", "Nurse#2024", null, null, 20, true));
+                ((MainForm)screen.Window).ShowTreatmentManagement();
+                PatientControl residents = Residents(screen);
+                ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
+                ScreenHost.Pump(300);
+                var orders = ScreenHost.Field<PatientTreatmentsControl>(residents, "patientTreatmentsControl1");
+                ScreenHost.Field<ListView>(orders, "lvwOrders").Items[0].Selected = true;
+                ScreenHost.Pump(300);
+                var edit = ScreenHost.Field<TreatmentEditControl>(orders, "treatmentEditControl1");
+                Assert.True(ScreenHost.Field<Telerik.WinControls.UI.RadButton>(edit, "btnHistory").Enabled);
+                Assert.False(ScreenHost.Field<Telerik.WinControls.UI.RadButton>(edit, "btnSave").Enabled);
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -21,6 +21,13 @@ namespace DortaRex.GalsaNex.Controls.Forms
         public SupendMedicationDialog()
         {
             InitializeComponent();
+            // The editor sizes itself to the option shown (Multiple Orders adds its orders list): OK and Cancel go below it,
+            // and the dialog's height follows them.
+            suspendMedControl.SizeChanged += (sender, e) =>
+            {
+                btnOK.Top = btnCancel.Top = suspendMedControl.Bottom + 8;
+                ClientSize = new System.Drawing.Size(ClientSize.Width, TitleBar.Height + Padding.Vertical + btnOK.Bottom + 8);
+            };
         }
 
         public List<Guid> SelectedTreatments
@@ -67,8 +74,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // suspendMedControl
             // 
-            this.suspendMedControl.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
-                        | System.Windows.Forms.AnchorStyles.Left)
+            this.suspendMedControl.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.suspendMedControl.Location = new System.Drawing.Point(4, 4);
             this.suspendMedControl.Name = "suspendMedControl";
@@ -77,7 +83,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // btnOK
             // 
-            this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnOK.Location = new System.Drawing.Point(408, 372);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 28);
@@ -87,7 +93,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // btnCancel
             // 
-            this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(489, 372);
             this.btnCancel.Name = "btnCancel";

@@ -107,14 +107,40 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         }
 
         /// <summary>
-        /// Orders of this resident were suspended elsewhere: their rows (and the order in the
-        /// editor) are read again.
+        /// Orders of this resident were suspended elsewhere: the suspension is put on each order it
+        /// covers (none named: each of the resident's running orders) and saved, as ADLOrdersControl
+        /// does, and their rows (and the order in the editor) are read again.
         /// </summary>
         public void UpdateSuspendedOrders(List<Guid> guids, TreatmentSuspension suspendInfo, PatientInfo patient)
         {
-            if (_patient == null || patient == null || patient.PatientGUID != _patient.PatientGUID)
+            if (patient == null)
             {
                 return;
+            }
+            // The orders may not have been shown for this resident yet (a hold made from her profile).
+            if (_patient == null || patient.PatientGUID != _patient.PatientGUID)
+            {
+                Patient = patient;
+            }
+            if (_treatments == null)
+            {
+                return;
+            }
+
+            // The order whose editor made the suspension has it saved already.
+            foreach (var info in _treatments.Where(t => t.GUID != suspendInfo.TreatmentGUID &&
+                (guids.Count > 0 ? guids.Contains(t.GUID) : t.EndDateActual > DateTime.Now)).ToList())
+            {
+                var treatment = info.GetItem();
+                var currentTreatmentSuspension = treatment.SuspendInfo;
+                currentTreatmentSuspension.StartDateTime = suspendInfo.StartDateTime;
+                currentTreatmentSuspension.EndDateTime = suspendInfo.EndDateTime;
+                currentTreatmentSuspension.ContactGUID = suspendInfo.ContactGUID;
+                currentTreatmentSuspension.SuspensionType = suspendInfo.SuspensionType;
+                currentTreatmentSuspension.SuspensionDateTime = suspendInfo.SuspensionDateTime;
+                currentTreatmentSuspension.PatientGUID = suspendInfo.PatientGUID;
+                currentTreatmentSuspension.Reason = suspendInfo.Reason;
+                treatment.SuspendInfo = currentTreatmentSuspension.Save();
             }
 
             var edited = treatmentEditControl1.Treatment;
@@ -237,7 +263,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             }
 
             treatmentEditControl1.Treatment = treatment;
-            treatmentEditControl1.Enabled = treatment != null && !_offline && CanEdit;
+            // Without the edit right the editor itself keeps the order read-only (its fields, Save, Suspend), and its histories open.
+            treatmentEditControl1.Enabled = treatment != null && !_offline;
         }
 
         private void lvwOrders_SelectedIndexChanged(object sender, EventArgs e)

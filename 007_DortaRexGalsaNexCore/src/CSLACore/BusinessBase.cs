@@ -225,14 +225,13 @@ namespace DortaRex.GalsaNex.Core.CSLACore
 
         public void ApplyEdit()
         {
-            if (!_bindingEdit) return;
             _bindingEdit = false;
             AcceptChanges();
         }
 
         void IEditableObject.EndEdit()
         {
-            ApplyEdit();
+            if (_bindingEdit) ApplyEdit();
         }
 
         /// <summary>
