@@ -30,6 +30,13 @@ namespace DortaRex.GalsaNex.Controls.Forms
             };
         }
 
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            // A height set while the form was being laid out before it was shown is given to its content here.
+            PerformLayout();
+        }
+
         public List<Guid> SelectedTreatments
         {
             get { return suspendMedControl.SelectedTreatments; }
