@@ -48,9 +48,16 @@ namespace GalsaNex.Tests.Main
                 var physician = ScreenHost.Field<PhysicianLookupWithIconControl>(ScreenHost.Field<PatientProfile>(residents, "patientProfile"), "ctlPrescriberName");
                 ScreenHost.Answer<MessageBoxOKCancel>(question => ScreenHost.Field<RadButton>(question, "btnOK").PerformClick());
                 ScreenHost.Answer<PhysicianDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick());
-                typeof(PhysicianLookupWithIconControl).GetMethod("CtlPhysician_NewItemEntered", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(physician, new object[] { null, "Grace Hopper" });
+                // Typed in the box's drop-down, then a click on the Allergies box (Mono's drop-down stayed open over the
+                // profile, and the name was not taken).
+                var box = ScreenHost.Field<PhysicianLookupBox>(physician, "ctlPhysician");
+                ScreenHost.Field<TextBox>(box, "txtEntry").Focus();
+                ScreenHost.Field<TextBox>(box, "txtEntry").Text = "G";
                 ScreenHost.Pump(300);
+                ScreenHost.Field<TextBox>(box, "txtEntryForDrop").Text = "Grace Hopper";
+                ScreenHost.Field<Control>(ScreenHost.Field<PatientProfile>(residents, "patientProfile"), "txtAllergies").Focus();
+                ScreenHost.Pump(300);
+                Assert.False(ScreenHost.Field<ToolStripDropDown>(box, "_popup").Visible);
                 Assert.Empty(screen.Errors);
                 Assert.Equal("Hopper, Grace", physician.Physician.Name);
                 Assert.Equal(ObjectsDatabase.Scalar("SELECT Id FROM Physician WHERE LastName = 'Hopper' AND FirstName = 'Grace'"), physician.Physician.Id.ToString());

@@ -479,6 +479,9 @@ namespace DortaRex.GalsaNex.Controls.Simple
                 _popup.Closed += _popup_Closed;
                 _popup.EscapeWasPressed += _popup_EscapeWasPressed;
                 _popup.TabWasPressed += _popup_TabWasPressed;
+                // Mono closes a drop-down on a click outside it only while it holds the keyboard, which is
+                // given back below: a click that moves the focus out of the drop-down closes it here.
+                txtEntryForDrop.LostFocus += (s, e) => BeginInvoke((Action)(() => { if (_dropDownState && !pnlDropDown.ContainsFocus) HideDropDown(); }));
             }
 
             if (!_dropDownState)
