@@ -563,7 +563,7 @@ namespace DortaRex.GalsaNex.Controls
             // 
             // cbADLCart
             // 
-            this.cbADLCart.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.patientBindingSource, "ADLCartGuid", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cbADLCart.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.patientBindingSource, "ADLCartGuid", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged) { FormattingEnabled = true });
             this.cbADLCart.DataSource = this.bsADLCart;
             this.cbADLCart.DisplayMember = "CartName";
             this.cbADLCart.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -1363,7 +1363,7 @@ namespace DortaRex.GalsaNex.Controls
             // ctrlPrimaryPharmacy
             // 
             this.ctrlPrimaryPharmacy.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
-            this.ctrlPrimaryPharmacy.DataBindings.Add(new System.Windows.Forms.Binding("SelectedGUID", this.patientBindingSource, "PrimarySupplierGUID", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.ctrlPrimaryPharmacy.DataBindings.Add(new System.Windows.Forms.Binding("SelectedGUID", this.patientBindingSource, "PrimarySupplierGUID", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged) { FormattingEnabled = true });
             this.ctrlPrimaryPharmacy.DisplayMember = "MedicationSupplier";
             this.ctrlPrimaryPharmacy.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.ctrlPrimaryPharmacy.FormattingEnabled = true;

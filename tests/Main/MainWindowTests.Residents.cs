@@ -64,6 +64,11 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Equal("tabItemProfile,tabItemVitals,tabItemInfo,tabItemContacts,tabDocuments",
                     string.Join(",", ScreenHost.Field<RadPageView>(residents, "tabStripPatientProfile").TabPages.Cast<TabPage>().Select(p => p.Name)));
+                // Her photo's Add/Change opens the photo dialog (Mono's binding wrote her empty carts and pharmacy as DBNull).
+                ScreenHost.Answer<AddResidentPhotoDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnCancel").PerformClick());
+                ScreenHost.Field<RadButton>(profile, "btnAdd").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Empty(screen.Errors);
                 // Her Change Log, a change a pharmacy import made: the pointer over its image (the stand-in handed the grid, not
                 // the cell, to the handler: "Specified cast is not valid") and a click open the import's log.
                 ObjectsDatabase.Exec("INSERT INTO tblImportLog (Guid, ImportStartDate) VALUES ('0d1e2f3a-4b5c-4d6e-8f70-819203a4b5c6', datetime('now', 'localtime'));"
