@@ -14,14 +14,15 @@ namespace GalsaNex.Tests.PharmacyAdmin
     {
         /// <summary>
         /// The pharmacy administrator signs in to his pharmacy; the Dashboard shows its tabs, with their counts, over the
-        /// pharmacy's facilities; the pharmacy's report (the Reports menu) runs through the report viewer.
+        /// pharmacy's facilities; the pharmacy's report (the Reports menu) runs through the report viewer; Facilities' Users tab
+        /// scrolls to all of its user's details.
         /// </summary>
         [Fact]
         public void AdministratorSeesTheDashboardAndRunsThePharmacysReport()
         {
             Assert.Equal("Pharmacy Admin Center - Main Street Pharmacy;Flagged Orders (0),Manual Order Changes (0),Revisions to Orders (0),"
                 + "Rejected Orders (0),Orders Expiring Soon (0),Resident Admit/Discharge (0),Messages (0),Reorders Received (0),Order Requests (0),"
-                + "System Status,Facility Usage;All Facilities,Maple House;Facility List: PHARMACYID = 1",
+                + "System Status,Facility Usage;All Facilities,Maple House;Facility List: PHARMACYID = 1;True",
                 AdminCenter.Run<Runner>(runner => runner.Run()));
         }
 
@@ -35,11 +36,18 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 while (tabs.Count(p => p.Text.Contains("(")) < 9 && clock.Elapsed.TotalSeconds < 30) Application.DoEvents();
                 var facilities = AdminCenter.Find<RadDropDownList>(dashboard, "cbFacilities").Items.Select(i => i.Text);
                 form.ShowReport(ReportList.Get(true, ReportList.ReportScope.Pharmacy).Single());
+                string shown;
                 using (var viewer = Application.OpenForms.OfType<ReportViewer>().Single())
                 {
                     string report = MenuAndGroupScreensTests.Runner.All(viewer).OfType<TextBox>().Single().Lines.Single(l => l.Contains("PHARMACYID")).Trim();
-                    return form.Text + ";" + string.Join(",", tabs.Select(p => p.Text)) + ";" + string.Join(",", facilities) + ";" + viewer.Text + ": " + report;
+                    shown = form.Text + ";" + string.Join(",", tabs.Select(p => p.Text)) + ";" + string.Join(",", facilities) + ";" + viewer.Text + ": " + report;
                 }
+                // Facilities' Users tab scrolls to its user's details whole (the window cut off their right side: Restricted User's list).
+                form.ShowALCAdmin();
+                var users = AdminCenter.Find<TabPage>(form, "tpUsers");
+                AdminCenter.Find<TabControl>(form, "tabControl1").SelectedTab = users;
+                Application.DoEvents();
+                return shown + ";" + (users.DisplayRectangle.Right + users.Padding.Right >= users.Controls.OfType<DortaRex.GalsaNex.Controls.Admin.ManageUsers>().Single().Right);
             });
         }
     }

@@ -139,6 +139,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
             // 
             // tpUsers
             // 
+            this.tpUsers.AutoScroll = true;
             this.tpUsers.Location = new System.Drawing.Point(4, 22);
             this.tpUsers.Name = "tpUsers";
             this.tpUsers.Padding = new System.Windows.Forms.Padding(3);
