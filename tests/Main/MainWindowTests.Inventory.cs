@@ -24,6 +24,7 @@ namespace GalsaNex.Tests.Main
         /// list the facility's MAR, Face Sheet and TAR (its report list was fetched with no scope, so none). Contact Info's Primary
         /// Contacts drop-down shows its list of users with their tick boxes (the stand-in showed two blank entries, the list a sub-menu);
         /// a user ticked there is stored once at each save, and none once unticked (the cleared list deleted none of its stored ones).
+        /// A required order field saved is unrequired again on a later visit.
         /// </summary>
         [Fact]
         public void FacilitySettingsTurnInventoryTrackingOn()
@@ -65,6 +66,18 @@ namespace GalsaNex.Tests.Main
                 // Second Signature's roles box ("(none)") lies under no control above it (the radio beside it hid its start).
                 var roles = ScreenHost.Field<Control>(ScreenHost.Field<Control>(settings, "ctlMedPassCustomization"), "ctlRolesTeams");
                 Assert.DoesNotContain(roles.Parent.Controls.Cast<Control>().TakeWhile(c => c != roles), c => c.Visible && c.Bounds.IntersectsWith(roles.Bounds));
+
+                // Order Management's Prescriber, required and saved, is no longer required once unticked on the screen's next
+                // visit (the facility read there compared none with its unread flags, and wrote nothing).
+                ScreenHost.Field<RadCheckBox>(ScreenHost.Field<Control>(settings, "ctlOrderManagement"), "chkPrescriberRequired").Checked = true;
+                save.PerformClick();
+                stored = ObjectsDatabase.Scalar("SELECT RequiredOrderFields FROM tblAssistedLivingCenter");
+                ((MainForm)screen.Window).ShowMedicationSupplierManagement();
+                ((MainForm)screen.Window).ShowFacilitySettings();
+                var again = Content<ALCSettings>(screen);
+                ScreenHost.Field<RadCheckBox>(ScreenHost.Field<Control>(again, "ctlOrderManagement"), "chkPrescriberRequired").Checked = false;
+                ScreenHost.Field<IButtonControl>(ScreenHost.Field<Control>(ScreenHost.Field<Control>(again, "editorControl"), "ibtnSave"), "btnAction").PerformClick();
+                Assert.Equal("Prescriber ", stored + " " + ObjectsDatabase.Scalar("SELECT RequiredOrderFields FROM tblAssistedLivingCenter"));
             }));
         }
 

@@ -1591,7 +1591,7 @@ namespace DortaRex.GalsaNex.Objects.Business
       set
       {
         // An unchanged value writes nothing, so no property change is recorded.
-        if ( _requiredFieldsForPatient == value )
+        if ( RequiredFieldsForPatient == value )
           return;
 
         _requiredFieldsForPatient = value;
@@ -1618,7 +1618,7 @@ namespace DortaRex.GalsaNex.Objects.Business
       set
       {
         // An unchanged value writes nothing, so no property change is recorded.
-        if ( _requiredFieldsForOrder == value ) return;
+        if ( RequiredFieldsForOrder == value ) return;
 
         _requiredFieldsForOrder = value;
         RequiredOrderFields = FlagsHelper.ConvertFlagsToString( _requiredFieldsForOrder );
