@@ -95,7 +95,8 @@ namespace GalsaNex.Tests.Objects
                         foreach (string line in table.Groups[2].Value.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("primary key") && !l.StartsWith("constraint")))
                         {
                             string column = line.Split(' ')[0];
-                            if (!columns.Contains(column)) missing.Add(table.Groups[1].Value + "." + column);
+                            // TaskInfo's CompletedBy is the name its query (TaskList) gives the contact, not a column of tblTask.
+                            if (!columns.Contains(column) && table.Groups[1].Value + "." + column != "tblTask.CompletedBy") missing.Add(table.Groups[1].Value + "." + column);
                         }
                     }
                 }
