@@ -49,7 +49,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DropDownMenusSiteIsAddedAndEdited()
         {
-            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
+            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge;True;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
         }
 
         [Fact]
@@ -196,8 +196,20 @@ namespace GalsaNex.Tests.Main
                     Named<TextBox>(screen, "txtDescription").Text = "Left arm (upper)";
                     Click(Named<Control>(editor, "ibtnSave"));
                     return string.Join(",", sites.Items.Cast<BodyLocation>().Select(s => s.CodeAndDescription));
-                }) + Exceptions() + Vitals() + ReceivedMedFlags();
+                }) + Exceptions() + Vitals() + ReceivedMedFlags() + TimesButtons();
             });
+
+            /// <summary>Drop-Down Menus' Times/Schedules, Times: Move Up and Move Down inside the times' screen (Mono's font scaled
+            /// them, not the screen, which its tab docks at the designer's width: "Move D").</summary>
+            static string TimesButtons()
+            {
+                var screen = new DropDownMenusSettings();
+                return OnForm(screen, () =>
+                {
+                    var times = Named<Control>(screen, "commonTimesControl");
+                    return (Named<Control>(times, "btMoveDown").Right <= times.Width).ToString();
+                });
+            }
 
             /// <summary>Drop-Down Menus' Received Med Flags: opened with no flags (its cleared description ended the program), a
             /// flag added and listed.</summary>

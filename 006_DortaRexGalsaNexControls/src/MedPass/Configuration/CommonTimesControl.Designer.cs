@@ -244,6 +244,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Configuration
 						// 
 						this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 						this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+						this.AutoSize = true;
 						this.Controls.Add(this._lblPatientCareMsg);
 						this.Controls.Add(this.btMoveDown);
 						this.Controls.Add(this.btMoveUp);
