@@ -90,9 +90,9 @@ namespace GalsaNex.Tests.Main
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
-                ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET EnablePRNPass = 1, BehaviorsEnabled = 1");
-                ObjectsDatabase.Exec("INSERT INTO tblTreatment (GUID, TreatmentType, OrderTypeCode, PatientGUID, Description, Instructions, StartDate, EndDate, PRN, SelfAdminister, CreatedDateTime, Version) "
-                    + "VALUES (@p0, 'MedicationTreatment', 'M', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Acetaminophen 325 mg tablet', '1 tablet as needed', '2024-01-01', '2099-12-31', 'Y', 'N', '2024-01-01', 1)", Guid.NewGuid());
+                ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET EnablePRNPass = 1, BehaviorsEnabled = 1, EnableDrugHazard = 1");
+                ObjectsDatabase.Exec("INSERT INTO tblTreatment (GUID, TreatmentType, OrderTypeCode, PatientGUID, Description, Instructions, StartDate, EndDate, PRN, SelfAdminister, CreatedDateTime, Version, DrugHazardLevel) "
+                    + "VALUES (@p0, 'MedicationTreatment', 'M', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Acetaminophen 325 mg tablet', '1 tablet as needed', '2024-01-01', '2099-12-31', 'Y', 'N', '2024-01-01', 1, 3)", Guid.NewGuid());
                 TreatmentEditControl edit = NewBehavior(screen, "Agitation");
                 ScreenHost.Field<ToggleButton>(ScreenHost.Field<Control>(edit, "_currentCtl"), "optPRN").IsChecked = true;
                 SaveBackDated(edit);
@@ -131,6 +131,10 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(1000);
                 PickTheDoseAndNext(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "Acetaminophen 325 mg tablet");
                 var results = ScreenHost.Field<PickListResultsControl>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListResultsControl1");
+                // Its PRN and hazard markers stand side by side, whole, in their row of the title.
+                var markers = ScreenHost.Field<FlowLayoutPanel>(results.Controls.Find("MedPassResultControl", true).Single(), "flpMarkers");
+                Assert.Equal("PRN;Hazard: Moderate", string.Join(";", markers.Controls.Cast<Control>().Select(m => ScreenHost.Field<Label>(m, "lblTitle").Text)));
+                Assert.All(markers.Controls.Cast<Control>(), m => Assert.True(markers.ClientRectangle.Contains(m.Bounds), m.Bounds + " in " + markers.ClientRectangle));
                 var input = MenuAndGroupScreensTests.Runner.All(results).OfType<InputPanelForOrders>().Single();
                 var amount = ScreenHost.Field<RadTextBox>(input, "edtAmount");
                 amount.Focus();

@@ -309,9 +309,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
 					flpMarkers.Controls.Add(marker);
 					// Centers the marker vertically. A 34 px title row and a 16 px marker give a
 					// top margin of 9.
-					int top = (tlpTitle.Height - marker.Height) / 2;
+					int top = (tlpTitle.Height - marker.PreferredSize.Height) / 2;
 					marker.Margin = new Padding(marker.Margin.Left, top, marker.Margin.Right, marker.Margin.Bottom);
-					width += marker.Width + marker.Margin.Left + marker.Margin.Right;
+					width += marker.PreferredSize.Width + marker.Margin.Left + marker.Margin.Right;
 				}
 			}
 
