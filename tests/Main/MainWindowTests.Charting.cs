@@ -102,6 +102,10 @@ namespace GalsaNex.Tests.Main
                 Assert.True(alerts.Visible);
                 Assert.Equal("1 Active Alerts", ScreenHost.Field<Control>(alerts, "lblAlertsTitle").Text);
                 alerts.Close();
+                // The icon, its count's bubble at its lower edge, stands whole in the menu row.
+                var bell = ScreenHost.Field<Control>(screen.Window, "btnMedAlerts");
+                var row = ScreenHost.Field<Control>(screen.Window, "menuPanel");
+                Assert.True(row.ClientRectangle.Contains(row.RectangleToClient(bell.RectangleToScreen(bell.ClientRectangle))), bell.Bounds + " " + bell.Parent.Bounds + " in " + row.ClientRectangle);
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -123,6 +123,7 @@ namespace DortaRex.GalsaNex.Forms
             this.tlpMenu = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 8, RowCount = 1, Margin = Padding.Empty };
             foreach (var width in new[] { -1f, 220f, 36f, 40f, 40f, 40f, 40f, 40f })
                 this.tlpMenu.ColumnStyles.Add(width < 0 ? new ColumnStyle(SizeType.Percent, 100f) : new ColumnStyle(SizeType.Absolute, width));
+            this.tlpMenu.RowStyles.Add(new RowStyle(SizeType.Percent, 100f));
             this.tlpMenu.Controls.Add(this.radMenu1, 0, 0);
             this.tlpMenu.Controls.Add(this.txtSearchBox, 1, 0);
             this.tlpMenu.Controls.Add(this.picUniversity, 2, 0);
