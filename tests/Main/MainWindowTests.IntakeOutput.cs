@@ -42,6 +42,13 @@ namespace GalsaNex.Tests.Main
                     Assert.Equal(volume + " ml", list.Rows.Cast<DataGridViewRow>().Single().Cells[list.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Volume").Index].FormattedValue);
                 }
                 Assert.Equal("0,240", string.Join(",", shown));
+                // Charting > Intake/Output, no resident given: the resident picker stands in its wide column.
+                using (var dialog = new RecordIntakeOutputDialog((System.Guid?)null, null))
+                {
+                    dialog.Show();
+                    ScreenHost.Pump(300);
+                    Assert.InRange(ScreenHost.Field<RadDropDownList>(dialog, "cboResident").Left, 0, ScreenHost.Field<Label>(dialog, "lblResident").Right + 10);
+                }
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -58,6 +58,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
             else
             {
                 BindResidentControl(patientId);
+                // Mono's table keeps the hidden name's cell (1, 0) for it and moves the picker on to the narrow next column.
+                if (cboResident.SelectedIndex <= 0) pnlMain.Controls.Remove(lblResidentFullName);
             }
 
             cboOutputType.SelectedValueChanged += (s, e) => UpdateStateOfControls();
