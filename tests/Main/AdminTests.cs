@@ -35,8 +35,22 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DocumentIsAttachedToTheFacility()
         {
-            Assert.Equal("Fire drill policy Policy policy.pdf True True 1;This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?",
-                ProgramStartTests.InProgram<Runner>(runner => runner.Documents()));
+            int port = GalsaNex.Tests.Providers.ProviderTestHost.FreePort();
+            using (var printer = new PrintServer.PrintServer(Path.Combine(Path.GetTempPath(), "printed-" + Guid.NewGuid().ToString("N")), port))
+            {
+                Environment.SetEnvironmentVariable("CUPS_SERVER", "127.0.0.1:" + port);
+                try
+                {
+                    Assert.Equal("Fire drill policy Policy policy.pdf True True 1;This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?",
+                        ProgramStartTests.InProgram<Runner>(runner => runner.Documents()));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("CUPS_SERVER", null);
+                }
+                // The PDF's Print... reached the print server stand-in's printer.
+                Directory.Delete(Path.GetDirectoryName(Assert.Single(printer.Printed)), true);
+            }
         }
 
         [Fact]
@@ -132,10 +146,14 @@ namespace GalsaNex.Tests.Main
                     var viewer = Application.OpenForms.OfType<DocumentViewer>().Single();
                     int pages = All(viewer).OfType<RadPdfViewer>().Single().PageCount;
                     viewer.Close();
+                    // Print... of the PDF: its print dialog (the viewer raises DocumentLoaded from its element) answered OK.
+                    Click(Named<Control>(screen, "btnPrint"));
+                    ScreenHost.Pump(1000);
                     return string.Join(",", Named<RadGridView>(screen, "grdDocuments").Rows.Select(r => r.Cells["Title"].Value + " " + r.Cells["DocumentType"].Value))
                         + " " + ObjectsDatabase.Scalar("SELECT FileName FROM tblDocumentAttachment") + " " + (File.Exists(file + ".copy") && File.ReadAllBytes(file + ".copy").SequenceEqual(File.ReadAllBytes(file))) + " " + clear + " " + pages;
                 }, dialog =>
                 {
+                    if (dialog.Text == "Print") { All(dialog).OfType<Button>().First(b => b.Text == "OK").PerformClick(); return true; }
                     // Mono's file dialog: the file's name typed, then Open (or Save).
                     var name = All(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
                     if (name == null) return false;

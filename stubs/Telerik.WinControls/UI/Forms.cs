@@ -210,7 +210,7 @@ namespace Telerik.WinControls.UI
             document = bytes;
             PageCount = Regex.Matches(System.Text.Encoding.ASCII.GetString(bytes), @"/Type\s*/Page[^s]").Count;
             Invalidate();
-            DocumentLoaded?.Invoke(this, EventArgs.Empty);
+            DocumentLoaded?.Invoke(PdfViewerElement, EventArgs.Empty);
         }
 
         public void UnloadDocument() { document = null; PageCount = 0; Invalidate(); }
