@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace AppInstaller
@@ -103,7 +104,11 @@ namespace AppInstaller
                 Process[] processes = Process.GetProcesses();
                 foreach (Process proc in processes)
                 {
-                    if (proc.ProcessName.Equals(System.IO.Path.GetFileNameWithoutExtension(appExeName), StringComparison.CurrentCultureIgnoreCase))
+                    // Under Mono a .NET program's process is named after its host (mono-sgen); its program is the
+                    // first .exe of its command line.
+                    string procName = proc.ProcessName.StartsWith("mono") ? System.IO.Path.GetFileNameWithoutExtension(System.IO.File.ReadAllText("/proc/" + proc.Id + "/cmdline")
+                        .Split('\0').FirstOrDefault(a => a.EndsWith(".exe", StringComparison.OrdinalIgnoreCase))) : proc.ProcessName;
+                    if (System.IO.Path.GetFileNameWithoutExtension(appExeName).Equals(procName, StringComparison.CurrentCultureIgnoreCase))
                     {
                         runningPID = proc.Id;
                         // This waits at most 4000 ms (4 seconds). The kill follows whether or not

@@ -40,6 +40,16 @@ namespace GalsaNex.Tests.AppInstaller
             Assert.True(running.WaitForExit(5000), "the running program was not closed");
             Assert.True(File.Exists(marker), "the installer did not run: " + output);
             Assert.Contains("galsaapp: missing operand", output);
+
+            // A .NET program under Mono (its process is mono's): a copy of the update server stand-in, which runs until closed.
+            var monoApp = Path.Combine(dir, "galsamonoapp.exe");
+            File.Copy(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "UpdateServer.exe"), monoApp);
+            var monoRunning = Process.Start(new ProcessStartInfo("mono", "\"" + monoApp + "\" \"" + dir + "\" 0") { UseShellExecute = false, RedirectStandardOutput = true });
+            monoRunning.StandardOutput.ReadLine();
+            output = Run("-a", "Galsa", "-i", installer, "-x", monoApp);
+            bool closed = monoRunning.WaitForExit(5000);
+            if (!closed) monoRunning.Kill();
+            Assert.True(closed, "the running .NET program was not closed: " + output);
         }
 
         [Fact]
