@@ -217,6 +217,15 @@ namespace GalsaNex.Tests.Main
                         .Invoke(residents, new object[] { MenuAndGroupScreensTests.Runner.All(residents).OfType<PatientButton>().Single(), EventArgs.Empty });
                     ScreenHost.Pump(1000);
                 }
+                // The ADL pass's list (its cart's drop-down shown) leaves its check box clear of the drop-down (the list stood
+                // 188 px narrower than its panel).
+                DortaRex.GalsaNex.AppUserPreferences.ADLCartGuid = DortaRex.GalsaNex.AppUserPreferences.CartGuid;
+                main.ShowMedPass(slot, MedPassMode.ADL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.ADL, null, false);
+                ScreenHost.Pump(1000);
+                DortaRex.GalsaNex.AppUserPreferences.ADLCartGuid = Guid.Empty;
+                var adls = ScreenHost.Field<MedPassPatientButtonList>(ScreenHost.Field<Panel>(main, "ContentPanel").Controls.OfType<DortaRex.GalsaNex.UserControls.MedPass>().Single(), "patientButtons");
+                Control box = ScreenHost.Field<RadCheckBox>(adls, "chkDisplayIncompleteFirst"), cart = ScreenHost.Field<RadDropDownButton>(adls, "cartList");
+                Assert.True(box.Left > cart.Parent.Left + cart.Right, box.Left + " " + cart.Parent.Left + "+" + cart.Right);
                 Assert.Empty(screen.Errors);
             }));
         }

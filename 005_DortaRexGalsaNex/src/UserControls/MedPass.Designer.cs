@@ -796,9 +796,7 @@ private IContainer components;
         // 
         // patientButtons
         // 
-        this.patientButtons.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
-                    | System.Windows.Forms.AnchorStyles.Left)
-                    | System.Windows.Forms.AnchorStyles.Right)));
+        this.patientButtons.Dock = System.Windows.Forms.DockStyle.Fill;
         this.patientButtons.AutoScroll = true;
         this.patientButtons.CartGuid = new System.Guid("00000000-0000-0000-0000-000000000000");
         this.patientButtons.CartSelection = false;
