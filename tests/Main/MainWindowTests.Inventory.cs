@@ -24,7 +24,7 @@ namespace GalsaNex.Tests.Main
         /// list the facility's MAR, Face Sheet and TAR (its report list was fetched with no scope, so none). Contact Info's Primary
         /// Contacts drop-down shows its list of users with their tick boxes (the stand-in showed two blank entries, the list a sub-menu);
         /// a user ticked there is stored once at each save, and none once unticked (the cleared list deleted none of its stored ones).
-        /// A required order field saved is unrequired again on a later visit.
+        /// A required order field saved is unrequired again on a later visit. The resident's order, then tracked, saves with its form.
         /// </summary>
         [Fact]
         public void FacilitySettingsTurnInventoryTrackingOn()
@@ -78,6 +78,20 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadCheckBox>(ScreenHost.Field<Control>(again, "ctlOrderManagement"), "chkPrescriberRequired").Checked = false;
                 ScreenHost.Field<IButtonControl>(ScreenHost.Field<Control>(ScreenHost.Field<Control>(again, "editorControl"), "ibtnSave"), "btnAction").PerformClick();
                 Assert.Equal("Prescriber ", stored + " " + ObjectsDatabase.Scalar("SELECT RequiredOrderFields FROM tblAssistedLivingCenter"));
+
+                // Her order, tracked, saves with the form picked first in its list (Mono's box raised no TextChanged for it: nothing
+                // was written, and the save asked for Form/Units).
+                ObjectsDatabase.Exec("INSERT INTO tblUnitOfMeasure (GUID, UnitOfMeasure, AssistedLivingCenterGUID) VALUES (@p0, 'Tablet', (SELECT AssistedLivingCenterGUID FROM tblAssistedLivingCenter))", Guid.NewGuid());
+                var orders = AdasOrders(screen);
+                ScreenHost.Field<ListView>(orders, "lvwOrders").Items[0].Selected = true;
+                ScreenHost.Pump(300);
+                var edit = ScreenHost.Field<DortaRex.GalsaNex.Controls.OrderMgmt.TreatmentEditControl>(orders, "treatmentEditControl1");
+                ScreenHost.Field<RadDropDownList>(ScreenHost.Field<Control>(edit, "_currentCtl"), "unitOfMeasureListRadComboBox").SelectedIndex = 0;
+                string message = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box => { message = ScreenHost.Field<Label>(box, "message").Text; box.Close(); });
+                ScreenHost.Field<Button>(edit, "btnSave").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("1 Tablet ", ObjectsDatabase.Scalar("SELECT IsInventoryItem || ' ' || DrugForm FROM tblTreatment") + " " + message);
             }));
         }
 

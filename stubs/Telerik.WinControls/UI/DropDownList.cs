@@ -313,9 +313,15 @@ namespace Telerik.WinControls.UI
             }
         }
 
+        /// <summary>Mono's combo box raises TextChanged only for a text unlike the last item text it took (the list's first row, selected
+        /// as it was bound, then cleared): a pick of that item went unheard, and a binding on Text wrote nothing. The list raises it for any text shown anew.</summary>
+        protected override void OnTextChanged(EventArgs e) { shownText = Text; base.OnTextChanged(e); }
+        string shownText = "";
+
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             if (rebuilding) return;
+            if (Text != shownText) OnTextChanged(EventArgs.Empty);
             base.OnSelectedIndexChanged(e);
             RaiseSelectionChanged();
         }
