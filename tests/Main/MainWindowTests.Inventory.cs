@@ -24,7 +24,8 @@ namespace GalsaNex.Tests.Main
         /// list the facility's MAR, Face Sheet and TAR (its report list was fetched with no scope, so none). Contact Info's Primary
         /// Contacts drop-down shows its list of users with their tick boxes (the stand-in showed two blank entries, the list a sub-menu);
         /// a user ticked there is stored once at each save, and none once unticked (the cleared list deleted none of its stored ones).
-        /// A required order field saved is unrequired again on a later visit. The resident's order, then tracked, saves with its form.
+        /// A required order field saved is unrequired again on a later visit. The resident's order, then tracked, saves with its form;
+        /// flagged for review, it shows its banner's text whole.
         /// </summary>
         [Fact]
         public void FacilitySettingsTurnInventoryTrackingOn()
@@ -82,10 +83,16 @@ namespace GalsaNex.Tests.Main
                 // Her order, tracked, saves with the form picked first in its list (Mono's box raised no TextChanged for it: nothing
                 // was written, and the save asked for Form/Units).
                 ObjectsDatabase.Exec("INSERT INTO tblUnitOfMeasure (GUID, UnitOfMeasure, AssistedLivingCenterGUID) VALUES (@p0, 'Tablet', (SELECT AssistedLivingCenterGUID FROM tblAssistedLivingCenter))", Guid.NewGuid());
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET NeedsReview = 'Y', ImportNotes = 'Instructions must be entered.'");
                 var orders = AdasOrders(screen);
                 ScreenHost.Field<ListView>(orders, "lvwOrders").Items[0].Selected = true;
                 ScreenHost.Pump(300);
                 var edit = ScreenHost.Field<DortaRex.GalsaNex.Controls.OrderMgmt.TreatmentEditControl>(orders, "treatmentEditControl1");
+                // Flagged for review, its banner's text lies under no control (the flag's box, scaled by Mono past the banner's
+                // indent, hid the first letter: "nstructions must be entered.").
+                var notes = ScreenHost.Field<TextBox>(ScreenHost.Field<Control>(edit, "_currentCtl"), "txtImportNotes");
+                Assert.True(notes.Visible);
+                Assert.DoesNotContain(notes.Parent.Controls.Cast<Control>().TakeWhile(c => c != notes), c => c.Visible && c.Bounds.IntersectsWith(notes.Bounds));
                 ScreenHost.Field<RadDropDownList>(ScreenHost.Field<Control>(edit, "_currentCtl"), "unitOfMeasureListRadComboBox").SelectedIndex = 0;
                 string message = null;
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box => { message = ScreenHost.Field<Label>(box, "message").Text; box.Close(); });

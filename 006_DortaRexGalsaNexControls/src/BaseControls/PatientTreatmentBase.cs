@@ -2713,8 +2713,8 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
             // pnlRedFlag
             // 
             this.pnlRedFlag.BackColor = System.Drawing.SystemColors.Info;
-            this.pnlRedFlag.Controls.Add(this.picFlag);
             this.pnlRedFlag.Controls.Add(this.txtImportNotes);
+            this.pnlRedFlag.Controls.Add(this.picFlag);
             this.pnlRedFlag.Controls.Add(this.btnClearFlag);
             this.pnlRedFlag.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlRedFlag.Location = new System.Drawing.Point(0, 0);
