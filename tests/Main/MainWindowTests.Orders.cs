@@ -161,12 +161,7 @@ namespace GalsaNex.Tests.Main
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
-                Assert.True(UserPrincipal.Login("nurse", "Nurse#2024", null, null, 20, true));
-                ((MainForm)screen.Window).ShowTreatmentManagement();
-                PatientControl residents = Residents(screen);
-                ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
-                ScreenHost.Pump(300);
-                var orders = ScreenHost.Field<PatientTreatmentsControl>(residents, "patientTreatmentsControl1");
+                var orders = AdasOrders(screen, "nurse", "Nurse#2024");
                 ScreenHost.Field<ListView>(orders, "lvwOrders").Items[0].Selected = true;
                 ScreenHost.Pump(300);
                 var edit = ScreenHost.Field<TreatmentEditControl>(orders, "treatmentEditControl1");
@@ -252,10 +247,10 @@ namespace GalsaNex.Tests.Main
             }));
         }
 
-        /// <summary>Manage Orders on the first data's resident, as the facility administrator.</summary>
-        private static PatientTreatmentsControl AdasOrders(ScreenHost screen)
+        /// <summary>Manage Orders on the first data's resident, as the facility administrator (or the user given).</summary>
+        private static PatientTreatmentsControl AdasOrders(ScreenHost screen, string user = "facilityadmin", string password = "Admin#2024")
         {
-            Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+            Assert.True(UserPrincipal.Login(user, password, null, null, 20, true));
             ((MainForm)screen.Window).ShowTreatmentManagement();
             PatientControl residents = Residents(screen);
             ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
