@@ -126,13 +126,16 @@ namespace GalsaNex.Tests.Main
 
         /// <summary>
         /// A hold made from Ada's profile (Suspend Orders, All Resident Orders as it opens there, Resume tomorrow, a note) is stored
-        /// on her order (the orders' listener only read them again).
+        /// on her order (the orders' listener only read them again), and her PRN order, in the PRN pass, shows it held, its reason,
+        /// and cannot be picked (the PRN pick list gave its items no hold).
         /// </summary>
         [Fact]
         public void HoldFromTheProfileIsStoredOnHerOrders()
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
+                ObjectsDatabase.Exec("INSERT INTO tblTreatment (GUID, TreatmentType, OrderTypeCode, PatientGUID, Description, Instructions, StartDate, EndDate, PRN, SelfAdminister, CreatedDateTime, Version) "
+                    + "VALUES (@p0, 'MedicationTreatment', 'M', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Acetaminophen 325 mg tablet', '1 tablet as needed', '2024-01-01', '2099-12-31', 'Y', 'N', '2024-01-01', 1)", Guid.NewGuid());
                 Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
                 ((MainForm)screen.Window).ShowPatientManagement();
                 PatientControl residents = Residents(screen);
@@ -148,6 +151,11 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<Telerik.WinControls.UI.RadButton>(ScreenHost.Field<PatientProfile>(residents, "patientProfile"), "btnSuspendOrders").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("Hospital visit", ObjectsDatabase.Scalar("SELECT Reason FROM tblTreatmentSuspension WHERE TreatmentGUID = '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02'"));
+                ((MainForm)screen.Window).ShowMedPass(null, DortaRex.GalsaNex.Controls.MedPass.MedPassMode.NORMAL, CartGroup.Med, ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(DortaRex.GalsaNex.Objects.ReadOnly.PatientList.Filter.Active)[0]);
+                ScreenHost.Pump(1000);
+                var prn = ScreenHost.Field<DortaRex.GalsaNex.Controls.MedPass.PickListItemButtonList>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListItemButtonList1")
+                    .Controls.Find("PickListItemButton", true).OfType<DortaRex.GalsaNex.Controls.MedPass.PickListItemButton>().Single(t => t.Visible).PickListItem;
+                Assert.Equal("Acetaminophen 325 mg tablet: Hospital visit, False", prn.Description + ": " + prn.SuspensionReason + ", " + prn.CanBePicked);
                 Assert.Empty(screen.Errors);
             }));
         }

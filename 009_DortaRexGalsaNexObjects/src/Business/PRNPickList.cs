@@ -50,6 +50,10 @@ namespace DortaRex.GalsaNex.Objects.Business
             RaiseListChangedEvents = false;
             try
             {
+                // Each order takes its hold as a scheduled pass does (ScheduledTreatmentsDO), so a held PRN is shown held.
+                var suspensions = crit.PatientGuid != Guid.Empty
+                    ? TreatmentSuspensions.GetHistory(SuspensionType.Order, crit.PatientGuid, null, DateTime.Today, true)
+                    : TreatmentSuspensions.GetHistory(SuspensionType.Order, null, crit.CartGuid, crit.CartGroup, DateTime.Today, true);
                 using (IDbConnection cn = DBMgr.GetDBConnection(true))
                 {
                     TreatmentReview.LevelOfReview levelOfReview;
@@ -89,8 +93,10 @@ namespace DortaRex.GalsaNex.Objects.Business
                         {
                             while (dr.Read())
                             {
-                                Add(new PickListItem(levelOfReview, allowOrdersIntervalInHours, recordSelfAdmin,
-                                    dr.GetGuid("PatientGUID"), dr, !crit.Stock, secondSigType));
+                                var item = new PickListItem(levelOfReview, allowOrdersIntervalInHours, recordSelfAdmin,
+                                    dr.GetGuid("PatientGUID"), dr, !crit.Stock, secondSigType);
+                                item.Suspension = suspensions.FindSuspension(item.PatientGUID, item.TreatmentGUID, DateTime.Now, DateTime.Now);
+                                Add(item);
                             }
                         }
                     }
