@@ -29,6 +29,7 @@ namespace GalsaNex.Tests.Main
         /// tomorrow's day shift pass records Wandering with its 2 episodes typed in (Mono's box kept 0 until an arrow key) and its
         /// intervention, Agitation left for later (a dose whose range ends over an hour from now can be postponed: the Items
         /// Not Given prompt skipped it, but its 'not picked' rule kept the pass unsavable, and nothing was saved, without a word).
+        /// Wandering's History expands its result to its intervention (the stand-in grid kept the child rows unshown).
         /// </summary>
         [Fact]
         public void BehaviorOrderIsRecordedOnItsShift()
@@ -73,6 +74,24 @@ namespace GalsaNex.Tests.Main
                 RecordTwoEpisodes(medPass);
                 Assert.Empty(screen.Errors);
                 Assert.Equal("2 Redirect Improved", Episodes());
+
+                // Wandering's History (its result moved a day back, into the 7 days up to today) shows the result with an expander in its
+                // row header; a click on it shows, under the result, its intervention in the columns of the grid's intervention template.
+                ObjectsDatabase.Exec("UPDATE tblTreatmentResult SET ScheduledTime = datetime(ScheduledTime, '-1 day')");
+                main.ShowMedPass(day, MedPassMode.BEHAVIOUR, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(PatientList.Filter.Active)[0], false);
+                ScreenHost.Pump(1000);
+                var tile = ScreenHost.Field<PickListItemButtonList>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListItemButtonList1").Controls.Find("PickListItemButton", true)
+                    .OfType<PickListItemButton>().Single(t => t.Visible && t.PickListItem.Description == "Wandering");
+                typeof(PickListItemButton).GetMethod("HistoryButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
+                ScreenHost.Pump(1000);
+                var view = ScreenHost.Field<RadGridView>(ScreenHost.Field<DortaRex.GalsaNex.Controls.HistoryGrid>(DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance, "historyGrid"), "historyGridView").Controls.OfType<DataGridView>().Single();
+                var header = view.GetRowDisplayRectangle(0, false);
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, view.RowHeadersWidth / 2, header.Y + header.Height / 2, 0) });
+                ScreenHost.Pump(300);
+                Assert.Equal("Intervention,Outcome,Side Effect,Medication Name|Redirect,Improved", string.Join("|", view.Rows.Cast<DataGridViewRow>().Skip(1)
+                    .Select(r => string.Join(",", r.Cells.Cast<DataGridViewCell>().Select(c => c.FormattedValue as string).Where(t => !string.IsNullOrEmpty(t))))));
+                DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance.Close();
+                Assert.Empty(screen.Errors);
             }));
         }
 

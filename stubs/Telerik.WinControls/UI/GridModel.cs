@@ -675,7 +675,8 @@ namespace Telerik.WinControls.UI
         public int MaxHeight { get; set; }
         public bool IsVisible { get => isVisible; set { isVisible = value; ViewTemplate?.Refresh(); } }
         bool isVisible = true;
-        public virtual bool IsExpanded { get; set; }
+        public virtual bool IsExpanded { get => isExpanded; set { if (isExpanded == value) return; isExpanded = value; ViewTemplate?.Owner?.OnRowsChanged(false); } }
+        bool isExpanded;
         public bool IsPinned { get; set; }
         public bool AllowResize { get; set; } = true;
         public GridViewRowInfo Parent { get; internal set; }

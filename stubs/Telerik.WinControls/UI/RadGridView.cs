@@ -14,8 +14,9 @@ namespace Telerik.WinControls.UI
 {
     /// <summary>
     /// Rows and columns live in MasterTemplate; the DataGridView shows the template's child rows
-    /// (a group row followed by its rows while expanded) and asks for each cell's value, which
-    /// passes the formatting events on the way.
+    /// (a group row followed by its rows while expanded; a row expanded by its expander followed by
+    /// its related child template rows) and asks for each cell's value, which passes the formatting
+    /// events on the way.
     /// </summary>
     public class RadGridView : RadControl
     {
@@ -28,6 +29,8 @@ namespace Telerik.WinControls.UI
         readonly Dictionary<(GridViewRowInfo, GridViewColumn), GridDataCellElement> cells = new Dictionary<(GridViewRowInfo, GridViewColumn), GridDataCellElement>();
         readonly Dictionary<GridViewRowInfo, GridDataRowElement> rowElements = new Dictionary<GridViewRowInfo, GridDataRowElement>();
         readonly Dictionary<string, GridCellElement> groupCells = new Dictionary<string, GridCellElement>();
+        readonly Dictionary<GridViewRowInfo, GridGroupExpanderCellElement> expanders = new Dictionary<GridViewRowInfo, GridGroupExpanderCellElement>();
+        readonly GridViewDataColumn hierarchyColumn = new GridViewDataColumn();
         (GridViewRowInfo row, RadElement element) pressed;
         BaseGridEditor activeEditor;
         RadElement hovered;
@@ -71,6 +74,7 @@ namespace Telerik.WinControls.UI
                 else if (RowAt(view.CurrentCell?.RowIndex ?? -1) != currentRow) BeginInvoke((Action)ShowCurrent);
             };
             view.RowPostPaint += OnRowPostPaint;
+            view.MouseClick += OnExpanderClick;
             view.SelectionChanged += (s, e) => { if (!syncing) SelectionChanged?.Invoke(this, EventArgs.Empty); };
             view.CellMouseDown += (s, e) => pressed = (RowAt(e.RowIndex), GroupElementAt(e));
             view.CellClick += (s, e) => { OnGroupClick(e); CellClick?.Invoke(this, CellArgs(e.RowIndex, e.ColumnIndex)); };
@@ -404,6 +408,7 @@ namespace Telerik.WinControls.UI
                 shown = list;
                 foreach (var key in cells.Keys.Where(k => !list.Contains(k.Item1)).ToList()) cells.Remove(key);
                 foreach (var key in rowElements.Keys.Where(k => !list.Contains(k)).ToList()) rowElements.Remove(key);
+                foreach (var key in expanders.Keys.Where(k => !list.Contains(k)).ToList()) expanders.Remove(key);
                 foreach (var key in groupCells.Keys.Where(k => !list.OfType<GridViewGroupRowInfo>().Any(g => g.Key == k)).ToList()) groupCells.Remove(key);
                 if (view.RowCount != list.Count + (view.AllowUserToAddRows && !addingUserRow ? 1 : 0))
                 {
@@ -426,12 +431,19 @@ namespace Telerik.WinControls.UI
             if (!selected.SequenceEqual(SelectedRows.Select(r => r.DataBoundItem ?? r))) SelectionChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        static void Flatten(IEnumerable<GridViewRowInfo> rows, List<GridViewRowInfo> into)
+        /// <summary>Under an expanded row of a template that relations take as parent: each child template's header row, then its rows related to the row.</summary>
+        void Flatten(IEnumerable<GridViewRowInfo> rows, List<GridViewRowInfo> into)
         {
             foreach (var row in rows)
             {
                 into.Add(row);
                 if (row is GridViewGroupRowInfo group && group.IsExpanded) Flatten(group.ChildRowList, into);
+                else if (row.IsExpanded)
+                    foreach (var relation in Relations.Where(r => r.ParentTemplate == row.ViewTemplate && r.ChildTemplate != null))
+                    {
+                        into.Add(new GridViewTableHeaderRowInfo(relation.ChildTemplate) { Parent = row });
+                        into.AddRange(relation.ChildRowsOf(row));
+                    }
             }
         }
 
@@ -439,14 +451,14 @@ namespace Telerik.WinControls.UI
         {
             var row = RowAt(e.RowIndex);
             var column = ColumnAt(e.ColumnIndex);
-            if (row == null || column == null || row is GridViewGroupRowInfo) return;
+            if (row == null || column == null || row is GridViewGroupRowInfo || row.ViewTemplate != MasterTemplate) return;
             e.Value = row.GetValue(column);
         }
 
         void OnCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
             var row = RowAt(e.RowIndex);
-            if (row is GridViewGroupRowInfo || FormattedCell(e.RowIndex, e.ColumnIndex) is GridCheckBoxCellElement check && !check.Children[0].Enabled) { e.Cancel = true; return; }
+            if (row is GridViewGroupRowInfo || row != null && row.ViewTemplate != MasterTemplate || FormattedCell(e.RowIndex, e.ColumnIndex) is GridCheckBoxCellElement check && !check.Children[0].Enabled) { e.Cancel = true; return; }
             var args = new GridViewCellCancelEventArgs(row, ColumnAt(e.ColumnIndex));
             CellBeginEdit?.Invoke(this, args);
             e.Cancel = args.Cancel;
@@ -476,6 +488,7 @@ namespace Telerik.WinControls.UI
                 e.FormattingApplied = true;
                 return;
             }
+            if (row.ViewTemplate != MasterTemplate) { FormatChildViewCell(row, e); return; }
             var cell = CellElement(row, column);
             var rowElement = (GridDataRowElement)cell.RowElement;
             cell.Value = e.Value;
@@ -508,6 +521,23 @@ namespace Telerik.WinControls.UI
             else if (column is GridViewCheckBoxColumn) e.Value = e.Value is bool b ? b : (object)false;
             else if (column is GridViewComboBoxColumn && !view.Rows[e.RowIndex].Cells[e.ColumnIndex].IsInEditMode) { }
             else { e.Value = cell.DrawText ? cell.Text : ""; e.FormattingApplied = true; }
+        }
+
+        /// <summary>
+        /// A row of a child template, under its expanded parent row, shows the child template's visible columns in order in the grid's
+        /// text columns; the child template's header row shows their header texts.
+        /// </summary>
+        void FormatChildViewCell(GridViewRowInfo row, DataGridViewCellFormattingEventArgs e)
+        {
+            var shownColumn = view.Columns[e.ColumnIndex];
+            int at = view.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible && c is DataGridViewTextBoxColumn).OrderBy(c => c.DisplayIndex).ToList().IndexOf(shownColumn);
+            var columns = row.ViewTemplate.Columns.Where(c => c.IsVisible).ToList();
+            var column = at >= 0 && at < columns.Count ? columns[at] : null;
+            e.Value = shownColumn is DataGridViewImageColumn ? NoImage : shownColumn is DataGridViewCheckBoxColumn ? (object)false
+                : column == null ? "" : row is GridViewTableHeaderRowInfo ? column.HeaderText : column.Format(row.GetValue(column));
+            if (row is GridViewTableHeaderRowInfo) e.CellStyle.BackColor = SystemColors.Control;
+            e.CellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            e.FormattingApplied = true;
         }
 
         /// <summary>The element of a shown cell; it lives as long as its row is shown, as the grid's reused elements do.</summary>
@@ -634,8 +664,42 @@ namespace Telerik.WinControls.UI
             return cell.Children.OfType<RadToggleButtonElement>().FirstOrDefault(c => c.IsVisible && c.Bounds.Contains(point));
         }
 
+        /// <summary>
+        /// A data row of a template that relations take as parent has an expander cell, in its row header, formatted (ViewCellFormatting)
+        /// each time it is drawn: its sign, unless the formatting hides it, is a '+' box, '-' while the row is expanded.
+        /// </summary>
+        void PaintExpander(DataGridViewCellPaintingEventArgs e)
+        {
+            var row = RowAt(e.RowIndex);
+            if (row == null || row is GridViewGroupRowInfo || row.ViewTemplate != MasterTemplate || !Relations.Any(r => r.ParentTemplate == MasterTemplate)) return;
+            if (!expanders.TryGetValue(row, out var cell))
+            {
+                if (!rowElements.TryGetValue(row, out var rowElement))
+                    rowElements[row] = rowElement = new GridDataRowElement(row) { TableElement = TableElement };
+                expanders[row] = cell = new GridGroupExpanderCellElement(hierarchyColumn, rowElement);
+            }
+            ViewCellFormatting?.Invoke(this, new CellFormattingEventArgs(cell));
+            e.Paint(e.ClipBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
+            e.Handled = true;
+            if (!cell.Expander.IsVisible) return;
+            var box = new Rectangle(e.CellBounds.X + (e.CellBounds.Width - 9) / 2, e.CellBounds.Y + (e.CellBounds.Height - 9) / 2, 8, 8);
+            e.Graphics.FillRectangle(SystemBrushes.Window, box);
+            e.Graphics.DrawRectangle(SystemPens.ControlDark, box);
+            e.Graphics.DrawLine(SystemPens.ControlText, box.X + 2, box.Y + 4, box.Right - 2, box.Y + 4);
+            if (!row.IsExpanded) e.Graphics.DrawLine(SystemPens.ControlText, box.X + 4, box.Y + 2, box.X + 4, box.Bottom - 2);
+        }
+
+        /// <summary>A click on a row's shown expander expands or collapses the row (Mono raises no RowHeaderMouseClick).</summary>
+        void OnExpanderClick(object sender, MouseEventArgs e)
+        {
+            var hit = view.HitTest(e.X, e.Y);
+            var row = hit.Type == DataGridViewHitTestType.RowHeader ? RowAt(hit.RowIndex) : null;
+            if (row != null && e.Button == MouseButtons.Left && expanders.TryGetValue(row, out var cell) && cell.Expander.IsVisible) row.IsExpanded = !row.IsExpanded;
+        }
+
         void OnCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
+            if (e.ColumnIndex < 0 && e.RowIndex >= 0) { PaintExpander(e); return; }
             var cell = FormattedCell(e.RowIndex, e.ColumnIndex);
             if (cell == null) return;
             e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
