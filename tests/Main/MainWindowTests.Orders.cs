@@ -127,7 +127,8 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// A hold made from Ada's profile (Suspend Orders, All Resident Orders as it opens there, Resume tomorrow, a note) is stored
         /// on her order (the orders' listener only read them again), and her PRN order, in the PRN pass, shows it held, its reason,
-        /// and cannot be picked (the PRN pick list gave its items no hold).
+        /// and cannot be picked (the PRN pick list gave its items no hold), its instructions grey on the tile's first paint (Mono
+        /// gave the tile's RTF text its box's black when the box's handle was made).
         /// </summary>
         [Fact]
         public void HoldFromTheProfileIsStoredOnHerOrders()
@@ -153,9 +154,12 @@ namespace GalsaNex.Tests.Main
                 Assert.Equal("Hospital visit", ObjectsDatabase.Scalar("SELECT Reason FROM tblTreatmentSuspension WHERE TreatmentGUID = '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02'"));
                 ((MainForm)screen.Window).ShowMedPass(null, DortaRex.GalsaNex.Controls.MedPass.MedPassMode.NORMAL, CartGroup.Med, ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(DortaRex.GalsaNex.Objects.ReadOnly.PatientList.Filter.Active)[0]);
                 ScreenHost.Pump(1000);
-                var prn = ScreenHost.Field<DortaRex.GalsaNex.Controls.MedPass.PickListItemButtonList>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListItemButtonList1")
-                    .Controls.Find("PickListItemButton", true).OfType<DortaRex.GalsaNex.Controls.MedPass.PickListItemButton>().Single(t => t.Visible).PickListItem;
-                Assert.Equal("Acetaminophen 325 mg tablet: Hospital visit, False", prn.Description + ": " + prn.SuspensionReason + ", " + prn.CanBePicked);
+                var tile = ScreenHost.Field<DortaRex.GalsaNex.Controls.MedPass.PickListItemButtonList>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListItemButtonList1")
+                    .Controls.Find("PickListItemButton", true).OfType<DortaRex.GalsaNex.Controls.MedPass.PickListItemButton>().Single(t => t.Visible);
+                var prn = tile.PickListItem;
+                var instructions = ScreenHost.Field<RichTextBox>(tile, "instructionsRTF");
+                instructions.Select(instructions.Text.IndexOf("1 tablet as needed"), 18);
+                Assert.Equal("Acetaminophen 325 mg tablet: Hospital visit, False, FF808080", prn.Description + ": " + prn.SuspensionReason + ", " + prn.CanBePicked + ", " + instructions.SelectionColor.ToArgb().ToString("X"));
                 Assert.Empty(screen.Errors);
             }));
         }

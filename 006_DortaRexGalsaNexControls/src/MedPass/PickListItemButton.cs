@@ -561,6 +561,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass
 
             // This closes the group opened by {\rtf1 and must be the last thing appended.
             rtf.Append("}");
+            // Mono's RichTextBox, on its handle's making, gives its whole text the box's Font and ForeColor (a change of them before
+            // waits for the handle) and so undoes the RTF's colours; the handle is made before the RTF is set.
+            _ = instructionsRTF.Handle;
             instructionsRTF.Rtf = rtf.ToString();
             var preferedSize = instructionsRTF.GetPreferredSize(new Size(instructionsRTF.Width, 0));
             //Could be toss-up between auto height with single height pick list button vs.
