@@ -106,6 +106,7 @@ namespace GalsaNex.Tests.Main
         /// Receive Meds (the source picked, the resident's order picked with its Add and the quantity received, Done) and Cycle Fill (the
         /// order moved in by a double-click with its quantity, Finished) add to the order's inventory once Facility Settings tracks it.
         /// Cycle Fill's report button opens its printout, MED_CHECK_CYCLE_FILL (missing from the first data: "not found"), for the fill.
+        /// The order's units its form (GiveUnits stored NULL), Receive Meds' Units cell shows the form (its list read the column as stored: blank).
         /// </summary>
         [Fact]
         public void ReceivedAndCycleFilledMedsAddToInventory()
@@ -113,6 +114,7 @@ namespace GalsaNex.Tests.Main
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
                 TurnOnInventoryTracking(screen);
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET DrugForm = 'Tablet'");
                 var main = (MainForm)screen.Window;
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.SelectItemFromListDialog>(dialog =>
                 {
@@ -132,6 +134,7 @@ namespace GalsaNex.Tests.Main
                 });
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Inventory.DrugQuantityDialog>(dialog => Quantity(dialog, 30));
                 ((MedCheckListControl)ScreenHost.Field<Control>(receive, "_medCheckList")).PickupEntry();
+                Assert.Equal("Tablet", ScreenHost.Field<RadGridView>(ScreenHost.Field<Control>(receive, "_medCheckList"), "gridView").Rows.Single().Cells["GiveUnits"].Value);
                 ScreenHost.Field<IButtonControl>(receive, "okButton").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("30", ObjectsDatabase.Scalar("SELECT CAST(CurrentQuantity AS INT) FROM tblMedInventory"));
@@ -208,9 +211,11 @@ namespace GalsaNex.Tests.Main
 
                 // 20 counted of 30, not reconciled: Quick-Adjust's Reason cell, made current as a click makes it, opens its list
                 // with the reasons' names (Mono's rebind on the first combo edit ended it at once, storing the first one's ID).
-                ObjectsDatabase.Exec("UPDATE tblMedInventory SET CurrentQuantity = 30");
+                // The order's units its form (GiveUnits stored NULL), its Units cell shows the form (the list read the column as stored).
+                ObjectsDatabase.Exec("UPDATE tblMedInventory SET CurrentQuantity = 30; UPDATE tblTreatment SET DrugForm = 'Tablet'");
                 ((MainForm)screen.Window).ShowShiftChange();
                 var grid = ScreenHost.Field<RadGridView>(Content<ShiftChange>(screen), "radGridView1");
+                Assert.Equal("Tablet", grid.Rows.Single().Cells["GiveUnits"].Value);
                 grid.CurrentRow = grid.Rows.Single();
                 grid.CurrentColumn = grid.Columns["ManualCount"];
                 grid.BeginEdit();
@@ -234,7 +239,8 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// Med Destruction (the control ShowMedDestruction makes for the witness who signs in, the nurse) for the facility
         /// administrator, once Facility Settings tracks inventory: saved without a reason it says what is missing; with the
-        /// facility's method and reason it records the disposal, its witness, and takes it from the order's inventory.
+        /// facility's method and reason it records the disposal, its witness, and takes it from the order's inventory. The order's units
+        /// its form (GiveUnits stored NULL), its Unit Type shows the form (the list read the column as stored: blank).
         /// </summary>
         [Fact]
         public void MedDestructionRecordsReasonMethodAndWitness()
@@ -242,7 +248,7 @@ namespace GalsaNex.Tests.Main
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
                 TurnOnInventoryTracking(screen);
-                ObjectsDatabase.Exec("UPDATE tblMedInventory SET CurrentQuantity = 30; UPDATE tblTreatment SET SplitType = 'N'");
+                ObjectsDatabase.Exec("UPDATE tblMedInventory SET CurrentQuantity = 30; UPDATE tblTreatment SET SplitType = 'N', DrugForm = 'Tablet'");
                 Assert.True(UserPrincipal.CheckLoginCredentials("nurse", "Nurse#2024", null, null, 2, out UserPrincipal witness));
                 var control = new MedDestructionControl((UserIdentity)witness.Identity, new PatientsControl.SortOrderHolder());
                 using (var destruction = new ScreenHost(control))
@@ -264,7 +270,7 @@ namespace GalsaNex.Tests.Main
                     // The order saved unsplit ('N') is not listed as split; 40 past the stock, No, then Cancel puts back the last
                     // saved (none) without an error (Mono's binding wrote DBNull into the string Reason); the row picked again.
                     var orders = ScreenHost.Field<RadGridView>(ScreenHost.Field<Control>(control, "destroyMeds1"), "fridMedTreatmentList");
-                    Assert.Equal("N", orders.Rows.Single().Cells["PRN"].Value);
+                    Assert.Equal("N Tablet", orders.Rows.Single().Cells["PRN"].Value + " " + orders.Rows.Single().Cells["DrugForm"].Value);
                     ScreenHost.Field<RadDropDownList>(dispose, "cbMedDestructionMethodList").SelectedIndex = 0;
                     ScreenHost.Field<RadDropDownList>(dispose, "cbMedDestructionReasonList").SelectedIndex = 0;
                     // 40 typed and Save, the negative-inventory warning answered No, then 1 typed, the box's up arrow clicked (2) and

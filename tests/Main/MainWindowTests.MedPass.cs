@@ -152,6 +152,33 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// Ada's 8:00 dose given once Facility Settings tracks inventory, her order's units its form (GiveUnits stored NULL, as an
+        /// order saves units equal to its form): the pass's confirmation shows what remains in those units (the pass's list read
+        /// the column as stored: "19.0 " with no unit).
+        /// </summary>
+        [Fact]
+        public void MedPassInventoryConfirmationShowsTheUnits()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                TurnOnInventoryTracking(screen);
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET DrugForm = 'Tablet'; UPDATE tblMedInventory SET CurrentQuantity = 20");
+                var medPass = OpenMedPass(screen);
+                PickTheDoseAndNext(medPass);
+                string remaining = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.InventoryTrackingAcknowledgement>(dialog =>
+                {
+                    remaining = (string)ScreenHost.Field<DataGridView>(dialog, "gridItems").Rows[0].Cells[1].Value;
+                    ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
+                });
+                ScreenHost.Field<RadButton>(ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1"), "btnRecord").PerformClick();
+                ScreenHost.Pump(1000);
+                Assert.Equal("19.0 Tablet", remaining);
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
+        /// <summary>
         /// Ada's Tasks tab: a task typed and saved, [New], a second typed and saved: two tasks (New's blank task was bound to
         /// the saved one again, as the stand-in's grid made its first row current once more after the code cleared it). They
         /// reach the med pass of the hour (its list took only tasks whose completed time is NULL, where a task not
