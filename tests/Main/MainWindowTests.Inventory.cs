@@ -25,7 +25,7 @@ namespace GalsaNex.Tests.Main
         /// Contacts drop-down shows its list of users with their tick boxes (the stand-in showed two blank entries, the list a sub-menu);
         /// a user ticked there is stored once at each save, and none once unticked (the cleared list deleted none of its stored ones).
         /// A required order field saved is unrequired again on a later visit. The resident's order, then tracked, saves with its form;
-        /// flagged for review, it shows its banner's text whole.
+        /// flagged for review, it shows its banner's text whole. A new order whose form is not in the list takes a pick of its first row.
         /// </summary>
         [Fact]
         public void FacilitySettingsTurnInventoryTrackingOn()
@@ -99,6 +99,12 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<Button>(edit, "btnSave").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("1 Tablet ", ObjectsDatabase.Scalar("SELECT IsInventoryItem || ' ' || DrugForm FROM tblTreatment") + " " + message);
+                // A new order picked as Aspirin, whose form ("TABLET, CHEWABLE") is none of the list's, has no row of the list picked,
+                // so a pick of its first row is taken (the row of the order before stayed picked, and picking it was no change).
+                var aspirin = NewMedication(orders);
+                Pick(aspirin, "Asp");
+                ScreenHost.Field<RadDropDownList>(ScreenHost.Field<Control>(aspirin, "_currentCtl"), "unitOfMeasureListRadComboBox").SelectedIndex = 0;
+                Assert.Equal("Tablet", ((DortaRex.GalsaNex.Objects.Business.MedicationTreatment)aspirin.Treatment).DrugForm);
             }));
         }
 

@@ -315,8 +315,24 @@ namespace Telerik.WinControls.UI
 
         /// <summary>Mono's combo box raises TextChanged only for a text unlike the last item text it took (the list's first row, selected
         /// as it was bound, then cleared): a pick of that item went unheard, and a binding on Text wrote nothing. The list raises it for any text shown anew.</summary>
-        protected override void OnTextChanged(EventArgs e) { shownText = Text; base.OnTextChanged(e); }
+        protected override void OnTextChanged(EventArgs e) { if (clearing) return; shownText = Text; base.OnTextChanged(e); }
         string shownText = "";
+        bool clearing;
+
+        /// <summary>A text that no item has leaves no row selected, as in Telerik's list: Mono's box kept its row (the first, which a bound
+        /// list selects), so a pick of that row was no change and went unheard. The row is cleared and the text shown again, unheard.</summary>
+        public override string Text
+        {
+            get => base.Text;
+            set
+            {
+                base.Text = value;
+                if (value == null || base.SelectedIndex == -1 || FindStringExact(value) != -1) return;
+                clearing = true;
+                try { base.SelectedIndex = -1; base.Text = value; }
+                finally { clearing = false; }
+            }
+        }
 
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
