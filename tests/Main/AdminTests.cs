@@ -126,6 +126,7 @@ namespace GalsaNex.Tests.Main
             /// Admin > Documents of the facility: New (the file picked in its file dialog), a title, Save; Download... (clear of the Title box) writes the same
             /// bytes to the file named in its dialog, once the user is sure of a file not yet scanned for viruses (its read's DATALENGTH
             /// was no SQLite function); View... shows the PDF's one page (the viewer read it from where the PDF check had left it).
+            /// Signed out, as Log Off does, the screen closes with no dialog.
             /// </summary>
             public string Documents() => Admin(() =>
             {
@@ -149,8 +150,13 @@ namespace GalsaNex.Tests.Main
                     // Print... of the PDF: its print dialog (the viewer raises DocumentLoaded from its element) answered OK.
                     Click(Named<Control>(screen, "btnPrint"));
                     ScreenHost.Pump(1000);
-                    return string.Join(",", Named<RadGridView>(screen, "grdDocuments").Rows.Select(r => r.Cells["Title"].Value + " " + r.Cells["DocumentType"].Value))
+                    string shown = string.Join(",", Named<RadGridView>(screen, "grdDocuments").Rows.Select(r => r.Cells["Title"].Value + " " + r.Cells["DocumentType"].Value))
                         + " " + ObjectsDatabase.Scalar("SELECT FileName FROM tblDocumentAttachment") + " " + (File.Exists(file + ".copy") && File.ReadAllBytes(file + ".copy").SequenceEqual(File.ReadAllBytes(file))) + " " + clear + " " + pages;
+                    // Log Off signs the user out, then closes the screen with its document picked: no dialog (Mono's grid cleared its
+                    // selection as it was disposed, and the screen asked the signed-out user's rights: "Your login to GalsaNex has expired").
+                    UserPrincipal.Logout();
+                    screen.Dispose();
+                    return shown;
                 }, dialog =>
                 {
                     if (dialog.Text == "Print") { All(dialog).OfType<Button>().First(b => b.Text == "OK").PerformClick(); return true; }

@@ -71,7 +71,8 @@ namespace Telerik.WinControls.UI
                 else if (RowAt(view.CurrentCell?.RowIndex ?? -1) != currentRow) BeginInvoke((Action)ShowCurrent);
             };
             view.RowPostPaint += OnRowPostPaint;
-            view.SelectionChanged += (s, e) => { if (!syncing) SelectionChanged?.Invoke(this, EventArgs.Empty); };
+            // Mono's DataGridView clears its selection as it is disposed; Telerik's grid raises no SelectionChanged as it goes.
+            view.SelectionChanged += (s, e) => { if (!syncing && !Disposing) SelectionChanged?.Invoke(this, EventArgs.Empty); };
             view.CellMouseDown += (s, e) => pressed = (RowAt(e.RowIndex), GroupElementAt(e));
             view.CellClick += (s, e) => { OnGroupClick(e); CellClick?.Invoke(this, CellArgs(e.RowIndex, e.ColumnIndex)); };
             view.CellDoubleClick += (s, e) => CellDoubleClick?.Invoke(RowAt(e.RowIndex) is GridViewDataRowInfo r && ColumnAt(e.ColumnIndex) is GridViewDataColumn c ? new GridDataCellElement(c, new GridDataRowElement(r)) : (object)this, CellArgs(e.RowIndex, e.ColumnIndex));
