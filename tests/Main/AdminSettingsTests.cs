@@ -49,7 +49,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DropDownMenusSiteIsAddedAndEdited()
         {
-            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge;True;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
+            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge;True;True;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
         }
 
         [Fact]
@@ -207,7 +207,13 @@ namespace GalsaNex.Tests.Main
                 return OnForm(screen, () =>
                 {
                     var times = Named<Control>(screen, "commonTimesControl");
-                    return (Named<Control>(times, "btMoveDown").Right <= times.Width).ToString();
+                    // Text/Schedules: the schedule list's Add stands right of Routine (Mono scaled Routine, not the list, over it) and
+                    // inside the screen.
+                    var texts = Named<Control>(screen, "commonSchedulesControl1");
+                    Control list = Named<Control>(texts, "treatmentSchedulesControl"), add = Named<Control>(list, "addTreatmentSchedule");
+                    int addLeft = list.Parent.Left + list.Left + add.Left;
+                    return (Named<Control>(times, "btMoveDown").Right <= times.Width).ToString() + ";"
+                        + (addLeft >= list.Parent.Left + Named<Control>(texts, "optRoutine").Right && addLeft + add.Width <= texts.Width);
                 });
             }
 

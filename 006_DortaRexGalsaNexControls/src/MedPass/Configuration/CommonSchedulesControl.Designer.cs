@@ -365,6 +365,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Configuration
             // 
             // treatmentSchedulesControl
             // 
+            this.treatmentSchedulesControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.treatmentSchedulesControl.AutoScroll = true;
             this.treatmentSchedulesControl.Location = new System.Drawing.Point(3, 3);
             this.treatmentSchedulesControl.Name = "treatmentSchedulesControl";
@@ -407,6 +408,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Configuration
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoScroll = true;
+            this.AutoSize = true;
             this.Controls.Add(this.btnPrint);
             this.Controls.Add(this.pnlSchedules);
             this.Controls.Add(this.vitalDataToCollectControl1);
