@@ -28,7 +28,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void NotificationRuleFromTheWizardIsSavedAndListed()
         {
-            Assert.Equal("Medication refused;Category: Template: Rule name:;Medication refused;;Medication refused 1",
+            Assert.Equal("Medication refused;Category: Template: Rule name:;Medication refused;;Welcomed her family.;;True;Medication refused 1",
                 ProgramStartTests.InProgram<Runner>(runner => runner.NotificationRule()));
         }
 
@@ -115,7 +115,26 @@ namespace GalsaNex.Tests.Main
                     return Rules(center);
                 });
                 var again = new NotificationCenter(EnvironmentInfo.CurrentFacility);
-                return made + ";" + OnForm(again, () => { again.DisplayRulesTab(); return Rules(again); })
+                made += ";" + OnForm(again, () => { again.DisplayRulesTab(); return Rules(again); });
+                // A notification to the administrator (posted as the server posts it), given a note through Add Note (its window's Cancel inside it).
+                ObjectsDatabase.Exec("EXEC PostNotificationMessage NULL, @p0, 2, @p1", "Ada was admitted.", "8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03");
+                var noted = new NotificationCenter(EnvironmentInfo.CurrentFacility);
+                bool cancelInside = false;
+                string note = OnForm(noted, () =>
+                {
+                    Click(Named<Control>(noted, "btnRefresh"));
+                    Click(Named<Control>(noted, "btnAddComment"));
+                    return Named<TextBox>(noted, "edUnAckComment").Text.Split('\n').Last();
+                }, dialog =>
+                {
+                    if (!(dialog is NoteForm form)) return false;
+                    var cancel = Named<Control>(form, "btnCancel");
+                    cancelInside = cancel.Parent.ClientRectangle.Contains(cancel.Bounds);
+                    form.Note = "Welcomed her family.";
+                    Click(Named<Control>(form, "btnOK"));
+                    return true;
+                });
+                return made + ";" + note + ";" + cancelInside
                     + ";" + ObjectsDatabase.Scalar("SELECT Name || ' ' || Enabled FROM NotificationRule");
             });
 

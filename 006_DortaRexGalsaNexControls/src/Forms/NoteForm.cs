@@ -102,6 +102,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // contentPanel
             // 
+            this.contentPanel.Size = new System.Drawing.Size(488, 284);
             this.contentPanel.Controls.Add(this.txtNote);
             this.contentPanel.Controls.Add(this.btnOK);
             this.contentPanel.Controls.Add(this.btnCancel);
