@@ -180,6 +180,34 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// Ada's order set to record her temperature (Record: TEMP): its Admin History... > Insert... asks the TEMP reading with the
+        /// dose, and the history shows it (the insert dialog asked readings of vital sign orders only, so the TEMP column stayed empty).
+        /// </summary>
+        [Fact]
+        public void AdminHistoryInsertAsksTheOrdersReading()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET RecordData = 1, DataToRecord = 'TEMP'");
+                var orders = AdasOrders(screen);
+                ScreenHost.Field<ListView>(orders, "lvwOrders").Items[0].Selected = true;
+                ScreenHost.Pump(300);
+                ScreenHost.Field<Telerik.WinControls.UI.RadButton>(ScreenHost.Field<TreatmentEditControl>(orders, "treatmentEditControl1"), "btnHistory").PerformClick();
+                ScreenHost.Pump(1000);
+                ScreenHost.Field<Telerik.WinControls.UI.RadButton>(HistoryFrm.CurrenInstance, "btnInsertNew").PerformClick();
+                ScreenHost.Pump(300);
+                var insert = Application.OpenForms.OfType<HistoryUpdaterFrm>().Single().MedInfo;
+                ScreenHost.Field<Telerik.WinControls.UI.RadDropDownList>(insert, "cboSchedTime").SelectedIndex = 0;
+                MenuAndGroupScreensTests.Runner.All(ScreenHost.Field<Control>(insert, "ctlVitals")).OfType<Telerik.WinControls.UI.RadTextBox>().Single().Text = "98.6";
+                ScreenHost.Field<Telerik.WinControls.UI.RadButton>(insert, "btnSave").PerformClick();
+                ScreenHost.Pump(1000);
+                Assert.Equal("98.6", ObjectsDatabase.Scalar("SELECT VitalResult1 FROM tblTreatmentResult"));
+                HistoryFrm.CurrenInstance.Close();
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
+        /// <summary>
         /// A new PRN order, its Route (Buccal), TAR print option and Hazard Level picked (Moderate) and its Min and Max Dosage typed
         /// (1 and 2), saved with the Save button, keeps them all (the Advanced columns' boxes never took the order's binding under
         /// Mono, and the first figure typed in a number box never reached its value), and shows them again when opened.

@@ -263,10 +263,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass
 
         private static string[] VitalNamesOf(Treatment treatment)
         {
-            var vitals = treatment as VitalSignTreatment;
-            return vitals == null
+            return treatment == null || !(treatment.RecordData || treatment is VitalSignTreatment)
                 ? new string[0]
-                : new[] { vitals.DataToRecord, vitals.DataToRecord2, vitals.DataToRecord3, vitals.DataToRecord4, vitals.DataToRecord5, vitals.DataToRecord6 };
+                : new[] { treatment.DataToRecord, treatment.DataToRecord2, treatment.DataToRecord3, treatment.DataToRecord4, treatment.DataToRecord5, treatment.DataToRecord6 };
         }
 
         private void UpdateControls()
