@@ -35,7 +35,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void ChangeHistorySizesEachGroupToItsHeader()
         {
-            Assert.Equal("U  by Pharmacy Administrator (Main Street Pharmacy);True", ProgramStartTests.InProgram<Runner>(runner => runner.ChangeHistoryGroup()));
+            Assert.Equal("002) CHANGED  by Pharmacy Administrator (Main Street Pharmacy);True", ProgramStartTests.InProgram<Runner>(runner => runner.ChangeHistoryGroup()));
         }
 
         public class Runner : MarshalByRefObject
@@ -94,13 +94,16 @@ namespace GalsaNex.Tests.Main
                 ObjectsDatabase.Exec("INSERT INTO tblChangeLog (GUID, ContactGuid, ObjectGuid, ObjectType, ChangeType, ChangeDateTime) VALUES (@p0, '0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01', '6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Pharmacy', 'U', @p1)",
                     change, DateTime.Now.AddDays(-1));
                 ObjectsDatabase.Exec("INSERT INTO tblChangeLogDetail (ChangeGUID, FieldName, FromValue, ToValue) VALUES (@p0, 'Phone', '', '555-0100')", change);
+                // An older change: numbered first, listed after the newer one; the stored letters read as words (the query gave 'U').
+                ObjectsDatabase.Exec("INSERT INTO tblChangeLog (GUID, ContactGuid, ObjectGuid, ObjectType, ChangeType, ChangeDateTime) VALUES (@p0, '0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01', '6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Pharmacy', 'I', @p1)",
+                    Guid.NewGuid(), DateTime.Now.AddDays(-2));
                 return SignedIn("pharmacyadmin", "Admin#2024", () =>
                 {
                     ChangeHistoryDialog.ShowHistory(null, "Main Street Pharmacy", "Pharmacy", new Guid("6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01"), false);
                     using (var dialog = Application.OpenForms.OfType<ChangeHistoryDialog>().Single())
                     {
                         var group = (GridViewGroupRowInfo)All(dialog).OfType<RadGridView>().Single().MasterTemplate.ChildRows[0];
-                        return group.HeaderText.Substring(group.HeaderText.IndexOf(']') + 2) + ";" + (group.Height > 8);
+                        return group.HeaderText.Substring(0, 4) + group.HeaderText.Substring(group.HeaderText.IndexOf(']') + 1) + ";" + (group.Height > 8);
                     }
                 });
             }
