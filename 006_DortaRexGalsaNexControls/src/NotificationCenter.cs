@@ -288,7 +288,7 @@ namespace DortaRex.GalsaNex.Controls
 				{
 					if (!item.Acknowledged)
 					{
-						var rowIndex = UnAckNoticeGrid.Rows.Add(this.GetPriorityImage(item.Priority), this.TimeOfNotification(item.RowTimeStampUTC), item.Message, item);
+						var rowIndex = AddNotificationRow(UnAckNoticeGrid, this.GetPriorityImage(item.Priority), this.TimeOfNotification(item.RowTimeStampUTC), item.Message, item);
 						// A message split into three or more parts on '\r' gets a 66 px row. For
 						// example, "a\r\nb\r\nc" gives 3 parts.
 						if (item.Message.Split('\r').Length > 2)
@@ -298,7 +298,7 @@ namespace DortaRex.GalsaNex.Controls
 					}
 					else
 					{
-						var rowIndex = AckedNotification.Rows.Add(this.GetPriorityImage(item.Priority), this.TimeOfNotification(item.RowTimeStampUTC), item.Message, item, false);
+						var rowIndex = AddNotificationRow(AckedNotification, this.GetPriorityImage(item.Priority), this.TimeOfNotification(item.RowTimeStampUTC), item.Message, item, false);
 						if (item.Message.Split('\r').Length > 2)
 						{
 							AckedNotification.Rows[rowIndex].Height = 66;
@@ -336,7 +336,7 @@ namespace DortaRex.GalsaNex.Controls
 			{
 				foreach (var item in _archivedNotifications)
 				{
-					AckedNotification.Rows.Add(GetPriorityImage(item.Priority), this.TimeOfNotification(item.RowTimeStampUTC), item.Message, item, true);
+					AddNotificationRow(AckedNotification, GetPriorityImage(item.Priority), this.TimeOfNotification(item.RowTimeStampUTC), item.Message, item, true);
 				}
 			}
 		}
@@ -550,7 +550,7 @@ namespace DortaRex.GalsaNex.Controls
 					{
 						// Remove the current editing values
 						NotificationMonitor.Dismiss(notification, true);
-						AckedNotification.Rows.Add(this.GetPriorityImage(notification.Priority), notification.RowTimeStampUTC.ToLocalTime().ToString(CultureInfo.InvariantCulture), notification.Message, notification, false);
+						AddNotificationRow(AckedNotification, this.GetPriorityImage(notification.Priority), notification.RowTimeStampUTC.ToLocalTime().ToString(CultureInfo.InvariantCulture), notification.Message, notification, false);
 						lblSentDate.Text = String.Empty;
 						lblSubject.Text = String.Empty;
 						edUnAckComment.Text = String.Empty;
@@ -585,7 +585,7 @@ namespace DortaRex.GalsaNex.Controls
 						// Each dismissal passes false, and SendEventNotices is called once after
 						// the loop.
 						NotificationMonitor.Dismiss(notification, false);
-						AckedNotification.Rows.Add(this.GetPriorityImage(notification.Priority), notification.RowTimeStampUTC.ToLocalTime().ToString(CultureInfo.InvariantCulture), notification.Message, notification, false);
+						AddNotificationRow(AckedNotification, this.GetPriorityImage(notification.Priority), notification.RowTimeStampUTC.ToLocalTime().ToString(CultureInfo.InvariantCulture), notification.Message, notification, false);
 					}
 					UnAckNoticeGrid.Rows.Clear();
 
@@ -632,7 +632,7 @@ namespace DortaRex.GalsaNex.Controls
 							lblSubject.Text = String.Empty;
 							edUnAckComment.Text = String.Empty;
 							NotificationMonitor.DismissAll(notification);
-							AckedNotification.Rows.Add(this.GetPriorityImage(notification.Priority), notification.RowTimeStampUTC.ToLocalTime().ToString(CultureInfo.InvariantCulture), notification.Message, notification, false);
+							AddNotificationRow(AckedNotification, this.GetPriorityImage(notification.Priority), notification.RowTimeStampUTC.ToLocalTime().ToString(CultureInfo.InvariantCulture), notification.Message, notification, false);
 							lblSentDate.Text = String.Empty;
 							lblSubject.Text = String.Empty;
 							edUnAckComment.Text = String.Empty;
@@ -651,7 +651,7 @@ namespace DortaRex.GalsaNex.Controls
 						lblSubject.Text = String.Empty;
 						edUnAckComment.Text = String.Empty;
 						NotificationMonitor.DismissAll(notification);
-						AckedNotification.Rows.Add(this.GetPriorityImage(notification.Priority), notification.RowTimeStampUTC.ToLocalTime().ToString(CultureInfo.InvariantCulture), notification.Message, notification, false);
+						AddNotificationRow(AckedNotification, this.GetPriorityImage(notification.Priority), notification.RowTimeStampUTC.ToLocalTime().ToString(CultureInfo.InvariantCulture), notification.Message, notification, false);
 						lblSentDate.Text = String.Empty;
 						lblSubject.Text = String.Empty;
 						edUnAckComment.Text = String.Empty;
@@ -753,6 +753,17 @@ namespace DortaRex.GalsaNex.Controls
 			var row = new DataGridViewRow();
 			row.CreateCells(dgvRules, rule.Enabled, rule.Name, rule.Id, rule.OrderIndex);
 			dgvRules.Rows.Add(row);
+		}
+
+		/// <summary>
+		/// As AddRuleRow: Mono's Rows.Add(values) adds an empty row first, and on a grid already shown makes it the current row,
+		/// whose RowEnter then finds no notification (the acknowledged grid's threw on its empty "is archived" cell, the row left blank).
+		/// </summary>
+		private static int AddNotificationRow(DataGridView grid, params object[] values)
+		{
+			var row = new DataGridViewRow();
+			row.CreateCells(grid, values);
+			return grid.Rows.Add(row);
 		}
 
 		private void WbRuleDescription_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)

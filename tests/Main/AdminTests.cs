@@ -28,7 +28,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void NotificationRuleFromTheWizardIsSavedAndListed()
         {
-            Assert.Equal("Medication refused;Category: Template: Rule name:;Medication refused;;Welcomed her family.;;True;Medication refused 1",
+            Assert.Equal("Medication refused;Category: Template: Rule name:;Medication refused;;Welcomed her family.;;True;Ada was admitted. Ada was admitted.;|Recipient List no longer valid. Rule assignment changes may have rendered list invalid.;Medication refused 1",
                 ProgramStartTests.InProgram<Runner>(runner => runner.NotificationRule()));
         }
 
@@ -124,7 +124,9 @@ namespace GalsaNex.Tests.Main
                 {
                     Click(Named<Control>(noted, "btnRefresh"));
                     Click(Named<Control>(noted, "btnAddComment"));
-                    return Named<TextBox>(noted, "edUnAckComment").Text.Split('\n').Last();
+                    string added = Named<TextBox>(noted, "edUnAckComment").Text.Split('\n').Last();
+                    Click(Named<Control>(noted, "btnMarkRead"));
+                    return added;
                 }, dialog =>
                 {
                     if (!(dialog is NoteForm form)) return false;
@@ -134,7 +136,16 @@ namespace GalsaNex.Tests.Main
                     Click(Named<Control>(form, "btnOK"));
                     return true;
                 });
-                return made + ";" + note + ";" + cancelInside
+                // Dismissed, it is listed on the center's Acknowledged tab (opened again, shown, Refresh) with its text, and picked.
+                var acked = new NotificationCenter(EnvironmentInfo.CurrentFacility);
+                string listed = OnForm(acked, () =>
+                {
+                    Named<RadPageView>(acked, "MainTabCollection").SelectedPage = Named<RadPageViewPage>(acked, "AcknowledgedNotificationsTab");
+                    Click(Named<Control>(acked, "btnRefresh2"));
+                    Click(Named<Control>(acked, "btnListRecipientsACK"));
+                    return Named<DataGridView>(acked, "AckedNotification").Rows[0].Cells[2].Value + " " + Named<TextBox>(acked, "lblSubjectAK").Text;
+                });
+                return made + ";" + note + ";" + cancelInside + ";" + listed
                     + ";" + ObjectsDatabase.Scalar("SELECT Name || ' ' || Enabled FROM NotificationRule");
             });
 
