@@ -2718,6 +2718,12 @@ BEGIN
     UPDATE tblOrganization SET OrganizationId = (SELECT COALESCE(MAX(OrganizationId), 0) + 1 FROM tblOrganization) WHERE GUID = NEW.GUID;
 END;
 
+-- A request's ReferenceNo, the number its pharmacy answers it by, is numbered by the database (the request never sets it).
+CREATE TRIGGER tblTreatmentRequest_ReferenceNo AFTER INSERT ON tblTreatmentRequest WHEN NEW.ReferenceNo IS NULL
+BEGIN
+    UPDATE tblTreatmentRequest SET ReferenceNo = (SELECT COALESCE(MAX(ReferenceNo), 0) + 1 FROM tblTreatmentRequest) WHERE GUID = NEW.GUID;
+END;
+
 -- Stored procedures. SQLite has none: as in SQL Server (sys.sql_modules) each one is kept here by its
 -- name with its CREATE PROCEDURE text, and Core's command wrapper runs its body in place of a
 -- stored-procedure command or an EXEC statement on this database (each parameter standing for its

@@ -231,7 +231,7 @@ namespace GalsaNex.Tests.Main
         /// Order requests, once 038 enables them for Maple House: a new Lisinopril order's Save / Send Request, confirmed,
         /// stores its request, Requested, and the Dashboard's Order Requests shows its row whole, the order's name below its
         /// (empty) Rx number and the time asked below "by Fran Admin" (the list's columns were not word-wrapped: its rows
-        /// stood one line high, showing an empty order and no time).
+        /// stood one line high, showing an empty order and no time); the request is numbered (its ReferenceNo, which the upload sends).
         /// </summary>
         [Fact]
         public void OrderRequestIsStoredAndListedWhole()
@@ -247,6 +247,8 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Empty(screen.Errors);
                 Assert.Equal("Requested Lisinopril 10 mg tablet", ObjectsDatabase.Scalar("SELECT r.Status || ' ' || t.Description FROM tblTreatmentRequest r JOIN tblTreatment t ON t.GUID = r.TreatmentGUID"));
+                // Numbered by the database, the number the upload sends and the pharmacy's answer names.
+                Assert.Equal("1", ObjectsDatabase.Scalar("SELECT ReferenceNo FROM tblTreatmentRequest"));
                 var requests = new DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls.OrderRequestsListControl();
                 using (var page = new ScreenHost(requests))
                 {
