@@ -61,6 +61,18 @@ namespace GalsaNex.Tests.Main
                 Assert.Empty(screen.Errors);
                 Assert.Equal("Hopper, Grace", physician.Physician.Name);
                 Assert.Equal(ObjectsDatabase.Scalar("SELECT Id FROM Physician WHERE LastName = 'Hopper' AND FirstName = 'Grace'"), physician.Physician.Id.ToString());
+                // Typed again, then a click on Code Status: Mono's ComboBox takes no focus from the drop-down, it is only
+                // made the profile's active control (the drop-down stayed open, and the code picked emptied the box).
+                ScreenHost.Answer<MessageBoxOKCancel>(question => ScreenHost.Field<RadButton>(question, "btnOK").PerformClick());
+                ScreenHost.Answer<PhysicianDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick());
+                ScreenHost.Field<TextBox>(box, "txtEntry").Focus();
+                ScreenHost.Field<TextBox>(box, "txtEntry").Text = "E";
+                ScreenHost.Pump(300);
+                ScreenHost.Field<TextBox>(box, "txtEntryForDrop").Text = "Emma Brown";
+                ScreenHost.Field<ComboBox>(ScreenHost.Field<PatientProfile>(residents, "patientProfile"), "cboCodeStatus").Select();
+                ScreenHost.Pump(300);
+                Assert.False(ScreenHost.Field<ToolStripDropDown>(box, "_popup").Visible);
+                Assert.Equal("Brown, Emma", physician.Physician.Name);
             }));
         }
 

@@ -482,6 +482,9 @@ namespace DortaRex.GalsaNex.Controls.Simple
                 // Mono closes a drop-down on a click outside it only while it holds the keyboard, which is
                 // given back below: a click that moves the focus out of the drop-down closes it here.
                 txtEntryForDrop.LostFocus += (s, e) => BeginInvoke((Action)(() => { if (_dropDownState && !pnlDropDown.ContainsFocus) HideDropDown(); }));
+                // A click on a control that takes no focus while the drop-down holds it (Mono's ComboBox) only makes that
+                // control the form's active one, and the box is left with no focus lost: leaving the box closes it too.
+                Leave += (s, e) => BeginInvoke((Action)(() => { if (_dropDownState) HideDropDown(); }));
             }
 
             if (!_dropDownState)
