@@ -23,14 +23,14 @@ namespace GalsaNex.Tests.PharmacyAdmin
     public class PharmacyConfTests
     {
         /// <summary>
-        /// The pharmacy's settings, edited and saved twice, are listed by Change History under an earlier change: each
+        /// The pharmacy's settings, edited and saved twice, are listed by Change History above an earlier change, numbered after it: each
         /// save with its own fields (a second save of the screen's pharmacy kept the first save's time, and its fields
         /// were logged with the first save as well).
         /// </summary>
         [Fact]
         public void SavedSettingsAreListedByChangeHistory()
         {
-            Assert.Equal("002: PhoneNumber;001: State,City;True EASTERN", AdminCenter.Run<Runner>(runner => runner.SaveAndHistory()));
+            Assert.Equal("002: City,State;001: PhoneNumber;True EASTERN", AdminCenter.Run<Runner>(runner => runner.SaveAndHistory()));
         }
 
         /// <summary>
