@@ -46,33 +46,30 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
                 ScreenHost.Pump(300);
                 var physician = ScreenHost.Field<PhysicianLookupWithIconControl>(ScreenHost.Field<PatientProfile>(residents, "patientProfile"), "ctlPrescriberName");
-                ScreenHost.Answer<MessageBoxOKCancel>(question => ScreenHost.Field<RadButton>(question, "btnOK").PerformClick());
-                ScreenHost.Answer<PhysicianDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick());
                 // Typed in the box's drop-down, then a click on the Allergies box (Mono's drop-down stayed open over the
-                // profile, and the name was not taken).
+                // profile, and the name was not taken); typed again, then a click on Code Status: Mono's ComboBox takes no focus
+                // from the drop-down, it is only made the profile's active control (the drop-down stayed open, and the code
+                // picked emptied the box).
                 var box = ScreenHost.Field<PhysicianLookupBox>(physician, "ctlPhysician");
-                ScreenHost.Field<TextBox>(box, "txtEntry").Focus();
-                ScreenHost.Field<TextBox>(box, "txtEntry").Text = "G";
-                ScreenHost.Pump(300);
-                ScreenHost.Field<TextBox>(box, "txtEntryForDrop").Text = "Grace Hopper";
-                ScreenHost.Field<Control>(ScreenHost.Field<PatientProfile>(residents, "patientProfile"), "txtAllergies").Focus();
-                ScreenHost.Pump(300);
-                Assert.False(ScreenHost.Field<ToolStripDropDown>(box, "_popup").Visible);
-                Assert.Empty(screen.Errors);
-                Assert.Equal("Hopper, Grace", physician.Physician.Name);
-                Assert.Equal(ObjectsDatabase.Scalar("SELECT Id FROM Physician WHERE LastName = 'Hopper' AND FirstName = 'Grace'"), physician.Physician.Id.ToString());
-                // Typed again, then a click on Code Status: Mono's ComboBox takes no focus from the drop-down, it is only
-                // made the profile's active control (the drop-down stayed open, and the code picked emptied the box).
-                ScreenHost.Answer<MessageBoxOKCancel>(question => ScreenHost.Field<RadButton>(question, "btnOK").PerformClick());
-                ScreenHost.Answer<PhysicianDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick());
-                ScreenHost.Field<TextBox>(box, "txtEntry").Focus();
-                ScreenHost.Field<TextBox>(box, "txtEntry").Text = "E";
-                ScreenHost.Pump(300);
-                ScreenHost.Field<TextBox>(box, "txtEntryForDrop").Text = "Emma Brown";
-                ScreenHost.Field<ComboBox>(ScreenHost.Field<PatientProfile>(residents, "patientProfile"), "cboCodeStatus").Select();
-                ScreenHost.Pump(300);
-                Assert.False(ScreenHost.Field<ToolStripDropDown>(box, "_popup").Visible);
-                Assert.Equal("Brown, Emma", physician.Physician.Name);
+                var profile = ScreenHost.Field<PatientProfile>(residents, "patientProfile");
+                foreach (var (typed, leave, name) in new (string, Action, string)[] {
+                    ("Grace Hopper", () => ScreenHost.Field<Control>(profile, "txtAllergies").Focus(), "Hopper, Grace"),
+                    ("Emma Brown", () => ScreenHost.Field<ComboBox>(profile, "cboCodeStatus").Select(), "Brown, Emma") })
+                {
+                    ScreenHost.Answer<MessageBoxOKCancel>(question => ScreenHost.Field<RadButton>(question, "btnOK").PerformClick());
+                    ScreenHost.Answer<PhysicianDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick());
+                    ScreenHost.Field<TextBox>(box, "txtEntry").Focus();
+                    ScreenHost.Field<TextBox>(box, "txtEntry").Text = typed.Substring(0, 1);
+                    ScreenHost.Pump(300);
+                    ScreenHost.Field<TextBox>(box, "txtEntryForDrop").Text = typed;
+                    leave();
+                    ScreenHost.Pump(300);
+                    Assert.False(ScreenHost.Field<ToolStripDropDown>(box, "_popup").Visible);
+                    Assert.Empty(screen.Errors);
+                    // The box holds the physician just stored.
+                    Assert.Equal(name + ";" + physician.Physician.Id, physician.Physician.Name + ";"
+                        + ObjectsDatabase.Scalar("SELECT Id FROM Physician ORDER BY rowid DESC LIMIT 1"));
+                }
             }));
         }
 
