@@ -341,8 +341,7 @@ namespace DortaRex.GalsaNex.Controls {
               dispColumns = new[] {
                 "ScheduledTimeAsString", "AdministeredTime", "NurseFullName", "Exception", "Results", "DosesGiven", "AdditionalComments", "WitnessName"
               };
-              // Only scheduled behavior results get the child relation. PRN behavior results list
-              // their columns without it.
+              // Behavior results, scheduled and PRN, get the child relation to their interventions.
               BuildMasterChildRelaitions();
               break;
 
@@ -350,6 +349,7 @@ namespace DortaRex.GalsaNex.Controls {
               dispColumns = new[] {
                 "AdministeredTime", "NurseFullName", "Exception", "Results", "DosesGiven", "AdditionalComments", "WitnessName"
               };
+              BuildMasterChildRelaitions();
               break;
 
             case HistoryDisplayType.MedicationTreatment:

@@ -84,13 +84,7 @@ namespace GalsaNex.Tests.Main
                     .OfType<PickListItemButton>().Single(t => t.Visible && t.PickListItem.Description == "Wandering");
                 typeof(PickListItemButton).GetMethod("HistoryButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
                 ScreenHost.Pump(1000);
-                var view = ScreenHost.Field<RadGridView>(ScreenHost.Field<DortaRex.GalsaNex.Controls.HistoryGrid>(DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance, "historyGrid"), "historyGridView").Controls.OfType<DataGridView>().Single();
-                var header = view.GetRowDisplayRectangle(0, false);
-                typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, view.RowHeadersWidth / 2, header.Y + header.Height / 2, 0) });
-                ScreenHost.Pump(300);
-                Assert.Equal("Intervention,Outcome,Side Effect,Medication Name|Redirect,Improved", string.Join("|", view.Rows.Cast<DataGridViewRow>().Skip(1)
-                    .Select(r => string.Join(",", r.Cells.Cast<DataGridViewCell>().Select(c => c.FormattedValue as string).Where(t => !string.IsNullOrEmpty(t))))));
-                DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance.Close();
+                Assert.Equal("Intervention,Outcome,Side Effect,Medication Name|Redirect,Improved", ExpandedHistory());
                 Assert.Empty(screen.Errors);
             }));
         }
@@ -100,7 +94,7 @@ namespace GalsaNex.Tests.Main
         /// schedule rows), lists her PRN orders only, PRN Behaviors shown: it took her routine doses of the day (the 08:00 one left
         /// unpicked kept the pass from saving anything, without a word) and each PRN order a second time as read with no
         /// schedule ("NO SCHEDULE ... Admin Schedule is invalid", greyed), also in her AM pass. Agitation's 2 episodes recorded are stored,
-        /// and its History lists them, the PRN medication left unpicked (an unpicked PRN counted as an item still to pick, and nothing
+        /// and its History lists them and expands to their intervention, the PRN medication left unpicked (an unpicked PRN counted as an item still to pick, and nothing
         /// was saved). Then a dose of the PRN medication given there for Pain shows in its History (a PRN result, with no scheduled
         /// time, fell outside every range).
         /// </summary>
@@ -143,7 +137,8 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(1000);
                 Assert.Empty(screen.Errors);
                 Assert.Single(ScreenHost.Field<RadGridView>(ScreenHost.Field<DortaRex.GalsaNex.Controls.HistoryGrid>(DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance, "historyGrid"), "historyGridView").Rows);
-                DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance.Close();
+                // Its expander shows the episode's intervention (only scheduled behaviors' results were related to theirs).
+                Assert.Equal("Intervention,Outcome,Side Effect,Medication Name|Redirect,Improved", ExpandedHistory());
 
                 ObjectsDatabase.Exec("INSERT INTO tblPRNReason (GUID, AssistedLivingCenterGUID, ReasonCode, SeqNo) VALUES (@p0, '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Pain', 0)", Guid.NewGuid());
                 main.ShowMedPass(null, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(PatientList.Filter.Active)[0]);
@@ -226,6 +221,19 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>The results stored: episodes, intervention and outcome.</summary>
+        /// <summary>A click on the expander in the open History's first row header; the rows under it, their texts joined, and the History closed.</summary>
+        private static string ExpandedHistory()
+        {
+            var view = ScreenHost.Field<RadGridView>(ScreenHost.Field<DortaRex.GalsaNex.Controls.HistoryGrid>(DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance, "historyGrid"), "historyGridView").Controls.OfType<DataGridView>().Single();
+            var header = view.GetRowDisplayRectangle(0, false);
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, view.RowHeadersWidth / 2, header.Y + header.Height / 2, 0) });
+            ScreenHost.Pump(300);
+            var rows = string.Join("|", view.Rows.Cast<DataGridViewRow>().Skip(1)
+                .Select(r => string.Join(",", r.Cells.Cast<DataGridViewCell>().Select(c => c.FormattedValue as string).Where(t => !string.IsNullOrEmpty(t)))));
+            DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance.Close();
+            return rows;
+        }
+
         private static string Episodes() => ObjectsDatabase.Scalar("SELECT CAST(r.Doses AS INT) || ' ' || i.InterventionDescription || ' ' || i.Outcome "
             + "FROM tblTreatmentResult r JOIN tblTreatmentResultIntervention i ON i.ResultGUID = r.GUID");
     }
