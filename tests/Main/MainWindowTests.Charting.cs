@@ -2,12 +2,15 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls;
+using DortaRex.GalsaNex.Controls.FacilityTasks;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.Notifications;
 using DortaRex.GalsaNex.Controls.OrderMgmt;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Forms;
 using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Objects.Business.Enums;
+using DortaRex.GalsaNex.Objects.Business.FacilityTasks;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Messaging;
 using DortaRex.GalsaNex.UserControls;
@@ -120,6 +123,57 @@ namespace GalsaNex.Tests.Main
                 typeof(MainForm).GetMethod("btnNotification_ShowNotificationConsole", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(screen.Window, new object[] { button, EventArgs.Empty });
                 ScreenHost.Pump(500);
                 Content<NotificationCenter>(screen);
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
+        /// <summary>
+        /// Maple House's daily tasks: once the monitor has read them, the tasks button draws its count (it had no icon to place the
+        /// bubble by: a NullReferenceException on each paint), and its drop-down lists the one due ten minutes ago as current (the
+        /// Now window held nothing, ever), which is opened and completed, and the one due tomorrow as upcoming, with the first
+        /// one's next time; Current Shift lists upcoming tasks too ("Unknown period type").
+        /// </summary>
+        [Fact]
+        public void FacilityTasksButtonListsTheDueTaskAndTheUpcomingOnes()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                foreach (var due in new[] { Tuple.Create("Sign the visitor log", DateTime.Now.AddMinutes(-10)), Tuple.Create("Check the fridge", DateTime.Now.AddDays(1)) })
+                {
+                    var taskId = Guid.NewGuid();
+                    ObjectsDatabase.Exec("INSERT INTO OrganizationTask (Id, Version, OrganizationId, Title, Description, StartDateTime, EndDateTime, IsPRN, IsOneTime, IsDeleted, RequireWitness) "
+                        + "VALUES (@p0, 1, '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', @p1, 'Initial it', @p2, '2099-12-31', 0, 0, 0, 0)", taskId, due.Item1, due.Item2.Date);
+                    ObjectsDatabase.Exec("INSERT INTO OrganizationTaskSchedule (Id, Version, TaskId, RepeatCode, RepeatTimes, MaxEarlyMinutes, PastDueMinutes, RequireEachTime, IsFloatingSchedule, StartDateTime, EndDateTime) "
+                        + "VALUES (@p0, 1, @p1, 'QD', @p2, 60, 60, 0, 0, @p3, '2099-12-31')", Guid.NewGuid(), taskId, due.Item2.ToString("HH:mm"), due.Item2.Date);
+                }
+                OrganizationTaskMonitor.Instance.LoadCurrentTasks();
+                ScreenHost.Pump(300);
+                Assert.Empty(screen.Errors);
+
+                var button = ScreenHost.Field<FacilityTasksDropDownButton>(screen.Window, "btnFacilityTasks");
+                button.OpenDropDown();
+                ScreenHost.Pump(500);
+                var dashboard = ScreenHost.Field<FacilityTasksDashboard>(button, "_facilityTaskDashboard");
+                string Tasks(string grid) => string.Join(",", ScreenHost.Field<RadGridView>(dashboard, grid).Rows.Select(r => ((WrapperForTaskForUsingInGrid)r.DataBoundItem).Details));
+                Assert.Equal("Sign the visitor log", Tasks("grdCurrentTasks"));
+                // Its Open Task shows it (a task never completed read as completed by an unknown user) and Complete the Task stores it
+                // done and takes it off the list, which kept it.
+                var current = ScreenHost.Field<RadGridView>(dashboard, "grdCurrentTasks");
+                var open = ((Telerik.WinControls.RadElement)typeof(RadGridView).GetMethod("FormattedCell", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(current, new object[] { 0, 0 }))
+                    .ChildrenHierarchy.OfType<RadButtonElement>().Single(b => b.ToolTipText == "Open Task");
+                var at = open.Bounds.Location;
+                for (var parent = open.Parent; parent != null && !(parent is GridDataCellElement); parent = parent.Parent) at.Offset(parent.Bounds.Location);
+                ScreenHost.Answer<OpenOrganizationTaskDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnCompleteTask").PerformClick());
+                var view = current.Controls.OfType<DataGridView>().Single();
+                at.Offset(view.GetCellDisplayRectangle(0, 0, false).Location);
+                typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X + 2, at.Y + 2, 0) });
+                ScreenHost.Pump(300);
+                Assert.Equal("1", ObjectsDatabase.Scalar("SELECT COUNT(*) FROM OrganizationTaskResult WHERE IsClosed = 1"));
+                Assert.Equal("", Tasks("grdCurrentTasks"));
+                ScreenHost.Field<ComboBox>(dashboard, "cboShow").SelectedItem = QueryingPeriodType.Next3Days;
+                Assert.Equal("Sign the visitor log,Check the fridge", Tasks("grdFutureTasks"));
+                ScreenHost.Field<ComboBox>(dashboard, "cboShow").SelectedItem = QueryingPeriodType.CurrentShift;
+                ScreenHost.Pump(300);
                 Assert.Empty(screen.Errors);
             }));
         }

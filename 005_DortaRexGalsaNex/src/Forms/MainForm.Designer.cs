@@ -112,9 +112,9 @@ namespace DortaRex.GalsaNex.Forms
             this.txtSearchBox.ItemClicked += this.onSearchDropDownItemClicked;
             this.picUniversity = new PictureBox { Dock = DockStyle.Fill, Image = Properties.Resources.fa_university_24, SizeMode = PictureBoxSizeMode.CenterImage, Cursor = Cursors.Hand };
             this.picUniversity.Click += this.picUniversity_Click;
-            this.btnFacilityTasks = new DortaRex.GalsaNex.Controls.FacilityTasks.FacilityTasksDropDownButton { Dock = DockStyle.Fill };
+            this.btnFacilityTasks = new DortaRex.GalsaNex.Controls.FacilityTasks.FacilityTasksDropDownButton { Dock = DockStyle.Fill, Image = Properties.Resources.tasks_ffffff_32 };
             this.btnFacilityTasks.ShowTaskCenter += this.btnFacilityTasks_ShowTaskCenter;
-            this.btnNotification = new DortaRex.GalsaNex.Controls.Notifications.NotificationDropDownButton { Dock = DockStyle.Fill };
+            this.btnNotification = new DortaRex.GalsaNex.Controls.Notifications.NotificationDropDownButton { Dock = DockStyle.Fill, Image = Properties.Resources.WhiteBell_32x321 };
             this.btnNotification.ShowNotificationConsole += this.btnNotification_ShowNotificationConsole;
             this.btnMedAlerts = new DortaRex.GalsaNex.Controls.Simple.PictureBoxWithTextBubble { Dock = DockStyle.Fill, Image = Properties.Resources.WhiteBell_32x32, SizeMode = PictureBoxSizeMode.CenterImage, Cursor = Cursors.Hand };
             this.btnMedAlerts.Click += this.btnMedAlerts_Click;

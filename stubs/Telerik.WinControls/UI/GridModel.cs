@@ -107,6 +107,7 @@ namespace Telerik.WinControls.UI
         object dataSource;
         string dataMember = "";
         IBindingList boundList;
+        System.Collections.Specialized.INotifyCollectionChanged observedList;
         List<GridViewRowInfo> childRows;
         int updateLevel;
 
@@ -192,9 +193,13 @@ namespace Telerik.WinControls.UI
         void Bind()
         {
             if (boundList != null) boundList.ListChanged -= OnListChanged;
+            if (observedList != null) observedList.CollectionChanged -= OnCollectionChanged;
             var list = ListBinding.List(dataSource, dataMember);
             boundList = list as IBindingList;
             if (boundList != null) boundList.ListChanged += OnListChanged;
+            // A list that tells its changes otherwise (an ObservableCollection) is followed too.
+            observedList = boundList == null ? list as System.Collections.Specialized.INotifyCollectionChanged : null;
+            if (observedList != null) observedList.CollectionChanged += OnCollectionChanged;
             if (list != null && AutoGenerateColumns && Columns.Count == 0) GenerateColumns(list);
             LoadRows(list);
             Owner?.OnDataBindingComplete();
@@ -229,6 +234,14 @@ namespace Telerik.WinControls.UI
                 foreach (var item in list)
                     Rows.AddRow(item != null && old.TryGetValue(item, out var row) && old.Remove(item) ? row : new GridViewDataRowInfo(this) { DataBoundItem = item });
             Refresh();
+        }
+
+        // Reloaded once the window's current event is done: an item removed by a click on its own row's button would leave
+        // Mono's grid finishing that click on a row that is gone.
+        void OnCollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+        {
+            if (Owner != null && Owner.IsHandleCreated) Owner.BeginInvoke(new Action(() => LoadRows(ListBinding.List(dataSource, dataMember))));
+            else LoadRows(ListBinding.List(dataSource, dataMember));
         }
 
         void OnListChanged(object sender, ListChangedEventArgs e)

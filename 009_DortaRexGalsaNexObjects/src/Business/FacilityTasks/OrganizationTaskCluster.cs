@@ -101,14 +101,14 @@ namespace DortaRex.GalsaNex.Objects.Business.FacilityTasks
         { /* require use of factory methods */ }
 
         /// <summary>
-        /// The reader must expose every column read below. The nullable columns are checked for
-        /// DBNull first because the typed getters cannot return null.
+        /// The reader must expose every column read below. The nullable columns are checked for a
+        /// database null first (the reader gives null or DBNull) because the typed getters cannot return null.
         /// </summary>
         internal OrganizationTaskCluster(Core.Data.SafeDataReader dr, bool ignoreRequireEachTime = false)
         {
             _scheduleId = dr.GetGuid("ScheduleId");
-            _maxEarlyMinutes = dr["MaxEarlyMinutes"] != DBNull.Value ? dr.GetInt32("MaxEarlyMinutes") : (int?)null;
-            _pastDueMinutes = dr["PastDueMinutes"] != DBNull.Value ? dr.GetInt32("PastDueMinutes") : (int?)null;
+            _maxEarlyMinutes = !dr.IsDBNull("MaxEarlyMinutes") ? dr.GetInt32("MaxEarlyMinutes") : (int?)null;
+            _pastDueMinutes = !dr.IsDBNull("PastDueMinutes") ? dr.GetInt32("PastDueMinutes") : (int?)null;
             _repeatCode = dr.GetString("RepeatCode");
             _repeatTimes = dr.GetString("RepeatTimes");
             _isFloatingSchedule = dr.GetBoolean("IsFloatingSchedule");
@@ -117,9 +117,9 @@ namespace DortaRex.GalsaNex.Objects.Business.FacilityTasks
             // first open occurrence found is returned instead of one per due time.
             _requireEachTime = dr.GetBoolean("RequireEachTime") && !ignoreRequireEachTime;
 
-            _lastCompletedDateTime = dr["LastCompletedDateTime"] != DBNull.Value ? dr.GetDateTime("LastCompletedDateTime") : (DateTime?)null;
-            _lastCompletedUserId = dr["LastCompletedUserId"] != DBNull.Value ? dr.GetGuid("LastCompletedUserId") : (Guid?)null;
-            _lastDueDateTime = dr["LastDueDateTime"] != DBNull.Value ? dr.GetDateTime("LastDueDateTime") : (DateTime?)null;
+            _lastCompletedDateTime = !dr.IsDBNull("LastCompletedDateTime") ? dr.GetDateTime("LastCompletedDateTime") : (DateTime?)null;
+            _lastCompletedUserId = !dr.IsDBNull("LastCompletedUserId") ? dr.GetGuid("LastCompletedUserId") : (Guid?)null;
+            _lastDueDateTime = !dr.IsDBNull("LastDueDateTime") ? dr.GetDateTime("LastDueDateTime") : (DateTime?)null;
 
             _startDateTime = dr.GetDateTime("StartDateTime");
             _endDateTime = dr.GetDateTime("EndDateTime");
@@ -132,7 +132,7 @@ namespace DortaRex.GalsaNex.Objects.Business.FacilityTasks
             _isPRN = dr.GetBoolean("IsPRN");
             _instruction = dr.GetString("Instruction");
             _requireWitness = dr.GetBoolean("RequireWitness");
-            _restrictedRoleList = dr["RestrictedRoleList"] != DBNull.Value ? dr.GetString("RestrictedRoleList") : null;
+            _restrictedRoleList = !dr.IsDBNull("RestrictedRoleList") ? dr.GetString("RestrictedRoleList") : null;
         }
 
         internal OrganizationTaskCluster(bool requireEachTime, bool isFloatingSchedule, bool isPRN, bool isOnce, string repeatCode, string repeatTimes, DateTime startDateTime, DateTime endDateTime, int maxEarlyMinutes, int pastDueMinutes)

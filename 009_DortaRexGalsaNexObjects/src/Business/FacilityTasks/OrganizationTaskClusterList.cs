@@ -410,11 +410,12 @@ namespace DortaRex.GalsaNex.Objects.Business.FacilityTasks
         {
             switch (resultPeriod.PeriodType)
             {
-                // Up2Now keeps dates at or before Now. The other periods keep dates after Now, up
-                // to and including Until. CurrentShift is not handled and throws.
+                // Up2Now and Now keep dates at or before Now. The other periods keep dates after
+                // Now, up to and including Until.
                 case QueryingPeriodType.Up2Now:
-                    return date => date.HasValue && date.Value <= resultPeriod.Now;
                 case QueryingPeriodType.Now:
+                    return date => date.HasValue && date.Value <= resultPeriod.Now;
+                case QueryingPeriodType.CurrentShift:
                 case QueryingPeriodType.Today:
                 case QueryingPeriodType.Next3Days:
                 case QueryingPeriodType.Next7Days:
