@@ -73,6 +73,10 @@ namespace GalsaNex.Tests.Main
                     results.ReloadData(due);
                     ScreenHost.Pump(300);
                     Assert.Equal("Complete Blood Count: HGB,WBC", due.Single().LabName + ": " + string.Join(",", due.Single().Components.Select(c => c.Name)));
+                    // Labs due in the next days: her blood counts, not a task of hers due tomorrow.
+                    ObjectsDatabase.Exec("INSERT INTO tblTask (GUID, PatientGUID, TaskName, ScheduledTime, CompletedTime, Version, ReminderMinutes) VALUES ('"
+                        + Guid.NewGuid() + "', '" + Ada + "', 'Recheck BP', '" + DateTime.Today.AddDays(1).ToString("yyyy-MM-dd") + " 09:00:00', '1753-01-01', 1, -15)");
+                    Assert.Equal("Complete Blood Count", string.Join(",", LabList.Get(alc.OrganizationId, alc.OrganizationGUID, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(7)).Select(l => l.LabName).Distinct()));
                     Assert.Empty(dashboard.Errors);
                 }
 
