@@ -81,6 +81,16 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Empty(screen.Errors);
                 Assert.Equal(1, ScreenHost.Field<RadGridView>(assessments, "grdAssessments").Rows.Count);
+                // View/Edit shows the status the assessment gave the wound, and Save keeps it.
+                string status = null;
+                ScreenHost.Answer<AddWoundDialog>(dialog =>
+                {
+                    status = ScreenHost.Field<ComboBox>(dialog, "cbWoundStatus").Text;
+                    ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
+                });
+                ScreenHost.Field<RadButton>(wounds, "btnViewEditWound").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("Healing,Healing", status + "," + ObjectsDatabase.Scalar("SELECT Status FROM PatientWound"));
 
                 pages.SelectedPage = ScreenHost.Field<RadPageViewPage>(wounds, "pageCarePlan");
                 var plan = ScreenHost.Field<PatientTreatmentsControl>(ScreenHost.Field<CarePlanControl>(wounds, "ctlCarePlan"), "ctlTreatment");
