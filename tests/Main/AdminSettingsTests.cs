@@ -37,7 +37,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void AdlLibraryMakesAnItemOfAService()
         {
-            Assert.Equal("Shower Assisted shower ADL;4 inside;Assisted shower;", ProgramStartTests.InProgram<Runner>(runner => runner.AdlLibrary()));
+            Assert.Equal("Shower Assisted shower ADL;4 inside;Assisted shower;[Bathing];", ProgramStartTests.InProgram<Runner>(runner => runner.AdlLibrary()));
         }
 
         [Fact]
@@ -122,7 +122,9 @@ namespace GalsaNex.Tests.Main
                 return library + OnForm(adls, () =>
                 {
                     Click(Named<Control>(adls, "btnPick"));
-                    return inside + " inside;" + ObjectsDatabase.Scalar("SELECT group_concat(Description) FROM tblTreatment WHERE OrderTypeCode = 'A' AND PatientGUID = '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02'");
+                    return inside + " inside;" + ObjectsDatabase.Scalar("SELECT group_concat(Description) FROM tblTreatment WHERE OrderTypeCode = 'A' AND PatientGUID = '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02'")
+                        + ";" + string.Join(",", PickList.GetForPatient(adls.Patient.PatientGUID, Guid.Empty, false, DateTime.Today, DateTime.Today.AddDays(1).AddSeconds(-1), 0, PickList.TypeFilter.ALL)
+                            .Where(i => i.TypeOfTreatment == PickListItem.PickListTypeEnum.ADLTreatment).Select(i => "[" + i.Category + "]"));
                 }, dialog =>
                 {
                     if (!(dialog is AddADLOrdersDialog)) return false;
