@@ -61,7 +61,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void InterventionSavedThenPickedShowsItsDescription()
         {
-            Assert.Equal("no row;WL Take for a walk;", ProgramStartTests.InProgram<Runner>(runner => runner.Interventions()));
+            Assert.Equal("no row;WL Take for a walk;<None>|Take for a walk,<None>;", ProgramStartTests.InProgram<Runner>(runner => runner.Interventions()));
         }
 
         [Fact]
@@ -279,10 +279,13 @@ namespace GalsaNex.Tests.Main
 
             static string Titles(Control fields) => string.Join(",", All(fields).OfType<RadGridView>().Single().Rows.Select(r => r.Cells["Title"].Value));
 
-            /// <summary>An intervention saved (the list then has no row picked), then picked in the list.</summary>
+            /// <summary>An intervention saved (the list then has no row picked), then picked in the list; a behavior order's
+            /// intervention box, opened before and after, offers it after (the box read the list kept from before the save).</summary>
             public string Interventions() => Admin(() =>
             {
                 var screen = new InterventionsControl();
+                Func<string> offered = () => string.Join(",", Named<ComboBox>(new InterventionComboBox(), "cboList").Items.Cast<Behavior.DataInfo>().Select(i => i.DisplayText));
+                var before = offered();
                 return OnForm(screen, () =>
                 {
                     var editor = Named<Control>(screen, "editorControl");
@@ -293,7 +296,7 @@ namespace GalsaNex.Tests.Main
                     var list = Named<RadGridView>(screen, "gridList");
                     string picked = list.CurrentRow == null ? "no row" : "a row";
                     list.CurrentRow = list.Rows[0];
-                    return picked + ";" + Named<TextBox>(screen, "txtCode").Text + " " + Named<TextBox>(screen, "description").Text;
+                    return picked + ";" + Named<TextBox>(screen, "txtCode").Text + " " + Named<TextBox>(screen, "description").Text + ";" + before + "|" + offered();
                 });
             });
 

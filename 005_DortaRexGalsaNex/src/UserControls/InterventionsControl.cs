@@ -204,6 +204,9 @@ namespace DortaRex.GalsaNex.UserControls
             // may be the same object as before.
             gridList.MasterTemplate.DataSource = null;
             gridList.MasterTemplate.DataSource = _itemList;
+            // A behavior order's intervention boxes read the facility's list kept in the data cache;
+            // after a save or delete they read it again.
+            DataCache.ClearType<Objects.ReadOnly.Facility.InterventionList>();
             // After a rebind no row is current. ToggleButtons then sees no selection and disables
             // the editor until the user picks a row or clicks New.
             DeSelectCurrentRow();
