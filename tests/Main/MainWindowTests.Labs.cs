@@ -77,6 +77,16 @@ namespace GalsaNex.Tests.Main
                     ObjectsDatabase.Exec("INSERT INTO tblTask (GUID, PatientGUID, TaskName, ScheduledTime, CompletedTime, Version, ReminderMinutes) VALUES ('"
                         + Guid.NewGuid() + "', '" + Ada + "', 'Recheck BP', '" + DateTime.Today.AddDays(1).ToString("yyyy-MM-dd") + " 09:00:00', '1753-01-01', 1, -15)");
                     Assert.Equal("Complete Blood Count", string.Join(",", LabList.Get(alc.OrganizationId, alc.OrganizationGUID, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(7)).Select(l => l.LabName).Distinct()));
+                    // Record... on a blood count due later today (23:59) offers that collection, as it is listed as one to record.
+                    ObjectsDatabase.Exec("INSERT INTO tblTreatmentSchedule (GUID, Version, Time, Dosage, Daily, NNumberOfDays, ReminderMinutes, TreatmentGUID) SELECT '" + Guid.NewGuid()
+                        + "', 1, '" + DateTime.Today.ToString("yyyy-MM-dd") + " 23:59:00', Dosage, Daily, NNumberOfDays, 0, TreatmentGUID FROM tblTreatmentSchedule WHERE TreatmentGUID = (SELECT GUID FROM tblTreatment WHERE OrderTypeCode = 'L')");
+                    var later = LabList.Get(alc.OrganizationId, alc.OrganizationGUID, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(7)).Single(l => l.DueTime == DateTime.Today.AddMinutes(1439));
+                    var insert = new MedPassResultInfoControl();
+                    using (new ScreenHost(insert))
+                    {
+                        insert.InsertNewItem(later.TreatmentGuid, null);
+                        Assert.True(later.CanBeCompleted && insert.TryToSelectSchedTime(later.DueTime));
+                    }
                     Assert.Empty(dashboard.Errors);
                 }
 

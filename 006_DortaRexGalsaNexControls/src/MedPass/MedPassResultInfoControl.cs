@@ -132,8 +132,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass
         }
 
         /// <summary>
-        /// Starts an insert for the order (or one of its splits): its passed scheduled times
-        /// without a result are offered.
+        /// Starts an insert for the order (or one of its splits): its scheduled times without a
+        /// result, up to the end of today, are offered.
         /// </summary>
         public void InsertNewItem(Guid treatmentGuid, Guid? splitGuid)
         {
@@ -144,9 +144,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             {
                 var alc = EnvironmentInfo.CurrentFacility;
                 var items = PickList.GetForPatient(_treatment.PatientGuid, Guid.Empty, alc != null && alc.EnableAltMedCart,
-                        DateTime.Today.AddDays(-INSERT_DAYS_BACK), DateTime.Now, 0, PickList.TypeFilter.ALL)
+                        DateTime.Today.AddDays(-INSERT_DAYS_BACK), DateTime.Today.AddDays(1), 0, PickList.TypeFilter.ALL)
                     .Where(i => i.TreatmentGUID == treatmentGuid && (splitGuid == null || i.SplitGuid == splitGuid.Value)
-                                && !i.IsPRN && !i.Completed && i.ScheduledDateTime <= DateTime.Now)
+                                && !i.IsPRN && !i.Completed && i.ScheduledDateTime < DateTime.Today.AddDays(1))
                     .OrderByDescending(i => i.ScheduledDateTime);
                 foreach (var item in items)
                 {
