@@ -60,5 +60,26 @@ namespace GalsaNex.Tests.Objects
                 Assert.Equal(new[] { "OrderChange" }, changes(true, OrderChangesFilter.OrderChange | OrderChangesFilter.ScheduleChange));
             });
         }
+
+        /// <summary>
+        /// The pharmacy's Reorders Received, filled and rejected reorders left out: a reorder filled by another pharmacy
+        /// stays listed (its status is ticked in the screen's filter; only Filled and Rejected are not).
+        /// </summary>
+        [Fact]
+        public void ReordersReceivedLeaveOutOnlyTheFilledAndRejected()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                Guid facility = Guid.NewGuid(), patient = Guid.NewGuid();
+                ObjectsDatabase.Exec("INSERT INTO tblOrganization (GUID, OrganizationId, OrganizationName) VALUES (@p0, 5, 'Oak House')", facility);
+                ObjectsDatabase.Exec("INSERT INTO tblAssistedLivingCenter (AssistedLivingCenterGUID, PharmacyId) VALUES (@p0, 7)", facility);
+                ObjectsDatabase.Exec("INSERT INTO tblPatient (PatientGUID, AssistedLivingCenterId, FName, LName, IsActive) VALUES (@p0, 5, 'Ann', 'Lee', 'Y')", patient);
+                foreach (string status in new[] { "Filled", "FilledByOtherPharm", "Rejected", "SentToPharmacy" })
+                    ObjectsDatabase.Exec("INSERT INTO tblTreatmentReorder (GUID, TreatmentGUID, EnteredDateTime, StatusCode) VALUES (@p0, @p1, @p2, @p3)",
+                        Guid.NewGuid(), Order(patient, status, "N", null, null), DateTime.Today.AddHours(9), status);
+                Assert.Equal(new[] { "Filled by Other Pharmacy", "Sent to pharmacy" }, ReordersReceivedList.Get(7, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1), true)
+                    .Select(r => r.OrderStatusCode).OrderBy(c => c).ToArray());
+            });
+        }
     }
 }
