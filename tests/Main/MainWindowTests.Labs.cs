@@ -30,7 +30,8 @@ namespace GalsaNex.Tests.Main
         /// colours while drawing it repainted the list without end: the window froze); collected in today's AM pass, it stands
         /// on the Dashboard's Lab Results with its components (its period, shown as the last 15 days, left today out), and its results entered in her Labs history show there; Other
         /// Result lists the components of the lab type picked (their table lacked the IsDeleted its list reads), and its
-        /// result saved is listed in her history (the history's query left out a result marked "Outside Result").
+        /// result saved is listed in her history (the history's query left out a result marked "Outside Result"); her Labs
+        /// reopened on that result's PRN order, a new order's schedule has its Add in sight (it stood past the right edge).
         /// </summary>
         [Fact]
         public void LabOrderIsCollectedAndItsResultsRecorded()
@@ -129,6 +130,17 @@ namespace GalsaNex.Tests.Main
                 var shown = MenuAndGroupScreensTests.Runner.All(labs).OfType<DataGridView>().Single();
                 int count = labs.ChildRows.ToList().FindIndex(r => ((PatientLabInfo)r.DataBoundItem).Results.Contains("\n"));
                 Assert.True(shown.Rows[count].Height >= 2 * shown.Font.Height, shown.Rows[count].Height + " px");
+
+                // Her Labs reopened on the outside result's PRN order: a new order's schedule keeps Add in sight (Mono had left it
+                // where the PRN label first hid it, past the right edge).
+                OpenMedPass(screen);
+                var labOrders = ScreenHost.Field<RadPageViewPage>(AdasPage(screen, alc => { }, "PatientTabStrip", "tabLabs"), "pageLabOrders").Controls.OfType<LabOrdersControl>().Single();
+                ScreenHost.Field<ListView>(labOrders, "lvwLabOrders").Items.Cast<ListViewItem>().Single(i => i.SubItems[3].Text == "PRN").Selected = true;
+                ScreenHost.Pump(300);
+                ScreenHost.Field<Button>(labOrders, "btnAddNew").PerformClick();
+                ScreenHost.Pump(300);
+                var add = ScreenHost.Field<Button>(MenuAndGroupScreensTests.Runner.All(labOrders).OfType<TreatmentSchedulesControl>().Single(), "addTreatmentSchedule");
+                Assert.True(add.Right <= add.Parent.ClientSize.Width, add.Bounds + " in " + add.Parent.ClientSize);
                 Assert.Empty(screen.Errors);
             }));
         }

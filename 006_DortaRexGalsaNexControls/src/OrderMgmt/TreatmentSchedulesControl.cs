@@ -41,6 +41,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         private int _labelsOffset;
         private string _treatType;
         private string _unitText;
+        private bool _prnShown;
 
         public event TreatmentScheduleChangedEventHandler TreatmentsChanged;
 
@@ -164,6 +165,16 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             get { return lblPRN.Visible; }
             set
             {
+                // Mono lays out no hidden child, and its scrolling then anchors the hidden ones where they stood: the
+                // side coming into view is first put where the side shown was laid out (the PRN label lies over the
+                // schedule panel; Add and its drop-down are anchored right, as the panel is).
+                if (value != _prnShown)
+                {
+                    int dx = lblPRN.Right - scheduleBox.Right;
+                    if (value) lblPRN.Bounds = scheduleBox.Bounds;
+                    else { scheduleBox.Bounds = lblPRN.Bounds; addTreatmentSchedule.Left += dx; btnAddDropdown.Left += dx; }
+                    _prnShown = value;
+                }
                 // Every child except the PRN label takes the opposite visibility. scheduleBox
                 // starts hidden in the designer, and within this class only this setter makes it
                 // visible.
