@@ -37,6 +37,11 @@ namespace GalsaNex.Tests.Main
                 Pick(edit, "Asp");
                 Assert.Equal("81 MG", ScreenHost.Field<TextBox>(ScreenHost.Field<Control>(edit, "_currentCtl"), "DrugStrengthTextBox").Text);
                 SaveMedication(edit);
+                // Saved, the order is bound again: a diagnosis given and cancelled is undone (Mono's binding began no edit on an
+                // order bound after the first: Cancel undid nothing).
+                edit.Treatment.Diagnosis = "Pain";
+                ScreenHost.Field<Telerik.WinControls.UI.RadButton>(edit, "btnCancel").PerformClick();
+                Assert.True(string.IsNullOrEmpty(edit.Treatment.Diagnosis), edit.Treatment.Diagnosis);
                 Pick(NewMedication(orders), "War");
                 DrugInteraction warning = SaveMedication(edit);
                 Assert.Empty(screen.Errors);

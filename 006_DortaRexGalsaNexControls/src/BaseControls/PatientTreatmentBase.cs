@@ -130,6 +130,9 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
                     SuspendLayout();
                     _loading = true;
                     _treatment = value;
+                    // .NET's binding begins an edit on each order a screen's binding source is given, Mono's only on the
+                    // first: Cancel (CancelEdit) undid nothing on an order opened after another, or after a save or reload.
+                    _treatment.BeginEdit();
                     // Mono tells a control of its parent's BindingContext only when it joins a created parent: the controls that
                     // the screens put in the base's panels after those had one (the Advanced columns) were never told, and
                     // their bindings never connected (the route, source, print options, dates picked were lost).
