@@ -76,6 +76,9 @@ namespace DortaRex.GalsaNex.Controls
 						_loading = true;
 						this.Enabled = true;
 						this.patientBindingSource.DataSource = value;
+						// .NET's binding begins an edit on each resident the binding source is given, Mono's only on the first:
+						// Cancel (CancelEdit) undid nothing on a resident bound after another, or after her save.
+						value.BeginEdit();
 						if (Patient != null)
 						{
 							DisableAllExcept911(IsAllowed(SecurityRight.EditResidents, Patient));

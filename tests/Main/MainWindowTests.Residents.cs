@@ -62,6 +62,11 @@ namespace GalsaNex.Tests.Main
                 // Ada's side tabs are back in their order (the stand-in's page view dropped a hidden page's owner).
                 ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
                 ScreenHost.Pump(300);
+                // Ada, bound after Bea, has a diet given and cancelled: undone (Mono's binding began no edit on a resident
+                // bound after the first: Cancel undid nothing).
+                profile.Patient.Diet = "Low salt";
+                ScreenHost.Field<RadButton>(profile, "UndoButton").PerformClick();
+                Assert.True(string.IsNullOrEmpty(profile.Patient.Diet), profile.Patient.Diet);
                 Assert.Equal("tabItemProfile,tabItemVitals,tabItemInfo,tabItemContacts,tabDocuments",
                     string.Join(",", ScreenHost.Field<RadPageView>(residents, "tabStripPatientProfile").TabPages.Cast<TabPage>().Select(p => p.Name)));
                 // Her photo's Add/Change opens the photo dialog (Mono's binding wrote her empty carts and pharmacy as DBNull).
