@@ -138,6 +138,7 @@ namespace GalsaNex.Tests.Main
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
+                Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
                 foreach (var due in new[] { Tuple.Create("Sign the visitor log", DateTime.Now.AddMinutes(-10)), Tuple.Create("Check the fridge", DateTime.Now.AddDays(1)) })
                 {
                     var taskId = Guid.NewGuid();
@@ -170,6 +171,12 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Equal("1", ObjectsDatabase.Scalar("SELECT COUNT(*) FROM OrganizationTaskResult WHERE IsClosed = 1"));
                 Assert.Equal("", Tasks("grdCurrentTasks"));
+                // The drop-down shows its header whole (Mono hung it up by the button's offset in the window, Add... out of sight);
+                // Add... makes a task due now of the one picked, listed at once.
+                Assert.Equal(System.Drawing.Point.Empty, dashboard.Location);
+                ScreenHost.Answer<AdHocAddingOrgTaskDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                ScreenHost.Field<RadButton>(dashboard, "btnAdd").PerformClick();
+                Assert.Equal("Sign the visitor log", Tasks("grdCurrentTasks"));
                 ScreenHost.Field<ComboBox>(dashboard, "cboShow").SelectedItem = QueryingPeriodType.Next3Days;
                 Assert.Equal("Sign the visitor log,Check the fridge", Tasks("grdFutureTasks"));
                 ScreenHost.Field<ComboBox>(dashboard, "cboShow").SelectedItem = QueryingPeriodType.CurrentShift;

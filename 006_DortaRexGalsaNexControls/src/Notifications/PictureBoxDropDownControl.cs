@@ -82,6 +82,8 @@ namespace DortaRex.GalsaNex.Controls.Notifications
             _host.Size = _host.Control.Size;
             var anchor = AnchorSize.IsEmpty ? Size : AnchorSize;
             _dropDown.Show(this, new Point(DockSide == eDockSide.Right ? anchor.Width - _host.Width : 0, anchor.Height));
+            // Mono places the hosted control up by the button's offset in its window (its top rows were out of sight).
+            _host.Control.Location = Point.Empty;
         }
 
         public void CloseDropDown()

@@ -236,13 +236,7 @@ namespace Telerik.WinControls.UI
             Refresh();
         }
 
-        // Reloaded once the window's current event is done: an item removed by a click on its own row's button would leave
-        // Mono's grid finishing that click on a row that is gone.
-        void OnCollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
-        {
-            if (Owner != null && Owner.IsHandleCreated) Owner.BeginInvoke(new Action(() => LoadRows(ListBinding.List(dataSource, dataMember))));
-            else LoadRows(ListBinding.List(dataSource, dataMember));
-        }
+        void OnCollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e) => LoadRows(ListBinding.List(dataSource, dataMember));
 
         void OnListChanged(object sender, ListChangedEventArgs e)
         {

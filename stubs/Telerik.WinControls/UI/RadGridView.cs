@@ -585,7 +585,9 @@ namespace Telerik.WinControls.UI
             var cell = FormattedCell(e.RowIndex, e.ColumnIndex);
             if (cell == null || e.Button != MouseButtons.Left) return;
             for (var element = ElementPainter.HitTest(cell, e.Location) ?? cell; element != null; element = element == cell ? null : element.Parent)
-                if (element is RadItem item) { item.PerformClick(); view.InvalidateCell(e.ColumnIndex, e.RowIndex); break; }
+                // Clicked once Mono's grid is done with the click: an item that takes its own row off the list would leave the
+                // grid finishing the click on a row that is gone.
+                if (element is RadItem item) { view.BeginInvoke(new Action(() => { item.PerformClick(); if (e.RowIndex < view.RowCount) view.InvalidateCell(e.ColumnIndex, e.RowIndex); })); break; }
         }
 
         void OnViewKeyDown(object sender, KeyEventArgs e)
