@@ -3081,3 +3081,83 @@ INNER JOIN Users u ON u.ContactGUID = w.UserContactGUID
 WHERE u.OrganizationId = @AlcId
     OR u.OrganizationId = (SELECT a.CorporateOrganizationId FROM tblAssistedLivingCenter a
         INNER JOIN tblOrganization o ON o.GUID = a.AssistedLivingCenterGUID WHERE o.OrganizationId = @AlcId)');
+
+-- The data review items that the pharmacy's dashboard lists (009 Dashboard/Pharmacy: Manual Order Changes, Revisions to
+-- Orders, Rejected Orders, Resident Admit/Discharge) are written by the database as a facility's changes are saved, as the
+-- product's SQL Server did; the code only updates them (DataReviewUpdateCommand, UpdateDataReviewStatusCommand). An order's
+-- item names the order (ObjectGUID, which the lists hand back to DataReviewUpdateCommand), a resident's the resident.
+-- A change to an order or to one of its schedules, as the change log holds it (the revisions list shows its fields, the
+-- log of the item's object at its time).
+CREATE TRIGGER tblChangeLog_DataReview_OrderChange AFTER INSERT ON tblChangeLog
+WHEN NEW.ChangeType = 'U' AND NEW.ObjectType IN ('Treatment', 'Schedule')
+BEGIN
+    INSERT INTO tblDataReview (GUID, AssistedLivingCenterGUID, PatientGUID, TreatmentGUID, ObjectGUID, ObjectType, ReviewType,
+        ReviewStatus, NeedsReview, EventDateTime, ContactGUID)
+    SELECT lower(hex(randomblob(4)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(6))),
+        o.GUID, t.PatientGUID, t.GUID, NEW.ObjectGuid, NEW.ObjectType, CASE NEW.ObjectType WHEN 'Schedule' THEN 'ScheduleChange' ELSE 'OrderChange' END,
+        'New', 'Y', NEW.ChangeDateTime, NEW.ContactGuid
+    FROM tblTreatment t
+    INNER JOIN tblPatient p ON p.PatientGUID = t.PatientGUID
+    INNER JOIN tblOrganization o ON o.OrganizationId = p.AssistedLivingCenterId
+    WHERE t.GUID = CASE NEW.ObjectType WHEN 'Schedule' THEN NEW.ParentObjectGuid ELSE NEW.ObjectGuid END;
+END;
+
+-- An order a facility's user added (one the interface imports carries its import log).
+CREATE TRIGGER tblChangeLog_DataReview_NewManual AFTER INSERT ON tblChangeLog
+WHEN NEW.ChangeType = 'I' AND NEW.ObjectType = 'Treatment' AND NEW.ImportLogGuid IS NULL
+BEGIN
+    INSERT INTO tblDataReview (GUID, AssistedLivingCenterGUID, PatientGUID, TreatmentGUID, ObjectGUID, ObjectType, ReviewType,
+        ReviewStatus, NeedsReview, EventDateTime, ContactGUID)
+    SELECT lower(hex(randomblob(4)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(6))),
+        o.GUID, p.PatientGUID, NEW.ObjectGuid, NEW.ObjectGuid, 'Treatment', 'NewManual', 'New', 'Y', NEW.ChangeDateTime, NEW.ContactGuid
+    FROM tblPatient p
+    INNER JOIN tblOrganization o ON o.OrganizationId = p.AssistedLivingCenterId
+    WHERE p.PatientGUID = NEW.ParentObjectGuid;
+END;
+
+-- An order its reviewer rejected.
+CREATE TRIGGER tblTreatment_DataReview_Rejected AFTER UPDATE OF ReviewStatus ON tblTreatment
+WHEN NEW.ReviewStatus = 'Rejected' AND OLD.ReviewStatus IS NOT 'Rejected'
+BEGIN
+    INSERT INTO tblDataReview (GUID, AssistedLivingCenterGUID, PatientGUID, TreatmentGUID, ObjectGUID, ObjectType, ReviewType,
+        ReviewStatus, NeedsReview, EventDateTime, ContactGUID)
+    SELECT lower(hex(randomblob(4)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(6))),
+        o.GUID, p.PatientGUID, NEW.GUID, NEW.GUID, 'Treatment', 'ImportRejected', 'New', 'Y',
+        COALESCE(NEW.ReviewStatusDateTime, datetime('now', 'localtime')), NEW.ReviewContactGUID
+    FROM tblPatient p
+    INNER JOIN tblOrganization o ON o.OrganizationId = p.AssistedLivingCenterId
+    WHERE p.PatientGUID = NEW.PatientGUID;
+END;
+
+-- A resident admitted (added), and one whose presence changed: discharged, out of the facility (leave), returned from leave,
+-- readmitted after a discharge, admitted as planned; as a resident's save logs it (Patient's change tracking), with who and when.
+CREATE TRIGGER tblChangeLog_DataReview_PatientAdmit AFTER INSERT ON tblChangeLog
+WHEN NEW.ChangeType = 'I' AND NEW.ObjectType = 'Patient'
+BEGIN
+    INSERT INTO tblDataReview (GUID, AssistedLivingCenterGUID, PatientGUID, ObjectGUID, ObjectType, ReviewType, ReviewStatus,
+        NeedsReview, EventDateTime, ContactGUID)
+    SELECT lower(hex(randomblob(4)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(6))),
+        o.GUID, p.PatientGUID, p.PatientGUID, 'Patient', 'PatientAdmit', 'New', 'Y', NEW.ChangeDateTime, NEW.ContactGuid
+    FROM tblPatient p
+    INNER JOIN tblOrganization o ON o.OrganizationId = p.AssistedLivingCenterId
+    WHERE p.PatientGUID = NEW.ObjectGuid;
+END;
+
+CREATE TRIGGER tblChangeLogDetail_DataReview_Presence AFTER INSERT ON tblChangeLogDetail
+WHEN NEW.FieldName = 'PresenceCode' AND NEW.ToValue NOT IN ('Planned', COALESCE(NEW.FromValue, 'InFacility'))
+BEGIN
+    INSERT INTO tblDataReview (GUID, AssistedLivingCenterGUID, PatientGUID, ObjectGUID, ObjectType, ReviewType, ReviewStatus,
+        NeedsReview, EventDateTime, ContactGUID)
+    SELECT lower(hex(randomblob(4)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(6))),
+        o.GUID, p.PatientGUID, p.PatientGUID, 'Patient',
+        CASE WHEN NEW.ToValue IN ('Discharged', 'Deceased') THEN 'PatientDischarge'
+            WHEN NEW.ToValue = 'OutOfFacility' THEN 'PatientLeave'
+            WHEN NEW.FromValue = 'OutOfFacility' THEN 'PatientReturn'
+            WHEN NEW.FromValue = 'Planned' THEN 'PatientAdmit'
+            ELSE 'PatientReadmit' END,
+        'New', 'Y', cl.ChangeDateTime, cl.ContactGuid
+    FROM tblChangeLog cl
+    INNER JOIN tblPatient p ON p.PatientGUID = cl.ObjectGuid
+    INNER JOIN tblOrganization o ON o.OrganizationId = p.AssistedLivingCenterId
+    WHERE cl.GUID = NEW.ChangeGUID AND cl.ObjectType = 'Patient';
+END;

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.Dashboard.Enum;
 using DortaRex.GalsaNex.Objects.Dashboard.Facility;
 using DortaRex.GalsaNex.Objects.Dashboard.Pharmacy;
@@ -58,6 +59,31 @@ namespace GalsaNex.Tests.Objects
                 Assert.Equal(new[] { "OrderChange" }, changes(false, OrderChangesFilter.OrderChange));
                 Assert.Equal(new[] { "OrderChange", "ScheduleChange" }, changes(false, OrderChangesFilter.OrderChange | OrderChangesFilter.ScheduleChange));
                 Assert.Equal(new[] { "OrderChange" }, changes(true, OrderChangesFilter.OrderChange | OrderChangesFilter.ScheduleChange));
+            });
+        }
+
+        [Fact]
+        public void AnOrdersLoggedChangesAreItsRevisions()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                Guid facility = Guid.NewGuid(), patient = Guid.NewGuid(), user = Guid.NewGuid();
+                ObjectsDatabase.Exec("INSERT INTO tblOrganization (GUID, OrganizationId, OrganizationName) VALUES (@p0, 5, 'Oak House')", facility);
+                ObjectsDatabase.Exec("INSERT INTO tblAssistedLivingCenter (AssistedLivingCenterGUID, PharmacyId) VALUES (@p0, 7)", facility);
+                ObjectsDatabase.Exec("INSERT INTO tblPatient (PatientGUID, AssistedLivingCenterId, FName, LName, IsActive) VALUES (@p0, 5, 'Ann', 'Lee', 'Y')", patient);
+                Guid order = Order(patient, "Aspirin", "N", null, null);
+                // As an order's save logs its own changed fields and its schedules' (BusinessBase, TreatmentSchedules).
+                var change = new LogChangesCommand(order, 2, "Treatment", "U", patient, user, null, DateTime.Today.AddHours(9));
+                change.AddItem("Instructions", "1 tab daily", "2 tabs daily");
+                change.Log();
+                var schedule = new LogChangesCommand(Guid.NewGuid(), 2, "Schedule", "U", order, user, null, DateTime.Today.AddHours(10));
+                schedule.AddItem("Schedule", "QTY 1 DAILY AT 8 AM", "QTY 1 DAILY AT 9 AM");
+                schedule.Log();
+
+                var revisions = RevisionToOrdersList.Get(7, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1), false, false,
+                    OrderChangesFilter.OrderChange | OrderChangesFilter.ScheduleChange);
+                Assert.Equal(new[] { "ScheduleChange:Schedule:QTY 1 DAILY AT 9 AM", "OrderChange:Instructions:2 tabs daily" },
+                    revisions.Select(r => r.Change + ":" + r.Description + ":" + r.ChangedToInfo).ToArray());
             });
         }
     }
