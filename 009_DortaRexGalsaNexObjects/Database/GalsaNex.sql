@@ -3109,7 +3109,7 @@ BEGIN
     INSERT INTO tblDataReview (GUID, AssistedLivingCenterGUID, PatientGUID, TreatmentGUID, ObjectGUID, ObjectType, ReviewType,
         ReviewStatus, NeedsReview, EventDateTime, ContactGUID)
     SELECT lower(hex(randomblob(4)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(6))),
-        o.GUID, p.PatientGUID, NEW.ObjectGuid, NEW.ObjectGuid, 'Treatment', 'NewManual', 'New', 'Y', NEW.ChangeDateTime, NEW.ContactGuid
+        o.GUID, p.PatientGUID, NEW.ObjectGuid, NEW.ObjectGuid, 'Treatment', 'NewManualOrder', 'New', 'Y', NEW.ChangeDateTime, NEW.ContactGuid
     FROM tblPatient p
     INNER JOIN tblOrganization o ON o.OrganizationId = p.AssistedLivingCenterId
     WHERE p.PatientGUID = NEW.ParentObjectGuid;

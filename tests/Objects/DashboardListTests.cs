@@ -105,6 +105,10 @@ namespace GalsaNex.Tests.Objects
                     OrderChangesFilter.OrderChange | OrderChangesFilter.ScheduleChange);
                 Assert.Equal(new[] { "ScheduleChange:Schedule:QTY 1 DAILY AT 9 AM", "OrderChange:Instructions:2 tabs daily" },
                     revisions.Select(r => r.Change + ":" + r.Description + ":" + r.ChangedToInfo).ToArray());
+                // An order the facility added is a new manual order, tagged NEW (its review type was one the list does not name: '?').
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET OrderTypeCode = 'M' WHERE GUID = @p0", order);
+                new LogChangesCommand(order, 1, "Treatment", "I", patient, user, null, DateTime.Today.AddHours(8)).Log();
+                Assert.Equal("NEW", ManualOrdersList.Get(7, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1), false, false, false, false, TreatmentTypesFilter.MedicationTreatments).Single().ChangeType);
             });
         }
     }
