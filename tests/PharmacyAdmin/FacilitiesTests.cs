@@ -120,6 +120,11 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     // into the new resident's cart as DBNull, and threw.
                     typeof(ALCResidentManagementControl).GetMethod("OnNewButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(residents, new object[] { null, EventArgs.Empty });
                     Assert.Equal("", ScreenHost.Field<TextBox>(residents, "firstNameTextBox").Text);
+                    // The new resident, bound after her, has a name typed and cancelled: undone (Mono's binding began no edit on a
+                    // resident bound after the first: Cancel undid nothing).
+                    Type(residents, "firstNameTextBox", "Zed");
+                    Press(residents, "ibtnCancel");
+                    Assert.Equal("|", ScreenHost.Field<TextBox>(residents, "firstNameTextBox").Text + "|" + residents.Patient.FirstName);
                     Assert.Empty(screen.Errors);
                 }
             });
@@ -148,6 +153,14 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     foreach (string zone in new[] { "GMT", "- SELECT -", "Central Time" })
                         ScreenHost.Field<TimezoneComboBox>(profile, "timezoneComboBox1").SelectedItem = zone;
                     Save(profile);
+                    // Saved, a phone typed and cancelled, twice, is undone each time (Mono's binding begins no edit after a save,
+                    // nor on Maple House bound again by a Cancel: Cancel undid nothing).
+                    for (int i = 0; i < 2; i++)
+                    {
+                        Type(profile, "txtPhone", "555-0199");
+                        Press(profile, "ibtnCancel");
+                    }
+                    Assert.Equal("555-0101 555-0101", ScreenHost.Field<TextBox>(profile, "txtPhone").Text + " " + profile.ALC.PhoneNumber);
 
                     var tabs = ScreenHost.Field<TabControl>(admin, "tabControl1");
                     tabs.SelectedTab = ScreenHost.Field<TabPage>(admin, "tpUsers");
@@ -167,9 +180,18 @@ namespace GalsaNex.Tests.PharmacyAdmin
             });
         }
 
-        static void Save(Control editor)
+        static void Save(Control editor) => Press(editor, "ibtnSave");
+
+        static void Press(Control editor, string button)
         {
-            ScreenHost.Field<RadButton>(ScreenHost.Field<ImageButton4Editor>(ScreenHost.Field<EditorControl>(editor, "editorControl1"), "ibtnSave"), "btnAction").PerformClick();
+            ScreenHost.Field<RadButton>(ScreenHost.Field<ImageButton4Editor>(ScreenHost.Field<EditorControl>(editor, "editorControl1"), button), "btnAction").PerformClick();
+        }
+
+        /// <summary>Types into a bound box, its binding writing the text as the box is left.</summary>
+        static void Type(Control editor, string box, string text)
+        {
+            ScreenHost.Field<TextBox>(editor, box).Text = text;
+            ScreenHost.Field<TextBox>(editor, box).DataBindings["Text"].WriteValue();
         }
     }
 }

@@ -30,7 +30,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         [Fact]
         public void SavedSettingsAreListedByChangeHistory()
         {
-            Assert.Equal("002: City,State;001: PhoneNumber;True EASTERN", AdminCenter.Run<Runner>(runner => runner.SaveAndHistory()));
+            Assert.Equal("002: City,State;001: PhoneNumber;Springfield Springfield;True EASTERN", AdminCenter.Run<Runner>(runner => runner.SaveAndHistory()));
         }
 
         /// <summary>
@@ -63,6 +63,16 @@ namespace GalsaNex.Tests.PharmacyAdmin
                         box.DataBindings["Text"].WriteValue();
                         save.PerformClick();
                     }
+                    // Saved, a city typed and cancelled, twice, is undone each time (Mono's binding begins no edit after a save or a
+                    // Cancel: Cancel undid nothing).
+                    var city = ScreenHost.Field<TextBox>(profile, "cityTextBox");
+                    for (int i = 0; i < 2; i++)
+                    {
+                        city.Text = "Shelbyville";
+                        city.DataBindings["Text"].WriteValue();
+                        ScreenHost.Field<RadButton>(ScreenHost.Field<ImageButton4Editor>(ScreenHost.Field<EditorControl>(profile, "editorControl1"), "ibtnCancel"), "btnAction").PerformClick();
+                    }
+                    string cancelled = city.Text + " " + profile.Pharmacy.City;
                     ScreenHost.Field<RadButton>(profile, "btnChangeLog").PerformClick();
                     using (var dialog = Application.OpenForms.OfType<ChangeHistoryDialog>().Single())
                     {
@@ -75,7 +85,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
                         ScreenHost.Field<TimezoneComboBox>(profile, "timezoneComboBox1").SelectedCode = "EASTERN";
                         form.ValidateChildren();
                         save.PerformClick();
-                        return history + ";" + left + " " + ObjectsDatabase.Scalar("SELECT TimezoneCode FROM tblOrganization WHERE GUID = '6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01'");
+                        return history + ";" + cancelled + ";" + left + " " + ObjectsDatabase.Scalar("SELECT TimezoneCode FROM tblOrganization WHERE GUID = '6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01'");
                     }
                 });
             }

@@ -166,6 +166,9 @@ namespace DortaRex.GalsaNex.Controls.Admin
           // every control rereads the new object.
           assistedLivingCenterBindingSource.SuspendBinding();
           assistedLivingCenterBindingSource.DataSource = _alc;
+          // .NET's binding begins an edit on each facility the binding source is given, Mono's only on the first:
+          // Cancel (CancelEdit) undid nothing on a facility bound after another, or bound again by a Cancel.
+          _alc.BeginEdit();
           lblALCId.Text = _alc.OrganizationId.ToString();
           _lblServer.Text = "Server: " + (string.IsNullOrEmpty(_alc.ServerGroup)
                               ? "<default>"
@@ -261,6 +264,8 @@ namespace DortaRex.GalsaNex.Controls.Admin
               new BrokenRulesCollection[] { _alc.BrokenRulesCollection },
               "$(Facility)", ALC.Name, ParentForm);
           }
+          // The facility stays bound after its save: its edit is begun again (see BindAlc).
+          _alc?.BeginEdit();
         }
       }
       catch (Exception ex)

@@ -137,6 +137,9 @@ namespace DortaRex.GalsaNex.Controls.Admin
             }
 
             patientBindingSource.DataSource = _patient;
+            // .NET's binding begins an edit on each resident the binding source is given, Mono's only on the first:
+            // Cancel (CancelEdit) undid nothing on a resident bound after another, or bound again by a Cancel.
+            _patient.BeginEdit();
             // Without the EditResidents right, a loaded resident is shown read-only.
             pnlEditor.Enabled = UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.EditResidents);
         }

@@ -191,6 +191,9 @@ namespace DortaRex.GalsaNex.Controls.Admin
 
 						}
 					}
+					// .NET's binding begins an edit again as a value is next typed, Mono's only on the first pharmacy bound:
+					// Cancel (CancelEdit) undid nothing after a save, or after a Cancel.
+					_pharmacy.BeginEdit();
 				}
 			}
 			catch (Exception ex)
@@ -213,6 +216,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
 					_pharmacy.CancelEdit();
 					// Runs after CancelEdit so the restored code is the final value.
 					_pharmacy.WebServiceAuthorizationGuid = _originalWebAuthorizationCode;
+					_pharmacy.BeginEdit();
 				}
 			}
 			catch (Exception ex)
