@@ -22,6 +22,14 @@ namespace GalsaNex.Tests.Objects
             return order;
         }
 
+        /// <summary>Oak House, facility 5 of pharmacy 7, and its resident Ann Lee.</summary>
+        private static void OakHouse(Guid facility, Guid patient)
+        {
+            ObjectsDatabase.Exec("INSERT INTO tblOrganization (GUID, OrganizationId, OrganizationName) VALUES (@p0, 5, 'Oak House')", facility);
+            ObjectsDatabase.Exec("INSERT INTO tblAssistedLivingCenter (AssistedLivingCenterGUID, PharmacyId) VALUES (@p0, 7)", facility);
+            ObjectsDatabase.Exec("INSERT INTO tblPatient (PatientGUID, AssistedLivingCenterId, FName, LName, IsActive) VALUES (@p0, 5, 'Ann', 'Lee', 'Y')", patient);
+        }
+
         [Fact]
         public void OrdersToReviewAreTheFlaggedAndThePendingNewOrDiscontinued()
         {
@@ -44,10 +52,8 @@ namespace GalsaNex.Tests.Objects
             ObjectsDatabase.Run(() =>
             {
                 Guid facility = Guid.NewGuid(), patient = Guid.NewGuid();
-                ObjectsDatabase.Exec("INSERT INTO tblOrganization (GUID, OrganizationId, OrganizationName) VALUES (@p0, 5, 'Oak House')", facility);
-                ObjectsDatabase.Exec("INSERT INTO tblAssistedLivingCenter (AssistedLivingCenterGUID, PharmacyId) VALUES (@p0, 7)", facility);
+                OakHouse(facility, patient);
                 Guid order = Order(patient, "Aspirin", "N", null, null);
-                ObjectsDatabase.Exec("INSERT INTO tblPatient (PatientGUID, AssistedLivingCenterId, FName, LName, IsActive) VALUES (@p0, 5, 'Ann', 'Lee', 'Y')", patient);
                 foreach (var review in new[] { Tuple.Create("OrderChange", "Y"), Tuple.Create("ScheduleChange", "N") })
                     ObjectsDatabase.Exec("INSERT INTO tblDataReview (GUID, AssistedLivingCenterGUID, ObjectGUID, ObjectType, ReviewType, NeedsReview, EventDateTime) " +
                         "VALUES (@p0, @p1, @p2, 'MedicationTreatment', @p3, @p4, @p5)", Guid.NewGuid(), facility, order, review.Item1, review.Item2, DateTime.Today.AddHours(9));
@@ -72,9 +78,7 @@ namespace GalsaNex.Tests.Objects
             ObjectsDatabase.Run(() =>
             {
                 Guid facility = Guid.NewGuid(), patient = Guid.NewGuid();
-                ObjectsDatabase.Exec("INSERT INTO tblOrganization (GUID, OrganizationId, OrganizationName) VALUES (@p0, 5, 'Oak House')", facility);
-                ObjectsDatabase.Exec("INSERT INTO tblAssistedLivingCenter (AssistedLivingCenterGUID, PharmacyId) VALUES (@p0, 7)", facility);
-                ObjectsDatabase.Exec("INSERT INTO tblPatient (PatientGUID, AssistedLivingCenterId, FName, LName, IsActive) VALUES (@p0, 5, 'Ann', 'Lee', 'Y')", patient);
+                OakHouse(facility, patient);
                 foreach (string status in new[] { "Filled", "FilledByOtherPharm", "Rejected", "SentToPharmacy" })
                     ObjectsDatabase.Exec("INSERT INTO tblTreatmentReorder (GUID, TreatmentGUID, EnteredDateTime, StatusCode) VALUES (@p0, @p1, @p2, @p3)",
                         Guid.NewGuid(), Order(patient, status, "N", null, null), DateTime.Today.AddHours(9), status);
@@ -89,9 +93,7 @@ namespace GalsaNex.Tests.Objects
             ObjectsDatabase.Run(() =>
             {
                 Guid facility = Guid.NewGuid(), patient = Guid.NewGuid(), user = Guid.NewGuid();
-                ObjectsDatabase.Exec("INSERT INTO tblOrganization (GUID, OrganizationId, OrganizationName) VALUES (@p0, 5, 'Oak House')", facility);
-                ObjectsDatabase.Exec("INSERT INTO tblAssistedLivingCenter (AssistedLivingCenterGUID, PharmacyId) VALUES (@p0, 7)", facility);
-                ObjectsDatabase.Exec("INSERT INTO tblPatient (PatientGUID, AssistedLivingCenterId, FName, LName, IsActive) VALUES (@p0, 5, 'Ann', 'Lee', 'Y')", patient);
+                OakHouse(facility, patient);
                 Guid order = Order(patient, "Aspirin", "N", null, null);
                 // As an order's save logs its own changed fields and its schedules' (BusinessBase, TreatmentSchedules).
                 var change = new LogChangesCommand(order, 2, "Treatment", "U", patient, user, null, DateTime.Today.AddHours(9));
