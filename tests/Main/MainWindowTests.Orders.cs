@@ -25,7 +25,8 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// Two new medication orders, each typed in the Medication box and picked from its list with Enter (the list
         /// was hidden without its Closed event under Mono: the pick was lost, and the list never opened again), keep
-        /// the picked drug, and the second, Warfarin with Aspirin on file, is warned of as Major.
+        /// the picked drug, and the second, Warfarin with Aspirin on file, is warned of as Major. A drug picked with Enter from
+        /// Show All (Insulin) is linked too, and the list opens again (the focus moved before the list closed dropped the full list).
         /// </summary>
         [Fact]
         public void NewMedicationOrdersKeepTheDrugPickedFromTheList()
@@ -34,6 +35,8 @@ namespace GalsaNex.Tests.Main
             {
                 PatientTreatmentsControl orders = AdasOrders(screen);
                 TreatmentEditControl edit = NewMedication(orders);
+                Pick(edit, "Insul", showAll: true);
+                Assert.Equal("100 UNIT/ML", ScreenHost.Field<TextBox>(ScreenHost.Field<Control>(edit, "_currentCtl"), "DrugStrengthTextBox").Text);
                 Pick(edit, "Asp");
                 Assert.Equal("81 MG", ScreenHost.Field<TextBox>(ScreenHost.Field<Control>(edit, "_currentCtl"), "DrugStrengthTextBox").Text);
                 SaveMedication(edit);
@@ -313,12 +316,14 @@ namespace GalsaNex.Tests.Main
             return ScreenHost.Field<TreatmentEditControl>(orders, "treatmentEditControl1");
         }
 
-        /// <summary>Types in the Medication box, which opens its list, and presses Enter on the list's first drug.</summary>
-        private static void Pick(TreatmentEditControl edit, string typed)
+        /// <summary>Types in the Medication box, which opens its list (with Show All clicked if asked), and presses Enter on the list's first drug.</summary>
+        private static void Pick(TreatmentEditControl edit, string typed, bool showAll = false)
         {
             var lookup = ScreenHost.Field<DrugLookupBox>(ScreenHost.Field<Control>(edit, "_currentCtl"), "txtDrugNameLookup");
             ScreenHost.Field<TextBox>(lookup, "txtEntry").Text = typed;
             ScreenHost.Pump(300);
+            if (showAll)
+                typeof(DrugLookupBox).GetMethod("lblShowAll_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lookup, new object[] { null, EventArgs.Empty });
             typeof(TextLookupBox<DrugId, GetDrugInfoCommand.DrugInfo>).GetMethod("txtEntryForDrop_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(lookup, new object[] { ScreenHost.Field<TextBox>(lookup, "txtEntryForDrop"), new KeyEventArgs(Keys.Return) });
             ScreenHost.Pump(300);

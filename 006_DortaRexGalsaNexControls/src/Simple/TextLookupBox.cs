@@ -401,13 +401,13 @@ namespace DortaRex.GalsaNex.Controls.Simple
                     // A new name too: the binding reads txtEntry as the focus moves, and Mono's
                     // writes it back into both boxes.
                     txtEntry.Text = txtEntryForDrop.Text;
+                // Hiding the popup first raises Closed, which runs SelectCurrentItem while the list
+                // is still set (moving the focus sets Text through the binding, dropping a Show All list).
+                HideDropDown();
                 // Mono moves the focus to the next control only from within the form.
                 txtEntry.Focus();
 
-                // Focus moves first, then hiding the popup raises Closed, which runs
-                // SelectCurrentItem while the list selection is still set.
                 Parent.SelectNextControl(ActiveControl, true, true, true, true);
-                HideDropDown();
             }
         }
 
