@@ -13,7 +13,8 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// A drug name not in the Medication box's list, left with Tab (which its list's drop-down takes): the order keeps
         /// the name, the Strength box takes the focus, and no drop-down holds the keyboard (Mono's kept it: the keys went to
-        /// the closed list, or nowhere, and a dialog opened from the box ended the program).
+        /// the closed list, or nowhere, and a dialog opened from the box ended the program). A Show All drug left with Tab is
+        /// linked (the focus moved before the list closed dropped the full list: NullReferenceException).
         /// </summary>
         [Fact]
         public void TabLeavesTheMedicationBoxWithANewName()
@@ -33,6 +34,12 @@ namespace GalsaNex.Tests.Main
                 Assert.Equal("Qwertine", edit.Treatment.Description);
                 Assert.True(ScreenHost.Field<TextBox>(medication, "DrugStrengthTextBox").Focused);
                 Assert.Null(typeof(Application).GetProperty("KeyboardCapture", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null, null));
+                ScreenHost.Field<TextBox>(lookup, "txtEntry").Text = "Insul";
+                ScreenHost.Pump(300);
+                typeof(DrugLookupBox).GetMethod("lblShowAll_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lookup, new object[] { null, System.EventArgs.Empty });
+                typeof(ToolStripDropDown).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(popup, new object[] { Keys.Tab });
+                ScreenHost.Pump(300);
+                Assert.Equal("100 UNIT/ML", ScreenHost.Field<TextBox>(medication, "DrugStrengthTextBox").Text);
                 Assert.Empty(screen.Errors);
             }));
         }

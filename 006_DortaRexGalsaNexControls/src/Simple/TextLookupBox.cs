@@ -424,9 +424,9 @@ namespace DortaRex.GalsaNex.Controls.Simple
             }
             else
                 txtEntry.Text = txtEntryForDrop.Text;
+            HideDropDown();
             txtEntry.Focus();
             Parent.SelectNextControl(this, true, true, true, true);
-            HideDropDown();
         }
 
         private void _popup_EscapeWasPressed(object sender, EventArgs e)
