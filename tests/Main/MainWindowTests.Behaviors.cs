@@ -96,7 +96,8 @@ namespace GalsaNex.Tests.Main
         /// schedule ("NO SCHEDULE ... Admin Schedule is invalid", greyed), also in her AM pass. Agitation's 2 episodes recorded are stored,
         /// and its History lists them and expands to their intervention, the PRN medication left unpicked (an unpicked PRN counted as an item still to pick, and nothing
         /// was saved). Then a dose of the PRN medication given there for Pain shows in its History (a PRN result, with no scheduled
-        /// time, fell outside every range).
+        /// time, fell outside every range). Each is recorded a second time the same day and stored again (a PRN item carried its
+        /// order's GUID as its schedule: the scheduled-dose check refused the dose and threw on the behavior).
         /// </summary>
         [Fact]
         public void PrnPassListsPrnOrdersAndRecordsABehavior()
@@ -125,6 +126,15 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(1000);
                 RecordTwoEpisodes(medPass);
                 Assert.Empty(screen.Errors);
+                // Recorded again the same day (a PRN item carried its order's GUID as its schedule; the scheduled-dose check threw on it).
+                main.ShowMedPass(null, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(PatientList.Filter.Active)[0]);
+                ScreenHost.Pump(1000);
+                ScreenHost.Field<RadToggleButton>(ScreenHost.Field<PickListItemButtonList>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListItemButtonList1"), "btnBehaviors").IsChecked = true;
+                ScreenHost.Pump(500);
+                PickTheDoseAndNext(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "Agitation");
+                RecordTwoEpisodes(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen));
+                Assert.Empty(screen.Errors);
+                Assert.Equal("2", ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblTreatmentResultIntervention"));
                 Assert.Equal("2 Redirect Improved", Episodes());
                 // Agitation's History lists the episode (its interventions were sorted by InterventionText, a column the schema lacked).
                 main.ShowMedPass(null, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(PatientList.Filter.Active)[0]);
@@ -136,37 +146,41 @@ namespace GalsaNex.Tests.Main
                 typeof(PickListItemButton).GetMethod("HistoryButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
                 ScreenHost.Pump(1000);
                 Assert.Empty(screen.Errors);
-                Assert.Single(ScreenHost.Field<RadGridView>(ScreenHost.Field<DortaRex.GalsaNex.Controls.HistoryGrid>(DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance, "historyGrid"), "historyGridView").Rows);
-                // Its expander shows the episode's intervention (only scheduled behaviors' results were related to theirs).
-                Assert.Equal("Intervention,Outcome,Side Effect,Medication Name|Redirect,Improved", ExpandedHistory());
+                Assert.Equal(2, ScreenHost.Field<RadGridView>(ScreenHost.Field<DortaRex.GalsaNex.Controls.HistoryGrid>(DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance, "historyGrid"), "historyGridView").Rows.Count);
+                // Its expander shows the episode's intervention (only scheduled behaviors' results were related to theirs), above the second episode's row.
+                Assert.StartsWith("Intervention,Outcome,Side Effect,Medication Name|Redirect,Improved|", ExpandedHistory());
 
                 ObjectsDatabase.Exec("INSERT INTO tblPRNReason (GUID, AssistedLivingCenterGUID, ReasonCode, SeqNo) VALUES (@p0, '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Pain', 0)", Guid.NewGuid());
-                main.ShowMedPass(null, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(PatientList.Filter.Active)[0]);
-                ScreenHost.Pump(1000);
-                PickTheDoseAndNext(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "Acetaminophen 325 mg tablet");
-                var results = ScreenHost.Field<PickListResultsControl>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListResultsControl1");
-                // Its PRN and hazard markers stand side by side, whole, in their row of the title.
-                var markers = ScreenHost.Field<FlowLayoutPanel>(results.Controls.Find("MedPassResultControl", true).Single(), "flpMarkers");
-                Assert.Equal("PRN;Hazard: Moderate", string.Join(";", markers.Controls.Cast<Control>().Select(m => ScreenHost.Field<Label>(m, "lblTitle").Text)));
-                Assert.All(markers.Controls.Cast<Control>(), m => Assert.True(markers.ClientRectangle.Contains(m.Bounds), m.Bounds + " in " + markers.ClientRectangle));
-                var input = MenuAndGroupScreensTests.Runner.All(results).OfType<InputPanelForOrders>().Single();
-                var amount = ScreenHost.Field<RadTextBox>(input, "edtAmount");
-                amount.Focus();
-                amount.Text = "1";
-                var purpose = ScreenHost.Field<RadDropDownList>(input, "cbReason");
-                purpose.Focus();
-                purpose.SelectedIndex = 0;
-                ScreenHost.Field<RadButton>(results, "btnRecord").Focus();
-                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
-                ScreenHost.Field<RadButton>(results, "btnRecord").PerformClick();
-                ScreenHost.Pump(1000);
+                for (int given = 0; given < 2; given++) // given twice the same day (the second refused as "already administered")
+                {
+                    main.ShowMedPass(null, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(PatientList.Filter.Active)[0]);
+                    ScreenHost.Pump(1000);
+                    PickTheDoseAndNext(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "Acetaminophen 325 mg tablet");
+                    var results = ScreenHost.Field<PickListResultsControl>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListResultsControl1");
+                    // Its PRN and hazard markers stand side by side, whole, in their row of the title.
+                    var markers = ScreenHost.Field<FlowLayoutPanel>(results.Controls.Find("MedPassResultControl", true).Single(), "flpMarkers");
+                    Assert.Equal("PRN;Hazard: Moderate", string.Join(";", markers.Controls.Cast<Control>().Select(m => ScreenHost.Field<Label>(m, "lblTitle").Text)));
+                    Assert.All(markers.Controls.Cast<Control>(), m => Assert.True(markers.ClientRectangle.Contains(m.Bounds), m.Bounds + " in " + markers.ClientRectangle));
+                    var input = MenuAndGroupScreensTests.Runner.All(results).OfType<InputPanelForOrders>().Single();
+                    var amount = ScreenHost.Field<RadTextBox>(input, "edtAmount");
+                    amount.Focus();
+                    amount.Text = "1";
+                    var purpose = ScreenHost.Field<RadDropDownList>(input, "cbReason");
+                    purpose.Focus();
+                    purpose.SelectedIndex = 0;
+                    ScreenHost.Field<RadButton>(results, "btnRecord").Focus();
+                    ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                    ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box => { screen.Errors.Add(ScreenHost.Field<Label>(box, "message").Text); box.Close(); });
+                    ScreenHost.Field<RadButton>(results, "btnRecord").PerformClick();
+                    ScreenHost.Pump(1000);
+                }
                 main.ShowMedPass(null, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(PatientList.Filter.Active)[0]);
                 ScreenHost.Pump(1000);
                 tile = ScreenHost.Field<PickListItemButtonList>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListItemButtonList1").Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single(t => t.Visible && t.PickListItem.Description.StartsWith("Acet"));
                 typeof(PickListItemButton).GetMethod("HistoryButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
                 ScreenHost.Pump(1000);
                 var grid = ScreenHost.Field<RadGridView>(ScreenHost.Field<DortaRex.GalsaNex.Controls.HistoryGrid>(DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance, "historyGrid"), "historyGridView");
-                Assert.Equal("Pain", Assert.Single(grid.Rows).Cells["ReasonGiven"].Value);
+                Assert.Equal("Pain,Pain", string.Join(",", grid.Rows.Select(r => r.Cells["ReasonGiven"].Value)));
                 Assert.Empty(screen.Errors);
             }));
         }
