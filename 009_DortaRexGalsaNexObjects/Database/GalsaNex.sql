@@ -3115,15 +3115,16 @@ BEGIN
     WHERE p.PatientGUID = NEW.ParentObjectGuid;
 END;
 
--- An order its reviewer rejected.
+-- An order its reviewer rejected, with the reason (the review TreatmentReviewCommand stores before it updates the order).
 CREATE TRIGGER tblTreatment_DataReview_Rejected AFTER UPDATE OF ReviewStatus ON tblTreatment
 WHEN NEW.ReviewStatus = 'Rejected' AND OLD.ReviewStatus IS NOT 'Rejected'
 BEGIN
     INSERT INTO tblDataReview (GUID, AssistedLivingCenterGUID, PatientGUID, TreatmentGUID, ObjectGUID, ObjectType, ReviewType,
-        ReviewStatus, NeedsReview, EventDateTime, ContactGUID)
+        ReviewStatus, NeedsReview, EventDateTime, ContactGUID, EventDetails)
     SELECT lower(hex(randomblob(4)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(6))),
         o.GUID, p.PatientGUID, NEW.GUID, NEW.GUID, 'Treatment', 'ImportRejected', 'New', 'Y',
-        COALESCE(NEW.ReviewStatusDateTime, datetime('now', 'localtime')), NEW.ReviewContactGUID
+        COALESCE(NEW.ReviewStatusDateTime, datetime('now', 'localtime')), NEW.ReviewContactGUID,
+        (SELECT r.ReviewNotes FROM tblTreatmentReview r WHERE r.TreatmentGUID = NEW.GUID AND r.ReviewStatus = 'Rejected' ORDER BY r.rowid DESC LIMIT 1)
     FROM tblPatient p
     INNER JOIN tblOrganization o ON o.OrganizationId = p.AssistedLivingCenterId
     WHERE p.PatientGUID = NEW.PatientGUID;

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.Dashboard.Enum;
 using DortaRex.GalsaNex.Objects.Dashboard.Facility;
@@ -35,14 +36,19 @@ namespace GalsaNex.Tests.Objects
         {
             ObjectsDatabase.Run(() =>
             {
-                Guid patient = Guid.NewGuid();
-                ObjectsDatabase.Exec("INSERT INTO tblPatient (PatientGUID, AssistedLivingCenterId, FName, LName, IsActive) VALUES (@p0, 5, 'Ann', 'Lee', 'Y')", patient);
+                Guid facility = Guid.NewGuid(), patient = Guid.NewGuid();
+                OakHouse(facility, patient);
                 Order(patient, "Flagged", "Y", null, null);
                 Order(patient, "New", "N", "New", "Pending");
                 Order(patient, "Changed", "N", "Changed", "Pending");
                 Order(patient, "Reviewed", "N", "New", "Reviewed");
 
                 Assert.Equal(new[] { "Flagged", "New" }, NeedReviewOrderList.Get(5).Select(o => o.Description).OrderBy(d => d).ToArray());
+                // An order rejected with its reason is in the pharmacy's Rejected Orders with the reason as its Details (they were blank).
+                Guid rejected = Order(patient, "Rejected", "N", null, "Pending");
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET OrderTypeCode = 'M' WHERE GUID = @p0", rejected);
+                TreatmentReviewCommand.Log(Treatment.GetByType(rejected, "MedicationTreatment"), Guid.NewGuid(), TreatmentReview.ReviewStatus.Rejected, "Duplicate of pharmacy order");
+                Assert.Equal("Duplicate of pharmacy order", RejectedOrdersList.Get(7, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1), false, false, false).Single().Details);
             });
         }
 
