@@ -42,6 +42,11 @@ namespace GalsaNex.Tests.Main
                 edit.Treatment.Diagnosis = "Pain";
                 ScreenHost.Field<Telerik.WinControls.UI.RadButton>(edit, "btnCancel").PerformClick();
                 Assert.True(string.IsNullOrEmpty(edit.Treatment.Diagnosis), edit.Treatment.Diagnosis);
+                // Its quantity changed and saved is logged from the schedule's old text (the local data portal raised no
+                // OnDeserialized on the schedules it fetched, which take their text there: no old value).
+                edit.Treatment.TreatmentSchedule[0].Dosage = 2;
+                edit.Save();
+                Assert.Equal("QTY 1 DAILY AT 8 AM -> QTY 2 DAILY AT 8 AM", ObjectsDatabase.Scalar("SELECT TRIM(IFNULL(d.FromValue, '')) || ' -> ' || TRIM(d.ToValue) FROM tblChangeLogDetail d JOIN tblChangeLog c ON c.GUID = d.ChangeGUID WHERE c.ObjectType = 'Schedule' AND c.ChangeType = 'U'"));
                 Pick(NewMedication(orders), "War");
                 DrugInteraction warning = SaveMedication(edit);
                 Assert.Empty(screen.Errors);

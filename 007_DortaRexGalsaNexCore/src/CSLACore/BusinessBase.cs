@@ -157,6 +157,7 @@ namespace DortaRex.GalsaNex.Core.CSLACore
         internal void MarkNewInternal() { MarkNew(); }
         internal void MarkOldInternal() { MarkOld(); }
         internal void MarkAsChildInternal() { MarkAsChild(); }
+        internal void OnDeserializedInternal() { OnDeserialized(new System.Runtime.Serialization.StreamingContext(System.Runtime.Serialization.StreamingContextStates.Other)); }
 
         #endregion
 

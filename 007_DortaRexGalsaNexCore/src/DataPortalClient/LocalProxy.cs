@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Linq;
 using System.Runtime.ExceptionServices;
 using DortaRex.GalsaNex.Core.CSLACore;
 using DortaRex.GalsaNex.Core.Server;
@@ -50,7 +52,12 @@ namespace DortaRex.GalsaNex.Core.DataPortalClient
         {
             try
             {
-                return call();
+                DataPortalResult result = call();
+                // A remote portal's caller reads each result back deserialized (OnDeserialized raised on it and on a list's
+                // items, as 009's TreatmentSchedule takes its description to log a change from); the local one does the same.
+                foreach (object item in new[] { result.ReturnObject }.Concat((result.ReturnObject as IEnumerable)?.Cast<object>() ?? new object[0]))
+                    (item as BusinessBase)?.OnDeserializedInternal();
+                return result;
             }
             catch (Server.DataPortalException ex) when (ex.InnerException != null)
             {
