@@ -50,7 +50,8 @@ namespace GalsaNex.Tests.Main
         /// held to 13 pixels, lower than a line of Mono's font, and Mono's label draws no line that does not fit whole) clear of
         /// the row's icons, and Apply To All whole (4 pixels inside each edge): Held, and Record All saves it held. Beside her
         /// doses stands her info order shown in the med pass (Diet), not the one printed on the MAR only (the pass data was
-        /// asked without her info orders, and the list stayed empty).
+        /// asked without her info orders, and the list stayed empty). History's View / Edit opens it Held (it read the result's
+        /// exception object, which a fetched result lacks, so it showed "given" and a save cleared the exception).
         /// </summary>
         [Fact]
         public void MedPassRecordsTheDoseNotGiven()
@@ -101,6 +102,12 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(1000);
                 Assert.Empty(screen.Errors);
                 Assert.Equal("Held", ObjectsDatabase.Scalar("SELECT group_concat(Exception) FROM tblTreatmentResult"));
+                var edit = new MedPassResultInfoControl();
+                using (new ScreenHost(edit))
+                {
+                    edit.LoadTreatmentResult(TreatmentResultList.Get(new Guid("1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02"), DateTime.Today, DateTime.Today.AddDays(1)).Single());
+                    Assert.Equal("Held", ScreenHost.Field<RadDropDownList>(edit, "cboException").SelectedItem.Text);
+                }
             }));
         }
 

@@ -248,8 +248,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                 cboException.Items.Add(new RadListDataItem(exception.ExceptionDescription, exception));
             }
 
-            cboException.SelectedIndex = Math.Max(0, result?.TreatmentException == null ? 0
-                : exceptions.FindIndex(x => x.ExceptionDescription == result.TreatmentException.ExceptionDescription) + 1);
+            cboException.SelectedIndex = Math.Max(0, string.IsNullOrEmpty(result?.Exception) ? 0
+                : exceptions.FindIndex(x => x.ExceptionDescription == result.Exception) + 1);
             dtpAdministered.Value = result?.AdministeredTime ?? DateTime.Now;
             edtAmount.Value = result?.DosesGiven ?? 0;
             txtNotes.Text = result?.AdditionalComments ?? string.Empty;
