@@ -117,7 +117,8 @@ namespace GalsaNex.Tests.Main
         /// Witness column blank (the column binds the whole result and shows it through its DataTypeConverter, which
         /// the grid's stand-in skipped: it showed the result's GUID), and View MAR opens the MAR in the report viewer; her
         /// treatment pass's View TAR and ADL pass's View ADL Log (for the facility administrator, whose rights open them) open
-        /// theirs for her (the first data lacked TAR and ADL).
+        /// theirs for her (the first data lacked TAR and ADL). History's View / Edit of the dose, a note saved, keeps it given
+        /// with no amount (the editor's Amount, 0 for a dose stored without one, was saved as 0 doses given).
         /// </summary>
         [Fact]
         public void MedPassHistoryAndMarShowTheDose()
@@ -154,6 +155,15 @@ namespace GalsaNex.Tests.Main
                     Assert.Matches("Report: /GalsaNexReports/" + report + "(.|\n)*patientGuid = " + Ada, string.Join("\n", MenuAndGroupScreensTests.Runner.All(viewer).Select(c => c.Text)));
                     viewer.Close();
                 }
+                var edit = new MedPassResultInfoControl();
+                using (new ScreenHost(edit))
+                {
+                    edit.LoadTreatmentResult(TreatmentResultList.Get(new Guid("1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02"), DateTime.Today, DateTime.Today.AddDays(1)).Single());
+                    ScreenHost.Field<RadTextBox>(edit, "txtNotes").Text = "with water";
+                    ScreenHost.Field<RadTextBox>(edit, "txtReason").Text = "note added";
+                    ScreenHost.Field<RadButton>(edit, "btnSave").PerformClick();
+                }
+                Assert.Equal("with water|", ObjectsDatabase.Scalar("SELECT AdditionalComments || '|' || ifnull(Doses, '') FROM tblTreatmentResult"));
                 Assert.Empty(screen.Errors);
             }));
         }

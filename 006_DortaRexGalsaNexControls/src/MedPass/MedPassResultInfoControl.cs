@@ -376,7 +376,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
         {
             result.TreatmentException = exception;
             result.AdministeredTime = dtpAdministered.Value;
-            result.DosesGiven = exception == null && edtAmount.Visible ? edtAmount.Value : (decimal?)null;
+            result.DosesGiven = exception == null && edtAmount.Visible && (edtAmount.Value != 0 || result.DosesGiven != null) ? edtAmount.Value : (decimal?)null;
             result.AdditionalComments = txtNotes.Text;
             if (ctlVitals.Visible && exception == null)
             {
