@@ -248,8 +248,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                 cboException.Items.Add(new RadListDataItem(exception.ExceptionDescription, exception));
             }
 
-            cboException.SelectedIndex = Math.Max(0, result?.TreatmentException == null ? 0
-                : exceptions.FindIndex(x => x.ExceptionDescription == result.TreatmentException.ExceptionDescription) + 1);
+            cboException.SelectedIndex = Math.Max(0, string.IsNullOrEmpty(result?.Exception) ? 0
+                : exceptions.FindIndex(x => x.ExceptionDescription == result.Exception) + 1);
             dtpAdministered.Value = result?.AdministeredTime ?? DateTime.Now;
             edtAmount.Value = result?.DosesGiven ?? 0;
             txtNotes.Text = result?.AdditionalComments ?? string.Empty;
@@ -376,7 +376,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
         {
             result.TreatmentException = exception;
             result.AdministeredTime = dtpAdministered.Value;
-            result.DosesGiven = exception == null && edtAmount.Visible ? edtAmount.Value : (decimal?)null;
+            result.DosesGiven = exception == null && edtAmount.Visible && (edtAmount.Value != 0 || result.DosesGiven != null) ? edtAmount.Value : (decimal?)null;
             result.AdditionalComments = txtNotes.Text;
             if (ctlVitals.Visible && exception == null)
             {
