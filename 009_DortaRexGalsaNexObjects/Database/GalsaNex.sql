@@ -3148,7 +3148,7 @@ CREATE TRIGGER tblChangeLogDetail_DataReview_Presence AFTER INSERT ON tblChangeL
 WHEN NEW.FieldName = 'PresenceCode' AND NEW.ToValue NOT IN ('Planned', COALESCE(NEW.FromValue, 'InFacility'))
 BEGIN
     INSERT INTO tblDataReview (GUID, AssistedLivingCenterGUID, PatientGUID, ObjectGUID, ObjectType, ReviewType, ReviewStatus,
-        NeedsReview, EventDateTime, ContactGUID)
+        NeedsReview, EventDateTime, ContactGUID, EventDetails)
     SELECT lower(hex(randomblob(4)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(6))),
         o.GUID, p.PatientGUID, p.PatientGUID, 'Patient',
         CASE WHEN NEW.ToValue IN ('Discharged', 'Deceased') THEN 'PatientDischarge'
@@ -3156,7 +3156,7 @@ BEGIN
             WHEN NEW.FromValue = 'OutOfFacility' THEN 'PatientReturn'
             WHEN NEW.FromValue = 'Planned' THEN 'PatientAdmit'
             ELSE 'PatientReadmit' END,
-        'New', 'Y', cl.ChangeDateTime, cl.ContactGuid
+        'New', 'Y', cl.ChangeDateTime, cl.ContactGuid, NULLIF(p.StatusDetail, '')
     FROM tblChangeLog cl
     INNER JOIN tblPatient p ON p.PatientGUID = cl.ObjectGuid
     INNER JOIN tblOrganization o ON o.OrganizationId = p.AssistedLivingCenterId

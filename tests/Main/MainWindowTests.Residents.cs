@@ -91,9 +91,11 @@ namespace GalsaNex.Tests.Main
                 Assert.Single(Application.OpenForms.OfType<ImportLogDetailDialog>());
                 var status = ScreenHost.Field<ComboBox>(profile, "cboPresenceCode");
                 status.SelectedIndex = status.FindStringExact("Out Of Facility");
-                ScreenHost.Answer<StartLeaveDialog>(dialog => { dialog.PeriodEnd = DateTime.Today.AddDays(2); ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick(); });
+                ScreenHost.Answer<StartLeaveDialog>(dialog => { dialog.PeriodEnd = DateTime.Today.AddDays(2); dialog.Reason = "Hospital visit"; ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick(); });
                 profile.Save();
                 ScreenHost.Pump(300);
+                // The pharmacy's Resident Admit/Discharge reads the leave's reason in Details.
+                Assert.Equal("Hospital visit", ObjectsDatabase.Scalar("SELECT EventDetails FROM tblDataReview WHERE ReviewType = 'PatientLeave'"));
                 ScreenHost.Answer<SupendTreatmentsDialog>(dialog => { dialog.PeriodEnd = DateTime.Today.AddDays(3); ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick(); });
                 ScreenHost.Field<RadButton>(profile, "btnExpectedReturn").PerformClick();
                 profile.Save();
