@@ -159,6 +159,12 @@ namespace GalsaNex.Tests.Main
                 int shown = ScreenHost.Field<System.Collections.Generic.List<GridViewRowInfo>>(meds, "shown").IndexOf(meds.Rows[0]);
                 typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .Invoke(ScreenHost.Field<DataGridView>(meds, "view"), new object[] { new DataGridViewCellEventArgs(2, shown) });
+                // Moved back with "<", the order shows again in the list (its row stayed 1 pixel high), and is moved in again.
+                ScreenHost.Field<IButtonControl>(fill, "removeButton").PerformClick();
+                Assert.Equal(ScreenHost.Field<DataGridView>(meds, "view").RowTemplate.Height, ScreenHost.Field<DataGridView>(meds, "view").Rows[shown].Height);
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Inventory.DrugQuantityDialog>(dialog => Quantity(dialog, 28));
+                typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(ScreenHost.Field<DataGridView>(meds, "view"), new object[] { new DataGridViewCellEventArgs(2, shown) });
                 string printout = null;
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.ReportViewer>(viewer => { printout = ScreenHost.Field<Control>(viewer, "reportViewer1").Controls[0].Text; viewer.Close(); });
                 ScreenHost.Field<IButtonControl>(fill, "reportButton").PerformClick();

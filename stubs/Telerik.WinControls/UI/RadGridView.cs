@@ -391,6 +391,8 @@ namespace Telerik.WinControls.UI
             int index = shown.IndexOf(row);
             if (index < 0) return;
             if (row.Height > 0) view.Rows[index].Height = Math.Max(row.Height, row.MinHeight);
+            // Height -1 is Telerik's default height: a row shrunk before (Cycle Fill's received order) grows back.
+            else view.Rows[index].Height = Math.Max(view.RowTemplate.Height, row.MinHeight);
             view.InvalidateRow(index);
         }
 
