@@ -211,15 +211,18 @@ namespace GalsaNex.Tests.Main
                 Assert.Equal("1 Nurse", ObjectsDatabase.Scalar("SELECT s.IsSuccessful || ' ' || c.LastName FROM tblShiftChangeAttempt s JOIN tblContact c ON c.GUID = s.WitnessGUID"));
 
                 ((MainForm)screen.Window).ShowShiftChange();
-                string history = null;
+                string history = null, allCarts = null;
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.ShiftChangeHistoryDialog>(dialog =>
                 {
                     var row = ScreenHost.Field<RadGridView>(dialog, "radGridView1").Rows.Single();
                     history = string.Join(" ", row.Cells.Select(c => c.Value));
-                    dialog.Close();
+                    // The cart list's "All Trolleys" lists it too (rebinding the columns of a grid holding rows threw "rowIndex").
+                    try { ScreenHost.Field<ComboBox>(dialog, "cbCards").SelectedIndex = 0; allCarts = (string)ScreenHost.Field<RadGridView>(dialog, "radGridView1").Rows.Single().Cells["ResultDisplay"].Value; }
+                    finally { dialog.Close(); }
                 });
                 ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnHistory").PerformClick();
                 Assert.Contains("Nora Nurse", history);
+                Assert.Equal("OK", allCarts);
 
                 // 20 counted of 30, not reconciled: Quick-Adjust's Reason cell, made current as a click makes it, opens its list
                 // with the reasons' names (Mono's rebind on the first combo edit ended it at once, storing the first one's ID).

@@ -413,6 +413,8 @@ namespace Telerik.WinControls.UI
                 foreach (var key in rowElements.Keys.Where(k => !list.Contains(k)).ToList()) rowElements.Remove(key);
                 foreach (var key in expanders.Keys.Where(k => !list.Contains(k)).ToList()) expanders.Remove(key);
                 foreach (var key in groupCells.Keys.Where(k => !list.OfType<GridViewGroupRowInfo>().Any(g => g.Key == k)).ToList()) groupCells.Remove(key);
+                // With its columns cleared (to be added again) the view takes no rows: they are shown when columns come back.
+                if (view.ColumnCount == 0) return;
                 if (view.RowCount != list.Count + (view.AllowUserToAddRows && !addingUserRow ? 1 : 0))
                 {
                     try { view.CurrentCell = null; } catch (Exception e) when (e is InvalidOperationException || e is ArgumentException) { }
