@@ -159,6 +159,12 @@ namespace GalsaNex.Tests.Main
                 int shown = ScreenHost.Field<System.Collections.Generic.List<GridViewRowInfo>>(meds, "shown").IndexOf(meds.Rows[0]);
                 typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .Invoke(ScreenHost.Field<DataGridView>(meds, "view"), new object[] { new DataGridViewCellEventArgs(2, shown) });
+                // Moved back with "<", the order shows again in the list (its row stayed 1 pixel high), and is moved in again.
+                ScreenHost.Field<IButtonControl>(fill, "removeButton").PerformClick();
+                Assert.Equal(ScreenHost.Field<DataGridView>(meds, "view").RowTemplate.Height, ScreenHost.Field<DataGridView>(meds, "view").Rows[shown].Height);
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Inventory.DrugQuantityDialog>(dialog => Quantity(dialog, 28));
+                typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(ScreenHost.Field<DataGridView>(meds, "view"), new object[] { new DataGridViewCellEventArgs(2, shown) });
                 string printout = null;
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.ReportViewer>(viewer => { printout = ScreenHost.Field<Control>(viewer, "reportViewer1").Controls[0].Text; viewer.Close(); });
                 ScreenHost.Field<IButtonControl>(fill, "reportButton").PerformClick();
@@ -205,15 +211,18 @@ namespace GalsaNex.Tests.Main
                 Assert.Equal("1 Nurse", ObjectsDatabase.Scalar("SELECT s.IsSuccessful || ' ' || c.LastName FROM tblShiftChangeAttempt s JOIN tblContact c ON c.GUID = s.WitnessGUID"));
 
                 ((MainForm)screen.Window).ShowShiftChange();
-                string history = null;
+                string history = null, allCarts = null;
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.ShiftChangeHistoryDialog>(dialog =>
                 {
                     var row = ScreenHost.Field<RadGridView>(dialog, "radGridView1").Rows.Single();
                     history = string.Join(" ", row.Cells.Select(c => c.Value));
-                    dialog.Close();
+                    // The cart list's "All Trolleys" lists it too (rebinding the columns of a grid holding rows threw "rowIndex").
+                    try { ScreenHost.Field<ComboBox>(dialog, "cbCards").SelectedIndex = 0; allCarts = (string)ScreenHost.Field<RadGridView>(dialog, "radGridView1").Rows.Single().Cells["ResultDisplay"].Value; }
+                    finally { dialog.Close(); }
                 });
                 ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnHistory").PerformClick();
                 Assert.Contains("Nora Nurse", history);
+                Assert.Equal("OK", allCarts);
 
                 // 20 counted of 30, not reconciled: Quick-Adjust's Reason cell, made current as a click makes it, opens its list
                 // with the reasons' names (Mono's rebind on the first combo edit ended it at once, storing the first one's ID).

@@ -391,6 +391,8 @@ namespace Telerik.WinControls.UI
             int index = shown.IndexOf(row);
             if (index < 0) return;
             if (row.Height > 0) view.Rows[index].Height = Math.Max(row.Height, row.MinHeight);
+            // Height -1 is Telerik's default height: a row shrunk before (Cycle Fill's received order) grows back.
+            else view.Rows[index].Height = Math.Max(view.RowTemplate.Height, row.MinHeight);
             view.InvalidateRow(index);
         }
 
@@ -411,6 +413,8 @@ namespace Telerik.WinControls.UI
                 foreach (var key in rowElements.Keys.Where(k => !list.Contains(k)).ToList()) rowElements.Remove(key);
                 foreach (var key in expanders.Keys.Where(k => !list.Contains(k)).ToList()) expanders.Remove(key);
                 foreach (var key in groupCells.Keys.Where(k => !list.OfType<GridViewGroupRowInfo>().Any(g => g.Key == k)).ToList()) groupCells.Remove(key);
+                // With its columns cleared (to be added again) the view takes no rows: they are shown when columns come back.
+                if (view.ColumnCount == 0) return;
                 if (view.RowCount != list.Count + (view.AllowUserToAddRows && !addingUserRow ? 1 : 0))
                 {
                     try { view.CurrentCell = null; } catch (Exception e) when (e is InvalidOperationException || e is ArgumentException) { }
