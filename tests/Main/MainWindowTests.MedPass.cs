@@ -209,7 +209,14 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.Field<RadButton>(tasks, "saveButton").PerformClick();
                     ScreenHost.Pump(300);
                 }
-                Assert.Equal("Check feet,Walk", ObjectsDatabase.Scalar("SELECT group_concat(TaskName) FROM (SELECT TaskName FROM tblTask ORDER BY TaskName)"));
+                // The second renamed and saved again: its row shows the new name (the stand-in grid kept the older, equal TaskInfo).
+                var walk = ScreenHost.Field<TextBox>(tasks, "taskNameTextBox");
+                walk.Text = "Walk outside";
+                walk.DataBindings[0].WriteValue();
+                ScreenHost.Field<RadButton>(tasks, "saveButton").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("Check feet,Walk outside", string.Join(",", ScreenHost.Field<RadGridView>(tasks, "taskListGridView").Rows.Select(r => r.Cells["TaskName0"].Value).OrderBy(n => n)));
+                Assert.Equal("Check feet,Walk outside", ObjectsDatabase.Scalar("SELECT group_concat(TaskName) FROM (SELECT TaskName FROM tblTask ORDER BY TaskName)"));
 
                 var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
                 var slot = DortaRex.GalsaNex.Controls.Util.DataCache.GetTimeSlots(alc, TimeSlotGroup.MedPass).Single(s => s.TodayStartTime <= DateTime.Now && DateTime.Now <= s.TodayEndTime);

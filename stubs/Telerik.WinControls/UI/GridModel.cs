@@ -232,9 +232,12 @@ namespace Telerik.WinControls.UI
             Rows.ClearRows();
             if (list != null)
                 foreach (var item in list)
-                    Rows.AddRow(item != null && old.TryGetValue(item, out var row) && old.Remove(item) ? row : new GridViewDataRowInfo(this) { DataBoundItem = item });
+                    // A kept row shows the item the list holds now: an equal item (the same ID) may be a newer copy.
+                    Rows.AddRow(item != null && old.TryGetValue(item, out var row) && old.Remove(item) ? Rebound(row, item) : new GridViewDataRowInfo(this) { DataBoundItem = item });
             Refresh();
         }
+
+        static GridViewRowInfo Rebound(GridViewRowInfo row, object item) { row.DataBoundItem = item; return row; }
 
         void OnCollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e) => LoadRows(ListBinding.List(dataSource, dataMember));
 
