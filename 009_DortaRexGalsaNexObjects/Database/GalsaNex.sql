@@ -3008,7 +3008,7 @@ ORDER BY 4 DESC');
 
 INSERT INTO sql_modules (name, definition) VALUES ('GetPendingDataReviewItems', 'CREATE PROCEDURE GetPendingDataReviewItems @AssistedLivingCenterGUID UNIQUEIDENTIFIER, @StartDate DATETIME, @EndDate DATETIME,
     @EventFilter NVARCHAR(1000) AS
-SELECT dr.GUID, dr.ObjectType, dr.ObjectGUID, dr.ReviewStatus, dr.ReviewType, dr.EventDateTime, dr.EventDetails, dr.ItemTitle,
+SELECT dr.GUID, dr.ObjectType, dr.ObjectGUID, dr.ReviewStatus, COALESCE(m.column3, dr.ReviewType) AS ReviewType, dr.EventDateTime, dr.EventDetails, dr.ItemTitle,
     p.PatientGUID, dr.ItemID, t.GUID AS TreatmentGUID, p.RoomNumber, p.DateOfBirth, p.LName || '', '' || p.FName AS PatientName,
     c.FirstName || '' '' || c.LastName AS EditUser, t.Description AS OrderName, COALESCE(t.StartDateOverride, t.StartDate) AS OrderStartDate,
     COALESCE(t.EndDateOverride, t.EndDate) AS OrderEndDate, t.PharmacyRXCode, COALESCE(t.ImportNotes, p.ImportNotes) AS ImportNotes,
@@ -3020,8 +3020,12 @@ LEFT OUTER JOIN tblCart cart ON cart.GUID = p.CartGUID
 LEFT OUTER JOIN tblContact c ON c.GUID = dr.ContactGUID
 LEFT OUTER JOIN tblChangeLog cl ON cl.ObjectGuid = dr.ObjectGUID AND cl.ChangeDateTime = dr.EventDateTime
 LEFT OUTER JOIN tblChangeLogDetail cld ON cld.ChangeGUID = cl.GUID
+LEFT OUTER JOIN (VALUES (''PatientAdmit'', ''PatientBeingAdmitted'', ''PatientChangeAdmissionFile''), (''PatientReadmit'', ''PatientBeingReadmitted'', ''PatientChangeReAdmissionFile''),
+    (''PatientDischarge'', ''PatientBeingDischarged'', ''PatientChangeDischargeFile''), (''PatientLeave'', ''PatientBeingOnLeave'', ''PatientChangeLeaveFile''),
+    (''PatientReturn'', ''PatientReturningFromLeave'', ''PatientChangeReturnFile''), (''NewManualOrder'', ''Order'', ''NewManual''), (''OrderChange'', ''ModifyOrder'', ''OrderChangeImported''),
+    (''ScheduleChange'', ''ScheduleChangeImport'', ''SchedChangeImported''), (''ImportRejected'', ''ImportRejected'', ''RejectedNewImported'')) m ON m.column1 = dr.ReviewType
 WHERE dr.AssistedLivingCenterGUID = @AssistedLivingCenterGUID AND dr.EventDateTime BETWEEN @StartDate AND @EndDate
-    AND COALESCE(dr.ReviewStatus, ''New'') = ''New'' AND '','' || @EventFilter || '','' LIKE ''%,'' || dr.ReviewType || '',%''
+    AND COALESCE(dr.ReviewStatus, ''New'') = ''New'' AND '','' || @EventFilter || '','' LIKE ''%,'' || COALESCE(m.column2, dr.ReviewType) || '',%''
 ORDER BY dr.EventDateTime, dr.GUID');
 
 INSERT INTO sql_modules (name, definition) VALUES ('GetSignOnToken', 'CREATE PROCEDURE GetSignOnToken @UserId UNIQUEIDENTIFIER, @FacilityId UNIQUEIDENTIFIER AS

@@ -32,13 +32,14 @@ namespace GalsaNex.Tests.PharmacyAdmin
         /// <summary>
         /// The service's commands, read in the program as the service runs on this computer (the first data names no other):
         /// Install Service goes through the Windows service control manager, Upload Now uploads the facility included in
-        /// scheduled uploads, the transaction log lists a provider's transaction and Log Files shows the activity log; their row of
+        /// scheduled uploads (a resident's leave, one item for its change log's rows, written by an added File Writer and
+        /// marked done), the transaction log lists a provider's transaction and Log Files shows the activity log; their row of
         /// buttons is drawn as the screen shows.
         /// </summary>
         [Fact]
         public void ServiceCommandsRunInTheProgram()
         {
-            Assert.Equal("Installing Service....Install Failed with Error NotImplementedException;** Maple House **;PATIENT Ada Resident;True;True",
+            Assert.Equal("Installing Service....Install Failed with Error NotImplementedException;** Maple House **;PATIENT Ada Resident;True;True;\"LEAVE\" Completed",
                 AdminCenter.Run<Runner>(runner => runner.ServiceCommands()));
         }
 
@@ -85,6 +86,12 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 TransactionLog.LogPatientTx(DateTime.Now, true, run, "Ada Resident", null, "PID|1||" + run);
                 string activity = "Checked " + run;
                 ActivityLog.Trace(0, activity);
+                // Ada's leave (and room), as her save logs it: one data review item, uploaded by the File Writer added below.
+                string change = Guid.NewGuid().ToString(), output = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "upload-" + run);
+                ObjectsDatabase.Exec("INSERT INTO tblChangeLog (GUID, ObjectGuid, ObjectType, ChangeType, ChangeDateTime) VALUES (@p0, @p1, 'Patient', 'U', @p2)",
+                    change, "6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02", DateTime.Now);
+                ObjectsDatabase.Exec("INSERT INTO tblChangeLogDetail VALUES (@p0, 'RoomNumber', '101', '102'), (@p0, 'PresenceCode', 'InFacility', 'OutOfFacility')", change);
+                System.IO.Directory.CreateDirectory(output);
                 // The button row lies at the content area's bottom as the screen joins the window: Mono drew no row moved there later.
                 bool rowAtBottom = false;
                 return AdminCenter.Screen(form =>
@@ -104,6 +111,21 @@ namespace GalsaNex.Tests.PharmacyAdmin
                         dialog.Close();
                     });
                     AdminCenter.Press(screen, "Install Service...");
+                    AdminCenter.WhenShown<SelectItemFromListDialog>(dialog =>
+                    {
+                        var items = AdminCenter.Find<ComboBox>(dialog, "cboItems");
+                        items.SelectedItem = items.Items.Cast<DataProviderInfo>().Single(p => p.FriendlyName == "File Writer");
+                        AdminCenter.WhenShown<EditProviderConfig>(config =>
+                        {
+                            AdminCenter.Find<TextBox>(config, "txtOutputFolder").Text = output;
+                            AdminCenter.Find<CheckedListBox>(config, "lstMethods").SetItemChecked(3, true);
+                            config.ValidateChildren();
+                            AdminCenter.Find<Button>(config, "FormOkButton").PerformClick();
+                        });
+                        AdminCenter.Find<Button>(dialog, "btnOK").PerformClick();
+                    });
+                    AdminCenter.Find<Button>(screen, "btnAddProvider").PerformClick();
+                    AdminCenter.Press(screen, "Save");
                     AdminCenter.WhenShown<UploadProcessingDialog>(dialog =>
                     {
                         AdminCenter.Find<NumericUpDown>(dialog, "txtTraceLevel").Value = 3;
@@ -123,7 +145,8 @@ namespace GalsaNex.Tests.PharmacyAdmin
                         AdminCenter.Find<ComboBox>(logs, "cboLogFile").SelectedIndex = 0;
                         return install.Substring(0, install.IndexOf(" - ")) + ";" + upload.Split('\n').First(l => l.Contains("Maple House")).Trim() + ";"
                             + entry.SubItems[2].Text + " " + entry.SubItems[4].Text + ";" + AdminCenter.Find<RichTextBox>(logs, "rtbFileContents").Text.Contains(activity)
-                            + ";" + rowAtBottom;
+                            + ";" + rowAtBottom + ";" + string.Join(" ", System.IO.Directory.GetFiles(output).Select(f => System.IO.File.ReadAllText(f).Split(',')[6]))
+                            + " " + ObjectsDatabase.Scalar("SELECT ReviewStatus FROM tblDataReview");
                     }
                 });
             }
