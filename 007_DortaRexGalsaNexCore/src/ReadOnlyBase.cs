@@ -29,22 +29,6 @@ namespace DortaRex.GalsaNex.Core
             return id == null ? base.ToString() : id.ToString();
         }
 
-        /// <summary>
-        /// Two objects of one type with the same id are equal (a list's Contains and IndexOf find
-        /// an object by its id, as DataReviewList's merge of an event's rows expects).
-        /// </summary>
-        public override bool Equals(object obj)
-        {
-            object id = GetIdValue();
-            return id == null || !(obj is T) ? ReferenceEquals(this, obj) : id.Equals(((T)obj).GetIdValue());
-        }
-
-        public override int GetHashCode()
-        {
-            object id = GetIdValue();
-            return id == null ? base.GetHashCode() : id.GetHashCode();
-        }
-
         protected virtual void DataPortal_Fetch(object criteria)
         {
             throw new NotSupportedException(GetType().Name + " does not implement DataPortal_Fetch.");

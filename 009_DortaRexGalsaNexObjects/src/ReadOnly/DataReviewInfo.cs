@@ -102,6 +102,22 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             return _guid;
         }
 
+        /// <summary>
+        /// Equality and hash use only the item's guid, so DataReviewList's Contains and IndexOf find the item
+        /// already read for another changed field of the same event.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return _guid.GetHashCode();
+        }
+
+        public override bool Equals(object obj)
+        {
+            if (obj is DataReviewInfo)
+                return ((DataReviewInfo)obj)._guid.Equals(_guid);
+            return base.Equals(obj);
+        }
+
         public Guid Guid => _guid;
         public Guid PatientGuid => _patientGuid;
         public string GroupByValue => _groupByValue;
