@@ -234,6 +234,22 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Equal("Check feet,Walk outside", string.Join(",", ScreenHost.Field<RadGridView>(tasks, "taskListGridView").Rows.Select(r => r.Cells["TaskName0"].Value).OrderBy(n => n)));
                 Assert.Equal("Check feet,Walk outside", ObjectsDatabase.Scalar("SELECT group_concat(TaskName) FROM (SELECT TaskName FROM tblTask ORDER BY TaskName)"));
+                // Opened again, the top row (picked at once) takes an edit: Save is enabled as its Details are typed (the stand-in made
+                // the top row current while the grid's row-change handler was detached, so TaskMaintenance never wired DataChanged).
+                main.ShowCartManagement();
+                main.ShowTreatmentManagement();
+                residents = Residents(screen);
+                ScreenHost.Field<DortaRex.GalsaNex.Controls.PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
+                ScreenHost.Field<RadPageView>(residents, "PatientTabStrip").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "tabTasks");
+                ScreenHost.Pump(300);
+                tasks = MenuAndGroupScreensTests.Runner.All(residents).OfType<DortaRex.GalsaNex.Controls.OrderMgmt.TaskMaintenance>().Single();
+                var details = ScreenHost.Field<TextBox>(tasks, "taskDescriptionTextBox");
+                details.Text = "Around the garden";
+                Assert.True(ScreenHost.Field<RadButton>(tasks, "saveButton").Enabled);
+                details.DataBindings[0].WriteValue();
+                ScreenHost.Field<RadButton>(tasks, "saveButton").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("Around the garden", ObjectsDatabase.Scalar("SELECT TaskDescription FROM tblTask WHERE TaskName = 'Walk outside'"));
 
                 var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
                 var slot = DortaRex.GalsaNex.Controls.Util.DataCache.GetTimeSlots(alc, TimeSlotGroup.MedPass).Single(s => s.TodayStartTime <= DateTime.Now && DateTime.Now <= s.TodayEndTime);

@@ -429,8 +429,9 @@ namespace Telerik.WinControls.UI
             }
             finally { syncing = false; }
             // A current row the code cleared stays cleared (an update or sort keeps it so) until other data is bound.
+            // Otherwise the bound data's first row is current (its list's position 0, as Telerik's grid), not the top row as sorted.
             var current = currentRow != null && list.Contains(currentRow) ? currentRow : currentRow == null && clearedFor == DataSource ? null
-                : list.FirstOrDefault(r => !(r is GridViewGroupRowInfo)) ?? list.FirstOrDefault();
+                : Rows.FirstOrDefault(list.Contains) ?? list.FirstOrDefault(r => !(r is GridViewGroupRowInfo)) ?? list.FirstOrDefault();
             if (current != currentRow) SetCurrent(current, false);
             else ShowCurrent();
             if (!selected.SequenceEqual(SelectedRows.Select(r => r.DataBoundItem ?? r))) SelectionChanged?.Invoke(this, EventArgs.Empty);
