@@ -211,12 +211,17 @@ namespace GalsaNex.Tests.Main
             {
                 Assert.True(DortaRex.GalsaNex.Objects.Business.Security.UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
                 var main = (MainForm)screen.Window;
-                main.ShowTreatmentManagement();
-                PatientControl residents = Residents(screen);
-                ScreenHost.Field<DortaRex.GalsaNex.Controls.PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
-                ScreenHost.Field<RadPageView>(residents, "PatientTabStrip").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "tabTasks");
-                ScreenHost.Pump(300);
-                var tasks = MenuAndGroupScreensTests.Runner.All(residents).OfType<DortaRex.GalsaNex.Controls.OrderMgmt.TaskMaintenance>().Single();
+                // Her Tasks tab, opened from Residents.
+                Func<DortaRex.GalsaNex.Controls.OrderMgmt.TaskMaintenance> openTasks = () =>
+                {
+                    main.ShowTreatmentManagement();
+                    PatientControl residents = Residents(screen);
+                    ScreenHost.Field<DortaRex.GalsaNex.Controls.PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
+                    ScreenHost.Field<RadPageView>(residents, "PatientTabStrip").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "tabTasks");
+                    ScreenHost.Pump(300);
+                    return MenuAndGroupScreensTests.Runner.All(residents).OfType<DortaRex.GalsaNex.Controls.OrderMgmt.TaskMaintenance>().Single();
+                };
+                var tasks = openTasks();
                 foreach (var name in new[] { "Check feet", "Walk" })
                 {
                     ScreenHost.Field<RadButton>(tasks, "newButton").PerformClick();
@@ -237,12 +242,7 @@ namespace GalsaNex.Tests.Main
                 // Opened again, the top row (picked at once) takes an edit: Save is enabled as its Details are typed (the stand-in made
                 // the top row current while the grid's row-change handler was detached, so TaskMaintenance never wired DataChanged).
                 main.ShowCartManagement();
-                main.ShowTreatmentManagement();
-                residents = Residents(screen);
-                ScreenHost.Field<DortaRex.GalsaNex.Controls.PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
-                ScreenHost.Field<RadPageView>(residents, "PatientTabStrip").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "tabTasks");
-                ScreenHost.Pump(300);
-                tasks = MenuAndGroupScreensTests.Runner.All(residents).OfType<DortaRex.GalsaNex.Controls.OrderMgmt.TaskMaintenance>().Single();
+                tasks = openTasks();
                 var details = ScreenHost.Field<TextBox>(tasks, "taskDescriptionTextBox");
                 details.Text = "Around the garden";
                 Assert.True(ScreenHost.Field<RadButton>(tasks, "saveButton").Enabled);
@@ -277,12 +277,7 @@ namespace GalsaNex.Tests.Main
                     Assert.Equal(completed, ObjectsDatabase.Scalar("SELECT count(*) FROM tblTask WHERE CompletedTime > '1900-01-01' AND CompletionResults = 'Done'"));
                 }
                 // Her Tasks > View Completed names who completed each (the schema's own empty tblTask.CompletedBy was read).
-                main.ShowTreatmentManagement();
-                residents = Residents(screen);
-                ScreenHost.Field<DortaRex.GalsaNex.Controls.PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
-                ScreenHost.Field<RadPageView>(residents, "PatientTabStrip").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "tabTasks");
-                ScreenHost.Pump(300);
-                tasks = MenuAndGroupScreensTests.Runner.All(residents).OfType<DortaRex.GalsaNex.Controls.OrderMgmt.TaskMaintenance>().Single();
+                tasks = openTasks();
                 ScreenHost.Field<DortaRex.GalsaNex.Controls.Simple.ToggleButton>(tasks, "toggleCompleted").IsChecked = true;
                 ScreenHost.Pump(300);
                 Assert.Equal("Fran Admin,Fran Admin", string.Join(",", ScreenHost.Field<RadGridView>(tasks, "taskListGridView").Rows.Select(r => r.Cells["CompletedBy0"].Value)));

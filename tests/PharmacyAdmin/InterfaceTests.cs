@@ -45,6 +45,26 @@ namespace GalsaNex.Tests.PharmacyAdmin
 
         public class Runner : MarshalByRefObject
         {
+            /// <summary>Adds a File Writer interface writing to the folder with the method checked, and saves the settings.</summary>
+            static void AddFileWriter(Control screen, string folder, int method)
+            {
+            AdminCenter.WhenShown<SelectItemFromListDialog>(dialog =>
+            {
+                var items = AdminCenter.Find<ComboBox>(dialog, "cboItems");
+                items.SelectedItem = items.Items.Cast<DataProviderInfo>().Single(p => p.FriendlyName == "File Writer");
+                AdminCenter.WhenShown<EditProviderConfig>(config =>
+                {
+                    AdminCenter.Find<TextBox>(config, "txtOutputFolder").Text = folder;
+                    AdminCenter.Find<CheckedListBox>(config, "lstMethods").SetItemChecked(method, true);
+                    config.ValidateChildren();
+                    AdminCenter.Find<Button>(config, "FormOkButton").PerformClick();
+                });
+                AdminCenter.Find<Button>(dialog, "btnOK").PerformClick();
+            });
+            AdminCenter.Find<Button>(screen, "btnAddProvider").PerformClick();
+            AdminCenter.Press(screen, "Save");
+            }
+
             public string Settings() => AdminCenter.Screen(form => form.ShowInterface(), (form, screen) =>
             {
                 AdminCenter.Find<CheckBox>(screen, "chkEnableSmartFlip").Checked = true;
@@ -54,21 +74,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     AdminCenter.Find<Button>(dialog, "btnOK").PerformClick();
                 });
                 AdminCenter.Find<Button>(screen, "btnFieldOwnership").PerformClick();
-                AdminCenter.WhenShown<SelectItemFromListDialog>(dialog =>
-                {
-                    var items = AdminCenter.Find<ComboBox>(dialog, "cboItems");
-                    items.SelectedItem = items.Items.Cast<DataProviderInfo>().Single(p => p.FriendlyName == "File Writer");
-                    AdminCenter.WhenShown<EditProviderConfig>(config =>
-                    {
-                        AdminCenter.Find<TextBox>(config, "txtOutputFolder").Text = "/tmp/reorders";
-                        AdminCenter.Find<CheckedListBox>(config, "lstMethods").SetItemChecked(0, true);
-                        config.ValidateChildren();
-                        AdminCenter.Find<Button>(config, "FormOkButton").PerformClick();
-                    });
-                    AdminCenter.Find<Button>(dialog, "btnOK").PerformClick();
-                });
-                AdminCenter.Find<Button>(screen, "btnAddProvider").PerformClick();
-                AdminCenter.Press(screen, "Save");
+                AddFileWriter(screen, "/tmp/reorders", 0);
 
                 var pharmacy = EnvironmentInfo.CurrentPharmacy;
                 var settings = ImportSettings.Get(pharmacy.OrganizationGUID);
@@ -111,21 +117,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
                         dialog.Close();
                     });
                     AdminCenter.Press(screen, "Install Service...");
-                    AdminCenter.WhenShown<SelectItemFromListDialog>(dialog =>
-                    {
-                        var items = AdminCenter.Find<ComboBox>(dialog, "cboItems");
-                        items.SelectedItem = items.Items.Cast<DataProviderInfo>().Single(p => p.FriendlyName == "File Writer");
-                        AdminCenter.WhenShown<EditProviderConfig>(config =>
-                        {
-                            AdminCenter.Find<TextBox>(config, "txtOutputFolder").Text = output;
-                            AdminCenter.Find<CheckedListBox>(config, "lstMethods").SetItemChecked(3, true);
-                            config.ValidateChildren();
-                            AdminCenter.Find<Button>(config, "FormOkButton").PerformClick();
-                        });
-                        AdminCenter.Find<Button>(dialog, "btnOK").PerformClick();
-                    });
-                    AdminCenter.Find<Button>(screen, "btnAddProvider").PerformClick();
-                    AdminCenter.Press(screen, "Save");
+                    AddFileWriter(screen, output, 3);
                     AdminCenter.WhenShown<UploadProcessingDialog>(dialog =>
                     {
                         AdminCenter.Find<NumericUpDown>(dialog, "txtTraceLevel").Value = 3;
