@@ -175,6 +175,15 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     Assert.Equal("555-0101 Test CENTRAL;Director;Facility Administrator,Nurse", ObjectsDatabase.Scalar("SELECT PhoneNumber || ' ' || Status || ' ' || TimezoneCode FROM tblOrganization WHERE OrganizationId = 2")
                         + ";" + ObjectsDatabase.Scalar("SELECT Title FROM tblContact WHERE GUID = '8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03'") + ";"
                         + string.Join(",", UserRoleList.GetRolesLinkedToUser(new Guid("8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03")).Where(r => r.IsLinkActive).Select(r => Role.Get(r.RoleId).Title).OrderBy(t => t)));
+                    // A title cancelled, then one typed on Nora, picked after: Save and Cancel are offered and her title saved
+                    // (Mono's binding raised no CurrentItemChanged after a Cancel: both stayed greyed, Save stored nothing).
+                    Type(users, "titleTextBox", "Head");
+                    Press(users, "ibtnCancel");
+                    ScreenHost.Field<ListView>(users, "lvUsers").Items.Cast<ListViewItem>().Single(i => i.Text == "Nurse,Nora").Selected = true;
+                    Type(users, "titleTextBox", "Head Nurse");
+                    Assert.True(users.HasPendingChanges);
+                    Save(users);
+                    Assert.Equal("Head Nurse", ObjectsDatabase.Scalar("SELECT Title FROM tblContact WHERE GUID = '8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02'"));
                     Assert.Empty(screen.Errors);
                 }
             });

@@ -145,6 +145,13 @@ namespace DortaRex.GalsaNex.Controls.Admin
 
                 lblViewPermissions.Enabled = this.AssignedRoles?.Any() == true;
             };
+            // Mono's CurrencyManager raises CurrentItemChanged for a changed value only inside the edit it begins on the first user
+            // bound, which Cancel (CancelCurrentEdit) ends for good: the binding source's ItemChanged marks a change on every user.
+            cMUserBindingSource.ListChanged += (s, e) =>
+            {
+                if (e.ListChangedType == ListChangedType.ItemChanged)
+                    CmUserBindingSourceCurrentItemChanged(s, e);
+            };
         }
 
         protected override void OnLeave(EventArgs e)
