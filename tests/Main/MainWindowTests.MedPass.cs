@@ -239,6 +239,19 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Equal("Check feet,Walk outside", string.Join(",", ScreenHost.Field<RadGridView>(tasks, "taskListGridView").Rows.Select(r => r.Cells["TaskName0"].Value).OrderBy(n => n)));
                 Assert.Equal("Check feet,Walk outside", ObjectsDatabase.Scalar("SELECT group_concat(TaskName) FROM (SELECT TaskName FROM tblTask ORDER BY TaskName)"));
+                // Saved (Walk, twice) and picked after it (Check feet), a task has its name typed and undone: restored each time
+                // (Mono's binding began no edit on a task bound after the first, nor after an Undo: Undo undid nothing).
+                var grid = ScreenHost.Field<RadGridView>(tasks, "taskListGridView");
+                string undone = "";
+                foreach (var row in new[] { grid.CurrentRow, grid.CurrentRow, grid.Rows.First(r => r != grid.CurrentRow) })
+                {
+                    grid.CurrentRow = row;
+                    walk.Text = "Run";
+                    walk.DataBindings[0].WriteValue();
+                    ScreenHost.Field<RadButton>(tasks, "undoButton").PerformClick();
+                    undone += walk.Text + ";";
+                }
+                Assert.Equal("Walk outside;Walk outside;Check feet;", undone);
                 // Opened again, the top row (picked at once) takes an edit: Save is enabled as its Details are typed (the stand-in made
                 // the top row current while the grid's row-change handler was detached, so TaskMaintenance never wired DataChanged).
                 main.ShowCartManagement();

@@ -136,6 +136,9 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             if (_currentTask.IsNew) { _currentTask.ReminderMinutes = DEFAULT_TASK_REMINDER; }
 
             this.taskBindingSource.DataSource = _currentTask;
+            // .NET's binding begins an edit on each task the binding source is given, Mono's only on the first: Undo
+            // (CancelEdit) undid nothing on a task picked after another, after a save, or after an Undo.
+            _currentTask.BeginEdit();
             #region Set grid current row selection
             this.taskListGridView.TableElement.BeginUpdate();
             this.taskListGridView.CurrentRow = _currentTask.IsNew ? null : rowInfo;
@@ -250,7 +253,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 RaiseDataChangedEvents = false;
                 TaskInfo task = taskListGridView.CurrentRow?.DataBoundItem as TaskInfo;
 
-                if (task != null) { this.taskBindingSource.DataSource = _currentTask = task.GetTask(); }
+                if (task != null) { this.taskBindingSource.DataSource = _currentTask = task.GetTask(); _currentTask.BeginEdit(); }
             }
             catch (Exception ex)
             {
@@ -292,6 +295,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             {
                 DataChanged -= TaskMaintenance_DataChanged;
                 _currentTask.CancelEdit();
+                _currentTask.BeginEdit();
             }
             finally
             {
