@@ -97,7 +97,8 @@ namespace GalsaNex.Tests.Main
         /// and its History lists them and expands to their intervention, the PRN medication left unpicked (an unpicked PRN counted as an item still to pick, and nothing
         /// was saved). Then a dose of the PRN medication given there for Pain shows in its History (a PRN result, with no scheduled
         /// time, fell outside every range). Each is recorded a second time the same day and stored again (a PRN item carried its
-        /// order's GUID as its schedule: the scheduled-dose check refused the dose and threw on the behavior).
+        /// order's GUID as its schedule: the scheduled-dose check refused the dose and threw on the behavior). With an hour's wait between
+        /// doses, a third dose picked warns (a PRN item had no last given time).
         /// </summary>
         [Fact]
         public void PrnPassListsPrnOrdersAndRecordsABehavior()
@@ -174,9 +175,14 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.Field<RadButton>(results, "btnRecord").PerformClick();
                     ScreenHost.Pump(1000);
                 }
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET MinWaitMinutes = 60 WHERE Description LIKE 'Acet%'");
                 main.ShowMedPass(null, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(PatientList.Filter.Active)[0]);
                 ScreenHost.Pump(1000);
                 tile = ScreenHost.Field<PickListItemButtonList>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListItemButtonList1").Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single(t => t.Visible && t.PickListItem.Description.StartsWith("Acet"));
+                string wait = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassWarningDialog>(dialog => { wait = ScreenHost.Field<Label>(dialog, "lblMessage").Text; ScreenHost.Field<RadButton>(dialog, "btnCancel").PerformClick(); });
+                typeof(PickListItemButton).GetMethod("MedPanel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
+                Assert.Equal("You must wait 1 hours between doses of", wait);
                 typeof(PickListItemButton).GetMethod("HistoryButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
                 ScreenHost.Pump(1000);
                 var grid = ScreenHost.Field<RadGridView>(ScreenHost.Field<DortaRex.GalsaNex.Controls.HistoryGrid>(DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance, "historyGrid"), "historyGridView");

@@ -96,6 +96,9 @@ namespace DortaRex.GalsaNex.Objects.Business
                                 var item = new PickListItem(levelOfReview, allowOrdersIntervalInHours, recordSelfAdmin,
                                     dr.GetGuid("PatientGUID"), dr, !crit.Stock, secondSigType);
                                 item.Suspension = suspensions.FindSuspension(item.PatientGUID, item.TreatmentGUID, DateTime.Now, DateTime.Now);
+                                // Its last dose, as PickList's fetch finds it; the wait between doses counts from it (IsItTimeForNextGive).
+                                if (!crit.Stock)
+                                    item.LastGivenDateTime = dr.GetDateTime("LastGivenDateTime", null);
                                 Add(item);
                             }
                         }
