@@ -3008,7 +3008,7 @@ ORDER BY 4 DESC');
 
 INSERT INTO sql_modules (name, definition) VALUES ('GetPendingDataReviewItems', 'CREATE PROCEDURE GetPendingDataReviewItems @AssistedLivingCenterGUID UNIQUEIDENTIFIER, @StartDate DATETIME, @EndDate DATETIME,
     @EventFilter NVARCHAR(1000) AS
-SELECT dr.GUID, dr.ObjectType, dr.ObjectGUID, dr.ReviewStatus, COALESCE(m.column3, dr.ReviewType) AS ReviewType, dr.EventDateTime, dr.EventDetails, dr.ItemTitle,
+SELECT dr.GUID, dr.ObjectType, COALESCE(dr.TreatmentGUID, dr.ObjectGUID) AS ObjectGUID, dr.ReviewStatus, COALESCE(m.column3, dr.ReviewType) AS ReviewType, dr.EventDateTime, dr.EventDetails, dr.ItemTitle,
     p.PatientGUID, dr.ItemID, t.GUID AS TreatmentGUID, p.RoomNumber, p.DateOfBirth, p.LName || '', '' || p.FName AS PatientName,
     c.FirstName || '' '' || c.LastName AS EditUser, t.Description AS OrderName, COALESCE(t.StartDateOverride, t.StartDate) AS OrderStartDate,
     COALESCE(t.EndDateOverride, t.EndDate) AS OrderEndDate, t.PharmacyRXCode, COALESCE(t.ImportNotes, p.ImportNotes) AS ImportNotes,
@@ -3023,7 +3023,8 @@ LEFT OUTER JOIN tblChangeLogDetail cld ON cld.ChangeGUID = cl.GUID
 LEFT OUTER JOIN (VALUES (''PatientAdmit'', ''PatientBeingAdmitted'', ''PatientChangeAdmissionFile''), (''PatientReadmit'', ''PatientBeingReadmitted'', ''PatientChangeReAdmissionFile''),
     (''PatientDischarge'', ''PatientBeingDischarged'', ''PatientChangeDischargeFile''), (''PatientLeave'', ''PatientBeingOnLeave'', ''PatientChangeLeaveFile''),
     (''PatientReturn'', ''PatientReturningFromLeave'', ''PatientChangeReturnFile''), (''NewManualOrder'', ''Order'', ''NewManual''), (''OrderChange'', ''ModifyOrder'', ''OrderChangeImported''),
-    (''ScheduleChange'', ''ScheduleChangeImport'', ''SchedChangeImported''), (''ImportRejected'', ''ImportRejected'', ''RejectedNewImported'')) m ON m.column1 = dr.ReviewType
+    (''ScheduleChange'', ''ScheduleChangeImport'', ''SchedChangeImported''), (''ImportRejected'', ''ImportRejected'', ''RejectedNewImported''),
+    (''ManualDCOrder'', ''DiscontinueOrder'', ''DcImported''), (''PatientChanged'', ''PatientChanged'', ''PatientChangeDemoFile'')) m ON m.column1 = dr.ReviewType
 WHERE dr.AssistedLivingCenterGUID = @AssistedLivingCenterGUID AND dr.EventDateTime BETWEEN @StartDate AND @EndDate
     AND COALESCE(dr.ReviewStatus, ''New'') = ''New'' AND '','' || @EventFilter || '','' LIKE ''%,'' || COALESCE(m.column2, dr.ReviewType) || '',%''
 ORDER BY dr.EventDateTime, dr.GUID');
@@ -3091,7 +3092,7 @@ WHERE u.OrganizationId = @AlcId
 -- product's SQL Server did; the code only updates them (DataReviewUpdateCommand, UpdateDataReviewStatusCommand). An order's
 -- item names the order (ObjectGUID, which the lists hand back to DataReviewUpdateCommand), a resident's the resident.
 -- A change to an order or to one of its schedules, as the change log holds it (the revisions list shows its fields, the
--- log of the item's object at its time).
+-- log of the item's object at its time; GetPendingDataReviewItems hands the upload a schedule's order as its object).
 CREATE TRIGGER tblChangeLog_DataReview_OrderChange AFTER INSERT ON tblChangeLog
 WHEN NEW.ChangeType = 'U' AND NEW.ObjectType IN ('Treatment', 'Schedule')
 BEGIN
@@ -3149,7 +3150,7 @@ BEGIN
 END;
 
 CREATE TRIGGER tblChangeLogDetail_DataReview_Presence AFTER INSERT ON tblChangeLogDetail
-WHEN NEW.FieldName = 'PresenceCode' AND NEW.ToValue NOT IN ('Planned', COALESCE(NEW.FromValue, 'InFacility'))
+WHEN NEW.FieldName = 'PresenceCode' AND NEW.ToValue NOT IN ('Planned', COALESCE(NULLIF(NEW.FromValue, '<NULL>'), 'InFacility'))
 BEGIN
     INSERT INTO tblDataReview (GUID, AssistedLivingCenterGUID, PatientGUID, ObjectGUID, ObjectType, ReviewType, ReviewStatus,
         NeedsReview, EventDateTime, ContactGUID, EventDetails)
@@ -3165,4 +3166,30 @@ BEGIN
     INNER JOIN tblPatient p ON p.PatientGUID = cl.ObjectGuid
     INNER JOIN tblOrganization o ON o.OrganizationId = p.AssistedLivingCenterId
     WHERE cl.GUID = NEW.ChangeGUID AND cl.ObjectType = 'Patient';
+END;
+
+-- A change to a resident's room or data that the upload's Patient Fields name (010 PatientChangeProcessor), one item a save.
+CREATE TRIGGER tblChangeLogDetail_DataReview_PatientChanged AFTER INSERT ON tblChangeLogDetail
+WHEN upper(NEW.FieldName) IN ('FIRSTNAME', 'LASTNAME', 'ARRIVALDATE', 'ALLERGIES', 'DIAGNOSES', 'DEPARTUREDATE', 'DATEOFBIRTH', 'ROOMNUMBER',
+    'GENDER', 'NICKNAME', 'PHYSICIAN', 'DIET', 'CART') AND COALESCE(NULLIF(NEW.FromValue, '<NULL>'), '') <> COALESCE(NULLIF(NEW.ToValue, '<NULL>'), '')
+BEGIN
+    INSERT INTO tblDataReview (GUID, AssistedLivingCenterGUID, PatientGUID, ObjectGUID, ObjectType, ReviewType, ReviewStatus,
+        NeedsReview, EventDateTime, ContactGUID)
+    SELECT lower(hex(randomblob(4)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(2)) || '-' || hex(randomblob(6))),
+        o.GUID, p.PatientGUID, p.PatientGUID, 'Patient', 'PatientChanged', 'New', 'Y', cl.ChangeDateTime, cl.ContactGuid
+    FROM tblChangeLog cl
+    INNER JOIN tblPatient p ON p.PatientGUID = cl.ObjectGuid
+    INNER JOIN tblOrganization o ON o.OrganizationId = p.AssistedLivingCenterId
+    WHERE cl.GUID = NEW.ChangeGUID AND cl.ObjectType = 'Patient' AND cl.ChangeType = 'U'
+        AND NOT EXISTS (SELECT 1 FROM tblDataReview dr WHERE dr.ObjectGUID = cl.ObjectGuid AND dr.EventDateTime = cl.ChangeDateTime
+            AND dr.ReviewType = 'PatientChanged');
+END;
+
+-- An order a facility's user discontinued (its end date set) or red-flagged (NeedsReview): the save's order change is that.
+CREATE TRIGGER tblChangeLogDetail_DataReview_OrderDCOrFlag AFTER INSERT ON tblChangeLogDetail
+WHEN (NEW.FieldName IN ('EndDateTime', 'EndDateOverride') AND NEW.ToValue <> '<NULL>') OR (NEW.FieldName = 'NeedsReview' AND NEW.ToValue = 'True')
+BEGIN
+    UPDATE tblDataReview SET ReviewType = CASE NEW.FieldName WHEN 'NeedsReview' THEN 'RedFlaggedOrder' ELSE 'ManualDCOrder' END
+    WHERE ReviewType = 'OrderChange' AND EXISTS (SELECT 1 FROM tblChangeLog cl WHERE cl.GUID = NEW.ChangeGUID AND cl.ObjectType = 'Treatment'
+        AND cl.ImportLogGuid IS NULL AND cl.ObjectGuid = tblDataReview.ObjectGUID AND cl.ChangeDateTime = tblDataReview.EventDateTime);
 END;

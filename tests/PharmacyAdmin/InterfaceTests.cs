@@ -32,21 +32,23 @@ namespace GalsaNex.Tests.PharmacyAdmin
         /// <summary>
         /// The service's commands, read in the program as the service runs on this computer (the first data names no other):
         /// Install Service goes through the Windows service control manager, Upload Now uploads the facility included in
-        /// scheduled uploads (a resident's leave, one item for its change log's rows, written by an added File Writer and
-        /// marked done), the transaction log lists a provider's transaction and Log Files shows the activity log; their row of
-        /// buttons is drawn as the screen shows.
+        /// scheduled uploads (a resident's leave and room change, an order's DC and schedule change, one item each for its
+        /// change log's rows, written by an added File Writer, the orders under the order's id, and marked done), the
+        /// transaction log lists a provider's transaction and Log Files shows the activity log; their row of buttons is drawn
+        /// as the screen shows.
         /// </summary>
         [Fact]
         public void ServiceCommandsRunInTheProgram()
         {
-            Assert.Equal("Installing Service....Install Failed with Error NotImplementedException;** Maple House **;PATIENT Ada Resident;True;True;\"LEAVE\" Completed",
+            Assert.Equal("Installing Service....Install Failed with Error NotImplementedException;** Maple House **;PATIENT Ada Resident;True;True;"
+                + "\"1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02\" \"1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02\" \"CHANGE\" \"LEAVE\" 0 New",
                 AdminCenter.Run<Runner>(runner => runner.ServiceCommands()));
         }
 
         public class Runner : MarshalByRefObject
         {
-            /// <summary>Adds a File Writer interface writing to the folder with the method checked, and saves the settings.</summary>
-            static void AddFileWriter(Control screen, string folder, int method)
+            /// <summary>Adds a File Writer interface writing to the folder with the methods and every patient field checked, and saves the settings.</summary>
+            static void AddFileWriter(Control screen, string folder, params int[] methods)
             {
             AdminCenter.WhenShown<SelectItemFromListDialog>(dialog =>
             {
@@ -55,7 +57,9 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 AdminCenter.WhenShown<EditProviderConfig>(config =>
                 {
                     AdminCenter.Find<TextBox>(config, "txtOutputFolder").Text = folder;
-                    AdminCenter.Find<CheckedListBox>(config, "lstMethods").SetItemChecked(method, true);
+                    foreach (int method in methods) AdminCenter.Find<CheckedListBox>(config, "lstMethods").SetItemChecked(method, true);
+                    var fields = AdminCenter.Find<CheckedListBox>(config, "lstPatFields");
+                    for (int i = 0; i < fields.Items.Count; i++) fields.SetItemChecked(i, true);
                     config.ValidateChildren();
                     AdminCenter.Find<Button>(config, "FormOkButton").PerformClick();
                 });
@@ -92,11 +96,13 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 TransactionLog.LogPatientTx(DateTime.Now, true, run, "Ada Resident", null, "PID|1||" + run);
                 string activity = "Checked " + run;
                 ActivityLog.Trace(0, activity);
-                // Ada's leave (and room), as her save logs it: one data review item, uploaded by the File Writer added below.
-                string change = Guid.NewGuid().ToString(), output = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "upload-" + run);
-                ObjectsDatabase.Exec("INSERT INTO tblChangeLog (GUID, ObjectGuid, ObjectType, ChangeType, ChangeDateTime) VALUES (@p0, @p1, 'Patient', 'U', @p2)",
-                    change, "6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02", DateTime.Now);
-                ObjectsDatabase.Exec("INSERT INTO tblChangeLogDetail VALUES (@p0, 'RoomNumber', '101', '102'), (@p0, 'PresenceCode', 'InFacility', 'OutOfFacility')", change);
+                // Ada's leave and room, and her order's DC and schedule, as their saves log them: data review items, uploaded by the File Writer added below.
+                string change = Guid.NewGuid().ToString(), dc = Guid.NewGuid().ToString(), schedule = Guid.NewGuid().ToString(), output = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "upload-" + run);
+                ObjectsDatabase.Exec("INSERT INTO tblChangeLog (GUID, ObjectGuid, ParentObjectGuid, ObjectType, ChangeType, ChangeDateTime) VALUES (@p0, @p1, NULL, 'Patient', 'U', @p2), "
+                    + "(@p3, @p4, NULL, 'Treatment', 'U', @p2), (@p5, '2b3c4d5e-6f7a-4b8c-9d0e-1f2a3b4c5d02', @p4, 'Schedule', 'U', @p2)",
+                    change, "6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02", DateTime.Now, dc, "1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02", schedule);
+                ObjectsDatabase.Exec("INSERT INTO tblChangeLogDetail VALUES (@p0, 'RoomNumber', '101', '102'), (@p0, 'PresenceCode', 'InFacility', 'OutOfFacility'), "
+                    + "(@p1, 'EndDateOverride', '<NULL>', '15 Dec 2026 5:00 PM'), (@p2, 'Schedule', 'QTY 1 DAILY AT 8 AM ', 'QTY 2 DAILY AT 8 AM ')", change, dc, schedule);
                 System.IO.Directory.CreateDirectory(output);
                 // The button row lies at the content area's bottom as the screen joins the window: Mono drew no row moved there later.
                 bool rowAtBottom = false;
@@ -117,7 +123,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
                         dialog.Close();
                     });
                     AdminCenter.Press(screen, "Install Service...");
-                    AddFileWriter(screen, output, 3);
+                    AddFileWriter(screen, output, 3, 6, 7, 11);
                     AdminCenter.WhenShown<UploadProcessingDialog>(dialog =>
                     {
                         AdminCenter.Find<NumericUpDown>(dialog, "txtTraceLevel").Value = 3;
@@ -137,8 +143,8 @@ namespace GalsaNex.Tests.PharmacyAdmin
                         AdminCenter.Find<ComboBox>(logs, "cboLogFile").SelectedIndex = 0;
                         return install.Substring(0, install.IndexOf(" - ")) + ";" + upload.Split('\n').First(l => l.Contains("Maple House")).Trim() + ";"
                             + entry.SubItems[2].Text + " " + entry.SubItems[4].Text + ";" + AdminCenter.Find<RichTextBox>(logs, "rtbFileContents").Text.Contains(activity)
-                            + ";" + rowAtBottom + ";" + string.Join(" ", System.IO.Directory.GetFiles(output).Select(f => System.IO.File.ReadAllText(f).Split(',')[6]))
-                            + " " + ObjectsDatabase.Scalar("SELECT ReviewStatus FROM tblDataReview");
+                            + ";" + rowAtBottom + ";" + string.Join(" ", System.IO.Directory.GetFiles(output).Select(f => System.IO.File.ReadAllText(f).Split(',')[6]).OrderBy(e => e))
+                            + " " + ObjectsDatabase.Scalar("SELECT count(*) FROM tblDataReview WHERE ReviewStatus = 'New'") + " New";
                     }
                 });
             }
