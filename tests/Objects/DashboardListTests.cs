@@ -117,6 +117,11 @@ namespace GalsaNex.Tests.Objects
                 ObjectsDatabase.Exec("UPDATE tblTreatment SET OrderTypeCode = 'M' WHERE GUID = @p0", order);
                 new LogChangesCommand(order, 1, "Treatment", "I", patient, user, null, DateTime.Today.AddHours(8)).Log();
                 Assert.Equal("NEW", ManualOrdersList.Get(7, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1), false, false, false, false, TreatmentTypesFilter.MedicationTreatments).Single().ChangeType);
+                // Its end date set by the facility, it is a manual DC too, tagged DC'd (the list took new manual orders only).
+                var dc = new LogChangesCommand(order, 2, "Treatment", "U", patient, user, null, DateTime.Today.AddHours(11));
+                dc.AddItem("EndDateOverride", "<NULL>", DateTime.Today.AddHours(11).ToString());
+                dc.Log();
+                Assert.Equal("DC'd,NEW", string.Join(",", ManualOrdersList.Get(7, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1), false, false, false, false, TreatmentTypesFilter.MedicationTreatments).Select(o => o.ChangeType)));
             });
         }
     }
