@@ -21,7 +21,9 @@ namespace GalsaNexPharmacyAdmin.Forms
         public EditFieldOwnership()
         {
             InitializeComponent();
-            colOwner.DataSource = Enum.GetValues(typeof(ImportSettings.FieldOwnership));
+            // The owners' names: Mono's combo cell selects a row's owner in its list only among items it
+            // holds (given a data source, its list showed the first owner, stored once the list was left).
+            colOwner.Items.AddRange(Enum.GetNames(typeof(ImportSettings.FieldOwnership)));
             colOwner.ValueType = typeof(ImportSettings.FieldOwnership);
         }
 
