@@ -296,8 +296,11 @@ namespace GalsaNex.Pharmacy.DataInterface
         /// </summary>
         public void UndoChanges()
         {
-            // Reloading from the snapshot also raises DataChanged before DataReset.
-            this.LoadXml(this._origXml);
+            // The snapshot is reloaded into the document handed to LoadXmlDoc, which its caller keeps
+            // and saves (a new document left the cancelled values there); this also raises
+            // DataChanged before DataReset.
+            this._configDoc.LoadXml(this._origXml);
+            this.LoadXmlDoc(this._configDoc);
             this.IsPendingChanges = false;
             FireDataResetEvent();
 
