@@ -21,7 +21,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         /// <summary>
         /// The import settings, a data ownership rule and an added interface (the reorder file writer with its output
         /// folder and events) are saved: the settings and the interface in the pharmacy's import settings, the
-        /// interface's own settings in the pharmacy's interface configuration.
+        /// interface's own settings in the pharmacy's interface configuration, as they stay after a cancelled Configure....
         /// </summary>
         [Fact]
         public void ImportSettingsOwnershipAndAnAddedInterfaceAreSaved()
@@ -79,6 +79,11 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 });
                 AdminCenter.Find<Button>(screen, "btnFieldOwnership").PerformClick();
                 AddFileWriter(screen, "/tmp/reorders", 0);
+                // Configure..., another folder typed and Cancel, then Configure... and OK: the saved folder stays (Cancel left the typed one in the screen's settings).
+                AdminCenter.WhenShown<EditProviderConfig>(config => { AdminCenter.Find<TextBox>(config, "txtOutputFolder").Text = "/tmp/typed"; config.ValidateChildren(); AdminCenter.Find<Button>(config, "FormCancelButton").PerformClick(); });
+                AdminCenter.Find<Button>(screen, "btnConfigInterface").PerformClick();
+                AdminCenter.WhenShown<EditProviderConfig>(config => AdminCenter.Find<Button>(config, "FormOkButton").PerformClick());
+                AdminCenter.Find<Button>(screen, "btnConfigInterface").PerformClick();
 
                 var pharmacy = EnvironmentInfo.CurrentPharmacy;
                 var settings = ImportSettings.Get(pharmacy.OrganizationGUID);
