@@ -42,6 +42,15 @@ namespace GalsaNex.Tests.Main
                     Assert.Equal(volume + " ml", list.Rows.Cast<DataGridViewRow>().Single().Cells[list.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Volume").Index].FormattedValue);
                 }
                 Assert.Equal("0,240", string.Join(",", shown));
+                // Record Bowel Activity saved as it opens (no witness picked: its list leaves out the default, None).
+                ScreenHost.Answer<EditBowelItemDialog>(dialog =>
+                {
+                    ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
+                    if (dialog.Visible) dialog.Close();
+                });
+                ScreenHost.Field<RadButton>(records, "btnRecordBowelActivity").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("None", ObjectsDatabase.Scalar("SELECT WitnessCode FROM PatientBowelResult"));
                 // Charting > Intake/Output, no resident given: the resident picker stands in its wide column.
                 using (var dialog = new RecordIntakeOutputDialog((System.Guid?)null, null))
                 {

@@ -292,7 +292,8 @@ namespace DortaRex.GalsaNex.Controls.Forms {
             Result.EventDateTime = dtApproxTime.Value;
             Result.PatientId = PatientId;
             Result.ActivityCode = (BowelMovement.ActivityType)cbActivityType.SelectedValue;
-            Result.WitnessCode = (BowelMovement.Witness)cbWitness.SelectedValue;
+            // The witness list leaves out None, the dialog's default: a witness not picked is None.
+            Result.WitnessCode = cbWitness.SelectedValue as BowelMovement.Witness? ?? BowelMovement.Witness.None;
             Result.ConsistencyCode = (BowelMovement.ConsistencyType)cbConsistency.SelectedValue;
             Result.SizeCode = (BowelMovement.SizeType)cbSizeAmount.SelectedValue;
             Result.Note = txtNote.Text;
