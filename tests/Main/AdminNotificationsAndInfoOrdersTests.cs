@@ -19,7 +19,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void NewNotificationRuleIsKeptRenamedAndSelected()
         {
-            Assert.Equal("Refusals;Category: Template: Rule name:;Refusals;;Refusals",
+            Assert.Equal("Refusals;;Refusals;;Refusals",
                 ProgramStartTests.InProgram<Runner>(runner => runner.NotificationRule()));
         }
 
@@ -56,6 +56,13 @@ namespace GalsaNex.Tests.Main
                     Invoke("dgvRules_CellEndEdit");
                     Invoke("dgvRules_RowEnter");
                     return Rules(center);
+                }, dialog =>
+                {
+                    // The wizard taken with Return (its OK, the dialog's accept button).
+                    if (!(dialog is DortaRex.GalsaNex.Controls.Notifications.NotificationRuleWizardDialog)) return false;
+                    typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { Keys.Enter });
+                    if (dialog.Visible) dialog.Close();
+                    return true;
                 });
                 var again = new NotificationCenter(EnvironmentInfo.CurrentFacility);
                 return made + ";" + OnForm(again, () => { again.DisplayRulesTab(); return Rules(again); })

@@ -175,6 +175,7 @@ namespace DortaRex.GalsaNex.Controls.Notifications
             // 
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
+            AcceptButton = btnOk;
             CancelButton = btnCancel;
             Caption = "New Notification Rule";
             ClientSize = new Size(412, 386);
