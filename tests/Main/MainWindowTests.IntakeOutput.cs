@@ -17,7 +17,7 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// Ada's Intake/Output tab: fluids of 240 ml recorded, then edited (showing 240) to 300 ml, are stored and listed with
         /// the volume typed (the volume box's Value binding writes back on its ValueChanged, which 006's NumericTextBox lacked:
-        /// 0 ml).
+        /// 0 ml). A bowel activity recorded is listed too (the list read the intake/output table alone).
         /// </summary>
         [Fact]
         public void IntakeOutputStoresTheVolumeTyped()
@@ -51,6 +51,7 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadButton>(records, "btnRecordBowelActivity").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("None", ObjectsDatabase.Scalar("SELECT WitnessCode FROM PatientBowelResult"));
+                Assert.Equal(2, ScreenHost.Field<RadGridView>(records, "lstRecords").Controls.OfType<DataGridView>().Single().Rows.Count);
                 // Charting > Intake/Output, no resident given: the resident picker stands in its wide column.
                 using (var dialog = new RecordIntakeOutputDialog((System.Guid?)null, null))
                 {
