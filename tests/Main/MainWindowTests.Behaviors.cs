@@ -98,8 +98,8 @@ namespace GalsaNex.Tests.Main
         /// was saved). Then a dose of the PRN medication given there for Pain shows in its History (a PRN result, with no scheduled
         /// time, fell outside every range). Each is recorded a second time the same day and stored again (a PRN item carried its
         /// order's GUID as its schedule: the scheduled-dose check refused the dose and threw on the behavior). With an hour's wait between
-        /// doses, a third dose picked warns (a PRN item had no last given time); with its "PRN Reason NOT needed", no purpose is asked (the PRN list
-        /// read none).
+        /// doses, a third dose picked warns (a PRN item had no last given time); with its "PRN Reason NOT needed", no purpose is asked, and
+        /// with its Record: Intake, the intake is (the PRN list read neither), as for her routine dose (nor did the pass's list).
         /// </summary>
         [Fact]
         public void PrnPassListsPrnOrdersAndRecordsABehavior()
@@ -189,13 +189,17 @@ namespace GalsaNex.Tests.Main
                 var grid = ScreenHost.Field<RadGridView>(ScreenHost.Field<DortaRex.GalsaNex.Controls.HistoryGrid>(DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance, "historyGrid"), "historyGridView");
                 Assert.Equal("Pain,Pain", string.Join(",", grid.Rows.Select(r => r.Cells["ReasonGiven"].Value)));
                 DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance.Close();
-                // Its order's "PRN Reason NOT needed" asks no purpose (the PRN list read no DisableReason).
-                ObjectsDatabase.Exec("UPDATE tblTreatment SET MinWaitMinutes = NULL, DisableReason = 1 WHERE Description LIKE 'Acet%'");
+                // Its order's "PRN Reason NOT needed" asks no purpose, and its Record: Intake asks the intake (the PRN list read neither).
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET MinWaitMinutes = NULL, DisableReason = 1, RequiredCharting = 'Intake;' WHERE Description LIKE 'Acet%'");
                 main.ShowMedPass(null, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(PatientList.Filter.Active)[0]);
                 ScreenHost.Pump(1000);
                 PickTheDoseAndNext(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "Acetaminophen 325 mg tablet");
-                var noPurpose = MenuAndGroupScreensTests.Runner.All(ScreenHost.Field<PickListResultsControl>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListResultsControl1")).OfType<InputPanelForOrders>().Single();
-                Assert.False(ScreenHost.Field<bool>(noPurpose, "_isPurposeVisible"));
+                var confirmation = MenuAndGroupScreensTests.Runner.All(ScreenHost.Field<PickListResultsControl>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListResultsControl1")).ToList();
+                Assert.False(ScreenHost.Field<bool>(confirmation.OfType<InputPanelForOrders>().Single(), "_isPurposeVisible"));
+                Assert.Single(confirmation.OfType<IntakePanelForIO>());
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET RequiredCharting = 'Intake;' WHERE Description LIKE 'Lisinopril%'"); // and her routine dose's (nor did the pass's list)
+                PickTheDoseAndNext(OpenMedPass(screen), "Lisinopril 10 mg tablet");
+                Assert.Single(MenuAndGroupScreensTests.Runner.All(ScreenHost.Field<PickListResultsControl>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListResultsControl1")).OfType<IntakePanelForIO>());
                 Assert.Empty(screen.Errors);
             }));
         }
