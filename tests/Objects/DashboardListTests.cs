@@ -93,6 +93,24 @@ namespace GalsaNex.Tests.Objects
             });
         }
 
+        /// <summary>The facility's PRNs Given: a PRN dose lists the result its follow-up recorded (the list read a result column nothing writes).</summary>
+        [Fact]
+        public void PrnsGivenListTheirFollowUpsResult()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                Guid facility = Guid.NewGuid(), patient = Guid.NewGuid(), dose = Guid.NewGuid();
+                OakHouse(facility, patient);
+                Guid order = Order(patient, "Acetaminophen", "N", null, null);
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET PRN = 'Y' WHERE GUID = @p0", order);
+                ObjectsDatabase.Exec("INSERT INTO tblTreatmentResult (GUID, TreatmentGUID, PatientGUID, AdministeredTime, Doses) VALUES (@p0, @p1, @p2, @p3, 1)", dose, order, patient, DateTime.Today.AddHours(9));
+                // Its follow-up, as the pass makes it (PickListItem.CreateFollowUpTask) and completes it.
+                ObjectsDatabase.Exec("INSERT INTO tblTask (GUID, PatientGUID, TaskName, ScheduledTime, CompletedTime, CompletionResults, Version, TreatmentResultGuid, IsPRNFollowup) "
+                    + "VALUES (@p0, @p1, 'PRN Followup', @p2, @p2, 'Pain relieved', 1, @p3, 1)", Guid.NewGuid(), patient, DateTime.Today.AddHours(10), dose);
+                Assert.Equal("Pain relieved", PRNsGivenList.Get(5, facility, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1)).Single().Results);
+            });
+        }
+
         [Fact]
         public void AnOrdersLoggedChangesAreItsRevisions()
         {
