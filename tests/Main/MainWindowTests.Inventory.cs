@@ -120,7 +120,8 @@ namespace GalsaNex.Tests.Main
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
                 TurnOnInventoryTracking(screen);
-                ObjectsDatabase.Exec("UPDATE tblTreatment SET DrugForm = 'Tablet'");
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET DrugForm = 'Tablet'; INSERT INTO tblReceivedMedFlag VALUES ('11111111-2222-4333-8444-555555555501', "
+                    + "'3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Damaged', 1, 1), ('11111111-2222-4333-8444-555555555502', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Wrong count', 1, 2)");
                 var main = (MainForm)screen.Window;
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.SelectItemFromListDialog>(dialog =>
                 {
@@ -140,10 +141,20 @@ namespace GalsaNex.Tests.Main
                 });
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Inventory.DrugQuantityDialog>(dialog => Quantity(dialog, 30));
                 ((MedCheckListControl)ScreenHost.Field<Control>(receive, "_medCheckList")).PickupEntry();
-                Assert.Equal("Tablet", ScreenHost.Field<RadGridView>(ScreenHost.Field<Control>(receive, "_medCheckList"), "gridView").Rows.Single().Cells["GiveUnits"].Value);
+                var received = ScreenHost.Field<RadGridView>(ScreenHost.Field<Control>(receive, "_medCheckList"), "gridView");
+                Assert.Equal("Tablet", received.Rows.Single().Cells["GiveUnits"].Value);
+                // The Flag cell's list holds the facility's flags (the set of their names was no list to the stand-in: none), the one
+                // picked is stored, and the list opened again shows it (not the first).
+                received.CurrentColumn = received.Columns["Flag"];
+                received.BeginEdit();
+                ((ComboBox)ScreenHost.Field<DataGridView>(received, "view").EditingControl).SelectedIndex = 1;
+                received.EndEdit();
+                received.BeginEdit();
+                Assert.Equal("Wrong count", ((ComboBox)ScreenHost.Field<DataGridView>(received, "view").EditingControl).SelectedItem);
+                received.EndEdit();
                 ScreenHost.Field<IButtonControl>(receive, "okButton").PerformClick();
                 ScreenHost.Pump(300);
-                Assert.Equal("30", ObjectsDatabase.Scalar("SELECT CAST(CurrentQuantity AS INT) FROM tblMedInventory"));
+                Assert.Equal("30 Wrong count", ObjectsDatabase.Scalar("SELECT CAST(CurrentQuantity AS INT) || ' ' || (SELECT FlagNotes FROM tblMedCheckEntry) FROM tblMedInventory"));
 
                 ScreenHost.Answer<ConfigDialog>(dialog =>
                 {

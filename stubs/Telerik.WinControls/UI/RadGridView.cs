@@ -343,8 +343,11 @@ namespace Telerik.WinControls.UI
                     DataGridViewColumn c = column is GridViewCheckBoxColumn ? new DataGridViewCheckBoxColumn()
                         : column is GridViewImageColumn image ? new DataGridViewImageColumn { ImageLayout = image.ImageLayout == ImageLayout.Stretch ? DataGridViewImageCellLayout.Stretch : image.ImageLayout == ImageLayout.Zoom ? DataGridViewImageCellLayout.Zoom : DataGridViewImageCellLayout.Normal }
                         : column is GridViewCommandColumn ? new DataGridViewButtonColumn()
-                        : column is GridViewComboBoxColumn combo ? new DataGridViewComboBoxColumn { DataSource = ListBinding.List(combo.DataSource), DisplayMember = combo.DisplayMember, ValueMember = combo.ValueMember, DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing }
+                        : column is GridViewComboBoxColumn combo ? new DataGridViewComboBoxColumn { DataSource = string.IsNullOrEmpty(combo.DisplayMember) ? null : ListBinding.List(combo.DataSource), DisplayMember = combo.DisplayMember, ValueMember = combo.ValueMember, DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing }
                         : (DataGridViewColumn)new DataGridViewTextBoxColumn();
+                    // Plain values (a set of names, a list of values) are the list's items: Mono's combo cell selects a row's value only
+                    // among items it holds (given a data source, its list showed the first value, stored once the list was left).
+                    if (c is DataGridViewComboBoxColumn box && box.DataSource == null && column is GridViewComboBoxColumn { DataSource: System.Collections.IEnumerable values }) box.Items.AddRange(values.Cast<object>().ToArray());
                     c.Tag = column;
                     c.Name = column.Name;
                     if (!(c is DataGridViewImageColumn) && !(c is DataGridViewCheckBoxColumn) && column.DataType != null && column.DataType != typeof(object))
