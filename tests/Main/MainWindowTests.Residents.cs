@@ -203,6 +203,9 @@ namespace GalsaNex.Tests.Main
                 Assert.Contains("Senna 8.6 mg tablet", list.Items.Cast<ListViewItem>().Select(i => i.Text));
                 Assert.Contains(string.Concat(Enumerable.Range(0, 7).Select(d => d == tomorrow || d == later ? "Y" : "N")), ObjectsDatabase.Scalar("SELECT group_concat(s.Sunday || s.Monday || s.Tuesday "
                     + "|| s.Wednesday || s.Thursday || s.Friday || s.Saturday) FROM tblTreatmentSchedule s JOIN tblTreatment t ON t.GUID = s.TreatmentGUID WHERE t.Description = 'Senna 8.6 mg tablet'").ToString().Split(','));
+                // Approved as Approve logs an unchanged order's review, the order's Change Log lists the approval (its query read tblChangeLog only).
+                DortaRex.GalsaNex.Objects.Commands.TreatmentReviewCommand.Log(edit.Treatment, Guid.NewGuid(), TreatmentReview.ReviewStatus.Approved, "Checked");
+                Assert.Contains("APPROVED", DortaRex.GalsaNex.Objects.ReadOnly.ChangeHistoryList.Get("Treatment", edit.Treatment.GUID, true, new[] { "TreatmentResult" }, DateTime.Today.AddMonths(-6)).Select(c => c.ChangeType));
 
                 var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
                 MedPassTimeSlot am = alc.GetPassTimeSlots(TimeSlotGroup.MedPass)[0];
