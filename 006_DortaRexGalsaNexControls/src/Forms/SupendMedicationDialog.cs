@@ -117,6 +117,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // SupendMedicationDialog
             // 
+            this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(580, 460);
             this.Name = "SupendMedicationDialog";
