@@ -91,7 +91,10 @@ namespace GalsaNex.Tests.Main
                 Assert.Single(Application.OpenForms.OfType<ImportLogDetailDialog>());
                 var status = ScreenHost.Field<ComboBox>(profile, "cboPresenceCode");
                 status.SelectedIndex = status.FindStringExact("Out Of Facility");
-                ScreenHost.Answer<StartLeaveDialog>(dialog => { dialog.PeriodEnd = DateTime.Today.AddDays(2); dialog.Reason = "Hospital visit"; ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick(); });
+                // The leave taken with Return (OK, the dialog's accept button).
+                ScreenHost.Answer<StartLeaveDialog>(dialog => { dialog.PeriodEnd = DateTime.Today.AddDays(2); dialog.Reason = "Hospital visit";
+                    typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { Keys.Enter });
+                    if (dialog.DialogResult == DialogResult.None) dialog.Close(); });
                 profile.Save();
                 ScreenHost.Pump(300);
                 // The pharmacy's Resident Admit/Discharge reads the leave's reason in Details.

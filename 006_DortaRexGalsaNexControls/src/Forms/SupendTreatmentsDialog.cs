@@ -179,6 +179,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // SupendTreatmentsDialog
             // 
+            this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
             this.Caption = "Out of Facility";
             this.ClientSize = new System.Drawing.Size(398, 230);
