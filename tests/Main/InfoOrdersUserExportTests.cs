@@ -59,7 +59,9 @@ namespace GalsaNex.Tests.Main
                     var panel = ScreenHost.Field<Panel>(dialog, "contentPanel");
                     Assert.All(panel.Controls.OfType<RadButton>(), button => Assert.True(panel.ClientRectangle.Contains(button.Bounds), button.Text));
                     Named<RadGridView>(dialog, "mainGrid").Rows.Single().Cells["Selected"].Value = true;
-                    ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
+                    // OK taken with Return (the dialog's accept button).
+                    typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { Keys.Enter });
+                    if (dialog.DialogResult == DialogResult.None) dialog.Close();
                 });
                 Click(Named<Control>(orders, "btnPick"));
                 Assert.Empty(screen.Errors);

@@ -77,6 +77,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // AddInfoOrdersDialog
             // 
+            this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
             this.Caption = "Informational Orders";
             this.Name = "AddInfoOrdersDialog";
