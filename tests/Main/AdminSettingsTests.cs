@@ -131,7 +131,9 @@ namespace GalsaNex.Tests.Main
                     var buttons = new[] { "btnSelectAll", "btnSelectNone", "btnOK", "btnCancel" }.Select(name => Named<Control>(dialog, name)).ToList();
                     inside = buttons.Count(b => b.Parent.ClientRectangle.Contains(b.Bounds));
                     Click(buttons[0]);
-                    Click(buttons[2]);
+                    // Add taken with Return (the dialog's accept button).
+                    typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { Keys.Enter });
+                    if (dialog.DialogResult == DialogResult.None) dialog.Close();
                     return true;
                 });
             });

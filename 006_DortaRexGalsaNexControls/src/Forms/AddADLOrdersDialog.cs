@@ -104,6 +104,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // AddADLOrdersDialog
             // 
+            this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(780, 540);
             this.Name = "AddADLOrdersDialog";
