@@ -120,6 +120,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // WitnessConfirmationDialog
             // 
+            this.AcceptButton = this.btnWitness;
             this.CancelButton = this.btnCancel;
             this.Caption = "Witness Required";
             this.ClientSize = new System.Drawing.Size(470, 300);
