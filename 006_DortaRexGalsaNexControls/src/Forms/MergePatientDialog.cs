@@ -140,6 +140,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // MergePatientDialog
             // 
+            this.AcceptButton = this.btnMerge;
             this.CancelButton = this.btnCancel;
             this.Caption = "Merge Residents";
             this.ClientSize = new System.Drawing.Size(490, 314);
