@@ -108,6 +108,10 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Answer<DischargeResidentDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
                 profile.Save();
                 ScreenHost.Pump(300);
+                // The pharmacy's Resident Admit/Discharge lists her status changes only, not the room and discharge saves' data
+                // changes that Upload Now sends (they showed as PATIENTCHANGED).
+                Assert.Equal("ADMITTED,DISCHARGED,OUT OF FACILITY", string.Join(",", DortaRex.GalsaNex.Objects.Dashboard.Pharmacy.ResidentStatusChangesList.Get(0,
+                    Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1), false, false, false).Select(c => c.ChangeDesc).OrderBy(c => c)));
                 ScreenHost.Answer<DCAllOrdersDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
                 ScreenHost.Field<RadButton>(profile, "btnDCAllOrders").PerformClick();
                 ScreenHost.Pump(300);
