@@ -129,7 +129,7 @@ namespace GalsaNex.Tests.Main
         /// text layout left blank; the days picked are the days stored), then split in two parts, the second with its
         /// instructions and schedule (its schedules' parts were written on a second connection while the save's transaction
         /// held the file: "database is locked"), and saved (past the interaction warning) is in her orders and both its parts
-        /// in tomorrow's AM pass at 08:00.
+        /// in tomorrow's AM pass at 08:00. Ended today with a witness asked for a DC, its Change Log names the witness.
         /// </summary>
         [Fact]
         public void ManageOrdersOpensEachKindAndAddsAScheduledOrder()
@@ -216,6 +216,34 @@ namespace GalsaNex.Tests.Main
                     am.TodayStartTime.AddDays(1), am.TodayEndTime.AddDays(1), PickList.TypeFilter.ONLY_MEDS);
                 Assert.Equal("08:00 Take 1 more tablet,08:00 Take 1 tablet at bedtime", string.Join(",", pass.Where(i => i.Description == "Senna 8.6 mg tablet")
                     .Select(i => i.ScheduledDateTime.ToString("HH:mm ") + i.Instructions).OrderBy(i => i)));
+
+                // Ended today, the facility asking a witness for a DC: the nurse signs in as its witness, and the order's Change Log
+                // names her (the change log looked the witness up as _witnessGuid, a field no order has: none was stored).
+                EnvironmentInfo.CurrentFacility.RequireWitnessFlag = MedicationActivity.RequireWitness.DCMed;
+                edit.Treatment.EndDateTime = DateTime.Today.AddDays(1).AddSeconds(-1);
+                ScreenHost.Answer<AccessLoginDialog>(login =>
+                {
+                    ScreenHost.Field<TextBox>(login, "txtUsername").Text = "nurse";
+                    var next = ScreenHost.Field<Button>(login, "btnNext");
+                    next.PerformClick();
+                    EventHandler signIn = null;
+                    signIn = (sender, e) =>
+                    {
+                        if (!login.Visible) Application.Idle -= signIn;
+                        else if (next.Text == "Sign in" && ScreenHost.Field<TextBox>(login, "txtPassword").Text == "")
+                        {
+                            ScreenHost.Field<TextBox>(login, "txtPassword").Text = "Nurse#2024";
+                            next.PerformClick();
+                        }
+                    };
+                    Application.Idle += signIn;
+                });
+                ScreenHost.Answer<WitnessConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnWitness").PerformClick());
+                edit.Save();
+                ScreenHost.Pump(300);
+                Assert.Empty(screen.Errors);
+                Assert.Contains(DortaRex.GalsaNex.Objects.ReadOnly.ChangeHistoryList.Get("Treatment", edit.Treatment.GUID, true, new[] { "TreatmentResult" }, DateTime.Today.AddMonths(-6))
+                    .Select(c => c.GroupExpression), g => g.Contains("CHANGED") && g.EndsWith("[Witness: Nora Nurse]"));
             }));
         }
 

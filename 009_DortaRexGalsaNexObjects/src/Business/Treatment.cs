@@ -31,7 +31,7 @@ namespace DortaRex.GalsaNex.Objects.Business
     [Serializable()]
     [NHibernate.Mapping.Attributes.Class(0, Table = "tblTreatment", Lazy = false, SelectBeforeUpdate = true, DynamicUpdate = true)]
     [NHibernate.Mapping.Attributes.Discriminator(Column = "OrderTypeCode")]
-    [ChangeTracking(Enabled = true, TypeName = "Treatment", ParentGUIDMember = "_parent", GUIDMember="_GUID", VersionMember = "_recordVersion", NoteMember = "_changeNote", WitnessGUIDMember = "_witnessGuid")]
+    [ChangeTracking(Enabled = true, TypeName = "Treatment", ParentGUIDMember = "_parent", GUIDMember="_GUID", VersionMember = "_recordVersion", NoteMember = "_changeNote", WitnessGUIDMember = "_witnessGUID")]
     public abstract  class Treatment : BusinessBase<Treatment>, IVitalsToRecordObject, IRequiredChartingToRecordObject
     {
         #region NH BIND
