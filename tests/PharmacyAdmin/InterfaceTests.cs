@@ -26,7 +26,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         [Fact]
         public void ImportSettingsOwnershipAndAnAddedInterfaceAreSaved()
         {
-            Assert.Equal("True;Pharmacy;FileReorderProvider 256;<OutputFolder>/tmp/reorders</OutputFolder>", AdminCenter.Run<Runner>(runner => runner.Settings()));
+            Assert.Equal("True;PharmUploadOnly>Pharmacy;FileReorderProvider 256;<OutputFolder>/tmp/reorders</OutputFolder>", AdminCenter.Run<Runner>(runner => runner.Settings()));
         }
 
         /// <summary>
@@ -72,9 +72,20 @@ namespace GalsaNex.Tests.PharmacyAdmin
             public string Settings() => AdminCenter.Screen(form => form.ShowInterface(), (form, screen) =>
             {
                 AdminCenter.Find<CheckBox>(screen, "chkEnableSmartFlip").Checked = true;
+                string opened = null;
                 AdminCenter.WhenShown<EditFieldOwnership>(dialog =>
                 {
-                    AdminCenter.Find<DataGridView>(dialog, "grdFields").Rows[0].Cells[1].Value = ImportSettings.FieldOwnership.Pharmacy;
+                    // A click selects the first row's Owner cell, a click on its arrow begins its edit, its list on the row's owner,
+                    // where Pharmacy is picked (the grid's first combo edit, making the dialog's BindingContext, rebound the grid and
+                    // dropped that edit).
+                    var grid = AdminCenter.Find<DataGridView>(dialog, "grdFields");
+                    var arrow = grid.GetCellDisplayRectangle(1, 0, false);
+                    for (int click = 0; click < 2; click++)
+                        typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, arrow.Right - 6, arrow.Y + arrow.Height / 2, 0) });
+                    var list = grid.EditingControl as ComboBox;
+                    opened = list?.SelectedItem + ">";
+                    if (list != null) list.SelectedItem = ImportSettings.FieldOwnership.Pharmacy.ToString();
                     AdminCenter.Find<Button>(dialog, "btnOK").PerformClick();
                 });
                 AdminCenter.Find<Button>(screen, "btnFieldOwnership").PerformClick();
@@ -89,7 +100,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 var settings = ImportSettings.Get(pharmacy.OrganizationGUID);
                 var provider = settings.Providers.Single();
                 string config = PharmacyInterfaceConfigCommand.GetConfig(pharmacy.OrganizationGUID).InterfaceConfigXml;
-                return settings.SmartFlipEnabled + ";" + settings.GetPatientFieldOwnership(ImportSettings.PatientFields.FirstName) + ";"
+                return settings.SmartFlipEnabled + ";" + opened + settings.GetPatientFieldOwnership(ImportSettings.PatientFields.FirstName) + ";"
                     + provider.ProviderName + " " + provider.SupportedMethods + ";" + config.Substring(config.IndexOf("<OutputFolder>"), 42);
             });
 

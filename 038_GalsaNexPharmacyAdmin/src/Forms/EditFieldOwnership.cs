@@ -25,6 +25,9 @@ namespace GalsaNexPharmacyAdmin.Forms
             // holds (given a data source, its list showed the first owner, stored once the list was left).
             colOwner.Items.AddRange(Enum.GetNames(typeof(ImportSettings.FieldOwnership)));
             colOwner.ValueType = typeof(ImportSettings.FieldOwnership);
+            // Mono's grid makes its form's BindingContext on its first combo edit and rebinds, which dropped that edit (a click on a
+            // selected Owner cell opened no list); with its own context the edit stays (as BatchDisposeList's).
+            grdFields.BindingContext = new BindingContext();
         }
 
         public DialogResult ShowDialog(Form parentForm, ImportSettings settings)
