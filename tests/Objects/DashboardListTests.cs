@@ -140,9 +140,9 @@ namespace GalsaNex.Tests.Objects
                 dc.AddItem("EndDateOverride", "<NULL>", DateTime.Today.AddHours(11).ToString());
                 dc.Log();
                 Assert.Equal("DC'd,NEW", string.Join(",", ManualOrdersList.Get(7, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1), false, false, false, false, TreatmentTypesFilter.MedicationTreatments).Select(o => o.ChangeType)));
-                // Revisions list the DC's changed field, not the new order itself (a row with no field; it has its own tab).
-                Assert.Equal("EndDateOverride", string.Join(",", RevisionToOrdersList.Get(7, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1), false, false,
-                    OrderChangesFilter.AllOtherChanges).Select(r => r.Description)));
+                // Neither is a revision (the new order showed as a row with no field, and the DC's, Noted there, was a status its own
+                // tab could not read: Application Error).
+                Assert.Empty(RevisionToOrdersList.Get(7, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1), false, false, OrderChangesFilter.AllOtherChanges));
             });
         }
     }
