@@ -169,6 +169,36 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// Facility Settings' stock items on: Add Other Items... in Ada's med pass lists the Orders Library's stock item (a PRN
+        /// template of the facility's category Cabinet, saved with no resident, as the library saves it).
+        /// </summary>
+        [Fact]
+        public void MedPassAddOtherItemsListsTheLibrarysStockItem()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ObjectsDatabase.Exec("INSERT INTO tblOrderTemplateCategory (GUID, AssistedLivingCenterGUID, CategoryName, CategoryGroup, SeqNo) "
+                    + "SELECT '3cb4becb-0f94-433a-bd3a-b521015929b5', GUID, 'Cabinet', 'Order', 0 FROM tblOrganization WHERE OrganizationName = 'Maple House';"
+                    + "INSERT INTO tblOrderTemplate (GUID, CategoryGUID, TreatmentGUID, OrderTitle) VALUES ('39cddaf5-1dcc-41b5-a16e-b52101595b1c', "
+                    + "'3cb4becb-0f94-433a-bd3a-b521015929b5', 'f79ae894-7f57-45cb-8626-b52101595b14', 'Cabinet Tylenol');"
+                    + "INSERT INTO tblTreatment (GUID, PatientGUID, Description, TreatmentType, OrderTypeCode, PRN, IsStockItem, StartDate, EndDate) VALUES "
+                    + "('f79ae894-7f57-45cb-8626-b52101595b14', '00000000-0000-0000-0000-000000000000', 'Acetaminophen', 'MedicationTreatment', 'M', 'Y', 1, '2024-01-01', '2049-12-31')");
+                EnvironmentInfo.CurrentFacility.StockItemsEnabled = true;
+                var list = ScreenHost.Field<PickListItemButtonList>(OpenMedPass(screen), "pickListItemButtonList1");
+                string listed = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.AddStockItemDialog>(dialog =>
+                {
+                    listed = string.Join(",", ScreenHost.Field<RadGridView>(dialog, "grdStockItems").Rows.Select(row => row.Cells["Description"].Value));
+                    dialog.Close();
+                });
+                ScreenHost.Field<RadButton>(list, "btnAddStockItems").PerformClick();
+                ScreenHost.Pump(1000);
+                Assert.Equal("Acetaminophen", listed);
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
+        /// <summary>
         /// Ada's 8:00 dose given once Facility Settings tracks inventory, her order's units its form (GiveUnits stored NULL, as an
         /// order saves units equal to its form): the pass's confirmation shows what remains in those units (the pass's list read
         /// the column as stored: "19.0 " with no unit).
