@@ -170,7 +170,8 @@ namespace GalsaNex.Tests.Main
 
         /// <summary>
         /// Facility Settings' stock items on: Add Other Items... in Ada's med pass lists the Orders Library's stock item (a PRN
-        /// template of the facility's category Cabinet, saved with no resident, as the library saves it).
+        /// template of the facility's category Cabinet, saved with no resident, as the library saves it) under its category,
+        /// with its title.
         /// </summary>
         [Fact]
         public void MedPassAddOtherItemsListsTheLibrarysStockItem()
@@ -188,12 +189,12 @@ namespace GalsaNex.Tests.Main
                 string listed = null;
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.AddStockItemDialog>(dialog =>
                 {
-                    listed = string.Join(",", ScreenHost.Field<RadGridView>(dialog, "grdStockItems").Rows.Select(row => row.Cells["Description"].Value));
+                    listed = string.Join(",", ScreenHost.Field<RadGridView>(dialog, "grdStockItems").Rows.Select(row => row.Cells["Category"].Value + "|" + row.Cells["TemplateTitle"].Value + "|" + row.Cells["Description"].Value));
                     dialog.Close();
                 });
                 ScreenHost.Field<RadButton>(list, "btnAddStockItems").PerformClick();
                 ScreenHost.Pump(1000);
-                Assert.Equal("Acetaminophen", listed);
+                Assert.Equal("Cabinet|Cabinet Tylenol|Acetaminophen", listed);
                 Assert.Empty(screen.Errors);
             }));
         }
