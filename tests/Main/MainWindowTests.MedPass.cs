@@ -171,7 +171,8 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// Facility Settings' stock items on: Add Other Items... in Ada's med pass lists the Orders Library's stock item (a PRN
         /// template of the facility's category Cabinet, saved with no resident, as the library saves it) under its category,
-        /// with its title; picked there (OK), it stands picked beside her dose, and Next shows both to record.
+        /// with its title; picked there (OK), it stands picked beside her dose, and Next shows both to record, with the intake its
+        /// Record: asks.
         /// </summary>
         [Fact]
         public void MedPassAddOtherItemsListsTheLibrarysStockItem()
@@ -195,7 +196,8 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadButton>(list, "btnAddStockItems").PerformClick();
                 ScreenHost.Pump(1000);
                 Assert.Equal("Cabinet|Cabinet Tylenol|Acetaminophen", listed);
-                // Picked there (OK), it is given with her dose: Next shows both on the confirmation page.
+                // Picked there (OK), it is given with her dose: Next shows both on the confirmation page, and its Record: Intake asks the intake.
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET RequiredCharting = 'Intake;' WHERE IsStockItem = 1");
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.AddStockItemDialog>(dialog =>
                 {
                     foreach (var item in ScreenHost.Field<PickListItem[]>(dialog, "_allItems")) item.Picked = true;
@@ -207,6 +209,7 @@ namespace GalsaNex.Tests.Main
                 PickTheDoseAndNext(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "Lisinopril 10 mg tablet");
                 var confirmation = MenuAndGroupScreensTests.Runner.All(ScreenHost.Field<PickListResultsControl>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListResultsControl1")).ToList();
                 Assert.Equal(2, confirmation.OfType<MedPassResultControl>().Count());
+                Assert.Single(confirmation.OfType<IntakePanelForIO>());
             }));
         }
 
