@@ -109,7 +109,7 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
-        /// Receive Meds (the source picked, the resident's order picked with its Add and the quantity received, Done) and Cycle Fill (the
+        /// Receive Meds (the source picked, the resident's order picked with Return and the quantity received, Done) and Cycle Fill (the
         /// order moved in by a double-click with its quantity, Finished) add to the order's inventory once Facility Settings tracks it.
         /// Cycle Fill's report button opens its printout, MED_CHECK_CYCLE_FILL (missing from the first data: "not found"), for the fill.
         /// The order's units its form (GiveUnits stored NULL), Receive Meds' Units cell shows the form (its list read the column as stored: blank).
@@ -136,7 +136,8 @@ namespace GalsaNex.Tests.Main
                     // Add and Close lie inside the dialog's content below its title bar (they were cut off under its edge).
                     var panel = ScreenHost.Field<Panel>(dialog, "contentPanel");
                     Assert.All(panel.Controls.OfType<Button>(), button => Assert.True(panel.ClientRectangle.Contains(button.Bounds), button.Text));
-                    panel.Controls.OfType<Button>().Single(button => button.Text == "Add").PerformClick();
+                    // Return takes the picked order as its Add does (the dialog named no accept button: Return did nothing).
+                    typeof(Form).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dialog, new object[] { Keys.Enter });
                     dialog.Close();
                 });
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Inventory.DrugQuantityDialog>(dialog => Quantity(dialog, 30));

@@ -11,7 +11,7 @@ namespace DortaRex.GalsaNex.UserControls
 {
     /// <summary>
     /// Picks medications of the facility's active orders into the med check: the list is narrowed
-    /// by what is typed (resident, room, medication or Rx number) and each Add raises AddEvent for
+    /// by what is typed (resident, room, medication or Rx number) and each Add (or Return) raises AddEvent for
     /// the selected order; the dialog stays open for the next one.
     /// </summary>
     public class PickMedDialog : SkinnedFormBase
@@ -47,6 +47,7 @@ namespace DortaRex.GalsaNex.UserControls
             tbSearch.TextChanged += (s, e) => FillList();
             contentPanel.Controls.AddRange(new Control[] { new Label { Text = "Search:", Location = new Point(12, 13), AutoSize = true }, tbSearch, lvMeds, btnAdd, btnClose });
             CancelButton = btnClose;
+            AcceptButton = btnAdd;
 
             _meds = MedTreatmentList.GetForALC(EnvironmentInfo.CurrentFacility.OrganizationId, true, true, false);
             FillList();
