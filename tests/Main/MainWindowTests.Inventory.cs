@@ -110,7 +110,8 @@ namespace GalsaNex.Tests.Main
 
         /// <summary>
         /// Receive Meds (the source picked, the resident's order picked with Return and the quantity received, Done) and Cycle Fill (the
-        /// order moved in by a double-click with its quantity, Finished) add to the order's inventory once Facility Settings tracks it.
+        /// order moved in by a double-click with its quantity, Finished) add to the order's inventory once Facility Settings tracks it;
+        /// Select Another... opens a fill picked with Return.
         /// Cycle Fill's report button opens its printout, MED_CHECK_CYCLE_FILL (missing from the first data: "not found"), for the fill.
         /// The order's units its form (GiveUnits stored NULL), Receive Meds' Units cell shows the form (its list read the column as stored: blank).
         /// </summary>
@@ -185,6 +186,17 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<IButtonControl>(fill, "finishedButton").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("58", ObjectsDatabase.Scalar("SELECT CAST(CurrentQuantity AS INT) FROM tblMedInventory"));
+                // Select Another... opens the fill picked with Return as its Open does (the dialog named no accept button).
+                DialogResult opened = DialogResult.None;
+                ScreenHost.Answer<RetrieveMedCheckCycleFillDialog>(dialog =>
+                {
+                    ScreenHost.Field<ListView>(dialog, "lvChecks").Items[0].Selected = true;
+                    typeof(Form).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dialog, new object[] { Keys.Enter });
+                    opened = dialog.DialogResult;
+                    dialog.Close();
+                });
+                ScreenHost.Field<IButtonControl>(fill, "chooseButton").PerformClick();
+                Assert.Equal(DialogResult.OK, opened);
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -34,6 +34,7 @@ namespace DortaRex.GalsaNex.UserControls
             lvChecks.DoubleClick += (s, e) => { if (btnOk.Enabled) { DialogResult = DialogResult.OK; } };
             contentPanel.Controls.AddRange(new Control[] { lvChecks, btnOk, btnCancel });
             CancelButton = btnCancel;
+            AcceptButton = btnOk;
 
             foreach (var fill in (cycleFills ?? MedCheckCycleFills.Get()).OrderByDescending(f => f.StartDateTime))
             {
