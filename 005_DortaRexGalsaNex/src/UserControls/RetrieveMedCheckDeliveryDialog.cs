@@ -37,6 +37,7 @@ namespace DortaRex.GalsaNex.UserControls
             var btnCancel = new Button { Text = "Cancel", Location = new Point(495, 312), Size = new Size(90, 30), DialogResult = DialogResult.Cancel };
             contentPanel.Controls.AddRange(new Control[] { lvDeliveries, btnOk, btnCancel });
             CancelButton = btnCancel;
+            AcceptButton = btnOk;
 
             _deliveries = MedCheckDeliveries.GetOrdered(cartGuid, false).ToList();
             foreach (var delivery in _deliveries)
