@@ -32,7 +32,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
         {
             var list = results.ToList();
             lblPrompt.Text = "A witness must confirm these results for " + patientName + ":";
-            lstItems.Items.AddRange(list.Select(r => (object)r.Title).ToArray());
+            lstItems.Items.AddRange(list.Select(r => (object)Localization.Glossary.ApplyGlossary(r.Title)).ToArray());
             _requirePhysicalId = requirePhysicalId;
             var result = ShowDialog(parentForm);
             if (result == DialogResult.OK)
