@@ -48,7 +48,7 @@ namespace GalsaNex.Tests.Main
         /// the fill and font set on its action button never reached the button, and Mono drew no text that overflowed);
         /// Back, then Next with nothing picked asks the reason in "Items Not Given", its row naming the dose (the name's label was
         /// held to 13 pixels, lower than a line of Mono's font, and Mono's label draws no line that does not fit whole) clear of
-        /// the row's icons, and Apply To All whole (4 pixels inside each edge): Held, and Record All saves it held. Beside her
+        /// the row's icons, and Apply To All whole (4 pixels inside each edge): Held, Return, and Record All saves it held. Beside her
         /// doses stands her info order shown in the med pass (Diet), not the one printed on the MAR only (the pass data was
         /// asked without her info orders, and the list stayed empty). History's View / Edit opens it Held (it read the result's
         /// exception object, which a fetched result lacks, so it showed "given" and a save cleared the exception).
@@ -91,7 +91,8 @@ namespace GalsaNex.Tests.Main
                     applyWhole = TextRenderer.MeasureText(apply.Text, apply.Font).Width <= apply.Width - 8 && inRow(apply).Right <= inRow(ScreenHost.Field<PictureBox>(row, "picNote")).Left;
                     var reason = ScreenHost.Field<RadDropDownList>(row, "cboException");
                     reason.SelectedIndex = reason.FindStringExact("Held");
-                    ScreenHost.Field<Button>(dialog, "btnOk").PerformClick();
+                    // Return takes the reasons as OK does (the dialog named no accept button: Return did nothing).
+                    typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { Keys.Enter });
                 });
                 ((RadButton)list.Controls.Find("DispenseButton", true)[0]).PerformClick();
                 ScreenHost.Pump(1000);

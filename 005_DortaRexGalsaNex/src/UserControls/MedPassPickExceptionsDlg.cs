@@ -43,6 +43,7 @@ namespace DortaRex.GalsaNex.UserControls
             contentPanel.Controls.Add(pnlButtons);
             contentPanel.Controls.Add(lblInfo);
             CancelButton = btnCancel;
+            AcceptButton = btnOk;
 
             var items = pickList.Cast<PickListItem>()
                 .Where(item => !item.IsPRN && item.IncompletedPickedTreatment && !item.IsPendingDC
