@@ -50,6 +50,10 @@ namespace GalsaNex.Tests.Main
                 edit.Treatment.TreatmentSchedule[0].Dosage = 2;
                 edit.Save();
                 Assert.Equal("QTY 1 DAILY AT 8 AM -> QTY 2 DAILY AT 8 AM", ObjectsDatabase.Scalar("SELECT TRIM(IFNULL(d.FromValue, '')) || ' -> ' || TRIM(d.ToValue) FROM tblChangeLogDetail d JOIN tblChangeLog c ON c.GUID = d.ChangeGUID WHERE c.ObjectType = 'Schedule' AND c.ChangeType = 'U'"));
+                // Ada's Lisinopril (no form) opened after it is unchanged (Mono's binding wrote its emptied Form box back: form "").
+                ScreenHost.Field<ListView>(orders, "lvwOrders").Items.Cast<ListViewItem>().Single(i => i.Text.StartsWith("Lisinopril")).Selected = true;
+                ScreenHost.Pump(300);
+                Assert.False(edit.Treatment.IsDirty, "form '" + ((MedicationTreatment)edit.Treatment).DrugForm + "'");
                 Pick(NewMedication(orders), "War");
                 DrugInteraction warning = SaveMedication(edit);
                 Assert.Empty(screen.Errors);

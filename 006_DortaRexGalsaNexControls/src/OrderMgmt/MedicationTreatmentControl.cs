@@ -532,16 +532,26 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 unitOfMeasureListRadComboBox.DataBindings.Clear();
                 // OnPropertyChanged pushes each text edit into DrugForm at once, not on
                 // validation.
-                unitOfMeasureListRadComboBox.DataBindings.Add(new Binding("Text", medicationTreatmentBindingSource, "DrugForm", true, DataSourceUpdateMode.OnPropertyChanged));
+                unitOfMeasureListRadComboBox.DataBindings.Add(EmptyTextIsNull(new Binding("Text", medicationTreatmentBindingSource, "DrugForm", true, DataSourceUpdateMode.OnPropertyChanged)));
                 unitOfMeasureListRadComboBox.SelectedValue = Treatment.DrugForm;
             }
             if (!ReferenceEquals(unitsBindingSource.DataSource, _unitOfMeasureList))
             {
                 unitsBindingSource.DataSource = _unitOfMeasureList;
                 cbUnits.DataBindings.Clear();
-                cbUnits.DataBindings.Add(new Binding("Text", medicationTreatmentBindingSource, "GiveUnits", true, DataSourceUpdateMode.OnPropertyChanged));
+                cbUnits.DataBindings.Add(EmptyTextIsNull(new Binding("Text", medicationTreatmentBindingSource, "GiveUnits", true, DataSourceUpdateMode.OnPropertyChanged)));
                 cbUnits.SelectedValue = Treatment.GiveUnits;
             }
+        }
+
+        /// <summary>
+        /// Mono's binding writes back the text it has just shown (.NET's does not): an order with no form, shown after one with a
+        /// form, got the form "" from its emptied box, a change logged (038 Revisions' 'Form &lt;NULL&gt;'). An empty box is no value.
+        /// </summary>
+        private static Binding EmptyTextIsNull(Binding binding)
+        {
+            binding.Parse += (sender, e) => { if ("".Equals(e.Value)) e.Value = null; };
+            return binding;
         }
 
         private void medicationTreatmentBindingSource_CurrentItemChanged(object sender, EventArgs e)
