@@ -117,6 +117,10 @@ namespace GalsaNex.Tests.Objects
                 finally
                 {
                     Thread.CurrentPrincipal = outside;
+                    // The domain stays loaded: the main window's 5-minute system message timer would start its thread in it while
+                    // Mono shuts the run down (SIGABRT, ThreadAbortException at mono_exception_new_by_name_domain).
+                    ((System.Timers.Timer)typeof(DortaRex.GalsaNex.Objects.RemoteSystemConfig).GetField("_refreshTimer",
+                        System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null))?.Dispose();
                 }
             }
         }
