@@ -109,7 +109,7 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
-        /// Receive Meds (the source picked, the resident's order picked with Return and the quantity received, Done) and Cycle Fill (the
+        /// Receive Meds (the source picked, the resident's order picked with Return and the quantity received, a med entered by hand with Return, Done) and Cycle Fill (the
         /// order moved in by a double-click with its quantity, Finished) add to the order's inventory once Facility Settings tracks it;
         /// Select Another... opens a fill picked with Return.
         /// Cycle Fill's report button opens its printout, MED_CHECK_CYCLE_FILL (missing from the first data: "not found"), for the fill.
@@ -154,9 +154,21 @@ namespace GalsaNex.Tests.Main
                 received.BeginEdit();
                 Assert.Equal("Wrong count", ((ComboBox)ScreenHost.Field<DataGridView>(received, "view").EditingControl).SelectedItem);
                 received.EndEdit();
+                // A med no scan found, entered by hand (Invalid Scan's Add Manually): Return takes it as its Add does (the dialog named
+                // no accept button: Return did nothing).
+                ScreenHost.Answer<DrugInformationDialog>(dialog =>
+                {
+                    ScreenHost.Field<TextBox>(dialog, "tbDrugName").Text = "Vitamin D 1000 IU";
+                    ScreenHost.Field<TextBox>(dialog, "tbRx").Text = "RX555";
+                    ScreenHost.Field<NumericUpDown>(dialog, "udQuantity").Value = 30;
+                    typeof(Form).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dialog, new object[] { Keys.Enter });
+                    dialog.Close();
+                });
+                ((MedCheckListControl)ScreenHost.Field<Control>(receive, "_medCheckList")).AddManualEntry();
                 ScreenHost.Field<IButtonControl>(receive, "okButton").PerformClick();
                 ScreenHost.Pump(300);
-                Assert.Equal("30 Wrong count", ObjectsDatabase.Scalar("SELECT CAST(CurrentQuantity AS INT) || ' ' || (SELECT FlagNotes FROM tblMedCheckEntry) FROM tblMedInventory"));
+                Assert.Equal("30 Wrong count", ObjectsDatabase.Scalar("SELECT CAST(CurrentQuantity AS INT) || ' ' || (SELECT FlagNotes FROM tblMedCheckEntry WHERE ReferenceNo <> 'RX555') FROM tblMedInventory"));
+                Assert.Equal("Vitamin D 1000 IU 30", ObjectsDatabase.Scalar("SELECT MedicationTitle || ' ' || CAST(Quantity AS INT) FROM tblMedCheckEntry WHERE ReferenceNo = 'RX555'"));
 
                 ScreenHost.Answer<ConfigDialog>(dialog =>
                 {

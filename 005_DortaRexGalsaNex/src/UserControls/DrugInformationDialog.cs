@@ -45,6 +45,7 @@ namespace DortaRex.GalsaNex.UserControls
                 new Label { Text = "Quantity:", Location = new Point(12, 111), AutoSize = true }, udQuantity,
                 btnAdd, btnClose
             });
+            AcceptButton = btnAdd;
             CancelButton = btnClose;
 
             var facility = EnvironmentInfo.CurrentFacility;
