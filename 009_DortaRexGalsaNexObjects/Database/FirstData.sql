@@ -19,8 +19,8 @@
 INSERT INTO tblOrganization (GUID, OrganizationName, OrganizationId, Status, IsActive, OrganizationClassType, TimeStamp)
 VALUES ('6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Main Street Pharmacy', 1, 'Active', 1, 'Pharmacy', CURRENT_TIMESTAMP);
 
-INSERT INTO tblPharmacy (PharmacyGuid, Name, DataProviderName, IntegratedReorders, FacilityReOrdering, InterfaceServicePort, UploadFrequency, LastSyncDate, InterfaceConfigXml)
-VALUES ('6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Main Street Pharmacy', 'FileMonitorDataProvider', 'N', 'N', 8085, 15, '1753-01-01 00:00:00',
+INSERT INTO tblPharmacy (PharmacyGuid, Name, DataProviderName, IntegratedReorders, FacilityReOrdering, InterfaceServicePort, UploadFrequency, LastSyncDate, BarCodeRegex, InterfaceConfigXml)
+VALUES ('6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Main Street Pharmacy', 'FileMonitorDataProvider', 'N', 'N', 8085, 15, '1753-01-01 00:00:00', '',
     '<DataProviderList><Provider Name="GalsaNex.Pharmacy.DataProvider.FileMonitor.FileMonitorDataProvider"><MonitorFolder>/tmp</MonitorFolder><UseSimpleModeProcessing>N</UseSimpleModeProcessing></Provider></DataProviderList>');
 
 INSERT INTO tblContact (GUID, ContactId, FirstName, LastName, EMailAddress, Title)

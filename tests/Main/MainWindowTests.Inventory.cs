@@ -164,7 +164,11 @@ namespace GalsaNex.Tests.Main
                     typeof(Form).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dialog, new object[] { Keys.Enter });
                     dialog.Close();
                 });
-                ((MedCheckListControl)ScreenHost.Field<Control>(receive, "_medCheckList")).AddManualEntry();
+                // A code no order holds, scanned: Invalid Scan's Add Manually (the first data's pharmacy had no barcode pattern,
+                // NULL, not the empty one a new pharmacy gets: the scan died in Regex(null) with no message).
+                ScreenHost.Answer<BarCodeErrorDialog>(dialog => MenuAndGroupScreensTests.Runner.All(dialog).OfType<Button>().Single(b => b.Text == "Add Manually").PerformClick());
+                typeof(MedCheckListControl).GetMethod("ItemScanned", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(ScreenHost.Field<Control>(receive, "_medCheckList"), new object[] { null, new ScannedItemEventArgs("9876543210") });
                 ScreenHost.Field<IButtonControl>(receive, "okButton").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("30 Wrong count", ObjectsDatabase.Scalar("SELECT CAST(CurrentQuantity AS INT) || ' ' || (SELECT FlagNotes FROM tblMedCheckEntry WHERE ReferenceNo <> 'RX555') FROM tblMedInventory"));
