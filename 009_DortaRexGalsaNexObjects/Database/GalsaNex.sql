@@ -3185,11 +3185,14 @@ BEGIN
             AND dr.ReviewType = 'PatientChanged');
 END;
 
--- An order a facility's user discontinued (its end date set) or red-flagged (NeedsReview): the save's order change is that.
+-- An order a facility's user discontinued (its end date set to no later than tomorrow's start, 006 PatientTreatmentBase's DC test;
+-- a later end date is an extension) or red-flagged (NeedsReview): the save's order change is that.
 CREATE TRIGGER tblChangeLogDetail_DataReview_OrderDCOrFlag AFTER INSERT ON tblChangeLogDetail
 WHEN (NEW.FieldName IN ('EndDateTime', 'EndDateOverride') AND NEW.ToValue <> '<NULL>') OR (NEW.FieldName = 'NeedsReview' AND NEW.ToValue = 'True')
 BEGIN
     UPDATE tblDataReview SET ReviewType = CASE NEW.FieldName WHEN 'NeedsReview' THEN 'RedFlaggedOrder' ELSE 'ManualDCOrder' END
     WHERE ReviewType = 'OrderChange' AND EXISTS (SELECT 1 FROM tblChangeLog cl WHERE cl.GUID = NEW.ChangeGUID AND cl.ObjectType = 'Treatment'
-        AND cl.ImportLogGuid IS NULL AND cl.ObjectGuid = tblDataReview.ObjectGUID AND cl.ChangeDateTime = tblDataReview.EventDateTime);
+        AND cl.ImportLogGuid IS NULL AND cl.ObjectGuid = tblDataReview.ObjectGUID AND cl.ChangeDateTime = tblDataReview.EventDateTime
+        AND (NEW.FieldName = 'NeedsReview' OR (SELECT COALESCE(t.EndDateOverride, t.EndDate) FROM tblTreatment t WHERE t.GUID = cl.ObjectGuid)
+            <= datetime('now', 'localtime', 'start of day', '1 day')));
 END;

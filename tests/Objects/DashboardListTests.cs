@@ -136,6 +136,8 @@ namespace GalsaNex.Tests.Objects
                 new LogChangesCommand(order, 1, "Treatment", "I", patient, user, null, DateTime.Today.AddHours(8)).Log();
                 Assert.Equal("NEW", ManualOrdersList.Get(7, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1), false, false, false, false, TreatmentTypesFilter.MedicationTreatments).Single().ChangeType);
                 // Its end date set by the facility, it is a manual DC too, tagged DC'd (the list took new manual orders only).
+                // The save writes the order (as NHibernate writes a date) before its change log.
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET EndDateOverride = @p0 WHERE GUID = @p1", DateTime.Today.AddHours(11).ToString("yyyy-MM-dd HH:mm:ss"), order);
                 var dc = new LogChangesCommand(order, 2, "Treatment", "U", patient, user, null, DateTime.Today.AddHours(11));
                 dc.AddItem("EndDateOverride", "<NULL>", DateTime.Today.AddHours(11).ToString());
                 dc.Log();
@@ -143,6 +145,14 @@ namespace GalsaNex.Tests.Objects
                 // Neither is a revision (the new order showed as a row with no field, and the DC's, Noted there, was a status its own
                 // tab could not read: Application Error).
                 Assert.Empty(RevisionToOrdersList.Get(7, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1), false, false, OrderChangesFilter.AllOtherChanges));
+                // Its end date then moved a month on is an extension, a revision and not a DC (006's DC test: an end no later than tomorrow).
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET EndDateOverride = @p0 WHERE GUID = @p1", DateTime.Today.AddDays(30).AddHours(11).ToString("yyyy-MM-dd HH:mm:ss"), order);
+                var extension = new LogChangesCommand(order, 3, "Treatment", "U", patient, user, null, DateTime.Today.AddHours(12));
+                extension.AddItem("EndDateOverride", DateTime.Today.AddHours(11).ToString(), DateTime.Today.AddDays(30).AddHours(11).ToString());
+                extension.Log();
+                Assert.Equal("DC'd,NEW", string.Join(",", ManualOrdersList.Get(7, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1), false, false, false, false, TreatmentTypesFilter.MedicationTreatments).Select(o => o.ChangeType)));
+                Assert.Equal("OrderChange:EndDateOverride,OrderChange:Instructions", string.Join(",", RevisionToOrdersList.Get(7, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1), false, false,
+                    OrderChangesFilter.OrderChange).Select(r => r.Change + ":" + r.Description)));
             });
         }
     }

@@ -114,6 +114,8 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 ActivityLog.Trace(0, activity);
                 // Ada's leave and room, and her order's DC and schedule, as their saves log them: data review items, uploaded by the File Writer added below.
                 string change = Guid.NewGuid().ToString(), dc = Guid.NewGuid().ToString(), schedule = Guid.NewGuid().ToString(), output = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "upload-" + run);
+                // The order's save writes its end (a DC: today) before its change log.
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET EndDateOverride = @p0 WHERE GUID = '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02'", DateTime.Today.AddHours(17).ToString("yyyy-MM-dd HH:mm:ss"));
                 ObjectsDatabase.Exec("INSERT INTO tblChangeLog (GUID, ObjectGuid, ParentObjectGuid, ObjectType, ChangeType, ChangeDateTime) VALUES (@p0, @p1, NULL, 'Patient', 'U', @p2), "
                     + "(@p3, @p4, NULL, 'Treatment', 'U', @p2), (@p5, '2b3c4d5e-6f7a-4b8c-9d0e-1f2a3b4c5d02', @p4, 'Schedule', 'U', @p2)",
                     change, "6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02", DateTime.Now, dc, "1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02", schedule);
