@@ -173,7 +173,7 @@ namespace GalsaNex.Tests.Main
         /// Facility Settings' stock items on: Add Other Items... in Ada's med pass lists the Orders Library's stock item (a PRN
         /// template of the facility's category Cabinet, saved with no resident, as the library saves it) under its category,
         /// with its title; picked there (OK), it stands picked beside her dose, and Next shows both to record, with the intake its
-        /// Record: asks.
+        /// Record: asks. The dialog's title bar names her.
         /// </summary>
         [Fact]
         public void MedPassAddOtherItemsListsTheLibrarysStockItem()
@@ -188,15 +188,18 @@ namespace GalsaNex.Tests.Main
                     + "('f79ae894-7f57-45cb-8626-b52101595b14', '00000000-0000-0000-0000-000000000000', 'Acetaminophen', 'MedicationTreatment', 'M', 'Y', 1, '2024-01-01', '2049-12-31')");
                 EnvironmentInfo.CurrentFacility.StockItemsEnabled = true;
                 var list = ScreenHost.Field<PickListItemButtonList>(OpenMedPass(screen), "pickListItemButtonList1");
-                string listed = null;
+                string listed = null, title = null;
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.AddStockItemDialog>(dialog =>
                 {
+                    title = dialog.Caption;
                     listed = string.Join(",", ScreenHost.Field<RadGridView>(dialog, "grdStockItems").Rows.Select(row => row.Cells["Category"].Value + "|" + row.Cells["TemplateTitle"].Value + "|" + row.Cells["Description"].Value));
                     dialog.Close();
                 });
                 ScreenHost.Field<RadButton>(list, "btnAddStockItems").PerformClick();
                 ScreenHost.Pump(1000);
                 Assert.Equal("Cabinet|Cabinet Tylenol|Acetaminophen", listed);
+                // Its title bar names her (the Caption; the window text, which the code set alone, is not shown).
+                Assert.Equal("Resident, Ada - Record a Stock Item", title);
                 // Picked there (OK), it is given with her dose: Next shows both on the confirmation page, and its Record: Intake asks the intake.
                 ObjectsDatabase.Exec("UPDATE tblTreatment SET RequiredCharting = 'Intake;' WHERE IsStockItem = 1");
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.AddStockItemDialog>(dialog =>
