@@ -33,6 +33,8 @@ namespace GalsaNex.Tests.Main
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
+                // The facility's units list 'Tablet' (without it in the list, Lisinopril below took it as its form, 'Tablet').
+                ObjectsDatabase.Exec("INSERT INTO tblUnitOfMeasure (GUID, UnitOfMeasure, AssistedLivingCenterGUID) VALUES (@p0, 'Tablet', (SELECT AssistedLivingCenterGUID FROM tblAssistedLivingCenter))", Guid.NewGuid());
                 PatientTreatmentsControl orders = AdasOrders(screen);
                 TreatmentEditControl edit = NewMedication(orders);
                 Pick(edit, "Insul", showAll: true);
@@ -59,6 +61,15 @@ namespace GalsaNex.Tests.Main
                 Assert.Empty(screen.Errors);
                 Assert.Equal("10004|81 MG|TABLET, CHEWABLE", ObjectsDatabase.Scalar("SELECT DispensableDrugID || '|' || DrugStrength || '|' || DrugForm FROM tblTreatment WHERE Description = 'Aspirin 81 mg chewable tablet'"));
                 Assert.Equal("Aspirin 81 mg chewable tablet: Major", string.Join(",", warning.Interactions.Select(i => i.DrugName + ": " + i.SeverityDesc)));
+                // Warfarin keeps the form of its drug, 'TABLET', which its box shows as the facility's unit 'Tablet', picked and
+                // opened again after Lisinopril, as a pharmacy's order keeps the pharmacy's (Mono's binding wrote the unit back).
+                Assert.Equal("TABLET", ObjectsDatabase.Scalar("SELECT DrugForm FROM tblTreatment WHERE Description = 'Warfarin 5 mg tablet'"));
+                foreach (string order in new[] { "Lisinopril", "Warfarin" })
+                {
+                    ScreenHost.Field<ListView>(orders, "lvwOrders").Items.Cast<ListViewItem>().Single(i => i.Text.StartsWith(order)).Selected = true;
+                    ScreenHost.Pump(300);
+                }
+                Assert.False(edit.Treatment.IsDirty, "form '" + ((MedicationTreatment)edit.Treatment).DrugForm + "'");
             }));
         }
 

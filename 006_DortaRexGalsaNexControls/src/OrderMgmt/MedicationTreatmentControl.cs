@@ -546,11 +546,19 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
         /// <summary>
         /// Mono's binding writes back the text it has just shown (.NET's does not): an order with no form, shown after one with a
-        /// form, got the form "" from its emptied box, a change logged (038 Revisions' 'Form &lt;NULL&gt;'). An empty box is no value.
+        /// form, got the form "" from its emptied box, and a form the box shows as a list item of another case ('TABLET' from the
+        /// pharmacy, 'Tablet' in the facility's units) got the item's text: changes logged (038 Revisions' 'Form'). The value
+        /// pushed is written back as it was (the push ends in BindingComplete, which Mono raises with formatting enabled); an
+        /// empty box is no value.
         /// </summary>
         private static Binding EmptyTextIsNull(Binding binding)
         {
-            binding.Parse += (sender, e) => { if ("".Equals(e.Value)) e.Value = null; };
+            object pushed = null;
+            bool pushing = false;
+            binding.FormattingEnabled = true;
+            binding.Format += (sender, e) => { pushed = e.Value; pushing = true; };
+            binding.BindingComplete += (sender, e) => { if (e.BindingCompleteContext == BindingCompleteContext.ControlUpdate) pushing = false; };
+            binding.Parse += (sender, e) => { if (pushing) e.Value = pushed; else if ("".Equals(e.Value)) e.Value = null; };
             return binding;
         }
 
