@@ -77,8 +77,9 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     using (var dialog = Application.OpenForms.OfType<ChangeHistoryDialog>().Single())
                     {
                         var groups = MenuAndGroupScreensTests.Runner.All(dialog).OfType<RadGridView>().Single().MasterTemplate.ChildRows.Cast<GridViewGroupRowInfo>();
-                        string history = string.Join(";", groups.Select(g => g.HeaderText.Substring(0, 3) + ": "
-                            + string.Join(",", g.ChildRows.Select(r => ((ChangeHistoryInfo)r.DataBoundItem).FieldName))));
+                        // A change's groups by its number (its header's minute splits the two saves when they straddle one).
+                        string history = string.Join(";", groups.GroupBy(g => g.HeaderText.Substring(0, 3)).Select(n => n.Key + ": "
+                            + string.Join(",", n.SelectMany(g => g.ChildRows).Select(r => ((ChangeHistoryInfo)r.DataBoundItem).FieldName).OrderBy(f => f))));
                         // The Time Zone box without a zone lets the validation (the focus's leave, the window's close) pass; a
                         // zone picked is saved with the pharmacy.
                         bool left = form.ValidateChildren();
