@@ -61,6 +61,12 @@ namespace GalsaNex.Tests.Controls
             Assert.True(UserPrincipal.Login(user, password, null, null, 20, true));
         }
 
+        /// <summary>Presses Return in the dialog, as the keyboard does (its accept button, if it names one).</summary>
+        public static void PressReturn(Form dialog)
+        {
+            typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { Keys.Enter });
+        }
+
         /// <summary>Runs the windows' events for the given time.</summary>
         public static void Pump(int milliseconds)
         {

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Objects;
+using GalsaNex.Tests.Controls;
 using GalsaNex.Tests.Objects;
 using Telerik.WinControls.UI;
 using Xunit;
@@ -60,7 +61,7 @@ namespace GalsaNex.Tests.Main
                 {
                     // The wizard taken with Return (its OK, the dialog's accept button).
                     if (!(dialog is DortaRex.GalsaNex.Controls.Notifications.NotificationRuleWizardDialog)) return false;
-                    typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { Keys.Enter });
+                    ScreenHost.PressReturn(dialog);
                     if (dialog.Visible) dialog.Close();
                     return true;
                 });

@@ -132,7 +132,7 @@ namespace GalsaNex.Tests.Main
                     inside = buttons.Count(b => b.Parent.ClientRectangle.Contains(b.Bounds));
                     Click(buttons[0]);
                     // Add taken with Return (the dialog's accept button).
-                    typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { Keys.Enter });
+                    ScreenHost.PressReturn(dialog);
                     if (dialog.DialogResult == DialogResult.None) dialog.Close();
                     return true;
                 });

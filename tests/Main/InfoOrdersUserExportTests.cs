@@ -60,7 +60,7 @@ namespace GalsaNex.Tests.Main
                     Assert.All(panel.Controls.OfType<RadButton>(), button => Assert.True(panel.ClientRectangle.Contains(button.Bounds), button.Text));
                     Named<RadGridView>(dialog, "mainGrid").Rows.Single().Cells["Selected"].Value = true;
                     // OK taken with Return (the dialog's accept button).
-                    typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { Keys.Enter });
+                    ScreenHost.PressReturn(dialog);
                     if (dialog.DialogResult == DialogResult.None) dialog.Close();
                 });
                 Click(Named<Control>(orders, "btnPick"));

@@ -138,7 +138,7 @@ namespace GalsaNex.Tests.Main
                     var panel = ScreenHost.Field<Panel>(dialog, "contentPanel");
                     Assert.All(panel.Controls.OfType<Button>(), button => Assert.True(panel.ClientRectangle.Contains(button.Bounds), button.Text));
                     // Return takes the picked order as its Add does (the dialog named no accept button: Return did nothing).
-                    typeof(Form).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dialog, new object[] { Keys.Enter });
+                    ScreenHost.PressReturn(dialog);
                     dialog.Close();
                 });
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Inventory.DrugQuantityDialog>(dialog => Quantity(dialog, 30));
@@ -161,7 +161,7 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.Field<TextBox>(dialog, "tbDrugName").Text = "Vitamin D 1000 IU";
                     ScreenHost.Field<TextBox>(dialog, "tbRx").Text = "RX555";
                     ScreenHost.Field<NumericUpDown>(dialog, "udQuantity").Value = 30;
-                    typeof(Form).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dialog, new object[] { Keys.Enter });
+                    ScreenHost.PressReturn(dialog);
                     dialog.Close();
                 });
                 // A code no order holds, scanned: Invalid Scan's Add Manually (the first data's pharmacy had no barcode pattern,
@@ -207,7 +207,7 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Answer<RetrieveMedCheckCycleFillDialog>(dialog =>
                 {
                     ScreenHost.Field<ListView>(dialog, "lvChecks").Items[0].Selected = true;
-                    typeof(Form).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(dialog, new object[] { Keys.Enter });
+                    ScreenHost.PressReturn(dialog);
                     opened = dialog.DialogResult;
                     dialog.Close();
                 });

@@ -92,7 +92,7 @@ namespace GalsaNex.Tests.Main
                     var reason = ScreenHost.Field<RadDropDownList>(row, "cboException");
                     reason.SelectedIndex = reason.FindStringExact("Held");
                     // Return takes the reasons as OK does (the dialog named no accept button: Return did nothing).
-                    typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { Keys.Enter });
+                    ScreenHost.PressReturn(dialog);
                 });
                 ((RadButton)list.Controls.Find("DispenseButton", true)[0]).PerformClick();
                 ScreenHost.Pump(1000);

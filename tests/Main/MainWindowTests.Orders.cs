@@ -144,7 +144,7 @@ namespace GalsaNex.Tests.Main
                     var hold = ScreenHost.Field<Control>(dialog, "suspendMedControl");
                     ScreenHost.Field<ComboBox>(ScreenHost.Field<Control>(hold, "dtEndPeriod"), "cboTimeOfDay").SelectedIndex = 10;
                     // Taken with Return (OK, the dialog's accept button).
-                    typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { Keys.Enter });
+                    ScreenHost.PressReturn(dialog);
                     if (dialog.DialogResult == DialogResult.None) dialog.Close();
                 });
                 ScreenHost.Field<Telerik.WinControls.UI.RadButton>(ScreenHost.Field<TreatmentEditControl>(orders, "treatmentEditControl1"), "btnSuspend").PerformClick();

@@ -93,7 +93,7 @@ namespace GalsaNex.Tests.Main
                 status.SelectedIndex = status.FindStringExact("Out Of Facility");
                 // The leave taken with Return (OK, the dialog's accept button).
                 ScreenHost.Answer<StartLeaveDialog>(dialog => { dialog.PeriodEnd = DateTime.Today.AddDays(2); dialog.Reason = "Hospital visit";
-                    typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { Keys.Enter });
+                    ScreenHost.PressReturn(dialog);
                     if (dialog.DialogResult == DialogResult.None) dialog.Close(); });
                 profile.Save();
                 ScreenHost.Pump(300);

@@ -532,14 +532,14 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 unitOfMeasureListRadComboBox.DataBindings.Clear();
                 // OnPropertyChanged pushes each text edit into DrugForm at once, not on
                 // validation.
-                unitOfMeasureListRadComboBox.DataBindings.Add(EmptyTextIsNull(new Binding("Text", medicationTreatmentBindingSource, "DrugForm", true, DataSourceUpdateMode.OnPropertyChanged)));
+                unitOfMeasureListRadComboBox.DataBindings.Add(KeepPushedValue(new Binding("Text", medicationTreatmentBindingSource, "DrugForm", true, DataSourceUpdateMode.OnPropertyChanged)));
                 unitOfMeasureListRadComboBox.SelectedValue = Treatment.DrugForm;
             }
             if (!ReferenceEquals(unitsBindingSource.DataSource, _unitOfMeasureList))
             {
                 unitsBindingSource.DataSource = _unitOfMeasureList;
                 cbUnits.DataBindings.Clear();
-                cbUnits.DataBindings.Add(EmptyTextIsNull(new Binding("Text", medicationTreatmentBindingSource, "GiveUnits", true, DataSourceUpdateMode.OnPropertyChanged)));
+                cbUnits.DataBindings.Add(KeepPushedValue(new Binding("Text", medicationTreatmentBindingSource, "GiveUnits", true, DataSourceUpdateMode.OnPropertyChanged)));
                 cbUnits.SelectedValue = Treatment.GiveUnits;
             }
         }
@@ -551,7 +551,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         /// pushed is written back as it was (the push ends in BindingComplete, which Mono raises with formatting enabled); an
         /// empty box is no value.
         /// </summary>
-        private static Binding EmptyTextIsNull(Binding binding)
+        private static Binding KeepPushedValue(Binding binding)
         {
             object pushed = null;
             bool pushing = false;
