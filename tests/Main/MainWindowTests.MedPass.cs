@@ -173,7 +173,7 @@ namespace GalsaNex.Tests.Main
         /// Facility Settings' stock items on: Add Other Items... in Ada's med pass lists the Orders Library's stock item (a PRN
         /// template of the facility's category Cabinet, saved with no resident, as the library saves it) under its category,
         /// with its title; picked there (OK), it stands picked beside her dose, and Next shows both to record, with the intake its
-        /// Record: asks. The dialog's title bar names her.
+        /// Record: asks and, as for the PRN order it is, the amount given, which its result stores. The dialog's title bar names her.
         /// </summary>
         [Fact]
         public void MedPassAddOtherItemsListsTheLibrarysStockItem()
@@ -214,6 +214,22 @@ namespace GalsaNex.Tests.Main
                 var confirmation = MenuAndGroupScreensTests.Runner.All(ScreenHost.Field<PickListResultsControl>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListResultsControl1")).ToList();
                 Assert.Equal(2, confirmation.OfType<MedPassResultControl>().Count());
                 Assert.Single(confirmation.OfType<IntakePanelForIO>());
+                // A stock item is the PRN order it is: the confirmation asks the amount given, which its result stores.
+                var input = confirmation.OfType<InputPanelForOrders>().Single(panel => ScreenHost.Field<bool>(panel, "_hasAmount"));
+                var amount = ScreenHost.Field<RadTextBox>(input, "edtAmount");
+                amount.Focus();
+                amount.Text = "2";
+                var purpose = ScreenHost.Field<RadDropDownList>(input, "cbReason");
+                purpose.Focus();
+                purpose.Text = "Headache";
+                var results = ScreenHost.Field<PickListResultsControl>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListResultsControl1");
+                ScreenHost.Field<RadButton>(results, "btnRecord").Focus();
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box => { screen.Errors.Add(ScreenHost.Field<Label>(box, "message").Text); box.Close(); });
+                ScreenHost.Field<RadButton>(results, "btnRecord").PerformClick();
+                ScreenHost.Pump(1000);
+                Assert.Empty(screen.Errors);
+                Assert.Equal("2", ObjectsDatabase.Scalar("SELECT CAST(Doses AS TEXT) FROM tblTreatmentResult WHERE IsStockItem = 1"));
             }));
         }
 

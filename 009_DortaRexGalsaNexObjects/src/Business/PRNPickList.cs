@@ -94,7 +94,7 @@ namespace DortaRex.GalsaNex.Objects.Business
                             while (dr.Read())
                             {
                                 var item = new PickListItem(levelOfReview, allowOrdersIntervalInHours, recordSelfAdmin,
-                                    dr.GetGuid("PatientGUID"), dr, !crit.Stock, secondSigType);
+                                    dr.GetGuid("PatientGUID"), dr, true, secondSigType);
                                 item.Suspension = suspensions.FindSuspension(item.PatientGUID, item.TreatmentGUID, DateTime.Now, DateTime.Now);
                                 // Its last dose, as PickList's fetch finds it; the wait between doses counts from it (IsItTimeForNextGive).
                                 if (!crit.Stock)
