@@ -173,7 +173,8 @@ namespace GalsaNex.Tests.Main
         /// Facility Settings' stock items on: Add Other Items... in Ada's med pass lists the Orders Library's stock item (a PRN
         /// template of the facility's category Cabinet, saved with no resident, as the library saves it) under its category,
         /// with its title; picked there (OK), it stands picked beside her dose, and Next shows both to record, with the intake its
-        /// Record: asks and, as for the PRN order it is, the amount given, which its result stores. The dialog's title bar names her.
+        /// Record: asks and, as for the PRN order it is, the amount given (which its result stores) and no purpose where its order
+        /// needs none; picked again, it warns of its wait between doses. The dialog's title bar names her.
         /// </summary>
         [Fact]
         public void MedPassAddOtherItemsListsTheLibrarysStockItem()
@@ -201,7 +202,7 @@ namespace GalsaNex.Tests.Main
                 // Its title bar names her (the Caption; the window text, which the code set alone, is not shown).
                 Assert.Equal("Resident, Ada - Record a Stock Item", title);
                 // Picked there (OK), it is given with her dose: Next shows both on the confirmation page, and its Record: Intake asks the intake.
-                ObjectsDatabase.Exec("UPDATE tblTreatment SET RequiredCharting = 'Intake;' WHERE IsStockItem = 1");
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET RequiredCharting = 'Intake;', DisableReason = 1, MinWaitMinutes = 60 WHERE IsStockItem = 1");
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.AddStockItemDialog>(dialog =>
                 {
                     foreach (var item in ScreenHost.Field<PickListItem[]>(dialog, "_allItems")) item.Picked = true;
@@ -214,14 +215,13 @@ namespace GalsaNex.Tests.Main
                 var confirmation = MenuAndGroupScreensTests.Runner.All(ScreenHost.Field<PickListResultsControl>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListResultsControl1")).ToList();
                 Assert.Equal(2, confirmation.OfType<MedPassResultControl>().Count());
                 Assert.Single(confirmation.OfType<IntakePanelForIO>());
-                // A stock item is the PRN order it is: the confirmation asks the amount given, which its result stores.
+                // A stock item is the PRN order it is: the confirmation asks the amount given, which its result stores, and no
+                // purpose where its order needs none; picked again, its wait between doses counts from that dose.
                 var input = confirmation.OfType<InputPanelForOrders>().Single(panel => ScreenHost.Field<bool>(panel, "_hasAmount"));
+                Assert.False(ScreenHost.Field<bool>(input, "_isPurposeVisible"));
                 var amount = ScreenHost.Field<RadTextBox>(input, "edtAmount");
                 amount.Focus();
                 amount.Text = "2";
-                var purpose = ScreenHost.Field<RadDropDownList>(input, "cbReason");
-                purpose.Focus();
-                purpose.Text = "Headache";
                 var results = ScreenHost.Field<PickListResultsControl>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListResultsControl1");
                 ScreenHost.Field<RadButton>(results, "btnRecord").Focus();
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
@@ -230,6 +230,17 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(1000);
                 Assert.Empty(screen.Errors);
                 Assert.Equal("2", ObjectsDatabase.Scalar("SELECT CAST(Doses AS TEXT) FROM tblTreatmentResult WHERE IsStockItem = 1"));
+                list = ScreenHost.Field<PickListItemButtonList>(OpenMedPass(screen), "pickListItemButtonList1");
+                string wait = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassWarningDialog>(dialog => { wait = ScreenHost.Field<Label>(dialog, "lblMessage").Text; ScreenHost.Field<RadButton>(dialog, "btnCancel").PerformClick(); });
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.AddStockItemDialog>(dialog =>
+                {
+                    foreach (var item in ScreenHost.Field<PickListItem[]>(dialog, "_allItems")) item.Picked = true;
+                    ScreenHost.Field<RadButton>(dialog, "btnDone").PerformClick();
+                });
+                ScreenHost.Field<RadButton>(list, "btnAddStockItems").PerformClick();
+                ScreenHost.Pump(1000);
+                Assert.Equal("You must wait 1 hours between doses of", wait);
             }));
         }
 

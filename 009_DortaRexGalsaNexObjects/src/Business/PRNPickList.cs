@@ -97,8 +97,7 @@ namespace DortaRex.GalsaNex.Objects.Business
                                     dr.GetGuid("PatientGUID"), dr, true, secondSigType);
                                 item.Suspension = suspensions.FindSuspension(item.PatientGUID, item.TreatmentGUID, DateTime.Now, DateTime.Now);
                                 // Its last dose, as PickList's fetch finds it; the wait between doses counts from it (IsItTimeForNextGive).
-                                if (!crit.Stock)
-                                    item.LastGivenDateTime = dr.GetDateTime("LastGivenDateTime", null);
+                                item.LastGivenDateTime = dr.GetDateTime("LastGivenDateTime", null);
                                 Add(item);
                             }
                         }
