@@ -69,6 +69,16 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(1000);
                 var medPass = Content<DortaRex.GalsaNex.UserControls.MedPass>(screen);
                 PickTheDoseAndNext(medPass, "Wandering");
+                // A charting note added on the confirmation page shows its title whole ("Charting N..." cut to the title's
+                // designer width), then is taken off again.
+                var results = ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1");
+                ScreenHost.Field<RadButton>(results, "btnChartingNote").PerformClick();
+                ScreenHost.Pump(300);
+                var note = results.Controls.Find("MedPassResultControl", true).Last();
+                var title = ScreenHost.Field<Label>(note, "lblOrderTitle");
+                Assert.True(title.Width >= title.PreferredWidth, title.Text + " " + title.Width + " < " + title.PreferredWidth);
+                ScreenHost.Field<RadButton>(note, "btnDelete").PerformClick();
+                ScreenHost.Pump(300);
                 // From midnight to 4:00 Record warns that the shift is not due until later (CheckPastMidnightAdmins); OK goes on.
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOKCancel>(box => ScreenHost.Field<RadButton>(box, "btnOK").PerformClick());
                 RecordTwoEpisodes(medPass);

@@ -245,6 +245,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
 				ttMain.SetToolTip(lblOrderTitle, _adminResult.Title);
 
 				UpdateMarkers();
+				// Sized to the title just set: a row without an exception picker was sized only on a Resize.
+				AdjustHeadersSize();
 
 				var assignableProperties = _adminResult.Properties;
 
