@@ -360,6 +360,8 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// Stock Inventory and Resident Cycle Changeover, whose menu items stay behind their licence features (StockInventory,
         /// CycleSettings, off for the first data's facility), opened as their menu items open them, for the facility administrator.
+        /// Stock Inventory lists the facility's stock items, which are Orders Library items (no resident's: the list joined their
+        /// resident and listed none).
         /// </summary>
         [Fact]
         public void StockInventoryAndCycleChangeoverOpenBehindTheirLicence()
@@ -369,8 +371,15 @@ namespace GalsaNex.Tests.Main
                 Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
                 var main = (MainForm)screen.Window;
                 Assert.False(DortaRex.GalsaNex.Objects.EnvironmentInfo.FeatureList.StockInventory || DortaRex.GalsaNex.Objects.EnvironmentInfo.FeatureList.CycleSettings);
+                ObjectsDatabase.Exec("INSERT INTO tblOrderTemplateCategory (GUID, AssistedLivingCenterGUID, CategoryName, CategoryGroup, SeqNo) "
+                    + "SELECT '3cb4becb-0f94-433a-bd3a-b521015929b5', GUID, 'Cabinet', 'Order', 0 FROM tblOrganization WHERE OrganizationName = 'Maple House';"
+                    + "INSERT INTO tblOrderTemplate (GUID, CategoryGUID, TreatmentGUID, OrderTitle) VALUES ('39cddaf5-1dcc-41b5-a16e-b52101595b1c', "
+                    + "'3cb4becb-0f94-433a-bd3a-b521015929b5', 'f79ae894-7f57-45cb-8626-b52101595b14', 'Cabinet Tylenol');"
+                    + "INSERT INTO tblTreatment (GUID, PatientGUID, Description, TreatmentType, OrderTypeCode, PRN, IsStockItem, StartDate, EndDate) VALUES "
+                    + "('f79ae894-7f57-45cb-8626-b52101595b14', '00000000-0000-0000-0000-000000000000', 'Acetaminophen', 'MedicationTreatment', 'M', 'Y', 1, '2024-01-01', '2049-12-31')");
                 main.ShowStockInventory();
-                Content<StockInventoryControl>(screen);
+                var stock = ScreenHost.Field<RadGridView>(Content<StockInventoryControl>(screen), "grvStocks");
+                Assert.Equal("Acetaminophen", string.Join(",", stock.Rows.Select(row => row.Cells["MedicationName"].Value)));
                 main.ShowPatientCycleChangeover();
                 Content<DortaRex.GalsaNex.Controls.Cycle.PatientCycleChangeoverControl>(screen);
                 ScreenHost.Pump(300);
