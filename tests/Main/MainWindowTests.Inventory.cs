@@ -361,7 +361,8 @@ namespace GalsaNex.Tests.Main
         /// Stock Inventory and Resident Cycle Changeover, whose menu items stay behind their licence features (StockInventory,
         /// CycleSettings, off for the first data's facility), opened as their menu items open them, for the facility administrator.
         /// Stock Inventory lists the facility's stock items, which are Orders Library items (no resident's: the list joined their
-        /// resident and listed none).
+        /// resident and listed none). Its Admin History lists the item's doses given to any resident, by resident (the query took
+        /// the residents' doses of the empty resident: none).
         /// </summary>
         [Fact]
         public void StockInventoryAndCycleChangeoverOpenBehindTheirLicence()
@@ -377,9 +378,20 @@ namespace GalsaNex.Tests.Main
                     + "'3cb4becb-0f94-433a-bd3a-b521015929b5', 'f79ae894-7f57-45cb-8626-b52101595b14', 'Cabinet Tylenol');"
                     + "INSERT INTO tblTreatment (GUID, PatientGUID, Description, TreatmentType, OrderTypeCode, PRN, IsStockItem, StartDate, EndDate) VALUES "
                     + "('f79ae894-7f57-45cb-8626-b52101595b14', '00000000-0000-0000-0000-000000000000', 'Acetaminophen', 'MedicationTreatment', 'M', 'Y', 1, '2024-01-01', '2049-12-31')");
+                ObjectsDatabase.Exec("INSERT INTO tblTreatmentResult (GUID, Version, TreatmentGUID, PatientGUID, ScheduledTime, AdministeredTime, ContactGUID, Doses, IsStockItem) "
+                    + "VALUES ('77777777-2222-4333-8444-555555555501', 1, 'f79ae894-7f57-45cb-8626-b52101595b14', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', '9999-12-31 23:59:59', @p0, "
+                    + "'8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02', 2, 1)", DateTime.Now.AddHours(-1));
                 main.ShowStockInventory();
                 var stock = ScreenHost.Field<RadGridView>(Content<StockInventoryControl>(screen), "grvStocks");
                 Assert.Equal("Acetaminophen", string.Join(",", stock.Rows.Select(row => row.Cells["MedicationName"].Value)));
+                string given = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.StockItemHistoryDialog>(dialog =>
+                {
+                    given = string.Join(",", ScreenHost.Field<RadGridView>(dialog, "grdHistory").Rows.Select(row => row.Cells["colOrderName"].Value + " " + row.Cells["colDoses"].Value));
+                    dialog.Close();
+                });
+                ScreenHost.Field<IButtonControl>(Content<StockInventoryControl>(screen), "btnAdminHistory").PerformClick();
+                Assert.Equal("Resident, Ada 2", given);
                 main.ShowPatientCycleChangeover();
                 Content<DortaRex.GalsaNex.Controls.Cycle.PatientCycleChangeoverControl>(screen);
                 ScreenHost.Pump(300);
