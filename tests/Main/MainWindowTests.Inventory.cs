@@ -362,7 +362,9 @@ namespace GalsaNex.Tests.Main
         /// CycleSettings, off for the first data's facility), opened as their menu items open them, for the facility administrator.
         /// Stock Inventory lists the facility's stock items, which are Orders Library items (no resident's: the list joined their
         /// resident and listed none). Its Admin History lists the item's doses given to any resident, by resident (the query took
-        /// the residents' doses of the empty resident: none).
+        /// the residents' doses of the empty resident: none). Resident Cycle Changeover's Mark Resident Complete, with a quantity
+        /// received for the next cycle, asks where it came from in a dialog that shows its Receive and Cancel (they lay under
+        /// its bottom edge), and Receive stores the delivery with the resident's review.
         /// </summary>
         [Fact]
         public void StockInventoryAndCycleChangeoverOpenBehindTheirLicence()
@@ -393,8 +395,21 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<IButtonControl>(Content<StockInventoryControl>(screen), "btnAdminHistory").PerformClick();
                 Assert.Equal("Resident, Ada 2", given);
                 main.ShowPatientCycleChangeover();
-                Content<DortaRex.GalsaNex.Controls.Cycle.PatientCycleChangeoverControl>(screen);
+                var changeover = Content<DortaRex.GalsaNex.Controls.Cycle.PatientCycleChangeoverControl>(screen);
                 ScreenHost.Pump(300);
+                var next = ScreenHost.Field<RadGridView>(ScreenHost.Field<Control>(changeover, "ctlCycleCurrentVsNext"), "gridNext");
+                next.Rows.Single().Cells["ReceivedQty"].Value = 28m;
+                string supplier = ObjectsDatabase.Scalar("SELECT GUID FROM tblMedicationSupplier WHERE MedicationSupplier = 'Main Street Pharmacy'");
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Cycle.CycleReceiveConfirmationDialog>(dialog =>
+                {
+                    var panel = ScreenHost.Field<Panel>(dialog, "contentPanel");
+                    Assert.All(new[] { "btnOK", "btnCancel" }, name => Assert.True(panel.ClientRectangle.Contains(ScreenHost.Field<Control>(dialog, name).Bounds), name));
+                    ScreenHost.Field<DortaRex.GalsaNex.Controls.Simple.SupplierComboBoxEx>(dialog, "cbSupplier").SelectedGUID = new Guid(supplier);
+                    ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick();
+                });
+                ScreenHost.Field<IButtonControl>(changeover, "btnMarkPatientComplete").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("Lisinopril 10 mg tablet 28 1", ObjectsDatabase.Scalar("SELECT MedicationTitle || ' ' || CAST(Quantity AS INT) || ' ' || (SELECT COUNT(*) FROM PatientCycleReview) FROM tblMedCheckEntry"));
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -79,6 +79,9 @@ namespace DortaRex.GalsaNex.Controls.Cycle
             this.cbSupplier = new DortaRex.GalsaNex.Controls.Simple.SupplierComboBoxEx();
             this.btnOK = new Telerik.WinControls.UI.RadButton();
             this.btnCancel = new Telerik.WinControls.UI.RadButton();
+            // Sized before its controls are placed: their bottom anchors keep the distance they are given from the content's
+            // bottom edge, which is the base's smaller one until then.
+            this.ClientSize = new System.Drawing.Size(430, 360);
             this.contentPanel.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -150,7 +153,6 @@ namespace DortaRex.GalsaNex.Controls.Cycle
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
             this.Caption = "Receive Medications";
-            this.ClientSize = new System.Drawing.Size(430, 360);
             this.Name = "CycleReceiveConfirmationDialog";
             this.contentPanel.ResumeLayout(false);
             this.ResumeLayout(false);
