@@ -364,7 +364,8 @@ namespace GalsaNex.Tests.Main
         /// resident and listed none). Its Admin History lists the item's doses given to any resident, by resident (the query took
         /// the residents' doses of the empty resident: none). Resident Cycle Changeover's Mark Resident Complete, with a quantity
         /// received for the next cycle, asks where it came from in a dialog that shows its Receive and Cancel (they lay under
-        /// its bottom edge), and Receive stores the delivery with the resident's review.
+        /// its bottom edge) and lists the facility's suppliers there (it listed none until a message had been shown over it), and
+        /// Receive stores the delivery with the resident's review.
         /// </summary>
         [Fact]
         public void StockInventoryAndCycleChangeoverOpenBehindTheirLicence()
@@ -404,7 +405,9 @@ namespace GalsaNex.Tests.Main
                 {
                     var panel = ScreenHost.Field<Panel>(dialog, "contentPanel");
                     Assert.All(new[] { "btnOK", "btnCancel" }, name => Assert.True(panel.ClientRectangle.Contains(ScreenHost.Field<Control>(dialog, name).Bounds), name));
-                    ScreenHost.Field<DortaRex.GalsaNex.Controls.Simple.SupplierComboBoxEx>(dialog, "cbSupplier").SelectedGUID = new Guid(supplier);
+                    var suppliers = ScreenHost.Field<DortaRex.GalsaNex.Controls.Simple.SupplierComboBoxEx>(dialog, "cbSupplier");
+                    Assert.Equal("-- SELECT --,Main Street Pharmacy", string.Join(",", suppliers.Items.Take(2).Select(item => item.Text)));
+                    suppliers.SelectedGUID = new Guid(supplier);
                     ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick();
                 });
                 ScreenHost.Field<IButtonControl>(changeover, "btnMarkPatientComplete").PerformClick();

@@ -118,6 +118,7 @@ namespace DortaRex.GalsaNex.Controls.Cycle
             this.cbSupplier.Name = "cbSupplier";
             this.cbSupplier.Size = new System.Drawing.Size(308, 20);
             this.cbSupplier.TabIndex = 1;
+            this.cbSupplier.SelectedGUID = new System.Nullable<System.Guid>(System.Guid.Empty);
             // 
             // btnOK
             // 
