@@ -365,7 +365,7 @@ namespace GalsaNex.Tests.Main
         /// the residents' doses of the empty resident: none). Resident Cycle Changeover's Mark Resident Complete, with a quantity
         /// received for the next cycle, asks where it came from in a dialog that shows its Receive and Cancel (they lay under
         /// its bottom edge) and lists the facility's suppliers there (it listed none until a message had been shown over it), and
-        /// Receive stores the delivery with the resident's review.
+        /// Receive stores the delivery with the resident's review. Its Undo Merge shows its Undo and Close (they lay under its edge too).
         /// </summary>
         [Fact]
         public void StockInventoryAndCycleChangeoverOpenBehindTheirLicence()
@@ -413,6 +413,13 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<IButtonControl>(changeover, "btnMarkPatientComplete").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("Lisinopril 10 mg tablet 28 1", ObjectsDatabase.Scalar("SELECT MedicationTitle || ' ' || CAST(Quantity AS INT) || ' ' || (SELECT COUNT(*) FROM PatientCycleReview) FROM tblMedCheckEntry"));
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Cycle.MergeUndoDialog>(dialog =>
+                {
+                    var panel = ScreenHost.Field<Panel>(dialog, "contentPanel");
+                    Assert.All(new[] { "btnUndo", "btnClose" }, name => Assert.True(panel.ClientRectangle.Contains(ScreenHost.Field<Control>(dialog, name).Bounds), name));
+                    dialog.Close();
+                });
+                ScreenHost.Field<IButtonControl>(changeover, "btnUndoMerge").PerformClick();
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -114,6 +114,9 @@ namespace DortaRex.GalsaNex.Controls.Cycle
             this.lvMerges = new System.Windows.Forms.ListView();
             this.btnUndo = new Telerik.WinControls.UI.RadButton();
             this.btnClose = new Telerik.WinControls.UI.RadButton();
+            // Sized before its controls are placed: their bottom anchors keep the distance they are given from the content's
+            // bottom edge, which is the base's smaller one until then.
+            this.ClientSize = new System.Drawing.Size(590, 360);
             this.contentPanel.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -162,7 +165,6 @@ namespace DortaRex.GalsaNex.Controls.Cycle
             // MergeUndoDialog
             // 
             this.Caption = "Undo Merge";
-            this.ClientSize = new System.Drawing.Size(590, 360);
             this.Name = "MergeUndoDialog";
             this.contentPanel.ResumeLayout(false);
             this.ResumeLayout(false);
