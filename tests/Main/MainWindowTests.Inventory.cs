@@ -360,6 +360,12 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// Stock Inventory and Resident Cycle Changeover, whose menu items stay behind their licence features (StockInventory,
         /// CycleSettings, off for the first data's facility), opened as their menu items open them, for the facility administrator.
+        /// Stock Inventory lists the facility's stock items, which are Orders Library items (no resident's: the list joined their
+        /// resident and listed none). Its Admin History lists the item's doses given to any resident, by resident (the query took
+        /// the residents' doses of the empty resident: none). Resident Cycle Changeover's Mark Resident Complete, with a quantity
+        /// received for the next cycle, asks where it came from in a dialog that shows its Receive and Cancel (they lay under
+        /// its bottom edge) and lists the facility's suppliers there (it listed none until a message had been shown over it), and
+        /// Receive stores the delivery with the resident's review. Its Undo Merge shows its Undo and Close (they lay under its edge too).
         /// </summary>
         [Fact]
         public void StockInventoryAndCycleChangeoverOpenBehindTheirLicence()
@@ -369,11 +375,51 @@ namespace GalsaNex.Tests.Main
                 Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
                 var main = (MainForm)screen.Window;
                 Assert.False(DortaRex.GalsaNex.Objects.EnvironmentInfo.FeatureList.StockInventory || DortaRex.GalsaNex.Objects.EnvironmentInfo.FeatureList.CycleSettings);
+                ObjectsDatabase.Exec("INSERT INTO tblOrderTemplateCategory (GUID, AssistedLivingCenterGUID, CategoryName, CategoryGroup, SeqNo) "
+                    + "SELECT '3cb4becb-0f94-433a-bd3a-b521015929b5', GUID, 'Cabinet', 'Order', 0 FROM tblOrganization WHERE OrganizationName = 'Maple House';"
+                    + "INSERT INTO tblOrderTemplate (GUID, CategoryGUID, TreatmentGUID, OrderTitle) VALUES ('39cddaf5-1dcc-41b5-a16e-b52101595b1c', "
+                    + "'3cb4becb-0f94-433a-bd3a-b521015929b5', 'f79ae894-7f57-45cb-8626-b52101595b14', 'Cabinet Tylenol');"
+                    + "INSERT INTO tblTreatment (GUID, PatientGUID, Description, TreatmentType, OrderTypeCode, PRN, IsStockItem, StartDate, EndDate) VALUES "
+                    + "('f79ae894-7f57-45cb-8626-b52101595b14', '00000000-0000-0000-0000-000000000000', 'Acetaminophen', 'MedicationTreatment', 'M', 'Y', 1, '2024-01-01', '2049-12-31')");
+                ObjectsDatabase.Exec("INSERT INTO tblTreatmentResult (GUID, Version, TreatmentGUID, PatientGUID, ScheduledTime, AdministeredTime, ContactGUID, Doses, IsStockItem) "
+                    + "VALUES ('77777777-2222-4333-8444-555555555501', 1, 'f79ae894-7f57-45cb-8626-b52101595b14', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', '9999-12-31 23:59:59', @p0, "
+                    + "'8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02', 2, 1)", DateTime.Now.AddHours(-1));
                 main.ShowStockInventory();
-                Content<StockInventoryControl>(screen);
+                var stock = ScreenHost.Field<RadGridView>(Content<StockInventoryControl>(screen), "grvStocks");
+                Assert.Equal("Acetaminophen", string.Join(",", stock.Rows.Select(row => row.Cells["MedicationName"].Value)));
+                string given = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.StockItemHistoryDialog>(dialog =>
+                {
+                    given = string.Join(",", ScreenHost.Field<RadGridView>(dialog, "grdHistory").Rows.Select(row => row.Cells["colOrderName"].Value + " " + row.Cells["colDoses"].Value));
+                    dialog.Close();
+                });
+                ScreenHost.Field<IButtonControl>(Content<StockInventoryControl>(screen), "btnAdminHistory").PerformClick();
+                Assert.Equal("Resident, Ada 2", given);
                 main.ShowPatientCycleChangeover();
-                Content<DortaRex.GalsaNex.Controls.Cycle.PatientCycleChangeoverControl>(screen);
+                var changeover = Content<DortaRex.GalsaNex.Controls.Cycle.PatientCycleChangeoverControl>(screen);
                 ScreenHost.Pump(300);
+                var next = ScreenHost.Field<RadGridView>(ScreenHost.Field<Control>(changeover, "ctlCycleCurrentVsNext"), "gridNext");
+                next.Rows.Single().Cells["ReceivedQty"].Value = 28m;
+                string supplier = ObjectsDatabase.Scalar("SELECT GUID FROM tblMedicationSupplier WHERE MedicationSupplier = 'Main Street Pharmacy'");
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Cycle.CycleReceiveConfirmationDialog>(dialog =>
+                {
+                    var panel = ScreenHost.Field<Panel>(dialog, "contentPanel");
+                    Assert.All(new[] { "btnOK", "btnCancel" }, name => Assert.True(panel.ClientRectangle.Contains(ScreenHost.Field<Control>(dialog, name).Bounds), name));
+                    var suppliers = ScreenHost.Field<DortaRex.GalsaNex.Controls.Simple.SupplierComboBoxEx>(dialog, "cbSupplier");
+                    Assert.Equal("-- SELECT --,Main Street Pharmacy", string.Join(",", suppliers.Items.Take(2).Select(item => item.Text)));
+                    suppliers.SelectedGUID = new Guid(supplier);
+                    ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick();
+                });
+                ScreenHost.Field<IButtonControl>(changeover, "btnMarkPatientComplete").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("Lisinopril 10 mg tablet 28 1", ObjectsDatabase.Scalar("SELECT MedicationTitle || ' ' || CAST(Quantity AS INT) || ' ' || (SELECT COUNT(*) FROM PatientCycleReview) FROM tblMedCheckEntry"));
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Cycle.MergeUndoDialog>(dialog =>
+                {
+                    var panel = ScreenHost.Field<Panel>(dialog, "contentPanel");
+                    Assert.All(new[] { "btnUndo", "btnClose" }, name => Assert.True(panel.ClientRectangle.Contains(ScreenHost.Field<Control>(dialog, name).Bounds), name));
+                    dialog.Close();
+                });
+                ScreenHost.Field<IButtonControl>(changeover, "btnUndoMerge").PerformClick();
                 Assert.Empty(screen.Errors);
             }));
         }
