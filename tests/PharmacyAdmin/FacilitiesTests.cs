@@ -133,7 +133,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         /// <summary>
         /// The Facilities screen saves Maple House's edited phone number and picked status (Mono's drop-down raised no
         /// TextChanged on a pick, so its Text binding never wrote it) and time zone, picked after another and none (its box,
-        /// bound twice, told no change; none is written as null) and, on its Users tab, a user's edited details with her roles:
+        /// bound twice, told no change; none is written as null), refuses a letter in the Corporate Parent ID without an error, and, on its Users tab, a user's edited details with her roles:
         /// the roles box lists the facility's roles, hers selected (it listed the facility's users, so her role showed as none),
         /// and a role added to hers is saved with them.
         /// </summary>
@@ -152,6 +152,13 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     ScreenHost.Field<ComboBox>(profile, "organizationStatusComboBox1").SelectedItem = "Test";
                     foreach (string zone in new[] { "GMT", "- SELECT -", "Central Time" })
                         ScreenHost.Field<TimezoneComboBox>(profile, "timezoneComboBox1").SelectedItem = zone;
+                    // A letter typed into the Corporate Parent ID (a number) is kept out of the facility, not thrown as an
+                    // Application Error (Mono's binding drops the designer's formattingEnabled), and the box emptied again.
+                    ScreenHost.Field<TabControl>(profile, "tabMain").SelectedTab = ScreenHost.Field<TabPage>(profile, "tpConfig");
+                    ScreenHost.Pump(300);
+                    ScreenHost.Field<TextBox>(profile, "txtCorpId").Text = "x";
+                    Assert.Null(profile.ALC.CorporateOrganizationId);
+                    ScreenHost.Field<TextBox>(profile, "txtCorpId").Text = "";
                     Save(profile);
                     // Saved, a phone typed and cancelled, twice, is undone each time (Mono's binding begins no edit after a save,
                     // nor on Maple House bound again by a Cancel: Cancel undid nothing).

@@ -398,7 +398,8 @@ namespace DortaRex.GalsaNex.Controls.Admin
             // 
             // txtCorpId
             // 
-            this.txtCorpId.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.assistedLivingCenterBindingSource, "CorporateOrganizationId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            // FormattingEnabled again: Mono's Binding constructor drops it (a letter typed into the number then threw).
+            this.txtCorpId.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.assistedLivingCenterBindingSource, "CorporateOrganizationId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged) { FormattingEnabled = true });
             this.txtCorpId.Location = new System.Drawing.Point(138, 14);
             this.txtCorpId.Name = "txtCorpId";
             this.txtCorpId.Size = new System.Drawing.Size(100, 20);
