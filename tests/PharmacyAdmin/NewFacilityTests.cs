@@ -22,7 +22,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
     {
         /// <summary>
         /// Oak Lodge has no roles of its own: its Users tab offers the built-in ones (the first data had none, and the
-        /// role picker opened empty), and a user saved with one signs in with its rights.
+        /// role picker opened empty), no user is bound while it lists none, and a user saved with one signs in with its rights.
         /// </summary>
         [Fact]
         public void NewFacilitysUserIsGivenABuiltInRoleAndSignsInWithIt()
@@ -32,6 +32,8 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 using (var screen = OakLodge(out ALCAdmin admin, "tpUsers"))
                 {
                     var users = ScreenHost.Field<ManageUsers>(admin, "alcUserAdmin1");
+                    // No user is bound while Oak Lodge lists none (the pharmacy's administrator, listed before, stayed bound and editable).
+                    Assert.Null(users.User);
                     Press(users, "ibtnNew");
                     foreach (var field in new[] { "firstNameTextBox:Olive", "lastNameTextBox:Oak", "txtInitials:OO", "usernameTextBox:oliveoak", "tbPassword:Olive#2024", "tbReenterPassword:Olive#2024" })
                         ScreenHost.Field<TextBox>(users, field.Split(':')[0]).Text = field.Split(':')[1];

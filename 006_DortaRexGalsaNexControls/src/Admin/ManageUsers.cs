@@ -528,7 +528,8 @@ namespace DortaRex.GalsaNex.Controls.Admin
             UserRoleDetails selectedItem = this.SelectedUser;
             string currentUserName = usernameTextBox.Text;
             this.FillUsersList();
-            _user = selectedItem != null ? Objects.Business.Security.User.Get(selectedItem.UserId) : null;
+            // Kept only while the refilled list holds her: another facility's list (or an empty one) left her bound and editable.
+            _user = selectedItem != null && _users.Any(u => u.UserId == selectedItem.UserId) ? Objects.Business.Security.User.Get(selectedItem.UserId) : null;
             if (!string.IsNullOrEmpty(currentUserName))
             {
                 var itemFind = lvUsers.Items.Cast<ListViewItem>().
