@@ -1,14 +1,17 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls;
 using DortaRex.GalsaNex.Controls.OrderMgmt;
 using DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement;
+using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Forms;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.UserControls;
 using GalsaNex.Tests.Controls;
 using GalsaNex.Tests.Objects;
@@ -36,14 +39,36 @@ namespace GalsaNex.Tests.Main
             return residents;
         }
 
+        /// <summary>Answers the next file dialog (Mono's: the file's name typed, then Open) with the given file.</summary>
+        private static void PickFile(string file)
+        {
+            var watch = new Timer { Interval = 100 };
+            watch.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal
+                    && AllControls(f).OfType<Button>().Any(b => b.Text == "Open"));
+                if (dialog == null) return;
+                watch.Dispose();
+                AllControls(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                AllControls(dialog).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            };
+            watch.Start();
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
+            => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+
         /// <summary>
         /// Ada's Wounds tab: a skin tear added at a location of the first data (Front, Arm, Left forearm); an assessment that
         /// makes it Healing is listed (the wound list's reload handed the reselected wound to a new tab as it looked like
-        /// another, and the assessments' wound was lost: Application Error); the care plan's Add links her Lisinopril, which
-        /// Change Status > Resolved offers to discontinue; an observation added in the Care History tab is listed and can be
-        /// edited there (its View/Edit stayed greyed: the stand-in grid raised no SelectionChanged as the reload selected it);
-        /// one from her Charting button and one from the home Charting (her picked, then her wound) are stored under the wound
-        /// at the time shown; leaving her screen shows no error (the page view's selected page once its pages were gone).
+        /// another, and the assessments' wound was lost: Application Error), with a file attached through its Select File...,
+        /// whose type defaults to 'Wound Assessment'; the Attachments tab's Add takes a file of the type Other and lists both
+        /// (the first data had no document kinds Wound and WoundAssessment: Add was greyed, the type list empty); the care
+        /// plan's Add links her Lisinopril, which Change Status > Resolved offers to discontinue; an observation added in the
+        /// Care History tab is listed and can be edited there (its View/Edit stayed greyed: the stand-in grid raised no
+        /// SelectionChanged as the reload selected it); one from her Charting button and one from the home Charting (her
+        /// picked, then her wound) are stored under the wound at the time shown; leaving her screen shows no error (the page
+        /// view's selected page once its pages were gone).
         /// </summary>
         [Fact]
         public void WoundIsAssessedObservedAndGivenItsCarePlan()
@@ -71,8 +96,20 @@ namespace GalsaNex.Tests.Main
                 var pages = ScreenHost.Field<RadPageView>(wounds, "tabViewLab");
                 pages.SelectedPage = ScreenHost.Field<RadPageViewPage>(wounds, "pageAssessments");
                 var assessments = ScreenHost.Field<AssessmentsControl>(wounds, "ctlAssessments");
+                string notes = Path.Combine(Path.GetTempPath(), "assessment.txt"), photo = Path.Combine(Path.GetTempPath(), "forearm.png");
+                File.WriteAllText(notes, "Tear 2 cm, edges clean.");
+                File.WriteAllBytes(photo, new byte[] { 0x89, 0x50, 0x4E, 0x47 });
+                string assessmentType = null;
                 ScreenHost.Answer<AddWoundAssessmentDialog>(dialog =>
                 {
+                    ScreenHost.Answer<WoundAttachmentInfoDialog>(info =>
+                    {
+                        assessmentType = info.DocumentType;
+                        if (assessmentType == "Wound Assessment") ScreenHost.Field<RadButton>(info, "btnSave").PerformClick();
+                        else info.Close();
+                    });
+                    PickFile(notes);
+                    ScreenHost.Field<RadButton>(dialog, "btnAttach").PerformClick();
                     ScreenHost.Field<RadDropDownList>(dialog, "cboWoundStatus").SelectedValue = WoundStatus.Healing;
                     ScreenHost.Field<RadTextBox>(dialog, "txtCompletedBy").Text = "Fran";
                     ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
@@ -81,6 +118,23 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Empty(screen.Errors);
                 Assert.Equal(1, ScreenHost.Field<RadGridView>(assessments, "grdAssessments").Rows.Count);
+                Assert.Equal("Wound Assessment", assessmentType);
+                pages.SelectedPage = ScreenHost.Field<RadPageViewPage>(wounds, "pageAttachments");
+                var attachments = ScreenHost.Field<WoundAttachmentsControl>(wounds, "ctlWoundAttachments");
+                Assert.True(ScreenHost.Field<RadButton>(attachments, "btnAdd").Enabled);
+                ScreenHost.Answer<WoundAttachmentInfoDialog>(info =>
+                {
+                    var types = ScreenHost.Field<RadDropDownList>(info, "cboDocumentType");
+                    types.SelectedIndex = types.FindStringExact("Other");
+                    ScreenHost.Field<RadButton>(info, "btnSave").PerformClick();
+                });
+                PickFile(photo);
+                ScreenHost.Field<RadButton>(attachments, "btnAdd").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("assessment.txt Wound Assessment,forearm.png Other", string.Join(",", ScreenHost.Field<RadGridView>(attachments, "grdAttachment").Rows
+                    .Select(r => (WoundAttachmentInfo)r.DataBoundItem).Select(a => a.AttachmentFileName + " " + a.DocumentType).OrderBy(a => a)));
+                File.Delete(notes);
+                File.Delete(photo);
                 // View/Edit shows the status the assessment gave the wound, and Save keeps it.
                 string status = null;
                 ScreenHost.Answer<AddWoundDialog>(dialog =>
