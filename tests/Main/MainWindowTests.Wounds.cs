@@ -46,17 +46,14 @@ namespace GalsaNex.Tests.Main
             watch.Tick += (s, e) =>
             {
                 Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal
-                    && AllControls(f).OfType<Button>().Any(b => b.Text == "Open"));
+                    && MenuAndGroupScreensTests.Runner.All(f).OfType<Button>().Any(b => b.Text == "Open"));
                 if (dialog == null) return;
                 watch.Dispose();
-                AllControls(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                AllControls(dialog).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                MenuAndGroupScreensTests.Runner.All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                MenuAndGroupScreensTests.Runner.All(dialog).OfType<Button>().First(b => b.Text == "Open").PerformClick();
             };
             watch.Start();
         }
-
-        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
-            => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
 
         /// <summary>
         /// Ada's Wounds tab: a skin tear added at a location of the first data (Front, Arm, Left forearm); an assessment that
