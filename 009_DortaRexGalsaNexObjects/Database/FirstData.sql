@@ -153,16 +153,20 @@ INSERT INTO NotificationTemplate (Id, Name, TemplateHTML, Category) VALUES
      'Notify <a href="@Recipients-Recipient=">recipients</a> when a resident is admitted.', 'Residents');
 
 -- The kinds of document attached to the facility (Admin > Documents), to a resident, to an order, to a wound (its
--- Attachments tab) and to a wound's assessment (its Select File...), for every organisation, by the name of their
--- DocumentReferenceType, with the rights to view, add and edit them (ViewDashboard 24 and EditFacilitySettings 11;
--- ViewResidentDocuments 52 and ManageResidentDocuments 50) and their document types, the first the default.
+-- Attachments tab), to a wound's assessment (its Select File...), to a facility task (the Task Center's paperclip) and to
+-- a lab result (its Attach Document), for every organisation, by the name of their DocumentReferenceType, with the rights
+-- to view, add and edit them (ViewDashboard 24 and EditFacilitySettings 11; ViewResidentDocuments 52 and
+-- ManageResidentDocuments 50; ViewDashboard 24 and EditOrgTask 55; ViewOrders 1, RecordLabs 62 and RecordLabResults 63)
+-- and their document types, the first the default.
 
 INSERT INTO DocumentAttachmentReferenceType (Id, OrganizationId, ReferenceType, Name, ViewPermission, AddPermission, EditPermission, IsDeleted, DocumentTypes) VALUES
     ('8b9c0d1e-2f3a-4b4c-9d5e-6f7a8b9c0d01', NULL, 'Facility', 'Facility Documents', 24, 11, 11, 0, 'Policy,Inspection,Other'),
     ('8b9c0d1e-2f3a-4b4c-9d5e-6f7a8b9c0d02', NULL, 'Patient', 'Resident Documents', 52, 50, 50, 0, 'Face Sheet,Physician Order,Insurance,Other'),
     ('8b9c0d1e-2f3a-4b4c-9d5e-6f7a8b9c0d03', NULL, 'Treatment', 'Order Documents', 52, 50, 50, 0, 'Physician Order,Prescription,Other'),
     ('8b9c0d1e-2f3a-4b4c-9d5e-6f7a8b9c0d04', NULL, 'Wound', 'Wound Documents', 52, 50, 50, 0, 'Wound Photo,Wound Assessment,Other'),
-    ('8b9c0d1e-2f3a-4b4c-9d5e-6f7a8b9c0d05', NULL, 'WoundAssessment', 'Wound Assessment Documents', 52, 50, 50, 0, 'Wound Assessment,Wound Photo,Other');
+    ('8b9c0d1e-2f3a-4b4c-9d5e-6f7a8b9c0d05', NULL, 'WoundAssessment', 'Wound Assessment Documents', 52, 50, 50, 0, 'Wound Assessment,Wound Photo,Other'),
+    ('8b9c0d1e-2f3a-4b4c-9d5e-6f7a8b9c0d06', NULL, 'FacilityTask', 'Facility Task Documents', 24, 55, 55, 0, 'Checklist,Inspection,Other'),
+    ('8b9c0d1e-2f3a-4b4c-9d5e-6f7a8b9c0d07', NULL, 'LabResult', 'Lab Result Documents', 1, 62, 63, 0, 'Lab Report,Other');
 
 -- The questions a user picks from for a self-service password reset (asked at the first sign-in).
 

@@ -181,6 +181,21 @@ namespace GalsaNex.Tests.Main
                 Assert.Equal("Sign the visitor log,Check the fridge", Tasks("grdFutureTasks"));
                 ScreenHost.Field<ComboBox>(dashboard, "cboShow").SelectedItem = QueryingPeriodType.CurrentShift;
                 ScreenHost.Pump(300);
+                // Its Open Task Center shows the tasks; a task's paperclip opens its documents, of the first data's facility task
+                // kind, with Add on (there was no such kind: the paperclip stayed greyed).
+                ScreenHost.Field<RadButton>(dashboard, "btnOpenTaskCenter").PerformClick();
+                ScreenHost.Pump(500);
+                var center = Content<TaskCenter>(screen);
+                ScreenHost.Field<ListView>(center, "lvTasks").Items.Cast<ListViewItem>().First(i => i.Text == "Check the fridge").Selected = true;
+                ScreenHost.Pump(300);
+                var clip = ScreenHost.Field<RadButton>(ScreenHost.Field<DocumentAttachmentButton>(center, "btnAttachments"), "btnDocs");
+                Assert.True(clip.Enabled, "the task's paperclip is greyed");
+                clip.PerformClick();
+                ScreenHost.Pump(500);
+                var documents = Application.OpenForms.OfType<DocumentAttachmentsFrm>().Single();
+                Assert.Equal("Documents for Check the fridge", documents.Caption);
+                Assert.True(ScreenHost.Field<RadButton>(ScreenHost.Field<DocumentAttachmentsControl>(documents, "documentAttachmentsControl1"), "btnNew").Enabled);
+                documents.Dispose();
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -115,15 +115,22 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadButton>(history, "btnEnterResult").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("HGB 13.5,WBC 7.2", string.Join(",", ((PatientLabInfo)labs.Rows.Single().DataBoundItem).Components.Select(c => c.EntryName + " " + c.RawResult)));
+                // Its Attach Document stores the file as the first data's lab result kind's first type (there was no such kind: no type).
+                string report = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "urinalysis.txt");
+                System.IO.File.WriteAllText(report, "Appearance clear.");
                 ScreenHost.Answer<LabResultsUpdateFrm>(dialog =>
                 {
                     ScreenHost.Field<ComboBox>(dialog, "cboLabType").SelectedIndex = 2;
                     ScreenHost.Field<DataGridView>(dialog, "gridComponents").Rows[0].Cells[1].Value = "Clear";
+                    ScreenHost.Answer<LabResultAttachmentInfo>(info => ScreenHost.Field<RadButton>(info, "btnSave").PerformClick());
+                    PickFile(report);
+                    ScreenHost.Field<RadButton>(dialog, "btnAttach").PerformClick();
                     ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
                 });
                 ScreenHost.Field<RadButton>(history, "btnOtherResult").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Contains("Appearance Clear", labs.Rows.SelectMany(r => ((PatientLabInfo)r.DataBoundItem).Components).Select(c => c.EntryName + " " + c.RawResult));
+                Assert.Equal("urinalysis.txt Lab Report", ObjectsDatabase.Scalar("SELECT FileName || ' ' || IFNULL(DocumentType, '') FROM tblDocumentAttachment"));
 
                 // Under a newer collection without results, a result saved on the second row leaves View/Edit on (the grid selected
                 // it beside the first row, whose state the buttons took), and the blood count's row shows both its results' lines.
