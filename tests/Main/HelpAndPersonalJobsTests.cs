@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.Admin;
 using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Controls.Messaging;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Controls.Themes;
 using DortaRex.GalsaNex.Core;
@@ -113,10 +114,54 @@ namespace GalsaNex.Tests.Main
                 Run(r => r.Exports()));
         }
 
+        /// <summary>
+        /// The message sent, read by the nurse and printed (its Print, the print dialog's OK) on the print server stand-in's printer:
+        /// the page, rendered at a dot a page unit, holds its From, Sent, To and Subject rows (each text was clipped to its measured
+        /// rectangle, which Mono's printer graphics placed at another scale than the text: only the top of the From row was inked).
+        /// </summary>
         [Fact]
         public void MessageToTheNurseIsSentAndRead()
         {
-            Assert.Equal("OK;Invalid Message Entry;Fran Admin: Cart check", Run(r => r.Message()));
+            int port = GalsaNex.Tests.Providers.ProviderTestHost.FreePort();
+            using (var printer = new PrintServer.PrintServer(Path.Combine(Path.GetTempPath(), "printed-" + Guid.NewGuid().ToString("N")), port))
+            {
+                Environment.SetEnvironmentVariable("CUPS_SERVER", "127.0.0.1:" + port);
+                try
+                {
+                    // On a thread of its own: libcups keeps, a thread, the print server it reached first (another test's).
+                    string read = null;
+                    Exception failure = null;
+                    var thread = new System.Threading.Thread(() => { try { read = Run(r => r.Message()); } catch (Exception ex) { failure = ex; } });
+                    thread.SetApartmentState(System.Threading.ApartmentState.STA);
+                    thread.Start();
+                    thread.Join();
+                    if (failure != null) throw failure;
+                    Assert.Equal("OK;Invalid Message Entry;Fran Admin: Cart check", read);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("CUPS_SERVER", null);
+                }
+                string page = Assert.Single(printer.Printed) + ".png";
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("gs", "-q -dSAFER -dBATCH -dNOPAUSE -sDEVICE=pnggray -r100 -sOutputFile=" + page + " " + printer.Printed[0]) { UseShellExecute = false }).WaitForExit();
+                using (var png = new Bitmap(new MemoryStream(File.ReadAllBytes(page))))
+                {
+                    Directory.Delete(Path.GetDirectoryName(page), true);
+                    // The four labels, below the title's rule, and the Subject row's value.
+                    Assert.InRange(Ink(png, new Rectangle(0, 28, 110, 70)).Height, 50, 70);
+                    Assert.False(Ink(png, new Rectangle(110, 74, 400, 16)).IsEmpty);
+                }
+            }
+        }
+
+        /// <summary>The bounds of the page's ink (its dark dots) in an area of it.</summary>
+        static Rectangle Ink(Bitmap page, Rectangle area)
+        {
+            var ink = Rectangle.Empty;
+            for (int y = area.Top; y < area.Bottom; y++)
+                for (int x = area.Left; x < area.Right; x++)
+                    if (page.GetPixel(x, y).R < 128) ink = ink.IsEmpty ? new Rectangle(x, y, 1, 1) : Rectangle.Union(ink, new Rectangle(x, y, 1, 1));
+            return ink;
         }
 
         public class Runner : MarshalByRefObject
@@ -318,7 +363,25 @@ namespace GalsaNex.Tests.Main
                     }
                 });
                 return sent + ";" + SignedIn("nurse", "Nurse#2024", () =>
-                    string.Join(",", MessageList.GetUnreadMessages().Select(m => m.SenderName + ": " + m.Subject)));
+                {
+                    var unread = MessageList.GetUnreadMessages();
+                    // Her Print of it, its print dialog (Mono's DialogForm) answered OK.
+                    using (var form = new Form())
+                    using (var details = new MessageDetails { Dock = DockStyle.Fill, Message = unread.First() })
+                    using (var ok = new Timer { Interval = 100 })
+                    {
+                        form.Controls.Add(details);
+                        form.Show();
+                        ok.Tick += (s, e) =>
+                        {
+                            var print = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                            if (print != null) AdminSettingsTests.Runner.All(print).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                        };
+                        ok.Start();
+                        ScreenHost.Field<RadButton>(details, "btnPrint").PerformClick();
+                    }
+                    return string.Join(",", unread.Select(m => m.SenderName + ": " + m.Subject));
+                });
             }
 
             /// <summary>

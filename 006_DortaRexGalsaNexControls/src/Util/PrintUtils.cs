@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Collections.Generic;
 
@@ -100,7 +101,18 @@ namespace DortaRex.GalsaNex.Controls.Util
             // Bottom.
             Rectangle layoutRect = new Rectangle(new Point((int)point2.X, (int)point2.Y), new Size((int)size.Width, (int)size.Height));
 
-            pGraphics.DrawString(sText, pFont, Brushes.Black, layoutRect, format);
+            // Drawn as ReportPrinter.PrintAligned draws its text: a path, its em in page units, filled through a clip (Mono's
+            // printer graphics draws a string in points, not its 1/100 inch, so the string was clipped to this rectangle). Its lines
+            // are those wrapped above: Mono measures a string a little narrower than its outline, which is not wrapped again.
+            format.FormatFlags |= StringFormatFlags.NoWrap;
+            using (var path = new GraphicsPath())
+            {
+                path.AddString(sText, pFont.FontFamily, (int)pFont.Style, pFont.GetHeight(pGraphics) * pFont.FontFamily.GetEmHeight(pFont.Style) / pFont.FontFamily.GetLineSpacing(pFont.Style), new RectangleF(layoutRect.X, layoutRect.Y, layoutRect.Width, 0), format);
+                var state = pGraphics.Save();
+                pGraphics.SetClip(path, CombineMode.Intersect);
+                pGraphics.FillRectangle(Brushes.Black, path.GetBounds());
+                pGraphics.Restore(state);
+            }
             return layoutRect;
         }
 
