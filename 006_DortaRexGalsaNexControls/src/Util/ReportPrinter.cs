@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Linq;
 
 namespace DortaRex.GalsaNex.Controls.Util
@@ -388,17 +387,8 @@ namespace DortaRex.GalsaNex.Controls.Util
 
             var pt = PointF.Add(location, corr);
             var rcText = new RectangleF(pt, dim);
-            // The text is a path, placed and sized (its em in page units) as the lines are: Mono's printer graphics draws a
-            // string in points, not its 1/100 inch. It wraps at maxWidth as measured; no height, so no line of it is cut.
-            // Black fills it as a clip: Mono's FillPath also strokes a path a point wide, which blots small type.
-            using (var path = new GraphicsPath())
-            {
-                path.AddString(sText, pFont.FontFamily, (int)pFont.Style, pFont.GetHeight(pGraphics) * pFont.FontFamily.GetEmHeight(pFont.Style) / pFont.FontFamily.GetLineSpacing(pFont.Style), new RectangleF(pt, new SizeF(maxWidth, 0)), StringFormat.GenericDefault);
-                var state = pGraphics.Save();
-                pGraphics.SetClip(path, CombineMode.Intersect);
-                pGraphics.FillRectangle(Brushes.Black, path.GetBounds());
-                pGraphics.Restore(state);
-            }
+            // The text is a path, placed as the lines are (PrintUtils.FillText); it wraps at maxWidth as measured.
+            PrintUtils.FillText(pGraphics, sText, pFont, new RectangleF(pt, new SizeF(maxWidth, 0)), StringFormat.GenericDefault);
 
             return Rectangle.Round(rcText);
         }
