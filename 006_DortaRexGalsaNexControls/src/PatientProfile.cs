@@ -166,6 +166,16 @@ namespace DortaRex.GalsaNex.Controls
 		{
 			InitializeComponent();
 
+			// Mono's binding writes each box into the resident as it is bound (.NET's writes only a box edited): her empty
+			// preferred name, physical ID, record number and medical history went from no value to "", stored and logged as
+			// changes by her next save (with no edit). An empty box is no value.
+			foreach (var box in new Control[] { nickNameTextBox, physicalIDTextBox, tbMedicalRecordNo, txtMedicalHistory })
+			{
+				Binding binding = box.DataBindings["Text"];
+				binding.FormattingEnabled = true;
+				binding.Parse += (sender, e) => { if ("".Equals(e.Value)) e.Value = null; };
+			}
+
 			// The 911 setting is not read in the designer; there the field stays false.
 			if (!InDesignMode(this))
 				_quickPrintEnabled = ReportsUsedFor911.Enabled;

@@ -99,6 +99,10 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 // The pharmacy's Resident Admit/Discharge reads the leave's reason in Details.
                 Assert.Equal("Hospital visit", ObjectsDatabase.Scalar("SELECT EventDetails FROM tblDataReview WHERE ReviewType = 'PatientLeave'"));
+                // That save, her first, stores no empty preferred name, physical ID, record number or medical history (Mono's binding
+                // wrote "" into each as she was bound, logged as her changes).
+                Assert.Equal("", ObjectsDatabase.Scalar("SELECT COALESCE(group_concat(d.FieldName), '') FROM tblChangeLogDetail d JOIN tblChangeLog l ON l.GUID = d.ChangeGUID"
+                    + " WHERE l.ObjectGuid = '" + Ada + "' AND d.FieldName IN ('NickName', 'PhysicalID', 'MedicalRecordNo', 'MedicalHistory')"));
                 ScreenHost.Answer<SupendTreatmentsDialog>(dialog => { dialog.PeriodEnd = DateTime.Today.AddDays(3); ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick(); });
                 ScreenHost.Field<RadButton>(profile, "btnExpectedReturn").PerformClick();
                 profile.Save();
