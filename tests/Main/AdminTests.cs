@@ -41,7 +41,7 @@ namespace GalsaNex.Tests.Main
                 Environment.SetEnvironmentVariable("CUPS_SERVER", "127.0.0.1:" + port);
                 try
                 {
-                    Assert.Equal("Fire drill policy Policy policy.pdf True True 1;This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?",
+                    Assert.Equal("Fire drill policy Inspection Inspection policy.pdf True True 1;This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?",
                         ProgramStartTests.InProgram<Runner>(runner => runner.Documents()));
                 }
                 finally
@@ -155,7 +155,8 @@ namespace GalsaNex.Tests.Main
             /// <summary>
             /// Admin > Documents of the facility: New (the file picked in its file dialog), a title, Save; Download... (clear of the Title box) writes the same
             /// bytes to the file named in its dialog, once the user is sure of a file not yet scanned for viruses (its read's DATALENGTH
-            /// was no SQLite function); View... shows the PDF's one page (the viewer read it from where the PDF check had left it).
+            /// was no SQLite function); View... shows the PDF's one page (the viewer read it from where the PDF check had left it); another type
+            /// picked alone is saved.
             /// Signed out, as Log Off does, the screen closes with no dialog.
             /// </summary>
             public string Documents() => Admin(() =>
@@ -180,8 +181,11 @@ namespace GalsaNex.Tests.Main
                     // Print... of the PDF: its print dialog (the viewer raises DocumentLoaded from its element) answered OK.
                     Click(Named<Control>(screen, "btnPrint"));
                     ScreenHost.Pump(1000);
+                    // Its type picked alone is saved (Mono's drop-down list raised no TextChanged as the pick changed: Save stayed greyed).
+                    Named<ComboBox>(screen, "cmbDocumentType").SelectedItem = "Inspection";
+                    Click(Named<Control>(screen, "btnSave"));
                     string shown = string.Join(",", Named<RadGridView>(screen, "grdDocuments").Rows.Select(r => r.Cells["Title"].Value + " " + r.Cells["DocumentType"].Value))
-                        + " " + ObjectsDatabase.Scalar("SELECT FileName FROM tblDocumentAttachment") + " " + (File.Exists(file + ".copy") && File.ReadAllBytes(file + ".copy").SequenceEqual(File.ReadAllBytes(file))) + " " + clear + " " + pages;
+                        + " " + ObjectsDatabase.Scalar("SELECT DocumentType || ' ' || FileName FROM tblDocumentAttachment") + " " + (File.Exists(file + ".copy") && File.ReadAllBytes(file + ".copy").SequenceEqual(File.ReadAllBytes(file))) + " " + clear + " " + pages;
                     // Log Off signs the user out, then closes the screen with its document picked: no dialog (Mono's grid cleared its
                     // selection as it was disposed, and the screen asked the signed-out user's rights: "Your login to GalsaNex has expired").
                     UserPrincipal.Logout();

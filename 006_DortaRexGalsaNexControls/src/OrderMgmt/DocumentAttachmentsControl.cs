@@ -775,6 +775,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         private void cmbDocumentType_SelectedIndexChanged(object sender, EventArgs e)
         {
             pnlOrderList.Visible = ShouldDisplayOrderList(cmbDocumentType.SelectedItem as string);
+            // Mono's drop-down list raises no TextChanged as its pick changes (.NET's does): a type picked alone left Save greyed.
+            CheckChanges();
         }
 
         bool ShouldDisplayOrderList(string docType)
