@@ -2724,6 +2724,13 @@ BEGIN
     UPDATE tblTreatmentRequest SET ReferenceNo = (SELECT COALESCE(MAX(ReferenceNo), 0) + 1 FROM tblTreatmentRequest) WHERE GUID = NEW.GUID;
 END;
 
+-- An Info Orders Library order's new text is the text of every resident's informational order made from it (the library's
+-- Edit: "The text on all existing Informational Orders will be updated."; the code saves the library's order alone).
+CREATE TRIGGER tblInfoCategoryValue_OrderText AFTER UPDATE OF OrderText ON tblInfoCategoryValue WHEN NEW.OrderText IS NOT OLD.OrderText
+BEGIN
+    UPDATE tblStandingOrder SET Description = NEW.OrderText WHERE CategoryValueGUID = NEW.GUID;
+END;
+
 -- Stored procedures. SQLite has none: as in SQL Server (sys.sql_modules) each one is kept here by its
 -- name with its CREATE PROCEDURE text, and Core's command wrapper runs its body in place of a
 -- stored-procedure command or an EXEC statement on this database (each parameter standing for its

@@ -43,7 +43,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void InfoOrdersLibraryAddsAnOrderToACategory()
         {
-            Assert.Equal("Diet: Low salt diet (MAR, Med Pass);", ProgramStartTests.InProgram<Runner>(runner => runner.InfoOrdersLibrary()));
+            Assert.Equal("Diet: Low sodium diet (MAR, Med Pass) Low sodium diet;", ProgramStartTests.InProgram<Runner>(runner => runner.InfoOrdersLibrary()));
         }
 
         [Fact]
@@ -162,20 +162,28 @@ namespace GalsaNex.Tests.Main
                 return editor;
             }
 
-            /// <summary>A category and an order of it, each named in the New dialog.</summary>
+            /// <summary>
+            /// A category and an order of it, each named in the New dialog; the order given to Ada (as Pick from List stores it),
+            /// then its text changed through Edit (confirmed): the library's order and hers read the new text.
+            /// </summary>
             public string InfoOrdersLibrary() => Admin(() =>
             {
                 var screen = new AdminInfoOrdersControl();
-                var names = new Queue<string>(new[] { "Diet", "Low salt diet" });
+                var names = new Queue<string>(new[] { "Diet", "Low salt diet", "Low sodium diet" });
                 return OnForm(screen, () =>
                 {
                     Click(Named<Control>(Named<Control>(screen, "categoryButtons"), "ibtnNew"));
                     Named<RadPageView>(screen, "radTabStrip1").SelectedPage = (RadPageViewPage)Named<Control>(screen, "tpOrders");
                     Click(Named<Control>(Named<Control>(screen, "valueButtons"), "ibtnNew"));
+                    ObjectsDatabase.Exec("INSERT INTO tblStandingOrder (GUID, PatientGUID, Title, Description, CategoryValueGUID) "
+                        + "SELECT '5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a01', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Diet', OrderText, GUID FROM tblInfoCategoryValue");
+                    Click(Named<Control>(Named<Control>(screen, "valueButtons"), "ibtnEdit"));
                     return string.Join(",", Named<RadGridView>(screen, "valueList").Rows.Select(value =>
-                        value.Cells["CategoryName"].Value + ": " + value.Cells["OrderText"].Value + " (" + value.Cells["Settings"].Value + ")"));
+                        value.Cells["CategoryName"].Value + ": " + value.Cells["OrderText"].Value + " (" + value.Cells["Settings"].Value + ")"))
+                        + " " + ObjectsDatabase.Scalar("SELECT Description FROM tblStandingOrder");
                 }, dialog =>
                 {
+                    if (dialog is MessageBoxOKCancel) { Click(Named<Control>(dialog, "btnOK")); return true; }
                     if (!(dialog is CreateOrdersOrCategory)) return false;
                     Named<RadTextBox>(dialog, "DescriptionText").Text = names.Dequeue();
                     Click(Named<Control>(dialog, "ibtnSave"));
