@@ -132,16 +132,16 @@ namespace GalsaNex.Tests.Main
                     .Select(r => (WoundAttachmentInfo)r.DataBoundItem).Select(a => a.AttachmentFileName + " " + a.DocumentType).OrderBy(a => a)));
                 File.Delete(notes);
                 File.Delete(photo);
-                // View/Edit shows the status the assessment gave the wound, and Save keeps it.
+                // View/Edit, so titled, shows the status the assessment gave the wound, and Save keeps it.
                 string status = null;
                 ScreenHost.Answer<AddWoundDialog>(dialog =>
                 {
-                    status = ScreenHost.Field<ComboBox>(dialog, "cbWoundStatus").Text;
+                    status = dialog.Caption + ": " + ScreenHost.Field<ComboBox>(dialog, "cbWoundStatus").Text;
                     ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
                 });
                 ScreenHost.Field<RadButton>(wounds, "btnViewEditWound").PerformClick();
                 ScreenHost.Pump(300);
-                Assert.Equal("Healing,Healing", status + "," + ObjectsDatabase.Scalar("SELECT Status FROM PatientWound"));
+                Assert.Equal("View/Edit Wound: Healing,Healing", status + "," + ObjectsDatabase.Scalar("SELECT Status FROM PatientWound"));
 
                 pages.SelectedPage = ScreenHost.Field<RadPageViewPage>(wounds, "pageCarePlan");
                 var plan = ScreenHost.Field<PatientTreatmentsControl>(ScreenHost.Field<CarePlanControl>(wounds, "ctlCarePlan"), "ctlTreatment");

@@ -79,7 +79,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             // change log.
             if (!newWound)
             {
-                Text = "View/Edit Wound";
+                Text = Caption = "View/Edit Wound";
                 CopyDataFromWoundToControls();
                 btnChangeLog.Visible = true;
             }
