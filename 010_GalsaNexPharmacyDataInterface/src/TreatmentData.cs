@@ -711,9 +711,11 @@ namespace GalsaNex.Pharmacy.DataInterface
 
         protected override void OnValidate()
         {
-            // An order without a unique id cannot be matched at all.
-            CheckForMissingValues(ValidationIssueLevel.Critical,
-                "UniqueId", this.UniqueId, null);
+            // An order without a unique id is matched by its RX number (DataConnection's
+            // FindExistingOrderById); one with neither cannot be matched at all.
+            if (String.IsNullOrEmpty(this.RXCode))
+                CheckForMissingValues(ValidationIssueLevel.Critical,
+                    "UniqueId", this.UniqueId, null);
 
             CheckForMissingValues(ValidationIssueLevel.Error,
                 "Title", this.Title, "");

@@ -102,6 +102,14 @@ namespace GalsaNex.Tests.PharmacyInterface
                 Assert.Equal(new[] { "RX1", "RX2" }, orders.Select(t => t.PharmacyRXCode));
                 Assert.True(orders[0].EndDateTime <= DateTime.Now);
                 Assert.True(orders[1].EndDateTime > DateTime.Now);
+
+                // An order the pharmacy sends without a unique id (as RX30's HL7 orders come) is
+                // taken by its RX number.
+                result = Import(Order("U2", "RX2", "Vitamin D 1000 IU") + Order("", "RX3", "Senna 8.6mg").Replace("<UniqueId></UniqueId>", ""));
+                Assert.True(result.Status != StatusCodeEnum.CriticalAppErrors, result.ErrorDescription);
+                Treatment senna = Assert.Single(Treatments.Get(pat.GUID).Cast<Treatment>(), t => t.PharmacyRXCode == "RX3");
+                Assert.Equal("Senna 8.6mg", senna.Description);
+                Assert.True(senna.EndDateTime > DateTime.Now);
             });
         }
     }
