@@ -36,6 +36,11 @@ namespace GalsaNex.Tests.Providers
             Assert.Equal("500mg", order.UnitSize);
             Assert.Equal("Take one tablet twice daily", order.Instructions);
             Assert.Equal(new[] { 8, 20 }, order.Schedules.Select(s => s.TimeOfDay.Hour));
+
+            // The same message as the pharmacy sends it to the provider's port, in its MLLP frame (as the socket hands it on).
+            commands = HL7TestHost.Receive(provider, "\x0B" + message + "\x1C\r", out reply);
+            Assert.True(reply.Contains("MSA|AA|MSG7"), reply);
+            Assert.Equal("Metformin 500mg", Assert.Single(Assert.Single(commands).Patient.Treatments).Title);
         }
     }
 }

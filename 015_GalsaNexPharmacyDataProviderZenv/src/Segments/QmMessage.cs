@@ -157,9 +157,10 @@ namespace GalsaNex.Pharmacy.DataProvider.ZenvoriaRxGensys.Segments
             _originalIncomingMessage = _rawMessage = incomming;
 
             _rawSegments = new List<string>();
-            // Lone CR, CRLF and LF line endings all become one split point. Blank lines are
-            // discarded.
-            _rawSegments.AddRange(_rawMessage.Replace("\r\n", "\n").Replace('\r', '\n').Split(new string[] { "\n" }, StringSplitOptions.RemoveEmptyEntries));
+            // The MLLP frame (0x0B before, 0x1C after, as the socket hands the message on) is
+            // dropped. Lone CR, CRLF and LF line endings all become one split point. Blank lines
+            // are discarded.
+            _rawSegments.AddRange(_rawMessage.Replace("\x0B", "").Replace("\x1C", "").Replace("\r\n", "\n").Replace('\r', '\n').Split(new string[] { "\n" }, StringSplitOptions.RemoveEmptyEntries));
             FixSegmentOrder();
         }
 
