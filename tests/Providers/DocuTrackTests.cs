@@ -1,4 +1,6 @@
 using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics;
 using System.IO;
 using GalsaNex.Pharmacy.DataInterface;
 using GalsaNex.Pharmacy.DataInterface.Commands;
@@ -42,6 +44,32 @@ namespace GalsaNex.Tests.Providers
             Assert.Contains("Maple House", document);
             Assert.Contains("ReorderList: 2 row(s)", document);
             Directory.Delete(folder, true);
+
+            // The interface service runs without a display: the report is rendered there too (a program run
+            // without DISPLAY, as mono-service runs the service, renders the reorder report).
+            string bin = AppDomain.CurrentDomain.BaseDirectory, program = Path.Combine(Path.GetTempPath(), "docutrack-" + Guid.NewGuid().ToString("N") + ".exe");
+            CompilerResults compiled = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(
+                new CompilerParameters(new[] { Path.Combine(bin, "GalsaNex.Pharmacy.DataInterface.dll"), "System.dll" }) { GenerateExecutable = true, OutputAssembly = program },
+                "class Render { static void Main() { new GalsaNex.Pharmacy.DataInterface.Reports.ReportWriter().GenerateReport(" +
+                "new System.Collections.Generic.Dictionary<string, object>(), \"PDF\", \"Reorders\", \"Maple House\", \"Reorder Request\"); System.Console.Write(\"rendered\"); } }");
+            Assert.Empty(compiled.Errors);
+            var start = new ProcessStartInfo("mono", "\"" + program + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            start.EnvironmentVariables.Remove("DISPLAY");
+            start.EnvironmentVariables["MONO_PATH"] = bin;
+            try
+            {
+                using (Process render = Process.Start(start))
+                {
+                    string error = render.StandardError.ReadToEndAsync().Result;
+                    string output = render.StandardOutput.ReadToEnd();
+                    render.WaitForExit();
+                    Assert.True(output == "rendered", output + error);
+                }
+            }
+            finally
+            {
+                File.Delete(program);
+            }
         }
     }
 }

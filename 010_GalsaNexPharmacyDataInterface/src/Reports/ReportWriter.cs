@@ -71,22 +71,24 @@ namespace GalsaNex.Pharmacy.DataInterface.Reports
 
         public ReportRenderData GenerateReport(Dictionary<string, object> dataSources, string format, string reportName, string alcName, string reportTitle)
         {
-            ReportViewer vReportViewer = null;
             try
             {
-                using (vReportViewer = new ReportViewer())
+                // The report is rendered by a LocalReport of its own: a ReportViewer is a control,
+                // which Mono's Windows Forms cannot make without a display (the interface service
+                // runs without one).
                 {
+                    var vLocalReport = new LocalReport();
                     ActivityLog.Trace(3, "ReportWriter (GenerateReport), Report Name=" + reportName + " for ALC=" + alcName + ", Report Title=" + reportTitle);
                     // The report definition is read from an embedded resource, so a reportName
                     // with no matching .rdlc fails here.
-                    vReportViewer.LocalReport.ReportEmbeddedResource = string.Format("GalsaNex.Pharmacy.DataInterface.Reports.{0}.rdlc", reportName);
-                    vReportViewer.LocalReport.Refresh();
+                    vLocalReport.ReportEmbeddedResource = string.Format("GalsaNex.Pharmacy.DataInterface.Reports.{0}.rdlc", reportName);
+                    vLocalReport.Refresh();
 
                     // Each dictionary key is the data source name the report definition binds to;
                     // a key the definition does not use adds nothing to the output.
                     foreach (var vDataSource in dataSources)
                     {
-                        vReportViewer.LocalReport.DataSources.Add(new ReportDataSource(vDataSource.Key, vDataSource.Value));
+                        vLocalReport.DataSources.Add(new ReportDataSource(vDataSource.Key, vDataSource.Value));
                     }
 
                     ActivityLog.Trace(3, "ReportWriter (GenerateReport), Setting Parameters... Report Name=" + reportName + " for ALC=" + alcName + ", Report Title=" + reportTitle);
@@ -94,8 +96,8 @@ namespace GalsaNex.Pharmacy.DataInterface.Reports
                     // rendering still goes ahead without that title or facility name.
                     try
                     {
-                        vReportViewer.LocalReport.SetParameters(new ReportParameter("ALCName", alcName));
-                        vReportViewer.LocalReport.SetParameters(new ReportParameter("ReportTitle", reportTitle));
+                        vLocalReport.SetParameters(new ReportParameter("ALCName", alcName));
+                        vLocalReport.SetParameters(new ReportParameter("ReportTitle", reportTitle));
                     }
                     catch (Exception ex) { ActivityLog.Trace(0, "ReportWriter.GenerateReport:SetParameters - " + ex.Message); }
 
@@ -109,7 +111,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Reports
                     string[] streamids;
 
                     //Render report into a Byte array
-                    byte[] lvReportBytes = vReportViewer.LocalReport.Render(lvReportFormat, null, out mimeType, out encoding, out extension, out streamids, out warnings);
+                    byte[] lvReportBytes = vLocalReport.Render(lvReportFormat, null, out mimeType, out encoding, out extension, out streamids, out warnings);
 
                     ActivityLog.Trace(3, string.Format("ReportWriter (GenerateReport), Bytes generated={0}, Report Name={1} for ALC={2}, Report Title={3}", lvReportBytes.Length, reportName, alcName, reportTitle));
                     return new ReportRenderData(reportName, reportTitle, alcName, lvReportBytes);
