@@ -173,8 +173,8 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.PharmaServ
         {
             // Echo out the original message ID
             const String ack_pattern = "\v" +
-                @"MSH|^~\&|GalsaNex|{5}|{6}|{7}|{0}||{4}|{1}|P|2.5|\r" +
-                @"MSA|{2}|{1}|{3}||||\r" +
+                "MSH|^~\\&|GalsaNex|{5}|{6}|{7}|{0}||{4}|{1}|P|2.5|\r" +
+                "MSA|{2}|{1}|{3}||||\r" +
                 "\x1C\r"
             ;
             String required_ack = success ? "AA" : "AE"; // AA - Accept, AE - Error

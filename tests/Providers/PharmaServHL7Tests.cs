@@ -22,7 +22,7 @@ namespace GalsaNex.Tests.Providers
 
             var commands = HL7TestHost.Receive(provider, message, out string reply);
 
-            Assert.Contains("MSA|AA|MSG2", reply);
+            Assert.Contains("|P|2.5|\rMSA|AA|MSG2|", reply);
             PatientData patient = Assert.Single(commands).Patient;
             Assert.Equal("5002", patient.PatientID);
             Assert.Equal("John", patient.FirstName);
