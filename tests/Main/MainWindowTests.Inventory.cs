@@ -375,12 +375,7 @@ namespace GalsaNex.Tests.Main
                 Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
                 var main = (MainForm)screen.Window;
                 Assert.False(DortaRex.GalsaNex.Objects.EnvironmentInfo.FeatureList.StockInventory || DortaRex.GalsaNex.Objects.EnvironmentInfo.FeatureList.CycleSettings);
-                ObjectsDatabase.Exec("INSERT INTO tblOrderTemplateCategory (GUID, AssistedLivingCenterGUID, CategoryName, CategoryGroup, SeqNo) "
-                    + "SELECT '3cb4becb-0f94-433a-bd3a-b521015929b5', GUID, 'Cabinet', 'Order', 0 FROM tblOrganization WHERE OrganizationName = 'Maple House';"
-                    + "INSERT INTO tblOrderTemplate (GUID, CategoryGUID, TreatmentGUID, OrderTitle) VALUES ('39cddaf5-1dcc-41b5-a16e-b52101595b1c', "
-                    + "'3cb4becb-0f94-433a-bd3a-b521015929b5', 'f79ae894-7f57-45cb-8626-b52101595b14', 'Cabinet Tylenol');"
-                    + "INSERT INTO tblTreatment (GUID, PatientGUID, Description, TreatmentType, OrderTypeCode, PRN, IsStockItem, StartDate, EndDate) VALUES "
-                    + "('f79ae894-7f57-45cb-8626-b52101595b14', '00000000-0000-0000-0000-000000000000', 'Acetaminophen', 'MedicationTreatment', 'M', 'Y', 1, '2024-01-01', '2049-12-31')");
+                AddLibraryStockItem();
                 ObjectsDatabase.Exec("INSERT INTO tblTreatmentResult (GUID, Version, TreatmentGUID, PatientGUID, ScheduledTime, AdministeredTime, ContactGUID, Doses, IsStockItem) "
                     + "VALUES ('77777777-2222-4333-8444-555555555501', 1, 'f79ae894-7f57-45cb-8626-b52101595b14', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', '9999-12-31 23:59:59', @p0, "
                     + "'8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02', 2, 1)", DateTime.Now.AddHours(-1));
