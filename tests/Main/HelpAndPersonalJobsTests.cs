@@ -148,20 +148,10 @@ namespace GalsaNex.Tests.Main
                 {
                     Directory.Delete(Path.GetDirectoryName(page), true);
                     // The four labels, below the title's rule, and the Subject row's value.
-                    Assert.InRange(Ink(png, new Rectangle(0, 28, 110, 70)).Height, 50, 70);
-                    Assert.False(Ink(png, new Rectangle(110, 74, 400, 16)).IsEmpty);
+                    Assert.InRange(MainWindowTests.Ink(png, new Rectangle(0, 28, 110, 70)).Height, 50, 70);
+                    Assert.False(MainWindowTests.Ink(png, new Rectangle(110, 74, 400, 16)).IsEmpty);
                 }
             }
-        }
-
-        /// <summary>The bounds of the page's ink (its dark dots) in an area of it.</summary>
-        static Rectangle Ink(Bitmap page, Rectangle area)
-        {
-            var ink = Rectangle.Empty;
-            for (int y = area.Top; y < area.Bottom; y++)
-                for (int x = area.Left; x < area.Right; x++)
-                    if (page.GetPixel(x, y).R < 128) ink = ink.IsEmpty ? new Rectangle(x, y, 1, 1) : Rectangle.Union(ink, new Rectangle(x, y, 1, 1));
-            return ink;
         }
 
         public class Runner : MarshalByRefObject

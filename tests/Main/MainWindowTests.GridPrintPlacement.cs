@@ -26,7 +26,7 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>The bounds of the page's ink (its dark dots) in an area of it.</summary>
-        private static Rectangle Ink(Bitmap page, Rectangle area)
+        internal static Rectangle Ink(Bitmap page, Rectangle area)
         {
             var ink = Rectangle.Empty;
             for (int y = area.Top; y < area.Bottom; y++)
