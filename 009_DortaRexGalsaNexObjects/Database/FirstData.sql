@@ -173,6 +173,14 @@ INSERT INTO DocumentAttachmentReferenceType (Id, OrganizationId, ReferenceType, 
 INSERT INTO PasswordResetQuestion (ID, QuestionText) VALUES ('0c1d2e3f-4a5b-4c6d-8e7f-9a0b1c2d3e01', 'What was the name of your first school?');
 INSERT INTO PasswordResetQuestion (ID, QuestionText) VALUES ('0c1d2e3f-4a5b-4c6d-8e7f-9a0b1c2d3e02', 'In which city were you born?');
 
+-- The mobile carriers a user picks in User Preferences (Mobile Provider): a text goes to the number at the carrier's
+-- e-mail-to-text gateway.
+
+INSERT INTO tblSMSProvider (GUID, Provider, Title, EmailSuffix) VALUES
+    ('0d1e2f3a-4b5c-4d6e-8f7a-9b0c1d2e3f01', 'ATT', 'AT&T', '@txt.att.net'),
+    ('0d1e2f3a-4b5c-4d6e-8f7a-9b0c1d2e3f02', 'TMOBILE', 'T-Mobile', '@tmomail.net'),
+    ('0d1e2f3a-4b5c-4d6e-8f7a-9b0c1d2e3f03', 'VERIZON', 'Verizon', '@vtext.com');
+
 -- Admin settings (issue 23): Maple House's face sheet design (Admin > Settings > Face Sheet Design reads the facility's
 -- row, which a facility gets at its set-up: name, birth date, gender, room, admission date, allergies and diagnosis shown),
 -- with one field of a personal contact and one of a care provider (the sections of a resident's Contacts tab).

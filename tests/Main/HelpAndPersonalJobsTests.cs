@@ -92,7 +92,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void UserPreferencesSaveTheSecurityQuestion()
         {
-            Assert.Equal("Frances;True", Run(r => r.UserPreferences()));
+            Assert.Equal("Frances;True;5551234567 VERIZON", Run(r => r.UserPreferences()));
         }
 
         [Fact]
@@ -269,9 +269,12 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.Field<TextBox>(preferences, "firstNameTextBox").Text = "Frances";
                     ScreenHost.Field<ComboBox>(preferences, "cboSecurityQuestion").SelectedIndex = 1;
                     ScreenHost.Field<TextBox>(preferences, "txtAnswer").Text = "Springfield";
+                    ScreenHost.Field<TextBox>(preferences, "mobilePhoneTextBox").Text = "5551234567";
+                    ScreenHost.Field<ComboBox>(preferences, "mobileProviderComboBox").SelectedIndex = 2;
                     typeof(UserPreferences).GetMethod("OnSaveButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(preferences, new object[] { null, EventArgs.Empty });
                     return ObjectsDatabase.Scalar("SELECT FirstName FROM tblContact WHERE FirstName = 'Frances'") + ";"
-                        + (ObjectsDatabase.Scalar("SELECT PasswordResetQuestionId IS NOT NULL FROM Users WHERE Username = 'facilityadmin'") == "1");
+                        + (ObjectsDatabase.Scalar("SELECT PasswordResetQuestionId IS NOT NULL FROM Users WHERE Username = 'facilityadmin'") == "1") + ";"
+                        + ObjectsDatabase.Scalar("SELECT SMSNumber || ' ' || SMSProvider FROM tblUserContactPreferences");
                 }
             });
 
