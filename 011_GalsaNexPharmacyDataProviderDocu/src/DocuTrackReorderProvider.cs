@@ -55,7 +55,7 @@ namespace GalsaNex.Pharmacy.DataProvider.DocuTrack
         /// </summary>
         public override bool SupportsBatchesFor(UploadMethods method) { return CombineMessages; }
 
-        public override bool SupportsCombiningFor(UploadGroup group) { return CombineMessages; }
+        public override bool SupportsCombiningFor(UploadGroup group) { return CombineMessages && BatchGroupBy == BatchGrouping.Default; }
 
         public override BatchGrouping BatchGroupBy
         {

@@ -37,6 +37,8 @@ namespace GalsaNex.Tests.Providers
 
             Assert.True(provider.SupportsBatchesFor(UploadMethods.Reorder));
             Assert.Equal(BatchGrouping.Patient, provider.BatchGroupBy);
+            // Grouped by patient, the reorders are not combined into one '-ALL-' batch: each patient's batch is a document.
+            Assert.False(provider.SupportsCombiningFor(UploadGroup.Reorders));
             var result = new CommandResult(provider.InsertReorder(cmd.ToXMLString()));
 
             Assert.Equal(StatusCodeEnum.Success, result.Status);
