@@ -41,7 +41,7 @@ namespace GalsaNex.Tests.Main
                 Environment.SetEnvironmentVariable("CUPS_SERVER", "127.0.0.1:" + port);
                 try
                 {
-                    Assert.Equal("Fire drill policy Inspection Inspection policy.pdf True True 1;This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?",
+                    Assert.Equal("Fire drill policy Inspection Inspection policy.pdf True True 1 Fire drill policy Other;This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?",
                         ProgramStartTests.InProgram<Runner>(runner => runner.Documents()));
                 }
                 finally
@@ -156,7 +156,7 @@ namespace GalsaNex.Tests.Main
             /// Admin > Documents of the facility: New (the file picked in its file dialog), a title, Save; Download... (clear of the Title box) writes the same
             /// bytes to the file named in its dialog, once the user is sure of a file not yet scanned for viruses (its read's DATALENGTH
             /// was no SQLite function); View... shows the PDF's one page (the viewer read it from where the PDF check had left it); another type
-            /// picked alone is saved.
+            /// picked alone is saved; so is the type of a document below the list's first row, which the details still show.
             /// Signed out, as Log Off does, the screen closes with no dialog.
             /// </summary>
             public string Documents() => Admin(() =>
@@ -186,6 +186,18 @@ namespace GalsaNex.Tests.Main
                     Click(Named<Control>(screen, "btnSave"));
                     string shown = string.Join(",", Named<RadGridView>(screen, "grdDocuments").Rows.Select(r => r.Cells["Title"].Value + " " + r.Cells["DocumentType"].Value))
                         + " " + ObjectsDatabase.Scalar("SELECT DocumentType || ' ' || FileName FROM tblDocumentAttachment") + " " + (File.Exists(file + ".copy") && File.ReadAllBytes(file + ".copy").SequenceEqual(File.ReadAllBytes(file))) + " " + clear + " " + pages;
+                    // A newer document listed above it, the policy (second row) clicked, another type picked and saved: the details show the
+                    // policy still (the stand-in grid made the saved row current and selected it with no SelectionChanged: the first row's showed).
+                    Click(Named<Control>(screen, "btnNew"));
+                    Named<Control>(screen, "txtTitle").Text = "Visitor policy";
+                    Click(Named<Control>(screen, "btnSave"));
+                    var rows = Named<RadGridView>(screen, "grdDocuments").Controls.OfType<DataGridView>().Single();
+                    var cell = rows.GetCellDisplayRectangle(0, 1, false);
+                    foreach (string press in new[] { "OnMouseDown", "OnMouseUp" })
+                        typeof(Control).GetMethod(press, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(rows, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0) });
+                    Named<ComboBox>(screen, "cmbDocumentType").SelectedItem = "Other";
+                    Click(Named<Control>(screen, "btnSave"));
+                    shown += " " + Named<Control>(screen, "txtTitle").Text + " " + Named<ComboBox>(screen, "cmbDocumentType").Text;
                     // Log Off signs the user out, then closes the screen with its document picked: no dialog (Mono's grid cleared its
                     // selection as it was disposed, and the screen asked the signed-out user's rights: "Your login to GalsaNex has expired").
                     UserPrincipal.Logout();

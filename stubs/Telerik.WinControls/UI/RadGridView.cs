@@ -198,7 +198,8 @@ namespace Telerik.WinControls.UI
         public GridViewRowInfo CurrentRow
         {
             get => currentRow;
-            set { clearedFor = value == null ? DataSource : new object(); SetCurrent(value, false); }
+            // The row made current is selected, and that change raises SelectionChanged, as with Telerik's grid.
+            set { var selected = SelectedRows; clearedFor = value == null ? DataSource : new object(); SetCurrent(value, false); if (!selected.SequenceEqual(SelectedRows)) SelectionChanged?.Invoke(this, EventArgs.Empty); }
         }
 
         public GridViewDataColumn CurrentColumn
