@@ -204,7 +204,8 @@ namespace DortaRex.GalsaNex.Controls.Admin
             // 
             // mobileProviderComboBox
             // 
-            this.mobileProviderComboBox.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.userContactPreferencesBindingSource, "SMSProvider", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            // No pick is written as null (Mono's default DataSourceNullValue, DBNull, fails on the string).
+            this.mobileProviderComboBox.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", this.userContactPreferencesBindingSource, "SMSProvider", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged) { DataSourceNullValue = null });
             this.mobileProviderComboBox.DisplayMember = "Title";
             this.mobileProviderComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.mobileProviderComboBox.FormattingEnabled = true;
