@@ -8,6 +8,7 @@ using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
+using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.ReadOnly;
@@ -131,7 +132,9 @@ namespace GalsaNexPharmacyAdmin
         /// </summary>
         public void ShowPharmacyAdmin()
         {
-            var pharmacy = EnvironmentInfo.CurrentPharmacy;
+            // The pharmacy as stored: the Interface screen saves a copy of its own (an added interface turns
+            // integrated reorders on), which a save of the sign-in's older copy here would undo.
+            var pharmacy = EnvironmentInfo.CurrentPharmacy = OrganizationBase.Get<Pharmacy>(EnvironmentInfo.CurrentPharmacy.OrganizationId);
             var profile = new PharmacyProfile { ShowActiveCheckBox = false, Dock = DockStyle.Fill };
             profile.ValidDataProviderNames = DataProviderInfo.GetDataProviderNames();
             profile.Pharmacy = pharmacy;

@@ -1,14 +1,19 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using DortaRex.GalsaNex.Controls.Admin;
+using DortaRex.GalsaNex.Controls.BaseControls;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Commands;
 using GalsaNex.Pharmacy.DataInterface;
+using GalsaNex.Tests.Controls;
+using GalsaNex.Tests.Main;
 using GalsaNex.Tests.Objects;
 using GalsaNexPharmacyAdmin;
 using GalsaNexPharmacyAdmin.Forms;
+using Telerik.WinControls.UI;
 using Xunit;
 
 namespace GalsaNex.Tests.PharmacyAdmin
@@ -26,7 +31,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         [Fact]
         public void ImportSettingsOwnershipAndAnAddedInterfaceAreSaved()
         {
-            Assert.Equal("True;PharmUploadOnly>Pharmacy;FileReorderProvider 256;<OutputFolder>/tmp/reorders</OutputFolder>", AdminCenter.Run<Runner>(runner => runner.Settings()));
+            Assert.Equal("True;PharmUploadOnly>Pharmacy;FileReorderProvider 256;<OutputFolder>/tmp/reorders</OutputFolder>;Y", AdminCenter.Run<Runner>(runner => runner.Settings()));
         }
 
         /// <summary>
@@ -100,8 +105,17 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 var settings = ImportSettings.Get(pharmacy.OrganizationGUID);
                 var provider = settings.Providers.Single();
                 string config = PharmacyInterfaceConfigCommand.GetConfig(pharmacy.OrganizationGUID).InterfaceConfigXml;
+                // The added interface turned the pharmacy's integrated reorders on; Pharmacy Conf, opened next and saved with a
+                // phone number typed, keeps them on (it saved the sign-in's copy of the pharmacy, and they were off again).
+                form.ShowPharmacyAdmin();
+                var profile = MenuAndGroupScreensTests.Runner.All(form.Controls["pnlContent"]).OfType<PharmacyProfile>().Single();
+                var phone = ScreenHost.Field<TextBox>(profile, "txtPhone");
+                phone.Text = "555-0123";
+                phone.DataBindings["Text"].WriteValue();
+                ScreenHost.Field<RadButton>(ScreenHost.Field<ImageButton4Editor>(ScreenHost.Field<EditorControl>(profile, "editorControl1"), "ibtnSave"), "btnAction").PerformClick();
                 return settings.SmartFlipEnabled + ";" + opened + settings.GetPatientFieldOwnership(ImportSettings.PatientFields.FirstName) + ";"
-                    + provider.ProviderName + " " + provider.SupportedMethods + ";" + config.Substring(config.IndexOf("<OutputFolder>"), 42);
+                    + provider.ProviderName + " " + provider.SupportedMethods + ";" + config.Substring(config.IndexOf("<OutputFolder>"), 42) + ";"
+                    + ObjectsDatabase.Scalar("SELECT IntegratedReorders FROM tblPharmacy");
             });
 
             public string ServiceCommands()
