@@ -362,24 +362,8 @@ namespace JalleZa.Forms
 				}
 				#endregion
 
-				#region Service Status
-				ServiceControllerStatus status =
-					ServiceAdmin.GetStatus(inst.Name, Environment.MachineName);
-
-				// The status is shown as the enum member name, for example "Running" or
-				// "StopPending".
-				this.lblStatus.Text = Enum.GetName(typeof(ServiceControllerStatus), status);
-				#endregion
-
-				#region Enable Buttons
-				// enable the buttons
-				this.btnStop.Enabled = (status == ServiceControllerStatus.Running);
-				// Only Running enables Stop and only Stopped enables Start. Pending or paused
-				// states leave both buttons disabled.
-				this.btnStart.Enabled = (status == ServiceControllerStatus.Stopped);
-				#endregion
-
 				#region Show Log Files
+				// Listed before the status too, which needs the service control manager (Mono has none).
 				// The log list is rebuilt only on an explicit full refresh or when it is empty.
 				// The timer path relies on this to avoid resetting the selection.
 				if (fullRefresh || (this.lstLogFile.Items.Count == 0))
@@ -420,6 +404,23 @@ namespace JalleZa.Forms
 					}
 					#endregion
 				}
+				#endregion
+
+				#region Service Status
+				ServiceControllerStatus status =
+					ServiceAdmin.GetStatus(inst.Name, Environment.MachineName);
+
+				// The status is shown as the enum member name, for example "Running" or
+				// "StopPending".
+				this.lblStatus.Text = Enum.GetName(typeof(ServiceControllerStatus), status);
+				#endregion
+
+				#region Enable Buttons
+				// enable the buttons
+				this.btnStop.Enabled = (status == ServiceControllerStatus.Running);
+				// Only Running enables Stop and only Stopped enables Start. Pending or paused
+				// states leave both buttons disabled.
+				this.btnStart.Enabled = (status == ServiceControllerStatus.Stopped);
 				#endregion
 
 				this.grpDetails.Enabled = true;
