@@ -24,7 +24,8 @@ namespace GalsaNex.Tests.Main
         /// list the facility's MAR, Face Sheet and TAR (its report list was fetched with no scope, so none). Contact Info's Primary
         /// Contacts drop-down shows its list of users with their tick boxes (the stand-in showed two blank entries, the list a sub-menu);
         /// a user ticked there is stored once at each save, and none once unticked (the cleared list deleted none of its stored ones).
-        /// A required order field saved is unrequired again on a later visit. The resident's order, then tracked, saves with its form;
+        /// A required order field saved is unrequired again on a later visit; the Inventory tab's role list (Hide system inventory
+        /// totals from) shows its roles from the first on a later visit. The resident's order, then tracked, saves with its form;
         /// flagged for review, it shows its banner's text whole. A new order whose form is not in the list takes a pick of its first row.
         /// </summary>
         [Fact]
@@ -79,6 +80,22 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadCheckBox>(ScreenHost.Field<Control>(again, "ctlOrderManagement"), "chkPrescriberRequired").Checked = false;
                 ScreenHost.Field<IButtonControl>(ScreenHost.Field<Control>(ScreenHost.Field<Control>(again, "editorControl"), "ibtnSave"), "btnAction").PerformClick();
                 Assert.Equal("Prescriber ", stored + " " + ObjectsDatabase.Scalar("SELECT RequiredOrderFields FROM tblAssistedLivingCenter"));
+
+                // Shift Change customized, its totals hidden from the nurse: on the next visit the Inventory tab's role list shows
+                // its three roles from the first (it was filled while 4 pixels high, and Mono kept it scrolled to the nurse, so
+                // Facility Administrator lay above the grown list, which had no scroll bar).
+                var inventory = ScreenHost.Field<Control>(again, "ctlInventory");
+                ScreenHost.Field<RadCheckBox>(inventory, "chkCustomizeShiftChange").Checked = true;
+                ScreenHost.Field<CheckedListBox>(inventory, "lstHideCountRoles").SetItemChecked(1, true);
+                ScreenHost.Field<IButtonControl>(ScreenHost.Field<Control>(ScreenHost.Field<Control>(again, "editorControl"), "ibtnSave"), "btnAction").PerformClick();
+                ((MainForm)screen.Window).ShowMedicationSupplierManagement();
+                ((MainForm)screen.Window).ShowFacilitySettings();
+                var third = Content<ALCSettings>(screen);
+                ScreenHost.Field<RadPageView>(third, "radTabStrip1").SelectedPage = ScreenHost.Field<RadPageViewPage>(third, "tabItemInventory");
+                ScreenHost.Pump(300);
+                var hideFrom = ScreenHost.Field<CheckedListBox>(ScreenHost.Field<Control>(third, "ctlInventory"), "lstHideCountRoles");
+                Assert.Equal("NURSE 0 of 3: Facility Administrator", ObjectsDatabase.Scalar("SELECT HideInventoryFromRoles FROM tblAssistedLivingCenter") + " "
+                    + hideFrom.TopIndex + " of " + hideFrom.Items.Count + ": " + hideFrom.GetItemText(hideFrom.Items[hideFrom.TopIndex]));
 
                 // Her order, tracked, saves with the form picked first in its list (Mono's box raised no TextChanged for it: nothing
                 // was written, and the save asked for Form/Units).

@@ -149,6 +149,9 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
                 // an ItemHeight of 15 give a list height of 15 * 12 + 4 = 184.
                 int checkBoxLimit = lstHideCountRoles.Items.Count > 12 ? 12 : lstHideCountRoles.Items.Count;
                 lstHideCountRoles.Height = lstHideCountRoles.ItemHeight * checkBoxLimit + 4;
+                // Filled while 4 pixels high (customizing is ticked before the roles load), Mono's list keeps its scroll past
+                // the first rows once grown; the grown list shows its roles from the first.
+                lstHideCountRoles.TopIndex = 0;
                 // The panel ends below the list, with a bottom gap equal to the checkbox's top
                 // offset.
                 pnlInventoryOptions.Height = lstHideCountRoles.Bottom + chkCustomizeShiftChange.Top;
