@@ -49,7 +49,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DropDownMenusSiteIsAddedAndEdited()
         {
-            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge;True;True;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
+            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge;True;True;True 08:00;14:00-16:30;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
         }
 
         [Fact]
@@ -212,7 +212,7 @@ namespace GalsaNex.Tests.Main
             });
 
             /// <summary>Drop-Down Menus' Times/Schedules, Times: Move Up and Move Down inside the times' screen (Mono's font scaled
-            /// them, not the screen, which its tab docks at the designer's width: "Move D").</summary>
+            /// them, not the screen, which its tab docks at the designer's width: "Move D"); a time with its To time saved.</summary>
             static string TimesButtons()
             {
                 var screen = new DropDownMenusSettings();
@@ -224,8 +224,22 @@ namespace GalsaNex.Tests.Main
                     var texts = Named<Control>(screen, "commonSchedulesControl1");
                     Control list = Named<Control>(texts, "treatmentSchedulesControl"), add = Named<Control>(list, "addTreatmentSchedule");
                     int addLeft = list.Parent.Left + list.Left + add.Left;
-                    return (Named<Control>(times, "btMoveDown").Right <= times.Width).ToString() + ";"
+                    string placed = (Named<Control>(times, "btMoveDown").Right <= times.Width).ToString() + ";"
                         + (addLeft >= list.Parent.Left + Named<Control>(texts, "optRoutine").Right && addLeft + add.Width <= texts.Width);
+                    // Times: a new time from 2:00 PM; To's tick box, clicked, shows a time to set (it stayed dashes, which take
+                    // no time), set to 4:30 PM and saved.
+                    Named<RadPageView>(screen, "tabSettings").SelectedPage = Named<RadPageViewPage>(screen, "tpTimes");
+                    Application.DoEvents();
+                    var editor = Named<Control>(times, "editorControl");
+                    Click(Named<Control>(editor, "ibtnNew"));
+                    Named<System.Windows.Forms.DateTimePicker>(times, "dtpFrom").Value = DateTime.Today.AddHours(14);
+                    var to = Named<System.Windows.Forms.DateTimePicker>(times, "dtpTo");
+                    foreach (string press in new[] { "OnMouseDown", "OnMouseUp" })
+                        typeof(Control).GetMethod(press, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(to, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 8, to.Height / 2, 0) });
+                    string shown = to.Checked + " " + to.Text;
+                    to.Value = DateTime.Today.AddHours(16.5);
+                    Click(Named<Control>(editor, "ibtnSave"));
+                    return placed + ";" + shown + ";" + ObjectsDatabase.Scalar("SELECT strftime('%H:%M', Time) || '-' || strftime('%H:%M', TimeEnd) FROM tblCommonTime");
                 });
             }
 

@@ -32,6 +32,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Configuration
 						ClearControlsValue();
 						dtpFrom.CustomFormat = DateFormat.ShortTimeFormat;
 						dtpTo.CustomFormat = DateFormat.ShortTimeFormat;
+						// Mono's picker raises no ValueChanged as its tick box is clicked (the native one does), so the click itself
+						// shows the end time (else it stayed dashes, which take no time, and Save stayed off).
+						dtpTo.MouseUp += (sender, e) => dtpTo_ValueChanged(sender, e);
 				}
 
 				#region Properties
