@@ -49,7 +49,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DropDownMenusSiteIsAddedAndEdited()
         {
-            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge;True;True;True 08:00;14:00-16:30;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
+            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge;True;True;True 08:00;14:00-16:30;True 08:00;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
         }
 
         [Fact]
@@ -212,7 +212,8 @@ namespace GalsaNex.Tests.Main
             });
 
             /// <summary>Drop-Down Menus' Times/Schedules, Times: Move Up and Move Down inside the times' screen (Mono's font scaled
-            /// them, not the screen, which its tab docks at the designer's width: "Move D"); a time with its To time saved.</summary>
+            /// them, not the screen, which its tab docks at the designer's width: "Move D"); a time with its To time saved; Text/Schedules
+            /// schedule row's To time offered.</summary>
             static string TimesButtons()
             {
                 var screen = new DropDownMenusSettings();
@@ -239,7 +240,18 @@ namespace GalsaNex.Tests.Main
                     string shown = to.Checked + " " + to.Text;
                     to.Value = DateTime.Today.AddHours(16.5);
                     Click(Named<Control>(editor, "ibtnSave"));
-                    return placed + ";" + shown + ";" + ObjectsDatabase.Scalar("SELECT strftime('%H:%M', Time) || '-' || strftime('%H:%M', TimeEnd) FROM tblCommonTime");
+                    string stored = ObjectsDatabase.Scalar("SELECT strftime('%H:%M', Time) || '-' || strftime('%H:%M', TimeEnd) FROM tblCommonTime");
+                    // Text/Schedules: a new text's schedule row, its To (optional) box ticked as a mouse does, shows a time to set.
+                    var schedules = Named<RadPageViewPage>(screen, "tiCommonSchedules");
+                    All(screen).OfType<RadPageView>().First(v => v.Pages.Contains(schedules)).SelectedPage = schedules;
+                    ScreenHost.Pump(300);
+                    Click(Named<Control>(Named<Control>(texts, "editorControl"), "ibtnNew"));
+                    Named<RadCheckBox>(texts, "chkIncludeSchedule").Checked = true;
+                    Click(add);
+                    var end = Named<System.Windows.Forms.DateTimePicker>(All(list).OfType<TreatmentScheduleControl>().Single(), "dtEndTime");
+                    foreach (string press in new[] { "OnMouseDown", "OnMouseUp" })
+                        typeof(Control).GetMethod(press, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(end, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 8, end.Height / 2, 0) });
+                    return placed + ";" + shown + ";" + stored + ";" + end.Checked + " " + end.Text;
                 });
             }
 

@@ -632,6 +632,9 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
         private void dtEndTime_MouseUp(object sender, MouseEventArgs e)
         {
+            // Mono's picker raises no ValueChanged as its tick box is clicked (the native one does): the click shows or clears
+            // the end time (it stayed dashes, which take no time).
+            dtEndTime_ValueChanged(sender, e);
         }
 
         private void lblRemove_Click(object sender, EventArgs e)
