@@ -110,6 +110,8 @@ namespace GalsaNex.Tests.Main
         /// order's GUID as its schedule: the scheduled-dose check refused the dose and threw on the behavior). With an hour's wait between
         /// doses, a third dose picked warns (a PRN item had no last given time); with its "PRN Reason NOT needed", no purpose is asked, and
         /// with its Record: Intake, the intake is (the PRN list read neither), as for her routine dose (nor did the pass's list).
+        /// Awaiting review where only reviewed orders are given, it is approved through its tile's pencil and can be picked at
+        /// once (the order's window, closed after Approve, left the pass unread: greyed).
         /// </summary>
         [Fact]
         public void PrnPassListsPrnOrdersAndRecordsABehavior()
@@ -210,6 +212,26 @@ namespace GalsaNex.Tests.Main
                 ObjectsDatabase.Exec("UPDATE tblTreatment SET RequiredCharting = 'Intake;' WHERE Description LIKE 'Lisinopril%'"); // and her routine dose's (nor did the pass's list)
                 PickTheDoseAndNext(OpenMedPass(screen), "Lisinopril 10 mg tablet");
                 Assert.Single(MenuAndGroupScreensTests.Runner.All(ScreenHost.Field<PickListResultsControl>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListResultsControl1")).OfType<IntakePanelForIO>());
+                Assert.Empty(screen.Errors);
+                // A new order awaiting review, where only reviewed orders are given, is greyed; approved through its tile's pencil (the
+                // order's window, closed after Approve), the pass is read again and the dose can be picked (it stayed greyed).
+                ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET LevelOfReview = 'ReviewRequired'");
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET DisableReason = 0, RequiredCharting = NULL, ReviewType = 'New', ReviewStatus = 'Pending' WHERE Description LIKE 'Acet%'");
+                EnvironmentInfo.CurrentFacility.LevelOfReview = TreatmentReview.LevelOfReview.ReviewRequired;
+                main.ShowMedPass(null, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(PatientList.Filter.Active)[0]);
+                ScreenHost.Pump(1000);
+                Func<PickListItemButton> acetaminophen = () => ScreenHost.Field<PickListItemButtonList>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListItemButtonList1")
+                    .Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single(t => t.Visible && t.PickListItem != null && t.PickListItem.Description.StartsWith("Acet"));
+                Assert.False(acetaminophen().IsEnabled);
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.TreatmentEditingDialog>(dialog =>
+                {
+                    ScreenHost.Field<RadButton>(MenuAndGroupScreensTests.Runner.All(dialog).OfType<ReviewOrderControlcs>().First(r => r.Visible), "btnApprove").PerformClick();
+                    dialog.Close();
+                });
+                typeof(PickListItemButton).GetMethod("picEditOrder_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(acetaminophen(), new object[] { acetaminophen(), EventArgs.Empty });
+                ScreenHost.Pump(1000);
+                Assert.Equal("Approved", ObjectsDatabase.Scalar("SELECT ReviewStatus FROM tblTreatment WHERE Description LIKE 'Acet%'"));
+                Assert.True(acetaminophen().IsEnabled, "the approved order's tile is greyed");
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -19,7 +19,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
         }
 
         /// <summary>
-        /// True once the order was saved in the dialog.
+        /// True once the order was saved or reviewed in the dialog.
         /// </summary>
         public bool WasModified { get; private set; }
 
@@ -49,6 +49,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             this.treatmentEditControl.Name = "treatmentEditControl";
             this.treatmentEditControl.TabIndex = 0;
             this.treatmentEditControl.TreatmentSaved += new System.EventHandler(this.treatmentEditControl_TreatmentSaved);
+            this.treatmentEditControl.TreatmentReviewChanged += treatment => WasModified = true;
             this.treatmentEditControl.TreatmentChangesCanceled += (sender, e) => this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             // 
             // contentPanel

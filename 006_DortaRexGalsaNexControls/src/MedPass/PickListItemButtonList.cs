@@ -1120,6 +1120,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
                             btn.Patient = Patient;
                             btn.ResetEvents();
 
+                            btn.ItemWasChangedAndRequiredUpdate += Btn_ItemWasChangedAndRequiredUpdate;
                             btn.ItemWasSelected += Btn_ItemWasSelected;
                         }
                         else
@@ -1146,6 +1147,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
                             {
                                 btn.Reset();
                                 btn.PickListItem = item;
+                                btn.ResetEvents();
+                                btn.ItemWasChangedAndRequiredUpdate += Btn_ItemWasChangedAndRequiredUpdate;
+                                btn.ItemWasSelected += Btn_ItemWasSelected;
                             }
                             
                             btn.Visible = false;
