@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -111,7 +112,7 @@ namespace GalsaNex.Tests.Main
         /// doses, a third dose picked warns (a PRN item had no last given time); with its "PRN Reason NOT needed", no purpose is asked, and
         /// with its Record: Intake, the intake is (the PRN list read neither), as for her routine dose (nor did the pass's list).
         /// Awaiting review where only reviewed orders are given, it is approved through its tile's pencil and can be picked at
-        /// once (the order's window, closed after Approve, left the pass unread: greyed).
+        /// once (the order's window, closed after Approve, left the pass unread: greyed); that window shows the order's Start.
         /// </summary>
         [Fact]
         public void PrnPassListsPrnOrdersAndRecordsABehavior()
@@ -223,13 +224,19 @@ namespace GalsaNex.Tests.Main
                 Func<PickListItemButton> acetaminophen = () => ScreenHost.Field<PickListItemButtonList>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListItemButtonList1")
                     .Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single(t => t.Visible && t.PickListItem != null && t.PickListItem.Description.StartsWith("Acet"));
                 Assert.False(acetaminophen().IsEnabled);
+                string startCovered = null;
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.TreatmentEditingDialog>(dialog =>
                 {
+                    // The window shows the order's Start beside its Diagnosis box (the box, laid out at the window's first size, covered it).
+                    var order = MenuAndGroupScreensTests.Runner.All(dialog).OfType<MedicationTreatmentControl>().Single(c => c.Visible);
+                    Rectangle diagnosis = ScreenHost.Field<Control>(order, "txtDiagnosis").Bounds, start = ScreenHost.Field<Control>(order, "dtoStart").Bounds;
+                    startCovered = diagnosis.IntersectsWith(start) ? diagnosis + " over " + start : "";
                     ScreenHost.Field<RadButton>(MenuAndGroupScreensTests.Runner.All(dialog).OfType<ReviewOrderControlcs>().First(r => r.Visible), "btnApprove").PerformClick();
                     dialog.Close();
                 });
                 typeof(PickListItemButton).GetMethod("picEditOrder_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(acetaminophen(), new object[] { acetaminophen(), EventArgs.Empty });
                 ScreenHost.Pump(1000);
+                Assert.Equal("", startCovered);
                 Assert.Equal("Approved", ObjectsDatabase.Scalar("SELECT ReviewStatus FROM tblTreatment WHERE Description LIKE 'Acet%'"));
                 Assert.True(acetaminophen().IsEnabled, "the approved order's tile is greyed");
                 Assert.Empty(screen.Errors);

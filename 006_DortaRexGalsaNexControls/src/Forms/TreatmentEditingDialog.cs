@@ -27,6 +27,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
         {
             Caption = "Edit Order - " + treatment.Description;
             treatmentEditControl.CardGuid = cartGuid;
+            PerformLayout();
             treatmentEditControl.Treatment = treatment;
             return ShowDialog(parentForm);
         }
