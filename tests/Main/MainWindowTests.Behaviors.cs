@@ -106,7 +106,7 @@ namespace GalsaNex.Tests.Main
         /// unpicked kept the pass from saving anything, without a word) and each PRN order a second time as read with no
         /// schedule ("NO SCHEDULE ... Admin Schedule is invalid", greyed), also in her AM pass. Agitation's 2 episodes recorded are stored,
         /// and its History lists them and expands to their intervention, the PRN medication left unpicked (an unpicked PRN counted as an item still to pick, and nothing
-        /// was saved). Then a dose of the PRN medication given there for Pain shows in its History (a PRN result, with no scheduled
+        /// was saved). Then a dose of the PRN medication given there for Pain (its dose range shown whole) shows in its History (a PRN result, with no scheduled
         /// time, fell outside every range). Each is recorded a second time the same day and stored again (a PRN item carried its
         /// order's GUID as its schedule: the scheduled-dose check refused the dose and threw on the behavior). With an hour's wait between
         /// doses, a third dose picked warns (a PRN item had no last given time); with its "PRN Reason NOT needed", no purpose is asked, and
@@ -120,8 +120,8 @@ namespace GalsaNex.Tests.Main
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
                 ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET EnablePRNPass = 1, BehaviorsEnabled = 1, EnableDrugHazard = 1");
-                ObjectsDatabase.Exec("INSERT INTO tblTreatment (GUID, TreatmentType, OrderTypeCode, PatientGUID, Description, Instructions, StartDate, EndDate, PRN, SelfAdminister, CreatedDateTime, Version, DrugHazardLevel) "
-                    + "VALUES (@p0, 'MedicationTreatment', 'M', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Acetaminophen 325 mg tablet', '1 tablet as needed', '2024-01-01', '2099-12-31', 'Y', 'N', '2024-01-01', 1, 3)", Guid.NewGuid());
+                ObjectsDatabase.Exec("INSERT INTO tblTreatment (GUID, TreatmentType, OrderTypeCode, PatientGUID, Description, Instructions, StartDate, EndDate, PRN, SelfAdminister, CreatedDateTime, Version, DrugHazardLevel, MinPRNDosage, MaxPRNDosage) "
+                    + "VALUES (@p0, 'MedicationTreatment', 'M', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Acetaminophen 325 mg tablet', '1 tablet as needed', '2024-01-01', '2099-12-31', 'Y', 'N', '2024-01-01', 1, 3, 1, 2)", Guid.NewGuid());
                 TreatmentEditControl edit = NewBehavior(screen, "Agitation");
                 ScreenHost.Field<ToggleButton>(ScreenHost.Field<Control>(edit, "_currentCtl"), "optPRN").IsChecked = true;
                 SaveBackDated(edit);
@@ -177,6 +177,11 @@ namespace GalsaNex.Tests.Main
                     Assert.Equal("PRN;Hazard: Moderate", string.Join(";", markers.Controls.Cast<Control>().Select(m => ScreenHost.Field<Label>(m, "lblTitle").Text)));
                     Assert.All(markers.Controls.Cast<Control>(), m => Assert.True(markers.ClientRectangle.Contains(m.Bounds), m.Bounds + " in " + markers.ClientRectangle));
                     var input = MenuAndGroupScreensTests.Runner.All(results).OfType<InputPanelForOrders>().Single();
+                    // Its dose range stands whole under the amount, wrapped in the row (it ran on past the row's edge, cut after "Max PRN").
+                    var range = ScreenHost.Field<Label>(input, "lblScaleAmount");
+                    var amountRow = ScreenHost.Field<FlowLayoutPanel>(input, "flpAmount");
+                    Assert.Equal("Min PRN Dosage is 1, Max PRN Dosage is 2", range.Text);
+                    Assert.True(range.Right <= amountRow.ClientSize.Width, range.Bounds + " in " + amountRow.ClientSize);
                     var amount = ScreenHost.Field<RadTextBox>(input, "edtAmount");
                     amount.Focus();
                     amount.Text = "1";

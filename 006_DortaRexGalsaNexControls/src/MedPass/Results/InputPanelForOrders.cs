@@ -516,6 +516,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                 else
                 {
                     var newLabelSize = TextRenderer.MeasureText(lblScaleAmount.Text, font, new Size(fullLabelWidth, 0), TextFormatFlags.WordBreak);
+                    lblScaleAmount.MaximumSize = new Size(fullLabelWidth, 0);
 
                     tlpAmount.Height = 28 + newLabelSize.Height + lblScaleAmount.Margin.Vertical;
                 }                    
