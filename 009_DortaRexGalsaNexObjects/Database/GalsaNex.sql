@@ -3145,7 +3145,7 @@ END;
 -- A resident admitted (added), and one whose presence changed: discharged, out of the facility (leave), returned from leave,
 -- readmitted after a discharge, admitted as planned; as a resident's save logs it (Patient's change tracking), with who and when.
 CREATE TRIGGER tblChangeLog_DataReview_PatientAdmit AFTER INSERT ON tblChangeLog
-WHEN NEW.ChangeType = 'I' AND NEW.ObjectType = 'Patient'
+WHEN NEW.ChangeType = 'I' AND NEW.ObjectType = 'Patient' AND NEW.ImportLogGuid IS NULL
 BEGIN
     INSERT INTO tblDataReview (GUID, AssistedLivingCenterGUID, PatientGUID, ObjectGUID, ObjectType, ReviewType, ReviewStatus,
         NeedsReview, EventDateTime, ContactGUID)

@@ -84,6 +84,8 @@ namespace GalsaNex.Tests.PharmacyInterface
                 Assert.Equal("Doe", pat.LastName);
                 Assert.Equal(new DateTime(1940, 2, 3), pat.DateOfBirth);
                 Assert.Equal("P100", pat.PharmacyPatientCode);
+                // A resident the pharmacy sent is not queued for upload to it as a facility's admit.
+                Assert.Equal("0", ObjectsDatabase.Scalar("SELECT count(*) FROM tblDataReview WHERE ReviewType = 'PatientAdmit'"));
 
                 Treatment order = Assert.Single(Treatments.Get(pat.GUID).Cast<Treatment>());
                 Assert.IsType<MedicationTreatment>(order);
