@@ -158,7 +158,17 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.PressReturn(dialog);
                     dialog.Close();
                 });
-                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Inventory.DrugQuantityDialog>(dialog => Quantity(dialog, 30));
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Inventory.DrugQuantityDialog>(dialog =>
+                {
+                    // The quantity's text (0.00) stands whole before the spin buttons: Mono's box lies under the buttons too, and set
+                    // right there its last characters were hidden (a typed 12.5, shown '12.5', stood as '12.5.00' and was stored 0).
+                    var upDown = ScreenHost.Field<NumericUpDown>(dialog, "nudQuantity");
+                    var text = (TextBox)typeof(UpDownBase).GetField("txtView", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(upDown);
+                    var spinner = upDown.Controls.Cast<Control>().Single(c => !(c is TextBox));
+                    Assert.True(text.GetPositionFromCharIndex(text.Text.Length - 1).X + 6 <= spinner.Left,
+                        text.Text + ": " + text.GetPositionFromCharIndex(text.Text.Length - 1) + " spinner " + spinner.Bounds);
+                    Quantity(dialog, 30);
+                });
                 ((MedCheckListControl)ScreenHost.Field<Control>(receive, "_medCheckList")).PickupEntry();
                 var received = ScreenHost.Field<RadGridView>(ScreenHost.Field<Control>(receive, "_medCheckList"), "gridView");
                 Assert.Equal("Tablet", received.Rows.Single().Cells["GiveUnits"].Value);

@@ -473,7 +473,9 @@ namespace DortaRex.GalsaNex.Controls.Inventory
             this.nudQuantity.Name = "nudReorderQty";
             this.nudQuantity.Size = new System.Drawing.Size(66, 20);
             this.nudQuantity.TabIndex = 3;
-            this.nudQuantity.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            // Left: Mono's up-down box lays its text box under the spin buttons too and sets right-aligned text against that
+            // box's edge, so the quantity's decimals (and the whole typed part, from 3 digits) stood hidden under the buttons.
+            this.nudQuantity.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.nudQuantity.Click += new System.EventHandler(this.nudQuantityClick);
             // 
             // lblDescription
