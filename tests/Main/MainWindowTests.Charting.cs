@@ -196,6 +196,14 @@ namespace GalsaNex.Tests.Main
                 Assert.Equal("Documents for Check the fridge", documents.Caption);
                 Assert.True(ScreenHost.Field<RadButton>(ScreenHost.Field<DocumentAttachmentsControl>(documents, "documentAttachmentsControl1"), "btnNew").Enabled);
                 documents.Dispose();
+                // Saved as it is (clean again), an edit of the task turns its Save on (it stayed greyed), and Save stores it.
+                ScreenHost.Field<RadButton>(center, "btnSave").PerformClick();
+                ScreenHost.Pump(300);
+                ScreenHost.Field<TextBox>(center, "txtTask").Text = "Check the fridges";
+                Assert.True(ScreenHost.Field<RadButton>(center, "btnSave").Enabled, "Save is greyed after the task's name was edited");
+                ScreenHost.Field<RadButton>(center, "btnSave").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("1", ObjectsDatabase.Scalar("SELECT COUNT(*) FROM OrganizationTask WHERE Title = 'Check the fridges'"));
                 Assert.Empty(screen.Errors);
             }));
         }

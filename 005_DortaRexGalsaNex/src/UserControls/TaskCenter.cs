@@ -115,6 +115,8 @@ namespace DortaRex.GalsaNex.UserControls
 			btnSave.DataBindings.Add("Enabled", _currentTask, "IsDirty", false, DataSourceUpdateMode.OnPropertyChanged);
 			btnCancel.DataBindings.Add("Enabled", _currentTask, "IsDirty", false, DataSourceUpdateMode.OnPropertyChanged);
 			btnAdminHistory.DataBindings.Add("Enabled", _currentTask, "IsOld", false, DataSourceUpdateMode.OnPropertyChanged);
+			// Mono's binding reads IsDirty again only on its own PropertyChanged, which the task does not raise.
+			_currentTask.PropertyChanged += CurrentTask_PropertyChanged;
 			
 			optPrn.DataBindings.Add("IsChecked", _currentTask, "IsPRN", false, DataSourceUpdateMode.OnPropertyChanged);
 			optRoutine.DataBindings.Add("IsChecked", _currentTask, "IsRoutine", false, DataSourceUpdateMode.OnPropertyChanged);
@@ -153,6 +155,7 @@ namespace DortaRex.GalsaNex.UserControls
 			cbRecordData.Checked = false;
 			txtWhatDataToRecord.Clear();
 
+			if (_currentTask != null) _currentTask.PropertyChanged -= CurrentTask_PropertyChanged;
 			btnSave.DataBindings.Clear();
 			btnCancel.DataBindings.Clear();
 			btnAdminHistory.DataBindings.Clear();
@@ -178,6 +181,12 @@ namespace DortaRex.GalsaNex.UserControls
 			cbRequireWitness.Checked = false;//hardcoded because DataBindings.Clear() is not setting this checkbox to false;	
 
 			performedByControl.DataBindings.Clear();
+		}
+
+		private void CurrentTask_PropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			btnSave.DataBindings["Enabled"].ReadValue();
+			btnCancel.DataBindings["Enabled"].ReadValue();
 		}
 
 		private void LoadTasksToView(bool showDiscontinued)
