@@ -204,6 +204,15 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadButton>(center, "btnSave").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("1", ObjectsDatabase.Scalar("SELECT COUNT(*) FROM OrganizationTask WHERE Title = 'Check the fridges'"));
+                // Restrict to: the nurse role picked in its pop-up reaches the task (its Save stayed greyed) and is stored.
+                var restrict = ScreenHost.Field<Control>(center, "performedByControl");
+                var roles = ScreenHost.Field<Control>(restrict, "userRolesControl");
+                roles.GetType().GetField("_restrictedRoleList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(roles, "9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c02");
+                restrict.GetType().GetMethod("OnUserRolesChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(restrict, new object[] { roles, EventArgs.Empty });
+                Assert.True(ScreenHost.Field<RadButton>(center, "btnSave").Enabled, "Save is greyed after a role was picked");
+                ScreenHost.Field<RadButton>(center, "btnSave").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c02", ObjectsDatabase.Scalar("SELECT RestrictedRoleList FROM OrganizationTask WHERE Title = 'Check the fridges'"));
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -313,6 +313,9 @@ namespace DortaRex.GalsaNex.Controls.Simple
 			// Raising Validating makes bindings set to update on validation write the value back
 			// to the data source.
 			this.OnValidating(new CancelEventArgs());
+			// Mono's binding writes one updated on property change back on that property's own change event only, not on
+			// Validating as .NET's does; no roles is written as null (Mono's default would be DBNull).
+			foreach (Binding binding in DataBindings) { binding.DataSourceNullValue = null; binding.WriteValue(); }
 		}
 	}
 }
