@@ -196,6 +196,23 @@ namespace GalsaNex.Tests.Main
                 Assert.Equal("Documents for Check the fridge", documents.Caption);
                 Assert.True(ScreenHost.Field<RadButton>(ScreenHost.Field<DocumentAttachmentsControl>(documents, "documentAttachmentsControl1"), "btnNew").Enabled);
                 documents.Dispose();
+                // Saved as it is (clean again), an edit of the task turns its Save on (it stayed greyed), and Save stores it.
+                ScreenHost.Field<RadButton>(center, "btnSave").PerformClick();
+                ScreenHost.Pump(300);
+                ScreenHost.Field<TextBox>(center, "txtTask").Text = "Check the fridges";
+                Assert.True(ScreenHost.Field<RadButton>(center, "btnSave").Enabled, "Save is greyed after the task's name was edited");
+                ScreenHost.Field<RadButton>(center, "btnSave").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("1", ObjectsDatabase.Scalar("SELECT COUNT(*) FROM OrganizationTask WHERE Title = 'Check the fridges'"));
+                // Restrict to: the nurse role picked in its pop-up reaches the task (its Save stayed greyed) and is stored.
+                var restrict = ScreenHost.Field<Control>(center, "performedByControl");
+                var roles = ScreenHost.Field<Control>(restrict, "userRolesControl");
+                roles.GetType().GetField("_restrictedRoleList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(roles, "9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c02");
+                restrict.GetType().GetMethod("OnUserRolesChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(restrict, new object[] { roles, EventArgs.Empty });
+                Assert.True(ScreenHost.Field<RadButton>(center, "btnSave").Enabled, "Save is greyed after a role was picked");
+                ScreenHost.Field<RadButton>(center, "btnSave").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c02", ObjectsDatabase.Scalar("SELECT RestrictedRoleList FROM OrganizationTask WHERE Title = 'Check the fridges'"));
                 Assert.Empty(screen.Errors);
             }));
         }
