@@ -45,13 +45,17 @@ namespace GalsaNex.Tests.Main
                 // Record Bowel Activity saved as it opens (no witness picked: its list leaves out the default, None).
                 ScreenHost.Answer<EditBowelItemDialog>(dialog =>
                 {
+                    ScreenHost.Field<RadDropDownList>(dialog, "cbSizeAmount").SelectedValue = DortaRex.GalsaNex.Objects.Business.BowelMovement.SizeType.Medium;
                     ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
                     if (dialog.Visible) dialog.Close();
                 });
                 ScreenHost.Field<RadButton>(records, "btnRecordBowelActivity").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("None", ObjectsDatabase.Scalar("SELECT WitnessCode FROM PatientBowelResult"));
-                Assert.Equal(2, ScreenHost.Field<RadGridView>(records, "lstRecords").Controls.OfType<DataGridView>().Single().Rows.Count);
+                var rows = ScreenHost.Field<RadGridView>(records, "lstRecords").Controls.OfType<DataGridView>().Single();
+                Assert.Equal(2, rows.Rows.Count);
+                // The bowel activity's row shows its size as its amount (the list's column, read as the intake's number, showed 0).
+                Assert.Contains("Medium", rows.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[rows.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Amount").Index].FormattedValue));
                 // Charting > Intake/Output, no resident given: the resident picker stands in its wide column.
                 using (var dialog = new RecordIntakeOutputDialog((System.Guid?)null, null))
                 {
