@@ -235,8 +235,12 @@ namespace GalsaNex.Tests.Main
                     Click(Named<Control>(editor, "ibtnNew"));
                     Named<System.Windows.Forms.DateTimePicker>(times, "dtpFrom").Value = DateTime.Today.AddHours(14);
                     var to = Named<System.Windows.Forms.DateTimePicker>(times, "dtpTo");
-                    foreach (string press in new[] { "OnMouseDown", "OnMouseUp" })
-                        typeof(Control).GetMethod(press, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(to, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 8, to.Height / 2, 0) });
+                    Action<Control> tick = box =>
+                    {
+                        foreach (string press in new[] { "OnMouseDown", "OnMouseUp" })
+                            typeof(Control).GetMethod(press, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 8, box.Height / 2, 0) });
+                    };
+                    tick(to);
                     string shown = to.Checked + " " + to.Text;
                     to.Value = DateTime.Today.AddHours(16.5);
                     Click(Named<Control>(editor, "ibtnSave"));
@@ -249,8 +253,7 @@ namespace GalsaNex.Tests.Main
                     Named<RadCheckBox>(texts, "chkIncludeSchedule").Checked = true;
                     Click(add);
                     var end = Named<System.Windows.Forms.DateTimePicker>(All(list).OfType<TreatmentScheduleControl>().Single(), "dtEndTime");
-                    foreach (string press in new[] { "OnMouseDown", "OnMouseUp" })
-                        typeof(Control).GetMethod(press, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(end, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 8, end.Height / 2, 0) });
+                    tick(end);
                     return placed + ";" + shown + ";" + stored + ";" + end.Checked + " " + end.Text;
                 });
             }
