@@ -67,6 +67,13 @@ namespace GalsaNex.Tests.Controls
             typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { Keys.Enter });
         }
 
+        /// <summary>Presses and releases the left mouse button at the given point of the control, as a click of the mouse does.</summary>
+        public static void Press(Control control, int x, int y)
+        {
+            foreach (string press in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(press, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+        }
+
         /// <summary>Runs the windows' events for the given time.</summary>
         public static void Pump(int milliseconds)
         {

@@ -235,12 +235,7 @@ namespace GalsaNex.Tests.Main
                     Click(Named<Control>(editor, "ibtnNew"));
                     Named<System.Windows.Forms.DateTimePicker>(times, "dtpFrom").Value = DateTime.Today.AddHours(14);
                     var to = Named<System.Windows.Forms.DateTimePicker>(times, "dtpTo");
-                    Action<Control> tick = box =>
-                    {
-                        foreach (string press in new[] { "OnMouseDown", "OnMouseUp" })
-                            typeof(Control).GetMethod(press, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 8, box.Height / 2, 0) });
-                    };
-                    tick(to);
+                    ScreenHost.Press(to, 8, to.Height / 2);
                     string shown = to.Checked + " " + to.Text;
                     to.Value = DateTime.Today.AddHours(16.5);
                     Click(Named<Control>(editor, "ibtnSave"));
@@ -253,7 +248,7 @@ namespace GalsaNex.Tests.Main
                     Named<RadCheckBox>(texts, "chkIncludeSchedule").Checked = true;
                     Click(add);
                     var end = Named<System.Windows.Forms.DateTimePicker>(All(list).OfType<TreatmentScheduleControl>().Single(), "dtEndTime");
-                    tick(end);
+                    ScreenHost.Press(end, 8, end.Height / 2);
                     return placed + ";" + shown + ";" + stored + ";" + end.Checked + " " + end.Text;
                 });
             }

@@ -193,8 +193,7 @@ namespace GalsaNex.Tests.Main
                     Click(Named<Control>(screen, "btnSave"));
                     var rows = Named<RadGridView>(screen, "grdDocuments").Controls.OfType<DataGridView>().Single();
                     var cell = rows.GetCellDisplayRectangle(0, 1, false);
-                    foreach (string press in new[] { "OnMouseDown", "OnMouseUp" })
-                        typeof(Control).GetMethod(press, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(rows, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0) });
+                    ScreenHost.Press(rows, cell.X + 5, cell.Y + 5);
                     Named<ComboBox>(screen, "cmbDocumentType").SelectedItem = "Other";
                     Click(Named<Control>(screen, "btnSave"));
                     shown += " " + Named<Control>(screen, "txtTitle").Text + " " + Named<ComboBox>(screen, "cmbDocumentType").Text;

@@ -363,9 +363,7 @@ namespace GalsaNex.Tests.Main
                         quantity.Focus();
                         quantity.Controls[1].Text = typed;
                         ScreenHost.Field<Control>(dispose, "btnSave").Focus();
-                        foreach (string press in typed == "1" ? new[] { "OnMouseDown", "OnMouseUp" } : new string[0])
-                            typeof(Control).GetMethod(press, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                                .Invoke(quantity.Controls[0], new object[] { new MouseEventArgs(MouseButtons.Left, 1, quantity.Controls[0].Width / 2, 2, 0) });
+                        if (typed == "1") ScreenHost.Press(quantity.Controls[0], quantity.Controls[0].Width / 2, 2);
                         ScreenHost.Field<Control>(dispose, "btnSave").Focus();
                         ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOKCancel>(box => box.Close());
                         ScreenHost.Field<IButtonControl>(dispose, "btnSave").PerformClick();
