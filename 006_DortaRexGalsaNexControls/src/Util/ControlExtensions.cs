@@ -76,6 +76,18 @@ namespace DortaRex.GalsaNex.Controls.Util
             }
         }
 
+        /// <summary>
+        /// Removes the bindings, as Clear does. Under Mono a removed binding stays hooked to its
+        /// control and goes on writing the control's value into the object it was bound to, so
+        /// each is first told to write nothing.
+        /// </summary>
+        public static void ClearBindings(this ControlBindingsCollection @this)
+        {
+            foreach (Binding binding in @this)
+                binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+            @this.Clear();
+        }
+
         // async extension to temporarily change the fore color of a control
         public static TimeSpan HighlightTimeout { get; set; } = TimeSpan.FromMilliseconds(500);
         public static TimeSpan HighlightDuration { get; set; } = TimeSpan.FromSeconds(10);
