@@ -68,6 +68,7 @@ namespace GalsaNex.Pharmacy.DataProvider.DocuTrack
             CommandResult result = cmd.CreateResults();
             try
             {
+                if (cmd.Reorders.Length == 0) { result.SetStatus(StatusCodeEnum.Success); return result.ToXMLString(); }
                 ReorderData first = cmd.FirstReorder;
                 ReportRenderData report = new ReportWriter().GenerateReorderReport(cmd.Reorders, ReportFileFormat, first.FacilityName, "Reorder Request");
                 SendDocument(report.RawData, GetSourceId(first), string.IsNullOrEmpty(first.PharmacyId) ? DefaultPharmacyId : first.PharmacyId);
