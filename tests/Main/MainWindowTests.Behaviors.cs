@@ -106,7 +106,7 @@ namespace GalsaNex.Tests.Main
         /// unpicked kept the pass from saving anything, without a word) and each PRN order a second time as read with no
         /// schedule ("NO SCHEDULE ... Admin Schedule is invalid", greyed), also in her AM pass. Agitation's 2 episodes recorded are stored,
         /// and its History lists them and expands to their intervention, the PRN medication left unpicked (an unpicked PRN counted as an item still to pick, and nothing
-        /// was saved). Then a dose of the PRN medication given there for Pain (its dose range shown whole) shows in its History (a PRN result, with no scheduled
+        /// was saved). Then a dose of the PRN medication given there for Pain (its dose range shown whole, also with the window wider and back) shows in its History (a PRN result, with no scheduled
         /// time, fell outside every range). Each is recorded a second time the same day and stored again (a PRN item carried its
         /// order's GUID as its schedule: the scheduled-dose check refused the dose and threw on the behavior). With an hour's wait between
         /// doses, a third dose picked warns (a PRN item had no last given time); with its "PRN Reason NOT needed", no purpose is asked, and
@@ -182,6 +182,16 @@ namespace GalsaNex.Tests.Main
                     var amountRow = ScreenHost.Field<FlowLayoutPanel>(input, "flpAmount");
                     Assert.Equal("Min PRN Dosage is 1, Max PRN Dosage is 2", range.Text);
                     Assert.True(range.Right <= amountRow.ClientSize.Width, range.Bounds + " in " + amountRow.ClientSize);
+                    // So it does with the window wider and back, its lines within the row (wrapped to the column's width while the row kept its first
+                    // width: cut again; the row a pixel short of its lines). Its lines as the program draws them: its start sets this for every label, this host not.
+                    range.UseCompatibleTextRendering = false;
+                    int opened = main.Width;
+                    foreach (int width in new[] { 1400, opened })
+                    {
+                        main.Width = width;
+                        ScreenHost.Pump(300);
+                        Assert.True(amountRow.ClientRectangle.Contains(range.Bounds), width + ": " + range.Bounds + " in " + amountRow.ClientSize);
+                    }
                     var amount = ScreenHost.Field<RadTextBox>(input, "edtAmount");
                     amount.Focus();
                     amount.Text = "1";

@@ -477,14 +477,18 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         /// <summary>
         /// Gives the amount row its height for a given width. The base row is 28 px. If the scale
         /// text fits beside the edit box and unit, only extra text lines add height. Otherwise the
-        /// text is wrapped to the free width and its height plus the label's vertical margin is
-        /// added. Example: a wrapped height of 39 with the designer margin of 5 gives 28 + 39 + 5 =
-        /// 72.
+        /// text is wrapped to the free width and set under the edit box: the panel's top margin, the
+        /// box with its margins, the wrapped height and the label's vertical margin. Example: a
+        /// wrapped height of 39 with the designer values gives 3 + 20 + 6 + 39 + 5 = 73.
         /// </summary>
         private int CalculateAndAdjustHeightForAmount(Control ctl, int newWidth)
         {
             if (ctl != tlpAmount)
                 return ctl.Height;
+
+            // The row takes its column's width, which the text is wrapped to (Mono's flow layout
+            // does not stretch a docked row to its column as .NET's does).
+            tlpAmount.Width = newWidth;
 
             // Right edge of the last fixed item in the flow: the unit label when shown, else the
             // edit box.
@@ -501,6 +505,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                 var font = new Font(lblScaleAmount.Font.FontFamily, lblScaleAmount.Font.Size, lblScaleAmount.Font.Style);
 
                 var originalSizeOfScaleLabel = TextRenderer.MeasureText(lblScaleAmount.Text, font);
+                lblScaleAmount.MaximumSize = new Size(fullLabelWidth, 0);
 
                 if (originalSizeOfScaleLabel.Width + lblScaleAmount.Margin.Horizontal + tmpWidth < fullLabelWidth)
                 {
@@ -516,9 +521,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                 else
                 {
                     var newLabelSize = TextRenderer.MeasureText(lblScaleAmount.Text, font, new Size(fullLabelWidth, 0), TextFormatFlags.WordBreak);
-                    lblScaleAmount.MaximumSize = new Size(fullLabelWidth, 0);
 
-                    tlpAmount.Height = 28 + newLabelSize.Height + lblScaleAmount.Margin.Vertical;
+                    tlpAmount.Height = flpAmount.Margin.Top + edtAmount.Height + edtAmount.Margin.Vertical + newLabelSize.Height + lblScaleAmount.Margin.Vertical;
                 }                    
             }
             else
