@@ -253,7 +253,8 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// Ada's 8:00 dose given once Facility Settings tracks inventory, her order's units its form (GiveUnits stored NULL, as an
         /// order saves units equal to its form): the pass's confirmation shows what remains in those units (the pass's list read
-        /// the column as stored: "19.0 " with no unit).
+        /// the column as stored: "19.0 " with no unit). A Med Disposition added there, witnessed by the nurse, stores the
+        /// quantity typed in it (it stored the default 1: Mono's binding took no change of the box's DecimalValue).
         /// </summary>
         [Fact]
         public void MedPassInventoryConfirmationShowsTheUnits()
@@ -264,16 +265,46 @@ namespace GalsaNex.Tests.Main
                 ObjectsDatabase.Exec("UPDATE tblTreatment SET DrugForm = 'Tablet'; UPDATE tblMedInventory SET CurrentQuantity = 20");
                 var medPass = OpenMedPass(screen);
                 PickTheDoseAndNext(medPass);
+                var results = ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1");
+                ScreenHost.Field<RadButton>(results, "btnMedDisposition").PerformClick();
+                ScreenHost.Pump(300);
+                // The one shown (the dose has its own, hidden while no exception asks a disposition).
+                var disposition = MenuAndGroupScreensTests.Runner.All(results).OfType<MedDispositionPanel>().Single(panel => !panel.IsHiddenFromView);
+                foreach (var list in new[] { "cboMedication", "cboMethod", "cboReason" }) ScreenHost.Field<RadDropDownList>(disposition, list).SelectedIndex = 1;
+                var quantity = ScreenHost.Field<TextBox>(disposition, "txtQuantity");
+                quantity.Focus();
+                quantity.Text = "3";
+                ScreenHost.Field<RadButton>(results, "btnRecord").Focus();
                 string remaining = null;
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.InventoryTrackingAcknowledgement>(dialog =>
                 {
                     remaining = (string)ScreenHost.Field<DataGridView>(dialog, "gridItems").Rows[0].Cells[1].Value;
                     ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
                 });
-                ScreenHost.Field<RadButton>(ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1"), "btnRecord").PerformClick();
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.WitnessConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnWitness").PerformClick());
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.AccessLoginDialog>(login =>
+                {
+                    ScreenHost.Field<TextBox>(login, "txtUsername").Text = "nurse";
+                    var next = ScreenHost.Field<Button>(login, "btnNext");
+                    next.PerformClick();
+                    EventHandler signIn = null;
+                    signIn = (sender, e) =>
+                    {
+                        if (!login.Visible) Application.Idle -= signIn;
+                        else if (next.Text == "Sign in" && ScreenHost.Field<TextBox>(login, "txtPassword").Text == "")
+                        {
+                            ScreenHost.Field<TextBox>(login, "txtPassword").Text = "Nurse#2024";
+                            next.PerformClick();
+                        }
+                    };
+                    Application.Idle += signIn;
+                });
+                ScreenHost.Field<RadButton>(results, "btnRecord").PerformClick();
                 ScreenHost.Pump(1000);
                 Assert.Equal("19.0 Tablet", remaining);
                 Assert.Empty(screen.Errors);
+                Assert.Equal("3 Destroyed on site Discontinued Nurse", ObjectsDatabase.Scalar("SELECT CAST(d.DestroyedQuantity AS INT) || ' ' || d.Method || ' ' || d.Reason || ' ' || c.LastName "
+                    + "FROM tblMedDestruction d JOIN tblContact c ON c.ContactId = d.WitnessContactId"));
             }));
         }
 

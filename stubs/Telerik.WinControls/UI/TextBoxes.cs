@@ -113,7 +113,16 @@ namespace Telerik.WinControls.UI
         /// <summary>Raised by derived boxes for their own bound properties.</summary>
         public event PropertyChangedEventHandler PropertyChanged;
 
-        protected virtual void OnNotifyPropertyChanged(string propertyName) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        /// <summary>
+        /// .NET's binding takes a change of the box's property from PropertyChanged; Mono's listens
+        /// only to a &lt;Property&gt;Changed event, so the box writes its bindings of that property back itself.
+        /// </summary>
+        protected virtual void OnNotifyPropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+            foreach (Binding binding in DataBindings)
+                if (binding.PropertyName == propertyName && binding.DataSourceUpdateMode == DataSourceUpdateMode.OnPropertyChanged) binding.WriteValue();
+        }
 
         /// <summary>
         /// Button elements put into the text box's element tree (a search or expand button) show as
