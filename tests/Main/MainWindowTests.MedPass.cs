@@ -281,24 +281,7 @@ namespace GalsaNex.Tests.Main
                     remaining = (string)ScreenHost.Field<DataGridView>(dialog, "gridItems").Rows[0].Cells[1].Value;
                     ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
                 });
-                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.WitnessConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnWitness").PerformClick());
-                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.AccessLoginDialog>(login =>
-                {
-                    ScreenHost.Field<TextBox>(login, "txtUsername").Text = "nurse";
-                    var next = ScreenHost.Field<Button>(login, "btnNext");
-                    next.PerformClick();
-                    EventHandler signIn = null;
-                    signIn = (sender, e) =>
-                    {
-                        if (!login.Visible) Application.Idle -= signIn;
-                        else if (next.Text == "Sign in" && ScreenHost.Field<TextBox>(login, "txtPassword").Text == "")
-                        {
-                            ScreenHost.Field<TextBox>(login, "txtPassword").Text = "Nurse#2024";
-                            next.PerformClick();
-                        }
-                    };
-                    Application.Idle += signIn;
-                });
+                AnswerTheNurseAsWitness();
                 ScreenHost.Field<RadButton>(results, "btnRecord").PerformClick();
                 ScreenHost.Pump(1000);
                 Assert.Equal("19.0 Tablet", remaining);

@@ -229,30 +229,36 @@ namespace GalsaNex.Tests.Main
                 // names her (the change log looked the witness up as _witnessGuid, a field no order has: none was stored).
                 EnvironmentInfo.CurrentFacility.RequireWitnessFlag = MedicationActivity.RequireWitness.DCMed;
                 edit.Treatment.EndDateTime = DateTime.Today.AddDays(1).AddSeconds(-1);
-                ScreenHost.Answer<AccessLoginDialog>(login =>
-                {
-                    ScreenHost.Field<TextBox>(login, "txtUsername").Text = "nurse";
-                    var next = ScreenHost.Field<Button>(login, "btnNext");
-                    next.PerformClick();
-                    EventHandler signIn = null;
-                    signIn = (sender, e) =>
-                    {
-                        if (!login.Visible) Application.Idle -= signIn;
-                        else if (next.Text == "Sign in" && ScreenHost.Field<TextBox>(login, "txtPassword").Text == "")
-                        {
-                            ScreenHost.Field<TextBox>(login, "txtPassword").Text = "Nurse#2024";
-                            next.PerformClick();
-                        }
-                    };
-                    Application.Idle += signIn;
-                });
-                ScreenHost.Answer<WitnessConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnWitness").PerformClick());
+                AnswerTheNurseAsWitness();
                 edit.Save();
                 ScreenHost.Pump(300);
                 Assert.Empty(screen.Errors);
                 Assert.Contains(DortaRex.GalsaNex.Objects.ReadOnly.ChangeHistoryList.Get("Treatment", edit.Treatment.GUID, true, new[] { "TreatmentResult" }, DateTime.Today.AddMonths(-6))
                     .Select(c => c.GroupExpression), g => g.Contains("CHANGED") && g.EndsWith("[Witness: Nora Nurse]"));
             }));
+        }
+
+        /// <summary>Answers the next witness dialog with Witness and its sign-in as the nurse.</summary>
+        static void AnswerTheNurseAsWitness()
+        {
+            ScreenHost.Answer<AccessLoginDialog>(login =>
+            {
+                ScreenHost.Field<TextBox>(login, "txtUsername").Text = "nurse";
+                var next = ScreenHost.Field<Button>(login, "btnNext");
+                next.PerformClick();
+                EventHandler signIn = null;
+                signIn = (sender, e) =>
+                {
+                    if (!login.Visible) Application.Idle -= signIn;
+                    else if (next.Text == "Sign in" && ScreenHost.Field<TextBox>(login, "txtPassword").Text == "")
+                    {
+                        ScreenHost.Field<TextBox>(login, "txtPassword").Text = "Nurse#2024";
+                        next.PerformClick();
+                    }
+                };
+                Application.Idle += signIn;
+            });
+            ScreenHost.Answer<WitnessConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnWitness").PerformClick());
         }
 
         /// <summary>Residents > MAR Report opens the facility's MAR in the report viewer (the stand-in shows what it is given).</summary>
