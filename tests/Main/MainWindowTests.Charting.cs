@@ -213,6 +213,14 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadButton>(center, "btnSave").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c02", ObjectsDatabase.Scalar("SELECT RestrictedRoleList FROM OrganizationTask WHERE Title = 'Check the fridges'"));
+                // Another task picked, edited and saved leaves the one left as it was (the removed bindings wrote the task picked
+                // into it: both stored as the one saved).
+                ScreenHost.Field<ListView>(center, "lvTasks").Items.Cast<ListViewItem>().First(i => i.Text == "Sign the visitor log").Selected = true;
+                ScreenHost.Pump(300);
+                ScreenHost.Field<TextBox>(center, "txtInstructions").Text += " Weekly.";
+                ScreenHost.Field<RadButton>(center, "btnSave").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("Check the fridges: Initial it|Sign the visitor log: Initial it Weekly.", ObjectsDatabase.Scalar("SELECT group_concat(Title || ': ' || Description, '|') FROM (SELECT Title, Description FROM OrganizationTask ORDER BY Title)"));
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -14,6 +14,7 @@ using Telerik.WinControls.Primitives;
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using GalsaNex.Security;
 using DortaRex.GalsaNex.Objects.ReadOnly;
+using DortaRex.GalsaNex.Controls.Util;
 
 namespace DortaRex.GalsaNex.UserControls
 {
@@ -139,48 +140,48 @@ namespace DortaRex.GalsaNex.UserControls
 
 		private void CleanupBinding()
 		{
-			txtTask.DataBindings.Clear();
-			txtInstructions.DataBindings.Clear();
+			txtTask.DataBindings.ClearBindings();
+			txtInstructions.DataBindings.ClearBindings();
 			// Clearing the bindings leaves the last values in the controls, so they are blanked by
 			// hand. Otherwise a null or new task would show the previous task's text.
 			txtTask.Clear();
 			txtInstructions.Clear();
 
-            dtpStart.DataBindings.Clear();
-            dtpEnd.DataBindings.Clear();
-            cbRecordData.DataBindings.Clear();
-            txtWhatDataToRecord.DataBindings.Clear();
-            ctlDataType.DataBindings.Clear();
+            dtpStart.DataBindings.ClearBindings();
+            dtpEnd.DataBindings.ClearBindings();
+            cbRecordData.DataBindings.ClearBindings();
+            txtWhatDataToRecord.DataBindings.ClearBindings();
+            ctlDataType.DataBindings.ClearBindings();
 
 			cbRecordData.Checked = false;
 			txtWhatDataToRecord.Clear();
 
 			if (_currentTask != null) _currentTask.PropertyChanged -= CurrentTask_PropertyChanged;
-			btnSave.DataBindings.Clear();
-			btnCancel.DataBindings.Clear();
-			btnAdminHistory.DataBindings.Clear();
+			btnSave.DataBindings.ClearBindings();
+			btnCancel.DataBindings.ClearBindings();
+			btnAdminHistory.DataBindings.ClearBindings();
 			// With the IsDirty and IsOld bindings removed, these buttons would keep whatever state
 			// they last had, so they are forced off.
 			btnSave.Enabled = false;
 			btnCancel.Enabled = false;
 			btnAdminHistory.Enabled = false;
 
-			optPrn.DataBindings.Clear();
-			optRoutine.DataBindings.Clear();
+			optPrn.DataBindings.ClearBindings();
+			optRoutine.DataBindings.ClearBindings();
 
-			ctlScheduleRepeatCode.DataBindings.Clear();
+			ctlScheduleRepeatCode.DataBindings.ClearBindings();
 			ctlScheduleRepeatCode.ClearError();
-			ctlScheduleRepeatTime.DataBindings.Clear();
+			ctlScheduleRepeatTime.DataBindings.ClearBindings();
 
-			ctlAllowCompleationUpTo.DataBindings.Clear();
-			ctlMarksAsOverdueWhen.DataBindings.Clear();
-			optRequireResultEveryTime.DataBindings.Clear();
-			optFloatingSchedule.DataBindings.Clear();
+			ctlAllowCompleationUpTo.DataBindings.ClearBindings();
+			ctlMarksAsOverdueWhen.DataBindings.ClearBindings();
+			optRequireResultEveryTime.DataBindings.ClearBindings();
+			optFloatingSchedule.DataBindings.ClearBindings();
 			
-			cbRequireWitness.DataBindings.Clear();
+			cbRequireWitness.DataBindings.ClearBindings();
 			cbRequireWitness.Checked = false;//hardcoded because DataBindings.Clear() is not setting this checkbox to false;	
 
-			performedByControl.DataBindings.Clear();
+			performedByControl.DataBindings.ClearBindings();
 		}
 
 		private void CurrentTask_PropertyChanged(object sender, PropertyChangedEventArgs e)
