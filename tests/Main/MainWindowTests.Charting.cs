@@ -147,6 +147,7 @@ namespace GalsaNex.Tests.Main
                     ObjectsDatabase.Exec("INSERT INTO OrganizationTaskSchedule (Id, Version, TaskId, RepeatCode, RepeatTimes, MaxEarlyMinutes, PastDueMinutes, RequireEachTime, IsFloatingSchedule, StartDateTime, EndDateTime) "
                         + "VALUES (@p0, 1, @p1, 'QD', @p2, 60, 60, 0, 0, @p3, '2099-12-31')", Guid.NewGuid(), taskId, due.Item2.ToString("HH:mm"), due.Item2.Date);
                 }
+                ObjectsDatabase.Exec("UPDATE OrganizationTask SET DataToRecord1 = 'Temperature C', DataToRecord1ValueType = 'Number;2;8' WHERE Title = 'Check the fridge'");
                 OrganizationTaskMonitor.Instance.LoadCurrentTasks();
                 ScreenHost.Pump(300);
                 Assert.Empty(screen.Errors);
@@ -213,6 +214,9 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadButton>(center, "btnSave").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c02", ObjectsDatabase.Scalar("SELECT RestrictedRoleList FROM OrganizationTask WHERE Title = 'Check the fridges'"));
+                // The task saved stays clean (the binding wrote Record Data's box and the data type back into the task as it showed
+                // them: Save and Cancel lit, and picking another row asked about unsaved changes).
+                Assert.False(ScreenHost.Field<RadButton>(center, "btnSave").Enabled, "Save stays lit after the task's Save");
                 // Another task picked, edited and saved leaves the one left as it was (the removed bindings wrote the task picked
                 // into it: both stored as the one saved).
                 ScreenHost.Field<ListView>(center, "lvTasks").Items.Cast<ListViewItem>().First(i => i.Text == "Sign the visitor log").Selected = true;
@@ -221,6 +225,11 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadButton>(center, "btnSave").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("Check the fridges: Initial it|Sign the visitor log: Initial it Weekly.", ObjectsDatabase.Scalar("SELECT group_concat(Title || ': ' || Description, '|') FROM (SELECT Title, Description FROM OrganizationTask ORDER BY Title)"));
+                // A task with Record Data picked stays clean (as after its Save above).
+                ScreenHost.Field<ListView>(center, "lvTasks").Items.Cast<ListViewItem>().First(i => i.Text == "Check the fridges").Selected = true;
+                ScreenHost.Pump(300);
+                Assert.False(ScreenHost.Field<RadButton>(center, "btnCancel").Enabled, "Cancel is lit on the task just picked");
+                Assert.Equal("Temperature C Number;2;8", ObjectsDatabase.Scalar("SELECT DataToRecord1 || ' ' || DataToRecord1ValueType FROM OrganizationTask WHERE Title = 'Check the fridges'"));
                 Assert.Empty(screen.Errors);
             }));
         }
