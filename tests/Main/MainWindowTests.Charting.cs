@@ -230,6 +230,33 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.False(ScreenHost.Field<RadButton>(center, "btnCancel").Enabled, "Cancel is lit on the task just picked");
                 Assert.Equal("Temperature C Number;2;8", ObjectsDatabase.Scalar("SELECT DataToRecord1 || ' ' || DataToRecord1ValueType FROM OrganizationTask WHERE Title = 'Check the fridges'"));
+                // Cancel puts the task's edit back (' X' stayed on screen and in the task, and its next Save stored it), valid again
+                // when it was emptied, and so does Yes to the unsaved-changes question on picking another row.
+                var instructions = ScreenHost.Field<TextBox>(center, "txtInstructions");
+                instructions.Text += " X";
+                ScreenHost.Field<RadButton>(center, "btnCancel").PerformClick();
+                Assert.Equal("Initial it", instructions.Text);
+                instructions.Text = "";
+                ScreenHost.Field<RadButton>(center, "btnCancel").PerformClick();
+                Assert.True(center.CurrentTask.IsValid, "the task put back is invalid");
+                instructions.Text += " Y";
+                ScreenHost.Answer<MessageBoxOKCancel>(question => ScreenHost.Field<RadButton>(question, "btnOK").PerformClick());
+                ScreenHost.Field<ListView>(center, "lvTasks").Items.Cast<ListViewItem>().First(i => i.Text == "Sign the visitor log").Selected = true;
+                ScreenHost.Pump(300);
+                ScreenHost.Field<ListView>(center, "lvTasks").Items.Cast<ListViewItem>().First(i => i.Text == "Check the fridges").Selected = true;
+                ScreenHost.Pump(300);
+                Assert.Equal("Initial it", instructions.Text);
+                ScreenHost.Field<TextBox>(center, "txtTask").Text = "Check the fridge";
+                ScreenHost.Field<RadButton>(center, "btnSave").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("Check the fridge: Initial it", ObjectsDatabase.Scalar("SELECT Title || ': ' || Description FROM OrganizationTask WHERE Title LIKE 'Check the fridge%'"));
+                // Add again on a new task's draft, answered Yes, shows the draft put back.
+                ScreenHost.Field<RadButton>(center, "btnAddTask").PerformClick();
+                ScreenHost.Field<TextBox>(center, "txtTask").Text = "Draft";
+                ScreenHost.Answer<MessageBoxOKCancel>(question => ScreenHost.Field<RadButton>(question, "btnOK").PerformClick());
+                ScreenHost.Field<RadButton>(center, "btnAddTask").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("", ScreenHost.Field<TextBox>(center, "txtTask").Text);
                 Assert.Empty(screen.Errors);
             }));
         }

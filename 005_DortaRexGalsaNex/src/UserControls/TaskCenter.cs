@@ -140,6 +140,9 @@ namespace DortaRex.GalsaNex.UserControls
 			// The empty string is the null value, so the restriction control receives string.Empty
 			// instead of null when the task has no role list.
 			performedByControl.DataBindings.Add("RestrictedRoleList", _currentTask, "RestrictedRoleList", true, DataSourceUpdateMode.OnPropertyChanged, string.Empty);
+			// .NET's binding opens the task's edit (IEditableObject.BeginEdit) before it writes a control's value into it, so
+			// Cancel undoes the edits; Mono's does not, so it is opened here.
+			_currentTask.BeginEdit();
 		}
 
 		private void CleanupBinding()
@@ -311,6 +314,9 @@ namespace DortaRex.GalsaNex.UserControls
                 else
                 {
                     CurrentTask.Cancel();
+                    // Rebound as in CancelTask, so the controls show the draft reverted.
+                    CleanupBinding();
+                    SetupBinding();
                 }
                 txtTask.Focus();
             }
