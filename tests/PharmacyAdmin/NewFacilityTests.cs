@@ -23,6 +23,8 @@ namespace GalsaNex.Tests.PharmacyAdmin
         /// <summary>
         /// Oak Lodge has no roles of its own: its Users tab offers the built-in ones (the first data had none, and the
         /// role picker opened empty), no user is bound while it lists none, and a user saved with one signs in with its rights.
+        /// With Maple House and Oak Lodge both requiring a physical ID, Oak Lodge's users shown after Maple House's take a
+        /// Scan ID (the Scan ID box, still bound for Maple House, was bound again: 'The binding is already in the collection').
         /// </summary>
         [Fact]
         public void NewFacilitysUserIsGivenABuiltInRoleAndSignsInWithIt()
@@ -32,15 +34,26 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 using (var screen = OakLodge(out ALCAdmin admin, "tpUsers"))
                 {
                     var users = ScreenHost.Field<ManageUsers>(admin, "alcUserAdmin1");
+                    ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET RequirePhysicalID = 1");
+                    var facilities = ScreenHost.Field<ListBox>(admin, "organizationListListBox");
+                    foreach (var facility in new[] { "Maple House", "Oak Lodge" })
+                    {
+                        facilities.SelectedIndex = facilities.FindStringExact(facility);
+                        ScreenHost.Pump(300);
+                    }
+                    Assert.Equal("Oak Lodge", users.Alc.Name);
                     // No user is bound while Oak Lodge lists none (the pharmacy's administrator, listed before, stayed bound and editable).
                     Assert.Null(users.User);
                     Press(users, "ibtnNew");
-                    foreach (var field in new[] { "firstNameTextBox:Olive", "lastNameTextBox:Oak", "txtInitials:OO", "usernameTextBox:oliveoak", "tbPassword:Olive#2024", "tbReenterPassword:Olive#2024" })
+                    foreach (var field in new[] { "firstNameTextBox:Olive", "lastNameTextBox:Oak", "txtInitials:OO", "usernameTextBox:oliveoak", "tbPassword:Olive#2024", "tbReenterPassword:Olive#2024", "ScanIDTextbox:OO1" })
                         ScreenHost.Field<TextBox>(users, field.Split(':')[0]).Text = field.Split(':')[1];
+                    // The Scan ID's binding writes as the box is left.
+                    ScreenHost.Field<TextBox>(users, "ScanIDTextbox").DataBindings["Text"].WriteValue();
                     ScreenHost.Field<PerformedByControl>(users, "ctlRolesTeams").AllRoles.Single(r => r.Name == "Pharmacy Data Entry").Selected = true;
                     Press(users, "ibtnSave");
                     Assert.Empty(screen.Errors);
                 }
+                Assert.Equal("OO1", ObjectsDatabase.Scalar("SELECT PhysicalID FROM Users WHERE UserName = 'oliveoak'"));
                 Assert.True(UserPrincipal.Login("oliveoak", "Olive#2024", null, null, 20, true));
                 Assert.True(UserIdentity.LoggedInUser.IsAllowed(SecurityRight.EditResidents));
             });
