@@ -662,12 +662,16 @@ namespace DortaRex.GalsaNex.Controls.Admin
                 this.CmUsers = UserRoleDetailsList.GetForAlc(_orgBase.OrganizationId, !chkDisplayInactive.Checked);
 
             ScanIDLabel.Visible = ScanIDTextbox.Visible = this.Alc != null && this.Alc.RequirePhysicalID;
-            // PhysicalID is bound only when the center requires a physical ID. The binding made for
-            // the center shown before is removed first.
-            ScanIDTextbox.DataBindings.Clear();
             if (ScanIDLabel.Visible)
             {
+                // PhysicalID is bound only when the center requires a physical ID, and the binding
+                // is removed otherwise (and before it is made again for another center).
+                ScanIDTextbox.DataBindings.Clear();
                 ScanIDTextbox.DataBindings.Add(new Binding("Text", cMUserBindingSource, "PhysicalID", true));
+            }
+            else
+            {
+                ScanIDTextbox.DataBindings.Clear();
             }
             // Restricting users applies only to assisted living centers.
             this.chkRestrictUser.Visible = alc is AssistedLivingCenter;
