@@ -155,6 +155,9 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 var edit = ScreenHost.Field<TreatmentEditControl>(orders, "treatmentEditControl1");
                 Assert.Equal("Lisinopril 10 mg tablet", edit.Treatment.Description);
+                // The first order opened on the screen shows Save greyed (as its editor was shown, Mono's bindings put her empty
+                // fields into their boxes again, each a TextChanged taken for an edit).
+                Assert.False(ScreenHost.Field<RadButton>(edit, "btnSave").Enabled, "Save lit on the order just opened");
                 var review = ScreenHost.Field<Control>(ScreenHost.Field<Control>(edit, "_currentCtl"), "reviewOrderControl");
                 foreach (var button in new[] { "btnApprove", "btnReject" }.Select(name => ScreenHost.Field<RadButton>(review, name)))
                     Assert.True(TextRenderer.MeasureText(button.Text, button.Font).Width <= Math.Min(button.Right, review.Width) - button.Left - 8, button.Text + " in " + review.Width);

@@ -309,12 +309,14 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
             bool isDirty = ctl.RaiseDataChangedEvents;
             ctl.RaiseDataChangedEvents = false;
             pnlMain.Controls.Add(ctl);
-            ctl.RaiseDataChangedEvents = isDirty;
             AdjustSize(ctl.MinimumHeight);
             if (_treatment != null && _treatment.IsNew) {
                 ctl.FocusOnTitle();
             }
             ResumeLayout();
+            // Put back once the layout (OnLayout) has shown it: Mono makes an editor's boxes there, and its bindings push
+            // the order's values into them again, a null into an empty box raising TextChanged (lit Save on a first order).
+            ctl.RaiseDataChangedEvents = isDirty;
         }
 
         private void OnButtonStateChanged(object sender, EventArgs e) {
