@@ -168,8 +168,9 @@ namespace DortaRex.GalsaNex.Controls
 
 			// Mono's binding writes each box into the resident as it is bound (.NET's writes only a box edited): her empty
 			// preferred name, physical ID, record number and medical history went from no value to "", stored and logged as
-			// changes by her next save (with no edit). An empty box is no value.
-			foreach (var box in new Control[] { nickNameTextBox, physicalIDTextBox, tbMedicalRecordNo, txtMedicalHistory })
+			// changes by her next save (with no edit); so did an allergies, diagnoses or diet edit emptied again by Cancel.
+			// An empty box is no value.
+			foreach (var box in new Control[] { nickNameTextBox, physicalIDTextBox, tbMedicalRecordNo, txtMedicalHistory, txtAllergies, txtDiagnoses, txtDiet })
 			{
 				Binding binding = box.DataBindings["Text"];
 				binding.FormattingEnabled = true;

@@ -62,9 +62,9 @@ namespace GalsaNex.Tests.Main
                 // Ada's side tabs are back in their order (the stand-in's page view dropped a hidden page's owner).
                 ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
                 ScreenHost.Pump(300);
-                // Ada, bound after Bea, has a diet given and cancelled: undone (Mono's binding began no edit on a resident
-                // bound after the first: Cancel undid nothing).
-                profile.Patient.Diet = "Low salt";
+                // Ada, bound after Bea, has a diet typed and cancelled: undone (Mono's binding began no edit on a resident
+                // bound after the first: Cancel undid nothing), and not stored as "" by her next save (below).
+                ScreenHost.Field<Control>(profile, "txtDiet").Text = "Low salt";
                 ScreenHost.Field<RadButton>(profile, "UndoButton").PerformClick();
                 Assert.True(string.IsNullOrEmpty(profile.Patient.Diet), profile.Patient.Diet);
                 Assert.Equal("tabItemProfile,tabItemVitals,tabItemInfo,tabItemContacts,tabDocuments",
@@ -100,9 +100,10 @@ namespace GalsaNex.Tests.Main
                 // The pharmacy's Resident Admit/Discharge reads the leave's reason in Details.
                 Assert.Equal("Hospital visit", ObjectsDatabase.Scalar("SELECT EventDetails FROM tblDataReview WHERE ReviewType = 'PatientLeave'"));
                 // That save, her first, stores no empty preferred name, physical ID, record number or medical history (Mono's binding
-                // wrote "" into each as she was bound, logged as her changes).
+                // wrote "" into each as she was bound, logged as her changes), nor the diet cancelled (Cancel emptied the box, which
+                // Mono's binding wrote into her as "").
                 Assert.Equal("", ObjectsDatabase.Scalar("SELECT COALESCE(group_concat(d.FieldName), '') FROM tblChangeLogDetail d JOIN tblChangeLog l ON l.GUID = d.ChangeGUID"
-                    + " WHERE l.ObjectGuid = '" + Ada + "' AND d.FieldName IN ('NickName', 'PhysicalID', 'MedicalRecordNo', 'MedicalHistory')"));
+                    + " WHERE l.ObjectGuid = '" + Ada + "' AND d.FieldName IN ('NickName', 'PhysicalID', 'MedicalRecordNo', 'MedicalHistory', 'Diet')"));
                 ScreenHost.Answer<SupendTreatmentsDialog>(dialog => { dialog.PeriodEnd = DateTime.Today.AddDays(3); ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick(); });
                 ScreenHost.Field<RadButton>(profile, "btnExpectedReturn").PerformClick();
                 profile.Save();
