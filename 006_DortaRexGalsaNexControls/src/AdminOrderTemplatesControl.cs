@@ -600,7 +600,8 @@ namespace DortaRex.GalsaNex.Controls
 
 		private void OnTreatmentChangesCanceled(object sender, EventArgs e)
 		{
-			this.txtTemplateName.Text = "";
+			// A template's own title is put back (emptied, the next save stored the order's description as its title).
+			this.txtTemplateName.Text = LookupCurrentOrderTemplate()?.Title ?? "";
 			// The stock box is reset only when stock items are enabled for the facility.
 			if (chkStockItem.Visible)
 			{

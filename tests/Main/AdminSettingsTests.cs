@@ -30,7 +30,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void OrdersLibraryMakesATemplateOfEachKindAndEditsOne()
         {
-            Assert.Equal("Agitation plan Behavior,BP check Vital Sign,Pain relief Medication,Wound dressing Treatment;Take with food;True;",
+            Assert.Equal("Agitation plan Behavior,BP check Vital Sign,Pain relief Medication,Wound dressing Treatment;Take with food Pain relief;True;",
                 ProgramStartTests.InProgram<Runner>(runner => runner.OrdersLibrary()));
         }
 
@@ -74,7 +74,8 @@ namespace GalsaNex.Tests.Main
         {
             /// <summary>
             /// A category, then a template of each kind the Add New buttons make (their titles, descriptions and, for a vital
-            /// sign, what to record, for a behaviour its first intervention), each saved; then the medication's instructions edited. The first intervention box of the
+            /// sign, what to record, for a behaviour its first intervention), each saved; then the medication's instructions edited, cancelled, edited
+            /// again and saved (its title kept). The first intervention box of the
             /// behaviour editor settles at one height (it and its table cell undid each other's height under Mono).
             /// </summary>
             public string OrdersLibrary() => Admin(() =>
@@ -97,9 +98,13 @@ namespace GalsaNex.Tests.Main
                     Application.DoEvents();
                     bool settled = resized < 20;
                     templates.Items.Cast<ListViewItem>().First(i => i.Text == "Pain relief").Selected = true;
+                    // An edit cancelled keeps the template's title (Cancel emptied it, and the next save stored the description).
+                    editor.Treatment.Instructions = "Take with water";
+                    Click(Named<Control>(editor, "btnCancel"));
                     editor.Treatment.Instructions = "Take with food";
                     editor.Save();
-                    return listed + ";" + ObjectsDatabase.Scalar("SELECT Instructions FROM tblTreatment WHERE Description = 'Ibuprofen 200 mg tablet'") + ";" + settled;
+                    return listed + ";" + ObjectsDatabase.Scalar("SELECT t.Instructions || ' ' || o.OrderTitle FROM tblTreatment t JOIN tblOrderTemplate o ON o.TreatmentGUID = t.GUID"
+                        + " WHERE t.Description = 'Ibuprofen 200 mg tablet'") + ";" + settled;
                 });
             });
 
