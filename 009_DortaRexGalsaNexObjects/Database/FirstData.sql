@@ -46,10 +46,12 @@ VALUES ('7d4e3f2a-1b0c-4d9e-8f7a-6b5c4d3e2f01', '0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6
 -- Facility Admin, Security Admin, Resident and Order Management, Recording Results, User Tasks, Lab, Wound, Other,
 -- Assessments, Analytics, Billing, Leads, Incidents, TeltaLor Manager), the rights the facility's screens check. The
 -- facility's data revision (Help > Test Connection reads it) starts at 1; its Quick Print 911 reports are the MAR and the
--- face sheet.
+-- face sheet. Its address, phone and contact e-mail are empty (''), as 038 stores a facility it adds.
 
-INSERT INTO tblOrganization (GUID, OrganizationName, OrganizationId, Status, IsActive, OrganizationClassType, TimeStamp)
-VALUES ('3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Maple House', 2, 'Active', 1, 'AssistedLivingCenter', CURRENT_TIMESTAMP);
+INSERT INTO tblOrganization (GUID, OrganizationName, OrganizationId, Status, IsActive, OrganizationClassType, TimeStamp,
+    Address1, Address2, City, State, ZipCode, PhoneNumber, ContactEmail)
+VALUES ('3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Maple House', 2, 'Active', 1, 'AssistedLivingCenter', CURRENT_TIMESTAMP,
+    '', '', '', '', '', '', '');
 
 INSERT INTO tblAssistedLivingCenter (AssistedLivingCenterGUID, Name, PharmacyId, PharmacyALCCode, ShiftsCount, GoLiveDateTime, MAROfRecordDate,
     DataRevision, PatientQuickPrintReports)

@@ -148,6 +148,13 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 using (var screen = new ScreenHost(admin))
                 {
                     var profile = ScreenHost.Field<ALCManagementControl>(admin, "alcManagementControl1");
+                    // Maple House shown, then its Advanced Configuration tab, is not changed: Save stays greyed (Mono's binding
+                    // wrote each box back as it showed the facility, '' over the first data's NULL address and texts).
+                    var editor = ScreenHost.Field<EditorControl>(profile, "editorControl1");
+                    bool saveLit = editor.SaveButtonEnable;
+                    ScreenHost.Field<TabControl>(profile, "tabMain").SelectedTab = ScreenHost.Field<TabPage>(profile, "tpConfig");
+                    ScreenHost.Pump(300);
+                    Assert.Equal("False False", saveLit + " " + editor.SaveButtonEnable);
                     ScreenHost.Field<TextBox>(profile, "txtPhone").Text = "555-0101";
                     ScreenHost.Field<ComboBox>(profile, "organizationStatusComboBox1").SelectedItem = "Test";
                     foreach (string zone in new[] { "GMT", "- SELECT -", "Central Time" })
@@ -160,6 +167,8 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     Assert.Null(profile.ALC.CorporateOrganizationId);
                     ScreenHost.Field<TextBox>(profile, "txtCorpId").Text = "";
                     Save(profile);
+                    // Only the edits are stored and logged.
+                    Assert.Equal("PhoneNumber,Status,TimezoneCode", ObjectsDatabase.Scalar("SELECT group_concat(FieldName) FROM (SELECT FieldName FROM tblChangeLogDetail ORDER BY FieldName)"));
                     // Saved, a phone typed and cancelled, twice, is undone each time (Mono's binding begins no edit after a save,
                     // nor on Maple House bound again by a Cancel: Cancel undid nothing).
                     for (int i = 0; i < 2; i++)

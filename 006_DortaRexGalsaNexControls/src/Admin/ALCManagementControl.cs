@@ -77,6 +77,13 @@ namespace DortaRex.GalsaNex.Controls.Admin
       InitializeComponent();
       // Edit rights are read once, at construction.
       nameTextBox.Enabled = tpConfig.Enabled = tpContactInfo.Enabled = organizationStatusComboBox1.Enabled = chkIsActive.Enabled = CanEdit;
+      // An empty box is no value (Mono's binding writes each box back as it shows the facility).
+      foreach (var box in new Control[] { txtServicingPharmacyCode, tbPOBottomText, tbPOEveryPageText })
+      {
+        Binding binding = box.DataBindings["Text"];
+        binding.FormattingEnabled = true;
+        binding.Parse += (sender, e) => { if ("".Equals(e.Value)) e.Value = null; };
+      }
     }
 
     private void ALCManagementControl_Load(object sender, EventArgs e)
