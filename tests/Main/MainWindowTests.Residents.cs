@@ -158,6 +158,16 @@ namespace GalsaNex.Tests.Main
                 // The first order opened on the screen shows Save greyed (as its editor was shown, Mono's bindings put her empty
                 // fields into their boxes again, each a TextChanged taken for an edit).
                 Assert.False(ScreenHost.Field<RadButton>(edit, "btnSave").Enabled, "Save lit on the order just opened");
+                // An edit cancelled greys Save and Cancel again (Mono puts the undone values into the boxes after the binding
+                // source's CurrentItemChanged has greyed them, each a TextChanged taken for an edit).
+                var equivalent = ScreenHost.Field<TextBox>(ScreenHost.Field<Control>(edit, "_currentCtl"), "txtEquivalent");
+                equivalent.Text = "Zestril";
+                equivalent.DataBindings["Text"].WriteValue();
+                Assert.True(ScreenHost.Field<RadButton>(edit, "btnSave").Enabled, "Save greyed after an edit");
+                ScreenHost.Field<RadButton>(edit, "btnCancel").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("", equivalent.Text ?? "");
+                Assert.False(ScreenHost.Field<RadButton>(edit, "btnSave").Enabled || ScreenHost.Field<RadButton>(edit, "btnCancel").Enabled, "Save or Cancel lit after Cancel");
                 var review = ScreenHost.Field<Control>(ScreenHost.Field<Control>(edit, "_currentCtl"), "reviewOrderControl");
                 foreach (var button in new[] { "btnApprove", "btnReject" }.Select(name => ScreenHost.Field<RadButton>(review, name)))
                     Assert.True(TextRenderer.MeasureText(button.Text, button.Font).Width <= Math.Min(button.Right, review.Width) - button.Left - 8, button.Text + " in " + review.Width);

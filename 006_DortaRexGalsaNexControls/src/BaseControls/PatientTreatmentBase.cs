@@ -239,6 +239,8 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
 			{
 				_treatment.CancelEdit();
                 OnTreatmentSaved(_treatment);
+                // Mono puts the undone values into the boxes after CurrentItemChanged greyed Save, each a TextChanged.
+                ToggleButtons();
             }
 		}
   
