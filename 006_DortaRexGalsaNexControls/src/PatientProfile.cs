@@ -170,12 +170,7 @@ namespace DortaRex.GalsaNex.Controls
 			// preferred name, physical ID, record number and medical history went from no value to "", stored and logged as
 			// changes by her next save (with no edit); so did an allergies, diagnoses or diet edit emptied again by Cancel.
 			// An empty box is no value.
-			foreach (var box in new Control[] { nickNameTextBox, physicalIDTextBox, tbMedicalRecordNo, txtMedicalHistory, txtAllergies, txtDiagnoses, txtDiet })
-			{
-				Binding binding = box.DataBindings["Text"];
-				binding.FormattingEnabled = true;
-				binding.Parse += (sender, e) => { if ("".Equals(e.Value)) e.Value = null; };
-			}
+			ControlExtensions.TakeEmptyAsNoValue(nickNameTextBox, physicalIDTextBox, tbMedicalRecordNo, txtMedicalHistory, txtAllergies, txtDiagnoses, txtDiet);
 
 			// The 911 setting is not read in the designer; there the field stays false.
 			if (!InDesignMode(this))

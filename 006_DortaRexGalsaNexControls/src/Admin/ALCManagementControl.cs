@@ -7,6 +7,7 @@ using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Controls.Util;
 
 namespace DortaRex.GalsaNex.Controls.Admin
 {
@@ -78,12 +79,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
       // Edit rights are read once, at construction.
       nameTextBox.Enabled = tpConfig.Enabled = tpContactInfo.Enabled = organizationStatusComboBox1.Enabled = chkIsActive.Enabled = CanEdit;
       // An empty box is no value (Mono's binding writes each box back as it shows the facility).
-      foreach (var box in new Control[] { txtServicingPharmacyCode, tbPOBottomText, tbPOEveryPageText })
-      {
-        Binding binding = box.DataBindings["Text"];
-        binding.FormattingEnabled = true;
-        binding.Parse += (sender, e) => { if ("".Equals(e.Value)) e.Value = null; };
-      }
+      ControlExtensions.TakeEmptyAsNoValue(txtServicingPharmacyCode, tbPOBottomText, tbPOEveryPageText);
     }
 
     private void ALCManagementControl_Load(object sender, EventArgs e)

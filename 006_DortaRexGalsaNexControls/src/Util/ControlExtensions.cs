@@ -88,6 +88,20 @@ namespace DortaRex.GalsaNex.Controls.Util
             @this.Clear();
         }
 
+        /// <summary>
+        /// Each box's Text binding writes an empty box as no value (null). Mono's binding writes each
+        /// box back as it shows the object (.NET's writes only a box edited), a null shown as "".
+        /// </summary>
+        public static void TakeEmptyAsNoValue(params Control[] boxes)
+        {
+            foreach (var box in boxes)
+            {
+                Binding binding = box.DataBindings["Text"];
+                binding.FormattingEnabled = true;
+                binding.Parse += (sender, e) => { if ("".Equals(e.Value)) e.Value = null; };
+            }
+        }
+
         // async extension to temporarily change the fore color of a control
         public static TimeSpan HighlightTimeout { get; set; } = TimeSpan.FromMilliseconds(500);
         public static TimeSpan HighlightDuration { get; set; } = TimeSpan.FromSeconds(10);
