@@ -225,6 +225,8 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadButton>(center, "btnSave").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("Check the fridges: Initial it|Sign the visitor log: Initial it Weekly.", ObjectsDatabase.Scalar("SELECT group_concat(Title || ': ' || Description, '|') FROM (SELECT Title, Description FROM OrganizationTask ORDER BY Title)"));
+                // Its Record Data, unticked, stays empty (the data type shown, Number;0;100, was stored).
+                Assert.Equal("", ObjectsDatabase.Scalar("SELECT coalesce(DataToRecord1, '') || coalesce(DataToRecord1ValueType, '') FROM OrganizationTask WHERE Title = 'Sign the visitor log'"));
                 // A task with Record Data picked stays clean (as after its Save above).
                 ScreenHost.Field<ListView>(center, "lvTasks").Items.Cast<ListViewItem>().First(i => i.Text == "Check the fridges").Selected = true;
                 ScreenHost.Pump(300);

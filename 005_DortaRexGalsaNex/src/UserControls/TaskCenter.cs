@@ -105,6 +105,7 @@ namespace DortaRex.GalsaNex.UserControls
 		private void SetupBinding()
 		{
 			bool wasDirty = _currentTask.IsDirty;
+			if (!wasDirty) _currentTask.BeginEdit();
 			txtTask.DataBindings.Add("Text", _currentTask, "Title", false, DataSourceUpdateMode.OnPropertyChanged);
 			txtInstructions.DataBindings.Add("Text", _currentTask, "Description", false, DataSourceUpdateMode.OnPropertyChanged);
 			dtpStart.DataBindings.Add("Value", _currentTask, "StartDateTime", false, DataSourceUpdateMode.OnPropertyChanged);
@@ -115,7 +116,8 @@ namespace DortaRex.GalsaNex.UserControls
 			txtWhatDataToRecord.DataBindings.Add("Text", _currentTask, "DataToRecord1", false, DataSourceUpdateMode.OnPropertyChanged);
             ctlDataType.DataBindings.Add("Value", _currentTask, "DataToRecord1ValueType", false, DataSourceUpdateMode.OnPropertyChanged);
 			// Mono's binding writes the value it puts in a control back into the task (Record Data's box, the data type's Min
-			// and Max one at a time), which marks a task just picked, saved or cancelled dirty: it is made clean again.
+			// and Max one at a time), which marks a task just picked, saved or cancelled dirty: the edit opened above puts its own
+			// values back.
 			if (!wasDirty) _currentTask.Cancel();
 			btnSave.DataBindings.Add("Enabled", _currentTask, "IsDirty", false, DataSourceUpdateMode.OnPropertyChanged);
 			btnCancel.DataBindings.Add("Enabled", _currentTask, "IsDirty", false, DataSourceUpdateMode.OnPropertyChanged);
