@@ -104,6 +104,10 @@ namespace GalsaNex.Tests.Main
                 // Mono's binding wrote into her as "").
                 Assert.Equal("", ObjectsDatabase.Scalar("SELECT COALESCE(group_concat(d.FieldName), '') FROM tblChangeLogDetail d JOIN tblChangeLog l ON l.GUID = d.ChangeGUID"
                     + " WHERE l.ObjectGuid = '" + Ada + "' AND d.FieldName IN ('NickName', 'PhysicalID', 'MedicalRecordNo', 'MedicalHistory', 'Diet')"));
+                // Her presence is logged from the In Facility she holds (the first data gave her no presence code, and the status box
+                // wrote the one it shows into her as she opened: a save with no edit logged PresenceCode <NULL> -> InFacility).
+                Assert.Equal("InFacility -> OutOfFacility", ObjectsDatabase.Scalar("SELECT group_concat(COALESCE(d.FromValue, '<NULL>') || ' -> ' || d.ToValue) FROM tblChangeLogDetail d"
+                    + " JOIN tblChangeLog l ON l.GUID = d.ChangeGUID WHERE l.ObjectGuid = '" + Ada + "' AND d.FieldName = 'PresenceCode'"));
                 ScreenHost.Answer<SupendTreatmentsDialog>(dialog => { dialog.PeriodEnd = DateTime.Today.AddDays(3); ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick(); });
                 ScreenHost.Field<RadButton>(profile, "btnExpectedReturn").PerformClick();
                 profile.Save();
