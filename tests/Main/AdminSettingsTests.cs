@@ -67,7 +67,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void SideEffectIsAddedAndEdited()
         {
-            Assert.Equal("Drowsiness (daytime);", ProgramStartTests.InProgram<Runner>(runner => runner.SideEffects()));
+            Assert.Equal("Drowsiness (daytime);True;", ProgramStartTests.InProgram<Runner>(runner => runner.SideEffects()));
         }
 
         public class Runner : MarshalByRefObject
@@ -341,7 +341,7 @@ namespace GalsaNex.Tests.Main
                 });
             });
 
-            /// <summary>A side effect added (New, its text, Save), then picked, edited and saved.</summary>
+            /// <summary>A side effect added (New, its text, Save), then picked (Save greyed while nothing is changed), edited and saved.</summary>
             public string SideEffects() => Admin(() =>
             {
                 var screen = new SideAffectsControl();
@@ -354,9 +354,12 @@ namespace GalsaNex.Tests.Main
                     text.Text = "Drowsiness";
                     button("Save").PerformClick();
                     list.SelectedIndex = 0;
+                    // Picked, nothing changed: Save is greyed (pressed, it said the list was invalid).
+                    bool greyed = !button("Save").Enabled;
+                    if (!greyed) button("Save").PerformClick();
                     text.Text = "Drowsiness (daytime)";
                     button("Save").PerformClick();
-                    return string.Join(",", list.Items.Cast<object>().Select(i => list.GetItemText(i)));
+                    return string.Join(",", list.Items.Cast<object>().Select(i => list.GetItemText(i))) + ";" + greyed;
                 });
             });
 

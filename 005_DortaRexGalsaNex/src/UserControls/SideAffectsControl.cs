@@ -39,6 +39,7 @@ namespace DortaRex.GalsaNex.UserControls
                 btnNew, btnSave, btnDelete
             });
             lbSideEffects.SelectedIndexChanged += (s, e) => Edit(lbSideEffects.SelectedItem as SideEffect);
+            udNumber.ValueChanged += (s, e) => ToggleButtons();
             tbDescription.TextChanged += (s, e) => ToggleButtons();
             btnNew.Click += (s, e) => Edit(null);
             btnSave.Click += OnSaveClick;
@@ -71,7 +72,9 @@ namespace DortaRex.GalsaNex.UserControls
 
         private void ToggleButtons()
         {
-            btnSave.Enabled = _sideEffects != null && tbDescription.Text.Trim().Length > 0;
+            // As the facility's other lists: Save once the entry is new or its number or text differs from the stored one.
+            btnSave.Enabled = _sideEffects != null && tbDescription.Text.Trim().Length > 0
+                && (_current == null || _current.Number != udNumber.Value || _current.Description != tbDescription.Text.Trim());
             btnDelete.Enabled = _current != null;
         }
 
