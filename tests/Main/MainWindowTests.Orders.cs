@@ -47,6 +47,11 @@ namespace GalsaNex.Tests.Main
                 edit.Treatment.Diagnosis = "Pain";
                 ScreenHost.Field<Telerik.WinControls.UI.RadButton>(edit, "btnCancel").PerformClick();
                 Assert.True(string.IsNullOrEmpty(edit.Treatment.Diagnosis), edit.Treatment.Diagnosis);
+                // An end before its start, cancelled, leaves the order valid (the rule stayed broken for the end undone, and
+                // refused the next save: 'Start Date ... can't be after End Date').
+                edit.Treatment.EndDateTime = edit.Treatment.StartDateTime.Value.AddDays(-1);
+                ScreenHost.Field<Telerik.WinControls.UI.RadButton>(edit, "btnCancel").PerformClick();
+                Assert.True(edit.Treatment.IsValid, edit.Treatment.BrokenRulesCollection.ToString());
                 // Its quantity changed and saved is logged from the schedule's old text (the local data portal raised no
                 // OnDeserialized on the schedules it fetched, which take their text there: no old value).
                 edit.Treatment.TreatmentSchedule[0].Dosage = 2;

@@ -224,6 +224,16 @@ namespace DortaRex.GalsaNex.Core.CSLACore
             OnUnknownPropertyChanged();
         }
 
+        /// <summary>
+        /// The rules are checked again for the values put back (by CancelEdit, or by the undo of a
+        /// list or object holding this one), as they were last checked for the edits undone.
+        /// </summary>
+        protected override void UndoChangesComplete()
+        {
+            ValidationRules.CheckRules();
+            base.UndoChangesComplete();
+        }
+
         public void ApplyEdit()
         {
             _bindingEdit = false;
