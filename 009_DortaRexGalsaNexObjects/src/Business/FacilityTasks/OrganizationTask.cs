@@ -425,8 +425,6 @@ namespace DortaRex.GalsaNex.Objects.Business.FacilityTasks
                 _activeSchedule.Cancel();
 
             CancelEdit();
-            // The rules are checked again for the values put back, as they were last checked for the edits undone.
-            ValidationRules.CheckRules();
 
             if (!IsNew)
                 MarkOld();
