@@ -24,14 +24,14 @@ namespace GalsaNex.Tests.PharmacyAdmin
     public class InterfaceTests
     {
         /// <summary>
-        /// The import settings, a data ownership rule and an added interface (the reorder file writer with its output
+        /// The import settings, a data ownership rule (stored alone) and an added interface (the reorder file writer with its output
         /// folder and events) are saved: the settings and the interface in the pharmacy's import settings, the
         /// interface's own settings in the pharmacy's interface configuration, as they stay after a cancelled Configure....
         /// </summary>
         [Fact]
         public void ImportSettingsOwnershipAndAnAddedInterfaceAreSaved()
         {
-            Assert.Equal("True;PharmUploadOnly>Pharmacy;FileReorderProvider 256;<OutputFolder>/tmp/reorders</OutputFolder>;Y", AdminCenter.Run<Runner>(runner => runner.Settings()));
+            Assert.Equal("True;PharmUploadOnly>Pharmacy;FileReorderProvider 256;<OutputFolder>/tmp/reorders</OutputFolder>;Y;P/-", AdminCenter.Run<Runner>(runner => runner.Settings()));
         }
 
         /// <summary>
@@ -115,7 +115,8 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 ScreenHost.Field<RadButton>(ScreenHost.Field<ImageButton4Editor>(ScreenHost.Field<EditorControl>(profile, "editorControl1"), "ibtnSave"), "btnAction").PerformClick();
                 return settings.SmartFlipEnabled + ";" + opened + settings.GetPatientFieldOwnership(ImportSettings.PatientFields.FirstName) + ";"
                     + provider.ProviderName + " " + provider.SupportedMethods + ";" + config.Substring(config.IndexOf("<OutputFolder>"), 42) + ";"
-                    + ObjectsDatabase.Scalar("SELECT IntegratedReorders FROM tblPharmacy");
+                    + ObjectsDatabase.Scalar("SELECT IntegratedReorders FROM tblPharmacy") + ";"
+                    + ObjectsDatabase.Scalar("SELECT ifnull(PatientFieldOwnership, '-') || '/' || ifnull(OrderFieldOwnership, '-') FROM tblImportSettings");
             });
 
             public string ServiceCommands()

@@ -48,11 +48,13 @@ namespace GalsaNexPharmacyAdmin.Forms
                 foreach (DataGridViewRow row in grdFields.Rows)
                 {
                     var owner = (ImportSettings.FieldOwnership)row.Cells[colOwner.Index].Value;
+                    // Only an owner changed is written: an unchanged mask stays as stored (null: each field's default).
                     if (row.Tag is ImportSettings.PatientFields)
                     {
-                        settings.SettPatientFieldOwnership((ImportSettings.PatientFields)row.Tag, owner);
+                        if (owner != settings.GetPatientFieldOwnership((ImportSettings.PatientFields)row.Tag))
+                            settings.SettPatientFieldOwnership((ImportSettings.PatientFields)row.Tag, owner);
                     }
-                    else
+                    else if (owner != settings.GetOrderFieldOwnership((ImportSettings.OrderFields)row.Tag))
                     {
                         settings.SetOrderFieldOwnership((ImportSettings.OrderFields)row.Tag, owner);
                     }
