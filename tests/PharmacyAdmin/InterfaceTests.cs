@@ -100,6 +100,11 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 AdminCenter.Find<Button>(screen, "btnConfigInterface").PerformClick();
                 AdminCenter.WhenShown<EditProviderConfig>(config => AdminCenter.Find<Button>(config, "FormOkButton").PerformClick());
                 AdminCenter.Find<Button>(screen, "btnConfigInterface").PerformClick();
+                // Removed and added again: its configuration is kept (the removal's interface configuration, without it, was
+                // held by the settings and saved over the added one's; the upload then wrote into the program's folder).
+                AdminCenter.WhenShown<MessageBoxOKCancel>(box => AdminCenter.Press(box, "Yes"));
+                AdminCenter.Find<Button>(screen, "btnRemoveInterface").PerformClick();
+                AddFileWriter(screen, "/tmp/reorders", 0);
 
                 var pharmacy = EnvironmentInfo.CurrentPharmacy;
                 var settings = ImportSettings.Get(pharmacy.OrganizationGUID);

@@ -339,6 +339,8 @@ namespace GalsaNexPharmacyAdmin.UserControls
             var dataProvider = LoadProvider<IUploadDataProvider>(provider.ProviderName);
             if(frm.ShowDialog(ParentForm, _loadedSettings.Providers, provider, dataProvider, _loadedSettings.FacilityId) == DialogResult.OK)
             {
+                // As a removal does: the settings' next save writes the configuration stored below, not an older one.
+                _loadedSettings.InterfaceConfigXML = _configDoc.OuterXml;
                 if(InterfaceConfigChanged != null)
                 {
                     InterfaceConfigChanged(this, new EventArgs());
