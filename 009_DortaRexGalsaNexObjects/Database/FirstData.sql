@@ -28,7 +28,7 @@ VALUES ('0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01', 1, 'Pharmacy', 'Administrator', 
 
 INSERT INTO Users (ContactGUID, OrganizationId, Username, UserInitials, PasswordHash, Algorithm, OrganizationType, Role,
     ForcePasswordChange, LastPasswordChangeDate, RestrictionTypeCode, RestrictionList, MigrationComplete, ForcePinReset)
-VALUES ('0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01', 1, 'pharmacyadmin', 'PA', X'a836a5881ec0618633e2ce94c0725a1a', 'MD5', 'Pharmacy', 'Administrator',
+VALUES ('0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01', 1, 'pharmacyadmin', 'PA', X'a836a5881ec0618633e2ce94c0725a1a', 'MD5', 'Pharmacy', 'PHARMADMIN',
     0, CURRENT_TIMESTAMP, NULL, '', 0, 0);
 
 INSERT INTO Role (Id, Role, Description, Title, OrganizationId, RoleTypeCode, RoleScope, PermissionsMask, AllowAllReports, IsDeleted)
@@ -66,9 +66,9 @@ INSERT INTO tblContact (GUID, ContactId, FirstName, LastName, EMailAddress, Titl
 
 INSERT INTO Users (ContactGUID, OrganizationId, Username, UserInitials, PasswordHash, Algorithm, OrganizationType, Role,
     ForcePasswordChange, LastPasswordChangeDate, RestrictionTypeCode, RestrictionList, MigrationComplete, ForcePinReset) VALUES
-    ('8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02', 2, 'nurse', 'NN', X'01719af43d58e22d3b0eab4f07c6f124', 'MD5', 'AssistedLivingCenter', 'Nurse',
+    ('8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02', 2, 'nurse', 'NN', X'01719af43d58e22d3b0eab4f07c6f124', 'MD5', 'AssistedLivingCenter', 'NURSE',
     0, CURRENT_TIMESTAMP, NULL, '', 0, 0),
-    ('8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03', 2, 'facilityadmin', 'FA', X'f5e8f2ef4515f4cedf2e9d14dbf964f8', 'MD5', 'AssistedLivingCenter', 'Administrator',
+    ('8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03', 2, 'facilityadmin', 'FA', X'f5e8f2ef4515f4cedf2e9d14dbf964f8', 'MD5', 'AssistedLivingCenter', 'FACILITYADMIN',
     0, CURRENT_TIMESTAMP, NULL, '', 0, 0);
 
 INSERT INTO Role (Id, Role, Description, Title, OrganizationId, RoleTypeCode, RoleScope, PermissionsMask, AllowAllReports, IsDeleted) VALUES

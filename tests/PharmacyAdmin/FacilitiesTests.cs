@@ -200,6 +200,8 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     Assert.True(users.HasPendingChanges);
                     Save(users);
                     Assert.Equal("Head Nurse", ObjectsDatabase.Scalar("SELECT Title FROM tblContact WHERE GUID = '8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02'"));
+                    // Neither user's role code is logged as changed (the first data held the role's title: Nurse -> NURSE).
+                    Assert.Equal("", ObjectsDatabase.Scalar("SELECT COALESCE(group_concat(FromValue || ' -> ' || ToValue), '') FROM tblChangeLogDetail WHERE FieldName = 'RoleName'"));
                     Assert.Empty(screen.Errors);
                 }
             });
