@@ -339,7 +339,7 @@ namespace GalsaNexPharmacyAdmin.UserControls
             var dataProvider = LoadProvider<IUploadDataProvider>(provider.ProviderName);
             if(frm.ShowDialog(ParentForm, _loadedSettings.Providers, provider, dataProvider, _loadedSettings.FacilityId) == DialogResult.OK)
             {
-                // As a removal does: the settings' next save writes the configuration stored below, not an older one.
+                // As a removal does: the settings take the configuration edited, so their next save does not write an older one back.
                 _loadedSettings.InterfaceConfigXML = _configDoc.OuterXml;
                 if(InterfaceConfigChanged != null)
                 {
