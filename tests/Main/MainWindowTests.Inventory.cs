@@ -314,6 +314,19 @@ namespace GalsaNex.Tests.Main
                 });
                 ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnAdjustInventory").PerformClick();
                 Assert.Equal("Discontinued", reason);
+
+                // 40 counted of 30: Quick-Adjust receives the 10 over as a delivery of the inventory adjustment source with the
+                // order's RX (it stored no source, blank in Cycle Fill's Add Deliveries, and no RX).
+                grid.CurrentRow = grid.Rows.Single();
+                grid.CurrentColumn = grid.Columns["ManualCount"];
+                grid.BeginEdit();
+                grid.ActiveEditor.Value = 40m;
+                grid.EndEdit();
+                ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnReconcile").PerformClick();
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.BatchAdjustInventoryDialog>(dialog => ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick());
+                ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnAdjustInventory").PerformClick();
+                Assert.Equal("aaaaaaaa-aaaa-aaaa-aaaa-aaaaaaaaaaa1 RX100 10", ObjectsDatabase.Scalar("SELECT LOWER(d.SupplierGUID) || ' ' || IFNULL(e.ReferenceNo, '') || ' ' "
+                    + "|| CAST(e.Quantity AS INT) FROM tblMedCheckDelivery d JOIN tblMedCheckEntry e ON e.MedCheckGUID = d.MedCheckGUID"));
                 Assert.Empty(screen.Errors);
             }));
         }

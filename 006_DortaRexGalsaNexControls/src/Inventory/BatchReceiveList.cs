@@ -54,6 +54,7 @@ namespace DortaRex.GalsaNex.Controls.Inventory
             gridItems.EndEdit();
             var alc = EnvironmentInfo.CurrentFacility;
             var delivery = MedCheckDelivery.Create(alc.GetALCGuid(), alc.TrackInventory, alc.RequireWitnessOnReceiveCtl, alc.RequireWitnessOnReceiveAll);
+            delivery.SupplierGUID = new Guid(MedicationSupplier.INVENTORY_ADJUSTMENT_GUID);
             controlledSubstance = false;
             for (var i = 0; i < _items.Count; i++)
             {
@@ -63,7 +64,7 @@ namespace DortaRex.GalsaNex.Controls.Inventory
                 var stock = _items[i] as StockInventoryInfo;
                 if (med != null)
                 {
-                    delivery.AddEntry(med.MedicationName, null, med.TreatmentGUID, null, med.PatientGUID, quantity, false, null, 1, true, null, note);
+                    delivery.AddEntry(med.MedicationName, med.PharmacyRXCode, med.TreatmentGUID, null, med.PatientGUID, quantity, false, null, 1, true, null, note);
                     controlledSubstance |= med.IsControlled;
                 }
                 else if (stock != null)
