@@ -95,7 +95,8 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(200);
                 Assert.Empty(screen.Errors);
                 Assert.Equal("Main Street Pharmacy;Corner Drugs Ltd;-Inventory Adjustment -", string.Join(";", list.Items.Cast<object>()));
-                Assert.Equal("Main Street Pharmacy,Corner Drugs Ltd", ObjectsDatabase.Scalar("SELECT group_concat(MedicationSupplier) FROM (SELECT MedicationSupplier FROM tblMedicationSupplier ORDER BY SeqNo)"));
+                // The pharmacy's own entry, added on the first fetch, is stored as the pharmacy (it was not: its name could be edited and deleted).
+                Assert.Equal("Main Street Pharmacy 1,Corner Drugs Ltd 0", ObjectsDatabase.Scalar("SELECT group_concat(MedicationSupplier || ' ' || IsPharmacy) FROM (SELECT MedicationSupplier, IsPharmacy FROM tblMedicationSupplier ORDER BY SeqNo)"));
             }));
         }
 
