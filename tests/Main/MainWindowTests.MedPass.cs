@@ -326,6 +326,14 @@ namespace GalsaNex.Tests.Main
                     box.DataBindings[0].WriteValue();
                     ScreenHost.Field<RadButton>(tasks, "saveButton").PerformClick();
                     ScreenHost.Pump(300);
+                    // Her one task, current: Save is enabled as its Details are typed (DataChanged was wired only by a row change,
+                    // which one task never gets: Save and Cancel stayed greyed, and the Details typed were stored with a later edit).
+                    if (name == "Check feet")
+                    {
+                        ScreenHost.Field<TextBox>(tasks, "taskDescriptionTextBox").Text = "Both feet";
+                        Assert.True(ScreenHost.Field<RadButton>(tasks, "saveButton").Enabled);
+                        ScreenHost.Field<RadButton>(tasks, "undoButton").PerformClick();
+                    }
                 }
                 // The second renamed and saved again: its row shows the new name (the stand-in grid kept the older, equal TaskInfo).
                 var walk = ScreenHost.Field<TextBox>(tasks, "taskNameTextBox");

@@ -139,6 +139,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // .NET's binding begins an edit on each task the binding source is given, Mono's only on the first: Undo
             // (CancelEdit) undid nothing on a task picked after another, after a save, or after an Undo.
             _currentTask.BeginEdit();
+            // An edit is watched from here, not only once a row change came: with a single task no row change comes.
+            RaiseDataChangedEvents = true;
             #region Set grid current row selection
             this.taskListGridView.TableElement.BeginUpdate();
             this.taskListGridView.CurrentRow = _currentTask.IsNew ? null : rowInfo;
