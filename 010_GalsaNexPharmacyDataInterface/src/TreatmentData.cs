@@ -339,11 +339,11 @@ namespace GalsaNex.Pharmacy.DataInterface
         }
 
         /// <summary>
-        /// A missing end date reads as the long-term default after the start date.
+        /// A missing end date, or one in 1900 or before (a provider's "no date"), reads as the long-term default after the start date.
         /// </summary>
         public DateTime EndDate
         {
-            get { return GetPropertyDateTime("EndDate", null) ?? ProviderUtils.GetLongTermDefaultEndDate(StartDate); }
+            get { DateTime? end = GetPropertyDateTime("EndDate", null); return end?.Year > 1900 ? end.Value : ProviderUtils.GetLongTermDefaultEndDate(StartDate); }
             set { SetPropertyDateTime("EndDate", value); }
         }
 

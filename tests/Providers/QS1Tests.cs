@@ -25,6 +25,7 @@ namespace GalsaNex.Tests.Providers
             string rxFile = Path.Combine(folder, "rx.csv"), hoaFile = Path.Combine(folder, "hoa.csv");
             File.WriteAllText(rxFile, RXHeader + "\r\n" +
                 "GRP,P1,,Ruth,Hale,1938-04-02,F,Penicillin,555-0100,12A,Grey Tom,5001,0,2024-01-01,2030-06-30,Metoprolol,TAB,BID,25MG,Lopressor,,2024-01-02,10:00,Take one tablet,1\r\n" +
+                "GRP,P1,,Ruth,Hale,1938-04-02,F,Penicillin,555-0100,12A,Grey Tom,5003,0,2024-01-01,,Furosemide,TAB,BID,20MG,Lasix,,2024-01-02,10:00,Take one tablet,1\r\n" +
                 "OTHER,P9,,Al,Ng,1940-01-01,M,,555-0100,3,Grey Tom,5002,0,2024-01-01,,Aspirin,TAB,BID,81MG,,,2024-01-02,10:00,Take one,1\r\n");
             File.WriteAllText(hoaFile, "HO-HOA Group,HO-HOA Code," + string.Join(",", Enumerable.Range(1, 12).Select(n => "HO-Time " + n)) + ",HO-Skip Days\r\n" +
                 "GRP,BID,0800,2000,,,,,,,,,,,0\r\n");
@@ -33,13 +34,17 @@ namespace GalsaNex.Tests.Providers
                 "</HOAFileName><RXFileName>" + rxFile + "</RXFileName></Provider></DataProviderList>");
 
             PatientData patient = Assert.Single(new PatientDataList(XMLUtil.CreateDocumentNode(provider.GetPatientList("GRP"))));
-            TreatmentData order = Assert.Single(new TreatmentDataList(XMLUtil.CreateDocumentNode(provider.GetTreatments("GRP", "P1"))));
+            TreatmentData[] orders = new TreatmentDataList(XMLUtil.CreateDocumentNode(provider.GetTreatments("GRP", "P1"))).Cast<TreatmentData>().ToArray();
+            TreatmentData order = orders[0];
 
             Assert.Equal(new[] { "P1", "Ruth", "Hale", "Penicillin" }, new[] { patient.PatientID, patient.FirstName, patient.LastName, patient.Allergies });
             Assert.Equal(new[] { "5001", "Metoprolol", "Take one tablet" }, new[] { order.RXCode, order.Title, order.Instructions });
             Assert.Equal(new DateTime(2030, 6, 30), order.EndDate);
             Assert.Equal(new[] { "08:00", "20:00" }, order.Schedules.Select(s => s.TimeOfDay.ToString("HH:mm")).ToArray());
             Assert.True(order.Schedules.All(s => s.Daily));
+            // A prescription with no stop date is not ended: it runs on past today.
+            Assert.Equal("5003", orders[1].RXCode);
+            Assert.True(orders[1].EndDate > DateTime.Today, "Ends " + orders[1].EndDate);
         }
     }
 }
