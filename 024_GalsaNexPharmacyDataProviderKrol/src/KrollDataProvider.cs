@@ -645,7 +645,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
                     PatientName = HL7Util.EncodeHL7(row["PatLName"].ToString()) + "^" + HL7Util.EncodeHL7(row["PatFName"].ToString()),
                     DateTimeOfBirth = dateOfBirth,
                     AdministrativeSex = row["Sex"].ToString(),
-                    PatientAccountNumber = patientCode.ToString()
+                    PatientAccountNumber = HL7Util.EncodeHL7(row["MedicalRecordNo"].ToString())
                 };
 
                 Pv1Segment pv1 = new Pv1Segment()

@@ -28,7 +28,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
             "WHERE Pat.ID = @PatID AND NH.Store = @Store";
 
         private const string OrderSql =
-            "SELECT Pat.NHID AS PharmacyAlcCode, Pat.ID AS PharmacyPatientCode, Pat.LastName AS PatLName, Pat.FirstName AS PatFName, Pat.BirthDate, Pat.Sex, " +
+            "SELECT Pat.NHID AS PharmacyAlcCode, Pat.ID AS PharmacyPatientCode, Pat.LastName AS PatLName, Pat.FirstName AS PatFName, Pat.BirthDate, Pat.Sex, Pat.MedicalRecordNo, " +
             "Pat.NursingStationId, Pat.Room, Pat.AdmDate, Pat.DischargeDt, Pat.Diet, PatDoc.LastName AS PhLName, PatDoc.FirstName AS PhFName, " +
             "Rx.ID AS PharmacyRxCode, Rx.OrigRxNum, Rx.FillDate, Rx.FirstFillDate, Rx.LastFillDate, Rx.StopDate, Rx.InActive, Rx.InactivatedOn, Rx.SIG, Rx.IsPRN, Rx.TreatmentType, " +
             "Rx.EditedByID AS RxEditedById, Usr.LastName AS RxEditedByLName, Usr.FirstName AS RxEditedByFName, " +

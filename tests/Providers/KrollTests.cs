@@ -81,6 +81,7 @@ namespace GalsaNex.Tests.Providers
             PatientData patient = commands.First(c => c.Patient.Treatments.Count > 0).Patient;
             Assert.Equal("7", commands[0].FacilityId);
             Assert.Equal("Ng", patient.LastName);
+            Assert.Equal("MR70", patient.MedicalRecordNo);
             Assert.Equal("Penicillin, Latex", commands[0].Patient.Allergies);
             TreatmentData order = Assert.Single(patient.Treatments);
             Assert.Equal("5001", order.RXCode);
