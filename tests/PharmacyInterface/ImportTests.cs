@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.IO;
 using System.Linq;
 using DortaRex.GalsaNex.Objects.Business;
@@ -42,12 +43,12 @@ namespace GalsaNex.Tests.PharmacyInterface
         /// <summary>
         /// Imports one resident (P100, Jane Doe) of facility FAC1 with the given orders.
         /// </summary>
-        private static UpdateDataResult Import(string treatmentsXml)
+        private static UpdateDataResult Import(string treatmentsXml, string patientXml = "")
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
             File.WriteAllText(file,
                 "<UpdateFacilityData><Parameters/><Data><Facility FacilityId='FAC1'><PatientList><Patient>" +
-                "<PatientId>P100</PatientId><FirstName>Jane</FirstName><LastName>Doe</LastName><Gender>F</Gender><DOB>1940-02-03</DOB>" +
+                "<PatientId>P100</PatientId><FirstName>Jane</FirstName><LastName>Doe</LastName><Gender>F</Gender><DOB>1940-02-03</DOB>" + patientXml +
                 "<TreatmentList>" + treatmentsXml + "</TreatmentList></Patient></PatientList></Facility></Data></UpdateFacilityData>");
             try
             {
@@ -112,6 +113,13 @@ namespace GalsaNex.Tests.PharmacyInterface
                 Treatment senna = Assert.Single(Treatments.Get(pat.GUID).Cast<Treatment>(), t => t.PharmacyRXCode == "RX3");
                 Assert.Equal("Senna 8.6mg", senna.Description);
                 Assert.True(senna.EndDateTime > DateTime.Now);
+
+                // Her physician, sent in a file read on a pool thread as the service's monitor reads it (on its timer's), is stored
+                // and made hers (the signed-in user was read from the thread: 'Specified cast is not valid', no physician).
+                var read = new ManualResetEvent(false);
+                ThreadPool.UnsafeQueueUserWorkItem(_ => { Import(Order("U2", "RX2", "Vitamin D 1000 IU"), "<Physician>House, Greg</Physician>"); read.Set(); }, null);
+                read.WaitOne();
+                Assert.Equal("House", ObjectsDatabase.Scalar("SELECT ph.LastName FROM tblPatient p JOIN Physician ph ON ph.Id = p.PhysicianId"));
             });
         }
     }

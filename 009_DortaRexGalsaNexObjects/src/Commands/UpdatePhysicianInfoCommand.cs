@@ -91,7 +91,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
 					Database.BuildCommandParameters(command, "@City", _info.City);
 					Database.BuildCommandParameters(command, "@State", _info.State);
 					Database.BuildCommandParameters(command, "@ZipCode", _info.ZipCode);
-					Database.BuildCommandParameters(command, "@UserId", ((UserIdentity)Thread.CurrentPrincipal.Identity).ContactGUID);
+					Database.BuildCommandParameters(command, "@UserId", ((UserIdentity)ApplicationContext.User.Identity).ContactGUID);
 
 					using (var dr = new SafeDataReader(command.ExecuteReader()))
 					{
