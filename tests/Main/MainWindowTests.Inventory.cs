@@ -298,12 +298,16 @@ namespace GalsaNex.Tests.Main
                 ((MainForm)screen.Window).ShowShiftChange();
                 var grid = ScreenHost.Field<RadGridView>(Content<ShiftChange>(screen), "radGridView1");
                 Assert.Equal("Tablet", grid.Rows.Single().Cells["GiveUnits"].Value);
-                grid.CurrentRow = grid.Rows.Single();
-                grid.CurrentColumn = grid.Columns["ManualCount"];
-                grid.BeginEdit();
-                grid.ActiveEditor.Value = 20m;
-                grid.EndEdit();
-                ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnReconcile").PerformClick();
+                void CountAndReconcile(decimal counted)
+                {
+                    grid.CurrentRow = grid.Rows.Single();
+                    grid.CurrentColumn = grid.Columns["ManualCount"];
+                    grid.BeginEdit();
+                    grid.ActiveEditor.Value = counted;
+                    grid.EndEdit();
+                    ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnReconcile").PerformClick();
+                }
+                CountAndReconcile(20m);
                 string reason = null;
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.BatchAdjustInventoryDialog>(dialog =>
                 {
@@ -317,12 +321,7 @@ namespace GalsaNex.Tests.Main
 
                 // 40 counted of 30: Quick-Adjust receives the 10 over as a delivery of the inventory adjustment source with the
                 // order's RX (it stored no source, blank in Cycle Fill's Add Deliveries, and no RX).
-                grid.CurrentRow = grid.Rows.Single();
-                grid.CurrentColumn = grid.Columns["ManualCount"];
-                grid.BeginEdit();
-                grid.ActiveEditor.Value = 40m;
-                grid.EndEdit();
-                ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnReconcile").PerformClick();
+                CountAndReconcile(40m);
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.BatchAdjustInventoryDialog>(dialog => ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick());
                 ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnAdjustInventory").PerformClick();
                 Assert.Equal("aaaaaaaa-aaaa-aaaa-aaaa-aaaaaaaaaaa1 RX100 10", ObjectsDatabase.Scalar("SELECT LOWER(d.SupplierGUID) || ' ' || IFNULL(e.ReferenceNo, '') || ' ' "
