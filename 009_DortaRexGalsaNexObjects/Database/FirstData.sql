@@ -194,13 +194,17 @@ INSERT INTO tblFaceSheetField (GUID, Version, AssistedLivingCenterGUID, GroupNam
     ('7c8d9e0f-1a2b-4c3d-8e4f-5a6b7c8d9e02', 1, '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Provider', 'Primary Physician', 1, 'ShortText', 0);
 
 -- Facility Settings and inventory: Maple House's password, discontinued-meds, shift-change and bowel-alert numbers, in the
--- ranges of the settings' spinners (an empty one is below a spinner's minimum, and Facility Settings could not open); the
+-- ranges of the settings' spinners (an empty one is below a spinner's minimum, and Facility Settings could not open), and the
+-- auto-hide, PRN follow-up, disposition and order-flag numbers a new facility gets (empty, the first save logged the
+-- settings' shown ones as changes no one made); the
 -- resident's order has its inventory tracked, with its inventory record at 0, as Manage Orders saves an order whose Track
 -- Inventory is ticked (Receive Meds and Cycle Fill ask its quantity, Shift Change counts it, once Facility Settings turns
 -- inventory tracking on); the facility's own method and reason for a med destruction (Admin's drop-down menus keep them).
 
 UPDATE tblAssistedLivingCenter SET PasswordExpirationDays = 90, StrongPasswordLength = 8, StrongPasswordNonAlphaCount = 1,
-    StopShowingDcMedsDaysCount = 7, ShowDischargedResidentInShiftChangeForDays = 7, BowelAlertPeriod = 48
+    StopShowingDcMedsDaysCount = 7, ShowDischargedResidentInShiftChangeForDays = 7, BowelAlertPeriod = 48,
+    AutoHideIntervalInMin = 5, PRNFollowUpMinutes = 60, ShowDispositionMedsDays = 60, ShowNewFlagDays = 7, ShowExpiringFlagDays = 7,
+    ShowDCdFlagDays = 7
 WHERE AssistedLivingCenterGUID = '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02';
 
 UPDATE tblTreatment SET IsInventoryItem = 1 WHERE GUID = '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02';

@@ -35,6 +35,11 @@ namespace GalsaNex.Tests.Main
             {
                 ALCSettings settings = TurnOnInventoryTracking(screen);
                 Assert.Empty(screen.Errors);
+                // The first save, with only the Inventory and Contact Info tabs changed, logs no change of the facility's numbers that
+                // no one made (the first data's facility held none of those a new facility gets, and the General, Med Pass
+                // Customization and Inventory tabs stored their shown ones: AutoHideIntervalInMin 0 to 1, PRNFollowUpMinutes 0 to 60...).
+                Assert.Equal("", ObjectsDatabase.Scalar("SELECT group_concat(FieldName || ' ' || ifnull(FromValue, 'NULL') || ' to ' || ToValue, ', ') FROM tblChangeLogDetail "
+                    + "WHERE FieldName IN ('AutoHideIntervalInMin', 'PRNFollowUpMinutes', 'ShowDispositionMedsDays', 'ShowNewFlagDays', 'ShowExpiringFlagDays', 'ShowDCdFlagDays')"));
                 Assert.Equal("Medi-Span", ScreenHost.Field<Control>(ScreenHost.Field<Control>(settings, "ctlOrderManagement"), "cboDrugDatabase").Text);
                 Assert.Equal("MAR,Face Sheet,TAR", string.Join(",", ScreenHost.Field<ListBox>(ScreenHost.Field<Control>(settings, "ctlReportsConfig"), "ReportTypesList")
                     .Items.Cast<DortaRex.GalsaNex.Objects.ReadOnly.ReportInfo>().Select(report => report.Title)));
