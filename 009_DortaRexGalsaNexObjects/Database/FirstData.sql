@@ -81,13 +81,22 @@ INSERT INTO UserRole (ID, UserId, RoleId, IsDeleted, CreatedDateTime) VALUES
     ('4f3e2d1c-0b9a-4c8d-8e7f-6a5b4c3d2e02', '8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02', '9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c02', 0, CURRENT_TIMESTAMP),
     ('4f3e2d1c-0b9a-4c8d-8e7f-6a5b4c3d2e03', '8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03', '9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c03', 0, CURRENT_TIMESTAMP);
 
--- The facility's med passes (the home screen's Pass Meds menu), the four windows a new facility gets.
+-- The facility's med passes (the home screen's Pass Meds menu), the four windows a new facility gets, and its treatment and
+-- ADL passes, the same four (Facility Settings' Pass Times, which made them when missing, logging changes no one made).
 
 INSERT INTO tblMedPassTimeSlot (GUID, Version, PassTypeGroup, DisplayName, AssistedLivingCenterGUID, MedPassType, StartTime, EndTime) VALUES
     ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c11', 1, 'MedPass', 'AM', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'AM', '1753-01-01 00:00:00', '1753-01-01 10:29:59'),
     ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c12', 1, 'MedPass', 'NOON', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'NOON', '1753-01-01 10:30:00', '1753-01-01 15:29:59'),
     ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c13', 1, 'MedPass', 'PM', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'PM', '1753-01-01 15:30:00', '1753-01-01 18:59:59'),
-    ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c14', 1, 'MedPass', 'NIGHT', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'HS', '1753-01-01 19:00:00', '1753-01-01 23:59:59');
+    ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c14', 1, 'MedPass', 'NIGHT', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'HS', '1753-01-01 19:00:00', '1753-01-01 23:59:59'),
+    ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c31', 1, 'TreatmentPass', 'AM', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'AM', '1753-01-01 00:00:00', '1753-01-01 10:29:59'),
+    ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c32', 1, 'TreatmentPass', 'NOON', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'NOON', '1753-01-01 10:30:00', '1753-01-01 15:29:59'),
+    ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c33', 1, 'TreatmentPass', 'PM', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'PM', '1753-01-01 15:30:00', '1753-01-01 18:59:59'),
+    ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c34', 1, 'TreatmentPass', 'NIGHT', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'HS', '1753-01-01 19:00:00', '1753-01-01 23:59:59'),
+    ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c41', 1, 'ADL', 'AM', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'AM', '1753-01-01 00:00:00', '1753-01-01 10:29:59'),
+    ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c42', 1, 'ADL', 'NOON', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'NOON', '1753-01-01 10:30:00', '1753-01-01 15:29:59'),
+    ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c43', 1, 'ADL', 'PM', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'PM', '1753-01-01 15:30:00', '1753-01-01 18:59:59'),
+    ('7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c44', 1, 'ADL', 'NIGHT', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'HS', '1753-01-01 19:00:00', '1753-01-01 23:59:59');
 
 -- The facility's shifts (Behavior Tracking's shifts in Facility Settings, Record Behaviors, a behavior order's shift), the
 -- three a new facility gets: day, evening and night.

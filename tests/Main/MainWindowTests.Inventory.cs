@@ -40,6 +40,10 @@ namespace GalsaNex.Tests.Main
                 // Customization and Inventory tabs stored their shown ones: AutoHideIntervalInMin 0 to 1, PRNFollowUpMinutes 0 to 60...).
                 Assert.Equal("", ObjectsDatabase.Scalar("SELECT group_concat(FieldName || ' ' || ifnull(FromValue, 'NULL') || ' to ' || ToValue, ', ') FROM tblChangeLogDetail "
                     + "WHERE FieldName IN ('AutoHideIntervalInMin', 'PRNFollowUpMinutes', 'ShowDispositionMedsDays', 'ShowNewFlagDays', 'ShowExpiringFlagDays', 'ShowDCdFlagDays')"));
+                // Nor does it add pass times: the facility has the treatment and ADL passes a new facility gets (the first data had
+                // none, so opening the screen added four of each, logged as DisplayName '' to AM, NOON, PM, NIGHT).
+                Assert.Equal("0 4 4", ObjectsDatabase.Scalar("SELECT (SELECT COUNT(*) FROM tblChangeLogDetail WHERE FieldName = 'DisplayName') || ' ' "
+                    + "|| (SELECT COUNT(*) FROM tblMedPassTimeSlot WHERE PassTypeGroup = 'TreatmentPass') || ' ' || (SELECT COUNT(*) FROM tblMedPassTimeSlot WHERE PassTypeGroup = 'ADL')"));
                 Assert.Equal("Medi-Span", ScreenHost.Field<Control>(ScreenHost.Field<Control>(settings, "ctlOrderManagement"), "cboDrugDatabase").Text);
                 Assert.Equal("MAR,Face Sheet,TAR", string.Join(",", ScreenHost.Field<ListBox>(ScreenHost.Field<Control>(settings, "ctlReportsConfig"), "ReportTypesList")
                     .Items.Cast<DortaRex.GalsaNex.Objects.ReadOnly.ReportInfo>().Select(report => report.Title)));
