@@ -265,7 +265,8 @@ namespace GalsaNex.Tests.Main
 
         /// <summary>
         /// A message sent to the nurse is unread, shows in bold in the message center the message icon opens (the icon
-        /// stays behind the Messaging licence feature, off here), opens in full and, marked read, is no longer unread.
+        /// stays behind the Messaging licence feature, off here), opens in full and, marked read, is no longer unread; one she
+        /// sends herself from its New Message shows in its list at once.
         /// </summary>
         [Fact]
         public void MessageSentToTheUserShowsUnreadAndOpens()
@@ -292,6 +293,21 @@ namespace GalsaNex.Tests.Main
                 Assert.Equal("Ada's vitals", ScreenHost.Field<Label>(details, "lblSubject").Text);
                 ScreenHost.Field<RadButton>(details, "btnMarkRead").PerformClick();
                 Assert.Empty(MessagingMonitor.UnreadMessages);
+                // New Message, sent to herself: the list shows it (it stayed as it was until Refresh).
+                ScreenHost.Answer<NewMessageDlg>(dialog =>
+                {
+                    ScreenHost.Field<OrganizationEntry>(dialog, "cboOrganization").SelectOrganizations(new[] { DortaRex.GalsaNex.Objects.EnvironmentInfo.CurrentFacility.OrganizationId });
+                    ScreenHost.Field<PerformedByControl>(dialog, "performedByControl").RestrictedRoleList = "8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02";
+                    foreach (var (box, text) in new[] { ("txtSubject", "Cart check"), ("MessageTextBox", "Count Cart 1.") })
+                    {
+                        ScreenHost.Field<Control>(dialog, box).Focus();
+                        ScreenHost.Field<Control>(dialog, box).Text = text;
+                    }
+                    ScreenHost.Field<RadButton>(dialog, "SendButton").Focus();
+                    ScreenHost.Field<RadButton>(dialog, "SendButton").PerformClick();
+                });
+                MenuAndGroupScreensTests.Runner.All(MessagingFrm.Instance).OfType<Button>().First(b => b.Text == "New Message").PerformClick();
+                Assert.Equal("Cart check", list.Items[0].SubItems[1].Text);
                 MessagingFrm.Instance.Dispose();
                 Assert.Empty(screen.Errors);
             }));

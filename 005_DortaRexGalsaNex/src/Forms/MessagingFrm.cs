@@ -53,7 +53,8 @@ namespace DortaRex.GalsaNex.Forms
             btnNew.Click += (s, e) =>
             {
                 using (var dlg = new NewMessageDlg())
-                    dlg.ShowDialog(this);
+                    if (dlg.ShowDialog(this) == DialogResult.OK)
+                        Reload();
             };
             btnRefresh.Click += (s, e) => LoadMessages();
             lvMessages.SelectedIndexChanged += (s, e) =>
