@@ -46,7 +46,7 @@ namespace GalsaNex.Pharmacy.DataProvider.ZENVORIA
         }
         /// <summary>
         /// The local listener is static and is created once on port 24567. Each call attaches a new
-        /// handler and points this instance at localhost, so later requests are answered from the
+        /// handler and points this instance at the listener's host (InterfaceServiceHost, else localhost), so later requests are answered from the
         /// loaded file.
         /// </summary>
         public void LoadMessageFile(String fileName)
@@ -59,7 +59,7 @@ namespace GalsaNex.Pharmacy.DataProvider.ZENVORIA
                 _httpSrv.HandleRawHTTP = true;
             }
             _httpSrv.HandleHttp += new HttpServer.RawHttpEventHandler(_httpSrv_HandleHttp);
-            _serverUrl = "http://localhost:24567/";
+            _serverUrl = "http://" + DortaRex.GalsaNex.Core.AppConfig.GetConfigValue("InterfaceServiceHost", "localhost") + ":24567/";
         }
 
         public string ZENVORIALogFile { get { return ZENVORIAProxy._logFile; } set { ZENVORIAProxy._logFile = value; } }

@@ -22,8 +22,23 @@ namespace GalsaNex.Tests.Providers
                 "</hbsws:" + message + "Response></SOAP-ENV:Body></SOAP-ENV:Envelope></" + message + ">";
         }
 
+        /// <summary>
+        /// Run as in the interface service, whose InterfaceServiceHost setting binds its listeners (the provider's own
+        /// among them) to 127.0.0.1: a domain configured so.
+        /// </summary>
         [Fact]
         public void MessageFileYieldsResidentsAndOrders()
+        {
+            string config = Path.Combine(Path.GetTempPath(), "zenvoria-" + Guid.NewGuid().ToString("N") + ".config");
+            File.WriteAllText(config, "<configuration><appSettings><add key='InterfaceServiceHost' value='127.0.0.1' /></appSettings></configuration>");
+            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
+            ((Runner)AppDomain.CreateDomain("zenvoria-test", null, setup).CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName)).Run();
+            File.Delete(config);
+        }
+
+        public class Runner : MarshalByRefObject
+        {
+        public void Run()
         {
             string file = Path.Combine(Path.GetTempPath(), "zenvoria-" + Guid.NewGuid().ToString("N") + ".xml");
             File.WriteAllText(file, "<Messages>" +
@@ -73,6 +88,7 @@ namespace GalsaNex.Tests.Providers
                 ((IDataProvider)provider).Reset();
                 File.Delete(file);
             }
+        }
         }
     }
 }
