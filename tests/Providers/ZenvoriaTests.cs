@@ -38,57 +38,57 @@ namespace GalsaNex.Tests.Providers
 
         public class Runner : MarshalByRefObject
         {
-        public void Run()
-        {
-            string file = Path.Combine(Path.GetTempPath(), "zenvoria-" + Guid.NewGuid().ToString("N") + ".xml");
-            File.WriteAllText(file, "<Messages>" +
-                Reply("zenvoria_login", "<zenvoria:status>0</zenvoria:status><zenvoria:sessionId>S1</zenvoria:sessionId>") +
-                Reply("zenvoria_logout", "<zenvoria:status>0</zenvoria:status>") +
-                Reply("zenvoria_patient_search", "<zenvoria:count>2</zenvoria:count>" +
-                    "<zenvoria:patDesc><zenvoria:patId>P1</zenvoria:patId><zenvoria:patFName>Mary</zenvoria:patFName><zenvoria:patLName>Stone</zenvoria:patLName>" +
-                    "<zenvoria:patSex>F</zenvoria:patSex><zenvoria:patRoom>104</zenvoria:patRoom><zenvoria:patDoB>19350704</zenvoria:patDoB>" +
-                    "<zenvoria:patPrimaryDtrId>D9</zenvoria:patPrimaryDtrId></zenvoria:patDesc>" +
-                    "<zenvoria:patDesc><zenvoria:patId>STOCK</zenvoria:patId><zenvoria:patStationId>STK</zenvoria:patStationId><zenvoria:patDoB>0</zenvoria:patDoB></zenvoria:patDesc>") +
-                Reply("zenvoria_get_patient_allergies", "<zenvoria:patAllergyDesc><zenvoria:patAllergy>Penicillin</zenvoria:patAllergy></zenvoria:patAllergyDesc>" +
-                    "<zenvoria:patAllergyDesc><zenvoria:patAllergy>Latex</zenvoria:patAllergy></zenvoria:patAllergyDesc>", "P1") +
-                Reply("zenvoria_get_patient_allergies", "", "STOCK") +
-                Reply("zenvoria_doctor_search", "<zenvoria:count>1</zenvoria:count><zenvoria:dtrDesc><zenvoria:dtrId>D9</zenvoria:dtrId>" +
-                    "<zenvoria:dtrLName>Wells</zenvoria:dtrLName><zenvoria:dtrFName>Ann</zenvoria:dtrFName></zenvoria:dtrDesc>") +
-                Reply("zenvoria_get_patient_profile", "<zenvoria:rxDesc><zenvoria:rxId>0004512</zenvoria:rxId><zenvoria:rxDrugId>G1</zenvoria:rxDrugId>" +
-                    "<zenvoria:rxDrugName>Furosemide 20mg</zenvoria:rxDrugName><zenvoria:rxInstructions>Take 1 tablet every morning</zenvoria:rxInstructions>" +
-                    "<zenvoria:rxDateWritten>20240105</zenvoria:rxDateWritten><zenvoria:rxPRN>N</zenvoria:rxPRN><zenvoria:rxHOACode>QD</zenvoria:rxHOACode>" +
-                    "<zenvoria:rxHOAArray><zenvoria:rxHOA>0800</zenvoria:rxHOA></zenvoria:rxHOAArray></zenvoria:rxDesc>", "P1") +
-                Reply("zenvoria_drug_search", "<zenvoria:count>1</zenvoria:count><zenvoria:drgDesc><zenvoria:drgId>G1</zenvoria:drgId>" +
-                    "<zenvoria:drgStrength>20 mg</zenvoria:drgStrength><zenvoria:drgForm>TAB</zenvoria:drgForm><zenvoria:drgNarcoticCode>0</zenvoria:drgNarcoticCode></zenvoria:drgDesc>") +
-                "</Messages>");
-            var provider = ProviderTestHost.Load<IInteractiveDataProvider>("GalsaNex.Pharmacy.DataProvider.ZENVORIA", "ZENVORIADataProvider",
-                "<DataProviderList><Provider Name='GalsaNex.Pharmacy.DataProvider.ZENVORIA.ZENVORIADataProvider'><MessageFile>" + file +
-                "</MessageFile></Provider></DataProviderList>");
-            try
+            public void Run()
             {
-                var patients = new PatientDataList(XMLUtil.CreateDocumentNode(provider.GetPatientList("FAC1")));
-                PatientData patient = Assert.Single(patients);
-                Assert.Equal("P1", patient.PatientID);
-                Assert.Equal("Stone", patient.LastName);
-                Assert.Equal(new DateTime(1935, 7, 4), patient.DOB);
-                Assert.Equal("Penicillin,Latex", patient.Allergies);
-                Assert.Equal("Wells, Ann", patient.Physician);
+                string file = Path.Combine(Path.GetTempPath(), "zenvoria-" + Guid.NewGuid().ToString("N") + ".xml");
+                File.WriteAllText(file, "<Messages>" +
+                    Reply("zenvoria_login", "<zenvoria:status>0</zenvoria:status><zenvoria:sessionId>S1</zenvoria:sessionId>") +
+                    Reply("zenvoria_logout", "<zenvoria:status>0</zenvoria:status>") +
+                    Reply("zenvoria_patient_search", "<zenvoria:count>2</zenvoria:count>" +
+                        "<zenvoria:patDesc><zenvoria:patId>P1</zenvoria:patId><zenvoria:patFName>Mary</zenvoria:patFName><zenvoria:patLName>Stone</zenvoria:patLName>" +
+                        "<zenvoria:patSex>F</zenvoria:patSex><zenvoria:patRoom>104</zenvoria:patRoom><zenvoria:patDoB>19350704</zenvoria:patDoB>" +
+                        "<zenvoria:patPrimaryDtrId>D9</zenvoria:patPrimaryDtrId></zenvoria:patDesc>" +
+                        "<zenvoria:patDesc><zenvoria:patId>STOCK</zenvoria:patId><zenvoria:patStationId>STK</zenvoria:patStationId><zenvoria:patDoB>0</zenvoria:patDoB></zenvoria:patDesc>") +
+                    Reply("zenvoria_get_patient_allergies", "<zenvoria:patAllergyDesc><zenvoria:patAllergy>Penicillin</zenvoria:patAllergy></zenvoria:patAllergyDesc>" +
+                        "<zenvoria:patAllergyDesc><zenvoria:patAllergy>Latex</zenvoria:patAllergy></zenvoria:patAllergyDesc>", "P1") +
+                    Reply("zenvoria_get_patient_allergies", "", "STOCK") +
+                    Reply("zenvoria_doctor_search", "<zenvoria:count>1</zenvoria:count><zenvoria:dtrDesc><zenvoria:dtrId>D9</zenvoria:dtrId>" +
+                        "<zenvoria:dtrLName>Wells</zenvoria:dtrLName><zenvoria:dtrFName>Ann</zenvoria:dtrFName></zenvoria:dtrDesc>") +
+                    Reply("zenvoria_get_patient_profile", "<zenvoria:rxDesc><zenvoria:rxId>0004512</zenvoria:rxId><zenvoria:rxDrugId>G1</zenvoria:rxDrugId>" +
+                        "<zenvoria:rxDrugName>Furosemide 20mg</zenvoria:rxDrugName><zenvoria:rxInstructions>Take 1 tablet every morning</zenvoria:rxInstructions>" +
+                        "<zenvoria:rxDateWritten>20240105</zenvoria:rxDateWritten><zenvoria:rxPRN>N</zenvoria:rxPRN><zenvoria:rxHOACode>QD</zenvoria:rxHOACode>" +
+                        "<zenvoria:rxHOAArray><zenvoria:rxHOA>0800</zenvoria:rxHOA></zenvoria:rxHOAArray></zenvoria:rxDesc>", "P1") +
+                    Reply("zenvoria_drug_search", "<zenvoria:count>1</zenvoria:count><zenvoria:drgDesc><zenvoria:drgId>G1</zenvoria:drgId>" +
+                        "<zenvoria:drgStrength>20 mg</zenvoria:drgStrength><zenvoria:drgForm>TAB</zenvoria:drgForm><zenvoria:drgNarcoticCode>0</zenvoria:drgNarcoticCode></zenvoria:drgDesc>") +
+                    "</Messages>");
+                var provider = ProviderTestHost.Load<IInteractiveDataProvider>("GalsaNex.Pharmacy.DataProvider.ZENVORIA", "ZENVORIADataProvider",
+                    "<DataProviderList><Provider Name='GalsaNex.Pharmacy.DataProvider.ZENVORIA.ZENVORIADataProvider'><MessageFile>" + file +
+                    "</MessageFile></Provider></DataProviderList>");
+                try
+                {
+                    var patients = new PatientDataList(XMLUtil.CreateDocumentNode(provider.GetPatientList("FAC1")));
+                    PatientData patient = Assert.Single(patients);
+                    Assert.Equal("P1", patient.PatientID);
+                    Assert.Equal("Stone", patient.LastName);
+                    Assert.Equal(new DateTime(1935, 7, 4), patient.DOB);
+                    Assert.Equal("Penicillin,Latex", patient.Allergies);
+                    Assert.Equal("Wells, Ann", patient.Physician);
 
-                var orders = new TreatmentDataList(XMLUtil.CreateDocumentNode(provider.GetTreatments("FAC1", "P1")));
-                TreatmentData order = Assert.Single(orders);
-                Assert.Equal("Furosemide 20mg", order.Title);
-                Assert.Equal("0004512", order.RXCode);
-                Assert.Equal("4512", order.BarCode);
-                Assert.Equal("20 mg", order.UnitSize);
-                Assert.Equal(new DateTime(2024, 1, 5), order.StartDate);
-                Assert.Equal(8, Assert.Single(order.Schedules).TimeOfDay.Hour);
+                    var orders = new TreatmentDataList(XMLUtil.CreateDocumentNode(provider.GetTreatments("FAC1", "P1")));
+                    TreatmentData order = Assert.Single(orders);
+                    Assert.Equal("Furosemide 20mg", order.Title);
+                    Assert.Equal("0004512", order.RXCode);
+                    Assert.Equal("4512", order.BarCode);
+                    Assert.Equal("20 mg", order.UnitSize);
+                    Assert.Equal(new DateTime(2024, 1, 5), order.StartDate);
+                    Assert.Equal(8, Assert.Single(order.Schedules).TimeOfDay.Hour);
+                }
+                finally
+                {
+                    ((IDataProvider)provider).Reset();
+                    File.Delete(file);
+                }
             }
-            finally
-            {
-                ((IDataProvider)provider).Reset();
-                File.Delete(file);
-            }
-        }
         }
     }
 }
