@@ -666,12 +666,12 @@ namespace DortaRex.GalsaNex.Controls.Admin
             {
                 // PhysicalID is bound only when the center requires a physical ID, and the binding
                 // is removed otherwise (and before it is made again for another center).
-                ScanIDTextbox.DataBindings.Clear();
+                ScanIDTextbox.DataBindings.ClearBindings();
                 ScanIDTextbox.DataBindings.Add(new Binding("Text", cMUserBindingSource, "PhysicalID", true));
             }
             else
             {
-                ScanIDTextbox.DataBindings.Clear();
+                ScanIDTextbox.DataBindings.ClearBindings();
             }
             // Restricting users applies only to assisted living centers.
             this.chkRestrictUser.Visible = alc is AssistedLivingCenter;
