@@ -1,7 +1,7 @@
-// Stand-in for the SQL Server databases that 029's AlnoRel and 033's RxKey providers read through SqlClient, and 026's
-// MOT provider through FreeTDS's ODBC driver. It speaks TDS 7.4 on 127.0.0.1 (no encryption, any login) and runs each
-// batch or sp_executesql call, stored procedures included, on the SQLite file of the login's database, its schema dbo
-// being the same file.
+// Stand-in for the SQL Server databases that 013's Framework LTC, 029's AlnoRel and 033's RxKey providers read through
+// SqlClient, and 026's MOT provider through FreeTDS's ODBC driver. It speaks TDS 7.4 on 127.0.0.1 (no encryption, any
+// login) and runs each batch or sp_executesql call, stored procedures included, on the SQLite file of the login's
+// database (of its user's name where it names none), its schema dbo being the same file.
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
@@ -17,7 +17,8 @@ namespace SqlServer
 {
     /// <summary>
     /// Listens on 127.0.0.1 and a free port (DataSource). A database name is the SQLite file <c>name.db</c> in the
-    /// folder it was given; a name without a file is refused as SQL Server refuses it (error 4060). Results carry each
+    /// folder it was given (a login naming none has its default database, here the one named as its user); a name without
+    /// a file is refused as SQL Server refuses it (error 4060). Results carry each
     /// column in the SQL Server type of its SQLite declared type (INT int, INTEGER bigint, TINYINT tinyint, BIT bit,
     /// DATETIME datetime, DECIMAL decimal(28, 10), UNIQUEIDENTIFIER uniqueidentifier, text nvarchar(max)); GUIDs are kept as text.
     /// </summary>
@@ -114,6 +115,8 @@ namespace SqlServer
         private SQLiteConnection Login(byte[] m, BinaryWriter w)
         {
             string database = Encoding.Unicode.GetString(m, BitConverter.ToUInt16(m, 68), 2 * BitConverter.ToUInt16(m, 70));
+            if (database.Length == 0)  // the login's default database: the one named as its user
+                database = Encoding.Unicode.GetString(m, BitConverter.ToUInt16(m, 40), 2 * BitConverter.ToUInt16(m, 42));
             string file = Path.Combine(_folder, database + ".db");
             if (database.Length == 0 || !File.Exists(file))
             {
@@ -174,8 +177,9 @@ namespace SqlServer
                 o += 13 + Math.Max(0, length);
                 return length < 0 ? (object)DBNull.Value : Encoding.Unicode.GetString(m, o - length, length);
             }
-            if (type == 0xE7)  // nvarchar: max length, collation, then the bytes (in length-prefixed chunks for max)
+            if (type == 0xE7 || type == 0xA7)  // nvarchar, varchar: max length, collation, then the bytes (in length-prefixed chunks for max)
             {
+                Encoding encoding = type == 0xA7 ? Encoding.GetEncoding(1252) : Encoding.Unicode;  // varchar in the collation's code page
                 bool max = BitConverter.ToUInt16(m, o) == 0xFFFF;
                 o += 7;
                 if (!max)
@@ -184,7 +188,7 @@ namespace SqlServer
                     o += 2;
                     if (length == 0xFFFF) return DBNull.Value;
                     o += length;
-                    return Encoding.Unicode.GetString(m, o - length, length);
+                    return encoding.GetString(m, o - length, length);
                 }
                 long total = BitConverter.ToInt64(m, o);
                 o += 8;
@@ -196,7 +200,7 @@ namespace SqlServer
                     text.Write(m, o, chunk);
                 }
                 o += 4;
-                return Encoding.Unicode.GetString(text.ToArray());
+                return encoding.GetString(text.ToArray());
             }
             int size = m[o + 1];
             o += 2;

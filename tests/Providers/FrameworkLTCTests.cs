@@ -1,12 +1,9 @@
 using System;
-using System.Data;
-using System.Data.SQLite;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using GalsaNex.Pharmacy.DataInterface;
 using GalsaNex.Pharmacy.DataInterface.Data;
-using GalsaNex.Pharmacy.DataProvider.FrameworkLTC;
+using SqlServer;
 using Xunit;
 
 namespace GalsaNex.Tests.Providers
@@ -14,38 +11,11 @@ namespace GalsaNex.Tests.Providers
     /// <summary>
     /// The Framework LTC provider (013), loaded as a plug-in, imports a facility's residents and orders from the
     /// pharmacy's database, with the drug data and sig codes its Framework Direct web service (the stand-in) gives.
-    /// The database is a SQL Server, which these machines lack: the provider's own queries run on rows the test
-    /// writes into a SQLite file, through a server handed to the provider as its Server property allows.
+    /// The database is a SQL Server, which these machines lack: the SQL Server stand-in serves rows the test writes into a
+    /// SQLite file, as the default database of the provider's login (its connection names no database).
     /// </summary>
     public class FrameworkLTCTests
     {
-        class SQLiteServer : FrameworkServer
-        {
-            readonly string _file;
-            public SQLiteServer(string file) { _file = file; }
-
-            DataSet Run(string query, params object[] parameters)
-            {
-                var sql = (string)typeof(FrameworkServer).Assembly.GetType("GalsaNex.Pharmacy.DataProvider.FrameworkLTC.Properties.Resources")
-                    .GetProperty(query, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-                using (var conn = new SQLiteConnection("Data Source=" + _file))
-                using (var cmd = new SQLiteCommand(sql, conn))
-                {
-                    for (int i = 0; i < parameters.Length; i += 2) cmd.Parameters.AddWithValue((string)parameters[i], parameters[i + 1]);
-                    var result = new DataSet();
-                    new SQLiteDataAdapter(cmd).Fill(result);
-                    return result;
-                }
-            }
-
-            public override DataSet PatientListFromDB(string facilityId) => Run("PatientsSQL", "@FacID", facilityId);
-            public override DataSet PatientOrderListFromDB(string facilityId, string patientId, bool includeDrugData, DateTime sinceDate) =>
-                Run(includeDrugData ? "ReordersSQL_DrugInfo" : "ReordersSQL", "@FacID", facilityId, "@PatID", patientId, "@StartDate", sinceDate);
-            public override DataSet PatientLiteralOrderListFromDB(string facilityId, string patientId, bool includeDrugData, DateTime sinceDate) =>
-                Run(includeDrugData ? "PatientLitOrdsSQL_DrugInfo" : "PatientLitOrdsSQL", "@FacID", facilityId, "@PatID", patientId, "@StartDate", sinceDate);
-            public override DataSet DiagnosisCodesFromDB() => Run("DiagnosisCodes");
-        }
-
         const string OrderColumns = "FacID VARCHAR, PatID VARCHAR, RoNo INT, RxNo INT, RxBatch VARCHAR, Split INT, LinkRoNo INT, TransType VARCHAR, " +
             "ProfileOnly BIT, RxType VARCHAR, DrugLabelName VARCHAR, DispFor VARCHAR, NDC VARCHAR, OrigDt DATETIME, LastFillDt DATETIME, " +
             "LastModifiedOn DATETIME, CutoffDt DATETIME, SplitStartDate DATETIME, SplitStopDate DATETIME, SIG VARCHAR, TimesPerDay DECIMAL, " +
@@ -74,14 +44,15 @@ namespace GalsaNex.Tests.Providers
                     "INSERT INTO Ro (FacID, PatID, RoNo, RxNo, RxBatch, Split, TransType, RxType, DrugLabelName, NDC, OrigDt, LastFillDt, SIG, " +
                     "QtyPerDose, AdminTime, AdminType, MCID) VALUES ('FAC1', 'P10', 55, 9001, '', 1, 'P', 'C', 'Digoxin 0.125mg', '00001', '2024-01-02 00:00:00', '" +
                     filled + "', 'TAB1 BID', 1, '" + time + "', 'D', 'M1');")));
+            using (var server = new TdsServer(Path.GetDirectoryName(file)))
             using (var service = new FrameworkDirectServer.FrameworkDirectServer("<Pharmacies><Pharmacy PharmID='PH1'><InventoryProduct><ProdName>Digoxin</ProdName>" +
                 "<NDC>00001</NDC><Strength>0.125 mg</Strength><DosageForm>TAB</DosageForm></InventoryProduct></Pharmacy><SigCdList><SigCd><SigCd>TAB1</SigCd>" +
                 "<Trans>Take 1 tablet</Trans></SigCd><SigCd><SigCd>BID</SigCd><Trans>twice daily</Trans></SigCd></SigCdList></Pharmacies>"))
             {
                 var provider = ProviderTestHost.Load<IInteractiveDataProvider>("GalsaNex.Pharmacy.DataProvider.FrameworkLTC", "FrameworkDataProvider",
                     "<DataProviderList><Provider Name='GalsaNex.Pharmacy.DataProvider.FrameworkLTC.FrameworkDataProvider'><PharmacyCode>PH1</PharmacyCode>" +
-                    "<FrameworkDirectUNCPath>" + service.Url + "</FrameworkDirectUNCPath></Provider></DataProviderList>");
-                ((FrameworkDataProvider)provider).Server = new SQLiteServer(file);
+                    "<FrameworkDirectUNCPath>" + service.Url + "</FrameworkDirectUNCPath><DatabaseServer>" + server.DataSource +
+                    "</DatabaseServer><DatabaseUser>framework</DatabaseUser><DatabasePassword>secret</DatabasePassword></Provider></DataProviderList>");
 
                 PatientData patient = Assert.Single(new PatientDataList(XMLUtil.CreateDocumentNode(provider.GetPatientList("FAC1"))));
                 Assert.Equal("P10", patient.PatientID);
