@@ -160,16 +160,20 @@ namespace GalsaNex.Tests.Main
                 Assert.Equal("Sign the visitor log", Tasks("grdCurrentTasks"));
                 // Its Open Task shows it (a task never completed read as completed by an unknown user) and Complete the Task stores it
                 // done and takes it off the list, which kept it.
-                var current = ScreenHost.Field<RadGridView>(dashboard, "grdCurrentTasks");
-                var open = ((Telerik.WinControls.RadElement)typeof(RadGridView).GetMethod("FormattedCell", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(current, new object[] { 0, 0 }))
-                    .ChildrenHierarchy.OfType<RadButtonElement>().Single(b => b.ToolTipText == "Open Task");
-                var at = open.Bounds.Location;
-                for (var parent = open.Parent; parent != null && !(parent is GridDataCellElement); parent = parent.Parent) at.Offset(parent.Bounds.Location);
-                ScreenHost.Answer<OpenOrganizationTaskDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnCompleteTask").PerformClick());
-                var view = current.Controls.OfType<DataGridView>().Single();
-                at.Offset(view.GetCellDisplayRectangle(0, 0, false).Location);
-                typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X + 2, at.Y + 2, 0) });
-                ScreenHost.Pump(300);
+                void CompleteTheFirstTask()
+                {
+                    var current = ScreenHost.Field<RadGridView>(dashboard, "grdCurrentTasks");
+                    var open = ((Telerik.WinControls.RadElement)typeof(RadGridView).GetMethod("FormattedCell", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(current, new object[] { 0, 0 }))
+                        .ChildrenHierarchy.OfType<RadButtonElement>().Single(b => b.ToolTipText == "Open Task");
+                    var at = open.Bounds.Location;
+                    for (var parent = open.Parent; parent != null && !(parent is GridDataCellElement); parent = parent.Parent) at.Offset(parent.Bounds.Location);
+                    ScreenHost.Answer<OpenOrganizationTaskDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnCompleteTask").PerformClick());
+                    var view = current.Controls.OfType<DataGridView>().Single();
+                    at.Offset(view.GetCellDisplayRectangle(0, 0, false).Location);
+                    typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X + 2, at.Y + 2, 0) });
+                    ScreenHost.Pump(300);
+                }
+                CompleteTheFirstTask();
                 Assert.Equal("1", ObjectsDatabase.Scalar("SELECT COUNT(*) FROM OrganizationTaskResult WHERE IsClosed = 1"));
                 Assert.Equal("", Tasks("grdCurrentTasks"));
                 // The drop-down shows its header whole (Mono hung it up by the button's offset in the window, Add... out of sight);
@@ -178,6 +182,14 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Answer<AdHocAddingOrgTaskDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
                 ScreenHost.Field<RadButton>(dashboard, "btnAdd").PerformClick();
                 Assert.Equal("Sign the visitor log", Tasks("grdCurrentTasks"));
+                // The task added, completed, leaves the list and the button's count at once, as one loaded does (it stayed, its
+                // Open Task offering Complete the Task again, till the drop-down was opened again).
+                Assert.Equal(1, ScreenHost.Field<int>(button, "_taskCount"));
+                ScreenHost.Pump(300);
+                CompleteTheFirstTask();
+                Assert.Equal("2", ObjectsDatabase.Scalar("SELECT COUNT(*) FROM OrganizationTaskResult WHERE IsClosed = 1"));
+                Assert.Equal("", Tasks("grdCurrentTasks"));
+                Assert.Equal(0, ScreenHost.Field<int>(button, "_taskCount"));
                 ScreenHost.Field<ComboBox>(dashboard, "cboShow").SelectedItem = QueryingPeriodType.Next3Days;
                 Assert.Equal("Sign the visitor log,Check the fridge", Tasks("grdFutureTasks"));
                 ScreenHost.Field<ComboBox>(dashboard, "cboShow").SelectedItem = QueryingPeriodType.CurrentShift;

@@ -358,6 +358,7 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
 				}
 				var collection = current ? _currentTasks : _futureTasks;
 				var wrapper = new WrapperForTaskForUsingInGrid(taskCluster);
+				PrepareWrapper(wrapper, current);
 				//Find where the task belongs in collection
 				var place = FindPlaceToInsert(wrapper, collection);
 				grid.SuspendLayout();
