@@ -20,7 +20,8 @@ namespace SqlServer
     /// folder it was given (a login naming none has its default database, here the one named as its user); a name without
     /// a file is refused as SQL Server refuses it (error 4060). Results carry each
     /// column in the SQL Server type of its SQLite declared type (INT int, INTEGER bigint, TINYINT tinyint, BIT bit,
-    /// DATETIME datetime, DECIMAL decimal(28, 10), UNIQUEIDENTIFIER uniqueidentifier, text nvarchar(max)); GUIDs are kept as text.
+    /// DATETIME datetime, DECIMAL decimal(28, 10), UNIQUEIDENTIFIER uniqueidentifier, BLOB varbinary(max), text nvarchar(max));
+    /// GUIDs are kept as text.
     /// </summary>
     public sealed class TdsServer : IDisposable
     {
@@ -306,9 +307,9 @@ namespace SqlServer
                 byte size = FixedSize(t);
                 if (size == 0)
                 {
-                    w.Write((byte)0xE7);
+                    w.Write(t == typeof(byte[]) ? (byte)0xA5 : (byte)0xE7);  // varbinary(max), nvarchar(max)
                     w.Write((ushort)0xFFFF);
-                    w.Write(Collation);
+                    if (t != typeof(byte[])) w.Write(Collation);
                 }
                 else
                 {
@@ -346,7 +347,7 @@ namespace SqlServer
                         w.Write(ulong.MaxValue);
                         continue;
                     }
-                    byte[] text = Encoding.Unicode.GetBytes(Convert.ToString(value, CultureInfo.InvariantCulture));
+                    byte[] text = t == typeof(byte[]) ? (byte[])value : Encoding.Unicode.GetBytes(Convert.ToString(value, CultureInfo.InvariantCulture));
                     w.Write((ulong)text.Length);
                     if (text.Length > 0)
                     {

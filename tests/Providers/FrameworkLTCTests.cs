@@ -42,8 +42,8 @@ namespace GalsaNex.Tests.Providers
                 "INSERT INTO MedConds VALUES ('M1', 'Heart failure');" +
                 string.Concat(new[] { "0800", "2000" }.Select(time =>
                     "INSERT INTO Ro (FacID, PatID, RoNo, RxNo, RxBatch, Split, TransType, RxType, DrugLabelName, NDC, OrigDt, LastFillDt, SIG, " +
-                    "QtyPerDose, AdminTime, AdminType, MCID) VALUES ('FAC1', 'P10', 55, 9001, '', 1, 'P', 'C', 'Digoxin 0.125mg', '00001', '2024-01-02 00:00:00', '" +
-                    filled + "', 'TAB1 BID', 1, '" + time + "', 'D', 'M1');")));
+                    "QtyPerDose, AdminTime, AdminType, AdminMonthlyDays, MCID) VALUES ('FAC1', 'P10', 55, 9001, '', 1, 'P', 'C', 'Digoxin 0.125mg', '00001', '2024-01-02 00:00:00', '" +
+                    filled + "', 'TAB1 BID', 1, '" + time + "', 'D', X'01400000', 'M1');")));  // days 1 and 15: bits 0 and 14
             using (var server = new TdsServer(Path.GetDirectoryName(file)))
             using (var service = new FrameworkDirectServer.FrameworkDirectServer("<Pharmacies><Pharmacy PharmID='PH1'><InventoryProduct><ProdName>Digoxin</ProdName>" +
                 "<NDC>00001</NDC><Strength>0.125 mg</Strength><DosageForm>TAB</DosageForm></InventoryProduct></Pharmacy><SigCdList><SigCd><SigCd>TAB1</SigCd>" +
@@ -68,6 +68,7 @@ namespace GalsaNex.Tests.Providers
                 Assert.Equal("Take 1 tablet twice daily", order.Instructions);
                 Assert.Equal("0.125 mg", order.UnitSize);
                 Assert.Equal("Heart failure", order.Diagnosis);
+                Assert.Equal(new[] { "1,15", "1,15" }, order.Schedules.Select(s => string.Join(",", s.DaysOfMonth)));
                 Assert.Equal(new[] { 8, 20 }, order.Schedules.Select(s => s.TimeOfDay.Hour));
             }
             File.Delete(file);
