@@ -108,12 +108,13 @@ INSERT INTO tblMedPassTimeSlot (GUID, Version, PassTypeGroup, DisplayName, Assis
 
 -- One resident on the cart with one active medication order given daily at 8:00, until 2049 (an order may end at most 50
 -- years ahead: DC All Orders refuses a batch holding one past that), its type the class the program saves a medication order as.
--- She is in the facility by her presence code, as every resident the program adds is.
+-- She is in the facility by her presence code, as every resident the program adds is, and known to the pharmacy by her code
+-- P100 and her facility's code MAPLE, as every resident a pharmacy import adds is (the packaging providers match both).
 
 INSERT INTO tblPatient (PatientGUID, FName, LName, DateOfBirth, AssistedLivingCenterId, RoomNumber, CartGUID, TreatmentCartGUID,
-    IsActive, PresenceCode, IsActiveAtPharmacy, PharmacyPatientCode, ArrivalDate, Gender, Version)
+    IsActive, PresenceCode, IsActiveAtPharmacy, PharmacyPatientCode, PharmacyALCCode, ArrivalDate, Gender, Version)
 VALUES ('6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Ada', 'Resident', '1940-03-12', 2, '101', '5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02',
-    '5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02', 'Y', 'InFacility', 'Y', 'P100', '2024-01-01', 0, 1);
+    '5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02', 'Y', 'InFacility', 'Y', 'P100', 'MAPLE', '2024-01-01', 0, 1);
 
 INSERT INTO tblTreatment (GUID, TreatmentType, OrderTypeCode, PatientGUID, Description, Instructions, StartDate, EndDate, PRN, SelfAdminister,
     PharmacyRXCode, CreatedDateTime, Version)

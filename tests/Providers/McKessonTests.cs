@@ -1,33 +1,36 @@
 using System;
 using System.IO;
-using System.Linq;
+using System.Threading;
+using DortaRex.GalsaNex.Objects.Business.Security;
 using GalsaNex.Pharmacy.DataInterface;
 using GalsaNex.Pharmacy.DataInterface.Commands;
-using GalsaNex.Pharmacy.DataInterface.Data;
+using GalsaNex.Pharmacy.DataInterface.Engines;
+using GalsaNex.Tests.Main;
+using GalsaNex.Tests.Objects;
 using Xunit;
 
 namespace GalsaNex.Tests.Providers
 {
     /// <summary>
-    /// The McKesson provider (025), loaded as a plug-in, reads the pouch rows of a packaging XML file from its monitor
-    /// folder and hands each patient's packages to the service as one barcode command; a pouch's second Rx joins the first
-    /// pill's Rx numbers. The next facility code of a run reads its own file.
+    /// The McKesson provider (025), as the interface service's upload (010 RxUploadEngine) runs it over the first data, reads
+    /// the pouch rows of a packaging XML file from its monitor folder and hands each patient's packages to the service as one
+    /// barcode command, stored as the resident's packages; a pouch's second Rx joins the first pill's Rx numbers. The next
+    /// facility code of a run (the provider loaded as a plug-in) reads its own file.
     /// </summary>
     public class McKessonTests
     {
         [Fact]
         public void PackagingFileYieldsPatientPackages()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "mckesson-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
+            // Ada's pouches (P100 of Maple House, MAPLE) become her packages as the interface service's upload stores them.
+            string serviceConfig = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "JalleZa.exe.config");
+            Assert.Equal("BC100|2024-03-05|08:00|RX1,RX2\rBC200|2024-03-05|20:00|RX1",
+                ProgramStartTests.InProgram<Runner>(runner => runner.Upload(), text => File.ReadAllText(serviceConfig)));
+
+            // the next facility code of a run, on the same provider
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "mckesson-" + Guid.NewGuid().ToString("N"))).FullName;
             string patientId = "P" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            var provider = ProviderTestHost.Load<IImportDataProvider>("GalsaNex.Pharmacy.DataProvider.McKesson", "McKessonDataProvider",
-                "<DataProviderList><Provider Name='GalsaNex.Pharmacy.DataProvider.McKesson.McKessonDataProvider'><MonitorFolder>" + folder +
-                "</MonitorFolder></Provider></DataProviderList>");
-            string file = Path.Combine(folder, "pouches.xml");
-            File.WriteAllText(file, "<Pouches>" +
-                Pouch(patientId, "BC100", "RX1", "1", "2024-03-05 8:00:00 AM") + Pouch(patientId, "BC100", "RX2", "0.5", "2024-03-05 8:00:00 AM") +
-                Pouch(patientId, "BC200", "RX1", "1", "2024-03-05 8:00:00 PM") + "</Pouches>");
+            var provider = ProviderTestHost.Load<IImportDataProvider>("GalsaNex.Pharmacy.DataProvider.McKesson", "McKessonDataProvider", Config(folder));
             UpdateBarcodesCommand received = null;
             provider.ImportData += (sender, type, xml) =>
             {
@@ -36,29 +39,50 @@ namespace GalsaNex.Tests.Providers
                 result.SetStatus(StatusCodeEnum.Success);
                 return result.ToXMLString();
             };
-
-            provider.ProcessData("FAC1", new[] { patientId });
-
-            Assert.False(File.Exists(file));
-            Assert.Equal("FAC1", received.FacilityId);
-            PatientPackageList packages = Assert.Single(received.PatientPackages);
-            Assert.Equal(patientId, packages.PatientId);
-            PackageData morning = packages.Single(p => p.PackageId == "BC100");
-            Assert.Equal(new DateTime(2024, 3, 5, 8, 0, 0), morning.AdminTime);
-            Assert.Equal(new[] { "RX1,RX2:1" }, morning.Pills.Select(p => p.Barcode + ":" + p.Quantity).ToArray());
-            Assert.Equal(new DateTime(2024, 3, 5, 20, 0, 0), packages.Single(p => p.PackageId == "BC200").AdminTime);
-
-            // the next facility code of the run, on the same provider
-            File.WriteAllText(file, "<Pouches>" + Pouch(patientId + "B", "BC300", "RX3", "1", "2024-03-06 8:00:00 AM") + "</Pouches>");
-            provider.ProcessData("FAC2", new[] { patientId + "B" });
+            provider.ProcessData("FAC1", new string[0]);
+            File.WriteAllText(Path.Combine(folder, "pouches.xml"), "<Pouches>" + Pouch(patientId, "BC300", "RX3", "1", "2024-03-06 8:00:00 AM") + "</Pouches>");
+            provider.ProcessData("FAC2", new[] { patientId });
             Assert.Equal("FAC2", received.FacilityId);
             Assert.Equal("BC300", Assert.Single(Assert.Single(received.PatientPackages)).PackageId);
+        }
+
+        private static string Config(string folder)
+        {
+            return "<DataProviderList><Provider Name='GalsaNex.Pharmacy.DataProvider.McKesson.McKessonDataProvider'><MonitorFolder>" + folder +
+                "</MonitorFolder></Provider></DataProviderList>";
         }
 
         private static string Pouch(string patientId, string barcode, string rx, string quantity, string adminTime)
         {
             return "<Pouch><Quantity>" + quantity + "</Quantity><PouchIdentityBarcode>" + barcode + "</PouchIdentityBarcode><PatientID>" + patientId +
                 "</PatientID><RxNumber>" + rx + "</RxNumber><AdminDateTime>" + adminTime + "</AdminDateTime></Pouch>";
+        }
+
+        public class Runner : MarshalByRefObject
+        {
+            /// <summary>
+            /// Over the first data, Maple House uploads (AutoUploadData) through McKesson, set as 038's Interface screen saves
+            /// the pharmacy's providers and settings, and the service's upload engine runs once on a thread of its own, signed
+            /// in as the service signs in; its packaging step hands the pouch file to the provider.
+            /// </summary>
+            public string Upload()
+            {
+                string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "mckesson-" + Guid.NewGuid().ToString("N"))).FullName;
+                File.WriteAllText(Path.Combine(folder, "pouches.xml"), "<Pouches>" + Pouch("P100", "BC100", "RX1", "1", "2024-03-05 8:00:00 AM") +
+                    Pouch("P100", "BC100", "RX2", "0.5", "2024-03-05 8:00:00 AM") + Pouch("P100", "BC200", "RX1", "1", "2024-03-05 8:00:00 PM") + "</Pouches>");
+                ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET AutoUploadData = 1; UPDATE tblPharmacy SET InterfaceConfigXml = @p0; " +
+                    "INSERT INTO tblImportSettings (GUID, Version, PharmacyGUID) SELECT @p1, 1, PharmacyGuid FROM tblPharmacy; INSERT INTO tblImportProvider " +
+                    "(GUID, ImportSettingsGUID, SupportedMethods, ProviderName) VALUES (@p2, @p1, @p3, 'McKessonDataProvider')",
+                    Config(folder), Guid.NewGuid(), Guid.NewGuid(), (int)UploadMethods.PackageBarCode);
+                var upload = new Thread(() =>
+                {
+                    UserPrincipal.Login(new Guid("0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01"));
+                    new RxUploadEngine { PharmacyId = 1, SaveAll = true }.BeginProcessing();
+                });
+                upload.Start();
+                upload.Join();
+                return ObjectsDatabase.Scalar("SELECT MedPackageData FROM tblPatient");
+            }
         }
     }
 }
