@@ -184,8 +184,9 @@ namespace GalsaNex.Tests.Main
         /// Facility Settings' stock items on: Add Other Items... in Ada's med pass lists the Orders Library's stock item (a PRN
         /// template of the facility's category Cabinet, saved with no resident, as the library saves it) under its category,
         /// with its title; picked there (OK), it stands picked beside her dose, and Next shows both to record, with the intake its
-        /// Record: asks and, as for the PRN order it is, the amount given (which its result stores) and no purpose where its order
-        /// needs none; picked again, it warns of its wait between doses. The dialog's title bar names her.
+        /// Record: asks and, as for the PRN order it is, the amount given (which its result stores), with its dose range whole under
+        /// a unit too long to stand beside the amount, and no purpose where its order needs none; picked again, it warns of its
+        /// wait between doses. The dialog's title bar names her.
         /// </summary>
         [Fact]
         public void MedPassAddOtherItemsListsTheLibrarysStockItem()
@@ -208,7 +209,7 @@ namespace GalsaNex.Tests.Main
                 // Its title bar names her (the Caption; the window text, which the code set alone, is not shown).
                 Assert.Equal("Resident, Ada - Record a Stock Item", title);
                 // Picked there (OK), it is given with her dose: Next shows both on the confirmation page, and its Record: Intake asks the intake.
-                ObjectsDatabase.Exec("UPDATE tblTreatment SET RequiredCharting = 'Intake;', DisableReason = 1, MinWaitMinutes = 60 WHERE IsStockItem = 1");
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET RequiredCharting = 'Intake;', DisableReason = 1, MinWaitMinutes = 60, GiveUnits = 'TABLET, CHEWABLE', MinPRNDosage = 1, MaxPRNDosage = 2 WHERE IsStockItem = 1");
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.AddStockItemDialog>(dialog =>
                 {
                     foreach (var item in ScreenHost.Field<PickListItem[]>(dialog, "_allItems")) item.Picked = true;
@@ -217,7 +218,10 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadButton>(list, "btnAddStockItems").PerformClick();
                 ScreenHost.Pump(1000);
                 Assert.Empty(screen.Errors);
+                // Its labels drawn as the program's start sets for every label (this host does not).
+                Application.SetCompatibleTextRenderingDefault(false);
                 PickTheDoseAndNext(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "Lisinopril 10 mg tablet");
+                Application.SetCompatibleTextRenderingDefault(true);
                 var confirmation = MenuAndGroupScreensTests.Runner.All(ScreenHost.Field<PickListResultsControl>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListResultsControl1")).ToList();
                 Assert.Equal(2, confirmation.OfType<MedPassResultControl>().Count());
                 Assert.Single(confirmation.OfType<IntakePanelForIO>());
@@ -225,6 +229,12 @@ namespace GalsaNex.Tests.Main
                 // purpose where its order needs none; picked again, its wait between doses counts from that dose.
                 var input = confirmation.OfType<InputPanelForOrders>().Single(panel => ScreenHost.Field<bool>(panel, "_hasAmount"));
                 Assert.False(ScreenHost.Field<bool>(input, "_isPurposeVisible"));
+                // Its dose range stands whole in the amount row under its unit, too long to stand beside the box at the window's own
+                // width (the row counted no line for the unit: only the top of the range's first line showed).
+                Label range = ScreenHost.Field<Label>(input, "lblScaleAmount"), unit = ScreenHost.Field<Label>(input, "lblUnit");
+                var amountRow = ScreenHost.Field<FlowLayoutPanel>(input, "flpAmount");
+                Assert.Equal("TABLET, CHEWABLE|Min PRN Dosage is 1, Max PRN Dosage is 2", unit.Text + "|" + range.Text);
+                Assert.True(unit.Top > ScreenHost.Field<RadTextBox>(input, "edtAmount").Bottom && amountRow.ClientRectangle.Contains(range.Bounds), unit.Bounds + ", " + range.Bounds + " in " + amountRow.ClientSize);
                 var amount = ScreenHost.Field<RadTextBox>(input, "edtAmount");
                 amount.Focus();
                 amount.Text = "2";

@@ -528,6 +528,11 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             else
                 tlpAmount.Height = 28;
 
+            // A unit too long to stand beside the box (TABLET, CHEWABLE in a narrow column) wraps
+            // to its own line under it, the scale text below that: the row takes that line too.
+            if (_hasGivenUnits && lblUnit.Top >= edtAmount.Bottom)
+                tlpAmount.Height += lblUnit.Margin.Vertical + lblUnit.Height;
+
             return tlpAmount.Height;
         }
 
