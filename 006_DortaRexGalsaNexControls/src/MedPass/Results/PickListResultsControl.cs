@@ -941,7 +941,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
 
         /// <summary>
         /// Only the first row gets an explicit width: the client width minus its horizontal margin.
-        /// The rows docked Top take their width from it inside the top-down flow panel.
+        /// The rows docked Top take their width from it, set on each (Mono's top-down flow panel does not stretch them to it as .NET's does).
         /// </summary>
         private void flpContainerForResultItems_Layout(object sender, LayoutEventArgs e)
         {
@@ -951,6 +951,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             for (int i = 1; i < this.flpContainerForResultItems.Controls.Count; i++)
             {
                 this.flpContainerForResultItems.Controls[i].Dock = DockStyle.Top;
+                this.flpContainerForResultItems.Controls[i].Width = this.flpContainerForResultItems.Controls[0].Width;
             }
             this.AdjustPositionOfExceptionAndNoteButtons();
         }
