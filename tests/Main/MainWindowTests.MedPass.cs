@@ -236,14 +236,15 @@ namespace GalsaNex.Tests.Main
                 Assert.Equal("TABLET, CHEWABLE|Min PRN Dosage is 1, Max PRN Dosage is 2", unit.Text + "|" + range.Text);
                 Assert.True(unit.Top > ScreenHost.Field<RadTextBox>(input, "edtAmount").Bottom && amountRow.ClientRectangle.Contains(range.Bounds), unit.Bounds + ", " + range.Bounds + " in " + amountRow.ClientSize);
                 // So they lay out with the window wider, narrower and back: each dose as wide as the first (the doses after it, docked, kept
-                // their first layout: Mono's flow does not stretch them to the first as .NET's does).
+                // their first layout: Mono's flow does not stretch them to the first as .NET's does) and as tall as its rows (widened, a dose
+                // kept its narrower height, over the next dose's title: Mono ended its width change with its old height).
                 var main = (MainForm)screen.Window;
                 var doses = confirmation.OfType<MedPassResultControl>().ToList();
                 foreach (int width in new[] { 1400, 1250, main.Width })
                 {
                     main.Width = width;
                     ScreenHost.Pump(300);
-                    Assert.True(doses.All(dose => dose.Width == doses[0].Width), width + ": " + string.Join(", ", doses.Select(dose => dose.Bounds)));
+                    Assert.True(doses.All(dose => dose.Width == doses[0].Width && dose.Height == ScreenHost.Field<TableLayoutPanel>(dose, "tlpBase").RowStyles.Cast<RowStyle>().Sum(row => (int)row.Height)), width + ": " + string.Join(", ", doses.Select(dose => dose.Bounds)));
                 }
                 var amount = ScreenHost.Field<RadTextBox>(input, "edtAmount");
                 amount.Focus();

@@ -597,6 +597,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
 		private void MedPassResultControl_Resize(object sender, EventArgs e)
 		{
 			AdjustHeadersSize();
+			// Mono ends a width change with the height the row had before it, undoing the one its panels set meanwhile
+			// (a range unwrapped in a wider row): the row takes its rows' height again.
+			UpdateHeight();
 		}
 
 		private void AdjustHeadersSize()
