@@ -114,7 +114,7 @@ namespace DortaRex.GalsaNex.Forms
             using (OpenFileDialog dlg = new OpenFileDialog())
             {
                 dlg.CheckFileExists = true;
-                dlg.Filter = "Theme Files (*.tssp)|*.xml|All Files (*.*)|*.*";
+                dlg.Filter = "Theme Files (*.tssp)|*.tssp|All Files (*.*)|*.*";
                 dlg.FilterIndex = 1;
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {

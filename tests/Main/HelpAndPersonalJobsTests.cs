@@ -62,7 +62,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void LoadThemeLoadsTheChosenFile()
         {
-            Assert.Equal("True", Run(r => r.LoadTheme()));
+            Assert.Equal("Blue.tssp;True", Run(r => r.LoadTheme()));
         }
 
         [Fact]
@@ -194,14 +194,45 @@ namespace GalsaNex.Tests.Main
                         + ";" + ScreenHost.Field<Label>(dialog.Window, "lblDataUrl").Text;
             });
 
+            /// <summary>
+            /// Help > Load Theme...: its file dialog, opened on a folder with a theme file and an XML file, lists the theme file
+            /// under Theme Files (it listed the XML file: its pattern was *.xml), which is picked and loaded.
+            /// </summary>
             public string LoadTheme() => SignedIn(Admin, Password, () =>
             {
                 string folder = Path.Combine(Path.GetTempPath(), "theme-" + Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(folder);
                 File.WriteAllText(Path.Combine(folder, "Blue.tssp"), "");
-                GalsaNex_Theme.LoadFromFile(Path.Combine(folder, "Blue.tssp"));
+                File.WriteAllText(Path.Combine(folder, "Other.xml"), "<x/>");
+                string listed = null;
+                using (var driver = new Timer { Interval = 300 })
+                {
+                    int step = 0;
+                    driver.Tick += (sender, e) =>
+                    {
+                        var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                        if (dialog == null) return;
+                        var open = All(dialog).OfType<Button>().Single(b => b.Text == "Open");
+                        var files = All(dialog).OfType<ListView>().First();
+                        if (step++ == 0)
+                        {
+                            // The folder typed into File name and opened, as the user goes to it.
+                            All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = folder;
+                            open.PerformClick();
+                            return;
+                        }
+                        driver.Stop();
+                        listed = string.Join(",", files.Items.Cast<ListViewItem>().Select(i => i.Text));
+                        var theme = files.Items.Cast<ListViewItem>().FirstOrDefault(i => i.Text == "Blue.tssp");
+                        if (theme == null) { dialog.Close(); return; }
+                        theme.Selected = true;
+                        open.PerformClick();
+                    };
+                    driver.Start();
+                    typeof(MainForm).GetMethod("mnuHelpLoadTheme_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new MainForm(), new object[] { null, EventArgs.Empty });
+                }
                 Directory.Delete(folder, true);
-                return (ThemeResolutionService.GetTheme("Blue") != null).ToString();
+                return listed + ";" + (ThemeResolutionService.GetTheme("Blue") != null);
             });
 
             public string About() => SignedIn(Admin, Password, () =>
