@@ -330,11 +330,11 @@ namespace GalsaNex.Pharmacy.DataInterface
         #region Dates
 
         /// <summary>
-        /// A missing start date reads as today (and fails validation).
+        /// A missing start date reads as 1/1/1900, before 1990, which the providers take as none sent (and fails validation).
         /// </summary>
         public DateTime StartDate
         {
-            get { return GetPropertyDateTime("StartDate", DateTime.Today); }
+            get { return GetPropertyDateTime("StartDate", new DateTime(1900, 1, 1)); }
             set { SetPropertyDateTime("StartDate", value); }
         }
 

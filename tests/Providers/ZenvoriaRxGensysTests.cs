@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using GalsaNex.Pharmacy.DataInterface;
 using GalsaNex.Pharmacy.DataInterface.Data;
@@ -36,6 +37,8 @@ namespace GalsaNex.Tests.Providers
             Assert.Equal("500mg", order.UnitSize);
             Assert.Equal("Take one tablet twice daily", order.Instructions);
             Assert.Equal(new[] { 8, 20 }, order.Schedules.Select(s => s.TimeOfDay.Hour));
+            // The ORC gives no start (ORC-15 empty), so the TQ1's is the order's.
+            Assert.Equal(new DateTime(2024, 1, 2, 8, 0, 0), order.StartDate);
 
             // The same message as the pharmacy sends it to the provider's port, in its MLLP frame (as the socket hands it on).
             commands = HL7TestHost.Receive(provider, "\x0B" + message + "\x1C\r", out reply);
