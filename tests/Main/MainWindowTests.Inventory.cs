@@ -26,7 +26,8 @@ namespace GalsaNex.Tests.Main
         /// a user ticked there is stored once at each save, and none once unticked (the cleared list deleted none of its stored ones).
         /// A required order field saved is unrequired again on a later visit; the Inventory tab's role list (Hide system inventory
         /// totals from) shows its roles from the first on a later visit. The resident's order, then tracked, saves with its form;
-        /// flagged for review, it shows its banner's text whole. A new order whose form is not in the list takes a pick of its first row.
+        /// flagged for review, it shows its banner's text whole. With order review on and meds received on approval, Approve of the
+        /// order, new and waiting for review, opens Receive Meds with its last delivery. A new order whose form is not in the list takes a pick of its first row.
         /// </summary>
         [Fact]
         public void FacilitySettingsTurnInventoryTrackingOn()
@@ -105,11 +106,17 @@ namespace GalsaNex.Tests.Main
                 var hideFrom = ScreenHost.Field<CheckedListBox>(ScreenHost.Field<Control>(third, "ctlInventory"), "lstHideCountRoles");
                 Assert.Equal("NURSE 0 of 3: Facility Administrator", ObjectsDatabase.Scalar("SELECT HideInventoryFromRoles FROM tblAssistedLivingCenter") + " "
                     + hideFrom.TopIndex + " of " + hideFrom.Items.Count + ": " + hideFrom.GetItemText(hideFrom.Items[hideFrom.TopIndex]));
+                // Order review turned on, with meds received as an order is approved (below: her order's last delivery).
+                ScreenHost.Field<RadCheckBox>(ScreenHost.Field<Control>(third, "ctlOrderManagement"), "chckbxEnableOrderReview").Checked = true;
+                ScreenHost.Field<RadCheckBox>(ScreenHost.Field<Control>(third, "ctlInventory"), "chkEnableReceiveMedsWhenApproving").Checked = true;
+                ScreenHost.Field<IButtonControl>(ScreenHost.Field<Control>(ScreenHost.Field<Control>(third, "editorControl"), "ibtnSave"), "btnAction").PerformClick();
+                ObjectsDatabase.Exec("INSERT INTO tblMedInventoryLog (GUID, MedInventoryGUID, EntryDateTime, ContactGUID, EventType, Amount) "
+                    + "SELECT @p0, GUID, '2024-03-01 10:00:00', '8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03', 'DELIVERY', 30 FROM tblMedInventory", Guid.NewGuid());
 
                 // Her order, tracked, saves with the form picked first in its list (Mono's box raised no TextChanged for it: nothing
                 // was written, and the save asked for Form/Units).
                 ObjectsDatabase.Exec("INSERT INTO tblUnitOfMeasure (GUID, UnitOfMeasure, AssistedLivingCenterGUID) VALUES (@p0, 'Tablet', (SELECT AssistedLivingCenterGUID FROM tblAssistedLivingCenter))", Guid.NewGuid());
-                ObjectsDatabase.Exec("UPDATE tblTreatment SET NeedsReview = 'Y', ImportNotes = 'Instructions must be entered.'");
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET NeedsReview = 'Y', ImportNotes = 'Instructions must be entered.', ReviewType = 'New', ReviewStatus = 'Pending'");
                 var orders = AdasOrders(screen);
                 ScreenHost.Field<ListView>(orders, "lvwOrders").Items[0].Selected = true;
                 ScreenHost.Pump(300);
@@ -125,6 +132,21 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<Button>(edit, "btnSave").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("1 Tablet ", ObjectsDatabase.Scalar("SELECT IsInventoryItem || ' ' || DrugForm FROM tblTreatment") + " " + message);
+                // New and waiting for review, its Approve opens Receive Meds with her last delivery (the query's WITH(NOLOCK), written
+                // without the space, was refused on SQLite: "NOLOCK TABLE Hints are NOT supported", Last Received "<not available>").
+                string lastReceived = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Inventory.ReceiveMedsDialog>(dialog =>
+                {
+                    var label = ScreenHost.Field<Label>(dialog, "txtLastReceived");
+                    for (int wait = 0; wait < 50 && label.Text == "<not available>" && screen.Errors.Count == 0; wait++)
+                        ScreenHost.Pump(100);
+                    lastReceived = label.Text;
+                    dialog.Close();
+                });
+                ScreenHost.Field<RadButton>(ScreenHost.Field<Control>(ScreenHost.Field<Control>(edit, "_currentCtl"), "reviewOrderControl"), "btnApprove").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Empty(screen.Errors);
+                Assert.Equal(new DateTime(2024, 3, 1).ToString("d") + " by Fran Admin | Approved", lastReceived + " | " + ObjectsDatabase.Scalar("SELECT ReviewStatus FROM tblTreatment"));
                 // A new order picked as Aspirin, whose form ("TABLET, CHEWABLE") is none of the list's, has no row of the list picked,
                 // so a pick of its first row is taken (the row of the order before stayed picked, and picking it was no change).
                 var aspirin = NewMedication(orders);
