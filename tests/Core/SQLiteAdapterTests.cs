@@ -34,7 +34,8 @@ namespace GalsaNex.Tests.Core
                 Assert.Equal(2L, Convert.ToInt64(Scalar(conn, "SELECT COUNT(*) FROM dbo.tblNote WHERE Made < GETDATE()")));
                 Scalar(conn, "DELETE dbo.tblNote WHERE Name = 'b'");
                 Assert.Equal(1L, Convert.ToInt64(Scalar(conn, "SELECT COUNT(*) FROM tblNote")));
-                Assert.Throws<InvalidExpressionException>(() => Scalar(conn, "SELECT Name FROM tblNote WITH(NOLOCK)"));
+                Assert.Equal("a", Scalar(conn, "SELECT Name FROM tblNote WITH(NOLOCK)"));
+                Assert.Throws<InvalidExpressionException>(() => Scalar(conn, "SELECT Name FROM tblNote (NOLOCK)"));
             }
         }
 

@@ -171,8 +171,8 @@ namespace DortaRex.GalsaNex.Objects.Business
             // Compile Criteria
             StringBuilder selectCommand = new StringBuilder();
             selectCommand.Append(@"SELECT TOP 1 mil.* ");
-            selectCommand.Append(@"FROM tblMedInventoryLog mil WITH (NOLOCK)");
-            selectCommand.Append(@"JOIN tblMedInventory mi WITH (NOLOCK) ON mi.GUID = mil.MedInventoryGUID ");
+            selectCommand.Append(@"FROM tblMedInventoryLog mil WITH(NOLOCK)");
+            selectCommand.Append(@"JOIN tblMedInventory mi WITH(NOLOCK) ON mi.GUID = mil.MedInventoryGUID ");
             selectCommand.Append(@"WHERE ");
             selectCommand.Append(criteria.Filter.CompileToNHibernateQuery(parameterList));
             selectCommand.Append(" ORDER BY ");

@@ -59,7 +59,7 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
         public bool FixSQL(string sql, out string newSql)                
         {
             // Fix manual Table Hints used by MedSync
-            newSql = sql.Replace("WITH (NOLOCK)", "");
+            newSql = sql.Replace("WITH (NOLOCK)", "").Replace("WITH(NOLOCK)", "");
 
             // SQLite has no schemas: the dbo. owner in front of a table or procedure name goes.
             newSql = DboOwner.Replace(newSql, "");
@@ -81,7 +81,7 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
                 newSql = newSql.Replace("' +", "' ||");
             }
 
-            // Checked after the exact WITH (NOLOCK) text is removed, so any other spelling of the
+            // Checked after the exact WITH (NOLOCK) or WITH(NOLOCK) text is removed, so any other spelling of the
             // hint throws.
             if (newSql.Contains("NOLOCK"))
                 throw new InvalidExpressionException("NOLOCK TABLE Hints are NOT supported in SQLite.  Make sure table hint is formatted exactly as 'WITH (NOLOCK)'");
