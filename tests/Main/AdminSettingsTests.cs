@@ -30,7 +30,8 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void OrdersLibraryMakesATemplateOfEachKindAndEditsOne()
         {
-            Assert.Equal("Agitation plan Behavior,BP check Vital Sign,Pain relief Medication,Wound dressing Treatment;Take with food Pain relief;True;",
+            Assert.Equal("Agitation plan Behavior,BP check Vital Sign,Pain relief Medication,Wound dressing Treatment;Take with food Pain relief;True;"
+                + "Agitation,Blood pressure,Change dressing,Ibuprofen 200 mg tablet,Lisinopril 10 mg tablet;Agitation,Blood pressure,Change dressing,Ibuprofen 200 mg tablet Take with food;4;",
                 ProgramStartTests.InProgram<Runner>(runner => runner.OrdersLibrary()));
         }
 
@@ -77,11 +78,12 @@ namespace GalsaNex.Tests.Main
             /// sign, what to record, for a behaviour its first intervention), each saved; then the medication's instructions edited, cancelled, edited
             /// again and saved (its title kept). The first intervention box of the
             /// behaviour editor settles at one height (it and its table cell undid each other's height under Mono).
+            /// Then Ada's Manage Orders, Add > From Library...: the four ticked, Add makes her an order of each (the templates stay).
             /// </summary>
             public string OrdersLibrary() => Admin(() =>
             {
                 var screen = new AdminOrderTemplatesControl(OrderTemplateCategoryGroup.Order);
-                return OnForm(screen, () =>
+                string library = OnForm(screen, () =>
                 {
                     var editor = NewTemplates(screen, "Pain", ("btnNewMedTreatment", "Pain relief", "Ibuprofen 200 mg tablet"),
                         ("btnNewVitalsTreatment", "BP check", "Blood pressure"), ("btnNewPhysicalTreatment", "Wound dressing", "Change dressing"),
@@ -105,6 +107,21 @@ namespace GalsaNex.Tests.Main
                     editor.Save();
                     return listed + ";" + ObjectsDatabase.Scalar("SELECT t.Instructions || ' ' || o.OrderTitle FROM tblTreatment t JOIN tblOrderTemplate o ON o.TreatmentGUID = t.GUID"
                         + " WHERE t.Description = 'Ibuprofen 200 mg tablet'") + ";" + settled;
+                });
+                var orders = new PatientTreatmentsControl { Patient = ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(DortaRex.GalsaNex.Objects.ReadOnly.PatientList.Filter.Active)[0] };
+                return library + OnForm(orders, () =>
+                {
+                    ScreenHost.Field<ContextMenuStrip>(orders, "mnuAddNew").Items.Cast<ToolStripItem>().Single(i => i.Text == "From Library...").PerformClick();
+                    return string.Join(",", Named<ListView>(orders, "lvwOrders").Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t)) + ";"
+                        + ObjectsDatabase.Scalar("SELECT group_concat(d, ',') FROM (SELECT TRIM(Description || ' ' || COALESCE(Instructions, '')) AS d FROM tblTreatment"
+                        + " WHERE PatientGUID = '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02' AND Description <> 'Lisinopril 10 mg tablet' ORDER BY d)") + ";"
+                        + ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblOrderTemplate o JOIN tblTreatment t ON t.GUID = o.TreatmentGUID WHERE t.PatientGUID = '00000000-0000-0000-0000-000000000000'");
+                }, dialog =>
+                {
+                    if (!(dialog is AddOrderTemplatesDialog)) return false;
+                    foreach (var row in Named<RadGridView>(dialog, "mainGrid").Rows) row.Cells["Selected"].Value = true;
+                    Click(Named<Control>(dialog, "btnOK"));
+                    return true;
                 });
             });
 

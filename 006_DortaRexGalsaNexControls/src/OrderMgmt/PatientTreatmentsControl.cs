@@ -16,7 +16,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
     /// <summary>
     /// A resident's orders screen: the list of the resident's orders (or, for a wound's care plan,
     /// the orders linked to the wound) with the order editor below it. Selecting a row edits that
-    /// order, Add creates a new medication, treatment, vital sign or behaviour order (for a wound, it
+    /// order, Add creates a new medication, treatment, vital sign or behaviour order, or orders from the Orders
+    /// Library's templates (for a wound, it
     /// links the resident's orders to the wound), and a scanned barcode matching an order's RX
     /// number or NDC selects it.
     /// </summary>
@@ -308,6 +309,45 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             }
         }
 
+        /// <summary>
+        /// Add > From Library...: each order template picked in the Orders Library becomes a new order of the
+        /// resident, made and saved as ADLOrdersControl makes an ADL order of its library's item.
+        /// </summary>
+        private void AddFromLibrary()
+        {
+            try
+            {
+                Cursor = Cursors.WaitCursor;
+                using (var dlg = new Forms.AddOrderTemplatesDialog(_patient.PatientFullName))
+                {
+                    if (dlg.ShowDialog(ParentForm) != DialogResult.OK)
+                    {
+                        return;
+                    }
+                    foreach (var item in dlg.ResultList)
+                    {
+                        var order = item.GetItem();
+                        order.AssignTemplateToPatient(_patient.PatientGUID, order is MedicationTreatment ? TreatmentReview.ReviewScope.Medications
+                            : order is PhysicalTreatment ? TreatmentReview.ReviewScope.Treatments
+                            : order is VitalSignTreatment ? TreatmentReview.ReviewScope.Vitals : TreatmentReview.ReviewScope.None);
+                        order.StartDateTime = DateTime.Now;
+                        // Ends at 23:59 on the same day a year from now, as a new order of Add does.
+                        order.EndDateTime = DateTime.Now.AddYears(1).Date.AddDays(1).AddMinutes(-1);
+                        order.Save();
+                    }
+                }
+                LoadList();
+            }
+            catch (Exception ex)
+            {
+                Forms.ExceptionDialog.DisplayException(ex, ParentForm);
+            }
+            finally
+            {
+                Cursor = Cursors.Default;
+            }
+        }
+
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
@@ -360,6 +400,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             this.mnuAddNew.Items.Add("Treatment", null, (s, e) => AddNewOrder(TreatmentReview.ReviewScope.Treatments));
             this.mnuAddNew.Items.Add("Vital Sign", null, (s, e) => AddNewOrder(TreatmentReview.ReviewScope.Vitals));
             this.mnuAddNew.Items.Add("Behavior", null, (s, e) => AddNewOrder(TreatmentReview.ReviewScope.None));
+            this.mnuAddNew.Items.Add("From Library...", null, (s, e) => AddFromLibrary());
             // 
             // btnAddNew
             // 
