@@ -119,7 +119,7 @@ namespace GalsaNex.Tests.Main
                 }, dialog =>
                 {
                     if (!(dialog is AddOrderTemplatesDialog)) return false;
-                    foreach (var row in Named<RadGridView>(dialog, "mainGrid").Rows) row.Cells["Selected"].Value = true;
+                    Click(Named<Control>(dialog, "btnSelectAll"));
                     Click(Named<Control>(dialog, "btnOK"));
                     return true;
                 });

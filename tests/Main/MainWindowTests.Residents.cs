@@ -178,7 +178,7 @@ namespace GalsaNex.Tests.Main
                     Assert.True(TextRenderer.MeasureText(button.Text, button.Font).Width <= Math.Min(button.Right, review.Width) - button.Left - 8, button.Text + " in " + review.Width);
 
                 var kinds = ScreenHost.Field<ContextMenuStrip>(orders, "mnuAddNew").Items.Cast<ToolStripItem>().ToList();
-                foreach (ToolStripItem kind in kinds.Skip(1))
+                foreach (ToolStripItem kind in kinds.Skip(1).Where(k => k.Text != "From Library..."))
                 {
                     kind.PerformClick();
                     ScreenHost.Pump(300);

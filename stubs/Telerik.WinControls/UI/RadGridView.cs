@@ -383,6 +383,7 @@ namespace Telerik.WinControls.UI
 
         internal void OnColumnsRepaint(GridViewColumn[] columns)
         {
+            if (columns == null) { view.Invalidate(); return; }  // Refresh(null): every column
             foreach (var column in columns)
             {
                 var c = DgvColumn(column);
