@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.BaseForms;
@@ -7,20 +8,35 @@ using Telerik.WinControls.UI;
 namespace DortaRex.GalsaNex.Controls.Forms
 {
     /// <summary>
-    /// Picks ADL order templates (grouped by service) to add to a resident's orders.
+    /// Picks ADL order templates (grouped by service) to add to a resident's orders; the Orders Library's dialog
+    /// (AddOrderTemplatesDialog) is the same with its own selection control.
     /// </summary>
     public class AddADLOrdersDialog : SkinnedFormBase
     {
-        private ADLOrdersSelectionControl selectionControl;
+        private Control selectionControl;
+        private readonly Action<bool> _select;
+        private readonly Func<List<TreatmentInfo>> _selected;
         private RadButton btnSelectAll;
         private RadButton btnSelectNone;
         private RadButton btnOK;
         private RadButton btnCancel;
 
-        public AddADLOrdersDialog(string patientName)
+        public AddADLOrdersDialog(string patientName) : this(new ADLOrdersSelectionControl(), patientName)
         {
+        }
+
+        private AddADLOrdersDialog(ADLOrdersSelectionControl selection, string patientName)
+            : this("Add ADL Orders for " + patientName, selection, selection.SetSellection, selection.GetSelectedItems)
+        {
+        }
+
+        protected AddADLOrdersDialog(string caption, Control selection, Action<bool> select, Func<List<TreatmentInfo>> selected)
+        {
+            selectionControl = selection;
+            _select = select;
+            _selected = selected;
             InitializeComponent();
-            Caption = "Add ADL Orders for " + patientName;
+            Caption = caption;
         }
 
         /// <summary>
@@ -30,7 +46,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
         private void InitializeComponent()
         {
-            this.selectionControl = new DortaRex.GalsaNex.Controls.ADLOrdersSelectionControl();
             this.btnSelectAll = new Telerik.WinControls.UI.RadButton();
             this.btnSelectNone = new Telerik.WinControls.UI.RadButton();
             this.btnOK = new Telerik.WinControls.UI.RadButton();
@@ -60,7 +75,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             this.btnSelectAll.Size = new System.Drawing.Size(85, 28);
             this.btnSelectAll.TabIndex = 1;
             this.btnSelectAll.Text = "Select All";
-            this.btnSelectAll.Click += (sender, e) => this.selectionControl.SetSellection(true);
+            this.btnSelectAll.Click += (sender, e) => _select(true);
             // 
             // btnSelectNone
             // 
@@ -70,7 +85,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             this.btnSelectNone.Size = new System.Drawing.Size(85, 28);
             this.btnSelectNone.TabIndex = 2;
             this.btnSelectNone.Text = "Select None";
-            this.btnSelectNone.Click += (sender, e) => this.selectionControl.SetSellection(false);
+            this.btnSelectNone.Click += (sender, e) => _select(false);
             // 
             // btnOK
             // 
@@ -81,7 +96,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             this.btnOK.Size = new System.Drawing.Size(75, 28);
             this.btnOK.TabIndex = 3;
             this.btnOK.Text = "Add";
-            this.btnOK.Click += (sender, e) => this.ResultList = this.selectionControl.GetSelectedItems();
+            this.btnOK.Click += (sender, e) => this.ResultList = _selected();
             // 
             // btnCancel
             // 
