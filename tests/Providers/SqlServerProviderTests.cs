@@ -14,7 +14,8 @@ namespace GalsaNex.Tests.Providers
     /// </summary>
     public class SqlServerProviderTests
     {
-        /// <summary>AlnoRel (029): its views, with a resident, her allergy and diagnosis, and an order given twice a day.</summary>
+        /// <summary>AlnoRel (029): its views, with a resident, her allergy and diagnosis, an order given twice a day and a PRN
+        /// order with no schedule row.</summary>
         [Fact]
         public void AlnoRelViewsYieldResidentAndOrder()
         {
@@ -35,10 +36,13 @@ namespace GalsaNex.Tests.Providers
                 "INSERT INTO vi_mmt_patient_adverse_drug_reactions VALUES ('6F9619FF-8B86-D011-B42D-00C04FC964FF', 'Penicillin');" +
                 "INSERT INTO vi_mmt_patient_medical_conditions VALUES ('6F9619FF-8B86-D011-B42D-00C04FC964FF', 'Hypertension');" +
                 "INSERT INTO vi_mmt_patient_treatments VALUES ('A0EEBC99-9C0B-4EF8-BB6D-6BB9BD380A11', '6F9619FF-8B86-D011-B42D-00C04FC964FF', " +
-                "'99001', 'Metoprolol 25MG', '2024-01-01 00:00:00', '2099-07-01 00:00:00', 'Take one tablet', 0, 2, 'TAB', '1', 'N', 1);" +
+                "'99001', 'Metoprolol 25MG', '2024-01-01 00:00:00', '2099-07-01 00:00:00', 'Take one tablet', 0, 2, 'TAB', '1', 'N', 1), " +
+                "('B1FFCD00-9C0B-4EF8-BB6D-6BB9BD380A22', '6F9619FF-8B86-D011-B42D-00C04FC964FF', '99002', 'Acetaminophen 325MG', '2024-01-01 00:00:00', " +
+                "NULL, 'One tablet as needed for pain', 1, NULL, 'TAB', '1', 'N', 1);" +
                 "INSERT INTO vi_mmt_treatment_schedules VALUES ('A0EEBC99-9C0B-4EF8-BB6D-6BB9BD380A11', '1', 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, '8AM')," +
                 "('A0EEBC99-9C0B-4EF8-BB6D-6BB9BD380A11', '0.5', 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, '8PM');");
-            var (patient, order) = ReadResidentAndOrder(database, "GalsaNex.Pharmacy.DataProvider.AlnoRel", "AlnoRelDataProvider");
+            var (patient, orders) = ReadResidentAndOrders(database, "GalsaNex.Pharmacy.DataProvider.AlnoRel", "AlnoRelDataProvider");
+            TreatmentData order = orders.Single(o => !o.IsPRN);
 
             Assert.Equal(new[] { "6F9619FF-8B86-D011-B42D-00C04FC964FF", "Ruth", "Hale", "Penicillin", "Hypertension" },
                 new[] { patient.PatientID, patient.FirstName, patient.LastName, patient.Allergies, patient.Diagnosis });
@@ -48,6 +52,7 @@ namespace GalsaNex.Tests.Providers
             Assert.Equal(new DateTime(2099, 6, 30), order.EndDate);
             Assert.False(order.InsertOnly);
             Assert.Equal(new[] { "08:00 1", "20:00 0.5" }, order.Schedules.OrderBy(s => s.TimeOfDay).Select(s => s.TimeOfDay.ToString("HH:mm") + " " + s.Dosage).ToArray());
+            Assert.Equal("Acetaminophen 325MG", orders.Single(o => o.IsPRN).Title);
         }
 
         /// <summary>RxKey (033): its tables, with a facility, a resident and her allergies, and a prescription whose two
@@ -80,7 +85,8 @@ namespace GalsaNex.Tests.Providers
                 "'2024-06-30 00:00:00', 1), ('B1FFCD00-9C0B-4EF8-BB6D-6BB9BD380A22', 5001, 0, 'Half a tablet at night', '2024-01-01 00:00:00', '2099-06-30 00:00:00', 2);" +
                 "INSERT INTO PrescriptionAdminTime VALUES ('A0EEBC99-9C0B-4EF8-BB6D-6BB9BD380A11', '0800', 1, 0, 1, 0, 0, 0, 0, 0, 0, 0)," +
                 "('B1FFCD00-9C0B-4EF8-BB6D-6BB9BD380A22', '8PM', 0.5, 0, 1, 0, 0, 0, 0, 0, 0, 0);");
-            var (resident, order) = ReadResidentAndOrder(database, "GalsaNex.Pharmacy.DataProvider.RxKey", "RxKeyDataProvider");
+            var (resident, orders) = ReadResidentAndOrders(database, "GalsaNex.Pharmacy.DataProvider.RxKey", "RxKeyDataProvider");
+            TreatmentData order = Assert.Single(orders);
 
             Assert.Equal(new[] { "4711", "Ruth", "Hale", "F", "Latex, Penicillin" },
                 new[] { resident.PatientID, resident.FirstName, resident.LastName, resident.Gender, resident.Allergies });
@@ -151,7 +157,7 @@ namespace GalsaNex.Tests.Providers
         }
 
         /// <summary>The provider's one resident of facility FAC1, and her one order, as the stand-in serving the database gives them.</summary>
-        private static (PatientData, TreatmentData) ReadResidentAndOrder(string database, string assemblyName, string className)
+        private static (PatientData, TreatmentData[]) ReadResidentAndOrders(string database, string assemblyName, string className)
         {
             using (var server = new TdsServer(Path.GetDirectoryName(database)))
             {
@@ -160,8 +166,7 @@ namespace GalsaNex.Tests.Providers
                     "</DatabaseServer><DatabaseName>" + Path.GetFileNameWithoutExtension(database) +
                     "</DatabaseName><DatabaseUser>pharmacy</DatabaseUser><DatabasePassword>secret</DatabasePassword></Provider></DataProviderList>");
                 PatientData patient = Assert.Single(new PatientDataList(XMLUtil.CreateDocumentNode(provider.GetPatientList("FAC1"))));
-                TreatmentData order = Assert.Single(new TreatmentDataList(XMLUtil.CreateDocumentNode(provider.GetTreatments("FAC1", patient.PatientID))));
-                return (patient, order);
+                return (patient, new TreatmentDataList(XMLUtil.CreateDocumentNode(provider.GetTreatments("FAC1", patient.PatientID))).ToArray());
             }
         }
     }
