@@ -110,7 +110,7 @@ namespace Microsoft.Reporting.WinForms
             if (ReportEmbeddedResource != null) sb.AppendLine("  definition: " + ReportEmbeddedResource);
             if (_definition != null) sb.AppendLine("  definition: " + _definition.Length + " bytes");
             foreach (var ds in DataSources)
-                sb.AppendLine("  data " + ds.Name + ": " + ((ds.Value as IEnumerable)?.Cast<object>().Count().ToString() ?? "1") + " row(s)");
+                sb.AppendLine("  data " + ds.Name + ": " + (((ds.Value as System.Data.DataTable)?.Rows ?? ds.Value as IEnumerable)?.Cast<object>().Count().ToString() ?? "1") + " row(s)");
             return sb.ToString();
         }
     }

@@ -227,6 +227,11 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Answer<BarCodeErrorDialog>(dialog => MenuAndGroupScreensTests.Runner.All(dialog).OfType<Button>().Single(b => b.Text == "Add Manually").PerformClick());
                 typeof(MedCheckListControl).GetMethod("ItemScanned", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .Invoke(ScreenHost.Field<Control>(receive, "_medCheckList"), new object[] { null, new ScannedItemEventArgs("9876543210") });
+                // The Delivery Report is handed both entries (a table's rows were counted as one).
+                ScreenHost.Field<IButtonControl>(receive, "reportButton").PerformClick();
+                var delivery = Application.OpenForms.OfType<DortaRex.GalsaNex.Controls.Forms.LocalReportViewer>().Single();
+                Assert.Contains("data DeliveredEntries: 2 row(s)", ScreenHost.Field<Control>(delivery, "reportViewer1").Controls[0].Text);
+                delivery.Close();
                 ScreenHost.Field<IButtonControl>(receive, "okButton").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("30 Wrong count", ObjectsDatabase.Scalar("SELECT CAST(CurrentQuantity AS INT) || ' ' || (SELECT FlagNotes FROM tblMedCheckEntry WHERE ReferenceNo <> 'RX555') FROM tblMedInventory"));
