@@ -2048,6 +2048,7 @@ CREATE TABLE tblReportParameterDefault (
 
 CREATE TABLE tblReportParameterValue (
     GUID UNIQUEIDENTIFIER,
+    ParameterGuid UNIQUEIDENTIFIER,
     Title NVARCHAR(100),
     Value NVARCHAR(4000),
     PRIMARY KEY (GUID)

@@ -34,6 +34,10 @@ namespace GalsaNex.Tests.Main
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
+                // A TAR parameter whose values are a fixed list offers them (the values' table had no ParameterGuid: 'could not execute query').
+                ObjectsDatabase.Exec("INSERT INTO tblReportParameter VALUES ('5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a01', '4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f05', "
+                    + "'SORT', 'Sort by', 'string', 'R', 0); INSERT INTO tblReportParameterValue VALUES ('5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a02', "
+                    + "'5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a01', 'Room', 'R'), ('5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a03', '5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a01', 'Name', 'N')");
                 ALCSettings settings = TurnOnInventoryTracking(screen);
                 Assert.Empty(screen.Errors);
                 // The first save, with only the Inventory and Contact Info tabs changed, logs no change of the facility's numbers that
@@ -48,6 +52,8 @@ namespace GalsaNex.Tests.Main
                 Assert.Equal("Medi-Span", ScreenHost.Field<Control>(ScreenHost.Field<Control>(settings, "ctlOrderManagement"), "cboDrugDatabase").Text);
                 Assert.Equal("MAR,Face Sheet,TAR", string.Join(",", ScreenHost.Field<ListBox>(ScreenHost.Field<Control>(settings, "ctlReportsConfig"), "ReportTypesList")
                     .Items.Cast<DortaRex.GalsaNex.Objects.ReadOnly.ReportInfo>().Select(report => report.Title)));
+                ScreenHost.Field<ListBox>(ScreenHost.Field<Control>(settings, "ctlReportsConfig"), "ReportTypesList").SelectedIndex = 2;
+                Assert.Equal("Room,Name", string.Join(",", MenuAndGroupScreensTests.Runner.All(ScreenHost.Field<Control>(settings, "ctlReportsConfig")).OfType<ComboBox>().Single().Items.Cast<string>()));
                 Assert.Equal("1 AL 12 Elm Street", ObjectsDatabase.Scalar("SELECT a.TrackInventory || ' ' || a.FacilityType || ' ' || o.Address1 "
                     + "FROM tblAssistedLivingCenter a JOIN tblOrganization o ON o.GUID = a.AssistedLivingCenterGUID"));
                 var contacts = ScreenHost.Field<Control>(ScreenHost.Field<Control>(settings, "ctlContactInfo"), "mcbPrimaryContacts");
