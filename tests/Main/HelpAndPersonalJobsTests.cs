@@ -98,7 +98,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void ChangePasswordTakesTheNewPassword()
         {
-            Assert.Equal("Success;True", Run(r => r.ChangePassword()));
+            Assert.Equal(";OK;Success;True", Run(r => r.ChangePassword()));
         }
 
         [Fact]
@@ -309,17 +309,32 @@ namespace GalsaNex.Tests.Main
                 }
             });
 
+            /// <summary>
+            /// The dialog the sign-in shows a user who must change her password (MainForm.CheckPasswordReset): the controls
+            /// of its ChangePassword shown whole (none cut by the dialog: it was sized without its title bar, which cut the
+            /// Username row and OK and Cancel), then the new password taken.
+            /// </summary>
             public string ChangePassword() => SignedIn(Admin, Password, () =>
             {
-                var change = new ChangePassword();
-                using (new ScreenHost(change))
+                using (var dialog = new ChangePasswordDialog())
                 {
-                    change.Init();
-                    ScreenHost.Field<TextBox>(change, "tbCurrentPassword").Text = Password;
-                    ScreenHost.Field<TextBox>(change, "tbNewPassword").Text = "Admin#2025";
-                    ScreenHost.Field<TextBox>(change, "tbConfirmPassword").Text = "Admin#2025";
-                    string shown = Modal(ScreenHost.Field<RadButton>(change, "btnOk").PerformClick);
-                    return shown + ";" + UserPrincipal.Login(Admin, "Admin#2025", null, null, 20, true);
+                    string cut = null;
+                    string shown = Modal(dialog, () =>
+                    {
+                        var change = All(dialog).OfType<ChangePassword>().Single();
+                        bool Whole(Control c)
+                        {
+                            for (Control p = c.Parent; p != null; p = p.Parent)
+                                if (!p.RectangleToScreen(p.ClientRectangle).Contains(c.Parent.RectangleToScreen(c.Bounds))) return false;
+                            return true;
+                        }
+                        cut = string.Join(",", All(change).Where(c => c.Visible && !Whole(c)).Select(c => c.Name));
+                        ScreenHost.Field<TextBox>(change, "tbCurrentPassword").Text = Password;
+                        ScreenHost.Field<TextBox>(change, "tbNewPassword").Text = "Admin#2025";
+                        ScreenHost.Field<TextBox>(change, "tbConfirmPassword").Text = "Admin#2025";
+                        ScreenHost.Field<RadButton>(change, "btnOk").PerformClick();
+                    });
+                    return cut + ";" + shown + ";" + UserPrincipal.Login(Admin, "Admin#2025", null, null, 20, true);
                 }
             });
 

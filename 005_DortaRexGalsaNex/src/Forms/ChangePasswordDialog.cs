@@ -15,7 +15,7 @@ namespace DortaRex.GalsaNex.Forms
         {
             Caption = "Change Password";
             var ctl = new ChangePassword { Dock = DockStyle.Fill };
-            ClientSize = new Size(ctl.Width, ctl.Height + 10);
+            ClientSize = new Size(ctl.Width + Padding.Horizontal, ctl.Height + TitleBar.Height + Padding.Vertical);
             ctl.PasswordChanged += (s, e) => DialogResult = DialogResult.OK;
             ctl.Cancelled += (s, e) => DialogResult = DialogResult.Cancel;
             contentPanel.Controls.Add(ctl);
