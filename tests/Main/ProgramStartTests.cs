@@ -4,11 +4,15 @@ using System.IO;
 using System.Security.Principal;
 using System.Threading;
 using System.Linq;
+using System.Windows.Forms;
+using DortaRex.GalsaNex.Forms;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.Objects.ReadOnly;
+using GalsaNex.Tests.Controls;
+using GalsaNex.Tests.Objects;
 using Xunit;
 
 namespace GalsaNex.Tests.Main
@@ -23,7 +27,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void FirstDataUsersSignInToTheirFacility()
         {
-            Assert.Equal("False;True Maple House;True,False;2031;AM Ada: Lisinopril 10 mg tablet 08:00 MedicationTreatment Held,Refused;"
+            Assert.Equal("False;True Maple House;True,False;Cancel;Password Reset Information,True,True 2031;AM Ada: Lisinopril 10 mg tablet 08:00 MedicationTreatment Held,Refused;"
                 + "True Maple House;True;MAR,FACESHEET,RESIDENT_LIST,TAR,ADL,MED_CHECK_CYCLE_FILL", InProgram<Runner>(runner => runner.Run()));
         }
 
@@ -71,7 +75,7 @@ namespace GalsaNex.Tests.Main
             /// <summary>
             /// A wrong password, then the nurse's own, as the login dialog signs in (no outside login system,
             /// 20 seconds, local on failure), and the facility the main window then reads; her rights; putting off
-            /// the password-reset question (twice: the second updates the first); then the AM med pass of her cart,
+            /// the password-reset question (as the sign-in asks it, then twice more: the second updates the first); then the AM med pass of her cart,
             /// as the med pass screen fetches it: its residents she may see, the resident's order in her pick list, the
             /// order itself (as its Info opens it) and the reasons Skip All offers. Then the facility administrator signs
             /// in, with a right the nurse lacks, and the facility's reports (its Reports menu).
@@ -95,11 +99,26 @@ namespace GalsaNex.Tests.Main
                 }
             }
 
+            /// <summary>
+            /// The question the sign-in asks (MainForm.DisplayPasswordResetConfig): Save with an answer but the list's
+            /// '-- Select a question --' is refused and stores nothing (it stored the answer with no question and closed);
+            /// Remind Me Later puts it off a week.
+            /// </summary>
             private static string PutOffPasswordReset()
             {
+                string asked;
+                using (var dialog = new SecurityContactPreferences(UserIdentity.LoggedInUser.ContactGUID))
+                {
+                    Button Named(string text) => MenuAndGroupScreensTests.Runner.All(dialog).OfType<Button>().Single(b => b.Text == text);
+                    asked = HelpAndPersonalJobsTests.Runner.Modal(dialog, dialog.ShowDialog,
+                        () => { ScreenHost.Field<TextBox>(dialog, "tbAnswer").Text = "Springfield"; Named("Save").PerformClick(); },
+                        () => Named("Remind Me Later").PerformClick());
+                }
+                asked += "," + (ObjectsDatabase.Scalar("SELECT PasswordResetAnswer IS NULL FROM Users WHERE Username = 'nurse'") == "1")
+                    + "," + (new UserPreferenceHelper(UserIdentity.LoggedInUser.ContactGUID).IgnoreResetDate == DateTime.Today.AddDays(7)) + " ";
                 UpdateUserPreferenceCommand.SetUserPreference(UserPreferenceHelper.IGNORE_RESET_DATE, "2030-01-01");
                 UpdateUserPreferenceCommand.SetUserPreference(UserPreferenceHelper.IGNORE_RESET_DATE, "2031-01-01");
-                return new UserPreferenceHelper(UserIdentity.LoggedInUser.ContactGUID).IgnoreResetDate.Year.ToString();
+                return asked + new UserPreferenceHelper(UserIdentity.LoggedInUser.ContactGUID).IgnoreResetDate.Year;
             }
 
             private static string MedPass()

@@ -64,7 +64,7 @@ namespace DortaRex.GalsaNex.Forms
         private void OnSaveClick(object sender, EventArgs e)
         {
             var question = cbQuestion.SelectedItem as PasswordResetQuestionInfo;
-            if (question == null || tbAnswer.Text.Trim().Length == 0 || tbEmail.Text.Trim().Length == 0)
+            if (question == null || question.GUID == Guid.Empty || tbAnswer.Text.Trim().Length == 0 || tbEmail.Text.Trim().Length == 0)
             {
                 MessageBoxOK.ShowMessageBox("Password Reset Information", "Choose a question and fill in its answer and your e-mail address.", this, MessageBoxIcon.Warning);
                 return;
