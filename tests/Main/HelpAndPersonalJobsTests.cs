@@ -104,7 +104,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void ChangePinSetsThePin()
         {
-            Assert.Equal("OK;Success;True", Run(r => r.ChangePin()));
+            Assert.Equal(";OK;Success;True", Run(r => r.ChangePin()));
         }
 
         [Fact]
@@ -322,13 +322,7 @@ namespace GalsaNex.Tests.Main
                     string shown = Modal(dialog, () =>
                     {
                         var change = All(dialog).OfType<ChangePassword>().Single();
-                        bool Whole(Control c)
-                        {
-                            for (Control p = c.Parent; p != null; p = p.Parent)
-                                if (!p.RectangleToScreen(p.ClientRectangle).Contains(c.Parent.RectangleToScreen(c.Bounds))) return false;
-                            return true;
-                        }
-                        cut = string.Join(",", All(change).Where(c => c.Visible && !Whole(c)).Select(c => c.Name));
+                        cut = Cut(change);
                         ScreenHost.Field<TextBox>(change, "tbCurrentPassword").Text = Password;
                         ScreenHost.Field<TextBox>(change, "tbNewPassword").Text = "Admin#2025";
                         ScreenHost.Field<TextBox>(change, "tbConfirmPassword").Text = "Admin#2025";
@@ -339,18 +333,34 @@ namespace GalsaNex.Tests.Main
             });
 
             /// <summary>The PIN dialog the sign-in shows a migrated user without a PIN (MainForm.CheckPinReset).</summary>
+            /// <summary>The names of the controls under <paramref name="screen"/> shown cut by one of their parents' edges.</summary>
+            private static string Cut(Control screen)
+            {
+                bool Whole(Control c)
+                {
+                    for (Control p = c.Parent; p != null; p = p.Parent)
+                        if (!p.RectangleToScreen(p.ClientRectangle).Contains(c.Parent.RectangleToScreen(c.Bounds))) return false;
+                    return true;
+                }
+                return string.Join(",", All(screen).Where(c => c.Visible && !Whole(c)).Select(c => c.Name + c.Text));
+            }
+
+            /// <summary>The PIN change as the sign-in asks it: its controls and buttons shown whole (it was sized without its
+            /// title bar, which cut Cancel), then the PIN set.</summary>
             public string ChangePin() => SignedIn("nurse", "Nurse#2024", () =>
             {
                 using (var dialog = new ChangePinDialog())
                 {
+                    string cut = null;
                     string shown = Modal(dialog, () =>
                     {
+                        cut = Cut(dialog);
                         var pin = All(dialog).OfType<ChangePin>().Single();
                         ScreenHost.Field<TextBox>(pin, "txtNewPin").Text = "24682468";
                         ScreenHost.Field<TextBox>(pin, "txtConfirmPin").Text = "24682468";
                         All(dialog).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
                     });
-                    return shown + ";" + (ObjectsDatabase.Scalar("SELECT PinHash IS NOT NULL FROM Users WHERE Username = 'nurse'") == "1");
+                    return cut + ";" + shown + ";" + (ObjectsDatabase.Scalar("SELECT PinHash IS NOT NULL FROM Users WHERE Username = 'nurse'") == "1");
                 }
             });
 

@@ -22,7 +22,7 @@ namespace DortaRex.GalsaNex.Forms
             var btnCancel = new Button { Text = "Cancel", Size = new Size(90, 30), Location = new Point(ctl.Width - 100, 7) };
             pnlButtons.Controls.Add(btnOk);
             pnlButtons.Controls.Add(btnCancel);
-            ClientSize = new Size(ctl.Width, ctl.Height + pnlButtons.Height + 10);
+            ClientSize = new Size(ctl.Width + Padding.Horizontal, ctl.Height + pnlButtons.Height + TitleBar.Height + Padding.Vertical);
             ctl.PinChanged += (s, e) => DialogResult = DialogResult.OK;
             ctl.Cancelled += (s, e) => DialogResult = DialogResult.Cancel;
             btnOk.Click += (s, e) =>
