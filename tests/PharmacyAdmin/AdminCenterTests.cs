@@ -5,6 +5,7 @@ using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.ReadOnly;
 using GalsaNex.Tests.Main;
+using GalsaNex.Tests.Objects;
 using Telerik.WinControls.UI;
 using Xunit;
 
@@ -14,13 +15,14 @@ namespace GalsaNex.Tests.PharmacyAdmin
     {
         /// <summary>
         /// The pharmacy administrator signs in to his pharmacy; the Dashboard shows its tabs, with their counts, over the
-        /// pharmacy's facilities; the pharmacy's report (the Reports menu) runs through the report viewer; Facilities' Users tab
+        /// pharmacy's facilities (Flagged Orders: the first data's order, running to 2049, red-flagged by an import of yesterday,
+        /// as a current one); the pharmacy's report (the Reports menu) runs through the report viewer; Facilities' Users tab
         /// scrolls to all of its user's details.
         /// </summary>
         [Fact]
         public void AdministratorSeesTheDashboardAndRunsThePharmacysReport()
         {
-            Assert.Equal("Pharmacy Admin Center - Main Street Pharmacy;Flagged Orders (0),Manual Order Changes (0),Revisions to Orders (0),"
+            Assert.Equal("Pharmacy Admin Center - Main Street Pharmacy;Flagged Orders (1),Manual Order Changes (0),Revisions to Orders (0),"
                 + "Rejected Orders (0),Orders Expiring Soon (0),Resident Admit/Discharge (0),Messages (0),Reorders Received (0),Order Requests (0),"
                 + "System Status,Facility Usage;All Facilities,Maple House;Facility List: PHARMACYID = 1;True",
                 AdminCenter.Run<Runner>(runner => runner.Run()));
@@ -28,7 +30,12 @@ namespace GalsaNex.Tests.PharmacyAdmin
 
         public class Runner : MarshalByRefObject
         {
-            public string Run() => AdminCenter.Screen(form => form.ShowDashboard(), (form, dashboard) =>
+            public string Run() => AdminCenter.Screen(form =>
+            {
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET NeedsReview = 'Y', ImportNotes = @p0, ChangeDateTime = @p1 WHERE PharmacyRXCode = 'RX100'",
+                    "ERROR: Start Date not specified.", DateTime.Now.AddDays(-1));
+                form.ShowDashboard();
+            }, (form, dashboard) =>
             {
                 var tabs = MenuAndGroupScreensTests.Runner.All(dashboard).OfType<RadPageViewPage>().ToList();
                 // Each tab counts its rows in the background.
