@@ -119,7 +119,7 @@ namespace GalsaNex.Tests.Main
         /// the grid's stand-in skipped: it showed the result's GUID), and View MAR opens the MAR in the report viewer; her
         /// treatment pass's View TAR and ADL pass's View ADL Log (for the facility administrator, whose rights open them) open
         /// theirs for her (the first data lacked TAR and ADL). History's View / Edit of the dose, a note saved, keeps it given
-        /// with no amount (the editor's Amount, 0 for a dose stored without one, was saved as 0 doses given).
+        /// with no amount (the editor's Amount, 0 for a dose stored without one, was saved as 0 doses given) and logs the note alone.
         /// </summary>
         [Fact]
         public void MedPassHistoryAndMarShowTheDose()
@@ -165,6 +165,8 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.Field<RadButton>(edit, "btnSave").PerformClick();
                 }
                 Assert.Equal("with water|", ObjectsDatabase.Scalar("SELECT AdditionalComments || '|' || ifnull(Doses, '') FROM tblTreatmentResult"));
+                // Only the note is logged as changed (its empty exception, still given, was logged changed to NULL).
+                Assert.Equal("Comment", ObjectsDatabase.Scalar("SELECT group_concat(d.FieldName) FROM tblChangeLogDetail d JOIN tblChangeLog l ON l.GUID = d.ChangeGUID WHERE l.ObjectType = 'TreatmentResult'"));
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -374,7 +374,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass
 
         private void SaveResult(TreatmentResult result, TreatmentExceptionInfo exception)
         {
-            result.TreatmentException = exception;
+            // A dose given holds an empty exception (the result's default), which a null would log as changed.
+            if (exception != null || !string.IsNullOrEmpty(result.Exception))
+                result.TreatmentException = exception;
             result.AdministeredTime = dtpAdministered.Value;
             result.DosesGiven = exception == null && edtAmount.Visible && (edtAmount.Value != 0 || result.DosesGiven != null) ? edtAmount.Value : (decimal?)null;
             result.AdditionalComments = txtNotes.Text;
