@@ -141,8 +141,9 @@ namespace GalsaNex.Tests.Main
         /// tomorrow and the day after next picked (a picked day shows its letter, bold in its 20-pixel button, which Mono's
         /// text layout left blank; the days picked are the days stored), then split in two parts, the second with its
         /// instructions and schedule (its schedules' parts were written on a second connection while the save's transaction
-        /// held the file: "database is locked"), and saved (past the interaction warning) is in her orders and both its parts
-        /// in tomorrow's AM pass at 08:00. Ended today with a witness asked for a DC, its Change Log names the witness.
+        /// held the file: "database is locked"), the second every 2 days from tomorrow and shown and given a day early, and saved
+        /// (past the interaction warning) is in her orders and both its parts in tomorrow's AM pass at 08:00, the second's next dose
+        /// in the day after's (a pass with a dose given early closed its own connection: "The connection is not open"). Ended today with a witness asked for a DC, its Change Log names the witness.
         /// </summary>
         [Fact]
         public void ManageOrdersOpensEachKindAndAddsAScheduledOrder()
@@ -223,6 +224,19 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<Button>(medication, "btnAddSplit").PerformClick();
                 ScreenHost.Field<TextBox>(medication, "instructionsTextBox").Text = "Take 1 more tablet";
                 ScreenHost.Field<Button>(MenuAndGroupScreensTests.Runner.All(medication).OfType<TreatmentSchedulesControl>().Single(), "addTreatmentSchedule").PerformClick();
+                // The second part every 2 days from tomorrow, shown and given a day early (its schedule's ...).
+                var second = MenuAndGroupScreensTests.Runner.All(medication).OfType<TreatmentScheduleControl>().Last();
+                ScreenHost.Field<RadMenuItem>(second, "cboItemNDays").PerformClick();
+                ScreenHost.Field<TextBox>(second, "txtNDaysValue").Text = "2";
+                typeof(TreatmentScheduleControl).GetMethod("txtNDaysValue_Validating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(second, new object[] { null, new System.ComponentModel.CancelEventArgs() });
+                ScreenHost.Field<System.Windows.Forms.DateTimePicker>(second, "dpNDaysStartDate").Value = DateTime.Today.AddDays(1);
+                ScreenHost.Answer<AdditionalScheduleSettingsDialog>(dialog =>
+                {
+                    foreach (string box in new[] { "txtShownDays", "txtCompletedDays" })
+                        ScreenHost.Field<NumericTextBox>(ScreenHost.Field<Control>(dialog, "settingsControl"), box).Value = 1;
+                    ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
+                });
+                ScreenHost.Field<RadButton>(second, "btnAdditionalSettingsOne").PerformClick();
                 var warning = new Timer { Interval = 100, Enabled = true };
                 warning.Tick += (s, e) => { foreach (var dialog in Application.OpenForms.OfType<DrugInteractionWarningDialog>().ToList()) dialog.DialogResult = DialogResult.OK; };
                 edit.Save();
@@ -242,6 +256,13 @@ namespace GalsaNex.Tests.Main
                     am.TodayStartTime.AddDays(1), am.TodayEndTime.AddDays(1), PickList.TypeFilter.ONLY_MEDS);
                 Assert.Equal("08:00 Take 1 more tablet,08:00 Take 1 tablet at bedtime", string.Join(",", pass.Where(i => i.Description == "Senna 8.6 mg tablet")
                     .Select(i => i.ScheduledDateTime.ToString("HH:mm ") + i.Instructions).OrderBy(i => i)));
+                // The day after, the second part's next dose (every 2 days from tomorrow) is shown a day early, and the days of the week
+                // (tomorrow, the day after next) give none. A pass with a dose given early read its results on the pass's own connection and
+                // closed it under the pass's reader: "The connection is not open" (TreatmentResultList closed the thread's one SQLite connection).
+                pass = PickList.GetForCart(alc.GetALCGuid(), new Guid("5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02"), CartGroup.Med, alc.EnableAltMedCart,
+                    am.TodayStartTime.AddDays(2), am.TodayEndTime.AddDays(2), PickList.TypeFilter.ONLY_MEDS);
+                Assert.Equal(DateTime.Today.AddDays(3).ToString("yyyy-MM-dd") + " 08:00 Take 1 more tablet", string.Join(",", pass.Where(i => i.Description == "Senna 8.6 mg tablet")
+                    .Select(i => i.ScheduledDateTime.ToString("yyyy-MM-dd HH:mm ") + i.Instructions)));
 
                 // Ended today, the facility asking a witness for a DC: the nurse signs in as its witness, and the order's Change Log
                 // names her (the change log looked the witness up as _witnessGuid, a field no order has: none was stored).

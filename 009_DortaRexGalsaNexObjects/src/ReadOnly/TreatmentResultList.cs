@@ -290,7 +290,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                         break;
                     }
                 }
-                cnn.Close();
+                DBMgr.CloseConnection(cnn);
             }
             // Results cached while offline are merged after the database rows. A cached item that
             // the list already contains, by whatever equality the info type defines, is removed
