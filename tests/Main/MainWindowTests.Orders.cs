@@ -27,6 +27,7 @@ namespace GalsaNex.Tests.Main
         /// was hidden without its Closed event under Mono: the pick was lost, and the list never opened again), keep
         /// the picked drug, and the second, Warfarin with Aspirin on file, is warned of as Major. A drug picked with Enter from
         /// Show All (Insulin) is linked too, and the list opens again (the focus moved before the list closed dropped the full list).
+        /// A name not in the list left with Escape is kept.
         /// </summary>
         [Fact]
         public void NewMedicationOrdersKeepTheDrugPickedFromTheList()
@@ -37,6 +38,16 @@ namespace GalsaNex.Tests.Main
                 ObjectsDatabase.Exec("INSERT INTO tblUnitOfMeasure (GUID, UnitOfMeasure, AssistedLivingCenterGUID) VALUES (@p0, 'Tablet', (SELECT AssistedLivingCenterGUID FROM tblAssistedLivingCenter))", Guid.NewGuid());
                 PatientTreatmentsControl orders = AdasOrders(screen);
                 TreatmentEditControl edit = NewMedication(orders);
+                // A name not in the list, typed on in the list's box and left with Escape, is kept (the focus moved first, and Mono's
+                // binding wrote the box's first letter back into both boxes: 'Q').
+                var lookup = ScreenHost.Field<DrugLookupBox>(ScreenHost.Field<Control>(edit, "_currentCtl"), "txtDrugNameLookup");
+                ScreenHost.Field<TextBox>(lookup, "txtEntry").Focus();
+                ScreenHost.Field<TextBox>(lookup, "txtEntry").Text = "Q";
+                ScreenHost.Pump(300);
+                ScreenHost.Field<TextBox>(lookup, "txtEntryForDrop").Text = "Qwertine";
+                typeof(ToolStripDropDown).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ScreenHost.Field<ToolStripDropDown>(lookup, "_popup"), new object[] { Keys.Escape });
+                ScreenHost.Pump(300);
+                Assert.Equal("Qwertine", edit.Treatment.Description);
                 Pick(edit, "Insul", showAll: true);
                 Assert.Equal("100 UNIT/ML", ScreenHost.Field<TextBox>(ScreenHost.Field<Control>(edit, "_currentCtl"), "DrugStrengthTextBox").Text);
                 Pick(edit, "Asp");

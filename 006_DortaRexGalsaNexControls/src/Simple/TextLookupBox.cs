@@ -442,6 +442,8 @@ namespace DortaRex.GalsaNex.Controls.Simple
                 // With no selection, SelectCurrentItem keeps the typed text as a new item instead
                 // of taking the highlighted one.
                 lstItems.SelectedIndex = -1;
+                // As Tab does: the binding reads txtEntry as the focus moves, and Mono's writes it back into both boxes.
+                txtEntry.Text = txtEntryForDrop.Text;
             }
             Parent.SelectNextControl(this, true, true, true, true);
         }
