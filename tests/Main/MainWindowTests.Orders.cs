@@ -27,7 +27,7 @@ namespace GalsaNex.Tests.Main
         /// was hidden without its Closed event under Mono: the pick was lost, and the list never opened again), keep
         /// the picked drug, and the second, Warfarin with Aspirin on file, is warned of as Major. A drug picked with Enter from
         /// Show All (Insulin) is linked too, and the list opens again (the focus moved before the list closed dropped the full list).
-        /// A name not in the list left with Escape is kept.
+        /// A name not in the list left with Escape is kept. Warfarin changed to a treatment is listed as one.
         /// </summary>
         [Fact]
         public void NewMedicationOrdersKeepTheDrugPickedFromTheList()
@@ -86,6 +86,10 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.Pump(300);
                 }
                 Assert.False(edit.Treatment.IsDirty, "form '" + ((MedicationTreatment)edit.Treatment).DrugForm + "'");
+                // Warfarin changed to a treatment (the menu's Change To) is listed as one (the list was not read again: 'Medication').
+                ScreenHost.Field<Telerik.WinControls.UI.RadMenuItem>(edit, "mnuChangeToTreat").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("Treatment", ScreenHost.Field<ListView>(orders, "lvwOrders").Items.Cast<ListViewItem>().Single(i => i.Text.StartsWith("Warfarin")).SubItems[1].Text);
             }));
         }
 

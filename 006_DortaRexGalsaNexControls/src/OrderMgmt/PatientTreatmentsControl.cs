@@ -48,6 +48,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             InitializeComponent();
             TreatmentListViewHelper.FillImageList(imlMain);
             treatmentEditControl1.TreatmentSaved += (s, e) => ForceReloadTreatmentList();
+            // The editor asks for the list again after Change To, a merge, or an order another user saved first.
+            treatmentEditControl1.ReloadOrders += (s, e) => ForceReloadTreatmentList();
             // The editor sets its MinimumSize to the height its tab needs (the Everything tab needs
             // more than is below the list) and raises Resize: this control scrolls to show it all.
             EventHandler fitEditor = (s, e) => AutoScrollMinSize = new Size(0, treatmentEditControl1.Visible ? LIST_HEIGHT + treatmentEditControl1.MinimumSize.Height : 0);
