@@ -120,6 +120,8 @@ namespace GalsaNex.Tests.Main
         /// treatment pass's View TAR and ADL pass's View ADL Log (for the facility administrator, whose rights open them) open
         /// theirs for her (the first data lacked TAR and ADL). History's View / Edit of the dose, a note saved, keeps it given
         /// with no amount (the editor's Amount, 0 for a dose stored without one, was saved as 0 doses given) and logs the note alone.
+        /// Her order recording a body location, the dose taken as tomorrow's given early: her pass's tile has it as last given (the
+        /// pick list read its history on the scheduled time, from 2 days back to an hour ahead: a dose scheduled later was missed).
         /// </summary>
         [Fact]
         public void MedPassHistoryAndMarShowTheDose()
@@ -167,6 +169,9 @@ namespace GalsaNex.Tests.Main
                 Assert.Equal("with water|", ObjectsDatabase.Scalar("SELECT AdditionalComments || '|' || ifnull(Doses, '') FROM tblTreatmentResult"));
                 // Only the note is logged as changed (its empty exception, still given, was logged changed to NULL).
                 Assert.Equal("Comment", ObjectsDatabase.Scalar("SELECT group_concat(d.FieldName) FROM tblChangeLogDetail d JOIN tblChangeLog l ON l.GUID = d.ChangeGUID WHERE l.ObjectType = 'TreatmentResult'"));
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET RecordBodyLocation = 'Y'; UPDATE tblTreatmentResult SET ScheduledTime = @p0", DateTime.Today.AddDays(1).AddHours(8));
+                tile = ScreenHost.Field<PickListItemButtonList>(OpenMedPass(screen), "pickListItemButtonList1").Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single();
+                Assert.Equal(ObjectsDatabase.Scalar("SELECT AdministeredTime FROM tblTreatmentResult"), Convert.ToString(tile.PickListItem.LastGivenDateTime));
                 Assert.Empty(screen.Errors);
             }));
         }
