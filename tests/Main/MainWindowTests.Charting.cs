@@ -113,7 +113,10 @@ namespace GalsaNex.Tests.Main
             }));
         }
 
-        /// <summary>The notification icon's console opens the Notification Center.</summary>
+        /// <summary>
+        /// The notification icon's console opens the Notification Center; a notification dismissed elsewhere leaves the icon's
+        /// count at the monitor's next poll.
+        /// </summary>
         [Fact]
         public void NotificationIconOpensTheNotificationCenter()
         {
@@ -123,6 +126,16 @@ namespace GalsaNex.Tests.Main
                 typeof(MainForm).GetMethod("btnNotification_ShowNotificationConsole", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(screen.Window, new object[] { button, EventArgs.Empty });
                 ScreenHost.Pump(500);
                 Content<NotificationCenter>(screen);
+                // A notification of hers dismissed elsewhere (Dismiss for All, another computer) is taken as dismissed by the
+                // monitor's next poll (the poll reloaded the listed notification from itself: the icon kept its count until the
+                // full refresh).
+                ObjectsDatabase.Exec("INSERT INTO UserNotification (Id, RowTimeStampUTC, ContactGuid, Message, Priority, Acknowledged, LastUpdatedUTC) VALUES (@p0, @p1, @p2, 'Ada refused her 8:00 dose.', 1, 0, @p1)",
+                    Guid.NewGuid(), DateTime.UtcNow.AddMinutes(-5), UserIdentity.LoggedInUser.ContactGUID);
+                var notifications = DortaRex.GalsaNex.Objects.Business.Notifications.UserNotificationList.Get();
+                Assert.Equal(1, notifications.NotDismissedCount);
+                ObjectsDatabase.Exec("UPDATE UserNotification SET Acknowledged = 1, LastUpdatedUTC = @p0", DateTime.UtcNow);
+                DortaRex.GalsaNex.Objects.Business.Notifications.UserNotificationList.GetNew(ref notifications);
+                Assert.Equal(0, notifications.NotDismissedCount);
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -135,7 +135,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Notifications
                     ulList.Add(item);
                 } else {
                     //Don't just add in, we need to make sure the values are up-to-date
-                    nInfo.ReloadValues(nInfo);
+                    nInfo.ReloadValues(item);
                 }
             }
 
