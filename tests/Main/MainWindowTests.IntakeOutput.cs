@@ -56,6 +56,21 @@ namespace GalsaNex.Tests.Main
                 Assert.Equal(2, rows.Rows.Count);
                 // The bowel activity's row shows its size as its amount (the list's column, read as the intake's number, showed 0).
                 Assert.Contains("Medium", rows.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[rows.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Amount").Index].FormattedValue));
+                // Show: Output clicked in its list leaves Intake ticked and lists the fluids alone, also once the list is opened again
+                // (Mono's box picked the item that the selection shown begins with, Intake, as the list opened or closed).
+                var show = ScreenHost.Field<DortaRex.GalsaNex.Controls.Simple.CustomDropDownList>(records, "cbFilter");
+                show.DroppedDown = true;
+                ScreenHost.Pump(300);
+                var popup = (Control)typeof(ComboBox).GetField("listbox_ctrl", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(show);
+                var click = new MouseEventArgs(MouseButtons.Left, 1, 20, show.ItemHeight + show.ItemHeight / 2, 0);
+                foreach (var name in new[] { "OnMouseDown", "OnMouseUp" })
+                    popup.GetType().GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(popup, new object[] { click });
+                ScreenHost.Pump(300);
+                show.DroppedDown = true;
+                ScreenHost.Pump(300);
+                show.DroppedDown = false;
+                Assert.Equal("Intake;True,False;1", ScreenHost.Field<string>(show, "_text") + ";" + string.Join(",", show.Items.Select(i => i.Selected)) + ";"
+                    + ScreenHost.Field<RadGridView>(records, "lstRecords").Controls.OfType<DataGridView>().Single().Rows.Count);
                 // Charting > Intake/Output, no resident given: the resident picker stands in its wide column.
                 using (var dialog = new RecordIntakeOutputDialog((System.Guid?)null, null))
                 {

@@ -33,9 +33,13 @@ namespace DortaRex.GalsaNex.Controls.Simple
         /// </summary>
         public event EventHandler SelectedItemsChanged;
 
+        /// <summary>
+        /// The selection shown is drawn, not read back: Mono's box, opening or closing its list with no item current, picks
+        /// the item its text begins with (the first one shown), which unticked it.
+        /// </summary>
         public override string Text
         {
-            get { return _text; }
+            get { return base.Text; }
             set
             {
                 _text = value ?? string.Empty;
