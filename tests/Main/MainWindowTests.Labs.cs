@@ -74,6 +74,9 @@ namespace GalsaNex.Tests.Main
                     results.ReloadData(due);
                     ScreenHost.Pump(300);
                     Assert.Equal("Complete Blood Count: HGB,WBC", due.Single().LabName + ": " + string.Join(",", due.Single().Components.Select(c => c.Name)));
+                    // Its Require Result Document ticked, it is listed under Show Only Result Required (the list read the follow-up flag).
+                    ObjectsDatabase.Exec("UPDATE tblTreatment SET RequireLabResult = 1 WHERE OrderTypeCode = 'L'");
+                    Assert.True(LabAdminList.Get(alc.OrganizationId, alc.OrganizationGUID, Guid.Empty, from, to, true).Single().ResultRequired);
                     // Labs due in the next days: her blood counts, not a task of hers due tomorrow.
                     ObjectsDatabase.Exec("INSERT INTO tblTask (GUID, PatientGUID, TaskName, ScheduledTime, CompletedTime, Version, ReminderMinutes) VALUES ('"
                         + Guid.NewGuid() + "', '" + Ada + "', 'Recheck BP', '" + DateTime.Today.AddDays(1).ToString("yyyy-MM-dd") + " 09:00:00', '1753-01-01', 1, -15)");
