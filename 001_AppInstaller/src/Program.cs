@@ -105,9 +105,15 @@ namespace AppInstaller
                 foreach (Process proc in processes)
                 {
                     // Under Mono a .NET program's process is named after its host (mono-sgen); its program is the
-                    // first .exe of its command line.
-                    string procName = proc.ProcessName.StartsWith("mono") ? System.IO.Path.GetFileNameWithoutExtension(System.IO.File.ReadAllText("/proc/" + proc.Id + "/cmdline")
-                        .Split('\0').FirstOrDefault(a => a.EndsWith(".exe", StringComparison.OrdinalIgnoreCase))) : proc.ProcessName;
+                    // first .exe of its command line. Mono reads a name when asked, so a process that ended during the
+                    // scan is passed over (Windows names each from the scan).
+                    string procName;
+                    try
+                    {
+                        procName = proc.ProcessName.StartsWith("mono") ? System.IO.Path.GetFileNameWithoutExtension(System.IO.File.ReadAllText("/proc/" + proc.Id + "/cmdline")
+                            .Split('\0').FirstOrDefault(a => a.EndsWith(".exe", StringComparison.OrdinalIgnoreCase))) : proc.ProcessName;
+                    }
+                    catch (Exception) when (proc.HasExited) { continue; }
                     if (System.IO.Path.GetFileNameWithoutExtension(appExeName).Equals(procName, StringComparison.CurrentCultureIgnoreCase))
                     {
                         runningPID = proc.Id;

@@ -15,9 +15,10 @@ namespace GalsaNex.Tests.AppInstaller
             };
             using (var p = Process.Start(psi))
             {
-                var output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
-                p.WaitForExit();
-                return output;
+                var output = p.StandardOutput.ReadToEndAsync();
+                // A refusal waits on its message box: the run is ended and its output told.
+                if (!p.WaitForExit(60000)) p.Kill();
+                return output.Result + p.StandardError.ReadToEnd();
             }
         }
 
@@ -35,7 +36,10 @@ namespace GalsaNex.Tests.AppInstaller
             Process.Start("chmod", "+x " + app + " " + installer).WaitForExit();
             var running = Process.Start(new ProcessStartInfo(app, "60") { UseShellExecute = false });
 
+            // Short-lived processes end while the installer looks through the running ones.
+            var churn = Process.Start("sh", "-c \"while :; do /bin/true; done\"");
             var output = Run("-a", "Galsa", "-i", installer, "-x", app);
+            churn.Kill();
 
             Assert.True(running.WaitForExit(5000), "the running program was not closed");
             Assert.True(File.Exists(marker), "the installer did not run: " + output);
