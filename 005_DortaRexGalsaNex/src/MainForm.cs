@@ -63,7 +63,7 @@ namespace DortaRex.GalsaNex.Forms
 
         /// <summary>
         /// Exports the center's data to a .dat file the user picks; it only runs when the
-        /// ActionLogReport feature check passes.
+        /// RxPertise feature check passes.
         /// </summary>
         private void mnuUtilityExportRXpertise_Click(object sender, EventArgs e)
         {
