@@ -230,6 +230,9 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<TextBox>(second, "txtNDaysValue").Text = "2";
                 typeof(TreatmentScheduleControl).GetMethod("txtNDaysValue_Validating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(second, new object[] { null, new System.ComponentModel.CancelEventArgs() });
                 ScreenHost.Field<System.Windows.Forms.DateTimePicker>(second, "dpNDaysStartDate").Value = DateTime.Today.AddDays(1);
+                // Its time set after its date keeps the date (the time box's own date, the one loaded, was taken: every 2 days from today).
+                var time = ScreenHost.Field<System.Windows.Forms.DateTimePicker>(second, "dtStartTime");
+                time.Value = time.Value.Date.AddHours(9);
                 ScreenHost.Answer<AdditionalScheduleSettingsDialog>(dialog =>
                 {
                     foreach (string box in new[] { "txtShownDays", "txtCompletedDays" })
@@ -254,14 +257,14 @@ namespace GalsaNex.Tests.Main
                 MedPassTimeSlot am = alc.GetPassTimeSlots(TimeSlotGroup.MedPass)[0];
                 var pass = PickList.GetForCart(alc.GetALCGuid(), new Guid("5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02"), CartGroup.Med, alc.EnableAltMedCart,
                     am.TodayStartTime.AddDays(1), am.TodayEndTime.AddDays(1), PickList.TypeFilter.ONLY_MEDS);
-                Assert.Equal("08:00 Take 1 more tablet,08:00 Take 1 tablet at bedtime", string.Join(",", pass.Where(i => i.Description == "Senna 8.6 mg tablet")
+                Assert.Equal("08:00 Take 1 tablet at bedtime,09:00 Take 1 more tablet", string.Join(",", pass.Where(i => i.Description == "Senna 8.6 mg tablet")
                     .Select(i => i.ScheduledDateTime.ToString("HH:mm ") + i.Instructions).OrderBy(i => i)));
                 // The day after, the second part's next dose (every 2 days from tomorrow) is shown a day early, and the days of the week
                 // (tomorrow, the day after next) give none. A pass with a dose given early read its results on the pass's own connection and
                 // closed it under the pass's reader: "The connection is not open" (TreatmentResultList closed the thread's one SQLite connection).
                 pass = PickList.GetForCart(alc.GetALCGuid(), new Guid("5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02"), CartGroup.Med, alc.EnableAltMedCart,
                     am.TodayStartTime.AddDays(2), am.TodayEndTime.AddDays(2), PickList.TypeFilter.ONLY_MEDS);
-                Assert.Equal(DateTime.Today.AddDays(3).ToString("yyyy-MM-dd") + " 08:00 Take 1 more tablet", string.Join(",", pass.Where(i => i.Description == "Senna 8.6 mg tablet")
+                Assert.Equal(DateTime.Today.AddDays(3).ToString("yyyy-MM-dd") + " 09:00 Take 1 more tablet", string.Join(",", pass.Where(i => i.Description == "Senna 8.6 mg tablet")
                     .Select(i => i.ScheduledDateTime.ToString("yyyy-MM-dd HH:mm ") + i.Instructions)));
 
                 // Ended today, the facility asking a witness for a DC: the nurse signs in as its witness, and the order's Change Log
