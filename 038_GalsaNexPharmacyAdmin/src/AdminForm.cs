@@ -147,6 +147,9 @@ namespace GalsaNexPharmacyAdmin
             var btnInterface = new RadButton { Text = "Settings...", AutoSize = true, Location = new System.Drawing.Point(cboInterface.Right + 6, cboInterface.Top - 1) };
             btnInterface.Click += (s, e) => RunAction(() => EditInterfaceSettings(pharmacy));
             cboInterface.Parent.Controls.Add(btnInterface);
+            // Mono's TextBox keeps its Cut/Copy/Paste menu as its context menu and shows it ahead of a ContextMenuStrip: the
+            // Authorization Code's menu (Select from a User..., Display User Assigned to this Code) never showed.
+            profile.Controls.Find("txtAuthCode", true)[0].ContextMenu = null;
 
             // The panel starts at the profile's size: docked into a smaller one, Mono's layout loses
             // the profile's anchoring and its Save button falls below the screen.

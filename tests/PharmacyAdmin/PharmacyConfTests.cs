@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls;
 using DortaRex.GalsaNex.Controls.Admin;
@@ -35,12 +36,14 @@ namespace GalsaNex.Tests.PharmacyAdmin
 
         /// <summary>
         /// Advanced Configuration opens the settings of the pharmacy's interface (012's file monitor's panel), which OK
-        /// saves in the pharmacy's interface configuration.
+        /// saves in the pharmacy's interface configuration; a right-click on its Authorization Code opens the code's menu, whose
+        /// Select from a User... puts the picked user's id in the box.
         /// </summary>
         [Fact]
         public void AdvancedConfigurationSavesTheInterfacesSettings()
         {
-            Assert.Equal("File Monitor Provider /tmp;<DelaySeconds>5</DelaySeconds>", AdminCenter.Run<Runner>(runner => runner.InterfaceSettings()));
+            Assert.Equal("File Monitor Provider /tmp;<DelaySeconds>5</DelaySeconds>;Select from a User...,Display User assigned to this Code...;"
+                + "0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01", AdminCenter.Run<Runner>(runner => runner.InterfaceSettings()));
         }
 
         public class Runner : MarshalByRefObject
@@ -106,7 +109,23 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 ScreenHost.Field<TabControl>(profile, "tabMain").SelectedTab = ScreenHost.Field<TabPage>(profile, "tpConfig");
                 AdminCenter.Press(screen, "Settings...");
                 string config = PharmacyInterfaceConfigCommand.GetConfig(EnvironmentInfo.CurrentPharmacy.OrganizationGUID).InterfaceConfigXml;
-                return "File Monitor Provider " + folder + ";" + config.Substring(config.IndexOf("<DelaySeconds>"), 30);
+                // The right-click's message to the Authorization Code box: the menu it opens (Mono's TextBox showed its own
+                // Cut/Copy/Paste menu instead, emptied here as it opens so that it closes at once).
+                var code = ScreenHost.Field<TextBox>(profile, "txtAuthCode");
+                string opened = null;
+                var editMenu = (ContextMenu)typeof(TextBox).GetField("menu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(code);
+                editMenu.Popup += (s, e) => { opened += "Cut/Copy/Paste"; editMenu.MenuItems.Clear(); };
+                code.ContextMenuStrip.Opening += (s, e) => opened += string.Join(",", code.ContextMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text));
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(code, new object[] { Message.Create(code.Handle, 0x7B /* WM_CONTEXTMENU */, code.Handle, new IntPtr(-1)) });
+                code.ContextMenuStrip.Close();
+                AdminCenter.WhenShown<SelectItemFromListDialog>(dialog =>
+                {
+                    AdminCenter.Find<ComboBox>(dialog, "cboItems").SelectedItem = "pharmacyadmin";
+                    AdminCenter.Press(dialog, "OK");
+                });
+                code.ContextMenuStrip.Items[0].PerformClick();
+                return "File Monitor Provider " + folder + ";" + config.Substring(config.IndexOf("<DelaySeconds>"), 30) + ";" + opened + ";" + code.Text;
             });
         }
     }
