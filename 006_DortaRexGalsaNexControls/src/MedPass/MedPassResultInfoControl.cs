@@ -213,6 +213,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass
         {
             SetTreatment(treatmentGuid);
             _result = result;
+            // A fetched result holds no vital names: its order gives them, as the pass does.
+            if (_treatment != null)
+                result.InitSettings(_treatment, IsPRN);
             LoadFields(result);
             bool canEdit = UserIdentity.LoggedInUser.IsAllowed(
                 DisplayType == HistoryGrid.HistoryDisplayType.VitalSignTreatment || DisplayType == HistoryGrid.HistoryDisplayType.PRNVital
