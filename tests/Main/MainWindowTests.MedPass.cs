@@ -188,6 +188,14 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.Field<RadButton>(edit, "btnSave").PerformClick();
                 }
                 Assert.Equal("130/82|130/82", ObjectsDatabase.Scalar("SELECT r.VitalResult1 || '|' || v.RawResult FROM tblTreatmentResult r JOIN tblPatientVitalResult v ON v.TreatmentResultGUID = r.GUID"));
+                // The order made PRN: its dose's View / Edit shows no scheduled time (a PRN result holds 12/31/9999, which it showed).
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET PRN = 'Y'");
+                edit = new MedPassResultInfoControl();
+                using (new ScreenHost(edit))
+                {
+                    edit.LoadTreatmentResult(TreatmentResultList.Get(new Guid("1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02"), DateTime.Today, DateTime.Today.AddDays(2)).Single());
+                    Assert.False(ScreenHost.Field<Label>(edit, "lblSchedTime").Visible);
+                }
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -274,7 +274,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass
         private void UpdateControls()
         {
             bool editable = _mode != UpdaterMode.View && !_offline;
-            lblSchedTime.Visible = _mode == UpdaterMode.Insert || _mode == UpdaterMode.Edit || _mode == UpdaterMode.View;
+            // A PRN dose has no scheduled time (its result holds 12/31/9999).
+            lblSchedTime.Visible = (_mode == UpdaterMode.Insert || _mode == UpdaterMode.Edit || _mode == UpdaterMode.View) && !IsPRN;
             cboSchedTime.Visible = _mode == UpdaterMode.Insert && !IsPRN;
             lblMissedMeds.Visible = lstMissedMeds.Visible = _mode == UpdaterMode.InsertEx;
             lblReason.Visible = txtReason.Visible = _mode == UpdaterMode.Edit;
