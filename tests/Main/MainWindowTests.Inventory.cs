@@ -25,7 +25,8 @@ namespace GalsaNex.Tests.Main
         /// Contacts drop-down shows its list of users with their tick boxes (the stand-in showed two blank entries, the list a sub-menu);
         /// a user ticked there is stored once at each save, and none once unticked (the cleared list deleted none of its stored ones).
         /// A required order field saved is unrequired again on a later visit; the Inventory tab's role list (Hide system inventory
-        /// totals from) shows its roles from the first on a later visit. The resident's order, then tracked, saves with its form;
+        /// totals from) shows its roles from the first on a later visit. The resident's order, then tracked, saves with its form,
+        /// and its menu's Transfer Inventory shows its Transfer and Cancel (they lay under the dialog's bottom edge);
         /// flagged for review, it shows its banner's text whole. With order review on and meds received on approval, Approve of the
         /// order, new and waiting for review, opens Receive Meds with its last delivery. A new order whose form is not in the list takes a pick of its first row.
         /// </summary>
@@ -138,6 +139,14 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<Button>(edit, "btnSave").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("1 Tablet ", ObjectsDatabase.Scalar("SELECT IsInventoryItem || ' ' || DrugForm FROM tblTreatment") + " " + message);
+                // The order's menu > Transfer Inventory shows its Transfer and Cancel whole in its content.
+                ScreenHost.Field<RadMenuItem>(edit, "mnuTransferInventory").PerformClick();
+                var transfer = Application.OpenForms.OfType<DortaRex.GalsaNex.Controls.OrderMgmt.InventoryTransfer>().Single();
+                ScreenHost.Pump(300);
+                var transferPanel = ScreenHost.Field<Panel>(transfer, "contentPanel");
+                Assert.All(new[] { "btnTransfer", "btnCancel" }, name => Assert.True(transferPanel.ClientRectangle.Contains(ScreenHost.Field<Control>(transfer, name).Bounds),
+                    name + " " + ScreenHost.Field<Control>(transfer, name).Bounds + " in " + transferPanel.ClientRectangle));
+                transfer.Close();
                 // New and waiting for review, its Approve opens Receive Meds with her last delivery (the query's WITH(NOLOCK), written
                 // without the space, was refused on SQLite: "NOLOCK TABLE Hints are NOT supported", Last Received "<not available>").
                 string lastReceived = null;

@@ -159,7 +159,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // 
             this.CancelButton = this.btnCancel;
             this.Caption = "Transfer Inventory";
-            this.ClientSize = new Size(448, 178);
+            this.ClientSize = new Size(448, 144 + TitleBar.Height + Padding.Vertical);
             this.Name = "InventoryTransfer";
             this.StartPosition = FormStartPosition.CenterParent;
             this.contentPanel.ResumeLayout(false);
