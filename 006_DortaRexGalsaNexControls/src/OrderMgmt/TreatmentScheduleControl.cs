@@ -936,7 +936,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             if (((MenuItem)sender).Tag is CommonTime)
             {
                 CommonTime o = (CommonTime)((MenuItem)sender).Tag;
-                _treatmentSchedule.Time = o.Time;
+                _treatmentSchedule.Time = _treatmentSchedule.Time.Date + o.Time.TimeOfDay;
                 _treatmentSchedule.TimeEnd = o.TimeEnd;
                 if (!string.IsNullOrWhiteSpace(o.Alias))
                 {
