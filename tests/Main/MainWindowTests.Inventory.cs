@@ -39,6 +39,9 @@ namespace GalsaNex.Tests.Main
                 ObjectsDatabase.Exec("INSERT INTO tblReportParameter VALUES ('5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a01', '4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f05', "
                     + "'SORT', 'Sort by', 'string', 'R', 0); INSERT INTO tblReportParameterValue VALUES ('5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a02', "
                     + "'5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a01', 'Room', 'R'), ('5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a03', '5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a01', 'Name', 'N')");
+                // A setting changed since sign-in (at another workstation) is shown as stored, and the save keeps it (the tabs showed
+                // the main window's copy of the facility, the save wrote it back: ShowNewFlagDays 3 to 7).
+                ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET ShowNewFlagDays = 3");
                 ALCSettings settings = TurnOnInventoryTracking(screen);
                 Assert.Empty(screen.Errors);
                 // The first save, with only the Inventory and Contact Info tabs changed, logs no change of the facility's numbers that

@@ -74,7 +74,7 @@ namespace DortaRex.GalsaNex.UserControls
             // The cache is cleared before the fetch so the record is read again rather than taken
             // from the cache.
             DataCache.ClearAll();
-            _alc = OrganizationBase.Get<AssistedLivingCenter>(ControlsCommon.ALC.OrganizationId);
+            alc = _alc = OrganizationBase.Get<AssistedLivingCenter>(ControlsCommon.ALC.OrganizationId);
             if (_alc != null)
             {
                 ctlGeneralSettings.LoadSettings(alc);
