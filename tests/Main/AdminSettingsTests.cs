@@ -50,7 +50,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DropDownMenusSiteIsAddedAndEdited()
         {
-            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge;True;True;True 08:00;14:00-16:30;True 08:00;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
+            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge;True;True;True 08:00;14:00-16:30;True 08:00;Returned to Main Street Pharmacy Co", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
         }
 
         [Fact]
@@ -230,8 +230,19 @@ namespace GalsaNex.Tests.Main
                     Named<TextBox>(screen, "txtDescription").Text = "Left arm (upper)";
                     Click(Named<Control>(editor, "ibtnSave"));
                     return string.Join(",", sites.Items.Cast<BodyLocation>().Select(s => s.CodeAndDescription));
-                }) + Exceptions() + Vitals() + ReceivedMedFlags() + TimesButtons();
+                }) + Exceptions() + Vitals() + ReceivedMedFlags() + TimesButtons() + PharmacysDispositionMethod();
             });
+
+            /// <summary>Drop-Down Menus' Disposition Methods: the pharmacy's method, made on the first visit, is stored as the pharmacy's,
+            /// so renamed it is not made again (stored as an ordinary method, it came back on each visit after a rename).</summary>
+            static string PharmacysDispositionMethod()
+            {
+                var alc = (AssistedLivingCenter)EnvironmentInfo.CurrentOrganization;
+                alc.GetCustomMedDestructionMethods();
+                ObjectsDatabase.Exec("UPDATE tblMedDestructionMethod SET MedDestructionMethod = MedDestructionMethod || ' Co' WHERE MedDestructionMethod LIKE 'Returned to %'");
+                alc.GetCustomMedDestructionMethods();
+                return ObjectsDatabase.Scalar("SELECT group_concat(MedDestructionMethod) FROM tblMedDestructionMethod WHERE MedDestructionMethod LIKE 'Returned to %'");
+            }
 
             /// <summary>Drop-Down Menus' Times/Schedules, Times: Move Up and Move Down inside the times' screen (Mono's font scaled
             /// them, not the screen, which its tab docks at the designer's width: "Move D"); a time with its To time saved; Text/Schedules
