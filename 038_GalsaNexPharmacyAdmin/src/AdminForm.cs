@@ -200,6 +200,8 @@ namespace GalsaNexPharmacyAdmin
 
             var settings = new ImportSettingsControl { Dock = DockStyle.Fill };
             settings.InterfaceConfigChanged += (s, e) => PharmacyInterfaceConfigCommand.UpdateInterfaceConfig(pharmacy.OrganizationGUID, configDoc.OuterXml);
+            // Listened to, as the control locks its facility list on an edit only for a host whose Save (below) unlocks it.
+            settings.ValuesChanged += (s, e) => { };
             settings.LoadPreferences(pharmacy.OrganizationGUID, pharmacy.OrganizationId, pharmacy.DataProviderName, configDoc);
 
             string serviceUri = "http://" + pharmacy.InterfaceUploadComputer + ":" + pharmacy.InterfaceServicePort + "/";

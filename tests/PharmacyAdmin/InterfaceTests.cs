@@ -31,7 +31,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         [Fact]
         public void ImportSettingsOwnershipAndAnAddedInterfaceAreSaved()
         {
-            Assert.Equal("True;PharmUploadOnly>Pharmacy;FileReorderProvider 256;<OutputFolder>/tmp/reorders</OutputFolder>;Y;P/-", AdminCenter.Run<Runner>(runner => runner.Settings()));
+            Assert.Equal("False>True;True;PharmUploadOnly>Pharmacy;FileReorderProvider 256;<OutputFolder>/tmp/reorders</OutputFolder>;Y;P/-", AdminCenter.Run<Runner>(runner => runner.Settings()));
         }
 
         /// <summary>
@@ -76,7 +76,10 @@ namespace GalsaNex.Tests.PharmacyAdmin
 
             public string Settings() => AdminCenter.Screen(form => form.ShowInterface(), (form, screen) =>
             {
+                // A ticked setting locks the facility list until its Save (another facility picked dropped the tick).
                 AdminCenter.Find<CheckBox>(screen, "chkEnableSmartFlip").Checked = true;
+                var facilities = AdminCenter.Find<ListBox>(screen, "lstFacility");
+                string locked = facilities.Enabled + ">";
                 string opened = null;
                 AdminCenter.WhenShown<EditFieldOwnership>(dialog =>
                 {
@@ -95,6 +98,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 });
                 AdminCenter.Find<Button>(screen, "btnFieldOwnership").PerformClick();
                 AddFileWriter(screen, "/tmp/reorders", 0);
+                locked += facilities.Enabled;
                 // Configure..., another folder typed and Cancel, then Configure... and OK: the saved folder stays (Cancel left the typed one in the screen's settings).
                 AdminCenter.WhenShown<EditProviderConfig>(config => { AdminCenter.Find<TextBox>(config, "txtOutputFolder").Text = "/tmp/typed"; config.ValidateChildren(); AdminCenter.Find<Button>(config, "FormCancelButton").PerformClick(); });
                 AdminCenter.Find<Button>(screen, "btnConfigInterface").PerformClick();
@@ -118,7 +122,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 phone.Text = "555-0123";
                 phone.DataBindings["Text"].WriteValue();
                 ScreenHost.Field<RadButton>(ScreenHost.Field<ImageButton4Editor>(ScreenHost.Field<EditorControl>(profile, "editorControl1"), "ibtnSave"), "btnAction").PerformClick();
-                return settings.SmartFlipEnabled + ";" + opened + settings.GetPatientFieldOwnership(ImportSettings.PatientFields.FirstName) + ";"
+                return locked + ";" + settings.SmartFlipEnabled + ";" + opened + settings.GetPatientFieldOwnership(ImportSettings.PatientFields.FirstName) + ";"
                     + provider.ProviderName + " " + provider.SupportedMethods + ";" + config.Substring(config.IndexOf("<OutputFolder>"), 42) + ";"
                     + ObjectsDatabase.Scalar("SELECT IntegratedReorders FROM tblPharmacy") + ";"
                     + ObjectsDatabase.Scalar("SELECT ifnull(PatientFieldOwnership, '-') || '/' || ifnull(OrderFieldOwnership, '-') FROM tblImportSettings");
