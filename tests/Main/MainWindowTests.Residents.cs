@@ -39,7 +39,8 @@ namespace GalsaNex.Tests.Main
         /// binding threw pushing her empty cart: its binding was made without formatting), and Save,
         /// with her names, adds her to the facility on the cart the profile offered. Ada put on leave (Out Of Facility, back
         /// the day after tomorrow) has her return moved a day on by Expected Return's button: her leave ends then (the save
-        /// emptied the patient's command first, dropping the leave's update that the button had queued). Ada discharged, DC
+        /// emptied the patient's command first, dropping the leave's update that the button had queued). Ada discharged (her names
+        /// corrected to long ones first) is asked with her whole name (the prompt's one line cut it), and DC
         /// All Orders ends her order (the first data's ended past the 50 years an order may, so the whole batch was refused).
         /// </summary>
         [Fact]
@@ -113,10 +114,20 @@ namespace GalsaNex.Tests.Main
                 profile.Save();
                 ScreenHost.Pump(300);
                 Assert.Equal(DateTime.Today.AddDays(3).ToString("yyyy-MM-dd") + ",1", ObjectsDatabase.Scalar("SELECT date(EndDateTime) || ',' || COUNT(*) FROM PatientLeave"));
+                // Her names corrected to long ones, the discharge's prompt shows them whole (its one line cut the name and 'on:').
+                ScreenHost.Field<TextBox>(profile, "firstNameTextBox").Text = "Maximiliana-Josephine";
+                ScreenHost.Field<TextBox>(profile, "lastNameTextBox").Text = "Vandenberghe-Oyelaran-Christophersen";
                 status.SelectedIndex = status.FindStringExact("Discharged");
-                ScreenHost.Answer<DischargeResidentDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                string prompt = null;
+                ScreenHost.Answer<DischargeResidentDialog>(dialog =>
+                {
+                    var label = ScreenHost.Field<Label>(dialog, "lblPrompt");
+                    if (TextRenderer.MeasureText(label.Text, label.Font, new Size(label.Width, 0), TextFormatFlags.WordBreak).Height > label.Height) prompt = label.Text;
+                    ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
+                });
                 profile.Save();
                 ScreenHost.Pump(300);
+                Assert.Null(prompt);
                 // The pharmacy's Resident Admit/Discharge lists her status changes only, not the room and discharge saves' data
                 // changes that Upload Now sends (they showed as PATIENTCHANGED).
                 Assert.Equal("ADMITTED,DISCHARGED,OUT OF FACILITY", string.Join(",", DortaRex.GalsaNex.Objects.Dashboard.Pharmacy.ResidentStatusChangesList.Get(0,

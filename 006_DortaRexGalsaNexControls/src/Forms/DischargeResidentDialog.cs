@@ -48,13 +48,14 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             this.lblPrompt.Location = new System.Drawing.Point(12, 12);
             this.lblPrompt.Name = "lblPrompt";
-            this.lblPrompt.Size = new System.Drawing.Size(330, 20);
+            // Two lines: a long name wraps onto the second.
+            this.lblPrompt.Size = new System.Drawing.Size(330, 34);
             // 
             // dtpDischarge
             // 
             this.dtpDischarge.CustomFormat = "d-MMM-yyyy h:mm tt";
             this.dtpDischarge.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.dtpDischarge.Location = new System.Drawing.Point(12, 38);
+            this.dtpDischarge.Location = new System.Drawing.Point(12, 52);
             this.dtpDischarge.Name = "dtpDischarge";
             this.dtpDischarge.Size = new System.Drawing.Size(200, 20);
             this.dtpDischarge.TabIndex = 0;
@@ -62,7 +63,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // btnOK
             // 
             this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.btnOK.Location = new System.Drawing.Point(186, 72);
+            this.btnOK.Location = new System.Drawing.Point(186, 86);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 28);
             this.btnOK.TabIndex = 1;
@@ -71,7 +72,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // btnCancel
             // 
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancel.Location = new System.Drawing.Point(267, 72);
+            this.btnCancel.Location = new System.Drawing.Point(267, 86);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 28);
             this.btnCancel.TabIndex = 2;
@@ -89,7 +90,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
             this.Caption = "Discharge Resident";
-            this.ClientSize = new System.Drawing.Size(364, 160);
+            this.ClientSize = new System.Drawing.Size(364, 174);
             this.Name = "DischargeResidentDialog";
             ((System.ComponentModel.ISupportInitialize)(this.btnOK)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnCancel)).EndInit();
