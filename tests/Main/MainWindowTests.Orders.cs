@@ -117,7 +117,8 @@ namespace GalsaNex.Tests.Main
         /// were added to its content panel at the base dialog's size and carried past its edges), and the hold keeps her dose out of
         /// today's pass (its tile shows it held, its tag and "ends tomorrow" mark: a second picture threw in Mono's rich text box),
         /// and the day after tomorrow it is given again. With Multiple Orders the dialog's orders list grows the hold editor,
-        /// and OK and Cancel stay whole below it (they stood at a fixed place, behind the list). The order read again with
+        /// and OK and Cancel stay whole below it (they stood at a fixed place, behind the list). Her order's row in the list shows
+        /// it Suspended at once (it showed the hold only once the list was read again). The order read again with
         /// its hold, the hold's Resume moved an hour on is stored (the edit level the order's binding copied down to its hold
         /// was never applied, and the hold's Save looped for ever).
         /// </summary>
@@ -149,6 +150,8 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<Telerik.WinControls.UI.RadButton>(ScreenHost.Field<TreatmentEditControl>(orders, "treatmentEditControl1"), "btnSuspend").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.True(inside);
+                // Her order's row shows the hold at once (the list followed only saves of the order: its Details stayed empty).
+                Assert.Equal("Suspended", ScreenHost.Field<ListView>(orders, "lvwOrders").Items[0].SubItems[2].Text);
                 var tile = ScreenHost.Field<DortaRex.GalsaNex.Controls.MedPass.PickListItemButtonList>(OpenMedPass(screen), "pickListItemButtonList1")
                     .Controls.Find("PickListItemButton", true).OfType<DortaRex.GalsaNex.Controls.MedPass.PickListItemButton>().Single();
                 Assert.True(ScreenHost.Field<PickListItem>(tile, "_pickListItem").IsSuspended);

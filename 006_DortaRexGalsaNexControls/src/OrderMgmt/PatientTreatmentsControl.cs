@@ -50,6 +50,17 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             treatmentEditControl1.TreatmentSaved += (s, e) => ForceReloadTreatmentList();
             // The editor asks for the list again after Change To, a merge, or an order another user saved first.
             treatmentEditControl1.ReloadOrders += (s, e) => ForceReloadTreatmentList();
+            // A hold made in the editor (Suspend/Hold) saves no order: the order's row takes its hold (and review and request
+            // state) at once, as the ADL and lab orders' rows do.
+            treatmentEditControl1.TreatmentUpdated += (oldTreatment, savedTreatment) =>
+            {
+                var item = lvwOrders.Items.Cast<ListViewItem>().FirstOrDefault(i => ((TreatmentInfo)i.Tag).GUID == savedTreatment.GUID);
+                if (item == null) return;
+                var info = (TreatmentInfo)item.Tag;
+                info.SetItem(savedTreatment);
+                item.SubItems[2].Text = TreatmentListViewHelper.GetDetailsForTreatment(info);
+                item.ImageIndex = TreatmentListViewHelper.GetImageIndexForTreatment(info, EnvironmentInfo.CurrentFacility != null && EnvironmentInfo.CurrentFacility.LevelOfReview != TreatmentReview.LevelOfReview.NoReview);
+            };
             // The editor sets its MinimumSize to the height its tab needs (the Everything tab needs
             // more than is below the list) and raises Resize: this control scrolls to show it all.
             EventHandler fitEditor = (s, e) => AutoScrollMinSize = new Size(0, treatmentEditControl1.Visible ? LIST_HEIGHT + treatmentEditControl1.MinimumSize.Height : 0);
