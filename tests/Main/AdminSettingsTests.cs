@@ -68,7 +68,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void SideEffectIsAddedAndEdited()
         {
-            Assert.Equal("Drowsiness (daytime);True;", ProgramStartTests.InProgram<Runner>(runner => runner.SideEffects()));
+            Assert.Equal("Drowsiness (daytime);True;True;", ProgramStartTests.InProgram<Runner>(runner => runner.SideEffects()));
         }
 
         public class Runner : MarshalByRefObject
@@ -369,7 +369,8 @@ namespace GalsaNex.Tests.Main
                 });
             });
 
-            /// <summary>A side effect added (New, its text, Save), then picked (Save greyed while nothing is changed), edited and saved.</summary>
+            /// <summary>A side effect added (New, its text, Save), then picked (Save greyed while nothing is changed), edited and saved;
+            /// the list ends inside the screen at 005's window size (it ran 103 pixels under the window's foot, its last entries hidden).</summary>
             public string SideEffects() => Admin(() =>
             {
                 var screen = new SideAffectsControl();
@@ -387,7 +388,8 @@ namespace GalsaNex.Tests.Main
                     if (!greyed) button("Save").PerformClick();
                     text.Text = "Drowsiness (daytime)";
                     button("Save").PerformClick();
-                    return string.Join(",", list.Items.Cast<object>().Select(i => list.GetItemText(i))) + ";" + greyed;
+                    return string.Join(",", list.Items.Cast<object>().Select(i => list.GetItemText(i))) + ";" + greyed
+                        + ";" + (list.Bottom <= list.Parent.ClientSize.Height);
                 });
             });
 
