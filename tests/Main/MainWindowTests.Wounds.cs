@@ -62,7 +62,7 @@ namespace GalsaNex.Tests.Main
         /// whose type defaults to 'Wound Assessment'; the Attachments tab's Add takes a file of the type Other and lists both
         /// (the first data had no document kinds Wound and WoundAssessment: Add was greyed, the type list empty); the care
         /// plan's Add links her Lisinopril, which Change Status > Resolved offers to discontinue; an observation added in the
-        /// Care History tab is listed and can be edited there (its View/Edit stayed greyed: the stand-in grid raised no
+        /// Care History tab (its OK and Cancel whole in its content: they lay under its bottom edge) is listed and can be edited there (its View/Edit stayed greyed: the stand-in grid raised no
         /// SelectionChanged as the reload selected it); one from her Charting button and one from the home Charting (her
         /// picked, then her wound) are stored under the wound at the time shown; leaving her screen shows no error (the page
         /// view's selected page once its pages were gone).
@@ -162,10 +162,13 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadButton>(wounds, "btnChangeStatusWound").PerformClick();
                 Assert.Equal("Lisinopril 10 mg tablet", discontinued);
 
-                string observed = null;
+                string observed = null, cut = null;
                 Action<AddWoundObservationDialog> observe = dialog =>
                 {
                     observed = ScreenHost.Field<Control>(dialog, "dtpObserved").Text;
+                    var content = ScreenHost.Field<Panel>(dialog, "contentPanel");
+                    cut = string.Join(",", new[] { "btnOK", "btnCancel" }.Select(name => ScreenHost.Field<Control>(dialog, name))
+                        .Where(button => !content.ClientRectangle.Contains(button.Bounds)).Select(button => button.Name + " " + button.Bounds + " in " + content.ClientRectangle));
                     ScreenHost.Field<RadDropDownList>(dialog, "cboObservation").SelectedValue = WoundObservationCode.Same;
                     ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
                 };
@@ -174,6 +177,8 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Answer(observe);
                 ScreenHost.Field<RadButton>(history, "btnAdd").PerformClick();
                 ScreenHost.Pump(300);
+                // Its OK and Cancel stand whole in its content (they lay under the dialog's bottom edge).
+                Assert.Equal("", cut);
                 Assert.True(ScreenHost.Field<RadButton>(history, "btnViewEdit").Enabled);
                 ScreenHost.Answer<AddWoundObservationDialog>(dialog =>
                 {

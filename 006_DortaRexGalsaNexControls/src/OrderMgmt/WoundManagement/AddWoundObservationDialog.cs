@@ -244,7 +244,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             // AddWoundObservationDialog
             // 
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new Size(448, 276);
+            this.ClientSize = new Size(448, 240 + TitleBar.Height + Padding.Vertical);
             this.Name = "AddWoundObservationDialog";
             this.StartPosition = FormStartPosition.CenterParent;
             this.contentPanel.ResumeLayout(false);
