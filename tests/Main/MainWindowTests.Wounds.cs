@@ -57,7 +57,7 @@ namespace GalsaNex.Tests.Main
 
         /// <summary>
         /// Ada's Wounds tab: a skin tear added at a location of the first data (Front, Arm, Left forearm); an assessment that
-        /// makes it Healing is listed (the wound list's reload handed the reselected wound to a new tab as it looked like
+        /// makes it Healing (its status list, as View/Edit's, without Undefined, which Change Status could not then open) is listed (the wound list's reload handed the reselected wound to a new tab as it looked like
         /// another, and the assessments' wound was lost: Application Error), with a file attached through its Select File...,
         /// whose type defaults to 'Wound Assessment'; the Attachments tab's Add takes a file of the type Other and lists both
         /// (the first data had no document kinds Wound and WoundAssessment: Add was greyed, the type list empty); the care
@@ -96,9 +96,11 @@ namespace GalsaNex.Tests.Main
                 string notes = Path.Combine(Path.GetTempPath(), "assessment.txt"), photo = Path.Combine(Path.GetTempPath(), "forearm.png");
                 File.WriteAllText(notes, "Tear 2 cm, edges clean.");
                 File.WriteAllBytes(photo, new byte[] { 0x89, 0x50, 0x4E, 0x47 });
-                string assessmentType = null;
+                string assessmentType = null, offered = null;
+                Func<ComboBox, string> statuses = box => string.Join(",", box.Items.Cast<object>().Select(box.GetItemText));
                 ScreenHost.Answer<AddWoundAssessmentDialog>(dialog =>
                 {
+                    offered = statuses(ScreenHost.Field<RadDropDownList>(dialog, "cboWoundStatus"));
                     ScreenHost.Answer<WoundAttachmentInfoDialog>(info =>
                     {
                         assessmentType = info.DocumentType;
@@ -116,6 +118,8 @@ namespace GalsaNex.Tests.Main
                 Assert.Empty(screen.Errors);
                 Assert.Equal(1, ScreenHost.Field<RadGridView>(assessments, "grdAssessments").Rows.Count);
                 Assert.Equal("Wound Assessment", assessmentType);
+                // Its status list offers no Undefined (the status Change Status leaves out: picked, it failed to open).
+                Assert.Equal("-Select-,Healing,Not Healing", offered);
                 pages.SelectedPage = ScreenHost.Field<RadPageViewPage>(wounds, "pageAttachments");
                 var attachments = ScreenHost.Field<WoundAttachmentsControl>(wounds, "ctlWoundAttachments");
                 Assert.True(ScreenHost.Field<RadButton>(attachments, "btnAdd").Enabled);
@@ -137,11 +141,13 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Answer<AddWoundDialog>(dialog =>
                 {
                     status = dialog.Caption + ": " + ScreenHost.Field<ComboBox>(dialog, "cbWoundStatus").Text;
+                    offered = statuses(ScreenHost.Field<ComboBox>(dialog, "cbWoundStatus"));
                     ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
                 });
                 ScreenHost.Field<RadButton>(wounds, "btnViewEditWound").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("View/Edit Wound: Healing,Healing", status + "," + ObjectsDatabase.Scalar("SELECT Status FROM PatientWound"));
+                Assert.Equal("New,Healing,Not Healing,Resolved", offered);
 
                 pages.SelectedPage = ScreenHost.Field<RadPageViewPage>(wounds, "pageCarePlan");
                 var plan = ScreenHost.Field<PatientTreatmentsControl>(ScreenHost.Field<CarePlanControl>(wounds, "ctlCarePlan"), "ctlTreatment");

@@ -422,7 +422,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
         // Bind combo controls
         private void BindWoundStatus()
         {
-            ComboBoxHelper.BindEnum(cboWoundStatus, WoundStatus.New, "-Select-", new List<Enum>() { WoundStatus.Resolved });
+            ComboBoxHelper.BindEnum(cboWoundStatus, WoundStatus.New, "-Select-", new List<Enum>() { WoundStatus.Resolved, WoundStatus.Undefined });
 
             // Resolved clears Next Due and locks the picker. Any other status with no Next Due
             // gets Completed plus one day, e.g. completed at 14:00 gives 14:00 the next day.

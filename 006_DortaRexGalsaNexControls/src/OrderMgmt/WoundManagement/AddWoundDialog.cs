@@ -90,7 +90,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
         private void PrepareComboboxes()
         {
             ComboBoxHelper.BindEnum(cbWoundStatus, WoundStatus.New,
-                                    new List<Enum>());
+                                    new List<Enum> { WoundStatus.Undefined });
             ComboBoxHelper.BindEnum(cbWoundType, WoundType.Unknown, SELECT_ITEM);
             cbWoundType.SelectedValueChanged += (s, e) => UpdateStateOfControls();
             ComboBoxHelper.BindEnum(cbSuspectedSource, WoundSuspectedSource.Unknown, SELECT_ITEM);
