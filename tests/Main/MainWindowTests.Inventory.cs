@@ -180,6 +180,7 @@ namespace GalsaNex.Tests.Main
         /// Select Another... opens a fill picked with Return.
         /// Cycle Fill's report button opens its printout, MED_CHECK_CYCLE_FILL (missing from the first data: "not found"), for the fill.
         /// The order's units its form (GiveUnits stored NULL), Receive Meds' Units cell shows the form (its list read the column as stored: blank).
+        /// The quantity's dialog shows the current inventory whole with a form as long as 'TABLET, CHEWABLE' (it was cut after 'TABLET,').
         /// </summary>
         [Fact]
         public void ReceivedAndCycleFilledMedsAddToInventory()
@@ -260,15 +261,25 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.Field<ComboBox>(dialog, "cbMedCart").SelectedIndex = 1;
                     ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick();
                 });
+                // A form as long as 'TABLET, CHEWABLE': the quantity's dialog shows the current inventory with it whole in its row
+                // (the value kept the label's own 100 pixels of its two columns: '30.0 TABLET,', the rest wrapped out of the row).
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET DrugForm = 'TABLET, CHEWABLE'");
                 main.ShowCycleFill();
                 var fill = Content<CycleFillControl>(screen);
                 var meds = ScreenHost.Field<RadGridView>(ScreenHost.Field<Control>(fill, "_medicationList"), "gridList");
                 meds.MasterTemplate.ExpandAll();
                 meds.CurrentRow = meds.Rows[0];
-                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Inventory.DrugQuantityDialog>(dialog => Quantity(dialog, 28));
+                string current = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Inventory.DrugQuantityDialog>(dialog =>
+                {
+                    var label = ScreenHost.Field<Label>(dialog, "txtCurrentQuantity");
+                    current = label.Text + ": " + (TextRenderer.MeasureText(label.Text, label.Font).Width <= label.Width);
+                    Quantity(dialog, 28);
+                });
                 int shown = ScreenHost.Field<System.Collections.Generic.List<GridViewRowInfo>>(meds, "shown").IndexOf(meds.Rows[0]);
                 typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .Invoke(ScreenHost.Field<DataGridView>(meds, "view"), new object[] { new DataGridViewCellEventArgs(2, shown) });
+                Assert.Equal("30.0 TABLET, CHEWABLE: True", current);
                 // Moved back with "<", the order shows again in the list (its row stayed 1 pixel high), and is moved in again.
                 ScreenHost.Field<IButtonControl>(fill, "removeButton").PerformClick();
                 Assert.Equal(ScreenHost.Field<DataGridView>(meds, "view").RowTemplate.Height, ScreenHost.Field<DataGridView>(meds, "view").Rows[shown].Height);

@@ -447,6 +447,7 @@ namespace DortaRex.GalsaNex.Controls.Inventory
             // 
             // txtCurrentQuantity
             // 
+            this.txtCurrentQuantity.Dock = DockStyle.Fill;
             this.txtCurrentQuantity.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             this.txtCurrentQuantity.Name = "txtCurrentQuantity";
             this.txtCurrentQuantity.Text = "0";
