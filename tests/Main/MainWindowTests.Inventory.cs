@@ -26,7 +26,8 @@ namespace GalsaNex.Tests.Main
         /// a user ticked there is stored once at each save, and none once unticked (the cleared list deleted none of its stored ones).
         /// A required order field saved is unrequired again on a later visit; the Inventory tab's role list (Hide system inventory
         /// totals from) shows its roles from the first on a later visit. The resident's order, then tracked, saves with its form,
-        /// and its menu's Transfer Inventory shows its Transfer and Cancel (they lay under the dialog's bottom edge);
+        /// and its menu's Transfer Inventory shows its Transfer and Cancel (they lay under the dialog's bottom edge) and a long
+        /// order's name whole with its stock on hand (the line cut both off);
         /// flagged for review, it shows its banner's text whole. With order review on and meds received on approval, Approve of the
         /// order, new and waiting for review, opens Receive Meds with its last delivery. A new order whose form is not in the list takes a pick of its first row.
         /// </summary>
@@ -150,6 +151,15 @@ namespace GalsaNex.Tests.Main
                 Assert.All(new[] { "btnTransfer", "btnCancel" }, name => Assert.True(transferPanel.ClientRectangle.Contains(ScreenHost.Field<Control>(transfer, name).Bounds),
                     name + " " + ScreenHost.Field<Control>(transfer, name).Bounds + " in " + transferPanel.ClientRectangle));
                 transfer.Close();
+                // A long name: the order it moves from stands whole with its stock on hand (the line cut both off after '500 mg-25 mg').
+                var order = (DortaRex.GalsaNex.Objects.Business.MedicationTreatment)DortaRex.GalsaNex.Objects.Business.Treatment.GetByType(edit.Treatment.GUID, "MedicationTreatment");
+                order.Description = "Acetaminophen/Diphenhydramine Hydrochloride 500 mg-25 mg chewable tablet, extended release";
+                using (var longName = new DortaRex.GalsaNex.Controls.OrderMgmt.InventoryTransfer())
+                {
+                    longName.TransferMedicinalInventory(screen.Window, DortaRex.GalsaNex.Controls.Util.DataCache.GetPatientInfo(order.PatientGuid).Patient, order);
+                    var from = ScreenHost.Field<Label>(longName, "lblFrom");
+                    Assert.True(TextRenderer.MeasureText(from.Text, from.Font, new Size(from.Width, 0), TextFormatFlags.WordBreak).Height <= from.Height, from.Text + " in " + from.Size);
+                }
                 // New and waiting for review, its Approve opens Receive Meds with her last delivery (the query's WITH(NOLOCK), written
                 // without the space, was refused on SQLite: "NOLOCK TABLE Hints are NOT supported", Last Received "<not available>").
                 string lastReceived = null;

@@ -96,8 +96,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // 
             // lblFrom
             // 
-            this.lblFrom.Location = new Point(12, 12);
-            this.lblFrom.Size = new Size(420, 20);
+            this.lblFrom.Location = new Point(12, 6);
+            this.lblFrom.Size = new Size(420, 32);
             this.lblFrom.Name = "lblFrom";
             // 
             // lblTo
