@@ -26,7 +26,8 @@ namespace GalsaNex.Tests.Main
         /// a user ticked there is stored once at each save, and none once unticked (the cleared list deleted none of its stored ones).
         /// A required order field saved is unrequired again on a later visit; the Inventory tab's role list (Hide system inventory
         /// totals from) shows its roles from the first on a later visit. The resident's order, then tracked, saves with its form,
-        /// and its menu's Transfer Inventory shows its Transfer and Cancel (they lay under the dialog's bottom edge);
+        /// and its menu's Transfer Inventory shows its Transfer and Cancel (they lay under the dialog's bottom edge) and a long
+        /// order's name whole with its stock on hand (the line cut both off);
         /// flagged for review, it shows its banner's text whole. With order review on and meds received on approval, Approve of the
         /// order, new and waiting for review, opens Receive Meds with its last delivery. A new order whose form is not in the list takes a pick of its first row.
         /// </summary>
@@ -150,6 +151,15 @@ namespace GalsaNex.Tests.Main
                 Assert.All(new[] { "btnTransfer", "btnCancel" }, name => Assert.True(transferPanel.ClientRectangle.Contains(ScreenHost.Field<Control>(transfer, name).Bounds),
                     name + " " + ScreenHost.Field<Control>(transfer, name).Bounds + " in " + transferPanel.ClientRectangle));
                 transfer.Close();
+                // A long name: the order it moves from stands whole with its stock on hand (the line cut both off after '500 mg-25 mg').
+                var order = (DortaRex.GalsaNex.Objects.Business.MedicationTreatment)DortaRex.GalsaNex.Objects.Business.Treatment.GetByType(edit.Treatment.GUID, "MedicationTreatment");
+                order.Description = "Acetaminophen/Diphenhydramine Hydrochloride 500 mg-25 mg chewable tablet, extended release";
+                using (var longName = new DortaRex.GalsaNex.Controls.OrderMgmt.InventoryTransfer())
+                {
+                    longName.TransferMedicinalInventory(screen.Window, DortaRex.GalsaNex.Controls.Util.DataCache.GetPatientInfo(order.PatientGuid).Patient, order);
+                    var from = ScreenHost.Field<Label>(longName, "lblFrom");
+                    Assert.True(TextRenderer.MeasureText(from.Text, from.Font, new Size(from.Width, 0), TextFormatFlags.WordBreak).Height <= from.Height, from.Text + " in " + from.Size);
+                }
                 // New and waiting for review, its Approve opens Receive Meds with her last delivery (the query's WITH(NOLOCK), written
                 // without the space, was refused on SQLite: "NOLOCK TABLE Hints are NOT supported", Last Received "<not available>").
                 string lastReceived = null;
@@ -180,6 +190,7 @@ namespace GalsaNex.Tests.Main
         /// Select Another... opens a fill picked with Return.
         /// Cycle Fill's report button opens its printout, MED_CHECK_CYCLE_FILL (missing from the first data: "not found"), for the fill.
         /// The order's units its form (GiveUnits stored NULL), Receive Meds' Units cell shows the form (its list read the column as stored: blank).
+        /// The quantity's dialog shows the current inventory whole with a form as long as 'TABLET, CHEWABLE' (it was cut after 'TABLET,').
         /// </summary>
         [Fact]
         public void ReceivedAndCycleFilledMedsAddToInventory()
@@ -260,15 +271,25 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.Field<ComboBox>(dialog, "cbMedCart").SelectedIndex = 1;
                     ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick();
                 });
+                // A form as long as 'TABLET, CHEWABLE': the quantity's dialog shows the current inventory with it whole in its row
+                // (the value kept the label's own 100 pixels of its two columns: '30.0 TABLET,', the rest wrapped out of the row).
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET DrugForm = 'TABLET, CHEWABLE'");
                 main.ShowCycleFill();
                 var fill = Content<CycleFillControl>(screen);
                 var meds = ScreenHost.Field<RadGridView>(ScreenHost.Field<Control>(fill, "_medicationList"), "gridList");
                 meds.MasterTemplate.ExpandAll();
                 meds.CurrentRow = meds.Rows[0];
-                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Inventory.DrugQuantityDialog>(dialog => Quantity(dialog, 28));
+                string current = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Inventory.DrugQuantityDialog>(dialog =>
+                {
+                    var label = ScreenHost.Field<Label>(dialog, "txtCurrentQuantity");
+                    current = label.Text + ": " + (TextRenderer.MeasureText(label.Text, label.Font).Width <= label.Width);
+                    Quantity(dialog, 28);
+                });
                 int shown = ScreenHost.Field<System.Collections.Generic.List<GridViewRowInfo>>(meds, "shown").IndexOf(meds.Rows[0]);
                 typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .Invoke(ScreenHost.Field<DataGridView>(meds, "view"), new object[] { new DataGridViewCellEventArgs(2, shown) });
+                Assert.Equal("30.0 TABLET, CHEWABLE: True", current);
                 // Moved back with "<", the order shows again in the list (its row stayed 1 pixel high), and is moved in again.
                 ScreenHost.Field<IButtonControl>(fill, "removeButton").PerformClick();
                 Assert.Equal(ScreenHost.Field<DataGridView>(meds, "view").RowTemplate.Height, ScreenHost.Field<DataGridView>(meds, "view").Rows[shown].Height);
