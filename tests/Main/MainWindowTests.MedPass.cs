@@ -196,7 +196,23 @@ namespace GalsaNex.Tests.Main
                     edit.LoadTreatmentResult(TreatmentResultList.Get(new Guid("1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02"), DateTime.Today, DateTime.Today.AddDays(2)).Single());
                     Assert.False(ScreenHost.Field<Label>(edit, "lblSchedTime").Visible);
                 }
+                // Yesterday's 8:00 dose, missed, inserted as given while today's 8:00 holds its result: stored for yesterday (a result
+                // made with its schedule was refused: 'has already been administered 1 time!', today's results checked).
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET PRN = 'N', RecordData = 0; UPDATE tblTreatmentResult SET ScheduledTime = @p0", DateTime.Today.AddHours(8));
+                var alerts = new System.Windows.Forms.Timer { Interval = 100 };
+                alerts.Tick += (s, e) => Application.OpenForms.OfType<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>().ToList().ForEach(box => { screen.Errors.Add(ScreenHost.Field<Label>(box, "message").Text); box.Close(); });
+                alerts.Start();
+                edit = new MedPassResultInfoControl();
+                using (new ScreenHost(edit))
+                {
+                    edit.InsertNewItem(new Guid("1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02"), null);
+                    Assert.True(edit.TryToSelectSchedTime(DateTime.Today.AddDays(-1).AddHours(8)));
+                    ScreenHost.Field<RadButton>(edit, "btnSave").PerformClick();
+                    ScreenHost.Pump(300);
+                }
+                alerts.Dispose();
                 Assert.Empty(screen.Errors);
+                Assert.Equal("1", ObjectsDatabase.Scalar("SELECT count(*) FROM tblTreatmentResult WHERE ScheduleGUID = '2b3c4d5e-6f7a-4b8c-9d0e-1f2a3b4c5d02' AND date(ScheduledTime) = date('now', 'localtime', '-1 day')"));
             }));
         }
 

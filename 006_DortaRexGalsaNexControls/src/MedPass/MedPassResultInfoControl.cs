@@ -371,7 +371,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass
         {
             var result = exception != null
                 ? TreatmentResultHelper.CreateException(patientGuid, treatmentGuid, scheduleGuid, splitGuid, type, recordData, isSlidingScale, isPRN)
-                : TreatmentResultHelper.CreateTreatmentResult(patientGuid, treatmentGuid, scheduleGuid, splitGuid, type, recordBodyLocation, recordData, isSlidingScale, isPRN, isStockItem);
+                : TreatmentResultHelper.CreateTreatmentResult(patientGuid, treatmentGuid, Guid.Empty, splitGuid, type, recordBodyLocation, recordData, isSlidingScale, isPRN, isStockItem);
+            // Given its schedule after it is made: a result made with one is refused when today's dose of that schedule has one.
+            if (scheduleGuid != Guid.Empty) result.ScheduledGUID = scheduleGuid;
             result.ContactGUID = UserIdentity.LoggedInUser.ContactGUID;
             return result;
         }
