@@ -304,9 +304,18 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(1000);
                 Assert.Empty(screen.Errors);
                 Assert.Equal("2", ObjectsDatabase.Scalar("SELECT CAST(Doses AS TEXT) FROM tblTreatmentResult WHERE IsStockItem = 1"));
+                // Its name two lines long: the warning shows both (its row held 32 pixels, under two lines of Mono's font, whose label
+                // drew the first alone).
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET Description = 'Acetaminophen 500 mg extended release film-coated caplet (Tylenol Arthritis Pain)' WHERE IsStockItem = 1");
                 list = ScreenHost.Field<PickListItemButtonList>(OpenMedPass(screen), "pickListItemButtonList1");
-                string wait = null;
-                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassWarningDialog>(dialog => { wait = ScreenHost.Field<Label>(dialog, "lblMessage").Text; ScreenHost.Field<RadButton>(dialog, "btnCancel").PerformClick(); });
+                string wait = null, name = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassWarningDialog>(dialog =>
+                {
+                    wait = ScreenHost.Field<Label>(dialog, "lblMessage").Text;
+                    var title = ScreenHost.Field<Label>(dialog, "lblOrderTitle");
+                    if (title.Height >= TextRenderer.MeasureText(title.Text, title.Font, new Size(title.Width, 0), TextFormatFlags.WordBreak).Height) name = title.Text;
+                    ScreenHost.Field<RadButton>(dialog, "btnCancel").PerformClick();
+                });
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.AddStockItemDialog>(dialog =>
                 {
                     foreach (var item in ScreenHost.Field<PickListItem[]>(dialog, "_allItems")) item.Picked = true;
@@ -315,6 +324,7 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadButton>(list, "btnAddStockItems").PerformClick();
                 ScreenHost.Pump(1000);
                 Assert.Equal("You must wait 1 hours between doses of", wait);
+                Assert.Equal("Acetaminophen 500 mg extended release film-coated caplet (Tylenol Arthritis Pain)", name);
             }));
         }
 

@@ -338,7 +338,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 			this.pnlMain.Name = "pnlMain";
 			this.pnlMain.RowCount = 6;
 			this.pnlMain.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
-			this.pnlMain.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 32F));
+			this.pnlMain.RowStyles.Add(new System.Windows.Forms.RowStyle());
 			this.pnlMain.RowStyles.Add(new System.Windows.Forms.RowStyle());
 			this.pnlMain.RowStyles.Add(new System.Windows.Forms.RowStyle());
 			this.pnlMain.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
@@ -386,6 +386,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
 			this.lblOrderTitle.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.lblOrderTitle.ForeColor = System.Drawing.Color.Blue;
 			this.lblOrderTitle.Location = new System.Drawing.Point(3, 30);
+			this.lblOrderTitle.AutoSize = true;
+			this.lblOrderTitle.MinimumSize = new System.Drawing.Size(0, 32);
 			this.lblOrderTitle.Name = "lblOrderTitle";
 			this.lblOrderTitle.Size = new System.Drawing.Size(458, 32);
 			this.lblOrderTitle.TabIndex = 2;
