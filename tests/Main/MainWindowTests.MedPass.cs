@@ -213,6 +213,14 @@ namespace GalsaNex.Tests.Main
                 alerts.Dispose();
                 Assert.Empty(screen.Errors);
                 Assert.Equal("1", ObjectsDatabase.Scalar("SELECT count(*) FROM tblTreatmentResult WHERE ScheduleGUID = '2b3c4d5e-6f7a-4b8c-9d0e-1f2a3b4c5d02' AND date(ScheduledTime) = date('now', 'localtime', '-1 day')"));
+                // Her order's instructions long (its tile double height), then short: the pass's tile, reused, is single height with its
+                // History in sight (Mono left the buttons where the double tile had them, under the tile's scroll bars).
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET Instructions = @p0", string.Join(" ", Enumerable.Repeat("Take with a full glass of water.", 8)));
+                OpenMedPass(screen);
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET Instructions = 'Take 1 tablet by mouth once daily'");
+                tile = ScreenHost.Field<PickListItemButtonList>(OpenMedPass(screen), "pickListItemButtonList1").Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single();
+                var history = ScreenHost.Field<Control>(tile, "btnHistory");
+                Assert.True(tile.ClientRectangle.Contains(history.Bounds) && !tile.VerticalScroll.Visible, history.Bounds + " in " + tile.ClientSize);
             }));
         }
 

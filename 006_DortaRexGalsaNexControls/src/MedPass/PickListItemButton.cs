@@ -574,10 +574,14 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             // && binds tighter than ||, so the second clause can force double height even when
             // _autoSize is false. With both top panels shown at 18px each, the limit is 75 - 36 =
             // 39px of text.
+            // Mono anchors the bottom row to the scrolled area, as tall as the tile was: a reused double-height tile made single
+            // kept its buttons there, under scroll bars; without AutoScroll they follow the height.
+            AutoScroll = false;
             if (_autoSize && preferedSize.Height > doubleHeightMinimumRawHeightWithoutDisplayButtons
                 || (_showDoseRoutePanel && _showHazardInfoPanel && preferedSize.Height > doubleHeightMinimumRawHeightWithDisplayButtons - pnlTopRows)) Height = _initialHeight * 2;
             else
                 Height = _initialHeight;
+            AutoScroll = true;
 
 
             // This runs after the height is fixed and before the dosage font is sized, because the
