@@ -196,7 +196,31 @@ namespace GalsaNex.Tests.Main
                     edit.LoadTreatmentResult(TreatmentResultList.Get(new Guid("1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02"), DateTime.Today, DateTime.Today.AddDays(2)).Single());
                     Assert.False(ScreenHost.Field<Label>(edit, "lblSchedTime").Visible);
                 }
+                // Yesterday's 8:00 dose, missed, inserted as given while today's 8:00 holds its result: stored for yesterday (a result
+                // made with its schedule was refused: 'has already been administered 1 time!', today's results checked).
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET PRN = 'N', RecordData = 0; UPDATE tblTreatmentResult SET ScheduledTime = @p0", DateTime.Today.AddHours(8));
+                var alerts = new System.Windows.Forms.Timer { Interval = 100 };
+                alerts.Tick += (s, e) => Application.OpenForms.OfType<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>().ToList().ForEach(box => { screen.Errors.Add(ScreenHost.Field<Label>(box, "message").Text); box.Close(); });
+                alerts.Start();
+                edit = new MedPassResultInfoControl();
+                using (new ScreenHost(edit))
+                {
+                    edit.InsertNewItem(new Guid("1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02"), null);
+                    Assert.True(edit.TryToSelectSchedTime(DateTime.Today.AddDays(-1).AddHours(8)));
+                    ScreenHost.Field<RadButton>(edit, "btnSave").PerformClick();
+                    ScreenHost.Pump(300);
+                }
+                alerts.Dispose();
                 Assert.Empty(screen.Errors);
+                Assert.Equal("1", ObjectsDatabase.Scalar("SELECT count(*) FROM tblTreatmentResult WHERE ScheduleGUID = '2b3c4d5e-6f7a-4b8c-9d0e-1f2a3b4c5d02' AND date(ScheduledTime) = date('now', 'localtime', '-1 day')"));
+                // Her order's instructions long (its tile double height), then short: the pass's tile, reused, is single height with its
+                // History in sight (Mono left the buttons where the double tile had them, under the tile's scroll bars).
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET Instructions = @p0", string.Join(" ", Enumerable.Repeat("Take with a full glass of water.", 8)));
+                OpenMedPass(screen);
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET Instructions = 'Take 1 tablet by mouth once daily'");
+                tile = ScreenHost.Field<PickListItemButtonList>(OpenMedPass(screen), "pickListItemButtonList1").Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single();
+                var history = ScreenHost.Field<Control>(tile, "btnHistory");
+                Assert.True(tile.ClientRectangle.Contains(history.Bounds) && !tile.VerticalScroll.Visible, history.Bounds + " in " + tile.ClientSize);
             }));
         }
 
@@ -288,9 +312,18 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(1000);
                 Assert.Empty(screen.Errors);
                 Assert.Equal("2", ObjectsDatabase.Scalar("SELECT CAST(Doses AS TEXT) FROM tblTreatmentResult WHERE IsStockItem = 1"));
+                // Its name two lines long: the warning shows both (its row held 32 pixels, under two lines of Mono's font, whose label
+                // drew the first alone).
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET Description = 'Acetaminophen 500 mg extended release film-coated caplet (Tylenol Arthritis Pain)' WHERE IsStockItem = 1");
                 list = ScreenHost.Field<PickListItemButtonList>(OpenMedPass(screen), "pickListItemButtonList1");
-                string wait = null;
-                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassWarningDialog>(dialog => { wait = ScreenHost.Field<Label>(dialog, "lblMessage").Text; ScreenHost.Field<RadButton>(dialog, "btnCancel").PerformClick(); });
+                string wait = null, name = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassWarningDialog>(dialog =>
+                {
+                    wait = ScreenHost.Field<Label>(dialog, "lblMessage").Text;
+                    var title = ScreenHost.Field<Label>(dialog, "lblOrderTitle");
+                    if (title.Height >= TextRenderer.MeasureText(title.Text, title.Font, new Size(title.Width, 0), TextFormatFlags.WordBreak).Height) name = title.Text;
+                    ScreenHost.Field<RadButton>(dialog, "btnCancel").PerformClick();
+                });
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.AddStockItemDialog>(dialog =>
                 {
                     foreach (var item in ScreenHost.Field<PickListItem[]>(dialog, "_allItems")) item.Picked = true;
@@ -299,6 +332,7 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadButton>(list, "btnAddStockItems").PerformClick();
                 ScreenHost.Pump(1000);
                 Assert.Equal("You must wait 1 hours between doses of", wait);
+                Assert.Equal("Acetaminophen 500 mg extended release film-coated caplet (Tylenol Arthritis Pain)", name);
             }));
         }
 
