@@ -37,6 +37,10 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadPageView>(residents, "PatientTabStrip").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "tabStandingOrders");
                 ScreenHost.Pump(300);
                 var orders = All(residents).OfType<StandingOrdersControl>().Single();
+                // Show Discontinued Orders ticked before the add, unticked after the save, lists the new order (the list was
+                // read from her info orders as they were before the save: empty till she was opened again).
+                Click(Named<Control>(orders, "chkDisplayDiscontinued"));
+                string Listed() => string.Join(",", Named<ListView>(orders, "lvwStandingOrders").Items.Cast<ListViewItem>().Select(i => i.Text + ": " + i.SubItems[1].Text));
                 Click(Named<Control>(orders, "btnAddNew"));
                 var editor = Named<StandingOrderEditControl>(orders, "standingOrderEditControl1");
                 Named<RadTextBox>(editor, "txtTitle").Text = "Diet";
@@ -50,6 +54,16 @@ namespace GalsaNex.Tests.Main
                 Click(Named<Control>(editor, "btnSave"));
                 Assert.Empty(screen.Errors);
                 Assert.Equal("Diet: Low salt diet", ObjectsDatabase.Scalar("SELECT Title || ': ' || Description FROM tblStandingOrder"));
+                Click(Named<Control>(orders, "chkDisplayDiscontinued"));
+                Assert.Equal("Diet: Low salt diet", Listed());
+                // Its edit, saved, stays through the toggle.
+                Named<ListView>(orders, "lvwStandingOrders").Items[0].Selected = true;
+                Named<RadTextBox>(editor, "txtDescription").Text = "Low salt diet, no added sugar";
+                Click(Named<Control>(editor, "btnSave"));
+                Click(Named<Control>(orders, "chkDisplayDiscontinued"));
+                Click(Named<Control>(orders, "chkDisplayDiscontinued"));
+                Assert.Equal("Diet: Low salt diet, no added sugar", Listed());
+                Assert.Equal("Diet: Low salt diet, no added sugar", ObjectsDatabase.Scalar("SELECT Title || ': ' || Description FROM tblStandingOrder"));
                 // Pick from List: OK and Cancel lie inside the dialog's content (they were laid out below its edge); the library's
                 // order ticked and OK is added to her info orders.
                 ObjectsDatabase.Exec("INSERT INTO tblInfoCategory VALUES ('11111111-2222-4333-8444-555555555501', (SELECT AssistedLivingCenterGUID FROM tblAssistedLivingCenter), 'Fluids'); "

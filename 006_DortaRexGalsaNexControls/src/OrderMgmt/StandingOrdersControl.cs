@@ -306,7 +306,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             {
                 Cursor = Cursors.WaitCursor;
                 // Reads the collection held on the patient, not a fresh StandingOrders.Get as the
-                // Patient setter and the save handler do.
+                // Patient setter does; the save handler and Pick from List refresh it.
                 LoadStandingOrderList(_patient.Patient.StandingOrders, !chkDisplayDiscontinued.IsChecked);
             }
             finally
@@ -323,6 +323,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         private void StandingOrderEditControl1NewOrderSaved(object sender, EventArgs e)
         {
             // Refetched so the newly saved order is listed.
+            _patient.Patient.SetStandingOrders();
             LoadStandingOrderList(StandingOrders.Get(_patient.PatientGUID), !chkDisplayDiscontinued.IsChecked);
         }
 
