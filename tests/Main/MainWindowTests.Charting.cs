@@ -203,6 +203,15 @@ namespace GalsaNex.Tests.Main
                 Assert.Equal("2", ObjectsDatabase.Scalar("SELECT COUNT(*) FROM OrganizationTaskResult WHERE IsClosed = 1"));
                 Assert.Equal("", Tasks("grdCurrentTasks"));
                 Assert.Equal(0, ScreenHost.Field<int>(button, "_taskCount"));
+                // After a dialog shown from it, a click on the button closes the drop-down (it stayed open over the window: under
+                // Mono a click outside no longer closed it) and the next opens it again.
+                var onClick = typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                Assert.True(button.IsDropped);
+                onClick.Invoke(button, new object[] { EventArgs.Empty });
+                Assert.False(button.IsDropped, "the tasks drop-down stayed open after a click on its button");
+                onClick.Invoke(button, new object[] { EventArgs.Empty });
+                ScreenHost.Pump(300);
+                Assert.True(button.IsDropped);
                 ScreenHost.Field<ComboBox>(dashboard, "cboShow").SelectedItem = QueryingPeriodType.Next3Days;
                 Assert.Equal("Sign the visitor log,Check the fridge", Tasks("grdFutureTasks"));
                 ScreenHost.Field<ComboBox>(dashboard, "cboShow").SelectedItem = QueryingPeriodType.CurrentShift;

@@ -105,6 +105,12 @@ namespace DortaRex.GalsaNex.Controls.Notifications
             {
                 return;
             }
+            if (IsDropped)
+            {
+                // Under Mono a click outside no longer closes the window once a dialog was shown from it.
+                CloseDropDown();
+                return;
+            }
             OpenDropDown();
         }
 
