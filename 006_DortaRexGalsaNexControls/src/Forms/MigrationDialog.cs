@@ -17,7 +17,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
         public MigrationDialog()
         {
             Caption = "Move to the New Sign-In";
-            ClientSize = new Size(460, 190);
+            ClientSize = new Size(460 + Padding.Horizontal, 190 + TitleBar.Height + Padding.Vertical);
             lblMessage = new Label { Location = new Point(12, 12), Size = new Size(436, 100), Font = new Font("Microsoft Sans Serif", 10F) };
             var btnMigrate = new Button { Text = "Move Now", Location = new Point(244, 140), Size = new Size(100, 30), DialogResult = DialogResult.OK };
             btnLater = new Button { Location = new Point(350, 140), Size = new Size(100, 30), DialogResult = DialogResult.Cancel };
