@@ -168,6 +168,7 @@ namespace DortaRex.GalsaNex.Controls.Contacts
             // 
             // contentPanel
             // 
+            this.contentPanel.Size = new System.Drawing.Size(378, 374);
             this.contentPanel.Controls.Add(this.tbSearch);
             this.contentPanel.Controls.Add(this.lstContacts);
             this.contentPanel.Controls.Add(this.btnAddNew);

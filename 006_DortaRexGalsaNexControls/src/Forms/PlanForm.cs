@@ -72,6 +72,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // contentPanel
             // 
+            this.contentPanel.Size = new System.Drawing.Size(448, 304);
             this.contentPanel.Controls.Add(this.txtPlan);
             this.contentPanel.Controls.Add(this.btnClose);
             // 

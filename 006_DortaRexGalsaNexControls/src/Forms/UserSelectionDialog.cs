@@ -82,6 +82,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // contentPanel
             // 
+            this.contentPanel.Size = new System.Drawing.Size(318, 344);
             this.contentPanel.Controls.Add(this.lstUsers);
             this.contentPanel.Controls.Add(this.btnOK);
             this.contentPanel.Controls.Add(this.btnCancel);

@@ -210,6 +210,7 @@ namespace DortaRex.GalsaNex.Controls.PatientAppointment
             // 
             // contentPanel
             // 
+            this.contentPanel.Size = new System.Drawing.Size(1038, 384);
             this.contentPanel.Controls.Add(this.lblResident);
             this.contentPanel.Controls.Add(this.cbResident);
             this.contentPanel.Controls.Add(this.ctlAppointment);
