@@ -171,6 +171,23 @@ namespace GalsaNex.Tests.Main
                 var dashboard = ScreenHost.Field<FacilityTasksDashboard>(button, "_facilityTaskDashboard");
                 string Tasks(string grid) => string.Join(",", ScreenHost.Field<RadGridView>(dashboard, grid).Rows.Select(r => ((WrapperForTaskForUsingInGrid)r.DataBoundItem).Details));
                 Assert.Equal("Sign the visitor log", Tasks("grdCurrentTasks"));
+                // Assign Task's user list shows its OK whole (it lay under the dialog's foot) and OK assigns the user picked.
+                var okBounds = "";
+                var okWhole = false;
+                ScreenHost.Answer<UserSelectionDialog>(dialog =>
+                {
+                    var ok = ScreenHost.Field<RadButton>(dialog, "btnOK");
+                    var users = ScreenHost.Field<ListBox>(dialog, "lstUsers");
+                    users.SelectedIndex = users.Items.Cast<object>().ToList().FindIndex(u => users.GetItemText(u).Contains("Nora"));
+                    var content = ScreenHost.Field<Panel>(dialog, "contentPanel").ClientRectangle;
+                    okWhole = content.Contains(ok.Bounds);
+                    okBounds = ok.Bounds + " in " + content;
+                    ok.PerformClick();
+                });
+                ((WrapperForTaskForUsingInGrid)ScreenHost.Field<RadGridView>(dashboard, "grdCurrentTasks").Rows[0].DataBoundItem).AssignTo();
+                ScreenHost.Pump(300);
+                Assert.True(okWhole, okBounds);
+                Assert.Equal("1", ObjectsDatabase.Scalar("SELECT COUNT(*) FROM OrganizationTaskResult WHERE AssignedUserId IS NOT NULL"));
                 // Its Open Task shows it (a task never completed read as completed by an unknown user) and Complete the Task stores it
                 // done and takes it off the list, which kept it.
                 void CompleteTheFirstTask()
