@@ -222,7 +222,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
 
                         // Held or cancelled orders are flagged as ignored (on hold), and parsing
                         // stops here.
-                        if (orcStruct.OrderStatus?.Value.Equals("HD", StringComparison.OrdinalIgnoreCase) == true)
+                        if (orcStruct.OrderStatus.Value?.Equals("HD", StringComparison.OrdinalIgnoreCase) == true)
                         {
                             newItem.SetFlag(ProcessingFlags.OrderIgnoreHold);
                             return false;

@@ -53,6 +53,32 @@ namespace GalsaNex.Tests.Providers
                 Assert.Equal("RO5501", order.UniqueId);
                 Assert.Equal("Take one capsule every morning", order.Instructions);
                 Assert.Equal(7, Assert.Single(order.Schedules).TimeOfDay.Hour);
+
+                // An HL7 2.4 order (the provider's 2.4 part) whose ORC gives no order status (ORC-5), as a new order comes.
+                broker.Post("FAC5",
+                    "MSH|^~\\&|BROKER|PHARMACY|GALSANEX|FAC5|20240102120000||RDE^O01|MSG6|P|2.4\r" +
+                    "PID|1||6002^^^^PI||Green^Ivy||19320202|F\r" +
+                    "PV1|1|I|^32^A\r" +
+                    "ORC|NW|PL6|RO6601||||1^QD^^20240105^20250106||||||||20240104\r" +
+                    "RXE|1^QD&0800^^20240105^20250106|NDC32^Lisinopril 10mg|1||TAB|TAB|^Take one tablet daily^^^Lisinopril 10mg tablet||||||||RX3201\r");
+                commands.Clear();
+                ServicePointManager.ServerCertificateValidationCallback = (s, cert, chain, errors) => cert.GetCertHashString() == broker.Certificate.GetCertHashString();
+                try
+                {
+                    provider.StartMonitor();
+                }
+                finally
+                {
+                    provider.StopMonitor();
+                    ServicePointManager.ServerCertificateValidationCallback = trusted;
+                }
+
+                patient = Assert.Single(commands).Patient;
+                Assert.Equal("Green", patient.LastName);
+                order = Assert.Single(patient.Treatments);
+                Assert.Equal("RX3201", order.RXCode);
+                Assert.Equal("Take one tablet daily", order.Instructions);
+                Assert.Equal(8, Assert.Single(order.Schedules).TimeOfDay.Hour);
             }
         }
     }
