@@ -39,7 +39,8 @@ namespace GalsaNex.Tests.Main
                 // A TAR parameter whose values are a fixed list offers them (the values' table had no ParameterGuid: 'could not execute query').
                 ObjectsDatabase.Exec("INSERT INTO tblReportParameter VALUES ('5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a01', '4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f05', "
                     + "'SORT', 'Sort by', 'string', 'R', 0); INSERT INTO tblReportParameterValue VALUES ('5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a02', "
-                    + "'5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a01', 'Room', 'R'), ('5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a03', '5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a01', 'Name', 'N')");
+                    + "'5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a01', 'Room', 'R'), ('5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a03', '5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a01', 'Name', 'N'); "
+                    + "INSERT INTO tblReportParameter VALUES ('5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a04', '4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f05', 'FONTSIZE', 'Font size', 'int', '9', 1)");
                 // A setting changed since sign-in (at another workstation) is shown as stored, and the save keeps it (the tabs showed
                 // the main window's copy of the facility, the save wrote it back: ShowNewFlagDays 3 to 7).
                 ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET ShowNewFlagDays = 3");
@@ -59,6 +60,8 @@ namespace GalsaNex.Tests.Main
                     .Items.Cast<DortaRex.GalsaNex.Objects.ReadOnly.ReportInfo>().Select(report => report.Title)));
                 ScreenHost.Field<ListBox>(ScreenHost.Field<Control>(settings, "ctlReportsConfig"), "ReportTypesList").SelectedIndex = 2;
                 Assert.Equal("Room,Name", string.Join(",", MenuAndGroupScreensTests.Runner.All(ScreenHost.Field<Control>(settings, "ctlReportsConfig")).OfType<ComboBox>().Single().Items.Cast<string>()));
+                // Its int parameter takes a whole number (10.5 typed was stored, and given to the report, as 10.5).
+                MenuAndGroupScreensTests.Runner.All(ScreenHost.Field<Control>(settings, "ctlReportsConfig")).OfType<NumericUpDown>().Single().Value = 10.5m;
                 Assert.Equal("1 AL 12 Elm Street", ObjectsDatabase.Scalar("SELECT a.TrackInventory || ' ' || a.FacilityType || ' ' || o.Address1 "
                     + "FROM tblAssistedLivingCenter a JOIN tblOrganization o ON o.GUID = a.AssistedLivingCenterGUID"));
                 var contacts = ScreenHost.Field<Control>(ScreenHost.Field<Control>(settings, "ctlContactInfo"), "mcbPrimaryContacts");
@@ -75,6 +78,7 @@ namespace GalsaNex.Tests.Main
                 save.PerformClick();
                 save.PerformClick();
                 string stored = ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblOrganizationContact");
+                Assert.Equal("11", ObjectsDatabase.Scalar("SELECT d.Value FROM tblReportParameterDefault d JOIN tblReportParameter p ON p.GUID = d.ParameterGUID WHERE p.ParameterName = 'FONTSIZE'"));
                 users.Items[0].Checked = false;
                 save.PerformClick();
                 Assert.Equal("1 0", stored + " " + ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblOrganizationContact"));

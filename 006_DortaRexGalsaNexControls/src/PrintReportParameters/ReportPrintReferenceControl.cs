@@ -70,9 +70,9 @@ namespace DortaRex.GalsaNex.Controls.PrintReportParameters
                             s => values.First(p => p.Title == s).Value);
                     case ReportParameter.ParameterBehavior.NumericTextBox:
                         decimal number;
-                        var numeric = new NumericUpDown { Minimum = decimal.MinValue, Maximum = decimal.MaxValue, DecimalPlaces = 2 };
+                        var numeric = new NumericUpDown { Minimum = decimal.MinValue, Maximum = decimal.MaxValue };
                         numeric.Value = decimal.TryParse(_parameterValue.Value, out number) ? number : 0;
-                        numeric.ValueChanged += (s, e) => _parameterValue.Value = numeric.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                        numeric.ValueChanged += (s, e) => _parameterValue.Value = numeric.Value.ToString("0", System.Globalization.CultureInfo.InvariantCulture);
                         return numeric;
                     default:
                         var text = new TextBox { Text = _parameterValue.Value };
