@@ -189,6 +189,7 @@ namespace GalsaNex.Pharmacy.DataInterface
           try
           {
             UpdatePhysicianInfoCommand.UpdatePhysicianInfo(_treatmentPhysicianInfo, false, _currentAlc.Value);
+            UploadSupportDataCache.ClearPhysicians(_currentAlc.Value);
           }
           catch { }
         }

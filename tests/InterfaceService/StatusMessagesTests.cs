@@ -27,7 +27,7 @@ namespace GalsaNex.Tests.InterfaceService
             string serviceConfig = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "JalleZa.exe.config");
             string messages = ProgramStartTests.InProgram<Runner>(runner => runner.Run(), text => File.ReadAllText(serviceConfig));
             Assert.Contains("Starting upload of Facility 'Maple House'", messages);
-            Assert.EndsWith("P401 residents: 1", messages);
+            Assert.EndsWith("Ortiz physicians: 1\nP401 residents: 1", messages);
         }
 
         public class Runner : MarshalByRefObject
@@ -43,14 +43,17 @@ namespace GalsaNex.Tests.InterfaceService
                 start.Invoke(service, new object[] { new[] { "PROD" } });
                 try
                 {
-                    Action<string, string> drop = (name, id) =>
+                    Action<string, string, string> drop = (name, id, orders) =>
                     {
                         File.WriteAllText(Path.Combine(folder, name + ".command"), "<Facility FacilityId='MAPLE'><PatientList><Patient><PatientId>" + id
-                            + "</PatientId><FirstName>Iris</FirstName><LastName>Moss</LastName></Patient></PatientList></Facility>");
+                            + "</PatientId><FirstName>Iris</FirstName><LastName>Moss</LastName><TreatmentList>" + orders + "</TreatmentList></Patient></PatientList></Facility>");
                         var clock = Stopwatch.StartNew();
                         while (!File.Exists(Path.Combine(folder, name + ".results")) && clock.Elapsed.TotalSeconds < 60) Thread.Sleep(200);
                     };
-                    drop("maple", "P400");
+                    // A PRN order of the pharmacy's, by its RX number and the physician the file names (none, or Lena Ortiz).
+                    Func<string, string, string> order = (rx, physician) => "<Treatment><UniqueId>U" + rx + "</UniqueId><RXCode>" + rx + "</RXCode><Title>Order " + rx
+                        + "</Title><IsPRN>Y</IsPRN>" + (physician == null ? "" : "<PhysicianFirstName>Lena</PhysicianFirstName><PhysicianLastName>Ortiz</PhysicianLastName>") + "</Treatment>";
+                    drop("maple", "P400", order("RX9001", null));
                     var message = new XmlDocument();
                     message.LoadXml("<GetStatusMessages TypeName='" + typeof(GetStatusMessagesCommand).FullName + "' />");
                     string messages = string.Join("\n", service.HandleGetStatusMessages(new GetStatusMessagesCommand(message.DocumentElement)).LogEntries.Select(e => e.Message));
@@ -58,8 +61,11 @@ namespace GalsaNex.Tests.InterfaceService
                     object sched = typeof(JalleZa.InterfaceService).GetField("_sched", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(service);
                     for (int i = 0; i < 2; i++)
                         sched.GetType().GetMethod("RefreshConfigurationFromServer", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sched, new object[] { 0, 15 });
-                    drop("second", "P401");
-                    return messages + "\nP401 residents: " + ObjectsDatabase.Scalar("SELECT count(*) FROM tblPatient WHERE PharmacyPatientCode = 'P401'");
+                    drop("second", "P401", "");
+                    // A new physician named on the unchanged order and on a new one of the same file is added once.
+                    drop("third", "P400", order("RX9001", "Ortiz") + order("RX9002", "Ortiz"));
+                    return messages + "\nOrtiz physicians: " + ObjectsDatabase.Scalar("SELECT count(*) FROM Physician WHERE LastName = 'Ortiz'")
+                        + "\nP401 residents: " + ObjectsDatabase.Scalar("SELECT count(*) FROM tblPatient WHERE PharmacyPatientCode = 'P401'");
                 }
                 finally
                 {
