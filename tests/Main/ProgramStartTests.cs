@@ -27,7 +27,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void FirstDataUsersSignInToTheirFacility()
         {
-            Assert.Equal("False;True Maple House;True,False;Cancel;Password Reset Information,True,True 2031;AM Ada: Lisinopril 10 mg tablet 08:00 MedicationTreatment Held,Refused;"
+            Assert.Equal("False;True Maple House;True,False;Cancel;Password Reset Information,Cannot Save User,0,True,True 2031;AM Ada: Lisinopril 10 mg tablet 08:00 MedicationTreatment Held,Refused;"
                 + "True Maple House;True;MAR,FACESHEET,RESIDENT_LIST,TAR,ADL,MED_CHECK_CYCLE_FILL", InProgram<Runner>(runner => runner.Run()));
         }
 
@@ -102,17 +102,25 @@ namespace GalsaNex.Tests.Main
             /// <summary>
             /// The question the sign-in asks (MainForm.DisplayPasswordResetConfig): Save with an answer but the list's
             /// '-- Select a question --' is refused and stores nothing (it stored the answer with no question and closed);
-            /// Remind Me Later puts it off a week.
+            /// so is a mistyped e-mail address, with the user's rule (an Application Error, the answer stored); Remind Me Later puts it off a week.
             /// </summary>
             private static string PutOffPasswordReset()
             {
                 string asked;
+                using (var errors = new ScreenHost(new Form()))
                 using (var dialog = new SecurityContactPreferences(UserIdentity.LoggedInUser.ContactGUID))
                 {
                     Button Named(string text) => MenuAndGroupScreensTests.Runner.All(dialog).OfType<Button>().Single(b => b.Text == text);
                     asked = HelpAndPersonalJobsTests.Runner.Modal(dialog, dialog.ShowDialog,
                         () => { ScreenHost.Field<TextBox>(dialog, "tbAnswer").Text = "Springfield"; Named("Save").PerformClick(); },
+                        () =>
+                        {
+                            ScreenHost.Field<ComboBox>(dialog, "cbQuestion").SelectedIndex = 1;
+                            ScreenHost.Field<TextBox>(dialog, "tbEmail").Text = "nurse at example";
+                            Named("Save").PerformClick();
+                        },
                         () => Named("Remind Me Later").PerformClick());
+                    asked += "," + errors.Errors.Count;
                 }
                 asked += "," + (ObjectsDatabase.Scalar("SELECT PasswordResetAnswer IS NULL FROM Users WHERE Username = 'nurse'") == "1")
                     + "," + (new UserPreferenceHelper(UserIdentity.LoggedInUser.ContactGUID).IgnoreResetDate == DateTime.Today.AddDays(7)) + " ";

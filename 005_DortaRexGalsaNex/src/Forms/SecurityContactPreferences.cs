@@ -76,6 +76,13 @@ namespace DortaRex.GalsaNex.Forms
                 _user.PasswordResetQuestionId = question.GUID;
                 _user.PasswordResetAnswer = tbAnswer.Text.Trim();
                 _user.EMailAddress = tbEmail.Text.Trim();
+                if (!_user.IsValid)
+                {
+                    // A mistyped e-mail address: the user's own rule says so, and nothing is stored
+                    // (Save stores the answer before it checks the rules).
+                    MessageBoxOK.ShowObjectCannotBeSaved(_user, "User", this);
+                    return;
+                }
                 _user.Save();
                 DialogResult = DialogResult.OK;
             }
