@@ -410,6 +410,32 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// Advanced Shift Change: Cancel of its residents' picker shows the home screen, the picker asked once (Mono raised the
+        /// screen's Load again once the cancel had disposed it, and the picker came back).
+        /// </summary>
+        [Fact]
+        public void AdvancedShiftChangeCancelledAsksOnce()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                TurnOnInventoryTracking(screen);
+                DortaRex.GalsaNex.Objects.EnvironmentInfo.CurrentFacility.ShiftChangeMode = DortaRex.GalsaNex.Objects.Business.AssistedLivingCenter.ShiftChangeModeEnum.ShiftChangeAdvanced;
+                int asked = 0;
+                using (var cancel = new Timer { Interval = 100 })
+                {
+                    cancel.Tick += (s, e) => Application.OpenForms.OfType<AdvShiftChangeDialog>().Where(w => w.Visible && w.DialogResult == DialogResult.None)
+                        .ToList().ForEach(picker => { asked++; picker.DialogResult = DialogResult.Cancel; });
+                    cancel.Start();
+                    ((MainForm)screen.Window).ShowShiftChange();
+                    ScreenHost.Pump(1000);
+                }
+                Assert.Equal(1, asked);
+                Assert.Single(ScreenHost.Field<Panel>(screen.Window, "ContentPanel").Controls.OfType<HomeControl>());
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
+        /// <summary>
         /// Med Destruction (the control ShowMedDestruction makes for the witness who signs in, the nurse) for the facility
         /// administrator, once Facility Settings tracks inventory: saved without a reason it says what is missing; with the
         /// facility's method and reason it records the disposal, its witness, and takes it from the order's inventory. The order's units

@@ -208,6 +208,9 @@ namespace DortaRex.GalsaNex.UserControls
 
         private void ReconciliationListLoad(object sender, EventArgs e)
         {
+            // Mono raises Load again for a control disposed while its Load ran (the residents' picker cancelled: home shown).
+            if (IsDisposed)
+                return;
             DialogResult drProceed = DialogResult.None;
 
             // drProceed stays None when nothing is saved. Yes resumes the saved count, No or no
