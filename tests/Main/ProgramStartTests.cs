@@ -27,7 +27,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void FirstDataUsersSignInToTheirFacility()
         {
-            Assert.Equal("False;True Maple House;True,False;Cancel;Password Reset Information,Cannot Save User,0,True,True 2031;AM Ada: Lisinopril 10 mg tablet 08:00 MedicationTreatment Held,Refused;"
+            Assert.Equal("False;True Maple House;True,False;Cancel;Password Reset Information,Cannot Save User,0,The email address is invalid,True,True 2031;AM Ada: Lisinopril 10 mg tablet 08:00 MedicationTreatment Held,Refused;"
                 + "True Maple House;True;MAR,FACESHEET,RESIDENT_LIST,TAR,ADL,MED_CHECK_CYCLE_FILL", InProgram<Runner>(runner => runner.Run()));
         }
 
@@ -102,7 +102,7 @@ namespace GalsaNex.Tests.Main
             /// <summary>
             /// The question the sign-in asks (MainForm.DisplayPasswordResetConfig): Save with an answer but the list's
             /// '-- Select a question --' is refused and stores nothing (it stored the answer with no question and closed);
-            /// so is a mistyped e-mail address, with the user's rule (an Application Error, the answer stored); Remind Me Later puts it off a week.
+            /// so is a mistyped e-mail address, with the user's rule and its description (an Application Error, the answer stored); Remind Me Later puts it off a week.
             /// </summary>
             private static string PutOffPasswordReset()
             {
@@ -120,7 +120,7 @@ namespace GalsaNex.Tests.Main
                             Named("Save").PerformClick();
                         },
                         () => Named("Remind Me Later").PerformClick());
-                    asked += "," + errors.Errors.Count;
+                    asked += "," + errors.Errors.Count + "," + ScreenHost.Field<User>(dialog, "_user").BrokenRulesCollection;
                 }
                 asked += "," + (ObjectsDatabase.Scalar("SELECT PasswordResetAnswer IS NULL FROM Users WHERE Username = 'nurse'") == "1")
                     + "," + (new UserPreferenceHelper(UserIdentity.LoggedInUser.ContactGUID).IgnoreResetDate == DateTime.Today.AddDays(7)) + " ";

@@ -21,10 +21,13 @@ namespace DortaRex.GalsaNex.Objects.Utils
                 : base(propertyName)
             {
                 Pattern = pattern;
-                Description = description;
+                Description = InvalidDescription = description;
             }
 
             public string Pattern { get; }
+
+            /// <summary>The description of a broken rule (each run of a rule starts with none).</summary>
+            public string InvalidDescription { get; }
         }
 
         /// <summary>
@@ -45,13 +48,16 @@ namespace DortaRex.GalsaNex.Objects.Utils
 
         /// <summary>
         /// Business rule: the property named by the arguments holds valid e-mail addresses. A
-        /// broken rule keeps the description given to the arguments.
+        /// broken rule gets the description given to the arguments.
         /// </summary>
         public static bool EMailsValidation(object target, RuleArgs e)
         {
             var args = (PaternMatchRulesArgs)e;
             string value = (string)target.GetType().GetProperty(e.PropertyName).GetValue(target, null);
-            return BasicEMailsValidation(value, args.Pattern);
+            if (BasicEMailsValidation(value, args.Pattern))
+                return true;
+            e.Description = args.InvalidDescription;
+            return false;
         }
     }
 }
