@@ -10,6 +10,7 @@ using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Controls.Simple;
 using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Forms;
 using GalsaNex.Tests.Controls;
 using DortaRex.GalsaNex.UserControls;
 using GalsaNex.Tests.Objects;
@@ -56,7 +57,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void ManageUsersAddsAUserWithARoleEditsHerAndResetsHerPassword()
         {
-            Assert.Equal("Admin,Fran,Cook,Carla,Nurse,Nora;You must enter initials for this user.;True;User True",
+            Assert.Equal("Admin,Fran,Cook,Carla,Nurse,Nora;You must enter initials for this user.;True;User True;Visible True",
                 ProgramStartTests.InProgram<Runner>(runner => runner.ManageUsers()));
         }
 
@@ -66,6 +67,7 @@ namespace GalsaNex.Tests.Main
             /// Manage Users: New (a name, a password and the nurse role) saved first without initials, then with them; the
             /// user listed, picked, her first name edited and saved; picked again, her password reset; she signs in with it. Her
             /// "Require password reset at next login", ticked as she was made, is in the change log (its SQL Server batch failed on SQLite).
+            /// Then a role with Reset Passwords alone is offered the screen.
             /// </summary>
             public string ManageUsers() => Admin(() =>
             {
@@ -92,8 +94,26 @@ namespace GalsaNex.Tests.Main
                     return string.Join(",", users.Items.Select(i => i.SubItems[0]));
                 });
                 return made + ";" + UserPrincipal.Login("carlcook", "Cook#2025", null, null, 20, true) + ";" + ObjectsDatabase.Scalar("SELECT c.ObjectType || ' ' || d.ToValue"
-                    + " FROM tblChangeLogDetail d JOIN tblChangeLog c ON c.GUID = d.ChangeGUID WHERE d.FieldName = 'ForcePasswordChange'");
+                    + " FROM tblChangeLogDetail d JOIN tblChangeLog c ON c.GUID = d.ChangeGUID WHERE d.FieldName = 'ForcePasswordChange'")
+                    + ";" + OfferedToResetPasswordsAlone();
             });
+
+            /// <summary>
+            /// The nurse's role given Reset Passwords (71) and not Edit Users: the Admin menu offers her Manage Users (its
+            /// screen then resets passwords only), as the main window's rights set it at sign-in.
+            /// </summary>
+            static string OfferedToResetPasswordsAlone()
+            {
+                ObjectsDatabase.Exec("UPDATE Role SET PermissionsMask = @p0 WHERE Role = 'NURSE'", ".AA......A......A..................A".PadRight(71, '.') + "A");
+                return MenuAndGroupScreensTests.Runner.SignedIn("nurse", "Nurse#2024", () =>
+                {
+                    var form = new MainForm();
+                    typeof(MainForm).GetMethod("ApplyAuthorizationRules", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+                    var item = (RadMenuItem)typeof(MainForm).GetField("UsersMaintMenuItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    return item.Visibility + " " + typeof(ManageUsers).GetField("_passwordResetOnly", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .GetValue(new ManageUsers(EnvironmentInfo.CurrentFacility));
+                });
+            }
 
             /// <summary>
             /// The Notification Center's rules: New Rule's wizard (its first template, OK) lists the rule, which its Enabled box,

@@ -539,7 +539,8 @@ namespace DortaRex.GalsaNex.Forms
         private void ApplyAuthorizationRules()
         {
             UserIdentity user = UserIdentity.LoggedInUser;
-            bool userManagementAllowed = user.IsAllowed(global::GalsaNex.Security.SecurityRight.EditUsers);
+            // Manage Users takes either right: ResetPasswords alone opens it to reset passwords only (ManageUsers.SecurityCheck).
+            bool userManagementAllowed = user.IsAllowed(global::GalsaNex.Security.SecurityRight.EditUsers) || user.IsAllowed(global::GalsaNex.Security.SecurityRight.ResetPasswords);
             // One right in the group is enough to show the settings menu.
             bool facilitySetupAllowed = user.IsAllowedAny(global::GalsaNex.Security.SecurityGroup.FacilityAdmin);
             miSettings.Visibility = facilitySetupAllowed ? ElementVisibility.Visible : ElementVisibility.Collapsed;
