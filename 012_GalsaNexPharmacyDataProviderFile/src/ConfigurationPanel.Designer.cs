@@ -105,6 +105,8 @@ namespace GalsaNex.Pharmacy.DataProvider.FileMonitor
             this.numDelaySeconds.Size = new System.Drawing.Size(60, 20);
             this.numDelaySeconds.TabIndex = 6;
             this.numDelaySeconds.Maximum = new decimal(new int[] { 3600, 0, 0, 0 });
+            // The monitor's scan timer takes the delay as its interval, which must be above 0.
+            this.numDelaySeconds.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
             this.numDelaySeconds.ValueChanged += new System.EventHandler(this.OptionHasChanged);
             this.numDelaySeconds.Validating += new System.ComponentModel.CancelEventHandler(this.txtData_Validating);
             // 

@@ -42,7 +42,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         [Fact]
         public void AdvancedConfigurationSavesTheInterfacesSettings()
         {
-            Assert.Equal("File Monitor Provider /tmp;<DelaySeconds>5</DelaySeconds>;Select from a User...,Display User assigned to this Code...;"
+            Assert.Equal("File Monitor Provider /tmp;delay 1;<DelaySeconds>5</DelaySeconds>;Select from a User...,Display User assigned to this Code...;"
                 + "0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01", AdminCenter.Run<Runner>(runner => runner.InterfaceSettings()));
         }
 
@@ -102,7 +102,13 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     var dialog = Application.OpenForms.Cast<Form>().Single(f => f.Text == "File Monitor Provider");
                     var panel = MenuAndGroupScreensTests.Runner.All(dialog).OfType<UserControl>().Single();
                     folder = ScreenHost.Field<TextBox>(panel, "txtMonitorFolder").Text;
-                    ScreenHost.Field<NumericUpDown>(panel, "numDelaySeconds").Value = 5;
+                    // A delay of 0 typed and left: the monitor's timer takes no 0 interval (the service's file monitor
+                    // scanned once and never again), so the box keeps 1 at least.
+                    var delay = ScreenHost.Field<NumericUpDown>(panel, "numDelaySeconds");
+                    delay.Text = "0";
+                    dialog.ValidateChildren();
+                    folder += ";delay " + delay.Value;
+                    delay.Value = 5;
                     AdminCenter.Press(dialog, "OK");
                 });
                 var profile = MenuAndGroupScreensTests.Runner.All(screen).OfType<PharmacyProfile>().Single();
