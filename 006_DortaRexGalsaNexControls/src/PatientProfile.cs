@@ -781,6 +781,8 @@ namespace DortaRex.GalsaNex.Controls
 			if(Patient != null)
 			{
 				Patient.CancelEdit();
+				// .NET's binding begins an edit again with the next value typed, Mono's not: a second Cancel undid nothing.
+				Patient.BeginEdit();
 				cbMedCart.SelectedValue = Patient.CartGuid;
 				// CancelEdit restores the values, but the cart combos are set again by hand and
 				// the presence layout is refreshed.

@@ -68,6 +68,10 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<Control>(profile, "txtDiet").Text = "Low salt";
                 ScreenHost.Field<RadButton>(profile, "UndoButton").PerformClick();
                 Assert.True(string.IsNullOrEmpty(profile.Patient.Diet), profile.Patient.Diet);
+                // Typed and cancelled again, undone again (Mono's binding began no edit after a Cancel: the second undid nothing).
+                ScreenHost.Field<Control>(profile, "txtDiet").Text = "Soft food";
+                ScreenHost.Field<RadButton>(profile, "UndoButton").PerformClick();
+                Assert.True(string.IsNullOrEmpty(profile.Patient.Diet), profile.Patient.Diet);
                 Assert.Equal("tabItemProfile,tabItemVitals,tabItemInfo,tabItemContacts,tabDocuments",
                     string.Join(",", ScreenHost.Field<RadPageView>(residents, "tabStripPatientProfile").TabPages.Cast<TabPage>().Select(p => p.Name)));
                 // Her photo's Add/Change opens the photo dialog (Mono's binding wrote her empty carts and pharmacy as DBNull).
