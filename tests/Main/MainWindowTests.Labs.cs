@@ -30,7 +30,8 @@ namespace GalsaNex.Tests.Main
         /// colours while drawing it repainted the list without end: the window froze); collected in today's AM pass, it stands
         /// on the Dashboard's Lab Results with its components (its period, shown as the last 15 days, left today out), and its results entered in her Labs history show there; Other
         /// Result lists the components of the lab type picked (their table lacked the IsDeleted its list reads), and its
-        /// result saved is listed in her history (the history's query left out a result marked "Outside Result"); her Labs
+        /// result saved is listed in her history (the history's query left out a result marked "Outside Result"); the order editor's
+        /// Enter Result... records her blood count's collection (it offered a lab type and saved a new outside order); her Labs
         /// reopened on that result's PRN order, a new order's schedule has its Add in sight (it stood past the right edge).
         /// </summary>
         [Fact]
@@ -150,6 +151,25 @@ namespace GalsaNex.Tests.Main
                 var shown = MenuAndGroupScreensTests.Runner.All(labs).OfType<DataGridView>().Single();
                 int count = labs.ChildRows.ToList().FindIndex(r => ((PatientLabInfo)r.DataBoundItem).Results.Contains("\n"));
                 Assert.True(shown.Rows[count].Height >= 2 * shown.Font.Height, shown.Rows[count].Height + " px");
+
+                // The blood count opened in her lab orders, the editor's Enter Result... records its newer collection with its lab type's
+                // components, listed in her history (the dialog offered a lab type and saved a new outside order).
+                var editor = ScreenHost.Field<RadPageViewPage>(AdasPage(screen, alc => { }, "PatientTabStrip", "tabLabs"), "pageLabOrders").Controls.OfType<LabOrdersControl>().Single();
+                ScreenHost.Field<ListView>(editor, "lvwLabOrders").Items.Cast<ListViewItem>().Single(i => i.SubItems[3].Text != "PRN").Selected = true;
+                ScreenHost.Pump(300);
+                string asked = null;
+                ScreenHost.Answer<LabResultsUpdateFrm>(dialog =>
+                {
+                    var values = ScreenHost.Field<DataGridView>(dialog, "gridComponents");
+                    asked = ScreenHost.Field<ComboBox>(dialog, "cboLabType").Visible + " " + string.Join(",", values.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+                    foreach (DataGridViewRow row in values.Rows) row.Cells[1].Value = "5.4";
+                    if (values.Rows.Count == 0) dialog.Close(); else ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
+                });
+                ScreenHost.Field<RadButton>(ScreenHost.Field<TreatmentEditControl>(editor, "treatmentEditControl1"), "btnEnterResult").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("False HGB,WBC", asked);
+                Assert.Equal("2 HGB 5.4,WBC 5.4", ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblTreatment WHERE OrderTypeCode = 'L'") + " " + string.Join(",",
+                    PatientLabInfoList.Get(Ada).First().Components.Select(c => c.EntryName + " " + c.RawResult)));
 
                 // Her Labs reopened on the outside result's PRN order: a new order's schedule keeps Add in sight (Mono had left it
                 // where the PRN label first hid it, past the right edge).

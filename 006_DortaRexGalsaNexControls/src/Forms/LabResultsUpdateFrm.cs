@@ -53,7 +53,16 @@ namespace DortaRex.GalsaNex.Controls.Forms
         public LabResultsUpdateFrm(LabResultInfoForUpdate info, DisplayMode mode)
         {
             _info = info;
-            _mode = mode;
+            // Opened on a lab order (the order editor's Enter Result): the result of its latest collection still without one.
+            var collection = mode == DisplayMode.CreateNewForAnyLab && info.TreatmentGuid != Guid.Empty
+                ? PatientLabInfoList.Get(info.PatientGuid).FirstOrDefault(l => l.TreatmentGuid == info.TreatmentGuid && !l.HasResult) : null;
+            _mode = collection == null ? mode : DisplayMode.CreateNewForProvidedLab;
+            if (collection != null)
+            {
+                info.TreatmentResultGuid = collection.TreatmentResultGuid;
+                info.CollectedTime = collection.Collected;
+                info.Components.AddRange(collection.Components.Select(c => new ComponentsInfo { Name = c.EntryName, Type = c.EntryType, LabTypeComponentId = c.LabTypeComponentId, RawResult = "" }));
+            }
             InitializeComponent();
 
             Caption = mode == DisplayMode.UseExistedLabAndResult ? "Edit Lab Result" : "Enter Lab Result";
@@ -64,7 +73,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             txtNotes.Text = info.Notes;
 
             // Only an outside result has its lab type and collection time chosen here.
-            var anyLab = mode == DisplayMode.CreateNewForAnyLab;
+            var anyLab = _mode == DisplayMode.CreateNewForAnyLab;
             cboLabType.Visible = anyLab;
             lblLab.Visible = !anyLab;
             dtpCollected.Enabled = anyLab;
