@@ -236,6 +236,9 @@ namespace GalsaNex.Tests.Main
                 ((MedCheckListControl)ScreenHost.Field<Control>(receive, "_medCheckList")).PickupEntry();
                 var received = ScreenHost.Field<RadGridView>(ScreenHost.Field<Control>(receive, "_medCheckList"), "gridView");
                 Assert.Equal("Tablet", received.Rows.Single().Cells["GiveUnits"].Value);
+                // 'Qty Recvd' stands on its two lines (the header row held one: 'Qty').
+                var header = ScreenHost.Field<DataGridView>(received, "view");
+                Assert.True(header.ColumnHeadersHeight >= 2 * header.Font.Height, header.ColumnHeadersHeight.ToString());
                 // The Flag cell's list holds the facility's flags (the set of their names was no list to the stand-in: none), the one
                 // picked is stored, and the list opened again shows it (not the first).
                 received.CurrentColumn = received.Columns["Flag"];

@@ -364,6 +364,10 @@ namespace Telerik.WinControls.UI
                     c.HeaderCell.SortGlyphDirection = column.SortOrder == RadSortOrder.Ascending ? SortOrder.Ascending : column.SortOrder == RadSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
                     view.Columns.Add(c);
                 }
+                // A header of two lines ("Qty\r\nRecvd") is shown whole, as the header row grows to hold it.
+                var lines = view.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText.Split('\n').Length).DefaultIfEmpty(1).Max();
+                if (lines > 1 && view.ColumnHeadersHeightSizeMode != DataGridViewColumnHeadersHeightSizeMode.DisableResizing)
+                    view.ColumnHeadersHeight = Math.Max(view.ColumnHeadersHeight, lines * view.Font.Height + 8);
             }
             finally { syncing = false; }
             if (MasterTemplate.IsBound || Rows.Count > 0) MasterTemplate.Refresh();
