@@ -22,7 +22,7 @@ namespace GalsaNex.Tests.Main
         /// port of this computer, where the application server stand-in answers): the menu item is offered for the EditRoles
         /// right when the online probe reaches that server (MainForm.4.cs), which also serves the system message beside it;
         /// then, as the roles screen does, a new role with its title and a right is saved, the facility administrator made its member, and
-        /// the facility's custom roles list it.
+        /// the facility's custom roles list it; a built-in role hidden with Show/Hide... leaves the facility's list.
         /// </summary>
         [Fact]
         public void RoleWithRightsAndAMemberWhenTheApplicationServerAnswers()
@@ -38,7 +38,7 @@ namespace GalsaNex.Tests.Main
             try
             {
                 using (new ApplicationServer.ApplicationServer(url, site))
-                    Assert.Equal("True;Upgrade tonight;Facility Administrator,Med Tech,Nurse;True;Admin",
+                    Assert.Equal("True;Upgrade tonight;Facility Administrator,Med Tech,Nurse;True;Admin;Pharmacy Data Entry|",
                         ProgramStartTests.InProgram<Runner>(runner => runner.Run(), text => text.Replace(portal, url)));
             }
             finally
@@ -73,9 +73,20 @@ namespace GalsaNex.Tests.Main
 
                     var listed = DataCache.GetRolesAndTeamsForOrg(OrganizationInfoForRoles.TryToCreateFromRealType(facility))
                         .Where(r => r.IsRole && !r.IsBuiltIn).Select(r => r.Title).OrderBy(t => t);
-                    return offered + ";" + RemoteSystemConfig.CurrentConfig?.SystemMessage + ";" + string.Join(",", listed)
+                    string result = offered + ";" + RemoteSystemConfig.CurrentConfig?.SystemMessage + ";" + string.Join(",", listed)
                         + ";" + Role.Get(role.Id).GetIsAllowed(SecurityRight.ReceiveMeds)
                         + ";" + string.Join(",", GetUsersForRoleCommand.GetUsersInfo(role).Select(c => c.LastName));
+
+                    // Show/Hide... moves a built-in role out of the selected ones, as the roles screen saves it: its list leaves it out.
+                    string BuiltIn() => string.Join(",", DataCache.GetRolesAndTeamsForOrg(OrganizationInfoForRoles.TryToCreateFromRealType(facility))
+                        .Where(r => r.IsBuiltIn).Select(r => r.Title));
+                    result += ";" + BuiltIn();
+                    var hidden = OrganizationHideRoleList.GetHiddenRolesAndTeams(facility.OrganizationId);
+                    hidden.HideRoleOrTeam(RoleList.GetByRoleName("PharmacyDataEntry").Id);
+                    hidden.ApplyEdit();
+                    hidden.Save();
+                    DataCache.ClearType<System.Collections.Generic.List<RoleInfo>>();
+                    return result + "|" + BuiltIn();
                 }
                 finally
                 {

@@ -224,9 +224,9 @@ namespace DortaRex.GalsaNex.Controls.Util
         public static List<RoleInfo> GetRolesAndTeamsForOrg(OrganizationInfoForRoles org)
         {
             // The org's DisableBuiltInRoles setting becomes the BuiltInFlag argument: true gives
-            // None, false gives IncludeAll.
+            // None, false the built-in roles the organization has not hidden (Roles' Show/Hide...).
             return ResilientCache.GetObject<List<RoleInfo>, int, Guid?, string, BuiltInFlag>(RoleList.GetForOrg, org.OrganizationId, org.DivisionId, org.Scope, org.DisableBuiltInRoles
-                ? BuiltInFlag.None : BuiltInFlag.IncludeAll);
+                ? BuiltInFlag.None : BuiltInFlag.IncludeOnlyVisible);
         }
 
         public static LabTypeList GetLabTypes(AssistedLivingCenter alc)
