@@ -2662,7 +2662,7 @@ CREATE TABLE Users (
     Salt BLOB,
     PasswordHash BLOB,
     Algorithm NVARCHAR(50),
-    Username NVARCHAR(320),
+    Username NVARCHAR(320) COLLATE NOCASE, -- sign-in names compare without case, as on SQL Server
     UserInitials NVARCHAR(4),
     TerminationDate DATETIME,
     Role NVARCHAR(255),
@@ -2697,7 +2697,7 @@ CREATE TABLE ws_WorkspaceUsers (
     UserContactGUID UNIQUEIDENTIFIER,
     WorkspaceUserId UNIQUEIDENTIFIER,
     WorkspaceEmail NVARCHAR(320),
-    WorkspaceUsername NVARCHAR(320),
+    WorkspaceUsername NVARCHAR(320) COLLATE NOCASE,
     AuthentificationType INT,
     CreationDate DATETIME,
     UpdateDate DATETIME,

@@ -65,7 +65,7 @@ namespace GalsaNex.Tests.Main
         {
             /// <summary>
             /// Manage Users: New (a name, a password and the nurse role) saved first without initials, then with them; the
-            /// user listed, picked, her first name edited and saved; picked again, her password reset; she signs in with it. Her
+            /// user listed, picked, her first name edited and saved; picked again, her password reset; she signs in with it (her name typed in other case: SQLite compared names by case). Her
             /// "Require password reset at next login", ticked as she was made, is in the change log (its SQL Server batch failed on SQLite).
             /// Then a role with Reset Passwords alone is offered the screen.
             /// </summary>
@@ -93,7 +93,7 @@ namespace GalsaNex.Tests.Main
                     Click(save);
                     return string.Join(",", users.Items.Select(i => i.SubItems[0]));
                 });
-                return made + ";" + UserPrincipal.Login("carlcook", "Cook#2025", null, null, 20, true) + ";" + ObjectsDatabase.Scalar("SELECT c.ObjectType || ' ' || d.ToValue"
+                return made + ";" + UserPrincipal.Login("CarlCook", "Cook#2025", null, null, 20, true) + ";" + ObjectsDatabase.Scalar("SELECT c.ObjectType || ' ' || d.ToValue"
                     + " FROM tblChangeLogDetail d JOIN tblChangeLog c ON c.GUID = d.ChangeGUID WHERE d.FieldName = 'ForcePasswordChange'")
                     + ";" + OfferedToResetPasswordsAlone();
             });
