@@ -68,7 +68,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void SideEffectIsAddedAndEdited()
         {
-            Assert.Equal("Drowsiness (daytime);True;True;", ProgramStartTests.InProgram<Runner>(runner => runner.SideEffects()));
+            Assert.Equal("Drowsiness (daytime);True;True;|Drowsiness (daytime);", ProgramStartTests.InProgram<Runner>(runner => runner.SideEffects()));
         }
 
         public class Runner : MarshalByRefObject
@@ -370,9 +370,17 @@ namespace GalsaNex.Tests.Main
             });
 
             /// <summary>A side effect added (New, its text, Save), then picked (Save greyed while nothing is changed), edited and saved;
-            /// the list ends inside the screen at 005's window size (it ran 103 pixels under the window's foot, its last entries hidden).</summary>
+            /// the list ends inside the screen at 005's window size (it ran 103 pixels under the window's foot, its last entries hidden).
+            /// The med pass's side effect box, filled before and after, offers it after (it read the list kept from before the save).</summary>
             public string SideEffects() => Admin(() =>
             {
+                Func<string> offered = () =>
+                {
+                    var box = new SideEffectsComboBox();
+                    box.Reset();
+                    return string.Join(",", box.Items.Cast<object>().Skip(1).Select(i => box.GetItemText(i)));
+                };
+                var before = offered();
                 var screen = new SideAffectsControl();
                 return OnForm(screen, () =>
                 {
@@ -389,7 +397,7 @@ namespace GalsaNex.Tests.Main
                     text.Text = "Drowsiness (daytime)";
                     button("Save").PerformClick();
                     return string.Join(",", list.Items.Cast<object>().Select(i => list.GetItemText(i))) + ";" + greyed
-                        + ";" + (list.Bottom <= list.Parent.ClientSize.Height);
+                        + ";" + (list.Bottom <= list.Parent.ClientSize.Height) + ";" + before + "|" + offered();
                 });
             });
 

@@ -104,6 +104,8 @@ namespace DortaRex.GalsaNex.UserControls
                 return;
             }
             _sideEffects = _sideEffects.Save();
+            // The med pass's side effect boxes read the facility's list kept in the data cache; after a save they read it again.
+            global::DortaRex.GalsaNex.Controls.Util.DataCache.ClearType<Objects.ReadOnly.Facility.SideEffectList>();
             BindList();
             Edit(null);
         }
