@@ -67,6 +67,9 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
                 // finally block restarts it unless StopMonitor has set the field to null.
                 _fileScanTimer.Stop();
                 var files = System.IO.Directory.GetFiles(MonitorFolder, "*." + FileExtension);
+                // Taken by name, as Windows lists a folder, so messages are imported in the order they were named
+                // (Mono lists a Linux folder in its own hash order).
+                Array.Sort(files, StringComparer.OrdinalIgnoreCase);
                 foreach (var f in files)
                 {
                     if (CanProcessFile(f))

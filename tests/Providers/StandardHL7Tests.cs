@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using GalsaNex.Pharmacy.DataInterface;
 using GalsaNex.Pharmacy.DataInterface.Commands;
@@ -48,22 +49,26 @@ namespace GalsaNex.Tests.Providers
         {
             string folder = Path.Combine(Path.GetTempPath(), "hl7files-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "order1.HL7"),
-                "MSH|^~\\&|PHARMSYS|PHARM|GalsaNex|FAC3|20240102120000||RDE^O11^RDE_O11|MSG10|P|2.5\r" +
-                "PID|1||P410||Cho^Min||19470707|F\r" +
-                "PV1|1|I|ST2^15\r" +
-                "ORC|NW||F410|||||||||||20240102080000\r" +
-                "TQ1|1|1|QD|0800|||20240102080000||R||One tablet in the morning\r" +
-                "RXE||NDC78^Amlodipine 5mg|1||TAB||||||||||RX4101\r");
+            // The pharmacy's second thoughts, one file each, named in the order it sent them: the order, its change, a
+            // second change, its discontinuation and its re-order.
+            string[] controls = { "NW", "XO", "XO", "DC", "NW" };
+            for (int i = 0; i < controls.Length; i++)
+                File.WriteAllText(Path.Combine(folder, "order" + (i + 1) + ".HL7"),
+                    "MSH|^~\\&|PHARMSYS|PHARM|GalsaNex|FAC3|20240102120000||RDE^O11^RDE_O11|MSG1" + i + "|P|2.5\r" +
+                    "PID|1||P410||Cho^Min||19470707|F\r" +
+                    "PV1|1|I|ST2^15\r" +
+                    "ORC|" + controls[i] + "||F410|||||||||||20240102080000\r" +
+                    "TQ1|1|1|QD|0800|||20240102080000||R||" + (i == 0 ? "One tablet in the morning" : "Message " + (i + 1)) + "\r" +
+                    "RXE||NDC78^Amlodipine 5mg|1||TAB||||||||||RX4101\r");
             var provider = ProviderTestHost.Load<IEventMonitorDataProvider>("GalsaNex.Pharmacy.DataProvider.HL7.Standard", "HL7FileMonitorDataProvider");
             provider.Config.SetValue("MonitorFolder", folder);
             provider.Config.SetValue("DelaySeconds", "0");
             var commands = HL7TestHost.Capture(provider);
-            string results = Path.Combine(folder, "order1.results");
+            string results = Path.Combine(folder, "order1.results"), last = Path.Combine(folder, "order5.results");
             provider.StartMonitor();
             try
             {
-                for (int i = 0; i < 200 && !(File.Exists(results) && File.ReadAllText(results).Contains("MSA")); i++)
+                for (int i = 0; i < 200 && !(File.Exists(last) && File.ReadAllText(last).Contains("MSA")); i++)
                     Thread.Sleep(100);
             }
             finally
@@ -72,9 +77,12 @@ namespace GalsaNex.Tests.Providers
             }
 
             Assert.Contains("MSA|AA|MSG10", File.ReadAllText(results));
-            TreatmentData order = Assert.Single(Assert.Single(commands).Patient.Treatments);
+            TreatmentData order = Assert.Single(commands[0].Patient.Treatments);
             Assert.Equal("Amlodipine 5mg", order.Title);
             Assert.Equal("RX4101", order.RXCode);
+            // The files are imported in the order of their names, so the last one sent is the one that stands.
+            Assert.Equal("NW One tablet in the morning|XO Message 2|XO Message 3|DC Message 4|NW Message 5",
+                string.Join("|", commands.Select(c => Assert.Single(c.Patient.Treatments)).Select(t => t.OrderControl + " " + t.Instructions)));
             Directory.Delete(folder, true);
         }
     }
