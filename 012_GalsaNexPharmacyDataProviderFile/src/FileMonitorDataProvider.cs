@@ -143,8 +143,9 @@ namespace GalsaNex.Pharmacy.DataProvider.FileMonitor
             {
                 files.AddRange(dirInfo.GetFiles("*." + FileExtension, SearchOption.TopDirectoryOnly));
                 // Files are walked oldest first, so when two files share a facility ID the later
-                // one in the loop is always the newer one and replaces the entry kept so far.
-                foreach (FileInfo fileinfo in files.OrderBy(f => f.LastWriteTimeUtc))
+                // one in the loop is always the newer one and replaces the entry kept so far. Files written
+                // at one time go by name, as Windows lists a folder (Mono lists a Linux folder in hash order).
+                foreach (FileInfo fileinfo in files.OrderBy(f => f.LastWriteTimeUtc).ThenBy(f => f.Name, StringComparer.OrdinalIgnoreCase))
                 {
                     file = fileinfo.FullName;
                     if (CanProcessFile(fileinfo.FullName))

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using GalsaNex.Pharmacy.DataInterface;
 using GalsaNex.Pharmacy.DataInterface.Commands;
@@ -26,11 +27,20 @@ namespace GalsaNex.Tests.Providers
             File.WriteAllText(Path.Combine(folder, "fac1.command"),
                 "<Facility FacilityId='FAC1'><PatientList><Patient><PatientId>P300</PatientId><FirstName>Ruth</FirstName><LastName>Hale</LastName>" +
                 "<TreatmentList><Treatment><Title>Warfarin 2mg</Title><RXCode>RX3001</RXCode></Treatment></TreatmentList></Patient></PatientList></Facility>");
+            // The pharmacy's later files of the same facility, written at one time (as a copy or unzip that keeps their
+            // times leaves them), each one changing the order's instructions again.
+            for (int i = 2; i <= 4; i++)
+                File.WriteAllText(Path.Combine(folder, "fac" + i + ".command"), File.ReadAllText(Path.Combine(folder, "fac1.command"))
+                    .Replace("</Title>", "</Title><Instructions>Change " + i + "</Instructions>"));
+            DateTime written = DateTime.UtcNow.AddMinutes(-1);
+            foreach (string file in Directory.GetFiles(folder))
+                File.SetLastWriteTimeUtc(file, written);
+            var commands = new System.Collections.Generic.List<UpdateFacilityCommand>();
             UpdateFacilityCommand received = null;
             provider.UpdateData += (sender, type, xml) =>
             {
-                received = (UpdateFacilityCommand)UpdateDataCommand.LoadCommandData(xml);
-                CommandResult result = received.CreateResults();
+                commands.Add((UpdateFacilityCommand)UpdateDataCommand.LoadCommandData(xml));
+                CommandResult result = commands[commands.Count - 1].CreateResults();
                 result.SetStatus(StatusCodeEnum.Success);
                 return result.ToXMLString();
             };
@@ -38,10 +48,13 @@ namespace GalsaNex.Tests.Providers
             string resultFile = Path.Combine(folder, "fac1.results");
             provider.StartMonitor();
             var clock = Stopwatch.StartNew();
-            while (!File.Exists(resultFile) && clock.Elapsed.TotalSeconds < 30) Thread.Sleep(200);
+            while (!File.Exists(Path.Combine(folder, "fac4.results")) && clock.Elapsed.TotalSeconds < 30) Thread.Sleep(200);
             Thread.Sleep(200);
             provider.StopMonitor();
 
+            // They are handed on in the order of their names, so the last change is the one that stands.
+            Assert.Equal("fac1.command,fac2.command,fac3.command,fac4.command", string.Join(",", commands.Select(c => c.Tag.Replace("File: ", ""))));
+            received = commands[0];
             Assert.NotNull(received);
             Assert.Equal("FAC1", received.FacilityId);
             Assert.Equal("File: fac1.command", received.Tag);
