@@ -153,7 +153,7 @@ namespace DortaRex.GalsaNex.Forms
 				mnuInvCycleFill.Enabled = (BaseControl.IsAllowed(SecurityRight.ReceiveMeds) && !UserIdentity.LoggedInUser.IsRestrictedUser);
 				mnuInvReceiveMeds.Enabled = BaseControl.IsAllowed(SecurityRight.ReceiveMeds);
 				mnuInvShiftChange.Enabled = BaseControl.IsAllowed(SecurityRight.RecordShiftChange);
-				mnuFacilityTasks.Enabled = BaseControl.IsAllowed(SecurityRight.ViewDashboard);
+				mnuFacilityTasks.Enabled = BaseControl.IsAllowed(SecurityRight.EditOrgTask);
 				mnuPatientCycleChangeover.Enabled = BaseControl.IsAllowed(SecurityRight.EditOrders);
 				mnuPatientCycleChangeover.Visibility = (EnvironmentInfo.FeatureList.CycleSettings ? ElementVisibility.Visible : ElementVisibility.Collapsed);
 				mnuStockInventory.Visibility = ((EnvironmentInfo.FeatureList.StockInventory && _alc.EnableStockInventory) ? ElementVisibility.Visible : ElementVisibility.Collapsed);

@@ -339,7 +339,7 @@ namespace DortaRex.GalsaNex.Forms
             this.miChangePassword.Enabled = !offline;
             // Facility tasks also need the read right, so going back online does not enable them
             // for users without it.
-            this.mnuFacilityTasks.Enabled = !offline && UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.ViewDashboard);
+            this.mnuFacilityTasks.Enabled = !offline && UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.EditOrgTask);
             this.mnuUserPreferences.Enabled = !offline;
             this.UsersMaintMenuItem.Enabled = !offline;
             this.mnuAdminRoles.Enabled = !offline;
