@@ -49,7 +49,9 @@ namespace GalsaNex.Tests.Main
         /// RecordDisposition, has Cycle Fill, Med Disposition and Receive Meds greyed, the facility administrator nothing. Her
         /// Dashboard button opens the facility dashboard, whose panels pick the facility by the program's GUID
         /// (BaseDashboardControl.Organization reads it from the entry assembly, here the test runner's): 005 had none, and
-        /// every panel of the dashboard failed on it.
+        /// every panel of the dashboard failed on it. The nurse given Record Vital Signs (48) and no other charting right (her
+        /// role's other rights blank, as the role editor saves them, so none falls back on Record Medications) has Charting lit,
+        /// as its Vital Sign item is offered (it was greyed: the button took only the notes, behavior, observation and bowel rights).
         /// </summary>
         [Fact]
         public void HomeScreenButtonsAreGreyedOnlyForAMissingRight()
@@ -59,6 +61,8 @@ namespace GalsaNex.Tests.Main
             {
                 Assert.Equal("1,1,1,1,1,0,0,0", Buttons(screen, "nurse", "Nurse#2024"));
                 Assert.Equal("1,1,1,1,1,1,1,1", Buttons(screen, "facilityadmin", "Admin#2024"));
+                ObjectsDatabase.Exec("UPDATE Role SET PermissionsMask = @p0 WHERE Role = 'NURSE'", ".AA......A......A..................A".PadRight(48) + "A".PadRight(24));
+                Assert.Equal("1,1,1,1,1,0,0,0", Buttons(screen, "nurse", "Nurse#2024"));
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -96,6 +96,7 @@ namespace DortaRex.GalsaNex.UserControls
             || IsAllowed(global::GalsaNex.Security.SecurityRight.RecordBehaviors)
             || IsAllowed(global::GalsaNex.Security.SecurityRight.RecordObservation)
             || IsAllowed(global::GalsaNex.Security.SecurityRight.RecordBowelHealthAndIntakeOutput)
+            || IsAllowed(global::GalsaNex.Security.SecurityRight.RecordVitals)
             ;
             btnAdminDropDown.Enabled = IsAllowedAny(global::GalsaNex.Security.SecurityGroup.FacilityAdmin)
                 || IsAllowedAny(global::GalsaNex.Security.SecurityGroup.Other);
@@ -989,6 +990,7 @@ namespace DortaRex.GalsaNex.UserControls
             || IsAllowed(global::GalsaNex.Security.SecurityRight.RecordBehaviors)
             || IsAllowed(global::GalsaNex.Security.SecurityRight.RecordObservation)
             || IsAllowed(global::GalsaNex.Security.SecurityRight.RecordBowelHealthAndIntakeOutput)
+            || IsAllowed(global::GalsaNex.Security.SecurityRight.RecordVitals)
             ;
 
             btnCycleChangeover.Enabled = !offline && IsAllowed(global::GalsaNex.Security.SecurityRight.EditOrders);
