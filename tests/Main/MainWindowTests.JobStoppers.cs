@@ -278,5 +278,37 @@ namespace GalsaNex.Tests.Main
                 Assert.Empty(screen.Errors);
             }));
         }
+
+        /// <summary>
+        /// Admin > Facility Tasks is lit only for the right its Task Center takes (Edit Facility Tasks, 55), as the sign-in
+        /// (InitializeApplication) and going online set it: the nurse given View Dashboard (24) has it greyed (it was lit, and
+        /// the Task Center answered "You are not authorized to perform this action (EditOrgTask)"); given Edit Facility Tasks
+        /// too, it opens the Task Center.
+        /// </summary>
+        [Fact]
+        public void FacilityTasksIsLitOnlyForItsTaskCentersRight()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                string Offered(bool open, params int[] rights)
+                {
+                    char[] mask = ".AA......A......A..................A".PadRight(72).ToCharArray();
+                    foreach (int right in rights) mask[right] = 'A';
+                    ObjectsDatabase.Exec("UPDATE Role SET PermissionsMask = @p0 WHERE Role = 'NURSE'", new string(mask));
+                    Assert.True(UserPrincipal.Login("nurse", "Nurse#2024", null, null, 20, true));
+                    typeof(MainForm).GetMethod("InitializeApplication", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen.Window, new object[] { true, false, false, false });
+                    var item = ScreenHost.Field<RadMenuItem>(screen.Window, "mnuFacilityTasks");
+                    bool signedIn = item.Enabled;
+                    typeof(MainForm).GetMethod("UpdateFormOfflineState", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen.Window, new object[] { false });
+                    // Opened only where it should open: the Task Center's refusal is a modal alert.
+                    if (open && item.Enabled) item.PerformClick();
+                    ScreenHost.Pump(500);
+                    return signedIn + " " + item.Enabled + " " + ScreenHost.Field<Panel>(screen.Window, "ContentPanel").Controls.OfType<TaskCenter>().Any();
+                }
+                Assert.Equal("False False False", Offered(false, 24));
+                Assert.Equal("True True True", Offered(true, 24, 55));
+                Assert.Empty(screen.Errors);
+            }));
+        }
     }
 }
