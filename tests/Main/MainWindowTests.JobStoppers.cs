@@ -15,6 +15,7 @@ using DortaRex.GalsaNex.Forms;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Security;
+using DortaRex.GalsaNex.Objects.Business.UserDataAccessActivity;
 using DortaRex.GalsaNex.Objects.Commands;
 using DortaRex.GalsaNex.UserControls;
 using GalsaNex.Tests.Controls;
@@ -296,6 +297,9 @@ namespace GalsaNex.Tests.Main
                     foreach (int right in rights) mask[right] = 'A';
                     ObjectsDatabase.Exec("UPDATE Role SET PermissionsMask = @p0 WHERE Role = 'NURSE'", new string(mask));
                     Assert.True(UserPrincipal.Login("nurse", "Nurse#2024", null, null, 20, true));
+                    // Stopped first, as the program's facility switch does (else their threads outlive the run).
+                    ReminderMonitor.Stop();
+                    UserActivityLogger.Stop();
                     typeof(MainForm).GetMethod("InitializeApplication", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen.Window, new object[] { true, false, false, false });
                     var item = ScreenHost.Field<RadMenuItem>(screen.Window, "mnuFacilityTasks");
                     bool signedIn = item.Enabled;
