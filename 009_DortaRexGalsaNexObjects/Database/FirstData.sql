@@ -336,3 +336,23 @@ INSERT INTO DrugInteraction (DispensableDrugId1, DispensableDrugId2, SeverityId,
 INSERT INTO BnfDrug (VmpId, AmppId, VmppId, Title, DrugForm, DrugStrength, PackTitle, BrandTitle) VALUES
     ('318953003', '1313211000001100', '1099011000001100', 'Lisinopril 10mg tablets', 'Tablet', '10mg', '28 tablet', 'Zestril 10mg tablets'),
     ('322236009', '1437911000001100', '1056211000001100', 'Paracetamol 500mg tablets', 'Tablet', '500mg', '32 tablet', 'Panadol 500mg tablets');
+
+-- The route codes pharmacies send (HL7 table 0162) mapped to the order's routes, for the interface's imports.
+INSERT INTO RouteCodeMap (Id, RouteCode, Synonym) VALUES
+    ('5e0c7a10-2b3d-4f5e-8a9b-0c1d2e3f4a01', 'Oral', 'PO'),
+    ('5e0c7a10-2b3d-4f5e-8a9b-0c1d2e3f4a02', 'Sublingual', 'SL'),
+    ('5e0c7a10-2b3d-4f5e-8a9b-0c1d2e3f4a03', 'Buccal', 'BUC'),
+    ('5e0c7a10-2b3d-4f5e-8a9b-0c1d2e3f4a04', 'Topical', 'TP'),
+    ('5e0c7a10-2b3d-4f5e-8a9b-0c1d2e3f4a05', 'Transdermal', 'TD'),
+    ('5e0c7a10-2b3d-4f5e-8a9b-0c1d2e3f4a06', 'Intramuscular', 'IM'),
+    ('5e0c7a10-2b3d-4f5e-8a9b-0c1d2e3f4a07', 'Intravenous', 'IV'),
+    ('5e0c7a10-2b3d-4f5e-8a9b-0c1d2e3f4a08', 'Subcutaneous', 'SC'),
+    ('5e0c7a10-2b3d-4f5e-8a9b-0c1d2e3f4a09', 'Intradermal', 'ID'),
+    ('5e0c7a10-2b3d-4f5e-8a9b-0c1d2e3f4a10', 'Rectal', 'PR'),
+    ('5e0c7a10-2b3d-4f5e-8a9b-0c1d2e3f4a11', 'Vaginal', 'VG'),
+    ('5e0c7a10-2b3d-4f5e-8a9b-0c1d2e3f4a12', 'Nasal', 'NS'),
+    ('5e0c7a10-2b3d-4f5e-8a9b-0c1d2e3f4a13', 'Ophthalmic', 'OP'),
+    ('5e0c7a10-2b3d-4f5e-8a9b-0c1d2e3f4a14', 'OTIC', 'OT'),
+    ('5e0c7a10-2b3d-4f5e-8a9b-0c1d2e3f4a15', 'RespiratoryInhale', 'IH'),
+    ('5e0c7a10-2b3d-4f5e-8a9b-0c1d2e3f4a16', 'GTube', 'GT'),
+    ('5e0c7a10-2b3d-4f5e-8a9b-0c1d2e3f4a17', 'JTube', 'JJ');

@@ -27,7 +27,8 @@ namespace GalsaNex.Tests.InterfaceService
             string serviceConfig = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "JalleZa.exe.config");
             string messages = ProgramStartTests.InProgram<Runner>(runner => runner.Run(), text => File.ReadAllText(serviceConfig));
             Assert.Contains("Starting upload of Facility 'Maple House'", messages);
-            Assert.EndsWith("Ortiz physicians: 1\nP401 residents: 1", messages);
+            // The route the pharmacy sends as its code (PO) is stored as the order's route (Oral), through the first data's route code map.
+            Assert.EndsWith("Ortiz physicians: 1\nP401 residents: 1\nRX9001 route: Oral", messages);
         }
 
         public class Runner : MarshalByRefObject
@@ -52,7 +53,7 @@ namespace GalsaNex.Tests.InterfaceService
                     };
                     // A PRN order of the pharmacy's, by its RX number and the physician the file names (none, or Lena Ortiz).
                     Func<string, string, string> order = (rx, physician) => "<Treatment><UniqueId>U" + rx + "</UniqueId><RXCode>" + rx + "</RXCode><Title>Order " + rx
-                        + "</Title><IsPRN>Y</IsPRN>" + (physician == null ? "" : "<PhysicianFirstName>Lena</PhysicianFirstName><PhysicianLastName>Ortiz</PhysicianLastName>") + "</Treatment>";
+                        + "</Title><IsPRN>Y</IsPRN><Route>PO</Route>" + (physician == null ? "" : "<PhysicianFirstName>Lena</PhysicianFirstName><PhysicianLastName>Ortiz</PhysicianLastName>") + "</Treatment>";
                     drop("maple", "P400", order("RX9001", null));
                     var message = new XmlDocument();
                     message.LoadXml("<GetStatusMessages TypeName='" + typeof(GetStatusMessagesCommand).FullName + "' />");
@@ -65,7 +66,8 @@ namespace GalsaNex.Tests.InterfaceService
                     // A new physician named on the unchanged order and on a new one of the same file is added once.
                     drop("third", "P400", order("RX9001", "Ortiz") + order("RX9002", "Ortiz"));
                     return messages + "\nOrtiz physicians: " + ObjectsDatabase.Scalar("SELECT count(*) FROM Physician WHERE LastName = 'Ortiz'")
-                        + "\nP401 residents: " + ObjectsDatabase.Scalar("SELECT count(*) FROM tblPatient WHERE PharmacyPatientCode = 'P401'");
+                        + "\nP401 residents: " + ObjectsDatabase.Scalar("SELECT count(*) FROM tblPatient WHERE PharmacyPatientCode = 'P401'")
+                        + "\nRX9001 route: " + ObjectsDatabase.Scalar("SELECT RouteCode FROM tblTreatment WHERE PharmacyRXCode = 'RX9001'");
                 }
                 finally
                 {
