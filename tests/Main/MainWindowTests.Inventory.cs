@@ -191,7 +191,7 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// Receive Meds (the source picked, the resident's order picked with Return and the quantity received, a med entered by hand with Return, Done) and Cycle Fill (the
         /// order moved in by a double-click with its quantity, Finished) add to the order's inventory once Facility Settings tracks it;
-        /// Select Another... opens a fill picked with Return.
+        /// Select Another... opens a fill picked with Return. The cart's fill lists the delivery received in Add Deliveries.
         /// Cycle Fill's report button opens its printout, MED_CHECK_CYCLE_FILL (missing from the first data: "not found"), for the fill.
         /// The order's units its form (GiveUnits stored NULL), Receive Meds' Units cell shows the form (its list read the column as stored: blank).
         /// The quantity's dialog shows the current inventory whole with a form as long as 'TABLET, CHEWABLE' (it was cut after 'TABLET,').
@@ -283,6 +283,16 @@ namespace GalsaNex.Tests.Main
                 ObjectsDatabase.Exec("UPDATE tblTreatment SET DrugForm = 'TABLET, CHEWABLE'");
                 main.ShowCycleFill();
                 var fill = Content<CycleFillControl>(screen);
+                // Add Deliveries lists the delivery received above for the cart's fill (a delivery names no cart: the list, filtered
+                // by the fill's cart, was empty).
+                string deliveries = null;
+                ScreenHost.Answer<RetrieveMedCheckDeliveryDialog>(dialog =>
+                {
+                    deliveries = string.Join(",", ScreenHost.Field<ListView>(dialog, "lvDeliveries").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + " " + i.SubItems[3].Text));
+                    dialog.Close();
+                });
+                ScreenHost.Field<IButtonControl>(fill, "addDeliveryButton").PerformClick();
+                Assert.Equal("Main Street Pharmacy 2", deliveries);
                 var meds = ScreenHost.Field<RadGridView>(ScreenHost.Field<Control>(fill, "_medicationList"), "gridList");
                 meds.MasterTemplate.ExpandAll();
                 meds.CurrentRow = meds.Rows[0];

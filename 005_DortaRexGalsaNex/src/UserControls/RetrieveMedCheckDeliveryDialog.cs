@@ -10,9 +10,9 @@ using DortaRex.GalsaNex.Objects.ReadOnly;
 namespace DortaRex.GalsaNex.UserControls
 {
     /// <summary>
-    /// Picks received deliveries (of the cart given, or of all carts) whose medications the cycle
-    /// fill takes over. The ticks are kept in the selection list handed in, so the next opening
-    /// shows them again; OK gives the ticked deliveries.
+    /// Picks received deliveries (of the cart given or of no cart, as Receive Meds' are, or of all
+    /// carts) whose medications the cycle fill takes over. The ticks are kept in the selection list
+    /// handed in, so the next opening shows them again; OK gives the ticked deliveries.
     /// </summary>
     public class RetrieveMedCheckDeliveryDialog : SkinnedFormBase
     {
@@ -39,7 +39,7 @@ namespace DortaRex.GalsaNex.UserControls
             CancelButton = btnCancel;
             AcceptButton = btnOk;
 
-            _deliveries = MedCheckDeliveries.GetOrdered(cartGuid, false).ToList();
+            _deliveries = MedCheckDeliveries.GetOrdered(null, false).Where(d => cartGuid == null || d.CartGuid == null || d.CartGuid == cartGuid).ToList();
             foreach (var delivery in _deliveries)
             {
                 var info = new MedCheckDeliveryInfo(delivery);
