@@ -72,6 +72,10 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<Control>(profile, "txtDiet").Text = "Soft food";
                 ScreenHost.Field<RadButton>(profile, "UndoButton").PerformClick();
                 Assert.True(string.IsNullOrEmpty(profile.Patient.Diet), profile.Patient.Diet);
+                // Her primary pharmacy picked is hers (Mono's binding heard no change of the box: Save stayed greyed, none stored).
+                var pharmacy = ScreenHost.Field<SupplierComboBox>(profile, "ctrlPrimaryPharmacy");
+                pharmacy.SelectedIndex = 1;
+                Assert.Equal("Main Street Pharmacy " + pharmacy.SelectedGUID, pharmacy.Text + " " + profile.Patient.PrimarySupplierGUID);
                 Assert.Equal("tabItemProfile,tabItemVitals,tabItemInfo,tabItemContacts,tabDocuments",
                     string.Join(",", ScreenHost.Field<RadPageView>(residents, "tabStripPatientProfile").TabPages.Cast<TabPage>().Select(p => p.Name)));
                 // Her photo's Add/Change opens the photo dialog (Mono's binding wrote her empty carts and pharmacy as DBNull).

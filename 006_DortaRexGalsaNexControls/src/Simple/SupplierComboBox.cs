@@ -25,12 +25,16 @@ namespace DortaRex.GalsaNex.Controls.Simple {
             }
         }
 
+        /// <summary>Raised with PropertyChanged: Mono's binding takes a control's change from its SelectedGUIDChanged only.</summary>
+        public event EventHandler SelectedGUIDChanged;
+
         /// <summary>
         /// SelectedGUID change notifications are raised so that bindings on it refresh.
         /// </summary>
         protected override void OnSelectedIndexChanged(EventArgs e) {
             base.OnSelectedIndexChanged(e);
             OnPropertyChanged(new PropertyChangedEventArgs("SelectedGUID"));
+            SelectedGUIDChanged?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
