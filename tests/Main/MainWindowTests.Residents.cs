@@ -193,6 +193,16 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Equal("", equivalent.Text ?? "");
                 Assert.False(ScreenHost.Field<RadButton>(edit, "btnSave").Enabled || ScreenHost.Field<RadButton>(edit, "btnCancel").Enabled, "Save or Cancel lit after Cancel");
+                // The window widened and the order opened again, Save keeps its width (measured to the hidden drop-down beside it,
+                // which Mono no longer laid out: none left).
+                int saveWidth = ScreenHost.Field<RadButton>(edit, "btnSave").Width;
+                screen.Window.Width += 300;
+                ScreenHost.Pump(100);
+                list.Items[0].Selected = false;
+                list.Items[0].Selected = true;
+                ScreenHost.Pump(300);
+                Assert.Equal(saveWidth, ScreenHost.Field<RadButton>(edit, "btnSave").Width);
+                screen.Window.Width -= 300;
                 var review = ScreenHost.Field<Control>(ScreenHost.Field<Control>(edit, "_currentCtl"), "reviewOrderControl");
                 foreach (var button in new[] { "btnApprove", "btnReject" }.Select(name => ScreenHost.Field<RadButton>(review, name)))
                     Assert.True(TextRenderer.MeasureText(button.Text, button.Font).Width <= Math.Min(button.Right, review.Width) - button.Left - 8, button.Text + " in " + review.Width);

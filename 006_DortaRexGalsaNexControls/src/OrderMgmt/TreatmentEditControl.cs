@@ -415,8 +415,10 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
                     && (request = TreatmentRequest.Get(medTreatment.RequestGuid.Value)) != null 
                     && request.RequestedDateTime < DateTime.Now.AddDays(-4));
             } else {
-                btnSaveDropdown.Visible = false;
+                // Measured while shown: Mono lays out no hidden control, so a hidden one keeps its place from before a resize.
+                btnSaveDropdown.Visible = true;
                 btnSave.Width = btnSaveDropdown.Right - btnSave.Left;
+                btnSaveDropdown.Visible = false;
             }
 
 
