@@ -72,6 +72,10 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<Control>(profile, "txtDiet").Text = "Soft food";
                 ScreenHost.Field<RadButton>(profile, "UndoButton").PerformClick();
                 Assert.True(string.IsNullOrEmpty(profile.Patient.Diet), profile.Patient.Diet);
+                // Her primary pharmacy picked is hers (Mono's binding heard no change of the box: Save stayed greyed, none stored).
+                var pharmacy = ScreenHost.Field<SupplierComboBox>(profile, "ctrlPrimaryPharmacy");
+                pharmacy.SelectedIndex = 1;
+                Assert.Equal("Main Street Pharmacy " + pharmacy.SelectedGUID, pharmacy.Text + " " + profile.Patient.PrimarySupplierGUID);
                 Assert.Equal("tabItemProfile,tabItemVitals,tabItemInfo,tabItemContacts,tabDocuments",
                     string.Join(",", ScreenHost.Field<RadPageView>(residents, "tabStripPatientProfile").TabPages.Cast<TabPage>().Select(p => p.Name)));
                 // Her photo's Add/Change opens the photo dialog (Mono's binding wrote her empty carts and pharmacy as DBNull).
@@ -189,6 +193,16 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Equal("", equivalent.Text ?? "");
                 Assert.False(ScreenHost.Field<RadButton>(edit, "btnSave").Enabled || ScreenHost.Field<RadButton>(edit, "btnCancel").Enabled, "Save or Cancel lit after Cancel");
+                // The window widened and the order opened again, Save keeps its width (measured to the hidden drop-down beside it,
+                // which Mono no longer laid out: none left).
+                int saveWidth = ScreenHost.Field<RadButton>(edit, "btnSave").Width;
+                screen.Window.Width += 300;
+                ScreenHost.Pump(100);
+                list.Items[0].Selected = false;
+                list.Items[0].Selected = true;
+                ScreenHost.Pump(300);
+                Assert.Equal(saveWidth, ScreenHost.Field<RadButton>(edit, "btnSave").Width);
+                screen.Window.Width -= 300;
                 var review = ScreenHost.Field<Control>(ScreenHost.Field<Control>(edit, "_currentCtl"), "reviewOrderControl");
                 foreach (var button in new[] { "btnApprove", "btnReject" }.Select(name => ScreenHost.Field<RadButton>(review, name)))
                     Assert.True(TextRenderer.MeasureText(button.Text, button.Font).Width <= Math.Min(button.Right, review.Width) - button.Left - 8, button.Text + " in " + review.Width);
