@@ -65,6 +65,8 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// After an edit of the older of two readings (the second row, newest first) is saved, that reading stays selected
         /// (the row's place in the unsorted rows was taken for its place in the sorted ones, so the other was selected).
+        /// Both taken by the nurse, the edit (its value alone) keeps her as their caregiver (View/Edit showed the one signed in
+        /// as the caregiver, and the save stored her).
         /// </summary>
         [Fact]
         public void VitalHistoryKeepsTheEditedReadingSelected()
@@ -82,6 +84,7 @@ namespace GalsaNex.Tests.Main
                     ((RadButton)row.GetControlFromPosition(4, 0)).PerformClick();
                     ScreenHost.Pump(1100);
                 }
+                ObjectsDatabase.Exec("UPDATE tblPatientVitalResult SET ContactGUID = '8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02'");
                 string selected = null;
                 ScreenHost.Answer<PatientVitalHistoryDialog>(history =>
                 {
@@ -105,6 +108,7 @@ namespace GalsaNex.Tests.Main
                 });
                 ((RadButton)row.GetControlFromPosition(5, 0)).PerformClick();
                 Assert.Equal("122/78", selected);
+                Assert.Equal("8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02", ObjectsDatabase.Scalar("SELECT group_concat(DISTINCT ContactGUID) FROM tblPatientVitalResult"));
                 Assert.Empty(screen.Errors);
             }));
         }

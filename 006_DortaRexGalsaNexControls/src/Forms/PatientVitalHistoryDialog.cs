@@ -292,7 +292,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             Guid usr = UserIdentity.LoggedInUser.ContactGUID;
             DateTime? itemDate = item.RecordedTime;
             bool isPointClickCareModOn = EnvironmentInfo.CurrentFacility.IsPointClickCareIntegrated && !string.IsNullOrWhiteSpace(_patient.FacilityPatientCode);
-            if (dlg.ShowDialog(this.ParentForm, _patient, _vitalCode, _vitalName, usr, itemDate, true, item.RawResult,
+            if (dlg.ShowDialog(this.ParentForm, _patient, _vitalCode, _vitalName, item.ContactGuid ?? usr, itemDate, true, item.RawResult,
                                 item.NumericVal1, item.NumericVal2, item.Note, isPointClickCareModOn)
                 != DialogResult.OK)
                 return;
