@@ -378,6 +378,26 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// Ada's order records her blood sugar and pulse: the pass's confirmation shows both boxes in its vitals panel (its
+        /// column layout, one column at its width, kept the other layouts' column breaks shown, and the pulse stood in a
+        /// second column past the panel's edge).
+        /// </summary>
+        [Fact]
+        public void MedPassShowsEachVitalTheOrderRecords()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET RecordData = 1, DataToRecord = 'Blood Sugar', DataToRecord2 = 'Pulse'");
+                var medPass = OpenMedPass(screen);
+                PickTheDoseAndNext(medPass);
+                var vitals = MenuAndGroupScreensTests.Runner.All(medPass).OfType<InputVitalsWithHistory>().Single();
+                var boxes = MenuAndGroupScreensTests.Runner.All(vitals).OfType<RadTextBox>().ToList();
+                Assert.Equal(2, boxes.Count);
+                Assert.All(boxes, box => Assert.True(vitals.ClientRectangle.Contains(vitals.RectangleToClient(box.RectangleToScreen(box.ClientRectangle))), box.Parent.Bounds + " in " + vitals.Size));
+            }));
+        }
+
+        /// <summary>
         /// Ada's Tasks tab: a task typed and saved, [New], a second typed and saved: two tasks (New's blank task was bound to
         /// the saved one again, as the stand-in's grid made its first row current once more after the code cleared it). They
         /// reach the med pass of the hour (its list took only tasks whose completed time is NULL, where a task not

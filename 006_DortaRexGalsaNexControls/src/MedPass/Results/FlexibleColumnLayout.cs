@@ -303,6 +303,8 @@ public partial class FlexibleColumnLayout : DortaRex.GalsaNex.Controls.BaseContr
                 _flp.SizeChanged += flp_SizeChanged;
 
                 _allStartersAndBreakers.ForEach(x => { x.Visible = true; });
+                // Every starter and breaker shows now, so no layout is current: the first one (one column too) hides the others.
+                _currentLayout = default(LayoutStyle);
                 _allStartersAndBreakers.ForEach(x => { x.Margin = new Padding(0); });
                 // Starters and breakers have zero height. They only carry a width or a break and
                 // add nothing to the column height.
