@@ -155,5 +155,26 @@ namespace GalsaNex.Tests.Objects
                     OrderChangesFilter.OrderChange).Select(r => r.Change + ":" + r.Description)));
             });
         }
+
+        /// <summary>
+        /// The facility dashboard's Exceptions: a scheduled dose held and a PRN dose held today are both listed, the PRN one at its
+        /// given time (a PRN result's scheduled time is DateTime.MaxValue, which the list's day left out).
+        /// </summary>
+        [Fact]
+        public void ExceptionsListHoldsScheduledAndPrnDosesOfTheDay()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                Guid facility = Guid.NewGuid(), patient = Guid.NewGuid();
+                OakHouse(facility, patient);
+                Guid scheduled = Order(patient, "Lisinopril", "N", null, null), prn = Order(patient, "Ibuprofen", "N", null, null);
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET PRN = 'Y' WHERE GUID = @p0", prn);
+                const string held = "INSERT INTO tblTreatmentResult (GUID, TreatmentGUID, PatientGUID, ScheduledTime, AdministeredTime, Exception) VALUES (@p0, @p1, @p2, @p3, @p4, 'HELD')";
+                ObjectsDatabase.Exec(held, Guid.NewGuid(), scheduled, patient, DateTime.Today.AddHours(8).ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Today.AddHours(8).ToString("yyyy-MM-dd HH:mm:ss"));
+                ObjectsDatabase.Exec(held, Guid.NewGuid(), prn, patient, DateTime.MaxValue.ToString("yyyy-MM-dd HH:mm:ss"), DateTime.Today.AddHours(10).ToString("yyyy-MM-dd HH:mm:ss"));
+                var list = DortaRex.GalsaNex.Objects.Dashboard.Facility.ExceptionsList.Get(5, facility, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1));
+                Assert.Equal("Lisinopril HELD,Ibuprofen HELD", string.Join(",", list.Select(e => e.Description + " " + e.Exception)));
+            });
+        }
     }
 }
