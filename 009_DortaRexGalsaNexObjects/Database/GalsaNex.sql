@@ -1620,7 +1620,7 @@ CREATE TABLE tblMedicationSupplier (
     MedicationSupplierType NVARCHAR(30),
     Version INT,
     SeqNo INT,
-    SortOrder INT,
+    SortOrder INT GENERATED ALWAYS AS (SeqNo) VIRTUAL,
     MedicationOrderDisplayName NVARCHAR(255),
     PRIMARY KEY (GUID)
 );

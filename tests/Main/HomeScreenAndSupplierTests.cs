@@ -101,6 +101,11 @@ namespace GalsaNex.Tests.Main
                 Assert.Equal("Main Street Pharmacy;Corner Drugs Ltd;-Inventory Adjustment -", string.Join(";", list.Items.Cast<object>()));
                 // The pharmacy's own entry, added on the first fetch, is stored as the pharmacy (it was not: its name could be edited and deleted).
                 Assert.Equal("Main Street Pharmacy 1,Corner Drugs Ltd 0", ObjectsDatabase.Scalar("SELECT group_concat(MedicationSupplier || ' ' || IsPharmacy) FROM (SELECT MedicationSupplier, IsPharmacy FROM tblMedicationSupplier ORDER BY SeqNo)"));
+                // Moved up, it comes first where the suppliers are offered (their list is sorted by SortOrder, which nothing wrote).
+                list.SelectedIndex = 1;
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
+                ScreenHost.Field<Button>(control, "btMoveUp").PerformClick();
+                Assert.Equal("Corner Drugs Ltd,Main Street Pharmacy", string.Join(",", EnvironmentInfo.CurrentFacility.GetMedicationSupplierList().Select(s => s.MedicationSupplier)));
             }));
         }
 
