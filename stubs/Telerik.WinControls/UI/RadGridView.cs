@@ -656,7 +656,7 @@ namespace Telerik.WinControls.UI
                     ControlPaint.DrawCheckBox(e.Graphics, new Rectangle(bounds.X + x, bounds.Y + check.Bounds.Y, 13, 13), check.ToggleState == Enumerations.ToggleState.On ? ButtonState.Checked : ButtonState.Normal);
                     x += 17;
                 }
-                var flags = TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis;
+                var flags = TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix;
                 TextRenderer.DrawText(e.Graphics, sign, bold, bounds, SystemColors.ControlText, flags);
                 TextRenderer.DrawText(e.Graphics, group.HeaderText, bold, new Rectangle(bounds.X + x, bounds.Y, bounds.Width - x, bounds.Height), SystemColors.ControlText, flags);
             }
