@@ -136,7 +136,7 @@ namespace GalsaNex.Tests.Main
                     thread.Start();
                     thread.Join();
                     if (failure != null) throw failure;
-                    Assert.Equal("OK;Invalid Message Entry;Fran Admin: Cart check", read);
+                    Assert.Equal("OK;Invalid Message Entry;Fran Admin: Cart check;8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03", read);
                 }
                 finally
                 {
@@ -385,7 +385,7 @@ namespace GalsaNex.Tests.Main
                 return string.Join(";", lines) + ";" + string.Join("|", order[0], order[2], order[3], order[4]);
             });
 
-            /// <summary>Send with no recipient, then to the nurse of the facility; the nurse's unread messages list it.</summary>
+            /// <summary>Send with no recipient, then to the nurse of the facility and the sender; the nurse's unread messages list it, and her Reply All goes to the sender once.</summary>
             public string Message()
             {
                 string sent = SignedIn(Admin, Password, () =>
@@ -398,7 +398,7 @@ namespace GalsaNex.Tests.Main
                             () =>
                             {
                                 ScreenHost.Field<OrganizationEntry>(dialog, "cboOrganization").SelectOrganizations(new[] { EnvironmentInfo.CurrentFacility.OrganizationId });
-                                ScreenHost.Field<PerformedByControl>(dialog, "performedByControl").RestrictedRoleList = "8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02";
+                                ScreenHost.Field<PerformedByControl>(dialog, "performedByControl").RestrictedRoleList = "8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02,8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03";
                                 // Typed, then left for the button (the boxes' bindings write when they are left).
                                 foreach (var (box, text) in new[] { ("txtSubject", "Cart check"), ("MessageTextBox", "Please count Cart 1 before the NOON pass.") })
                                 {
@@ -429,7 +429,7 @@ namespace GalsaNex.Tests.Main
                         ok.Start();
                         ScreenHost.Field<RadButton>(details, "btnPrint").PerformClick();
                     }
-                    return string.Join(",", unread.Select(m => m.SenderName + ": " + m.Subject));
+                    return string.Join(",", unread.Select(m => m.SenderName + ": " + m.Subject)) + ";" + unread.First().ReplyAll().RecipientList;
                 });
             }
 

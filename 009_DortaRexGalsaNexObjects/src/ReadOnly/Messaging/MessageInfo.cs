@@ -294,7 +294,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Messaging
                     {
                         //fix up recips to exclude our own guid plus the reply-to contact
                         newMsg.RecipientList = string.Join(",",
-                            new List<Guid>(this.RecipientList.Except(new[] {UserIdentity.LoggedInUser.ContactGUID})){replyOrgInfo.ContactGuid});
+                            new List<Guid>(this.RecipientList.Except(new[] {UserIdentity.LoggedInUser.ContactGUID, replyOrgInfo.ContactGuid})){replyOrgInfo.ContactGuid});
 
                         //add the reply-to org and set that property
                         this.OrganizationList.Add(replyOrgInfo.OrganizationId);
