@@ -199,7 +199,13 @@ namespace Telerik.WinControls.UI
                 newText = SelectionLength > 0 ? text.Remove(SelectionStart, SelectionLength)
                     : SelectionStart < text.Length ? text.Remove(SelectionStart, 1) : text;
             else if ((e.Control && e.KeyCode == Keys.V) || (e.Shift && e.KeyCode == Keys.Insert))
-                newText = text.Remove(SelectionStart, SelectionLength).Insert(SelectionStart, Clipboard.ContainsText() ? Clipboard.GetText() : "");
+            {
+                // Pasted here: Mono pastes nothing once the key's handler has read the clipboard.
+                string paste = Clipboard.ContainsText() ? Clipboard.GetText() : "";
+                e.Handled = e.SuppressKeyPress = true;
+                if (Allows(text, text.Remove(SelectionStart, SelectionLength).Insert(SelectionStart, paste))) SelectedText = paste;
+                return;
+            }
             if (newText != null && !Allows(text, newText)) { e.Handled = true; e.SuppressKeyPress = true; }
         }
 
