@@ -93,6 +93,31 @@ namespace GalsaNex.Tests.Objects
             });
         }
 
+        /// <summary>
+        /// The facility's Reorders Sent shows a reorder the pharmacy rejected with the reason it gave (its Reorders Received
+        /// stores it with the status), as the pharmacy's list shows it; it showed the status alone.
+        /// </summary>
+        [Fact]
+        public void ReordersSentShowTheStatusWithThePharmacysReason()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                Guid facility = Guid.NewGuid(), patient = Guid.NewGuid();
+                OakHouse(facility, patient);
+                ObjectsDatabase.Exec("INSERT INTO tblTreatmentReorder (GUID, TreatmentGUID, EnteredDateTime, StatusCode, StatusDetails) VALUES (@p0, @p1, @p2, 'Rejected', @p3)",
+                    Guid.NewGuid(), Order(patient, "Lisinopril", "N", null, null), DateTime.Today.AddHours(9), "Refill too soon \u2014 Dr O'Brien");
+                var sent = new DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls.ReordersSentListControl();
+                using (new GalsaNex.Tests.Controls.ScreenHost(sent))
+                {
+                    sent.DataSource = DortaRex.GalsaNex.Objects.ReadOnly.ReorderList.Get(5, DateTime.Today, DateTime.Today.AddDays(1));
+                    GalsaNex.Tests.Controls.ScreenHost.Pump(300);
+                    var view = sent.Grid.Controls.OfType<System.Windows.Forms.DataGridView>().Single();
+                    var status = view.Columns.Cast<System.Windows.Forms.DataGridViewColumn>().Single(c => c.HeaderText == "Status");
+                    Assert.Equal("Rejected" + Environment.NewLine + "Refill too soon \u2014 Dr O'Brien", view.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => r.Cells[status.Index].Value).Single(v => v != null));
+                }
+            });
+        }
+
         /// <summary>The facility's PRNs Given: a PRN dose lists the result its follow-up recorded (the list read a result column nothing writes).</summary>
         [Fact]
         public void PrnsGivenListTheirFollowUpsResult()

@@ -94,6 +94,14 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             get { return string.Format("by {0}{1}at {2}", _requestorFullName, Environment.NewLine, _reorderDateTime.ToString("dd-MMM-yy, h:mm tt")); }
         }
 
+        /// <summary>
+        /// The status, with the pharmacy's details (a rejection's reason) on a second line when it gave any.
+        /// </summary>
+        public string StatusAndDetails
+        {
+            get { return StatusDesc + (string.IsNullOrEmpty(_statusDetails) ? "" : Environment.NewLine + _statusDetails); }
+        }
+
         public string Description { get { return _description; } }
         public DateTime ReorderDateTime { get { return _reorderDateTime; } }
 
