@@ -97,7 +97,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
         /// <summary>
         /// The status, with the pharmacy's details (a rejection's reason) on a second line when it gave any.
         /// </summary>
-        public string StatusAndDetails
+        public string ReorderStatus
         {
             get { return StatusDesc + (string.IsNullOrEmpty(_statusDetails) ? "" : Environment.NewLine + _statusDetails); }
         }

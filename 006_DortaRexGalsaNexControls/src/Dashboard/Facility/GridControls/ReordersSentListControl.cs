@@ -25,7 +25,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
       RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "FullName", "Full Name", 100);
       RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "Description", "Description", 330);
       RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "ReorderFromAndDate", "Requested", 150);
-      RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "StatusAndDetails", "Status", 150).WrapText = true;
+      RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "ReorderStatus", "Status", 150).WrapText = true;
       RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "ReorderQuantity", "Qty", 50);
 
       // The GroupExpression name must match the column added above. "{1}" shows only the group
