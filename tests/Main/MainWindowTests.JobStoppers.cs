@@ -297,8 +297,7 @@ namespace GalsaNex.Tests.Main
                     foreach (int right in rights) mask[right] = 'A';
                     ObjectsDatabase.Exec("UPDATE Role SET PermissionsMask = @p0 WHERE Role = 'NURSE'", new string(mask));
                     Assert.True(UserPrincipal.Login("nurse", "Nurse#2024", null, null, 20, true));
-                    // Stopped first, as the program's facility switch does (else their threads outlive the run).
-                    ReminderMonitor.Stop();
+                    // Stopped first, as the program's facility switch does (else its thread outlives the run).
                     UserActivityLogger.Stop();
                     typeof(MainForm).GetMethod("InitializeApplication", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen.Window, new object[] { true, false, false, false });
                     var item = ScreenHost.Field<RadMenuItem>(screen.Window, "mnuFacilityTasks");
