@@ -25,6 +25,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         /// role picker opened empty), no user is bound while it lists none, and a user saved with one signs in with its rights.
         /// With Maple House and Oak Lodge both requiring a physical ID, Oak Lodge's users shown after Maple House's take a
         /// Scan ID (the Scan ID box, still bound for Maple House, was bound again: 'The binding is already in the collection').
+        /// A user restricted by resident is offered Oak Lodge's residents (Maple House's, listed before, were kept).
         /// </summary>
         [Fact]
         public void NewFacilitysUserIsGivenABuiltInRoleAndSignsInWithIt()
@@ -35,6 +36,8 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 {
                     var users = ScreenHost.Field<ManageUsers>(admin, "alcUserAdmin1");
                     ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET RequirePhysicalID = 1");
+                    // Fran, shown first on Maple House's users, is restricted to its residents (her list shows Ada).
+                    ObjectsDatabase.Exec("UPDATE Users SET RestrictionTypeCode = 'P' WHERE UserName = 'facilityadmin'");
                     var facilities = ScreenHost.Field<ListBox>(admin, "organizationListListBox");
                     foreach (var facility in new[] { "Maple House", "Oak Lodge" })
                     {
@@ -50,6 +53,10 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     // The Scan ID's binding writes as the box is left.
                     ScreenHost.Field<TextBox>(users, "ScanIDTextbox").DataBindings["Text"].WriteValue();
                     ScreenHost.Field<PerformedByControl>(users, "ctlRolesTeams").AllRoles.Single(r => r.Name == "Pharmacy Data Entry").Selected = true;
+                    // Restricted by resident, she is offered Oak Lodge's residents (none), not Maple House's Ada.
+                    ScreenHost.Field<CheckBox>(users, "chkRestrictUser").Checked = true;
+                    Assert.Empty(ScreenHost.Field<ListView>(users, "lvRestrictions").Items.Cast<ListViewItem>().Select(i => i.Text));
+                    ScreenHost.Field<CheckBox>(users, "chkRestrictUser").Checked = false;
                     Press(users, "ibtnSave");
                     Assert.Empty(screen.Errors);
                 }

@@ -658,6 +658,9 @@ namespace DortaRex.GalsaNex.Controls.Admin
 
         private void ApplyOrganizationChange(OrganizationBase alc)
         {
+            // The restriction lists kept (residents, carts) are the last facility's: fetched again for this one.
+            _activePatients = null;
+            _medCarts = null;
             if (alc != null)
                 this.CmUsers = UserRoleDetailsList.GetForAlc(_orgBase.OrganizationId, !chkDisplayInactive.Checked);
 
@@ -759,7 +762,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
 
             if (optRestrictByCart.Checked)
             {
-                // Cart and resident lists are loaded once and kept for the life of this control.
+                // Cart and resident lists are loaded once for the facility and kept.
                 // Switching the restriction type or the user reuses them.
                 if (_medCarts == null)
                 {
