@@ -156,6 +156,10 @@ namespace GalsaNexPharmacyAdmin
             var screen = new Panel { Size = profile.Size };
             screen.Controls.Add(profile);
             screen.Controls.Add(btnRoles);
+            // The pharmacy stays current once the screen is left: what was typed and not saved is dropped then (a facility
+            // added next took the pharmacy's unsaved time zone).
+            pharmacy.BeginEdit();
+            screen.ParentChanged += (s, e) => { if (screen.Parent == null) pharmacy.CancelEdit(); };
             ShowControl(screen);
         }
 

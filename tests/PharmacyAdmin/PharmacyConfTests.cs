@@ -26,12 +26,12 @@ namespace GalsaNex.Tests.PharmacyAdmin
         /// <summary>
         /// The pharmacy's settings, edited and saved twice, are listed by Change History above an earlier change, numbered after it: each
         /// save with its own fields (a second save of the screen's pharmacy kept the first save's time, and its fields
-        /// were logged with the first save as well).
+        /// were logged with the first save as well). A zone left unsaved on the screen is not given to a facility added next.
         /// </summary>
         [Fact]
         public void SavedSettingsAreListedByChangeHistory()
         {
-            Assert.Equal("002: City,State;001: PhoneNumber;Springfield Springfield;True EASTERN", AdminCenter.Run<Runner>(runner => runner.SaveAndHistory()));
+            Assert.Equal("002: City,State;001: PhoneNumber;Springfield Springfield;True EASTERN EASTERN", AdminCenter.Run<Runner>(runner => runner.SaveAndHistory()));
         }
 
         /// <summary>
@@ -89,7 +89,14 @@ namespace GalsaNex.Tests.PharmacyAdmin
                         ScreenHost.Field<TimezoneComboBox>(profile, "timezoneComboBox1").SelectedCode = "EASTERN";
                         form.ValidateChildren();
                         save.PerformClick();
-                        return history + ";" + cancelled + ";" + left + " " + ObjectsDatabase.Scalar("SELECT TimezoneCode FROM tblOrganization WHERE GUID = '6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01'");
+                        // A zone picked and left unsaved as the screen is left: a facility added next takes the zone saved.
+                        ScreenHost.Field<TimezoneComboBox>(profile, "timezoneComboBox1").SelectedCode = "CENTRAL";
+                        form.ValidateChildren();
+                        form.ShowALCAdmin();
+                        var facility = ScreenHost.Field<ALCManagementControl>(MenuAndGroupScreensTests.Runner.All(screen).OfType<ALCAdmin>().Single(), "alcManagementControl1");
+                        ScreenHost.Field<RadButton>(ScreenHost.Field<ImageButton4Editor>(ScreenHost.Field<EditorControl>(facility, "editorControl1"), "ibtnNew"), "btnAction").PerformClick();
+                        return history + ";" + cancelled + ";" + left + " " + ObjectsDatabase.Scalar("SELECT TimezoneCode FROM tblOrganization WHERE GUID = '6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01'")
+                            + " " + facility.ALC.TimezoneCode;
                     }
                 });
             }
