@@ -150,6 +150,9 @@ namespace GalsaNexPharmacyAdmin
             // Mono's TextBox keeps its Cut/Copy/Paste menu as its context menu and shows it ahead of a ContextMenuStrip: the
             // Authorization Code's menu (Select from a User..., Display User Assigned to this Code) never showed.
             profile.Controls.Find("txtAuthCode", true)[0].ContextMenu = null;
+            // The window's title names the pharmacy as saved (it kept the name read at sign-in).
+            ((DortaRex.GalsaNex.Controls.BaseControls.EditorControl)profile.Controls.Find("editorControl1", true)[0]).SaveButtonClicked +=
+                (s, e) => Text = "Pharmacy Admin Center - " + OrganizationBase.Get<Pharmacy>(pharmacy.OrganizationId).Name;
 
             // The panel starts at the profile's size: docked into a smaller one, Mono's layout loses
             // the profile's anchoring and its Save button falls below the screen.

@@ -26,12 +26,12 @@ namespace GalsaNex.Tests.PharmacyAdmin
         /// <summary>
         /// The pharmacy's settings, edited and saved twice, are listed by Change History above an earlier change, numbered after it: each
         /// save with its own fields (a second save of the screen's pharmacy kept the first save's time, and its fields
-        /// were logged with the first save as well). A zone left unsaved on the screen is not given to a facility added next.
+        /// were logged with the first save as well). A zone left unsaved on the screen is not given to a facility added next; a name saved is the window's title.
         /// </summary>
         [Fact]
         public void SavedSettingsAreListedByChangeHistory()
         {
-            Assert.Equal("002: City,State;001: PhoneNumber;Springfield Springfield;True EASTERN EASTERN", AdminCenter.Run<Runner>(runner => runner.SaveAndHistory()));
+            Assert.Equal("002: City,State;001: PhoneNumber;Springfield Springfield;True EASTERN EASTERN;Pharmacy Admin Center - Main Street Pharmacy West", AdminCenter.Run<Runner>(runner => runner.SaveAndHistory()));
         }
 
         /// <summary>
@@ -86,9 +86,13 @@ namespace GalsaNex.Tests.PharmacyAdmin
                         // The Time Zone box without a zone lets the validation (the focus's leave, the window's close) pass; a
                         // zone picked is saved with the pharmacy.
                         bool left = form.ValidateChildren();
+                        var name = ScreenHost.Field<TextBox>(profile, "nameTextBox");
+                        name.Text = "Main Street Pharmacy West";
+                        name.DataBindings["Text"].WriteValue();
                         ScreenHost.Field<TimezoneComboBox>(profile, "timezoneComboBox1").SelectedCode = "EASTERN";
                         form.ValidateChildren();
                         save.PerformClick();
+                        string title = form.Text;
                         // A zone picked and left unsaved as the screen is left: a facility added next takes the zone saved.
                         ScreenHost.Field<TimezoneComboBox>(profile, "timezoneComboBox1").SelectedCode = "CENTRAL";
                         form.ValidateChildren();
@@ -96,7 +100,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
                         var facility = ScreenHost.Field<ALCManagementControl>(MenuAndGroupScreensTests.Runner.All(screen).OfType<ALCAdmin>().Single(), "alcManagementControl1");
                         ScreenHost.Field<RadButton>(ScreenHost.Field<ImageButton4Editor>(ScreenHost.Field<EditorControl>(facility, "editorControl1"), "ibtnNew"), "btnAction").PerformClick();
                         return history + ";" + cancelled + ";" + left + " " + ObjectsDatabase.Scalar("SELECT TimezoneCode FROM tblOrganization WHERE GUID = '6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01'")
-                            + " " + facility.ALC.TimezoneCode;
+                            + " " + facility.ALC.TimezoneCode + ";" + title;
                     }
                 });
             }
