@@ -91,7 +91,11 @@ namespace GalsaNex.Tests.Main
                     Pick();
                     Type(("txtPassword", "Cook#2025"), ("txtReenterPassword", "Cook#2025"));
                     Click(save);
-                    return string.Join(",", users.Items.Select(i => i.SubItems[0]));
+                    // New after her, a name typed and Cancel: the new user's boxes empty again.
+                    Click(Named<Control>(Named<Control>(screen, "editorControl1"), "ibtnNew"));
+                    Type(("firstNameTextBox", "Dan"));
+                    Click(Named<Control>(Named<Control>(screen, "editorControl1"), "ibtnCancel"));
+                    return string.Join(",", users.Items.Select(i => i.SubItems[0])) + Named<TextBox>(screen, "firstNameTextBox").Text;
                 });
                 return made + ";" + UserPrincipal.Login("CarlCook", "Cook#2025", null, null, 20, true) + ";" + ObjectsDatabase.Scalar("SELECT c.ObjectType || ' ' || d.ToValue"
                     + " FROM tblChangeLogDetail d JOIN tblChangeLog c ON c.GUID = d.ChangeGUID WHERE d.FieldName = 'ForcePasswordChange'")

@@ -151,6 +151,9 @@ namespace DortaRex.GalsaNex.UserControls
 				if (User != null)
 				{
 					cMUserBindingSource.DataSource = User;
+					// .NET's binding begins an edit on each user the binding source is given, Mono's only on the first:
+					// Cancel (CancelEdit) undid nothing on a new user made after another user was shown.
+					User.BeginEdit();
 					errorProvider1.DataSource = cMUserBindingSource;
 
 					if (User.IsNew)
