@@ -83,6 +83,14 @@ namespace GalsaNex.Tests.Main
                 Func<string, Control> button = b => ScreenHost.Field<ImageButton4Editor>(ScreenHost.Field<EditorControl>(control, "editorControl"), b).btnAction;
                 Action<string> click = b => ((Telerik.WinControls.UI.RadButton)button(b)).PerformClick();
                 Assert.Equal("Main Street Pharmacy;-Inventory Adjustment -", string.Join(";", list.Items.Cast<object>()));
+                // An order's Source box, opened before the supplier is added and after it is saved.
+                Func<string> offered = () =>
+                {
+                    var source = new DortaRex.GalsaNex.Controls.Simple.SupplierComboBox();
+                    source.SelectInventoryItem();
+                    return string.Join(",", source.Items.OfType<MedicationSupplier>().Select(s => s.MedicationSupplier));
+                };
+                offered();
 
                 click("ibtnNew");
                 Assert.False(button("ibtnSave").Enabled);
@@ -99,6 +107,7 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(200);
                 Assert.Empty(screen.Errors);
                 Assert.Equal("Main Street Pharmacy;Corner Drugs Ltd;-Inventory Adjustment -", string.Join(";", list.Items.Cast<object>()));
+                Assert.Contains("Corner Drugs Ltd", offered());
                 // The pharmacy's own entry, added on the first fetch, is stored as the pharmacy (it was not: its name could be edited and deleted).
                 Assert.Equal("Main Street Pharmacy 1,Corner Drugs Ltd 0", ObjectsDatabase.Scalar("SELECT group_concat(MedicationSupplier || ' ' || IsPharmacy) FROM (SELECT MedicationSupplier, IsPharmacy FROM tblMedicationSupplier ORDER BY SeqNo)"));
                 // Moved up, it comes first where the suppliers are offered (their list is sorted by SortOrder, which nothing wrote).

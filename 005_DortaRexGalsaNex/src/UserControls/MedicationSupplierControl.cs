@@ -40,6 +40,9 @@ namespace DortaRex.GalsaNex.UserControls
           
             // List box order follows SeqNo, and the move logic relies on that order.
             this.FillObjectListBox( _medicationSuppliers.ToList().OrderBy(x => x.SeqNo), lbCustomMedicationSuppliers);
+            // An order's Source box (006 SupplierComboBox) reads the facility's suppliers kept in the data cache; after a save,
+            // delete or move it reads them again.
+            global::DortaRex.GalsaNex.Controls.Util.DataCache.ClearType<MedicationSuppliers>();
         }
 
         #endregion
