@@ -154,12 +154,17 @@ namespace GalsaNex.Tests.Main
                 // Agitation's History lists the episode (its interventions were sorted by InterventionText, a column the schema lacked).
                 main.ShowMedPass(null, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(PatientList.Filter.Active)[0]);
                 ScreenHost.Pump(1000);
-                list = ScreenHost.Field<PickListItemButtonList>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListItemButtonList1");
-                ScreenHost.Field<RadToggleButton>(list, "btnBehaviors").IsChecked = true;
-                ScreenHost.Pump(500);
-                tile = list.Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single(t => t.Visible && t.PickListItem.Description == "Agitation");
-                typeof(PickListItemButton).GetMethod("HistoryButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
-                ScreenHost.Pump(1000);
+                PickListItemButton AgitationHistory() // its History opened from the pass's list, PRN Behaviors shown
+                {
+                    var shown = ScreenHost.Field<PickListItemButtonList>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListItemButtonList1");
+                    ScreenHost.Field<RadToggleButton>(shown, "btnBehaviors").IsChecked = true;
+                    ScreenHost.Pump(500);
+                    var agitation = shown.Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single(t => t.Visible && t.PickListItem.Description == "Agitation");
+                    typeof(PickListItemButton).GetMethod("HistoryButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(agitation, new object[] { agitation, EventArgs.Empty });
+                    ScreenHost.Pump(1000);
+                    return agitation;
+                }
+                AgitationHistory();
                 Assert.Empty(screen.Errors);
                 Assert.Equal(2, ScreenHost.Field<RadGridView>(ScreenHost.Field<DortaRex.GalsaNex.Controls.HistoryGrid>(DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance, "historyGrid"), "historyGridView").Rows.Count);
                 // Its expander shows the episode's intervention (only scheduled behaviors' results were related to theirs), above the second episode's row.
@@ -216,6 +221,8 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(1000);
                 var grid = ScreenHost.Field<RadGridView>(ScreenHost.Field<DortaRex.GalsaNex.Controls.HistoryGrid>(DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance, "historyGrid"), "historyGridView");
                 Assert.Equal("Pain,Pain", string.Join(",", grid.Rows.Select(r => r.Cells["ReasonGiven"].Value)));
+                // Its window still open, Agitation's History lists Agitation's episodes (it kept the Acetaminophen doses under Agitation's title).
+                Assert.Equal(AgitationHistory().PickListItem.TreatmentGUID.ToString(), string.Join(",", grid.Rows.Select(r => ((TreatmentResultInfo)r.DataBoundItem).TreatmentGUID).Distinct()));
                 DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance.Close();
                 // Its order's "PRN Reason NOT needed" asks no purpose, and its Record: Intake asks the intake (the PRN list read neither).
                 ObjectsDatabase.Exec("UPDATE tblTreatment SET MinWaitMinutes = NULL, DisableReason = 1, RequiredCharting = 'Intake;' WHERE Description LIKE 'Acet%'");

@@ -183,6 +183,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 default:
                     break;
             }
+
+            // The shared window still open for another order gets no Load again: it reloads here.
+            if (Visible) HistoryFrm_Load(this, EventArgs.Empty);
         }
 
         public void ReloadData()
