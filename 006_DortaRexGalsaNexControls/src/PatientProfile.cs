@@ -79,6 +79,8 @@ namespace DortaRex.GalsaNex.Controls
 						// .NET's binding begins an edit on each resident the binding source is given, Mono's only on the first:
 						// Cancel (CancelEdit) undid nothing on a resident bound after another, or after her save.
 						value.BeginEdit();
+						// A leave update that Expected Return queued on an edit left for another resident is not sent by her next save.
+						value.CommandToExecute = null;
 						if (Patient != null)
 						{
 							DisableAllExcept911(IsAllowed(SecurityRight.EditResidents, Patient));
@@ -783,6 +785,8 @@ namespace DortaRex.GalsaNex.Controls
 				Patient.CancelEdit();
 				// .NET's binding begins an edit again with the next value typed, Mono's not: a second Cancel undid nothing.
 				Patient.BeginEdit();
+				// Nor one that Expected Return queued on the edit cancelled (CancelEdit keeps no command).
+				Patient.CommandToExecute = null;
 				cbMedCart.SelectedValue = Patient.CartGuid;
 				// CancelEdit restores the values, but the cart combos are set again by hand and
 				// the presence layout is refreshed.

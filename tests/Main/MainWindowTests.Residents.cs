@@ -122,6 +122,20 @@ namespace GalsaNex.Tests.Main
                 profile.Save();
                 ScreenHost.Pump(300);
                 Assert.Equal(DateTime.Today.AddDays(3).ToString("yyyy-MM-dd") + ",1", ObjectsDatabase.Scalar("SELECT date(EndDateTime) || ',' || COUNT(*) FROM PatientLeave"));
+                // Moved again and Cancel, or moved again and Bea opened before her: her next save (a room) leaves her leave as it
+                // was (the update the button queued outlived the edit given up, and was sent).
+                var patients = ScreenHost.Field<PatientsControl>(residents, "patientsControl");
+                foreach (var leaveBy in new Action[] { () => ScreenHost.Field<RadButton>(profile, "UndoButton").PerformClick(),
+                    () => { patients.SelectPatientByGuid(new Guid(ObjectsDatabase.Scalar("SELECT PatientGUID FROM tblPatient WHERE FName = 'Bea'"))); ScreenHost.Pump(300); patients.SelectPatientByGuid(Ada); ScreenHost.Pump(300); } })
+                {
+                    ScreenHost.Answer<SupendTreatmentsDialog>(dialog => { dialog.PeriodEnd = DateTime.Today.AddDays(5); ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick(); });
+                    ScreenHost.Field<RadButton>(profile, "btnExpectedReturn").PerformClick();
+                    leaveBy();
+                    ScreenHost.Field<TextBox>(profile, "roomNumberTextBox").Text += "1";
+                    profile.Save();
+                    ScreenHost.Pump(300);
+                    Assert.Equal(DateTime.Today.AddDays(3).ToString("yyyy-MM-dd") + ",1", ObjectsDatabase.Scalar("SELECT date(EndDateTime) || ',' || COUNT(*) FROM PatientLeave"));
+                }
                 // Her names corrected to long ones, the discharge's prompt shows them whole (its one line cut the name and 'on:').
                 ScreenHost.Field<TextBox>(profile, "firstNameTextBox").Text = "Maximiliana-Josephine";
                 ScreenHost.Field<TextBox>(profile, "lastNameTextBox").Text = "Vandenberghe-Oyelaran-Christophersen";
