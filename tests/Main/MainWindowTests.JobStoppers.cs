@@ -104,7 +104,7 @@ namespace GalsaNex.Tests.Main
 
         /// <summary>
         /// The dashboard's Unread Messages: a message the facility administrator sent herself, Mark as Read: it leaves the
-        /// list and the count (the list was left read-only: "Remove is an invalid operation").
+        /// list and the count (the list was left read-only: "Remove is an invalid operation"), and the message icon's count.
         /// </summary>
         [Fact]
         public void DashboardMarksAMessageRead()
@@ -117,6 +117,7 @@ namespace GalsaNex.Tests.Main
                 note.Subject = "Shift note";
                 note.MessageText = "Please check cart 1.";
                 note.Save();
+                DortaRex.GalsaNex.Objects.Messaging.MessagingMonitor.Refresh();
                 var messages = new UnreadMessagesControl();
                 using (var page = new ScreenHost(messages))
                 {
@@ -127,6 +128,8 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.Pump(300);
                     Assert.Empty(page.Errors);
                     Assert.Equal(0, messages.GetDataMeasure());
+                    // The main window's message icon count follows at once.
+                    Assert.Empty(DortaRex.GalsaNex.Objects.Messaging.MessagingMonitor.UnreadMessages);
                 }
                 Assert.NotEqual("1753", ObjectsDatabase.Scalar("SELECT strftime('%Y', DateReceived) FROM tblMessage"));
                 // Missed Meds lists yesterday's 8:00 dose, its row drawn with its tick box, under its resident's header (bound

@@ -3,6 +3,7 @@ using DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls;
 using DortaRex.GalsaNex.Objects.Dashboard.Facility;
 using DortaRex.GalsaNex.Objects.FacilityDashboard;
 using DortaRex.GalsaNex.Controls.Messaging;
+using DortaRex.GalsaNex.Objects.Messaging;
 using System;
 
 namespace DortaRex.GalsaNex.Controls.Dashboard.Facility {
@@ -50,6 +51,8 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility {
       if (umlControl.ExcludeFromOrdersList(_selectedMessage)) {
         UpdateDataMeasure();
       }
+      // The main window's message icon and urgent-message notice follow at once, as after the Message Center's Mark as Read.
+      MessagingMonitor.Refresh();
     }
   }
 }
