@@ -591,7 +591,6 @@ namespace GalsaNex.Pharmacy.DataInterface
 								FireStatusEvent("Order '" + treat.Description + "' No longer found in Pharmacy Database.", indentLevel, StatusType.Informational);
 								DiscontinueTreatment(treat, RoundDateTimeToHour(DateTime.Now, -1), true, alc.ReviewEnabledForType(treat), "Order no longer in Pharmacy Database.");
 								SaveTreatment(treat, ValidationIssueLevel.None, patientName, indentLevel, "Order", alc.ReviewEnabledForType(treat));
-								CurrentStats.Orders.Deleted += 1;
 							}
 						}
 					}
@@ -614,7 +613,6 @@ namespace GalsaNex.Pharmacy.DataInterface
 								FireStatusEvent("Informational Order '" + standOrder.Title + "' No longer found in Pharmacy Database.", indentLevel, StatusType.Informational);
 								DiscontinueStandingOrder(standOrder, DateTime.Today);
 								SaveStandingOrder(standOrder, ValidationIssueLevel.None, patientName, indentLevel);
-								CurrentStats.Orders.Deleted += 1;
 							}
 						}
 					}

@@ -28,7 +28,7 @@ namespace GalsaNex.Tests.InterfaceService
             string messages = ProgramStartTests.InProgram<Runner>(runner => runner.Run(), text => File.ReadAllText(serviceConfig));
             Assert.Contains("Starting upload of Facility 'Maple House'", messages);
             // The route the pharmacy sends as its code (PO) is stored as the order's route (Oral), through the first data's route code map.
-            Assert.EndsWith("Ortiz physicians: 1\nP401 residents: 1\nRX9001 route: Oral", messages);
+            Assert.EndsWith("Ortiz physicians: 1\nP401 residents: 1\nRX9001 route: Oral\nDCs logged: 1", messages);
         }
 
         public class Runner : MarshalByRefObject
@@ -65,9 +65,12 @@ namespace GalsaNex.Tests.InterfaceService
                     drop("second", "P401", "");
                     // A new physician named on the unchanged order and on a new one of the same file is added once.
                     drop("third", "P400", order("RX9001", "Ortiz") + order("RX9002", "Ortiz"));
+                    // RX9001 left out of the next file is discontinued, and the import's log counts it once.
+                    drop("fourth", "P400", order("RX9002", "Ortiz"));
                     return messages + "\nOrtiz physicians: " + ObjectsDatabase.Scalar("SELECT count(*) FROM Physician WHERE LastName = 'Ortiz'")
                         + "\nP401 residents: " + ObjectsDatabase.Scalar("SELECT count(*) FROM tblPatient WHERE PharmacyPatientCode = 'P401'")
-                        + "\nRX9001 route: " + ObjectsDatabase.Scalar("SELECT RouteCode FROM tblTreatment WHERE PharmacyRXCode = 'RX9001'");
+                        + "\nRX9001 route: " + ObjectsDatabase.Scalar("SELECT RouteCode FROM tblTreatment WHERE PharmacyRXCode = 'RX9001'")
+                        + "\nDCs logged: " + ObjectsDatabase.Scalar("SELECT DCOrderCount FROM tblImportLog ORDER BY ImportStartDate DESC LIMIT 1");
                 }
                 finally
                 {
