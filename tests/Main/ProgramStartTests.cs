@@ -31,6 +31,16 @@ namespace GalsaNex.Tests.Main
                 + "True Maple House;True;MAR,FACESHEET,RESIDENT_LIST,TAR,ADL,MED_CHECK_CYCLE_FILL", InProgram<Runner>(runner => runner.Run()));
         }
 
+        /// <summary>
+        /// The sign-in dialog asked again: a wrong password, Sign in with different account and the next user name: the
+        /// password box stands as wide as at first (under Mono it lost width at each round, till it was gone).
+        /// </summary>
+        [Fact]
+        public void SignInAgainKeepsThePasswordBox()
+        {
+            Assert.Equal("Sign in;Invalid email address or password;Sign in;True", InProgram<Runner>(runner => runner.SignInAgain()));
+        }
+
         /// <summary>005's App.config, as its build puts it beside the tests.</summary>
         internal static string ProgramConfig
         {
@@ -141,6 +151,36 @@ namespace GalsaNex.Tests.Main
                 PickListItem item = patient.GetPickList(alc.EnableAltMedCart, slot.GUID, slot.TodayStartTime, slot.TodayEndTime, 0).Single();
                 return slot.DisplayName + " " + patient.FirstName + ": " + item.Description + " " + item.ScheduledDateTime.ToString("HH:mm")
                     + " " + item.GetTreatment().GetType().Name + " " + string.Join(",", new[] { item }.GetCommonExceptions(alc.GetTreatmentExceptionList()).Select(e => e.ExceptionDescription));
+            }
+
+            public string SignInAgain()
+            {
+                using (var login = new DortaRex.GalsaNex.Controls.Forms.AccessLoginDialog())
+                {
+                    login.Show();
+                    var next = ScreenHost.Field<Button>(login, "btnNext");
+                    var password = ScreenHost.Field<TextBox>(login, "txtPassword");
+                    var error = ScreenHost.Field<Label>(login, "lblErrorText");
+                    string Until(Func<bool> done, Func<string> shown)
+                    {
+                        for (int i = 0; i < 200 && !done(); i++) ScreenHost.Pump(50);
+                        ScreenHost.Pump(200);
+                        return shown();
+                    }
+                    ScreenHost.Field<TextBox>(login, "txtUsername").Text = "nurse";
+                    next.PerformClick();
+                    string steps = Until(() => next.Text == "Sign in", () => next.Text);
+                    int width = password.Width;
+                    password.Text = "Nurse#2023";
+                    next.PerformClick();
+                    steps += ";" + Until(() => error.Visible, () => error.Text);
+                    ScreenHost.Field<Button>(login, "btnDiffUser").PerformClick();
+                    Until(() => next.Text == "Next", () => "");
+                    ScreenHost.Field<TextBox>(login, "txtUsername").Text = "facilityadmin";
+                    next.PerformClick();
+                    steps += ";" + Until(() => next.Text == "Sign in", () => next.Text);
+                    return steps + ";" + (password.Width == width);
+                }
             }
 
             private static string FacilityAdmin()

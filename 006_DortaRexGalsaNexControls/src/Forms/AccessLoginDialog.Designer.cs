@@ -219,6 +219,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             pnlPassword.Controls.Add(lblErrorText);
             pnlPassword.Controls.Add(txtPassword);
             pnlPassword.Controls.Add(lblPassword);
+            pnlPassword.Dock = System.Windows.Forms.DockStyle.Fill;
             pnlPassword.Location = new System.Drawing.Point(3, 305);
             pnlPassword.Name = "pnlPassword";
             pnlPassword.Size = new System.Drawing.Size(459, 62);
