@@ -134,6 +134,9 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadButton>(history, "btnOtherResult").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Contains("Appearance Clear", labs.Rows.SelectMany(r => ((PatientLabInfo)r.DataBoundItem).Components).Select(c => c.EntryName + " " + c.RawResult));
+                // The outside result's new order is in her Lab Orders at once (the loader kept the list of the same resident).
+                Assert.Contains("Urinalysis", ScreenHost.Field<ListView>(ScreenHost.Field<RadPageViewPage>(residents, "pageLabOrders").Controls.OfType<LabOrdersControl>().Single(),
+                    "lvwLabOrders").Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text));
                 Assert.Equal("urinalysis.txt Lab Report", ObjectsDatabase.Scalar("SELECT FileName || ' ' || IFNULL(DocumentType, '') FROM tblDocumentAttachment"));
 
                 // Under a newer collection without results, a result saved on the second row leaves View/Edit on (the grid selected

@@ -125,7 +125,9 @@ namespace DortaRex.GalsaNex.UserControls
 
     private void OnNewLabWasCreated(object sender, EventArgs e)
     {
-      // Pushes the patient to the lab orders page again so the new lab appears.
+      // Pushes the patient to the lab orders page again so the new lab appears (cleared first: the
+      // loader skips the patient the page already shows).
+      _ctlLazyLoader.SetPatient(tabLabs, null);
       _ctlLazyLoader.SetPatient(tabLabs, SelectedPatient);
     }
 
