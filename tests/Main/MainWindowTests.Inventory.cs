@@ -521,6 +521,8 @@ namespace GalsaNex.Tests.Main
         /// received for the next cycle, asks where it came from in a dialog that shows its Receive and Cancel (they lay under
         /// its bottom edge) and lists the facility's suppliers there (it listed none until a message had been shown over it), and
         /// Receive stores the delivery with the resident's review. Its Undo Merge shows its Undo and Close (they lay under its edge too).
+        /// Another resident clicked with the quantity not yet received warns that it would be lost, and No keeps the resident and the
+        /// quantity (the grid stand-in raised no SelectionChanging for a click: the other resident was shown, the quantity dropped).
         /// </summary>
         [Fact]
         public void StockInventoryAndCycleChangeoverOpenBehindTheirLicence()
@@ -531,6 +533,8 @@ namespace GalsaNex.Tests.Main
                 var main = (MainForm)screen.Window;
                 Assert.False(DortaRex.GalsaNex.Objects.EnvironmentInfo.FeatureList.StockInventory || DortaRex.GalsaNex.Objects.EnvironmentInfo.FeatureList.CycleSettings);
                 AddLibraryStockItem();
+                ObjectsDatabase.Exec("INSERT INTO tblPatient (PatientGUID, FName, LName, AssistedLivingCenterId, RoomNumber, CartGUID, IsActive, PresenceCode) VALUES "
+                    + "('6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b03', 'Bea', 'Zimmer', 2, '102', '5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02', 'Y', 'InFacility')");
                 ObjectsDatabase.Exec("INSERT INTO tblTreatmentResult (GUID, Version, TreatmentGUID, PatientGUID, ScheduledTime, AdministeredTime, ContactGUID, Doses, IsStockItem) "
                     + "VALUES ('77777777-2222-4333-8444-555555555501', 1, 'f79ae894-7f57-45cb-8626-b52101595b14', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', '9999-12-31 23:59:59', @p0, "
                     + "'8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02', 2, 1)", DateTime.Now.AddHours(-1));
@@ -550,6 +554,15 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 var next = ScreenHost.Field<RadGridView>(ScreenHost.Field<Control>(changeover, "ctlCycleCurrentVsNext"), "gridNext");
                 next.Rows.Single().Cells["ReceivedQty"].Value = 28m;
+                var residents = ScreenHost.Field<RadGridView>(changeover, "lvPatient");
+                var view = ScreenHost.Field<DataGridView>(residents, "view");
+                string warning = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOKCancel>(box => { warning = ScreenHost.Field<Label>(box, "message").Text; box.Close(); });
+                var other = view.GetRowDisplayRectangle(1, false);
+                ScreenHost.Press(view, other.X + 20, other.Y + other.Height / 2);
+                ScreenHost.Pump(300);
+                Assert.Equal("Changing Residents without saving will result in the entered quantities being lost.\nContinue? Resident, Ada 28",
+                    warning + " " + residents.SelectedRows.FirstOrDefault()?.Cells["clmName"].Value + " " + next.Rows.FirstOrDefault()?.Cells["ReceivedQty"].Value);
                 string supplier = ObjectsDatabase.Scalar("SELECT GUID FROM tblMedicationSupplier WHERE MedicationSupplier = 'Main Street Pharmacy'");
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Cycle.CycleReceiveConfirmationDialog>(dialog =>
                 {

@@ -22,7 +22,7 @@ namespace Telerik.WinControls.UI
     {
         readonly GridDataView view = new GridDataView();
         List<GridViewRowInfo> shown = new List<GridViewRowInfo>();
-        GridViewRowInfo currentRow;
+        GridViewRowInfo currentRow, refused;
         object clearedFor = new object();
         bool syncing;
         static readonly Image NoImage = new Bitmap(1, 1);
@@ -76,7 +76,20 @@ namespace Telerik.WinControls.UI
             view.RowPostPaint += OnRowPostPaint;
             view.MouseClick += OnExpanderClick;
             // Mono's DataGridView clears its selection as it is disposed; Telerik's grid raises no SelectionChanged as it goes.
-            view.SelectionChanged += (s, e) => { if (!syncing && !Disposing) SelectionChanged?.Invoke(this, EventArgs.Empty); };
+            view.SelectionChanged += (s, e) =>
+            {
+                if (syncing || Disposing) return;
+                // The click that picked a row refused by CurrentRowChanging or SelectionChanging selects it after its current cell was put back: the current row stays selected.
+                if (refused != null && view.UserInput > 0)
+                {
+                    syncing = true;
+                    view.ClearSelection();
+                    if (shown.IndexOf(currentRow) >= 0) ShowSelected(shown.IndexOf(currentRow), true);
+                    syncing = false;
+                    return;
+                }
+                SelectionChanged?.Invoke(this, EventArgs.Empty);
+            };
             view.CellMouseDown += (s, e) => pressed = (RowAt(e.RowIndex), GroupElementAt(e));
             view.CellClick += (s, e) => { OnGroupClick(e); CellClick?.Invoke(this, CellArgs(e.RowIndex, e.ColumnIndex)); };
             view.CellDoubleClick += (s, e) => CellDoubleClick?.Invoke(RowAt(e.RowIndex) is GridViewDataRowInfo r && ColumnAt(e.ColumnIndex) is GridViewDataColumn c ? new GridDataCellElement(c, new GridDataRowElement(r)) : (object)this, CellArgs(e.RowIndex, e.ColumnIndex));
@@ -245,6 +258,11 @@ namespace Telerik.WinControls.UI
             if (args.Cancel) return;
             // One row selected at a time without MultiSelect, as Telerik's grid: the others are let go first.
             if (selected && !MultiSelect && SelectedRows.Any(r => r != row)) { syncing = true; view.ClearSelection(); syncing = false; }
+            ShowSelected(index, selected);
+        }
+
+        void ShowSelected(int index, bool selected)
+        {
             if (view.SelectionMode == DataGridViewSelectionMode.FullRowSelect) view.Rows[index].Selected = selected;
             else foreach (DataGridViewCell cell in view.Rows[index].Cells) cell.Selected = selected;
         }
@@ -258,10 +276,18 @@ namespace Telerik.WinControls.UI
         /// <summary>Makes a row current; CurrentRowChanging may keep the old one.</summary>
         void SetCurrent(GridViewRowInfo row, bool fromView)
         {
+            refused = null;
             if (row == currentRow) return;
             var changing = new CurrentRowChangingEventArgs(currentRow, row);
             CurrentRowChanging?.Invoke(this, changing);
-            if (changing.Cancel) { if (fromView) ShowCurrent(); return; }
+            // A row the user picks is selected too: Telerik's grid asks SelectionChanging first, which may keep the old one.
+            if (fromView && row != null && !changing.Cancel && SelectionChanging != null)
+            {
+                var selecting = new GridViewSelectionCancelEventArgs(new[] { row });
+                SelectionChanging(this, selecting);
+                changing.Cancel = selecting.Cancel;
+            }
+            if (changing.Cancel) { if (fromView) { refused = row; ShowCurrent(); } return; }
             var old = currentRow;
             currentRow = row;
             if (!fromView) ShowCurrent();
