@@ -192,6 +192,7 @@ namespace GalsaNex.Tests.Main
         /// Receive Meds (the source picked, the resident's order picked with Return and the quantity received, a med entered by hand with Return, Done) and Cycle Fill (the
         /// order moved in by a double-click with its quantity, Finished) add to the order's inventory once Facility Settings tracks it;
         /// Select Another... opens a fill picked with Return. The cart's fill lists the delivery received in Add Deliveries.
+        /// Shift Change picked from the menu before Done asks before the delivery is left unsaved.
         /// Cycle Fill's report button opens its printout, MED_CHECK_CYCLE_FILL (missing from the first data: "not found"), for the fill.
         /// The order's units its form (GiveUnits stored NULL), Receive Meds' Units cell shows the form (its list read the column as stored: blank).
         /// The quantity's dialog shows the current inventory whole with a form as long as 'TABLET, CHEWABLE' (it was cut after 'TABLET,').
@@ -268,6 +269,12 @@ namespace GalsaNex.Tests.Main
                 var delivery = Application.OpenForms.OfType<DortaRex.GalsaNex.Controls.Forms.LocalReportViewer>().Single();
                 Assert.Contains("data DeliveredEntries: 2 row(s)", ScreenHost.Field<Control>(delivery, "reportViewer1").Controls[0].Text);
                 delivery.Close();
+                // Inventory > Shift Change picked before Done asks whether to leave the delivery unsaved (it did nothing: its guard named
+                // Receive Meds' screen), and Cancel keeps it.
+                string leave = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOKCancel>(box => { leave = ScreenHost.Field<Label>(box, "message").Text; box.Close(); });
+                main.ShowShiftChange();
+                Assert.Equal("Are you sure you want to exit this screen without saving changes? True", leave + " " + (Content<ReceiveMedsControl>(screen) == receive));
                 ScreenHost.Field<IButtonControl>(receive, "okButton").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("30 Wrong count", ObjectsDatabase.Scalar("SELECT CAST(CurrentQuantity AS INT) || ' ' || (SELECT FlagNotes FROM tblMedCheckEntry WHERE ReferenceNo <> 'RX555') FROM tblMedInventory"));
@@ -387,6 +394,7 @@ namespace GalsaNex.Tests.Main
                 // with the reasons' names (Mono's rebind on the first combo edit ended it at once, storing the first one's ID).
                 // The order's units its form (GiveUnits stored NULL), its Units cell shows the form (the list read the column as stored).
                 ObjectsDatabase.Exec("UPDATE tblMedInventory SET CurrentQuantity = 30; UPDATE tblTreatment SET DrugForm = 'Tablet'");
+                ((MainForm)screen.Window).ShowHome();
                 ((MainForm)screen.Window).ShowShiftChange();
                 var grid = ScreenHost.Field<RadGridView>(Content<ShiftChange>(screen), "radGridView1");
                 Assert.Equal("Tablet", grid.Rows.Single().Cells["GiveUnits"].Value);

@@ -839,7 +839,7 @@ namespace DortaRex.GalsaNex.Forms
         /// </summary>
         public void ShowShiftChange(Guid? patientGuid = null)
         {
-            if (!TryChangeTab(typeof(ReceiveMedsControl)))
+            if (!TryChangeTab(typeof(ShiftChange)))
             {
                 return;
             }
