@@ -192,6 +192,7 @@ namespace GalsaNex.Tests.Main
         /// Receive Meds (the source picked, the resident's order picked with Return and the quantity received, a med entered by hand with Return, Done) and Cycle Fill (the
         /// order moved in by a double-click with its quantity, Finished) add to the order's inventory once Facility Settings tracks it;
         /// Select Another... opens a fill picked with Return. The cart's fill lists the delivery received in Add Deliveries.
+        /// Shift Change picked from the menu before Done asks before the delivery is left unsaved.
         /// Cycle Fill's report button opens its printout, MED_CHECK_CYCLE_FILL (missing from the first data: "not found"), for the fill.
         /// The order's units its form (GiveUnits stored NULL), Receive Meds' Units cell shows the form (its list read the column as stored: blank).
         /// The quantity's dialog shows the current inventory whole with a form as long as 'TABLET, CHEWABLE' (it was cut after 'TABLET,').
@@ -268,6 +269,12 @@ namespace GalsaNex.Tests.Main
                 var delivery = Application.OpenForms.OfType<DortaRex.GalsaNex.Controls.Forms.LocalReportViewer>().Single();
                 Assert.Contains("data DeliveredEntries: 2 row(s)", ScreenHost.Field<Control>(delivery, "reportViewer1").Controls[0].Text);
                 delivery.Close();
+                // Inventory > Shift Change picked before Done asks whether to leave the delivery unsaved (it did nothing: its guard named
+                // Receive Meds' screen), and Cancel keeps it.
+                string leave = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOKCancel>(box => { leave = ScreenHost.Field<Label>(box, "message").Text; box.Close(); });
+                main.ShowShiftChange();
+                Assert.Equal("Are you sure you want to exit this screen without saving changes? True", leave + " " + (Content<ReceiveMedsControl>(screen) == receive));
                 ScreenHost.Field<IButtonControl>(receive, "okButton").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("30 Wrong count", ObjectsDatabase.Scalar("SELECT CAST(CurrentQuantity AS INT) || ' ' || (SELECT FlagNotes FROM tblMedCheckEntry WHERE ReferenceNo <> 'RX555') FROM tblMedInventory"));
@@ -387,6 +394,7 @@ namespace GalsaNex.Tests.Main
                 // with the reasons' names (Mono's rebind on the first combo edit ended it at once, storing the first one's ID).
                 // The order's units its form (GiveUnits stored NULL), its Units cell shows the form (the list read the column as stored).
                 ObjectsDatabase.Exec("UPDATE tblMedInventory SET CurrentQuantity = 30; UPDATE tblTreatment SET DrugForm = 'Tablet'");
+                ((MainForm)screen.Window).ShowHome();
                 ((MainForm)screen.Window).ShowShiftChange();
                 var grid = ScreenHost.Field<RadGridView>(Content<ShiftChange>(screen), "radGridView1");
                 Assert.Equal("Tablet", grid.Rows.Single().Cells["GiveUnits"].Value);
@@ -521,6 +529,8 @@ namespace GalsaNex.Tests.Main
         /// received for the next cycle, asks where it came from in a dialog that shows its Receive and Cancel (they lay under
         /// its bottom edge) and lists the facility's suppliers there (it listed none until a message had been shown over it), and
         /// Receive stores the delivery with the resident's review. Its Undo Merge shows its Undo and Close (they lay under its edge too).
+        /// Another resident clicked with the quantity not yet received warns that it would be lost, and No keeps the resident and the
+        /// quantity (the grid stand-in raised no SelectionChanging for a click: the other resident was shown, the quantity dropped).
         /// </summary>
         [Fact]
         public void StockInventoryAndCycleChangeoverOpenBehindTheirLicence()
@@ -531,6 +541,8 @@ namespace GalsaNex.Tests.Main
                 var main = (MainForm)screen.Window;
                 Assert.False(DortaRex.GalsaNex.Objects.EnvironmentInfo.FeatureList.StockInventory || DortaRex.GalsaNex.Objects.EnvironmentInfo.FeatureList.CycleSettings);
                 AddLibraryStockItem();
+                ObjectsDatabase.Exec("INSERT INTO tblPatient (PatientGUID, FName, LName, AssistedLivingCenterId, RoomNumber, CartGUID, IsActive, PresenceCode) VALUES "
+                    + "('6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b03', 'Bea', 'Zimmer', 2, '102', '5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02', 'Y', 'InFacility')");
                 ObjectsDatabase.Exec("INSERT INTO tblTreatmentResult (GUID, Version, TreatmentGUID, PatientGUID, ScheduledTime, AdministeredTime, ContactGUID, Doses, IsStockItem) "
                     + "VALUES ('77777777-2222-4333-8444-555555555501', 1, 'f79ae894-7f57-45cb-8626-b52101595b14', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', '9999-12-31 23:59:59', @p0, "
                     + "'8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02', 2, 1)", DateTime.Now.AddHours(-1));
@@ -550,6 +562,15 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 var next = ScreenHost.Field<RadGridView>(ScreenHost.Field<Control>(changeover, "ctlCycleCurrentVsNext"), "gridNext");
                 next.Rows.Single().Cells["ReceivedQty"].Value = 28m;
+                var residents = ScreenHost.Field<RadGridView>(changeover, "lvPatient");
+                var view = ScreenHost.Field<DataGridView>(residents, "view");
+                string warning = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOKCancel>(box => { warning = ScreenHost.Field<Label>(box, "message").Text; box.Close(); });
+                var other = view.GetRowDisplayRectangle(1, false);
+                ScreenHost.Press(view, other.X + 20, other.Y + other.Height / 2);
+                ScreenHost.Pump(300);
+                Assert.Equal("Changing Residents without saving will result in the entered quantities being lost.\nContinue? Resident, Ada 28",
+                    warning + " " + residents.SelectedRows.FirstOrDefault()?.Cells["clmName"].Value + " " + next.Rows.FirstOrDefault()?.Cells["ReceivedQty"].Value);
                 string supplier = ObjectsDatabase.Scalar("SELECT GUID FROM tblMedicationSupplier WHERE MedicationSupplier = 'Main Street Pharmacy'");
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Cycle.CycleReceiveConfirmationDialog>(dialog =>
                 {
