@@ -310,6 +310,16 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadButton>(center, "btnAddTask").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("", ScreenHost.Field<TextBox>(center, "txtTask").Text);
+                // The draft left for the row picked before Add asks about it and drops it (no question: it stayed among the
+                // tasks, and that row's next Save failed, "Object is not valid and can not be saved").
+                ScreenHost.Field<TextBox>(center, "txtTask").Text = "Draft";
+                ScreenHost.Answer<MessageBoxOKCancel>(question => ScreenHost.Field<RadButton>(question, "btnOK").PerformClick());
+                ScreenHost.Field<ListView>(center, "lvTasks").Items.Cast<ListViewItem>().First(i => i.Text == "Check the fridge").Selected = true;
+                ScreenHost.Pump(300);
+                instructions.Text = "Initial it twice";
+                ScreenHost.Field<RadButton>(center, "btnSave").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("Check the fridge: Initial it twice", ObjectsDatabase.Scalar("SELECT group_concat(Title || ': ' || Description) FROM OrganizationTask WHERE Title LIKE 'Check the fridge%' OR Title = 'Draft'"));
                 Assert.Empty(screen.Errors);
             }));
         }

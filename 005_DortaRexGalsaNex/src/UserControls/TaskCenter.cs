@@ -312,6 +312,8 @@ namespace DortaRex.GalsaNex.UserControls
                 {
                     CurrentTask = _tasks.Add();
                     lvTasks.SelectedItems.Clear();
+                    // No row is the draft's, so picking the row picked before asks about the draft as any other row does.
+                    _selectedIndex = -1;
                 }
                 else
                 {
