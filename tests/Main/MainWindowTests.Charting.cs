@@ -316,6 +316,8 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Answer<MessageBoxOKCancel>(question => ScreenHost.Field<RadButton>(question, "btnOK").PerformClick());
                 ScreenHost.Field<ListView>(center, "lvTasks").Items.Cast<ListViewItem>().First(i => i.Text == "Check the fridge").Selected = true;
                 ScreenHost.Pump(300);
+                // Its paperclip is lit again (a new task greyed it for every task picked after).
+                Assert.True(clip.Enabled, "the task's paperclip stays greyed after Add");
                 instructions.Text = "Initial it twice";
                 ScreenHost.Field<RadButton>(center, "btnSave").PerformClick();
                 ScreenHost.Pump(300);

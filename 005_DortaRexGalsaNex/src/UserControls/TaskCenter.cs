@@ -81,6 +81,8 @@ namespace DortaRex.GalsaNex.UserControls
 					}
 					else
 					{
+						// Lit again after a new task greyed it.
+						btnAttachments.Enabled = true;
 						btnAttachments.Init(_currentTask.GUID, DocumentReferenceType.FacilityTask, _currentTask.Title, true);
 					}
 				}
