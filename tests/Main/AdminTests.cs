@@ -42,15 +42,16 @@ namespace GalsaNex.Tests.Main
                 Environment.SetEnvironmentVariable("CUPS_SERVER", "127.0.0.1:" + port);
                 try
                 {
-                    Assert.Equal("Fire drill policy Inspection Inspection policy.pdf True True 1 Fire drill policy Other;This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?",
+                    Assert.Equal("Fire drill policy Inspection Inspection policy.pdf True True 1 Fire drill policy Other;This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?",
                         ProgramStartTests.InProgram<Runner>(runner => runner.Documents()));
                 }
                 finally
                 {
                     Environment.SetEnvironmentVariable("CUPS_SERVER", null);
                 }
-                // The PDF's Print... reached the print server stand-in's printer.
-                Directory.Delete(Path.GetDirectoryName(Assert.Single(printer.Printed)), true);
+                // The PDF's and the text's Print... reached the print server stand-in's printer.
+                Assert.Equal(2, printer.Printed.Count());
+                Directory.Delete(Path.GetDirectoryName(printer.Printed.First()), true);
             }
         }
 
@@ -212,9 +213,14 @@ namespace GalsaNex.Tests.Main
                         + " " + ObjectsDatabase.Scalar("SELECT DocumentType || ' ' || FileName FROM tblDocumentAttachment") + " " + (File.Exists(file + ".copy") && File.ReadAllBytes(file + ".copy").SequenceEqual(File.ReadAllBytes(file))) + " " + clear + " " + pages;
                     // A newer document listed above it, the policy (second row) clicked, another type picked and saved: the details show the
                     // policy still (the stand-in grid made the saved row current and selected it with no SelectionChanged: the first row's showed).
+                    file = Path.Combine(Path.GetTempPath(), "visitors.txt");
+                    File.WriteAllText(file, "Visitors sign in.\n");
                     Click(Named<Control>(screen, "btnNew"));
                     Named<Control>(screen, "txtTitle").Text = "Visitor policy";
                     Click(Named<Control>(screen, "btnSave"));
+                    // Print... of the text prints its page (Mono gives no printable area: each page fitted no character, and
+                    // the pages never ended, the program frozen).
+                    Click(Named<Control>(screen, "btnPrint"));
                     var rows = Named<RadGridView>(screen, "grdDocuments").Controls.OfType<DataGridView>().Single();
                     var cell = rows.GetCellDisplayRectangle(0, 1, false);
                     ScreenHost.Press(rows, cell.X + 5, cell.Y + 5);

@@ -148,7 +148,9 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                                         e.PageSettings.Landscape ? printableArea.Width : printableArea.Height);
 
             RectangleF intersect = e.MarginBounds;
-            intersect.Intersect(printableArea2);
+            // Mono's page settings give no printable area (an empty one): the margins alone bound the print there.
+            if (!printableArea.IsEmpty)
+                intersect.Intersect(printableArea2);
 
             Rectangle  marginRectangle = Rectangle.Truncate(intersect);
             // A rectangle outline is drawn one pixel wider and taller than its size, so shrinking
