@@ -81,6 +81,8 @@ namespace DortaRex.GalsaNex.UserControls
 					}
 					else
 					{
+						// Lit again after a new task greyed it.
+						btnAttachments.Enabled = true;
 						btnAttachments.Init(_currentTask.GUID, DocumentReferenceType.FacilityTask, _currentTask.Title, true);
 					}
 				}
@@ -312,6 +314,8 @@ namespace DortaRex.GalsaNex.UserControls
                 {
                     CurrentTask = _tasks.Add();
                     lvTasks.SelectedItems.Clear();
+                    // No row is the draft's, so picking the row picked before asks about the draft as any other row does.
+                    _selectedIndex = -1;
                 }
                 else
                 {
