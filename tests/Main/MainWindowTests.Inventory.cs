@@ -179,6 +179,19 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Empty(screen.Errors);
                 Assert.Equal(new DateTime(2024, 3, 1).ToString("d") + " by Fran Admin | Approved", lastReceived + " | " + ObjectsDatabase.Scalar("SELECT ReviewStatus FROM tblTreatment"));
+                // Waiting again and approved unchanged (its review logged, no save), its row's flag follows at once (it kept ReviewNew's).
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET NeedsReview = 'N', ReviewStatus = 'Pending'");
+                var list = ScreenHost.Field<ListView>(orders, "lvwOrders");
+                orders.ForceReloadTreatmentList();
+                list.Items[0].Selected = false;
+                list.Items[0].Selected = true;
+                ScreenHost.Pump(300);
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Inventory.ReceiveMedsDialog>(dialog => dialog.Close());
+                ScreenHost.Field<RadButton>(ScreenHost.Field<Control>(ScreenHost.Field<Control>(edit, "_currentCtl"), "reviewOrderControl"), "btnApprove").PerformClick();
+                ScreenHost.Pump(300);
+                int flag = list.Items[0].ImageIndex;
+                orders.ForceReloadTreatmentList();
+                Assert.Equal("Approved " + list.Items[0].ImageIndex, ObjectsDatabase.Scalar("SELECT ReviewStatus FROM tblTreatment") + " " + flag);
                 // A new order picked as Aspirin, whose form ("TABLET, CHEWABLE") is none of the list's, has no row of the list picked,
                 // so a pick of its first row is taken (the row of the order before stayed picked, and picking it was no change).
                 var aspirin = NewMedication(orders);

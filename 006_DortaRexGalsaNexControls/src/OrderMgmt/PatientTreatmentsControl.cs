@@ -52,7 +52,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             treatmentEditControl1.ReloadOrders += (s, e) => ForceReloadTreatmentList();
             // A hold made in the editor (Suspend/Hold) saves no order: the order's row takes its hold (and review and request
             // state) at once, as the ADL and lab orders' rows do.
-            treatmentEditControl1.TreatmentUpdated += (oldTreatment, savedTreatment) =>
+            PatientTreatmentBase.TreatmentUpdatedEventHandler showRowState = (oldTreatment, savedTreatment) =>
             {
                 var item = lvwOrders.Items.Cast<ListViewItem>().FirstOrDefault(i => ((TreatmentInfo)i.Tag).GUID == savedTreatment.GUID);
                 if (item == null) return;
@@ -61,6 +61,9 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 item.SubItems[2].Text = TreatmentListViewHelper.GetDetailsForTreatment(info);
                 item.ImageIndex = TreatmentListViewHelper.GetImageIndexForTreatment(info, EnvironmentInfo.CurrentFacility != null && EnvironmentInfo.CurrentFacility.LevelOfReview != TreatmentReview.LevelOfReview.NoReview);
             };
+            treatmentEditControl1.TreatmentUpdated += showRowState;
+            // Nor does Approve or Reject of an order unchanged (its review is logged): its row takes the review at once too.
+            treatmentEditControl1.TreatmentReviewChanged += treatment => showRowState(treatment, treatmentEditControl1.Treatment);
             // The editor sets its MinimumSize to the height its tab needs (the Everything tab needs
             // more than is below the list) and raises Resize: this control scrolls to show it all.
             EventHandler fitEditor = (s, e) => AutoScrollMinSize = new Size(0, treatmentEditControl1.Visible ? LIST_HEIGHT + treatmentEditControl1.MinimumSize.Height : 0);
