@@ -312,7 +312,8 @@ namespace GalsaNex.Tests.Main
         /// Order requests, once 038 enables them for Maple House: a new Lisinopril order's Save / Send Request, confirmed,
         /// stores its request, Requested, and the Dashboard's Order Requests shows its row whole, the order's name below its
         /// (empty) Rx number and the time asked below "by Fran Admin" (the list's columns were not word-wrapped: its rows
-        /// stood one line high, showing an empty order and no time); the request is numbered (its ReferenceNo, which the upload sends).
+        /// stood one line high, showing an empty order and no time); the request is numbered (its ReferenceNo, which the upload sends),
+        /// and the editor's Save / Send Request greys at once (it stayed lit, and a second click stored a second request).
         /// </summary>
         [Fact]
         public void OrderRequestIsStoredAndListedWhole()
@@ -320,14 +321,19 @@ namespace GalsaNex.Tests.Main
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
                 ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET EnableOrderRequests = @p0", true);
-                TreatmentEditControl edit = NewMedication(AdasOrders(screen));
+                PatientTreatmentsControl orders = AdasOrders(screen);
+                EnvironmentInfo.CurrentFacility.EnableOrderRequests = true;
+                TreatmentEditControl edit = NewMedication(orders);
                 Pick(edit, "Lisin");
                 SaveMedication(edit);
                 ScreenHost.Answer<CreateRequestDialog>(dialog => ScreenHost.Field<Telerik.WinControls.UI.RadButton>(dialog, "btnOK").PerformClick());
-                ScreenHost.Field<Telerik.WinControls.UI.RadMenuItem>(edit, "mnuSaveAndSend").PerformClick();
+                var send = ScreenHost.Field<Telerik.WinControls.UI.RadMenuItem>(edit, "mnuSaveAndSend");
+                send.PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Empty(screen.Errors);
                 Assert.Equal("Requested Lisinopril 10 mg tablet", ObjectsDatabase.Scalar("SELECT r.Status || ' ' || t.Description FROM tblTreatmentRequest r JOIN tblTreatment t ON t.GUID = r.TreatmentGUID"));
+                // The editor takes the request at once: Save / Send Request greys (it stayed lit, and sent the order's request again).
+                Assert.False(send.Enabled);
                 // Numbered by the database, the number the upload sends and the pharmacy's answer names.
                 Assert.Equal("1", ObjectsDatabase.Scalar("SELECT ReferenceNo FROM tblTreatmentRequest"));
                 var requests = new DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls.OrderRequestsListControl();

@@ -60,6 +60,10 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 info.SetItem(savedTreatment);
                 item.SubItems[2].Text = TreatmentListViewHelper.GetDetailsForTreatment(info);
                 item.ImageIndex = TreatmentListViewHelper.GetImageIndexForTreatment(info, EnvironmentInfo.CurrentFacility != null && EnvironmentInfo.CurrentFacility.LevelOfReview != TreatmentReview.LevelOfReview.NoReview);
+                // The editor's order read again after its request went out (Save / Send Request): the editor takes it, and its menu the request.
+                var shown = treatmentEditControl1.Treatment;
+                if (shown != savedTreatment && shown?.GUID == savedTreatment.GUID && !shown.IsDirty)
+                    EditTreatment(savedTreatment);
             };
             treatmentEditControl1.TreatmentUpdated += showRowState;
             // Nor does Approve or Reject of an order unchanged (its review is logged): its row takes the review at once too.
