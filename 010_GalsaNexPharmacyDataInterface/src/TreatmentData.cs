@@ -720,7 +720,8 @@ namespace GalsaNex.Pharmacy.DataInterface
             CheckForMissingValues(ValidationIssueLevel.Error,
                 "Title", this.Title, "");
 
-            if (_node.SelectSingleNode("StartDate") == null)
+            // A start date left empty or unreadable is not specified either (StartDate reads it as none sent).
+            if (GetPropertyDateTime("StartDate") == null)
                 ValidationIssues.AddIssue(ValidationIssueLevel.Error, "Start Date not specified.");
 
             if (IsStartEndDateInverted)
