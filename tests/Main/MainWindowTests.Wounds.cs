@@ -57,7 +57,7 @@ namespace GalsaNex.Tests.Main
 
         /// <summary>
         /// Ada's Wounds tab: a skin tear added at a location of the first data (Front, Arm, Left forearm); an assessment that
-        /// makes it Healing (its status list, as View/Edit's, without Undefined, which Change Status could not then open) is listed (the wound list's reload handed the reselected wound to a new tab as it looked like
+        /// makes it Healing and Stage II (listed by that name; its status list, as View/Edit's, without Undefined, which Change Status could not then open) is listed (the wound list's reload handed the reselected wound to a new tab as it looked like
         /// another, and the assessments' wound was lost: Application Error), with a file attached through its Select File...,
         /// whose type defaults to 'Wound Assessment'; the Attachments tab's Add takes a file of the type Other and lists both
         /// (the first data had no document kinds Wound and WoundAssessment: Add was greyed, the type list empty); the care
@@ -111,12 +111,16 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.Field<RadButton>(dialog, "btnAttach").PerformClick();
                     ScreenHost.Field<RadDropDownList>(dialog, "cboWoundStatus").SelectedValue = WoundStatus.Healing;
                     ScreenHost.Field<RadTextBox>(dialog, "txtCompletedBy").Text = "Fran";
+                    ScreenHost.Field<ToggleButton>(dialog, "optStageII").IsChecked = true;
                     ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
                 });
                 ScreenHost.Field<RadButton>(assessments, "btnAdd").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Empty(screen.Errors);
                 Assert.Equal(1, ScreenHost.Field<RadGridView>(assessments, "grdAssessments").Rows.Count);
+                // Its stage is listed by its name, as the dialog shows it (the column's converter gave the member name, StageII).
+                var listed = ScreenHost.Field<RadGridView>(assessments, "grdAssessments").Controls.OfType<DataGridView>().Single();
+                Assert.Equal("Stage II", listed.Rows[0].Cells[listed.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Stage").Index].FormattedValue);
                 Assert.Equal("Wound Assessment", assessmentType);
                 // Its status list offers no Undefined (the status Change Status leaves out: picked, it failed to open).
                 Assert.Equal("-Select-,Healing,Not Healing", offered);

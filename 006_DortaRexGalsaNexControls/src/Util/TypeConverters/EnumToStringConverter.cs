@@ -1,12 +1,13 @@
 using DortaRex.GalsaNex.Objects.Business.Enums;
 using System;
 using System.ComponentModel;
+using System.Globalization;
 
 namespace DortaRex.GalsaNex.Controls.Util.TypeConverters
 {
     /// <summary>
-    /// Only CanConvertTo is overridden, so conversion to string uses TypeConverter's default
-    /// ConvertTo.
+    /// An enum value converts to its Description (TypeConverter's default gave the member name,
+    /// StageII for Stage II); any other value as TypeConverter's default does.
     /// </summary>
     public class EnumToStringConverter<TEnum> : PrintableDataTypeConverter
         where TEnum : struct, IConvertible, IComparable, IFormattable
@@ -25,5 +26,9 @@ namespace DortaRex.GalsaNex.Controls.Util.TypeConverters
             return DestinationType == destinationType;
         }
 
+        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+        {
+            return value is Enum enumValue ? enumValue.Description() : base.ConvertTo(context, culture, value, destinationType);
+        }
     }
 }
