@@ -176,7 +176,7 @@ namespace GalsaNex.Tests.Main
         /// instructions and schedule (its schedules' parts were written on a second connection while the save's transaction
         /// held the file: "database is locked"), the second every 2 days from tomorrow and shown and given a day early, and saved
         /// (past the interaction warning) is in her orders and both its parts in tomorrow's AM pass at 08:00, the second's next dose
-        /// in the day after's (a pass with a dose given early closed its own connection: "The connection is not open"). Ended today with a witness asked for a DC, its Change Log names the witness.
+        /// in the day after's (a pass with a dose given early closed its own connection: "The connection is not open"). Its Origin Date ticked shows the date it stores (Mono's picker raised no ValueChanged as its tick box was clicked: dashes). Ended today with a witness asked for a DC, its Change Log names the witness.
         /// </summary>
         [Fact]
         public void ManageOrdersOpensEachKindAndAddsAScheduledOrder()
@@ -288,6 +288,11 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
                 });
                 ScreenHost.Field<RadButton>(second, "btnAdditionalSettingsOne").PerformClick();
+                // Its Origin Date's tick box pressed as a mouse does shows the date it stores (Mono's picker raises no ValueChanged: dashes).
+                var origin = ScreenHost.Field<System.Windows.Forms.DateTimePicker>(medication, "dtOriginDate");
+                foreach (string press in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(Control).GetMethod(press, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(origin, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 8, origin.Height / 2, 0) });
+                Assert.Equal("True " + DateTime.Today.ToShortDateString(), origin.Checked + " " + origin.Text);
                 var warning = new Timer { Interval = 100, Enabled = true };
                 warning.Tick += (s, e) => { foreach (var dialog in Application.OpenForms.OfType<DrugInteractionWarningDialog>().ToList()) dialog.DialogResult = DialogResult.OK; };
                 edit.Save();
@@ -295,6 +300,7 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Empty(screen.Errors);
                 Assert.Contains("Senna 8.6 mg tablet", list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), ObjectsDatabase.Scalar("SELECT date(OriginDate) FROM tblTreatment WHERE Description = 'Senna 8.6 mg tablet'"));
                 Assert.Contains(string.Concat(Enumerable.Range(0, 7).Select(d => d == tomorrow || d == later ? "Y" : "N")), ObjectsDatabase.Scalar("SELECT group_concat(s.Sunday || s.Monday || s.Tuesday "
                     + "|| s.Wednesday || s.Thursday || s.Friday || s.Saturday) FROM tblTreatmentSchedule s JOIN tblTreatment t ON t.GUID = s.TreatmentGUID WHERE t.Description = 'Senna 8.6 mg tablet'").ToString().Split(','));
                 // Approved as Approve logs an unchanged order's review, the order's Change Log lists the approval (its query read tblChangeLog only).

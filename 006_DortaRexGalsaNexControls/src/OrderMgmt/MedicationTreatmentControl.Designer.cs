@@ -816,6 +816,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             this.dtExpireDate.Size = new System.Drawing.Size(110, 20);
             this.dtExpireDate.TabIndex = 14;
             this.dtExpireDate.ValueChanged += new System.EventHandler(this.dtNullableDate_ValueChanged);
+            this.dtExpireDate.MouseUp += new System.Windows.Forms.MouseEventHandler(this.dtNullableDate_ValueChanged);
             // 
             // dtOriginDate
             // 
@@ -829,6 +830,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             this.dtOriginDate.Size = new System.Drawing.Size(110, 20);
             this.dtOriginDate.TabIndex = 13;
             this.dtOriginDate.ValueChanged += new System.EventHandler(this.dtNullableDate_ValueChanged);
+            this.dtOriginDate.MouseUp += new System.Windows.Forms.MouseEventHandler(this.dtNullableDate_ValueChanged);
             // 
             // cycleTypeComboBox1
             // 
@@ -965,6 +967,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             this.dtLastPrescribed.Size = new System.Drawing.Size(110, 20);
             this.dtLastPrescribed.TabIndex = 15;
             this.dtLastPrescribed.ValueChanged += new System.EventHandler(this.dtNullableDate_ValueChanged);
+            this.dtLastPrescribed.MouseUp += new System.Windows.Forms.MouseEventHandler(this.dtNullableDate_ValueChanged);
             // 
             // lblLastPrescribed
             // 

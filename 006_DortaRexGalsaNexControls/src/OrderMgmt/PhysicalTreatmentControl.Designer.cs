@@ -399,6 +399,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 			this.dtExpireDate.Size = new System.Drawing.Size(112, 20);
 			this.dtExpireDate.TabIndex = 11;
 			this.dtExpireDate.ValueChanged += new System.EventHandler(this.dtNullableDate_ValueChanged);
+			this.dtExpireDate.MouseUp += new System.Windows.Forms.MouseEventHandler(this.dtNullableDate_ValueChanged);
 			// 
 			// _lblPrescriber
 			// 
@@ -439,6 +440,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 			this.dtOriginDate.Size = new System.Drawing.Size(112, 20);
 			this.dtOriginDate.TabIndex = 10;
 			this.dtOriginDate.ValueChanged += new System.EventHandler(this.dtNullableDate_ValueChanged);
+			this.dtOriginDate.MouseUp += new System.Windows.Forms.MouseEventHandler(this.dtNullableDate_ValueChanged);
 			// 
 			// chkPrintOnMAR
 			// 
@@ -617,6 +619,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 			this.dtLastPrescribed.Size = new System.Drawing.Size(112, 20);
 			this.dtLastPrescribed.TabIndex = 12;
 			this.dtLastPrescribed.ValueChanged += new System.EventHandler(this.dtNullableDate_ValueChanged);
+			this.dtLastPrescribed.MouseUp += new System.Windows.Forms.MouseEventHandler(this.dtNullableDate_ValueChanged);
 			// 
 			// lblLastPrescribed
 			// 

@@ -284,6 +284,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         private void dtNullableDate_ValueChanged(object sender, EventArgs e)
         {
             DateTimePicker dtp = (sender as DateTimePicker);
+            // Also the picker's MouseUp: Mono's raises no ValueChanged as its tick box is clicked (the native one does).
             // The shown value is kept as the fallback, so re-checking the box restores it.
             SetupNullableDateBox(dtp, dtp.Checked ? dtp.Value : (DateTime?)null, dtp.Value);
         }
@@ -615,6 +616,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             this.dtOriginDate.Size = new System.Drawing.Size(116, 20);
             this.dtOriginDate.TabIndex = 5;
             this.dtOriginDate.ValueChanged += new System.EventHandler(this.dtNullableDate_ValueChanged);
+            this.dtOriginDate.MouseUp += new System.Windows.Forms.MouseEventHandler(this.dtNullableDate_ValueChanged);
             // 
             // _lblRecord
             // 
