@@ -58,7 +58,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void ManageUsersAddsAUserWithARoleEditsHerAndResetsHerPassword()
         {
-            Assert.Equal("Admin,Fran,Cook,Carla,Nurse,Nora;You must enter initials for this user.;True;User True;Visible True",
+            Assert.Equal("True True;Admin,Fran,Cook,Carla,Nurse,Nora;You must enter initials for this user.;True;User True;Visible True",
                 ProgramStartTests.InProgram<Runner>(runner => runner.ManageUsers()));
         }
 
@@ -72,13 +72,20 @@ namespace GalsaNex.Tests.Main
             /// </summary>
             public string ManageUsers() => Admin(() =>
             {
+                // Nora migrated to the workspace sign-in: her Title and e-mail are locked, a new user's after her are not.
+                ObjectsDatabase.Exec("INSERT INTO ws_WorkspaceUsers (UserContactGUID, WorkspaceUserId, MigrationComplete, Active) VALUES ('8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02', @p0, 1, 1)", Guid.NewGuid().ToString());
                 var screen = new ManageUsers(EnvironmentInfo.CurrentFacility);
                 var save = Named<Control>(Named<Control>(screen, "editorControl1"), "ibtnSave");
                 var users = Named<RadListView>(screen, "lvUsers");
-                void Pick() => users.SelectedItem = users.Items.First(i => i.SubItems[0].ToString().StartsWith("Cook"));
+                void Pick(string name = "Cook") => users.SelectedItem = users.Items.First(i => i.SubItems[0].ToString().StartsWith(name));
                 void Type(params (string box, string text)[] boxes) { foreach (var (box, text) in boxes) Named<TextBox>(screen, box).Text = text; }
+                string unlocked = "";
                 string made = OnForm(screen, () =>
                 {
+                    Pick("Nurse");
+                    Click(Named<Control>(Named<Control>(screen, "editorControl1"), "ibtnNew"));
+                    unlocked = Named<TextBox>(screen, "titleTextBox").Enabled + " " + !Named<TextBox>(screen, "eMailAddressTextBox").ReadOnly + ";";
+                    Click(Named<Control>(Named<Control>(screen, "editorControl1"), "ibtnCancel"));
                     Click(Named<Control>(Named<Control>(screen, "editorControl1"), "ibtnNew"));
                     Type(("txtUsername", "carlcook"), ("firstNameTextBox", "Carl"), ("lastNameTextBox", "Cook"), ("txtPassword", "Cook#2024"), ("txtReenterPassword", "Cook#2024"));
                     Named<PerformedByControl>(screen, "ctlRolesTeams").RestrictedRoleList = "9b8a7c6d-5e4f-4a3b-8c2d-1e0f9a8b7c02";
@@ -98,7 +105,8 @@ namespace GalsaNex.Tests.Main
                     Click(Named<Control>(Named<Control>(screen, "editorControl1"), "ibtnCancel"));
                     return string.Join(",", users.Items.Select(i => i.SubItems[0])) + Named<TextBox>(screen, "firstNameTextBox").Text;
                 });
-                return made + ";" + UserPrincipal.Login("CarlCook", "Cook#2025", null, null, 20, true) + ";" + ObjectsDatabase.Scalar("SELECT c.ObjectType || ' ' || d.ToValue"
+                ObjectsDatabase.Exec("DELETE FROM ws_WorkspaceUsers");
+                return unlocked + made + ";" + UserPrincipal.Login("CarlCook", "Cook#2025", null, null, 20, true) + ";" + ObjectsDatabase.Scalar("SELECT c.ObjectType || ' ' || d.ToValue"
                     + " FROM tblChangeLogDetail d JOIN tblChangeLog c ON c.GUID = d.ChangeGUID WHERE d.FieldName = 'ForcePasswordChange'")
                     + ";" + OfferedToResetPasswordsAlone();
             });

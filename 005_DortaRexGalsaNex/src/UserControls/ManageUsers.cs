@@ -253,6 +253,9 @@ namespace DortaRex.GalsaNex.UserControls
 		private void MakeFieldsReadOnlyForMigratedUser(User user)
 		{
 			var workspaceUser = WorkspaceUsers?.FirstOrDefault(x => x.UserContactGUID == user.ContactGUID);
+			// Title and e-mail are unlocked here for each user: UpdateUserInfoControlsState puts back only the other boxes.
+			titleTextBox.Enabled = true;
+			eMailAddressTextBox.ReadOnly = false;
 			// A user counts as migrated only when a workspace entry exists with a non-empty
 			// WorkspaceUserId. An entry with Guid.Empty is treated as not migrated here and in
 			// IsMigratedUser.
