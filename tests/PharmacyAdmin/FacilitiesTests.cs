@@ -131,7 +131,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         }
 
         /// <summary>
-        /// The Facilities screen saves Maple House's edited phone number and picked status (Mono's drop-down raised no
+        /// The Facilities screen saves Maple House's edited phone number, unticked Go-Live date and picked status (Mono's drop-down raised no
         /// TextChanged on a pick, so its Text binding never wrote it) and time zone, picked after another and none (its box,
         /// bound twice, told no change; none is written as null), refuses a letter in the Corporate Parent ID without an error, and, on its Users tab, a user's edited details with her roles:
         /// the roles box lists the facility's roles, hers selected (it listed the facility's users, so her role showed as none),
@@ -156,6 +156,8 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     ScreenHost.Pump(300);
                     Assert.Equal("False False", saveLit + " " + editor.SaveButtonEnable);
                     ScreenHost.Field<TextBox>(profile, "txtPhone").Text = "555-0101";
+                    // Its Go-Live date unticked is no longer stored (the tick only hid the date).
+                    ScreenHost.Field<CheckBox>(profile, "chkEnableGoLive").Checked = false;
                     ScreenHost.Field<ComboBox>(profile, "organizationStatusComboBox1").SelectedItem = "Test";
                     foreach (string zone in new[] { "GMT", "- SELECT -", "Central Time" })
                         ScreenHost.Field<TimezoneComboBox>(profile, "timezoneComboBox1").SelectedItem = zone;
@@ -168,7 +170,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     ScreenHost.Field<TextBox>(profile, "txtCorpId").Text = "";
                     Save(profile);
                     // Only the edits are stored and logged.
-                    Assert.Equal("PhoneNumber,Status,TimezoneCode", ObjectsDatabase.Scalar("SELECT group_concat(FieldName) FROM (SELECT FieldName FROM tblChangeLogDetail ORDER BY FieldName)"));
+                    Assert.Equal("GoLiveDate,PhoneNumber,Status,TimezoneCode", ObjectsDatabase.Scalar("SELECT group_concat(FieldName) FROM (SELECT FieldName FROM tblChangeLogDetail ORDER BY FieldName)"));
                     // Saved, a phone typed and cancelled, twice, is undone each time (Mono's binding begins no edit after a save,
                     // nor on Maple House bound again by a Cancel: Cancel undid nothing).
                     for (int i = 0; i < 2; i++)
@@ -188,7 +190,8 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     roles.AllRoles.Single(r => r.Name == "Nurse").Selected = true;
                     Save(users);
 
-                    Assert.Equal("555-0101 Test CENTRAL;Director;Facility Administrator,Nurse", ObjectsDatabase.Scalar("SELECT PhoneNumber || ' ' || Status || ' ' || TimezoneCode FROM tblOrganization WHERE OrganizationId = 2")
+                    Assert.Equal("555-0101 Test CENTRAL none;Director;Facility Administrator,Nurse", ObjectsDatabase.Scalar("SELECT PhoneNumber || ' ' || Status || ' ' || TimezoneCode FROM tblOrganization WHERE OrganizationId = 2")
+                        + " " + ObjectsDatabase.Scalar("SELECT ifnull(GoLiveDateTime, 'none') FROM tblAssistedLivingCenter")
                         + ";" + ObjectsDatabase.Scalar("SELECT Title FROM tblContact WHERE GUID = '8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03'") + ";"
                         + string.Join(",", UserRoleList.GetRolesLinkedToUser(new Guid("8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03")).Where(r => r.IsLinkActive).Select(r => Role.Get(r.RoleId).Title).OrderBy(t => t)));
                     // A title cancelled, then one typed on Nora, picked after: Save and Cancel are offered and her title saved

@@ -367,11 +367,16 @@ namespace DortaRex.GalsaNex.Controls.Admin
     private void chkEnableGoLive_CheckedChanged(object sender, EventArgs e)
     {
       dpGoLive.Visible = chkEnableGoLive.Checked;
+      // Unticked, the facility has no date (it was still stored); ticked, the date shown.
+      if (!IsLoading && _alc != null)
+        _alc.GoLiveDateTime = chkEnableGoLive.Checked ? dpGoLive.Value : (DateTime?)null;
     }
 
     private void chkEnableMARofRecord_CheckedChanged(object sender, EventArgs e)
     {
       dpMARofRecord.Visible = chkEnableMARofRecord.Checked;
+      if (!IsLoading && _alc != null)
+        _alc.MARofRecordDate = chkEnableMARofRecord.Checked ? dpMARofRecord.Value : (DateTime?)null;
     }
     #endregion
 
