@@ -218,6 +218,8 @@ namespace GalsaNexPharmacyAdmin
             var actions = new Dictionary<string, Action>
             {
                 { "Save", () => settings.SavePreferences() },
+                // The settings as stored again: an edit locks the facility list until a save or this reload.
+                { "Cancel", () => settings.LoadPreferences(pharmacy.OrganizationGUID, pharmacy.OrganizationId, pharmacy.DataProviderName, configDoc) },
                 { "Install Service...", () => new InstallInterfaceService().ShowDialog(this) },
                 { "Upload Now...", () => new UploadProcessingDialog().ShowDialog(this) },
                 { "Transaction Log...", () => new TransactionLogViewer().Show(this, serviceUri, isLocal) },

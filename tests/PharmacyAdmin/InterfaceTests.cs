@@ -24,14 +24,14 @@ namespace GalsaNex.Tests.PharmacyAdmin
     public class InterfaceTests
     {
         /// <summary>
-        /// The import settings, a data ownership rule (stored alone) and an added interface (the reorder file writer with its output
+        /// The import settings (an edit cancelled first), a data ownership rule (stored alone) and an added interface (the reorder file writer with its output
         /// folder and events) are saved: the settings and the interface in the pharmacy's import settings, the
         /// interface's own settings in the pharmacy's interface configuration, as they stay after a cancelled Configure....
         /// </summary>
         [Fact]
         public void ImportSettingsOwnershipAndAnAddedInterfaceAreSaved()
         {
-            Assert.Equal("False>True;True;PharmUploadOnly>Pharmacy;FileReorderProvider 256;<OutputFolder>/tmp/reorders</OutputFolder>;Y;P/-", AdminCenter.Run<Runner>(runner => runner.Settings()));
+            Assert.Equal("True False;False>True;True;PharmUploadOnly>Pharmacy;FileReorderProvider 256;<OutputFolder>/tmp/reorders</OutputFolder>;Y;P/-", AdminCenter.Run<Runner>(runner => runner.Settings()));
         }
 
         /// <summary>
@@ -76,10 +76,14 @@ namespace GalsaNex.Tests.PharmacyAdmin
 
             public string Settings() => AdminCenter.Screen(form => form.ShowInterface(), (form, screen) =>
             {
-                // A ticked setting locks the facility list until its Save (another facility picked dropped the tick).
-                AdminCenter.Find<CheckBox>(screen, "chkEnableSmartFlip").Checked = true;
+                // A ticked setting locks the facility list until its Save (another facility picked dropped the tick), or Cancel,
+                // which shows the settings as stored.
                 var facilities = AdminCenter.Find<ListBox>(screen, "lstFacility");
-                string locked = facilities.Enabled + ">";
+                AdminCenter.Find<CheckBox>(screen, "chkUseCommonTimes").Checked = true;
+                AdminCenter.Press(screen, "Cancel");
+                string locked = facilities.Enabled + " " + AdminCenter.Find<CheckBox>(screen, "chkUseCommonTimes").Checked + ";";
+                AdminCenter.Find<CheckBox>(screen, "chkEnableSmartFlip").Checked = true;
+                locked += facilities.Enabled + ">";
                 string opened = null;
                 AdminCenter.WhenShown<EditFieldOwnership>(dialog =>
                 {
