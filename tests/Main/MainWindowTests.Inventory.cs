@@ -204,7 +204,8 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// Receive Meds (the source picked, the resident's order picked with Return and the quantity received, a med entered by hand with Return, Done) and Cycle Fill (the
         /// order moved in by a double-click with its quantity, Finished) add to the order's inventory once Facility Settings tracks it;
-        /// Select Another... opens a fill picked with Return. The cart's fill lists the delivery received in Add Deliveries.
+        /// Select Another... opens a fill picked with Return. The cart's fill lists the delivery received in Add Deliveries; one ticked
+        /// there is not offered ticked in the fill Select Another... opens.
         /// Shift Change picked from the menu before Done asks before the delivery is left unsaved.
         /// Cycle Fill's report button opens its printout, MED_CHECK_CYCLE_FILL (missing from the first data: "not found"), for the fill.
         /// The order's units its form (GiveUnits stored NULL), Receive Meds' Units cell shows the form (its list read the column as stored: blank).
@@ -309,10 +310,14 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Answer<RetrieveMedCheckDeliveryDialog>(dialog =>
                 {
                     deliveries = string.Join(",", ScreenHost.Field<ListView>(dialog, "lvDeliveries").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + " " + i.SubItems[3].Text));
+                    ScreenHost.Field<ListView>(dialog, "lvDeliveries").Items[0].Checked = true;
+                    ScreenHost.PressReturn(dialog);
                     dialog.Close();
                 });
                 ScreenHost.Field<IButtonControl>(fill, "addDeliveryButton").PerformClick();
                 Assert.Equal("Main Street Pharmacy 2", deliveries);
+                // Its order, taken in with the delivery, is moved back to be counted in below.
+                ScreenHost.Field<IButtonControl>(fill, "removeButton").PerformClick();
                 var meds = ScreenHost.Field<RadGridView>(ScreenHost.Field<Control>(fill, "_medicationList"), "gridList");
                 meds.MasterTemplate.ExpandAll();
                 meds.CurrentRow = meds.Rows[0];
@@ -352,6 +357,14 @@ namespace GalsaNex.Tests.Main
                 });
                 ScreenHost.Field<IButtonControl>(fill, "chooseButton").PerformClick();
                 Assert.Equal(DialogResult.OK, opened);
+                // The fill opened offers no delivery ticked (the one ticked for the other fill was, and Add took it in).
+                ScreenHost.Answer<RetrieveMedCheckDeliveryDialog>(dialog =>
+                {
+                    deliveries = string.Join(",", ScreenHost.Field<ListView>(dialog, "lvDeliveries").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + " " + i.Checked));
+                    dialog.Close();
+                });
+                ScreenHost.Field<IButtonControl>(fill, "addDeliveryButton").PerformClick();
+                Assert.Equal("Main Street Pharmacy False", deliveries);
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -298,8 +298,10 @@ public class CycleFillControl : BaseControl
         InitSelectedCart(CheckPoint.CartGuid);
         _medCheckList.ChangeCheckPoint(_checkPoint);
         cycleDateTitle.Text = CreateCyclyFillCaption(_selectedCart, CheckPoint.StartDateTime);
-        // Deliveries added to the previous check must be addable again for the new one.
+        // Deliveries added to the previous check must be addable again for the new one, and are
+        // not offered ticked in Add Deliveries.
         _addedDeliveries.Clear();
+        _selectedGuidList = null;
         // This refills the left list for the loaded check's cart and replays its entries.
         PRNCheckBoxToggleStateChanged(prnCheckBox, null);
     }
