@@ -203,6 +203,21 @@ namespace GalsaNex.Tests.Main
                 var strip = ScreenHost.Field<RadPageView>(ScreenHost.Field<Panel>(screen.Window, "ContentPanel").Controls.OfType<FacilityDashboard>().Single(), "tabStrip");
                 Assert.Equal(13, strip.TabCount);
                 Assert.All(Enumerable.Range(0, strip.TabCount), i => Assert.True(strip.GetTabRect(i).Bottom <= strip.ClientSize.Height, strip.TabPages[i].Text + " " + strip.GetTabRect(i)));
+                // Reorders Sent with a cart picked lists that cart's reorders (it listed every cart's): Ada's on Cart 1, Bea's on another.
+                Guid otherCart = Guid.NewGuid(), bea = Guid.NewGuid(), metformin = Guid.NewGuid();
+                ObjectsDatabase.Exec("INSERT INTO tblPatient (PatientGUID, FName, LName, AssistedLivingCenterId, RoomNumber, CartGUID, IsActive) VALUES (@p0, 'Bea', 'Zimmer', 2, '201', @p1, 'Y')", bea, otherCart);
+                ObjectsDatabase.Exec("INSERT INTO tblTreatment (GUID, PatientGUID, Description, TreatmentType) VALUES (@p0, @p1, 'Metformin', 'MedicationTreatment')", metformin, bea);
+                foreach (Guid order in new[] { new Guid("1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02"), metformin })
+                    ObjectsDatabase.Exec("INSERT INTO tblTreatmentReorder (GUID, TreatmentGUID, EnteredDateTime, StatusCode) VALUES (@p0, @p1, @p2, 'SentToPharmacy')", Guid.NewGuid(), order, DateTime.Now.AddMinutes(-5));
+                EnterAsTheProgram();
+                var sent = new ReordersSentControl();
+                using (var page = new ScreenHost(sent))
+                {
+                    sent.SetCartGuid(otherCart);
+                    ScreenHost.Pump(300);
+                    Assert.Empty(page.Errors);
+                    Assert.Equal("Metformin", string.Join(",", ((DortaRex.GalsaNex.Objects.ReadOnly.ReorderList)((RadGridView)sent.Grid).DataSource).Select(r => r.Description)));
+                }
             }));
         }
 
@@ -244,6 +259,22 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// Runs an empty entry assembly in the test's domain, which lacks one, stamped with 005's GUID (by which 006's dashboard
+        /// lists take the signed-in facility).
+        /// </summary>
+        private static void EnterAsTheProgram()
+        {
+            var entry = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("Entry"), System.Reflection.Emit.AssemblyBuilderAccess.Save, Path.GetTempPath());
+            entry.SetCustomAttribute(new System.Reflection.Emit.CustomAttributeBuilder(typeof(System.Runtime.InteropServices.GuidAttribute).GetConstructor(new[] { typeof(string) }),
+                new object[] { "fc1f363a-b07d-4ef0-be98-93f823678b6a" }));
+            var type = entry.DefineDynamicModule("Entry", "Entry.exe").DefineType("Entry");
+            type.DefineMethod("Main", MethodAttributes.Static, null, null).GetILGenerator().Emit(System.Reflection.Emit.OpCodes.Ret);
+            entry.SetEntryPoint(type.CreateType().GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic));
+            entry.Save("Entry.exe");
+            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(Path.GetTempPath(), "Entry.exe"));
+        }
+
+        /// <summary>
         /// Facility Settings' Require Device Activation on, the next sign-in (MainForm.CheckDeviceActivation) asks an administrator
         /// to activate this computer: the dialog's Activate and Cancel lie inside it (they were cut off under its edge), a wrong
         /// password gets its message, facilityadmin's activates it, and the stored status lets the next sign-in in unasked.
@@ -254,13 +285,8 @@ namespace GalsaNex.Tests.Main
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
                 EnvironmentInfo.CurrentFacility.RequireDeviceActivation = true;
-                // ActivateDeviceCommand records the program's entry assembly, which the test's domain lacks: an empty one runs first.
-                var entry = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("Entry"), System.Reflection.Emit.AssemblyBuilderAccess.Save, Path.GetTempPath());
-                var type = entry.DefineDynamicModule("Entry", "Entry.exe").DefineType("Entry");
-                type.DefineMethod("Main", MethodAttributes.Static, null, null).GetILGenerator().Emit(System.Reflection.Emit.OpCodes.Ret);
-                entry.SetEntryPoint(type.CreateType().GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic));
-                entry.Save("Entry.exe");
-                AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(Path.GetTempPath(), "Entry.exe"));
+                // ActivateDeviceCommand records the program's entry assembly, which the test's domain lacks.
+                EnterAsTheProgram();
                 bool inside = false;
                 string refused = null;
                 ScreenHost.Answer<DeviceActivationLoginDialog>(dialog =>

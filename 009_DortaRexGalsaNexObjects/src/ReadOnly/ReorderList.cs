@@ -31,6 +31,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             DateTime _endDate;
             Guid? _treatmentId;
             int? _lastCount;
+            Guid _cartGuid;
             public int ALCId
             {
                 get { return _aLCId; }
@@ -61,6 +62,12 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                 private set { _lastCount = value; }
             } 
 
+            public Guid CartGuid
+            {
+                get { return _cartGuid; }
+                private set { _cartGuid = value; }
+            }
+
             #endregion
 
             private Criteria() { }
@@ -77,11 +84,12 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                 LastCount = lastCount;
             }
 
-            public Criteria(int alcId, DateTime startDate, DateTime endDate)
+            public Criteria(int alcId, DateTime startDate, DateTime endDate, Guid cartGuid = default(Guid))
             {
                 this.ALCId = alcId;
                 StartDate = startDate;
                 EndDate = endDate;
+                CartGuid = cartGuid;
             }
 
             protected override void RegisterState(SerializationInfo info, bool getState = false)
@@ -93,12 +101,13 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                 GetOrSet(info, "_endDate", ref _endDate, getState);
                 GetOrSet(info, "_treatmentId", ref _treatmentId, getState);
                 GetOrSet(info, "_lastCount", ref _lastCount, getState);
+                GetOrSet(info, "_cartGuid", ref _cartGuid, getState);
             }
         }
 
-        public static ReorderList Get(int alcId, DateTime startDate, DateTime endDate)
+        public static ReorderList Get(int alcId, DateTime startDate, DateTime endDate, Guid cartGuid = default(Guid))
         {
-            return DataPortal.Fetch<ReorderList>(new Criteria(alcId, startDate, endDate));
+            return DataPortal.Fetch<ReorderList>(new Criteria(alcId, startDate, endDate, cartGuid));
         }
 
         public static ReorderList GetTreatmentHistory(Guid treatmentId, DateTime startDate, DateTime endDate)
@@ -137,7 +146,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                         {
                             // Both range queries get every parameter. The facility id is 0 when
                             // searching by treatment, and the treatment is DBNull when searching
-                            // by facility.
+                            // by facility; the cart is DBNull unless one was given.
                             cm.CommandText = criteria.TreatmentId.HasValue
                                 ? Properties.Resources.SQLGetTreatmentReorderHistory
                                 : Properties.Resources.SQLGetTreatmentReorderSentList;
@@ -145,7 +154,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                             Database.BuildCommandParameters(cm,
                                 "@startDate", criteria.StartDate,
                                 "@endDate", criteria.EndDate,
-                                "@cartGuid", DBNull.Value,
+                                "@cartGuid", criteria.CartGuid != Guid.Empty ? criteria.CartGuid : (object)DBNull.Value,
                                 "@assistedLivingCenterId", criteria.ALCId,
                                 "@treatmentId", criteria.TreatmentId ?? (object) DBNull.Value);
                         }

@@ -52,7 +52,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility {
     public override object GetData() {
       DateTime fromDate, toDate;
       PeriodComboBoxItem.GetDatesForPeriod(_selectedInverval, out fromDate, out toDate);
-      return ReorderList.Get(Organization.OrganizationId, fromDate, toDate);
+      return ReorderList.Get(Organization.OrganizationId, fromDate, toDate, CartGuid);
     }
 
     protected override PeriodComboBoxItem.PeriodInterval? SelectedInverval {
