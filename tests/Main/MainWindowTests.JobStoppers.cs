@@ -218,6 +218,20 @@ namespace GalsaNex.Tests.Main
                     Assert.Empty(page.Errors);
                     Assert.Equal("Metformin", string.Join(",", ((DortaRex.GalsaNex.Objects.ReadOnly.ReorderList)((RadGridView)sent.Grid).DataSource).Select(r => r.Description)));
                 }
+                // Orders To Review: Clear Red Flag on Ada's flagged order, no review pending, takes its row out at once (it stayed
+                // until the list was read again).
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET NeedsReview = 'Y' WHERE GUID = '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02'");
+                var review = new OrdersToReviewControl();
+                using (var page = new ScreenHost(review))
+                {
+                    review.ReloadData();
+                    ScreenHost.Pump(300);
+                    Assert.Equal(1, review.GetDataMeasure());
+                    MenuAndGroupScreensTests.Runner.All(review).OfType<RadButton>().Single(b => b.Name == "btnClearFlag").PerformClick();
+                    ScreenHost.Pump(300);
+                    Assert.Empty(page.Errors);
+                    Assert.Equal("N 0", ObjectsDatabase.Scalar("SELECT NeedsReview FROM tblTreatment WHERE GUID = '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02'") + " " + review.GetDataMeasure());
+                }
             }));
         }
 

@@ -110,9 +110,9 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
 
         void OnTreatmentUpdated(Treatment oldTreatment, Treatment savedTreatment)
         {
-            // Once a treatment no longer needs review and its status is known, its row leaves the
-            // list. Otherwise the selected order takes the saved treatment.
-            if (!savedTreatment.NeedsReview && savedTreatment.ReviewStatus != Objects.Business.TreatmentReview.ReviewStatus.None)
+            // Once a treatment no longer needs review and its review is not pending, its row leaves
+            // the list. Otherwise the selected order takes the saved treatment.
+            if (!savedTreatment.NeedsReview && savedTreatment.ReviewStatus != Objects.Business.TreatmentReview.ReviewStatus.Pending)
             {
                 //NCrunch: no coverage start
                 if (olControl.ExcludeFromOrdersList(_selectedOrder))
@@ -132,7 +132,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
 
         /// <summary>
         /// Clearing the red flag saves only a dirty, savable treatment, and ApplyEdit runs before
-        /// the save. With a known review status the row is removed. Otherwise the row stays, its
+        /// the save. Unless its review is pending the row is removed. Otherwise the row stays, its
         /// flag is synced and repainted, and the editor is rebound.
         /// </summary>
         void OnRedFlagCleared(object sender, EventArgs e)
@@ -149,7 +149,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
                         _selectedOrder.SaveTreatment();
                     }
 
-                    if (_selectedOrder.ReviewStatus != Objects.Business.TreatmentReview.ReviewStatus.None)
+                    if (_selectedOrder.ReviewStatus != Objects.Business.TreatmentReview.ReviewStatus.Pending)
                     {
                         if (olControl.ExcludeFromOrdersList(_selectedOrder))
                         {
