@@ -130,6 +130,17 @@ namespace GalsaNex.Tests.Main
                     Assert.Equal(0, messages.GetDataMeasure());
                     // The main window's message icon count follows at once.
                     Assert.Empty(DortaRex.GalsaNex.Objects.Messaging.MessagingMonitor.UnreadMessages);
+                    // A second note deleted there (Yes to Confirm Delete) leaves the list and the count too (it stayed listed as unread).
+                    note = DortaRex.GalsaNex.Objects.Business.Message.CreateNewMessage();
+                    note.ToContactId = UserIdentity.LoggedInUser.ContactId;
+                    note.Subject = "Old note";
+                    note.Save();
+                    messages.ReloadData();
+                    ScreenHost.Pump(300);
+                    ScreenHost.Answer<MessageBoxOKCancel>(question => ScreenHost.Field<RadButton>(question, "btnOK").PerformClick());
+                    ScreenHost.Field<RadButton>(ScreenHost.Field<MessageDetails>(messages, "messageDetails"), "btnDelete").PerformClick();
+                    ScreenHost.Pump(300);
+                    Assert.Equal("True 0", ObjectsDatabase.Scalar("SELECT IsDeleted FROM tblMessage WHERE Subject = 'Old note'") + " " + messages.GetDataMeasure());
                 }
                 Assert.NotEqual("1753", ObjectsDatabase.Scalar("SELECT strftime('%Y', DateReceived) FROM tblMessage"));
                 // Missed Meds lists yesterday's 8:00 dose, its row drawn with its tick box, under its resident's header (bound

@@ -61,6 +61,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
             this.messageDetails.Size = new System.Drawing.Size(762, 250);
             this.messageDetails.TabIndex = 0;
             this.messageDetails.MessageMarkedRead += new System.EventHandler(this.OnMessageMarkedRead);
+            this.messageDetails.MessageDeleted += new System.EventHandler(this.OnMessageMarkedRead);
             // 
             // umlControl
             // 

@@ -47,6 +47,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility {
     }
 
     private void OnMessageMarkedRead(object sender, EventArgs e) {
+      // A message deleted leaves the list as one marked read does.
       // The count is refreshed only when the selected message was actually removed from the list.
       if (umlControl.ExcludeFromOrdersList(_selectedMessage)) {
         UpdateDataMeasure();
