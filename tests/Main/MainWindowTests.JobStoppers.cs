@@ -238,6 +238,10 @@ namespace GalsaNex.Tests.Main
                     review.ReloadData();
                     ScreenHost.Pump(300);
                     Assert.Equal(1, review.GetDataMeasure());
+                    // Its Changed column is blank, the order never changed (it read 01/01/0001 00:00:00).
+                    var view = ((RadGridView)review.Grid).Controls.OfType<DataGridView>().Single();
+                    int changed = view.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Changed").Index;
+                    Assert.Equal("", string.Concat(view.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[changed].FormattedValue)));
                     MenuAndGroupScreensTests.Runner.All(review).OfType<RadButton>().Single(b => b.Name == "btnClearFlag").PerformClick();
                     ScreenHost.Pump(300);
                     Assert.Empty(page.Errors);

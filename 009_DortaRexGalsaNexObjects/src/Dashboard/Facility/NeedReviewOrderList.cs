@@ -30,7 +30,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Facility
         private bool _needsReview;
         private TreatmentReview.ReviewType _reviewType;
         private TreatmentReview.ReviewStatus _reviewStatus;
-        private DateTime _changeDateTime;
+        private DateTime? _changeDateTime;
         private Treatment _treatment;
 
         #endregion Members
@@ -54,7 +54,8 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Facility
             _needsReview = dr.GetString("NeedsReview") == "Y";
             _reviewType = TreatmentReview.ToReviewType(dr.GetString("ReviewType"));
             _reviewStatus = TreatmentReview.ToReviewStatus(dr.GetString("ReviewStatus"));
-            _changeDateTime = dr.GetDateTime("ChangeDateTime");
+            // An order never changed has no change time (it showed as 01/01/0001).
+            _changeDateTime = dr.GetDateTime("ChangeDateTime", null);
         }
 
         #endregion Constructors
@@ -73,7 +74,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Facility
         public string FullName { get { return string.Format("{0}, {1}", _lastName, _firstName); } }
         public string GroupExpression { get { return string.Format("{0}, {1}: Rm {2}", _lastName, _firstName, _roomNumber); } }
         public TreatmentReview.ReviewType ReviewType { get { return _reviewType; } }
-        public DateTime ChangeDateTime { get { return _changeDateTime; } }
+        public DateTime? ChangeDateTime { get { return _changeDateTime; } }
 
         /// <summary>
         /// The red flag; the dashboard clears it here once the order's own flag was cleared.
