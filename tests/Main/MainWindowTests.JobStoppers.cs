@@ -130,6 +130,17 @@ namespace GalsaNex.Tests.Main
                     Assert.Equal(0, messages.GetDataMeasure());
                     // The main window's message icon count follows at once.
                     Assert.Empty(DortaRex.GalsaNex.Objects.Messaging.MessagingMonitor.UnreadMessages);
+                    // A second note deleted there (Yes to Confirm Delete) leaves the list and the count too (it stayed listed as unread).
+                    note = DortaRex.GalsaNex.Objects.Business.Message.CreateNewMessage();
+                    note.ToContactId = UserIdentity.LoggedInUser.ContactId;
+                    note.Subject = "Old note";
+                    note.Save();
+                    messages.ReloadData();
+                    ScreenHost.Pump(300);
+                    ScreenHost.Answer<MessageBoxOKCancel>(question => ScreenHost.Field<RadButton>(question, "btnOK").PerformClick());
+                    ScreenHost.Field<RadButton>(ScreenHost.Field<MessageDetails>(messages, "messageDetails"), "btnDelete").PerformClick();
+                    ScreenHost.Pump(300);
+                    Assert.Equal("True 0", ObjectsDatabase.Scalar("SELECT IsDeleted FROM tblMessage WHERE Subject = 'Old note'") + " " + messages.GetDataMeasure());
                 }
                 Assert.NotEqual("1753", ObjectsDatabase.Scalar("SELECT strftime('%Y', DateReceived) FROM tblMessage"));
                 // Missed Meds lists yesterday's 8:00 dose, its row drawn with its tick box, under its resident's header (bound
@@ -203,6 +214,39 @@ namespace GalsaNex.Tests.Main
                 var strip = ScreenHost.Field<RadPageView>(ScreenHost.Field<Panel>(screen.Window, "ContentPanel").Controls.OfType<FacilityDashboard>().Single(), "tabStrip");
                 Assert.Equal(13, strip.TabCount);
                 Assert.All(Enumerable.Range(0, strip.TabCount), i => Assert.True(strip.GetTabRect(i).Bottom <= strip.ClientSize.Height, strip.TabPages[i].Text + " " + strip.GetTabRect(i)));
+                // Reorders Sent with a cart picked lists that cart's reorders (it listed every cart's): Ada's on Cart 1, Bea's on another.
+                Guid otherCart = Guid.NewGuid(), bea = Guid.NewGuid(), metformin = Guid.NewGuid();
+                ObjectsDatabase.Exec("INSERT INTO tblPatient (PatientGUID, FName, LName, AssistedLivingCenterId, RoomNumber, CartGUID, IsActive) VALUES (@p0, 'Bea', 'Zimmer', 2, '201', @p1, 'Y')", bea, otherCart);
+                ObjectsDatabase.Exec("INSERT INTO tblTreatment (GUID, PatientGUID, Description, TreatmentType) VALUES (@p0, @p1, 'Metformin', 'MedicationTreatment')", metformin, bea);
+                foreach (Guid order in new[] { new Guid("1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02"), metformin })
+                    ObjectsDatabase.Exec("INSERT INTO tblTreatmentReorder (GUID, TreatmentGUID, EnteredDateTime, StatusCode) VALUES (@p0, @p1, @p2, 'SentToPharmacy')", Guid.NewGuid(), order, DateTime.Now.AddMinutes(-5));
+                EnterAsTheProgram();
+                var sent = new ReordersSentControl();
+                using (var page = new ScreenHost(sent))
+                {
+                    sent.SetCartGuid(otherCart);
+                    ScreenHost.Pump(300);
+                    Assert.Empty(page.Errors);
+                    Assert.Equal("Metformin", string.Join(",", ((DortaRex.GalsaNex.Objects.ReadOnly.ReorderList)((RadGridView)sent.Grid).DataSource).Select(r => r.Description)));
+                }
+                // Orders To Review: Clear Red Flag on Ada's flagged order, no review pending, takes its row out at once (it stayed
+                // until the list was read again).
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET NeedsReview = 'Y' WHERE GUID = '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02'");
+                var review = new OrdersToReviewControl();
+                using (var page = new ScreenHost(review))
+                {
+                    review.ReloadData();
+                    ScreenHost.Pump(300);
+                    Assert.Equal(1, review.GetDataMeasure());
+                    // Its Changed column is blank, the order never changed (it read 01/01/0001 00:00:00).
+                    var view = ((RadGridView)review.Grid).Controls.OfType<DataGridView>().Single();
+                    int changed = view.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Changed").Index;
+                    Assert.Equal("", string.Concat(view.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[changed].FormattedValue)));
+                    MenuAndGroupScreensTests.Runner.All(review).OfType<RadButton>().Single(b => b.Name == "btnClearFlag").PerformClick();
+                    ScreenHost.Pump(300);
+                    Assert.Empty(page.Errors);
+                    Assert.Equal("N 0", ObjectsDatabase.Scalar("SELECT NeedsReview FROM tblTreatment WHERE GUID = '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02'") + " " + review.GetDataMeasure());
+                }
             }));
         }
 
@@ -244,6 +288,22 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// Runs an empty entry assembly in the test's domain, which lacks one, stamped with 005's GUID (by which 006's dashboard
+        /// lists take the signed-in facility).
+        /// </summary>
+        private static void EnterAsTheProgram()
+        {
+            var entry = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("Entry"), System.Reflection.Emit.AssemblyBuilderAccess.Save, Path.GetTempPath());
+            entry.SetCustomAttribute(new System.Reflection.Emit.CustomAttributeBuilder(typeof(System.Runtime.InteropServices.GuidAttribute).GetConstructor(new[] { typeof(string) }),
+                new object[] { "fc1f363a-b07d-4ef0-be98-93f823678b6a" }));
+            var type = entry.DefineDynamicModule("Entry", "Entry.exe").DefineType("Entry");
+            type.DefineMethod("Main", MethodAttributes.Static, null, null).GetILGenerator().Emit(System.Reflection.Emit.OpCodes.Ret);
+            entry.SetEntryPoint(type.CreateType().GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic));
+            entry.Save("Entry.exe");
+            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(Path.GetTempPath(), "Entry.exe"));
+        }
+
+        /// <summary>
         /// Facility Settings' Require Device Activation on, the next sign-in (MainForm.CheckDeviceActivation) asks an administrator
         /// to activate this computer: the dialog's Activate and Cancel lie inside it (they were cut off under its edge), a wrong
         /// password gets its message, facilityadmin's activates it, and the stored status lets the next sign-in in unasked.
@@ -254,13 +314,8 @@ namespace GalsaNex.Tests.Main
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
                 EnvironmentInfo.CurrentFacility.RequireDeviceActivation = true;
-                // ActivateDeviceCommand records the program's entry assembly, which the test's domain lacks: an empty one runs first.
-                var entry = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("Entry"), System.Reflection.Emit.AssemblyBuilderAccess.Save, Path.GetTempPath());
-                var type = entry.DefineDynamicModule("Entry", "Entry.exe").DefineType("Entry");
-                type.DefineMethod("Main", MethodAttributes.Static, null, null).GetILGenerator().Emit(System.Reflection.Emit.OpCodes.Ret);
-                entry.SetEntryPoint(type.CreateType().GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic));
-                entry.Save("Entry.exe");
-                AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(Path.GetTempPath(), "Entry.exe"));
+                // ActivateDeviceCommand records the program's entry assembly, which the test's domain lacks.
+                EnterAsTheProgram();
                 bool inside = false;
                 string refused = null;
                 ScreenHost.Answer<DeviceActivationLoginDialog>(dialog =>
