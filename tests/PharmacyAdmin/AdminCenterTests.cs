@@ -3,7 +3,9 @@ using System.Linq;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Objects.ReadOnly;
+using GalsaNex.Tests.Controls;
 using GalsaNex.Tests.Main;
 using GalsaNex.Tests.Objects;
 using Telerik.WinControls.UI;
@@ -16,7 +18,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         /// <summary>
         /// The pharmacy administrator signs in to his pharmacy; the Dashboard shows its tabs, with their counts, over the
         /// pharmacy's facilities (Flagged Orders: the first data's order, running to 2049, red-flagged by an import of yesterday,
-        /// as a current one); the pharmacy's report (the Reports menu) runs through the report viewer; Facilities' Users tab
+        /// as a current one); a message deleted in Messages leaves its list; the pharmacy's report (the Reports menu) runs through the report viewer; Facilities' Users tab
         /// scrolls to all of its user's details.
         /// </summary>
         [Fact]
@@ -24,7 +26,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         {
             Assert.Equal("Pharmacy Admin Center - Main Street Pharmacy;Flagged Orders (1),Manual Order Changes (0),Revisions to Orders (0),"
                 + "Rejected Orders (0),Orders Expiring Soon (0),Resident Admit/Discharge (0),Messages (0),Reorders Received (0),Order Requests (0),"
-                + "System Status,Facility Usage;All Facilities,Maple House;Facility List: PHARMACYID = 1;True",
+                + "System Status,Facility Usage;All Facilities,Maple House;Facility List: PHARMACYID = 1;True 0;True",
                 AdminCenter.Run<Runner>(runner => runner.Run()));
         }
 
@@ -49,6 +51,21 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     string report = MenuAndGroupScreensTests.Runner.All(viewer).OfType<TextBox>().Single().Lines.Single(l => l.Contains("PHARMACYID")).Trim();
                     shown = form.Text + ";" + string.Join(",", tabs.Select(p => p.Text)) + ";" + string.Join(",", facilities) + ";" + viewer.Text + ": " + report;
                 }
+                // A message to him, deleted from Messages (Yes to Confirm Delete), leaves the list (it stayed listed as unread).
+                var note = DortaRex.GalsaNex.Objects.Business.Message.CreateNewMessage();
+                note.ToContactId = UserIdentity.LoggedInUser.ContactId;
+                note.Subject = "Refill question";
+                note.Save();
+                var messages = MenuAndGroupScreensTests.Runner.All(dashboard).OfType<DortaRex.GalsaNex.Controls.Dashboard.Pharmacy.UnreadMessagesControl>().Single();
+                messages.ReloadData();
+                var grid = (RadGridView)messages.Grid;
+                grid.CurrentRow = null;
+                grid.CurrentRow = grid.Rows[0];
+                ScreenHost.Pump(300);
+                ScreenHost.Answer<MessageBoxOKCancel>(question => ScreenHost.Field<RadButton>(question, "btnOK").PerformClick());
+                ScreenHost.Field<RadButton>(ScreenHost.Field<DortaRex.GalsaNex.Controls.Messaging.MessageDetails>(messages, "messageDetails"), "btnDelete").PerformClick();
+                ScreenHost.Pump(300);
+                shown += ";" + ObjectsDatabase.Scalar("SELECT IsDeleted FROM tblMessage WHERE Subject = 'Refill question'") + " " + messages.GetDataMeasure();
                 // Facilities' Users tab scrolls to its user's details whole (the window cut off their right side: Restricted User's list).
                 form.ShowALCAdmin();
                 var users = AdminCenter.Find<TabPage>(form, "tpUsers");

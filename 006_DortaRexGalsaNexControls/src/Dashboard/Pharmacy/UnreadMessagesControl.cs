@@ -8,8 +8,8 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
 {
     /// <summary>
     /// Dashboard panel of the user's unread messages from the pharmacy's facilities (the selected
-    /// one, or all of them), with the selected message shown below the list. Marking it read
-    /// reloads the list.
+    /// one, or all of them), with the selected message shown below the list. Marking it read, or
+    /// deleting it, reloads the list.
     /// </summary>
     public class UnreadMessagesControl : BaseDashboardControl
     {
@@ -91,6 +91,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
             this.messageDetails.Size = new System.Drawing.Size(762, 250);
             this.messageDetails.TabIndex = 0;
             this.messageDetails.MessageMarkedRead += new System.EventHandler(this.OnMessageMarkedRead);
+            this.messageDetails.MessageDeleted += new System.EventHandler(this.OnMessageMarkedRead);
             // 
             // umlControl
             // 
