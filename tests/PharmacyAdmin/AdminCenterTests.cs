@@ -18,7 +18,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         /// <summary>
         /// The pharmacy administrator signs in to his pharmacy; the Dashboard shows its tabs, with their counts, over the
         /// pharmacy's facilities (Flagged Orders: the first data's order, running to 2049, red-flagged by an import of yesterday,
-        /// as a current one); a message deleted in Messages leaves its list; the pharmacy's report (the Reports menu) runs through the report viewer; Facilities' Users tab
+        /// as a current one); a message in Messages, its first row shown (it was blank, the row taking no click), deleted leaves its list; the pharmacy's report (the Reports menu) runs through the report viewer; Facilities' Users tab
         /// scrolls to all of its user's details.
         /// </summary>
         [Fact]
@@ -58,9 +58,6 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 note.Save();
                 var messages = MenuAndGroupScreensTests.Runner.All(dashboard).OfType<DortaRex.GalsaNex.Controls.Dashboard.Pharmacy.UnreadMessagesControl>().Single();
                 messages.ReloadData();
-                var grid = (RadGridView)messages.Grid;
-                grid.CurrentRow = null;
-                grid.CurrentRow = grid.Rows[0];
                 ScreenHost.Pump(300);
                 ScreenHost.Answer<MessageBoxOKCancel>(question => ScreenHost.Field<RadButton>(question, "btnOK").PerformClick());
                 ScreenHost.Field<RadButton>(ScreenHost.Field<DortaRex.GalsaNex.Controls.Messaging.MessageDetails>(messages, "messageDetails"), "btnDelete").PerformClick();

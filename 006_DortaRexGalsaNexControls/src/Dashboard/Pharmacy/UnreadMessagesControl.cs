@@ -41,7 +41,9 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
         {
             umlControl.DataSource = (UnreadMessageList)newData;
             UpdateDataMeasure();
-            OnMessageSelected(null);
+            // The DataSource setter hands over its current row; an empty list leaves no message shown.
+            if (umlControl.DataSource == null || umlControl.DataSource.Count == 0)
+                OnMessageSelected(null);
         }
 
         public override object GetData()
