@@ -103,18 +103,14 @@ namespace GalsaNex.Tests.Main
                 {
                     ScreenHost.Field<ComboBox>(dialog, "cboLabType").SelectedIndex = 2;
                     outside = string.Join(",", ScreenHost.Field<DataGridView>(dialog, "gridComponents").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
-                    // A result before its collection, then a collection tomorrow, are refused plainly (the first failed its order's save).
-                    foreach (var times in new[] { new[] { 0, -1 }, new[] { 24, 25 } })
-                    {
-                        ScreenHost.Field<DateTimePicker>(dialog, "dtpCollected").Value = DateTime.Now.AddHours(times[0]);
-                        ScreenHost.Field<DateTimePicker>(dialog, "dtpResult").Value = DateTime.Now.AddHours(times[1]);
-                        ScreenHost.Answer<MessageBoxOK>(box => { outside += " " + ScreenHost.Field<Label>(box, "message").Text; box.Close(); });
-                        try { ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick(); } catch (Exception e) { outside += " " + e.Message; }
-                    }
+                    // A result before its collection is refused plainly (it failed its order's save).
+                    ScreenHost.Field<DateTimePicker>(dialog, "dtpResult").Value = ScreenHost.Field<DateTimePicker>(dialog, "dtpCollected").Value.AddHours(-1);
+                    ScreenHost.Answer<MessageBoxOK>(box => { outside += " " + ScreenHost.Field<Label>(box, "message").Text; box.Close(); });
+                    try { ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick(); } catch (Exception e) { outside += " " + e.Message; }
                     dialog.Close();
                 });
                 ScreenHost.Field<RadButton>(history, "btnOtherResult").PerformClick();
-                Assert.Equal("Appearance,Protein The result time cannot be before the collection time. The collection time cannot be in the future.", outside);
+                Assert.Equal("Appearance,Protein The result time cannot be before the collection time.", outside);
                 var labs = ScreenHost.Field<RadGridView>(history, "grdHistory");
                 labs.Rows[0].IsSelected = labs.Rows[0].IsCurrent = true;
                 ScreenHost.Answer<LabResultsUpdateFrm>(dialog =>

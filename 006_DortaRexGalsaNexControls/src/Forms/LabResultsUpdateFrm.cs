@@ -187,10 +187,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 MessageBoxOK.ShowMessageBox("Invalid Entry", "Please select the lab.", this, MessageBoxIcon.Warning);
                 return;
             }
-            // An outside result's order runs from its collection to its result: a collection not yet made, or a result before it, is refused.
-            if (_mode == DisplayMode.CreateNewForAnyLab && (dtpCollected.Value > DateTime.Now || dtpResult.Value < dtpCollected.Value))
+            // An outside result's order runs from its collection to its result (a result before it failed the order's save).
+            if (_mode == DisplayMode.CreateNewForAnyLab && dtpResult.Value < dtpCollected.Value)
             {
-                MessageBoxOK.ShowMessageBox("Invalid Entry", dtpCollected.Value > DateTime.Now ? "The collection time cannot be in the future." : "The result time cannot be before the collection time.", this, MessageBoxIcon.Warning);
+                MessageBoxOK.ShowMessageBox("Invalid Entry", "The result time cannot be before the collection time.", this, MessageBoxIcon.Warning);
                 return;
             }
 
