@@ -187,6 +187,12 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 MessageBoxOK.ShowMessageBox("Invalid Entry", "Please select the lab.", this, MessageBoxIcon.Warning);
                 return;
             }
+            // An outside result's order runs from its collection to its result (a result before it failed the order's save).
+            if (_mode == DisplayMode.CreateNewForAnyLab && dtpResult.Value < dtpCollected.Value)
+            {
+                MessageBoxOK.ShowMessageBox("Invalid Entry", "The result time cannot be before the collection time.", this, MessageBoxIcon.Warning);
+                return;
+            }
 
             for (var i = 0; i < _info.Components.Count; i++)
             {
