@@ -29,7 +29,7 @@ namespace GalsaNex.Tests.Main
         /// category) opens with its observed time shown (the picker's bound is the dialog's making, before Init sets the time,
         /// which Telerik's picker takes, and its format is .NET's "g") and saves; a Resident Vital Sign refused empty says
         /// which vital wants its value (its message was blank), saves her blood pressure with its note, and her Vitals tab in
-        /// Manage Residents shows it.
+        /// Manage Residents shows it; her Chart Notes tab lists the note under its category, removed from the list since.
         /// </summary>
         [Fact]
         public void ChartingRecordsANoteAndAVitalSign()
@@ -37,7 +37,8 @@ namespace GalsaNex.Tests.Main
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
                 var main = (MainForm)screen.Window;
-                ObjectsDatabase.Exec("INSERT INTO tblChartNoteCategory (GUID, SeqNo, AssistedLivingCenterGUID, CategoryTitle) VALUES ('" + Guid.NewGuid() + "', 0, '" + main.ALC.GetALCGuid() + "', 'General')");
+                var general = Guid.NewGuid();
+                ObjectsDatabase.Exec("INSERT INTO tblChartNoteCategory (GUID, SeqNo, AssistedLivingCenterGUID, CategoryTitle) VALUES ('" + general + "', 0, '" + main.ALC.GetALCGuid() + "', 'General')");
                 main.ALC.ChartingNotesEnabled = true;
                 main.ShowHome(true);
                 string observed = null;
@@ -75,6 +76,8 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Contains("120 / 80", ScreenHost.Field<TableLayoutPanel>(ScreenHost.Field<PatientVitals>(residents, "patientVitals1"), "tblData").Controls.OfType<Label>().Select(l => l.Text));
 
+                // General removed (Drop-Down Menus > Notes' Delete), her note keeps its category (the removal emptied it).
+                DortaRex.GalsaNex.Objects.Commands.RemoveChartNoteCategoryCommand.RemoveCategory(general);
                 // Her Chart Notes tab lists the note and then rests: each row's height, set again unchanged as it was drawn, repainted
                 // it without end (the grid is hidden at 500 formattings, so that the fault fails rather than hangs).
                 ScreenHost.Field<RadPageView>(residents, "PatientTabStrip").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "tabChartNotes");
@@ -82,7 +85,7 @@ namespace GalsaNex.Tests.Main
                 int formatted = 0;
                 notes.RowFormatting += (sender, e) => { if (++formatted == 500) notes.Hide(); };
                 ScreenHost.Pump(1000);
-                Assert.Equal("Ate well.", notes.Rows.Single().Cells["NoteText"].Value);
+                Assert.Equal("Ate well. General", notes.Rows.Single().Cells["NoteText"].Value + " " + notes.Rows.Single().Cells["ChartNoteCategory"].Value);
                 Assert.InRange(formatted, 1, 100);
                 Assert.Empty(screen.Errors);
             }));
