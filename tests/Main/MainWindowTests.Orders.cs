@@ -237,6 +237,29 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// "TABLET" typed in Ada's order's editable Units box, each key as the message loop hands it to the box, reaches the main
+        /// window's scan detection once a key (Mono's ComboBox hands each key on to its inner text box, and both were counted: typed
+        /// at five keys a second it passed for the scan "TTAABBLLEETT", which Bar Codes... then stored as her bar code); keys as
+        /// fast as these are a scan, of TABLET.
+        /// </summary>
+        [Fact]
+        public void KeysTypedInAnOrdersUnitsBoxCountOnceForTheScanner()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                var orders = AdasOrders(screen);
+                ScreenHost.Field<ListView>(orders, "lvwOrders").Items[0].Selected = true;
+                ScreenHost.Pump(300);
+                var units = ScreenHost.Field<ComboBox>(ScreenHost.Field<Control>(ScreenHost.Field<TreatmentEditControl>(orders, "treatmentEditControl1"), "_currentCtl"), "cbUnits");
+                foreach (char key in "TABLET")
+                    typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(units, new object[] { System.Windows.Forms.Message.Create(units.Handle, 0x102 /* WM_CHAR */, (IntPtr)key, IntPtr.Zero) });
+                Assert.Equal("TABLET TABLET", units.Text + " " + ((MainForm)screen.Window).ScanBuffer);
+                ScreenHost.Pump(500);
+                Assert.Contains("Barcode Scanned: TABLET" + Environment.NewLine, trace.ToString());
+            }));
+        }
+
+        /// <summary>
         /// Ada's order set to record her temperature (Record: TEMP): its Admin History... > Insert... asks the TEMP reading with the
         /// dose, and the history shows it (the insert dialog asked readings of vital sign orders only, so the TEMP column stayed empty).
         /// </summary>

@@ -230,7 +230,9 @@ namespace DortaRex.GalsaNex.Forms
     {
       const int WM_CHAR = 0x0102;
 
-      if (m.Msg == WM_CHAR)
+      // Mono's ComboBox previews a key and then hands it to its inner text box, which previews it
+      // again: that second copy is not counted.
+      if (m.Msg == WM_CHAR && !(Control.FromHandle(m.HWnd)?.Parent is ComboBox))
       {
         // For WM_CHAR, WParam holds the character code.
         var key = (char) (int) m.WParam;
