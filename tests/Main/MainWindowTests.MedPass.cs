@@ -378,6 +378,33 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// A scanner's keys in the AM pass: Ada's scan ID opens her pass; there a code none of her doses has (another resident's
+        /// medication) shows "Invalid bar code(s)" over the pass (under Mono its panel, whose window its placing made before the
+        /// pass's window, stayed out of sight, and its place, read in that window's coordinates, widened the pass: a scroll bar
+        /// took Next out of view); her order's bar code then picks her dose.
+        /// </summary>
+        [Fact]
+        public void MedPassScanOfAnotherResidentsMedicationSaysSo()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET BarCode = 'LIS10ADA'; UPDATE tblPatient SET PhysicalID = 'ADA001'");
+                var main = (MainForm)screen.Window;
+                main.ShowMedPass(DortaRex.GalsaNex.Controls.Util.DataCache.GetTimeSlots(main.ALC, TimeSlotGroup.MedPass)[0], MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med);
+                Action<string> scan = code => { foreach (char key in code + "\r") main.HandleKeyPress(key, false); ScreenHost.Pump(1000); };
+                scan("ADA001");
+                var list = ScreenHost.Field<PickListItemButtonList>(ScreenHost.Field<Panel>(main, "ContentPanel").Controls.OfType<DortaRex.GalsaNex.UserControls.MedPass>().Single(), "pickListItemButtonList1");
+                scan("MET500BOB");
+                var error = ScreenHost.Field<BarcodeScanError>(list, "barcodeScanError1");
+                var xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("GetParent", BindingFlags.NonPublic | BindingFlags.Static);
+                Assert.Equal("Invalid bar code(s): MET500BOB:  Item not found True False", ScreenHost.Field<Label>(error, "lblTitle").Text + " " + ScreenHost.Field<Label>(error, "lblErrorDetails").Text
+                    + " " + ((IntPtr)xplat.Invoke(null, new object[] { error.Handle, false }) == list.Handle) + " " + list.HorizontalScroll.Visible);
+                scan("LIS10ADA");
+                Assert.True(list.Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single(t => t.Visible).PickListItem.Picked);
+            }));
+        }
+
+        /// <summary>
         /// Ada's order records her blood sugar and pulse: the pass's confirmation shows both boxes in its vitals panel (its
         /// column layout, one column at its width, kept the other layouts' column breaks shown, and the pulse stood in a
         /// second column past the panel's edge).

@@ -1819,10 +1819,12 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
         /// <summary>
         /// Moves the error panel so its top-left lands at point (4, 4) of TimeSlotPanel, using
         /// screen coordinates so parent nesting does not matter. Example: target at screen (504,
-        /// 204), panel at screen (300, 100) with Left 140 moves Left to 344.
+        /// 204), panel at screen (300, 100) with Left 140 moves Left to 344. It waits for this
+        /// control's window: under Mono the panel's window made before it stayed out of sight.
         /// </summary>
         private void PositionBarcodeScanError()
         {
+            if (!IsHandleCreated) return;
             Point screenPos = TimeSlotPanel.PointToScreen(new Point(4, 4));
             Point positionCtl = barcodeScanError1.PointToScreen(new Point(0, 0));
 
