@@ -240,7 +240,8 @@ namespace GalsaNex.Tests.Main
         /// "TABLET" typed in Ada's order's editable Units box, each key as the message loop hands it to the box, reaches the main
         /// window's scan detection once a key (Mono's ComboBox hands each key on to its inner text box, and both were counted: typed
         /// at five keys a second it passed for the scan "TTAABBLLEETT", which Bar Codes... then stored as her bar code); keys as
-        /// fast as these are a scan, of TABLET.
+        /// fast as these are a scan, of TABLET. In Bar Codes..., a code typed (or scanned) ends with Return, which adds it (Return
+        /// did nothing, and OK dropped the code), and Save stores it with the units.
         /// </summary>
         [Fact]
         public void KeysTypedInAnOrdersUnitsBoxCountOnceForTheScanner()
@@ -250,12 +251,26 @@ namespace GalsaNex.Tests.Main
                 var orders = AdasOrders(screen);
                 ScreenHost.Field<ListView>(orders, "lvwOrders").Items[0].Selected = true;
                 ScreenHost.Pump(300);
-                var units = ScreenHost.Field<ComboBox>(ScreenHost.Field<Control>(ScreenHost.Field<TreatmentEditControl>(orders, "treatmentEditControl1"), "_currentCtl"), "cbUnits");
+                var order = ScreenHost.Field<Control>(ScreenHost.Field<TreatmentEditControl>(orders, "treatmentEditControl1"), "_currentCtl");
+                var units = ScreenHost.Field<ComboBox>(order, "cbUnits");
                 foreach (char key in "TABLET")
                     typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(units, new object[] { System.Windows.Forms.Message.Create(units.Handle, 0x102 /* WM_CHAR */, (IntPtr)key, IntPtr.Zero) });
                 Assert.Equal("TABLET TABLET", units.Text + " " + ((MainForm)screen.Window).ScanBuffer);
                 ScreenHost.Pump(500);
                 Assert.Contains("Barcode Scanned: TABLET" + Environment.NewLine, trace.ToString());
+                var codes = ScreenHost.Field<BarcodeListControl>(order, "barcodeListControl1");
+                ScreenHost.Answer<BarcodeListEditorDialog>(dialog =>
+                {
+                    ScreenHost.Field<TextBox>(dialog, "txtCode").Text = "NEWCODE1";
+                    ScreenHost.PressReturn(dialog);
+                    ScreenHost.Field<Telerik.WinControls.UI.RadButton>(dialog, "btnOK").PerformClick();
+                });
+                ScreenHost.Field<Telerik.WinControls.UI.RadButton>(codes, "btnEdit").PerformClick();
+                ScreenHost.Pump(300);
+                ScreenHost.Field<Telerik.WinControls.UI.RadButton>(ScreenHost.Field<TreatmentEditControl>(orders, "treatmentEditControl1"), "btnSave").PerformClick();
+                ScreenHost.Pump(1000);
+                Assert.Empty(screen.Errors);
+                Assert.Equal("NEWCODE1 TABLET", ObjectsDatabase.Scalar("SELECT BarCode || ' ' || GiveUnits FROM tblTreatment"));
             }));
         }
 

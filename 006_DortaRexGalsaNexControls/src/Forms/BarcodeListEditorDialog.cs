@@ -162,6 +162,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // BarcodeListEditorDialog
             // 
+            // A scanner ends its code with Return, which adds it as Add does.
+            this.AcceptButton = this.btnAdd;
             this.CancelButton = this.btnCancel;
             this.Caption = "Bar Codes";
             this.ClientSize = new System.Drawing.Size(360, 320);
