@@ -221,10 +221,10 @@ UPDATE tblTreatment SET IsInventoryItem = 1 WHERE GUID = '1a2b3c4d-5e6f-4a7b-8c9
 INSERT INTO tblMedInventory (GUID, TreatmentGUID, CurrentQuantity, LastUpdated)
 VALUES ('9d0e1f2a-3b4c-4d5e-8f6a-7b8c9d0e1f02', '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02', 0, '2024-01-01');
 
-INSERT INTO tblMedDestructionMethod (GUID, MedDestructionMethod, AssistedLivingCenterGUID, MedDestructionMethodType, Version, SeqNo, IsPharmacy, SortOrder)
-VALUES ('0e1f2a3b-4c5d-4e6f-9a7b-8c9d0e1f2a01', 'Destroyed on site', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'CustomMedDestructionMethod', 1, 1, 0, 1);
-INSERT INTO tblMedDestructionReason (GUID, MedDestructionReason, AssistedLivingCenterGUID, MedDestructionReasonType, Version, SeqNo, SortOrder)
-VALUES ('0e1f2a3b-4c5d-4e6f-9a7b-8c9d0e1f2a02', 'Discontinued', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'CustomMedDestructionReason', 1, 1, 1);
+INSERT INTO tblMedDestructionMethod (GUID, MedDestructionMethod, AssistedLivingCenterGUID, MedDestructionMethodType, Version, SeqNo, IsPharmacy)
+VALUES ('0e1f2a3b-4c5d-4e6f-9a7b-8c9d0e1f2a01', 'Destroyed on site', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'CustomMedDestructionMethod', 1, 1, 0);
+INSERT INTO tblMedDestructionReason (GUID, MedDestructionReason, AssistedLivingCenterGUID, MedDestructionReasonType, Version, SeqNo)
+VALUES ('0e1f2a3b-4c5d-4e6f-9a7b-8c9d0e1f2a02', 'Discontinued', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'CustomMedDestructionReason', 1, 1);
 
 -- Emergency MARs (home screen, Help > Emergency MARs): Maple House has them on (their password set, as Facility Settings'
 -- General tab sets it), so a computer that takes them (Computer Options) downloads its carts' MARs of the day.

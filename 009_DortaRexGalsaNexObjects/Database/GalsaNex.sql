@@ -1592,7 +1592,7 @@ CREATE TABLE tblMedDestructionMethod (
     Version INT,
     SeqNo INT,
     IsPharmacy BIT,
-    SortOrder INT,
+    SortOrder INT GENERATED ALWAYS AS (SeqNo) VIRTUAL,
     MedDestructionMethodSysVal NVARCHAR(30),
     IsPharmacyFlag BIT,
     PRIMARY KEY (GUID)
@@ -1605,10 +1605,10 @@ CREATE TABLE tblMedDestructionReason (
     MedDestructionReasonType NVARCHAR(30),
     Version INT,
     SeqNo INT,
-    SortOrder INT,
+    SortOrder INT GENERATED ALWAYS AS (SeqNo) VIRTUAL,
     MedDestructionReasonSysVal NVARCHAR(30),
     IsPharmacyFlag BIT,
-    MedDestructReasonSortOrder INT,
+    MedDestructReasonSortOrder INT GENERATED ALWAYS AS (SeqNo) VIRTUAL,
     PRIMARY KEY (GUID)
 );
 

@@ -485,7 +485,7 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// Med Destruction (the control ShowMedDestruction makes for the witness who signs in, the nurse) for the facility
         /// administrator, once Facility Settings tracks inventory: saved without a reason it says what is missing; with the
-        /// facility's method and reason it records the disposal, its witness, and takes it from the order's inventory. The order's units
+        /// facility's method and first reason (in the order set) it records the disposal, its witness, and takes it from the order's inventory. The order's units
         /// its form (GiveUnits stored NULL), its Unit Type shows the form (the list read the column as stored: blank).
         /// </summary>
         [Fact]
@@ -495,6 +495,9 @@ namespace GalsaNex.Tests.Main
             {
                 TurnOnInventoryTracking(screen);
                 ObjectsDatabase.Exec("UPDATE tblMedInventory SET CurrentQuantity = 30; UPDATE tblTreatment SET SplitType = 'N', DrugForm = 'Tablet'");
+                // A reason added after Discontinued (Drop-Down Menus' order, SeqNo) is offered after it (it came first, unsorted).
+                ObjectsDatabase.Exec("INSERT INTO tblMedDestructionReason (GUID, MedDestructionReason, AssistedLivingCenterGUID, MedDestructionReasonType, Version, SeqNo)"
+                    + " VALUES (@p0, 'Expired', '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'CustomMedDestructionReason', 1, 2)", Guid.NewGuid());
                 Assert.True(UserPrincipal.CheckLoginCredentials("nurse", "Nurse#2024", null, null, 2, out UserPrincipal witness));
                 var control = new MedDestructionControl((UserIdentity)witness.Identity, new PatientsControl.SortOrderHolder());
                 using (var destruction = new ScreenHost(control))

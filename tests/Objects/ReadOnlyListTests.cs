@@ -14,9 +14,9 @@ namespace GalsaNex.Tests.Objects
         {
             ObjectsDatabase.Run(() =>
             {
-                // The list sorts by two columns of the table that no class maps.
+                // The list sorts by the order set (SortOrder, the SeqNo) and then a column that no class maps.
                 Guid alc = Guid.NewGuid(), other = Guid.NewGuid();
-                const string insert = "INSERT INTO tblMedDestructionMethod (GUID, Version, MedDestructionMethodType, IsPharmacy, SeqNo, AssistedLivingCenterGUID, MedDestructionMethod, SortOrder, MedDestructionMethodSysVal) VALUES (@p0, 1, 'CustomMedDestructionMethod', 0, 0, @p1, @p2, @p3, @p4)";
+                const string insert = "INSERT INTO tblMedDestructionMethod (GUID, Version, MedDestructionMethodType, IsPharmacy, AssistedLivingCenterGUID, MedDestructionMethod, SeqNo, MedDestructionMethodSysVal) VALUES (@p0, 1, 'CustomMedDestructionMethod', 0, @p1, @p2, @p3, @p4)";
                 ObjectsDatabase.Exec(insert, Guid.NewGuid(), alc, "Returned to pharmacy", 2, "B");
                 ObjectsDatabase.Exec(insert, Guid.NewGuid(), alc, "Flushed", 1, "Z");
                 ObjectsDatabase.Exec(insert, Guid.NewGuid(), alc, "Incinerated", 2, "A");
