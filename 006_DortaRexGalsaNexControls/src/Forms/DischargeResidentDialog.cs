@@ -33,6 +33,18 @@ namespace DortaRex.GalsaNex.Controls.Forms
             return ShowDialog(parentForm);
         }
 
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            // No date ahead, as the profile's Discharge Date allows none (a MaxDate here: Mono's calendar throws past it).
+            if (DischargedDate > DateTime.Now)
+            {
+                MessageBoxOK.ShowMessageBox("Invalid Entry", "The discharge date cannot be in the future.", this, MessageBoxIcon.Warning);
+                return;
+            }
+            // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
+            DialogResult = DialogResult.OK;
+        }
+
         private void InitializeComponent()
         {
             this.lblPrompt = new System.Windows.Forms.Label();
@@ -62,12 +74,12 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(186, 86);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 28);
             this.btnOK.TabIndex = 1;
             this.btnOK.Text = "Discharge";
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
             // btnCancel
             // 
