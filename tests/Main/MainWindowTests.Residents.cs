@@ -40,7 +40,7 @@ namespace GalsaNex.Tests.Main
         /// with her names, adds her to the facility on the cart the profile offered. Ada put on leave (Out Of Facility, back
         /// the day after tomorrow) has her return moved a day on by Expected Return's button: her leave ends then (the save
         /// emptied the patient's command first, dropping the leave's update that the button had queued). Ada discharged (her names
-        /// corrected to long ones first) is asked with her whole name (the prompt's one line cut it), on no date after now, and DC
+        /// corrected to long ones first) is asked with her whole name (the prompt's one line cut it), on no date after now or before her leave began, and DC
         /// All Orders ends her order (the first data's ended past the 50 years an order may, so the whole batch was refused).
         /// </summary>
         [Fact]
@@ -140,24 +140,32 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<TextBox>(profile, "firstNameTextBox").Text = "Maximiliana-Josephine";
                 ScreenHost.Field<TextBox>(profile, "lastNameTextBox").Text = "Vandenberghe-Oyelaran-Christophersen";
                 status.SelectedIndex = status.FindStringExact("Discharged");
-                string prompt = null, refused = null;
+                string prompt = null, refused = "";
+                DateTime offered = DateTime.MinValue;
                 ScreenHost.Answer<DischargeResidentDialog>(dialog =>
                 {
                     var label = ScreenHost.Field<Label>(dialog, "lblPrompt");
                     if (TextRenderer.MeasureText(label.Text, label.Font, new Size(label.Width, 0), TextFormatFlags.WordBreak).Height > label.Height) prompt = label.Text;
-                    // Tomorrow is refused, as the profile's Discharge Date refuses it (the dialog took it: discharged now, dated ahead).
+                    // Tomorrow is refused, as the profile's Discharge Date refuses it (the dialog took it: discharged now, dated ahead),
+                    // and so is today's midnight, the date the profile offers, before her leave began (stored as her leave's end, before
+                    // its start); the dialog offers now.
                     var date = ScreenHost.Field<System.Windows.Forms.DateTimePicker>(dialog, "dtpDischarge");
-                    DateTime today = date.Value;
-                    date.Value = DateTime.Today.AddDays(1);
-                    ScreenHost.Answer<MessageBoxOK>(box => { refused = ScreenHost.Field<Label>(box, "message").Text; box.Close(); });
-                    ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
-                    date.Value = today;
+                    offered = date.Value;
+                    foreach (DateTime day in new[] { DateTime.Today.AddDays(1), DateTime.Today })
+                    {
+                        date.Value = day;
+                        ScreenHost.Answer<MessageBoxOK>(box => { refused += ScreenHost.Field<Label>(box, "message").Text.Split(',')[0] + "|"; box.Close(); });
+                        ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
+                    }
+                    date.Value = offered;
                     ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
                 });
                 profile.Save();
                 ScreenHost.Pump(300);
                 Assert.Null(prompt);
-                Assert.Equal("The discharge date cannot be in the future. 1", refused + " " + ObjectsDatabase.Scalar("SELECT PermanentDischargeDate <= datetime('now', 'localtime') FROM tblPatient WHERE PatientGUID = '" + Ada + "'"));
+                Assert.Equal("The discharge date cannot be in the future.|The discharge date cannot be before her leave's start| 1 0", refused + " "
+                    + ObjectsDatabase.Scalar("SELECT PermanentDischargeDate <= datetime('now', 'localtime') FROM tblPatient WHERE PatientGUID = '" + Ada + "'") + " "
+                    + ObjectsDatabase.Scalar("SELECT COUNT(*) FROM PatientLeave WHERE EndDateTime < StartDateTime"));
                 // The pharmacy's Resident Admit/Discharge lists her status changes only, not the room and discharge saves' data
                 // changes that Upload Now sends (they showed as PATIENTCHANGED).
                 Assert.Equal("ADMITTED,DISCHARGED,OUT OF FACILITY", string.Join(",", DortaRex.GalsaNex.Objects.Dashboard.Pharmacy.ResidentStatusChangesList.Get(0,

@@ -15,6 +15,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
         private DateTimePicker dtpDischarge;
         private RadButton btnOK;
         private RadButton btnCancel;
+        private DateTime? _leaveStart;
 
         public DischargeResidentDialog(DateTime dischargeDate)
         {
@@ -30,15 +31,23 @@ namespace DortaRex.GalsaNex.Controls.Forms
         public DialogResult ShowDialog(Patient patient, Form parentForm)
         {
             lblPrompt.Text = "Discharge " + patient.FullName + " on:";
+            _leaveStart = patient.CurrentLeaveId != null ? patient.LeaveDate : null;
+            // Her leave began after the date offered (the profile's today, at midnight): now is offered, which follows it.
+            if (dtpDischarge.Value < _leaveStart)
+                dtpDischarge.Value = DateTime.Now;
             return ShowDialog(parentForm);
         }
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            // No date ahead, as the profile's Discharge Date allows none (a MaxDate here: Mono's calendar throws past it).
-            if (DischargedDate > DateTime.Now)
+            // No date ahead, as the profile's Discharge Date allows none (a MaxDate here: Mono's calendar throws past it);
+            // none before her open leave's start either, as the save ends that leave at the discharge date.
+            string refusal = DischargedDate > DateTime.Now ? "The discharge date cannot be in the future."
+                : DischargedDate < _leaveStart ? "The discharge date cannot be before her leave's start, " + _leaveStart.Value.ToString(dtpDischarge.CustomFormat) + "."
+                : null;
+            if (refusal != null)
             {
-                MessageBoxOK.ShowMessageBox("Invalid Entry", "The discharge date cannot be in the future.", this, MessageBoxIcon.Warning);
+                MessageBoxOK.ShowMessageBox("Invalid Entry", refusal, this, MessageBoxIcon.Warning);
                 return;
             }
             // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
