@@ -77,7 +77,8 @@ namespace GalsaNexPharmacyAdmin
                 return false;
             }
 
-            Pharmacy pharmacy = EnvironmentInfo.CurrentPharmacy;
+            // The user's own organization: CurrentPharmacy would give a facility's user her facility's pharmacy.
+            Pharmacy pharmacy = EnvironmentInfo.CurrentOrganization as Pharmacy;
             if (pharmacy == null)
             {
                 MessageBox.Show("User '" + UserIdentity.LoggedInUser.UserName + "' is not a pharmacy user.", "Pharmacy Admin Center",

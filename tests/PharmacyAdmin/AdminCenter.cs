@@ -24,7 +24,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         }
 
         /// <summary>In the domain: the program's start; the main window shows its screen (show), whose content area is used (use).</summary>
-        internal static string Screen(Action<AdminForm> show, Func<AdminForm, Control, string> use)
+        internal static string Screen(Action<AdminForm> show, Func<AdminForm, Control, string> use, string user = "pharmacyadmin", string password = "Admin#2024")
         {
             IPrincipal outside = Thread.CurrentPrincipal;
             string result = null, error = null;
@@ -40,7 +40,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
             WhenShown(shown);
             WhenShown<AccessLoginDialog>(login =>
             {
-                Find<TextBox>(login, "txtUsername").Text = "pharmacyadmin";
+                Find<TextBox>(login, "txtUsername").Text = user;
                 var next = Find<Button>(login, "btnNext");
                 next.PerformClick();
                 // The password once its screen shows; Sign in is pressed again while the dialog stays (now and then a
@@ -54,7 +54,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     else if (next.Text == "Sign in" && DateTime.Now - pressed > TimeSpan.FromSeconds(5))
                     {
                         pressed = DateTime.Now;
-                        Find<TextBox>(login, "txtPassword").Text = "Admin#2024";
+                        Find<TextBox>(login, "txtPassword").Text = password;
                         next.PerformClick();
                     }
                 };

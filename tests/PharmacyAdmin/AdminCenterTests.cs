@@ -17,19 +17,34 @@ namespace GalsaNex.Tests.PharmacyAdmin
         /// The pharmacy administrator signs in to his pharmacy; the Dashboard shows its tabs, with their counts, over the
         /// pharmacy's facilities (Flagged Orders: the first data's order, running to 2049, red-flagged by an import of yesterday,
         /// as a current one); the pharmacy's report (the Reports menu) runs through the report viewer; Facilities' Users tab
-        /// scrolls to all of its user's details.
+        /// scrolls to all of its user's details. A facility's nurse is refused at sign-in.
         /// </summary>
         [Fact]
         public void AdministratorSeesTheDashboardAndRunsThePharmacysReport()
         {
             Assert.Equal("Pharmacy Admin Center - Main Street Pharmacy;Flagged Orders (1),Manual Order Changes (0),Revisions to Orders (0),"
                 + "Rejected Orders (0),Orders Expiring Soon (0),Resident Admit/Discharge (0),Messages (0),Reorders Received (0),Order Requests (0),"
-                + "System Status,Facility Usage;All Facilities,Maple House;Facility List: PHARMACYID = 1;True",
-                AdminCenter.Run<Runner>(runner => runner.Run()));
+                + "System Status,Facility Usage;All Facilities,Maple House;Facility List: PHARMACYID = 1;True"
+                + ";Pharmacy Admin Center: User 'nurse' is not a pharmacy user.;",
+                AdminCenter.Run<Runner>(runner => runner.Run()) + ";" + AdminCenter.Run<Runner>(runner => runner.FacilityUserIsRefused()));
         }
 
         public class Runner : MarshalByRefObject
         {
+            /// <summary>The facility's nurse signs in: refused, and the program ends (she was taken in, her facility's pharmacy for hers).</summary>
+            public string FacilityUserIsRefused()
+            {
+                string refused = null;
+                AdminCenter.When(() => Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.GetType().Name == "MessageBoxForm"), () =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().First(f => f.GetType().Name == "MessageBoxForm");
+                    refused = box.Text + ": " + box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(box);
+                    box.Close();
+                });
+                var screened = AdminCenter.Screen(form => { }, (form, home) => "home", "nurse", "Nurse#2024");
+                return refused + ";" + screened;
+            }
+
             public string Run() => AdminCenter.Screen(form =>
             {
                 ObjectsDatabase.Exec("UPDATE tblTreatment SET NeedsReview = 'Y', ImportNotes = @p0, ChangeDateTime = @p1 WHERE PharmacyRXCode = 'RX100'",
