@@ -42,7 +42,7 @@ namespace GalsaNex.Tests.Main
                 Environment.SetEnvironmentVariable("CUPS_SERVER", "127.0.0.1:" + port);
                 try
                 {
-                    Assert.Equal("Fire drill policy Inspection Inspection policy.pdf True True 1 Fire drill policy Other;This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?",
+                    Assert.Equal("Fire drill policy Inspection Inspection policy.pdf True True 1 Fire drill policy Other False;This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?|This file has not yet been scanned for viruses.\nAre you certain you want to proceed?",
                         ProgramStartTests.InProgram<Runner>(runner => runner.Documents()));
                 }
                 finally
@@ -235,6 +235,13 @@ namespace GalsaNex.Tests.Main
                     Named<ComboBox>(screen, "cmbDocumentType").SelectedItem = "Other";
                     Click(Named<Control>(screen, "btnSave"));
                     shown += " " + Named<Control>(screen, "txtTitle").Text + " " + Named<ComboBox>(screen, "cmbDocumentType").Text;
+                    // Ada's documents: Add (the file picked), Cancel, Add again: her document's title is empty and Save greyed (after Cancel
+                    // it was lit, and the document was stored with no title).
+                    screen.Init(new Guid("6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02"), DocumentReferenceType.Patient, "Ada");
+                    Click(Named<Control>(screen, "btnNew"));
+                    Click(Named<Control>(screen, "btnCancel"));
+                    Click(Named<Control>(screen, "btnNew"));
+                    shown += " " + Named<Control>(screen, "btnSave").Enabled;
                     // Log Off signs the user out, then closes the screen with its document picked: no dialog (Mono's grid cleared its
                     // selection as it was disposed, and the screen asked the signed-out user's rights: "Your login to GalsaNex has expired").
                     UserPrincipal.Logout();

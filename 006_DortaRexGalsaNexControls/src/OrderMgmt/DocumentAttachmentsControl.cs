@@ -282,6 +282,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 						txtTitle.Text = "Misc. Document";
 						break;
 				}
+				// A title already empty (after Cancel) raises no TextChanged, which left the validity of the title shown before.
+				_isTitleValid = !String.IsNullOrWhiteSpace(txtTitle.Text);
 
 				cmbDocumentType.Text = _docRefInfo.DefaultDocumentType;
 			}
