@@ -289,6 +289,12 @@ namespace GalsaNex.Tests.Main
                 instructions.Text += " X";
                 ScreenHost.Field<RadButton>(center, "btnCancel").PerformClick();
                 Assert.Equal("Initial it", instructions.Text);
+                // So does its schedule: Days of Week picked, Cancel: Daily again (Days of Week stayed, shown and in the task, and the
+                // next Save was refused: "At least one day of week should be selected").
+                var scheduleType = ScreenHost.Field<ComboBox>(ScreenHost.Field<ScheduleRepeatCodeControl>(center, "ctlScheduleRepeatCode"), "cbScheduleType");
+                scheduleType.SelectedItem = ScheduleType.DaysOfWeek;
+                ScreenHost.Field<RadButton>(center, "btnCancel").PerformClick();
+                Assert.Equal("Daily Daily", scheduleType.SelectedItem + " " + center.CurrentTask.Schedule.ScheduleRepeatCode.ScheduleType);
                 instructions.Text = "";
                 ScreenHost.Field<RadButton>(center, "btnCancel").PerformClick();
                 Assert.True(center.CurrentTask.IsValid, "the task put back is invalid");

@@ -38,7 +38,8 @@ namespace DortaRex.GalsaNex.Core.CSLACore
             foreach (FieldInfo f in UndoableFields())
             {
                 object value = f.GetValue(this);
-                state[f] = value;
+                // A value object kept by reference would come back with the edits made in it since (CSLA keeps a copy).
+                state[f] = value is MobileObject && !(value is IUndoableObject) ? ObjectCloner.Clone(value) : value;
                 (value as IUndoableObject)?.CopyState();
             }
             _stateStack.Push(state);
