@@ -140,6 +140,20 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<TextBox>(profile, "firstNameTextBox").Text = "Maximiliana-Josephine";
                 ScreenHost.Field<TextBox>(profile, "lastNameTextBox").Text = "Vandenberghe-Oyelaran-Christophersen";
                 status.SelectedIndex = status.FindStringExact("Discharged");
+                // Her Discharge Date's calendar refuses tomorrow, and takes yesterday and today (Mono's calendar knew no MaxDate:
+                // tomorrow picked reached the picker's Value: "value must be between MinDate and MaxDate").
+                var departure = ScreenHost.Field<DateTimePickerWithBounds>(profile, "dtpDepartureDate");
+                string picked = "";
+                foreach (int day in new[] { 1, -1, 0 })
+                {
+                    ScreenHost.Press(departure, departure.Width - 5, departure.Height / 2);
+                    var calendar = ScreenHost.Field<MonthCalendar>(departure, "month_calendar");
+                    Point at = Enumerable.Range(0, calendar.Width * calendar.Height).Select(i => new Point(i % calendar.Width, i / calendar.Width))
+                        .First(p => calendar.HitTest(p).HitArea.ToString().EndsWith("Date") && calendar.HitTest(p).Time == DateTime.Today.AddDays(day));
+                    ScreenHost.Press(calendar, at.X, at.Y);
+                    picked += departure.Value.ToString("d") + ",";
+                }
+                Assert.Equal(string.Concat(new[] { 0, -1, 0 }.Select(day => DateTime.Today.AddDays(day).ToString("d") + ",")), picked);
                 string prompt = null, refused = "";
                 DateTime offered = DateTime.MinValue;
                 ScreenHost.Answer<DischargeResidentDialog>(dialog =>

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
@@ -364,6 +365,20 @@ namespace Telerik.WinControls.UI
                 // A one-letter format is .NET's standard one ("g"), as RadDateTimePicker formats; a picker shows nothing for it.
                 base.CustomFormat = customFormat?.Length == 1 ? CultureInfo.CurrentCulture.DateTimeFormat.GetAllDateTimePatterns(customFormat[0])[0] : customFormat;
             }
+        }
+
+        /// <summary>Hands the bounds to Mono's drop-down calendar before it opens, as Telerik's calendar refuses a day past them
+        /// (Mono's knows none: a day past MaxDate picked reached the base Value, which threw). It refuses a day before MinDate's
+        /// time, so it is given MinDate's day.</summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (typeof(DateTimePicker).GetField("month_calendar", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(this) is MonthCalendar calendar)
+            {
+                calendar.MaxDate = MaximumDateTime;
+                calendar.MinDate = MinDate.Date;
+                calendar.MaxDate = MaxDate;
+            }
+            base.OnMouseDown(e);
         }
 
         protected override void OnCloseUp(EventArgs eventargs)
