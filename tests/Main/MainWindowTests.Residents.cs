@@ -178,7 +178,7 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Null(prompt);
                 Assert.Equal("The discharge date cannot be in the future.|The discharge date cannot be before her leave's start| 1 0", refused + " "
-                    + ObjectsDatabase.Scalar("SELECT PermanentDischargeDate <= datetime('now', 'localtime') FROM tblPatient WHERE PatientGUID = '" + Ada + "'") + " "
+                    + ObjectsDatabase.Scalar("SELECT julianday(PermanentDischargeDate) <= julianday('now', 'localtime') FROM tblPatient WHERE PatientGUID = '" + Ada + "'") + " "
                     + ObjectsDatabase.Scalar("SELECT COUNT(*) FROM PatientLeave WHERE EndDateTime < StartDateTime"));
                 // The pharmacy's Resident Admit/Discharge lists her status changes only, not the room and discharge saves' data
                 // changes that Upload Now sends (they showed as PATIENTCHANGED).
