@@ -31,6 +31,8 @@ namespace DortaRex.GalsaNex.Controls.Admin
 		public PharmacyProfile()
 		{
 			InitializeComponent();
+			// An empty box is no value (Mono's binding writes each box back as it shows the pharmacy).
+			Util.ControlExtensions.TakeEmptyAsNoValue(edServerInstanceName, txtPharmSoftware, txtWebAlias);
 			
 				// Skips the logged-in user lookup while the designer hosts the control.
 				if (!InDesignMode(this))
