@@ -14,13 +14,16 @@
 -- (InterfaceConfigXml, as 038's Interface screen saves them) have it take the command files (*.command)
 -- dropped in /tmp, each handed to the service's scheduler (UseSimpleModeProcessing N), whose status messages the service
 -- keeps for GetStatusMessages (the provider's own simple-mode queue passes no status to the service). It has never synchronised: its last sync date is the earliest SQL Server date, as the program
--- gives a new pharmacy.
+-- gives a new pharmacy. Its address, phone, web site, contact e-mail and interface computer are empty (''), as the program
+-- starts them for a pharmacy.
 
-INSERT INTO tblOrganization (GUID, OrganizationName, OrganizationId, Status, IsActive, OrganizationClassType, TimeStamp)
-VALUES ('6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Main Street Pharmacy', 1, 'Active', 1, 'Pharmacy', CURRENT_TIMESTAMP);
+INSERT INTO tblOrganization (GUID, OrganizationName, OrganizationId, Status, IsActive, OrganizationClassType, TimeStamp,
+    Address1, Address2, City, State, ZipCode, PhoneNumber, WebSiteURL, ContactEmail)
+VALUES ('6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Main Street Pharmacy', 1, 'Active', 1, 'Pharmacy', CURRENT_TIMESTAMP,
+    '', '', '', '', '', '', '', '');
 
-INSERT INTO tblPharmacy (PharmacyGuid, Name, DataProviderName, IntegratedReorders, FacilityReOrdering, InterfaceServicePort, UploadFrequency, LastSyncDate, BarCodeRegex, InterfaceConfigXml)
-VALUES ('6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Main Street Pharmacy', 'FileMonitorDataProvider', 'N', 'N', 8085, 15, '1753-01-01 00:00:00', '',
+INSERT INTO tblPharmacy (PharmacyGuid, Name, DataProviderName, IntegratedReorders, FacilityReOrdering, InterfaceServicePort, UploadFrequency, LastSyncDate, BarCodeRegex, InterfaceServiceComputer, InterfaceConfigXml)
+VALUES ('6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01', 'Main Street Pharmacy', 'FileMonitorDataProvider', 'N', 'N', 8085, 15, '1753-01-01 00:00:00', '', '',
     '<DataProviderList><Provider Name="GalsaNex.Pharmacy.DataProvider.FileMonitor.FileMonitorDataProvider"><MonitorFolder>/tmp</MonitorFolder><UseSimpleModeProcessing>N</UseSimpleModeProcessing></Provider></DataProviderList>');
 
 INSERT INTO tblContact (GUID, ContactId, FirstName, LastName, EMailAddress, Title)

@@ -26,7 +26,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         /// <summary>
         /// The pharmacy's settings, edited and saved twice, are listed by Change History above an earlier change, numbered after it: each
         /// save with its own fields (a second save of the screen's pharmacy kept the first save's time, and its fields
-        /// were logged with the first save as well), and no empty box of Advanced Configuration tabbed through. A zone left unsaved on the screen is not given to a facility added next; a name saved is the window's title.
+        /// were logged with the first save as well), and no empty box tabbed through. A zone left unsaved on the screen is not given to a facility added next; a name saved is the window's title.
         /// </summary>
         [Fact]
         public void SavedSettingsAreListedByChangeHistory()
@@ -58,11 +58,11 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 {
                     var profile = MenuAndGroupScreensTests.Runner.All(screen).OfType<PharmacyProfile>().Single();
                     var save = ScreenHost.Field<RadButton>(ScreenHost.Field<ImageButton4Editor>(ScreenHost.Field<EditorControl>(profile, "editorControl1"), "ibtnSave"), "btnAction");
-                    // Advanced Configuration's empty boxes tabbed through write no value (Mono's binding wrote "" over their null,
-                    // stored and logged as changes).
+                    // The empty boxes tabbed through (General Info's and Advanced Configuration's) change nothing (Mono's binding wrote
+                    // "" over their null, stored and logged as changes).
                     var tabs = ScreenHost.Field<TabControl>(profile, "tabMain");
                     tabs.SelectedTab = ScreenHost.Field<TabPage>(profile, "tpConfig");
-                    foreach (var box in new[] { "edServerInstanceName", "txtPharmSoftware", "txtWebAlias" })
+                    foreach (var box in new[] { "edServerInstanceName", "txtPharmSoftware", "txtWebAlias", "address1TextBox", "address2TextBox", "zipCodeTextBox", "txtWebSiteURL", "txtEmail", "txtUploadComputer" })
                         ScreenHost.Field<TextBox>(profile, box).DataBindings["Text"].WriteValue();
                     tabs.SelectedIndex = 0;
                     foreach (var typed in new[] { Tuple.Create("cityTextBox", "Springfield"), Tuple.Create("stateTextBox", "IL") })
