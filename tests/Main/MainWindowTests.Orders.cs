@@ -36,6 +36,10 @@ namespace GalsaNex.Tests.Main
             {
                 // The facility's units list 'Tablet' (without it in the list, Lisinopril below took it as its form, 'Tablet').
                 ObjectsDatabase.Exec("INSERT INTO tblUnitOfMeasure (GUID, UnitOfMeasure, AssistedLivingCenterGUID) VALUES (@p0, 'Tablet', (SELECT AssistedLivingCenterGUID FROM tblAssistedLivingCenter))", Guid.NewGuid());
+                // Ada's Lisinopril names a physician on file by the pharmacy's own text, as 037's import keeps it ('Weller').
+                Guid weller = Guid.NewGuid();
+                ObjectsDatabase.Exec("INSERT INTO Physician (Id, FacilityId, LastName, FirstName) VALUES (@p0, (SELECT AssistedLivingCenterGUID FROM tblAssistedLivingCenter), 'Weller', 'Sam')", weller);
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET PrescriberId = @p0, PrescriberName = 'Weller' WHERE PharmacyRXCode = 'RX100'", weller);
                 PatientTreatmentsControl orders = AdasOrders(screen);
                 TreatmentEditControl edit = NewMedication(orders);
                 // A name not in the list, typed on in the list's box and left with Escape, is kept (the focus moved first, and Mono's
@@ -68,10 +72,17 @@ namespace GalsaNex.Tests.Main
                 edit.Treatment.TreatmentSchedule[0].Dosage = 2;
                 edit.Save();
                 Assert.Equal("QTY 1 DAILY AT 8 AM -> QTY 2 DAILY AT 8 AM", ObjectsDatabase.Scalar("SELECT TRIM(IFNULL(d.FromValue, '')) || ' -> ' || TRIM(d.ToValue) FROM tblChangeLogDetail d JOIN tblChangeLog c ON c.GUID = d.ChangeGUID WHERE c.ObjectType = 'Schedule' AND c.ChangeType = 'U'"));
-                // Ada's Lisinopril (no form) opened after it is unchanged (Mono's binding wrote its emptied Form box back: form "").
+                // Ada's Lisinopril (no form) opened after it is unchanged (Mono's binding wrote its emptied Form box back: form "", and
+                // its prescriber's name as on file: 'Weller, Sam').
                 ScreenHost.Field<ListView>(orders, "lvwOrders").Items.Cast<ListViewItem>().Single(i => i.Text.StartsWith("Lisinopril")).Selected = true;
                 ScreenHost.Pump(300);
-                Assert.False(edit.Treatment.IsDirty, "form '" + ((MedicationTreatment)edit.Treatment).DrugForm + "'");
+                Assert.False(edit.Treatment.IsDirty, "form '" + ((MedicationTreatment)edit.Treatment).DrugForm + "' prescriber '" + edit.Treatment.PrescriberName + "'");
+                // Its Advanced tab shows the prescriber as 'Weller, Sam' and keeps the order's text (Mono's binding wrote the name shown back).
+                var tabs = ScreenHost.Field<Telerik.WinControls.UI.RadPageView>(edit, "tabOrderNavigator");
+                tabs.SelectedPage = ScreenHost.Field<Telerik.WinControls.UI.RadPageViewPage>(edit, "tpAdvanced");
+                ScreenHost.Pump(300);
+                Assert.Equal("Weller, Sam Weller", ScreenHost.Field<Control>(ScreenHost.Field<Control>(ScreenHost.Field<Control>(edit, "_currentCtl"), "ctlPrescriberName"), "ctlPhysician").Text + " " + edit.Treatment.PrescriberName);
+                tabs.SelectedPage = ScreenHost.Field<Telerik.WinControls.UI.RadPageViewPage>(edit, "tpGeneral");
                 Pick(NewMedication(orders), "War");
                 DrugInteraction warning = SaveMedication(edit);
                 Assert.Empty(screen.Errors);

@@ -16,6 +16,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         private bool _isNew = true;
         private Objects.Commands.GetPhysicianInfoCommand.PhysicianInfo _info;
         private Objects.Business.PhysicianIdentity _physician = new Objects.Business.PhysicianIdentity();
+        private bool _setting;
 
         public PhysicianLookupWithIconControl()
         {
@@ -67,7 +68,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             toolTip.SetToolTip(picUser, $"{name}{phone}{fax}");
             Physician.Id = info.Id;
             Physician.Name = info.FullName;
-            if (this.PhysicianChanged != null) { this.PhysicianChanged(this, new EventArgs()); }
+            if (!_setting && this.PhysicianChanged != null) { this.PhysicianChanged(this, new EventArgs()); }
         }
 
         [Bindable(true)]
@@ -81,7 +82,10 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             {
                 // The passed instance is never kept. Null or id-less values overwrite the name on
                 // the existing _physician, and a value with an Id is resolved through
-                // ctlPhysician.ItemId.
+                // ctlPhysician.ItemId. No change is raised while the value is set: Mono's binding takes it for the user's and
+                // writes the name shown (the physician on file's "Last, First") back over the order's own text (.NET's ignores
+                // its own push).
+                _setting = true;
                 if (value == null)
                 {
                     SetupOnlyName("");
@@ -94,7 +98,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 {
                     ctlPhysician.ItemId = value.Id;
                 }
-                if (this.PhysicianChanged != null) { this.PhysicianChanged(this, new EventArgs()); }
+                _setting = false;
             }
         }
 
