@@ -3102,7 +3102,7 @@ WHERE u.OrganizationId = @AlcId
 -- A change to an order or to one of its schedules, as the change log holds it (the revisions list shows its fields, the
 -- log of the item's object at its time; GetPendingDataReviewItems hands the upload a schedule's order as its object).
 CREATE TRIGGER tblChangeLog_DataReview_OrderChange AFTER INSERT ON tblChangeLog
-WHEN NEW.ChangeType = 'U' AND NEW.ObjectType IN ('Treatment', 'Schedule')
+WHEN NEW.ChangeType = 'U' AND NEW.ObjectType IN ('Treatment', 'Schedule') AND NEW.ImportLogGuid IS NULL
 BEGIN
     INSERT INTO tblDataReview (GUID, AssistedLivingCenterGUID, PatientGUID, TreatmentGUID, ObjectGUID, ObjectType, ReviewType,
         ReviewStatus, NeedsReview, EventDateTime, ContactGUID)
@@ -3188,7 +3188,7 @@ BEGIN
     FROM tblChangeLog cl
     INNER JOIN tblPatient p ON p.PatientGUID = cl.ObjectGuid
     INNER JOIN tblOrganization o ON o.OrganizationId = p.AssistedLivingCenterId
-    WHERE cl.GUID = NEW.ChangeGUID AND cl.ObjectType = 'Patient' AND cl.ChangeType = 'U'
+    WHERE cl.GUID = NEW.ChangeGUID AND cl.ObjectType = 'Patient' AND cl.ChangeType = 'U' AND cl.ImportLogGuid IS NULL
         AND NOT EXISTS (SELECT 1 FROM tblDataReview dr WHERE dr.ObjectGUID = cl.ObjectGuid AND dr.EventDateTime = cl.ChangeDateTime
             AND dr.ReviewType = 'PatientChanged');
 END;

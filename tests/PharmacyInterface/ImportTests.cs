@@ -120,6 +120,9 @@ namespace GalsaNex.Tests.PharmacyInterface
                 ThreadPool.UnsafeQueueUserWorkItem(_ => { Import(Order("U2", "RX2", "Vitamin D 1000 IU"), "<Physician>House, Greg</Physician>"); read.Set(); }, null);
                 read.WaitOne();
                 Assert.Equal("House", ObjectsDatabase.Scalar("SELECT ph.LastName FROM tblPatient p JOIN Physician ph ON ph.Id = p.PhysicianId"));
+                // The pharmacy's own changes (her order discontinued, her physician) are no facility's revisions to send back to it
+                // (038's Revisions to Orders listed them, as OrderChange and PatientChanged).
+                Assert.Equal("", ObjectsDatabase.Scalar("SELECT group_concat(ReviewType) FROM tblDataReview"));
             });
         }
     }
