@@ -153,7 +153,16 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.Press(calendar, at.X, at.Y);
                     picked += departure.Value.ToString("d") + ",";
                 }
-                Assert.Equal(string.Concat(new[] { 0, -1, 0 }.Select(day => DateTime.Today.AddDays(day).ToString("d") + ",")), picked);
+                // An hour typed past MaxDate is pulled back to it (Mono's edit of a part set its own Value, which threw: the program closed).
+                DateTime max = departure.MaxDate;
+                departure.MaxDate = DateTime.Today.AddMinutes(30);
+                var part = typeof(System.Windows.Forms.DateTimePicker).GetNestedType("DateTimePart", System.Reflection.BindingFlags.NonPublic);
+                typeof(System.Windows.Forms.DateTimePicker).GetMethod("SetPart", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new[] { typeof(int), part }, null)
+                    .Invoke(departure, new object[] { 23, Enum.Parse(part, "Hour") });
+                picked += (departure.Value == departure.MaxDate) + ",";
+                departure.MaxDate = max;
+                departure.Value = DateTime.Today;
+                Assert.Equal(string.Concat(new[] { 0, -1, 0 }.Select(day => DateTime.Today.AddDays(day).ToString("d") + ",")) + "True,", picked);
                 string prompt = null, refused = "";
                 DateTime offered = DateTime.MinValue;
                 ScreenHost.Answer<DischargeResidentDialog>(dialog =>

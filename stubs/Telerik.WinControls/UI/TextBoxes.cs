@@ -367,6 +367,18 @@ namespace Telerik.WinControls.UI
             }
         }
 
+        // The bounds are kept here, Mono's own left open: its keyboard edit of a part (a digit typed, an arrow key) sets the
+        // base Value, which threw past them (the program closed when it threw as the box lost the focus); the value is pulled back.
+        DateTime minDate = MinimumDateTime, maxDate = MaximumDateTime;
+        public new DateTime MinDate { get => minDate; set { minDate = value; if (Value < value) Value = value; } }
+        public new DateTime MaxDate { get => maxDate; set { maxDate = value; if (Value > value) Value = value; } }
+
+        protected override void OnValueChanged(EventArgs e)
+        {
+            if (base.Value > maxDate || base.Value < minDate) Value = base.Value;
+            else base.OnValueChanged(e);
+        }
+
         /// <summary>Hands the bounds to Mono's drop-down calendar before it opens, as Telerik's calendar refuses a day past them
         /// (Mono's knows none: a day past MaxDate picked reached the base Value, which threw). It refuses a day before MinDate's
         /// time, so it is given MinDate's day.</summary>
