@@ -444,6 +444,9 @@ namespace GalsaNex.Tests.Main
                 });
                 ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnAdjustInventory").PerformClick();
                 Assert.Equal("Discontinued", reason);
+                // The failed count's details name its user as its history does (they showed her login name, facilityadmin).
+                Assert.Equal("Fran Admin", DortaRex.GalsaNex.Objects.Commands.GetShiftChangeHistortyDetailsCommand.GetDetailsForFailed(
+                    Guid.Parse(ObjectsDatabase.Scalar("SELECT GUID FROM tblShiftChangeAttempt WHERE FailedCount > 0"))).Single().UserName);
 
                 // 40 counted of 30: Quick-Adjust receives the 10 over as a delivery of the inventory adjustment source with the
                 // order's RX (it stored no source, blank in Cycle Fill's Add Deliveries, and no RX).
