@@ -637,6 +637,13 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             dtEndTime_ValueChanged(sender, e);
         }
 
+        private void dtEndTime_KeyUp(object sender, KeyEventArgs e)
+        {
+            // The same for the Space that ticks or clears the box from the keyboard (Mono toggles it on the key press).
+            if (e.KeyCode == Keys.Space)
+                dtEndTime_ValueChanged(sender, e);
+        }
+
         private void lblRemove_Click(object sender, EventArgs e)
         {
             if (Removed != null)
@@ -1108,6 +1115,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             this.dtEndTime.Value = new System.DateTime(2008, 10, 31, 20, 0, 0, 0);
             this.dtEndTime.ValueChanged += new System.EventHandler(this.dtEndTime_ValueChanged);
             this.dtEndTime.MouseUp += new System.Windows.Forms.MouseEventHandler(this.dtEndTime_MouseUp);
+            this.dtEndTime.KeyUp += new System.Windows.Forms.KeyEventHandler(this.dtEndTime_KeyUp);
             // 
             // txtDosage
             // 
