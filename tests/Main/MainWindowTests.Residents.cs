@@ -335,6 +335,15 @@ namespace GalsaNex.Tests.Main
                 foreach (string press in new[] { "OnMouseDown", "OnMouseUp" })
                     typeof(Control).GetMethod(press, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(origin, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 8, origin.Height / 2, 0) });
                 Assert.Equal("True " + DateTime.Today.ToShortDateString(), origin.Checked + " " + origin.Text);
+                // Its Package Expires ticked from the keyboard (Space) shows a date (Mono: ticked, dashes); cleared by a click again.
+                var expires = ScreenHost.Field<System.Windows.Forms.DateTimePicker>(medication, "dtExpireDate");
+                expires.Focus();
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(expires, new object[] { new KeyPressEventArgs(' ') });
+                typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(expires, new object[] { new KeyEventArgs(Keys.Space) });
+                Assert.Equal("True False", expires.Checked + " " + expires.Text.Contains("- -"));
+                foreach (string press in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(Control).GetMethod(press, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(expires, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 8, expires.Height / 2, 0) });
+                Assert.False(expires.Checked, expires.Text);
                 var warning = new Timer { Interval = 100, Enabled = true };
                 warning.Tick += (s, e) => { foreach (var dialog in Application.OpenForms.OfType<DrugInteractionWarningDialog>().ToList()) dialog.DialogResult = DialogResult.OK; };
                 edit.Save();

@@ -367,6 +367,17 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
             }
         }
 
+        /// <summary>
+        /// The Space that ticks or clears a nullable date box from the keyboard shows its date or the dashes, as its ValueChanged
+        /// does (Mono toggles the box on the key press and raises no ValueChanged; the screens hand on its click by MouseUp).
+        /// </summary>
+        protected void NullableDateBox_KeyUp(object sender, KeyEventArgs e)
+        {
+            var ctl = (System.Windows.Forms.DateTimePicker)sender;
+            if (e.KeyCode == Keys.Space)
+                SetupNullableDateBox(ctl, ctl.Checked ? ctl.Value : (DateTime?)null, ctl.Value);
+        }
+
         protected void SetTextBoxEnabled(TextBox ctl, bool enable, bool displayAsOverride = false)
         {
             ctl.ReadOnly = !enable;

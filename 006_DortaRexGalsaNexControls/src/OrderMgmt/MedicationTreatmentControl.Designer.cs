@@ -817,6 +817,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             this.dtExpireDate.TabIndex = 14;
             this.dtExpireDate.ValueChanged += new System.EventHandler(this.dtNullableDate_ValueChanged);
             this.dtExpireDate.MouseUp += new System.Windows.Forms.MouseEventHandler(this.dtNullableDate_ValueChanged);
+            this.dtExpireDate.KeyUp += new System.Windows.Forms.KeyEventHandler(this.NullableDateBox_KeyUp);
             // 
             // dtOriginDate
             // 
@@ -831,6 +832,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             this.dtOriginDate.TabIndex = 13;
             this.dtOriginDate.ValueChanged += new System.EventHandler(this.dtNullableDate_ValueChanged);
             this.dtOriginDate.MouseUp += new System.Windows.Forms.MouseEventHandler(this.dtNullableDate_ValueChanged);
+            this.dtOriginDate.KeyUp += new System.Windows.Forms.KeyEventHandler(this.NullableDateBox_KeyUp);
             // 
             // cycleTypeComboBox1
             // 
@@ -968,6 +970,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             this.dtLastPrescribed.TabIndex = 15;
             this.dtLastPrescribed.ValueChanged += new System.EventHandler(this.dtNullableDate_ValueChanged);
             this.dtLastPrescribed.MouseUp += new System.Windows.Forms.MouseEventHandler(this.dtNullableDate_ValueChanged);
+            this.dtLastPrescribed.KeyUp += new System.Windows.Forms.KeyEventHandler(this.NullableDateBox_KeyUp);
             // 
             // lblLastPrescribed
             // 

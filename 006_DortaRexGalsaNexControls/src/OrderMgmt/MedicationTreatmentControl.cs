@@ -729,7 +729,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         private void dtNullableDate_ValueChanged(object sender, EventArgs e)
         {
             DateTimePicker picker = (DateTimePicker)sender;
-            // Also each picker's MouseUp: Mono's raises no ValueChanged as its tick box is clicked (the native one does).
+            // Also each picker's MouseUp (and Space, NullableDateBox_KeyUp): Mono's raises no ValueChanged as its tick box is toggled (the native one does).
             // The picker's current value serves as the fallback date when unchecked.
             SetupNullableDateBox(picker, picker.Checked ? picker.Value : (DateTime?)null, picker.Value);
         }

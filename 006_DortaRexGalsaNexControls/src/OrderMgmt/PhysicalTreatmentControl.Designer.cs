@@ -400,6 +400,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 			this.dtExpireDate.TabIndex = 11;
 			this.dtExpireDate.ValueChanged += new System.EventHandler(this.dtNullableDate_ValueChanged);
 			this.dtExpireDate.MouseUp += new System.Windows.Forms.MouseEventHandler(this.dtNullableDate_ValueChanged);
+			this.dtExpireDate.KeyUp += new System.Windows.Forms.KeyEventHandler(this.NullableDateBox_KeyUp);
 			// 
 			// _lblPrescriber
 			// 
@@ -441,6 +442,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 			this.dtOriginDate.TabIndex = 10;
 			this.dtOriginDate.ValueChanged += new System.EventHandler(this.dtNullableDate_ValueChanged);
 			this.dtOriginDate.MouseUp += new System.Windows.Forms.MouseEventHandler(this.dtNullableDate_ValueChanged);
+			this.dtOriginDate.KeyUp += new System.Windows.Forms.KeyEventHandler(this.NullableDateBox_KeyUp);
 			// 
 			// chkPrintOnMAR
 			// 
@@ -620,6 +622,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 			this.dtLastPrescribed.TabIndex = 12;
 			this.dtLastPrescribed.ValueChanged += new System.EventHandler(this.dtNullableDate_ValueChanged);
 			this.dtLastPrescribed.MouseUp += new System.Windows.Forms.MouseEventHandler(this.dtNullableDate_ValueChanged);
+			this.dtLastPrescribed.KeyUp += new System.Windows.Forms.KeyEventHandler(this.NullableDateBox_KeyUp);
 			// 
 			// lblLastPrescribed
 			// 

@@ -337,7 +337,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 		private void dtNullableDate_ValueChanged(object sender, EventArgs e)
 		{
 			var dt = (DateTimePicker)sender;
-			// Also each picker's MouseUp: Mono's raises no ValueChanged as its tick box is clicked (the native one does).
+			// Also each picker's MouseUp (and Space, NullableDateBox_KeyUp): Mono's raises no ValueChanged as its tick box is toggled (the native one does).
 			// Re-applies the nullable display, using the picker's current value as the fallback.
 			SetupNullableDateBox(dt, dt.Checked ? dt.Value : (DateTime?)null, dt.Value);
 		}

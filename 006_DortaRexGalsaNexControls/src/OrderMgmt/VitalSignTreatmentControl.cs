@@ -284,7 +284,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         private void dtNullableDate_ValueChanged(object sender, EventArgs e)
         {
             DateTimePicker dtp = (sender as DateTimePicker);
-            // Also the picker's MouseUp: Mono's raises no ValueChanged as its tick box is clicked (the native one does).
+            // Also the picker's MouseUp (and Space, NullableDateBox_KeyUp): Mono's raises no ValueChanged as its tick box is toggled (the native one does).
             // The shown value is kept as the fallback, so re-checking the box restores it.
             SetupNullableDateBox(dtp, dtp.Checked ? dtp.Value : (DateTime?)null, dtp.Value);
         }
@@ -617,6 +617,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             this.dtOriginDate.TabIndex = 5;
             this.dtOriginDate.ValueChanged += new System.EventHandler(this.dtNullableDate_ValueChanged);
             this.dtOriginDate.MouseUp += new System.Windows.Forms.MouseEventHandler(this.dtNullableDate_ValueChanged);
+            this.dtOriginDate.KeyUp += new System.Windows.Forms.KeyEventHandler(this.NullableDateBox_KeyUp);
             // 
             // _lblRecord
             // 
