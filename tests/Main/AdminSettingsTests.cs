@@ -50,7 +50,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DropDownMenusSiteIsAddedAndEdited()
         {
-            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge;True;True;True 08:00;14:00-16:30;True 08:00;Returned to Main Street Pharmacy Co", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
+            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge;True;True;True 08:00 False -------------- True 08:00;14:00-16:30;True 08:00;Returned to Main Street Pharmacy Co", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
         }
 
         [Fact]
@@ -270,6 +270,14 @@ namespace GalsaNex.Tests.Main
                     var to = Named<System.Windows.Forms.DateTimePicker>(times, "dtpTo");
                     ScreenHost.Press(to, 8, to.Height / 2);
                     string shown = to.Checked + " " + to.Text;
+                    // Cleared and ticked again with Space, it shows the dashes, then the time (Mono: the time, ticked or not).
+                    for (int i = 0; i < 2; i++)
+                    {
+                        to.Focus();
+                        typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(to, new object[] { new KeyPressEventArgs(' ') });
+                        typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(to, new object[] { new KeyEventArgs(Keys.Space) });
+                        shown += " " + to.Checked + " " + to.Text;
+                    }
                     to.Value = DateTime.Today.AddHours(16.5);
                     Click(Named<Control>(editor, "ibtnSave"));
                     string stored = ObjectsDatabase.Scalar("SELECT strftime('%H:%M', Time) || '-' || strftime('%H:%M', TimeEnd) FROM tblCommonTime");

@@ -35,6 +35,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Configuration
 						// Mono's picker raises no ValueChanged as its tick box is clicked (the native one does), so the click itself
 						// shows the end time (else it stayed dashes, which take no time, and Save stayed off).
 						dtpTo.MouseUp += (sender, e) => dtpTo_ValueChanged(sender, e);
+						// And the Space that toggles it from the keyboard (Mono toggles it on the key press).
+						dtpTo.KeyUp += (sender, e) => { if (e.KeyCode == Keys.Space) dtpTo_ValueChanged(sender, e); };
 				}
 
 				#region Properties
