@@ -112,9 +112,15 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     ScreenHost.Pump(300);
                     Assert.Equal("facilityadmin", ScreenHost.Field<TextBox>(ScreenHost.Field<ManageUsers>(admin, "alcUserAdmin1"), "usernameTextBox").Text);
 
+                    // Two more residents, stored in no name order: the list shows them sorted by name, as the designer's
+                    // Sorted list box did in .NET (Mono's sorted by the items' ToString: the database's order).
+                    foreach (var (guid, first, last) in new[] { ("1a000000-0000-0000-0000-000000000001", "Zed", "Young"), ("1b000000-0000-0000-0000-000000000001", "Bea", "Able") })
+                        ObjectsDatabase.Exec("INSERT INTO tblPatient (PatientGUID, FName, LName, AssistedLivingCenterId, IsActive) VALUES (@p0, @p1, @p2, 2, 'Y')", new Guid(guid), first, last);
                     tabs.SelectedTab = ScreenHost.Field<TabPage>(admin, "tpResidents");
                     ScreenHost.Pump(300);
                     var residents = ScreenHost.Field<ALCResidentManagementControl>(admin, "alcResidentManagementControl1");
+                    Assert.Equal("Able, Bea;Resident, Ada;Young, Zed", string.Join(";", ScreenHost.Field<ListBox>(residents, "patientListListBox").Items.Cast<PatientInfo>().Select(p => p.PatientFullName)));
+                    ScreenHost.Field<ListBox>(residents, "patientListListBox").SelectedIndex = 1;
                     Assert.True(ScreenHost.Field<CheckBox>(residents, "isActiveCheckBox").Checked);
                     // New over her (her cart picked) shows an empty resident: Mono's binding wrote the Cart box's lost pick
                     // into the new resident's cart as DBNull, and threw.

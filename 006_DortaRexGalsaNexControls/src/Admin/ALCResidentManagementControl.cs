@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using DortaRex.GalsaNex.Core.Windows;
 using DortaRex.GalsaNex.Objects.Business.Security;
@@ -112,8 +113,9 @@ namespace DortaRex.GalsaNex.Controls.Admin
                 });
 
                 // Assigning the list can raise SelectedIndexChanged and load a resident; clearing
-                // _patient afterwards leaves the editor empty after each reload.
-                patientListBindingSource.DataSource = _patientList;
+                // _patient afterwards leaves the editor empty after each reload. The list is given sorted by the name shown,
+                // as .NET's Sorted list box shows it: Mono's sorts by ToString (PatientInfo's type name), not DisplayMember.
+                patientListBindingSource.DataSource = _patientList.OrderBy(p => p.PatientFullName, StringComparer.CurrentCulture).ToList();
 
                 cartListBindingSource.DataSource = _alc.GetCartList(DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med);
 
@@ -474,7 +476,6 @@ namespace DortaRex.GalsaNex.Controls.Admin
             this.patientListListBox.Location = new System.Drawing.Point(2, 3);
             this.patientListListBox.Name = "patientListListBox";
             this.patientListListBox.Size = new System.Drawing.Size(195, 354);
-            this.patientListListBox.Sorted = true;
             this.patientListListBox.TabIndex = 0;
             this.patientListListBox.ValueMember = "CartGuid";
             this.patientListListBox.Click += new System.EventHandler(this.patientListListBox_Click);
