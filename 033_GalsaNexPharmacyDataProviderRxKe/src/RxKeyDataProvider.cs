@@ -307,7 +307,7 @@ namespace GalsaNex.Pharmacy.DataProvider.RxKey {
                             split.EndDate = GetRowData<DateTime?>(seqRow, "EndDate", null);
 
                             if (split.StartDate.HasValue && split.StartDate.Value < rxSplitStartDate) { rxSplitStartDate = split.StartDate.Value; }
-                            if (split.EndDate.HasValue && split.EndDate.Value < rxSplitEndDate) { rxSplitEndDate = split.EndDate.Value; }
+                            if (split.EndDate.GetValueOrDefault(DateTime.MaxValue) > rxSplitEndDate) { rxSplitEndDate = split.EndDate.GetValueOrDefault(DateTime.MaxValue); }
 
                             treatment.Splits.Add(split);
 
@@ -370,6 +370,9 @@ namespace GalsaNex.Pharmacy.DataProvider.RxKey {
                             }
                         }
                     }
+                    // The order spans its splits: the earliest start, the latest end (none while a split has none).
+                    if (rxSplitStartDate < DateTime.MaxValue) { treatment.StartDate = rxSplitStartDate; }
+                    if (rxSplitEndDate > DateTime.MinValue) { treatment.EndDate = rxSplitEndDate < DateTime.MaxValue ? rxSplitEndDate : DateTime.MinValue; }
                     // All unrecognised admin times for the order are joined into one error, for
                     // example "Unrecognized Admin Times Specified: HS,QID".
                     if (TimeOfDayUsed.Count > 0) {

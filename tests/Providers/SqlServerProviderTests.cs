@@ -95,6 +95,8 @@ namespace GalsaNex.Tests.Providers
                 new[] { order.UniqueId, order.RXCode, order.Title, order.GenericEquivalent, order.BarCode });
             Assert.Equal(new[] { "One tablet in the morning 08:00 1", "Half a tablet at night 20:00 0.5" },
                 order.Splits.Select(s => s.Instructions + " " + s.Schedules.Single().TimeOfDay.ToString("HH:mm") + " " + s.Schedules.Single().Dosage.ToString("0.##")).ToArray());
+            // The order runs while its night split runs (its morning split's end made it ended, so not imported).
+            Assert.Equal(new DateTime(2099, 6, 30), order.EndDate);
         }
 
         /// <summary>
