@@ -112,7 +112,7 @@ namespace GalsaNex.Tests.Main
             /// <summary>
             /// The question the sign-in asks (MainForm.DisplayPasswordResetConfig): Save with an answer but the list's
             /// '-- Select a question --' is refused and stores nothing (it stored the answer with no question and closed);
-            /// so is a mistyped e-mail address, with the user's rule and its description (an Application Error, the answer stored); Remind Me Later puts it off a week.
+            /// so is a mistyped e-mail address (Enter, the dialog's Save), with the user's rule and its description (an Application Error, the answer stored); Remind Me Later puts it off a week.
             /// </summary>
             private static string PutOffPasswordReset()
             {
@@ -127,7 +127,8 @@ namespace GalsaNex.Tests.Main
                         {
                             ScreenHost.Field<ComboBox>(dialog, "cbQuestion").SelectedIndex = 1;
                             ScreenHost.Field<TextBox>(dialog, "tbEmail").Text = "nurse at example";
-                            Named("Save").PerformClick();
+                            // Enter in the E-mail box, as the keyboard saves.
+                            typeof(Form).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dialog, new object[] { Keys.Enter });
                         },
                         () => Named("Remind Me Later").PerformClick());
                     asked += "," + errors.Errors.Count + "," + ScreenHost.Field<User>(dialog, "_user").BrokenRulesCollection;

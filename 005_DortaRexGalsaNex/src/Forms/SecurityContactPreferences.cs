@@ -51,6 +51,7 @@ namespace DortaRex.GalsaNex.Forms
                 new Label { Text = "E-mail:", Location = new Point(12, 121), AutoSize = true }, tbEmail,
                 btnSave, btnLater
             });
+            AcceptButton = btnSave;
             CancelButton = btnLater;
 
             foreach (var question in PasswordResetQuestionList.Get())
