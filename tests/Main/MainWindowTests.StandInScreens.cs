@@ -21,7 +21,7 @@ namespace GalsaNex.Tests.Main
     public partial class MainWindowTests
     {
         /// <summary>
-        /// New Message, its organization picked, To: the recipients' pop-up gives its Name column its width (the pop-up,
+        /// New Message, its organization picked, To (reached with Tab, opened with Space): the recipients' pop-up gives its Name column its width (the pop-up,
         /// sized to its columns, kept its children at their first size: Mono lays out no children of a form that sizes itself);
         /// its Selected Users list holds only the users ticked (it listed every user: the list was filtered with its filtering
         /// off), under their organization; a click on the Users group header's box ticks nothing (it threw: no user under it).
@@ -35,8 +35,12 @@ namespace GalsaNex.Tests.Main
                 using (var dialog = new NewMessageDlg())
                 using (new ScreenHost(dialog))
                 {
-                    ScreenHost.Field<OrganizationEntry>(dialog, "cboOrganization").SelectOrganizations(new[] { EnvironmentInfo.CurrentFacility.OrganizationId });
-                    ScreenHost.Field<UserFuncRolesControl>(ScreenHost.Field<PerformedByControl>(dialog, "performedByControl"), "userRolesControl").ShowPopup();
+                    var organization = ScreenHost.Field<OrganizationEntry>(dialog, "cboOrganization");
+                    organization.SelectOrganizations(new[] { EnvironmentInfo.CurrentFacility.OrganizationId });
+                    // Tab from Organization to To, and Space, as the keyboard opens it.
+                    dialog.SelectNextControl(organization, true, true, true, true);
+                    typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(dialog.ActiveControl is ContainerControl to ? to.ActiveControl : dialog.ActiveControl, new object[] { new KeyEventArgs(Keys.Space) });
                     ScreenHost.Pump(300);
                     var popup = Application.OpenForms.OfType<UserFuncRolesPopup>().Single();
                     var form = ScreenHost.Field<UserFuncRolesFrm>(popup, "frmUserFuncRoles");

@@ -128,7 +128,7 @@ namespace GalsaNex.Tests.Main
                             ScreenHost.Field<ComboBox>(dialog, "cbQuestion").SelectedIndex = 1;
                             ScreenHost.Field<TextBox>(dialog, "tbEmail").Text = "nurse at example";
                             // Enter in the E-mail box, as the keyboard saves.
-                            typeof(Form).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dialog, new object[] { Keys.Enter });
+                            ScreenHost.PressReturn(dialog);
                         },
                         () => Named("Remind Me Later").PerformClick());
                     asked += "," + errors.Errors.Count + "," + ScreenHost.Field<User>(dialog, "_user").BrokenRulesCollection;

@@ -7,7 +7,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.Base
 {
     /// <summary>
     /// A field that shows what was picked, in one line, and opens the derived entry's popup
-    /// (OnPopup) when clicked; with nothing picked it shows EmptyListText.
+    /// (OnPopup) when clicked, or on Space or F4; with nothing picked it shows EmptyListText.
     /// </summary>
     public abstract class MultiSelectEntry : UserControl
     {
@@ -74,6 +74,18 @@ namespace DortaRex.GalsaNex.Controls.Simple.Base
             if (Enabled)
             {
                 OnPopup();
+            }
+        }
+
+        /// <summary>
+        /// From the keyboard (the entry reached with Tab), Space or F4 opens the popup a click opens.
+        /// </summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (e.KeyCode == Keys.Space || e.KeyCode == Keys.F4)
+            {
+                lblTitle_Click(this, e);
             }
         }
 
