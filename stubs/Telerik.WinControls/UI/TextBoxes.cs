@@ -380,7 +380,7 @@ namespace Telerik.WinControls.UI
         }
 
         /// <summary>Hands the bounds to Mono's drop-down calendar before it opens, as Telerik's calendar refuses a day past them
-        /// (Mono's knows none: a day past MaxDate picked reached the base Value, which threw). It refuses a day before MinDate's
+        /// (Mono's knows none: a day past MaxDate picked was taken, then pulled back to MaxDate). It refuses a day before MinDate's
         /// time, so it is given MinDate's day.</summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
