@@ -188,8 +188,8 @@ namespace GalsaNex.Tests.Main
             /// <summary>
             /// Admin > Documents of the facility: New (the file picked in its file dialog), a title, Save; Download... (clear of the Title box) writes the same
             /// bytes to the file named in its dialog, once the user is sure of a file not yet scanned for viruses (its read's DATALENGTH
-            /// was no SQLite function); View... shows the PDF's one page (the viewer read it from where the PDF check had left it); another type
-            /// picked alone is saved; so is the type of a document below the list's first row, which the details still show.
+            /// was no SQLite function); another type picked alone is saved, right after it too; View... shows the PDF's one page (the viewer read it
+            /// from where the PDF check had left it); the type of a document below the list's first row is saved too, and the details still show it.
             /// Signed out, as Log Off does, the screen closes with no dialog.
             /// </summary>
             public string Documents() => Admin(() =>
@@ -205,7 +205,15 @@ namespace GalsaNex.Tests.Main
                     Click(Named<Control>(screen, "btnSave"));
                     bool clear = Named<Control>(screen, "btnDownload").Left > Named<Control>(screen, "txtTitle").Right;
                     File.Delete(file + ".copy");
-                    Click(Named<Control>(screen, "btnDownload"));
+                    // Its type picked alone is saved (Mono's drop-down list raised no TextChanged as the pick changed: Save stayed greyed),
+                    // right after the download too (its reader, left open until the collector finalized it, kept the database's read lock:
+                    // "database is locked", shown as a disposed SQLiteConnection, and the type not stored).
+                    MainWindowTests.WithFinalizerHeld(() =>
+                    {
+                        Click(Named<Control>(screen, "btnDownload"));
+                        Named<ComboBox>(screen, "cmbDocumentType").SelectedItem = "Inspection";
+                        Click(Named<Control>(screen, "btnSave"));
+                    });
                     Click(Named<Control>(screen, "btnView"));
                     ScreenHost.Pump(1000);
                     var viewer = Application.OpenForms.OfType<DocumentViewer>().Single();
@@ -214,9 +222,6 @@ namespace GalsaNex.Tests.Main
                     // Print... of the PDF: its print dialog (the viewer raises DocumentLoaded from its element) answered OK.
                     Click(Named<Control>(screen, "btnPrint"));
                     ScreenHost.Pump(1000);
-                    // Its type picked alone is saved (Mono's drop-down list raised no TextChanged as the pick changed: Save stayed greyed).
-                    Named<ComboBox>(screen, "cmbDocumentType").SelectedItem = "Inspection";
-                    Click(Named<Control>(screen, "btnSave"));
                     string shown = string.Join(",", Named<RadGridView>(screen, "grdDocuments").Rows.Select(r => r.Cells["Title"].Value + " " + r.Cells["DocumentType"].Value))
                         + " " + ObjectsDatabase.Scalar("SELECT DocumentType || ' ' || FileName FROM tblDocumentAttachment") + " " + (File.Exists(file + ".copy") && File.ReadAllBytes(file + ".copy").SequenceEqual(File.ReadAllBytes(file))) + " " + clear + " " + pages;
                     // A newer document listed above it, the policy (second row) clicked, another type picked and saved: the details show the

@@ -90,11 +90,8 @@ namespace GalsaNex.Tests.Main
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
-                HoldFinalizer();
-                try
+                WithFinalizerHeld(() =>
                 {
-                    GC.Collect();
-                    Assert.True(FinalizerHeld.In.WaitOne(5000));
                     AdaVitals(screen);
                     using (var other = new SQLiteConnection(DBMgr.ConnectionString))
                     using (var write = new SQLiteCommand("BEGIN EXCLUSIVE; ROLLBACK;", other) { CommandTimeout = 1 })
@@ -102,10 +99,22 @@ namespace GalsaNex.Tests.Main
                         other.Open();
                         write.ExecuteNonQuery();
                     }
-                }
-                finally { FinalizerHeld.Go.Set(); GC.WaitForPendingFinalizers(); }
+                });
                 Assert.Empty(screen.Errors);
             }));
+        }
+
+        /// <summary>Runs the steps with the finalizer held, as the collector may keep an object it has not finalized a long time.</summary>
+        internal static void WithFinalizerHeld(Action steps)
+        {
+            HoldFinalizer();
+            try
+            {
+                GC.Collect();
+                Assert.True(FinalizerHeld.In.WaitOne(5000));
+                steps();
+            }
+            finally { FinalizerHeld.Go.Set(); GC.WaitForPendingFinalizers(); }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -102,8 +102,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
 				        downloadCommand.CommandText = @"SELECT Data, DATALENGTH(Data) FROM tblDocumentAttachment WITH (NOLOCK) WHERE GUID = @GUID";
                         Database.BuildCommandParameters(downloadCommand,
                                                         new object[] { "@GUID", _guid }, true);
-                        var dr = downloadCommand.ExecuteReader();
-
+                        using (var dr = downloadCommand.ExecuteReader())
 				        if (dr.Read())
 						{
 							if (!(dr.GetValue(0) is DBNull))
