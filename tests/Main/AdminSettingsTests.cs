@@ -68,7 +68,8 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void SideEffectIsAddedAndEdited()
         {
-            Assert.Equal("Drowsiness (daytime);True;True;|Drowsiness (daytime);", ProgramStartTests.InProgram<Runner>(runner => runner.SideEffects()));
+            const string edited = "Drowsiness in the daytime, with dizziness on standing and blurred vision";
+            Assert.Equal(edited + ";True;True;True;|" + edited + ";", ProgramStartTests.InProgram<Runner>(runner => runner.SideEffects(edited)));
         }
 
         public class Runner : MarshalByRefObject
@@ -378,9 +379,10 @@ namespace GalsaNex.Tests.Main
             });
 
             /// <summary>A side effect added (New, its text, Save), then picked (Save greyed while nothing is changed), edited and saved;
-            /// the list ends inside the screen at 005's window size (it ran 103 pixels under the window's foot, its last entries hidden).
+            /// the list ends inside the screen at 005's window size (it ran 103 pixels under the window's foot, its last entries hidden),
+            /// and an entry wider than the list gets its scroll bar (Mono's ListBox's own, which it shows only when asked for one).
             /// The med pass's side effect box, filled before and after, offers it after (it read the list kept from before the save).</summary>
-            public string SideEffects() => Admin(() =>
+            public string SideEffects(string edited) => Admin(() =>
             {
                 Func<string> offered = () =>
                 {
@@ -402,10 +404,11 @@ namespace GalsaNex.Tests.Main
                     // Picked, nothing changed: Save is greyed (pressed, it said the list was invalid).
                     bool greyed = !button("Save").Enabled;
                     if (!greyed) button("Save").PerformClick();
-                    text.Text = "Drowsiness (daytime)";
+                    text.Text = edited;
                     button("Save").PerformClick();
+                    var scrollBar = (Control)typeof(ListBox).GetField("hscrollbar", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list);
                     return string.Join(",", list.Items.Cast<object>().Select(i => list.GetItemText(i))) + ";" + greyed
-                        + ";" + (list.Bottom <= list.Parent.ClientSize.Height) + ";" + before + "|" + offered();
+                        + ";" + (list.Bottom <= list.Parent.ClientSize.Height) + ";" + scrollBar.Visible + ";" + before + "|" + offered();
                 });
             });
 

@@ -25,8 +25,9 @@ namespace DortaRex.GalsaNex.UserControls
 
         public SideAffectsControl()
         {
-            // Its height fits the panel as it is now, so the bottom anchor keeps it inside the screen as the panel grows.
-            lbSideEffects = new ListBox { Location = new Point(8, 8), Size = new Size(300, radPanel1.ClientSize.Height - 16), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom };
+            // Its height fits the panel as it is now, so the bottom anchor keeps it inside the screen as the panel grows;
+            // a side effect wider than the list is scrolled to.
+            lbSideEffects = new ListBox { Location = new Point(8, 8), Size = new Size(300, radPanel1.ClientSize.Height - 16), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom, HorizontalScrollbar = true };
             udNumber = new NumericUpDown { Location = new Point(410, 8), Size = new Size(80, 22), Maximum = 9999 };
             tbDescription = new TextBox { Location = new Point(410, 38), Size = new Size(260, 22) };
             btnNew = new Button { Text = "New", Location = new Point(410, 72), Size = new Size(80, 28) };
