@@ -120,6 +120,9 @@ namespace GalsaNex.Pharmacy.DataInterface
 
         public ValidationIssue AddIssue(ValidationIssueLevel level, string text)
         {
+            // A record validated again (the import validates each order twice) keeps one copy of an issue.
+            ValidationIssue held = _issues.FirstOrDefault(i => i.Level == level && i.Text == text);
+            if (held != null) return held;
             XmlNode node = XMLUtil.AppendChildNode(_listNode, "ValidationIssue");
             ValidationIssue issue = new ValidationIssue(node) { Level = level, Text = text };
             _issues.Add(issue);

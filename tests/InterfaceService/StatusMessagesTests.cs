@@ -28,7 +28,7 @@ namespace GalsaNex.Tests.InterfaceService
             string messages = ProgramStartTests.InProgram<Runner>(runner => runner.Run(), text => File.ReadAllText(serviceConfig));
             Assert.Contains("Starting upload of Facility 'Maple House'", messages);
             // The route the pharmacy sends as its code (PO) is stored as the order's route (Oral), through the first data's route code map.
-            Assert.EndsWith("Ortiz physicians: 1\nP401 residents: 1\nRX9001 route: Oral\nRX9003 notes: ERROR: Start Date not specified.\nDCs logged: 1", messages);
+            Assert.EndsWith("Ortiz physicians: 1\nP401 residents: 1\nRX9001 route: Oral\nRX9003 notes: ERROR: Start Date not specified.\nsecond results: 2\nDCs logged: 1", messages);
         }
 
         public class Runner : MarshalByRefObject
@@ -62,7 +62,7 @@ namespace GalsaNex.Tests.InterfaceService
                     object sched = typeof(JalleZa.InterfaceService).GetField("_sched", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(service);
                     for (int i = 0; i < 2; i++)
                         sched.GetType().GetMethod("RefreshConfigurationFromServer", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sched, new object[] { 0, 15 });
-                    // An order whose start date the file leaves empty is flagged as one that names none.
+                    // An order whose start date the file leaves empty is flagged as one that names none (its results file says so once).
                     drop("second", "P401", order("RX9003", null).Replace("<IsPRN>", "<StartDate></StartDate><IsPRN>"));
                     // A new physician named on the unchanged order and on a new one of the same file is added once.
                     drop("third", "P400", order("RX9001", "Ortiz") + order("RX9002", "Ortiz"));
@@ -72,6 +72,7 @@ namespace GalsaNex.Tests.InterfaceService
                         + "\nP401 residents: " + ObjectsDatabase.Scalar("SELECT count(*) FROM tblPatient WHERE PharmacyPatientCode = 'P401'")
                         + "\nRX9001 route: " + ObjectsDatabase.Scalar("SELECT RouteCode FROM tblTreatment WHERE PharmacyRXCode = 'RX9001'")
                         + "\nRX9003 notes: " + ObjectsDatabase.Scalar("SELECT ImportNotes FROM tblTreatment WHERE PharmacyRXCode = 'RX9003'")
+                        + "\nsecond results: " + File.ReadAllText(Path.Combine(folder, "second.results")).Split(new[] { "Start Date not specified." }, StringSplitOptions.None).Length
                         + "\nDCs logged: " + ObjectsDatabase.Scalar("SELECT DCOrderCount FROM tblImportLog ORDER BY ImportStartDate DESC LIMIT 1");
                 }
                 finally
