@@ -75,6 +75,12 @@ namespace GalsaNex.Tests.Main
                         typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dose, new object[] { new PaintEventArgs(g, dose.ClientRectangle) });
                     Assert.Contains(Enumerable.Range(8, 40), x => face.GetPixel(x, dose.Height / 3).ToArgb() == Color.Black.ToArgb());
                 }
+                // Its expand button shows her order's instructions whole, wrapped in their row (the row kept 200 by 24 pixels).
+                var row = results.Controls.Find("MedPassResultControl", true).Single();
+                ScreenHost.Field<RadButton>(row, "btnExpand").PerformClick();
+                ScreenHost.Pump(200);
+                var instructions = MenuAndGroupScreensTests.Runner.All(ScreenHost.Field<IPanelExtention>(row, "_informationPanel").GetControl()).OfType<Label>().Single(l => l.Text.StartsWith("Take"));
+                Assert.True(instructions.Height >= TextRenderer.MeasureText(instructions.Text, instructions.Font, new Size(instructions.Width, 0), TextFormatFlags.WordBreak).Height, instructions.Size.ToString());
 
                 ScreenHost.Field<RadButton>(results, "btnBack").PerformClick();
                 string named = null;

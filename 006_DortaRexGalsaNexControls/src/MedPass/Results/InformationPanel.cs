@@ -96,9 +96,14 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             tlp.Controls.Add(lblValue, 1, 0);
 
             pnlForReplacingOnTheFlowLayaout.Controls.Add(tlp);
-            // Long texts wrap: the row grows to the height the value needs at the column width.
-            RegisterCommonCtl(tlp, (ctl, width) => Math.Max(ROW_HEIGHT,
-                TextRenderer.MeasureText(lblValue.Text, lblValue.Font, new Size(Math.Max(width - CAPTION_WIDTH - 6, 1), 0), TextFormatFlags.WordBreak).Height + 6));
+            // Long texts wrap: the row takes the column's width (Mono's flow layout does not stretch
+            // a docked row to its column) and grows to the height the value needs at that width.
+            RegisterCommonCtl(tlp, (ctl, width) =>
+            {
+                ctl.Width = width;
+                return ctl.Height = Math.Max(ROW_HEIGHT,
+                    TextRenderer.MeasureText(lblValue.Text, lblValue.Font, new Size(Math.Max(width - CAPTION_WIDTH - 6, 1), 0), TextFormatFlags.WordBreak).Height + 6);
+            });
             _rows.Add(Tuple.Create(tlp, lblValue, text));
         }
 
