@@ -58,12 +58,15 @@ namespace GalsaNex.Tests.Main
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
-                foreach (var order in new[] { "'Diet', 'Low salt diet', 'Y', 'N'", "'Fall Precautions', 'Walker at all times', 'N', 'Y'" })
+                foreach (var order in new[] { "'Diet', 'Low salt diet, no more than 2 g of sodium a day, and thickened liquids', 'Y', 'N'", "'Fall Precautions', 'Walker at all times', 'N', 'Y'" })
                     ObjectsDatabase.Exec("INSERT INTO tblStandingOrder (GUID, Version, PatientGUID, Title, Description, ShowInMedPass, PrintOnMAR, StartDate, EndDate, PrintOnPO, IsTitleEditable) "
                         + "VALUES (@p0, 1, '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', " + order + ", '2024-01-01', '2099-12-31', 1, 0)", Guid.NewGuid());
                 var medPass = OpenMedPass(screen);
                 var list = ScreenHost.Field<PickListItemButtonList>(medPass, "pickListItemButtonList1");
-                Assert.Equal("Low salt diet;Diet", string.Join(";", ScreenHost.Field<InfoOrderList>(list, "_infoOrderList1").Controls.Cast<Control>().Select(c => c.Text)));
+                var infoOrders = ScreenHost.Field<InfoOrderList>(list, "_infoOrderList1").Controls.Cast<Control>().ToList();
+                Assert.Equal("Low salt diet, no more than 2 g of sodium a day, and thickened liquids;Diet", string.Join(";", infoOrders.Select(c => c.Text)));
+                // Its text whole, wrapped in the column (Mono's auto-sized label kept one line).
+                Assert.All(infoOrders, c => Assert.True(c.Height >= TextRenderer.MeasureText(c.Text, c.Font, new Size(c.Width - c.Padding.Horizontal, 0), TextFormatFlags.WordBreak).Height + c.Padding.Vertical, c.Bounds.ToString()));
                 ScreenHost.Field<RadDropDownButton>(list, "btnSkipMedPass").Items.Cast<RadMenuItem>().Single(i => i.Text == "Refused").PerformClick();
                 ScreenHost.Pump(1000);
                 var results = ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1");

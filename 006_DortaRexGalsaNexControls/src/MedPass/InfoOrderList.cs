@@ -44,27 +44,33 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                 ? new StandingOrder[0]
                 : orders.Where(o => o.IsActive && (includeNotShownInPass || o.ShowInMedPass)).ToArray();
 
+            // Each label is as tall as its text wrapped to the panel's width, room for the scroll bar
+            // kept (Mono's auto-sized label measures one line, whatever its MaximumSize).
+            int width = panel.ClientSize.Width - SystemInformation.VerticalScrollBarWidth;
+            System.Func<Label, Label> fit = label =>
+            {
+                label.Height = TextRenderer.MeasureText(label.Text, label.Font, new Size(System.Math.Max(width - label.Padding.Horizontal, 1), 0), TextFormatFlags.WordBreak).Height + label.Padding.Vertical;
+                return label;
+            };
+
             // Docked to the top in reverse, so the first order ends up at the top.
             foreach (var order in shown.Reverse())
             {
                 var description = new Label
                 {
                     Text = order.Description,
-                    AutoSize = true,
                     Dock = DockStyle.Top,
-                    MaximumSize = new Size(panel.ClientSize.Width, 0),
                     Padding = new Padding(3, 0, 3, 6)
                 };
                 var title = new Label
                 {
                     Text = order.Title,
-                    AutoSize = true,
                     Dock = DockStyle.Top,
                     Font = new Font(panel.Font, FontStyle.Bold),
                     Padding = new Padding(3, 3, 3, 0)
                 };
-                panel.Controls.Add(description);
-                panel.Controls.Add(title);
+                panel.Controls.Add(fit(description));
+                panel.Controls.Add(fit(title));
             }
 
             panel.ResumeLayout();
