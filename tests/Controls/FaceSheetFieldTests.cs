@@ -60,6 +60,9 @@ namespace GalsaNex.Tests.Controls
 
             var contact = section.Controls.OfType<TableLayoutPanel>().Single();
             Assert.True(contact.Bottom <= section.ClientSize.Height && contact.Height > 100, contact.Bounds + " in " + section.ClientSize);
+            // Its name box as wide as its duties box (the first column of boxes kept a box's default width).
+            var person = contact.Controls.Find("ContactControl", true).Single();
+            Assert.InRange(ScreenHost.Field<System.Windows.Forms.TextBox>(person, "tbName").Width - ScreenHost.Field<System.Windows.Forms.TextBox>(person, "tbDuties").Width, -2, 2);
         }
     }
 }

@@ -136,6 +136,9 @@ namespace DortaRex.GalsaNex.Controls.FaceSheet.Profile
             this.lblCaption.Text = "Caption";
             this.tlpFields.AutoSize = true;
             this.tlpFields.ColumnCount = 4;
+            // The captions take their width; the two columns of boxes share the rest.
+            foreach (var percent in new[] { 0F, 50F, 0F, 50F })
+                this.tlpFields.ColumnStyles.Add(percent == 0 ? new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.AutoSize) : new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, percent));
             this.tlpFields.Dock = System.Windows.Forms.DockStyle.Top;
             this.tlpFields.Name = "tlpFields";
             this.tbName = AddField("Name:", 0, 0, 100);
