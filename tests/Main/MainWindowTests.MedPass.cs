@@ -48,7 +48,8 @@ namespace GalsaNex.Tests.Main
         /// the fill and font set on its action button never reached the button, and Mono drew no text that overflowed);
         /// Back, then Next with nothing picked asks the reason in "Items Not Given", its row naming the dose (the name's label was
         /// held to 13 pixels, lower than a line of Mono's font, and Mono's label draws no line that does not fit whole) clear of
-        /// the row's icons, and Apply To All whole (4 pixels inside each edge): Held, Return, and Record All saves it held. Beside her
+        /// the row's icons, and Apply To All whole (4 pixels inside each edge): Held, Return, the page's Skip All selector back to Exception (it
+        /// kept Refused), and Record All saves it held. Beside her
         /// doses stands her info order shown in the med pass (Diet), not the one printed on the MAR only (the pass data was
         /// asked without her info orders, and the list stayed empty). History's View / Edit opens it Held (it read the result's
         /// exception object, which a fetched result lacks, so it showed "given" and a save cleared the exception).
@@ -96,6 +97,8 @@ namespace GalsaNex.Tests.Main
                 });
                 ((RadButton)list.Controls.Find("DispenseButton", true)[0]).PerformClick();
                 ScreenHost.Pump(1000);
+                // No skip-all now: the top selector is back to its default (it went on showing Refused).
+                Assert.Equal("Exception", ScreenHost.Field<StylishExceptionComboBox>(results, "ctlExceptions").DropDownElement.Text);
                 Assert.StartsWith("Lisinopril", named);
                 Assert.True(applyWhole);
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());

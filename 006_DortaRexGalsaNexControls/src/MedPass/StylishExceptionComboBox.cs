@@ -114,11 +114,11 @@ namespace DortaRex.GalsaNex.Controls.MedPass
 			set
 			{
 				_selectedException = value;
-				// A null selection looks up Guid.Empty; when no item matches, only the field
-				// changes and the button keeps its current look.
-				if(_exceptionMenus.TryGetValue(_selectedException?.Id ?? Guid.Empty, out RadMenuItem menu))
+				// A null selection looks up Guid.Empty; with no item of its own it takes any item, so
+				// the button goes back to its default look (it kept the last exception shown).
+				if(_exceptionMenus.TryGetValue(_selectedException?.Id ?? Guid.Empty, out RadMenuItem menu) || (_selectedException == null && _exceptionMenus.Count > 0))
 				{
-					UpdateControl(menu, _selectedException);
+					UpdateControl(menu ?? _exceptionMenus.Values.First(), _selectedException);
 				}
 			}
 		}
