@@ -68,7 +68,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void SideEffectIsAddedAndEdited()
         {
-            Assert.Equal("Drowsiness (daytime);True;True;|Drowsiness (daytime);", ProgramStartTests.InProgram<Runner>(runner => runner.SideEffects()));
+            Assert.Equal("Drowsiness (daytime),Rash;9999;True;True;|Drowsiness (daytime),Rash;", ProgramStartTests.InProgram<Runner>(runner => runner.SideEffects()));
         }
 
         public class Runner : MarshalByRefObject
@@ -404,7 +404,13 @@ namespace GalsaNex.Tests.Main
                     if (!greyed) button("Save").PerformClick();
                     text.Text = "Drowsiness (daytime)";
                     button("Save").PerformClick();
-                    return string.Join(",", list.Items.Cast<object>().Select(i => list.GetItemText(i))) + ";" + greyed
+                    // An entry numbered 9999, the highest the box takes: the next new entry is offered 9999.
+                    var number = All(screen).OfType<NumericUpDown>().Single();
+                    button("New").PerformClick();
+                    number.Value = 9999;
+                    text.Text = "Rash";
+                    button("Save").PerformClick();
+                    return string.Join(",", list.Items.Cast<object>().Select(i => list.GetItemText(i))) + ";" + number.Value + text.Text + ";" + greyed
                         + ";" + (list.Bottom <= list.Parent.ClientSize.Height) + ";" + before + "|" + offered();
                 });
             });

@@ -66,7 +66,8 @@ namespace DortaRex.GalsaNex.UserControls
         private void Edit(SideEffect sideEffect)
         {
             _current = sideEffect;
-            udNumber.Value = sideEffect?.Number ?? (_sideEffects != null && _sideEffects.Count > 0 ? _sideEffects.Max(s => s.Number) + 1 : 1);
+            // A new entry is offered the number after the highest, within the box's range (after 9999 the box offers 9999 again).
+            udNumber.Value = sideEffect?.Number ?? (_sideEffects != null && _sideEffects.Count > 0 ? Math.Min(_sideEffects.Max(s => s.Number) + 1, (int)udNumber.Maximum) : 1);
             tbDescription.Text = sideEffect?.Description ?? string.Empty;
             ToggleButtons();
         }
