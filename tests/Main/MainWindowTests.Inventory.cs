@@ -455,6 +455,44 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnAdjustInventory").PerformClick();
                 Assert.Equal("aaaaaaaa-aaaa-aaaa-aaaa-aaaaaaaaaaa1 RX100 10", ObjectsDatabase.Scalar("SELECT LOWER(d.SupplierGUID) || ' ' || IFNULL(e.ReferenceNo, '') || ' ' "
                     + "|| CAST(e.Quantity AS INT) FROM tblMedCheckDelivery d JOIN tblMedCheckEntry e ON e.MedCheckGUID = d.MedCheckGUID"));
+
+                // A second order (Ibuprofen, 20 in stock) and both counted 5 short: Quick-Adjust's disposal list sorted by its Dispose
+                // column as a header click sorts it, Ibuprofen unticked, Lisinopril given its reason and method, OK, the nurse witnessing:
+                // Lisinopril alone is disposed (the sorted rows were read back in the items' order: the unticked Ibuprofen was disposed).
+                ObjectsDatabase.Exec("CREATE TEMP TABLE t AS SELECT * FROM tblTreatment; UPDATE t SET GUID = @p0, Description = 'Ibuprofen 200 mg tablet', PharmacyRXCode = 'RX200'; "
+                    + "INSERT INTO tblTreatment SELECT * FROM t; CREATE TEMP TABLE i AS SELECT * FROM tblMedInventory; UPDATE i SET GUID = @p1, TreatmentGUID = @p0, CurrentQuantity = 20; "
+                    + "INSERT INTO tblMedInventory SELECT * FROM i; UPDATE tblMedInventory SET CurrentQuantity = 30 WHERE GUID <> @p1", Guid.NewGuid(), Guid.NewGuid());
+                ((MainForm)screen.Window).ShowHome();
+                ((MainForm)screen.Window).ShowShiftChange();
+                grid = ScreenHost.Field<RadGridView>(Content<ShiftChange>(screen), "radGridView1");
+                foreach (var row in grid.Rows.ToList())
+                {
+                    grid.CurrentRow = row;
+                    grid.CurrentColumn = grid.Columns["ManualCount"];
+                    grid.BeginEdit();
+                    grid.ActiveEditor.Value = Convert.ToDecimal(row.Cells["CurrentQuantity"].Value) - 5m;
+                    grid.EndEdit();
+                }
+                ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnReconcile").PerformClick();
+                AnswerTheNurseAsWitness();
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.BatchAdjustInventoryDialog>(dialog =>
+                {
+                    var items = ScreenHost.Field<DataGridView>(ScreenHost.Field<Control>(dialog, "batchDisposeList1"), "gridItems");
+                    Func<int, string> name = index => (string)items.Rows[index].Cells[1].Value;
+                    var first = name(0);
+                    for (var click = 0; click < 2 && name(0) == first; click++)
+                        typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(items, new object[] { new DataGridViewCellMouseEventArgs(1, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+                    var ibuprofen = name(0).StartsWith("Ibuprofen") ? 0 : 1;
+                    items.Rows[ibuprofen].Cells[0].Value = false;
+                    items.Rows[1 - ibuprofen].Cells[3].Value = "Discontinued";
+                    items.Rows[1 - ibuprofen].Cells[4].Value = "Destroyed on site";
+                    ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick();
+                });
+                ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnAdjustInventory").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("Lisinopril 10 mg tablet 5 Discontinued", ObjectsDatabase.Scalar("SELECT t.Description || ' ' || CAST(d.DestroyedQuantity AS INT) || ' ' || d.Reason "
+                    + "FROM tblMedDestruction d JOIN tblTreatment t ON t.GUID = d.MedicationGuid"));
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -32,6 +32,8 @@ namespace DortaRex.GalsaNex.Controls.Inventory
             // storing the first reason's or method's ID; with its own context the list stays open, on the click itself.
             gridItems.BindingContext = new BindingContext();
             gridItems.EditMode = DataGridViewEditMode.EditOnEnter;
+            // Row i stays item i, as GetDispositions reads them back (a column sorted by its header put the ticks, reasons and methods on other items).
+            foreach (DataGridViewColumn column in gridItems.Columns) column.SortMode = DataGridViewColumnSortMode.NotSortable;
         }
 
         public void AddItem(InventoryInfoInterface item)
