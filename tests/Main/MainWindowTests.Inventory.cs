@@ -465,25 +465,34 @@ namespace GalsaNex.Tests.Main
                 ((MainForm)screen.Window).ShowHome();
                 ((MainForm)screen.Window).ShowShiftChange();
                 grid = ScreenHost.Field<RadGridView>(Content<ShiftChange>(screen), "radGridView1");
-                foreach (var row in grid.Rows.ToList())
+                void CountBothAndReconcile(decimal off)
                 {
-                    grid.CurrentRow = row;
-                    grid.CurrentColumn = grid.Columns["ManualCount"];
-                    grid.BeginEdit();
-                    grid.ActiveEditor.Value = Convert.ToDecimal(row.Cells["CurrentQuantity"].Value) - 5m;
-                    grid.EndEdit();
+                    foreach (var row in grid.Rows.ToList())
+                    {
+                        grid.CurrentRow = row;
+                        grid.CurrentColumn = grid.Columns["ManualCount"];
+                        grid.BeginEdit();
+                        grid.ActiveEditor.Value = Convert.ToDecimal(row.Cells["CurrentQuantity"].Value) + off;
+                        grid.EndEdit();
+                    }
+                    ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnReconcile").PerformClick();
                 }
-                ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnReconcile").PerformClick();
-                AnswerTheNurseAsWitness();
+                // Quick-Adjust's list sorted by its medication column as a header click sorts it (again if once left it as it was): Ibuprofen's row.
+                int SortedIbuprofenRow(DataGridView items, int column)
+                {
+                    Func<string> top = () => (string)items.Rows[0].Cells[column].Value;
+                    var first = top();
+                    for (var click = 0; click < 2 && top() == first; click++)
+                        typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(items, new object[] { new DataGridViewCellMouseEventArgs(column, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+                    return top().StartsWith("Ibuprofen") ? 0 : 1;
+                }
+                CountBothAndReconcile(-5m);
+                AnswerTheNurseAsWitness(false);
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.BatchAdjustInventoryDialog>(dialog =>
                 {
                     var items = ScreenHost.Field<DataGridView>(ScreenHost.Field<Control>(dialog, "batchDisposeList1"), "gridItems");
-                    Func<int, string> name = index => (string)items.Rows[index].Cells[1].Value;
-                    var first = name(0);
-                    for (var click = 0; click < 2 && name(0) == first; click++)
-                        typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                            .Invoke(items, new object[] { new DataGridViewCellMouseEventArgs(1, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
-                    var ibuprofen = name(0).StartsWith("Ibuprofen") ? 0 : 1;
+                    var ibuprofen = SortedIbuprofenRow(items, 1);
                     items.Rows[ibuprofen].Cells[0].Value = false;
                     items.Rows[1 - ibuprofen].Cells[3].Value = "Discontinued";
                     items.Rows[1 - ibuprofen].Cells[4].Value = "Destroyed on site";
@@ -493,6 +502,18 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Equal("Lisinopril 10 mg tablet 5 Discontinued", ObjectsDatabase.Scalar("SELECT t.Description || ' ' || CAST(d.DestroyedQuantity AS INT) || ' ' || d.Reason "
                     + "FROM tblMedDestruction d JOIN tblTreatment t ON t.GUID = d.MedicationGuid"));
+                // Both counted 5 over: the receipts' list sorted as well, a note typed on Ibuprofen's row goes with Ibuprofen's receipt.
+                CountBothAndReconcile(5m);
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.BatchAdjustInventoryDialog>(dialog =>
+                {
+                    var items = ScreenHost.Field<DataGridView>(ScreenHost.Field<Control>(dialog, "batchReceiveList1"), "gridItems");
+                    items.Rows[SortedIbuprofenRow(items, 0)].Cells[2].Value = "Found in the drawer";
+                    ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick();
+                });
+                ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnAdjustInventory").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("Ibuprofen 200 mg tablet Found in the drawer", ObjectsDatabase.Scalar("SELECT t.Description || ' ' || l.Note FROM tblMedInventoryLog l "
+                    + "JOIN tblMedInventory i ON i.GUID = l.MedInventoryGUID JOIN tblTreatment t ON t.GUID = i.TreatmentGUID WHERE IFNULL(l.Note, '') <> ''"));
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -394,8 +394,8 @@ namespace GalsaNex.Tests.Main
             }));
         }
 
-        /// <summary>Answers the next witness dialog with Witness and its sign-in as the nurse.</summary>
-        static void AnswerTheNurseAsWitness()
+        /// <summary>Answers the next witness dialog with Witness (where one is asked) and its sign-in as the nurse.</summary>
+        static void AnswerTheNurseAsWitness(bool confirmationAsked = true)
         {
             ScreenHost.Answer<AccessLoginDialog>(login =>
             {
@@ -414,7 +414,7 @@ namespace GalsaNex.Tests.Main
                 };
                 Application.Idle += signIn;
             });
-            ScreenHost.Answer<WitnessConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnWitness").PerformClick());
+            if (confirmationAsked) ScreenHost.Answer<WitnessConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnWitness").PerformClick());
         }
 
         /// <summary>Residents > MAR Report opens the facility's MAR in the report viewer (the stand-in shows what it is given).</summary>

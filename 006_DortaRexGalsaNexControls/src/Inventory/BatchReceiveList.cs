@@ -24,6 +24,8 @@ namespace DortaRex.GalsaNex.Controls.Inventory
         public BatchReceiveList()
         {
             InitializeComponent();
+            // Row i stays item i, as GetDelivery reads the notes back (a column sorted by its header put them on other items).
+            foreach (DataGridViewColumn column in gridItems.Columns) column.SortMode = DataGridViewColumnSortMode.NotSortable;
         }
 
         public void AddItem(InventoryInfoInterface item)
