@@ -69,7 +69,7 @@ namespace GalsaNex.Tests.Main
         public void SideEffectIsAddedAndEdited()
         {
             const string edited = "Drowsiness in the daytime, with dizziness on standing and blurred vision";
-            Assert.Equal(edited + ";True;True;True;|" + edited + ";", ProgramStartTests.InProgram<Runner>(runner => runner.SideEffects(edited)));
+            Assert.Equal(edited + ",Rash;9999;True;True;True;|" + edited + ",Rash;", ProgramStartTests.InProgram<Runner>(runner => runner.SideEffects(edited)));
         }
 
         public class Runner : MarshalByRefObject
@@ -407,7 +407,13 @@ namespace GalsaNex.Tests.Main
                     text.Text = edited;
                     button("Save").PerformClick();
                     var scrollBar = (Control)typeof(ListBox).GetField("hscrollbar", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(list);
-                    return string.Join(",", list.Items.Cast<object>().Select(i => list.GetItemText(i))) + ";" + greyed
+                    // An entry numbered 9999, the highest the box takes: the next new entry is offered 9999.
+                    var number = All(screen).OfType<NumericUpDown>().Single();
+                    button("New").PerformClick();
+                    number.Value = 9999;
+                    text.Text = "Rash";
+                    button("Save").PerformClick();
+                    return string.Join(",", list.Items.Cast<object>().Select(i => list.GetItemText(i))) + ";" + number.Value + text.Text + ";" + greyed
                         + ";" + (list.Bottom <= list.Parent.ClientSize.Height) + ";" + scrollBar.Visible + ";" + before + "|" + offered();
                 });
             });
