@@ -211,9 +211,14 @@ namespace GalsaNex.Tests.Main
                 alc.EnableOrderRequests = alc.EnableLabManagement = alc.EnableWoundManagement = true;
                 ((MainForm)screen.Window).ShowFacilityDashboard();
                 ScreenHost.Pump(300);
-                var strip = ScreenHost.Field<RadPageView>(ScreenHost.Field<Panel>(screen.Window, "ContentPanel").Controls.OfType<FacilityDashboard>().Single(), "tabStrip");
+                var facility = ScreenHost.Field<Panel>(screen.Window, "ContentPanel").Controls.OfType<FacilityDashboard>().Single();
+                var strip = ScreenHost.Field<RadPageView>(facility, "tabStrip");
                 Assert.Equal(13, strip.TabCount);
                 Assert.All(Enumerable.Range(0, strip.TabCount), i => Assert.True(strip.GetTabRect(i).Bottom <= strip.ClientSize.Height, strip.TabPages[i].Text + " " + strip.GetTabRect(i)));
+                // The cart filter is wide enough to read and stands above the tabs (Mono's narrow strip left it about 20 pixels
+                // wide, over the first tabs' captions).
+                var carts = ScreenHost.Field<Control>(facility, "cbCarts");
+                Assert.True(carts.Width > 100 && !strip.RectangleToScreen(strip.GetTabRect(0)).IntersectsWith(carts.RectangleToScreen(carts.ClientRectangle)), carts.Bounds + " " + strip.GetTabRect(0));
                 // Reorders Sent with a cart picked lists that cart's reorders (it listed every cart's): Ada's on Cart 1, Bea's on another.
                 Guid otherCart = Guid.NewGuid(), bea = Guid.NewGuid(), metformin = Guid.NewGuid();
                 ObjectsDatabase.Exec("INSERT INTO tblPatient (PatientGUID, FName, LName, AssistedLivingCenterId, RoomNumber, CartGUID, IsActive) VALUES (@p0, 'Bea', 'Zimmer', 2, '201', @p1, 'Y')", bea, otherCart);

@@ -49,6 +49,7 @@ namespace DortaRex.GalsaNex.UserControls
                 this.tabPRNsGiven, this.tabReordersSent, this.tabOrderRequests, this.tabOrdersExpiringSoon, this.tabUnreadMessages,
                 this.tabLabs, this.tabWounds, this.tabSystemStatus });
             ((Telerik.WinControls.UI.RadPageViewStripElement)this.tabStrip.ViewElement).StripAlignment = Telerik.WinControls.UI.StripViewAlignment.Left;
+            ((Telerik.WinControls.UI.RadPageViewStripElement)this.tabStrip.ViewElement).ItemContentOrientation = Telerik.WinControls.UI.PageViewContentOrientation.Horizontal;
             this.tabStrip.Layout += new System.Windows.Forms.LayoutEventHandler(this.TabStripLayout);
             // 
             // cbCarts
@@ -62,6 +63,7 @@ namespace DortaRex.GalsaNex.UserControls
             // 
             this.pnlContent.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnlContent.Name = "pnlContent";
+            this.pnlContent.Padding = new System.Windows.Forms.Padding(0, 40, 0, 0);
             this.pnlContent.Controls.Add(this.cbCarts);
             this.pnlContent.Controls.Add(this.tabStrip);
             this.cbCarts.BringToFront();

@@ -107,14 +107,31 @@ namespace Telerik.WinControls.UI
         bool IElementChangeSink.OnElementChanged(RadElement element, string property)
         {
             if (property == nameof(RadElement.Padding) || property == "ItemFitMode" || property == "ItemAlignment") return true;
-            if (property == nameof(RadPageViewStripElement.StripAlignment))
+            if (property == nameof(RadPageViewStripElement.StripAlignment) || property == nameof(RadPageViewStripElement.ItemContentOrientation))
             {
                 Alignment = ViewElement.StripAlignment == StripViewAlignment.Left ? TabAlignment.Left
                     : ViewElement.StripAlignment == StripViewAlignment.Right ? TabAlignment.Right
                     : ViewElement.StripAlignment == StripViewAlignment.Bottom ? TabAlignment.Bottom : TabAlignment.Top;
+                FitItems();
                 return true;
             }
             return false;
+        }
+
+        // A side strip whose captions lie across (ItemContentOrientation Horizontal) is as wide as its longest caption, each
+        // caption drawn across (Mono draws a side strip's captions turned, in a narrow strip).
+        internal void FitItems()
+        {
+            if (ViewElement.ItemContentOrientation != PageViewContentOrientation.Horizontal || (Alignment != TabAlignment.Left && Alignment != TabAlignment.Right)) return;
+            SizeMode = TabSizeMode.Fixed;
+            DrawMode = TabDrawMode.OwnerDrawFixed;
+            ItemSize = new Size(Font.Height + 8, TabPages.Cast<TabPage>().Select(p => TextRenderer.MeasureText(p.Text, Font).Width + 12).DefaultIfEmpty(0).Max());
+        }
+
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            base.OnDrawItem(e);
+            TextRenderer.DrawText(e.Graphics, TabPages[e.Index].Text, Font, Rectangle.Inflate(e.Bounds, -4, 0), ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
         }
 
         internal void ShowPage(RadPageViewPage page, bool visible)
@@ -166,6 +183,12 @@ namespace Telerik.WinControls.UI
         public ContentAlignment ImageAlignment { get => Item.ImageAlignment; set => Item.ImageAlignment = value; }
         public TextImageRelation TextImageRelation { get => Item.TextImageRelation; set => Item.TextImageRelation = value; }
         public bool IsContentVisible => Owner?.SelectedPage == this;
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            Owner?.FitItems();
+        }
     }
 
     public class RadPageViewItem : RadItem
