@@ -50,7 +50,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DropDownMenusSiteIsAddedAndEdited()
         {
-            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge;True;True;True 08:00 False -------------- True 08:00;14:00-16:30;True 08:00;Returned to Main Street Pharmacy Co", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
+            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge;True;True;True 08:00 False -------------- True 08:00;14:00-16:30 AFTERNOON AFTERNOON;True 08:00;The time '' is used in some schedules.\nDo you want to update these schedules?Returned to Main Street Pharmacy Co", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
         }
 
         [Fact]
@@ -245,7 +245,8 @@ namespace GalsaNex.Tests.Main
             }
 
             /// <summary>Drop-Down Menus' Times/Schedules, Times: Move Up and Move Down inside the times' screen (Mono's font scaled
-            /// them, not the screen, which its tab docks at the designer's width: "Move D"); a time with its To time saved; Text/Schedules
+            /// them, not the screen, which its tab docks at the designer's width: "Move D"); a time with its To time saved, then, taken
+            /// by a schedule, renamed and saved with it (right after the question whether its schedules change too); Text/Schedules
             /// schedule row's To time offered.</summary>
             static string TimesButtons()
             {
@@ -281,6 +282,16 @@ namespace GalsaNex.Tests.Main
                     to.Value = DateTime.Today.AddHours(16.5);
                     Click(Named<Control>(editor, "ibtnSave"));
                     string stored = ObjectsDatabase.Scalar("SELECT strftime('%H:%M', Time) || '-' || strftime('%H:%M', TimeEnd) FROM tblCommonTime");
+                    // Taken by the resident's schedule, renamed and saved: asked whether its schedules change too (Yes), it is stored
+                    // with them (the question's reader, left open, kept the database's read lock until the collector finalized it).
+                    ObjectsDatabase.Exec("UPDATE tblTreatmentSchedule SET CommonTimeGUID = (SELECT GUID FROM tblCommonTime)");
+                    Named<ListView>(times, "listView").Items[0].Selected = true;
+                    MainWindowTests.WithFinalizerHeld(() =>
+                    {
+                        Named<RadTextBox>(times, "tbAlias").Text = "AFTERNOON";
+                        Click(Named<Control>(editor, "ibtnSave"));
+                    });
+                    stored += " " + ObjectsDatabase.Scalar("SELECT Alias || ' ' || CommonTimeAlias FROM tblCommonTime, tblTreatmentSchedule");
                     // Text/Schedules: a new text's schedule row, its To (optional) box ticked as a mouse does, shows a time to set.
                     var schedules = Named<RadPageViewPage>(screen, "tiCommonSchedules");
                     All(screen).OfType<RadPageView>().First(v => v.Pages.Contains(schedules)).SelectedPage = schedules;

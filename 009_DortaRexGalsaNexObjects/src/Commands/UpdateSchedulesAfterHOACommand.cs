@@ -92,9 +92,9 @@ namespace DortaRex.GalsaNex.Objects.Commands
                 {
                     command.CommandText = cmdString;
                     Database.BuildCommandParameters(command, new object[] { "@commonTime", _commonTime });
-                    var reader = command.ExecuteReader();
                     // Read() is true when at least one schedule references the common time.
-                    _hasDependency = reader.Read();
+                    using (var reader = command.ExecuteReader())
+                        _hasDependency = reader.Read();
                 }
             }
         }
