@@ -254,15 +254,14 @@ namespace GalsaNex.Pharmacy.DataInterface
         }
 
         /// <summary>
-        /// A leading "_" or "*" or a trailing "_old" on the RX code marks a locked order, as does a
-        /// an Approved review status. With no RX code the order counts as unlocked, even if its status
-        /// is Approved.
+        /// A leading "_" or "*" or a trailing "_old" on the RX code marks a locked order. With no RX
+        /// code the order counts as unlocked.
         /// </summary>
         private bool IsTreatmentLocked(Treatment treat)
         {
             if (!string.IsNullOrEmpty(treat.PharmacyRXCode))
             {
-                if (treat.PharmacyRXCode.StartsWith("_") || treat.PharmacyRXCode.StartsWith("*") || treat.PharmacyRXCode.EndsWith("_old") || treat.ReviewStatus == TreatmentReview.ReviewStatus.Approved)
+                if (treat.PharmacyRXCode.StartsWith("_") || treat.PharmacyRXCode.StartsWith("*") || treat.PharmacyRXCode.EndsWith("_old"))
                 {
                     return true;
                 }

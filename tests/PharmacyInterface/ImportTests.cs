@@ -125,5 +125,25 @@ namespace GalsaNex.Tests.PharmacyInterface
                 Assert.Equal("", ObjectsDatabase.Scalar("SELECT group_concat(ReviewType) FROM tblDataReview"));
             });
         }
+
+        /// <summary>
+        /// With smart flip on, an order the facility approved (its review) that the pharmacy sends again under a new RX
+        /// number is flipped to it, not left for a second order.
+        /// </summary>
+        [Fact]
+        public void ApprovedOrderUnderANewRxNumberIsFlipped()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                FillDatabase();
+                ObjectsDatabase.Exec("INSERT INTO tblImportSettings (GUID, Version, PharmacyGUID, SmartFlipEnabled) SELECT @p0, 1, PharmacyGuid, 1 FROM tblPharmacy", Guid.NewGuid());
+                Import(Order("U1", "RX1", "Aspirin 81mg"));
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET ReviewStatus = 'Approved'");
+                Import(Order("U9", "RX9", "Aspirin 81mg"));
+
+                Patient pat = Assert.Single(Patients.GetForALC(FacilityId, Patients.Filter.All));
+                Assert.Equal("RX9", Assert.Single(Treatments.Get(pat.GUID).Cast<Treatment>()).PharmacyRXCode);
+            });
+        }
     }
 }
