@@ -230,7 +230,7 @@ namespace GalsaNex.Tests.Main
 
         /// <summary>
         /// The nurse (View History, not Edit Orders) picks Ada's order: its Admin History... can be clicked (the whole editor was
-        /// disabled), while its Save stays off.
+        /// disabled), while its Save and its schedule's type stay off.
         /// </summary>
         [Fact]
         public void NurseReadsAnOrderAndOpensItsHistory()
@@ -243,6 +243,9 @@ namespace GalsaNex.Tests.Main
                 var edit = ScreenHost.Field<TreatmentEditControl>(orders, "treatmentEditControl1");
                 Assert.True(ScreenHost.Field<Telerik.WinControls.UI.RadButton>(edit, "btnHistory").Enabled);
                 Assert.False(ScreenHost.Field<Telerik.WinControls.UI.RadButton>(edit, "btnSave").Enabled);
+                // Her order's schedule type (Daily) is greyed, as its time and days are.
+                var schedule = MenuAndGroupScreensTests.Runner.All(edit).OfType<TreatmentScheduleControl>().Single();
+                Assert.False(ScreenHost.Field<Telerik.WinControls.UI.RadDropDownButton>(schedule, "btnScheduleType").Enabled);
                 Assert.Empty(screen.Errors);
             }));
         }

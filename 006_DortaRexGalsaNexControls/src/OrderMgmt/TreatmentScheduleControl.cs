@@ -115,7 +115,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             lblRemove.Visible = true;
             if (Treatment != null && !TreatmentSchedule.IsNew)
             {
-                btnScheduleType.Enabled = !Treatment.IsLocked;
+                // Kept off for a user without the order's edit right (ApplyAuthorizationRules, just before).
+                btnScheduleType.Enabled &= !Treatment.IsLocked;
                 lblRemove.Visible = !Treatment.IsLocked;
                 // For a saved schedule on a locked treatment, the N-days box stays editable only
                 // when N is outside 1..9999. This means One Time (9999) and normal N values are
