@@ -142,6 +142,8 @@ namespace GalsaNexPharmacyAdmin
 
             var btnRoles = new RadButton { Text = "Edit Roles...", Dock = DockStyle.Bottom };
             btnRoles.Click += (s, e) => new RoleMaintenance().ShowDialog(this, pharmacy);
+            // The right its window (RoleAdminControl) takes: without it the click met its alert.
+            btnRoles.Enabled = UserIdentity.LoggedInUser.IsAllowed(GalsaNex.Security.SecurityRight.EditRoles);
 
             // Beside the interface of Advanced Configuration.
             Control cboInterface = profile.Controls.Find("cboInterface", true)[0];

@@ -42,7 +42,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         [Fact]
         public void AdvancedConfigurationSavesTheInterfacesSettings()
         {
-            Assert.Equal("File Monitor Provider /tmp;delay 1;<DelaySeconds>5</DelaySeconds>;Select from a User...,Display User assigned to this Code...;"
+            Assert.Equal("Edit Roles... False;File Monitor Provider /tmp;delay 1;<DelaySeconds>5</DelaySeconds>;Select from a User...,Display User assigned to this Code...;"
                 + "0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01", AdminCenter.Run<Runner>(runner => runner.InterfaceSettings()));
         }
 
@@ -112,9 +112,13 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 });
             }
 
-            public string InterfaceSettings() => AdminCenter.Screen(form => form.ShowPharmacyAdmin(), (form, screen) =>
+            public string InterfaceSettings()
             {
-                string folder = null;
+                // The administrator's role without Edit Roles (its 15th right): Edit Roles... is greyed.
+                ObjectsDatabase.Exec("UPDATE Role SET PermissionsMask = '....AA...AAA..............AAAA...........A.A..A' WHERE Role = 'PHARMADMIN'");
+                return AdminCenter.Screen(form => form.ShowPharmacyAdmin(), (form, screen) =>
+            {
+                string folder = null, roles = "Edit Roles... " + MenuAndGroupScreensTests.Runner.All(screen).OfType<RadButton>().Single(b => b.Text == "Edit Roles...").Enabled + ";";
                 AdminCenter.When(() => Application.OpenForms.Cast<Form>().Any(f => f.Text == "File Monitor Provider"), () =>
                 {
                     var dialog = Application.OpenForms.Cast<Form>().Single(f => f.Text == "File Monitor Provider");
@@ -149,8 +153,9 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     AdminCenter.Press(dialog, "OK");
                 });
                 code.ContextMenuStrip.Items[0].PerformClick();
-                return "File Monitor Provider " + folder + ";" + config.Substring(config.IndexOf("<DelaySeconds>"), 30) + ";" + opened + ";" + code.Text;
+                return roles + "File Monitor Provider " + folder + ";" + config.Substring(config.IndexOf("<DelaySeconds>"), 30) + ";" + opened + ";" + code.Text;
             });
+            }
         }
     }
 }
