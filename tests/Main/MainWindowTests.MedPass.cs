@@ -125,6 +125,34 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// Check Dosage on (Med Pass Customization's "Prompt for amount when HOAs have different dosages"), Ada's order giving 1 at 8:00
+        /// and 2 at 20:00: her 8:00 dose picked asks its dosage for this time (1); OK picks it, and Record All stores it given.
+        /// </summary>
+        [Fact]
+        public void MedPassAsksTheDosageOfADoseThatDiffers()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET PromtAmountForDifferentDosages = 1; INSERT INTO tblTreatmentSchedule (GUID, TreatmentGUID, Time, Dosage, Daily, CreationDate, Version) "
+                    + "VALUES (@p0, '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02', '1900-01-01 20:00:00', 2, 'Y', '2024-01-01', 1)", Guid.NewGuid());
+                var medPass = OpenMedPass(screen);
+                string asked = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOKCancel>(question =>
+                {
+                    asked = ScreenHost.Field<Label>(question, "message").Text;
+                    ScreenHost.Field<RadButton>(question, "btnOK").PerformClick();
+                });
+                PickTheDoseAndNext(medPass);
+                Assert.EndsWith("The dosage for this time is 1.", asked);
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                ScreenHost.Field<RadButton>(ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1"), "btnRecord").PerformClick();
+                ScreenHost.Pump(1000);
+                Assert.Empty(screen.Errors);
+                Assert.Equal("1|", ObjectsDatabase.Scalar("SELECT count(*) || '|' || ifnull(Exception, '') FROM tblTreatmentResult"));
+            }));
+        }
+
+        /// <summary>
         /// Ada's 8:00 dose given (her order changed by the pharmacy acknowledged first: OK stored no sign-off, the schema lacked
         /// tblTreatmentSignoff; picked, Next, Record All, OK); her med pass again: the dose's History lists it, its
         /// Witness column blank (the column binds the whole result and shows it through its DataTypeConverter, which
