@@ -153,6 +153,45 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// Maple House tracking ADLs, Ada's ADL order due at 8:00: Record ADLs of the first pass (ShowRecordADLs, as the home screen's
+        /// button), her button, the order picked, Next, Record All stores it done, and its History lists it.
+        /// </summary>
+        [Fact]
+        public void AdlPassRecordsTheAdlDone()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                var adl = Guid.NewGuid();
+                ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET TrackADL = 1; INSERT INTO tblTreatmentSchedule (GUID, TreatmentGUID, Time, Dosage, Daily, CreationDate, Version) VALUES (@p1, @p0, '1900-01-01 08:00:00', 1, 'Y', '2024-01-01', 1);"
+                    + "INSERT INTO tblTreatment (GUID, TreatmentType, OrderTypeCode, PatientGUID, Description, Instructions, StartDate, EndDate, PRN, SelfAdminister, CreatedDateTime, Version) "
+                    + "VALUES (@p0, 'ADLTreatment', 'A', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Assisted shower', 'Shower with one aide', '2024-01-01', '2099-12-31', 'N', 'N', '2024-01-01', 1)", adl, Guid.NewGuid());
+                var slot = DortaRex.GalsaNex.Controls.Util.DataCache.GetTimeSlots((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization, TimeSlotGroup.ADL)[0];
+                slot.PassDate = DateTime.Today;
+                DortaRex.GalsaNex.UserControls.MedPass OpenAdas() // Record ADLs (as the home screen's button), her button
+                {
+                    ((MainForm)screen.Window).ShowRecordADLs(slot);
+                    ScreenHost.Pump(1000);
+                    var residents = ScreenHost.Field<MedPassPatientButtonList>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "patientButtons");
+                    typeof(MedPassPatientButtonList).GetMethod("BtnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(residents, new object[] { MenuAndGroupScreensTests.Runner.All(residents).OfType<DortaRex.GalsaNex.Controls.PatientButton>().Single(), EventArgs.Empty });
+                    ScreenHost.Pump(1000);
+                    return Content<DortaRex.GalsaNex.UserControls.MedPass>(screen);
+                }
+                var medPass = OpenAdas();
+                PickTheDoseAndNext(medPass);
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                ScreenHost.Field<RadButton>(ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1"), "btnRecord").PerformClick();
+                ScreenHost.Pump(1000);
+                Assert.Empty(screen.Errors);
+                Assert.Equal(adl + "|", ObjectsDatabase.Scalar("SELECT group_concat(TreatmentGUID) || '|' || ifnull(Exception, '') FROM tblTreatmentResult"));
+                var tile = ScreenHost.Field<PickListItemButtonList>(OpenAdas(), "pickListItemButtonList1").Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single();
+                typeof(PickListItemButton).GetMethod("HistoryButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
+                ScreenHost.Pump(1000);
+                Assert.Single(ScreenHost.Field<RadGridView>(ScreenHost.Field<DortaRex.GalsaNex.Controls.HistoryGrid>(DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance, "historyGrid"), "historyGridView").Rows);
+            }));
+        }
+
+        /// <summary>
         /// Ada's 8:00 dose given (her order changed by the pharmacy acknowledged first: OK stored no sign-off, the schema lacked
         /// tblTreatmentSignoff; picked, Next, Record All, OK); her med pass again: the dose's History lists it, its
         /// Witness column blank (the column binds the whole result and shows it through its DataTypeConverter, which
