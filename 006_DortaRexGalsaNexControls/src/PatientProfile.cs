@@ -636,6 +636,8 @@ namespace DortaRex.GalsaNex.Controls
 			// flag, re-enabling tlpLeftButtons and the outer containers does not bring back the
 			// other buttons.
 			EnableControl(btnQuickPrint911);
+			// DC All Orders, lit again with the others, keeps its own rule (some order still running).
+			if (state) SetupBtnDCAllOrders();
 		}
 
 		private void ChangeControlsState(Control control, bool state)

@@ -41,7 +41,8 @@ namespace GalsaNex.Tests.Main
         /// the day after tomorrow) has her return moved a day on by Expected Return's button: her leave ends then (the save
         /// emptied the patient's command first, dropping the leave's update that the button had queued). Ada discharged (her names
         /// corrected to long ones first) is asked with her whole name (the prompt's one line cut it), on no date after now or before her leave began, and DC
-        /// All Orders ends her order (the first data's ended past the 50 years an order may, so the whole batch was refused).
+        /// All Orders ends her order (the first data's ended past the 50 years an order may, so the whole batch was refused);
+        /// with it ended yesterday, she is picked again with DC All Orders greyed (the residents screen lit it with the other buttons).
         /// </summary>
         [Fact]
         public void ManageResidentsAddsAResident()
@@ -197,6 +198,17 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadButton>(profile, "btnDCAllOrders").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("0", ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblTreatment WHERE PatientGUID = '" + Ada + "' AND COALESCE(EndDateOverride, EndDate) > '" + DateTime.Today.AddDays(1).ToString("yyyy-MM-dd") + "'"));
+                // Her order ended yesterday, Ada picked again (Show All, Bea, then her): DC All Orders is greyed, no order running
+                // (the residents screen lit every left button after the profile had set it).
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET EndDateOverride = '" + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + "' WHERE PatientGUID = '" + Ada + "'");
+                var showAll = ScreenHost.Field<CheckBox>(patients, "showAllCheckbox");
+                typeof(CheckBox).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(showAll, new object[] { EventArgs.Empty });
+                do ScreenHost.Pump(100); while (patients.IsLoading);
+                patients.SelectPatientByGuid(new Guid(ObjectsDatabase.Scalar("SELECT PatientGUID FROM tblPatient WHERE FName = 'Bea'")));
+                ScreenHost.Pump(300);
+                patients.SelectPatientByGuid(Ada);
+                ScreenHost.Pump(300);
+                Assert.Equal("Discharged False", profile.Patient.PresenceCode + " " + ScreenHost.Field<RadButton>(profile, "btnDCAllOrders").Enabled);
                 Assert.Empty(screen.Errors);
             }));
         }
