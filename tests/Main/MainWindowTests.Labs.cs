@@ -75,6 +75,11 @@ namespace GalsaNex.Tests.Main
                     results.ReloadData(due);
                     ScreenHost.Pump(300);
                     Assert.Equal("Complete Blood Count: HGB,WBC", due.Single().LabName + ": " + string.Join(",", due.Single().Components.Select(c => c.Name)));
+                    // Its Enter Result... enters the collection's first result, so titled (it was titled Edit Lab Result).
+                    string title = null;
+                    ScreenHost.Answer<LabResultsUpdateFrm>(dialog => { title = dialog.Caption; dialog.Close(); });
+                    ScreenHost.Field<RadButton>(results, "btnEnterResult").PerformClick();
+                    Assert.Equal("Enter Lab Result", title);
                     // Its Require Result Document ticked, it is listed under Show Only Result Required (the list read the follow-up flag).
                     ObjectsDatabase.Exec("UPDATE tblTreatment SET RequireLabResult = 1 WHERE OrderTypeCode = 'L'");
                     Assert.True(LabAdminList.Get(alc.OrganizationId, alc.OrganizationGUID, Guid.Empty, from, to, true).Single().ResultRequired);

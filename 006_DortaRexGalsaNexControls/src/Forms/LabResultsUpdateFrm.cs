@@ -65,7 +65,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
             }
             InitializeComponent();
 
-            Caption = mode == DisplayMode.UseExistedLabAndResult ? "Edit Lab Result" : "Enter Lab Result";
+            // A collection's first result is entered (the Dashboard's Enter Result... opens it on its collection, as a new result).
+            Caption = info.CreateNew ? "Enter Lab Result" : "Edit Lab Result";
             lblResident.Text = info.ResidentInfo;
             lblLab.Text = info.LabName;
             dtpCollected.Value = info.CollectedTime;
