@@ -18,14 +18,14 @@ namespace GalsaNex.Tests.PharmacyAdmin
         /// <summary>
         /// The pharmacy administrator signs in to his pharmacy; the Dashboard shows its tabs, with their counts, over the
         /// pharmacy's facilities (Flagged Orders: the first data's order, running to 2049, red-flagged by an import of yesterday,
-        /// as a current one); a message in Messages, its first row shown (it was blank, the row taking no click), deleted leaves its list; the pharmacy's report (the Reports menu) runs through the report viewer; Facilities' Users tab
+        /// as a current one; Order Requests, its box on Last 7 days, a request of three days ago: it counted today's only); a message in Messages, its first row shown (it was blank, the row taking no click), deleted leaves its list; the pharmacy's report (the Reports menu) runs through the report viewer; Facilities' Users tab
         /// scrolls to all of its user's details. A facility's nurse is refused at sign-in.
         /// </summary>
         [Fact]
         public void AdministratorSeesTheDashboardAndRunsThePharmacysReport()
         {
             Assert.Equal("Pharmacy Admin Center - Main Street Pharmacy;Flagged Orders (1),Manual Order Changes (0),Revisions to Orders (0),"
-                + "Rejected Orders (0),Orders Expiring Soon (0),Resident Admit/Discharge (0),Messages (0),Reorders Received (0),Order Requests (0),"
+                + "Rejected Orders (0),Orders Expiring Soon (0),Resident Admit/Discharge (0),Messages (0),Reorders Received (0),Order Requests (1),"
                 + "System Status,Facility Usage;All Facilities,Maple House;Facility List: PHARMACYID = 1;True 0;True"
                 + ";Pharmacy Admin Center: User 'nurse' is not a pharmacy user.;",
                 AdminCenter.Run<Runner>(runner => runner.Run()) + ";" + AdminCenter.Run<Runner>(runner => runner.FacilityUserIsRefused()));
@@ -51,6 +51,9 @@ namespace GalsaNex.Tests.PharmacyAdmin
             {
                 ObjectsDatabase.Exec("UPDATE tblTreatment SET NeedsReview = 'Y', ImportNotes = @p0, ChangeDateTime = @p1 WHERE PharmacyRXCode = 'RX100'",
                     "ERROR: Start Date not specified.", DateTime.Now.AddDays(-1));
+                // An order request of three days ago, within Order Requests' Last 7 days.
+                ObjectsDatabase.Exec("INSERT INTO tblTreatmentRequest (GUID, TreatmentGUID, RequestDateTime, Status) SELECT @p0, GUID, @p1, 'Requested' FROM tblTreatment WHERE PharmacyRXCode = 'RX100'",
+                    Guid.NewGuid(), DateTime.Now.AddDays(-3));
                 form.ShowDashboard();
             }, (form, dashboard) =>
             {

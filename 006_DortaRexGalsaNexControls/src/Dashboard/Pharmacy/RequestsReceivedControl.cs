@@ -75,8 +75,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
         {
             DateTime startDate;
             DateTime endDate;
-            // Until a period is picked, _selectedInverval holds its default, Today, the first enum
-            // member.
+            // Until a period is picked, _selectedInverval holds the box's default, Last 7 days.
             PeriodComboBoxItem.GetDatesForPeriod(_selectedInverval, out startDate, out endDate);
             // Queries every server through GetMultServerData. The last argument is true while the
             // Filled/Rejected box is unchecked.
@@ -106,7 +105,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
                 Cursor = Cursors.Default;
             }
         }
-        private PeriodComboBoxItem.PeriodInterval _selectedInverval;
+        private PeriodComboBoxItem.PeriodInterval _selectedInverval = PeriodComboBoxItem.PeriodInterval.Last7Days;
 
         /// <summary>
         /// The interval must be stored before ReloadData, because GetData reads it.
