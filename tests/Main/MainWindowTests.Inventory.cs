@@ -622,13 +622,17 @@ namespace GalsaNex.Tests.Main
         /// Receive stores the delivery with the resident's review. Its Undo Merge shows its Undo and Close (they lay under its edge too).
         /// Another resident clicked with the quantity not yet received warns that it would be lost, and No keeps the resident and the
         /// quantity (the grid stand-in raised no SelectionChanging for a click: the other resident was shown, the quantity dropped).
+        /// Her cart's own cycles starting next week, the screen opened again shows her complete for the current cycle.
         /// </summary>
         [Fact]
         public void StockInventoryAndCycleChangeoverOpenBehindTheirLicence()
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
+                // Her cart runs its own cycles, the first starting next week (so its current one began three weeks ago).
+                ObjectsDatabase.Exec("UPDATE tblCart SET CycleStartDate = @p0", DateTime.Today.AddDays(7));
                 Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+                DortaRex.GalsaNex.Objects.EnvironmentInfo.CurrentFacility.CyclesInfo.MultipleCycles = true;
                 var main = (MainForm)screen.Window;
                 Assert.False(DortaRex.GalsaNex.Objects.EnvironmentInfo.FeatureList.StockInventory || DortaRex.GalsaNex.Objects.EnvironmentInfo.FeatureList.CycleSettings);
                 AddLibraryStockItem();
@@ -682,6 +686,10 @@ namespace GalsaNex.Tests.Main
                     dialog.Close();
                 });
                 ScreenHost.Field<IButtonControl>(changeover, "btnUndoMerge").PerformClick();
+                // Opened again, she shows complete for the cycle (the cycles' starts were read for her cart's first cycle, next week's).
+                main.ShowHome();
+                main.ShowPatientCycleChangeover();
+                Assert.Equal("Resident NOT Complete", ScreenHost.Field<Control>(Content<DortaRex.GalsaNex.Controls.Cycle.PatientCycleChangeoverControl>(screen), "btnMarkPatientComplete").Text);
                 Assert.Empty(screen.Errors);
             }));
         }

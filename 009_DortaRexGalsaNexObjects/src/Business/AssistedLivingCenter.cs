@@ -1760,12 +1760,10 @@ namespace DortaRex.GalsaNex.Objects.Business
         List<DateTime> dateList = new List<DateTime>();
         foreach ( CartAndCycle cartCycle in CartAndCycleCache )
         {
-          // Each cached cart gets the same day-number arithmetic as the past-date branch of
-          // GetCurrentCycleDayNumber, using its own start date or the facility start date when it
-          // has none. The list has one entry per cached cart, in cache order.
-          int cycle = DateTime.Today.Subtract( cartCycle.CycleStartDate ?? CycleStartDate ).Days % AmountOfDaysInCycle;
-          DateTime startDate = DateTime.Today.AddDays( -cycle );
-          dateList.Add( startDate );
+          // Each cached cart's current cycle start, as GetCurrentCycleStartDate gives it (its own
+          // start date or the facility's; a start date still ahead counts back from it). The list
+          // has one entry per cached cart, in cache order.
+          dateList.Add( GetCurrentCycleStartDate( cartCycle.Guid ) );
         }
 
         return dateList;
