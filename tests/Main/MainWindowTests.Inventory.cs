@@ -622,7 +622,8 @@ namespace GalsaNex.Tests.Main
         /// Receive stores the delivery with the resident's review. Its Undo Merge shows its Undo and Close (they lay under its edge too).
         /// Another resident clicked with the quantity not yet received warns that it would be lost, and No keeps the resident and the
         /// quantity (the grid stand-in raised no SelectionChanging for a click: the other resident was shown, the quantity dropped).
-        /// Her cart's own cycles starting next week, the screen opened again shows her complete for the current cycle.
+        /// Her cart's own cycles starting next week, the screen opened again shows her complete for the current cycle. A shift
+        /// change's failed count and reconciliation of the stock item list it in their details.
         /// </summary>
         [Fact]
         public void StockInventoryAndCycleChangeoverOpenBehindTheirLicence()
@@ -652,6 +653,14 @@ namespace GalsaNex.Tests.Main
                 });
                 ScreenHost.Field<IButtonControl>(Content<StockInventoryControl>(screen), "btnAdminHistory").PerformClick();
                 Assert.Equal("Resident, Ada 2", given);
+                // Its count failed and reconciled in a shift change, the history's details list it (they joined its resident: none).
+                ObjectsDatabase.Exec("INSERT INTO tblShiftChangeAttempt (GUID) VALUES ('88888888-2222-4333-8444-555555555501');"
+                    + "INSERT INTO tblShiftChangeAttemptDetail (AttemptGUID, TreatmentGUID, ManualCount, SystemCount) VALUES ('88888888-2222-4333-8444-555555555501', 'f79ae894-7f57-45cb-8626-b52101595b14', 3, 4);"
+                    + "INSERT INTO tblMedInventory (GUID, TreatmentGUID) VALUES ('88888888-2222-4333-8444-555555555502', 'f79ae894-7f57-45cb-8626-b52101595b14');"
+                    + "INSERT INTO tblMedInventoryLog (MedInventoryGUID, CurrentQuantity, ReferenceGUID) VALUES ('88888888-2222-4333-8444-555555555502', 3, '88888888-2222-4333-8444-555555555501')");
+                var attempt = new Guid("88888888-2222-4333-8444-555555555501");
+                Assert.Equal("Acetaminophen Acetaminophen", DortaRex.GalsaNex.Objects.Commands.GetShiftChangeHistortyDetailsCommand.GetDetailsForFailed(attempt).Single().Order
+                    + " " + DortaRex.GalsaNex.Objects.Commands.GetShiftChangeHistortyDetailsCommand.GetDetailsForRecancilation(attempt).Single().Medication);
                 main.ShowPatientCycleChangeover();
                 var changeover = Content<DortaRex.GalsaNex.Controls.Cycle.PatientCycleChangeoverControl>(screen);
                 ScreenHost.Pump(300);
