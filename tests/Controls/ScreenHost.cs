@@ -113,6 +113,16 @@ namespace GalsaNex.Tests.Controls
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
+        /// <summary>The control as drawn: the brightness of each pixel inside its 4-pixel edge.</summary>
+        public static List<float> Shades(Control control)
+        {
+            using (var face = new Bitmap(control.Width, control.Height))
+            {
+                control.DrawToBitmap(face, new Rectangle(Point.Empty, control.Size));
+                return Enumerable.Range(4, control.Width - 8).SelectMany(x => Enumerable.Range(4, control.Height - 8).Select(y => face.GetPixel(x, y).GetBrightness())).ToList();
+            }
+        }
+
         public void Dispose()
         {
             Application.ThreadException -= thrown;

@@ -122,7 +122,8 @@ namespace GalsaNex.Tests.Main
         /// Manage Residents (ShowPatientManagement) opens on the first data's resident: her profile binds its
         /// code-status and PPE lists (LINQ queries, which Mono's BindingSource could not take), and the resident
         /// list, which its owner draws, paints and rests (Mono repainted it without end when its drawing set the
-        /// cells' colours).
+        /// cells' colours). New Resident, greyed for the nurse, draws its text grey (the stand-in drew it in a shade of the
+        /// white behind it, near black, as if on).
         /// </summary>
         [Fact]
         public void ManageResidentsOpensOnTheResident()
@@ -138,6 +139,9 @@ namespace GalsaNex.Tests.Main
                 var profile = ScreenHost.Field<PatientProfile>(residents, "patientProfile");
                 Assert.Equal("Ada", profile.Patient.FirstName);
                 Assert.Equal("-- Not Specified --", ScreenHost.Field<ComboBox>(profile, "cboCodeStatus").Text);
+                var add = ScreenHost.Field<RadButton>(residents, "NewPatientButtion");
+                var shades = ScreenHost.Shades(add);
+                Assert.Equal("False 0 True", add.Enabled + " " + shades.Count(b => b < 0.5f) + " " + (shades.Count(b => b < 0.9f) > 10));
 
                 int paints = 0;
                 ScreenHost.Field<ListView>(list, "lvPatients").DrawSubItem += (s, e) => paints++;

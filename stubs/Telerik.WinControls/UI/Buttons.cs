@@ -55,7 +55,7 @@ namespace Telerik.WinControls.UI
         {
             if (monoTextFlags != null && ClientSize.Height - 8 <= Font.Height)
                 monoTextFlags.SetValue(this, (TextFormatFlags)monoTextFlags.GetValue(this) | TextFormatFlags.SingleLine);
-            face.Paint(() => base.OnPaint(pevent));
+            face.Paint(() => base.OnPaint(pevent), pevent.Graphics);
         }
 
         /// <summary>A button whose border or fill element is hidden is drawn flat, without them.</summary>
@@ -245,8 +245,8 @@ namespace Telerik.WinControls.UI
         internal Image Image { get => image; set { image = value; Apply(); } }
         internal DisplayStyle Style { get => element.DisplayStyle; set { element.DisplayStyle = value; Apply(); } }
 
-        /// <summary>While painting, an image-only button hands no text to the WinForms painter.</summary>
-        internal bool HidesText => painting && (Style == DisplayStyle.Image || Style == DisplayStyle.None);
+        /// <summary>While painting, an image-only button (and a greyed one, below) hands no text to the WinForms painter.</summary>
+        internal bool HidesText => painting && (greyed || Style == DisplayStyle.Image || Style == DisplayStyle.None);
 
         void Apply()
         {
@@ -254,12 +254,26 @@ namespace Telerik.WinControls.UI
             button.Invalidate();
         }
 
-        internal void Paint(Action paint)
+        /// <summary>
+        /// Mono draws a greyed button's text in a shade of its back colour, near black on the white it takes from the screen
+        /// behind it (Residents' New Resident, 038's Edit Roles...); Telerik's is grey on any. Given the graphics, a greyed push
+        /// button's text is drawn here in grey, where Mono lays it out (not where hiding it would move its image).
+        /// </summary>
+        internal void Paint(Action paint, Graphics g = null)
         {
             painting = true;
+            object[] layout = null;
+            if (g != null && monoLayout != null && !button.Enabled && button.Text != "" && (button.Image == null || button.TextImageRelation == TextImageRelation.Overlay))
+                monoLayout.Invoke(monoTheme, layout = new object[] { g, button, null, null });
+            greyed = layout != null;
             try { paint(); }
-            finally { painting = false; }
+            finally { painting = greyed = false; }
+            if (layout != null) TextRenderer.DrawText(g, button.Text, button.Font, (Rectangle)layout[2], SystemColors.GrayText, (TextFormatFlags)RadButton.monoTextFlags.GetValue(button));
         }
+
+        static readonly object monoTheme = typeof(Control).Assembly.GetType("System.Windows.Forms.ThemeEngine")?.GetProperty("Current", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(null);
+        static readonly MethodInfo monoLayout = monoTheme?.GetType().GetMethod("CalculateButtonTextAndImageLayout");
+        bool greyed;
     }
 
     public class RadButtonItem : RadItem
