@@ -29,7 +29,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void NotificationRuleFromTheWizardIsSavedAndListed()
         {
-            Assert.Equal("Medication refused;Category: Template: Rule name:;Medication refused;;Welcomed her family.;;True;Ada was admitted. Ada was admitted.;|Recipient List no longer valid. Rule assignment changes may have rendered list invalid.;Medication refused 1",
+            Assert.Equal("Medication refused;Category: Template: Rule name:;Medication refused;;Welcomed her family.;;True;Ada was admitted. Ada was admitted.;|Recipient List no longer valid. Rule assignment changes may have rendered list invalid.;Medication refused 1;1,1",
                 ProgramStartTests.InProgram<Runner>(runner => runner.NotificationRule()));
         }
 
@@ -178,8 +178,20 @@ namespace GalsaNex.Tests.Main
                     Click(Named<Control>(acked, "btnListRecipientsACK"));
                     return Named<DataGridView>(acked, "AckedNotification").Rows[0].Cells[2].Value + " " + Named<TextBox>(acked, "lblSubjectAK").Text;
                 });
+                // One of no rule (as a deleted rule's are left) to her and the nurse: Dismiss for All, with its note, dismisses both.
+                ObjectsDatabase.Exec("EXEC PostNotificationMessage NULL, @p0, 1, @p1", "Bea fell.", "8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03,8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02");
+                var forAll = new NotificationCenter(EnvironmentInfo.CurrentFacility);
+                OnForm(forAll, () => { Click(Named<Control>(forAll, "btnRefresh")); Click(Named<Control>(forAll, "btnDismissAll")); return ""; },
+                    dialog =>
+                    {
+                        if (!(dialog is NoteForm form)) return false;
+                        form.Note = "Seen to.";
+                        Click(Named<Control>(form, "btnOK"));
+                        return true;
+                    });
                 return made + ";" + note + ";" + cancelInside + ";" + listed
-                    + ";" + ObjectsDatabase.Scalar("SELECT Name || ' ' || Enabled FROM NotificationRule");
+                    + ";" + ObjectsDatabase.Scalar("SELECT Name || ' ' || Enabled FROM NotificationRule")
+                    + ";" + ObjectsDatabase.Scalar("SELECT group_concat(Acknowledged) FROM UserNotification WHERE Message = 'Bea fell.'");
             });
 
             static string Rules(NotificationCenter center)
