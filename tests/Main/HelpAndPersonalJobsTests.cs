@@ -44,7 +44,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void UploadFilesPutsTheFileInTheOrganizationsUploadFolder()
         {
-            Assert.Equal("a log line", Run(r => r.UploadFile()));
+            Assert.StartsWith("a log line;True ", Run(r => r.UploadFile()));
         }
 
         [Fact]
@@ -161,16 +161,38 @@ namespace GalsaNex.Tests.Main
             public string HelpPages() => SignedIn(Admin, Password, () =>
                 EnvironmentInfo.FeatureList.SupportUrl + ";" + EnvironmentInfo.FeatureList.ContactUrl.Split('?')[0]);
 
-            /// <summary>Help > Upload Files sends a chosen file to the server, which keeps it by organization.</summary>
+            /// <summary>
+            /// Help > Upload Files...: the file picked in its dialog is sent to the server, which keeps it by organization,
+            /// named with the time of the upload on the 24-hour clock (it took the 12-hour clock: 23:05 named 1105, and an
+            /// upload twelve hours after another of the same file was refused, the name already taken).
+            /// </summary>
             public string UploadFile() => SignedIn(Admin, Password, () =>
             {
-                string file = Path.GetTempFileName();
+                string file = Path.Combine(Path.GetTempPath(), "notes-" + Guid.NewGuid().ToString("N") + ".log");
                 File.WriteAllText(file, "a log line");
-                int organization = EnvironmentInfo.CurrentOrganization.OrganizationId;
-                CustomerFileUploadCommand.UploadFile(organization, file, "notes.log.backup");
-                string folder = Path.Combine(AppConfig.ConfigDirectory, "Upload", organization.ToString());
-                try { return File.ReadAllText(Path.Combine(folder, "notes.log.backup")); }
-                finally { Directory.Delete(folder, true); File.Delete(file); File.Delete(file + ".copy"); }
+                string folder = Path.Combine(AppConfig.ConfigDirectory, "Upload", EnvironmentInfo.CurrentOrganization.OrganizationId.ToString());
+                using (var driver = new Timer { Interval = 300 })
+                {
+                    driver.Tick += (sender, e) =>
+                    {
+                        var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                        if (dialog == null) return;
+                        driver.Stop();
+                        All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                        All(dialog).OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                    };
+                    driver.Start();
+                    var times = new[] { DateTime.Now, DateTime.Now };
+                    typeof(MainForm).GetMethod("mnuHelpUploadFiles_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new MainForm(), new object[] { null, EventArgs.Empty });
+                    times[1] = DateTime.Now;
+                    try
+                    {
+                        string stored = Directory.GetFiles(folder, Path.GetFileName(file) + ".*.backup").Single();
+                        string stamp = Path.GetFileName(stored).Substring(Path.GetFileName(file).Length + 1, 12);
+                        return File.ReadAllText(stored) + ";" + times.Any(t => t.ToString("yyyyMMddHHmm") == stamp) + " " + stamp;
+                    }
+                    finally { Directory.Delete(folder, true); File.Delete(file); File.Delete(file + ".copy"); }
+                }
             });
 
             public string TestConnection() => SignedIn(Admin, Password, () =>

@@ -258,10 +258,9 @@ namespace DortaRex.GalsaNex.Forms
                     {
                         System.IO.FileInfo fi = new System.IO.FileInfo(file);
                         // Each file uploads under its own name plus a timestamp and ".backup". For
-                        // example, "data.sdf" at 14:05 becomes "data.sdf.yyyyMMdd0205.backup",
-                        // because "hh" is the 12-hour clock.
+                        // example, "data.sdf" at 14:05 becomes "data.sdf.yyyyMMdd1405.backup".
                         CustomerFileUploadCommand.UploadFile(EnvironmentInfo.CurrentOrganization.OrganizationId,
-                            file, fi.Name + "." + DateTime.Now.ToString("yyyyMMddhhmm") + ".backup");
+                            file, fi.Name + "." + DateTime.Now.ToString("yyyyMMddHHmm") + ".backup");
                     }
                 }
             }
