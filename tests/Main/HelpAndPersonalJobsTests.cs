@@ -44,7 +44,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void UploadFilesPutsTheFileInTheOrganizationsUploadFolder()
         {
-            Assert.StartsWith("a log line;True ", Run(r => r.UploadFile()));
+            Assert.StartsWith("a log line;True;", Run(r => r.UploadFile()));
         }
 
         [Fact]
@@ -56,7 +56,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DiagnosticsShowsItsButtonsBesideTheDetails()
         {
-            Assert.Equal("False;http://127.0.0.1:8086/GalsaNex/WebServicePortal.asmx", Run(r => r.Diagnostics()));
+            Assert.Equal("False;http://127.0.0.1:8086/GalsaNex/WebServicePortal.asmx;a log line;True", Run(r => r.Diagnostics()));
         }
 
         [Fact]
@@ -166,7 +166,11 @@ namespace GalsaNex.Tests.Main
             /// named with the time of the upload on the 24-hour clock (it took the 12-hour clock: 23:05 named 1105, and an
             /// upload twelve hours after another of the same file was refused, the name already taken).
             /// </summary>
-            public string UploadFile() => SignedIn(Admin, Password, () =>
+            public string UploadFile() => SignedIn(Admin, Password, () => Uploaded(() =>
+                typeof(MainForm).GetMethod("mnuHelpUploadFiles_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new MainForm(), new object[] { null, EventArgs.Empty })));
+
+            /// <summary>A new file typed into File name of the file dialog that the action opens; its content as stored, whether the stored name's stamp is the time of the upload, and the stamp.</summary>
+            static string Uploaded(Action open)
             {
                 string file = Path.Combine(Path.GetTempPath(), "notes-" + Guid.NewGuid().ToString("N") + ".log");
                 File.WriteAllText(file, "a log line");
@@ -183,17 +187,19 @@ namespace GalsaNex.Tests.Main
                     };
                     driver.Start();
                     var times = new[] { DateTime.Now, DateTime.Now };
-                    typeof(MainForm).GetMethod("mnuHelpUploadFiles_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new MainForm(), new object[] { null, EventArgs.Empty });
+                    open();
+                    string stored = null;
+                    for (int i = 0; i < 100 && (stored == null || File.ReadAllText(stored) == ""); i++, ScreenHost.Pump(100))
+                        stored = Directory.Exists(folder) ? Directory.GetFiles(folder, Path.GetFileName(file) + ".*.backup").SingleOrDefault() : null;
                     times[1] = DateTime.Now;
                     try
                     {
-                        string stored = Directory.GetFiles(folder, Path.GetFileName(file) + ".*.backup").Single();
                         string stamp = Path.GetFileName(stored).Substring(Path.GetFileName(file).Length + 1, 12);
-                        return File.ReadAllText(stored) + ";" + times.Any(t => t.ToString("yyyyMMddHHmm") == stamp) + " " + stamp;
+                        return File.ReadAllText(stored) + ";" + times.Any(t => t.ToString("yyyyMMddHHmm") == stamp) + ";" + stamp;
                     }
                     finally { Directory.Delete(folder, true); File.Delete(file); File.Delete(file + ".copy"); }
                 }
-            });
+            }
 
             public string TestConnection() => SignedIn(Admin, Password, () =>
             {
@@ -213,7 +219,8 @@ namespace GalsaNex.Tests.Main
             {
                 using (var dialog = new ScreenHost(new DiagnosticsDialog()))
                     return ScreenHost.Field<FlowLayoutPanel>(dialog.Window, "flowBtnPanel").Bounds.IntersectsWith(ScreenHost.Field<Label>(dialog.Window, "lblLoginUser").Bounds)
-                        + ";" + ScreenHost.Field<Label>(dialog.Window, "lblDataUrl").Text;
+                        + ";" + ScreenHost.Field<Label>(dialog.Window, "lblDataUrl").Text
+                        + ";" + string.Join(";", Uploaded(() => ScreenHost.Field<Button>(dialog.Window, "btnUpload").PerformClick()).Split(';').Take(2));
             });
 
             /// <summary>

@@ -966,9 +966,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
 					{
 						FileInfo outputFileInfo = new FileInfo(text);
 						// Each upload is stored as name + "." + stamp + ".backup", e.g. "app.log"
-						// becomes "app.log.yyyyMMddhhmm.backup". The calls only queue the uploads,
+						// becomes "app.log.yyyyMMddHHmm.backup". The calls only queue the uploads,
 						// so the cursor resets before they finish.
-						CustomerFileUploadCommand.UploadFileAsync(EnvironmentInfo.CurrentOrganization.OrganizationId, text, outputFileInfo.Name + "." + DateTime.Now.ToString("yyyyMMddhhmm") + ".backup");
+						CustomerFileUploadCommand.UploadFileAsync(EnvironmentInfo.CurrentOrganization.OrganizationId, text, outputFileInfo.Name + "." + DateTime.Now.ToString("yyyyMMddHHmm") + ".backup");
 					}
 				}
 			}
