@@ -26,7 +26,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         {
             Assert.Equal("Pharmacy Admin Center - Main Street Pharmacy;Flagged Orders (1),Manual Order Changes (0),Revisions to Orders (0),"
                 + "Rejected Orders (0),Orders Expiring Soon (0),Resident Admit/Discharge (0),Messages (0),Reorders Received (0),Order Requests (1),"
-                + "System Status,Facility Usage;All Facilities,Maple House;Facility List: PHARMACYID = 1;True 0;True"
+                + "System Status,Facility Usage;All Facilities,Maple House;Facility List: PHARMACYID = 1;Order Requests/Order Requests;True 0;True"
                 + ";Pharmacy Admin Center: User 'nurse' is not a pharmacy user.;",
                 AdminCenter.Run<Runner>(runner => runner.Run()) + ";" + AdminCenter.Run<Runner>(runner => runner.FacilityUserIsRefused()));
         }
@@ -69,6 +69,9 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     string report = MenuAndGroupScreensTests.Runner.All(viewer).OfType<TextBox>().Single().Lines.Single(l => l.Contains("PHARMACYID")).Trim();
                     shown = form.Text + ";" + string.Join(",", tabs.Select(p => p.Text)) + ";" + string.Join(",", facilities) + ";" + viewer.Text + ": " + report;
                 }
+                // Order Requests' panel is headed, printed and exported as such (it read Reorders Received, its neighbour's).
+                var requests = MenuAndGroupScreensTests.Runner.All(dashboard).OfType<DortaRex.GalsaNex.Controls.Dashboard.Pharmacy.RequestsReceivedControl>().Single();
+                shown += ";" + ScreenHost.Field<Label>(requests, "lblCaption").Text + "/" + requests.ReportName;
                 // A message to him, deleted from Messages (Yes to Confirm Delete), leaves the list (it stayed listed as unread).
                 var note = DortaRex.GalsaNex.Objects.Business.Message.CreateNewMessage();
                 note.ToContactId = UserIdentity.LoggedInUser.ContactId;

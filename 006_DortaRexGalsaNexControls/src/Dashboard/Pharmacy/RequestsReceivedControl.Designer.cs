@@ -98,12 +98,12 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Caption = "Reorders Received";
+            this.Caption = "Order Requests";
             this.IsPrintable = true;
             this.IsReloadable = true;
             this.LoadAsync = true;
             this.Name = "ReordersReceivedControl";
-            this.ReportName = "Reorders Received";
+            this.ReportName = "Order Requests";
             this.Size = new System.Drawing.Size(658, 400);
             this.TopFilterPanelHeight = 30;
             this.OnPeriodItemChanged += new DortaRex.GalsaNex.Controls.Dashboard.BaseControls.ComboBoxItemSelected(this.PeriodItemChanged);
