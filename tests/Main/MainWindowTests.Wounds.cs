@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -212,6 +213,23 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<HomeScreenButtonDropDown>(Content<HomeControl>(screen), "btnCharting").Items.Single(i => i.Text == "Wound Observation").PerformClick();
                 Assert.Equal(wound + "," + wound + "," + wound, ObjectsDatabase.Scalar("SELECT group_concat(PatientWoundId) FROM PatientWoundObservation"));
                 Assert.Equal(DateTime.Parse(observed).ToString("yyyy-MM-dd HH:mm"), ObjectsDatabase.Scalar("SELECT max(substr(ObservedDateTime, 1, 16)) FROM PatientWoundObservation"));
+                // The Dashboard's Wounds list shows her wound's overdue Next Assessment red at its first paint (the grid showed the
+                // colour its paint handler set only once the cell was painted again).
+                ObjectsDatabase.Exec("UPDATE PatientWoundAssessment SET NextDueDateTime = @p0", DateTime.Today.AddDays(-3));
+                EnterAsTheProgram();
+                main.ShowFacilityDashboard();
+                ScreenHost.Pump(300);
+                var strip = ScreenHost.Field<RadPageView>(ScreenHost.Field<Panel>(main, "ContentPanel").Controls.OfType<FacilityDashboard>().Single(), "tabStrip");
+                strip.SelectedPage = strip.Pages.Single(p => p.Text.StartsWith("Wounds"));
+                var view = MenuAndGroupScreensTests.Runner.All(strip.SelectedPage).OfType<DataGridView>().Single(v => v.Visible);
+                for (int wait = 0; wait < 50 && view.RowCount == 0; wait++) ScreenHost.Pump(100);
+                ScreenHost.Pump(300);
+                Rectangle next = view.RectangleToScreen(view.GetCellDisplayRectangle(view.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Next Assessment").Index, 0, false));
+                using (var shown = new Bitmap(next.Width, next.Height))
+                {
+                    using (var g = Graphics.FromImage(shown)) g.CopyFromScreen(next.Location, Point.Empty, next.Size);
+                    Assert.Contains(Enumerable.Range(0, next.Width * next.Height), i => shown.GetPixel(i % next.Width, i / next.Width) is Color c && c.R > 160 && c.G < 90 && c.B < 90);
+                }
             }));
         }
     }

@@ -765,8 +765,11 @@ namespace Telerik.WinControls.UI
                 g.DrawImage(image, new Rectangle(at, image.Size));
             }
             ElementPainter.PaintChildren(g, cell);
+            var style = (cell.ForeColor, cell.BackColor, cell.Font);
             if (EnableCustomDrawing) CellPaint?.Invoke(this, new GridViewCellPaintEventArgs(cell, g));
             g.Restore(state);
+            // A colour or font the handler gives the cell as it paints shows at once, as Telerik's element repaints on its change.
+            if ((cell.ForeColor, cell.BackColor, cell.Font) != style) view.InvalidateCell(e.ColumnIndex, e.RowIndex);
         }
 
         void OnCellToolTipTextNeeded(object sender, DataGridViewCellToolTipTextNeededEventArgs e)
