@@ -434,6 +434,15 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnReconcile").PerformClick();
                 }
                 CountAndReconcile(20m);
+                // Its row, the current one, is drawn red as the count failed (the selection's white hid the colour).
+                ScreenHost.Pump(300);
+                var view = grid.Controls.OfType<DataGridView>().Single();
+                Rectangle counted = view.RectangleToScreen(view.GetRowDisplayRectangle(view.RowCount - 1, true));
+                using (var shown = new Bitmap(counted.Width, counted.Height))
+                {
+                    using (var g = Graphics.FromImage(shown)) g.CopyFromScreen(counted.Location, Point.Empty, counted.Size);
+                    Assert.Contains(Enumerable.Range(0, counted.Width * counted.Height), i => shown.GetPixel(i % counted.Width, i / counted.Width) is Color c && c.R > 160 && c.G < 90 && c.B < 90);
+                }
                 string reason = null;
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.BatchAdjustInventoryDialog>(dialog =>
                 {
