@@ -541,7 +541,7 @@ namespace Telerik.WinControls.UI
                 var f = condition.f;
                 Color back = f.ApplyToRow ? f.RowBackColor : f.CellBackColor, fore = f.ApplyToRow ? f.RowForeColor : f.CellForeColor;
                 if (!back.IsEmpty) e.CellStyle.BackColor = back;
-                if (!fore.IsEmpty) e.CellStyle.ForeColor = fore;
+                if (!fore.IsEmpty) e.CellStyle.ForeColor = e.CellStyle.SelectionForeColor = fore;
                 var font = f.ApplyToRow ? f.RowFont : f.CellFont;
                 if (font != null) e.CellStyle.Font = font;
             }
@@ -553,7 +553,7 @@ namespace Telerik.WinControls.UI
             foreach (var element in new LightVisualElement[] { rowElement, cell })
             {
                 if (!element.BackColor.IsEmpty && (element.DrawFill || !element.HasLocal(nameof(LightVisualElement.DrawFill)))) { e.CellStyle.BackColor = element.BackColor; }
-                if (!element.ForeColor.IsEmpty) e.CellStyle.ForeColor = element.ForeColor;
+                if (!element.ForeColor.IsEmpty) e.CellStyle.ForeColor = e.CellStyle.SelectionForeColor = element.ForeColor;
                 if (element.HasLocal(nameof(VisualElement.Font))) e.CellStyle.Font = element.Font;
             }
             e.CellStyle.Alignment = Align(cell.HasLocal(nameof(cell.TextAlignment)) ? cell.TextAlignment : column.TextAlignment);
@@ -765,8 +765,11 @@ namespace Telerik.WinControls.UI
                 g.DrawImage(image, new Rectangle(at, image.Size));
             }
             ElementPainter.PaintChildren(g, cell);
+            var style = (cell.ForeColor, cell.BackColor, cell.Font);
             if (EnableCustomDrawing) CellPaint?.Invoke(this, new GridViewCellPaintEventArgs(cell, g));
             g.Restore(state);
+            // A colour or font the handler gives the cell as it paints shows at once, as Telerik's element repaints on its change.
+            if ((cell.ForeColor, cell.BackColor, cell.Font) != style) view.InvalidateCell(e.ColumnIndex, e.RowIndex);
         }
 
         void OnCellToolTipTextNeeded(object sender, DataGridViewCellToolTipTextNeededEventArgs e)
