@@ -541,7 +541,7 @@ namespace Telerik.WinControls.UI
                 var f = condition.f;
                 Color back = f.ApplyToRow ? f.RowBackColor : f.CellBackColor, fore = f.ApplyToRow ? f.RowForeColor : f.CellForeColor;
                 if (!back.IsEmpty) e.CellStyle.BackColor = back;
-                if (!fore.IsEmpty) e.CellStyle.ForeColor = e.CellStyle.SelectionForeColor = fore;
+                if (!fore.IsEmpty) e.CellStyle.ForeColor = fore;
                 var font = f.ApplyToRow ? f.RowFont : f.CellFont;
                 if (font != null) e.CellStyle.Font = font;
             }
@@ -553,9 +553,11 @@ namespace Telerik.WinControls.UI
             foreach (var element in new LightVisualElement[] { rowElement, cell })
             {
                 if (!element.BackColor.IsEmpty && (element.DrawFill || !element.HasLocal(nameof(LightVisualElement.DrawFill)))) { e.CellStyle.BackColor = element.BackColor; }
-                if (!element.ForeColor.IsEmpty) e.CellStyle.ForeColor = e.CellStyle.SelectionForeColor = element.ForeColor;
+                if (!element.ForeColor.IsEmpty) e.CellStyle.ForeColor = element.ForeColor;
                 if (element.HasLocal(nameof(VisualElement.Font))) e.CellStyle.Font = element.Font;
             }
+            // A colour of its own shows on the selected row too, as Telerik's does; plain text keeps the selection's.
+            if (e.CellStyle.ForeColor.ToArgb() != view.DefaultCellStyle.ForeColor.ToArgb()) e.CellStyle.SelectionForeColor = e.CellStyle.ForeColor;
             e.CellStyle.Alignment = Align(cell.HasLocal(nameof(cell.TextAlignment)) ? cell.TextAlignment : column.TextAlignment);
             // Mono's image cell draws its red cross for no image, where Telerik draws nothing.
             if (column is GridViewImageColumn) e.Value = cell.Image ?? e.Value as Image ?? NoImage;
