@@ -36,6 +36,8 @@ namespace DortaRex.GalsaNex.Controls
 
 		private void DisplayCategoryList(IEnumerable<OrderTemplateCategory> categories)
 		{
+			// An order's Service box reads the categories through the data cache; after a load or save it reads them again.
+			Util.DataCache.ClearType<OrderTemplateCategories>();
 			lvwCategories.Items.Clear();
 			if (categories != null)
 			{

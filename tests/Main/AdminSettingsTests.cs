@@ -9,6 +9,7 @@ using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Controls.MedPass.Configuration;
 using DortaRex.GalsaNex.Controls.OrderMgmt;
 using DortaRex.GalsaNex.Controls.Simple;
+using DortaRex.GalsaNex.Controls.Util;
 using DortaRex.GalsaNex.Forms;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
@@ -38,7 +39,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void AdlLibraryMakesAnItemOfAService()
         {
-            Assert.Equal("Shower Assisted shower ADL;4 inside;Assisted shower;[Bathing];", ProgramStartTests.InProgram<Runner>(runner => runner.AdlLibrary()));
+            Assert.Equal("Shower Assisted shower ADL [Bathing];4 inside;Assisted shower;[Bathing];", ProgramStartTests.InProgram<Runner>(runner => runner.AdlLibrary()));
         }
 
         [Fact]
@@ -133,12 +134,15 @@ namespace GalsaNex.Tests.Main
             /// </summary>
             public string AdlLibrary() => Admin(() =>
             {
+                // The services an ADL order's Service box offers (read through the data cache), as an ADL order opened before reads them.
+                Func<string> services = () => string.Join(",", DataCache.GetTemplateCategories((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization, OrderTemplateCategoryGroup.ADL).Select(c => c.CategoryName));
+                services();
                 var screen = new AdminOrderTemplatesControl(OrderTemplateCategoryGroup.ADL);
                 string library = OnForm(screen, () =>
                 {
                     NewTemplates(screen, "Bathing", ("btnNewADLTreatment", "Shower", "Assisted shower"));
                     var item = Named<ListView>(screen, "lvwTreatments").Items.Cast<ListViewItem>().Single();
-                    return item.Text + " " + item.SubItems[1].Text + " " + item.SubItems[2].Text;
+                    return item.Text + " " + item.SubItems[1].Text + " " + item.SubItems[2].Text + " [" + services() + "]";
                 });
                 var adls = new ADLOrdersControl { Patient = ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(DortaRex.GalsaNex.Objects.ReadOnly.PatientList.Filter.Active)[0] };
                 int inside = 0;
