@@ -121,10 +121,17 @@ namespace GalsaNex.Tests.Main
                 var hideFrom = ScreenHost.Field<CheckedListBox>(ScreenHost.Field<Control>(third, "ctlInventory"), "lstHideCountRoles");
                 Assert.Equal("NURSE 0 of 3: Facility Administrator", ObjectsDatabase.Scalar("SELECT HideInventoryFromRoles FROM tblAssistedLivingCenter") + " "
                     + hideFrom.TopIndex + " of " + hideFrom.Items.Count + ": " + hideFrom.GetItemText(hideFrom.Items[hideFrom.TopIndex]));
+                // After Cancel, a signature pad option ticked is stored (Cancel added the pad's boxes again beneath the shown ones,
+                // and the save stored the hidden box's untick after the tick: nothing changed).
+                ScreenHost.Field<IButtonControl>(ScreenHost.Field<Control>(ScreenHost.Field<Control>(third, "editorControl"), "ibtnCancel"), "btnAction").PerformClick();
+                var pad = ScreenHost.Field<Control>(ScreenHost.Field<Control>(third, "ctlMedPassCustomization"), "gbSignaturePad");
+                ((RadCheckBox)pad.Controls.Find("signaturePad_1", false)[0]).Checked = true;
                 // Order review turned on, with meds received as an order is approved (below: her order's last delivery).
                 ScreenHost.Field<RadCheckBox>(ScreenHost.Field<Control>(third, "ctlOrderManagement"), "chckbxEnableOrderReview").Checked = true;
                 ScreenHost.Field<RadCheckBox>(ScreenHost.Field<Control>(third, "ctlInventory"), "chkEnableReceiveMedsWhenApproving").Checked = true;
                 ScreenHost.Field<IButtonControl>(ScreenHost.Field<Control>(ScreenHost.Field<Control>(third, "editorControl"), "ibtnSave"), "btnAction").PerformClick();
+                Assert.Equal("3 1", pad.Controls.OfType<RadCheckBox>().Count() + " "
+                    + ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblChangeLogDetail WHERE FieldName = 'Biometric' AND ToValue LIKE '%=True %'"));
                 ObjectsDatabase.Exec("INSERT INTO tblMedInventoryLog (GUID, MedInventoryGUID, EntryDateTime, ContactGUID, EventType, Amount) "
                     + "SELECT @p0, GUID, '2024-03-01 10:00:00', '8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03', 'DELIVERY', 30 FROM tblMedInventory", Guid.NewGuid());
 

@@ -277,6 +277,10 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 			// 3*0x18 = 25 + 72 = 97 pixels.
 			gbSignaturePad.Height = 0x19 + (signaturePadOptions.Count * 0x18);
 
+			// A load again (Cancel) replaces the boxes of the previous load.
+			foreach (Control old in gbSignaturePad.Controls.OfType<Control>().Where(c => c.Name.StartsWith("signaturePad_")).ToList())
+				old.Dispose();
+
 			foreach (SignaturePadConfig rowSig in signaturePadOptions)
 			{
 				var chk = new RadCheckBox
