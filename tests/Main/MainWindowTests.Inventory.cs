@@ -130,8 +130,9 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadCheckBox>(ScreenHost.Field<Control>(third, "ctlOrderManagement"), "chckbxEnableOrderReview").Checked = true;
                 ScreenHost.Field<RadCheckBox>(ScreenHost.Field<Control>(third, "ctlInventory"), "chkEnableReceiveMedsWhenApproving").Checked = true;
                 ScreenHost.Field<IButtonControl>(ScreenHost.Field<Control>(ScreenHost.Field<Control>(third, "editorControl"), "ibtnSave"), "btnAction").PerformClick();
-                Assert.Equal("3 1", pad.Controls.OfType<RadCheckBox>().Count() + " "
-                    + ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblChangeLogDetail WHERE FieldName = 'Biometric' AND ToValue LIKE '%=True %'"));
+                // Its Change Log names the options in the new value as in the old (it read signaturePad_1=True ...).
+                Assert.Equal("3 1 Require Resident Signature during Med Pass=True ,Fingerprint at Start of MedPass=False ,Fingerprint at End of MedPass=False ",
+                    pad.Controls.OfType<RadCheckBox>().Count() + " " + ObjectsDatabase.Scalar("SELECT COUNT(*) || ' ' || max(ToValue) FROM tblChangeLogDetail WHERE FieldName = 'Biometric' AND ToValue LIKE '%=True %'"));
                 ObjectsDatabase.Exec("INSERT INTO tblMedInventoryLog (GUID, MedInventoryGUID, EntryDateTime, ContactGUID, EventType, Amount) "
                     + "SELECT @p0, GUID, '2024-03-01 10:00:00', '8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03', 'DELIVERY', 30 FROM tblMedInventory", Guid.NewGuid());
 

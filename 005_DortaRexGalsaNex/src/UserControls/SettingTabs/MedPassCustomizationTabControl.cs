@@ -328,10 +328,8 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 					SignaturePadConfigList.SetEnabled(rowSigPadConfig.SigPadUsageId, chk.Checked);
 				}
 
-				// The post-change log is keyed by control name ("signaturePad_1"), while the
-				// pre-change log is keyed by rowSig.Name. The two logs therefore do not use
-				// matching keys.
-				alc.BiometricPostChangeLog += string.Format(",{0}={1} ", ctrl.Name, chk.Checked);
+				// Keyed by the option's name (the box's text), as the pre-change log is.
+				alc.BiometricPostChangeLog += string.Format(",{0}={1} ", chk.Text, chk.Checked);
 			}
 
 			// Drops the leading comma from the first entry. With no "signaturePad_" controls in
