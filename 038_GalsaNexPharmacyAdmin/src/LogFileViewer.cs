@@ -189,12 +189,11 @@ namespace GalsaNexPharmacyAdmin
                     }
 
                     // The remote name adds a timestamp to the file name. For example, app.rtf
-                    // becomes app.rtf.202401020304.log. Because "hh" is a 12 hour clock, a morning
-                    // and an evening upload at the same clock time get the same name.
+                    // becomes app.rtf.202401021504.log (the 24-hour clock).
                     CustomerFileUploadCommand.UploadFileAsync(
                         DortaRex.GalsaNex.Objects.EnvironmentInfo.CurrentPharmacy.OrganizationId,
                         tempFile,
-                        SelectedLogFile.Name + "." + DateTime.Now.ToString("yyyyMMddhhmm") + ".log");
+                        SelectedLogFile.Name + "." + DateTime.Now.ToString("yyyyMMddHHmm") + ".log");
                 }
                 else
                 {

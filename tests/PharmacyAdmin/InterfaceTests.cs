@@ -45,7 +45,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         [Fact]
         public void ServiceCommandsRunInTheProgram()
         {
-            Assert.Equal("Installing Service....Install Failed with Error NotImplementedException;** Maple House **;PATIENT Ada Resident;True;True;"
+            Assert.Equal("Installing Service....Install Failed with Error NotImplementedException;** Maple House **;PATIENT Ada Resident;True;True True;"
                 + "\"1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02\" \"1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02\" \"CHANGE\" \"LEAVE\" 0 New",
                 AdminCenter.Run<Runner>(runner => runner.ServiceCommands()));
         }
@@ -187,9 +187,21 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     {
                         var entry = AdminCenter.Find<ListView>(transactions, "lvwLog").Items.Cast<ListViewItem>().Single(i => i.SubItems[3].Text == run);
                         AdminCenter.Find<ComboBox>(logs, "cboLogFile").SelectedIndex = 0;
+                        // Upload File, confirmed: the log is stored named with the time of its upload on the 24-hour clock (at 23:19 it was
+                        // named 1119, and a morning's upload of the same log at 11:19 made the service's upload refuse it, the name taken).
+                        AdminCenter.WhenShown<MessageBoxOKCancel>(box => AdminCenter.Press(box, "OK"));
+                        AdminCenter.WhenShown<MessageBoxOK>(box => AdminCenter.Press(box, "OK"));
+                        var times = new[] { DateTime.Now, DateTime.Now };
+                        AdminCenter.Find<Button>(logs, "btnUpload").PerformClick();
+                        times[1] = DateTime.Now;
+                        string uploads = System.IO.Path.Combine(DortaRex.GalsaNex.Core.AppConfig.ConfigDirectory, "Upload", EnvironmentInfo.CurrentOrganization.OrganizationId.ToString());
+                        Func<bool> stored = () => System.IO.Directory.Exists(uploads) && System.IO.Directory.GetFiles(uploads).Any(f => times.Any(t => f.EndsWith("." + t.ToString("yyyyMMddHHmm") + ".log")));
+                        for (var wait = System.Diagnostics.Stopwatch.StartNew(); !stored() && wait.Elapsed.TotalSeconds < 10; ) System.Threading.Thread.Sleep(200);
+                        bool uploaded = stored();
+                        if (System.IO.Directory.Exists(uploads)) System.IO.Directory.Delete(uploads, true);
                         return install.Substring(0, install.IndexOf(" - ")) + ";" + upload.Split('\n').First(l => l.Contains("Maple House")).Trim() + ";"
                             + entry.SubItems[2].Text + " " + entry.SubItems[4].Text + ";" + AdminCenter.Find<RichTextBox>(logs, "rtbFileContents").Text.Contains(activity)
-                            + ";" + rowAtBottom + ";" + string.Join(" ", System.IO.Directory.GetFiles(output).Select(f => System.IO.File.ReadAllText(f).Split(',')[6]).OrderBy(e => e))
+                            + ";" + rowAtBottom + " " + uploaded + ";" + string.Join(" ", System.IO.Directory.GetFiles(output).Select(f => System.IO.File.ReadAllText(f).Split(',')[6]).OrderBy(e => e))
                             + " " + ObjectsDatabase.Scalar("SELECT count(*) FROM tblDataReview WHERE ReviewStatus = 'New'") + " New";
                     }
                 });

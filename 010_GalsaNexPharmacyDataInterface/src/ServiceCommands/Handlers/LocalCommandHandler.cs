@@ -71,7 +71,7 @@ namespace GalsaNex.Pharmacy.DataInterface.ServiceCommands.Handlers
                         lock (_singleFileUploadLock)
                         {
                             ActivityLog.Trace(1, "Uploading log file '" + fi.Name + "'... ");
-                            CustomerFileUploadCommand.UploadFile(EnvironmentInfo.CurrentOrganization.OrganizationId, fi.FullName, fi.Name + "." + DateTime.Now.ToString("yyyyMMddhhmm") + ".log");
+                            CustomerFileUploadCommand.UploadFile(EnvironmentInfo.CurrentOrganization.OrganizationId, fi.FullName, fi.Name + "." + DateTime.Now.ToString("yyyyMMddHHmm") + ".log");
                         }
                     }
                     catch (Exception ex)
