@@ -54,6 +54,8 @@ namespace GalsaNex.Tests.Main
                 PatientControl residents = Residents(screen);
                 ScreenHost.Field<Button>(residents, "NewPatientButtion").PerformClick();
                 var profile = ScreenHost.Field<PatientProfile>(residents, "patientProfile");
+                // Her age, before a birth date is picked (the new resident's is now), is 0, not -1.
+                Assert.Equal("0", ScreenHost.Field<Label>(profile, "lblAge").Text);
                 ScreenHost.Field<TextBox>(profile, "firstNameTextBox").Text = "Bea";
                 ScreenHost.Field<TextBox>(profile, "lastNameTextBox").Text = "Newcomer";
                 profile.Save();
