@@ -44,6 +44,10 @@ namespace GalsaNex.Tests.Providers
             Assert.Equal("NDC990", order.NDCNumber);
             Assert.Equal("10MG", order.UnitSize);
             Assert.Equal(9, Assert.Single(order.Schedules).TimeOfDay.Hour);
+            // An order sent with no note (NTE) is taken as one with an empty note (it was answered AE: NTE does not exist in the group).
+            var noNote = ProviderTestHost.Load<IEventMonitorDataProvider>("GalsaNex.Pharmacy.DataProvider.HL7.QS1", "QS1HL7DataProvider");
+            HL7TestHost.Capture(noNote);
+            Assert.Contains("MSA|AA|MSG4", SendToEmarPort(noNote, Message.Replace("NTE|1||For blood pressure\r", "")));
 
             // The same message to the provider as the interface service loads it: from Providers/ beside 037's
             // JalleZa.exe, in a domain of that folder and its settings (the HL7 2.2 model stands in Providers/ only).
@@ -66,7 +70,7 @@ namespace GalsaNex.Tests.Providers
         }
 
         /// <summary>Sends the order message to the provider's eMAR port on this machine, started as the service starts it, and reads its reply.</summary>
-        private static string SendToEmarPort(IEventMonitorDataProvider provider)
+        private static string SendToEmarPort(IEventMonitorDataProvider provider, string message = Message)
         {
             int emarPort = ProviderTestHost.FreePort(), adtPort = ProviderTestHost.FreePort();
             provider.Config.SetValue("IPAddress", "127.0.0.1");
@@ -78,7 +82,7 @@ namespace GalsaNex.Tests.Providers
                 using (var client = new TcpClient("127.0.0.1", emarPort))
                 {
                     NetworkStream stream = client.GetStream();
-                    byte[] bytes = Encoding.ASCII.GetBytes("\x0B" + Message);
+                    byte[] bytes = Encoding.ASCII.GetBytes("\x0B" + message);
                     stream.Write(bytes, 0, bytes.Length);
                     var buffer = new byte[4096];
                     return Encoding.ASCII.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length));

@@ -150,6 +150,9 @@ namespace NHapi.Base.Model
         private Item Find(string name)
         {
             var item = Items.FirstOrDefault(i => i.Name == name);
+            // A flat message holds the segments it was sent with: one it lacks is there empty, as a typed message's optional one is.
+            if (item == null && this is GenericMessage)
+                Items.Add(item = new Item { Name = name, SegmentName = name, Repeating = true });
             if (item == null)
                 throw new HL7Exception(string.Format("{0} does not exist in the group {1}", name, GetStructureName()));
             return item;
