@@ -169,6 +169,12 @@ namespace GalsaNex.Tests.Main
                 slot.PassDate = DateTime.Today;
                 DortaRex.GalsaNex.UserControls.MedPass OpenAdas() // Record ADLs (as the home screen's button), her button
                 {
+                    // After 22:00 the program asks which day's pass it is: today's.
+                    ScreenHost.Answer<DortaRex.GalsaNex.Controls.MedPass.MedPassLateMeds>(dialog =>
+                    {
+                        ScreenHost.Field<RadRadioButton>(dialog, "optSecond").IsChecked = true;
+                        ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
+                    });
                     ((MainForm)screen.Window).ShowRecordADLs(slot);
                     ScreenHost.Pump(1000);
                     var residents = ScreenHost.Field<MedPassPatientButtonList>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "patientButtons");
@@ -469,7 +475,10 @@ namespace GalsaNex.Tests.Main
             {
                 ObjectsDatabase.Exec("UPDATE tblTreatment SET BarCode = 'LIS10ADA'; UPDATE tblPatient SET PhysicalID = 'ADA001'");
                 var main = (MainForm)screen.Window;
-                main.ShowMedPass(DortaRex.GalsaNex.Controls.Util.DataCache.GetTimeSlots(main.ALC, TimeSlotGroup.MedPass)[0], MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med);
+                // Today's AM pass (opened after 22:00, the program asks which day's).
+                var slot = DortaRex.GalsaNex.Controls.Util.DataCache.GetTimeSlots(main.ALC, TimeSlotGroup.MedPass)[0];
+                slot.PassDate = DateTime.Today;
+                main.ShowMedPass(slot, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, null, false);
                 Action<string> scan = code => { foreach (char key in code + "\r") main.HandleKeyPress(key, false); ScreenHost.Pump(1000); };
                 scan("ADA001");
                 var list = ScreenHost.Field<PickListItemButtonList>(ScreenHost.Field<Panel>(main, "ContentPanel").Controls.OfType<DortaRex.GalsaNex.UserControls.MedPass>().Single(), "pickListItemButtonList1");
