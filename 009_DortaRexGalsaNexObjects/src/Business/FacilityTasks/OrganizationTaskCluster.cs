@@ -636,7 +636,8 @@ namespace DortaRex.GalsaNex.Objects.Business.FacilityTasks
                 _taskResult = _taskResult.Save();
                 if (_taskResult.IsClosed)
                 {
-                    UpdateTaskAndScheduleCompletionInfo(TaskId, ScheduleId, TaskResult.ClosedDateTime.Value, TaskResult.ClosedUserId.Value, TaskResult.DueDateTime.Value, RequireEachTime);
+                    // An added (ad hoc) result has no schedule, as CreateAdHoc's cluster has none: it moves no schedule's last due time.
+                    UpdateTaskAndScheduleCompletionInfo(TaskId, TaskResult.ScheduleId ?? Guid.Empty, TaskResult.ClosedDateTime.Value, TaskResult.ClosedUserId.Value, TaskResult.DueDateTime.Value, RequireEachTime);
                 }
             }
         }
