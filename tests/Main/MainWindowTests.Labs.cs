@@ -83,6 +83,13 @@ namespace GalsaNex.Tests.Main
                     // Its Require Result Document ticked, it is listed under Show Only Result Required (the list read the follow-up flag).
                     ObjectsDatabase.Exec("UPDATE tblTreatment SET RequireLabResult = 1 WHERE OrderTypeCode = 'L'");
                     Assert.True(LabAdminList.Get(alc.OrganizationId, alc.OrganizationGUID, Guid.Empty, from, to, true).Single().ResultRequired);
+                    // A collection of 40 days ago is not listed under the box's Last 15 days (SQLite took the period's start as text).
+                    ObjectsDatabase.Exec("INSERT INTO tblTreatmentResult (GUID, TreatmentGUID, ScheduledTime, AdministeredTime, Version) SELECT '" + Guid.NewGuid()
+                        + "', GUID, @p0, @p0, 1 FROM tblTreatment WHERE OrderTypeCode = 'L'", DateTime.Today.AddDays(-40).AddHours(8));
+                    EnterAsTheProgram();
+                    results.BindData();
+                    Assert.Equal("Last 15 days 1", ScreenHost.Field<RadDropDownList>(results, "cbDate").Text + " " + results.GetDataMeasure());
+                    ObjectsDatabase.Exec("DELETE FROM tblTreatmentResult WHERE AdministeredTime < @p0", DateTime.Today.AddDays(-30));
                     // Labs due in the next days: her blood counts, not a task of hers due tomorrow.
                     ObjectsDatabase.Exec("INSERT INTO tblTask (GUID, PatientGUID, TaskName, ScheduledTime, CompletedTime, Version, ReminderMinutes) VALUES ('"
                         + Guid.NewGuid() + "', '" + Ada + "', 'Recheck BP', '" + DateTime.Today.AddDays(1).ToString("yyyy-MM-dd") + " 09:00:00', '1753-01-01', 1, -15)");

@@ -125,7 +125,8 @@ namespace DortaRex.GalsaNex.Core.Data
 
         /// <summary>
         /// SQL Server matches parameter names whatever their case, SQLite only as written: on
-        /// SQLite each parameter takes the spelling the statement uses (@CartGuid for @cartGuid).
+        /// SQLite each parameter takes the spelling the statement uses (@CartGuid for @cartGuid). A
+        /// SqlDateTime value, which SQLite binds as text ("12/3/2026 ..."), goes as its DateTime.
         /// </summary>
         private void MatchParameterNames()
         {
@@ -133,6 +134,11 @@ namespace DortaRex.GalsaNex.Core.Data
                 return;
             foreach (IDataParameter parameter in _cmd.Parameters)
             {
+                if (parameter.Value is System.Data.SqlTypes.SqlDateTime date)
+                {
+                    parameter.DbType = DbType.DateTime;
+                    parameter.Value = date.IsNull ? (object)System.DBNull.Value : date.Value;
+                }
                 // The name may come with or without its @; only a parameter of the statement counts.
                 string name = parameter.ParameterName.TrimStart('@', ':', '$');
                 Regex spelling = new Regex(@"(?<=[@:$])" + Regex.Escape(name) + @"(?!\w)", RegexOptions.IgnoreCase);
