@@ -18,7 +18,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         /// <summary>
         /// The pharmacy administrator signs in to his pharmacy; the Dashboard shows its tabs, with their counts, over the
         /// pharmacy's facilities (Flagged Orders: the first data's order, running to 2049, red-flagged by an import of yesterday,
-        /// as a current one; Order Requests, its box on Last 7 days, a request of three days ago: it counted today's only); a message in Messages, its first row shown (it was blank, the row taking no click), deleted leaves its list; the pharmacy's report (the Reports menu) runs through the report viewer; Facilities' Users tab
+        /// as a current one, under its heading with no period box; Order Requests, its box on Last 7 days, a request of three days ago: it counted today's only); a message in Messages, its first row shown (it was blank, the row taking no click), deleted leaves its list; the pharmacy's report (the Reports menu) runs through the report viewer; Facilities' Users tab
         /// scrolls to all of its user's details. A facility's nurse is refused at sign-in.
         /// </summary>
         [Fact]
@@ -26,7 +26,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         {
             Assert.Equal("Pharmacy Admin Center - Main Street Pharmacy;Flagged Orders (1),Manual Order Changes (0),Revisions to Orders (0),"
                 + "Rejected Orders (0),Orders Expiring Soon (0),Resident Admit/Discharge (0),Messages (0),Reorders Received (0),Order Requests (1),"
-                + "System Status,Facility Usage;All Facilities,Maple House;Facility List: PHARMACYID = 1;Order Requests/Order Requests;True 0;True"
+                + "System Status,Facility Usage;All Facilities,Maple House;Facility List: PHARMACYID = 1;Order Requests/Order Requests Flagged Orders False;True 0;True"
                 + ";Pharmacy Admin Center: User 'nurse' is not a pharmacy user.;",
                 AdminCenter.Run<Runner>(runner => runner.Run()) + ";" + AdminCenter.Run<Runner>(runner => runner.FacilityUserIsRefused()));
         }
@@ -72,6 +72,9 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 // Order Requests' panel is headed, printed and exported as such (it read Reorders Received, its neighbour's).
                 var requests = MenuAndGroupScreensTests.Runner.All(dashboard).OfType<DortaRex.GalsaNex.Controls.Dashboard.Pharmacy.RequestsReceivedControl>().Single();
                 shown += ";" + ScreenHost.Field<Label>(requests, "lblCaption").Text + "/" + requests.ReportName;
+                // Flagged Orders, a list of no period, shows no period box (an empty one stood beside its heading).
+                var flagged = MenuAndGroupScreensTests.Runner.All(dashboard).OfType<DortaRex.GalsaNex.Controls.Dashboard.Pharmacy.FlaggedOrdersControl>().Single();
+                shown += " " + ScreenHost.Field<Label>(flagged, "lblCaptionSimple").Text + " " + ScreenHost.Field<RadDropDownList>(flagged, "cbDate").Visible;
                 // A message to him, deleted from Messages (Yes to Confirm Delete), leaves the list (it stayed listed as unread).
                 var note = DortaRex.GalsaNex.Objects.Business.Message.CreateNewMessage();
                 note.ToContactId = UserIdentity.LoggedInUser.ContactId;

@@ -132,6 +132,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
             this.Caption = "Flagged Orders";
             this.IsPrintable = true;
             this.IsReloadable = true;
+            this.IsSimpleCaption = true;
             this.Name = "FlaggedOrdersControl";
             this.ReportName = "Flagged Orders";
             this.Size = new System.Drawing.Size(824, 400);
