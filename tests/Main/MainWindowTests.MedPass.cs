@@ -595,6 +595,9 @@ namespace GalsaNex.Tests.Main
                 // Ada's order ends yesterday and the tasks' tile is picked: from midnight to 10:30 the AM pass also shows her 8:00
                 // dose, which Record would otherwise ask a reason for as not given.
                 ObjectsDatabase.Exec("UPDATE tblTreatment SET EndDate = @p0", DateTime.Today.AddDays(-1));
+                // Check feet was due yesterday and not done: still due in this pass, as a task is up to the pass's end (the pass's
+                // list took only tasks due within the pass: it was in no pass again).
+                ObjectsDatabase.Exec("UPDATE tblTask SET ScheduledTime = @p0 WHERE TaskName = 'Check feet'", DateTime.Now.AddDays(-1));
                 foreach (var completed in new[] { "1", "2" })
                 {
                     main.ShowMedPass(slot, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, alc.GetPatientList(PatientList.Filter.Active)[0], false);
