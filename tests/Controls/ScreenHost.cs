@@ -123,6 +123,16 @@ namespace GalsaNex.Tests.Controls
             }
         }
 
+        /// <summary>Whether the screen shows some red within the rectangle (of screen coordinates).</summary>
+        public static bool ShowsRed(Rectangle area)
+        {
+            using (var shown = new Bitmap(area.Width, area.Height))
+            {
+                using (var g = Graphics.FromImage(shown)) g.CopyFromScreen(area.Location, Point.Empty, area.Size);
+                return Enumerable.Range(0, area.Width * area.Height).Any(i => shown.GetPixel(i % area.Width, i / area.Width) is Color c && c.R > 160 && c.G < 90 && c.B < 90);
+            }
+        }
+
         public void Dispose()
         {
             Application.ThreadException -= thrown;

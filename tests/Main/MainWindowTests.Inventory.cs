@@ -446,11 +446,7 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 var view = grid.Controls.OfType<DataGridView>().Single();
                 Rectangle counted = view.RectangleToScreen(view.GetRowDisplayRectangle(view.RowCount - 1, true));
-                using (var shown = new Bitmap(counted.Width, counted.Height))
-                {
-                    using (var g = Graphics.FromImage(shown)) g.CopyFromScreen(counted.Location, Point.Empty, counted.Size);
-                    Assert.Contains(Enumerable.Range(0, counted.Width * counted.Height), i => shown.GetPixel(i % counted.Width, i / counted.Width) is Color c && c.R > 160 && c.G < 90 && c.B < 90);
-                }
+                Assert.True(ScreenHost.ShowsRed(counted));
                 string reason = null;
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.BatchAdjustInventoryDialog>(dialog =>
                 {

@@ -225,11 +225,7 @@ namespace GalsaNex.Tests.Main
                 for (int wait = 0; wait < 50 && view.RowCount == 0; wait++) ScreenHost.Pump(100);
                 ScreenHost.Pump(300);
                 Rectangle next = view.RectangleToScreen(view.GetCellDisplayRectangle(view.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Next Assessment").Index, 0, false));
-                using (var shown = new Bitmap(next.Width, next.Height))
-                {
-                    using (var g = Graphics.FromImage(shown)) g.CopyFromScreen(next.Location, Point.Empty, next.Size);
-                    Assert.Contains(Enumerable.Range(0, next.Width * next.Height), i => shown.GetPixel(i % next.Width, i / next.Width) is Color c && c.R > 160 && c.G < 90 && c.B < 90);
-                }
+                Assert.True(ScreenHost.ShowsRed(next));
             }));
         }
     }
