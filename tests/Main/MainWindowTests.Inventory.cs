@@ -301,6 +301,9 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Equal("30 Wrong count", ObjectsDatabase.Scalar("SELECT CAST(CurrentQuantity AS INT) || ' ' || (SELECT FlagNotes FROM tblMedCheckEntry WHERE ReferenceNo <> 'RX555') FROM tblMedInventory"));
                 Assert.Equal("Vitamin D 1000 IU 30", ObjectsDatabase.Scalar("SELECT MedicationTitle || ' ' || CAST(Quantity AS INT) FROM tblMedCheckEntry WHERE ReferenceNo = 'RX555'"));
+                // The order's Inventory History names the delivery's source, its supplier (it showed the entry's type name, MedCheckEntry).
+                Assert.Equal("Main Street Pharmacy", DortaRex.GalsaNex.Objects.Business.MedInventoryLogs.GetTreatmentInventoryLogs(
+                    new Guid(ObjectsDatabase.Scalar("SELECT TreatmentGUID FROM tblMedInventory")), DateTime.Today).Single().Source);
 
                 ScreenHost.Answer<ConfigDialog>(dialog =>
                 {
