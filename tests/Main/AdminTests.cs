@@ -58,7 +58,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void ManageUsersAddsAUserWithARoleEditsHerAndResetsHerPassword()
         {
-            Assert.Equal("True True;Admin,Fran,Cook,Carla,Nurse,Nora;You must enter initials for this user.;True;User True;Visible True",
+            Assert.Equal("True True True;Admin,Fran,Cook,Carla,Nurse,Nora;You must enter initials for this user.;True;User True;Visible True",
                 ProgramStartTests.InProgram<Runner>(runner => runner.ManageUsers()));
         }
 
@@ -83,8 +83,10 @@ namespace GalsaNex.Tests.Main
                 string made = OnForm(screen, () =>
                 {
                     Pick("Nurse");
+                    // Her PIN reset box stands under the PIN boxes (Mono laid it out in the labels' column, cut to 'Require Offline').
+                    unlocked = (Named<CheckBox>(screen, "chkPinResetNextLogin").Left == Named<TextBox>(screen, "txtPassword").Left) + " ";
                     Click(Named<Control>(Named<Control>(screen, "editorControl1"), "ibtnNew"));
-                    unlocked = Named<TextBox>(screen, "titleTextBox").Enabled + " " + !Named<TextBox>(screen, "eMailAddressTextBox").ReadOnly + ";";
+                    unlocked += Named<TextBox>(screen, "titleTextBox").Enabled + " " + !Named<TextBox>(screen, "eMailAddressTextBox").ReadOnly + ";";
                     Click(Named<Control>(Named<Control>(screen, "editorControl1"), "ibtnCancel"));
                     Click(Named<Control>(Named<Control>(screen, "editorControl1"), "ibtnNew"));
                     Type(("txtUsername", "carlcook"), ("firstNameTextBox", "Carl"), ("lastNameTextBox", "Cook"), ("txtPassword", "Cook#2024"), ("txtReenterPassword", "Cook#2024"));

@@ -1179,6 +1179,10 @@ namespace DortaRex.GalsaNex.UserControls
 				txtUsername.Enabled = true;
 				txtUsername.ReadOnly = true;
 			}
+			// The designer puts both reset boxes in one cell; Mono's table layout gives the hidden one a cell too,
+			// so the one shown takes that cell and the hidden one the free cell beside it.
+			pnlUserPassword.SetCellPosition(chkPinResetNextLogin, new TableLayoutPanelCellPosition(IsMigratedUser(user) ? 1 : 0, 3));
+			pnlUserPassword.SetCellPosition(chckbxRequirePasswordResetAtNextLogin, new TableLayoutPanelCellPosition(IsMigratedUser(user) ? 0 : 1, 3));
 
 			pnlExternalUserInfo.Visible = isManagedExternally;
 		}
