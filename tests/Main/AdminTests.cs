@@ -58,7 +58,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void ManageUsersAddsAUserWithARoleEditsHerAndResetsHerPassword()
         {
-            Assert.Equal("True True True;Admin,Fran,Cook,Carla,Nurse,Nora;You must enter initials for this user.;True;User True;Visible True",
+            Assert.Equal("True True True True;Admin,Fran,Cook,Carla,Nurse,Nora;You must enter initials for this user.;True;User True;Visible True",
                 ProgramStartTests.InProgram<Runner>(runner => runner.ManageUsers()));
         }
 
@@ -85,6 +85,11 @@ namespace GalsaNex.Tests.Main
                     Pick("Nurse");
                     // Her PIN reset box stands under the PIN boxes (Mono laid it out in the labels' column, cut to 'Require Offline').
                     unlocked = (Named<CheckBox>(screen, "chkPinResetNextLogin").Left == Named<TextBox>(screen, "txtPassword").Left) + " ";
+                    // Her PIN reset alone, ticked and saved, is stored (it met 'No changes have been made to User').
+                    Named<CheckBox>(screen, "chkPinResetNextLogin").Checked = true;
+                    Click(save);
+                    Pick("Nurse");
+                    unlocked += ObjectsDatabase.Scalar("SELECT ForcePinReset FROM Users WHERE Username = 'nurse'") + " ";
                     Click(Named<Control>(Named<Control>(screen, "editorControl1"), "ibtnNew"));
                     unlocked += Named<TextBox>(screen, "titleTextBox").Enabled + " " + !Named<TextBox>(screen, "eMailAddressTextBox").ReadOnly + ";";
                     Click(Named<Control>(Named<Control>(screen, "editorControl1"), "ibtnCancel"));

@@ -657,11 +657,11 @@ namespace DortaRex.GalsaNex.UserControls
 					User.ApplyEdit();
 					// Saves only when the user or its role list has changes. A move done by
 					// command alone can leave both clean; the else branch handles that by
-					// refreshing the cache and the list.
+					// refreshing the cache and the list. A PIN reset ticked alone changes neither and is saved too.
 					if (User.IsValid
 						&& (User.IsDirty
 							|| _userRoleList.IsDirty
-							))
+							|| chkPinResetNextLogin.Checked))
 					{
 						// save the user?
 						if (User.IsSavable)
