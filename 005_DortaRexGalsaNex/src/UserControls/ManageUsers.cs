@@ -657,11 +657,11 @@ namespace DortaRex.GalsaNex.UserControls
 					User.ApplyEdit();
 					// Saves only when the user or its role list has changes. A move done by
 					// command alone can leave both clean; the else branch handles that by
-					// refreshing the cache and the list.
+					// refreshing the cache and the list. A PIN reset ticked alone changes neither and is saved too.
 					if (User.IsValid
 						&& (User.IsDirty
 							|| _userRoleList.IsDirty
-							))
+							|| chkPinResetNextLogin.Checked))
 					{
 						// save the user?
 						if (User.IsSavable)
@@ -1179,6 +1179,10 @@ namespace DortaRex.GalsaNex.UserControls
 				txtUsername.Enabled = true;
 				txtUsername.ReadOnly = true;
 			}
+			// The designer puts both reset boxes in one cell; Mono's table layout gives the hidden one a cell too,
+			// so the one shown takes that cell and the hidden one the free cell beside it.
+			pnlUserPassword.SetCellPosition(chkPinResetNextLogin, new TableLayoutPanelCellPosition(IsMigratedUser(user) ? 1 : 0, 3));
+			pnlUserPassword.SetCellPosition(chckbxRequirePasswordResetAtNextLogin, new TableLayoutPanelCellPosition(IsMigratedUser(user) ? 0 : 1, 3));
 
 			pnlExternalUserInfo.Visible = isManagedExternally;
 		}
