@@ -122,8 +122,14 @@ namespace GalsaNex.Tests.Main
                 Assert.Equal("NURSE 0 of 3: Facility Administrator", ObjectsDatabase.Scalar("SELECT HideInventoryFromRoles FROM tblAssistedLivingCenter") + " "
                     + hideFrom.TopIndex + " of " + hideFrom.Items.Count + ": " + hideFrom.GetItemText(hideFrom.Items[hideFrom.TopIndex]));
                 // After Cancel, a signature pad option ticked is stored (Cancel added the pad's boxes again beneath the shown ones,
-                // and the save stored the hidden box's untick after the tick: nothing changed).
+                // and the save stored the hidden box's untick after the tick: nothing changed). Order review's Required with
+                // auto-approval, picked and cancelled, is not kept (the reload left both as picked: the save below refused its 0 hours).
+                var review = ScreenHost.Field<Control>(third, "ctlOrderManagement");
+                ScreenHost.Field<RadCheckBox>(review, "chckbxEnableOrderReview").Checked = true;
+                ScreenHost.Field<RadioButton>(review, "rbtnReviewRequired").Checked = true;
+                ScreenHost.Field<RadCheckBox>(review, "chkbxAutoApprove").Checked = true;
                 ScreenHost.Field<IButtonControl>(ScreenHost.Field<Control>(ScreenHost.Field<Control>(third, "editorControl"), "ibtnCancel"), "btnAction").PerformClick();
+                Assert.Equal("False True", ScreenHost.Field<RadCheckBox>(review, "chkbxAutoApprove").Checked + " " + ScreenHost.Field<RadioButton>(review, "rbtnReviewEnable").Checked);
                 var pad = ScreenHost.Field<Control>(ScreenHost.Field<Control>(third, "ctlMedPassCustomization"), "gbSignaturePad");
                 ((RadCheckBox)pad.Controls.Find("signaturePad_1", false)[0]).Checked = true;
                 // Order review turned on, with meds received as an order is approved (below: her order's last delivery).

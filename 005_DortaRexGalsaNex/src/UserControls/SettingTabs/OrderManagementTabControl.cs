@@ -61,6 +61,9 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
             // single subscription when LoadSettings runs more than once.
             chckbxEnableOrderReview.ToggleStateChanged -= reviewChanged;
 
+            // Cancel loads again: the choices a level below sets no value for start as the designer's.
+            rbtnReviewEnable.Checked = true;
+            chkbxAutoApprove.IsChecked = false;
             switch (alc.LevelOfReview)
             {
                 case TreatmentReview.LevelOfReview.NoReview:
