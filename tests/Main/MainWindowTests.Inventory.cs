@@ -128,6 +128,8 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadCheckBox>(review, "chckbxEnableOrderReview").Checked = true;
                 ScreenHost.Field<RadioButton>(review, "rbtnReviewRequired").Checked = true;
                 ScreenHost.Field<RadCheckBox>(review, "chkbxAutoApprove").Checked = true;
+                // So is Separate passes for treatments (the reload unticked it and left Together unticked: the save stored PrintAllOnMAR NULL).
+                ScreenHost.Field<RadioButton>(ScreenHost.Field<Control>(third, "ctlMedPassCustomization"), "medSeparate").Checked = true;
                 ScreenHost.Field<IButtonControl>(ScreenHost.Field<Control>(ScreenHost.Field<Control>(third, "editorControl"), "ibtnCancel"), "btnAction").PerformClick();
                 Assert.Equal("False True", ScreenHost.Field<RadCheckBox>(review, "chkbxAutoApprove").Checked + " " + ScreenHost.Field<RadioButton>(review, "rbtnReviewEnable").Checked);
                 var pad = ScreenHost.Field<Control>(ScreenHost.Field<Control>(third, "ctlMedPassCustomization"), "gbSignaturePad");
@@ -136,6 +138,7 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadCheckBox>(ScreenHost.Field<Control>(third, "ctlOrderManagement"), "chckbxEnableOrderReview").Checked = true;
                 ScreenHost.Field<RadCheckBox>(ScreenHost.Field<Control>(third, "ctlInventory"), "chkEnableReceiveMedsWhenApproving").Checked = true;
                 ScreenHost.Field<IButtonControl>(ScreenHost.Field<Control>(ScreenHost.Field<Control>(third, "editorControl"), "ibtnSave"), "btnAction").PerformClick();
+                Assert.Equal("0 0", ObjectsDatabase.Scalar("SELECT SepTreatments || ' ' || ifnull(PrintAllOnMAR, 'NULL') FROM tblAssistedLivingCenter"));
                 // Its Change Log names the options in the new value as in the old (it read signaturePad_1=True ...).
                 Assert.Equal("3 1 Require Resident Signature during Med Pass=True ,Fingerprint at Start of MedPass=False ,Fingerprint at End of MedPass=False ",
                     pad.Controls.OfType<RadCheckBox>().Count() + " " + ObjectsDatabase.Scalar("SELECT COUNT(*) || ' ' || max(ToValue) FROM tblChangeLogDetail WHERE FieldName = 'Biometric' AND ToValue LIKE '%=True %'"));

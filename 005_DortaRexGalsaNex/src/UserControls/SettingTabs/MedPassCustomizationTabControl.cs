@@ -70,6 +70,8 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 			chkPromptExceedParams.IsChecked = alc.RequireNoteForExceedParams;
 
 			medSeparate.Checked = alc.SepTreatments;
+			// Unticking Separate ticks nothing (Cancel loads again after Separate was picked).
+			medTogether.Checked = !alc.SepTreatments;
 			chckbSeparateTreatmentCartDefinition.IsChecked = alc.SepTreatmentCart;
 			chckbEnableAltMedCart.IsChecked = alc.EnableAltMedCart;
 			chckbPrintAllOnMAR.IsChecked = alc.PrintAllOnMAR.HasValue ? alc.PrintAllOnMAR.Value : false;
