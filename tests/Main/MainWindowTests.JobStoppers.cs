@@ -219,12 +219,12 @@ namespace GalsaNex.Tests.Main
                 // wide, over the first tabs' captions).
                 var carts = ScreenHost.Field<Control>(facility, "cbCarts");
                 Assert.True(carts.Width > 100 && !strip.RectangleToScreen(strip.GetTabRect(0)).IntersectsWith(carts.RectangleToScreen(carts.ClientRectangle)), carts.Bounds + " " + strip.GetTabRect(0));
-                // Reorders Sent with a cart picked lists that cart's reorders (it listed every cart's): Ada's on Cart 1, Bea's on another.
+                // Reorders Sent with a cart picked lists that cart's reorders (it listed every cart's): Ada's on Cart 1, Bea's on another, both entered now (its box shows Today).
                 Guid otherCart = Guid.NewGuid(), bea = Guid.NewGuid(), metformin = Guid.NewGuid();
                 ObjectsDatabase.Exec("INSERT INTO tblPatient (PatientGUID, FName, LName, AssistedLivingCenterId, RoomNumber, CartGUID, IsActive) VALUES (@p0, 'Bea', 'Zimmer', 2, '201', @p1, 'Y')", bea, otherCart);
                 ObjectsDatabase.Exec("INSERT INTO tblTreatment (GUID, PatientGUID, Description, TreatmentType) VALUES (@p0, @p1, 'Metformin', 'MedicationTreatment')", metformin, bea);
                 foreach (Guid order in new[] { new Guid("1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02"), metformin })
-                    ObjectsDatabase.Exec("INSERT INTO tblTreatmentReorder (GUID, TreatmentGUID, EnteredDateTime, StatusCode) VALUES (@p0, @p1, @p2, 'SentToPharmacy')", Guid.NewGuid(), order, DateTime.Now.AddMinutes(-5));
+                    ObjectsDatabase.Exec("INSERT INTO tblTreatmentReorder (GUID, TreatmentGUID, EnteredDateTime, StatusCode) VALUES (@p0, @p1, @p2, 'SentToPharmacy')", Guid.NewGuid(), order, DateTime.Now);
                 EnterAsTheProgram();
                 var sent = new ReordersSentControl();
                 using (var page = new ScreenHost(sent))
