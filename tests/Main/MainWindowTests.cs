@@ -88,7 +88,8 @@ namespace GalsaNex.Tests.Main
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
-            if (!thread.Join(TimeSpan.FromMinutes(1))) throw new TimeoutException("The main window did not come back.");
+            // The longest test (the PRN pass) takes some 45 s alone, and over a minute on a loaded machine.
+            if (!thread.Join(TimeSpan.FromMinutes(2))) throw new TimeoutException("The main window did not come back.");
             if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
         }
 
