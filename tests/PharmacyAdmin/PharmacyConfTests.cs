@@ -31,7 +31,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         [Fact]
         public void SavedSettingsAreListedByChangeHistory()
         {
-            Assert.Equal("002: City,State;001: PhoneNumber;Springfield Springfield;True EASTERN EASTERN;Pharmacy Admin Center - Main Street Pharmacy West", AdminCenter.Run<Runner>(runner => runner.SaveAndHistory()));
+            Assert.Equal("002: City,State;001: PhoneNumber;Springfield Springfield False;True EASTERN EASTERN;Pharmacy Admin Center - Main Street Pharmacy West", AdminCenter.Run<Runner>(runner => runner.SaveAndHistory()));
         }
 
         /// <summary>
@@ -74,15 +74,17 @@ namespace GalsaNex.Tests.PharmacyAdmin
                         save.PerformClick();
                     }
                     // Saved, a city typed and cancelled, twice, is undone each time (Mono's binding begins no edit after a save or a
-                    // Cancel: Cancel undid nothing).
+                    // Cancel: Cancel undid nothing); a logo picked and cancelled is no longer shown.
                     var city = ScreenHost.Field<TextBox>(profile, "cityTextBox");
+                    // The logo as Change Logo... takes the picked file (Mono's file dialog is not driven here).
+                    ScreenHost.Field<PictureBox>(profile, "picLogo").Image = profile.Pharmacy.CompanyLogo = new System.Drawing.Bitmap(40, 20);
                     for (int i = 0; i < 2; i++)
                     {
                         city.Text = "Shelbyville";
                         city.DataBindings["Text"].WriteValue();
                         ScreenHost.Field<RadButton>(ScreenHost.Field<ImageButton4Editor>(ScreenHost.Field<EditorControl>(profile, "editorControl1"), "ibtnCancel"), "btnAction").PerformClick();
                     }
-                    string cancelled = city.Text + " " + profile.Pharmacy.City;
+                    string cancelled = city.Text + " " + profile.Pharmacy.City + " " + (ScreenHost.Field<PictureBox>(profile, "picLogo").Image != null);
                     ScreenHost.Field<RadButton>(profile, "btnChangeLog").PerformClick();
                     using (var dialog = Application.OpenForms.OfType<ChangeHistoryDialog>().Single())
                     {

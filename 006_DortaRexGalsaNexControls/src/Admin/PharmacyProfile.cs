@@ -218,6 +218,8 @@ namespace DortaRex.GalsaNex.Controls.Admin
 					_pharmacy.CancelEdit();
 					// Runs after CancelEdit so the restored code is the final value.
 					_pharmacy.WebServiceAuthorizationGuid = _originalWebAuthorizationCode;
+					// The logo has no binding either: the picture shows the restored one (it kept the cancelled logo).
+					picLogo.Image = _pharmacy.CompanyLogo;
 					_pharmacy.BeginEdit();
 				}
 			}
