@@ -118,7 +118,7 @@ namespace GalsaNex.Tests.Main
 
         /// <summary>
         /// The notification icon's console opens the Notification Center; a notification dismissed elsewhere leaves the icon's
-        /// count at the monitor's next poll.
+        /// count at the monitor's next poll; one listed in the icon's drop-down has its Dismiss in sight.
         /// </summary>
         [Fact]
         public void NotificationIconOpensTheNotificationCenter()
@@ -139,6 +139,16 @@ namespace GalsaNex.Tests.Main
                 ObjectsDatabase.Exec("UPDATE UserNotification SET Acknowledged = 1, LastUpdatedUTC = @p0", DateTime.UtcNow);
                 DortaRex.GalsaNex.Objects.Business.Notifications.UserNotificationList.GetNew(ref notifications);
                 Assert.Equal(0, notifications.NotDismissedCount);
+                // Another one, listed in the icon's drop-down, has its Dismiss in sight (the row stood 1103 wide in a list 864 wide).
+                ObjectsDatabase.Exec("INSERT INTO UserNotification (Id, RowTimeStampUTC, ContactGuid, Message, Priority, Acknowledged, LastUpdatedUTC) VALUES (@p0, @p1, @p2, 'Bea missed her dose.', 1, 0, @p1)",
+                    Guid.NewGuid(), DateTime.UtcNow.AddMinutes(-5), UserIdentity.LoggedInUser.ContactGUID);
+                DortaRex.GalsaNex.Objects.Business.Notifications.NotificationMonitor.RefreshData(true);
+                ScreenHost.Pump(1500);
+                button.OpenDropDown();
+                ScreenHost.Pump(1500);
+                var list = ScreenHost.Field<FlowLayoutPanel>(ScreenHost.Field<Control>(button, "_notificationDashboard"), "flCurrentNotifications");
+                var dismiss = ScreenHost.Field<Control>(list.Controls[0], "picDismiss");
+                Assert.True(list.ClientRectangle.Contains(list.RectangleToClient(dismiss.RectangleToScreen(dismiss.ClientRectangle))), dismiss.Parent.Bounds + " " + list.Controls[0].Bounds + " in " + list.ClientRectangle);
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -139,9 +139,10 @@ namespace DortaRex.GalsaNex.Controls.Notifications
 								control.DismissAll += OnDismissAll;
 								control.ShowDetail += OnShowDetail;
 								// The row fills the client width less both side margins. A
-								// 567-wide client area and a left margin of 3 give a width of 561.
-								control.Width = flCurrentNotifications.ClientSize.Width - (control.Margin.Left * 2);
+								// 567-wide client area and a left margin of 3 give a width of 561. Set once
+								// added: Mono scales a control to its new parent's font as it is added.
 								flCurrentNotifications.Controls.Add(control);
+								control.Width = flCurrentNotifications.ClientSize.Width - (control.Margin.Left * 2);
 							}
 						}
 						finally
