@@ -51,7 +51,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DropDownMenusSiteIsAddedAndEdited()
         {
-            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge;True;True;True 08:00 False -------------- True 08:00;14:00-16:30 AFTERNOON AFTERNOON;True 08:00;The time '' is used in some schedules.\nDo you want to update these schedules?Returned to Main Street Pharmacy Co", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
+            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge Fridge MessageBoxOK;Received med flag with the same name already existsTrue;True;True 08:00 False -------------- True 08:00;14:00-16:30 AFTERNOON AFTERNOON;True 08:00;The time '' is used in some schedules.\nDo you want to update these schedules?Returned to Main Street Pharmacy Co", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
         }
 
         [Fact]
@@ -315,14 +315,21 @@ namespace GalsaNex.Tests.Main
             static string ReceivedMedFlags()
             {
                 var screen = new ReceivedMedFlagsControl();
+                string alert = "none";
                 return OnForm(screen, () =>
                 {
                     var editor = Named<Control>(screen, "editorControl");
                     Click(Named<Control>(editor, "ibtnNew"));
                     Named<RadTextBox>(screen, "tbDescription").Text = "Fridge";
                     Click(Named<Control>(editor, "ibtnSave"));
-                    return string.Join(",", Named<RadGridView>(screen, "gridList").Rows.Select(r => r.Cells["Description"].Value));
-                });
+                    string listed = string.Join(",", Named<RadGridView>(screen, "gridList").Rows.Select(r => r.Cells["Description"].Value));
+                    // The name again: the screen's alert, as the program shows what a click throws (it was an Application Error).
+                    Click(Named<Control>(editor, "ibtnNew"));
+                    Named<RadTextBox>(screen, "tbDescription").Text = "Fridge";
+                    try { Click(Named<Control>(editor, "ibtnSave")); }
+                    catch (Exception x) { ExceptionDialog.DisplayException(x, null); }
+                    return listed + " " + ObjectsDatabase.Scalar("SELECT group_concat(Description) FROM tblReceivedMedFlag") + " " + alert;
+                }, dialog => { alert = dialog.GetType().Name; return false; });
             }
 
             /// <summary>Drop-Down Menus' Vitals (loaded as its tab does): a Pick from List vital, its two values typed in the values

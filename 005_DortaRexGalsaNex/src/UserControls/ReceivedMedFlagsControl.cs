@@ -457,10 +457,10 @@ namespace DortaRex.GalsaNex.UserControls
             ReceivedMedFlag selectedItem = this.SelectedItem;
 
             // Lookup by description; a match blocks the save, including when the text equals the
-            // selected item's current name.
+            // selected item's current name. Thrown as informational, it shows as the screen's alert (not an Application Error).
             if (this.itemList[this.tbDescription.Text] != null)
             {
-                throw new Exception("Side affect with the same name already exists");
+                throw new Objects.Utils.InformationalException("Received med flag with the same name already exists");
             }
 
             // SelectedItem is not checked for null here; Save is only enabled while a row is
