@@ -39,7 +39,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void AdlLibraryMakesAnItemOfAService()
         {
-            Assert.Equal("Shower Assisted shower ADL [Bathing];4 inside;Assisted shower;[Bathing];", ProgramStartTests.InProgram<Runner>(runner => runner.AdlLibrary()));
+            Assert.Equal("Shower Assisted shower ADL [Bathing] Family: Daughter Jo Y Family: Daughter Jo;4 inside;Assisted shower;[Bathing];", ProgramStartTests.InProgram<Runner>(runner => runner.AdlLibrary()));
         }
 
         [Fact]
@@ -140,9 +140,18 @@ namespace GalsaNex.Tests.Main
                 var screen = new AdminOrderTemplatesControl(OrderTemplateCategoryGroup.ADL);
                 string library = OnForm(screen, () =>
                 {
-                    NewTemplates(screen, "Bathing", ("btnNewADLTreatment", "Shower", "Assisted shower"));
+                    var editor = NewTemplates(screen, "Bathing", ("btnNewADLTreatment", "Shower", "Assisted shower"));
                     var item = Named<ListView>(screen, "lvwTreatments").Items.Cast<ListViewItem>().Single();
-                    return item.Text + " " + item.SubItems[1].Text + " " + item.SubItems[2].Text + " [" + services() + "]";
+                    // Opened again, Done by ticked, Family with her name typed in its popup, saved: both stored (only the tick was).
+                    item.Selected = true;
+                    Named<CheckBox>(editor, "chkGivenBy").Checked = true;
+                    using (var popup = Application.OpenForms.OfType<DortaRex.GalsaNex.Controls.Simple.ResponsibleParty.ResponsiblePartyPopup>().Single())
+                        Named<TextBox>(popup, "txtFamilyDesc").Text = "Daughter Jo";
+                    editor.Save();
+                    item = Named<ListView>(screen, "lvwTreatments").Items.Cast<ListViewItem>().Single();
+                    item.Selected = true;
+                    return item.Text + " " + item.SubItems[1].Text + " " + item.SubItems[2].Text + " [" + services() + "] "
+                        + All(editor).OfType<DortaRex.GalsaNex.Controls.Simple.GivenByControl>().Single().Text + " " + ObjectsDatabase.Scalar("SELECT SelfAdminister || ' ' || ifnull(ResponsiblePartyType, '-') || ': ' || ifnull(ResponsiblePartyName, '-') FROM tblTreatment WHERE OrderTypeCode = 'A'");
                 });
                 var adls = new ADLOrdersControl { Patient = ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(DortaRex.GalsaNex.Objects.ReadOnly.PatientList.Filter.Active)[0] };
                 int inside = 0;

@@ -122,8 +122,11 @@ namespace DortaRex.GalsaNex.Controls.Simple
                 foreach ( Binding binding in DataBindings )
                     binding.ControlUpdateMode = ControlUpdateMode.Never;
                 // Raising Validating makes the bindings write the control's values to the data
-                // source.
+                // source; Mono's bindings write there only those updated on validation (the party and
+                // its name, updated on property change, were never stored), so each is written too.
                 OnValidating( new CancelEventArgs());
+                foreach ( Binding binding in DataBindings )
+                    binding.WriteValue();
                 // CheckedChanged is raised only for checkbox changes, with the checkbox as sender,
                 // after the model is written.
                 if (checkBoxChanged)
