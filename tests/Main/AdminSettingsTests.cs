@@ -39,7 +39,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void AdlLibraryMakesAnItemOfAService()
         {
-            Assert.Equal("Shower Assisted shower ADL [Bathing];4 inside;Assisted shower;[Bathing];", ProgramStartTests.InProgram<Runner>(runner => runner.AdlLibrary()));
+            Assert.Equal("Shower Assisted shower ADL [Bathing] Family: Daughter Jo Y Family: Daughter Jo;4 inside;Assisted shower;[Bathing];", ProgramStartTests.InProgram<Runner>(runner => runner.AdlLibrary()));
         }
 
         [Fact]
@@ -51,7 +51,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DropDownMenusSiteIsAddedAndEdited()
         {
-            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge;True;True;True 08:00 False -------------- True 08:00;14:00-16:30 AFTERNOON AFTERNOON;True 08:00;The time '' is used in some schedules.\nDo you want to update these schedules?Returned to Main Street Pharmacy Co", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
+            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge Fridge MessageBoxOK;Received med flag with the same name already existsTrue;True;True 08:00 False -------------- True 08:00;14:00-16:30 AFTERNOON AFTERNOON;True 08:00;The time '' is used in some schedules.\nDo you want to update these schedules?Returned to Main Street Pharmacy Co", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
         }
 
         [Fact]
@@ -140,9 +140,18 @@ namespace GalsaNex.Tests.Main
                 var screen = new AdminOrderTemplatesControl(OrderTemplateCategoryGroup.ADL);
                 string library = OnForm(screen, () =>
                 {
-                    NewTemplates(screen, "Bathing", ("btnNewADLTreatment", "Shower", "Assisted shower"));
+                    var editor = NewTemplates(screen, "Bathing", ("btnNewADLTreatment", "Shower", "Assisted shower"));
                     var item = Named<ListView>(screen, "lvwTreatments").Items.Cast<ListViewItem>().Single();
-                    return item.Text + " " + item.SubItems[1].Text + " " + item.SubItems[2].Text + " [" + services() + "]";
+                    // Opened again, Done by ticked, Family with her name typed in its popup, saved: both stored (only the tick was).
+                    item.Selected = true;
+                    Named<CheckBox>(editor, "chkGivenBy").Checked = true;
+                    using (var popup = Application.OpenForms.OfType<DortaRex.GalsaNex.Controls.Simple.ResponsibleParty.ResponsiblePartyPopup>().Single())
+                        Named<TextBox>(popup, "txtFamilyDesc").Text = "Daughter Jo";
+                    editor.Save();
+                    item = Named<ListView>(screen, "lvwTreatments").Items.Cast<ListViewItem>().Single();
+                    item.Selected = true;
+                    return item.Text + " " + item.SubItems[1].Text + " " + item.SubItems[2].Text + " [" + services() + "] "
+                        + All(editor).OfType<DortaRex.GalsaNex.Controls.Simple.GivenByControl>().Single().Text + " " + ObjectsDatabase.Scalar("SELECT SelfAdminister || ' ' || ifnull(ResponsiblePartyType, '-') || ': ' || ifnull(ResponsiblePartyName, '-') FROM tblTreatment WHERE OrderTypeCode = 'A'");
                 });
                 var adls = new ADLOrdersControl { Patient = ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(DortaRex.GalsaNex.Objects.ReadOnly.PatientList.Filter.Active)[0] };
                 int inside = 0;
@@ -315,14 +324,21 @@ namespace GalsaNex.Tests.Main
             static string ReceivedMedFlags()
             {
                 var screen = new ReceivedMedFlagsControl();
+                string alert = "none";
                 return OnForm(screen, () =>
                 {
                     var editor = Named<Control>(screen, "editorControl");
                     Click(Named<Control>(editor, "ibtnNew"));
                     Named<RadTextBox>(screen, "tbDescription").Text = "Fridge";
                     Click(Named<Control>(editor, "ibtnSave"));
-                    return string.Join(",", Named<RadGridView>(screen, "gridList").Rows.Select(r => r.Cells["Description"].Value));
-                });
+                    string listed = string.Join(",", Named<RadGridView>(screen, "gridList").Rows.Select(r => r.Cells["Description"].Value));
+                    // The name again: the screen's alert, as the program shows what a click throws (it was an Application Error).
+                    Click(Named<Control>(editor, "ibtnNew"));
+                    Named<RadTextBox>(screen, "tbDescription").Text = "Fridge";
+                    try { Click(Named<Control>(editor, "ibtnSave")); }
+                    catch (Exception x) { ExceptionDialog.DisplayException(x, null); }
+                    return listed + " " + ObjectsDatabase.Scalar("SELECT group_concat(Description) FROM tblReceivedMedFlag") + " " + alert;
+                }, dialog => { alert = dialog.GetType().Name; return false; });
             }
 
             /// <summary>Drop-Down Menus' Vitals (loaded as its tab does): a Pick from List vital, its two values typed in the values
