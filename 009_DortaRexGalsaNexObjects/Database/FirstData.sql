@@ -220,7 +220,7 @@ UPDATE tblAssistedLivingCenter SET PasswordExpirationDays = 90, StrongPasswordLe
     ShowDCdFlagDays = 7
 WHERE AssistedLivingCenterGUID = '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02';
 
-UPDATE tblTreatment SET IsInventoryItem = 1 WHERE GUID = '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02';
+UPDATE tblTreatment SET IsInventoryItem = 1, DrugForm = 'TABLET' WHERE GUID = '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02';
 INSERT INTO tblMedInventory (GUID, TreatmentGUID, CurrentQuantity, LastUpdated)
 VALUES ('9d0e1f2a-3b4c-4d5e-8f6a-7b8c9d0e1f02', '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02', 0, '2024-01-01');
 

@@ -260,6 +260,12 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Equal("", equivalent.Text ?? "");
                 Assert.False(ScreenHost.Field<RadButton>(edit, "btnSave").Enabled || ScreenHost.Field<RadButton>(edit, "btnCancel").Enabled, "Save or Cancel lit after Cancel");
+                // Edited again and saved, it is stored (the first data's order tracked inventory with no form: 'You should specify Form/Units').
+                equivalent.Text = "Zestril";
+                equivalent.DataBindings["Text"].WriteValue();
+                ScreenHost.Field<RadButton>(edit, "btnSave").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("Zestril", ObjectsDatabase.Scalar("SELECT EquivalentName FROM tblTreatment WHERE Description = 'Lisinopril 10 mg tablet'"));
                 // The window widened and the order opened again, Save keeps its width (measured to the hidden drop-down beside it,
                 // which Mono no longer laid out: none left).
                 int saveWidth = ScreenHost.Field<RadButton>(edit, "btnSave").Width;
