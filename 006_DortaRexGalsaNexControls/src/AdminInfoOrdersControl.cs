@@ -187,7 +187,7 @@ namespace DortaRex.GalsaNex.Controls
                 {
                     try
                     {
-                        throw new Exception("A order with the same name already exists.");
+                        throw new InformationalException("A order with the same name already exists.");
                     }
                     catch (Exception ex)
                     {
@@ -368,7 +368,7 @@ namespace DortaRex.GalsaNex.Controls
                 {
                     try
                     {
-                        throw new Exception("A order with the same name already exists.");
+                        throw new InformationalException("A order with the same name already exists.");
                     }
                     catch (Exception ex)
                     {

@@ -45,7 +45,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void InfoOrdersLibraryAddsAnOrderToACategory()
         {
-            Assert.Equal("Diet: Low sodium diet (MAR, Med Pass) Low sodium diet;", ProgramStartTests.InProgram<Runner>(runner => runner.InfoOrdersLibrary()));
+            Assert.Equal("Diet: Low sodium diet (MAR, Med Pass) Low sodium diet A order with the same name already exists.;A order with the same name already exists.", ProgramStartTests.InProgram<Runner>(runner => runner.InfoOrdersLibrary()));
         }
 
         [Fact]
@@ -205,7 +205,8 @@ namespace GalsaNex.Tests.Main
             public string InfoOrdersLibrary() => Admin(() =>
             {
                 var screen = new AdminInfoOrdersControl();
-                var names = new Queue<string>(new[] { "Diet", "Low salt diet", "Low sodium diet" });
+                var names = new Queue<string>(new[] { "Diet", "Low salt diet", "Low sodium diet", "Low sodium diet" });
+                string alert = "";
                 return OnForm(screen, () =>
                 {
                     Click(Named<Control>(Named<Control>(screen, "categoryButtons"), "ibtnNew"));
@@ -214,12 +215,15 @@ namespace GalsaNex.Tests.Main
                     ObjectsDatabase.Exec("INSERT INTO tblStandingOrder (GUID, PatientGUID, Title, Description, CategoryValueGUID) "
                         + "SELECT '5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a01', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Diet', OrderText, GUID FROM tblInfoCategoryValue");
                     Click(Named<Control>(Named<Control>(screen, "valueButtons"), "ibtnEdit"));
+                    // A new order of the same name: the screen's alert (it was an Application Error).
+                    Click(Named<Control>(Named<Control>(screen, "valueButtons"), "ibtnNew"));
                     return string.Join(",", Named<RadGridView>(screen, "valueList").Rows.Select(value =>
                         value.Cells["CategoryName"].Value + ": " + value.Cells["OrderText"].Value + " (" + value.Cells["Settings"].Value + ")"))
-                        + " " + ObjectsDatabase.Scalar("SELECT Description FROM tblStandingOrder");
+                        + " " + ObjectsDatabase.Scalar("SELECT Description FROM tblStandingOrder") + alert;
                 }, dialog =>
                 {
                     if (dialog is MessageBoxOKCancel) { Click(Named<Control>(dialog, "btnOK")); return true; }
+                    if (dialog is MessageBoxOK) alert = " " + Named<Label>(dialog, "message").Text;
                     if (!(dialog is CreateOrdersOrCategory)) return false;
                     Named<RadTextBox>(dialog, "DescriptionText").Text = names.Dequeue();
                     Click(Named<Control>(dialog, "ibtnSave"));
