@@ -145,10 +145,10 @@ namespace GalsaNex.Tests.Main
                 ObjectsDatabase.Exec("INSERT INTO tblMedInventoryLog (GUID, MedInventoryGUID, EntryDateTime, ContactGUID, EventType, Amount) "
                     + "SELECT @p0, GUID, '2024-03-01 10:00:00', '8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03', 'DELIVERY', 30 FROM tblMedInventory", Guid.NewGuid());
 
-                // Her order, tracked, saves with the form picked first in its list (Mono's box raised no TextChanged for it: nothing
-                // was written, and the save asked for Form/Units).
+                // Her order, tracked, with no form, saves with the form picked first in its list (Mono's box raised no TextChanged for
+                // it: nothing was written, and the save asked for Form/Units).
                 ObjectsDatabase.Exec("INSERT INTO tblUnitOfMeasure (GUID, UnitOfMeasure, AssistedLivingCenterGUID) VALUES (@p0, 'Tablet', (SELECT AssistedLivingCenterGUID FROM tblAssistedLivingCenter))", Guid.NewGuid());
-                ObjectsDatabase.Exec("UPDATE tblTreatment SET NeedsReview = 'Y', ImportNotes = 'Instructions must be entered.', ReviewType = 'New', ReviewStatus = 'Pending'");
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET DrugForm = NULL, NeedsReview = 'Y', ImportNotes = 'Instructions must be entered.', ReviewType = 'New', ReviewStatus = 'Pending'");
                 var orders = AdasOrders(screen);
                 ScreenHost.Field<ListView>(orders, "lvwOrders").Items[0].Selected = true;
                 ScreenHost.Pump(300);
