@@ -262,6 +262,7 @@ namespace GalsaNex.Tests.Main
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET DrugForm = NULL");
                 var orders = AdasOrders(screen);
                 ScreenHost.Field<ListView>(orders, "lvwOrders").Items[0].Selected = true;
                 ScreenHost.Pump(300);
