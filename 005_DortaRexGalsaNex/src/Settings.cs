@@ -15,7 +15,7 @@ namespace DortaRex.GalsaNex {
     public class AppRemindersSettings {
 
         // file we store this in
-        const string FileName = "reminders.xml";
+        static readonly string FileName = Path.Combine(Core.AppConfig.ApplicationDirectory, "reminders.xml");
         // serialization helper
         private static System.Xml.Serialization.XmlSerializer serial = new System.Xml.Serialization.XmlSerializer(typeof(AppRemindersSettings));
 
@@ -24,8 +24,7 @@ namespace DortaRex.GalsaNex {
         private AppRemindersSettings(){}
         /// <summary>
         /// Lazy load on first access, not thread-safe. A missing file gives all reminder dates as
-        /// DateTime.MinValue. The file name is relative, so it resolves against the current working
-        /// directory.
+        /// DateTime.MinValue. The file lies beside the program, whatever folder it was started from.
         /// </summary>
         public static AppRemindersSettings Instance { get {if (instance != null)
                 {

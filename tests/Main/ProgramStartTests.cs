@@ -41,6 +41,32 @@ namespace GalsaNex.Tests.Main
             Assert.Equal("Sign in;Invalid email address or password;Sign in;True", InProgram<Runner>(runner => runner.SignInAgain()));
         }
 
+        /// <summary>
+        /// The facility's contacts reminder (005 ConfigurationMonitors' check) put off three months is not asked again at the
+        /// next start, though that start is from another folder (it was asked again: its file was kept in the first folder).
+        /// </summary>
+        [Fact]
+        public void ContactsReminderPutOffStaysOffAfterARestart()
+        {
+            string before = Environment.CurrentDirectory, asked = "";
+            var folders = new[] { 1, 2 }.Select(_ => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "cwd-" + Guid.NewGuid().ToString("N"))).FullName).ToList();
+            try
+            {
+                foreach (string folder in folders)
+                {
+                    Environment.CurrentDirectory = folder;
+                    asked += InProgram<Runner>(runner => runner.AskContacts());
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = before;
+                File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "reminders.xml"));
+                folders.ForEach(folder => Directory.Delete(folder, true));
+            }
+            Assert.Equal("True False ", asked);
+        }
+
         /// <summary>005's App.config, as its build puts it beside the tests.</summary>
         internal static string ProgramConfig
         {
@@ -152,6 +178,16 @@ namespace GalsaNex.Tests.Main
                 PickListItem item = patient.GetPickList(alc.EnableAltMedCart, slot.GUID, slot.TodayStartTime, slot.TodayEndTime, 0).Single();
                 return slot.DisplayName + " " + patient.FirstName + ": " + item.Description + " " + item.ScheduledDateTime.ToString("HH:mm")
                     + " " + item.GetTreatment().GetType().Name + " " + string.Join(",", new[] { item }.GetCommonExceptions(alc.GetTreatmentExceptionList()).Select(e => e.ExceptionDescription));
+            }
+
+            /// <summary>The contacts check as its timer runs it, the setting still unset; answered "Remind In Three Months".</summary>
+            public string AskContacts()
+            {
+                bool asked = false;
+                typeof(DortaRex.GalsaNex.Utilities.ConfigurationMonitors).GetMethod("Check", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                    .Invoke(null, new object[] { DortaRex.GalsaNex.Utilities.ConfigurationForChecking.Contacts, (Func<bool>)(() => true),
+                        (Func<DortaRex.GalsaNex.Utilities.WhenRaiseNextTime>)(() => { asked = true; return DortaRex.GalsaNex.Utilities.WhenRaiseNextTime.InThreeMonths; }) });
+                return asked + " ";
             }
 
             public string SignInAgain()
