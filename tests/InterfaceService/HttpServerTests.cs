@@ -43,7 +43,11 @@ namespace GalsaNex.Tests.InterfaceService
                 var message = new XmlDocument();
                 message.LoadXml("<GetLogFiles Destination='http://127.0.0.1:" + port + "/' TypeName='" + typeof(GetLogFilesCommand).FullName + "' />");
                 var command = new GetLogFilesCommand(message.DocumentElement) { FileNameFilter = "upload.log", ReturnContents = true };
-                GetLogFilesReply reply = command.SendReceive<GetLogFilesReply>(10000, true);
+                // Sent three times, as 038's Log Files lists the logs and reads one after its Transaction Log: each reply gives its
+                // connection back (the third waited for one until it timed out).
+                GetLogFilesReply reply = null;
+                for (int i = 0; i < 3; i++)
+                    reply = command.SendReceive<GetLogFilesReply>(10000, true);
 
                 Assert.Equal("3 orders imported", Assert.Single(reply.Files).GetFileContents());
             }
