@@ -18,7 +18,9 @@ namespace GalsaNex.Tests.PharmacyAdmin
         [Fact]
         public void SystemStatusShowsTheLastImportsAge()
         {
-            Assert.Equal("1 Hours 30 Minutes Ago", AdminCenter.Run<Runner>(runner => runner.LastActivity()));
+            // Its Export to CSV writes the list (it did nothing: the panel gave its base no grid).
+            Assert.Equal("1 Hours 30 Minutes Ago;\"Date/Time\",\"Duration\",\"Facility\",\"Type\",\"Changes Made\";0 sec.,,Upload,--",
+                AdminCenter.Run<Runner>(runner => runner.LastActivity()));
         }
 
         public class Runner : MarshalByRefObject
@@ -33,7 +35,18 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     // The other tabs count their rows in the background: the test ends once they have.
                     var clock = System.Diagnostics.Stopwatch.StartNew();
                     while (MenuAndGroupScreensTests.Runner.All(dashboard).OfType<RadPageViewPage>().Count(p => p.Text.Contains("(")) < 9 && clock.Elapsed.TotalSeconds < 30) Application.DoEvents();
-                    return AdminCenter.Find<Label>(dashboard, "lblLastActivity").Text;
+                    string csv = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "status-" + Guid.NewGuid().ToString("N") + ".csv");
+                    AdminCenter.When(() => Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.Text == "Save As"), () =>
+                    {
+                        Form save = Application.OpenForms.Cast<Form>().First(f => f.Visible && f.Text == "Save As");
+                        MenuAndGroupScreensTests.Runner.All(save).OfType<ComboBox>().Single(c => c.Text.StartsWith("System Status")).Text = csv;
+                        AdminCenter.Press(save, "Save");
+                    });
+                    var status = AdminCenter.Find<DortaRex.GalsaNex.Controls.Dashboard.Pharmacy.SystemStatusControl>(dashboard, "systemStatusControl");
+                    AdminCenter.Find<RadDropDownButton>(status, "btnPrint").Items[0].PerformClick();
+                    string[] lines = System.IO.File.Exists(csv) ? System.IO.File.ReadAllLines(csv) : new[] { "none", "," };
+                    System.IO.File.Delete(csv);
+                    return AdminCenter.Find<Label>(dashboard, "lblLastActivity").Text + ";" + lines[0] + ";" + lines[1].Substring(lines[1].IndexOf(',') + 1);
                 });
             }
         }

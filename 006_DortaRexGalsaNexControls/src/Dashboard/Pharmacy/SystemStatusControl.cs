@@ -29,6 +29,9 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
             ldslControl.IsEventInterface = false;
         }
 
+        // The import list's grid, which the panel's Print and Export to CSV take (none was given: both did nothing).
+        public override object Grid => ldslControl.Grid;
+
         protected override IComboBoxData GetPeriodData()
         {
             IList<IComboBoxItem> items = new List<IComboBoxItem>();
