@@ -26,7 +26,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         {
             Assert.Equal("Pharmacy Admin Center - Main Street Pharmacy;Flagged Orders (1),Manual Order Changes (0),Revisions to Orders (0),"
                 + "Rejected Orders (0),Orders Expiring Soon (0),Resident Admit/Discharge (0),Messages (0),Reorders Received (0),Order Requests (1),"
-                + "System Status,Facility Usage;All Facilities,Maple House;Facility List: PHARMACYID = 1;Order Requests/Order Requests Flagged Orders False;True 0;True"
+                + "System Status,Facility Usage;All Facilities,Maple House;Facility List: PHARMACYID = 1;Order Requests/Order Requests Flagged Orders False RX100;True 0;True"
                 + ";Pharmacy Admin Center: User 'nurse' is not a pharmacy user.;",
                 AdminCenter.Run<Runner>(runner => runner.Run()) + ";" + AdminCenter.Run<Runner>(runner => runner.FacilityUserIsRefused()));
         }
@@ -75,6 +75,11 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 // Flagged Orders, a list of no period, shows no period box (an empty one stood beside its heading).
                 var flagged = MenuAndGroupScreensTests.Runner.All(dashboard).OfType<DortaRex.GalsaNex.Controls.Dashboard.Pharmacy.FlaggedOrdersControl>().Single();
                 shown += " " + ScreenHost.Field<Label>(flagged, "lblCaptionSimple").Text + " " + ScreenHost.Field<RadDropDownList>(flagged, "cbDate").Visible;
+                // Its search row finds the order by its RX number (the box stood nowhere).
+                var flaggedGrid = MenuAndGroupScreensTests.Runner.All(flagged).OfType<RadGridView>().Single();
+                flaggedGrid.CurrentRow = null;
+                flaggedGrid.Controls.OfType<TextBox>().Single().Text = "rx100";
+                shown += " " + flaggedGrid.CurrentRow?.Cells["PharmacyRXCode"].Value;
                 // A message to him, deleted from Messages (Yes to Confirm Delete), leaves the list (it stayed listed as unread).
                 var note = DortaRex.GalsaNex.Objects.Business.Message.CreateNewMessage();
                 note.ToContactId = UserIdentity.LoggedInUser.ContactId;

@@ -190,7 +190,32 @@ namespace Telerik.WinControls.UI
 
         public GridViewRelationCollection Relations { get; } = new GridViewRelationCollection();
         public int ColumnCount => Columns.Count;
-        public bool AllowSearchRow { get; set; }
+        TextBox searchBox;
+        /// <summary>The search row: a box above the rows; what is typed makes the first data row with a cell showing it current (Enter, the next one).</summary>
+        public bool AllowSearchRow
+        {
+            get => searchBox != null && searchBox.Tag != null;
+            set
+            {
+                if (value && searchBox == null)
+                {
+                    searchBox = new TextBox { Dock = DockStyle.Top };
+                    searchBox.TextChanged += (s, e) => Search(0);
+                    searchBox.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Search(shown.IndexOf(currentRow) + 1); };
+                    Controls.Add(searchBox);
+                }
+                if (searchBox != null) { searchBox.Visible = value; searchBox.Tag = value ? (object)true : null; }
+            }
+        }
+
+        void Search(int from)
+        {
+            string text = searchBox.Text.Trim();
+            if (text.Length == 0) return;
+            var found = Enumerable.Range(0, shown.Count).Select(i => (from + i) % shown.Count).Where(i => !(shown[i] is GridViewGroupRowInfo) && view.Columns.Cast<DataGridViewColumn>()
+                .Any(c => c.Visible && view.Rows[i].Cells[c.Index].FormattedValue?.ToString().IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0)).DefaultIfEmpty(-1).First();
+            if (found >= 0) { CurrentRow = shown[found]; EnsureVisible(shown[found]); }
+        }
         public bool CloseEditorWhenValidationFails { get; set; } = true;
         public IInputEditor ActiveEditor => view.IsCurrentCellInEditMode ? activeEditor : null;
         public bool IsInEditMode => view.IsCurrentCellInEditMode;
