@@ -297,9 +297,10 @@ namespace GalsaNex.Pharmacy.DataProvider.FileMonitor
                     results = result.ToXMLString();
                 }
             }
-            // In simple mode no result is written here; writing one would make CanProcessFile
-            // reject the file before the queue gets to it.
-            if (!UseSimpleModeProcessing)
+            // In simple mode the queue writes the result; writing one here would make CanProcessFile
+            // reject the file before the queue gets to it. A file the queue could not take (the
+            // catch set its error result) is answered here, as in the other mode.
+            if (!UseSimpleModeProcessing || results != null)
             {
                 WriteResultFile(fileName, results);
             }
