@@ -209,6 +209,11 @@ namespace GalsaNex.Tests.Main
                 int flag = list.Items[0].ImageIndex;
                 orders.ForceReloadTreatmentList();
                 Assert.Equal("Approved " + list.Items[0].ImageIndex, ObjectsDatabase.Scalar("SELECT ReviewStatus FROM tblTreatment") + " " + flag);
+                // Ended and still awaiting review, it stays listed without Show Discontinued, as her orders' criteria keep it (it was dropped).
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET ReviewStatus = 'Pending', EndDate = '2024-06-30'");
+                orders.ForceReloadTreatmentList();
+                Assert.Equal(1, list.Items.Count);
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET ReviewStatus = 'Approved', EndDate = '2049-12-31'");
                 // A new order picked as Aspirin, whose form ("TABLET, CHEWABLE") is none of the list's, has no row of the list picked,
                 // so a pick of its first row is taken (the row of the order before stayed picked, and picking it was no change).
                 var aspirin = NewMedication(orders);

@@ -253,8 +253,9 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 lvwOrders.Items.Clear();
                 foreach (var info in TreatmentListViewHelper.SortTreatments(_treatments))
                 {
-                    // Only orders still running after today count as active.
-                    if (!chkShowDiscontinued.Checked && info.EndDateActual <= DateTime.Today)
+                    // A wound's orders come unfiltered: only those still running after today count as active. The
+                    // resident's come filtered by their criteria (running, or ended and still awaiting review).
+                    if (_wound != null && !chkShowDiscontinued.Checked && info.EndDateActual <= DateTime.Today)
                     {
                         continue;
                     }
