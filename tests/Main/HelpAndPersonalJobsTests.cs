@@ -341,10 +341,14 @@ namespace GalsaNex.Tests.Main
             /// <summary>
             /// The dialog the sign-in shows a user who must change her password (MainForm.CheckPasswordReset): the controls
             /// of its ChangePassword shown whole (none cut by the dialog: it was sized without its title bar, which cut the
-            /// Username row and OK and Cancel), then the new password taken.
+            /// Username row and OK and Cancel), then the new password taken (two non-alpha characters asked, apart in it:
+            /// they were asked side by side).
             /// </summary>
             public string ChangePassword() => SignedIn(Admin, Password, () =>
             {
+                // Strong passwords with two non-alpha characters asked (Facility Settings): the new password has them apart.
+                EnvironmentInfo.CurrentFacility.UseStrongPassword = true;
+                EnvironmentInfo.CurrentFacility.StrongPasswordNonAlphaCount = 2;
                 using (var dialog = new ChangePasswordDialog())
                 {
                     string cut = null;
@@ -353,11 +357,11 @@ namespace GalsaNex.Tests.Main
                         var change = All(dialog).OfType<ChangePassword>().Single();
                         cut = Cut(change);
                         ScreenHost.Field<TextBox>(change, "tbCurrentPassword").Text = Password;
-                        ScreenHost.Field<TextBox>(change, "tbNewPassword").Text = "Admin#2025";
-                        ScreenHost.Field<TextBox>(change, "tbConfirmPassword").Text = "Admin#2025";
+                        ScreenHost.Field<TextBox>(change, "tbNewPassword").Text = "Ad#min5x";
+                        ScreenHost.Field<TextBox>(change, "tbConfirmPassword").Text = "Ad#min5x";
                         ScreenHost.Field<RadButton>(change, "btnOk").PerformClick();
                     });
-                    return cut + ";" + shown + ";" + UserPrincipal.Login(Admin, "Admin#2025", null, null, 20, true);
+                    return cut + ";" + shown + ";" + UserPrincipal.Login(Admin, "Ad#min5x", null, null, 20, true);
                 }
             });
 

@@ -17,7 +17,7 @@ namespace DortaRex.GalsaNex.UserControls
         public event EventHandler PasswordChanged;
         public event EventHandler Cancelled;
 
-        private const string StrongPasswordPattern = @"^.*(?=.{{0},})(?=.*[a-zA-Z])(?=.*[\d\W]{{1},}).*$";
+        private const string StrongPasswordPattern = @"^.*(?=.{{0},})(?=.*[a-zA-Z])(?=(?:.*[\d\W]){{1},}).*$";
 
         public ChangePassword()
         {
@@ -65,7 +65,7 @@ namespace DortaRex.GalsaNex.UserControls
                     int strongPasswordNonAlphaCount = EnvironmentInfo.CurrentFacility?.StrongPasswordNonAlphaCount ?? 1;
                     // The doubled braces let Replace fill the counts, e.g. with 6 and 1 "{{0},}"
                     // becomes "{6,}" and "{{1},}" becomes "{1,}", so the text must be at least 6
-                    // characters long and contain a digit or symbol.
+                    // characters long and contain that many digits or symbols, anywhere in it.
                     Regex stringPasswordRegex = new Regex(StrongPasswordPattern.Replace("{0}", strongPasswordLength.ToString()).Replace("{1}", strongPasswordNonAlphaCount.ToString()));
 
                     if (!stringPasswordRegex.IsMatch(this.tbNewPassword.Text))
