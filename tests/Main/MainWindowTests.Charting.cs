@@ -28,7 +28,8 @@ namespace GalsaNex.Tests.Main
         /// The home screen's Charting, for the first data's resident: a Charting Note (once the facility takes them and has a
         /// category) opens with its observed time shown (the picker's bound is the dialog's making, before Init sets the time,
         /// which Telerik's picker takes, and its format is .NET's "g") and saves; a Resident Vital Sign refused empty says
-        /// which vital wants its value (its message was blank), saves her blood pressure with its note, and her Vitals tab in
+        /// which vital wants its value (its message was blank), refuses an O2 Saturation % over its range (named by its title, it
+        /// was checked against no range and saved), saves her blood pressure with its note, and her Vitals tab in
         /// Manage Residents shows it; her Chart Notes tab lists the note under its category, removed from the list since.
         /// </summary>
         [Fact]
@@ -55,18 +56,25 @@ namespace GalsaNex.Tests.Main
                 Assert.True(DateTime.TryParse(observed, out _), observed);
                 Assert.Equal("Ate well.", ObjectsDatabase.Scalar("SELECT NoteText FROM tblPatientChartNote WHERE PatientGUID = '" + Ada + "'"));
 
-                string refused = null;
+                string refused = null, outOfRange = null;
                 ScreenHost.Answer<AddPatientVitalExtendedDialog>(dialog =>
                 {
                     ScreenHost.Field<RadDropDownList>(dialog, "cbResident").SelectedIndex = 1;
                     ScreenHost.Answer<MessageBoxOK>(box => { refused = ScreenHost.Field<Label>(box, "message").Text; box.Close(); });
                     ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
+                    var vitals = ScreenHost.Field<RadDropDownList>(dialog, "cbVitals");
+                    vitals.SelectedItem = vitals.Items.Single(i => "O2 SAT %".Equals(i.Value));
+                    ScreenHost.Field<Control>(dialog, "ctlVitalsPanel").Controls.OfType<RadTextBox>().Single().Text = "150";
+                    ScreenHost.Answer<MessageBoxOK>(box => { outOfRange = ScreenHost.Field<Label>(box, "message").Text; box.Close(); });
+                    ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
+                    vitals.SelectedIndex = 0;
                     ScreenHost.Field<Control>(dialog, "ctlVitalsPanel").Controls.OfType<RadTextBox>().Single().Text = "120/80";
                     ScreenHost.Field<RadTextBox>(dialog, "edtNote").Text = "after lunch";
                     ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
                 });
                 charting.Single(i => i.Text == "Resident Vital Sign").PerformClick();
                 Assert.Equal("Incorrect entry for Blood Pressure", refused);
+                Assert.Equal("Value should be from 0 to 100", outOfRange);
                 Assert.Equal("BP 120/80 after lunch", ObjectsDatabase.Scalar("SELECT v.VitalCode || ' ' || v.RawResult || ' ' || r.Note FROM tblPatientVital v JOIN tblPatientVitalResult r ON r.PatientGUID = v.PatientGUID"));
 
                 main.ShowPatientManagement();

@@ -420,7 +420,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
 				_rawValue = ctlVitalsPanel.VitalSign1;
 
 				string message;
-				if (!ClientVitalSignsProvider.Instance.ValidateVitalSigns(_vitalName, RawValue, out message))
+				// By its code: the provider knows a vital by its code and other names, not by every title
+				// (O2 Saturation %, a facility's own vital), and checks no range for a vital it does not know.
+				if (!ClientVitalSignsProvider.Instance.ValidateVitalSigns(_vitalCode, RawValue, out message))
 				{
 					MessageBoxOK.ShowMessageBox("Invalid Entry", message, this);
 					this.ctlVitalsPanel.Focus();
