@@ -100,6 +100,49 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// A Resident Vital Sign of the facility's own list vital (SKIN: P, W) refuses a value not in its list, which the med
+        /// pass's drop-down does not offer (the dialog's entry check let any text be saved), and saves one of its codes.
+        /// </summary>
+        [Fact]
+        public void ResidentVitalSignTakesAListVitalsCodesOnly()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                var main = (MainForm)screen.Window;
+                ObjectsDatabase.Exec("INSERT INTO tblVitalSign (GUID, AssistedLivingCenterGUID, Code, EntryType, Title, ValueList) VALUES ('" + Guid.NewGuid() + "', '" + main.ALC.GetALCGuid() + "', 'SKIN', 'List', NULL, 'P=Pink|W=Pale')");
+                DortaRex.GalsaNex.Controls.Util.DataCache.ClearType<DortaRex.GalsaNex.Objects.VitalSigns>();
+                DortaRex.GalsaNex.Controls.Util.ClientVitalSignsProvider.Reset();
+                try
+                {
+                    main.ShowHome(true);
+                    string refused = null;
+                    ScreenHost.Answer<AddPatientVitalExtendedDialog>(dialog =>
+                    {
+                        ScreenHost.Field<RadDropDownList>(dialog, "cbResident").SelectedIndex = 1;
+                        var vitals = ScreenHost.Field<RadDropDownList>(dialog, "cbVitals");
+                        vitals.SelectedItem = vitals.Items.Single(i => "SKIN".Equals(i.Value));
+                        var box = ScreenHost.Field<Control>(dialog, "ctlVitalsPanel").Controls.OfType<RadTextBox>().Single();
+                        box.Text = "purple";
+                        ScreenHost.Answer<MessageBoxOK>(b => { refused = ScreenHost.Field<Label>(b, "message").Text; b.Close(); });
+                        ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
+                        if (refused == null) return;
+                        box.Text = "P";
+                        ScreenHost.Field<RadButton>(dialog, "btnSave").PerformClick();
+                    });
+                    ScreenHost.Field<HomeScreenButtonDropDown>(Content<HomeControl>(screen), "btnCharting").Items.Single(i => i.Text == "Resident Vital Sign").PerformClick();
+                    Assert.Equal("Incorrect entry for SKIN", refused);
+                    Assert.Equal("P", ObjectsDatabase.Scalar("SELECT RawResult FROM tblPatientVitalResult WHERE VitalCode = 'SKIN'"));
+                    Assert.Empty(screen.Errors);
+                }
+                finally
+                {
+                    DortaRex.GalsaNex.Controls.Util.DataCache.ClearType<DortaRex.GalsaNex.Objects.VitalSigns>();
+                    DortaRex.GalsaNex.Controls.Util.ClientVitalSignsProvider.Reset();
+                }
+            }));
+        }
+
+        /// <summary>
         /// The alerts icon opens the alerts with the first data's dose once it is due (its time moved to an hour ago).
         /// </summary>
         [Fact]

@@ -113,7 +113,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
 
         /// <summary>
         /// Checks each editor against its vital's entry type: numbers (each part of a two-part
-        /// vital) must parse, yes/no vitals take Y or N; an empty editor fails too (the vital sign
+        /// vital) must parse, yes/no vitals take Y or N, list vitals one of their codes (as the med
+        /// pass's drop-down offers them); an empty editor fails too (the vital sign
         /// provider refuses an empty value without a message). The first failing vital's name is
         /// given. Ranges are left to the vital sign provider's validation.
         /// </summary>
@@ -149,6 +150,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                         && parts.All(p => p.Trim().Length > 0 && InputVitalsWithHistory.IsValidDecimalOrInteger(p.Trim()));
                 case VitalSign.VitalEntryType.YesNo:
                     return text == "Y" || text == "N";
+                case VitalSign.VitalEntryType.List:
+                    return specification.AvailableValues.Any(v => v.Code == text);
                 default:
                     return true;
             }
