@@ -258,7 +258,9 @@ namespace GalsaNex.Tests.Main
                 tile = ScreenHost.Field<PickListItemButtonList>(OpenMedPass(screen), "pickListItemButtonList1").Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single();
                 Assert.Equal(ObjectsDatabase.Scalar("SELECT AdministeredTime FROM tblTreatmentResult"), Convert.ToString(tile.PickListItem.LastGivenDateTime));
                 // Her order recording her blood pressure, the dose's reading 128/80: View / Edit shows it and saves the one typed
-                // (a fetched result holds no vital names, and the editor took its names from it: it showed no reading).
+                // (a fetched result holds no vital names, and the editor took its names from it: it showed no reading), once
+                // within the vital's range, as the pass takes it (600/82 was saved).
+                string outOfRange = null;
                 ObjectsDatabase.Exec("UPDATE tblTreatment SET RecordData = 1, DataToRecord = 'Blood Pressure'; UPDATE tblTreatmentResult SET VitalResult1 = '128/80';"
                     + "INSERT INTO tblPatientVitalResult (GUID, PatientGUID, VitalCode, RawResult, NumericResult1, NumericResult2, RecordedDateTime, TreatmentResultGUID) "
                     + "SELECT @p0, PatientGUID, 'BP', '128/80', 128, 80, AdministeredTime, GUID FROM tblTreatmentResult", Guid.NewGuid());
@@ -268,10 +270,14 @@ namespace GalsaNex.Tests.Main
                     edit.LoadTreatmentResult(TreatmentResultList.Get(new Guid("1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02"), DateTime.Today, DateTime.Today.AddDays(2)).Single());
                     var reading = ScreenHost.Field<VitalsPanel>(edit, "ctlVitals").Controls.OfType<RadTextBox>().Single();
                     Assert.Equal("128/80", reading.Text);
-                    reading.Text = "130/82";
+                    reading.Text = "600/82";
                     ScreenHost.Field<RadTextBox>(edit, "txtReason").Text = "misread";
+                    ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box => { outOfRange = ScreenHost.Field<Label>(box, "message").Text; box.Close(); });
+                    ScreenHost.Field<RadButton>(edit, "btnSave").PerformClick();
+                    reading.Text = "130/82";
                     ScreenHost.Field<RadButton>(edit, "btnSave").PerformClick();
                 }
+                Assert.Equal("Value '600/82' is not valid for 'Blood Pressure'\r\nValue should be from 10 to 500", outOfRange);
                 Assert.Equal("130/82|130/82", ObjectsDatabase.Scalar("SELECT r.VitalResult1 || '|' || v.RawResult FROM tblTreatmentResult r JOIN tblPatientVitalResult v ON v.TreatmentResultGUID = r.GUID"));
                 // The order made PRN: its dose's View / Edit shows no scheduled time (a PRN result holds 12/31/9999, which it showed).
                 ObjectsDatabase.Exec("UPDATE tblTreatment SET PRN = 'Y'");

@@ -44,6 +44,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
         private TreatmentInfo _treatmentInfo;
         private Treatment _treatment;
         private TreatmentResult _result;
+        private string[] _vitalNames = new string[0];
         private IList<MissedMedInfo> _missedMeds;
         private bool _preventInsert;
         private TableLayoutPanel tlpMain;
@@ -259,7 +260,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             txtReason.Text = string.Empty;
             lblSchedTime.Text = result == null ? "Scheduled:" : "Scheduled: " + result.ScheduledTime.ToString("g");
 
-            var names = (result?.VitalNames ?? VitalNamesOf(_treatment)).Where(n => !string.IsNullOrEmpty(n)).ToArray();
+            var names = _vitalNames = (result?.VitalNames ?? VitalNamesOf(_treatment)).Where(n => !string.IsNullOrEmpty(n)).ToArray();
             ctlVitals.DisplayVitalResultsData(names, result?.VitalSigns, null, LayoutOrientation.Horizontal);
             ctlVitals.Visible = names.Length > 0;
         }
@@ -294,6 +295,17 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             {
                 MessageBoxOK.ShowMessageBox("Invalid Entry", "Incorrect entry for " + invalidVital, ParentForm, MessageBoxIcon.Exclamation);
                 return;
+            }
+
+            // Each reading within its vital's range, as the pass takes it (the panel leaves ranges to the provider).
+            for (var i = 0; ctlVitals.Visible && i < _vitalNames.Length; i++)
+            {
+                string value = ctlVitals.VitalValues[i], message;
+                if (!ClientVitalSignsProvider.Instance.ValidateVitalSigns(_vitalNames[i], value, out message))
+                {
+                    MessageBoxOK.ShowMessageBox("Invalid Entry", "Value '" + value + "' is not valid for '" + _vitalNames[i] + "'\r\n" + message, ParentForm, MessageBoxIcon.Exclamation);
+                    return;
+                }
             }
 
             if (dtpAdministered.Value > DateTime.Now)
