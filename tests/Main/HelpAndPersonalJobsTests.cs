@@ -104,7 +104,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void ChangePinSetsThePin()
         {
-            Assert.Equal(";OK;Success;True", Run(r => r.ChangePin()));
+            Assert.Equal(";OK;Success;True;Before logging in offline with Access Medication", Run(r => r.ChangePin()));
         }
 
         [Fact]
@@ -389,9 +389,43 @@ namespace GalsaNex.Tests.Main
                         ScreenHost.Field<TextBox>(pin, "txtConfirmPin").Text = "24682468";
                         All(dialog).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
                     });
-                    return cut + ";" + shown + ";" + (ObjectsDatabase.Scalar("SELECT PinHash IS NOT NULL FROM Users WHERE Username = 'nurse'") == "1");
+                    return cut + ";" + shown + ";" + (ObjectsDatabase.Scalar("SELECT PinHash IS NOT NULL FROM Users WHERE Username = 'nurse'") == "1")
+                        + ";" + SignInWithPin();
                 }
             });
+
+            /// <summary>The sign-in offline (no application server) by the PIN: it finds no PIN for 'nurse' (its lookup takes a
+            /// workspace name or an e-mail address) and says so in its own box, not an Application Error.</summary>
+            static string SignInWithPin()
+            {
+                using (var login = new DortaRex.GalsaNex.Controls.Forms.AccessLoginDialog())
+                {
+                    login.Show();
+                    var next = ScreenHost.Field<Button>(login, "btnNext");
+                    ScreenHost.Field<TextBox>(login, "txtUsername").Text = "nurse";
+                    next.PerformClick();
+                    var pin = ScreenHost.Field<TextBox>(login, "txtOfflinePin");
+                    for (int i = 0; i < 300 && !pin.Visible; i++) ScreenHost.Pump(50);
+                    pin.Text = "24682468";
+                    string said = null;
+                    using (var closer = new Timer { Interval = 100 })
+                    {
+                        // Each box is modal, so it is read and closed from a timer.
+                        closer.Tick += (sender, e) =>
+                        {
+                            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && (f is ExceptionDialog || f.GetType().Name == "MessageBoxForm"));
+                            if (box == null) return;
+                            said = box is ExceptionDialog ? "Application Error"
+                                : (box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box) as string).Substring(0, 48);
+                            box.Close();
+                        };
+                        closer.Start();
+                        next.PerformClick();
+                        for (int i = 0; i < 300 && said == null; i++) ScreenHost.Pump(50);
+                    }
+                    return said;
+                }
+            }
 
             /// <summary>Utilities > Export Data to File (residents, then orders, as its Export writes the chosen file) and Export to RxPertise.</summary>
             public string Exports() => SignedIn(Admin, Password, () =>

@@ -939,7 +939,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
             }
             catch (Exception ex)
             {
-                if (ex.InnerException?.InnerException != null && ex.InnerException.InnerException.Message.Contains("EMPTY PIN") == true)
+                // The user's error is the innermost one: this build's in-process data portal throws it as it is, where the
+                // product's nested it twice.
+                if (ex.GetBaseException().Message.Contains("EMPTY PIN"))
                 {
                     e.Result = "Before logging in offline with Access Medication Management, you need to create an offline PIN within the admin user area of Access Medication Management";
                 }
