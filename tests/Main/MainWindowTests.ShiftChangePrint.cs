@@ -36,52 +36,67 @@ namespace GalsaNex.Tests.Main
         /// <summary>Shift Change counted and signed, then its History > Print on the print server stand-in's printer: the page it got.</summary>
         private static Bitmap PrintShiftChangeHistory()
         {
+            return PrintedPage(() => Run((screen, trace) =>
+            {
+                string menu = null;
+                ReconcileShiftChange(screen);
+
+                ((MainForm)screen.Window).ShowShiftChange();
+                ScreenHost.Answer<ShiftChangeHistoryDialog>(dialog =>
+                {
+                    using (PrintDialogAnswered())
+                    {
+                        // Print pressed on its arrow (its menu, Export to CSV, and no print: the stand-in raised no arrow press,
+                        // so each press printed), then on its face.
+                        var button = ScreenHost.Field<DortaRex.GalsaNex.Controls.Simple.PrintExportButton>(dialog, "btnPrint");
+                        foreach (int x in new[] { button.Width - 6, 6 })
+                        {
+                            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0) });
+                            button.PerformClick();
+                            menu = menu ?? button.IsPopupOpen + " " + string.Join(",", ScreenHost.Field<ContextMenuStrip>(button.DropDownButtonElement.DropDownMenu, "strip").Items.Cast<ToolStripItem>().Select(i => i.Text));
+                            button.HideDropDown();
+                        }
+                    }
+                    dialog.Close();
+                });
+                ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnHistory").PerformClick();
+                Assert.Equal("True Export to CSV", menu);
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
+        /// <summary>Mono's print dialog (its form is CommonDialog's DialogForm) answered OK, with its printer, while the timer lives.</summary>
+        private static Timer PrintDialogAnswered()
+        {
+            var watch = new Timer { Interval = 100 };
+            watch.Tick += (s, e) =>
+            {
+                var print = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                if (print == null) return;
+                AdminSettingsTests.Runner.All(print).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            };
+            watch.Start();
+            return watch;
+        }
+
+        /// <summary>
+        /// The one page the test prints (run in a domain of its own over the first data) on the print server stand-in's printer,
+        /// rendered by Ghostscript at 100 dots an inch: a dot a page unit (1/100 inch).
+        /// </summary>
+        private static Bitmap PrintedPage(Action test)
+        {
             int port = GalsaNex.Tests.Providers.ProviderTestHost.FreePort();
             using (var printer = new PrintServer.PrintServer(Path.Combine(Path.GetTempPath(), "printed-" + Guid.NewGuid().ToString("N")), port))
             {
                 Environment.SetEnvironmentVariable("CUPS_SERVER", "127.0.0.1:" + port);
                 try
                 {
-                    ObjectsDatabase.Run(() => Run((screen, trace) =>
-                    {
-                        string menu = null;
-                        ReconcileShiftChange(screen);
-
-                        ((MainForm)screen.Window).ShowShiftChange();
-                        ScreenHost.Answer<ShiftChangeHistoryDialog>(dialog =>
-                        {
-                            // Mono's print dialog (its form is CommonDialog's DialogForm) answered OK, with its printer.
-                            var watch = new Timer { Interval = 100 };
-                            watch.Tick += (s, e) =>
-                            {
-                                var print = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
-                                if (print == null) return;
-                                AdminSettingsTests.Runner.All(print).OfType<Button>().First(b => b.Text == "OK").PerformClick();
-                            };
-                            watch.Start();
-                            // Print pressed on its arrow (its menu, Export to CSV, and no print: the stand-in raised no arrow press,
-                            // so each press printed), then on its face.
-                            var button = ScreenHost.Field<DortaRex.GalsaNex.Controls.Simple.PrintExportButton>(dialog, "btnPrint");
-                            foreach (int x in new[] { button.Width - 6, 6 })
-                            {
-                                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, 5, 0) });
-                                button.PerformClick();
-                                menu = menu ?? button.IsPopupOpen + " " + string.Join(",", ScreenHost.Field<ContextMenuStrip>(button.DropDownButtonElement.DropDownMenu, "strip").Items.Cast<ToolStripItem>().Select(i => i.Text));
-                                button.HideDropDown();
-                            }
-                            watch.Dispose();
-                            dialog.Close();
-                        });
-                        ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnHistory").PerformClick();
-                        Assert.Equal("True Export to CSV", menu);
-                        Assert.Empty(screen.Errors);
-                    }));
+                    ObjectsDatabase.Run(test);
                 }
                 finally
                 {
                     Environment.SetEnvironmentVariable("CUPS_SERVER", null);
                 }
-                // The page rendered by Ghostscript, at 100 dots an inch: a dot a page unit (1/100 inch).
                 string page = printer.Printed.Single() + ".png";
                 var gs = new ProcessStartInfo("gs", "-q -dSAFER -dBATCH -dNOPAUSE -sDEVICE=pnggray -r100 -sOutputFile=" + page + " " + printer.Printed[0]) { UseShellExecute = false };
                 Process.Start(gs).WaitForExit();

@@ -112,5 +112,33 @@ namespace GalsaNex.Tests.Main
                 Assert.Empty(screen.Errors);
             }));
         }
+
+        /// <summary>
+        /// History > Graph > Print: the chart's page is headed by the resident's name and the period, below the top margin, and
+        /// the chart stands inside the side margins (Mono's page settings give no printable area, whose twentieth the margins are:
+        /// with none, the name stood above the page and the chart ran to its edges).
+        /// </summary>
+        [Fact]
+        public void VitalChartPrintoutIsHeadedByTheResident()
+        {
+            using (var page = PrintedPage(() => Run((screen, trace) =>
+            {
+                var row = AdaVitals(screen);
+                ScreenHost.Answer<PatientVitalHistoryDialog>(history =>
+                {
+                    ScreenHost.Field<RadPageView>(history, "tabHistory").SelectedPage = ScreenHost.Field<RadPageViewPage>(history, "tabGraph");
+                    using (PrintDialogAnswered())
+                        ScreenHost.Field<DortaRex.GalsaNex.Controls.Simple.PrintExportButton>(history, "btnPrint").PerformClick();
+                    history.Close();
+                });
+                ((RadButton)row.GetControlFromPosition(5, 0)).PerformClick();
+                Assert.Empty(screen.Errors);
+            })))
+            {
+                var head = Ink(page, new Rectangle(0, 0, page.Width, 70));
+                var chart = Ink(page, new Rectangle(0, 80, page.Width, 400));
+                Assert.Equal("True True True", (head.Top >= 20) + " " + (head.Height > 30) + " " + (chart.Left >= 40 && chart.Right <= page.Width - 40));
+            }
+        }
     }
 }

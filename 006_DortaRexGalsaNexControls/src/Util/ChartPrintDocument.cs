@@ -19,8 +19,9 @@ namespace DortaRex.GalsaNex.Controls.Util
         protected override void OnBeginPrint(PrintEventArgs e)
         {
             // Margins become one twentieth of the printable width on every side, replacing the 50
-            // set in PrintChart; a width of 800 gives 40.
-            int margin = (int)(DefaultPageSettings.PrintableArea.Width / 20);
+            // set in PrintChart; a width of 800 gives 40. Mono's page settings give no printable area (an
+            // empty one, so no margin: the title stood above the page): the paper's width stands for it there.
+            int margin = (int)((DefaultPageSettings.PrintableArea.IsEmpty ? DefaultPageSettings.PaperSize.Width : DefaultPageSettings.PrintableArea.Width) / 20);
             DefaultPageSettings.Margins = new Margins(margin, margin, margin, margin);
             base.OnBeginPrint(e);
         }
