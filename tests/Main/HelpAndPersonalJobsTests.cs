@@ -117,7 +117,8 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// The message sent, read by the nurse and printed (its Print, the print dialog's OK) on the print server stand-in's printer:
         /// the page, rendered at a dot a page unit, holds its From, Sent, To and Subject rows (each text was clipped to its measured
-        /// rectangle, which Mono's printer graphics placed at another scale than the text: only the top of the From row was inked).
+        /// rectangle, which Mono's printer graphics placed at another scale than the text: only the top of the From row was inked),
+        /// inside its margins (Mono's page settings give no printable area, whose twentieth they are: the text ran to the edges).
         /// </summary>
         [Fact]
         public void MessageToTheNurseIsSentAndRead()
@@ -147,9 +148,12 @@ namespace GalsaNex.Tests.Main
                 using (var png = new Bitmap(new MemoryStream(File.ReadAllBytes(page))))
                 {
                     Directory.Delete(Path.GetDirectoryName(page), true);
-                    // The four labels, below the title's rule, and the Subject row's value.
-                    Assert.InRange(MainWindowTests.Ink(png, new Rectangle(0, 28, 110, 70)).Height, 50, 70);
-                    Assert.False(MainWindowTests.Ink(png, new Rectangle(110, 74, 400, 16)).IsEmpty);
+                    // The title below the top margin, the four labels (below the title's rule) at the left margin, and the
+                    // Subject row's value.
+                    var title = MainWindowTests.Ink(png, new Rectangle(0, 0, 850, 60));
+                    var labels = MainWindowTests.Ink(png, new Rectangle(0, 66, 150, 80));
+                    Assert.Equal("True True", (title.Top >= 40 && labels.Left >= 40) + " " + (labels.Height >= 50 && labels.Height <= 70));
+                    Assert.False(MainWindowTests.Ink(png, new Rectangle(150, 116, 400, 16)).IsEmpty);
                 }
             }
         }

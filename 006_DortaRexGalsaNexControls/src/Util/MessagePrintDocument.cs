@@ -29,8 +29,9 @@ namespace DortaRex.GalsaNex.Controls.Util
         protected override void OnBeginPrint(PrintEventArgs e)
         {
             // One margin, a twentieth of the printable width, is used on all four sides. For
-            // example, a width of 800 gives 40.
-            int margin = (int)DefaultPageSettings.PrintableArea.Width / 20;
+            // example, a width of 800 gives 40. Mono's page settings give no printable area (an empty one,
+            // so no margin: the text ran to the page's edges): the paper's width stands for it there.
+            int margin = (int)(DefaultPageSettings.PrintableArea.IsEmpty ? DefaultPageSettings.PaperSize.Width : DefaultPageSettings.PrintableArea.Width) / 20;
             DefaultPageSettings.Margins = new Margins(margin, margin, margin, margin);
 
             // A new print run must start again at the first body line and page 1.
