@@ -140,5 +140,37 @@ namespace GalsaNex.Tests.Main
                 Assert.Equal("True True True", (head.Top >= 20) + " " + (head.Height > 30) + " " + (chart.Left >= 40 && chart.Right <= page.Width - 40));
             }
         }
+
+        /// <summary>
+        /// History > Print of a reading with a long note: the note's last line stands above the row's rule (Mono measures a
+        /// string's lines a little closer than its outline's, and the row took the measured height: the eighth line was struck
+        /// through by the rule).
+        /// </summary>
+        [Fact]
+        public void VitalHistoryPrintoutHoldsALongNoteInItsRow()
+        {
+            using (var page = PrintedPage(() => Run((screen, trace) =>
+            {
+                var row = AdaVitals(screen);
+                ObjectsDatabase.Exec("INSERT INTO tblPatientVitalResult (GUID, PatientGUID, VitalCode, RawResult, NumericResult1, NumericResult2, ContactGUID, "
+                    + "RecordedDateTime, Note, IsModified) VALUES (@p0, @p1, 'BP', '128/84', 128, 84, '8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03', @p2, @p3, 0)",
+                    System.Guid.NewGuid(), Ada, System.DateTime.Now.AddHours(-1), "Taken after lunch, sitting in her chair by the window; she said her head "
+                    + "ached a little and asked for a glass of water before the second reading, which was the same");
+                ScreenHost.Answer<PatientVitalHistoryDialog>(history =>
+                {
+                    using (PrintDialogAnswered())
+                        ScreenHost.Field<DortaRex.GalsaNex.Controls.Simple.PrintExportButton>(history, "btnPrint").PerformClick();
+                    history.Close();
+                });
+                ((RadButton)row.GetControlFromPosition(5, 0)).PerformClick();
+                Assert.Empty(screen.Errors);
+            })))
+            {
+                // The row's rule (grey, below the header's black one; drawn over the text), and the note's column, the last: no
+                // black on it or just below it.
+                int rule = Enumerable.Range(120, 400).First(y => page.GetPixel(60, y).R > 100 && page.GetPixel(60, y).R < 200);
+                Assert.Equal(Rectangle.Empty, Ink(page, new Rectangle(650, rule, 150, 6)));
+            }
+        }
     }
 }

@@ -387,8 +387,17 @@ namespace DortaRex.GalsaNex.Controls.Util
 
             var pt = PointF.Add(location, corr);
             var rcText = new RectangleF(pt, dim);
-            // The text is a path, placed as the lines are (PrintUtils.FillText); it wraps at maxWidth as measured.
-            PrintUtils.FillText(pGraphics, sText, pFont, new RectangleF(pt, new SizeF(maxWidth, 0)), StringFormat.GenericDefault);
+            // The text is a path (PrintUtils.FillText), a line at a time, in the lines and at the line height measured: Mono measures
+            // a string's lines a little closer (and narrower) than its outline's, so the path's own lines ran past the row's rule.
+            var lines = new List<string>();
+            using (var lineFormat = new StringFormat(StringFormatFlags.LineLimit))
+                for (int fitted, filled, rest = 0; rest < sText.Length; rest += Math.Max(1, fitted))
+                {
+                    pGraphics.MeasureString(sText.Substring(rest), pFont, new SizeF((int)maxWidth, pFont.GetHeight(pGraphics) * 1.5f), lineFormat, out fitted, out filled);
+                    lines.Add(sText.Substring(rest, Math.Max(1, fitted)).TrimEnd());
+                }
+            for (int i = 0; i < lines.Count; i++)
+                PrintUtils.FillText(pGraphics, lines[i], pFont, new RectangleF(pt.X, pt.Y + i * dim.Height / lines.Count, maxWidth, 0), new StringFormat(StringFormatFlags.NoWrap));
 
             return Rectangle.Round(rcText);
         }
