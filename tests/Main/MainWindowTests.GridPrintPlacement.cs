@@ -9,7 +9,8 @@ namespace GalsaNex.Tests.Main
         /// Shift Change > History > Print: the page's text lands where its lines do (from 50 to 800, the margins): the title
         /// centred over them, the last column's header (Witness) at its column (625), the footer's "Page 1" centred and its
         /// "Printed ..." at the right margin (Mono's printer graphics drew a string in points, 1.39 times as far out as the
-        /// lines, so the title stood right of centre and the last column and the footer fell off the page).
+        /// lines, so the title stood right of centre and the last column and the footer fell off the page; then its outline, at
+        /// 100 dots an inch, stood wider than Mono measures a string, at 96, and the footer's "Printed ..." 4 dots past the margin).
         /// </summary>
         [Fact]
         public void GridPrintoutTextLandsWhereItsLinesDo()
@@ -21,7 +22,7 @@ namespace GalsaNex.Tests.Main
                 Assert.InRange(Ink(page, new Rectangle(600, 85, 250, 15)).Left, 624, 630);
                 var pageNo = Ink(page, new Rectangle(300, 1031, 250, 20));
                 Assert.InRange(pageNo.Left + pageNo.Width / 2, 420, 430);
-                Assert.InRange(Ink(page, new Rectangle(550, 1031, 300, 20)).Right, 795, 808);
+                Assert.InRange(Ink(page, new Rectangle(550, 1031, 300, 20)).Right, 795, 800);
             }
         }
 

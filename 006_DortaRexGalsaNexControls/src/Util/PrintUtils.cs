@@ -101,8 +101,8 @@ namespace DortaRex.GalsaNex.Controls.Util
             // Bottom.
             Rectangle layoutRect = new Rectangle(new Point((int)point2.X, (int)point2.Y), new Size((int)size.Width, (int)size.Height));
 
-            // Drawn as a path (FillText: the string drawn was clipped to this rectangle). Its lines are those wrapped above: Mono
-            // measures a string a little narrower than its outline, which is not wrapped again.
+            // Drawn as a path (FillText: the string drawn was clipped to this rectangle). Its lines are those wrapped above, not
+            // wrapped again at the outline's widths.
             format.FormatFlags |= StringFormatFlags.NoWrap;
             FillText(pGraphics, sText, pFont, new RectangleF(layoutRect.X, layoutRect.Y, layoutRect.Width, 0), format);
             return layoutRect;
@@ -110,14 +110,15 @@ namespace DortaRex.GalsaNex.Controls.Util
 
         /// <summary>
         /// The text as a path, placed and sized (its em in page units) as measured: Mono's printer graphics draws a string in
-        /// points, not its 1/100 inch. Black fills it as a clip: Mono's FillPath also strokes a path a point wide, which blots
-        /// small type. A layout of no height cuts no line.
+        /// points, not its 1/100 inch, and measures it at the screen's 96 dots an inch (a line of 8 points is 12.42 hundredths,
+        /// GetHeight(96), not 12.93), so the path takes that size: wider, it ran into the next column. Black fills it as a clip:
+        /// Mono's FillPath also strokes a path a point wide, which blots small type. A layout of no height cuts no line.
         /// </summary>
         internal static void FillText(Graphics pGraphics, string sText, Font pFont, RectangleF layout, StringFormat format)
         {
             using (var path = new GraphicsPath())
             {
-                path.AddString(sText, pFont.FontFamily, (int)pFont.Style, pFont.GetHeight(pGraphics) * pFont.FontFamily.GetEmHeight(pFont.Style) / pFont.FontFamily.GetLineSpacing(pFont.Style), layout, format);
+                path.AddString(sText, pFont.FontFamily, (int)pFont.Style, pFont.GetHeight(96f) * pFont.FontFamily.GetEmHeight(pFont.Style) / pFont.FontFamily.GetLineSpacing(pFont.Style), layout, format);
                 var state = pGraphics.Save();
                 pGraphics.SetClip(path, CombineMode.Intersect);
                 pGraphics.FillRectangle(Brushes.Black, path.GetBounds());

@@ -387,8 +387,8 @@ namespace DortaRex.GalsaNex.Controls.Util
 
             var pt = PointF.Add(location, corr);
             var rcText = new RectangleF(pt, dim);
-            // The text is a path (PrintUtils.FillText), a line at a time, in the lines and at the line height measured: Mono measures
-            // a string's lines a little closer (and narrower) than its outline's, so the path's own lines ran past the row's rule.
+            // The text is a path (PrintUtils.FillText), a line at a time, in the lines and at the line height measured: the path's
+            // own wrap and line spacing are its outline's, which ran past the row's rule.
             var lines = new List<string>();
             using (var lineFormat = new StringFormat(StringFormatFlags.LineLimit))
                 for (int fitted, filled, rest = 0; rest < sText.Length; rest += Math.Max(1, fitted))
