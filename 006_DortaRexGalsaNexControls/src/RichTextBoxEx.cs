@@ -86,7 +86,9 @@ namespace DortaRex.GalsaNex.Controls
             {
                 int fitted, lines;
                 e.Graphics.MeasureString(text, Font, area.Size, format, out fitted, out lines);
-                e.Graphics.DrawString(text.Substring(0, fitted), Font, new SolidBrush(ForeColor), area, format);
+                // Drawn as a path (Util.PrintUtils.FillText): Mono's printer graphics draws a string in points, not its 1/100 inch,
+                // so the text began a third of the margin too far in and its long lines were cut at the right margin.
+                Util.PrintUtils.FillText(e.Graphics, text.Substring(0, fitted), Font, new RectangleF(area.Location, new SizeF(area.Width, 0)), format);
                 return charFrom + Math.Max(1, fitted);
             }
         }

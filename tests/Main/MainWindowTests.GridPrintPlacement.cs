@@ -26,6 +26,31 @@ namespace GalsaNex.Tests.Main
             }
         }
 
+        /// <summary>
+        /// Drug Information's Print (its text printed page by page by RichTextBoxEx.Print): the text starts at the page's margin
+        /// and wraps inside it (drawn as a string, Mono's printer graphics placed and sized it in points: it began at 139 and a
+        /// label warning was cut at the right margin).
+        /// </summary>
+        [Fact]
+        public void DrugInformationPrintoutStandsInItsMargins()
+        {
+            using (var page = PrintedPage(() =>
+            {
+                using (var text = new DortaRex.GalsaNex.Controls.RichTextBoxEx { Font = new Font("Segoe UI", 9.75f) })
+                using (var document = new System.Drawing.Printing.PrintDocument())
+                {
+                    text.Text = "LABEL WARNINGS:\nDo not use salt substitutes containing potassium without asking your doctor or pharmacist first, "
+                        + "and tell them of any other medicines you take.";
+                    document.PrintPage += (s, e) => text.Print(0, text.TextLength, e, new System.Windows.Forms.Padding(0));
+                    document.Print();
+                }
+            }))
+            {
+                var ink = Ink(page, new Rectangle(0, 0, page.Width, 300));
+                Assert.Equal("True True", (ink.Left >= 98 && ink.Left <= 104) + " " + (ink.Right <= 752 && ink.Height > 40));
+            }
+        }
+
         /// <summary>The bounds of the page's ink (its dark dots) in an area of it.</summary>
         internal static Rectangle Ink(Bitmap page, Rectangle area)
         {
