@@ -785,6 +785,11 @@ namespace GalsaNex.Tests.Main
                 }
                 Assert.Equal(2, printer.Printed.Count);
                 Assert.StartsWith("%!PS", File.ReadAllText(printer.Printed[0]));
+                // The MAR's page, rendered at a dot a page unit: its text from the left margin (drawn as a string, at 139).
+                string page = printer.Printed[0] + ".png";
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("gs", "-q -dSAFER -dBATCH -dNOPAUSE -sDEVICE=pnggray -r100 -sOutputFile=" + page + " " + printer.Printed[0]) { UseShellExecute = false }).WaitForExit();
+                using (var png = new System.Drawing.Bitmap(new MemoryStream(File.ReadAllBytes(page))))
+                    Assert.InRange(Ink(png, new System.Drawing.Rectangle(0, 0, png.Width, 400)).Left, 98, 104);
                 Directory.Delete(Path.GetDirectoryName(printer.Printed[0]), true);
             }
         }

@@ -121,7 +121,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
                             int fitted, lines;
                             var rest = text.Substring(printed);
                             e.Graphics.MeasureString(rest, Font, e.MarginBounds.Size, format, out fitted, out lines);
-                            e.Graphics.DrawString(rest.Substring(0, fitted), Font, Brushes.Black, e.MarginBounds, format);
+                            // Drawn as a path (Util.PrintUtils.FillText): Mono's printer graphics draws a string in points, not its
+                            // 1/100 inch, so the text began a third of the margin too far in and what was measured to fit was cut.
+                            Util.PrintUtils.FillText(e.Graphics, rest.Substring(0, fitted), Font, new RectangleF(e.MarginBounds.Location, new SizeF(e.MarginBounds.Width, 0)), format);
                             printed += Math.Max(1, fitted);
                             e.HasMorePages = printed < text.Length;
                         }
