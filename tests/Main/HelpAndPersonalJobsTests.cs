@@ -154,6 +154,8 @@ namespace GalsaNex.Tests.Main
                     var labels = MainWindowTests.Ink(png, new Rectangle(0, 66, 150, 80));
                     Assert.Equal("True True", (title.Top >= 40 && labels.Left >= 40) + " " + (labels.Height >= 50 && labels.Height <= 70));
                     Assert.False(MainWindowTests.Ink(png, new Rectangle(150, 116, 400, 16)).IsEmpty);
+                    // The body from the left margin too (drawn as a string, it began at 61).
+                    Assert.InRange(MainWindowTests.Ink(png, new Rectangle(0, 150, 850, 150)).Left, 40, 46);
                 }
             }
         }

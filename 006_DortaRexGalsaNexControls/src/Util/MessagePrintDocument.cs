@@ -134,7 +134,9 @@ namespace DortaRex.GalsaNex.Controls.Util
                 {
                     // If the body fits, it is drawn whole with its blank lines kept, and no paging
                     // state is used.
-                    e.Graphics.DrawString(_message.MessageText, fontBody, Brushes.Black, layoutRect);
+                    // Drawn as a path (PrintUtils.FillText), as the rows above: Mono's printer graphics draws a string in
+                    // points, not its 1/100 inch, so the body began a third of the margin too far in and ran past the right one.
+                    PrintUtils.FillText(e.Graphics, _message.MessageText, fontBody, new RectangleF(layoutRect.Location, new SizeF(layoutRect.Width, 0)), StringFormat.GenericDefault);
                     e.HasMorePages = false;
                 }
                 else
@@ -184,7 +186,7 @@ namespace DortaRex.GalsaNex.Controls.Util
             // Takes back the line that pushed past pageHeight, but never goes below one line.
             // Otherwise an over-tall line would repeat forever.
             if ((layoutArea.Height > pageHeight) && (totalLines > 1)) totalLines--;
-            graph.DrawString(String.Join("\r\n", _allLines, _currentLinePos, totalLines), fontToUse, Brushes.Black, layoutRect);
+            PrintUtils.FillText(graph, String.Join("\r\n", _allLines, _currentLinePos, totalLines), fontToUse, new RectangleF(layoutRect.Location, new SizeF(layoutRect.Width, 0)), StringFormat.GenericDefault);
             _currentLinePos += totalLines;
         }
     }
