@@ -51,6 +51,11 @@ namespace GalsaNex.Tests.Main
                 }
                 // The PDF's and the text's Print... reached the print server stand-in's printer.
                 Assert.Equal(2, printer.Printed.Count());
+                // The text's page, rendered at a dot a page unit: its text from the left margin, 50 (drawn as a string, at 71).
+                string page = printer.Printed.Last() + ".png";
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("gs", "-q -dSAFER -dBATCH -dNOPAUSE -sDEVICE=pnggray -r100 -sOutputFile=" + page + " " + printer.Printed.Last()) { UseShellExecute = false }).WaitForExit();
+                using (var png = new System.Drawing.Bitmap(new MemoryStream(File.ReadAllBytes(page))))
+                    Assert.InRange(MainWindowTests.Ink(png, new System.Drawing.Rectangle(0, 0, png.Width, 400)).Left, 48, 54);
                 Directory.Delete(Path.GetDirectoryName(printer.Printed.First()), true);
             }
         }

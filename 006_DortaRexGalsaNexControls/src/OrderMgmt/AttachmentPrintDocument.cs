@@ -168,13 +168,15 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 			int copied;
 			int lines;
 
-			// Measured with the same size and format as the DrawString below, so copied matches
+			// Measured with the same size and format as the text drawn below, so copied matches
 			// the characters that actually fit on this page.
 			e.Graphics.MeasureString(this._currentPrintText, this.PRINT_FONT, 
 				printed_margin_area.Size, StringFormat.GenericTypographic, out copied, out lines);
 
-			e.Graphics.DrawString(this._currentPrintText, this.PRINT_FONT, Brushes.Black, 
-				printed_margin_area, StringFormat.GenericTypographic);
+			// Drawn as a path (Util.PrintUtils.FillText), the part that fits: Mono's printer graphics draws a string in points,
+			// not its 1/100 inch, so the text began a third of the margin too far in and was cut at the right margin.
+			Util.PrintUtils.FillText(e.Graphics, this._currentPrintText.Substring(0, copied), this.PRINT_FONT,
+				new RectangleF(printed_margin_area.Location, new SizeF(printed_margin_area.Width, 0)), StringFormat.GenericTypographic);
 
 			// Drops the characters already printed, so the next page continues where this one
 			// stopped.
