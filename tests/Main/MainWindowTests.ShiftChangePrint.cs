@@ -91,7 +91,13 @@ namespace GalsaNex.Tests.Main
                 Environment.SetEnvironmentVariable("CUPS_SERVER", "127.0.0.1:" + port);
                 try
                 {
-                    ObjectsDatabase.Run(test);
+                    // On a thread of its own: libcups keeps, a thread, the print server it reached first (another test's).
+                    Exception failure = null;
+                    var thread = new System.Threading.Thread(() => { try { ObjectsDatabase.Run(test); } catch (Exception ex) { failure = ex; } });
+                    thread.SetApartmentState(System.Threading.ApartmentState.STA);
+                    thread.Start();
+                    thread.Join();
+                    if (failure != null) throw failure;
                 }
                 finally
                 {
