@@ -9,7 +9,8 @@ namespace GalsaNex.Tests.Main
         /// Shift Change > History > Print: the page's text lands where its lines do (from 50 to 800, the margins): the title
         /// centred over them, the last column's header (Witness) at its column (625), the footer's "Page 1" centred and its
         /// "Printed ..." at the right margin (Mono's printer graphics drew a string in points, 1.39 times as far out as the
-        /// lines, so the title stood right of centre and the last column and the footer fell off the page).
+        /// lines, so the title stood right of centre and the last column and the footer fell off the page; then its outline, at
+        /// 100 dots an inch, stood wider than Mono measures a string, at 96, and the footer's "Printed ..." 4 dots past the margin).
         /// </summary>
         [Fact]
         public void GridPrintoutTextLandsWhereItsLinesDo()
@@ -21,7 +22,32 @@ namespace GalsaNex.Tests.Main
                 Assert.InRange(Ink(page, new Rectangle(600, 85, 250, 15)).Left, 624, 630);
                 var pageNo = Ink(page, new Rectangle(300, 1031, 250, 20));
                 Assert.InRange(pageNo.Left + pageNo.Width / 2, 420, 430);
-                Assert.InRange(Ink(page, new Rectangle(550, 1031, 300, 20)).Right, 795, 808);
+                Assert.InRange(Ink(page, new Rectangle(550, 1031, 300, 20)).Right, 795, 800);
+            }
+        }
+
+        /// <summary>
+        /// Drug Information's Print (its text printed page by page by RichTextBoxEx.Print): the text starts at the page's margin
+        /// and wraps inside it (drawn as a string, Mono's printer graphics placed and sized it in points: it began at 139 and a
+        /// label warning was cut at the right margin).
+        /// </summary>
+        [Fact]
+        public void DrugInformationPrintoutStandsInItsMargins()
+        {
+            using (var page = PrintedPage(() =>
+            {
+                using (var text = new DortaRex.GalsaNex.Controls.RichTextBoxEx { Font = new Font("Segoe UI", 9.75f) })
+                using (var document = new System.Drawing.Printing.PrintDocument())
+                {
+                    text.Text = "LABEL WARNINGS:\nDo not use salt substitutes containing potassium without asking your doctor or pharmacist first, "
+                        + "and tell them of any other medicines you take.";
+                    document.PrintPage += (s, e) => text.Print(0, text.TextLength, e, new System.Windows.Forms.Padding(0));
+                    document.Print();
+                }
+            }))
+            {
+                var ink = Ink(page, new Rectangle(0, 0, page.Width, 300));
+                Assert.Equal("True True", (ink.Left >= 98 && ink.Left <= 104) + " " + (ink.Right <= 752 && ink.Height > 40));
             }
         }
 
