@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Drawing;
 using Xunit;
 
@@ -48,6 +49,32 @@ namespace GalsaNex.Tests.Main
             {
                 var ink = Ink(page, new Rectangle(0, 0, page.Width, 300));
                 Assert.Equal("True True", (ink.Left >= 98 && ink.Left <= 104) + " " + (ink.Right <= 752 && ink.Height > 40));
+            }
+        }
+
+        /// <summary>
+        /// A grouped grid's printout (Missed Meds, Exceptions, Change Log): the group's header starts at the left margin and is
+        /// ruled grey below (its level read 0: the header stood 20 dots left of the margin, with no rule).
+        /// </summary>
+        [Fact]
+        public void GroupedGridPrintoutHeadsEachGroupAtTheMargin()
+        {
+            using (var page = PrintedPage(() =>
+            {
+                using (var grid = new Telerik.WinControls.UI.RadGridView())
+                using (PrintDialogAnswered())
+                {
+                    DortaRex.GalsaNex.Controls.Util.RadGridViewHelper.AddGridTextColumn(grid, typeof(string), "Resident", "Resident", 150, true);
+                    DortaRex.GalsaNex.Controls.Util.RadGridViewHelper.AddGridTextColumn(grid, typeof(string), "Drug", "Drug", 300, true);
+                    grid.GroupDescriptors.Add(new Telerik.WinControls.Data.GroupDescriptor("Resident"));
+                    grid.DataSource = new[] { new { Resident = "Ada Resident", Drug = "Lisinopril 10 mg" } };
+                    DortaRex.GalsaNex.Controls.Util.RadGridViewHelper.PrintGrid(null, grid, "Missed Meds");
+                }
+            }))
+            {
+                var header = Ink(page, new Rectangle(0, 104, page.Width, 20));
+                bool ruled = Enumerable.Range(header.Bottom, 20).Any(y => page.GetPixel(400, y).R > 60 && page.GetPixel(400, y).R < 200);
+                Assert.Equal("True True", (header.Left >= 48) + " " + ruled);
             }
         }
 

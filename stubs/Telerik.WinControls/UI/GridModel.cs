@@ -763,6 +763,8 @@ namespace Telerik.WinControls.UI
 
         public string HeaderText { get; set; }
         public object GroupValue { get; }
+        /// <summary>A top group's level is 1 (its rows' 2), as a grouped printout's header takes it.</summary>
+        public override int HierarchyLevel => (Parent?.HierarchyLevel ?? 0) + 1;
 
         public override bool IsExpanded
         {

@@ -700,7 +700,7 @@ namespace Telerik.WinControls.UI
             using (var back = new SolidBrush(SystemColors.ControlLight)) e.Graphics.FillRectangle(back, bounds);
             using (var bold = new Font(Font, FontStyle.Bold))
             {
-                var sign = new string(' ', 2 * group.HierarchyLevel) + (group.IsExpanded ? "- " : "+ ");
+                var sign = new string(' ', 2 * (group.HierarchyLevel - 1)) + (group.IsExpanded ? "- " : "+ ");
                 var cell = GroupCell(group);
                 int x = TextRenderer.MeasureText(e.Graphics, sign, bold, bounds.Size).Width;
                 foreach (var check in cell.Children.OfType<RadToggleButtonElement>().Where(c => c.IsVisible))
