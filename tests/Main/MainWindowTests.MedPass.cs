@@ -466,7 +466,7 @@ namespace GalsaNex.Tests.Main
         /// A scanner's keys in the AM pass: Ada's scan ID opens her pass; there a code none of her doses has (another resident's
         /// medication) shows "Invalid bar code(s)" over the pass (under Mono its panel, whose window its placing made before the
         /// pass's window, stayed out of sight, and its place, read in that window's coordinates, widened the pass: a scroll bar
-        /// took Next out of view); her order's bar code then picks her dose.
+        /// took Next out of view); her order's bar code then picks her dose. Out of the facility, her greyed dose is not picked by a scan.
         /// </summary>
         [Fact]
         public void MedPassScanOfAnotherResidentsMedicationSaysSo()
@@ -489,6 +489,14 @@ namespace GalsaNex.Tests.Main
                     + " " + ((IntPtr)xplat.Invoke(null, new object[] { error.Handle, false }) == list.Handle) + " " + list.HorizontalScroll.Visible);
                 scan("LIS10ADA");
                 Assert.True(list.Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single(t => t.Visible).PickListItem.Picked);
+                // Out of the facility (on leave), her greyed dose is not picked by its scan, as by a click: the scan says so (it was picked, and stored given).
+                ObjectsDatabase.Exec("UPDATE tblPatient SET PresenceCode = 'OutOfFacility'");
+                main.ShowMedPass(slot, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, null, false);
+                scan("ADA001");
+                list = ScreenHost.Field<PickListItemButtonList>(ScreenHost.Field<Panel>(main, "ContentPanel").Controls.OfType<DortaRex.GalsaNex.UserControls.MedPass>().Single(), "pickListItemButtonList1");
+                scan("LIS10ADA");
+                Assert.Equal("False LIS10ADA (Lisinopril 10 mg tablet):  Cannot be selected", list.Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single(t => t.Visible).PickListItem.Picked
+                    + " " + ScreenHost.Field<Label>(ScreenHost.Field<BarcodeScanError>(list, "barcodeScanError1"), "lblErrorDetails").Text.Trim());
             }));
         }
 

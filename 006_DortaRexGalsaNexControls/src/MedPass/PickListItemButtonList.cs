@@ -754,7 +754,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
                         bool correctAdministerTime = !hdr.UsePreciseTime || btn.PickListItem.ScheduledDateTime == hdr.AdminTime;
                         bool correctDosage = !item.Dosage.HasValue || btn.PickListItem.Dosage == item.Dosage.Value;
 
-                        if (btn.PickListItem.CanBePicked && correctAdministerTime && correctDosage)
+                        // A greyed tile (her resident out of the facility) is not picked by a scan, as by a click.
+                        if (btn.IsEnabled && btn.PickListItem.CanBePicked && correctAdministerTime && correctDosage)
                         {
                             foundMatchingBarCode = true;
 
