@@ -32,6 +32,8 @@ namespace GalsaNex.Tests.Core
                 Assert.Equal("a-0", Scalar(conn, "SELECT TOP (1) Name +'-'+ CONVERT(nvarchar,ISNULL(Qty, 0)) FROM tblNote WITH (NOLOCK) ORDER BY Name"));
                 Assert.Equal(1L, Convert.ToInt64(Scalar(conn, "SELECT COUNT(*) FROM tblNote WHERE Made > DATEADD(day,-7,GETDATE())")));
                 Assert.Equal(2L, Convert.ToInt64(Scalar(conn, "SELECT COUNT(*) FROM dbo.tblNote WHERE Made < GETDATE()")));
+                // GETDATE() is the local time within DATEADD too (in a time zone east of UTC, an hour ahead read as before it).
+                Assert.Equal(1L, Convert.ToInt64(Scalar(conn, "SELECT DATEADD(hour, 1, GETDATE()) > GETDATE()")));
                 Scalar(conn, "DELETE dbo.tblNote WHERE Name = 'b'");
                 Assert.Equal(1L, Convert.ToInt64(Scalar(conn, "SELECT COUNT(*) FROM tblNote")));
                 Assert.Equal("a", Scalar(conn, "SELECT Name FROM tblNote WITH(NOLOCK)"));

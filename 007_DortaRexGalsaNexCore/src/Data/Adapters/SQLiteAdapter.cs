@@ -523,7 +523,7 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
         /// Pass in the starting position for method will evaluate, 
         /// and then the following values will be populated.
         /// OffsetParam=-12, DatePartParam=MONTH, DateValueParam=GETDATE()
-        /// NewStatement = "datetime('now','-12 months')";
+        /// NewStatement = "datetime('now','localtime','-12 months')";
         /// </summary>
         /// <param name="sqlStr"></param>
         /// <param name="startPos"></param>
@@ -574,9 +574,9 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
                 "SECOND", "seconds"
             };
 
-            // Only GETDATE() is mapped to 'now'; any other date expression is passed through as
-            // written.
-            string targetDateValue = DateValueParam.Replace("GETDATE()", "'now'");
+            // Only GETDATE() is mapped, to the local 'now' as GETDATE() alone; any other date expression
+            // is passed through as written.
+            string targetDateValue = DateValueParam.Replace("GETDATE()", "'now','localtime'");
 
             int intOffset = 0;
             // The offset must be an integer literal; a column or expression makes this return
@@ -594,7 +594,7 @@ namespace DortaRex.GalsaNex.Core.Data.Adapters
                 if (iMapping >= 0)
                 {
                     sqliteModifier = sqliteModifier + " " + fieldMapping[iMapping + 1];
-                    // For DATEADD(month,-12,GETDATE()) this builds datetime('now','-12 months').
+                    // For DATEADD(month,-12,GETDATE()) this builds datetime('now','localtime','-12 months').
                     NewStatement = "datetime(" + targetDateValue + ",'" + sqliteModifier + "')";
 
                     return true;
