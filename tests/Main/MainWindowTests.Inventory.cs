@@ -43,7 +43,8 @@ namespace GalsaNex.Tests.Main
                     + "INSERT INTO tblReportParameter VALUES ('5e6f7a8b-9c0d-4e1f-8a2b-3c4d5e6f7a04', '4d5e6f7a-8b9c-4d0e-9f1a-2b3c4d5e6f05', 'FONTSIZE', 'Font size', 'int', '9', 1)");
                 // A setting changed since sign-in (at another workstation) is shown as stored, and the save keeps it (the tabs showed
                 // the main window's copy of the facility, the save wrote it back: ShowNewFlagDays 3 to 7).
-                ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET ShowNewFlagDays = 3");
+                // StopShowingDcMedsDaysCount 0, as a facility added in 038 stores it (below its spinner's minimum: the screen did not open).
+                ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET ShowNewFlagDays = 3, StopShowingDcMedsDaysCount = 0");
                 ALCSettings settings = TurnOnInventoryTracking(screen);
                 Assert.Empty(screen.Errors);
                 // The first save, with only the Inventory and Contact Info tabs changed, logs no change of the facility's numbers that

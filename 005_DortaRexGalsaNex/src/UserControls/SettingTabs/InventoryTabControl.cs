@@ -70,7 +70,9 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
             grpInventoryTracking.Enabled = EnvironmentInfo.FeatureList.Inventory;
             chkIncludeDcMeds.IsChecked = alc.IncludeDcMedsInShiftChange;
             chkStopShowingAfter.IsChecked = alc.StopShowingDcMeds;
-            udStopShowingDCMedsDaysCount.Value = alc.StopShowingDcMedsDaysCount;
+            // As the disposition days below: the spinner's minimum is 1, and a facility added in 038 stores 0,
+            // which a NumericUpDown refuses, so it loads as 1.
+            udStopShowingDCMedsDaysCount.Value = Math.Max(1, alc.StopShowingDcMedsDaysCount);
 
             chkEnableStockInventory.Checked = alc.EnableStockInventory;
             pnlStockInventory.Visible = EnvironmentInfo.FeatureList.StockInventory; //Only show if stock inventory feature enabled
