@@ -104,6 +104,8 @@ namespace GalsaNexPharmacyAdmin
             mnuReports.Items.Clear();
             foreach (ReportInfo report in ReportList.Get(true, ReportList.ReportScope.Pharmacy))
             {
+                // Only the reports the user's roles allow, as 005's Reports menu lists them (ShowReport refuses the others).
+                if (!UserIdentity.LoggedInUser.IsReportAllowed(report)) continue;
                 var item = new RadMenuItem(report.Title, report) { ToolTipText = report.Description };
                 item.Click += (s, e) => ShowReport((ReportInfo)((RadMenuItem)s).Tag);
                 mnuReports.Items.Add(item);

@@ -42,7 +42,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         [Fact]
         public void AdvancedConfigurationSavesTheInterfacesSettings()
         {
-            Assert.Equal("Edit Roles... False 0 True;File Monitor Provider /tmp;delay 1;<DelaySeconds>5</DelaySeconds>;Select from a User...,Display User assigned to this Code...;"
+            Assert.Equal("Edit Roles... False 0 True Reports 0;File Monitor Provider /tmp;delay 1;<DelaySeconds>5</DelaySeconds>;Select from a User...,Display User assigned to this Code...;"
                 + "0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01", AdminCenter.Run<Runner>(runner => runner.InterfaceSettings()));
         }
 
@@ -117,13 +117,14 @@ namespace GalsaNex.Tests.PharmacyAdmin
             public string InterfaceSettings()
             {
                 // The administrator's role without Edit Roles (its 15th right): Edit Roles... is greyed, its text drawn grey (the
-                // stand-in drew it in a shade of the white behind it, near black, as if on).
-                ObjectsDatabase.Exec("UPDATE Role SET PermissionsMask = '....AA...AAA..............AAAA...........A.A..A' WHERE Role = 'PHARMADMIN'");
+                // stand-in drew it in a shade of the white behind it, near black, as if on); nor any report: Reports lists none.
+                ObjectsDatabase.Exec("UPDATE Role SET PermissionsMask = '....AA...AAA..............AAAA...........A.A..A', AllowAllReports = 0 WHERE Role = 'PHARMADMIN'");
                 return AdminCenter.Screen(form => form.ShowPharmacyAdmin(), (form, screen) =>
             {
                 var edit = MenuAndGroupScreensTests.Runner.All(screen).OfType<RadButton>().Single(b => b.Text == "Edit Roles...");
                 var shades = ScreenHost.Shades(edit);
-                string folder = null, roles = "Edit Roles... " + edit.Enabled + " " + shades.Count(b => b < 0.5f) + " " + (shades.Count(b => b < 0.9f) > 10) + ";";
+                string folder = null, roles = "Edit Roles... " + edit.Enabled + " " + shades.Count(b => b < 0.5f) + " " + (shades.Count(b => b < 0.9f) > 10)
+                    + " Reports " + ScreenHost.Field<RadMenuItem>(form, "mnuReports").Items.Count + ";";
                 AdminCenter.When(() => Application.OpenForms.Cast<Form>().Any(f => f.Text == "File Monitor Provider"), () =>
                 {
                     var dialog = Application.OpenForms.Cast<Form>().Single(f => f.Text == "File Monitor Provider");
