@@ -43,7 +43,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         public void AdvancedConfigurationSavesTheInterfacesSettings()
         {
             Assert.Equal("Edit Roles... False 0 True Reports 0;File Monitor Provider /tmp;delay 1;<DelaySeconds>5</DelaySeconds>;Select from a User...,Display User assigned to this Code...;"
-                + "0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01", AdminCenter.Run<Runner>(runner => runner.InterfaceSettings()));
+                + "0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01;Users False", AdminCenter.Run<Runner>(runner => runner.InterfaceSettings()));
         }
 
         public class Runner : MarshalByRefObject
@@ -159,7 +159,10 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     AdminCenter.Press(dialog, "OK");
                 });
                 code.ContextMenuStrip.Items[0].PerformClick();
-                return roles + "File Monitor Provider " + folder + ";" + config.Substring(config.IndexOf("<DelaySeconds>"), 30) + ";" + opened + ";" + code.Text;
+                string result = roles + "File Monitor Provider " + folder + ";" + config.Substring(config.IndexOf("<DelaySeconds>"), 30) + ";" + opened + ";" + code.Text;
+                // Nor Edit Users: Facilities opens (it met the alert 'not authorized (EditUsers)'), its Users tab greyed.
+                form.ShowALCAdmin();
+                return result + ";Users " + ScreenHost.Field<Control>(MenuAndGroupScreensTests.Runner.All(form).OfType<ALCAdmin>().Single(), "alcUserAdmin1").Enabled;
             });
             }
         }

@@ -131,7 +131,9 @@ namespace DortaRex.GalsaNex.Controls.Admin
 
         public ManageUsers(OrganizationBase alc)
         {
-            UserIdentity.LoggedInUser.CheckAllowed(SecurityRight.EditUsers);
+            // The facilities' administration (the first commit's OrgManagement), not Edit Users (its UserMaintenance): 038's
+            // Facilities (ALCAdmin) hosts this screen and greys it for a user without Edit Users.
+            UserIdentity.LoggedInUser.CheckAllowed(SecurityRight.SetupFacilities);
             InitializeComponent();
             this.Alc = alc as AssistedLivingCenter;
             this.Pharmacy = alc as Pharmacy;
