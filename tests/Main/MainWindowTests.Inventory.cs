@@ -227,7 +227,7 @@ namespace GalsaNex.Tests.Main
         /// Receive Meds (the source picked, the resident's order picked with Return and the quantity received, a med entered by hand with Return, Done) and Cycle Fill (the
         /// order moved in by a double-click with its quantity, Finished) add to the order's inventory once Facility Settings tracks it;
         /// Select Another... opens a fill picked with Return. The cart's fill lists the delivery received in Add Deliveries; one ticked
-        /// there is not offered ticked in the fill Select Another... opens.
+        /// there is not offered ticked in the fill Select Another... opens, and added there (the finished fill holding its order) leaves the stock as it was.
         /// Shift Change picked from the menu before Done asks before the delivery is left unsaved.
         /// Cycle Fill's report button opens its printout, MED_CHECK_CYCLE_FILL (missing from the first data: "not found"), for the fill.
         /// The order's units its form (GiveUnits stored NULL), Receive Meds' Units cell shows the form (its list read the column as stored: blank).
@@ -386,10 +386,17 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Answer<RetrieveMedCheckDeliveryDialog>(dialog =>
                 {
                     deliveries = string.Join(",", ScreenHost.Field<ListView>(dialog, "lvDeliveries").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + " " + i.Checked));
+                    ScreenHost.Field<ListView>(dialog, "lvDeliveries").Items[0].Checked = true;
+                    ScreenHost.PressReturn(dialog);
                     dialog.Close();
                 });
                 ScreenHost.Field<IButtonControl>(fill, "addDeliveryButton").PerformClick();
                 Assert.Equal("Main Street Pharmacy False", deliveries);
+                // Added to the finished fill that holds its order, the delivery (counted when received) leaves the stock as it
+                // was (its saved entry's 28 was taken off, and the merged entry added nothing back: 30).
+                ScreenHost.Field<IButtonControl>(fill, "finishedButton").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Equal("58", ObjectsDatabase.Scalar("SELECT CAST(CurrentQuantity AS INT) FROM tblMedInventory"));
                 Assert.Empty(screen.Errors);
             }));
         }

@@ -375,7 +375,9 @@ namespace DortaRex.GalsaNex.Objects.Business {
                 if (replace) {
                     packageCount = packageCount + entry.PackageCount;
                     quantity = quantity + entry.TotalQuantity;
-                    adjusment = adjusment + entry.NewInventoryAdjustment;
+                    // A saved entry's old total goes into the merged entry's adjustment, as its
+                    // removal below reverses that total; a new one's own adjustment only.
+                    adjusment = adjusment + (entry.IsNew ? entry.NewInventoryAdjustment : entry.TotalQuantity);
                     // Removing goes through RemoveEntry, so a saved entry is queued in
                     // _removedEntries. On save it then logs a negative inventory command for its
                     // old total, while the merged entry carries the combined amount.
