@@ -127,8 +127,9 @@ namespace GalsaNex.Pharmacy.DataInterface
             decimal v;
 
             // Passes a non-numeric default so that a missing value fails TryParse and falls
-            // through to defaultVal, the same as an unparsable one.
-            return decimal.TryParse(XMLUtil.GetNodeValue(this._node, propertyName, "xx"), out v) ? v : defaultVal;
+            // through to defaultVal, the same as an unparsable one. XML's numbers (a pharmacy's 0.5
+            // tablet) read the same in every culture, as SetProperty writes them.
+            return decimal.TryParse(XMLUtil.GetNodeValue(this._node, propertyName, "xx"), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out v) ? v : defaultVal;
 
         }
 
@@ -394,7 +395,7 @@ namespace GalsaNex.Pharmacy.DataInterface
             }
             else
             {
-                XMLUtil.SetNodeValue(_node, propertyName, newValue.ToString(), true);
+                XMLUtil.SetNodeValue(_node, propertyName, newValue is decimal ? ((decimal)newValue).ToString(System.Globalization.CultureInfo.InvariantCulture) : newValue.ToString(), true);
             }
         }
     }

@@ -35,6 +35,21 @@ namespace GalsaNex.Tests.PharmacyInterface
             Assert.True(allDays.Validate());
             Assert.True(allDays.Daily);
             Assert.False(allDays.DaysOfWeekSelected);
+
+            // A pharmacy's half tablet, read and written again on a computer whose culture writes decimals with a comma.
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                ScheduleData half = Schedule("<Daily>Y</Daily><TimeOfDay>08:00</TimeOfDay><Dosage>0.5</Dosage>");
+                decimal read = half.Dosage;
+                half.Dosage = 1.5m;
+                Assert.Equal(new[] { 0.5m, 1.5m }, new[] { read, half.Dosage });
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
     }
 }
