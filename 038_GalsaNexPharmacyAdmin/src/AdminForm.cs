@@ -5,6 +5,7 @@ using System.Xml;
 using DortaRex.GalsaNex.Controls;
 using DortaRex.GalsaNex.Controls.Admin;
 using DortaRex.GalsaNex.Controls.Forms;
+using DortaRex.GalsaNex.Controls.Localization;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Objects;
 using DortaRex.GalsaNex.Objects.Business;
@@ -257,9 +258,10 @@ namespace GalsaNexPharmacyAdmin
                 {
                     { "PHARMACYID", EnvironmentInfo.CurrentPharmacy.OrganizationId.ToString() },
                     { "USERID", UserIdentity.LoggedInUser.ContactGUID.ToString() },
-                    { "STARTDATE", DateTime.Today.AddDays(report.StartDateOffset).ToShortDateString() },
-                    { "ENDDATE", DateTime.Today.AddDays(report.EndDateOffset).ToShortDateString() },
-                    { "CURRENTDATETIME", DateTime.Now.ToString() },
+                    // The report's dates in the fixed report formats, whatever the culture (as 006 GetStandardReportParams).
+                    { "STARTDATE", DateTime.Today.AddDays(report.StartDateOffset).ToString(DateFormat.DateFormatForReport) },
+                    { "ENDDATE", DateTime.Today.AddDays(report.EndDateOffset).ToString(DateFormat.DateFormatForReport) },
+                    { "CURRENTDATETIME", DateTime.Now.ToString(DateFormat.DateTimeFormatForReport) },
                     { "REPORTTITLE", report.Title }
                 };
                 new ReportViewer(report.Path, report.Title, parameters, EnvironmentInfo.ReportSettings, report.InInstanceFolder) { Owner = this }.Show();

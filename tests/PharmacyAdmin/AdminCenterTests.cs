@@ -26,7 +26,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
         {
             Assert.Equal("Pharmacy Admin Center - Main Street Pharmacy;Flagged Orders (1),Manual Order Changes (0),Revisions to Orders (0),"
                 + "Rejected Orders (0),Orders Expiring Soon (0),Resident Admit/Discharge (0),Messages (0),Reorders Received (0),Order Requests (1),"
-                + "System Status,Facility Usage;All Facilities,Maple House;Facility List: PHARMACYID = 1;Order Requests/Order Requests Flagged Orders False RX100;True 0;True"
+                + "System Status,Facility Usage;All Facilities,Maple House;Facility List: PHARMACYID = 1 STARTDATE = " + DateTime.Today.AddDays(-30).ToString("yyyy - MM - dd") + ";Order Requests/Order Requests Flagged Orders False RX100;True 0;True"
                 + ";Pharmacy Admin Center: User 'nurse' is not a pharmacy user.;",
                 AdminCenter.Run<Runner>(runner => runner.Run()) + ";" + AdminCenter.Run<Runner>(runner => runner.FacilityUserIsRefused()));
         }
@@ -66,7 +66,9 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 string shown;
                 using (var viewer = Application.OpenForms.OfType<ReportViewer>().Single())
                 {
-                    string report = MenuAndGroupScreensTests.Runner.All(viewer).OfType<TextBox>().Single().Lines.Single(l => l.Contains("PHARMACYID")).Trim();
+                    var lines = MenuAndGroupScreensTests.Runner.All(viewer).OfType<TextBox>().Single().Lines;
+                    // Its period goes in the report format, whatever the culture (it went as the culture's short date: 18/11/2026 in en-GB).
+                    string report = lines.Single(l => l.Contains("PHARMACYID")).Trim() + " " + lines.Single(l => l.Contains("STARTDATE")).Trim();
                     shown = form.Text + ";" + string.Join(",", tabs.Select(p => p.Text)) + ";" + string.Join(",", facilities) + ";" + viewer.Text + ": " + report;
                 }
                 // Order Requests' panel is headed, printed and exported as such (it read Reorders Received, its neighbour's).
