@@ -63,6 +63,8 @@ namespace GalsaNex.Tests.Main
                 Assert.Empty(screen.Errors);
                 Assert.Equal("Newcomer, Bea,Resident, Ada", string.Join(",", ScreenHost.Field<ListView>(ScreenHost.Field<PatientsControl>(residents, "patientsControl"), "lvPatients").Items.Cast<ListViewItem>().Select(i => i.Text)));
                 Assert.Equal("5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02", ObjectsDatabase.Scalar("SELECT CartGUID FROM tblPatient WHERE FName = 'Bea'"));
+                // Her photo, none taken, is the no-photo image, not black (the transparent placeholder saved as a JPEG).
+                using (var photo = (Bitmap)profile.Patient.Picture) Assert.True(photo.GetPixel(60, 60).GetBrightness() > 0.5f, photo.GetPixel(60, 60).ToString());
                 // Ada's side tabs are back in their order (the stand-in's page view dropped a hidden page's owner).
                 ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
                 ScreenHost.Pump(300);
