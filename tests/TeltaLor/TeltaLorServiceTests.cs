@@ -109,7 +109,7 @@ namespace GalsaNex.Tests.TeltaLor
         [Fact]
         public void TheDemoEnvironmentReadsAResidentsContactFromTheProgramsDatabase()
         {
-            Assert.Equal("Ann Hill: Ann Hill Daughter", ProgramStartTests.InProgram<Runner>(runner => runner.ListAndOpen(),
+            Assert.Equal("Ann Hill,Dr Lee: Ann Hill Daughter; Dr Lee True", ProgramStartTests.InProgram<Runner>(runner => runner.ListAndOpen(),
                 config => config.Replace("</configSections>", "</configSections><appSettings><add key='TeltaLorApiEnvironment' value='Demo' /></appSettings>")));
         }
 
@@ -131,16 +131,23 @@ namespace GalsaNex.Tests.TeltaLor
             {
                 return SignedIn(() =>
                 {
-                    Guid type = Guid.NewGuid(), contact = Guid.NewGuid();
-                    ObjectsDatabase.Exec("INSERT INTO ContactCategory (ID, Name, CategoryType) VALUES (@p0, 'Personal', 2)", Personal);
-                    ObjectsDatabase.Exec("INSERT INTO ContactType (ID, ContactCategoryId, Name) VALUES (@p0, @p1, 'Family')", type, Personal);
-                    ObjectsDatabase.Exec("INSERT INTO Contact (Id, OrganizationId, ContactTypeId, DisplayName, IsActive, IsShared, UnrecognizedInfoWarn, IsDeleted) " +
-                        "VALUES (@p0, '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', @p1, 'Ann Hill', 1, 0, 0, 0)", contact, type);
-                    ObjectsDatabase.Exec("INSERT INTO ContactReference (Id, ContactId, ReferenceId, ReferenceType, RelationshipType, IsPrimary, IsDeleted) " +
-                        "VALUES (@p0, @p1, @p2, 'Patient', 'Daughter', 1, 0)", Guid.NewGuid(), contact, Ada);
+                    // Her daughter, and her primary physician, a care provider (opened as not primary: 008 mapped no primary flag from her contact row).
+                    Guid contact = Guid.NewGuid(), doctor = Guid.NewGuid();
+                    foreach (var (id, category, kind, type, name, relation) in new[] { (contact, Personal, 2, "Family", "Ann Hill", "Daughter"),
+                        (doctor, CareProvider, 3, "Physician", "Dr Lee", (string)null) })
+                    {
+                        Guid typeId = Guid.NewGuid();
+                        ObjectsDatabase.Exec("INSERT INTO ContactCategory (ID, Name, CategoryType) VALUES (@p0, @p1, @p2)", category, type, kind);
+                        ObjectsDatabase.Exec("INSERT INTO ContactType (ID, ContactCategoryId, Name) VALUES (@p0, @p1, @p2)", typeId, category, type);
+                        ObjectsDatabase.Exec("INSERT INTO Contact (Id, OrganizationId, ContactTypeId, DisplayName, IsActive, IsShared, UnrecognizedInfoWarn, IsDeleted) " +
+                            "VALUES (@p0, '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', @p1, @p2, 1, 0, 0, 0)", id, typeId, name);
+                        ObjectsDatabase.Exec("INSERT INTO ContactReference (Id, ContactId, ReferenceId, ReferenceType, RelationshipType, IsPrimary, IsDeleted) " +
+                            "VALUES (@p0, @p1, @p2, 'Patient', @p3, 1, 0)", Guid.NewGuid(), id, Ada, relation);
+                    }
                     var listed = string.Join(",", DortaRex.GalsaNex.Controls.Util.DataCache.GetPatientContacts(Ada).Select(c => c.DisplayName));
                     var opened = ContactsProvider.GetPersonalContact(contact, Ada);
-                    return listed + ": " + opened.DisplayName + " " + opened.Relationship;
+                    var care = ContactsProvider.GetCareProviderContact(doctor, Ada);
+                    return listed + ": " + opened.DisplayName + " " + opened.Relationship + "; " + care.DisplayName + " " + care.IsPrimary;
                 });
             }
 

@@ -67,10 +67,11 @@ namespace GalsaNex.CSMIntegration.Poviders.Contacts
         static ContactsProvider()
         {
             RegisterMappings();
-            // The local service maps the facility's own contact rows, which hold the name as DisplayName.
+            // The local service maps the facility's own contact rows, which hold the name as DisplayName
+            // (and a care provider's primary flag for the resident as IsPrimary).
             Mapper.Register<ContactInfoNS, VM.PersonalContact>().After((src, dst) => dst.Name = src.DisplayName);
             Mapper.Register<ContactInfoNS, VM.CompanyContact>().After((src, dst) => dst.Name = src.DisplayName);
-            Mapper.Register<ContactInfoNS, VM.CareProviderContact>().After((src, dst) => dst.Name = src.DisplayName);
+            Mapper.Register<ContactInfoNS, VM.CareProviderContact>().After((src, dst) => { dst.Name = src.DisplayName; dst.IsPrimaryCareProvider = src.IsPrimary; });
             ThreadUsing.OnSessionReset += Reset;
             EnvironmentInfo.CurrentFacilityChanged += Reset;
         }
