@@ -390,14 +390,16 @@ namespace DortaRex.GalsaNex.Controls.Util
             // The text is a path (PrintUtils.FillText), a line at a time, in the lines and at the line height measured: the path's
             // own wrap and line spacing are its outline's, which ran past the row's rule.
             var lines = new List<string>();
-            using (var lineFormat = new StringFormat(StringFormatFlags.LineLimit))
+            using (StringFormat lineFormat = new StringFormat(StringFormatFlags.LineLimit), noWrap = new StringFormat(StringFormatFlags.NoWrap))
+            {
                 for (int fitted, filled, rest = 0; rest < sText.Length; rest += Math.Max(1, fitted))
                 {
                     pGraphics.MeasureString(sText.Substring(rest), pFont, new SizeF((int)maxWidth, pFont.GetHeight(pGraphics) * 1.5f), lineFormat, out fitted, out filled);
                     lines.Add(sText.Substring(rest, Math.Max(1, fitted)).TrimEnd());
                 }
-            for (int i = 0; i < lines.Count; i++)
-                PrintUtils.FillText(pGraphics, lines[i], pFont, new RectangleF(pt.X, pt.Y + i * dim.Height / lines.Count, maxWidth, 0), new StringFormat(StringFormatFlags.NoWrap));
+                for (int i = 0; i < lines.Count; i++)
+                    PrintUtils.FillText(pGraphics, lines[i], pFont, new RectangleF(pt.X, pt.Y + i * dim.Height / lines.Count, maxWidth, 0), noWrap);
+            }
 
             return Rectangle.Round(rcText);
         }
