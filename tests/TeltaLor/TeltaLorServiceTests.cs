@@ -109,7 +109,7 @@ namespace GalsaNex.Tests.TeltaLor
         [Fact]
         public void TheDemoEnvironmentReadsAResidentsContactFromTheProgramsDatabase()
         {
-            Assert.Equal("Ann Hill,Dr Lee: Ann Hill Daughter; Dr Lee True", ProgramStartTests.InProgram<Runner>(runner => runner.ListAndOpen(),
+            Assert.Equal("Ann Hill,Dr Lee: Ann Hill Daughter; Dr Lee True; Dr Lee", ProgramStartTests.InProgram<Runner>(runner => runner.ListAndOpen(),
                 config => config.Replace("</configSections>", "</configSections><appSettings><add key='TeltaLorApiEnvironment' value='Demo' /></appSettings>")));
         }
 
@@ -144,10 +144,14 @@ namespace GalsaNex.Tests.TeltaLor
                         ObjectsDatabase.Exec("INSERT INTO ContactReference (Id, ContactId, ReferenceId, ReferenceType, RelationshipType, IsPrimary, IsDeleted) " +
                             "VALUES (@p0, @p1, @p2, 'Patient', @p3, 1, 0)", Guid.NewGuid(), id, Ada, relation);
                     }
+                    // Dr Lee is another resident's physician too: opened without a resident (facility list, merge) she is one contact.
+                    ObjectsDatabase.Exec("INSERT INTO ContactReference (Id, ContactId, ReferenceId, ReferenceType, IsPrimary, IsDeleted) " +
+                        "VALUES (@p0, @p1, @p2, 'Patient', 0, 0)", Guid.NewGuid(), doctor, Guid.NewGuid());
                     var listed = string.Join(",", DortaRex.GalsaNex.Controls.Util.DataCache.GetPatientContacts(Ada).Select(c => c.DisplayName));
                     var opened = ContactsProvider.GetPersonalContact(contact, Ada);
                     var care = ContactsProvider.GetCareProviderContact(doctor, Ada);
-                    return listed + ": " + opened.DisplayName + " " + opened.Relationship + "; " + care.DisplayName + " " + care.IsPrimary;
+                    return listed + ": " + opened.DisplayName + " " + opened.Relationship + "; " + care.DisplayName + " " + care.IsPrimary
+                        + "; " + ContactsProvider.GetCareProviderContact(doctor).DisplayName;
                 });
             }
 
