@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using GalsaNex.Pharmacy.DataInterface;
 using GalsaNex.Tests.Objects;
 using JalleZa.Forms;
 using Xunit;
@@ -12,7 +13,8 @@ namespace GalsaNex.Tests.InterfaceService
     /// <summary>
     /// The service's admin window (JalleZa.exe with no argument): an instance selected in its list shows the transaction
     /// logs of the instance's folder (ImportLog), which View Log File opens. The status it reads as well needs the Windows
-    /// service control manager, which Mono lacks: its error box is closed.
+    /// service control manager, which Mono lacks: its error box is closed. Add's Clone from another Instance copies an
+    /// instance laid out as the build lays out the service's folder, and the copy holds the pharmacy's provider.
     /// </summary>
     public class AdminWindowTests
     {
@@ -39,8 +41,51 @@ namespace GalsaNex.Tests.InterfaceService
             }
         }
 
+        [Fact]
+        public void ClonedInstanceFindsItsProvider()
+        {
+            string service = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "037_JalleZa", "bin",
+                new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Parent.Name, "net48"));
+            string instances = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Instances"), source = Path.Combine(instances, "GalsaNex RX.SOURCE");
+            foreach (string file in Directory.GetFiles(service, "*", SearchOption.AllDirectories).Where(f => !f.StartsWith(Path.Combine(service, "Instances"))))
+                File.Copy(file, Directory.CreateDirectory(Path.GetDirectoryName(source + file.Substring(service.Length))).FullName + "/" + Path.GetFileName(file));
+            File.WriteAllText(Path.Combine(instances, "MultipleService.config"), "<config><ServiceList><Service><Name>SOURCE</Name><InstallDir>" + source +
+                "</InstallDir><CustID>6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01</CustID></Service></ServiceList></config>");
+            try
+            {
+                string found = null;
+                ObjectsDatabase.InDomain<Runner>("DortaRex.GalsaNex.Objects", runner => found = runner.Clone(Path.Combine(instances, "GalsaNex RX.CLONE")));
+                Assert.Equal("FileMonitorDataProvider", found);
+            }
+            finally
+            {
+                Directory.Delete(instances, true);
+            }
+        }
+
         public class Runner : MarshalByRefObject
         {
+            /// <summary>Add's Clone from another Instance of the recorded instance (the error box of its service step closed), then the providers the copy holds.</summary>
+            public string Clone(string clone)
+            {
+                using (var form = new InstallInstance())
+                using (var pick = new Timer { Interval = 200 })
+                {
+                    form.Show();
+                    ((TextBox)Field(form, "txtName")).Text = "CLONE";
+                    ((TextBox)Field(form, "txtCustID")).Text = "6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01";
+                    ((TextBox)Field(form, "txtAuthID")).Text = "0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01";
+                    pick.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f =>
+                    {
+                        if (f is InstanceSelectionDlg) { ((ListBox)Field(f, "lstInstances")).SelectedIndex = 0; ((Button)Field(f, "btnOk")).PerformClick(); }
+                        else f.Close();
+                    });
+                    pick.Start();
+                    typeof(InstallInstance).GetMethod("btnClone_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                    return string.Join(",", DataProviderInfo.GetDataProviders(clone).Select(d => d.ClassName).Where(n => n == "FileMonitorDataProvider"));
+                }
+            }
+
             public string SelectFirstInstance()
             {
                 using (var form = new MultServiceAdmin())

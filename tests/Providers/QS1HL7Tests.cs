@@ -49,8 +49,8 @@ namespace GalsaNex.Tests.Providers
             HL7TestHost.Capture(noNote);
             Assert.Contains("MSA|AA|MSG4", SendToEmarPort(noNote, Message.Replace("NTE|1||For blood pressure\r", "")));
 
-            // The same message to the provider as the interface service loads it: from Providers/ beside 037's
-            // JalleZa.exe, in a domain of that folder and its settings (the HL7 2.2 model stands in Providers/ only).
+            // The same message to the provider as the interface service loads it: from beside 037's
+            // JalleZa.exe, in a domain of that folder and its settings.
             string service = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "037_JalleZa", "bin",
                 new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory).Parent.Name, "net48"));
             AppDomain domain = AppDomain.CreateDomain("service-folder", null,
