@@ -200,6 +200,14 @@ namespace GalsaNex.Tests.Main
                 var list = ScreenHost.Field<FlowLayoutPanel>(ScreenHost.Field<Control>(button, "_notificationDashboard"), "flCurrentNotifications");
                 var dismiss = ScreenHost.Field<Control>(list.Controls[0], "picDismiss");
                 Assert.True(list.ClientRectangle.Contains(list.RectangleToClient(dismiss.RectangleToScreen(dismiss.ClientRectangle))), dismiss.Parent.Bounds + " " + list.Controls[0].Bounds + " in " + list.ClientRectangle);
+                // The mouse resting on its text or on Open Notification Center shows their tooltips (Mono's ToolTip.Show takes the
+                // window holding them for a Form: 'Specified cast is not valid' in a ToolStripDropDown); a press in the main window closes it.
+                var hover = typeof(Control).GetMethod("OnMouseHover", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                hover.Invoke(ScreenHost.Field<Control>(list.Controls[0], "lblNotificationContent"), new object[] { EventArgs.Empty });
+                hover.Invoke(ScreenHost.Field<Control>(ScreenHost.Field<Control>(button, "_notificationDashboard"), "btnOpenNotificationCenter"), new object[] { EventArgs.Empty });
+                var press = System.Windows.Forms.Message.Create(screen.Window.Handle, 0x201, IntPtr.Zero, IntPtr.Zero);
+                ((IMessageFilter)list.TopLevelControl).PreFilterMessage(ref press);
+                Assert.False(button.IsDropped);
                 Assert.Empty(screen.Errors);
             }));
         }

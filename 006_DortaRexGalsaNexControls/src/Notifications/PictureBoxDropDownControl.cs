@@ -32,7 +32,7 @@ namespace DortaRex.GalsaNex.Controls.Notifications
     public class PictureBoxDropDownControl : PictureBox
     {
         private DropDownContainer _dropDown;
-        private ToolStripControlHost _host;
+        private Control _content;
         private DateTime _closedByClickAt;
 
         public event DropWindowArgs DropStateChanged;
@@ -64,11 +64,10 @@ namespace DortaRex.GalsaNex.Controls.Notifications
         /// </summary>
         protected void InitializeDropDown(Control content)
         {
-            _host = new ToolStripControlHost(content) { AutoSize = false, Margin = Padding.Empty, Padding = Padding.Empty, Size = content.Size };
-            _dropDown = new DropDownContainer { Padding = Padding.Empty, AutoSize = true };
-            _dropDown.Items.Add(_host);
-            _dropDown.PerformLayout();
-            _dropDown.Closed += DropDown_Closed;
+            _content = content;
+            _dropDown = new DropDownContainer { FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, ClientSize = content.Size };
+            _dropDown.Controls.Add(content);
+            _dropDown.VisibleChanged += DropDown_VisibleChanged;
         }
 
         public void OpenDropDown()
@@ -79,18 +78,19 @@ namespace DortaRex.GalsaNex.Controls.Notifications
             }
 
             DropStateChanged?.Invoke(eDropDownState.Dropping);
-            _host.Size = _host.Control.Size;
+            _dropDown.ClientSize = _content.Size;
             var anchor = AnchorSize.IsEmpty ? Size : AnchorSize;
-            _dropDown.Show(this, new Point(DockSide == eDockSide.Right ? anchor.Width - _host.Width : 0, anchor.Height));
-            // Mono places the hosted control up by the button's offset in its window (its top rows were out of sight).
-            _host.Control.Location = Point.Empty;
+            var at = PointToScreen(new Point(DockSide == eDockSide.Right ? anchor.Width - _content.Width : 0, anchor.Height));
+            var screen = Screen.FromControl(this).WorkingArea;
+            _dropDown.Location = new Point(Math.Max(screen.Left, Math.Min(at.X, screen.Right - _dropDown.Width)), Math.Min(at.Y, screen.Bottom - _dropDown.Height));
+            _dropDown.Show(FindForm());
         }
 
         public void CloseDropDown()
         {
             if (IsDropped)
             {
-                _dropDown.Close(ToolStripDropDownCloseReason.CloseCalled);
+                _dropDown.Close();
             }
         }
 
@@ -107,16 +107,20 @@ namespace DortaRex.GalsaNex.Controls.Notifications
             }
             if (IsDropped)
             {
-                // Under Mono a click outside no longer closes the window once a dialog was shown from it.
+                // Still open after the press on the button (Freeze is set, or the press came to no message filter).
                 CloseDropDown();
                 return;
             }
             OpenDropDown();
         }
 
-        private void DropDown_Closed(object sender, ToolStripDropDownClosedEventArgs e)
+        private void DropDown_VisibleChanged(object sender, EventArgs e)
         {
-            if (e.CloseReason == ToolStripDropDownCloseReason.AppClicked && ClientRectangle.Contains(PointToClient(Cursor.Position)))
+            if (_dropDown.Visible)
+            {
+                return;
+            }
+            if (MouseButtons != MouseButtons.None && ClientRectangle.Contains(PointToClient(Cursor.Position)))
             {
                 _closedByClickAt = DateTime.Now;
             }
@@ -124,21 +128,54 @@ namespace DortaRex.GalsaNex.Controls.Notifications
         }
 
         /// <summary>
-        /// The drop-down window; the shown control is its child, so the control reaches it through
-        /// Parent. While Freeze is set (a dialog opened from the content is up) the window stays open
-        /// when the user clicks elsewhere; Close() still closes it.
+        /// The drop-down window, a borderless form (Mono's ToolTip.Show takes the shown control's top-level control for a
+        /// Form: in a ToolStripDropDown, hovering a notification ended in 'Specified cast is not valid'); the shown control
+        /// is its child, so the control reaches it through Parent. It closes when the user clicks elsewhere, except while
+        /// Freeze is set (a dialog opened from the content is up); Close() hides it, for the next opening.
         /// </summary>
-        public class DropDownContainer : ToolStripDropDown
+        public class DropDownContainer : Form, IMessageFilter
         {
             public bool Freeze { get; set; }
 
-            protected override void OnClosing(ToolStripDropDownClosingEventArgs e)
+            public new void Close()
             {
-                if (Freeze && e.CloseReason != ToolStripDropDownCloseReason.CloseCalled)
+                Hide();
+            }
+
+            /// <summary>
+            /// While the window is open, a mouse button pressed in another form of the program closes it (Mono activates no
+            /// borderless form on its own, so Deactivate alone would miss it).
+            /// </summary>
+            protected override void OnVisibleChanged(EventArgs e)
+            {
+                if (Visible)
                 {
-                    e.Cancel = true;
+                    Application.AddMessageFilter(this);
                 }
-                base.OnClosing(e);
+                else
+                {
+                    Application.RemoveMessageFilter(this);
+                }
+                base.OnVisibleChanged(e);
+            }
+
+            public bool PreFilterMessage(ref Message m)
+            {
+                if (Visible && !Freeze && (m.Msg == 0x201 || m.Msg == 0x204 || m.Msg == 0x207 || m.Msg == 0xA1 || m.Msg == 0xA4)
+                    && FromHandle(m.HWnd)?.TopLevelControl is Form form && form != this)
+                {
+                    Hide();
+                }
+                return false;
+            }
+
+            protected override void OnDeactivate(EventArgs e)
+            {
+                base.OnDeactivate(e);
+                if (!Freeze)
+                {
+                    Hide();
+                }
             }
         }
 
