@@ -863,7 +863,7 @@ namespace Telerik.WinControls.UI
 
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); view.Font = Font; }
         protected override void OnForeColorChanged(EventArgs e) { base.OnForeColorChanged(e); view.DefaultCellStyle.ForeColor = ForeColor; }
-        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); view.BackgroundColor = BackColor; }
+        protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); if (BackColor.A == 255) view.BackgroundColor = BackColor; } // a grid takes no see-through background (Mono paints it black)
         public new ContextMenuStrip ContextMenuStrip { get => view.ContextMenuStrip; set => view.ContextMenuStrip = value; }
 
         internal DataGridView View => view;
