@@ -22,7 +22,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
     {
         /// <summary>
         /// Oak Lodge has no roles of its own: its Users tab offers the built-in ones (the first data had none, and the
-        /// role picker opened empty), no user is bound while it lists none, and a user saved with one signs in with its rights.
+        /// role picker opened empty), no user is bound or shown while it lists none, and a user saved with one signs in with its rights.
         /// With Maple House and Oak Lodge both requiring a physical ID, Oak Lodge's users shown after Maple House's take a
         /// Scan ID (the Scan ID box, still bound for Maple House, was bound again: 'The binding is already in the collection').
         /// A user restricted by resident is offered Oak Lodge's residents (Maple House's, listed before, were kept).
@@ -47,6 +47,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     Assert.Equal("Oak Lodge", users.Alc.Name);
                     // No user is bound while Oak Lodge lists none (the pharmacy's administrator, listed before, stayed bound and editable).
                     Assert.Null(users.User);
+                    Assert.Equal("", ScreenHost.Field<TextBox>(users, "usernameTextBox").Text + ScreenHost.Field<TextBox>(users, "firstNameTextBox").Text);
                     Press(users, "ibtnNew");
                     foreach (var field in new[] { "firstNameTextBox:Olive", "lastNameTextBox:Oak", "txtInitials:OO", "usernameTextBox:oliveoak", "tbPassword:Olive#2024", "tbReenterPassword:Olive#2024", "ScanIDTextbox:OO1" })
                         ScreenHost.Field<TextBox>(users, field.Split(':')[0]).Text = field.Split(':')[1];

@@ -596,6 +596,10 @@ namespace DortaRex.GalsaNex.Controls.Admin
                 }
                 else
                 {
+                    // No user: her boxes show none (the last one shown, another facility's or the pharmacy's, stayed in them;
+                    // Mono's binding leaves a box as it was when its source has no item).
+                    cMUserBindingSource.DataSource = typeof(Objects.Business.Security.User);
+                    foreach (Binding binding in cMUserBindingSource.CurrencyManager.Bindings.Cast<Binding>().Where(b => b.PropertyName == "Text")) binding.Control.ResetText();
                     this.ToggleButtons();
                 }
             }
