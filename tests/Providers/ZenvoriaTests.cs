@@ -56,7 +56,7 @@ namespace GalsaNex.Tests.Providers
                         "<zenvoria:dtrLName>Wells</zenvoria:dtrLName><zenvoria:dtrFName>Ann</zenvoria:dtrFName></zenvoria:dtrDesc>") +
                     Reply("zenvoria_get_patient_profile", "<zenvoria:rxDesc><zenvoria:rxId>0004512</zenvoria:rxId><zenvoria:rxDrugId>G1</zenvoria:rxDrugId>" +
                         "<zenvoria:rxDrugName>Furosemide 20mg</zenvoria:rxDrugName><zenvoria:rxInstructions>Take 1 tablet every morning</zenvoria:rxInstructions>" +
-                        "<zenvoria:rxDateWritten>20240105</zenvoria:rxDateWritten><zenvoria:rxPRN>N</zenvoria:rxPRN><zenvoria:rxHOACode>QD</zenvoria:rxHOACode>" +
+                        "<zenvoria:rxDateWritten>20240105</zenvoria:rxDateWritten><zenvoria:rxPRN>N</zenvoria:rxPRN><zenvoria:rxHOACode>QD</zenvoria:rxHOACode><zenvoria:rxHOACode2/>" +
                         "<zenvoria:rxHOAArray><zenvoria:rxHOA>0800</zenvoria:rxHOA></zenvoria:rxHOAArray></zenvoria:rxDesc>", "P1") +
                     Reply("zenvoria_drug_search", "<zenvoria:count>1</zenvoria:count><zenvoria:drgDesc><zenvoria:drgId>G1</zenvoria:drgId>" +
                         "<zenvoria:drgStrength>20 mg</zenvoria:drgStrength><zenvoria:drgForm>TAB</zenvoria:drgForm><zenvoria:drgNarcoticCode>0</zenvoria:drgNarcoticCode></zenvoria:drgDesc>") +
@@ -82,6 +82,8 @@ namespace GalsaNex.Tests.Providers
                     Assert.Equal("20 mg", order.UnitSize);
                     Assert.Equal(new DateTime(2024, 1, 5), order.StartDate);
                     Assert.Equal(8, Assert.Single(order.Schedules).TimeOfDay.Hour);
+                    // The order carries no issue that would keep the import from storing it (the reply names its second schedule, empty).
+                    Assert.Equal("", string.Join("; ", order.ValidationIssues.Select(i => i.Text)));
                 }
                 finally
                 {
