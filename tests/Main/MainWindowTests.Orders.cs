@@ -337,6 +337,8 @@ namespace GalsaNex.Tests.Main
                 foreach (var (box, typed) in new[] { ("numMinDosage", "1"), ("numMaxDosage", "2") })
                     ScreenHost.Field<NumericUpDown>(medication, box).Controls[1].Text = typed;
                 var route = ScreenHost.Field<RouteComboBox>(medication, "cbRoute");
+                // As Needed heads the routes once (it stood among the sorted ones as well).
+                Assert.Equal(1, route.Items.Cast<object>().Count(item => route.GetItemText(item) == route.GetItemText(route.Items[1])));
                 route.Focus();
                 route.SelectedRoute = DortaRex.GalsaNex.Objects.Business.Enums.TreatmentRoute.Buccal;
                 var tar = ScreenHost.Field<CheckBox>(medication, "chkPrintOnTAR");

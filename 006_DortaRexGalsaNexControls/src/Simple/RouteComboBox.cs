@@ -71,7 +71,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
             //sort routes by description
             var sortedRoutes = Enum.GetValues(typeof(TreatmentRoute))
                 .Cast<TreatmentRoute>()
-                .Where(tr => tr != TreatmentRoute.Medicine_is_not_to_be_administrated)
+                .Where(tr => tr != TreatmentRoute.Medicine_is_not_to_be_administrated && tr != TreatmentRoute.AsNeeded)
                 .OrderBy(tr => tr.Description());
 			foreach (TreatmentRoute tr in sortedRoutes)
 			{
