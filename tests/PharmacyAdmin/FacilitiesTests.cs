@@ -211,6 +211,14 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     Assert.Equal("Head Nurse", ObjectsDatabase.Scalar("SELECT Title FROM tblContact WHERE GUID = '8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e02'"));
                     // Neither user's role code is logged as changed (the first data held the role's title: Nurse -> NURSE).
                     Assert.Equal("", ObjectsDatabase.Scalar("SELECT COALESCE(group_concat(FromValue || ' -> ' || ToValue), '') FROM tblChangeLogDetail WHERE FieldName = 'RoleName'"));
+                    // Nora, to leave next year, is grouped with the active users (she signs in until then).
+                    var nora = ScreenHost.Field<ListView>(users, "lvUsers").Items.Cast<ListViewItem>().Single(i => i.Text == "Nurse,Nora");
+                    nora.Selected = true;
+                    ScreenHost.Field<CheckBox>(users, "chkUserInactive").Checked = true;
+                    ScreenHost.Field<System.Windows.Forms.DateTimePicker>(users, "dtTermDate").Value = DateTime.Today.AddYears(1);
+                    Save(users);
+                    ScreenHost.Field<CheckBox>(users, "chkDisplayInactive").Checked = true;
+                    Assert.Equal("Active users", ScreenHost.Field<ListView>(users, "lvUsers").Items.Cast<ListViewItem>().Single(i => i.Text == "Nurse,Nora").Group?.Header);
                     Assert.Empty(screen.Errors);
                 }
             });

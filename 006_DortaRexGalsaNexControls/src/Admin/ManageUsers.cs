@@ -645,8 +645,8 @@ namespace DortaRex.GalsaNex.Controls.Admin
 
                 foreach (var userRoles in _users)
                 {
-                    // A user with any termination date goes into the inactive group.
-                    AppendUserToListView(userRoles, userRoles.TerminationDate != null ? inactiveGroup : activeGroup);
+                    // A user whose termination date has passed goes into the inactive group (as 005's twin groups them).
+                    AppendUserToListView(userRoles, userRoles.IsActive ? activeGroup : inactiveGroup);
                 }
 
                 if (lvUsers.SelectedItems.Count > 0)
