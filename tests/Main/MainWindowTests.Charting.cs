@@ -190,7 +190,11 @@ namespace GalsaNex.Tests.Main
                 ObjectsDatabase.Exec("UPDATE UserNotification SET Acknowledged = 1, LastUpdatedUTC = @p0", DateTime.UtcNow);
                 DortaRex.GalsaNex.Objects.Business.Notifications.UserNotificationList.GetNew(ref notifications);
                 Assert.Equal(0, notifications.NotDismissedCount);
-                // Another one, listed in the icon's drop-down, has its Dismiss in sight (the row stood 1103 wide in a list 864 wide).
+                // Another one, come while the drop-down (opened empty before) is closed, is listed at its next opening (it opened
+                // empty under the count), its Dismiss in sight (the row stood 1103 wide in a list 864 wide).
+                button.OpenDropDown();
+                ScreenHost.Pump(500);
+                button.CloseDropDown();
                 ObjectsDatabase.Exec("INSERT INTO UserNotification (Id, RowTimeStampUTC, ContactGuid, Message, Priority, Acknowledged, LastUpdatedUTC) VALUES (@p0, @p1, @p2, 'Bea missed her dose.', 1, 0, @p1)",
                     Guid.NewGuid(), DateTime.UtcNow.AddMinutes(-5), UserIdentity.LoggedInUser.ContactGUID);
                 DortaRex.GalsaNex.Objects.Business.Notifications.NotificationMonitor.RefreshData(true);
@@ -198,6 +202,8 @@ namespace GalsaNex.Tests.Main
                 button.OpenDropDown();
                 ScreenHost.Pump(1500);
                 var list = ScreenHost.Field<FlowLayoutPanel>(ScreenHost.Field<Control>(button, "_notificationDashboard"), "flCurrentNotifications");
+                Assert.Equal(1, button.NotificationCount);
+                Assert.Equal(1, list.Controls.Count);
                 var dismiss = ScreenHost.Field<Control>(list.Controls[0], "picDismiss");
                 Assert.True(list.ClientRectangle.Contains(list.RectangleToClient(dismiss.RectangleToScreen(dismiss.ClientRectangle))), dismiss.Parent.Bounds + " " + list.Controls[0].Bounds + " in " + list.ClientRectangle);
                 // The mouse resting on its text or on Open Notification Center shows their tooltips (Mono's ToolTip.Show takes the

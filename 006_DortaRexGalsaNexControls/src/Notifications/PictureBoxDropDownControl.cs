@@ -66,7 +66,6 @@ namespace DortaRex.GalsaNex.Controls.Notifications
         {
             _content = content;
             _dropDown = new DropDownContainer { FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, ClientSize = content.Size };
-            _dropDown.Controls.Add(content);
             _dropDown.VisibleChanged += DropDown_VisibleChanged;
         }
 
@@ -77,6 +76,7 @@ namespace DortaRex.GalsaNex.Controls.Notifications
                 return;
             }
 
+            _dropDown.Controls.Add(_content);
             DropStateChanged?.Invoke(eDropDownState.Dropping);
             _dropDown.ClientSize = _content.Size;
             var anchor = AnchorSize.IsEmpty ? Size : AnchorSize;
@@ -124,14 +124,16 @@ namespace DortaRex.GalsaNex.Controls.Notifications
             {
                 _closedByClickAt = DateTime.Now;
             }
+            _dropDown.Controls.Remove(_content);
             DropStateChanged?.Invoke(eDropDownState.Closing);
         }
 
         /// <summary>
         /// The drop-down window, a borderless form (Mono's ToolTip.Show takes the shown control's top-level control for a
         /// Form: in a ToolStripDropDown, hovering a notification ended in 'Specified cast is not valid'); the shown control
-        /// is its child, so the control reaches it through Parent. It closes when the user clicks elsewhere, except while
-        /// Freeze is set (a dialog opened from the content is up); Close() hides it, for the next opening.
+        /// is its child while it is open, so the control reaches it through Parent (closed, the control stands alone, so it
+        /// stays Visible: the notification list reloads on a new count only while Visible). It closes when the user clicks
+        /// elsewhere, except while Freeze is set (a dialog opened from the content is up); Close() hides it, for the next opening.
         /// </summary>
         public class DropDownContainer : Form, IMessageFilter
         {
@@ -183,6 +185,7 @@ namespace DortaRex.GalsaNex.Controls.Notifications
         {
             if (disposing && _dropDown != null)
             {
+                _content.Dispose();
                 _dropDown.Dispose();
                 _dropDown = null;
             }
