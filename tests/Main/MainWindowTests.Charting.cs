@@ -89,12 +89,19 @@ namespace GalsaNex.Tests.Main
                 // Her Chart Notes tab lists the note and then rests: each row's height, set again unchanged as it was drawn, repainted
                 // it without end (the grid is hidden at 500 formattings, so that the fault fails rather than hangs).
                 ScreenHost.Field<RadPageView>(residents, "PatientTabStrip").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "tabChartNotes");
-                var notes = ScreenHost.Field<RadGridView>(ScreenHost.Field<RadPageViewPage>(residents, "tabChartNotes").Controls.OfType<ChartNotesControl>().Single(), "gvChartNotes");
+                var chartNotes = ScreenHost.Field<RadPageViewPage>(residents, "tabChartNotes").Controls.OfType<ChartNotesControl>().Single();
+                var notes = ScreenHost.Field<RadGridView>(chartNotes, "gvChartNotes");
                 int formatted = 0;
                 notes.RowFormatting += (sender, e) => { if (++formatted == 500) notes.Hide(); };
                 ScreenHost.Pump(1000);
                 Assert.Equal("Ate well. General", notes.Rows.Single().Cells["NoteText"].Value + " " + notes.Rows.Single().Cells["ChartNoteCategory"].Value);
                 Assert.InRange(formatted, 1, 100);
+                // Its search (Return in the search drop-down's box) lists only the notes holding the phrase: none for 'Slept'.
+                var search = ScreenHost.Field<TextBox>(ScreenHost.Field<Control>(ScreenHost.Field<Control>(chartNotes, "searchDropDownButton"), "_searchDashboard"), "txtSearch");
+                search.Text = "Slept";
+                typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(search, new object[] { new KeyEventArgs(Keys.Return) });
+                ScreenHost.Pump(300);
+                Assert.Equal(0, notes.MasterTemplate.ChildRows.Count);
                 Assert.Empty(screen.Errors);
             }));
         }

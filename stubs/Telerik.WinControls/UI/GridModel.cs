@@ -152,8 +152,9 @@ namespace Telerik.WinControls.UI
         public bool AutoExpandGroups { get; set; }
         public bool EnableAlternatingRowColor { get => Get(false); set => Set(value); }
         public bool EnableCustomSorting { get; set; }
-        public bool EnableCustomFiltering { get; set; }
-        public bool EnableFiltering { get; set; }
+        public bool EnableCustomFiltering { get => enableCustomFiltering; set { enableCustomFiltering = value; Refresh(); } }
+        public bool EnableFiltering { get => enableFiltering; set { enableFiltering = value; Refresh(); } }
+        bool enableCustomFiltering, enableFiltering;
         public bool EnableGrouping { get; set; } = true;
         public bool EnableSorting { get; set; } = true;
         public bool MultiSelect { get => Get(false); set => Set(value); }
@@ -274,6 +275,7 @@ namespace Telerik.WinControls.UI
             IEnumerable<GridViewRowInfo> rows = Rows.Where(r => r.IsVisible);
             if (filterPredicate != null) rows = rows.Where(r => filterPredicate(r));
             foreach (var filter in FilterDescriptors) rows = rows.Where(r => filter.Matches(r.ValueOf(filter.PropertyName)));
+            if (EnableFiltering && EnableCustomFiltering && Owner != null) rows = rows.Where(r => Owner.CustomFilter(r) != false);
             var list = rows.ToList();
             if (SortComparer != null) list.Sort(SortComparer);
             var sorts = GroupDescriptors.SelectMany(g => g.GroupNames).Concat(SortDescriptors).ToList();

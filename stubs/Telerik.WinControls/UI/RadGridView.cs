@@ -341,6 +341,14 @@ namespace Telerik.WinControls.UI
             return args.Handled ? args.SortResult : (int?)null;
         }
 
+        internal bool? CustomFilter(GridViewRowInfo row)
+        {
+            if (CustomFiltering == null) return null;
+            var args = new GridViewCustomFilteringEventArgs(MasterTemplate, row);
+            CustomFiltering(this, args);
+            return args.Handled ? args.Visible : (bool?)null;
+        }
+
         internal void OnDataBindingComplete() => DataBindingComplete?.Invoke(this, new GridViewBindingCompleteEventArgs(ListChangedType.Reset));
         internal void OnUserAddedRow(GridViewRowInfo row) => UserAddedRow?.Invoke(this, new GridViewRowEventArgs(row));
 
