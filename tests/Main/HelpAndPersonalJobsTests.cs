@@ -98,7 +98,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void ChangePasswordTakesTheNewPassword()
         {
-            Assert.Equal(";OK;Success;True", Run(r => r.ChangePassword()));
+            Assert.Equal("True;OK;Success;True", Run(r => r.ChangePassword()));
         }
 
         [Fact]
@@ -355,6 +355,14 @@ namespace GalsaNex.Tests.Main
                 // Strong passwords with two non-alpha characters asked (Facility Settings): the new password has them apart.
                 EnvironmentInfo.CurrentFacility.UseStrongPassword = true;
                 EnvironmentInfo.CurrentFacility.StrongPasswordNonAlphaCount = 2;
+                // The expired password's warning before it, shown with no owner as before the main window: centred on the screen.
+                var centred = false;
+                using (var warning = new ExpirePasswordWarningDialog(0, false))
+                    Modal(warning, () =>
+                    {
+                        var area = Screen.FromControl(warning).WorkingArea;
+                        centred = Math.Abs(warning.Left + warning.Width / 2 - area.Left - area.Width / 2) <= 1 && Math.Abs(warning.Top + warning.Height / 2 - area.Top - area.Height / 2) <= 1;
+                    });
                 using (var dialog = new ChangePasswordDialog())
                 {
                     string cut = null;
@@ -367,7 +375,7 @@ namespace GalsaNex.Tests.Main
                         ScreenHost.Field<TextBox>(change, "tbConfirmPassword").Text = "Ad#min5x";
                         ScreenHost.Field<RadButton>(change, "btnOk").PerformClick();
                     });
-                    return cut + ";" + shown + ";" + UserPrincipal.Login(Admin, "Ad#min5x", null, null, 20, true);
+                    return centred + cut + ";" + shown + ";" + UserPrincipal.Login(Admin, "Ad#min5x", null, null, 20, true);
                 }
             });
 

@@ -93,6 +93,10 @@ namespace DortaRex.GalsaNex.Controls.BaseForms
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            // A dialog with no owner (one shown before the main window, as the expired password's) is centred on the
+            // screen, as .NET centres it; Mono's CenterToParent leaves it at the screen's top-left.
+            if (StartPosition == FormStartPosition.CenterParent && Owner == null && TopLevel)
+                CenterToScreen();
             if (!DesignMode)
             {
                 if (OfflineMonitor.OfflineEnabled)
