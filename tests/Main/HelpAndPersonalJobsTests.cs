@@ -98,7 +98,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void ChangePasswordTakesTheNewPassword()
         {
-            Assert.Equal("True;OK;Success;True", Run(r => r.ChangePassword()));
+            Assert.Equal("True Password Expiring Soon;OK;Success;True", Run(r => r.ChangePassword()));
         }
 
         [Fact]
@@ -355,13 +355,15 @@ namespace GalsaNex.Tests.Main
                 // Strong passwords with two non-alpha characters asked (Facility Settings): the new password has them apart.
                 EnvironmentInfo.CurrentFacility.UseStrongPassword = true;
                 EnvironmentInfo.CurrentFacility.StrongPasswordNonAlphaCount = 2;
-                // The expired password's warning before it, shown with no owner as before the main window: centred on the screen.
-                var centred = false;
-                using (var warning = new ExpirePasswordWarningDialog(0, false))
+                // The warning of a password expiring in 2 days, shown with no owner as before the main window: centred on the
+                // screen, its title bar saying so (it said 'Password has Expired').
+                var centred = "";
+                using (var warning = new ExpirePasswordWarningDialog(2, false))
                     Modal(warning, () =>
                     {
                         var area = Screen.FromControl(warning).WorkingArea;
-                        centred = Math.Abs(warning.Left + warning.Width / 2 - area.Left - area.Width / 2) <= 1 && Math.Abs(warning.Top + warning.Height / 2 - area.Top - area.Height / 2) <= 1;
+                        centred = (Math.Abs(warning.Left + warning.Width / 2 - area.Left - area.Width / 2) <= 1 && Math.Abs(warning.Top + warning.Height / 2 - area.Top - area.Height / 2) <= 1)
+                            + " " + warning.Caption;
                     });
                 using (var dialog = new ChangePasswordDialog())
                 {
