@@ -352,7 +352,7 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadButton>(list, "btnAddStockItems").PerformClick();
                 ScreenHost.Pump(1000);
                 Assert.Equal("Cabinet|Cabinet Tylenol|Acetaminophen", listed);
-                // Its title bar names her (the Caption; the window text, which the code set alone, is not shown).
+                // Its title bar names her (the window text the code sets).
                 Assert.Equal("Resident, Ada - Record a Stock Item", title);
                 // Picked there (OK), it is given with her dose: Next shows both on the confirmation page, and its Record: Intake asks the intake.
                 ObjectsDatabase.Exec("UPDATE tblTreatment SET RequiredCharting = 'Intake;', DisableReason = 1, MinWaitMinutes = 60, GiveUnits = 'TABLET, CHEWABLE', MinPRNDosage = 1, MaxPRNDosage = 2 WHERE IsStockItem = 1");

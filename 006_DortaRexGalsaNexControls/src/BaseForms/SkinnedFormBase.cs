@@ -45,6 +45,21 @@ namespace DortaRex.GalsaNex.Controls.BaseForms
         }
 
         /// <summary>
+        /// The window text; the title bar follows it while the two agree (dialogs retitled at run time set the text alone),
+        /// and a Caption set apart from it stays.
+        /// </summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                if (TitleBar != null && TitleBar.Text == base.Text)
+                    TitleBar.Text = value;
+                base.Text = value;
+            }
+        }
+
+        /// <summary>
         /// Shows the application's icon at the left of the title bar.
         /// </summary>
         [DefaultValue(true)]

@@ -56,7 +56,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // alreadyAddedItems must be non-null; an empty list blocks nothing.
             _allItems = stockItems;
             _alreadyAddedItems = alreadyAddedItems;
-            this.Text = this.Caption = patientName + " - Record a $(Stock Item)";
+            this.Text = patientName + " - Record a $(Stock Item)";
             this.SetupGrid();
             this.BindData(_allItems);
             return base.ShowDialog(parentForm);

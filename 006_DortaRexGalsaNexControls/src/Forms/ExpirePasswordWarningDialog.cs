@@ -72,7 +72,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             {
                 // For example, 5 gives "Your password expires in 5 days."
                 lblWarningText.Text = String.Format(WarningTemplate, expireInDays);
-                this.Text = this.Caption = "Password Expiring Soon";
+                this.Text = "Password Expiring Soon";
             }
         }
 
