@@ -469,6 +469,28 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// Facility Settings tracking inventory and the e-Box (Track Emergency Supply), Ada's 8:00 dose with none on hand: Next warns
+        /// "No Inventory", Take from e-Box, and Record All stores the dose as taken from the e-Box, her stock left untouched.
+        /// </summary>
+        [Fact]
+        public void MedPassTakesADoseOutOfStockFromTheEBox()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET TrackEmergencySupply = 1");
+                TurnOnInventoryTracking(screen);
+                var medPass = OpenMedPass(screen);
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box => ScreenHost.Field<RadButton>(box, "fromEBoxButton").PerformClick());
+                PickTheDoseAndNext(medPass);
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.InventoryTrackingAcknowledgement>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                ScreenHost.Field<RadButton>(ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1"), "btnRecord").PerformClick();
+                ScreenHost.Pump(1000);
+                Assert.Empty(screen.Errors);
+                Assert.Equal("1 0 0", ObjectsDatabase.Scalar("SELECT r.FromEBox || ' ' || CAST(i.CurrentQuantity AS INT) || ' ' || (SELECT COUNT(*) FROM tblMedInventoryLog) FROM tblTreatmentResult r, tblMedInventory i"));
+            }));
+        }
+
+        /// <summary>
         /// A scanner's keys in the AM pass: Ada's scan ID opens her pass; there a code none of her doses has (another resident's
         /// medication) shows "Invalid bar code(s)" over the pass (under Mono its panel, whose window its placing made before the
         /// pass's window, stayed out of sight, and its place, read in that window's coordinates, widened the pass: a scroll bar
