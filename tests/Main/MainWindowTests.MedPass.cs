@@ -153,6 +153,35 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// Med Pass Customization's early/late prompt on (1 minute), Ada's dose due at midnight and given now: Record All asks its
+        /// reason (Early / Late Administration), refuses OK without one, and stores the reason typed as the dose's note.
+        /// </summary>
+        [Fact]
+        public void MedPassAsksTheReasonOfALateDose()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET PromptEarlyLateThreshold = 1; UPDATE tblTreatmentSchedule SET Time = '1900-01-01 00:00:00'");
+                EnvironmentInfo.CurrentFacility.PromptEarlyLateThreshold = 1;
+                var medPass = OpenMedPass(screen);
+                PickTheDoseAndNext(medPass);
+                string refused = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.AddEarlyLateReasonNote>(dialog =>
+                {
+                    ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box => { refused = ScreenHost.Field<Label>(box, "message").Text; box.Close(); });
+                    ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
+                    ScreenHost.Field<DataGridView>(dialog, "gridReasons").Rows[0].Cells[2].Value = "Resident asleep";
+                    ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
+                });
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                ScreenHost.Field<RadButton>(ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1"), "btnRecord").PerformClick();
+                ScreenHost.Pump(1000);
+                Assert.Empty(screen.Errors);
+                Assert.Equal("Please enter the reason for each early or late administration.|Resident asleep", refused + "|" + ObjectsDatabase.Scalar("SELECT AdditionalComments FROM tblTreatmentResult"));
+            }));
+        }
+
+        /// <summary>
         /// Maple House tracking ADLs, Ada's ADL order due at 8:00: Record ADLs of the first pass (ShowRecordADLs, as the home screen's
         /// button), her button, the order picked, Next, Record All stores it done, and its History lists it.
         /// </summary>
