@@ -403,6 +403,30 @@ namespace GalsaNex.Tests.Main
             }));
         }
 
+        /// <summary>
+        /// A reorder of Ada's order (Reordering stands behind the pharmacy features' licence, off here: its dialog opened as her
+        /// order's Reorder button opens it): the pharmacy's administrator picked to send it to, a note, OK stores the reorder
+        /// Requested with its note and sends him the reorder's message.
+        /// </summary>
+        [Fact]
+        public void ReorderIsStoredAndSentToThePharmacy()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ScreenHost.Answer<ReorderDialog>(dialog =>
+                {
+                    ScreenHost.Field<Telerik.WinControls.UI.RadDropDownList>(dialog, "cboMessageTo").SelectedIndex = 0;
+                    ScreenHost.Field<TextBox>(dialog, "txtMessage").Text = "Two weeks left";
+                    ScreenHost.Field<Telerik.WinControls.UI.RadButton>(dialog, "btnOk").PerformClick();
+                });
+                using (var reorder = new ReorderDialog())
+                    reorder.ShowDialog(screen.Window, Treatment.GetByType(new Guid("1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02"), "MedicationTreatment"), "Ada Resident", true);
+                Assert.Empty(screen.Errors);
+                Assert.Equal("Requested Two weeks left|Resident, Lisinopril 10 mg tablet Reorder", ObjectsDatabase.Scalar("SELECT StatusCode || ' ' || RequestNotes FROM tblTreatmentReorder")
+                    + "|" + ObjectsDatabase.Scalar("SELECT MessageText FROM tblMessage").Split('\r', '\n')[0]);
+            }));
+        }
+
         /// <summary>Manage Orders on the first data's resident, as the facility administrator (or the user given).</summary>
         private static PatientTreatmentsControl AdasOrders(ScreenHost screen, string user = "facilityadmin", string password = "Admin#2024")
         {
