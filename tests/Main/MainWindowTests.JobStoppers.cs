@@ -41,18 +41,13 @@ namespace GalsaNex.Tests.Main
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
-                Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
-                ((MainForm)screen.Window).ShowPatientManagement();
-                PatientControl residents = Residents(screen);
-                ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
-                ScreenHost.Pump(300);
-                var physician = ScreenHost.Field<PhysicianLookupWithIconControl>(ScreenHost.Field<PatientProfile>(residents, "patientProfile"), "ctlPrescriberName");
+                PatientProfile profile = AdasProfile(screen);
+                var physician = ScreenHost.Field<PhysicianLookupWithIconControl>(profile, "ctlPrescriberName");
                 // Typed in the box's drop-down, then a click on the Allergies box (Mono's drop-down stayed open over the
                 // profile, and the name was not taken); typed again, then a click on Code Status: Mono's ComboBox takes no focus
                 // from the drop-down, it is only made the profile's active control (the drop-down stayed open, and the code
                 // picked emptied the box).
                 var box = ScreenHost.Field<PhysicianLookupBox>(physician, "ctlPhysician");
-                var profile = ScreenHost.Field<PatientProfile>(residents, "patientProfile");
                 foreach (var (typed, leave, name) in new (string, Action, string)[] {
                     ("Grace Hopper", () => ScreenHost.Field<Control>(profile, "txtAllergies").Focus(), "Hopper, Grace"),
                     ("Emma Brown", () => ScreenHost.Field<ComboBox>(profile, "cboCodeStatus").Select(), "Brown, Emma") })

@@ -218,6 +218,40 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// Ada put on leave with no return date (Out Of Facility, saved), then back In Facility: Save asks her return (Return to
+        /// Facility), whose OK ends her leave now; she is In Facility again.
+        /// </summary>
+        [Fact]
+        public void ResidentBackFromLeaveEndsHerLeave()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                PatientProfile profile = AdasProfile(screen);
+                var status = ScreenHost.Field<ComboBox>(profile, "cboPresenceCode");
+                foreach (string presence in new[] { "Out Of Facility", "In Facility" })
+                {
+                    status.SelectedIndex = status.FindStringExact(presence);
+                    ScreenHost.Answer<SupendTreatmentsDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                    profile.Save();
+                    ScreenHost.Pump(300);
+                }
+                Assert.Empty(screen.Errors);
+                Assert.Equal("InFacility 1 1", ObjectsDatabase.Scalar("SELECT p.PresenceCode || ' ' || COUNT(*) || ' ' || (date(l.EndDateTime) = date('now', 'localtime')) FROM tblPatient p JOIN PatientLeave l ON l.PatientId = p.PatientGUID WHERE p.PatientGUID = '" + Ada + "'"));
+            }));
+        }
+
+        /// <summary>Manage Residents on the first data's resident, as the facility administrator: her profile.</summary>
+        private static PatientProfile AdasProfile(ScreenHost screen)
+        {
+            Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+            ((MainForm)screen.Window).ShowPatientManagement();
+            PatientControl residents = Residents(screen);
+            ScreenHost.Field<PatientsControl>(residents, "patientsControl").SelectPatientByGuid(Ada);
+            ScreenHost.Pump(300);
+            return ScreenHost.Field<PatientProfile>(residents, "patientProfile");
+        }
+
+        /// <summary>
         /// Manage Orders on the first data's resident: her order opens (its check boxes bound CheckState to a bool, which
         /// Mono's binding cannot cast), with Approve and Reject whole in their review strip (Mono's font scaled the buttons,
         /// not the strip: "Reje"), as does a new order of each kind Add offers, and a lab and an ADL order as their
