@@ -46,6 +46,16 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 + "0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01;Users False", AdminCenter.Run<Runner>(runner => runner.InterfaceSettings()));
         }
 
+        /// <summary>
+        /// Edit Roles...: Add, a title, a right ticked (View Dashboard) and Save store the pharmacy's new role with that right;
+        /// Select Members... with the administrator moved to its members makes him its member.
+        /// </summary>
+        [Fact]
+        public void EditRolesAddsARoleWithARightAndAMember()
+        {
+            Assert.Equal("Pass Tech True Administrator", AdminCenter.Run<Runner>(runner => runner.EditRoles()));
+        }
+
         public class Runner : MarshalByRefObject
         {
             public string SaveAndHistory()
@@ -113,6 +123,33 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     }
                 });
             }
+
+            public string EditRoles() => AdminCenter.Screen(form => form.ShowPharmacyAdmin(), (form, screen) =>
+            {
+                string result = null;
+                AdminCenter.WhenShown<GalsaNexPharmacyAdmin.Forms.RoleMaintenance>(dialog =>
+                {
+                    var roles = MenuAndGroupScreensTests.Runner.All(dialog).OfType<RoleAdminControl>().Single();
+                    ScreenHost.Field<RadButton>(ScreenHost.Field<ImageButton4Editor>(ScreenHost.Field<EditorControl>(roles, "ctlEditRoles"), "ibtnNew"), "btnAction").PerformClick();
+                    ScreenHost.Field<TextBox>(roles, "txtRoleName").Text = "Pass Tech";
+                    ScreenHost.Field<RadPageView>(roles, "radTabStrip1").SelectedPage = ScreenHost.Field<RadPageViewPage>(roles, "tpPermissions");
+                    ScreenHost.Field<ListView>(roles, "lvwPermissions").Items.Cast<ListViewItem>().Single(i => (global::GalsaNex.Security.SecurityRight)i.Tag == global::GalsaNex.Security.SecurityRight.ViewDashboard).Checked = true;
+                    ScreenHost.Field<RadButton>(roles, "btnSave").PerformClick();
+                    AdminCenter.WhenShown<TwoWaySelectionDialog>(members =>
+                    {
+                        ScreenHost.Field<RadListView>(members, "lvwLefttems").Items.Single(i => i.Text.StartsWith("Administrator")).Selected = true;
+                        ScreenHost.Field<RadButton>(members, "btnRight").PerformClick();
+                        ScreenHost.Field<RadButton>(members, "btnOK").PerformClick();
+                    });
+                    ScreenHost.Field<RadButton>(roles, "btnSelectMembers").PerformClick();
+                    var role = DortaRex.GalsaNex.Objects.Business.Security.Role.Get(new Guid(ObjectsDatabase.Scalar("SELECT Id FROM Role WHERE Title = 'Pass Tech'")));
+                    result = role.Title + " " + role.GetIsAllowed(global::GalsaNex.Security.SecurityRight.ViewDashboard) + " "
+                        + string.Join(",", GetUsersForRoleCommand.GetUsersInfo(role).Select(c => c.LastName));
+                    dialog.Close();
+                });
+                AdminCenter.Press(screen, "Edit Roles...");
+                return result;
+            });
 
             public string InterfaceSettings()
             {
