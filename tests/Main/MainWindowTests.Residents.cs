@@ -240,6 +240,28 @@ namespace GalsaNex.Tests.Main
             }));
         }
 
+        /// <summary>
+        /// Ada's face sheet, her Contacts tab (the facility's Emergency Contact and Primary Physician fields): a name typed for her
+        /// emergency contact and the tab's Save store it under that field.
+        /// </summary>
+        [Fact]
+        public void FaceSheetContactIsSaved()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                AdasProfile(screen);
+                PatientControl residents = Residents(screen);
+                ScreenHost.Field<RadPageView>(residents, "tabStripPatientProfile").SelectedPage = ScreenHost.Field<RadPageViewPage>(residents, "tabItemContacts");
+                ScreenHost.Pump(300);
+                var tab = ScreenHost.Field<DortaRex.GalsaNex.Controls.FaceSheet.Profile.ContactsTab>(residents, "contactsTab");
+                ScreenHost.Field<TextBox>(tab.Controls.Find("ContactControl", true).Single(), "tbName").Text = "Carl Resident";
+                ScreenHost.Field<RadButton>(tab, "btnSave").PerformClick();
+                ScreenHost.Pump(300);
+                Assert.Empty(screen.Errors);
+                Assert.Equal("Carl Resident Emergency Contact", ObjectsDatabase.Scalar("SELECT c.Name || ' ' || f.Title FROM tblPatientContact c JOIN tblFaceSheetField f ON f.GUID = c.FieldGUID WHERE c.PatientGUID = '" + Ada + "'"));
+            }));
+        }
+
         /// <summary>Manage Residents on the first data's resident, as the facility administrator: her profile.</summary>
         private static PatientProfile AdasProfile(ScreenHost screen)
         {
