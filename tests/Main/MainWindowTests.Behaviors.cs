@@ -265,6 +265,42 @@ namespace GalsaNex.Tests.Main
             }));
         }
 
+        /// <summary>
+        /// A PRN dose given for Pain in the PRN pass sets its follow-up (a PRN Followup task, an hour on); once it is due, the PRN
+        /// pass lists it, and its Result (the facility's Effective) recorded completes it.
+        /// </summary>
+        [Fact]
+        public void PrnFollowUpIsListedOnceDueAndRecorded()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET EnablePRNPass = 1; INSERT INTO tblTreatment (GUID, TreatmentType, OrderTypeCode, PatientGUID, Description, Instructions, StartDate, EndDate, PRN, SelfAdminister, CreatedDateTime, Version) "
+                    + "VALUES (@p0, 'MedicationTreatment', 'M', '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02', 'Acetaminophen 325 mg tablet', '1 tablet as needed', '2024-01-01', '2099-12-31', 'Y', 'N', '2024-01-01', 1);"
+                    + "INSERT INTO tblPRNReason (GUID, AssistedLivingCenterGUID, ReasonCode, SeqNo) VALUES (@p1, '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Pain', 0);"
+                    + "INSERT INTO tblPRNResult (GUID, AssistedLivingCenterGUID, ResultCode, SeqNo) VALUES (@p2, '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', 'Effective', 0)", Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid());
+                var main = (MainForm)screen.Window;
+                foreach (var (item, box) in new[] { ("Acetaminophen 325 mg tablet", "cbReason"), ("PRN Followup", "cbResult") })
+                {
+                    main.ShowMedPass(null, MedPassMode.NORMAL, DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med, ((AssistedLivingCenter)EnvironmentInfo.CurrentOrganization).GetPatientList(PatientList.Filter.Active)[0]);
+                    ScreenHost.Pump(1000);
+                    PickTheDoseAndNext(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), item);
+                    var results = ScreenHost.Field<PickListResultsControl>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListResultsControl1");
+                    var input = MenuAndGroupScreensTests.Runner.All(results).Single(c => c is InputPanelForOrders || c is InputPanelForTasks);
+                    if (input is InputPanelForOrders)
+                    {
+                        ScreenHost.Field<RadTextBox>(input, "edtAmount").Focus();
+                        ScreenHost.Field<RadTextBox>(input, "edtAmount").Text = "1";
+                    }
+                    var choice = ScreenHost.Field<RadDropDownList>(input, box);
+                    choice.Focus();
+                    choice.SelectedIndex = 0;
+                    RecordAll(screen, results);
+                    ObjectsDatabase.Exec("UPDATE tblTask SET ScheduledTime = @p0", DateTime.Now.AddMinutes(-5));
+                }
+                Assert.Equal("PRN Followup Effective", ObjectsDatabase.Scalar("SELECT group_concat(TaskName || ' ' || CompletionResults) FROM tblTask WHERE CompletedTime > '2000-01-01'"));
+            }));
+        }
+
         /// <summary>The tiles of the med pass shown: each item's description and time (PRN, NO SCHEDULE or its hour).</summary>
         private static string[] Tiles(DortaRex.GalsaNex.UserControls.MedPass medPass) => ScreenHost.Field<PickListItemButtonList>(medPass, "pickListItemButtonList1")
             .Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Where(t => t.Visible && t.PickListItem != null)

@@ -42,6 +42,17 @@ namespace GalsaNex.Tests.Main
             ScreenHost.Pump(1000);
         }
 
+        /// <summary>The confirmation page's Record All, its confirmation answered OK; a message it shows is an error, and none is.</summary>
+        private static void RecordAll(ScreenHost screen, PickListResultsControl results)
+        {
+            ScreenHost.Field<RadButton>(results, "btnRecord").Focus();
+            ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+            ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box => { screen.Errors.Add(ScreenHost.Field<Label>(box, "message").Text); box.Close(); });
+            ScreenHost.Field<RadButton>(results, "btnRecord").PerformClick();
+            ScreenHost.Pump(1000);
+            Assert.Empty(screen.Errors);
+        }
+
         /// <summary>
         /// Ada's 8:00 dose not given: Skip All > Refused puts it on the confirmation page refused (its exception button,
         /// a Telerik drop-down button whose padded box is lower than its bold font's line, showed no text in its stand-in:
@@ -425,12 +436,7 @@ namespace GalsaNex.Tests.Main
                 amount.Focus();
                 amount.Text = "2";
                 var results = ScreenHost.Field<PickListResultsControl>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListResultsControl1");
-                ScreenHost.Field<RadButton>(results, "btnRecord").Focus();
-                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
-                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box => { screen.Errors.Add(ScreenHost.Field<Label>(box, "message").Text); box.Close(); });
-                ScreenHost.Field<RadButton>(results, "btnRecord").PerformClick();
-                ScreenHost.Pump(1000);
-                Assert.Empty(screen.Errors);
+                RecordAll(screen, results);
                 Assert.Equal("2", ObjectsDatabase.Scalar("SELECT CAST(Doses AS TEXT) FROM tblTreatmentResult WHERE IsStockItem = 1"));
                 // Its name two lines long: the warning shows both (its row held 32 pixels, under two lines of Mono's font, whose label
                 // drew the first alone).
