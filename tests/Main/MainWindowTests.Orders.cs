@@ -415,6 +415,8 @@ namespace GalsaNex.Tests.Main
             {
                 ScreenHost.Answer<ReorderDialog>(dialog =>
                 {
+                    // Its last reorder shown first: the loading thread waits for the window, and one closed before it looks waits on.
+                    for (int i = 0; i < 100 && ScreenHost.Field<Label>(dialog, "txtLastReorder").Text == "loading..."; i++) ScreenHost.Pump(100);
                     ScreenHost.Field<Telerik.WinControls.UI.RadDropDownList>(dialog, "cboMessageTo").SelectedIndex = 0;
                     ScreenHost.Field<TextBox>(dialog, "txtMessage").Text = "Two weeks left";
                     ScreenHost.Field<Telerik.WinControls.UI.RadButton>(dialog, "btnOk").PerformClick();
