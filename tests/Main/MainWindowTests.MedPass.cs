@@ -42,6 +42,17 @@ namespace GalsaNex.Tests.Main
             ScreenHost.Pump(1000);
         }
 
+        /// <summary>The confirmation page's Record All, its confirmation answered OK; a message it shows is an error, and none is.</summary>
+        private static void RecordAll(ScreenHost screen, PickListResultsControl results)
+        {
+            ScreenHost.Field<RadButton>(results, "btnRecord").Focus();
+            ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+            ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box => { screen.Errors.Add(ScreenHost.Field<Label>(box, "message").Text); box.Close(); });
+            ScreenHost.Field<RadButton>(results, "btnRecord").PerformClick();
+            ScreenHost.Pump(1000);
+            Assert.Empty(screen.Errors);
+        }
+
         /// <summary>
         /// Ada's 8:00 dose not given: Skip All > Refused puts it on the confirmation page refused (its exception button,
         /// a Telerik drop-down button whose padded box is lower than its bold font's line, showed no text in its stand-in:
@@ -149,6 +160,35 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(1000);
                 Assert.Empty(screen.Errors);
                 Assert.Equal("1|", ObjectsDatabase.Scalar("SELECT count(*) || '|' || ifnull(Exception, '') FROM tblTreatmentResult"));
+            }));
+        }
+
+        /// <summary>
+        /// Med Pass Customization's early/late prompt on (1 minute), Ada's dose due at midnight and given now: Record All asks its
+        /// reason (Early / Late Administration), refuses OK without one, and stores the reason typed as the dose's note.
+        /// </summary>
+        [Fact]
+        public void MedPassAsksTheReasonOfALateDose()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET PromptEarlyLateThreshold = 1; UPDATE tblTreatmentSchedule SET Time = '1900-01-01 00:00:00'");
+                EnvironmentInfo.CurrentFacility.PromptEarlyLateThreshold = 1;
+                var medPass = OpenMedPass(screen);
+                PickTheDoseAndNext(medPass);
+                string refused = null;
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.AddEarlyLateReasonNote>(dialog =>
+                {
+                    ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box => { refused = ScreenHost.Field<Label>(box, "message").Text; box.Close(); });
+                    ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
+                    ScreenHost.Field<DataGridView>(dialog, "gridReasons").Rows[0].Cells[2].Value = "Resident asleep";
+                    ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick();
+                });
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                ScreenHost.Field<RadButton>(ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1"), "btnRecord").PerformClick();
+                ScreenHost.Pump(1000);
+                Assert.Empty(screen.Errors);
+                Assert.Equal("Please enter the reason for each early or late administration.|Resident asleep", refused + "|" + ObjectsDatabase.Scalar("SELECT AdditionalComments FROM tblTreatmentResult"));
             }));
         }
 
@@ -396,12 +436,7 @@ namespace GalsaNex.Tests.Main
                 amount.Focus();
                 amount.Text = "2";
                 var results = ScreenHost.Field<PickListResultsControl>(Content<DortaRex.GalsaNex.UserControls.MedPass>(screen), "pickListResultsControl1");
-                ScreenHost.Field<RadButton>(results, "btnRecord").Focus();
-                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MedPassConfirmationDialog>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
-                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box => { screen.Errors.Add(ScreenHost.Field<Label>(box, "message").Text); box.Close(); });
-                ScreenHost.Field<RadButton>(results, "btnRecord").PerformClick();
-                ScreenHost.Pump(1000);
-                Assert.Empty(screen.Errors);
+                RecordAll(screen, results);
                 Assert.Equal("2", ObjectsDatabase.Scalar("SELECT CAST(Doses AS TEXT) FROM tblTreatmentResult WHERE IsStockItem = 1"));
                 // Its name two lines long: the warning shows both (its row held 32 pixels, under two lines of Mono's font, whose label
                 // drew the first alone).
@@ -465,6 +500,28 @@ namespace GalsaNex.Tests.Main
                 Assert.Empty(screen.Errors);
                 Assert.Equal("3 Destroyed on site Discontinued Nurse", ObjectsDatabase.Scalar("SELECT CAST(d.DestroyedQuantity AS INT) || ' ' || d.Method || ' ' || d.Reason || ' ' || c.LastName "
                     + "FROM tblMedDestruction d JOIN tblContact c ON c.ContactId = d.WitnessContactId"));
+            }));
+        }
+
+        /// <summary>
+        /// Facility Settings tracking inventory and the e-Box (Track Emergency Supply), Ada's 8:00 dose with none on hand: Next warns
+        /// "No Inventory", Take from e-Box, and Record All stores the dose as taken from the e-Box, her stock left untouched.
+        /// </summary>
+        [Fact]
+        public void MedPassTakesADoseOutOfStockFromTheEBox()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET TrackEmergencySupply = 1");
+                TurnOnInventoryTracking(screen);
+                var medPass = OpenMedPass(screen);
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box => ScreenHost.Field<RadButton>(box, "fromEBoxButton").PerformClick());
+                PickTheDoseAndNext(medPass);
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.InventoryTrackingAcknowledgement>(dialog => ScreenHost.Field<RadButton>(dialog, "btnOK").PerformClick());
+                ScreenHost.Field<RadButton>(ScreenHost.Field<PickListResultsControl>(medPass, "pickListResultsControl1"), "btnRecord").PerformClick();
+                ScreenHost.Pump(1000);
+                Assert.Empty(screen.Errors);
+                Assert.Equal("1 0 0", ObjectsDatabase.Scalar("SELECT r.FromEBox || ' ' || CAST(i.CurrentQuantity AS INT) || ' ' || (SELECT COUNT(*) FROM tblMedInventoryLog) FROM tblTreatmentResult r, tblMedInventory i"));
             }));
         }
 
