@@ -2,6 +2,7 @@ using System;
 using System.Data.SQLite;
 using System.IO;
 using System.Security.Principal;
+using System.Reflection;
 using System.Threading;
 using System.Linq;
 using System.Windows.Forms;
@@ -33,12 +34,13 @@ namespace GalsaNex.Tests.Main
 
         /// <summary>
         /// The sign-in dialog asked again: a wrong password, Sign in with different account and the next user name: the
-        /// password box stands as wide as at first (under Mono it lost width at each round, till it was gone).
+        /// password box stands as wide as at first (under Mono it lost width at each round, till it was gone), and keeps the
+        /// focus after Enter signed in with a wrong password (Mono's Enter left it on Sign in, so the password typed again was lost).
         /// </summary>
         [Fact]
         public void SignInAgainKeepsThePasswordBox()
         {
-            Assert.Equal("Sign in;Invalid email address or password;Sign in;True", InProgram<Runner>(runner => runner.SignInAgain()));
+            Assert.Equal("Sign in;Invalid email address or password;True;Sign in;True", InProgram<Runner>(runner => runner.SignInAgain()));
         }
 
         /// <summary>
@@ -209,8 +211,10 @@ namespace GalsaNex.Tests.Main
                     string steps = Until(() => next.Text == "Sign in", () => next.Text);
                     int width = password.Width;
                     password.Text = "Nurse#2023";
-                    next.PerformClick();
-                    steps += ";" + Until(() => error.Visible, () => error.Text);
+                    // Enter in the password box signs in and leaves the focus there for the password typed again.
+                    password.Focus();
+                    typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, new object[] { Keys.Enter });
+                    steps += ";" + Until(() => error.Visible, () => error.Text) + ";" + (login.ActiveControl == password);
                     ScreenHost.Field<Button>(login, "btnDiffUser").PerformClick();
                     Until(() => next.Text == "Next", () => "");
                     ScreenHost.Field<TextBox>(login, "txtUsername").Text = "facilityadmin";

@@ -34,6 +34,16 @@ namespace Telerik.WinControls.UI
         public bool AllowResize { get; set; } = true;
         public string ThemeName { get; set; }
 
+        /// <summary>Enter presses the AcceptButton and leaves the focus where it stood, as .NET's Form does: Mono's moves the focus to the button
+        /// to validate the box left, and it stays there unless the click moves it.</summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            var before = keyData == Keys.Enter && AcceptButton is Control && !(ActiveControl is Button) ? ActiveControl : null;
+            bool done = base.ProcessDialogKey(keyData);
+            if (before != null && !IsDisposed && Visible && ActiveControl == AcceptButton && before.CanFocus) before.Focus();
+            return done;
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
