@@ -1069,6 +1069,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
 		protected override void Dispose(bool disposing)
 		{
+			// The upload events are static: a closed dialog stayed on them, and Mono's Invoke of its disposed label threw
+			// in the next dialog's upload before anything was sent.
+			CustomerFileUploadCommand.UploadProgress -= CustomerFileUploadCommand_UploadProgress;
+			CustomerFileUploadCommand.UploadFinished -= CustomerFileUploadCommand_UploadFinished;
 			if (disposing && components != null)
 			{
 				components.Dispose();
