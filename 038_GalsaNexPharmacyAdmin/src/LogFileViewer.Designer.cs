@@ -6,6 +6,9 @@ namespace GalsaNexPharmacyAdmin
 
         protected override void Dispose(bool disposing)
         {
+            // Off the static upload events its local upload joined: on Mono a closed viewer's handler threw in the next upload.
+            DortaRex.GalsaNex.Objects.Commands.CustomerFileUploadCommand.UploadProgress -= CustomerFileUploadCommand_UploadProgress;
+            DortaRex.GalsaNex.Objects.Commands.CustomerFileUploadCommand.UploadFinished -= CustomerFileUploadCommand_UploadFinished;
             if (disposing && (components != null))
             {
                 components.Dispose();

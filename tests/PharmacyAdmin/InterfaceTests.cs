@@ -180,6 +180,16 @@ namespace GalsaNex.Tests.PharmacyAdmin
                         dialog.Close();
                     });
                     AdminCenter.Press(screen, "Upload Now...");
+                    // A first Log Files: Upload File with no log picked, confirmed, its upload from this computer taken (Yes), "No Log
+                    // file selected.", closed. The closed window stayed on the upload's events: the upload below stored nothing.
+                    Func<string, Func<bool>> asked = first => () => Application.OpenForms.OfType<MessageBoxOKCancel>().Any(b => b.Visible && AdminCenter.Find<Button>(b, "btnOK").Text == first);
+                    AdminCenter.When(asked("OK"), () => AdminCenter.Press(Application.OpenForms.OfType<MessageBoxOKCancel>().First(b => b.Visible), "OK"));
+                    AdminCenter.When(asked("Yes"), () => AdminCenter.Press(Application.OpenForms.OfType<MessageBoxOKCancel>().First(b => b.Visible), "Yes"));
+                    AdminCenter.When(() => Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.GetType().Name == "MessageBoxForm"),
+                        () => Application.OpenForms.Cast<Form>().First(f => f.GetType().Name == "MessageBoxForm").Close());
+                    AdminCenter.Press(screen, "Log Files...");
+                    using (var first = Application.OpenForms.OfType<LogFileViewer>().Single())
+                        AdminCenter.Find<Button>(first, "btnUpload").PerformClick();
                     AdminCenter.Press(screen, "Transaction Log...");
                     AdminCenter.Press(screen, "Log Files...");
                     using (var transactions = Application.OpenForms.OfType<TransactionLogViewer>().Single())
