@@ -305,9 +305,10 @@ namespace DortaRex.GalsaNex.Core
             set { _dataDirectory = value; }
         }
 
+        /// <summary>The configured log directory, or null: its callers then log to ImportLog beside the program.</summary>
         public static string LogDirectory
         {
-            get { return GetDirectory("LogDirectory", Path.Combine(DataDirectory, "Logs")); }
+            get { return GetConfigValue("LogDirectory", null) == null ? null : GetDirectory("LogDirectory", null); }
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace GalsaNex.Tests.InterfaceService
 {
     /// <summary>
     /// The service's admin window (JalleZa.exe with no argument): an instance selected in its list shows the transaction
-    /// logs of the instance's folder (ImportLog), which View Log File opens. The status it reads as well needs the Windows
+    /// logs and the service's activity log in the instance's folder (ImportLog), which View Log File opens. The status it reads as well needs the Windows
     /// service control manager, which Mono lacks: its error box is closed. Add's Clone from another Instance copies an
     /// instance laid out as the build lays out the service's folder, and the copy holds the pharmacy's provider.
     /// </summary>
@@ -21,9 +21,10 @@ namespace GalsaNex.Tests.InterfaceService
         [Fact]
         public void SelectedInstanceListsItsLogFiles()
         {
-            string instanceDir = Path.Combine(Path.GetTempPath(), "instance-" + Guid.NewGuid().ToString("N"));
+            // The instance is the program's own folder, where the service's activity log goes as well.
+            string instanceDir = AppDomain.CurrentDomain.BaseDirectory, transactions = Path.Combine(instanceDir, "ImportLog", "TRANSACTIONS_202612160326.log");
             Directory.CreateDirectory(Path.Combine(instanceDir, "ImportLog"));
-            File.WriteAllText(Path.Combine(instanceDir, "ImportLog", "TRANSACTIONS_202612160326.log"), "ORDER RX8001 Furosemide 20mg");
+            File.WriteAllText(transactions, "ORDER RX8001 Furosemide 20mg");
             string configFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Instances", "MultipleService.config");
             Directory.CreateDirectory(Path.GetDirectoryName(configFile));
             File.WriteAllText(configFile, "<config><ServiceList><Service><Name>LOGS</Name><InstallDir>" + instanceDir +
@@ -32,12 +33,14 @@ namespace GalsaNex.Tests.InterfaceService
             {
                 string listed = null;
                 ObjectsDatabase.InDomain<Runner>("DortaRex.GalsaNex.Objects", runner => listed = runner.SelectFirstInstance());
-                Assert.Equal("LOGS: TRANSACTIONS_202612160326.log", listed);
+                Assert.StartsWith("LOGS: ", listed);
+                Assert.Contains("TRANSACTIONS_202612160326.log", listed);
+                Assert.Contains("ActivityLog_" + DateTime.Now.ToString("yyyyMMdd") + ".log", listed);
             }
             finally
             {
                 File.Delete(configFile);
-                Directory.Delete(instanceDir, true);
+                File.Delete(transactions);
             }
         }
 
@@ -88,6 +91,7 @@ namespace GalsaNex.Tests.InterfaceService
 
             public string SelectFirstInstance()
             {
+                ActivityLog.Trace(0, "Upload scheduler started");
                 using (var form = new MultServiceAdmin())
                 using (var closeErrors = new Timer { Interval = 200 })
                 {

@@ -196,7 +196,8 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     using (var logs = Application.OpenForms.OfType<LogFileViewer>().Single())
                     {
                         var entry = AdminCenter.Find<ListView>(transactions, "lvwLog").Items.Cast<ListViewItem>().Single(i => i.SubItems[3].Text == run);
-                        AdminCenter.Find<ComboBox>(logs, "cboLogFile").SelectedIndex = 0;
+                        var logFiles = AdminCenter.Find<ComboBox>(logs, "cboLogFile");
+                        logFiles.SelectedItem = logFiles.Items.Cast<GalsaNex.Pharmacy.DataInterface.ServiceCommands.LogFileInfo>().First(f => f.Name.StartsWith("ActivityLog_"));
                         // Upload File, confirmed: the log is stored named with the time of its upload on the 24-hour clock (at 23:19 it was
                         // named 1119, and a morning's upload of the same log at 11:19 made the service's upload refuse it, the name taken).
                         AdminCenter.WhenShown<MessageBoxOKCancel>(box => AdminCenter.Press(box, "OK"));
