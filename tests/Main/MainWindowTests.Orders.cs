@@ -312,6 +312,13 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<Telerik.WinControls.UI.RadButton>(insert, "btnSave").PerformClick();
                 ScreenHost.Pump(1000);
                 Assert.Equal("98.6", ObjectsDatabase.Scalar("SELECT VitalResult1 FROM tblTreatmentResult"));
+                // A double-click on the dose opens it as View / Edit does (nothing hooked the grid's double-click).
+                typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ScreenHost.Field<DataGridView>(
+                    ScreenHost.Field<HistoryGrid>(HistoryFrm.CurrenInstance, "historyGrid").Grid, "view"), new object[] { new DataGridViewCellEventArgs(2, 0) });
+                ScreenHost.Pump(300);
+                var edit = Application.OpenForms.OfType<HistoryUpdaterFrm>().Single();
+                Assert.Equal("98.6", MenuAndGroupScreensTests.Runner.All(ScreenHost.Field<Control>(edit.MedInfo, "ctlVitals")).OfType<Telerik.WinControls.UI.RadTextBox>().Single().Text);
+                edit.Close();
                 HistoryFrm.CurrenInstance.Close();
                 Assert.Empty(screen.Errors);
             }));

@@ -18,6 +18,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
         public HistoryFrm()
         {
             InitializeComponent();
+            // The grid's double-click (its handler below) opens the dose as View / Edit does, with that button's rights.
+            historyGrid.Grid.CellDoubleClick += (s, e) => { if (btnEdit.Enabled) historyGridView_CellDoubleClick(s, e); };
 
             // Set before the combo index below, so the change handler it fires finds the same
             // 7-day start date and does not reload while the form is being built.
