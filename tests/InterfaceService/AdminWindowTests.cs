@@ -74,7 +74,9 @@ namespace GalsaNex.Tests.InterfaceService
                     form.Show();
                     ((TextBox)Field(form, "txtName")).Text = "CLONE";
                     ((TextBox)Field(form, "txtCustID")).Text = "6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01";
-                    ((TextBox)Field(form, "txtAuthID")).Text = "0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01";
+                    // The Authorization ID as a user types it: Tab from the Customer ID (it went to the Environment, whose PROD it overwrote).
+                    form.SelectNextControl((Control)Field(form, "txtCustID"), true, true, true, true);
+                    ((TextBox)form.ActiveControl).Text = "0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01";
                     pick.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f =>
                     {
                         if (f is InstanceSelectionDlg) { ((ListBox)Field(f, "lstInstances")).SelectedIndex = 0; ((Button)Field(f, "btnOk")).PerformClick(); }

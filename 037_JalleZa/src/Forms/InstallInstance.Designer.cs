@@ -154,7 +154,7 @@ namespace JalleZa.Forms
             this.txtEnv.Location = new System.Drawing.Point(109, 88);
             this.txtEnv.Name = "txtEnv";
             this.txtEnv.Size = new System.Drawing.Size(69, 20);
-            this.txtEnv.TabIndex = 2;
+            this.txtEnv.TabIndex = 3;
             // 
             // btnClone
             // 
