@@ -92,6 +92,11 @@ namespace GalsaNex.Tests.Main
                 };
                 offered();
 
+                // A new supplier left for another row is dropped (a later Save stored it, nameless).
+                click("ibtnNew");
+                name.Text = "Left Behind";
+                list.SelectedIndex = 0;
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
                 click("ibtnNew");
                 Assert.False(button("ibtnSave").Enabled);
                 // The pointer on a button shows its caption under it, a whole line of its font.

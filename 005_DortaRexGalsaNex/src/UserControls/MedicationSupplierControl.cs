@@ -139,6 +139,11 @@ namespace DortaRex.GalsaNex.UserControls
 
         private void CustomMedicationSuppliersListBoxClick(object sender, EventArgs e)
         {
+            // An unsaved new item is dropped when another item is picked, as Cancel drops it.
+            if (_medicationSupplier != null && _medicationSupplier.IsNew)
+            {
+                _medicationSuppliers.Remove(_medicationSupplier);
+            }
             _medicationSupplier = (MedicationSupplier)lbCustomMedicationSuppliers.SelectedItem;
             BindCustomMedicationSupplier();
             ToggleControls();
