@@ -51,7 +51,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DropDownMenusSiteIsAddedAndEdited()
         {
-            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge Fridge MessageBoxOK;Received med flag with the same name already existsTrue;True;True 08:00 False -------------- True 08:00;14:00-16:30 AFTERNOON AFTERNOON;True 08:00;The time '' is used in some schedules.\nDo you want to update these schedules?Returned to Main Street Pharmacy Co", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
+            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge Fridge MessageBoxOK;Received med flag with the same name already existsTrue;True;True 08:00 False -------------- True 08:00;14:00-16:30 AFTERNOON AFTERNOON;True 08:00;The time '' is used in some schedules.\nDo you want to update these schedules?Returned to Main Street Pharmacy Co0;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
         }
 
         [Fact]
@@ -248,7 +248,23 @@ namespace GalsaNex.Tests.Main
                     Named<TextBox>(screen, "txtDescription").Text = "Left arm (upper)";
                     Click(Named<Control>(editor, "ibtnSave"));
                     return string.Join(",", sites.Items.Cast<BodyLocation>().Select(s => s.CodeAndDescription));
-                }) + Exceptions() + Vitals() + ReceivedMedFlags() + TimesButtons() + PharmacysDispositionMethod();
+                }) + Exceptions() + Vitals() + ReceivedMedFlags() + TimesButtons() + PharmacysDispositionMethod()
+                    + LeftForAnotherRow(new MedDestructionReasonControl(), "medDestructionReasonListListBox", "reasonTextBox", "tblMedDestructionReason", "MedDestructionReason");
+            });
+
+            /// <summary>A Drop-Down Menus list: an entry saved, a new one left for another row, another saved; the rows stored with no
+            /// name (the one left was).</summary>
+            static string LeftForAnotherRow(Control screen, string list, string box, string table, string column) => OnForm(screen, () =>
+            {
+                var editor = Named<Control>(screen, "editorControl");
+                foreach (var name in new[] { "Kept", "Left", "Saved" })
+                {
+                    Click(Named<Control>(editor, "ibtnNew"));
+                    Named<Control>(screen, box).Text = name;
+                    if (name != "Left") Click(Named<Control>(editor, "ibtnSave"));
+                    else { Named<ListBox>(screen, list).SelectedIndex = 0; Click(Named<ListBox>(screen, list)); }
+                }
+                return ObjectsDatabase.Scalar("SELECT count(*) FROM " + table + " WHERE ifnull(" + column + ", '') = ''");
             });
 
             /// <summary>Drop-Down Menus' Disposition Methods: the pharmacy's method, made on the first visit, is stored as the pharmacy's,

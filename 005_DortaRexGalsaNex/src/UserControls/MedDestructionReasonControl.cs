@@ -123,6 +123,9 @@ namespace DortaRex.GalsaNex.UserControls
 		{
 			if (medDestructionReasonListListBox.Items.Count > 0)
 			{
+				// An unsaved new reason is dropped when another reason is picked, as Cancel drops it.
+				if (_reason != null && _reason.IsNew)
+					_reasons.Remove(_reason);
 				_reason = (DispositionReason) medDestructionReasonListListBox.SelectedItem;
 				BindReason();
 			}
