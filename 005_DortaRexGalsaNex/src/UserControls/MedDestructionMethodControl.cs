@@ -237,6 +237,9 @@ namespace DortaRex.GalsaNex.UserControls
         {
             if(lbMedDestructionMethods.Items.Count > 0)
             {
+                // An unsaved new method is dropped when another method is picked, as Cancel drops it.
+                if (_method != null && _method.IsNew)
+                    _methods.Remove(_method);
                 _method = (DispositionMethod)lbMedDestructionMethods.SelectedItem;
                 BindMethod();
             }
