@@ -256,6 +256,9 @@ namespace DortaRex.GalsaNex.UserControls
             // Clicking an empty list leaves the held item unchanged.
             if (_unitOfMeasures.Count > 0)
             {
+                // An unsaved new unit is dropped when another unit is picked, as Cancel drops it.
+                if (_unitOfMeasure != null && _unitOfMeasure.IsNew)
+                    _unitOfMeasures.Remove(_unitOfMeasure);
                 _unitOfMeasure = (DortaRex.GalsaNex.Objects.UnitOfMeasure)customUnitOfMeasuresListBox.SelectedItem;
                 BindUnitofMeasure();
             }
