@@ -233,6 +233,9 @@ namespace DortaRex.GalsaNex.UserControls.Controls
             // current cart is left as is.
             if (lbCart.Items.Count > 0)
             {
+                // An unsaved new cart is dropped when another cart is picked, as Cancel drops it.
+                if (_cart != null && _cart.IsNew)
+                    _carts.Remove(_cart);
                 _cart = (Cart)lbCart.SelectedItem;
                 BindCart();
                 ToggleCartProperties();
