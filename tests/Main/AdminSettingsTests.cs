@@ -51,7 +51,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DropDownMenusSiteIsAddedAndEdited()
         {
-            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge Fridge MessageBoxOK;Received med flag with the same name already existsTrue;True;True 08:00 False -------------- True 08:00;14:00-16:30 AFTERNOON AFTERNOON;True 08:00;The time '' is used in some schedules.\nDo you want to update these schedules?Returned to Main Street Pharmacy Co0;0;0;0;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
+            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge Fridge MessageBoxOK;Received med flag with the same name already existsTrue;True;True 08:00 False -------------- True 08:00;14:00-16:30 AFTERNOON AFTERNOON;True 08:00;The time '' is used in some schedules.\nDo you want to update these schedules?Returned to Main Street Pharmacy Co0;0;0;0;0;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
         }
 
         [Fact]
@@ -252,7 +252,8 @@ namespace GalsaNex.Tests.Main
                     + LeftForAnotherRow(new MedDestructionReasonControl(), "medDestructionReasonListListBox", "reasonTextBox", "tblMedDestructionReason", "MedDestructionReason")
                     + LeftForAnotherRow(new MedDestructionMethodControl(), "lbMedDestructionMethods", "tbMethod", "tblMedDestructionMethod", "MedDestructionMethod")
                     + LeftForAnotherRow(new UnitsOfMeasureControl(), "customUnitOfMeasuresListBox", "txtDrugForm", "tblUnitOfMeasure", "UnitOfMeasure")
-                    + LeftForAnotherRow(new DortaRex.GalsaNex.UserControls.Controls.CartsControl(), "lbCart", "tbCartName", "tblCart", "CartName", "ecCart");
+                    + LeftForAnotherRow(new DortaRex.GalsaNex.UserControls.Controls.CartsControl(), "lbCart", "tbCartName", "tblCart", "CartName", "ecCart")
+                    + LeftForAnotherRow(new DortaRex.GalsaNex.UserControls.Controls.ADLCategoriesControl(), "lbCategories", "tbCategory", "tblOrderTemplateCategory", "CategoryName");
             });
 
             /// <summary>A Drop-Down Menus list: an entry saved, a new one left for another row, another saved; the rows stored with no

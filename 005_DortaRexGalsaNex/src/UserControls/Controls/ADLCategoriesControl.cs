@@ -142,6 +142,9 @@ using Telerik.WinControls.Layouts;
 
 		private void CategoriesListBoxClick(object sender, EventArgs e)
 		{
+			// An unsaved new category is dropped when another category is picked, as Cancel drops it.
+			if (_category != null && _category.IsNew)
+				_categories.Remove(_category);
 			_category = (OrderTemplateCategory)lbCategories.SelectedItem;
 			BindCategory();
 			ToggleControls();
