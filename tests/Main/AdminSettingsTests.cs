@@ -242,6 +242,9 @@ namespace GalsaNex.Tests.Main
                     Named<TextBox>(screen, "txtCode").Text = "LA";
                     Named<TextBox>(screen, "txtDescription").Text = "Left arm";
                     Click(Named<Control>(editor, "ibtnSave"));
+                    // A new site left for another row is dropped (the next Save stored it, nameless).
+                    Click(Named<Control>(editor, "ibtnNew"));
+                    Named<TextBox>(screen, "txtCode").Text = "RA";
                     var sites = Named<ListBox>(screen, "bodyLocationList");
                     sites.SelectedIndex = 0;
                     Click(sites);

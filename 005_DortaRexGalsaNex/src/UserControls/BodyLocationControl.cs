@@ -161,6 +161,9 @@ namespace DortaRex.GalsaNex.UserControls
 		{
 			if (bodyLocationList.Items.Count > 0)
 			{
+				// The row picked may be the one still selected, so the selection did not change.
+				if (_selected != null && _selected.IsNew)
+					_locations.Remove(_selected);
 				_selected = (BodyLocation) bodyLocationList.SelectedItem;
 				BindLocation();
 				
@@ -246,6 +249,9 @@ namespace DortaRex.GalsaNex.UserControls
 		{
             if (bodyLocationList.Items.Count > 0)
             {
+                // An unsaved new site is dropped when another site is picked, as Cancel drops it.
+                if (_selected != null && _selected.IsNew)
+                    _locations.Remove(_selected);
                 _selected = (BodyLocation) bodyLocationList.SelectedItem;
 				BindLocation();
             }
