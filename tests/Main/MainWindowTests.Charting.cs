@@ -102,6 +102,16 @@ namespace GalsaNex.Tests.Main
                 typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(search, new object[] { new KeyEventArgs(Keys.Return) });
                 ScreenHost.Pump(300);
                 Assert.Equal(0, notes.MasterTemplate.ChildRows.Count);
+                // The tab's Add opens a note for her alone: her name stands where the resident list stood (it stood in the narrow
+                // column beyond it).
+                string placed = null;
+                ScreenHost.Answer<AddChartingNoteDialog>(dialog =>
+                {
+                    placed = ScreenHost.Field<Label>(dialog, "lblResidentName").Text + " " + (ScreenHost.Field<Label>(dialog, "lblResidentName").Left == ScreenHost.Field<Control>(dialog, "cboCategory").Left);
+                    ScreenHost.Field<RadButton>(dialog, "btnCancel").PerformClick();
+                });
+                ScreenHost.Field<RadButton>(chartNotes, "btnAddNew").PerformClick();
+                Assert.Equal("Resident, Ada True", placed);
                 Assert.Empty(screen.Errors);
             }));
         }

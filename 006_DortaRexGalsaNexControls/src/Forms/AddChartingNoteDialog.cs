@@ -200,6 +200,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // The resident list is shown and enabled only when it may be chosen. The bold name
             // label takes its place otherwise.
             lblResidentName.Visible = !(cboResident.Enabled = cboResident.Visible = enableChoosePatient);
+            // Mono's table keeps a hidden control in its cell (.NET's lays out the visible ones), which put the name in the
+            // narrow next column, a long one cut to its first line: the hidden list leaves the name's cell.
+            if (!enableChoosePatient)
+                pnlMain.SetColumn(cboResident, 2);
         }
 
         private void OkButtonClick(object sender, EventArgs e)
