@@ -425,7 +425,8 @@ namespace GalsaNex.Tests.Main
 
         /// <summary>
         /// Shift Change, once Facility Settings tracks inventory: the resident's order counted (as it stands, 0), reconciled and
-        /// signed by the facility administrator with the nurse as witness; its history then lists it.
+        /// signed by the facility administrator with the nurse as witness, stored with its Med Filter ALL (all were counted; it read
+        /// CTRL); its history then lists it.
         /// </summary>
         [Fact]
         public void ShiftChangeCountedAndSignedIsInItsHistory()
@@ -433,7 +434,7 @@ namespace GalsaNex.Tests.Main
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
                 ReconcileShiftChange(screen);
-                Assert.Equal("1 Nurse", ObjectsDatabase.Scalar("SELECT s.IsSuccessful || ' ' || c.LastName FROM tblShiftChangeAttempt s JOIN tblContact c ON c.GUID = s.WitnessGUID"));
+                Assert.Equal("1 ALL Nurse", ObjectsDatabase.Scalar("SELECT s.IsSuccessful || ' ' || s.MedFilter || ' ' || c.LastName FROM tblShiftChangeAttempt s JOIN tblContact c ON c.GUID = s.WitnessGUID"));
 
                 ((MainForm)screen.Window).ShowShiftChange();
                 string history = null, allCarts = null;

@@ -425,7 +425,7 @@ namespace DortaRex.GalsaNex.UserControls
             // The flags record the scope of the count: all items or controlled items only, and all
             // residents or a selected subset. The same values are built again when the success is
             // logged.
-            LogShiftChangeCommand logShiftChangeCommand = new LogShiftChangeCommand(EnvironmentInfo.CurrentFacility.OrganizationGUID, _cartGUID, UserIdentity.LoggedInUser.ContactGUID, !InventoryPromptCtrlOnly, _residentFilter == null ? "ALL" : "SELECTED", _includeNonControlledItems ? "ALL" : "CTRL");
+            LogShiftChangeCommand logShiftChangeCommand = new LogShiftChangeCommand(EnvironmentInfo.CurrentFacility.OrganizationGUID, _cartGUID, UserIdentity.LoggedInUser.ContactGUID, !InventoryPromptCtrlOnly, _residentFilter == null ? "ALL" : "SELECTED", InventoryPromptCtrlOnly ? "CTRL" : "ALL");
             _failedCountItems.Clear();
 
             foreach (GridViewDataRowInfo row in AllDataRows)
@@ -648,7 +648,7 @@ namespace DortaRex.GalsaNex.UserControls
             {
                 Cursor = Cursors.WaitCursor;
 
-                LogShiftChangeCommand logShiftChangeCommand = new LogShiftChangeCommand(EnvironmentInfo.CurrentFacility.OrganizationGUID, _cartGUID, UserIdentity.LoggedInUser.ContactGUID, !InventoryPromptCtrlOnly, _residentFilter == null ? "ALL" : "SELECTED", _includeNonControlledItems ? "ALL" : "CTRL");
+                LogShiftChangeCommand logShiftChangeCommand = new LogShiftChangeCommand(EnvironmentInfo.CurrentFacility.OrganizationGUID, _cartGUID, UserIdentity.LoggedInUser.ContactGUID, !InventoryPromptCtrlOnly, _residentFilter == null ? "ALL" : "SELECTED", InventoryPromptCtrlOnly ? "CTRL" : "ALL");
                 // Success is logged first because each per-item entry refers to the returned
                 // attempt's GUID.
                 var shiftChangeAttemptInfo = logShiftChangeCommand.Log(true, witnessGuid);
