@@ -411,6 +411,12 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadButton>(center, "btnAddTask").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("", ScreenHost.Field<TextBox>(center, "txtTask").Text);
+                // Days of Month picked on the draft (its '30' refused, no day stored) and Cancel drop it (Cancel read the schedule's
+                // 'QM' again: "Wrong format for RepeatCode", and every Add or Cancel after it the same).
+                scheduleType.SelectedItem = ScheduleType.DaysOfMonth;
+                ScreenHost.Field<RadButton>(center, "btnCancel").PerformClick();
+                Assert.Null(center.CurrentTask);
+                ScreenHost.Field<RadButton>(center, "btnAddTask").PerformClick();
                 // The draft left for the row picked before Add asks about it and drops it (no question: it stayed among the
                 // tasks, and that row's next Save failed, "Object is not valid and can not be saved").
                 ScreenHost.Field<TextBox>(center, "txtTask").Text = "Draft";

@@ -144,9 +144,11 @@ namespace DortaRex.GalsaNex.UserControls
 			// The empty string is the null value, so the restriction control receives string.Empty
 			// instead of null when the task has no role list.
 			performedByControl.DataBindings.Add("RestrictedRoleList", _currentTask, "RestrictedRoleList", true, DataSourceUpdateMode.OnPropertyChanged, string.Empty);
-			// .NET's binding opens the task's edit (IEditableObject.BeginEdit) before it writes a control's value into it, so
-			// Cancel undoes the edits; Mono's does not, so it is opened here.
+			// .NET's binding opens the task's and the schedule's edit (IEditableObject.BeginEdit) before it writes a control's
+			// value into them, so Cancel undoes the edits (the schedule's first, its repeat code read again); Mono's does not,
+			// so they are opened here.
 			_currentTask.BeginEdit();
+			_currentTask.Schedule.BeginEdit();
 		}
 
 		private void CleanupBinding()
