@@ -390,6 +390,10 @@ namespace GalsaNex.Tests.Main
                 scheduleType.SelectedItem = ScheduleType.DaysOfWeek;
                 ScreenHost.Field<RadButton>(center, "btnCancel").PerformClick();
                 Assert.Equal("Daily Daily", scheduleType.SelectedItem + " " + center.CurrentTask.Schedule.ScheduleRepeatCode.ScheduleType);
+                // Every N Days picked shows the N it stores (the box kept the designer's 30 while Save stored Q2D).
+                scheduleType.SelectedItem = ScheduleType.EveryNDays;
+                Assert.Equal("2", ScreenHost.Field<TextBox>(ScreenHost.Field<ScheduleRepeatCodeControl>(center, "ctlScheduleRepeatCode"), "txtNDaysValue").Text);
+                ScreenHost.Field<RadButton>(center, "btnCancel").PerformClick();
                 instructions.Text = "";
                 ScreenHost.Field<RadButton>(center, "btnCancel").PerformClick();
                 Assert.True(center.CurrentTask.IsValid, "the task put back is invalid");

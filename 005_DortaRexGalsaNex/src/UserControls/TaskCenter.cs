@@ -580,6 +580,9 @@ namespace DortaRex.GalsaNex.UserControls
 
 		private void ctlScheduleRepeatCode_RepeatCodeChanged(object sender, EventArgs e)
 		{
+			// .NET's binding shows the schedule's code again once it has written it (the type picked shows the values it stores);
+			// Mono's does not.
+			ctlScheduleRepeatCode.DataBindings["RepeatCode"].ReadValue();
 			CheckScheduleType();
 		}
 
