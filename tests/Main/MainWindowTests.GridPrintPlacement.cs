@@ -54,7 +54,8 @@ namespace GalsaNex.Tests.Main
 
         /// <summary>
         /// A grouped grid's printout (Missed Meds, Exceptions, Change Log): the group's header starts at the left margin and is
-        /// ruled grey below (its level read 0: the header stood 20 dots left of the margin, with no rule).
+        /// ruled grey below (its level read 0: the header stood 20 dots left of the margin, with no rule). With a true/false
+        /// column before the drug (Orders To Review's Flag), the drug prints under its header (there "True" stood under Drug).
         /// </summary>
         [Fact]
         public void GroupedGridPrintoutHeadsEachGroupAtTheMargin()
@@ -65,9 +66,10 @@ namespace GalsaNex.Tests.Main
                 using (PrintDialogAnswered())
                 {
                     DortaRex.GalsaNex.Controls.Util.RadGridViewHelper.AddGridTextColumn(grid, typeof(string), "Resident", "Resident", 150, true);
+                    DortaRex.GalsaNex.Controls.Util.RadGridViewHelper.AddGridBooleanColumn(grid, "Flag", "Flag", 40, true);
                     DortaRex.GalsaNex.Controls.Util.RadGridViewHelper.AddGridTextColumn(grid, typeof(string), "Drug", "Drug", 300, true);
                     grid.GroupDescriptors.Add(new Telerik.WinControls.Data.GroupDescriptor("Resident"));
-                    grid.DataSource = new[] { new { Resident = "Ada Resident", Drug = "Lisinopril 10 mg" } };
+                    grid.DataSource = new[] { new { Resident = "Ada Resident", Flag = true, Drug = "Lisinopril 10 mg" } };
                     DortaRex.GalsaNex.Controls.Util.RadGridViewHelper.PrintGrid(null, grid, "Missed Meds");
                 }
             }))
@@ -75,6 +77,7 @@ namespace GalsaNex.Tests.Main
                 var header = Ink(page, new Rectangle(0, 104, page.Width, 20));
                 bool ruled = Enumerable.Range(header.Bottom, 20).Any(y => page.GetPixel(400, y).R > 60 && page.GetPixel(400, y).R < 200);
                 Assert.Equal("True True", (header.Left >= 48) + " " + ruled);
+                Assert.InRange(Ink(page, new Rectangle(0, header.Bottom + 10, page.Width, 20)).Width, 60, 120);
             }
         }
 

@@ -566,8 +566,8 @@ namespace DortaRex.GalsaNex.Controls.Util
                 foreach (GridViewCellInfo cellInfo in row.Cells)
                 {
                     // A grouped column's value already appears in its group header row, so the
-                    // detail row leaves it out.
-                    if (!cellInfo.ColumnInfo.IsGrouped)
+                    // detail row leaves it out, as it does a true/false column, which the top level's header leaves out.
+                    if (!cellInfo.ColumnInfo.IsGrouped && (childLevel > 0 || ((GridViewDataColumn)cellInfo.ColumnInfo).DataType != typeof(bool)))
                     {
                         cells.Add(cellInfo.Value);
                     }
