@@ -51,7 +51,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DropDownMenusSiteIsAddedAndEdited()
         {
-            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge Fridge MessageBoxOK;Received med flag with the same name already existsTrue;True;True 08:00 False -------------- True 08:00;14:00-16:30 AFTERNOON AFTERNOON;True 08:00;The time '' is used in some schedules.\nDo you want to update these schedules?Returned to Main Street Pharmacy Co0;0;0;0;0;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
+            Assert.Equal("LA - Left arm (upper);True Refused Refused;MOOD Values: H,S H=Happy,S=Sad;Fridge Fridge MessageBoxOK;Received med flag with the same name already existsTrue;True;True 08:00 False -------------- True 08:00;14:00-16:30 AFTERNOON AFTERNOON;True 08:00;The time '' is used in some schedules.\nDo you want to update these schedules?Returned to Main Street Pharmacy Co0;0;0;0;0;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
         }
 
         [Fact]
@@ -402,7 +402,15 @@ namespace GalsaNex.Tests.Main
             static string Exceptions()
             {
                 var screen = new CustomExceptionsControl();
-                return OnForm(screen, () => (Named<Control>(screen, "gvExceptions").Bottom <= Named<Control>(screen, "pnlMain").Height).ToString());
+                return OnForm(screen, () =>
+                {
+                    string inside = (Named<Control>(screen, "gvExceptions").Bottom <= Named<Control>(screen, "pnlMain").Height).ToString();
+                    // Held (the second row) deleted: the row above it, Refused, is selected and shown (its editor stayed empty).
+                    var grid = Named<RadGridView>(screen, "gvExceptions");
+                    grid.CurrentRow = grid.Rows[1];
+                    Click(Named<Control>(screen, "ibtnDelete"));
+                    return inside + " " + Named<Control>(screen, "tbDescription").Text + " " + ObjectsDatabase.Scalar("SELECT group_concat(Exception) FROM tblTreatmentException");
+                });
             }
 
             /// <summary>The face sheet design of the facility: its standard fields and its provider and contact fields.</summary>

@@ -188,8 +188,8 @@ namespace DortaRex.GalsaNex.UserControls
                 _treatmentExceptions.ApplyEdit();
                 _treatmentExceptions = _treatmentExceptions.Save();
 
-                BindCustomTreatmentExceptions();
                 _treatmentException = null;
+                BindCustomTreatmentExceptions();
                 TogglleScheduleTypeButtons();
                 ToggleAdditionalSettingsCheckboxes();
                 ToggleOrderTypesCheckboxes();
