@@ -26,6 +26,14 @@ namespace DortaRex.GalsaNex.Objects
 
         #region Methods
 
+        // A new category is a child of the list (CreateChild), so a removal deletes it at save as it does a fetched one.
+        protected override object AddNewCore()
+        {
+            InfoCategory item = InfoCategory.CreateChild();
+            Add(item);
+            return item;
+        }
+
         /// <summary>
         /// Name is not checked for uniqueness; the name indexer returns only the first match.
         /// </summary>

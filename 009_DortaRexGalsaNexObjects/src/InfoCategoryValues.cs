@@ -30,6 +30,14 @@ namespace DortaRex.GalsaNex.Objects
 
         #region Methods
 
+        // As InfoCategories: a new value is a child of the list, so a removal deletes it at save.
+        protected override object AddNewCore()
+        {
+            InfoCategoryValue item = InfoCategoryValue.CreateChild();
+            Add(item);
+            return item;
+        }
+
         /// <summary>
         /// Copies the category's GUID and name at add time; renaming the category later does not
         /// update this value.

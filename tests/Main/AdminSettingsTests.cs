@@ -45,7 +45,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void InfoOrdersLibraryAddsAnOrderToACategory()
         {
-            Assert.Equal("Diet: Low sodium diet (MAR, Med Pass) Low sodium diet A order with the same name already exists.;A order with the same name already exists.", ProgramStartTests.InProgram<Runner>(runner => runner.InfoOrdersLibrary()));
+            Assert.Equal("Diet: Low sodium diet (MAR, Med Pass) Low sodium diet A order with the same name already exists.;0 Diet;A order with the same name already exists.", ProgramStartTests.InProgram<Runner>(runner => runner.InfoOrdersLibrary()));
         }
 
         [Fact]
@@ -205,7 +205,7 @@ namespace GalsaNex.Tests.Main
             public string InfoOrdersLibrary() => Admin(() =>
             {
                 var screen = new AdminInfoOrdersControl();
-                var names = new Queue<string>(new[] { "Diet", "Low salt diet", "Low sodium diet", "Low sodium diet" });
+                var names = new Queue<string>(new[] { "Diet", "Low salt diet", "Low sodium diet", "Low sodium diet", "Activity" });
                 string alert = "";
                 return OnForm(screen, () =>
                 {
@@ -217,13 +217,22 @@ namespace GalsaNex.Tests.Main
                     Click(Named<Control>(Named<Control>(screen, "valueButtons"), "ibtnEdit"));
                     // A new order of the same name: the screen's alert (it was an Application Error).
                     Click(Named<Control>(Named<Control>(screen, "valueButtons"), "ibtnNew"));
-                    return string.Join(",", Named<RadGridView>(screen, "valueList").Rows.Select(value =>
+                    string shown = string.Join(",", Named<RadGridView>(screen, "valueList").Rows.Select(value =>
                         value.Cells["CategoryName"].Value + ": " + value.Cells["OrderText"].Value + " (" + value.Cells["Settings"].Value + ")"))
                         + " " + ObjectsDatabase.Scalar("SELECT Description FROM tblStandingOrder") + alert;
+                    // The order deleted (Yes), then a category added and deleted: both leave the database (they stayed, listed at the next start).
+                    Click(Named<Control>(Named<Control>(screen, "valueButtons"), "ibtnDelete"));
+                    Named<RadPageView>(screen, "radTabStrip1").SelectedPage = (RadPageViewPage)Named<Control>(screen, "tpCategories");
+                    Click(Named<Control>(Named<Control>(screen, "categoryButtons"), "ibtnNew"));
+                    var categories = Named<RadGridView>(screen, "categoryList");
+                    categories.CurrentRow = categories.Rows.First(r => (string)r.Cells["CategoryName"].Value == "Activity");
+                    Click(Named<Control>(Named<Control>(screen, "categoryButtons"), "ibtnDelete"));
+                    return shown + ";" + ObjectsDatabase.Scalar("SELECT (SELECT COUNT(*) FROM tblInfoCategoryValue) || ' ' || (SELECT group_concat(CategoryName) FROM tblInfoCategory)");
                 }, dialog =>
                 {
                     if (dialog is MessageBoxOKCancel) { Click(Named<Control>(dialog, "btnOK")); return true; }
                     if (dialog is MessageBoxOK) alert = " " + Named<Label>(dialog, "message").Text;
+                    else if (All(dialog).OfType<Button>().FirstOrDefault(b => b.Text == "Yes") is Button yes) { yes.PerformClick(); return true; }
                     if (!(dialog is CreateOrdersOrCategory)) return false;
                     Named<RadTextBox>(dialog, "DescriptionText").Text = names.Dequeue();
                     Click(Named<Control>(dialog, "ibtnSave"));
