@@ -51,7 +51,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DropDownMenusSiteIsAddedAndEdited()
         {
-            Assert.Equal("LA - Left arm (upper);True Refused Refused;MOOD Values: H,S H=Happy,S=Sad;Fridge Fridge MessageBoxOK;Received med flag with the same name already existsTrue;True;True 08:00 False -------------- True 08:00;14:00-16:30 AFTERNOON AFTERNOON;True 08:00;The time '' is used in some schedules.\nDo you want to update these schedules?Returned to Main Street Pharmacy Co0;0;0;0;0;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
+            Assert.Equal("LA - Left arm (upper);True Refused Refused;MOOD Values: H,S H=Happy,S=Sad;Fridge Fridge MessageBoxOK;Received med flag with the same name already existsTrue;True;True 08:00 False -------------- True 08:00;14:00-16:30 AFTERNOON AFTERNOON;True 08:00;The time '' is used in some schedules.\nDo you want to update these schedules?Returned to Main Street Pharmacy Co0;0;0;0;0 Saved;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
         }
 
         [Fact]
@@ -265,12 +265,12 @@ namespace GalsaNex.Tests.Main
                     + LeftForAnotherRow(new MedDestructionMethodControl(), "lbMedDestructionMethods", "tbMethod", "tblMedDestructionMethod", "MedDestructionMethod")
                     + LeftForAnotherRow(new UnitsOfMeasureControl(), "customUnitOfMeasuresListBox", "txtDrugForm", "tblUnitOfMeasure", "UnitOfMeasure")
                     + LeftForAnotherRow(new DortaRex.GalsaNex.UserControls.Controls.CartsControl(), "lbCart", "tbCartName", "tblCart", "CartName", "ecCart")
-                    + LeftForAnotherRow(new DortaRex.GalsaNex.UserControls.Controls.ADLCategoriesControl(), "lbCategories", "tbCategory", "tblOrderTemplateCategory", "CategoryName");
+                    + LeftForAnotherRow(new DortaRex.GalsaNex.UserControls.Controls.ADLCategoriesControl(), "lbCategories", "tbCategory", "tblOrderTemplateCategory", "CategoryName", delete: true);
             });
 
             /// <summary>A Drop-Down Menus list: an entry saved, a new one left for another row, another saved; the rows stored with no
             /// name (the one left was).</summary>
-            static string LeftForAnotherRow(Control screen, string list, string box, string table, string column, string buttons = "editorControl") => OnForm(screen, () =>
+            static string LeftForAnotherRow(Control screen, string list, string box, string table, string column, string buttons = "editorControl", bool delete = false) => OnForm(screen, () =>
             {
                 var editor = Named<Control>(screen, buttons);
                 foreach (var name in new[] { "Kept", "Left", "Saved" })
@@ -280,7 +280,10 @@ namespace GalsaNex.Tests.Main
                     if (name != "Left") Click(Named<Control>(editor, "ibtnSave"));
                     else { Named<ListBox>(screen, list).SelectedIndex = 0; Click(Named<ListBox>(screen, list)); }
                 }
-                return ObjectsDatabase.Scalar("SELECT count(*) FROM " + table + " WHERE ifnull(" + column + ", '') = ''");
+                // Kept, in use by nothing, deleted (an ADL service's count of orders threw: SQLite's count is a long).
+                if (delete) { Named<ListBox>(screen, list).SelectedIndex = 0; Click(Named<ListBox>(screen, list)); Click(Named<Control>(editor, "ibtnDelete")); }
+                return ObjectsDatabase.Scalar("SELECT count(*) FROM " + table + " WHERE ifnull(" + column + ", '') = ''")
+                    + (delete ? " " + ObjectsDatabase.Scalar("SELECT group_concat(" + column + ") FROM " + table) : "");
             });
 
             /// <summary>Drop-Down Menus' Disposition Methods: the pharmacy's method, made on the first visit, is stored as the pharmacy's,

@@ -66,8 +66,8 @@ WHERE p.AssistedLivingCenterId = @alcId AND t.CategoryGuid = @CategoryGuid";
                     cmd.CommandText = commandText;
                     Database.BuildCommandParameters(cmd, "@CategoryGUID", _categoryGuid);
 
-                    // COUNT(*) always returns one int row, so the cast does not see a null.
-                    _treatmentsCount = (int) cmd.ExecuteScalar();
+                    // COUNT(*) always returns one row, never null: an int, a long on SQLite.
+                    _treatmentsCount = Convert.ToInt32(cmd.ExecuteScalar());
                 }
             }
 
