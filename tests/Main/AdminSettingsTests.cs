@@ -45,13 +45,13 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void InfoOrdersLibraryAddsAnOrderToACategory()
         {
-            Assert.Equal("Diet: Low sodium diet (MAR, Med Pass) Low sodium diet A order with the same name already exists.;A order with the same name already exists.", ProgramStartTests.InProgram<Runner>(runner => runner.InfoOrdersLibrary()));
+            Assert.Equal("Diet: Low sodium diet (MAR, Med Pass) Low sodium diet A order with the same name already exists.;0 Diet;A order with the same name already exists.", ProgramStartTests.InProgram<Runner>(runner => runner.InfoOrdersLibrary()));
         }
 
         [Fact]
         public void DropDownMenusSiteIsAddedAndEdited()
         {
-            Assert.Equal("LA - Left arm (upper);True;MOOD Values: H,S H=Happy,S=Sad;Fridge Fridge MessageBoxOK;Received med flag with the same name already existsTrue;True;True 08:00 False -------------- True 08:00;14:00-16:30 AFTERNOON AFTERNOON;True 08:00;The time '' is used in some schedules.\nDo you want to update these schedules?Returned to Main Street Pharmacy Co0;0;0;0;0;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
+            Assert.Equal("LA - Left arm (upper);True Refused Refused;MOOD Values: H,S H=Happy,S=Sad;Fridge Fridge MessageBoxOK;Received med flag with the same name already existsTrue;True;True 08:00 False -------------- True 08:00;14:00-16:30 AFTERNOON AFTERNOON;True 08:00;The time '' is used in some schedules.\nDo you want to update these schedules?Returned to Main Street Pharmacy Co0;0;0;0;0 Saved;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
         }
 
         [Fact]
@@ -205,7 +205,7 @@ namespace GalsaNex.Tests.Main
             public string InfoOrdersLibrary() => Admin(() =>
             {
                 var screen = new AdminInfoOrdersControl();
-                var names = new Queue<string>(new[] { "Diet", "Low salt diet", "Low sodium diet", "Low sodium diet" });
+                var names = new Queue<string>(new[] { "Diet", "Low salt diet", "Low sodium diet", "Low sodium diet", "Activity" });
                 string alert = "";
                 return OnForm(screen, () =>
                 {
@@ -217,13 +217,22 @@ namespace GalsaNex.Tests.Main
                     Click(Named<Control>(Named<Control>(screen, "valueButtons"), "ibtnEdit"));
                     // A new order of the same name: the screen's alert (it was an Application Error).
                     Click(Named<Control>(Named<Control>(screen, "valueButtons"), "ibtnNew"));
-                    return string.Join(",", Named<RadGridView>(screen, "valueList").Rows.Select(value =>
+                    string shown = string.Join(",", Named<RadGridView>(screen, "valueList").Rows.Select(value =>
                         value.Cells["CategoryName"].Value + ": " + value.Cells["OrderText"].Value + " (" + value.Cells["Settings"].Value + ")"))
                         + " " + ObjectsDatabase.Scalar("SELECT Description FROM tblStandingOrder") + alert;
+                    // The order deleted (Yes), then a category added and deleted: both leave the database (they stayed, listed at the next start).
+                    Click(Named<Control>(Named<Control>(screen, "valueButtons"), "ibtnDelete"));
+                    Named<RadPageView>(screen, "radTabStrip1").SelectedPage = (RadPageViewPage)Named<Control>(screen, "tpCategories");
+                    Click(Named<Control>(Named<Control>(screen, "categoryButtons"), "ibtnNew"));
+                    var categories = Named<RadGridView>(screen, "categoryList");
+                    categories.CurrentRow = categories.Rows.First(r => (string)r.Cells["CategoryName"].Value == "Activity");
+                    Click(Named<Control>(Named<Control>(screen, "categoryButtons"), "ibtnDelete"));
+                    return shown + ";" + ObjectsDatabase.Scalar("SELECT (SELECT COUNT(*) FROM tblInfoCategoryValue) || ' ' || (SELECT group_concat(CategoryName) FROM tblInfoCategory)");
                 }, dialog =>
                 {
                     if (dialog is MessageBoxOKCancel) { Click(Named<Control>(dialog, "btnOK")); return true; }
                     if (dialog is MessageBoxOK) alert = " " + Named<Label>(dialog, "message").Text;
+                    else if (All(dialog).OfType<Button>().FirstOrDefault(b => b.Text == "Yes") is Button yes) { yes.PerformClick(); return true; }
                     if (!(dialog is CreateOrdersOrCategory)) return false;
                     Named<RadTextBox>(dialog, "DescriptionText").Text = names.Dequeue();
                     Click(Named<Control>(dialog, "ibtnSave"));
@@ -256,12 +265,12 @@ namespace GalsaNex.Tests.Main
                     + LeftForAnotherRow(new MedDestructionMethodControl(), "lbMedDestructionMethods", "tbMethod", "tblMedDestructionMethod", "MedDestructionMethod")
                     + LeftForAnotherRow(new UnitsOfMeasureControl(), "customUnitOfMeasuresListBox", "txtDrugForm", "tblUnitOfMeasure", "UnitOfMeasure")
                     + LeftForAnotherRow(new DortaRex.GalsaNex.UserControls.Controls.CartsControl(), "lbCart", "tbCartName", "tblCart", "CartName", "ecCart")
-                    + LeftForAnotherRow(new DortaRex.GalsaNex.UserControls.Controls.ADLCategoriesControl(), "lbCategories", "tbCategory", "tblOrderTemplateCategory", "CategoryName");
+                    + LeftForAnotherRow(new DortaRex.GalsaNex.UserControls.Controls.ADLCategoriesControl(), "lbCategories", "tbCategory", "tblOrderTemplateCategory", "CategoryName", delete: true);
             });
 
             /// <summary>A Drop-Down Menus list: an entry saved, a new one left for another row, another saved; the rows stored with no
             /// name (the one left was).</summary>
-            static string LeftForAnotherRow(Control screen, string list, string box, string table, string column, string buttons = "editorControl") => OnForm(screen, () =>
+            static string LeftForAnotherRow(Control screen, string list, string box, string table, string column, string buttons = "editorControl", bool delete = false) => OnForm(screen, () =>
             {
                 var editor = Named<Control>(screen, buttons);
                 foreach (var name in new[] { "Kept", "Left", "Saved" })
@@ -271,7 +280,10 @@ namespace GalsaNex.Tests.Main
                     if (name != "Left") Click(Named<Control>(editor, "ibtnSave"));
                     else { Named<ListBox>(screen, list).SelectedIndex = 0; Click(Named<ListBox>(screen, list)); }
                 }
-                return ObjectsDatabase.Scalar("SELECT count(*) FROM " + table + " WHERE ifnull(" + column + ", '') = ''");
+                // Kept, in use by nothing, deleted (an ADL service's count of orders threw: SQLite's count is a long).
+                if (delete) { Named<ListBox>(screen, list).SelectedIndex = 0; Click(Named<ListBox>(screen, list)); Click(Named<Control>(editor, "ibtnDelete")); }
+                return ObjectsDatabase.Scalar("SELECT count(*) FROM " + table + " WHERE ifnull(" + column + ", '') = ''")
+                    + (delete ? " " + ObjectsDatabase.Scalar("SELECT group_concat(" + column + ") FROM " + table) : "");
             });
 
             /// <summary>Drop-Down Menus' Disposition Methods: the pharmacy's method, made on the first visit, is stored as the pharmacy's,
@@ -402,7 +414,15 @@ namespace GalsaNex.Tests.Main
             static string Exceptions()
             {
                 var screen = new CustomExceptionsControl();
-                return OnForm(screen, () => (Named<Control>(screen, "gvExceptions").Bottom <= Named<Control>(screen, "pnlMain").Height).ToString());
+                return OnForm(screen, () =>
+                {
+                    string inside = (Named<Control>(screen, "gvExceptions").Bottom <= Named<Control>(screen, "pnlMain").Height).ToString();
+                    // Held (the second row) deleted: the row above it, Refused, is selected and shown (its editor stayed empty).
+                    var grid = Named<RadGridView>(screen, "gvExceptions");
+                    grid.CurrentRow = grid.Rows[1];
+                    Click(Named<Control>(screen, "ibtnDelete"));
+                    return inside + " " + Named<Control>(screen, "tbDescription").Text + " " + ObjectsDatabase.Scalar("SELECT group_concat(Exception) FROM tblTreatmentException");
+                });
             }
 
             /// <summary>The face sheet design of the facility: its standard fields and its provider and contact fields.</summary>
