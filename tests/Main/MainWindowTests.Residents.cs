@@ -458,6 +458,15 @@ namespace GalsaNex.Tests.Main
                     am.TodayStartTime.AddDays(2), am.TodayEndTime.AddDays(2), PickList.TypeFilter.ONLY_MEDS);
                 Assert.Equal(DateTime.Today.AddDays(3).ToString("yyyy-MM-dd") + " 09:00 Take 1 more tablet", string.Join(",", pass.Where(i => i.Description == "Senna 8.6 mg tablet")
                     .Select(i => i.ScheduledDateTime.ToString("yyyy-MM-dd HH:mm ") + i.Instructions)));
+                // Ada's order given yearly on 29-Feb too (Advanced..., Yearly on) has that dose in a leap year only: the pass of a year
+                // without that day threw "String was not recognized as a valid DateTime." for the whole cart.
+                ObjectsDatabase.Exec("INSERT INTO tblTreatmentSchedule (GUID, TreatmentGUID, Time, Dosage, Daily, NNumberOfDays, AdvancedSched, Version) "
+                    + "VALUES (@p0, '1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02', '1900-01-01 10:00:00', 1, 'N', 0, 'DATE:29-Feb', 1)", Guid.NewGuid().ToString());
+                Assert.Equal("2027-02-28 08:00,2028-02-29 08:00,2028-02-29 10:00", string.Join(",", new[] { new DateTime(2027, 2, 28), new DateTime(2028, 2, 29) }
+                    .SelectMany(day => PickList.GetForCart(alc.GetALCGuid(), new Guid("5e2f7a90-1d3c-4b6e-8a4f-9c0b2d3e4f02"), CartGroup.Med, alc.EnableAltMedCart,
+                        day + am.TodayStartTime.TimeOfDay, day + am.TodayEndTime.TimeOfDay, PickList.TypeFilter.ONLY_MEDS)
+                    .Where(i => i.Description == "Lisinopril 10 mg tablet").Select(i => i.ScheduledDateTime.ToString("yyyy-MM-dd HH:mm")).OrderBy(i => i))));
+                ObjectsDatabase.Exec("DELETE FROM tblTreatmentSchedule WHERE AdvancedSched = 'DATE:29-Feb'");
 
                 // Ended today, the facility asking a witness for a DC: the nurse signs in as its witness, and the order's Change Log
                 // names her (the change log looked the witness up as _witnessGuid, a field no order has: none was stored).

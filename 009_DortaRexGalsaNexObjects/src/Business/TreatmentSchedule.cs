@@ -1252,8 +1252,9 @@ namespace DortaRex.GalsaNex.Objects.Business
                         {
                             // The year is appended to the stored "d-MMM" text and parsed with the
                             // current culture. A date that does not exist in a given year, such as
-                            // 29-Feb in a non-leap year, makes Parse throw.
-                            DateTime viaPoint = DateTime.Parse(datePart + "-" + year);
+                            // 29-Feb in a non-leap year, gives no dose that year.
+                            if (!DateTime.TryParse(datePart + "-" + year, out DateTime viaPoint))
+                                continue;
 
                             // The lower bound uses the date part of startDate, but the upper bound
                             // compares against endDate with its time of day.
