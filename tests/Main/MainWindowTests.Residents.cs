@@ -467,6 +467,12 @@ namespace GalsaNex.Tests.Main
                         day + am.TodayStartTime.TimeOfDay, day + am.TodayEndTime.TimeOfDay, PickList.TypeFilter.ONLY_MEDS)
                     .Where(i => i.Description == "Lisinopril 10 mg tablet").Select(i => i.ScheduledDateTime.ToString("yyyy-MM-dd HH:mm")).OrderBy(i => i))));
                 ObjectsDatabase.Exec("DELETE FROM tblTreatmentSchedule WHERE AdvancedSched = 'DATE:29-Feb'");
+                // Opened again in Edit Advanced Schedule it shows its day (Mono read "29-Feb" alone as 1-Feb-2029: 1-Feb, stored by OK).
+                using (var advanced = new AdvancedScheduleEdit())
+                {
+                    advanced.DisplaySchedule("DATE:29-Feb", DateTime.Today);
+                    Assert.Equal("29-Feb", ScreenHost.Field<System.Windows.Forms.DateTimePicker>(advanced, "dpDayOfYear").Value.ToString("d-MMM"));
+                }
 
                 // Ended today, the facility asking a witness for a DC: the nurse signs in as its witness, and the order's Change Log
                 // names her (the change log looked the witness up as _witnessGuid, a field no order has: none was stored).

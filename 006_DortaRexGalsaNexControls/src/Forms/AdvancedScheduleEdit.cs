@@ -98,7 +98,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 case TreatmentSchedule.AdvancedScheduleHelper.AdvancedScheduleType.YearlyOnDate:
                     {
                         this.optYearly.Checked = true;
-                        var monthDay = DateTime.Parse(TreatmentSchedule.AdvancedScheduleHelper.GetDateString(sched));
+                        // Read in a leap year, which 29-Feb needs (Mono reads "18-Dec" alone as 1-Dec-2018).
+                        var monthDay = DateTime.Parse(TreatmentSchedule.AdvancedScheduleHelper.GetDateString(sched) + "-2000");
 
                         this.dpDayOfYear.Value = monthDay;
                         break;
