@@ -266,7 +266,7 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
-        /// A PRN dose given for Pain in the PRN pass sets its follow-up (a PRN Followup task, an hour on); once it is due, the PRN
+        /// A PRN dose given for Pain in the PRN pass sets its follow-up (a PRN Followup task, 72 Hours from now as picked); once it is due, the PRN
         /// pass lists it, and its Result (the facility's Effective) recorded completes it.
         /// </summary>
         [Fact]
@@ -290,11 +290,15 @@ namespace GalsaNex.Tests.Main
                     {
                         ScreenHost.Field<RadTextBox>(input, "edtAmount").Focus();
                         ScreenHost.Field<RadTextBox>(input, "edtAmount").Text = "1";
+                        var followUp = ScreenHost.Field<ComboBox>(ScreenHost.Field<FollowUpControl>(input, "ctlFollowUp"), "cbFollowUpDefaults");
+                        followUp.SelectedIndex = followUp.FindStringExact("72 Hours from now");
                     }
                     var choice = ScreenHost.Field<RadDropDownList>(input, box);
                     choice.Focus();
                     choice.SelectedIndex = 0;
                     RecordAll(screen, results);
+                    if (input is InputPanelForOrders)
+                        Assert.Equal("72", ObjectsDatabase.Scalar("SELECT CAST(round((julianday(ScheduledTime) - julianday('now', 'localtime')) * 24) AS INT) FROM tblTask"));
                     ObjectsDatabase.Exec("UPDATE tblTask SET ScheduledTime = @p0", DateTime.Now.AddMinutes(-5));
                 }
                 Assert.Equal("PRN Followup Effective", ObjectsDatabase.Scalar("SELECT group_concat(TaskName || ' ' || CompletionResults) FROM tblTask WHERE CompletedTime > '2000-01-01'"));

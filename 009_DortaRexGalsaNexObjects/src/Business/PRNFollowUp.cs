@@ -47,7 +47,7 @@ namespace DortaRex.GalsaNex.Objects.Business
                 new PRNFollowUp { Period = 1440, Title = "24 Hours from now" },
                 new PRNFollowUp { Period = 2160, Title = "36 Hours from now" },
                 new PRNFollowUp { Period = 2880, Title = "48 Hours from now" },
-                new PRNFollowUp { Period = 5760, Title = "72 Hours from now" }
+                new PRNFollowUp { Period = 4320, Title = "72 Hours from now" }
             };
         }
 
@@ -71,7 +71,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             followups.Add(new PRNFollowUp { Period = 720, Title = "12 Hours" });
             followups.Add(new PRNFollowUp { Period = 1440, Title = "24 Hours" });
             followups.Add(new PRNFollowUp { Period = 2880, Title = "48 Hours" });
-            followups.Add(new PRNFollowUp { Period = 5760, Title = "72 Hours" });
+            followups.Add(new PRNFollowUp { Period = 4320, Title = "72 Hours" });
             return followups;
         }
     }
