@@ -14,7 +14,8 @@ namespace GalsaNex.Tests.Main
         /// A drug name not in the Medication box's list, left with Tab (which its list's drop-down takes): the order keeps
         /// the name, the Strength box takes the focus, and no drop-down holds the keyboard (Mono's kept it: the keys went to
         /// the closed list, or nowhere, and a dialog opened from the box ended the program). A Show All drug left with Tab is
-        /// linked (the focus moved before the list closed dropped the full list: NullReferenceException).
+        /// linked (the focus moved before the list closed dropped the full list: NullReferenceException). A new name left by
+        /// a click on another box is kept.
         /// </summary>
         [Fact]
         public void TabLeavesTheMedicationBoxWithANewName()
@@ -40,6 +41,14 @@ namespace GalsaNex.Tests.Main
                 typeof(ToolStripDropDown).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(popup, new object[] { Keys.Tab });
                 ScreenHost.Pump(300);
                 Assert.Equal("100 UNIT/ML", ScreenHost.Field<TextBox>(medication, "DrugStrengthTextBox").Text);
+                // A new name left by a click on another box is kept too (the binding read the box under the drop-down: 'Z').
+                ScreenHost.Field<TextBox>(lookup, "txtEntry").Focus();
+                ScreenHost.Field<TextBox>(lookup, "txtEntry").Text = "Z";
+                ScreenHost.Pump(300);
+                ScreenHost.Field<TextBox>(lookup, "txtEntryForDrop").Text = "Zinc tablet";
+                ScreenHost.Field<TextBox>(medication, "DrugStrengthTextBox").Focus();
+                ScreenHost.Pump(300);
+                Assert.Equal("Zinc tablet", edit.Treatment.Description);
                 Assert.Empty(screen.Errors);
             }));
         }

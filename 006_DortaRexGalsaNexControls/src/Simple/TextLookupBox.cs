@@ -146,7 +146,8 @@ namespace DortaRex.GalsaNex.Controls.Simple
         [Bindable(true)]
         public override string Text
         {
-            get { return txtEntry.Text; }
+            // While the drop-down is open the typing is in its box (a binding reads it as a click moves the focus).
+            get { return _dropDownState ? txtEntryForDrop.Text : txtEntry.Text; }
 
             set
             {
