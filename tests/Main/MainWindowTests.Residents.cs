@@ -365,6 +365,9 @@ namespace GalsaNex.Tests.Main
                 orders.ScrollControlIntoView(save);
                 Assert.True(orders.RectangleToScreen(orders.ClientRectangle).Contains(save.RectangleToScreen(save.ClientRectangle)), "Save out of view");
                 Control medication = ScreenHost.Field<Control>(edit, "_currentCtl");
+                // Its Start shows the start it keeps (the list of whole hours showed 21:00 for 21:22:33 kept: that day's 21:00 dose not due).
+                var start = ScreenHost.Field<DortaRex.GalsaNex.Controls.Simple.DateTimePicker>(ScreenHost.Field<Control>(medication, "dtoStart"), "dpDateTime");
+                Assert.Equal(start.Value.ToString("yyyy-MM-dd HH:mm:ss.fff"), edit.Treatment.StartDateTime.Value.ToString("yyyy-MM-dd HH:mm:ss.fff"));
                 edit.Treatment.Description = "Senna 8.6 mg tablet";
                 edit.Treatment.Instructions = "Take 1 tablet at bedtime";
                 ScreenHost.Field<Button>(medication, "btnAddSplit").PerformClick();

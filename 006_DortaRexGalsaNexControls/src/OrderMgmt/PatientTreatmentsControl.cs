@@ -313,7 +313,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             {
                 Cursor = Cursors.WaitCursor;
                 var order = Treatment.Create(_patient.Patient, scope);
-                order.StartDateTime = DateTime.Now;
+                // Starts at the top of the current hour (14:37 becomes 14:00), which its Start's list of whole hours shows as kept, as an ADL order from the library does.
+                order.StartDateTime = DateTime.Today.AddHours(DateTime.Now.Hour);
                 // Ends at 23:59 on the same day a year from now.
                 order.EndDateTime = DateTime.Now.AddYears(1).Date.AddDays(1).AddMinutes(-1);
                 lvwOrders.SelectedItems.Clear();
