@@ -424,6 +424,47 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// A Shift Change left with Finish Later stays in its facility: after Switch Facility (the pharmacy's administrator, who
+        /// is offered the facilities) Shift Change starts afresh, as a new sign-in does (it offered to resume the other facility's count).
+        /// </summary>
+        [Fact]
+        public void ShiftChangeLeftForLaterStaysInItsFacility()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                TurnOnInventoryTracking(screen);
+                var main = (MainForm)screen.Window;
+                main.ShowShiftChange();
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box => box.Close());
+                ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnFinishLater").PerformClick();
+                // The pharmacy's administrator given Record Shift Change (21).
+                ObjectsDatabase.Exec("UPDATE Role SET PermissionsMask = substr(PermissionsMask, 1, 21) || 'A' || substr(PermissionsMask, 23) WHERE Role = 'PHARMADMIN'");
+                Assert.True(UserPrincipal.Login("pharmacyadmin", "Admin#2024", null, null, 20, true));
+                DortaRex.GalsaNex.Objects.Commands.UpdateUserPreferenceCommand.SetUserPreference(UserPreferenceHelper.IGNORE_RESET_DATE, DateTime.Today.AddDays(7).ToString("yyyy-MM-dd"));
+                ScreenHost.Answer<SelectLoginFacilityDialog>(dialog => ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick());
+                ScreenHost.Answer<SecurityContactPreferences>(dialog => dialog.Close());
+                typeof(MainForm).GetMethod("mnuLogOff_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(main, new object[] { null, EventArgs.Empty });
+                // Its Shift Change asks for a cart (none picked yet), then whether to resume a count left for later.
+                string asked = "none";
+                void Ask(DortaRex.GalsaNex.Controls.Forms.MessageBoxOKCancel box)
+                {
+                    if (ScreenHost.Field<Label>(box, "message").Text.Contains("Cart")) ScreenHost.Field<RadButton>(box, "btnOK").PerformClick();
+                    else { asked = ScreenHost.Field<Label>(box, "message").Text; box.Close(); }
+                }
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOKCancel>(Ask);
+                ScreenHost.Answer<ConfigDialog>(dialog =>
+                {
+                    ScreenHost.Field<ComboBox>(dialog, "cbMedCart").SelectedIndex = 1;
+                    ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick();
+                    ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOKCancel>(Ask);
+                });
+                main.ShowShiftChange();
+                ScreenHost.Pump(500);
+                Assert.Equal("none True", asked + " " + (Content<ShiftChange>(screen) != null));
+            }));
+        }
+
+        /// <summary>
         /// Shift Change, once Facility Settings tracks inventory: the resident's order counted (as it stands, 0), reconciled and
         /// signed by the facility administrator with the nurse as witness, stored with its Med Filter ALL (all were counted; it read
         /// CTRL); its history then lists it.

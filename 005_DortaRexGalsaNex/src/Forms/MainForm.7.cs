@@ -90,12 +90,13 @@ namespace DortaRex.GalsaNex.Forms
 
                         AppConfig.SetEnvironmentParameters(this._alc.ServerGroup, this._alc.OrganizationId, this._alc.PharmacyId);
 
-                        // Preferences, cached data and vital sign providers still hold values for
-                        // the previous facility and are cleared before the application is
-                        // initialised again.
+                        // Preferences, cached data, vital sign providers and a Shift Change left to
+                        // finish later still hold values for the previous facility and are cleared
+                        // before the application is initialised again.
                         AppUserPreferences.Reset();
                         DataCache.ClearAll();
                         ClientVitalSignsProvider.Reset();
+                        ShiftChange.ClearSaved();
                         bool isPharmacyUser = EnvironmentInfo.CurrentOrganization is Pharmacy;
                         // The reminder monitor is stopped before reinitialising so no reminder for
                         // the old facility is raised during the switch.

@@ -58,6 +58,9 @@ namespace DortaRex.GalsaNex.UserControls
         private static MedInventoryList _savedList;
         private static IList<Guid> _savedFilter;
         private static bool? _savedIncludeNonControlledItems;
+
+        /// <summary>Drops a count parked with Finish Later, which belongs to the facility it was started in.</summary>
+        internal static void ClearSaved() => _savedList = null;
         private bool _dontUpdateCheck;
         private readonly bool _inventoryPromptCtrlOnly;
         private bool _includeNonControlledItems;
