@@ -1152,7 +1152,8 @@ CREATE TABLE tblBehaviorIntervention (
 CREATE TABLE tblBehaviorTreatmentIntervention (
     GUID UNIQUEIDENTIFIER,
     TreatmentGUID UNIQUEIDENTIFIER,
-    InterventionGUID UNIQUEIDENTIFIER,
+    -- An intervention in use is not deleted (005's Interventions tells so when the delete fails).
+    InterventionGUID UNIQUEIDENTIFIER REFERENCES tblBehaviorIntervention (GUID),
     Description NVARCHAR(255),
     IsMedication BIT,
     SeqNo INT,

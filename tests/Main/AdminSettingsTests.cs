@@ -63,7 +63,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void InterventionSavedThenPickedShowsItsDescription()
         {
-            Assert.Equal("no row;WL Take for a walk;<None>|Take for a walk,<None>;", ProgramStartTests.InProgram<Runner>(runner => runner.Interventions()));
+            Assert.Equal("no row;WL Take for a walk;<None>|Take for a walk,<None>;1;These changes will affect all historical data. Continue?|This intervention is in use. You cannot remove it.", ProgramStartTests.InProgram<Runner>(runner => runner.Interventions()));
         }
 
         [Fact]
@@ -436,7 +436,8 @@ namespace GalsaNex.Tests.Main
             static string Titles(Control fields) => string.Join(",", All(fields).OfType<RadGridView>().Single().Rows.Select(r => r.Cells["Title"].Value));
 
             /// <summary>An intervention saved (the list then has no row picked), then picked in the list; a behavior order's
-            /// intervention box, opened before and after, offers it after (the box read the list kept from before the save).</summary>
+            /// intervention box, opened before and after, offers it after (the box read the list kept from before the save).
+            /// Then, in use by a behavior order, Delete keeps it.</summary>
             public string Interventions() => Admin(() =>
             {
                 var screen = new InterventionsControl();
@@ -452,7 +453,10 @@ namespace GalsaNex.Tests.Main
                     var list = Named<RadGridView>(screen, "gridList");
                     string picked = list.CurrentRow == null ? "no row" : "a row";
                     list.CurrentRow = list.Rows[0];
-                    return picked + ";" + Named<TextBox>(screen, "txtCode").Text + " " + Named<TextBox>(screen, "description").Text + ";" + before + "|" + offered();
+                    string shown = picked + ";" + Named<TextBox>(screen, "txtCode").Text + " " + Named<TextBox>(screen, "description").Text + ";" + before + "|" + offered();
+                    ObjectsDatabase.Exec("INSERT INTO tblBehaviorTreatmentIntervention (GUID, InterventionGUID) SELECT @p0, GUID FROM tblBehaviorIntervention", Guid.NewGuid());
+                    Click(Named<Control>(editor, "ibtnDelete"));
+                    return shown + ";" + ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblBehaviorIntervention");
                 });
             });
 
