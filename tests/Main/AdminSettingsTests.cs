@@ -32,7 +32,7 @@ namespace GalsaNex.Tests.Main
         public void OrdersLibraryMakesATemplateOfEachKindAndEditsOne()
         {
             Assert.Equal("Agitation plan Behavior,BP check Vital Sign,Pain relief Medication,Wound dressing Treatment;Take with food Pain relief;True;"
-                + "Agitation,Blood pressure,Change dressing,Ibuprofen 200 mg tablet,Lisinopril 10 mg tablet;Agitation,Blood pressure,Change dressing,Ibuprofen 200 mg tablet Take with food;4;",
+                + "Agitation,Blood pressure,Change dressing,Ibuprofen 200 mg tablet,Lisinopril 10 mg tablet;Agitation,Blood pressure,Change dressing,Ibuprofen 200 mg tablet Take with food;4;0;",
                 ProgramStartTests.InProgram<Runner>(runner => runner.OrdersLibrary()));
         }
 
@@ -80,7 +80,7 @@ namespace GalsaNex.Tests.Main
             /// sign, what to record, for a behaviour its first intervention), each saved; then the medication's instructions edited, cancelled, edited
             /// again and saved (its title kept). The first intervention box of the
             /// behaviour editor settles at one height (it and its table cell undid each other's height under Mono).
-            /// Then Ada's Manage Orders, Add > From Library...: the four ticked, Add makes her an order of each (the templates stay).
+            /// Then Ada's Manage Orders, Add > From Library...: the four ticked, Add makes her an order of each (the templates stay), starting at the top of the hour.
             /// </summary>
             public string OrdersLibrary() => Admin(() =>
             {
@@ -117,7 +117,9 @@ namespace GalsaNex.Tests.Main
                     return string.Join(",", Named<ListView>(orders, "lvwOrders").Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t)) + ";"
                         + ObjectsDatabase.Scalar("SELECT group_concat(d, ',') FROM (SELECT TRIM(Description || ' ' || COALESCE(Instructions, '')) AS d FROM tblTreatment"
                         + " WHERE PatientGUID = '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02' AND Description <> 'Lisinopril 10 mg tablet' ORDER BY d)") + ";"
-                        + ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblOrderTemplate o JOIN tblTreatment t ON t.GUID = o.TreatmentGUID WHERE t.PatientGUID = '00000000-0000-0000-0000-000000000000'");
+                        + ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblOrderTemplate o JOIN tblTreatment t ON t.GUID = o.TreatmentGUID WHERE t.PatientGUID = '00000000-0000-0000-0000-000000000000'") + ";"
+                        // Her new orders start at the top of the hour, as a new order of Add does (so that hour's dose is in the pass).
+                        + ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblTreatment WHERE PatientGUID = '6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02' AND strftime('%M:%f', StartDate) <> '00:00.000'");
                 }, dialog =>
                 {
                     if (!(dialog is AddOrderTemplatesDialog)) return false;

@@ -352,7 +352,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                         order.AssignTemplateToPatient(_patient.PatientGUID, order is MedicationTreatment ? TreatmentReview.ReviewScope.Medications
                             : order is PhysicalTreatment ? TreatmentReview.ReviewScope.Treatments
                             : order is VitalSignTreatment ? TreatmentReview.ReviewScope.Vitals : TreatmentReview.ReviewScope.None);
-                        order.StartDateTime = DateTime.Now;
+                        // Starts at the top of the current hour, as a new order of Add does (and ADLOrdersControl's from its library).
+                        order.StartDateTime = DateTime.Today.AddHours(DateTime.Now.Hour);
                         // Ends at 23:59 on the same day a year from now, as a new order of Add does.
                         order.EndDateTime = DateTime.Now.AddYears(1).Date.AddDays(1).AddMinutes(-1);
                         order.Save();
