@@ -316,9 +316,18 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Equal("30 Wrong count", ObjectsDatabase.Scalar("SELECT CAST(CurrentQuantity AS INT) || ' ' || (SELECT FlagNotes FROM tblMedCheckEntry WHERE ReferenceNo <> 'RX555') FROM tblMedInventory"));
                 Assert.Equal("Vitamin D 1000 IU 30", ObjectsDatabase.Scalar("SELECT MedicationTitle || ' ' || CAST(Quantity AS INT) FROM tblMedCheckEntry WHERE ReferenceNo = 'RX555'"));
-                // The order's Inventory History names the delivery's source, its supplier (it showed the entry's type name, MedCheckEntry).
-                Assert.Equal("Main Street Pharmacy", DortaRex.GalsaNex.Objects.Business.MedInventoryLogs.GetTreatmentInventoryLogs(
-                    new Guid(ObjectsDatabase.Scalar("SELECT TreatmentGUID FROM tblMedInventory")), DateTime.Today).Single().Source);
+                // The order's Inventory History names the delivery's source, its supplier (it showed the entry's type name, MedCheckEntry),
+                // the inventory adjustment too (Receive Meds' own source, no supplier row), and no type name where no delivery is.
+                Func<string> sources = () => string.Join(",", DortaRex.GalsaNex.Objects.Business.MedInventoryLogs.GetTreatmentInventoryLogs(
+                    new Guid(ObjectsDatabase.Scalar("SELECT TreatmentGUID FROM tblMedInventory")), DateTime.Today).Select(l => l.Source));
+                Assert.Equal("Main Street Pharmacy", sources());
+                var supplier = ObjectsDatabase.Scalar("SELECT SupplierGUID FROM tblMedCheckDelivery");
+                var shiftChange = Guid.NewGuid();
+                ObjectsDatabase.Exec("UPDATE tblMedCheckDelivery SET SupplierGUID = 'aaaaaaaa-aaaa-aaaa-aaaa-aaaaaaaaaaa1'");
+                ObjectsDatabase.Exec("INSERT INTO tblMedInventoryLog (GUID, MedInventoryGUID, EntryDateTime, ReferenceType) SELECT @p0, MedInventoryGUID, EntryDateTime, 'ShiftChangeAttempt' FROM tblMedInventoryLog", shiftChange);
+                Assert.Equal(",-Inventory Adjustment -", sources());
+                ObjectsDatabase.Exec("UPDATE tblMedCheckDelivery SET SupplierGUID = @p0", supplier);
+                ObjectsDatabase.Exec("DELETE FROM tblMedInventoryLog WHERE GUID = @p0", shiftChange);
 
                 ScreenHost.Answer<ConfigDialog>(dialog =>
                 {
