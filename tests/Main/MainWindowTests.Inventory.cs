@@ -383,6 +383,10 @@ namespace GalsaNex.Tests.Main
                 });
                 ScreenHost.Field<IButtonControl>(fill, "chooseButton").PerformClick();
                 Assert.Equal(DialogResult.OK, opened);
+                // Its report leaves the finished fill finished (the save before the report stored it not finished).
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.ReportViewer>(viewer => viewer.Close());
+                ScreenHost.Field<IButtonControl>(fill, "reportButton").PerformClick();
+                Assert.Equal("1", ObjectsDatabase.Scalar("SELECT group_concat(Completed) FROM tblMedCheckCycleFill"));
                 // The fill opened offers no delivery ticked (the one ticked for the other fill was, and Add took it in).
                 ScreenHost.Answer<RetrieveMedCheckDeliveryDialog>(dialog =>
                 {

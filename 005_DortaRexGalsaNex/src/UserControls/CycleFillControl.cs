@@ -212,8 +212,8 @@ public class CycleFillControl : BaseControl
         {
             Cursor = Cursors.WaitCursor;
             // The check is saved first without closing the screen, so the report reflects the
-            // current entries.
-            DoSave(false, false);
+            // current entries; a check already finished stays finished.
+            DoSave(_checkPoint.Completed, false);
 
             var report = DataCache.GetReportByName(ReportList.ReportScope.Facility, "MED_CHECK_CYCLE_FILL");
             if (report != null)
