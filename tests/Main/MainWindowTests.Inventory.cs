@@ -406,6 +406,37 @@ namespace GalsaNex.Tests.Main
             }));
         }
 
+        /// <summary>
+        /// Cycle Fill where a physical ID is required: Finished, the ID check cancelled, then the order moved back with "<" is
+        /// offered again and the fill, empty, can no longer be finished (the cancelled save had unhooked the list's events).
+        /// </summary>
+        [Fact]
+        public void CycleFillKeepsItsListAfterTheIdCheckIsCancelled()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+                DortaRex.GalsaNex.Objects.EnvironmentInfo.CurrentFacility.RequirePhysicalID = true;
+                ScreenHost.Answer<ConfigDialog>(dialog =>
+                {
+                    ScreenHost.Field<ComboBox>(dialog, "cbMedCart").SelectedIndex = 1;
+                    ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick();
+                });
+                ((MainForm)screen.Window).ShowCycleFill();
+                var fill = Content<CycleFillControl>(screen);
+                var meds = ScreenHost.Field<RadGridView>(ScreenHost.Field<Control>(fill, "_medicationList"), "gridList");
+                meds.MasterTemplate.ExpandAll();
+                meds.CurrentRow = meds.Rows[0];
+                ScreenHost.Field<IButtonControl>(fill, "addButton").PerformClick();
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.ConfirmPhysicalLoginDialog>(dialog => dialog.Close());
+                ScreenHost.Field<IButtonControl>(fill, "finishedButton").PerformClick();
+                ScreenHost.Field<IButtonControl>(fill, "removeButton").PerformClick();
+                Assert.Equal("False 0", ScreenHost.Field<Control>(fill, "finishedButton").Enabled + " "
+                    + ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblMedCheckCycleFill"));
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
         /// <summary>Counts the resident's order in Shift Change (0, once inventory is tracked), reconciles it and signs, with the nurse as witness.</summary>
         private static void ReconcileShiftChange(ScreenHost screen)
         {

@@ -401,18 +401,18 @@ public class CycleFillControl : BaseControl
             _checkPoint.WitnessGuid = loggedInUser.ContactGUID;
         }
 
-        // unwire the common event of the Items list
-        _checkPoint.ItemAdded -= ItemAddedHandler;
-        _checkPoint.ItemDeleted -= ItemDeletedHandler;
-
-        // mark the check as completed when user clicks finish button
-        _checkPoint.Completed = completed;
         // When the facility requires a physical ID, it is confirmed again before anything is
         // written.
         if (alc.RequirePhysicalID == false || ConfirmPhysicalLoginDialog.CheckID(this.ParentForm))
         {
             if(_checkPoint.IsValid)
             {
+                // unwire the common event of the Items list (only here: a check not saved keeps them)
+                _checkPoint.ItemAdded -= ItemAddedHandler;
+                _checkPoint.ItemDeleted -= ItemDeletedHandler;
+
+                // mark the check as completed when user clicks finish button
+                _checkPoint.Completed = completed;
                 // assign the selected cart guid to the check point (it may be empty)
                 _checkPoint.CartGuid = _selectedCart?.Guid;
 
