@@ -392,6 +392,10 @@ namespace GalsaNex.Tests.Main
                 });
                 ScreenHost.Field<IButtonControl>(fill, "chooseButton").PerformClick();
                 Assert.Equal(DialogResult.OK, opened);
+                // Its report leaves the finished fill finished (the save before the report stored it not finished).
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.ReportViewer>(viewer => viewer.Close());
+                ScreenHost.Field<IButtonControl>(fill, "reportButton").PerformClick();
+                Assert.Equal("1", ObjectsDatabase.Scalar("SELECT group_concat(Completed) FROM tblMedCheckCycleFill"));
                 // The fill opened offers no delivery ticked (the one ticked for the other fill was, and Add took it in).
                 ScreenHost.Answer<RetrieveMedCheckDeliveryDialog>(dialog =>
                 {
@@ -407,6 +411,37 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<IButtonControl>(fill, "finishedButton").PerformClick();
                 ScreenHost.Pump(300);
                 Assert.Equal("58", ObjectsDatabase.Scalar("SELECT CAST(CurrentQuantity AS INT) FROM tblMedInventory"));
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
+        /// <summary>
+        /// Cycle Fill where a physical ID is required: Finished, the ID check cancelled, then the order moved back with "<" is
+        /// offered again and the fill, empty, can no longer be finished (the cancelled save had unhooked the list's events).
+        /// </summary>
+        [Fact]
+        public void CycleFillKeepsItsListAfterTheIdCheckIsCancelled()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+                DortaRex.GalsaNex.Objects.EnvironmentInfo.CurrentFacility.RequirePhysicalID = true;
+                ScreenHost.Answer<ConfigDialog>(dialog =>
+                {
+                    ScreenHost.Field<ComboBox>(dialog, "cbMedCart").SelectedIndex = 1;
+                    ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick();
+                });
+                ((MainForm)screen.Window).ShowCycleFill();
+                var fill = Content<CycleFillControl>(screen);
+                var meds = ScreenHost.Field<RadGridView>(ScreenHost.Field<Control>(fill, "_medicationList"), "gridList");
+                meds.MasterTemplate.ExpandAll();
+                meds.CurrentRow = meds.Rows[0];
+                ScreenHost.Field<IButtonControl>(fill, "addButton").PerformClick();
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.ConfirmPhysicalLoginDialog>(dialog => dialog.Close());
+                ScreenHost.Field<IButtonControl>(fill, "finishedButton").PerformClick();
+                ScreenHost.Field<IButtonControl>(fill, "removeButton").PerformClick();
+                Assert.Equal("False 0", ScreenHost.Field<Control>(fill, "finishedButton").Enabled + " "
+                    + ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblMedCheckCycleFill"));
                 Assert.Empty(screen.Errors);
             }));
         }
