@@ -638,6 +638,29 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Equal("Ibuprofen 200 mg tablet Found in the drawer", ObjectsDatabase.Scalar("SELECT t.Description || ' ' || l.Note FROM tblMedInventoryLog l "
                     + "JOIN tblMedInventory i ON i.GUID = l.MedInventoryGUID JOIN tblTreatment t ON t.GUID = i.TreatmentGUID WHERE IFNULL(l.Note, '') <> ''"));
+                // Lisinopril 5 over, Ibuprofen 5 short: OK with the disposal's witness login cancelled, then OK with the nurse, stores one receipt.
+                var receipts = int.Parse(ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblMedCheckDelivery"));
+                foreach (var row in grid.Rows.ToList())
+                {
+                    grid.CurrentRow = row;
+                    grid.CurrentColumn = grid.Columns["ManualCount"];
+                    grid.BeginEdit();
+                    grid.ActiveEditor.Value = Convert.ToDecimal(row.Cells["CurrentQuantity"].Value) + (row.Index == 0 ? 5 : -5);
+                    grid.EndEdit();
+                }
+                ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnReconcile").PerformClick();
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.BatchAdjustInventoryDialog>(dialog =>
+                {
+                    var items = ScreenHost.Field<DataGridView>(ScreenHost.Field<Control>(dialog, "batchDisposeList1"), "gridItems");
+                    items.Rows[0].Cells[3].Value = "Discontinued";
+                    items.Rows[0].Cells[4].Value = "Destroyed on site";
+                    ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.AccessLoginDialog>(login => login.Close());
+                    ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick();
+                    AnswerTheNurseAsWitness(false);
+                    ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick();
+                });
+                ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnAdjustInventory").PerformClick();
+                Assert.Equal((receipts + 1).ToString(), ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblMedCheckDelivery"));
                 Assert.Empty(screen.Errors);
             }));
         }

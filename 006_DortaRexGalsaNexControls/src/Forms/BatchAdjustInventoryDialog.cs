@@ -92,13 +92,25 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 bool controlledSubstance = false;
                 MedCheckDelivery mc = batchReceiveList1.GetDelivery(out controlledSubstance);
 
+                // Disposals always need a witness, asked before anything is saved (a cancelled login
+                // left the receipt saved, and the next OK saved it again); a receipt reuses it.
+                if (batchDisposeList1.SelectedCount > 0)
+                {
+                    witnessUser = GetWitnessLogin();
+
+                    if (witnessUser == null)
+                    {
+                        return;
+                    }
+                }
+
                 // A receipt asks for a witness when the facility requires one for all receipts, or
                 // for controlled ones when the list holds a controlled substance.
                 if (mc.MedCount > 0)
                 {
                     if (fac.RequireWitnessOnReceiveAll || (fac.RequireWitnessOnReceiveCtl && controlledSubstance))
                     {
-                        witnessUser = GetWitnessLogin();
+                        witnessUser = witnessUser ?? GetWitnessLogin();
 
                         if (witnessUser == null)
                         {
@@ -113,18 +125,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
                 if (batchDisposeList1.SelectedCount > 0)
                 {
-                    // Disposals always need a witness. One already given for receipts is reused
-                    // instead of asking again.
-                    if (witnessUser == null)
-                    {
-                        witnessUser = GetWitnessLogin();
-
-                        if (witnessUser == null)
-                        {
-                            return;
-                        }
-                    }
-
                     var dispositions = batchDisposeList1.GetDispositions(witnessUser);
 
                     foreach (var d in dispositions)
