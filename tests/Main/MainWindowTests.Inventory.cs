@@ -442,6 +442,20 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<IButtonControl>(fill, "removeButton").PerformClick();
                 Assert.Equal("False 0", ScreenHost.Field<Control>(fill, "finishedButton").Enabled + " "
                     + ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblMedCheckCycleFill"));
+                // A badge scanned by a user given no ID in 038 is refused ("Specified cast is not valid." reading the ID); with hers, stored.
+                ScreenHost.Field<IButtonControl>(fill, "addButton").PerformClick();
+                foreach (var id in new[] { "", "FA1" })
+                {
+                    ObjectsDatabase.Exec("UPDATE Users SET PhysicalID = NULLIF(@p0, '') WHERE Username = 'facilityadmin'", id);
+                    ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.ConfirmPhysicalLoginDialog>(dialog =>
+                    {
+                        dialog.GetType().GetField("_scannedString", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(dialog, "FA1");
+                        ScreenHost.Field<IButtonControl>(dialog, "OKButton").PerformClick();
+                        dialog.Close();
+                    });
+                    ScreenHost.Field<IButtonControl>(fill, "finishedButton").PerformClick();
+                }
+                Assert.Equal("1", ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblMedCheckCycleFill"));
                 Assert.Empty(screen.Errors);
             }));
         }

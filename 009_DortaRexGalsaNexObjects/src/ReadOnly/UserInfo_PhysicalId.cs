@@ -56,7 +56,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                                                              );
             if (row != null)
             {
-                PhysicalId = (string)row["PhysicalID"];
+                PhysicalId = row["PhysicalID"] as string;
                 UserId = (Guid)row["ContactGUID"];
             }            
         }
