@@ -92,8 +92,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 bool controlledSubstance = false;
                 MedCheckDelivery mc = batchReceiveList1.GetDelivery(out controlledSubstance);
 
-                // Disposals always need a witness, asked before anything is saved (a cancelled login
-                // left the receipt saved, and the next OK saved it again); a receipt reuses it.
+                // Disposals always need a witness, asked before anything is saved, so a cancelled
+                // login stores nothing; a receipt needing one reuses it.
                 if (batchDisposeList1.SelectedCount > 0)
                 {
                     witnessUser = GetWitnessLogin();
