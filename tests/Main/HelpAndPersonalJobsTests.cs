@@ -222,12 +222,13 @@ namespace GalsaNex.Tests.Main
 
             /// <summary>
             /// The column of buttons on the General tab and the details beside it (the user, the data server); Upload File(s)
-            /// of a Diagnostics opened after one that uploaded and was closed (the closed one's handlers stopped it: nothing sent).
+            /// of a Diagnostics opened after one that uploaded twice and was closed (the closed one's handlers stopped it: nothing sent).
             /// </summary>
             public string Diagnostics() => SignedIn(Admin, Password, () =>
             {
                 using (var first = new ScreenHost(new DiagnosticsDialog()))
-                    Uploaded(() => ScreenHost.Field<Button>(first.Window, "btnUpload").PerformClick());
+                    for (int i = 0; i < 2; i++)
+                        Uploaded(() => ScreenHost.Field<Button>(first.Window, "btnUpload").PerformClick());
                 using (var dialog = new ScreenHost(new DiagnosticsDialog()))
                     return ScreenHost.Field<FlowLayoutPanel>(dialog.Window, "flowBtnPanel").Bounds.IntersectsWith(ScreenHost.Field<Label>(dialog.Window, "lblLoginUser").Bounds)
                         + ";" + ScreenHost.Field<Label>(dialog.Window, "lblDataUrl").Text

@@ -482,7 +482,7 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
-        /// A Shift Change left with Finish Later stays in its facility: after Switch Facility (the pharmacy's administrator, who
+        /// A Shift Change left with Finish Later is offered once, and stays in its facility: after Switch Facility (the pharmacy's administrator, who
         /// is offered the facilities) Shift Change starts afresh, as a new sign-in does (it offered to resume the other facility's count).
         /// </summary>
         [Fact]
@@ -493,6 +493,18 @@ namespace GalsaNex.Tests.Main
                 TurnOnInventoryTracking(screen);
                 var main = (MainForm)screen.Window;
                 main.ShowShiftChange();
+                ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box => box.Close());
+                ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnFinishLater").PerformClick();
+                // Resumed with Yes, it is not offered again (it was, and Yes put its counts over the stock of that moment); then left again.
+                int offered = 0;
+                using (var yes = new Timer { Interval = 100 })
+                {
+                    yes.Tick += (s, e) => Application.OpenForms.OfType<DortaRex.GalsaNex.Controls.Forms.MessageBoxOKCancel>().Where(b => b.Visible).ToList()
+                        .ForEach(b => { offered++; ScreenHost.Field<RadButton>(b, "btnOK").PerformClick(); });
+                    yes.Start();
+                    for (int i = 0; i < 2; i++, ScreenHost.Pump(500)) { main.ShowHome(); main.ShowShiftChange(); }
+                }
+                Assert.Equal(1, offered);
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box => box.Close());
                 ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnFinishLater").PerformClick();
                 // The pharmacy's administrator given Record Shift Change (21).
@@ -652,8 +664,10 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 Assert.Equal("Ibuprofen 200 mg tablet Found in the drawer", ObjectsDatabase.Scalar("SELECT t.Description || ' ' || l.Note FROM tblMedInventoryLog l "
                     + "JOIN tblMedInventory i ON i.GUID = l.MedInventoryGUID JOIN tblTreatment t ON t.GUID = i.TreatmentGUID WHERE IFNULL(l.Note, '') <> ''"));
-                // Lisinopril 5 over, Ibuprofen 5 short: OK with the disposal's witness login cancelled, then OK with the nurse, stores one receipt.
+                // Lisinopril 5 over, Ibuprofen 5 short: OK with the disposal's reason and method empty shows its rules and stores nothing (the
+                // receipt was stored, then the disposal failed), OK with its witness login cancelled, then OK with the nurse, stores one receipt.
                 var receipts = int.Parse(ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblMedCheckDelivery"));
+                string rules = null;
                 foreach (var row in grid.Rows.ToList())
                 {
                     grid.CurrentRow = row;
@@ -666,6 +680,9 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.BatchAdjustInventoryDialog>(dialog =>
                 {
                     var items = ScreenHost.Field<DataGridView>(ScreenHost.Field<Control>(dialog, "batchDisposeList1"), "gridItems");
+                    ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>(box => { rules = ScreenHost.Field<Label>(box, "message").Text; box.Close(); });
+                    ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick();
+                    rules += " " + ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblMedCheckDelivery");
                     items.Rows[0].Cells[3].Value = "Discontinued";
                     items.Rows[0].Cells[4].Value = "Destroyed on site";
                     ScreenHost.Answer<DortaRex.GalsaNex.Controls.Forms.AccessLoginDialog>(login => login.Close());
@@ -674,6 +691,7 @@ namespace GalsaNex.Tests.Main
                     ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick();
                 });
                 ScreenHost.Field<IButtonControl>(Content<ShiftChange>(screen), "btnAdjustInventory").PerformClick();
+                Assert.Matches("Method required.*Reason required.* " + receipts + "$", rules.Replace("\r\n", " "));
                 Assert.Equal((receipts + 1).ToString(), ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblMedCheckDelivery"));
                 Assert.Empty(screen.Errors);
             }));

@@ -258,6 +258,8 @@ namespace DortaRex.GalsaNex.UserControls
 
                 InitData();
             }
+            // A parked count is offered once, whether it was resumed or declined.
+            _savedList = null;
 
             if (drProceed == DialogResult.Cancel)
             {

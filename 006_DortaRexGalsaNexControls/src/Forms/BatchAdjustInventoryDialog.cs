@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
 using DortaRex.GalsaNex.Objects.Business;
@@ -59,9 +60,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
         }
 
         /// <summary>
-        /// Checks run in this order: physical ID, notes, then witness. A failed or cancelled check
-        /// returns without setting DialogResult, so the dialog stays open. Receipts are saved
-        /// before disposals.
+        /// Checks run in this order: physical ID, notes, the disposals' rules, then witness. A failed or
+        /// cancelled check returns without setting DialogResult, so the dialog stays open. Receipts are
+        /// saved before disposals.
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
@@ -92,9 +93,18 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 bool controlledSubstance = false;
                 MedCheckDelivery mc = batchReceiveList1.GetDelivery(out controlledSubstance);
 
+                // A disposal missing its reason or method stores nothing, as Med Disposition's own screen.
+                var dispositions = batchDisposeList1.GetDispositions(null);
+                var invalid = dispositions.FirstOrDefault(d => !d.IsValid);
+                if (invalid != null)
+                {
+                    MessageBoxOK.ShowObjectCannotBeSaved(invalid.BrokenRulesCollection, "$(Med Disposition)", this);
+                    return;
+                }
+
                 // Disposals always need a witness, asked before anything is saved, so a cancelled
                 // login stores nothing; a receipt needing one reuses it.
-                if (batchDisposeList1.SelectedCount > 0)
+                if (dispositions.Count > 0)
                 {
                     witnessUser = GetWitnessLogin();
 
@@ -123,14 +133,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
                     mc.Save();
                 }
 
-                if (batchDisposeList1.SelectedCount > 0)
+                foreach (var d in dispositions)
                 {
-                    var dispositions = batchDisposeList1.GetDispositions(witnessUser);
-
-                    foreach (var d in dispositions)
-                    {
-                        d.Save();
-                    }
+                    d.SetWitness(witnessUser);
+                    d.Save();
                 }
 
                 this.DialogResult = DialogResult.OK;

@@ -956,6 +956,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
 				openFileDialog.FilterIndex = 0;
 				if (openFileDialog.ShowDialog(this) == DialogResult.OK)
 				{
+					// Hooked once however many uploads the window makes, so that its Dispose takes it off the static events.
+					CustomerFileUploadCommand.UploadProgress -= CustomerFileUploadCommand_UploadProgress;
+					CustomerFileUploadCommand.UploadFinished -= CustomerFileUploadCommand_UploadFinished;
 					CustomerFileUploadCommand.UploadProgress += CustomerFileUploadCommand_UploadProgress;
 					CustomerFileUploadCommand.UploadFinished += CustomerFileUploadCommand_UploadFinished;
 					Cursor = Cursors.WaitCursor;
