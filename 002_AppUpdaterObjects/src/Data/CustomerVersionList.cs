@@ -41,11 +41,20 @@ namespace AppUpdaterObjects.Data
         public CustomerVersion AddNew(string updateVersion)
         {
             // The child node is appended and UpdateVersion is written before AddChildToList parses
-            // the key, so a duplicate or malformed version throws after the XML has already
-            // changed.
-            CustomerVersion newItem = new CustomerVersion(XMLUtil.AppendChildNode(_node, "CustomerVersion"));
-            newItem.UpdateVersion = updateVersion;
-            AddChildToList(newItem);
+            // the key, so a duplicate or malformed version throws after the node is appended; the
+            // node is then removed again before the exception is passed on.
+            XmlNode childNode = XMLUtil.AppendChildNode(_node, "CustomerVersion");
+            CustomerVersion newItem = new CustomerVersion(childNode);
+            try
+            {
+                newItem.UpdateVersion = updateVersion;
+                AddChildToList(newItem);
+            }
+            catch
+            {
+                _node.RemoveChild(childNode);
+                throw;
+            }
             return newItem;
         }
         /// <summary>
