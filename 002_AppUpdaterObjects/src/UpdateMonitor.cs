@@ -84,20 +84,21 @@ namespace AppUpdaterObjects
 			this.FireBeforeUpdateCheck(ref flag);
 			if (!flag)
 			{
-				UpdateMonitor._broker = new UpdateBroker();
-				UpdateMonitor._broker.Url = this.UpdateCheckURL;
-				UpdateMonitor._broker.GetAvailableUpdate_v2Completed += new GetAvailableUpdate_v2CompletedEventHandler(this._broker_GetAvailableUpdateCompleted);
-				UpdateMonitor._broker.GetAvailableUpdate_v2Async(this.CustomerGUID, this.ProductID, this.CurrentVersion, notesFormat);
+				UpdateBroker broker = new UpdateBroker();
+				broker.Url = this.UpdateCheckURL;
+				broker.GetAvailableUpdate_v2Completed += new GetAvailableUpdate_v2CompletedEventHandler(this._broker_GetAvailableUpdateCompleted);
+				UpdateMonitor._broker = broker;
+				broker.GetAvailableUpdate_v2Async(this.CustomerGUID, this.ProductID, this.CurrentVersion, notesFormat);
 			}
 		}
 		private void _timer_Elapsed(object sender, ElapsedEventArgs e)
 		{
-			if (UpdateMonitor._broker != null)
+			UpdateBroker staleBroker = Interlocked.Exchange(ref UpdateMonitor._broker, null);
+			if (staleBroker != null)
 			{
 				this.FireErrorOcurredEvent(new Exception("Last Call to AutoUpdate Server did not complete."), false);
-				UpdateMonitor._broker.GetAvailableUpdate_v2Completed -= new GetAvailableUpdate_v2CompletedEventHandler(this._broker_GetAvailableUpdateCompleted);
-				UpdateMonitor._broker.Dispose();
-				UpdateMonitor._broker = null;
+				staleBroker.GetAvailableUpdate_v2Completed -= new GetAvailableUpdate_v2CompletedEventHandler(this._broker_GetAvailableUpdateCompleted);
+				staleBroker.Dispose();
 			}
 			this.GetAvailableUpdatesAsync(this.NotesFormat);
 		}
@@ -106,9 +107,10 @@ namespace AppUpdaterObjects
 			bool flag = this._timer != null && this._timer.Enabled;
 			try
 			{
-				UpdateMonitor._broker.GetAvailableUpdate_v2Completed -= new GetAvailableUpdate_v2CompletedEventHandler(this._broker_GetAvailableUpdateCompleted);
-				UpdateMonitor._broker.Dispose();
-				UpdateMonitor._broker = null;
+				UpdateBroker broker = (UpdateBroker)sender;
+				broker.GetAvailableUpdate_v2Completed -= new GetAvailableUpdate_v2CompletedEventHandler(this._broker_GetAvailableUpdateCompleted);
+				broker.Dispose();
+				Interlocked.CompareExchange(ref UpdateMonitor._broker, null, broker);
 				if (this._timer != null)
 				{
 					this._timer.Enabled = false;
@@ -156,11 +158,30 @@ namespace AppUpdaterObjects
 		{
 			Thread thread = new Thread(new ParameterizedThreadStart(BackgroundDownload_Start));
 			thread.Name = "BackgroundDownload_Start";
-			thread.Start(update);
+			thread.Start(new object[] { update, timeoutSeconds });
 		}
 		private void BackgroundDownload_Start(object update)
 		{
-			DownloadUpdate((ProductUpdate)update, 300, true);
+			object[] args = (object[])update;
+			DownloadUpdate((ProductUpdate)args[0], (int)args[1], true);
+		}
+		private class TimeoutWebClient : WebClient
+		{
+			public int TimeoutSeconds { get; set; }
+			protected override WebRequest GetWebRequest(Uri address)
+			{
+				WebRequest request = base.GetWebRequest(address);
+				if (this.TimeoutSeconds > 0)
+				{
+					request.Timeout = this.TimeoutSeconds * 1000;
+					HttpWebRequest httpRequest = request as HttpWebRequest;
+					if (httpRequest != null)
+					{
+						httpRequest.ReadWriteTimeout = this.TimeoutSeconds * 1000;
+					}
+				}
+				return request;
+			}
 		}
 		public void DownloadUpdate(ProductUpdate update, int timeout)
 		{
@@ -178,11 +199,14 @@ namespace AppUpdaterObjects
 				fileInfo.Delete();
 			}
 			FileInfo fileInfo2 = new FileInfo(fileInfo.Directory.FullName + "\\tmp_" + DateTime.Now.ToString("yyyyMMddHHmmss_") + DateTime.Now.Millisecond.ToString());
-			using (WebClient webClient = new WebClient())
+			using (WebClient webClient = new TimeoutWebClient { TimeoutSeconds = timeout })
 			{
 				if (async)
 				{
 					Dictionary<string, object> dictionary = new Dictionary<string, object>();
+					int timeoutMs = timeout > 0 ? timeout * 1000 : Timeout.Infinite;
+					dictionary.Add("TIMEOUT_MS", timeoutMs);
+					dictionary.Add("WATCHDOG", new System.Threading.Timer(state => ((WebClient)state).CancelAsync(), webClient, timeoutMs, Timeout.Infinite));
 					dictionary.Add("TMP_FILE", fileInfo2);
 					dictionary.Add("FINAL_FILE", fileInfo);
 					dictionary.Add("UPDATE", update);
@@ -199,6 +223,7 @@ namespace AppUpdaterObjects
 		}
 		private void client_DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
 		{
+			((System.Threading.Timer)((Dictionary<string, object>)e.UserState)["WATCHDOG"]).Dispose();
 			if (!e.Cancelled && e.Error == null)
 			{
 				Dictionary<string, object> dictionary = (Dictionary<string, object>)e.UserState;
@@ -226,6 +251,15 @@ namespace AppUpdaterObjects
 		}
 		private void client_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
 		{
+			Dictionary<string, object> state = (Dictionary<string, object>)e.UserState;
+			try
+			{
+				((System.Threading.Timer)state["WATCHDOG"]).Change((int)state["TIMEOUT_MS"], Timeout.Infinite);
+			}
+			catch (ObjectDisposedException)
+			{
+				// A late progress report can run after the download has completed.
+			}
 			if (this.UpdateDownloadProgressChanged != null)
 			{
 				this.UpdateDownloadProgressChanged(this, e.ProgressPercentage);
