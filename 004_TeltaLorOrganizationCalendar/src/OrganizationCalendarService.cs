@@ -166,7 +166,7 @@ namespace TeltaLor.OrganizationCalendar
 			foreach (var patientTask in patientAppointmentTask.PatientTasks)
 			{
 				// Deleted tasks are dropped from the returned list; a task marked deleted with no
-				// id falls through to the create branch.
+				// id is skipped.
 				if (patientTask.Id.HasValue && patientTask.IsDeleted)
 				{
 					await DeletePatientTask(patientTask.Id.Value);
@@ -181,7 +181,7 @@ namespace TeltaLor.OrganizationCalendar
 
 					updatedAppointment.PatientTasks.Add(updatedPatientTask);
 				}
-				else
+				else if (!patientTask.IsDeleted)
 				{
 					// POST/Create
 					var patientTaskModel =
