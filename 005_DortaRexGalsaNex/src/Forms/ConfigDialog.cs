@@ -89,15 +89,15 @@ namespace DortaRex.GalsaNex.Forms
                 // Validate the selected cart before closing the form
                 //
                 _selectedMedCartGuid = (Guid?)cbMedCart.SelectedValue;
-                // The treatment and ADL values are read only when their setting is on, so a
-                // disabled list keeps the Guid passed to the constructor.
-                if (MainForm.CurrentInstance.ALC.SepTreatmentCart)
+                // The treatment and ADL values are read only when their setting is on and their list
+                // is shown, so a disabled or hidden list keeps the Guid passed to the constructor.
+                if (MainForm.CurrentInstance.ALC.SepTreatmentCart && !_displayMedCartsOnly)
                 {
-                    // Read even when the panel is hidden because only med carts were requested;
-                    // the never-bound list then gives its own SelectedValue.
+                    // Skipped when the panel is hidden because only med carts were requested,
+                    // since the never-bound list has no selection of its own.
                     _selectedTreatmentCartGuid = (Guid?)cbTreatmentCart.SelectedValue;
                 }
-                if (MainForm.CurrentInstance.ALC.ADLCartsEnabled)
+                if (MainForm.CurrentInstance.ALC.ADLCartsEnabled && !_displayMedCartsOnly)
                 {
                     _selectedADLCartGuid = (Guid?)cbADLCart.SelectedValue;
                 }
@@ -111,8 +111,8 @@ namespace DortaRex.GalsaNex.Forms
                     // treatment or ADL list counts as empty, so one real cart in any enabled list
                     // is enough to close.
                     if ((_selectedMedCartGuid == Guid.Empty) && 
-                        (!MainForm.CurrentInstance.ALC.SepTreatmentCart || (_selectedTreatmentCartGuid == Guid.Empty)) && 
-                        (!MainForm.CurrentInstance.ALC.ADLCartsEnabled || (_selectedADLCartGuid == Guid.Empty)))
+                        (!MainForm.CurrentInstance.ALC.SepTreatmentCart || _displayMedCartsOnly || (_selectedTreatmentCartGuid == Guid.Empty)) && 
+                        (!MainForm.CurrentInstance.ALC.ADLCartsEnabled || _displayMedCartsOnly || (_selectedADLCartGuid == Guid.Empty)))
                     {
                         MessageBoxOK.ShowMessageBox("Invalid $(Cart) selected", "You must select a valid $(Cart) before you are able to perform a $(Med Pass).", this, MessageBoxIcon.Warning);
                         // Returning before the result is set keeps the dialog open.
