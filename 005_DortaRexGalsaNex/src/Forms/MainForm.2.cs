@@ -161,8 +161,8 @@ namespace DortaRex.GalsaNex.Forms
                     }
                 }
 
-                var configDialog = new ConfigDialog(false, false, AppUserPreferences.CartGuid,
-                    AppUserPreferences.TreatmentCartGuid, AppUserPreferences.ADLCartGuid) { StartPosition = FormStartPosition.CenterParent };
+                using (var configDialog = new ConfigDialog(false, false, AppUserPreferences.CartGuid,
+                    AppUserPreferences.TreatmentCartGuid, AppUserPreferences.ADLCartGuid) { StartPosition = FormStartPosition.CenterParent })
 
                 // Preferences change only on OK. Any other result keeps the previous carts.
                 if (configDialog.ShowDialog() == DialogResult.OK)
@@ -313,7 +313,7 @@ namespace DortaRex.GalsaNex.Forms
                 this.Cursor = Cursors.WaitCursor;
                 // A second login is required. The user who signs in here is the one passed to the
                 // control, which may differ from the logged-in user.
-                AccessLoginDialog dialog = new AccessLoginDialog(true, true, false);
+                using (AccessLoginDialog dialog = new AccessLoginDialog(true, true, false))
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
                     var user = dialog.LoggedInUser;
