@@ -254,6 +254,8 @@ namespace DortaRex.GalsaNex.Forms
         {
 
             HttpClient client = new HttpClient();
+            HttpRequestMessage request = null;
+            HttpResponseMessage response = null;
 
             try
             {
@@ -267,12 +269,12 @@ namespace DortaRex.GalsaNex.Forms
                 ByteArrayContent byteArrayContent = new ByteArrayContent(Encoding.UTF8.GetBytes(migrationRequest));
                 byteArrayContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
                 string apiAddress = AppConfig.GetConfigValue("Workspace", "MedicationManagementApi", "", false);
-                HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, apiAddress + "/WorkspaceMigration/InitUserMigration");
+                request = new HttpRequestMessage(HttpMethod.Post, apiAddress + "/WorkspaceMigration/InitUserMigration");
                 request.Content = byteArrayContent;
 
                 // .Result blocks the UI thread until the request ends; an error comes out wrapped
                 // in an AggregateException, which the catch below shows.
-                var response = client.SendAsync(request).Result;
+                response = client.SendAsync(request).Result;
 
                 if(response == null)
                 {
@@ -292,6 +294,12 @@ namespace DortaRex.GalsaNex.Forms
             {
                 MessageBox.Show(ex.Message, "Error",MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return null;
+            }
+            finally
+            {
+                response?.Dispose();
+                request?.Dispose();
+                client.Dispose();
             }
             
         }
