@@ -305,9 +305,13 @@ namespace DortaRex.GalsaNex.Forms
 				{
 					if (user2.IsAllowed(SecurityRight.RecordMedications) || user2.IsAllowed(SecurityRight.RecordTreatments) || user2.IsAllowed(SecurityRight.RecordADLs) || user2.IsAllowed(SecurityRight.RecordBehaviors))
 					{
+						ReminderEventHub.ReminderTriggered -= ReminderEventHub_ReminderTriggered;
 						ReminderEventHub.ReminderTriggered += ReminderEventHub_ReminderTriggered;
+						ReminderEventHub.RemindersCleared -= ReminderEventHub_RemindersCleared;
 						ReminderEventHub.RemindersCleared += ReminderEventHub_RemindersCleared;
+						ReminderEventHub.RemindersRefreshed -= ReminderEventHub_RemindersRefreshed;
 						ReminderEventHub.RemindersRefreshed += ReminderEventHub_RemindersRefreshed;
+						ReminderEventHub.ReminderCleared -= ReminderEventHub_ReminderCleared;
 						ReminderEventHub.ReminderCleared += ReminderEventHub_ReminderCleared;
 						// Reminders are polled every 10 when online, or 60 in offline mode. The
 						// unit is whatever ReminderMonitor.Start expects.
@@ -324,6 +328,7 @@ namespace DortaRex.GalsaNex.Forms
 
 					if (user2.IsAllowed(SecurityRight.SendReceiveMessages) && EnvironmentInfo.FeatureList.Messaging)
 					{
+						MessagingEventHub.NewMessages -= MessagingEventHub_NewMessages;
 						MessagingEventHub.NewMessages += MessagingEventHub_NewMessages;
 						MessagingMonitor.Start();
 						picMessageIcon.Visible = true;
@@ -420,6 +425,7 @@ namespace DortaRex.GalsaNex.Forms
 
 			try
 			{
+				IdleScreenMonitor.Instance.InnactivityEvent -= InnactivityEvent;
 				IdleScreenMonitor.Instance.InnactivityEvent += InnactivityEvent;
 				// Auto-hide applies only to facility users at facilities that enable it. Null
 				// turns hiding off.
@@ -457,6 +463,7 @@ namespace DortaRex.GalsaNex.Forms
 			UpdateMenuItems(quickPrintMenuDefaultEnabled: false);
 			ApplyTheme();
 			// The heartbeat fires every 60000 ms, which is one minute.
+			_heartbeatTimer?.Dispose();
 			_heartbeatTimer = new System.Timers.Timer(60000.0);
 			_heartbeatTimer.Elapsed += _heartbeatTimer_Elapsed;
 			_heartbeatTimer.Enabled = true;
@@ -464,8 +471,8 @@ namespace DortaRex.GalsaNex.Forms
 			if (exception != null)
 			{
 				// Recursion runs at most once, because the retry passes forcedOffline true and
-				// this branch is then skipped. Event handlers added earlier are added again on the
-				// retry, since nothing here removes them first.
+				// this branch is then skipped. Reminder, messaging and idle handlers are removed
+				// before being added, so the retry does not add them twice.
 				if (!disableOffline && OfflineMonitor.OfflineReady && !forcedOffline)
 				{
 					OfflineMonitor.ForceOffline(OfflinePasswordProlongation);
@@ -490,7 +497,7 @@ namespace DortaRex.GalsaNex.Forms
 				// first of each.
 				txtSearchBox.AddSearchGroup("Reports", from @group in GetSearchListFromMenu(mnuReports.Items).GroupBy((RadMenuItem item) => item.Text)
 													   select @group.First());
-			});
+			}, System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
 			DisableBarCodeForControl(new Control[] { txtSearchBox });
 			TaskHelper.RunBg(delegate
 			{
