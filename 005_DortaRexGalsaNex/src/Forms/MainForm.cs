@@ -55,6 +55,9 @@ namespace DortaRex.GalsaNex.Forms
         private bool _formaAlreadyClosing;
         private const int WarningPasswordExpireDaysBefore = 5;
         private const int OfflinePasswordProlongation = 30;
+        private bool _medPassChangeCancelled;
+        private static readonly Font MedPassItemFont = new Font("Microsoft Sans Serif", 12, FontStyle.Bold);
+        private static readonly Font MedPassItemDescriptionFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular);
 
         private System.ComponentModel.IContainer components;
         private Panel pnlLowerLeft;
@@ -172,6 +175,7 @@ namespace DortaRex.GalsaNex.Forms
             // the last ones opened and every control in the content panel is a MedPass showing
             // that same resident and slot GUID.
             var areParamsDifferent = false;
+            _medPassChangeCancelled = false;
             var parametersToCheck = new object[] { slot, patientInfo };
             // The first call has no stored parameters, so the comparison is skipped and the
             // content panel check alone decides.
@@ -231,6 +235,7 @@ namespace DortaRex.GalsaNex.Forms
                 _lastConstructorParams = parametersToCheck;
             }
 
+            _medPassChangeCancelled = cancelEventArgs.Cancel;
             return !cancelEventArgs.Cancel;
         }
 
@@ -396,7 +401,7 @@ namespace DortaRex.GalsaNex.Forms
             // The trailing slash is dropped so it does not end up in the last value.
             if (arg.EndsWith("/"))
                  arg = arg.Remove(arg.Length - 1);
-            foreach (var pair in arg.Replace("access-medman://", "").Split('&'))
+            foreach (var pair in arg.Substring(Math.Min("access-medman://".Length, arg.Length)).Split('&'))
             {
                 var nameAndValue = pair.Split('=');
                 parsedArguments.Add(nameAndValue.FirstOrDefault(), nameAndValue.Skip(1).FirstOrDefault());
@@ -526,13 +531,16 @@ namespace DortaRex.GalsaNex.Forms
 
             // The menu is rebuilt from cached slots each time, so the old items are cleared first.
             IList<MedPassTimeSlot> slots = MedPassHelper.SortMedPass(DataCache.GetTimeSlots(CurrentInstance.ALC, grp));
+            var oldItems = parentMenu.Items.Cast<Telerik.WinControls.RadItem>().ToList();
             parentMenu.Items.Clear();
+            foreach (var oldItem in oldItems)
+                oldItem.Dispose();
 
             foreach (var slot in slots)
             {
                 var item = new RadMenuItem(slot.DisplayName);
-                item.Font = new Font("Microsoft Sans Serif", 12, FontStyle.Bold);
-                item.DescriptionFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular);
+                item.Font = MedPassItemFont;
+                item.DescriptionFont = MedPassItemDescriptionFont;
                 item.DescriptionText = slot.StartTime.ToShortTimeString() + "-" + slot.EndTime.ToShortTimeString();
 
                 item.TextSeparatorVisibility = Telerik.WinControls.ElementVisibility.Visible;
@@ -603,7 +611,8 @@ namespace DortaRex.GalsaNex.Forms
 
             // A pass with the same slot and resident is reopened anyway when the mode differs. The
             // confirmation prompt has already run inside TryChangeMedPass by this point.
-            if (!TryChangeMedPass(slot, patientInfo) && _lastMode == mode)
+            var medPassChanged = TryChangeMedPass(slot, patientInfo);
+            if (_medPassChangeCancelled || (!medPassChanged && _lastMode == mode))
             {
                 // Returns back if no changes have been made to the previous med pass and time slot
                 return;
