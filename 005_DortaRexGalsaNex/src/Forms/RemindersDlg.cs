@@ -17,8 +17,8 @@ namespace DortaRex.GalsaNex.Forms
         #region Member Variables
 
         /// <summary>
-        /// Single shared instance, handed out by CurrentInstance. Closing hides the window instead
-        /// of disposing it, so the same instance is reused.
+        /// Single shared instance, handed out by CurrentInstance. Closing by the user hides the window
+        /// instead of disposing it, so the same instance is reused.
         /// </summary>
         private static RemindersDlg _currentInstance = null;
         private System.Timers.Timer _delayRefreshTimer;
@@ -49,10 +49,12 @@ namespace DortaRex.GalsaNex.Forms
                 if (patientRemindersControl1.Reminders != null && patientRemindersControl1.Reminders.Count > 0)
                 {
                     string dir = Application.StartupPath;
-                    using (System.IO.FileStream strm = new System.IO.FileStream("reminder.wav", System.IO.FileMode.Open))
+                    using (System.IO.FileStream strm = new System.IO.FileStream(System.IO.Path.Combine(dir, "reminder.wav"), System.IO.FileMode.Open))
                     {
                         using (System.Media.SoundPlayer player = new System.Media.SoundPlayer(strm))
                         {
+                            // Loaded before the stream is closed; Mono's Play reads it later on a worker.
+                            player.Load();
                             player.Play();
                         }
                     }
@@ -209,6 +211,8 @@ namespace DortaRex.GalsaNex.Forms
             }
             catch (Exception ex)
             {
+                this.Cursor = Cursors.Default;
+                this.btnRefresh.Enabled = true;
                 if (throwExceptions)
                     throw ex;
                 else
@@ -246,8 +250,13 @@ namespace DortaRex.GalsaNex.Forms
             try
             {
                 var path = Application.StartupPath;
-                var player = new System.Media.SoundPlayer(new System.IO.FileStream("reminder.wav", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read));
-                player.Play();
+                using (var strm = new System.IO.FileStream(System.IO.Path.Combine(path, "reminder.wav"), System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read))
+                using (var player = new System.Media.SoundPlayer(strm))
+                {
+                    // Loaded before the stream is closed; Mono's Play reads it later on a worker.
+                    player.Load();
+                    player.Play();
+                }
             }
             catch (Exception)
             {
@@ -292,8 +301,11 @@ namespace DortaRex.GalsaNex.Forms
         private void RemindersDlg_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             // Cancelling the close and hiding keeps the singleton instance alive.
-            e.Cancel = true;
-            this.Hide();
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                this.Hide();
+            }
         }
 
         private void btnRefresh_Click(object sender, EventArgs e)
