@@ -33,10 +33,12 @@ namespace DortaRex.GalsaNex {
                 FileInfo fileInfo = new FileInfo(FileName);
                 if (fileInfo.Exists)
                 {
-                    var fileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-                    // A deserialization error leaves the stream open and instance null, so the
+                    using (var fileStream = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    {
+                    // A deserialization error closes the stream and leaves instance null, so the
                     // next access retries.
-                    instance = (AppRemindersSettings)serial.Deserialize(fileStream); fileStream.Close();
+                    instance = (AppRemindersSettings)serial.Deserialize(fileStream);
+                    }
                 }
                 else
                 {
@@ -129,7 +131,7 @@ namespace DortaRex.GalsaNex {
         public static Guid CartGuid
         {
             // The value is cached after the first read; Reset clears the cache when the facility
-            // or cart context changes. Reset does not clear the ADL cache.
+            // or cart context changes. Reset also clears the ADL cache.
             get { return (Guid)(_currentCart ?? (_currentCart = GetCartGuid("CartGuid"))); }
             set {
                 SetCartGuid("CartGuid", value);
@@ -401,7 +403,7 @@ namespace DortaRex.GalsaNex {
                 // Falls back to the older root, whose name depends on branding. The default is ""
                 // rather than null, so a value missing in both places comes back as "" and maps to
                 // defaultValue below.
-                retval = (string)Microsoft.Win32.Registry.GetValue(_registryAppRoot_Old, valueName, "");
+                retval = (string)Microsoft.Win32.Registry.GetValue(_registryAppRoot_Old, valueName, "") ?? "";
                 // Only a non-empty old value is copied forward, so the next read finds it under
                 // the new root and the old root is not consulted again for that name.
                 if (retval != "")
