@@ -122,6 +122,8 @@ namespace DortaRex.GalsaNex.UserControls
 				}
 				else
 				{
+					BindLocationList();
+					BindLocation();
 					MessageBoxOK.ShowObjectCannotBeSaved("Site List", ParentForm);
 					return;
 				}
