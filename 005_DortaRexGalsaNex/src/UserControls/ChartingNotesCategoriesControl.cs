@@ -162,9 +162,9 @@ namespace DortaRex.GalsaNex.UserControls
                 editorControl.CancelButtonEnable = _chartingNoteCategory.IsNew || (tbNotesCategory.Text != _chartingNoteCategory.CategoryTitle);
                 tbNotesCategory.Enabled = true;
                 int selectedIndex = 0;
-                // selectedIndex is assigned only when there is a selection; otherwise it stays 0
-                // and Move Up is disabled too.
-                btMoveDown.Enabled = lbCustomNotesCategories.SelectedIndices.Count > 0 && (selectedIndex = lbCustomNotesCategories.SelectedIndices[0]) < _chartingNoteCategories.Count - 1;
+                // selectedIndex is assigned only when there is a selection and no new entry is open;
+                // otherwise it stays 0 and Move Up is disabled too.
+                btMoveDown.Enabled = !_chartingNoteCategory.IsNew && lbCustomNotesCategories.SelectedIndices.Count > 0 && (selectedIndex = lbCustomNotesCategories.SelectedIndices[0]) < lbCustomNotesCategories.Items.Count - 1;
                 btMoveUp.Enabled = selectedIndex > 0;
             }
             else
