@@ -170,10 +170,10 @@ using Telerik.WinControls.Layouts;
 				editorControl.CancelButtonEnable = _category.IsNew || tbCategory.Text != _category.CategoryName;
 				tbCategory.Enabled = true;
 				int listboxIndex = 0;
-				// listboxIndex is only assigned when something is selected. With no selection it
-				// stays 0, which also disables Move Up.
-				btMoveDown.Enabled = (lbCategories.SelectedIndices.Count > 0 && 
-					(listboxIndex = lbCategories.SelectedIndices[0]) < (_categories.Count - 1));
+				// listboxIndex is only assigned when something is selected and no new category is
+				// open. Otherwise it stays 0, which also disables Move Up.
+				btMoveDown.Enabled = (!_category.IsNew && lbCategories.SelectedIndices.Count > 0 && 
+					(listboxIndex = lbCategories.SelectedIndices[0]) < (lbCategories.Items.Count - 1));
 				btMoveUp.Enabled = listboxIndex > 0;
 			}
 			else
@@ -208,7 +208,7 @@ using Telerik.WinControls.Layouts;
             OrderTemplateCategory selectedObj = listboxItems[selectedIndex] as TemplateCategory;
             // When the two neighbours share a SeqNo, swapping would change nothing, so they are
             // given distinct numbers instead. The later items are then pushed up one at a time
-            // until one already sits above the running number, or the loop reaches the last list
+            // until one already sits above the running number, or the loop has passed the last list
             // entry.
             if (belowBoundSelection.SeqNo == selectedObj.SeqNo)
             {
@@ -220,7 +220,7 @@ using Telerik.WinControls.Layouts;
                 int renumberIndex;
                 for (seqNo = startingRenumberIndex, renumberIndex = selectedIndex + ((direction > 0)
                         ? 2 : 1);
-                        renumberIndex < (listboxItems.Count - 1) &&
+                        renumberIndex < listboxItems.Count &&
                             ((listboxItems[renumberIndex] as TemplateCategory).SeqNo <= seqNo);
                         (listboxItems[renumberIndex++] as TemplateCategory).SeqNo =
                         seqNo = seqNo + 1)
