@@ -144,7 +144,7 @@ namespace DortaRex.GalsaNex.UserControls
             // 
             this.chkRecordDisposition.AutoSize = true;
             this.chkRecordDisposition.Location = new System.Drawing.Point(40, 100);
-            this.chkRecordDisposition.Name = "chkDecreaseInventory";
+            this.chkRecordDisposition.Name = "chkRecordDisposition";
             this.chkRecordDisposition.Text = "Record $(Med Disposition)";
             this.chkRecordDisposition.CheckedChanged += new System.EventHandler(this.OnCheckboxChanged);
             this.chkRecordDisposition.Enabled = false;
