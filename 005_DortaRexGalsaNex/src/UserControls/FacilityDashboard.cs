@@ -159,10 +159,14 @@ namespace DortaRex.GalsaNex.UserControls
         #endregion
 
         private int _countOfControlsLoadedAsync;
+        private readonly HashSet<object> _reportedAsyncControls = new HashSet<object>();
         private void Control_NeedToUpdateDataMeasure(object sender, EventArgs e)
         {
-            // One report per async control is expected. With three async controls, the event is
-            // raised on the third report.
+            // Only the first report from each async control counts. With three async controls, the
+            // event is raised when the third of them first reports.
+            if (!_reportedAsyncControls.Add(sender))
+                return;
+
             _countOfControlsLoadedAsync--;
 
             if(_countOfControlsLoadedAsync == 0 && LoadedAllAsyncControlsEvent != null)
@@ -234,14 +238,15 @@ namespace DortaRex.GalsaNex.UserControls
         /// both have reported once. After that, every report updates it.
         /// </summary>
         private int _countOfLabControls = 2;
+        private readonly HashSet<object> _reportedLabControls = new HashSet<object>();
         private const string labsTemplate = "Labs ({0}/{1})";
         private void NeedToUpdateLabsDataMeasure(object sender, EventArgs e)
         {
             // Example: the first report takes the counter from 2 to 1, and nothing changes. The
             // second takes it from 1 to 0, and the caption becomes "Labs (records/results)". Later
             // reports see the counter already at 0 and skip the decrement, so it never drops below
-            // zero.
-            if (_countOfLabControls == 0 || 0 == Interlocked.Decrement(ref _countOfLabControls))
+            // zero. A repeat report from a control that has already reported does not decrement.
+            if (_countOfLabControls == 0 || (_reportedLabControls.Add(sender) && 0 == Interlocked.Decrement(ref _countOfLabControls)))
             {
                 tabLabs.Text = string.Format(labsTemplate, labsRecordsControl.GetDataMeasure(), labsResultsControl.GetDataMeasure());
                 tabLabs.Image = null;
