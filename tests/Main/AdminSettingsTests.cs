@@ -67,6 +67,12 @@ namespace GalsaNex.Tests.Main
         }
 
         [Fact]
+        public void InterventionPickedAfterNewIsEdited()
+        {
+            Assert.Equal("WL Take a long walk;These changes will affect all historical data. Continue?", ProgramStartTests.InProgram<Runner>(runner => runner.InterventionPickedAfterNew()));
+        }
+
+        [Fact]
         public void SideEffectIsAddedAndEdited()
         {
             const string edited = "Drowsiness in the daytime, with dizziness on standing and blurred vision";
@@ -459,6 +465,27 @@ namespace GalsaNex.Tests.Main
                     ObjectsDatabase.Exec("INSERT INTO tblBehaviorTreatmentIntervention (GUID, InterventionGUID) SELECT @p0, GUID FROM tblBehaviorIntervention", Guid.NewGuid());
                     Click(Named<Control>(editor, "ibtnDelete"));
                     return shown + ";" + ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblBehaviorIntervention");
+                });
+            });
+
+            /// <summary>Interventions: an entry saved, New clicked, then the entry picked instead of Cancel, its description edited
+            /// and saved (Save worked on the new entry left open: "Code 'WL' Already in use.").</summary>
+            public string InterventionPickedAfterNew() => Admin(() =>
+            {
+                var screen = new InterventionsControl();
+                return OnForm(screen, () =>
+                {
+                    var editor = Named<Control>(screen, "editorControl");
+                    Click(Named<Control>(editor, "ibtnNew"));
+                    Named<TextBox>(screen, "txtCode").Text = "WL";
+                    Named<TextBox>(screen, "description").Text = "Take for a walk";
+                    Click(Named<Control>(editor, "ibtnSave"));
+                    Click(Named<Control>(editor, "ibtnNew"));
+                    var list = Named<RadGridView>(screen, "gridList");
+                    list.CurrentRow = list.Rows[0];
+                    Named<TextBox>(screen, "description").Text = "Take a long walk";
+                    Click(Named<Control>(editor, "ibtnSave"));
+                    return ObjectsDatabase.Scalar("SELECT group_concat(Code || ' ' || Description) FROM tblBehaviorIntervention");
                 });
             });
 

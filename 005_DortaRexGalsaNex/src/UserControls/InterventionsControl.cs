@@ -110,6 +110,10 @@ namespace DortaRex.GalsaNex.UserControls
             }
             else
             {
+                if (item.IsNew)
+                {
+                    _itemList.Remove(_itemList.GetByCode(txtCode.Text));
+                }
                 MessageBoxOK.ShowObjectCannotBeSaved("Intervention List", ParentForm);
             }
 
@@ -191,7 +195,12 @@ namespace DortaRex.GalsaNex.UserControls
 
         private void GridListCurrentRowChanged(object sender, CurrentRowChangedEventArgs e)
         {
-            DisplayItem(GetSelectedItem());
+            var selected = GetSelectedItem();
+            if (selected != null)
+            {
+                _itemNew = null;
+            }
+            DisplayItem(selected);
             ToggleButtons();
         }
 
