@@ -82,12 +82,15 @@ namespace DortaRex.GalsaNex.UserControls
                     // toward inventory, whatever ChangeInventory is set to.
                     _checkPoint.AddEntry(dlg.DrugName, dlg.RX, Guid.Empty, medInfo: null, patientGUID: dlg.Resident, quantity:dlg.Quantity, flag: false, flagNotes: string.Empty, packageCount: 1, affectsInventory:true, expectedPkgCount: null, adjustNote: null);
                     UpdateList();
-                    MainForm.CurrentInstance.Cursor = Cursors.Default;
                 }
                 catch
                 {
                     // Cancelling tells the dialog the add failed.
                     e.Cancel = true;
+                }
+                finally
+                {
+                    MainForm.CurrentInstance.Cursor = Cursors.Default;
                 }
             }
         }
@@ -380,6 +383,7 @@ namespace DortaRex.GalsaNex.UserControls
             if (prevEntryIndex != -1)
             {
                 gridView.CurrentRow = gridView.ChildRows[prevEntryIndex];
+                prevEntryIndex = -1;
             }
             
             UpdateListEvent?.Invoke(this, null);
@@ -441,11 +445,14 @@ namespace DortaRex.GalsaNex.UserControls
             BarCodeErrorDialog dlg = new BarCodeErrorDialog();
             // Manual entry opens only when the dialog returns OK and its add button was the one
             // used.
-            if (dlg.ShowDialog(ParentForm) == DialogResult.OK)
+            using (dlg)
             {
-                if (dlg.AddButtonClicked)
+                if (dlg.ShowDialog(ParentForm) == DialogResult.OK)
                 {
-                    AddManualEntry();
+                    if (dlg.AddButtonClicked)
+                    {
+                        AddManualEntry();
+                    }
                 }
             }
         }
@@ -630,8 +637,11 @@ namespace DortaRex.GalsaNex.UserControls
             // Scans go to the modal dialog only while it is open. The handler is removed once
             // ShowDialog returns.
             ItemScannedChildEvent += dlg.ItemScanned;
-            dlg.ShowDialog();
-            ItemScannedChildEvent -= dlg.ItemScanned;
+            using (dlg)
+            {
+                dlg.ShowDialog();
+                ItemScannedChildEvent -= dlg.ItemScanned;
+            }
         }
 
         public void PickupEntry()
