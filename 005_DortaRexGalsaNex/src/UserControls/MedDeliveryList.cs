@@ -181,7 +181,24 @@ namespace DortaRex.GalsaNex.UserControls
                     getExpectedPkgCount,
                     getPackaggedQuantity));
 
-            // Unlike the cart overload, this one applies no per-user rights filter.
+            // Like the cart overload, restricted users see only rows they may view by resident
+            // and cart.
+            if (UserIdentity.LoggedInUser.IsRestrictedUser)
+            {
+                for (int i = complexList.Count - 1; i >= 0; i--)
+                {
+                    var medInfor = complexList.Values[i];
+                    if (!UserIdentity.LoggedInUser.IsAllowed(
+                            global::GalsaNex.Security.SecurityRight.ReceiveMeds,
+                            medInfor.PatientGuid,
+                            medInfor.CartGuid,
+                            null))
+                    {
+                        complexList.RemoveAt(i);
+                    }
+                }
+            }
+
             RebildSortAndGroupDescriptor();
             gridList.MasterTemplate.DataSource = new List<MedDeliveryItem>(complexList.Values);
 
