@@ -262,7 +262,7 @@ namespace DortaRex.GalsaNex.UserControls
                 // renamed, deleted or moved down.
                 var isVirtualMethod = _method.MedDestructionMethod == DispositionMethod.GetNameOfVirtualMethod();
 
-                editorControl.SaveButtonEnable = (tbMethod.Text.Trim().Length > 0 && 
+                editorControl.SaveButtonEnable = (tbMethod.Text.Trim().Length > 1 && 
                     _method.MedDestructionMethod != tbMethod.Text && !isVirtualMethod && !_method.IsPharmacy );
                 editorControl.NewButtonEnable = (!_method.IsNew || _method.IsPharmacy );
                 editorControl.DeleteButtonEnable = (!_method.IsNew && !_method.IsPharmacy  && !isVirtualMethod);
@@ -274,9 +274,9 @@ namespace DortaRex.GalsaNex.UserControls
                 var selecteIndex = 0;
                 btMoveDown.Enabled = 
                     !isVirtualMethod && 
-                    !DispositionMethod.GetNameOfVirtualMethod().Equals(_method.MedDestructionMethod) &&
                     (lbMedDestructionMethods.SelectedIndices.Count > 0 && 
-                    (selecteIndex = lbMedDestructionMethods.SelectedIndices[0]) < _methods.Count - 2);
+                    (selecteIndex = lbMedDestructionMethods.SelectedIndices[0]) < _methods.Count - 2) &&
+                    !_method.IsPharmacy;
                 btMoveUp.Enabled = selecteIndex > 0;
             } 
             else
