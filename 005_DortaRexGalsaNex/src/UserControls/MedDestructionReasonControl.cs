@@ -59,8 +59,11 @@ namespace DortaRex.GalsaNex.UserControls
 
 		private void OnSaveButtonClicked(object sender, System.EventArgs e)
 		{
-			_reason.MedDestructionReason = reasonTextBox.Text.Trim();
-			_reasons.ApplyEdit();
+			if (reasonTextBox.Text.Length > 1)
+			{
+				_reason.MedDestructionReason = reasonTextBox.Text.Trim();
+				_reasons.ApplyEdit();
+			}
 			// The untrimmed text must be longer than one character.
 			if (reasonTextBox.Text.Length > 1 && _reasons.IsSavable)
 			{
