@@ -64,7 +64,6 @@ private MedPassContext _passInfo;
         // Attach this control to the Global static event handler that handles item scanning.
         MainForm.CurrentInstance.EnableBarCodeForControl(this.pickListItemButtonList1);
 
-        MainForm.CurrentInstance.ItemScanned += MedPassItemScanned_EventHanlder;
         this.Disposed += MedPass_Disposed;
 
         if (OfflineMonitor.CurrentMonitor != null)
@@ -153,14 +152,15 @@ private MedPassContext _passInfo;
         pickListItemButtonList1.Pharmacy = MainForm.CurrentInstance.ALCPharmacy;
         pickListItemButtonList1.TypeFilter = patientButtons.TypeFilter;
 
-        MainForm.CurrentInstance.ItemScanned += pickListItemButtonList1.ItemScanned;
-
         patientButtons.SetWarningOfLateMedPass(_passInfo.Slot); // warn if they need to complete the med pass
 
         if (patientInfo != null)
         {
             LoadScannedPatient(patientInfo);
         }
+
+        MainForm.CurrentInstance.ItemScanned += MedPassItemScanned_EventHanlder;
+        MainForm.CurrentInstance.ItemScanned += pickListItemButtonList1.ItemScanned;
     }
 
     private void MedPass_Disposed(object sender, EventArgs e)
@@ -200,7 +200,10 @@ private MedPassContext _passInfo;
                 var lostCardPatient = EnvironmentInfo.CurrentFacility.GetPatientList(PatientList.Filter.Active).FirstOrDefault(x => x.PhysicalID == args.ScannedStrings[0]);
                 if (lostCardPatient != null)
                 {
-                    ShowPatientPassData(lostCardPatient);
+                    if (BiometricAccepted(lostCardPatient))
+                    {
+                        ShowPatientPassData(lostCardPatient);
+                    }
                 }
                 else
                 {
