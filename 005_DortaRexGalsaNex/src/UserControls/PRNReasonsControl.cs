@@ -165,7 +165,7 @@ namespace DortaRex.GalsaNex.UserControls
                 {
                     btMoveUp.Enabled = false;
                 }
-                else if ( i == (_reasons.Count - 1) )
+                else if ( i == (lbPRNReasons.Items.Count - 1) )
                 {
                     btMoveDown.Enabled = false;
                 }
