@@ -33,9 +33,9 @@ namespace DortaRex.GalsaNex.UserControls
             if ( Forms.MainForm.CurrentInstance != null )
             {
                 _reasons = Forms.MainForm.CurrentInstance.ALC.GetPRNReasons();
+                BindMethodList();
             }
 
-            BindMethodList();
             ToggleButtons();
         }
 
@@ -134,7 +134,7 @@ namespace DortaRex.GalsaNex.UserControls
         {
             if ( _reason != null )
             {
-                editorControl.SaveButtonEnable = tbPRNReason.Text.Trim().Length > 0 && _reason.ReasonCode != tbPRNReason.Text;
+                editorControl.SaveButtonEnable = tbPRNReason.Text.Trim().Length > 1 && _reason.ReasonCode != tbPRNReason.Text;
                 // New and Delete stay disabled while an unsaved new entry is being edited.
                 editorControl.NewButtonEnable = !_reason.IsNew;
                 editorControl.DeleteButtonEnable = !_reason.IsNew;

@@ -27,8 +27,8 @@ namespace DortaRex.GalsaNex.UserControls
 			if (MainForm.CurrentInstance != null)
 			{
 				_results = MainForm.CurrentInstance.ALC.GetPRNResults();
+				BindMethodList();
 			}
-			BindMethodList();
             ToggleButtons();
 		}
 
@@ -112,7 +112,7 @@ namespace DortaRex.GalsaNex.UserControls
 			if (_result != null )
 			{
 
-				editorControl.SaveButtonEnable = tbPRNResult.Text.Trim().Length > 0 && _result.ResultCode != tbPRNResult.Text ;
+				editorControl.SaveButtonEnable = tbPRNResult.Text.Trim().Length > 1 && _result.ResultCode != tbPRNResult.Text ;
 				// New and Delete stay off while a new item is pending.
 				editorControl.NewButtonEnable = !_result.IsNew;
 				editorControl.DeleteButtonEnable = !_result.IsNew;
@@ -143,7 +143,7 @@ namespace DortaRex.GalsaNex.UserControls
 				{
 					btMoveUp.Enabled = false;
 				}
-				else if (selectedIndex == (_results.Count - 1))
+				else if (selectedIndex == (lbPRNResults.Items.Count - 1))
 				{
 					btMoveDown.Enabled = false;
 				}
