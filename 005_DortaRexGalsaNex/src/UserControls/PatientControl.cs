@@ -34,7 +34,7 @@ namespace DortaRex.GalsaNex.UserControls
 
     public PatientControl(AssistedLivingCenter alc, PatientsControl.SortOrderHolder sortOrderHolder)
     {
-      _ctlCount++;
+      System.Threading.Interlocked.Increment(ref _ctlCount);
 
       _alc = alc;
       InitializeComponent();
@@ -196,7 +196,7 @@ namespace DortaRex.GalsaNex.UserControls
 
     ~PatientControl()
     {
-      _ctlCount--;
+      System.Threading.Interlocked.Decrement(ref _ctlCount);
     }
 
     private void patientProfile_Merged(object sender, EventArgs e)
