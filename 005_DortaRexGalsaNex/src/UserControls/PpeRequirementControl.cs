@@ -73,8 +73,8 @@ namespace DortaRex.GalsaNex.UserControls
         {
             // Save and Cancel are enabled only while some instruction box differs from its stored
             // value. The comparison is ordinal-insensitive culture compare, and a null stored
-            // instruction counts as different from any text.
-            editorControl.Enabled = _requirements != null && _requirements.Any(x => _controlsByType[x.PpeLevel].Item3.Text.CompareTo(x.PpeInstructions) != 0);
+            // instruction counts as empty text.
+            editorControl.Enabled = _requirements != null && _requirements.Any(x => _controlsByType[x.PpeLevel].Item3.Text.CompareTo(x.PpeInstructions ?? string.Empty) != 0);
         }
 
         private void editorControl_CancelButtonClicked(object sender, EventArgs e)
