@@ -77,7 +77,7 @@ namespace DortaRex.GalsaNex.UserControls
             // Index 0 is the "-- SELECT --" placeholder, so an index above 0 means a real supplier
             // is chosen; the list stays disabled until then so items are never added without a
             // source.
-            okButton.Enabled = sourceComboBox.SelectedIndex > 0;
+            okButton.Enabled = _medCheckList.Count > 0 && sourceComboBox.SelectedIndex > 0;
             reportButton.Enabled = _medCheckList.Count > 0 && sourceComboBox.SelectedIndex > 0;
             listPanel.Enabled = sourceComboBox.SelectedIndex > 0;
         }
@@ -162,16 +162,18 @@ namespace DortaRex.GalsaNex.UserControls
                     var isPhysicalIdForCheckInRequired = facility.RequirePhysicalID;
                     // The witness login is asked for a physical ID exactly when the facility
                     // demands one for the caregiver, so both people meet the same rule.
-                    AccessLoginDialog aLoginDialog = new AccessLoginDialog(true, true, isPhysicalIdForCheckInRequired);
-                    if (aLoginDialog.ShowDialog() != DialogResult.OK)
+                    using (AccessLoginDialog aLoginDialog = new AccessLoginDialog(true, true, isPhysicalIdForCheckInRequired))
                     {
-                        return;
-                    }
+                        if (aLoginDialog.ShowDialog() != DialogResult.OK)
+                        {
+                            return;
+                        }
 
-                    var user = aLoginDialog.LoggedInUser;
-                    // The witness is stored on the delivery before saving, so the saved record and
-                    // any later report name the same person.
-                    _checkPoint.WitnessGuid = user.ContactGUID;
+                        var user = aLoginDialog.LoggedInUser;
+                        // The witness is stored on the delivery before saving, so the saved record and
+                        // any later report name the same person.
+                        _checkPoint.WitnessGuid = user.ContactGUID;
+                    }
                 }
 
                 // Save runs only after the supplier, ID and witness steps have all passed;
