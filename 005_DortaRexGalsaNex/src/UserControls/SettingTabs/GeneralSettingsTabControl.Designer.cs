@@ -1053,7 +1053,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 			dayFrom.ShowUpDown = true;
 			dayFrom.Size = new System.Drawing.Size(58, 20);
 			dayFrom.TabIndex = 4;
-			dayFrom.Value = new DateTime(1900, 1, 1, 12, 0, 0, 0);
+			dayFrom.Value = new DateTime(1900, 1, 1, 0, 0, 0, 0);
 			// 
 			// label8
 			// 
