@@ -32,8 +32,8 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 			// behaviors shift times
 			SetEveningVisibility(alc.ShiftsCount);
 
-			// The shifts may be null. BindShifts is then skipped, but SaveSettings still uses
-			// _shifts when behaviors are enabled.
+			// The shifts may be null. BindShifts is then skipped, and so is the shift save in
+			// SaveSettings.
 			_shifts = MedPassTimeSlots.GetShifts(alc.GetALCGuid(), false);
 			if (_shifts != null)
 				BindShifts();
@@ -180,7 +180,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 			alc.EnableIntakeOutput = chkEnableIntakeOutput.Checked;
 			alc.ObfuscationLevel = _obfuscationOptions.Where(opt => opt.Checked).Select(opt => (ObfuscationLevelType) opt.Tag).FirstOrDefault();
 
-			if (alc.BehaviorEnabled)
+			if (alc.BehaviorEnabled && _shifts != null)
 			{
 				FillShiftList();
 			
@@ -301,7 +301,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 			night.StartTime = nightFrom.Value;
 			night.EndTime = nightTo.Value;
 
-			if (pnlEvening.Enabled)
+			if (!rad2Shift.Checked)
 			{
 				evening.StartTime = eveningFrom.Value;
 				evening.EndTime = eveningTo.Value;
