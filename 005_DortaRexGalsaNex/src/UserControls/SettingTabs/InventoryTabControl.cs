@@ -166,9 +166,9 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
             }
 
             // The control's height is a 22-pixel base plus the heights of the visible children of
-            // the inventory group. Hidden panels add nothing.
+            // the inventory and shift-change groups. Hidden panels add nothing.
             var newHeight = 22;
-            foreach (var obj in grpInventoryTracking.Controls)
+            foreach (var obj in grpInventoryTracking.Controls.Cast<Control>().Concat(gbShiftChange.Controls.Cast<Control>()))
             {
                 var ctrl = obj as Control;
                 if (ctrl != null && ctrl.Visible)
@@ -227,7 +227,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 
         private void chkStopShowingAfter_ToggleStateChanged(object sender, StateChangedEventArgs args)
         {
-            udStopShowingDCMedsDaysCount.Enabled = chkStopShowingAfter.IsChecked;
+            udStopShowingDCMedsDaysCount.Enabled = chkIncludeDcMeds.IsChecked && chkStopShowingAfter.IsChecked;
         }
 
 
