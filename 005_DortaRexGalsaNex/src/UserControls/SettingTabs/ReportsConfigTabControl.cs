@@ -169,6 +169,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
                 newParams.Add(pair.Key, reportValues);
             }
             _reportsDefaults = newParams;
+            ReportTypesList_SelectedValueChanged(null, null);
             // Moves the baseline to the state just saved, so a later save logs only changes made
             // after this one.
             _currentReportParameters = newReportParameterses;
