@@ -240,9 +240,9 @@ namespace DortaRex.GalsaNex.UserControls
                     {
                         chkIncludeNonControlledItems.Show();
                     }
-                    // A saved count that was complete is re-checked only to colour the rows, and
+                    // A resumed count that is complete is re-checked only to colour the rows, and
                     // Reconcile stays available.
-                    if (_savedList.AllManualValuesEntered)
+                    if (list.AllManualValuesEntered)
                     {
                         Reconcile(false);
                         btnReconcile.Enabled = true;
@@ -342,8 +342,9 @@ namespace DortaRex.GalsaNex.UserControls
             var dict = new Dictionary<Guid, decimal?>();
             foreach (MedInventoryInfo oldInfo in oldList)
             {
-                // Dictionary.Add throws if the old list contains the same TreatmentGUID twice.
-                dict.Add(oldInfo.TreatmentGUID, oldInfo.ManualCount);
+                // The first row of a treatment supplies its count, as in BindData.
+                if (!dict.ContainsKey(oldInfo.TreatmentGUID))
+                    dict.Add(oldInfo.TreatmentGUID, oldInfo.ManualCount);
             }
 
             foreach (MedInventoryInfo newInfo in newList)
@@ -516,7 +517,7 @@ namespace DortaRex.GalsaNex.UserControls
                     else
                     {
                         // With previous codes off, the cell shows only the bound RX code.
-                        e.CellElement.Text = e.CellElement.Value.ToString();
+                        e.CellElement.Text = Convert.ToString(e.CellElement.Value);
                     }
 
                 }
@@ -689,6 +690,8 @@ namespace DortaRex.GalsaNex.UserControls
                     completeStockCheckCommand.Log();
                     ReminderMonitor.RefreshNow();
                 }
+
+                _savedList = null;
 
                 if (Done != null)
                     Done(this, EventArgs.Empty);
