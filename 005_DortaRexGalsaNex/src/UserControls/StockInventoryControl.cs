@@ -421,21 +421,23 @@ namespace DortaRex.GalsaNex.UserControls
             try
             {
                 Cursor = Cursors.WaitCursor;
-                var dlg = new TreatmentEditingDialog();
-                var stockInfoSel = SelectedStockInfo;
-                if (stockInfoSel == null)
+                using (var dlg = new TreatmentEditingDialog())
                 {
-                    return;
-                }
+                    var stockInfoSel = SelectedStockInfo;
+                    if (stockInfoSel == null)
+                    {
+                        return;
+                    }
 
-                var medTreatment = Treatment.GetByType(stockInfoSel.Guid, "MedicationTreatment");
+                    var medTreatment = Treatment.GetByType(stockInfoSel.Guid, "MedicationTreatment");
 
-                dlg.ShowDialog(ParentForm, medTreatment, Guid.Empty);
-                if (dlg.WasModified)
-                {
-                    BindData();
-                    //Re-select the previously selected StockInfo.
-                    SelectStockWithId(stockInfoSel.Guid);
+                    dlg.ShowDialog(ParentForm, medTreatment, Guid.Empty);
+                    if (dlg.WasModified)
+                    {
+                        BindData();
+                        //Re-select the previously selected StockInfo.
+                        SelectStockWithId(stockInfoSel.Guid);
+                    }
                 }
             }
             finally
@@ -553,14 +555,16 @@ namespace DortaRex.GalsaNex.UserControls
                     if (alc.RequireWitnessOnReceiveAll || (alc.RequireWitnessOnReceiveCtl && medCheckin.ContainsControlledItems))
                     {
                         var requirePhysicalId = alc.RequirePhysicalID;
-                        var dlg = new AccessLoginDialog(true, true, requirePhysicalId);
-                        if (dlg.ShowDialog() != DialogResult.OK)
+                        using (var dlg = new AccessLoginDialog(true, true, requirePhysicalId))
                         {
-                            return false;
-                        }
+                            if (dlg.ShowDialog() != DialogResult.OK)
+                            {
+                                return false;
+                            }
 
-                        var secondUser = dlg.LoggedInUser;
-                        medCheckin.WitnessGuid = secondUser.ContactGUID;
+                            var secondUser = dlg.LoggedInUser;
+                            medCheckin.WitnessGuid = secondUser.ContactGUID;
+                        }
                     }
 
                     if (medCheckin.IsSavable)
