@@ -35,8 +35,8 @@ namespace DortaRex.GalsaNex.UserControls
             if (MainForm.CurrentInstance != null)
             {
                 _unitOfMeasures = DortaRex.GalsaNex.Objects.UnitOfMeasures.Get(MainForm.CurrentInstance.ALC.GetALCGuid());
+                BindUnitOfMeasures();
             }
-            BindUnitOfMeasures();
             ToggleButtons();
         }
 
@@ -147,7 +147,7 @@ namespace DortaRex.GalsaNex.UserControls
                 var selectedIndex = 0;
                 // The assignment inside the condition runs only when something is selected.
                 // Otherwise selectedIndex stays 0, which also disables Move Up.
-                btMoveDown.Enabled = customUnitOfMeasuresListBox.SelectedIndices.Count > 0 && (selectedIndex = customUnitOfMeasuresListBox.SelectedIndices[0]) < (_unitOfMeasures.Count - 1);
+                btMoveDown.Enabled = customUnitOfMeasuresListBox.SelectedIndices.Count > 0 && (selectedIndex = customUnitOfMeasuresListBox.SelectedIndices[0]) < (customUnitOfMeasuresListBox.Items.Count - 1);
                 btMoveUp.Enabled = selectedIndex > 0;
             }
             else
