@@ -117,7 +117,7 @@ namespace DortaRex.GalsaNex.Controls {
 
         // Pushes the header's state into every row of that group.
         for (int i = 0; i < currentGroupRow.Group.ItemCount; i++) {
-          currentGroupRow.Group[i].Cells[_checkedColumnName].Value = e.ToggleState;
+          currentGroupRow.Group[i].Cells[_checkedColumnName].Value = e.ToggleState == Telerik.WinControls.Enumerations.ToggleState.On;
         }
       }
     }
