@@ -251,6 +251,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
             // The result of "as" may be null, which is why the label update uses a
             // null-conditional.
             _alc = _alc.Save() as AssistedLivingCenter;
+            BindAlc();
             _isPendingChanges = false;
             OnPendingChange?.Invoke(this, _isPendingChanges);
 
@@ -329,7 +330,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
         OnPendingChange?.Invoke(this, false);
 
         editorControl1.SaveButtonEnable = false;
-        editorControl1.NewButtonEnable = true;
+        editorControl1.NewButtonEnable = CanCreate;
       }
     }
 
