@@ -130,14 +130,15 @@ namespace DortaRex.GalsaNex.Controls.Admin
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                cMUserBindingSource.DataSource = User.Create( ALC );
+                User newUser = User.Create( ALC );
+                cMUserBindingSource.DataSource = newUser;
                 this.usernameTextBox.Enabled = true;
                 // The password box is not bound, so a new record starts it blank by hand.
                 passwordTextBox.Text = string.Empty;
                 // New users default to the "Caregiver" role name before their role links are
                 // loaded.
-                CurrentUserRecord.SetRoleNameForBackwardCompatibility("Caregiver");
-                LoadRolesAndTeams( CurrentUserRecord );
+                newUser.SetRoleNameForBackwardCompatibility("Caregiver");
+                LoadRolesAndTeams( newUser );
                 this.titleTextBox.Focus();
             }
             catch ( Exception ex )
