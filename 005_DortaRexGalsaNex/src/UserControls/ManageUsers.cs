@@ -945,12 +945,11 @@ namespace DortaRex.GalsaNex.UserControls
 			{
 				if (User != null)
 				{
-					bool forCarts = optRestrictByCart.Checked;
 					// Turning restriction on always starts as a resident restriction ("P").
 					// Turning it off sets the code to null.
 					optRestrictByPatient.Checked = chkRestrictUser.Checked;
 					FillRestrictionList();
-					User.SetRestrictionCodeWithReadableInfo(chkRestrictUser.Checked ? "P" : null, GetRestrictionsData(forCarts));
+					User.SetRestrictionCodeWithReadableInfo(chkRestrictUser.Checked ? "P" : null, GetRestrictionsData(optRestrictByCart.Checked));
 				}
 			}
 		}

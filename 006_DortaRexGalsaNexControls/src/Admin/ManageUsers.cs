@@ -135,8 +135,10 @@ namespace DortaRex.GalsaNex.Controls.Admin
             // Facilities (ALCAdmin) hosts this screen and greys it for a user without Edit Users.
             UserIdentity.LoggedInUser.CheckAllowed(SecurityRight.SetupFacilities);
             InitializeComponent();
-            this.Alc = alc as AssistedLivingCenter;
-            this.Pharmacy = alc as Pharmacy;
+            if (alc is Pharmacy)
+                this.Pharmacy = (Pharmacy)alc;
+            else
+                this.Alc = alc as AssistedLivingCenter;
 
             featureGUI1.AddControl(this.chkRestrictUser, FeatureItemEnum.RestrictUserAccess);
 
@@ -251,8 +253,8 @@ namespace DortaRex.GalsaNex.Controls.Admin
                             }
                         }
                         // The role list is saved after the user, so a new user record exists
-                        // first. A failure here is only written to the trace and the rest of the
-                        // save continues.
+                        // first. A failure here is written to the trace and then reported to the
+                        // user.
                         if (_userRoleList.IsDirty)
                         {
                             try
@@ -262,6 +264,7 @@ namespace DortaRex.GalsaNex.Controls.Admin
                             catch (Exception exp)
                             {
                                 Trace.WriteLine("Error in ManageUsers Save: " + exp.Message);
+                                throw;
                             }
                         }
 
@@ -395,16 +398,13 @@ namespace DortaRex.GalsaNex.Controls.Admin
             pnlRestriction.Visible = Alc != null && chkRestrictUser.Checked;
             if (!_loading && _user != null)
             {
-                // Read before the radio button below is reset, because that reset raises
-                // optRestrictType_CheckedChanged.
-                bool forCarts = optRestrictByCart.Checked;
                 // Turning restriction on always starts with By Resident, and the code is set to
                 // "P".
                 optRestrictByPatient.Checked = chkRestrictUser.Checked;
 
                 this.FillRestrictionList();
                 this._user.SetRestrictionCodeWithReadableInfo(chkRestrictUser.Checked ? "P" : null,
-                                                              this.GetRestrictionsData(forCarts));
+                                                              this.GetRestrictionsData(optRestrictByCart.Checked));
             }
         }
 
