@@ -163,7 +163,8 @@ namespace DortaRex.GalsaNex.Controls.Admin
                     _user.ApplyEdit();
                     if (_user.IsSavable)
                     {
-                        // Update user's many-to-many role links to match selection
+                        // Update user's many-to-many role links to match selection; they are
+                        // saved after the user below
                         foreach (var roleSel in ctlRolesTeams.AllRoles) // IFuncRoleSelector
                         {
                             if (roleSel.Selected)
@@ -174,16 +175,21 @@ namespace DortaRex.GalsaNex.Controls.Admin
                                 _userRoleList.DeleteWhereRoleId(roleSel.Guid);
                         }
 
+                        // Maintain backward-compat: keep a single legacy primary role on User
+                        _user.SetRoleNameForBackwardCompatibility(chosenRole.Role);
+
+                        var wasNew = _user.IsNew;
+                        var contactGuid = _user.Save().ContactGUID;
+                        // A new user's links were made before it had an id, so they are moved to the saved one.
+                        if (wasNew)
+                            _userRoleList = _userRoleList.CloneForUserId(contactGuid);
+
                         _userRoleList.ApplyEdit();
                         // Save returns a new instance, so the field is replaced to keep later
                         // edits working on the saved copy.
                         _userRoleList = _userRoleList.Save();
 
-                        // Maintain backward-compat: keep a single legacy primary role on User
-                        _user.SetRoleNameForBackwardCompatibility(chosenRole.Role);
-
                         // If no assigned builtin role remains, default to DataEntry (per old logic)
-                        var contactGuid = _user.Save().ContactGUID;
                         // This runs after the user is saved and uses the ContactGUID returned by
                         // that save. It adds the built-in data-entry role only when the user is
                         // left with no role assigned.
@@ -205,10 +211,10 @@ namespace DortaRex.GalsaNex.Controls.Admin
                     }
                 }
 
-                ToggleButtons();
-                // This also empties the password box, so a password typed for this save does not
+                // This empties the password box, so a password typed for this save does not
                 // keep Save enabled afterwards.
-                clearFields();
+                passwordTextBox.Text = string.Empty;
+                ToggleButtons();
             }
             finally
             {
