@@ -101,7 +101,7 @@ namespace DortaRex.GalsaNex.Controls
 
         private void SaveCategory(string nameCategory)
         {
-            InfoCategory catEdited = GetSelectedCategory();
+            InfoCategory catEdited = _categoryList[nameCategory];
 
             try
             {
@@ -170,6 +170,7 @@ namespace DortaRex.GalsaNex.Controls
                     _valueNew.PrintOnMAR = categoryOrders.PrintOnMAR;
                     _valueNew.PrintOnPO = categoryOrders.PrintOnPO;
                     _valueNew.ShowInMedPass = categoryOrders.ShowInMedPass;
+                    InfoCategoryValue addedValue = _valueNew;
                     UpdateValueList();
                     SaveOrder(_valueNew);
 
@@ -177,7 +178,8 @@ namespace DortaRex.GalsaNex.Controls
                     {
                         InfoCategoryValue iCategoryValue = row.DataBoundItem as InfoCategoryValue;
                         if (iCategoryValue == null) continue;
-                        if (iCategoryValue.Equals(_valueNew))
+                        if (iCategoryValue.Equals(addedValue) || (iCategoryValue.CategoryName == addedValue.CategoryName
+                            && iCategoryValue.OrderText == addedValue.OrderText))
                             row.IsCurrent = true;
                     }
                     // Selection changes made in code are followed by an explicit button refresh.
@@ -361,7 +363,14 @@ namespace DortaRex.GalsaNex.Controls
                         valueSelected.PrintOnMAR = categoryOrders.PrintOnMAR;
                         valueSelected.PrintOnPO = categoryOrders.PrintOnPO;
                         valueSelected.ShowInMedPass = categoryOrders.ShowInMedPass;
-                        _valueList.Save();
+                        try
+                        {
+                            _valueList = _valueList.Save();
+                        }
+                        catch (Exception ex)
+                        {
+                            ExceptionDialog.DisplayException(ex, null);
+                        }
                     }
                 }
                 else
@@ -388,7 +397,8 @@ namespace DortaRex.GalsaNex.Controls
 
             if (categoryOrders.ShowDialog() == DialogResult.Yes)
             {
-                if (CanAddCategory(categoryOrders.Descriptions))
+                if (categoryOrders.Descriptions.Trim() == categorySelected.CategoryName
+                    || CanAddCategory(categoryOrders.Descriptions))
                 {
                     // Stored trimmed, to match the trimmed comparison in CanAddCategory.
                     categorySelected.CategoryName = categoryOrders.Descriptions.Trim();
@@ -490,7 +500,7 @@ namespace DortaRex.GalsaNex.Controls
             InfoCategory categorySelected = GetSelectedCategory();
             InfoCategoryValue valueSelected = GetSelectedValue();
 
-            categoryButtons.NewButtonEnable = true;
+            categoryButtons.NewButtonEnable = _categoryList != null;
 
             // A category can be deleted only while no loaded order refers to it.
             categoryButtons.DeleteButtonEnable = categorySelected != null && !HasCategoryValues(categorySelected.GUID);
