@@ -300,6 +300,10 @@ namespace DortaRex.GalsaNex.Controls
 			{
 				categoryButtons.DeleteButtonEnable = false;
 				categoryButtons.EditButtonEnable = false;
+				_currentList = null;
+				pnlTop.Enabled = false;
+				lvwTreatments.Items.Clear();
+				DisplayOrder(null);
 			}
 		}
 
