@@ -86,8 +86,9 @@ namespace DortaRex.GalsaNex.Controls.Assessments
             var index = pattern.FindIndex(x => x.Code == lastLocation) + 1;
             if(index >= pattern.Count)
                 index = 0;
-            // An empty pattern, or one with no known codes, makes this index throw
-            // ArgumentOutOfRangeException.
+            // An empty pattern, or one with no known codes, gives no site.
+            if (pattern.Count == 0)
+                return null;
             return pattern[index];
         }
     }
