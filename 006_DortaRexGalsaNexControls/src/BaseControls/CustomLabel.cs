@@ -38,9 +38,9 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
             if (this.Text != null)
                 if (this.Text.Length > 0)
                 {
-                    // The phrase must first occur after index 0. Text that starts with it, or
-                    // lacks it, skips this drawing.
-                    if (this.Text.IndexOf(this.TextToHighligt) > 0)
+                    // The phrase must occur in the text. Text that lacks it is drawn by the
+                    // base label.
+                    if (this.Text.IndexOf(this.TextToHighligt) >= 0)
                     {
                         string[] strSplit = this.Text.Split(
                             new string[] { this.TextToHighligt },
@@ -73,7 +73,7 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
                                     using (Brush cBrushHighlight = new SolidBrush(this.HighlightColor))
                                     {
                                         e.Graphics.DrawString(this.TextToHighligt,
-                                        this.Font, cBrushHighlight, S.Width, 0);
+                                        this.HighlightFont, cBrushHighlight, S.Width, 0);
 
                                         int lines, linesfilled;
                                         S = S + e.Graphics.MeasureString(
@@ -84,6 +84,10 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
                                 }
                             }
                         }
+                    }
+                    else
+                    {
+                        base.OnPaint(e);
                     }
                 }
         }
