@@ -95,6 +95,8 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
 			ibtnSave.Enabled = _saveEnabled && !offline;
 			// Setting an empty string clears the offline tooltip once the control is back online.
 			ttMain.SetToolTip(this, offline ? "Changes cannot be made while offline." : "");
+			foreach (Control child in Controls)
+				ttMain.SetToolTip(child, offline ? "Changes cannot be made while offline." : "");
 		}
 
 		#region Visible Properties
