@@ -48,6 +48,10 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
             }
             set
             {
+                if (_relatedControl != null)
+                {
+                    _relatedControl.Paint -= UpdateRelatedControl;
+                }
                 _relatedControl = value;
                 if (_relatedControl != null)
                 {
@@ -131,8 +135,11 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
                 if (Status == StatusType.Warning)
                 {
                     // Width - 1 and Height - 1 keep the right and bottom edges inside the control.
-                    e.Graphics.DrawRectangle(new Pen(WarningColor),
-                        new Rectangle(0, 0, RelatedControl.Width - 1, RelatedControl.Height - 1));
+                    using (Pen pen = new Pen(WarningColor))
+                    {
+                        e.Graphics.DrawRectangle(pen,
+                            new Rectangle(0, 0, RelatedControl.Width - 1, RelatedControl.Height - 1));
+                    }
                 }
             }
         }
