@@ -546,6 +546,7 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
         {
             if ( BaseTreatment == null )
                 pnlSplitTabs.Width = 0;
+            base.OnLoad(e);
 		}
 
 		protected override void OnEnter( EventArgs e )
@@ -681,7 +682,7 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
             }
 
             var invAmt = MedInventory.GetInventoryByTreatmentGUID(treatment.GUID)?.CurrentQuantity;
-            if (invAmt <= 0)
+            if (invAmt == null || invAmt <= 0)
                 return;
 	        using (var dlg = new MedDisposeDialog())
 	        {
@@ -1170,7 +1171,8 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
             {
                 if (treat.IsLocked | dataLossMessage)
                 {
-                    ShowIssuesDialog dlg = new ShowIssuesDialog();
+                    using (ShowIssuesDialog dlg = new ShowIssuesDialog())
+                    {
                     if (issues.Count > 0)
                     {
                         var msg = "Order cannot be saved due to the following Issues:";
@@ -1179,6 +1181,7 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
                     }
                     var msg2 = "Please review the following issues:";
                     return dlg.ShowDialog(this.ParentForm, msg2, warningTitles.ToArray(), warningDetails.ToArray(), "ISSUE:", "DETAILS:", MessageBoxIcon.Warning) == DialogResult.OK;
+                    }
                 }
 
             }
@@ -1798,10 +1801,12 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
 
         private void btnCreateSplitDates_Click(object sender, EventArgs e)
         {
-            var dlg = new SplitScheduleForm();
-            if (dlg.ShowDialog( this.ParentForm, BaseTreatment, CurrentSplit ) == DialogResult.OK)
+            using (var dlg = new SplitScheduleForm())
             {
-                BindSplitData(CurrentSplit);
+                if (dlg.ShowDialog( this.ParentForm, BaseTreatment, CurrentSplit ) == DialogResult.OK)
+                {
+                    BindSplitData(CurrentSplit);
+                }
             }
         }
 
