@@ -116,7 +116,7 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
 
 		public virtual PickListItem Item
 		{
-			get { return null; }
+			get { return this._item; }
 			// The value must not be null, because it is dereferenced straight away. _item is
 			// stored first because UpdateNoteIcon reads it.
 			set
