@@ -247,6 +247,10 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
                 _display.Dispose();
             }
             _display = null;
+            _defaultFont.Dispose();
+            _listFont.Dispose();
+            _guiQuestionListFont.Dispose();
+            GuiQuestionFont.Dispose();
         }
 
         public void AddHotSpot(HotSpot hs)
@@ -431,11 +435,16 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
                 else
                 {
                     var yIncrease = _display.sigPlusNET1.LCDStringHeight(drawFont, unValidLine);
-                    _display.sigPlusNET1.LCDWriteString(0, 2, 0, currentY, drawFont, validLine);
+                    // A word that does not fit even on an empty row is written alone and not retried.
+                    var retry = validLine != "";
+                    _display.sigPlusNET1.LCDWriteString(0, 2, 0, currentY, drawFont, retry ? validLine : unValidLine);
                     unValidLine = "";
                     validLine = "";
                     currentY += yIncrease;
-                    i--; //back up one word 
+                    if (retry)
+                    {
+                        i--; //back up one word 
+                    }
                 }
             }
             if (validLine != "")
@@ -505,6 +514,7 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
             SignatureImage = null;
             // This also empties the list pages, so a following Engage shows no list content.
             ListItems.Clear();
+            Question?.Buttons.Remove("List");
             SignatureAccepted = false;
             UserClickedAccept = false;
             OperatorCancelledWithContinue = false;
@@ -550,6 +560,10 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
             if (_listItems.Count > 0 && Question != null && !Question.Buttons.Contains("List"))
             {
                 Question.Buttons.Add("List");
+            }
+            else if (_listItems.Count == 0)
+            {
+                Question?.Buttons.Remove("List");
             }
         }
 
@@ -909,8 +923,10 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
                         _display.sigPlusNET1.SetImageYSize(100);
                         _signatureImage = _display.sigPlusNET1.GetSigImage();
                         _display.sigPlusNET1.LCDRefresh(0, 0, 0, _lcdX, _lcdY);
-                        var font = new Font(@"Arial", 9);
-                        _display.sigPlusNET1.LCDWriteString(0, 2, 35, 25, font, @"Signature capture complete.");
+                        using (var font = new Font(@"Arial", 9))
+                        {
+                            _display.sigPlusNET1.LCDWriteString(0, 2, 35, 25, font, @"Signature capture complete.");
+                        }
                         SetInfoLabel($"Signature Accepted - Press {_display.btnSave.Text} to finish", Color.Green);
                         _display.SetSaveButtonVisible(true);
                         _display.btnRestart.Enabled = true;
