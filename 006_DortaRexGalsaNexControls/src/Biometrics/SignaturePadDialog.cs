@@ -21,7 +21,7 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
     {
         // track the question list, this is populated after the dialog is shown as part of the finger print enrollment
         // routine so that the device can present questions to the administrator if desired.
-        private readonly List<string> _listItems = new List<string>();
+        private List<string> _listItems = new List<string>();
 
         /// <summary>
         /// Null until SignaturePad is set with a supported model. Editor exposes this field.
@@ -62,12 +62,13 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
                     tobe = BiometricToCollect.SignatureAndFingprint;
                 }
 
-                // if we are switch device usage, we need to forget about our device editor
-                if (Editor != null && _signaturePad.SigPadUsageId != value.SigPadUsageId && _signaturePad.DeviceModel != value.DeviceModel)
+                // if we are switching device models, we need to forget about our device editor
+                if (Editor != null && _signaturePad.DeviceModel != value.DeviceModel)
                 {
-                    // This runs only when both the usage id and the model differ from the current
-                    // config. Checking Editor first keeps _signaturePad from being read before its
-                    // first assignment. The old display is detached before the device is disposed.
+                    // This runs when the model differs from the current config; another usage of the
+                    // same model keeps the device and its state. Checking Editor first keeps
+                    // _signaturePad from being read before its first assignment. The old display is
+                    // detached before the device is disposed.
                     contentPanel.Controls.Remove(Editor.Display);
                     ((IDisposable)Editor).Dispose();
                     _signaturePadControl = null;
@@ -250,6 +251,7 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
             get { return _listItems; }
             set
             {                
+                _listItems = value;
                 if (Editor != null)
                 {
                     Editor.ListItems = value;
