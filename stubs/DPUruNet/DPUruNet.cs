@@ -12,6 +12,8 @@ namespace DPUruNet
 {
     public static class Constants
     {
+        /// <summary>The score that stands for a probability of one that two prints are of different fingers.</summary>
+        public const int PROBABILITY_ONE = int.MaxValue;
         public enum ResultCode { DP_SUCCESS = 0, DP_DEVICE_FAILURE = 0x05BA0001, DP_INVALID_PARAMETER = 0x05BA0014, DP_NO_DATA = 0x05BA000B, DP_TOO_SMALL_AREA = 0x05BA0179, DP_ENROLLMENT_INVALID_SET = 0x05BA014D }
         public enum ReaderStatuses { DP_STATUS_READY = 0, DP_STATUS_BUSY = 1, DP_STATUS_NEED_CALIBRATION = 2, DP_STATUS_FAILURE = 3 }
         public enum CapturePriority { DP_PRIORITY_COOPERATIVE = 2, DP_PRIORITY_EXCLUSIVE = 4 }

@@ -546,10 +546,10 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
                 // arrives while the result is being handled.
                 CancelCaptureAndCloseReader();
 
-                // Only a comparison score of exactly zero counts as a match. Any other score, or a
-                // failed comparison, is treated as a mismatch, and capture restarts through
-                // StartFingerprint.
-                if (result.ResultCode == Constants.ResultCode.DP_SUCCESS && result.Score == 0)
+                // A comparison score below the threshold counts as a match. Any other score, or a
+                // failed comparison, is treated as a mismatch, and the user restarts capture with
+                // the restart button.
+                if (result.ResultCode == Constants.ResultCode.DP_SUCCESS && result.Score < (Constants.PROBABILITY_ONE / 100000))
                 {
                     WriteText("Fingerprint Accepted, Thank you!");
                     IsFingerprintValidated = true;
@@ -576,7 +576,6 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
 
                     SetInfoLabel(string.Format("Invalid fingerprint, Click [{0}], or [{1}] to continue", _display.btnRestart.Text,
                         _display.btnSkipBiometric.Text), Color.Red);
-                    StartFingerprint();
                 }
             }
         }
@@ -651,6 +650,8 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
         public bool StartCaptureAsync(Reader.CaptureCallback onCaptured)
         {
             // The handler is attached before capture begins, so the first read is delivered to it.
+            CurrentReader.On_Captured -= OnEnrollmentCaptured;
+            CurrentReader.On_Captured -= OnFingerprintCaptured;
             CurrentReader.On_Captured += onCaptured;
             return CaptureFingerAsync();
         }
@@ -792,7 +793,7 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
                     if (CaptureImageBytes)
                     {
                         Fid.Fiv fiv = captureResult.Data.Views[0];
-                        Bitmap b = CreateBitmap(fiv.RawImage, fiv.Width, fiv.Height);
+                        using (Bitmap b = CreateBitmap(fiv.RawImage, fiv.Width, fiv.Height))
                         using (MemoryStream stream = new MemoryStream())
                         {
                             b.Save(stream, ImageFormat.Jpeg);
