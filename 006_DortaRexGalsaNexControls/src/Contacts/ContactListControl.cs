@@ -548,7 +548,7 @@ namespace DortaRex.GalsaNex.Controls.Contacts
         /// </summary>
         private void ShowContactDialog(ContactInfoNS contactInfo)
         {
-            ShowContactDialog(_categoryType == ContactCategoryType.CareProvider
+            ShowContactDialog(contactInfo.CategoryType == ContactCategoryType.CareProvider
                 ? ContactDialogMode.ViewEditCareProvider
                 : ContactDialogMode.ViewEditCompany, contactInfo);
         }
@@ -684,7 +684,7 @@ namespace DortaRex.GalsaNex.Controls.Contacts
                     .ToDictionary(x => x.Id, x => x);
 
                 lstRecords.DataSource = _contacts = new ObservableCollection<ContactInfoNS>(data
-                    .Where(x => x.CategoryType == _categoryType && (chkShowInactive.Checked || x.IsActive))
+                    .Where(x => (_categoryType == ContactCategoryType.All || x.CategoryType == _categoryType) && (chkShowInactive.Checked || x.IsActive))
                     .OrderBy(x => x.DisplayName).ToList());
                 lstRecords.CurrentRow = null;
 
