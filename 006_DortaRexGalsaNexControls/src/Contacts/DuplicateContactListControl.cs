@@ -309,6 +309,7 @@ namespace DortaRex.GalsaNex.Controls.Contacts
             finally
             {
                 lstRecords.EndUpdate();
+                UpdateControlsState();
             }
         }
 
