@@ -110,9 +110,9 @@ namespace DortaRex.GalsaNex.Controls.Contacts
         {
             txtDisplayName.Text = Contact?.DisplayName;
             txtContactType.Text = Contact?.ContactTypeName;
-            // Only this line reads Contact.Specialties without a null check on Contact. Names are
+            // Like the other fields, this line checks Contact for null before reading Specialties. Names are
             // sorted after lookup, so unknown ids become empty entries that sort first.
-            txtSpecialties.Text = Contact.Specialties == null ? string.Empty : string.Join(", ", Contact?.Specialties?.Select(x => x.SpecialtyId)?.Select(id => GetSpecialtyName(id))?.OrderBy(n => n));
+            txtSpecialties.Text = Contact?.Specialties == null ? string.Empty : string.Join(", ", Contact?.Specialties?.Select(x => x.SpecialtyId)?.Select(id => GetSpecialtyName(id))?.OrderBy(n => n));
             txtNPI.Text = Contact?.NPI;
             txtDEA.Text = Contact?.DEA;
 
