@@ -226,12 +226,12 @@ namespace DortaRex.GalsaNex.Controls.Contacts
 		{
 			//fetch data if needed
 			this.ExecuteLongOperation(() => {
-				// Grid binding must happen on the UI thread, so the fetch and binding are
+				// The list is fetched and filtered once, off the UI thread.
+				var contacts = GetContacts().Where(x => x.IsActive).OrderBy(x => x.DisplayName).ToList();
+				// Grid binding must happen on the UI thread, so the binding is
 				// marshalled back through Invoke.
 				this.Invoke(new Action(() => {
-					// The query is deferred: the provider is called again and re-filtered each
-					// time _contacts is enumerated, including by SelectedContacts.
-					_contacts = GetContacts().Where(x => x.IsActive).OrderBy(x => x.DisplayName);
+					_contacts = contacts;
 					lstDuplicateContacts.DataSource = _contacts.ToList();
 					// Clears the default current row so no contact appears picked after binding.
 					lstDuplicateContacts.CurrentRow = null;
