@@ -366,7 +366,7 @@ namespace DortaRex.GalsaNex.Controls.Contacts
             // The extension comes from each contact's first work phone, the same phone
             // PopulatePhoneValueDictionary counts for Work.
             DuplicateContacts.GroupBy(dc => 
-                dc.Phones.Where(p => p.PhoneType == ContactPhoneType.Work).Any() ? dc.Phones.Where(p => p.PhoneType == ContactPhoneType.Work).First().Extension : ""
+                dc.Phones.Where(p => p.PhoneType == ContactPhoneType.Work).Any() ? dc.Phones.Where(p => p.PhoneType == ContactPhoneType.Work).First().Extension ?? "" : ""
             ).ToList().ForEach(c => 
                 _uniqueContactValues["Extension"].Add(c.Key, c.Count())
             );
