@@ -67,13 +67,13 @@ namespace DortaRex.GalsaNex.Controls.Contacts
         public MergeContactsWizardDialog(DuplicateContactNS contact, bool isConversion) : this()
         {
             IsConversion = isConversion;
-            // The contact is not read back here; only the later assignment feeds the first page.
-            ContactNS.CopyFrom(contact);
+            // The converted copy is what feeds the first page.
+            ContactNS convertedContact = ContactNS.CopyFrom(contact);
 
             ConfigureTitle();
 
             //Set the default contact information displayed.
-            frmDuplicateContacts.Contact = contact;
+            frmDuplicateContacts.Contact = convertedContact;
 
             //Show the Select Duplicates page
             ShowPage(PageState.SelectDuplicates);
