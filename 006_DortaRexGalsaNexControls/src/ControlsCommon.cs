@@ -210,12 +210,9 @@ namespace DortaRex.GalsaNex.Controls
             if(report.Name == "MAR")
                 parameters.Add("PRINTALL", ALC.PrintAllOnMAR.GetValueOrDefault() ? "true" : "false");
 
-            // The date is added only when the offset is zero, so it is always today. A report with
-            // a non-zero offset gets no STARTDATE or ENDDATE.
-            if (report.StartDateOffset == 0)
-                parameters.Add("STARTDATE", DateTime.Today.AddDays(report.StartDateOffset).ToString(DateFormat.DateFormatForReport));
-            if (report.EndDateOffset == 0)
-                parameters.Add("ENDDATE", DateTime.Today.AddDays(report.EndDateOffset).ToString(DateFormat.DateFormatForReport));
+            // Each date is today plus the report's offset.
+            parameters.Add("STARTDATE", DateTime.Today.AddDays(report.StartDateOffset).ToString(DateFormat.DateFormatForReport));
+            parameters.Add("ENDDATE", DateTime.Today.AddDays(report.EndDateOffset).ToString(DateFormat.DateFormatForReport));
 
             // HasValue is true here, so ToString yields the GUID text.
             if (cartGuid.HasValue)
@@ -316,6 +313,7 @@ namespace DortaRex.GalsaNex.Controls
                 graph.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
                 graph.DrawString(text, f, foreColorBrush, txtPos);
             }
+            f.Dispose();
         }
 
 
@@ -345,6 +343,7 @@ namespace DortaRex.GalsaNex.Controls
                 }
             }
 
+            bitmap.Dispose();
             return color_bm;
         }
 
@@ -374,7 +373,12 @@ namespace DortaRex.GalsaNex.Controls
             Bitmap final = new Bitmap(baseImage.Width, baseImage.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
             if (overlayBsrc.Size != baseBSrc.Size)
+            {
+                baseBSrc.Dispose();
+                overlayBsrc.Dispose();
+                final.Dispose();
                 throw new ArgumentException("Base and overlay image must be the same size.");
+            }
 
             for (int y = 0; y < baseBSrc.Height; y++)
             {
@@ -387,6 +391,8 @@ namespace DortaRex.GalsaNex.Controls
                 }
             }
 
+            baseBSrc.Dispose();
+            overlayBsrc.Dispose();
             return final;
         }
 
@@ -406,7 +412,12 @@ namespace DortaRex.GalsaNex.Controls
             Bitmap final = new Bitmap(srcImage.Width, srcImage.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
             if (dstBsrc.Size != srcBSrc.Size)
+            {
+                srcBSrc.Dispose();
+                dstBsrc.Dispose();
+                final.Dispose();
                 throw new ArgumentException("Base and overlay image must be the same size.");
+            }
 
             int red, green, blue, alpha;
             for (int y = 0; y < srcBSrc.Height; y++)
@@ -425,6 +436,8 @@ namespace DortaRex.GalsaNex.Controls
                 }
             }
 
+            srcBSrc.Dispose();
+            dstBsrc.Dispose();
             return final;
         }
 

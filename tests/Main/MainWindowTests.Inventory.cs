@@ -884,7 +884,8 @@ namespace GalsaNex.Tests.Main
 
         /// <summary>
         /// The reports list, in the menu bar's Reports and the home screen's Reports button (which copies it), shows the first
-        /// data's reports; one opened from the home screen shows in the report window through the report viewer stand-in.
+        /// data's reports; one opened from the home screen shows in the report window through the report viewer stand-in,
+        /// given its period.
         /// </summary>
         [Fact]
         public void ReportsListOpensAReport()
@@ -901,6 +902,9 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Pump(300);
                 var viewer = Application.OpenForms.OfType<DortaRex.GalsaNex.Controls.Forms.ReportViewer>().Single();
                 Assert.Contains("Report: /GalsaNexReports/ResidentList", ScreenHost.Field<Control>(viewer, "reportViewer1").Controls[0].Text);
+                // Its period is the report's default, 30 days back to today (a start other than today went unsent).
+                Assert.Contains("STARTDATE = " + DateTime.Today.AddDays(-30).ToString("yyyy - MM - dd"), ScreenHost.Field<Control>(viewer, "reportViewer1").Controls[0].Text);
+                Assert.Contains("ENDDATE = " + DateTime.Today.ToString("yyyy - MM - dd"), ScreenHost.Field<Control>(viewer, "reportViewer1").Controls[0].Text);
                 viewer.Close();
                 Assert.Empty(screen.Errors);
             }));
