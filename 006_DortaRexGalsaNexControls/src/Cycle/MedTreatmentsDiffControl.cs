@@ -195,9 +195,13 @@ namespace DortaRex.GalsaNex.Controls.Cycle {
                     row.Image = Resources.check;
                 }
             } else if (_currentValue != null) {
-                row.CurrentValue = string.Join("\n", _currentValue.TreatmentSchedule.Select(x => x.Description));
+                IList<TreatmentSchedule> schedules;
+                int prnCount;
+                row.CurrentValue = GetScheduleInformation(_currentValue, out schedules, out prnCount);
             } else {
-                row.NewValue = string.Join("\n", _newValue.TreatmentSchedule.Select(x => x.Description));
+                IList<TreatmentSchedule> schedules;
+                int prnCount;
+                row.NewValue = GetScheduleInformation(_newValue, out schedules, out prnCount);
             }
 
             _diffs.Add(row);
@@ -311,6 +315,9 @@ namespace DortaRex.GalsaNex.Controls.Cycle {
         private void lvwDiffs_CellFormatting(object sender, CellFormattingEventArgs e) {
             var rowData = e.Row.DataBoundItem as DiffByField;
             if (rowData == null) return;
+            e.CellElement.ResetValue(LightVisualElement.DrawFillProperty, ValueResetFlags.Local);
+            e.CellElement.ResetValue(LightVisualElement.GradientStyleProperty, ValueResetFlags.Local);
+            e.CellElement.ResetValue(VisualElement.BackColorProperty, ValueResetFlags.Local);
             // This is an equality test, not HasFlag, so a Dates row holding NoDifference |
             // HighlightBoth (17) is still coloured.
             if (rowData.DifferenceState == BackgroundState.NoDifference) return;
