@@ -1025,9 +1025,10 @@ namespace DortaRex.GalsaNex.Controls.Cycle
                 if (patientInfo == null)
                     return;
 
-                var hystoryDlg = new CycleHystoryOfCompleteDialog(patientInfo.Patient.PatientGUID, patientInfo.Patient.PatientFullName);
-
-                hystoryDlg.ShowDialog();
+                using (var hystoryDlg = new CycleHystoryOfCompleteDialog(patientInfo.Patient.PatientGUID, patientInfo.Patient.PatientFullName))
+                {
+                    hystoryDlg.ShowDialog();
+                }
             }
             catch (Exception exception)
             {
