@@ -212,7 +212,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.BaseControls
         }
 
         /// <summary>
-        /// The load is deferred only when forceRefresh is false and DelayedLoad is set.
+        /// The load is deferred only when forceRefresh is false, DelayedLoad is set and the control is hidden.
         /// OnVisibleChanged then runs the queued load.
         /// </summary>
         public void BindData(bool forceRefresh)
@@ -230,7 +230,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.BaseControls
             this.BindGroupingData();
 
             //// Do a reload
-            if (forceRefresh || !DelayedLoad)
+            if (forceRefresh || !DelayedLoad || this.Visible)
             {
                 ReloadDataInternal(false);
                 _loadQueued = false;
@@ -322,6 +322,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.BaseControls
 
         private void BindFiltrationData()
         {
+            cbFilter.Items.Clear();
             // ADLs and Behaviors are offered only when the current facility enables them. Every
             // item starts selected, so the first load uses all offered record types.
             if (EnvironmentInfo.CurrentFacility != null && EnvironmentInfo.CurrentFacility.TrackADL)
