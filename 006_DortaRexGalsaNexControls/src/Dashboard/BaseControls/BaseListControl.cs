@@ -145,7 +145,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.BaseControls
             GridViewRowInfo rowInfoByPosition;
             // Position is captured before removal because the removed row leaves the grid
             // afterwards.
-            if (this.Grid.CurrentRow.DataBoundItem == entity)
+            if (this.Grid.CurrentRow != null && this.Grid.CurrentRow.DataBoundItem == entity)
             {
                 rowInfoByPosition = DortaRex.GalsaNex.Controls.Util.DataGridViewHelper.GetNextRow(this.Grid, this.Grid.CurrentRow, true, true);
                 currentRowPosition = DortaRex.GalsaNex.Controls.Util.DataGridViewHelper.IndexOfRow(this.Grid.CurrentRow, this.Grid);
