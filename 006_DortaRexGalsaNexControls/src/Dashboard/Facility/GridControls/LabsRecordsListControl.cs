@@ -33,7 +33,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
                                                         120, true, FacilityDashboardHelper.DateTimeFormat);
             //Set OverDue condition
             ConditionalFormattingObject pcDateCondition =
-                new ConditionalFormattingObject("OverdueCondition", ConditionTypes.Greater,
+                new ConditionalFormattingObject("OverdueCondition", ConditionTypes.Less,
                                                 DateTime.Today.ToString(FacilityDashboardHelper.DateTimeFormat),
                                                 string.Empty, true);
             // The compared date is today's date, read once when the grid is built. It does not
