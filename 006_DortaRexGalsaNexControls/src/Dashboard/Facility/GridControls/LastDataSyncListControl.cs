@@ -120,7 +120,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
 
         private void GridView_SelectionChanged(object sender, EventArgs e)
         {
-            var selectedInfo = _gridView.CurrentRow.DataBoundItem as DataSyncInfo;
+            var selectedInfo = _gridView.CurrentRow?.DataBoundItem as DataSyncInfo;
             SelectedItemChanged?.Invoke(selectedInfo);
         }
 
@@ -155,7 +155,8 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
             if (e.Column == _forceRalteNixColumn)
             {
                 // Single and double clicks both route here with the cell's current value.
-                UpdateForceRalteNixColumn((bool)e.Value);
+                if (e.Value is bool)
+                    UpdateForceRalteNixColumn((bool)e.Value);
             }
             else
             if (e.Column == _changeLogColumn)
@@ -170,7 +171,8 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
         {
             if (e.Column == _forceRalteNixColumn)
             {
-                UpdateForceRalteNixColumn((bool)e.Value);
+                if (e.Value is bool)
+                    UpdateForceRalteNixColumn((bool)e.Value);
             }
         }
 
@@ -206,6 +208,11 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
                     // throws.
                     SetRalteNixForcedCommand.Set(info.ComputerId, !forced, UserIdentity.LoggedInUser.ContactGUID);
                     _gridView.MasterTemplate.Refresh(_forceRalteNixColumn);
+                }
+                catch (Exception ex)
+                {
+                    info.ForceEnableRalteNix = forced;
+                    ExceptionDialog.DisplayException(ex, this.ParentForm);
                 }
                 finally
                 {
