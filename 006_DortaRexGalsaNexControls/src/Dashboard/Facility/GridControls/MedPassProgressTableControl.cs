@@ -56,6 +56,8 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
     private void DgvProgressTableCellContentClick(object sender, DataGridViewCellEventArgs e)
     {
       var index = e.RowIndex;
+      if (index < 0)
+        return;
       // Column 4 is the hidden column that holds the remaining items. The row index is cast
       // straight to MedPassPeriod, so DataSource must list periods in enum order, starting at
       // zero.
@@ -90,7 +92,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
     private void FillMedPassPeriods()
     {
       Grid.Rows.Clear();
-      if (_medPassProgressList != null)
+      if (_medPassProgressList != null && _medPassProgressList.Count > 0)
       {
         Grid.Rows.Add(_medPassProgressList.Count);
 
