@@ -48,10 +48,10 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
             gridView.Columns["FullName"].IsVisible = false;
 
             gridView.MasterTemplate.ShowColumnHeaders = true;
-            // Sort descriptors apply in the order added, so FullName sorts first and Time only
+            // Sort descriptors apply in the order added, so FullName sorts first and EndDate only
             // breaks ties.
             gridView.MasterTemplate.SortDescriptors.Add(new SortDescriptor("FullName", ListSortDirection.Ascending));
-            gridView.MasterTemplate.SortDescriptors.Add(new SortDescriptor("Time", ListSortDirection.Ascending));
+            gridView.MasterTemplate.SortDescriptors.Add(new SortDescriptor("EndDate", ListSortDirection.Ascending));
 
 
         }
