@@ -129,7 +129,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
                 {
                     var hrInfo = _selectedLabInfo;
                     // The form title is built as "LabName for ResidentInfo".
-                    var frm = new HistoryUpdaterFrm
+                    using var frm = new HistoryUpdaterFrm
                     {
                         MedInfo =
                         {
