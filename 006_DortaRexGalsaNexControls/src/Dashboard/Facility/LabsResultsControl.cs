@@ -165,7 +165,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
                         LabTypeComponentId = x.Id
                     }));
 
-                    var frm = new LabResultsUpdateFrm(hrInfo, LabResultsUpdateFrm.DisplayMode.UseExistedLabAndResult);
+                    using var frm = new LabResultsUpdateFrm(hrInfo, LabResultsUpdateFrm.DisplayMode.UseExistedLabAndResult);
                     // Reloads only when the dialog returns OK, so a cancel leaves the list as it
                     // was.
                     if (frm.ShowDialog(this.ParentForm) == DialogResult.OK)
