@@ -42,6 +42,10 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
             {
                 OnTreatmentSelected(olControl.DataSource[0]);
             }
+            else
+            {
+                OnTreatmentSelected(null);
+            }
             UpdateDataMeasure();
         }
 
