@@ -19,6 +19,8 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy.GridControls
     {
         private GridViewTextBoxColumn _patientColumn;
         private GridViewTextBoxColumn _importTypColumn;
+        private Font _boldFont;
+        private Font _regularFont;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -73,20 +75,25 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy.GridControls
                 // App errors take precedence (red, bold), then data errors (red, regular). Every
                 // branch sets both colour and font because the grid reuses row elements, and a
                 // value left unset would carry over to another row.
+                if (_boldFont == null)
+                {
+                    _boldFont = new Font(e.RowElement.Font, FontStyle.Bold);
+                    _regularFont = new Font(e.RowElement.Font, FontStyle.Regular);
+                }
                 if (rec.HasAppErrors)
                 {
                     e.RowElement.ForeColor = System.Drawing.Color.Red;
-                    e.RowElement.Font = new Font(e.RowElement.Font, FontStyle.Bold);
+                    e.RowElement.Font = _boldFont;
                 }
                 else if (rec.HasDataErrors)
                 {
                     e.RowElement.ForeColor = System.Drawing.Color.Red;
-                    e.RowElement.Font = new Font(e.RowElement.Font, FontStyle.Regular);
+                    e.RowElement.Font = _regularFont;
                 }
                 else
                 {
                     e.RowElement.ForeColor = System.Drawing.Color.Black;
-                    e.RowElement.Font = new Font(e.RowElement.Font, FontStyle.Regular);
+                    e.RowElement.Font = _regularFont;
                 }
             }
         }
@@ -135,6 +142,11 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy.GridControls
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && _boldFont != null)
+            {
+                _boldFont.Dispose();
+                _regularFont.Dispose();
             }
             base.Dispose(disposing);
         }
