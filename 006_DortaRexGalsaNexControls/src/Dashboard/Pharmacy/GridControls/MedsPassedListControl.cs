@@ -83,7 +83,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy.GridControls
 			// appended.
 			dgvProgressTable.Rows.Clear();
 
-			if (_medsPassedList!=null)
+			if (_medsPassedList!=null && _medsPassedList.Count > 0)
 			{
 				dgvProgressTable.Rows.Add(_medsPassedList.Count);
 
