@@ -26,7 +26,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy.GridControls
             RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "AlcName", "Alc Name", 100, true);
             RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "FullName", "Full Name", 100, true);
             RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "ChangeDesc", "Changed From", 80, true);
-            RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "ChangeDateTime", "Changed To", 100, true);
+            RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "ChangeDateTime", "Changed On", 100, true);
             RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "ChangedBy", "Changed By", 250, true);
             RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "Details", "Details", 250, true);
 
