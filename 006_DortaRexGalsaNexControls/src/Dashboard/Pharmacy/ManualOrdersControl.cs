@@ -156,13 +156,15 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
             {
                 Cursor = Cursors.WaitCursor;
 
-                ChooseTreatmentTypesFilter dlg = new ChooseTreatmentTypesFilter();
-                dlg.Filter = this._filter;
-                // Cancel keeps the previous filter and skips the reload.
-                if (dlg.ShowDialog(this.ParentForm) == DialogResult.OK)
+                using (ChooseTreatmentTypesFilter dlg = new ChooseTreatmentTypesFilter())
                 {
-                    this._filter = dlg.Filter;
-                    ReloadData();
+                    dlg.Filter = this._filter;
+                    // Cancel keeps the previous filter and skips the reload.
+                    if (dlg.ShowDialog(this.ParentForm) == DialogResult.OK)
+                    {
+                        this._filter = dlg.Filter;
+                        ReloadData();
+                    }
                 }
 
             }
@@ -181,16 +183,18 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
             IList<ManualOrderInfo> orders = GetSelectedOrders();
             if (orders.Count == 0)
                 return;
-            var dlg = new ChangeStatusDialog(WorkflowStatusHelper.GetMapEnum2String());
-            dlg.Status = WorkflowStatusHelper.GetDefaultStatus();
-            if (dlg.ShowDialog(this.ParentForm) == DialogResult.OK)
+            using (var dlg = new ChangeStatusDialog(WorkflowStatusHelper.GetMapEnum2String()))
             {
-                WorkflowStatus status = WorkflowStatusHelper.ConvertBack(dlg.Status);
-                foreach (var order in orders)
+                dlg.Status = WorkflowStatusHelper.GetDefaultStatus();
+                if (dlg.ShowDialog(this.ParentForm) == DialogResult.OK)
                 {
-                    order.SetNewStatus(status);
+                    WorkflowStatus status = WorkflowStatusHelper.ConvertBack(dlg.Status);
+                    foreach (var order in orders)
+                    {
+                        order.SetNewStatus(status);
+                    }
+                    this.ReloadData();
                 }
-                this.ReloadData();
             }
         }
 
