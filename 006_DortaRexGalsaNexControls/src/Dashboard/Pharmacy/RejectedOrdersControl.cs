@@ -183,6 +183,8 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
 
         private void btnChangeStatus_ClearAllClicked(object sender, EventArgs e)
         {
+            if (rtoControl.DataSource == null) return;
+
             foreach (var order in rtoControl.DataSource)
             {
                  order.IsChecked = false;
@@ -195,6 +197,8 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
 
         private void btnChangeStatus_SelectAllClicked(object sender, EventArgs e)
         {
+            if (rtoControl.DataSource == null) return;
+
             foreach (var order in rtoControl.DataSource)
             {
                 order.IsChecked = true;
