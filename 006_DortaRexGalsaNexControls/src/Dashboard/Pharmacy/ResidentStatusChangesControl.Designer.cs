@@ -84,7 +84,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy {
             this.chkShowManualResidents.Text = "Include Manually-entered Residents";
             this.chkShowManualResidents.TextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.chkShowManualResidents.TextImageRelation = System.Windows.Forms.TextImageRelation.Overlay;
-            this.chkShowManualResidents.ToggleState = Telerik.WinControls.Enumerations.ToggleState.On;
+            this.chkShowManualResidents.ToggleState = Telerik.WinControls.Enumerations.ToggleState.Off;
             this.chkShowManualResidents.ToggleStateChanged += new Telerik.WinControls.UI.StateChangedEventHandler(this.OnFilterCheckboxChanged);
             // 
             // _lblDisplay
