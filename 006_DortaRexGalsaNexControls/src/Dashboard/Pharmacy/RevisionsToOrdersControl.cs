@@ -93,14 +93,15 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy {
 
         private void OnFilterListButtonClick(object sender, EventArgs e) {
             // The dialog opens showing the current filter.
-            ChooseOrderChangesFilter frm = new ChooseOrderChangesFilter() {
+            using (ChooseOrderChangesFilter frm = new ChooseOrderChangesFilter() {
                 Filter = _filter
-            };
-            // The filter is replaced and the data reloaded only on OK. Cancelling keeps the
-            // previous filter and data.
-            if (frm.ShowDialog(ParentForm) == System.Windows.Forms.DialogResult.OK) {
-                _filter = frm.Filter;
-                ReloadData();
+            }) {
+                // The filter is replaced and the data reloaded only on OK. Cancelling keeps the
+                // previous filter and data.
+                if (frm.ShowDialog(ParentForm) == System.Windows.Forms.DialogResult.OK) {
+                    _filter = frm.Filter;
+                    ReloadData();
+                }
             }
         }
 
