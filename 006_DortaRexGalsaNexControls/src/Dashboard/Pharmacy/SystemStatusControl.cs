@@ -20,6 +20,8 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
         /// </summary>
         private PeriodComboBoxItem.PeriodInterval _selectedInverval;
 
+        private Font _lastPingFont, _statusFont, _lastActivityFont;
+
         public SystemStatusControl()
             : base()
         {
@@ -76,7 +78,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
             {
                 lblStatus.Text = String.Format("Currently Running on {0}", list.ServiceComputer);
                 lblStatus.ForeColor = System.Drawing.Color.Black;
-                lblStatus.Font = new Font(lblStatus.Font, System.Drawing.FontStyle.Regular);
+                SetFont(lblStatus, ref _statusFont, lblStatus.Font, FontStyle.Regular);
             }
             else
             {
@@ -87,7 +89,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
                 {
                     lblStatus.Text = string.Format("Shutdown at {0:d-MMM-yyyy h:mm tt} on {1}", list.ServiceLastPingDateTime.Value, list.ServiceComputer);
                     lblStatus.ForeColor = System.Drawing.Color.Red;
-                    lblStatus.Font = new Font(lblStatus.Font, System.Drawing.FontStyle.Bold);
+                    SetFont(lblStatus, ref _statusFont, lblStatus.Font, FontStyle.Bold);
                 }
             }
 
@@ -107,19 +109,19 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
                 if (activity.TotalMinutes > 10d)
                 {
                     lblLastPing.ForeColor = System.Drawing.Color.Red;
-                    lblLastPing.Font = new Font(lblLastActivity.Font, FontStyle.Bold);
+                    SetFont(lblLastPing, ref _lastPingFont, lblLastActivity.Font, FontStyle.Bold);
                 }
                 else
                 {
                     lblLastPing.ForeColor = System.Drawing.Color.Black;
-                    lblLastPing.Font = new Font(lblLastActivity.Font, FontStyle.Regular);
+                    SetFont(lblLastPing, ref _lastPingFont, lblLastActivity.Font, FontStyle.Regular);
                 }
             }
             else
             {
                 lblLastPing.Text = "Unknown";
                 lblLastPing.ForeColor = System.Drawing.Color.Red;
-                lblLastPing.Font = new Font(lblLastActivity.Font, FontStyle.Bold);
+                SetFont(lblLastPing, ref _lastPingFont, lblLastActivity.Font, FontStyle.Bold);
             }
 
             // Treats the first row as the most recent import.
@@ -169,12 +171,12 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
             if (period.TotalHours > 12d)
             {
                 lblLastActivity.ForeColor = System.Drawing.Color.Red;
-                lblLastActivity.Font = new Font(lblLastActivity.Font, FontStyle.Bold);
+                SetFont(lblLastActivity, ref _lastActivityFont, lblLastActivity.Font, FontStyle.Bold);
             }
             else
             {
                 lblLastActivity.ForeColor = System.Drawing.Color.Black;
-                lblLastActivity.Font = new Font(lblLastActivity.Font, FontStyle.Regular);
+                SetFont(lblLastActivity, ref _lastActivityFont, lblLastActivity.Font, FontStyle.Regular);
             }
 
             lblLastActivity.Text = s;
@@ -189,6 +191,17 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
             if(ckAutoRefresh.Checked)
             {
                 this.ReloadData();
+            }
+        }
+
+        private static void SetFont(Control label, ref Font font, Font from, FontStyle style)
+        {
+            Font old = font;
+            font = new Font(from, style);
+            label.Font = font;
+            if (old != null)
+            {
+                old.Dispose();
             }
         }
     }
