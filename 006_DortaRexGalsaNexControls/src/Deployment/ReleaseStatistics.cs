@@ -101,7 +101,7 @@ namespace DortaRex.GalsaNex.Controls.Deployment
 
 		protected void InitializeStatisticsGridView(RadGridView gridView) {
 			RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "Title", "Title", 200, true);
-			RadGridViewHelper.AddGridTextColumn(gridView, typeof(decimal), "Value", "Value", 40, true);
+			RadGridViewHelper.AddGridTextColumn(gridView, typeof(string), "Value", "Value", 40, true);
 		}
 
 		public bool IsValid() {
