@@ -107,6 +107,12 @@ namespace DortaRex.GalsaNex.Controls.Documents
                     OnPrintAviabilityChanged(false);
                 }
 
+                if (!string.IsNullOrEmpty(error))
+                {
+                    lblLoading.Text = error;
+                    return;
+                }
+
                 if (!_localAttachmentCache.ContainsKey(attachment.GUID))
                 {
                     _localAttachmentCache.Add(attachment.GUID, attachment);
@@ -114,12 +120,6 @@ namespace DortaRex.GalsaNex.Controls.Documents
 
                 lblFileName.Text = attachment.FileName;
                 var type = MimeTypeHelper.GetDocumentTypeByMimeString(attachment.MimeType);
-
-                if (!string.IsNullOrEmpty(error))
-                {
-                    lblLoading.Text = error;
-                    return;
-                }
 
                 // Other MIME types show no viewer.
                 switch (type)
@@ -270,6 +270,7 @@ namespace DortaRex.GalsaNex.Controls.Documents
                 {
                     PrintDialog printDialog = new PrintDialog();
                     AttachmentPrintDocument doc = new AttachmentPrintDocument(attachment);
+                    printDialog.Document = doc;
                     if (printDialog.ShowDialog(ParentForm) == DialogResult.OK)
                         doc.Print();
                 }

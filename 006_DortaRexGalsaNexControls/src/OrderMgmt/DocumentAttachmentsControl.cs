@@ -639,6 +639,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
 			PrintDialog pd = new PrintDialog();
 			var docToPrint = new AttachmentPrintDocument(_currentDoc);
+			pd.Document = docToPrint;
 			if (pd.ShowDialog(ParentForm) == DialogResult.OK)
 			{
 				docToPrint.Print();
