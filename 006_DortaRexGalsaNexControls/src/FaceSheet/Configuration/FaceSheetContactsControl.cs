@@ -14,6 +14,7 @@ namespace DortaRex.GalsaNex.Controls.FaceSheet.Configuration
     {
 
         FaceSheetConfig _config;
+        bool _loadingControls;
         FaceSheetContactsState _faceSheetState = new FaceSheetContactsState();
 
         private class FaceSheetContactsState : INotifyPropertyChanged
@@ -415,7 +416,15 @@ namespace DortaRex.GalsaNex.Controls.FaceSheet.Configuration
 
         private void LoadSettingsFromConfig()
         {
-            _faceSheetState.LoadSettingsFromConfig(_config);
+            try
+            {
+                _loadingControls = true;
+                _faceSheetState.LoadSettingsFromConfig(_config);
+            }
+            finally
+            {
+                _loadingControls = false;
+            }
 
             this.InitSelections(cbDuties, _faceSheetState.PersonalContactDutyFilter);
             this.InitSelections(cbRelationship, _faceSheetState.PersonalContactRelationFilter);
@@ -606,27 +615,30 @@ namespace DortaRex.GalsaNex.Controls.FaceSheet.Configuration
         /// </summary>
         private void chkDuties_ToggleStateChanged(object sender, StateChangedEventArgs args)
         {
-            if (chkDuties.Checked == true)
+            if (chkDuties.Checked == true && !_loadingControls)
                 this.cbDuties_ItemCheckedChanged(null, null);
         }
 
         /// <summary>
-        /// Copies the dropdown's checked items into the state on every toggle, so the list matches
-        /// what the dropdown shows.
+        /// Copies the dropdown's checked items into the state on every toggle outside a load, so
+        /// the list matches what the dropdown shows.
         /// </summary>
         private void chkRelationship_ToggleStateChanged(object sender, StateChangedEventArgs args)
         {
-            this.cbRelationship_ItemCheckedChanged(null, null);
+            if (!_loadingControls)
+                this.cbRelationship_ItemCheckedChanged(null, null);
         }
 
         private void chkCareProvidersType_ToggleStateChanged(object sender, StateChangedEventArgs args)
         {
-            this.cbCareProvidersType_ItemChanged(null, null);
+            if (!_loadingControls)
+                this.cbCareProvidersType_ItemChanged(null, null);
         }
 
         private void chkCompaniesType_ToggleStateChanged(object sender, StateChangedEventArgs args)
         {
-            this.cbCompainesType_ItemCheckedChanged(null, null);
+            if (!_loadingControls)
+                this.cbCompainesType_ItemCheckedChanged(null, null);
         }
     }
 }
