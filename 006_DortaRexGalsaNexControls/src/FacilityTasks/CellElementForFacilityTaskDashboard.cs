@@ -143,6 +143,7 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks {
                 _imgState.Image = null;
                 _backgroundPanel.PanelFill.BackColor = Color.Transparent;
                 _bottomPanel.PanelFill.BackColor = Color.White;
+                this.ToolTipText = "";
                 return;
             }            
             
