@@ -299,11 +299,13 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
 			{
 				Cursor = Cursors.WaitCursor;
 				dashboard.Freeze = true;
-				var dialog = new AdHocAddingOrgTaskDialog();
-				if (dialog.ShowDialog() == DialogResult.OK)
+				using (var dialog = new AdHocAddingOrgTaskDialog())
 				{
-					var cluster = dialog.TaskCluster;
-					AddTaskToList(cluster);
+					if (dialog.ShowDialog() == DialogResult.OK)
+					{
+						var cluster = dialog.TaskCluster;
+						AddTaskToList(cluster);
+					}
 				}
 			}
 			finally
