@@ -170,6 +170,12 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                OrganizationTaskMonitor.Instance.NumberOfDueTaskHasChanged -=
+                    new OrganizationTaskMonitor.NumberOfDueTaskHasChangedEventHandler(Instance_NumberOfDueTaskHasChanged);
+                OfflineMonitor.ConnectionStateChanged -= new OfflineMonitor.ConnectionStateChangedEventHandler(OfflineMonitor_ConnectionStateChanged);
+            }
             base.Dispose( disposing );
         }
 
