@@ -1,3 +1,6 @@
+using System.ComponentModel;
+using System.Reflection;
+using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls.FacilityTasks;
 using Xunit;
 
@@ -22,6 +25,23 @@ namespace GalsaNex.Tests.Controls
 
                 selector.Value = "Unknown;1";
                 Assert.Equal("Number;0;100", selector.Value);
+            }
+        }
+
+        /// <summary>
+        /// A task's overdue period of 0 shown after one of 2 hours keeps Hours, and 3 typed there is stored as 3 hours (it was
+        /// stored as 3 minutes while the unit still read Hours).
+        /// </summary>
+        [Fact]
+        public void OverduePeriodTypedAfterZeroKeepsTheShownUnit()
+        {
+            using (var period = new OverduePeriodControl())
+            {
+                period.OverdueMinutes = 120;
+                period.OverdueMinutes = 0;
+                ScreenHost.Field<TextBox>(period, "txtAmount").Text = "3";
+                typeof(OverduePeriodControl).GetMethod("txtAmount_Validating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(period, new object[] { null, new CancelEventArgs() });
+                Assert.Equal("Hours 180", ScreenHost.Field<ComboBox>(period, "cbMeasureType").SelectedItem + " " + period.OverdueMinutes);
             }
         }
     }

@@ -35,7 +35,9 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
             // form.
             cbMeasureType.BindingContext = new System.Windows.Forms.BindingContext();
             // Replaces the designer's string items, so SelectedItem is always a MeasureType value.
+            _isUpdating = true;
             cbMeasureType.DataSource = new MeasureType[] { MeasureType.Minutes, MeasureType.Hours, MeasureType.Days };
+            _isUpdating = false;
         }
 
         public event EventHandler OverdueMinutesChanged;
@@ -54,6 +56,14 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
                     _isUpdating = true;
                     _minutes = value;
                     _currentFactor = 1;
+                    if (value == 0 && cbMeasureType.SelectedItem is MeasureType)
+                    {
+                        MeasureType shown = (MeasureType)cbMeasureType.SelectedItem;
+                        if (shown == MeasureType.Hours)
+                            _currentFactor = MINUTES_IN_HOUR;
+                        else if (shown == MeasureType.Days)
+                            _currentFactor = MINUTES_IN_DAY;
+                    }
 
                     //default to minutes
                     if (value != 0)
