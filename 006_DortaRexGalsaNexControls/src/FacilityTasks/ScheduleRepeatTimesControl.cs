@@ -140,6 +140,7 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
                         while (index < curRowsCount)
                         {
                             flSpecificTime.Controls.Remove(curRows[index]);
+                            ReleaseTimeControl(curRows[index]);
                             index++;
                         }
 
@@ -244,6 +245,13 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
             return newControl;
         }
 
+        private void ReleaseTimeControl(TimePickerWithAddRemove row)
+        {
+            row.TimeIsChanged -= TimeControl_TimeIsChanged;
+            row.RemoveTimePicker -= TimeControl_RemoveTimePicker;
+            row.Dispose();
+        }
+
         void TimeControl_RemoveTimePicker(object sender, EventArgs e)
         {
             var controls = flSpecificTime.Controls.OfType<TimePickerWithAddRemove>().ToList();
@@ -270,6 +278,7 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
                 }
 
                 flSpecificTime.Controls.Remove((TimePickerWithAddRemove)sender);
+                ReleaseTimeControl((TimePickerWithAddRemove)sender);
             }
             finally
             {
