@@ -21,7 +21,7 @@ namespace GalsaNex.Tests.Controls
                 Assert.Equal("Number;5;20", selector.Value);
 
                 selector.Value = "List;Low;High";
-                Assert.Equal("List;Low;High;", selector.Value);
+                Assert.Equal("List;Low;High", selector.Value);
 
                 selector.Value = "Unknown;1";
                 Assert.Equal("Number;0;100", selector.Value);

@@ -94,10 +94,14 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
                         break;
                     case OrgTaskRecordTypes.List:
                         var sb = new System.Text.StringBuilder();
-                        // Every entry after the type becomes one line, each ending with a newline.
+                        // Every entry after the type becomes one line, separated by newlines.
                         for (int i = 1; i < valueOptions.Count(); i++)
                         {
-                            sb.Append(valueOptions[i] + Environment.NewLine);
+                            if (i > 1)
+                            {
+                                sb.Append(Environment.NewLine);
+                            }
+                            sb.Append(valueOptions[i]);
                         }
                         // The caret position is kept so that rewriting the text does not move the
                         // cursor back to the start.
@@ -148,11 +152,16 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
         private void nudMin_Validating(object sender, CancelEventArgs e)
         {
             // Keeps min strictly below max. Cancelling keeps focus here, and min is pulled to one
-            // below max, so a max of 10 gives a min of 9.
+            // below max, so a max of 10 gives a min of 9. Min never drops below its minimum; max
+            // is raised instead when needed.
             if (nudMin.Value >= nudMax.Value)
             {
                 e.Cancel = true;
-                nudMin.Value = nudMax.Value - 1;
+                nudMin.Value = Math.Max(nudMin.Minimum, nudMax.Value - 1);
+                if (nudMin.Value >= nudMax.Value)
+                {
+                    nudMax.Value = nudMin.Value + 1;
+                }
             }
         }
 
