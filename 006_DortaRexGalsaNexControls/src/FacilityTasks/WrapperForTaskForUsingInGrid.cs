@@ -92,13 +92,14 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks {
             try {
                 DoPrep();
 
-                var frm = new OpenOrganizationTaskDialog(_task, _completionDisabled);
-                frm.TopMost = true;
-                if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
-                    _task.ApplyChanges();
-                    UpdateAssigned();
-                    if (_task.IsClosed) {
-                        MakeComplete();
+                using (var frm = new OpenOrganizationTaskDialog(_task, _completionDisabled)) {
+                    frm.TopMost = true;
+                    if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
+                        _task.ApplyChanges();
+                        UpdateAssigned();
+                        if (_task.IsClosed) {
+                            MakeComplete();
+                        }
                     }
                 }
             } finally {
@@ -118,11 +119,12 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks {
             try {
                 DoPrep();
 
-                var frm = new UserSelectionDialog(_task.AssignedUserId);
-                if(frm.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
-                    _task.AssignTo(frm.SelectedUserId);
-                    _task.ApplyChanges();
-                    UpdateAssigned();
+                using (var frm = new UserSelectionDialog(_task.AssignedUserId)) {
+                    if(frm.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
+                        _task.AssignTo(frm.SelectedUserId);
+                        _task.ApplyChanges();
+                        UpdateAssigned();
+                    }
                 }
             } finally {
                 DoPost();
