@@ -218,7 +218,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
             if (AutoLoginViaWorkspace)
             {
-                NextButtonClickOnUserNameScreen(sender, e);
+                if (AppConfig.CurrentEnvironment.IsNullOrEmpty())
+                {
+                    this.SetDefaultEnvironment();
+                }
                 StartIdentityLogin();
             }
         }
@@ -799,6 +802,13 @@ namespace DortaRex.GalsaNex.Controls.Forms
         {
             try
             {
+                if (e.Error != null)
+                {
+                    EndAnimation();
+                    MessageBox.Show(e.Error.Message, "Medication Management", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
+                }
+
                 if (this._reEnteringMod == false)
                 {
                     LoginFlow = (LoginFlowTypeEnum)e.Result;
@@ -854,6 +864,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                     System.Windows.Forms.MessageBoxIcon.Hand);
 
                 ResetInMemoryUsers();
+                return;
             }
 
             if (_witnessLogin && userGuid == UserIdentity.LoggedInUser.ContactGUID.ToString())
@@ -889,7 +900,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 }
 
                 var physicianList = UserIdentity.LoggedInUser.UserWithRoleDetails?.RolesDetails;
-                if (!UserIdentity.LoggedInUser.IsActive)
+                if (!(_witnessLogin ? (UserIdentity)principal.Identity : UserIdentity.LoggedInUser).IsActive)
                 {
                     this.DialogResult = DialogResult.None;
                     MessageBox.Show("Your account is not authorised. Please contact your administrator.", "Medication Management", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -974,7 +985,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 {
                     var physicianList = UserIdentity.LoggedInUser.UserWithRoleDetails?.RolesDetails;
                     // deactivated logins are not allowed to login
-                    if (!UserIdentity.LoggedInUser.IsActive)
+                    if (!loggedInUser.IsActive)
                     {
                         this.DialogResult = DialogResult.None;
 
@@ -1162,7 +1173,16 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
             var token = result.AccessToken;
 
-            await ValidateAccessToken(token);
+            try
+            {
+                await ValidateAccessToken(token);
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("There was an error logging in. Please try again!", "Error",
+                            MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             authenticatingBar.Value1 = 0;
             authenticatingBar.Visible = true;
