@@ -125,6 +125,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
         private void OnOrganizationIdTextChanged(object sender, EventArgs e)
         {
+            this.OnOrganizationIdTextChanging(sender, null);
             int organizationId;
             if (!int.TryParse(this.txtOrganizationId.Text, out organizationId))
             {
@@ -152,13 +153,13 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 var corporate = org.CorporateOrganizationId.HasValue ? this._getOrg(org.CorporateOrganizationId.Value) : null;
                 var pharmacy = org.PharmacyId.HasValue ? this._getOrg(org.PharmacyId.Value) : null;
                 var hold = _getHolds()
-                    .FirstOrDefault(h => !h.IsDeleted &&
+                    .FirstOrDefault(h => !h.IsDeleted && h.IsHoldLessThanVersion(_release.ClientAppRelease.Version) &&
                         (h.OrganizationId == org.OrganizationGuid ||
                         (corporate != null && h.OrganizationId == corporate.OrganizationGuid) ||
                         (pharmacy != null && h.OrganizationId == pharmacy.OrganizationGuid)
                     ));
-                // Only the first non-deleted hold matching the organisation, its corporate parent
-                // or its pharmacy is tested against the version of the release being assigned.
+                // The first non-deleted hold matching the organisation, its corporate parent
+                // or its pharmacy that blocks the version of the release being assigned is used.
                 if (hold != null && hold.IsHoldLessThanVersion(_release.ClientAppRelease.Version))
                 {
                     this.errorProvider.SetError(this.txtOrganizationId, "A hold exists for '" + hold.OrganizationName + "' that prevents this organisation from receiving this release.");
