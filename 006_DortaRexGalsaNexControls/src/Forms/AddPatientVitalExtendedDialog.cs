@@ -113,6 +113,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 				null, LayoutOrientation.Horizontal);
 
 			BindCaregiver(caregiverGuid);
+			dtpActual.MaxDate = DateTime.Now.RoundUpToHour();
 			dtpActual.Value = actualDate != null ? actualDate.GetValueOrDefault() : DateTime.Now;
 			_vitalCode = vitalCode;
 			 
@@ -166,6 +167,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 			// and the picker is locked.
 			BindCaregiver(UserIdentity.LoggedInUser.ContactGUID);
 			this.cbCareGiver.Enabled = false;
+			this.dtpActual.MaxDate = DateTime.Now.RoundUpToHour();
 			this.dtpActual.Value = DateTime.Now;
 
 			this._state = InnerState.InsertEx;
@@ -186,6 +188,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 				null, null, LayoutOrientation.Horizontal);
 			BindCaregiver(UserIdentity.LoggedInUser.ContactGUID);
 			this.cbCareGiver.Enabled = false;
+			this.dtpActual.MaxDate = DateTime.Now.RoundUpToHour();
 			this.dtpActual.Value = DateTime.Now;
 
 			this._state = InnerState.InsertEx;
@@ -339,6 +342,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 			this.InsertResult = true;
 
 			this.cbCareGiver.SelectedValue = null;
+			this.dtpActual.MaxDate = DateTime.Now.RoundUpToHour();
 			this.dtpActual.Value = DateTime.Now;
 			SetControlsState();
 		}
