@@ -18,6 +18,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
   {
     private Patient _patient;
     private bool _newImageWasLoaded;
+    private Image _loadedImage;
 
     private System.ComponentModel.IContainer components = null;
     private Telerik.WinControls.UI.RadButton btnSave;
@@ -67,9 +68,12 @@ namespace DortaRex.GalsaNex.Controls.Forms
       patientPhotoFileDialog.Filter = "Image Files(*.BMP;*.JPEG;*.JPG;*.GIF)|*.BMP;*.JPEG;*.JPG;*.GIF|All files (*.*)|*.*";
       if (patientPhotoFileDialog.ShowDialog() == DialogResult.OK)
       {
-        Image image = Image.FromFile(patientPhotoFileDialog.FileName);
+        Image image = Image.FromStream(new MemoryStream(File.ReadAllBytes(patientPhotoFileDialog.FileName)));
         DortaRex.GalsaNex.Objects.Utils.ImageConverter.ExifRotate(image);
         picPhoto.Image = image;
+        if (_loadedImage != null)
+          _loadedImage.Dispose();
+        _loadedImage = image;
         var newFile = new FileInfo(patientPhotoFileDialog.FileName);
         patientPhotoFileDialog.InitialDirectory = newFile.Directory.FullName;
         _newImageWasLoaded = true;
@@ -120,6 +124,11 @@ namespace DortaRex.GalsaNex.Controls.Forms
       if (disposing && (components != null))
       {
         components.Dispose();
+      }
+      if (disposing && (_loadedImage != null))
+      {
+        _loadedImage.Dispose();
+        _loadedImage = null;
       }
       base.Dispose(disposing);
     }
