@@ -213,6 +213,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 				{
 					MessageBoxOK.ShowMessageBox("Download Failed", "Downloaded Upgrade is not valid.  Retry operation.", this,
 						MessageBoxIcon.Hand);
+					btnInstall.Enabled = true;
 					return;
 				}
 
@@ -297,6 +298,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 			rbtnJustMyComputer.Checked = rbtnJustMyComputer.Enabled;
 			rbtnAllComputers.Checked = rbtnAllComputers.Enabled && !rbtnJustMyComputer.Checked;
 
+			_monitor.UpdateDownloadProgressChanged -= OnUpdateDownloadProgressChanged;
 			_monitor.UpdateDownloadProgressChanged += OnUpdateDownloadProgressChanged;
 
 			// The deadline comes from the per-computer update. Without one it defaults to 30 days
@@ -363,6 +365,11 @@ namespace DortaRex.GalsaNex.Controls.Forms
 			if (disposing && components != null)
 			{
 				components.Dispose();
+			}
+			if (disposing && _monitor != null)
+			{
+				_monitor.UpdateDownloadProgressChanged -= OnUpdateDownloadProgressChanged;
+				_monitor.UpdateDownloaded -= OnUpdateDownloaded;
 			}
 			base.Dispose(disposing);
 		}
