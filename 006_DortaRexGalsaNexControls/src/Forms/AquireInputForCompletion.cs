@@ -25,9 +25,18 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
             // && short-circuits, so the witness login appears only after the result dialog returns
             // OK. Cancelling either dialog yields false.
-            return
-                dialog.ShowDialog(_dialogOwner) == DialogResult.OK
-                && (witnessDlag == null || witnessDlag.ShowDialog(_dialogOwner) == DialogResult.OK);
+            try
+            {
+                return
+                    dialog.ShowDialog(_dialogOwner) == DialogResult.OK
+                    && (witnessDlag == null || witnessDlag.ShowDialog(_dialogOwner) == DialogResult.OK);
+            }
+            finally
+            {
+                dialog.Dispose();
+                if (witnessDlag != null)
+                    witnessDlag.Dispose();
+            }
         }
     }
 }

@@ -48,6 +48,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 // SetCompleted and is returned, so a cancelled witness login gives false to both.
                 bool witnessValdiaitonResult = witnessDlag == null
                     || witnessDlag.ShowDialog(_dialogOwner) == DialogResult.OK;
+                witnessDlag?.Dispose();
 
                 //If required Witness Login and that failed, 
                 //We chold revert the state, 
