@@ -123,6 +123,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 gridView.MasterTemplate.ShowColumnHeaders = true;
             }
 
+            gridView.GroupSummaryEvaluate -= radGridView1_GroupSummaryEvaluate1;
             gridView.GroupSummaryEvaluate += radGridView1_GroupSummaryEvaluate1;
 
             // Rewrites From and To values in the list items before binding, so the grid, print and
