@@ -116,6 +116,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             finally
             {
                 MedPass.PickListItemButtonList._scanEnabled = true;
+                frmPhysicalLogin.Dispose();
             }
         }
 
