@@ -187,7 +187,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             {
                 if (sender == cb)
                 {
-                    cb.IsChecked = false;
+                    cb.IsChecked = true;
                 }
                 else
                 {
