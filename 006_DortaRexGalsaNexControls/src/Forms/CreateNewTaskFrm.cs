@@ -134,6 +134,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 catch (Exception ex)
                 {
                     ExceptionDialog.DisplayException(ex, this);
+                    // Keeps the dialog open because the task was not stored.
+                    this.DialogResult = System.Windows.Forms.DialogResult.None;
                 }
                 finally
                 {
@@ -144,6 +146,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
             else
             {
                 MessageBoxOK.ShowObjectCannotBeSaved(_task, "Task", this.ParentForm);
+                // Keeps the dialog open so the broken rules can be corrected.
+                this.DialogResult = System.Windows.Forms.DialogResult.None;
             }
         }
 
