@@ -398,6 +398,15 @@ namespace GalsaNex.Tests.Main
                 Assert.False(send.Enabled);
                 // Numbered by the database, the number the upload sends and the pharmacy's answer names.
                 Assert.Equal("1", ObjectsDatabase.Scalar("SELECT ReferenceNo FROM tblTreatmentRequest"));
+                // Asked again while it is in progress, Do Not Fill ticked and confirmed is stored on the request (it was dropped).
+                EnvironmentInfo.CurrentPharmacy.ShowRequestDoNotFillField = true;
+                ScreenHost.Answer<CreateRequestDialog>(dialog =>
+                {
+                    ScreenHost.Field<CheckBox>(dialog, "chkDoNotFill").Checked = true;
+                    ScreenHost.Field<Telerik.WinControls.UI.RadButton>(dialog, "btnOK").PerformClick();
+                });
+                new CreateRequestDialog().ShowDialog(screen.Window, Treatment.Get<MedicationTreatment>(edit.Treatment.GUID), EnvironmentInfo.CurrentFacility, "Ada");
+                Assert.Equal("True", ObjectsDatabase.Scalar("SELECT DoNotFill FROM tblTreatmentRequest"));
                 var requests = new DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls.OrderRequestsListControl();
                 using (var page = new ScreenHost(requests))
                 {

@@ -85,6 +85,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                     existingRequest.RequestNotes = this.txtNotes.Text;
                     existingRequest.AllowSubstitutions = newAllowSub;
                     existingRequest.STAT = newStat;
+                    existingRequest.DoNotFill = newDoNotFill;
 
                     existingRequest.Save();
                 }
