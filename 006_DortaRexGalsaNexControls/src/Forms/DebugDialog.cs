@@ -25,6 +25,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
         static DebugDialog _oneDialog = null;
         Form _parentForm = null;
         StringBuilder _buffer = new StringBuilder();
+        readonly object _bufferLock = new object();
         // Refresh buffer every 200ms
         System.Timers.Timer _refreshTimer;
 
@@ -49,6 +50,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
         void _refreshTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
             _refreshTimer.Stop();
+            if (this.IsDisposed || this.Disposing)
+                return;
             // Elapsed fires on a thread-pool thread, so the flush is re-posted to the UI thread
             // before the TextBox is touched.
             if (this.InvokeRequired)
@@ -56,15 +59,23 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 this.BeginInvoke(new ElapsedEventHandler(_refreshTimer_Elapsed), sender, e);
                 return;
             }
-            txtOutput.Text += _buffer.ToString();
-            _buffer = new StringBuilder();
+            string pending;
+            lock (_bufferLock)
+            {
+                pending = _buffer.ToString();
+                _buffer = new StringBuilder();
+            }
+            txtOutput.Text += pending;
             // Moving the caret to the end scrolls the box to the newest output.
             txtOutput.SelectionStart = txtOutput.Text.Length;
             txtOutput.ScrollToCaret();
         }
         private void traceListen_Trace(string msg)
         {
-            _buffer.Append(msg);
+            lock (_bufferLock)
+            {
+                _buffer.Append(msg);
+            }
             _refreshTimer.Start();
         }
 
@@ -77,7 +88,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
         private void cmdCopyToClipboard_Click(object sender, EventArgs e)
         {
-            Clipboard.SetText(txtOutput.Text);
+            if (!string.IsNullOrEmpty(txtOutput.Text))
+                Clipboard.SetText(txtOutput.Text);
         }
 
         public static void ShowDebugWindow(Form parentForm)
@@ -140,6 +152,11 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 Trace.Listeners.Remove(traceListen);
                 traceListen.Dispose();
                 traceListen = null;
+            }
+            if (_refreshTimer != null)
+            {
+                _refreshTimer.Stop();
+                _refreshTimer.Dispose();
             }
             base.Dispose(disposing);
         }
