@@ -306,6 +306,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
         private void btnPrint_Click(object sender, EventArgs e)
         {
+            if (_info == null) { return; }
             PrintingStage printingStage;
             int printedTextLength = 0;
             RichTextBoxEx printedTextBox;
@@ -381,7 +382,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                                     // leaves 300; after two continued pages Top is 50 + 50 + 300 =
                                     // 400, and the image is drawn that far below the margin top.
                                     textMargin.Top += printedTextBox.CalculateRichTextHeight(a.MarginBounds.Width) % a.MarginBounds.Height;
-                                    a.HasMorePages = textMargin.Top > a.MarginBounds.Height;
+                                    a.HasMorePages = printingStage.HasFlag(PrintingStage.DrugImage) && textMargin.Top > a.MarginBounds.Height;
                                 }
                                 else
                                 {
@@ -427,6 +428,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
                             {
                                 // A bad printer is logged, not shown. Other exceptions propagate.
                                 ExceptionLoggingCommand.LogException(ex, Thread.CurrentThread);
+                            }
+                            finally
+                            {
+                                printedTextBox.Dispose();
                             }
                         }
                     }
