@@ -177,8 +177,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
         private void btnPrint_Click(object sender, System.EventArgs e)
         {
-            var dlg = new PrintDialog();
-            var pd = new PrintDocument();
+            using (var dlg = new PrintDialog())
+            using (var pd = new PrintDocument())
+            {
 
             dlg.Document = pd;
 
@@ -211,6 +212,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
                 _textHolder.Rtf = buffer.ToString();
                 pd.Print();
+            }
             }
         }
 
