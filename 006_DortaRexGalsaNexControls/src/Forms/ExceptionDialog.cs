@@ -138,6 +138,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 {
                     ExceptionDialog form = new ExceptionDialog();
                     form.ShowDialog(ex, parentForm, exThread, displayConnTest);
+                    form.Dispose();
                 }
             }
         }
