@@ -64,6 +64,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             if (result == DialogResult.OK)
                 returnValue = form.txtData.Text;
 
+            form.Dispose();
             return result;
         }
 
