@@ -93,9 +93,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 this.SuspendLayout();
                 // Track the new info height.
                 _oldMissedMedInfoHeight = missedMedInfoControl1.Height;
-                // The 70 pixels cover the form around the control; for example, a 433-high control
-                // gives a 503-high form. Layout is suspended so the form lays out once.
-                int newDisplayHeight =  missedMedInfoControl1.Height + 70;
+                // The measured difference covers the form around the control.
+                // Layout is suspended so the form lays out once.
+                int newDisplayHeight =  missedMedInfoControl1.Height + _fullsizeDifference;
                 
                 Size = new System.Drawing.Size(Width, newDisplayHeight);
                 this.ResumeLayout();
