@@ -173,12 +173,12 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 // failure falls through to the generic message below.
                 if (ex.Message.StartsWith("Unexpected end of file while parsing"))
                 {
-                    return htmlHeader + String.Format(
-                        "{0}<h2>Data is too  large to display</h2><br/><i>(does not imply any issues with the original message)</i></br><b>Truncated Message Content:</b><br/>{1}<br/><i>{2}</i>", htmlHeader, String.IsNullOrEmpty(rawXml) ? "NULL" : HttpUtility.HtmlEncode(rawXml), htmlFooter);
+                    return String.Format(
+                        "{0}<h2>Data is too  large to display</h2><br/><i>(does not imply any issues with the original message)</i></br><b>Truncated Message Content:</b><br/>{1}<br/>{2}", htmlHeader, String.IsNullOrEmpty(rawXml) ? "NULL" : HttpUtility.HtmlEncode(rawXml), htmlFooter);
                 }
 
-                return htmlHeader + String.Format(
-                    "{0}<h2>Unexpected log formatting error encountered</h2><br/><i>(does not imply any issues with the original message)</i></br><b><font color=\"red\">{2}</font></b><br/>{1}</br><i>{3}</i>", htmlHeader, String.IsNullOrEmpty(rawXml) ? "NULL" : HttpUtility.HtmlEncode(rawXml), HttpUtility.HtmlEncode(ex.Message), htmlFooter);
+                return String.Format(
+                    "{0}<h2>Unexpected log formatting error encountered</h2><br/><i>(does not imply any issues with the original message)</i></br><b><font color=\"red\">{2}</font></b><br/>{1}</br>{3}", htmlHeader, String.IsNullOrEmpty(rawXml) ? "NULL" : HttpUtility.HtmlEncode(rawXml), HttpUtility.HtmlEncode(ex.Message), htmlFooter);
             }
         }
 
