@@ -96,7 +96,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
         {          
             this._reorderMeds = ReadOnlyBatchReorderList.Get(_patient.PatientGUID, DateTime.Today.Date);
 
-            if (EnvironmentInfo.CurrentFacility.ReorderQuantityEnabled)
+            if (EnvironmentInfo.CurrentFacility != null && EnvironmentInfo.CurrentFacility.ReorderQuantityEnabled)
             {
                 DateTime today = DateTime.Today;
                 // One cycle end date is shared by every estimate.
@@ -154,7 +154,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 reorder.Status = ReorderStatus.Requested;
                 // With reorder quantity off, ReorderQty keeps whatever TreatmentReorder.Create
                 // gave it.
-                if (EnvironmentInfo.CurrentFacility.ReorderQuantityEnabled)
+                if (EnvironmentInfo.CurrentFacility != null && EnvironmentInfo.CurrentFacility.ReorderQuantityEnabled)
                     reorder.ReorderQty = reorderMed.ReorderQuantity;                
                 reorder.Save();
             }            
