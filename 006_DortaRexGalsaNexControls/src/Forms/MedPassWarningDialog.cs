@@ -127,6 +127,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 			DialogResult retVal = dlg.ShowDialog(parentForm);
 			// Read even when the dialog is cancelled.
 			reason = dlg.Reason;
+			dlg.Dispose();
 			return retVal;
 		}
 
