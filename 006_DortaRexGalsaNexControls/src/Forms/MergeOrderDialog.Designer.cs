@@ -439,7 +439,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 			// 
 			// MergeOrderDialog
 			// 
-			this.components = new System.ComponentModel.Container();
+			this.components = this.components ?? new System.ComponentModel.Container();
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(800, 450);
 			this.MinimumSize = new System.Drawing.Size(700, 400);
