@@ -391,6 +391,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 		{
 			if (e.ColumnIndex == 0)
 			{
+                e.CellElement.ResetValue(LightVisualElement.ImageProperty, ValueResetFlags.Local);
                 var info = e.CellElement.RowInfo.DataBoundItem as TreatmentInfo;
 
                 if (info != null)
@@ -510,7 +511,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
 			{
 				//Merging two imported items so the amount administered is irrelevant
                 FinishMerge(MedPassResults.Both);
-				DialogResult = DialogResult.OK;
 				return;
 			}
 
@@ -525,7 +525,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
 					if (importedMedResults.Count == 0)
 					{
 						FinishMerge(MedPassResults.Both);
-						DialogResult = DialogResult.OK;
 						return;
 					}
 
@@ -534,7 +533,6 @@ namespace DortaRex.GalsaNex.Controls.Forms
 					if (manualMedResutls.Count == 0)
 					{
                         FinishMerge(MedPassResults.Both);
-						DialogResult = DialogResult.OK;
 						return;
 					}
 
@@ -550,6 +548,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
 					BindOrdersAdmins(importedMedResults, manualMedResutls);
 				});
+
+			// Merged or cancelled without the selection step: the orders step stays.
+			if (grdAdmins.DataSource == null)
+				return;
 
 			pnlOrders.Visible = false;
 			pnlAdmins.Visible = true;
