@@ -65,7 +65,9 @@ namespace DortaRex.GalsaNex.Controls.Forms {
     }
 
     public static void ShowMessageBox(string caption, string text, Form parentForm, MessageBoxIcon icon) {
-      ShowMessageBox(new MessageBoxOK(), caption, text, parentForm, icon);
+      using (MessageBoxOK dlg = new MessageBoxOK()) {
+        ShowMessageBox(dlg, caption, text, parentForm, icon);
+      }
     }
 
     /// <summary>
@@ -81,27 +83,29 @@ namespace DortaRex.GalsaNex.Controls.Forms {
     }
 
     public static DialogResult ShowMessageBoxWithResult(string caption, string text, Form parentForm, MessageBoxIcon icon, bool fromEBox = true) {
-      MessageBoxOK dlg = new MessageBoxOK {
+      using (MessageBoxOK dlg = new MessageBoxOK {
         Caption = caption,
         Text = text,
         picIcon = {Image = GetMessageIconAndPlaySound(icon)},
         FromEBox = fromEBox
-      };
-      Base.LocalizeForm(dlg, dlg.TitleBar);
-      return dlg.ShowDialog(parentForm);
+      }) {
+        Base.LocalizeForm(dlg, dlg.TitleBar);
+        return dlg.ShowDialog(parentForm);
+      }
     }
 
     public static DialogResult ShowMessageBoxWithResult(string caption, string text, Form parentForm, MessageBoxIcon icon, int width, int height) {
-      MessageBoxOK dlg = new MessageBoxOK {
+      using (MessageBoxOK dlg = new MessageBoxOK {
         Caption = caption,
         Text = text,
         picIcon = {Image = GetMessageIconAndPlaySound(icon)},
         Height = height,
         Width = width,
         FromEBox = false
-      };
-      Base.LocalizeForm(dlg, dlg.TitleBar);
-      return dlg.ShowDialog(parentForm);
+      }) {
+        Base.LocalizeForm(dlg, dlg.TitleBar);
+        return dlg.ShowDialog(parentForm);
+      }
     }
 
     /// <summary>
