@@ -180,11 +180,13 @@ namespace DortaRex.GalsaNex.Controls.Forms
         else
           {
           MessageBoxOK.ShowObjectCannotBeSaved(_newMsg.BrokenRulesCollection, "Message", ParentForm);
+          return;
           }
         }
       catch (Exception exception)
         {
         ExceptionDialog.DisplayException(exception, ParentForm);
+        return;
         }
       finally
         {
