@@ -217,10 +217,9 @@ namespace GalsaNexPharmacyAdmin
             }
             else
             {
-                String message = "{0} Uploaded Successfully.";
+                String message = (ex == null) ? "{0} Uploaded Successfully." : "{0} Upload Failed.";
                 FileInfo file = new FileInfo(fileName);
-                // The success text is set even when ex is not null. The error dialog then follows
-                // it.
+                // The error dialog follows the label.
                 lblUploadProgress.Text = String.Format(message, file.Name);
                 if (ex != null)
                 {

@@ -853,7 +853,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
 						sqlCeCommand.CommandText = "DELETE tblTreatmentReminderSnooze";
 						sqlCeCommand.ExecuteNonQuery();
 					}
-					new SqlCeEngine(connectionString).Shrink();
+					using (SqlCeEngine sqlCeEngine = new SqlCeEngine(connectionString))
+					{
+						sqlCeEngine.Shrink();
+					}
 					MessageBox.Show(this, "Database Shrink Completed.", "Shrink Complete", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}
 			}
@@ -994,7 +997,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 				BeginInvoke(new CustomerFileUploadCommand.UploadFinishedEventHandler(CustomerFileUploadCommand_UploadFinished), fileName, ex);
 				return;
 			}
-			string text = "{0} Uploaded Successfully.";
+			string text = (ex == null) ? "{0} Uploaded Successfully." : "{0} Upload Failed.";
 			FileInfo fileInfo = new FileInfo(fileName);
 			lblUploadProgress.Text = string.Format(text, fileInfo.Name);
 			if (ex != null)

@@ -44,10 +44,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
             InitializeComponent();
             rtbGeneralInfo.Rtf = Glossary.ApplyGlossary(Resources.DIAG_GENERAL_INFO);
 
-            lblLocalDB.Text = Path.GetFileName(OfflineMonitor.CurrentMonitor.LocalDatabaseFileName);
-
             if (OfflineMonitor.CurrentMonitor != null)
             {
+                lblLocalDB.Text = Path.GetFileName(OfflineMonitor.CurrentMonitor.LocalDatabaseFileName);
                 OfflineMonitor.OfflineStatusNotify += OfflineMonitor_OfflineStatusNotify;
                 DisplayStatus(OfflineMonitor.CurrentMonitor, string.Empty, false);
             }
@@ -205,9 +204,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
                     OfflineMonitor.CurrentMonitor.Reinitialize();
                     // After reinitializing, an immediate sync is forced to refill the local data.
                     OfflineMonitor.CurrentMonitor.UpdateNow(true, false);
+                    lblSyncResult.Visible = false;
+                    DisplayStatusForABit("Reinitializing - This could take several minutes...", 5);
                 }
-                lblSyncResult.Visible = false;
-                DisplayStatusForABit("Reinitializing - This could take several minutes...", 5);
             }
             catch (Exception ex)
             {
@@ -256,7 +255,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
                         // These are static events on the upload command. The upload is
                         // asynchronous, so the finally block resets the cursor as soon as the
                         // files are queued, not when they finish.
+                        CustomerFileUploadCommand.UploadProgress -= CustomerFileUploadCommand_UploadProgress;
                         CustomerFileUploadCommand.UploadProgress += CustomerFileUploadCommand_UploadProgress;
+                        CustomerFileUploadCommand.UploadFinished -= CustomerFileUploadCommand_UploadFinished;
                         CustomerFileUploadCommand.UploadFinished += CustomerFileUploadCommand_UploadFinished;
 
                         this.Cursor = Cursors.WaitCursor;
@@ -295,7 +296,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 return;
             }
 
-            string msg = "{0} Uploaded Successfully.";
+            string msg = (ex == null) ? "{0} Uploaded Successfully." : "{0} Upload Failed.";
             var fi = new FileInfo(fileName);
             lblUploadProgress.Text = string.Format(msg, fi.Name);
 
@@ -422,8 +423,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
                     }
                     // The using block has already closed the connection before the engine shrinks
                     // the file.
-                    var eng = new SqlCeEngine(liveCn); 
-                    eng.Shrink(); 
+                    using (var eng = new SqlCeEngine(liveCn))
+                    {
+                        eng.Shrink();
+                    }
                 }
             }
             catch (Exception ex)
@@ -469,8 +472,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 this.Cursor = Cursors.WaitCursor;
                 this.lvwOfflineTests.Items.Clear();
                 string rtfOutcome = RunDiagnostic();
-                Strings.Get("DIAG_FOOTER_MESSAGE", Resources.DIAG_FOOTER_MESSAGE);
-                string message = Resources.DIAG_FOOTER_MESSAGE;
+                string message = Strings.Get("DIAG_FOOTER_MESSAGE", Resources.DIAG_FOOTER_MESSAGE);
                 // The RTF from the diagnostic ends with the document's closing brace. The footer
                 // is inserted before that brace so it stays inside the document.
                 if (rtfOutcome.EndsWith("}"))
@@ -609,6 +611,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                     MarkItemComplete(item, null);
                 else
                 {
+                    error = diagnostics;
                     MarkItemComplete(item, error);
                     return Glossary.ApplyGlossary(Resources.DIAG_RALTENIX_SERVER_CONFAIL)
                         .Replace("%%ERROR%%", error)
@@ -914,6 +917,12 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                OfflineMonitor.OfflineStatusNotify -= OfflineMonitor_OfflineStatusNotify;
+                CustomerFileUploadCommand.UploadProgress -= CustomerFileUploadCommand_UploadProgress;
+                CustomerFileUploadCommand.UploadFinished -= CustomerFileUploadCommand_UploadFinished;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
