@@ -106,6 +106,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 lblUpdateStatus.Text = "Update Complete.";
                 if (DateTime.Now > _minTime)
                 {
+                    this.DialogResult = DialogResult.OK;
                     this.Close();
                 }
             }
@@ -184,7 +185,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // btnContinue
             // 
             this.btnContinue.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
-            this.btnContinue.DialogResult = DialogResult.OK;
+            this.btnContinue.DialogResult = DialogResult.Cancel;
             this.btnContinue.Location = new Point(235, 65);
             this.btnContinue.Name = "btnContinue";
             this.btnContinue.Size = new Size(130, 28);
