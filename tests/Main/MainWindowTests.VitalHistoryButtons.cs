@@ -114,6 +114,33 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// The History opens on its first range, Last 30 Days, and lists the readings of those days alone: one taken 45 days
+        /// ago is left out (the first load covered 60 days).
+        /// </summary>
+        [Fact]
+        public void VitalHistoryOpensOnTheLastThirtyDays()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                var row = AdaVitals(screen);
+                foreach (var (reading, taken) in new[] { ("128/84", System.DateTime.Now.AddDays(-45)), ("120/80", System.DateTime.Now.AddHours(-1)) })
+                    ObjectsDatabase.Exec("INSERT INTO tblPatientVitalResult (GUID, PatientGUID, VitalCode, RawResult, NumericResult1, NumericResult2, ContactGUID, "
+                        + "RecordedDateTime, IsModified) VALUES (@p0, @p1, 'BP', @p2, 120, 80, '8c1d2e3f-4a5b-4c6d-9e7f-0a1b2c3d4e03', @p3, 0)",
+                        System.Guid.NewGuid(), Ada, reading, taken);
+                string listed = null;
+                ScreenHost.Answer<PatientVitalHistoryDialog>(history =>
+                {
+                    listed = ScreenHost.Field<ComboBox>(history, "cboTimeRange").Text + ": " + string.Join(",",
+                        ScreenHost.Field<RadGridView>(history, "grdData").ChildRows.Select(r => ((PatientVitalResultInfo)r.DataBoundItem).RawResult));
+                    history.Close();
+                });
+                ((RadButton)row.GetControlFromPosition(5, 0)).PerformClick();
+                Assert.Equal("Last 30 Days: 120/80", listed);
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
+        /// <summary>
         /// History > Graph > Print: the chart's page is headed by the resident's name and the period, below the top margin, and
         /// the chart stands inside the side margins (Mono's page settings give no printable area, whose twentieth the margins are:
         /// with none, the name stood above the page and the chart ran to its edges).

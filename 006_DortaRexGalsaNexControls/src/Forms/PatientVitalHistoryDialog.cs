@@ -52,7 +52,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
         /// <summary>
         /// The patient and vital must be set before LoadResults, which reads them. The first load
-        /// covers the last 60 days.
+        /// covers the last 30 days, matching the first time range entry.
         /// </summary>
         public DialogResult ShowDialog(Form parent, Patient patient, string vitalCode, string vitalName)
         {
@@ -62,7 +62,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             _vitalCode = vitalCode;
             _vitalName = vitalName;
 
-            LoadResults(DateTime.Now.AddDays(-60), _vitalCode);
+            LoadResults(DateTime.Today.AddDays(-30), _vitalCode);
             return base.ShowDialog(parent);
         }
 
@@ -188,13 +188,12 @@ namespace DortaRex.GalsaNex.Controls.Forms
             PatientVitalResultInfo item = this.grdData.SelectedRows[0].DataBoundItem as PatientVitalResultInfo;
             if (item == null)
                 return;
-            // Locked results are rejected before any command is sent.
-            if (item.IsLocked)
-                throw new InvalidOperationException("Locked Vital Results cannot be edited or deleted.");
-
             try
             {
                 this.Cursor = Cursors.WaitCursor;
+                // Locked results are rejected before any command is sent.
+                if (item.IsLocked)
+                    throw new InvalidOperationException("Locked Vital Results cannot be edited or deleted.");
                 
                 PatientVitalUpdateData d = new PatientVitalUpdateData
                 {
@@ -218,6 +217,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
                     grdData.CurrentRow = grdData.SelectedRows[0];
                 }
                 _hasChanges = true;
+            }
+            catch (Exception ex)
+            {
+                ExceptionDialog.DisplayException(ex, ParentForm);
             }
             finally
             { 
