@@ -294,10 +294,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 oldValue.LastName = edtLastName.Text.Trim();
                 oldValue.FirstName = edtFirstName.Text.Trim();
                 oldValue.NPI = edtNPI.Text.Trim();
-                // Dashes and spaces are removed before storing, so "201-345-6789" is saved as
-                // "2013456789".
-                oldValue.PhoneNumber = edtPhoneNumber.Text.Trim().Replace("-", "").Replace(" ", "");
-                oldValue.FaxNumber = edtFaxNumber.Text.Trim().Replace("-", "").Replace(" ", "");
+                // Dashes, spaces and mask placeholders are removed before storing, so "201-345-6789"
+                // is saved as "2013456789".
+                oldValue.PhoneNumber = edtPhoneNumber.Text.Trim().Replace("-", "").Replace("_", "").Replace(" ", "");
+                oldValue.FaxNumber = edtFaxNumber.Text.Trim().Replace("-", "").Replace("_", "").Replace(" ", "");
                 oldValue.Email = edtEmail.Text.Trim();
                 oldValue.DeaNumber = edtDeaNumber.Text.Trim();
                 oldValue.Address1 = edtAddress.Text.Trim();
