@@ -60,8 +60,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 return;
             }
 
-            var dlg = new QuickPrint911Dlg(patientGuid, patientFullName, cartGuid, treatmentCart);
-            dlg.ShowDialog(parent);
+            using (var dlg = new QuickPrint911Dlg(patientGuid, patientFullName, cartGuid, treatmentCart))
+            {
+                dlg.ShowDialog(parent);
+            }
         }
 
         public static void PrintReportsForSomePatient(Form parent)
@@ -72,8 +74,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 return;
             }
 
-            var dlg = new QuickPrint911Dlg();
-            dlg.ShowDialog(parent);
+            using (var dlg = new QuickPrint911Dlg())
+            {
+                dlg.ShowDialog(parent);
+            }
         }
 
         private static bool CheckThatSomeOrdersSelectedFor911(Form parent)
