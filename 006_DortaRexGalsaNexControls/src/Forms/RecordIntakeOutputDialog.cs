@@ -90,7 +90,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             {
                 button.IsCheckedChanged += (s, e) =>
                 {
-                    if (!_isSelectionHandling)
+                    if (!_isSelectionHandling && (button.IsChecked || buttons.Length == 2))
                     {
                         foreach (var other in buttons)
                         {
@@ -294,7 +294,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // A preselected resident that is in the list is locked, like one passed in by name.
             if (cboResident.SelectedIndex > 0)
             {
-                SetPredefinedPatient(cboResident.SelectedText, (Guid)cboResident.SelectedValue);
+                SetPredefinedPatient(cboResident.SelectedItem.Text, (Guid)cboResident.SelectedValue);
             }
             else
                 cboResident.SelectedValueChanged += (s, e) =>
