@@ -25,6 +25,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
         private bool _integratedReorder;
         private AssistedLivingCenter _alc;
         private bool _updateTreatmentReorderGuid;
+        private volatile bool _closed;
         private IContainer components;
         private Telerik.WinControls.UI.RadButton btnOk;
         private Telerik.WinControls.UI.RadButton btnCancel;
@@ -66,6 +67,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             _treatment = treat;
             _patientName = patientName;
             _updateTreatmentReorderGuid = updateReorderGuid;
+            _closed = false;
             if (_treatment is MedicationTreatment medTreatment)
             {
                 if (medTreatment.LastFillDate is DateTime lastFill)
@@ -92,6 +94,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // "loading..." until the background load reports back.
             txtLastReorder.Text = lblStatusDesc.Text = "loading...";
             Thread reorderBG = new Thread(BackgroundLoadReorderData);
+            btnOk.Enabled = false;
             reorderBG.Start();
 
             _alc = EnvironmentInfo.CurrentFacility;
@@ -138,7 +141,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 }
             }
 
-            return ShowDialog(parentForm);
+            DialogResult result = ShowDialog(parentForm);
+            _closed = true;
+            return result;
         }
 
         /// <summary>
@@ -155,9 +160,13 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
                     // BeginInvoke needs a window handle, and this thread starts before ShowDialog
                     // creates one, so it polls every 100 ms until the handle exists.
-                    while (!IsHandleCreated)
+                    while (!IsHandleCreated && !_closed)
                     {
                         Thread.Sleep(100);
+                    }
+                    if (_closed)
+                    {
+                        return;
                     }
                     // A null error tells DisplayLastReorderData the load succeeded; BeginInvoke
                     // runs it on the UI thread.
@@ -166,9 +175,13 @@ namespace DortaRex.GalsaNex.Controls.Forms
             }
             catch (Exception x)
             {
-                while (!IsHandleCreated)
+                while (!IsHandleCreated && !_closed)
                 {
                     Thread.Sleep(100);
+                }
+                if (_closed)
+                {
+                    return;
                 }
                 // On failure _lastReorder is left as it was, so the display falls through to its
                 // "<not available>" branch with the warning styling on.
@@ -233,6 +246,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             {
                 Cursor = Cursors.Default;
                 ResumeLayout();
+                btnOk.Enabled = true;
             }
         }
 
@@ -279,6 +293,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
             if (EnvironmentInfo.CurrentFacility.RequirePhysicalID && !ConfirmPhysicalLoginDialog.CheckID(ParentForm))
             {
+                this.DialogResult = DialogResult.None;
                 return;
             }
 
