@@ -28,8 +28,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
 		public static DialogResult ShowDialog<T>(Form parentForm, String caption, String prompt, List<T> allItems, ref T selItemKey)
 			where T:class
 		{
-			SelectItemFromListDialog dlg = new SelectItemFromListDialog();
-
+			using (SelectItemFromListDialog dlg = new SelectItemFromListDialog())
+			{
 			dlg.FillList<T>(allItems);
 			dlg.Caption = caption;
 			dlg.lblPrompt.Text = prompt;
@@ -41,6 +41,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 				selItemKey = (T)dlg.cboItems.SelectedItem;
 			}
 			return result;
+			}
 		}
 
 		protected void FillList<T>(List<T> items)
