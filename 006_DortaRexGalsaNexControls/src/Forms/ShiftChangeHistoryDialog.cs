@@ -49,9 +49,14 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
             PrepareCarts();
 
-            // A matching selection raises SelectedValueChanged, which loads the grid. An unknown
-            // GUID changes nothing.
+            // A matching selection raises SelectedValueChanged, which loads the grid. When the
+            // selection does not change, the grid is loaded here instead.
+            object previousItem = this.cbCards.SelectedItem;
             SelectCart( cartGUID );
+            if (object.Equals(previousItem, this.cbCards.SelectedItem))
+            {
+                cbCards_SelectedValueChanged(this.cbCards, EventArgs.Empty);
+            }
 
             return this.ShowDialog(parentForm);
         }
@@ -159,11 +164,11 @@ namespace DortaRex.GalsaNex.Controls.Forms
         private void RadGridView1_CellDoubleClick(object sender, GridViewCellEventArgs e)
         {
             // RowIndex is negative for header clicks, and _attempts is null before the first load.
-            if (this._attempts == null || e.RowIndex < 0 || this._attempts.Count <= e.RowIndex)
+            if (this._attempts == null || e.RowIndex < 0 || e.Row == null || !(e.Row.DataBoundItem is ShiftChangeAttemptInfo))
             {
                 return;
             }
-            ShiftChangeAttemptInfo attempt = this._attempts[e.RowIndex];
+            ShiftChangeAttemptInfo attempt = (ShiftChangeAttemptInfo)e.Row.DataBoundItem;
             // Any failed item opens the failure view; otherwise the reconciliation view opens with
             // both users.
             if (attempt.FailedCount > 0)
@@ -178,14 +183,18 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
         private void ShowFailedDetails(Guid attemptGuid, DateTime attemptDate)
         {
-            ShiftChangeFailedDetailsDialog dlg = new ShiftChangeFailedDetailsDialog();
-            dlg.ShowDialog(this, attemptGuid, attemptDate);
+            using (ShiftChangeFailedDetailsDialog dlg = new ShiftChangeFailedDetailsDialog())
+            {
+                dlg.ShowDialog(this, attemptGuid, attemptDate);
+            }
         }
 
         private void ShowReconcilationDetails(Guid attemptGuid, DateTime attemptDate, String user, String witness)
         {
-            ShiftChangeReconcilationDetailsDialog dlg = new ShiftChangeReconcilationDetailsDialog();
-            dlg.ShowDialog(this, attemptGuid, attemptDate, user, witness);
+            using (ShiftChangeReconcilationDetailsDialog dlg = new ShiftChangeReconcilationDetailsDialog())
+            {
+                dlg.ShowDialog(this, attemptGuid, attemptDate, user, witness);
+            }
         }
     }
 }
