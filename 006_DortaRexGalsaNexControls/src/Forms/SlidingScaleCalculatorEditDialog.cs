@@ -53,7 +53,16 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 cboVital.SelectedIndex = calc.VitalIndex >= cboVital.Items.Count ? 0 : calc.VitalIndex;
             }
 
-            return ShowDialog(parentForm);
+            try
+            {
+                return ShowDialog(parentForm);
+            }
+            finally
+            {
+                calc.RuleAdded -= calc_RuleAdded;
+                calc.RuleRemoved -= calc_RuleRemoved;
+                calc.RulesUpdated -= calc_RulesUpdated;
+            }
         }
 
         private void calc_RulesUpdated(object sender, EventArgs e)
