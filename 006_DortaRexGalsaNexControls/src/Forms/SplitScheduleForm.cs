@@ -131,7 +131,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
                 if (medTreat.IsSlidingScale)
                 {
-                    this._split.CalculatorXML = medTreat.CalculatorXML;
+                    _calculatorXML = medTreat.CalculatorXML;
                 }
             }
 
@@ -152,10 +152,17 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // Get a calculator, creating one if none exists.
             SlidingScaleCalculator scaleCalc = (SlidingScaleCalculator)calcList.GetCalculatorOfType("SlidingScaleCalculator", true);
 
-            if (dialog.ShowDialog(_treat, scaleCalc, this.ParentForm) == DialogResult.OK)
+            try
             {
-                // Persist changes to the xml
-                _calculatorXML = calcList.GetXMLString();
+                if (dialog.ShowDialog(_treat, scaleCalc, this.ParentForm) == DialogResult.OK)
+                {
+                    // Persist changes to the xml
+                    _calculatorXML = calcList.GetXMLString();
+                }
+            }
+            finally
+            {
+                dialog.Dispose();
             }
         }
 

@@ -610,12 +610,14 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 medicationTreatment.IsSlidingScale = chkSlidingScale.Checked;
             }
             CalculatorList calculators = new CalculatorList(BaseTreatment.CalculatorXML);
-            SlidingScaleCalculatorEditDialog dialog = new SlidingScaleCalculatorEditDialog();
-            if (dialog.ShowDialog(BaseTreatment, (SlidingScaleCalculator)calculators.GetCalculatorOfType("SlidingScaleCalculator", true), ParentForm) == DialogResult.OK)
+            using (SlidingScaleCalculatorEditDialog dialog = new SlidingScaleCalculatorEditDialog())
             {
-                // The XML is written back only on OK, so cancelling leaves the stored calculator
-                // untouched.
-                BaseTreatment.CalculatorXML = calculators.GetXMLString();
+                if (dialog.ShowDialog(BaseTreatment, (SlidingScaleCalculator)calculators.GetCalculatorOfType("SlidingScaleCalculator", true), ParentForm) == DialogResult.OK)
+                {
+                    // The XML is written back only on OK, so cancelling leaves the stored calculator
+                    // untouched.
+                    BaseTreatment.CalculatorXML = calculators.GetXMLString();
+                }
             }
         }
 
