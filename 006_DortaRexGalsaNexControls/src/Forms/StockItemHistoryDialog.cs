@@ -310,12 +310,14 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
                         if (_showModal)
                         {
-                            // Reloads here, since closing a modal form does not trigger the
-                            // Disposed handler.
-                            if (updateDialog.ShowDialog(this.Owner) == DialogResult.OK)
+                            // Disposing after the modal form closes triggers the Disposed
+                            // handler, which reloads after OK.
+                            using (updateDialog)
                             {
-                                _numberOfChanges += 1;
-                                Reload();
+                                if (updateDialog.ShowDialog(this.Owner) == DialogResult.OK)
+                                {
+                                    _numberOfChanges += 1;
+                                }
                             }
                         }
                         else
