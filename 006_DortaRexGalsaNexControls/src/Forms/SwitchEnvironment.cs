@@ -35,6 +35,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
         {
             // Tag holds the raw environment key set when the list was filled; the display text is
             // never parsed back.
+            if (cboEnvironment.SelectedItem == null)
+                return;
             AppConfig.SetCurrentEnvironment((string)cboEnvironment.SelectedItem.Tag, EnvironmentInfo.ApplicationVersion);
             Hide();
         }
