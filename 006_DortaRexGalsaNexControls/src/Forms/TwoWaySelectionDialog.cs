@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
 namespace DortaRex.GalsaNex.Controls.Forms
@@ -151,8 +152,8 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
         private void UpdateButtonStates()
         {
-            btnLeft.Enabled = lvwRightItems.Items.Count > 0;
-            btnRight.Enabled = lvwLefttems.Items.Count > 0;
+            btnLeft.Enabled = lvwRightItems.Items.Any(i => lvwRightItems.FilterPredicate == null || lvwRightItems.FilterPredicate(i));
+            btnRight.Enabled = lvwLefttems.Items.Any(i => lvwLefttems.FilterPredicate == null || lvwLefttems.FilterPredicate(i));
         }
 
         private void lvwRightItems_ItemMouseDoubleClick(object sender, ListViewItemEventArgs e)
@@ -191,6 +192,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
             if (item.CantBeDeselected)
             {
                 e.VisualItem.ForeColor = System.Drawing.Color.Gray;
+            }
+            else
+            {
+                e.VisualItem.ResetValue(LightVisualElement.ForeColorProperty, ValueResetFlags.Local);
             }
         }
 
