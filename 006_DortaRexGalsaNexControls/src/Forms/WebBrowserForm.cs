@@ -48,7 +48,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
         {
             get
             {
-                return Browser.Url.OriginalString;
+                return Browser.Url == null ? null : Browser.Url.OriginalString;
             }
             set
             {
