@@ -24,7 +24,7 @@ namespace DortaRex.GalsaNex.Controls {
     private void InitializeComponent() {
       this.pnlGridView = new System.Windows.Forms.Panel();
       this.historyGridView = new Telerik.WinControls.UI.RadGridView();
-      Telerik.WinControls.UI.GridViewDateTimeColumn gridViewTextBoxColumn1 = new Telerik.WinControls.UI.GridViewDateTimeColumn();
+      Telerik.WinControls.UI.GridViewTextBoxColumn gridViewTextBoxColumn1 = new Telerik.WinControls.UI.GridViewTextBoxColumn();
       Telerik.WinControls.UI.GridViewDateTimeColumn gridViewDateTimeColumn1 = new Telerik.WinControls.UI.GridViewDateTimeColumn();
       Telerik.WinControls.UI.GridViewTextBoxColumn gridViewTextBoxColumn2 = new Telerik.WinControls.UI.GridViewTextBoxColumn();
       Telerik.WinControls.UI.GridViewTextBoxColumn gridViewTextBoxColumn3 = new Telerik.WinControls.UI.GridViewTextBoxColumn();
