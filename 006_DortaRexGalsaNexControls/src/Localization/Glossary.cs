@@ -52,7 +52,7 @@ namespace DortaRex.GalsaNex.Controls.Localization
         }
         public static string LongDateShortTimeFormat
         {
-            get { return _longDateTimeFormat ?? (_longDateTimeFormat = DetectShortDateFormat + " " + DetectShortTimeFormat); }
+            get { return _longDateTimeFormat ?? (_longDateTimeFormat = Thread.CurrentThread.CurrentCulture.DateTimeFormat.LongDatePattern + " " + DetectShortTimeFormat); }
         }
 
         public static string ShortTimeFormat
