@@ -54,7 +54,7 @@ namespace DortaRex.GalsaNex.Controls {
         // skipped.
         var port = GetOpenPort(startPort, endPort);
         
-        if (StartListener(port)) {
+        if (port != 0 && StartListener(port)) {
           _listenUri = $"http://127.0.0.1:{port}/";
           WaitForResponse();
           return;
@@ -226,34 +226,40 @@ namespace DortaRex.GalsaNex.Controls {
     private async Task ProcessClient(TcpClient client, CancellationToken cancellationToken) {
       Debug("Connection established, waiting for data... " + client.GetHashCode());
 
-      var fullRequest = await ReadRequestAsync(client, cancellationToken);
+      try {
+        var fullRequest = await ReadRequestAsync(client, cancellationToken);
 
-      Debug("Connection established, waiting for data... Done.");
+        Debug("Connection established, waiting for data... Done.");
 
-      // The browser gets its reply before the result is set. A request that is neither GET nor
-      // POST, including a read timeout, ends the wait with an empty string.
-      if (IsValidRequest(fullRequest)) {
-        Debug($"Is expected POST request " + client.GetHashCode());
-        var responseContent = GetContentFromHttpRequest(fullRequest);
-        cancellationToken.ThrowIfCancellationRequested();
+        // The browser gets its reply before the result is set. A request that is neither GET nor
+        // POST, including a read timeout, ends the wait with an empty string.
+        if (IsValidRequest(fullRequest)) {
+          Debug($"Is expected POST request " + client.GetHashCode());
+          var responseContent = GetContentFromHttpRequest(fullRequest);
+          cancellationToken.ThrowIfCancellationRequested();
 
-        if(!String.IsNullOrEmpty(_redirectUri)) {
-          //// Send redirect URL - this will redirect the browser back to main us after closing the loopback window
-          await RedirectAsync(client, _redirectUri); 
-        } else {
-          //// Default: if no redirect set, send a confirmation page
-          await WriteHtmlAsync(client, GetResponsePage());
+          if(!String.IsNullOrEmpty(_redirectUri)) {
+            //// Send redirect URL - this will redirect the browser back to main us after closing the loopback window
+            await RedirectAsync(client, _redirectUri); 
+          } else {
+            //// Default: if no redirect set, send a confirmation page
+            await WriteHtmlAsync(client, GetResponsePage());
+          }
+          
+          _listenerTask.TrySetResult(responseContent);
+         
         }
-        
-        _listenerTask.TrySetResult(responseContent);
-       
+        else {
+          Debug($"Unexpected request {client.GetHashCode()}:\n" + fullRequest);
+          _listenerTask.TrySetResult(string.Empty);
+        }
       }
-      else {
-        Debug($"Unexpected request {client.GetHashCode()}:\n" + fullRequest);
-        _listenerTask.TrySetResult(string.Empty);
+      catch (Exception ex) {
+        Debug($"Failed to process request {client.GetHashCode()}: " + ex.Message);
       }
-
-      client.Close();
+      finally {
+        client.Close();
+      }
     }
 
     private void WaitForResponse() {
@@ -265,17 +271,21 @@ namespace DortaRex.GalsaNex.Controls {
           var cancellationToken = new CancellationTokenSource();
           // Client tasks are not awaited. CleanupClientTasks only cancels their tokens.
           var task = ProcessClient(client, cancellationToken.Token);
-          _clientTasks.Add(new Tuple<Task, CancellationTokenSource>(task, cancellationToken));
+          lock (_clientTasks) {
+            _clientTasks.Add(new Tuple<Task, CancellationTokenSource>(task, cancellationToken));
+          }
         }
         CleanupClientTasks();
       });
     }
 
     private void CleanupClientTasks() {
-      foreach (var tuple in _clientTasks) {
-        tuple.Item2.Cancel();
+      lock (_clientTasks) {
+        foreach (var tuple in _clientTasks) {
+          tuple.Item2.Cancel();
+        }
+        _clientTasks.Clear();
       }
-      _clientTasks.Clear();
     }
 
     public void Dispose()
