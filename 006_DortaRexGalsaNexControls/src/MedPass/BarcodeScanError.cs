@@ -83,6 +83,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
 
 			// A value of zero or less leaves the panel open until the user hides it. For example,
 			// 5 becomes a 5000 ms interval.
+			_delayHideTimer.Stop();
 			if(delaySeconds > 0)
 			{
 				_delayHideTimer.Interval = delaySeconds * 1000;
