@@ -775,6 +775,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Configuration
                     item.IsSelfAdmin != this.cbSelfAdmin.IsChecked ||
                     item.RecordBodyLocation != this.cbRecordSite.IsChecked ||
                     item.SiteRotationPattern != this._siteRotationPattern ||
+                    item.IsScheduleCode != this.chkIncludeSchedule.IsChecked ||
+                    item.ShowInDropdown != this.chkShowInDropdown.IsChecked ||
                     _hasChangesInSchedules ||
                     item.IsDirty;
         }
