@@ -225,6 +225,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Configuration
 										// out.
 										string objectLabel = string.Format("Common Time ({0} - {1}{2}).", dtpFrom.Text, dtpTo.Text, alias);
 										MessageBoxOK.ShowObjectCannotBeSaved(editor, objectLabel, this.ParentForm);
+										if (_isCurrentTimeNew)
+												_commonTimes.Remove(editor);
 								}
 
 								ToggleButtons();
