@@ -249,7 +249,10 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Configuration
         control.AddButtonClick -= AddButtonClick;
         control.RemoveButtonClick -= RemoveButtonClick;
       }
+      List<Control> removed = flpnlControls.Controls.Cast<Control>().ToList();
       flpnlControls.Controls.Clear();
+      foreach (Control control in removed)
+        control.Dispose();
     }
 
     /// <summary>
@@ -286,11 +289,11 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Configuration
                     next.TimeSlot.StartTime.Day, next.TimeSlot.StartTime.Hour, next.TimeSlot.StartTime.Minute, 0)
                     .AddSeconds(-1);
 
-            // A slot shorter than 119 s, or a new one, is moved to start one minute before its end
+            // A slot other than the first, shorter than 119 s or new, is moved to start one minute before its end
             // minute. For example, an end of 23:59:59 gives a start of 23:58:00, and the row
             // before it then ends at 23:57:59.
-            if (current.TimeSlot.EndTime.TimeOfDay - current.TimeSlot.StartTime.TimeOfDay < TimeSpan.FromSeconds(119) ||
-                current.TimeSlot.IsNew)
+            if (i != 0 && (current.TimeSlot.EndTime.TimeOfDay - current.TimeSlot.StartTime.TimeOfDay < TimeSpan.FromSeconds(119) ||
+                current.TimeSlot.IsNew))
               current.TimeSlot.StartTime = new DateTime(current.TimeSlot.EndTime.Year, current.TimeSlot.EndTime.Month,
                 current.TimeSlot.EndTime.Day, current.TimeSlot.EndTime.Hour, current.TimeSlot.EndTime.Minute, 0)
                 .AddMinutes(-1);
