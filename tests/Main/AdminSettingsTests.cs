@@ -55,6 +55,12 @@ namespace GalsaNex.Tests.Main
         }
 
         [Fact]
+        public void VitalAddedThenCancelledIsNotStored()
+        {
+            Assert.Equal("MOOD;", ProgramStartTests.InProgram<Runner>(runner => runner.VitalCancelled()));
+        }
+
+        [Fact]
         public void FaceSheetDesignShowsTheFacilitysFields()
         {
             Assert.Equal("True;Primary Physician;Emergency Contact;", ProgramStartTests.InProgram<Runner>(runner => runner.FaceSheetDesign()));
@@ -416,6 +422,26 @@ namespace GalsaNex.Tests.Main
                     return mood.Text + " " + mood.SubItems[2].Text + " " + string.Join(",", grid.Rows.Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value));
                 });
             }
+
+            /// <summary>Drop-Down Menus' Vitals: a new vital typed, then cancelled; another added and saved: only it is stored (the
+            /// cancelled one stayed in the kept list, and the next save stored it with no name).</summary>
+            public string VitalCancelled() => Admin(() =>
+            {
+                var screen = new VitalSignsControl();
+                return OnForm(screen, () =>
+                {
+                    screen.LoadVitals();
+                    var editor = Named<Control>(screen, "VitalsEditorControl");
+                    Click(Named<Control>(editor, "ibtnNew"));
+                    Named<TextBox>(screen, "tbCode").Text = "PAIN";
+                    Click(Named<Control>(editor, "ibtnCancel"));
+                    Click(Named<Control>(editor, "ibtnNew"));
+                    Named<TextBox>(screen, "tbCode").Text = "MOOD";
+                    Named<RadioButton>(screen, "optText").Checked = true;
+                    Click(Named<Control>(editor, "ibtnSave"));
+                    return ObjectsDatabase.Scalar("SELECT group_concat(ifnull(nullif(Code, ''), '(none)')) FROM tblVitalSign");
+                });
+            });
 
             /// <summary>Drop-Down Menus' Exceptions: its editor buttons and its list inside the screen (Mono's group box took the
             /// designer's size of its order types' table as its own, and pushed them below the screen's end).</summary>

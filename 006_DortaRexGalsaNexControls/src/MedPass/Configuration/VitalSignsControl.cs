@@ -149,7 +149,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Configuration
                 // collection to hold its settings.
                 if (itemToSave == null && selectedItem.BuiltIn)
                 {
-                    itemToSave = _vitalSigns.AddNew();
+                    itemToSave = _vitalSigns.FirstOrDefault(x => x.Code == selectedItem.Code) ?? _vitalSigns.AddNew();
                 }
             }
 
@@ -256,6 +256,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Configuration
         {
             // Cancel drops the pending new item and reloads, so unsaved edits are not shown.
             _newVitalSignItem = null;
+            Util.DataCache.ClearType<VitalSigns>();
+            ClientVitalSignsProvider.Reset();
             LoadVitals();
             VitalsEditorControl.SaveButtonEnable = false;
             VitalsEditorControl.CancelButtonEnable = false;
