@@ -312,6 +312,11 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing && _disabledImage != null)
+            {
+                _disabledImage.Dispose();
+                _disabledImage = null;
+            }
         }
 
         #region Component Designer generated code
