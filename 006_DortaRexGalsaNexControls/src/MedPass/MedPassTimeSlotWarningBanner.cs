@@ -30,15 +30,15 @@ namespace DortaRex.GalsaNex.Controls.MedPass
 				{
 					var now = DateTime.Now;
 					var isOvernight = timeSlot.IsSpanningMidnightSlot;
-					// Each verb's tense comes from comparing now with today's start or end time.
-					// "tomorrow" appears only for a slot spanning midnight whose end has not yet
-					// passed.
+					// Each verb's tense comes from the pass date and from comparing now with today's start or end time.
+					// "tomorrow" appears only for a slot spanning midnight whose pass date is
+					// today.
 					Text = "You are currently on the Pass that "
-							 + ((now < timeSlot.TodayStartTime) ? "begins" : "began")
+							 + (((timeSlot.PassDate == DateTime.Today) && (now < timeSlot.TodayStartTime)) ? "begins" : "began")
 							 + ((timeSlot.PassDate == DateTime.Today) ? " today" : " yesterday")
 							 + $" at {timeSlot.StartTime:t} and "
-							 + ((now < timeSlot.TodayEndTime) ? "ends" : "ended")
-							 + ((isOvernight && (now < timeSlot.TodayEndTime)) ? " tomorrow" : " today")
+							 + (((isOvernight && (timeSlot.PassDate == DateTime.Today)) || (now < timeSlot.TodayEndTime)) ? "ends" : "ended")
+							 + ((isOvernight && (timeSlot.PassDate == DateTime.Today)) ? " tomorrow" : " today")
 							 + $" at {timeSlot.EndTime:t}.";
 				}
 				else
