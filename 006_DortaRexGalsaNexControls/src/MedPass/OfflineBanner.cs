@@ -73,17 +73,17 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                 // less is regular.
                 if (elapsed.TotalDays > 1)
                 {
-                    lblMessage.Font = new Font(lblMessage.Font, FontStyle.Bold);
+                    if (lblMessage.Font.Style != FontStyle.Bold) lblMessage.Font = new Font(lblMessage.Font, FontStyle.Bold);
                     lblMessage.ForeColor = Color.Red;
                 }
                 else if (elapsed.TotalHours > 4)
                 {
-                    lblMessage.Font = new Font(lblMessage.Font, FontStyle.Bold);
+                    if (lblMessage.Font.Style != FontStyle.Bold) lblMessage.Font = new Font(lblMessage.Font, FontStyle.Bold);
                     lblMessage.ForeColor = Color.Black;
                 }
                 else
                 {
-                    lblMessage.Font = new Font(lblMessage.Font, FontStyle.Regular);
+                    if (lblMessage.Font.Style != FontStyle.Regular) lblMessage.Font = new Font(lblMessage.Font, FontStyle.Regular);
                     lblMessage.ForeColor = Color.Black;
                 }
             }
