@@ -12,10 +12,10 @@ namespace DortaRex.GalsaNex.Controls.MedPass
         private PatientReminders _patientReminders;
 
         /// <summary>
-        /// The cache is static, so every instance shares these cards and reuses them by position.
+        /// Each instance keeps its own cache and reuses these cards by position.
         /// Controls.Clear does not dispose children, which is what keeps them reusable.
         /// </summary>
-        private static readonly List<PatientReminderControl> ControlCache = new List<PatientReminderControl>();
+        private readonly List<PatientReminderControl> ControlCache = new List<PatientReminderControl>();
 
         public PatientRemindersControl()
         {
@@ -54,6 +54,16 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             try
             {
                 PatientRemindersPanel.SuspendLayout();
+                for (int i = PatientRemindersPanel.Controls.Count - 1; i >= 0; i--)
+                {
+                    Label oldLabel = PatientRemindersPanel.Controls[i] as Label;
+                    if (oldLabel != null)
+                    {
+                        Font oldFont = oldLabel.Font;
+                        oldLabel.Dispose();
+                        oldFont.Dispose();
+                    }
+                }
                 PatientRemindersPanel.Controls.Clear();
                 if (_patientReminders != null)
                 {
@@ -71,8 +81,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                     foreach (PatientReminder patientReminder in Util.PatientRemindersHelper.SortByLastName(_patientReminders))
                     {
                         PatientReminderControl newControl;
-                        // Handlers are attached only when a card is first created, not when a
-                        // cached card is reused.
+                        // Handlers are attached when a card is first created; the change handler
+                        // is attached again when a cached card is reused.
                         if (controlIndex >= ControlCache.Count)
                         {
                             newControl = new PatientReminderControl();
@@ -84,6 +94,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                         else
                         {
                             newControl = ControlCache[controlIndex];
+                            newControl.RemindersChanged -= OnRemindersChanged;
+                            newControl.RemindersChanged += OnRemindersChanged;
                         }
                         newControl.Reminder = patientReminder;
                         PatientRemindersPanel.Controls.Add(newControl);
