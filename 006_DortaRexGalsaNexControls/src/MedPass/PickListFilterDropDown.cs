@@ -198,11 +198,12 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                     if (!_showPatientCount || !patientCounter.Contains(key))
                     {
                         data.TotalItemCount++;
-                        if (item.ShouldBePicked)
-                        {
-                            data.RemaingItemCount++;
-                        }
                         patientCounter.Add(key);
+                    }
+                    if (item.ShouldBePicked && (!_showPatientCount || !patientCounter.Contains(key + "R")))
+                    {
+                        data.RemaingItemCount++;
+                        patientCounter.Add(key + "R");
                     }
                 }
             }
@@ -231,8 +232,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             set
             {
                 // -1 means no filter. Any other key gets stats bounded by today's midnight to
-                // tomorrow's midnight, not by the loaded slot.
-                SetSelectedFilter(value == -1 ? null : new PickListTimeStats(value, DateTime.Today, DateTime.Today.AddDays(1)), true);
+                // the midnight after the key's day, not by the loaded slot.
+                SetSelectedFilter(value == -1 ? null : new PickListTimeStats(value, DateTime.Today, DateTime.Today.AddDays(1 + value / 1440)), true);
             }
         }
 
@@ -385,7 +386,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
         }
 
         /// <summary>
-        /// Returns minutes after midnight of the rounded time. A rounded time that falls outside
+        /// Returns minutes from midnight of the time's day to the rounded time. A rounded time that falls outside
         /// the slot is moved 30 minutes back toward it. For example, 14:05 gives 840.
         /// </summary>
         public static int GetTimeKey(DateTime time, DateTime todayStart, DateTime todayEnd)
@@ -399,11 +400,11 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             {
                 roundedTime = roundedTime.AddMinutes(-30);
             }
-            return (int)roundedTime.TimeOfDay.TotalMinutes;
+            return (int)roundedTime.Subtract(time.Date).TotalMinutes;
         }
         /// <summary>
         /// Rounds to the half hour. 1:10 and exactly 1:15:00 give 1:00, 1:15:30 gives 1:30, 1:50
-        /// gives 2:00, and 23:50 gives 23:30.
+        /// gives 2:00, and 23:50 gives 0:00 of the next day.
         /// </summary>
         public static DateTime GetRoundedTime(DateTime time)
         {
@@ -417,11 +418,11 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             {
                 return new DateTime(time.Year, time.Month, time.Day, time.Hour, 0, 0);
             }
-            else if (time.Minute > 45 && time.Hour < 23)
+            else if (time.Minute > 45)
             {
-                // The hour < 23 test keeps the hour at 23 or below, because an hour of 24 would
-                // throw in the DateTime constructor.
-                return new DateTime(time.Year, time.Month, time.Day, time.Hour + 1, 0, 0);
+                // Adding an hour keeps the constructor's hour at 23 or below, because an hour of
+                // 24 would throw in the DateTime constructor.
+                return new DateTime(time.Year, time.Month, time.Day, time.Hour, 0, 0).AddHours(1);
 
             }
             else
