@@ -797,6 +797,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
 
             btnReorder.Visible = false;
             btnOptions.Visible = false;
+            btnPlan.Visible = false;
             picEditOrder.Visible = false;
             btnHistory.Visible = true;
             _isInformationBtnEnabled = false;
