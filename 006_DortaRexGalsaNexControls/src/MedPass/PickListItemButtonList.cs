@@ -525,6 +525,10 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
                     msg = msg + item.TreatmentName + "\r\n";
                 }
             }
+            if (msg.Length > 0)
+            {
+                MessageBoxOK.ShowMessageBox("Pre-selection", msg, ParentForm, MessageBoxIcon.Warning);
+            }
         }
 
         /// <summary>
@@ -742,9 +746,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
                 bool foundMatchingBarCode = false;
                 string errorText = "Item not found";
                 string itemDescription = null;
-                // Every control in the panel is cast to PickListItemButton here, so the panel must
-                // hold only buttons while scanning. Any other control would make the cast throw.
-                foreach (PickListItemButton btn in PickListButtonsPanel.Controls)
+                // Only the buttons in the panel are searched. Other controls, such as the sign-off
+                // list, are skipped.
+                foreach (PickListItemButton btn in PickListButtonsPanel.Controls.OfType<PickListItemButton>())
                 {
                     if (btn.PickListItem.IsBarcodeMatch(item.RawBarCode) || btn.PickListItem.IsBarcodeMatch(item.BarCode))
                     {
@@ -857,13 +861,15 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
             bool cancel = false;
             DateTime? actualPassDate = timeSlot?.GetActualDateForMedPass((desc, opt1, val1, opt2, val2) =>
                 {
-                    var dlg = new MedPassLateMeds(desc, opt1, val1, opt2, val2);
-                    if (dlg.ShowDialog() != DialogResult.OK)
+                    using (var dlg = new MedPassLateMeds(desc, opt1, val1, opt2, val2))
                     {
-                        cancel = true;
-                        return null;
+                        if (dlg.ShowDialog() != DialogResult.OK)
+                        {
+                            cancel = true;
+                            return null;
+                        }
+                        return dlg.SelectedOption;
                     }
-                    return dlg.SelectedOption;
                 }, DateTime.Now, null) ?? DateTime.Today;
 
             return cancel ? null : actualPassDate;
@@ -1552,15 +1558,17 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
                                                   PickList.GetForPatient(Patient.PatientGUID, SelectedTimeSlot.GUID,
                                                                          _alc.EnableAltMedCart,
                                                                          SelectedTimeSlot.TodayStartTime,
-                                                                         SelectedTimeSlot.TodayEndTime, 0,
+                                                                         SelectedTimeSlot.TodayEndTime, _alc.ShowDCdFlagDays,
                                                                          PickListTypeFilter));
             }
         }
         
         private void CreateTaskButtonClick(object sender, EventArgs e)
         {
-            CreateNewTaskFrm createTask = new CreateNewTaskFrm(_patient.LocalPatient);
-            createTask.ShowDialog();
+            using (CreateNewTaskFrm createTask = new CreateNewTaskFrm(_patient.LocalPatient))
+            {
+                createTask.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -1779,18 +1787,20 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
                     return;
                 }
 
-                AddStockItemDialog dlg = new AddStockItemDialog();
-                PickListItem[] stockItems = _pickList.GetStockItems(_alc.OrganizationGUID, PickListTypeFilter);
-                if (dlg.ShowDialog(ParentForm, _patient.PatientFullName, stockItems, _stockItems) == DialogResult.OK)
+                using (AddStockItemDialog dlg = new AddStockItemDialog())
                 {
-                    var newStockItems = dlg.SelectedItems.ToList();
-                    foreach (PickListItem item in newStockItems)
+                    PickListItem[] stockItems = _pickList.GetStockItems(_alc.OrganizationGUID, PickListTypeFilter);
+                    if (dlg.ShowDialog(ParentForm, _patient.PatientFullName, stockItems, _stockItems) == DialogResult.OK)
                     {
-                        item.UnPick();
-                        PickListInteractionHelper.PickWithCheckingExtraConditions(item, false);
+                        var newStockItems = dlg.SelectedItems.ToList();
+                        foreach (PickListItem item in newStockItems)
+                        {
+                            item.UnPick();
+                            PickListInteractionHelper.PickWithCheckingExtraConditions(item, false);
+                        }
+                        _stockItems.AddRange(newStockItems);
+                        InitPickList(true);
                     }
-                    _stockItems.AddRange(newStockItems);
-                    InitPickList(true);
                 }
             }
             catch (Exception exc)
