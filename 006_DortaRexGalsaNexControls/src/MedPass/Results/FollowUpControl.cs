@@ -115,6 +115,11 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             UpdateFollowUp(_followUpState != PickListResultsBase.FollowUpState.DontUse && _followUpState !=
                 PickListResultsBase.FollowUpState.PromtCreation);
 
+            Binding oldResultBinding = cbResult.DataBindings["Text"];
+            if (oldResultBinding != null)
+            {
+                cbResult.DataBindings.Remove(oldResultBinding);
+            }
             cbResult.DataBindings.Add("Text", _adminResult, "FollowUpResults");
         }
 
