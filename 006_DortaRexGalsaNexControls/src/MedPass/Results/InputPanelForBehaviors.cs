@@ -83,10 +83,14 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                 // A null DosesGivenValue shows as 0 in the spin editor.
                 e.Value = ((decimal?)e.Value).GetValueOrDefault();
             };
+            Binding oldValueBinding = edtEpisodesOrDuration.DataBindings["Value"];
+            if (oldValueBinding != null)
+                edtEpisodesOrDuration.DataBindings.Remove(oldValueBinding);
             edtEpisodesOrDuration.DataBindings.Add(valueBinding);
             // Bind Intervention Panel
             ctlInterventionPanel.ShowColumnLabels = true;
             ctlInterventionPanel.Behavior = _adminResult.Treatment;
+            ctlInterventionPanel.OnInterventionDataChanged -= CtlInterventionPanel_OnInterventionDataChanged;
             ctlInterventionPanel.OnInterventionDataChanged += CtlInterventionPanel_OnInterventionDataChanged;
             // Copied once here, so the result holds the panel's list even if no change event ever
             // fires.
