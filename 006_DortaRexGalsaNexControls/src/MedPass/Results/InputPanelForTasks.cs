@@ -38,6 +38,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
 
         private void BindControls()
         {
+            cbResult.DataBindings.Clear();
             // With no result object the list stays unbound and empty.
             if( _adminResult == null ) return;
 
