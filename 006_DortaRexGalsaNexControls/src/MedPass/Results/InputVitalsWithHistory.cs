@@ -365,6 +365,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             var noBtn = new RadToggleButton{Text = "N",Width = 24,Height = 24}; 
             layout.Controls.Add(noBtn);
             
+            Font yesFont = null;
+            Font noFont = null;
+            
             yesBtn.ToggleStateChanged += (sender, arg) =>
             {
                 if (yesBtn.IsChecked)
@@ -372,12 +375,18 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                     // The other button is unchecked before Value is written. Its handler first
                     // sets Value to null, and then this line sets "Y", so "Y" is the final value.
                     noBtn.IsChecked = false;
-                    yesBtn.Font = new Font(yesBtn.Font,FontStyle.Bold);
+                    var oldYesFont = yesFont;
+                    yesFont = new Font(yesBtn.Font,FontStyle.Bold);
+                    yesBtn.Font = yesFont;
+                    oldYesFont?.Dispose();
                     _adminResult.Vitals[index].Value = "Y";
                 }
                 else
                 {
-                    yesBtn.Font = new Font(yesBtn.Font,FontStyle.Regular);
+                    var oldYesFont = yesFont;
+                    yesFont = new Font(yesBtn.Font,FontStyle.Regular);
+                    yesBtn.Font = yesFont;
+                    oldYesFont?.Dispose();
                     _adminResult.Vitals[index].Value = null;
                 }
             };
@@ -389,12 +398,18 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                     // Unchecking yes first runs its handler, which sets yesBtn.Font back to
                     // regular. The bold font below is then built from a regular base.
                     yesBtn.IsChecked = false;
-                    noBtn.Font = new Font(yesBtn.Font,FontStyle.Bold);
+                    var oldNoFont = noFont;
+                    noFont = new Font(yesBtn.Font,FontStyle.Bold);
+                    noBtn.Font = noFont;
+                    oldNoFont?.Dispose();
                     _adminResult.Vitals[index].Value = "N";
                 }
                 else
                 {
-                    noBtn.Font = new Font(yesBtn.Font,FontStyle.Regular);
+                    var oldNoFont = noFont;
+                    noFont = new Font(yesBtn.Font,FontStyle.Regular);
+                    noBtn.Font = noFont;
+                    oldNoFont?.Dispose();
                     _adminResult.Vitals[index].Value = null;
                 }
             };
