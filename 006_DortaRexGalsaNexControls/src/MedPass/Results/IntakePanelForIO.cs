@@ -163,7 +163,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                 // Keeps each group to a single choice. When b becomes checked, every other checked
                 // button is unchecked. The flag is read per button, so changes made here do not
                 // set off the same handler on the siblings.
-                b.IsCheckedChanged += (s, e) => buttons.Where(ab => ab != b && ab.IsChecked == b.IsChecked && !_isSelectionHandling)
+                b.IsCheckedChanged += (s, e) => buttons.Where(ab => b.IsChecked && ab != b && ab.IsChecked == b.IsChecked && !_isSelectionHandling)
                     .ForEach(ab =>
                     {
                         try
