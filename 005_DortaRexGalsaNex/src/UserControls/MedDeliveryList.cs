@@ -135,8 +135,25 @@ namespace DortaRex.GalsaNex.UserControls
                     getPackaggedQuantity)
             );
 
-            // Restricted users see only rows they may view by resident and cart. The loop runs
-            // backwards so RemoveAt does not shift the items still to be checked.
+            RemoveRowsTheUserMayNotView();
+
+            // Descriptors are rebuilt before the new data source is bound, so the data is grouped
+            // and sorted once, with the current sort field.
+            RebildSortAndGroupDescriptor();
+            // A copy of the values is bound, so later removals from complexList do not change the
+            // grid rows.
+            gridList.MasterTemplate.DataSource = new List<MedDeliveryItem>(complexList.Values);
+
+            // Runs after binding because it needs the grid rows that the new data source creates.
+            AttachRelatedObjects();
+        }
+
+        /// <summary>
+        /// Restricted users see only rows they may view by resident and cart. The loop runs
+        /// backwards so RemoveAt does not shift the items still to be checked.
+        /// </summary>
+        private void RemoveRowsTheUserMayNotView()
+        {
             if (UserIdentity.LoggedInUser.IsRestrictedUser)
             {
                 for (int i = complexList.Count - 1; i >= 0; i--)
@@ -152,16 +169,6 @@ namespace DortaRex.GalsaNex.UserControls
                     }
                 }
             }
-
-            // Descriptors are rebuilt before the new data source is bound, so the data is grouped
-            // and sorted once, with the current sort field.
-            RebildSortAndGroupDescriptor();
-            // A copy of the values is bound, so later removals from complexList do not change the
-            // grid rows.
-            gridList.MasterTemplate.DataSource = new List<MedDeliveryItem>(complexList.Values);
-
-            // Runs after binding because it needs the grid rows that the new data source creates.
-            AttachRelatedObjects();
         }
 
         /// <summary>
@@ -181,23 +188,7 @@ namespace DortaRex.GalsaNex.UserControls
                     getExpectedPkgCount,
                     getPackaggedQuantity));
 
-            // Like the cart overload, restricted users see only rows they may view by resident
-            // and cart.
-            if (UserIdentity.LoggedInUser.IsRestrictedUser)
-            {
-                for (int i = complexList.Count - 1; i >= 0; i--)
-                {
-                    var medInfor = complexList.Values[i];
-                    if (!UserIdentity.LoggedInUser.IsAllowed(
-                            global::GalsaNex.Security.SecurityRight.ReceiveMeds,
-                            medInfor.PatientGuid,
-                            medInfor.CartGuid,
-                            null))
-                    {
-                        complexList.RemoveAt(i);
-                    }
-                }
-            }
+            RemoveRowsTheUserMayNotView();
 
             RebildSortAndGroupDescriptor();
             gridList.MasterTemplate.DataSource = new List<MedDeliveryItem>(complexList.Values);
