@@ -494,7 +494,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             {
                 _interventionRowItems[k].Clear();
                 _interventionRowItems[k].Intervention.PromptForMed = false;
-                _interventionRowItems[k].Visible = (0 == i);
+                _interventionRowItems[k].Visible = (0 == k);
             }
 
             // _rowIndex is the index of the last loaded row: three loaded rows give i = 3 and
