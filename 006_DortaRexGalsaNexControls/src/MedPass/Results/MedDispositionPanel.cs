@@ -76,6 +76,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             // Detach first so that refilling and resetting the list below does not write into the
             // result, and so that repeated assignments never stack a second handler.
             cboMedication.SelectedValueChanged -= CboMedication_SelectedValueChanged;
+            tlpMedication.Visible = false;
             // The medication picker appears only when the result has no preset medication and the
             // resident has at least one active treatment.
             if (result.MedicationId == Guid.Empty)
