@@ -83,6 +83,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
 				// before SetAdminResult and UpdateUI so that UpdateHeight measures the new panels.
 				value.Accept(visitor);
 
+				_numberOfMainPanels = 0;
+
 				AddInformationPanel(visitor.InformationPanel);
 				AddInputPanel(visitor.InputPanel);
 				AddChartingPanel(visitor.ChartingPanel, visitor.ChartingTitle);
