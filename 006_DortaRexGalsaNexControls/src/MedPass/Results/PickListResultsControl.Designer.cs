@@ -322,7 +322,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             // lblAdd
             // 
             this.lblAdd.AutoSize = true;
-            this.lblAdd.Name = "lblWitnessWarning";
+            this.lblAdd.Name = "lblAdd";
             this.lblAdd.Margin = new System.Windows.Forms.Padding(10, 10, 0, 0);
             this.lblAdd.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblAdd.Text = "Add:";
