@@ -52,7 +52,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         public BaseAdminResult AdminResult
         {
             get { return this._adminResult; }
-            // The "as" cast stores null for other result types. Every set rebinds the notes box.
+            // The "as" cast stores null for other result types. Every set clears the notes box binding and rebinds it to a non-null result.
             internal set { this._adminResult = value as ReAssessmentResult; this.BindControls(); }
         }
 
@@ -69,7 +69,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             // AdminResult can be set again.
             this.txtNotes.DataBindings.Clear();
             // Notes is written on every change in the box, not only when it loses focus.
-            this.txtNotes.DataBindings.Add(new Binding("Text", this._adminResult, "Notes", true, DataSourceUpdateMode.OnPropertyChanged));
+            if (this._adminResult != null)
+                this.txtNotes.DataBindings.Add(new Binding("Text", this._adminResult, "Notes", true, DataSourceUpdateMode.OnPropertyChanged));
         }
         #endregion
 
