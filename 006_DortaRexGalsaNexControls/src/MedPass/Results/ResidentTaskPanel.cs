@@ -16,8 +16,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
     {
         /// <summary>
         /// Reminder offsets in minutes from the due time: negative values fire before it, 0 at it,
-        /// positive after it. Only the entries titled "after" are positive. The list is static, so
-        /// every panel shares it as its data source.
+        /// positive after it. Only the entries titled "after" are positive. The list is static, and
+        /// each panel binds its own copy of it as its data source.
         /// </summary>
         private static List<DurationItem> _reminders = new List<DurationItem>
         {
@@ -106,7 +106,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                        
             // The Duration values are minutes, and they feed the SelectedValue binding to
             // ReminderMinutes.
-            cboReminder.DataSource = _reminders;
+            cboReminder.DataSource = new List<DurationItem>(_reminders);
             cboReminder.ValueMember = "Duration";
             cboReminder.DisplayMember = "Title";
         }
