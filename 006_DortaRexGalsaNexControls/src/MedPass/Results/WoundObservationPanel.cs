@@ -18,6 +18,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
     public class WoundObservationPanel : FlexibleColumnLayout, IPanelExtention
     {
         WoundObservationResult _adminResult;
+        bool _controlsPrepared;
 
         public WoundObservationPanel()
         {
@@ -54,6 +55,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
 
         void PrepareControls()
         {
+            if (_controlsPrepared)
+                return;
+            _controlsPrepared = true;
             txtNotes.SetupSpellChecker();
             ComboBoxHelper.BindEnum<WoundObservationCode>(cboObservation, default(WoundObservationCode), "--SELECT--");
             cboObservation.SelectedValueChanged += (s, e) => UpdateStateOfControls();
