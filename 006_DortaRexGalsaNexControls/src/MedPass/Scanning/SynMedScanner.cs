@@ -59,6 +59,10 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Scanning
                 // instead of throwing.
                 return new ScanHeader("Barcode is not formatted correctly.");
             }
+            catch (ArgumentOutOfRangeException)
+            {
+                return new ScanHeader("Barcode is not formatted correctly.");
+            }
             catch (InvalidOperationException)
             {
                 return new ScanHeader("Barcode is not formatted correctly.");
@@ -98,6 +102,10 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Scanning
                         medId.Substring(17, 1);
                         result.AddItem(new ScanItem(barCode, ProcessRegEx(barCode)));
                     }
+                }
+                catch (ArgumentOutOfRangeException)
+                {
+                    return new ScanHeader("Barcode is not formatted correctly.");
                 }
                 catch (FormatException)
                 {
