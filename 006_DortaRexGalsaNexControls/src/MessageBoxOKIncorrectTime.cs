@@ -106,10 +106,10 @@ namespace DortaRex.GalsaNex.Controls
 			{
 				if (value != null)
 				{
-					text = value;
+					correctText = value;
 				}
 
-				correctTimeLabel.Text = text;
+				correctTimeLabel.Text = correctText;
 			}
 		}
         #endregion
@@ -298,6 +298,7 @@ namespace DortaRex.GalsaNex.Controls
 		private LinkLabel LinkLabel;
 		private PictureBox picIcon;
 		private string text = "";
+		private string correctText = "";
         #endregion
 	}
 }
