@@ -91,8 +91,10 @@ namespace DortaRex.GalsaNex.Controls.Messaging
                 // throws.
                 Cursor = Cursors.WaitCursor;
 
-                var newMessageDlg = new NewMessageDlg() { Message = _message.Reply() };
-                newMessageDlg.ShowDialog(ParentForm);
+                using (var newMessageDlg = new NewMessageDlg() { Message = _message.Reply() })
+                {
+                    newMessageDlg.ShowDialog(ParentForm);
+                }
             }
             catch (Exception ex)
             {
@@ -106,7 +108,12 @@ namespace DortaRex.GalsaNex.Controls.Messaging
 
         public override void SetOfflineState(bool offline)
         {
-            ReplyButton.Enabled = btnMarkRead.Enabled = btnReplyAll.Enabled = btnForward.Enabled = btnPrint.Enabled = btnDelete.Enabled = !offline;
+            bool hasMessage = !offline && _message != null;
+            ReplyButton.Enabled = hasMessage && _message.FromContactId != UserIdentity.LoggedInUser.ContactId;
+            btnMarkRead.Enabled = hasMessage && !_message.IsReceived && _message.ToContactId == UserIdentity.LoggedInUser.ContactId;
+            btnReplyAll.Enabled = hasMessage && _message.MultipleRecipients && _message.RecipientList.Any(g => g != UserIdentity.LoggedInUser.ContactGUID);
+            btnDelete.Enabled = hasMessage && _message.ToContactId == UserIdentity.LoggedInUser.ContactId;
+            btnForward.Enabled = btnPrint.Enabled = hasMessage;
             base.SetOfflineState(offline);
         }
 
@@ -143,8 +150,10 @@ namespace DortaRex.GalsaNex.Controls.Messaging
             try
             {
                 Cursor = Cursors.WaitCursor;
-                var newMessageDlg = new NewMessageDlg() { Message = _message.ReplyAll() };
-                newMessageDlg.ShowDialog(ParentForm);
+                using (var newMessageDlg = new NewMessageDlg() { Message = _message.ReplyAll() })
+                {
+                    newMessageDlg.ShowDialog(ParentForm);
+                }
             }
             catch (Exception ex)
             {
@@ -161,8 +170,10 @@ namespace DortaRex.GalsaNex.Controls.Messaging
             try
             {
                 Cursor = Cursors.WaitCursor;
-                var newMessageDlg = new NewMessageDlg() { Message = _message.Forward() };
-                newMessageDlg.ShowDialog(ParentForm);
+                using (var newMessageDlg = new NewMessageDlg() { Message = _message.Forward() })
+                {
+                    newMessageDlg.ShowDialog(ParentForm);
+                }
             }
             catch (Exception ex)
             {
@@ -210,12 +221,14 @@ namespace DortaRex.GalsaNex.Controls.Messaging
                 Cursor = Cursors.WaitCursor;
                 // The full text is reloaded because the print document is built from this message.
                 _message.LoadFullMessageText();
-                var pd = new MessagePrintDocument(_message);
-                var pdo = new PrintDialog() { UseEXDialog=true, Document = pd };
-                // Nothing prints unless the user confirms the print dialog with OK.
-                if (pdo.ShowDialog(ParentForm) == DialogResult.OK)
+                using (var pd = new MessagePrintDocument(_message))
+                using (var pdo = new PrintDialog() { UseEXDialog=true, Document = pd })
                 {
-                    pd.Print();
+                    // Nothing prints unless the user confirms the print dialog with OK.
+                    if (pdo.ShowDialog(ParentForm) == DialogResult.OK)
+                    {
+                        pd.Print();
+                    }
                 }
             }
             catch (Exception ex)
