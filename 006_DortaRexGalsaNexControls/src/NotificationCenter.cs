@@ -697,9 +697,10 @@ namespace DortaRex.GalsaNex.Controls
 						commentposted = true;
 					}
 				}
-				catch
+				catch (Exception exception)
 				{
 					commentposted = false;
+					MessageBoxOK.ShowMessageBox("Add Note", "The note could not be posted.\r\n" + exception.Message, ParentForm);
 				}
 				finally
 				{
@@ -953,7 +954,7 @@ namespace DortaRex.GalsaNex.Controls
 
 		private void dgvRules_CellContentClick(object sender, DataGridViewCellEventArgs e)
 		{
-			if (e.ColumnIndex == colRuleEnabled.Index)
+			if (e.ColumnIndex == colRuleEnabled.Index && e.RowIndex >= 0)
 			{
 				// The Enabled checkbox is toggled by hand and saved at once, without going through
 				// Save.
