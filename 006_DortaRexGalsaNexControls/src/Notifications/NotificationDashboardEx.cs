@@ -114,7 +114,7 @@ namespace DortaRex.GalsaNex.Controls.Notifications
 			{
 				if (flCurrentNotifications.IsHandleCreated)
 				{
-					// When nothing is pending, the existing rows are not cleared. The label below
+					// When nothing is pending, the existing rows are cleared. The label below
 					// reflects whatever rows remain.
 					if (!_isInDismissProcess && NotificationMonitor.NotDismissedCount > 0)
 					{
@@ -150,6 +150,10 @@ namespace DortaRex.GalsaNex.Controls.Notifications
 							flCurrentNotifications.ResumeLayout();
 							Cursor = savCursor;
 						}
+					}
+					else if (!_isInDismissProcess && flCurrentNotifications.Controls.Count > 0)
+					{
+						Base.ClearChildControls(flCurrentNotifications);
 					}
 
 					if (lblNoNotifications.IsHandleCreated)
@@ -252,8 +256,14 @@ namespace DortaRex.GalsaNex.Controls.Notifications
 			if (sender is NotificationDashboardUnit)
 			{
 				_isInDismissProcess = true;
+				try
+				{
         NotificationMonitor.Dismiss(((NotificationDashboardUnit)sender).Notification, true);
-				_isInDismissProcess = false;
+				}
+				finally
+				{
+					_isInDismissProcess = false;
+				}
 				flCurrentNotifications.Controls.Remove((NotificationDashboardUnit)(sender));
 
 				if (flCurrentNotifications.Controls.Count == 0)
@@ -288,6 +298,10 @@ namespace DortaRex.GalsaNex.Controls.Notifications
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				NotificationMonitor.CountChanged -= NotificationMonitor_CountChanged;
+			}
 			if (disposing && (components != null))
 			{
 				components.Dispose();
