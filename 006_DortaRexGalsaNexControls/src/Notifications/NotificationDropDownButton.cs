@@ -32,6 +32,15 @@ namespace DortaRex.GalsaNex.Controls.Notifications
             InitializeDropDown(_notificationDashboard);
             DropStateChanged += DropState_Changed;
             OfflineMonitor.ConnectionStateChanged += OfflineMonitor_ConnectionStateChanged;
+            Disposed += NotificationDropDownButton_Disposed;
+        }
+
+        private void NotificationDropDownButton_Disposed(object sender, EventArgs e)
+        {
+            OfflineMonitor.ConnectionStateChanged -= OfflineMonitor_ConnectionStateChanged;
+            NotificationMonitor.CountChanged -= new NotificationMonitor.NotificationMonitorCountChangeDelegate(NotificationMonitor_CountChanged);
+            NotificationMonitor.PriorityChanged -= new EventHandler(NotificationMonitor_PriorityChanged);
+            NotificationMonitor.ExceptionOccurred -= NotificationMonitor_ExceptionOccurred;
         }
 
         public void Initialize()
