@@ -148,7 +148,7 @@ namespace DortaRex.GalsaNex.Controls.Notifications
                         }
                         else
                         {
-                            DateTime.TryParse("19000101 " + _value, out dt);
+                            DateTime.TryParse("1900-01-01 " + _value, out dt);
                         }
                     }
                     ((DateTimePicker)_editBox).Value = dt;
@@ -160,11 +160,14 @@ namespace DortaRex.GalsaNex.Controls.Notifications
                     {
                         if (_value.Length > 6)
                         {
-                            DateTime.TryParse(_value, out dt);
+                            if (!DateTime.TryParseExact(_value, "yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out dt))
+                            {
+                                DateTime.TryParse(_value, out dt);
+                            }
                         }
                         else
                         {
-                            DateTime.TryParse("19000101 " + _value, out dt);
+                            DateTime.TryParse("1900-01-01 " + _value, out dt);
                         }
                     }
                     ((DateTimePicker)_editBox).Value = dt;
@@ -172,13 +175,13 @@ namespace DortaRex.GalsaNex.Controls.Notifications
                     ((DateTimePicker)_editBox).Format = DateTimePickerFormat.Custom;
                     break;
                 case NotificationEditorType.Time:
-                    if (_value.Length > 6)
+                    if (!string.IsNullOrEmpty(_value) && _value.Length > 6)
                     {
                         DateTime.TryParse(_value, out dt);
                     }
-                    else
+                    else if (!string.IsNullOrEmpty(_value))
                     {
-                        DateTime.TryParse("19000101 " + _value, out dt);
+                        DateTime.TryParse("1900-01-01 " + _value, out dt);
                     }
                     ((DateTimePicker)_editBox).Value = dt;
                     ((DateTimePicker)_editBox).CustomFormat = "MMM dd yyyy HH:mm";
@@ -189,6 +192,15 @@ namespace DortaRex.GalsaNex.Controls.Notifications
                 case NotificationEditorType.Integer:
                     ((NumericUpDown)_editBox).Maximum = int.MaxValue;
                     ((NumericUpDown)_editBox).Value = string.IsNullOrEmpty(_value) ? 0 : Convert.ToInt32(_value);
+                    break;
+                case NotificationEditorType.Decimal:
+                    ((NumericUpDown)_editBox).Maximum = int.MaxValue;
+                    if (!string.IsNullOrEmpty(_value))
+                    {
+                        var fVal = decimal.Parse(_value, CultureInfo.InvariantCulture);
+                        ((NumericUpDown)_editBox).DecimalPlaces = (decimal.GetBits(fVal)[3] >> 16) & 0xFF;
+                        ((NumericUpDown)_editBox).Value = fVal;
+                    }
                     break;
                 case NotificationEditorType.Array:
                     if (_editBox is ComboBox)
