@@ -130,7 +130,7 @@ namespace DortaRex.GalsaNex.Controls.Notifications
             btnOk.Enabled = _selectedFuncRoles != null && _selectedFuncRoles.Any();
             // The selection is kept as comma-separated GUIDs so that OnOrganizationChanged can
             // mark the same roles again after the list reloads.
-            _currentSelection = String.Join(",", _selectedFuncRoles?.Select(fc => fc.Guid.ToString()));
+            _currentSelection = String.Join(",", _selectedFuncRoles?.Select(fc => fc.Guid.ToString()) ?? Enumerable.Empty<string>());
         }
 
         /// <summary>
