@@ -209,6 +209,7 @@ namespace DortaRex.GalsaNex.Controls.Notifications
                                 // A saved value is clamped into the range. With minimum 0 and
                                 // maximum 300, a saved 350 shows as 300.
                                 numUpDnValue1.Value = Math.Min(numUpDnValue1.Maximum, Math.Max(numUpDnValue1.Minimum, dec));
+                                _value = numUpDnValue1.Value.ToString();
                                 maxDecPlaces = Math.Max(maxDecPlaces, numUpDnValue1.Value.GetDecimalPlaces());
                             }
                             else
@@ -220,6 +221,7 @@ namespace DortaRex.GalsaNex.Controls.Notifications
                             if (decimal.TryParse(_value2, out dec))
                             {
                                 numUpDnValue2.Value = Math.Min(numUpDnValue2.Maximum, Math.Max(numUpDnValue2.Minimum, dec));
+                                _value2 = numUpDnValue2.Value.ToString();
                                 maxDecPlaces = Math.Max(maxDecPlaces, numUpDnValue2.Value.GetDecimalPlaces());
                             }
                             else
@@ -368,11 +370,15 @@ namespace DortaRex.GalsaNex.Controls.Notifications
         }
 
         /// <summary>
-        /// This handler has no _isInLayout guard. It keeps _comparePhrase in step with the dropdown
-        /// and shows the second number only for range phrases.
+        /// This handler ignores changes made while _isInLayout is set. It keeps _comparePhrase in
+        /// step with the dropdown and shows the second number only for range phrases.
         /// </summary>
         private void cbCompare_SelectedIndexChanged(object sender, Telerik.WinControls.UI.Data.PositionChangedEventArgs e)
         {
+            if (_isInLayout)
+            {
+                return;
+            }
             _comparePhrase = this.cbCompare.Text;
             // check for Between|NotBetween
             var rangeOp = "Between|Not Between".Contains(_comparePhrase);
