@@ -397,7 +397,6 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             catch (Exception ex)
             {
                 ExceptionDialog.DisplayException(ex, ParentForm);
-                throw;
             }
             finally
             {
@@ -464,6 +463,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             if (_displayedList == null) //Patient may not have been loaded
             {
                 Patient = currentPatient;
+                if (_displayedList == null)
+                    return;
             }
             foreach (var treatment in _displayedList)
             {
@@ -481,9 +482,10 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                     currentTreatmentSuspension.Reason = suspendInfo.Reason;
                     treatment.SuspendInfo = currentTreatmentSuspension.Save();
 
-                    // Refreshes this order's row; OnTreatmentUpdated only rewrites a row whose
-                    // RecordVersion is lower.
-                    OnTreatmentUpdated(treatment);
+                    // Refreshes the row that shows this order object.
+                    var row = lvwADLOrders.Items.Cast<ListViewItem>().FirstOrDefault(i => i.Tag == treatment);
+                    if (row != null)
+                        UpdateListViewItem(treatment, row);
                 }
             }
         }
