@@ -141,6 +141,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 else
                 {
                     gvChartNotes.DataBindings.Clear();
+                    gvChartNotes.DataSource = null;
                 }
                 ToggleButtons();
             });
