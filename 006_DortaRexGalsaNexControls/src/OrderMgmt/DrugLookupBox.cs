@@ -34,7 +34,11 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
             if (!_useFormulary)  return lookupList;
 
-            if (!PharmacyGuid.HasValue)  return lookupList;
+            if (!PharmacyGuid.HasValue)
+            {
+                _formularyDrugIds = new DrugId[0];
+                return lookupList;
+            }
 
             PharmacyFormularyList   formularyList = DataCache.GetPharmacyFormularyList(PharmacyGuid.Value);
             // Formulary IDs are refreshed only as a side effect of building the lookup list, so
