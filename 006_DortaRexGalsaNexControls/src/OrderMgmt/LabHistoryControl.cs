@@ -193,14 +193,16 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                     };
                 }
             }
-            LabResultsUpdateFrm frm = new LabResultsUpdateFrm(info, displayMode);
-            if (frm.ShowDialog(ParentForm) == DialogResult.OK)
+            using (LabResultsUpdateFrm frm = new LabResultsUpdateFrm(info, displayMode))
             {
-                // Reload only after OK; the same lab is re-selected by Id, and Other Result (null
-                // item) clears the selection.
-                Reload(item);
-                if (frm.IsNewLabWasCreated)
-                    NewLabWasCreated?.Invoke(this, null);
+                if (frm.ShowDialog(ParentForm) == DialogResult.OK)
+                {
+                    // Reload only after OK; the same lab is re-selected by Id, and Other Result (null
+                    // item) clears the selection.
+                    Reload(item);
+                    if (frm.IsNewLabWasCreated)
+                        NewLabWasCreated?.Invoke(this, null);
+                }
             }
         }
 

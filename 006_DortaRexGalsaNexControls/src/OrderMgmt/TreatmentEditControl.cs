@@ -1259,8 +1259,9 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
             // A new result is entered with a fresh id and an empty result GUID. Both the collected
             // time and the result time start at the current time.
             var labInfo = new LabResultInfoForUpdate(true) {LabName = _treatment.Description, ResidentInfo = PatientName, PatientGuid = _treatment.PatientGuid, TreatmentGuid = _treatment.GUID, TreatmentResultGuid = Guid.Empty, CollectedTime = DateTime.Now, ResultDateTime = DateTime.Now, LabResultId = Guid.NewGuid()};
-            var labDialog = new LabResultsUpdateFrm(labInfo, LabResultsUpdateFrm.DisplayMode.CreateNewForAnyLab);
-            labDialog.ShowDialog(ParentForm);
+            using (var labDialog = new LabResultsUpdateFrm(labInfo, LabResultsUpdateFrm.DisplayMode.CreateNewForAnyLab)) {
+                labDialog.ShowDialog(ParentForm);
+            }
             // Re-evaluated after the dialog, since entering a result can change LastAdministered.
             btnEnterResult.Enabled = HasAdministeredResult;
         }
