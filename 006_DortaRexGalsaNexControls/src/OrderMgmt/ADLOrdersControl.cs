@@ -62,6 +62,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             set
             {
                 _patient = value;
+                _canEdit = null;
+                _canCreate = null;
                 // Clears the editor so an order from the previous patient is not left open.
                 treatmentEditControl1.Treatment = null;
                 // A null patient or a missing view right disables the whole control and empties
@@ -82,8 +84,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
         private bool? _canEdit;
         /// <summary>
-        /// The right is checked once on first read and cached for the life of the control. A later
-        /// Patient change does not re-check it.
+        /// The right is checked once on first read and cached. A change of Patient clears the cache
+        /// so it is re-checked.
         /// </summary>
         protected bool CanEdit
         {

@@ -55,6 +55,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             set
             {
                 _patient = value;
+                _canEdit = null;
+                _canCreate = null;
                 treatmentEditControl1.Treatment = null;
 
                 // With no patient or no VIEW right, the list is emptied and the whole control is
@@ -74,7 +76,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
         bool? _canEdit;
         /// <summary>
-        /// The result is cached on first read. A later change of Patient does not re-evaluate it.
+        /// The result is cached on first read. A change of Patient clears the cache so it is re-evaluated.
         /// </summary>
         protected bool CanEdit
         {
