@@ -220,8 +220,15 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
           }
 
          Treatment.ShowAlertMinutes = chkAlertTime.Checked? Treatment.ShowAlertMinutes : null;
-         // int.Parse throws when the box is empty or not a whole number.
-         Treatment.ShowAlertMinutes = chkAlertTime.Checked? int.Parse(txtAlertMinutes.Text) : null;
+         // An empty box or text that is not a whole number cancels the save with a warning.
+         int alertMinutes = 0;
+         if(chkAlertTime.Checked && !int.TryParse(txtAlertMinutes.Text, out alertMinutes)){
+             message = "Please, enter the reminder minutes as a whole number.";
+             MessageBoxOK.ShowMessageBox("Warning", message, ParentForm, MessageBoxIcon.Warning);
+             cancel = true;
+             return;
+         }
+         Treatment.ShowAlertMinutes = chkAlertTime.Checked? (int?)alertMinutes : null;
 
           #region Site Rotation
 

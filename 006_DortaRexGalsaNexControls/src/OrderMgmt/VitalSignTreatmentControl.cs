@@ -199,9 +199,16 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
             Treatment.ShowAlertMinutes = !chkAlertTime.Checked ? null : Treatment.ShowAlertMinutes;
 
-            // This assignment decides the saved value. int.Parse throws on empty or non-numeric
-            // text, so the box must hold a whole number whenever the checkbox is checked.
-            Treatment.ShowAlertMinutes = !chkAlertTime.Checked ? (int?) null : int.Parse(txtAlertMinutes.Text);
+            // This assignment decides the saved value. An empty box or text that is not a whole
+            // number cancels the save with a warning.
+            int alertMinutes = 0;
+            if (chkAlertTime.Checked && !int.TryParse(txtAlertMinutes.Text, out alertMinutes))
+            {
+                Forms.MessageBoxOK.ShowMessageBox("Warning", "Please, enter the reminder minutes as a whole number.", ParentForm, MessageBoxIcon.Warning);
+                cancel = true;
+                return;
+            }
+            Treatment.ShowAlertMinutes = !chkAlertTime.Checked ? (int?) null : alertMinutes;
 
             // A pattern left from earlier is cleared when body location is not recorded, so it is
             // not saved with the order.
