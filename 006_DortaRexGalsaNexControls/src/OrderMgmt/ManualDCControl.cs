@@ -50,6 +50,9 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
         public Treatment Treatment {
             get { return _treatment; }
             set {
+                if (_treatment != null) {
+                    _treatment.PropertyChanged -= new PropertyChangedEventHandler(_treatment_PropertyChanged);
+                }
                 _treatment = value;
                 if (_treatment != null) {
                     // Remove handler to prevent multiple calls
@@ -111,9 +114,9 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
         /// <param name="cancel">Cancel the whole process if 'cancel' is set to true</param>
         private void CheckForExistingTreatments(ref DateTime manualEndDate, out bool cancel) {
             cancel = false;
-            // History is searched from one day after the chosen end date up to five days from now,
-            // so administrations within that first day are not counted.
-            TreatmentResultList resultList = _treatment.GetHistory(manualEndDate.AddDays(1), DateTime.Now.AddDays(5));
+            // History is searched from the chosen end date up to five days from now,
+            // so every administration after that date is counted.
+            TreatmentResultList resultList = _treatment.GetHistory(manualEndDate, DateTime.Now.AddDays(5));
             // MinValue is only a seed and is used only when the list is non-empty.
             DateTime lastAdministered = DateTime.MinValue;
             foreach (var result in resultList) {
@@ -122,8 +125,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
             if (resultList.Count > 0) {
                     // Treatment has been administered past the provided manual DC date
                 DateTime newDate = new DateTime(lastAdministered.Year, lastAdministered.Month, lastAdministered.Day, lastAdministered.Hour, 0, 0).AddHours(1);
-                String message = String.Format("Order has been administered {0} times since {1}, most recently at {2} on {3}.\r\n\r\nSet Manual End Date to {3} {4} instead?",
-                    resultList.Count, manualEndDate.ToShortDateString(), lastAdministered.ToShortTimeString(), newDate.ToShortDateString(), newDate.ToShortTimeString());
+                String message = String.Format("Order has been administered {0} times since {1}, most recently at {2} on {5}.\r\n\r\nSet Manual End Date to {3} {4} instead?",
+                    resultList.Count, manualEndDate.ToShortDateString(), lastAdministered.ToShortTimeString(), newDate.ToShortDateString(), newDate.ToShortTimeString(), lastAdministered.ToShortDateString());
                 var result = MessageBoxOKCancel.ShowMessageBox("Confirm Manual DC Date", message, this.ParentForm, DialogResult.Yes, DialogResult.No, DialogResult.Cancel, MessageBoxIcon.Question, 0);
                 if (result == DialogResult.Yes) {
                     manualEndDate = newDate;
@@ -148,7 +151,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
                 return true;
             }
             DateTime manualEndDate = dateTimePicker1.Value;
-            TreatmentResultList resultList = _treatment.GetHistory(manualEndDate.AddDays(1), DateTime.Now.AddDays(5));
+            TreatmentResultList resultList = _treatment.GetHistory(manualEndDate, DateTime.Now.AddDays(5));
             DateTime lastAdministered = DateTime.MinValue;
             foreach (var result in resultList) {
                 lastAdministered = (lastAdministered < result.AdministeredTime) ? result.AdministeredTime : lastAdministered;
@@ -159,8 +162,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
             // Treatment has been administered past the provided manual DC date
             DateTime newDate = new DateTime(lastAdministered.Year, lastAdministered.Month, lastAdministered.Day, lastAdministered.Hour, 0, 0);
             newDate = newDate.AddHours(1);
-            String message = String.Format("Order has been administered {0} times since {1}, most recently at {2} on {3}.\r\n\r\nSet Manual End Date to {3} {4} instead?", 
-                resultList.Count, manualEndDate.ToShortDateString(), lastAdministered.ToShortTimeString(), newDate.ToShortDateString(), newDate.ToShortTimeString());
+            String message = String.Format("Order has been administered {0} times since {1}, most recently at {2} on {5}.\r\n\r\nSet Manual End Date to {3} {4} instead?", 
+                resultList.Count, manualEndDate.ToShortDateString(), lastAdministered.ToShortTimeString(), newDate.ToShortDateString(), newDate.ToShortTimeString(), lastAdministered.ToShortDateString());
 
             // Yes applies the rounded date and accepts. No keeps the chosen date but reports it as
             // incorrect. Cancel restores the saved override, or today when there is none. Setting
