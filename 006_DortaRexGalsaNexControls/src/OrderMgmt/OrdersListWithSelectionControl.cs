@@ -119,6 +119,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         {
             this._treatments = treats;
             this._currentTreat = currentTreat;
+            this._selectedTreatments.Clear();
             this.DisplayOrders();
         }
 
