@@ -69,11 +69,13 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 			{
 				Treatment.LoadSelfAdministerSuspendInfo(Treatment.SelfAdminister);
 
-				var supendMedicationDialog = new Controls.Forms.SupendMedicationDialog();
-				supendMedicationDialog.SetValues(SuspendMedControl.SuspendMode.Simple, Treatment, Treatment.SelfAdministerSuspendInfo);
-				if (supendMedicationDialog.ShowDialog(this.ParentForm) != DialogResult.OK)
+				using (var supendMedicationDialog = new Controls.Forms.SupendMedicationDialog())
 				{
-					saved = false;
+					supendMedicationDialog.SetValues(SuspendMedControl.SuspendMode.Simple, Treatment, Treatment.SelfAdministerSuspendInfo);
+					if (supendMedicationDialog.ShowDialog(this.ParentForm) != DialogResult.OK)
+					{
+						saved = false;
+					}
 				}
 			}
 
@@ -132,6 +134,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 				if (this.BaseTreatment != null)
 				{
 					this.Enabled = true;
+					_prevSelfAdministerValue = Treatment.SelfAdminister;
 
 					// Data-changed events are off while the binding source and dates are loaded.
 					// They are turned back on before the remaining controls are set up.
@@ -251,9 +254,15 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
 			Treatment.ShowAlertMinutes = (chkAlertTime.Checked ? Treatment.ShowAlertMinutes : (int?)null);
 
-			// int.Parse throws FormatException if the alert box holds non-numeric or empty text
-			// while the box is checked.
-			Treatment.ShowAlertMinutes = (chkAlertTime.Checked ? (int?)int.Parse(txtAlertMinutes.Text) : (int?)null);
+			// Non-numeric or empty text in the alert box cancels the save with a warning.
+			int alertMinutes = 0;
+			if (chkAlertTime.Checked && !int.TryParse(txtAlertMinutes.Text, out alertMinutes))
+			{
+				MessageBoxOK.ShowMessageBox("Warning", "Please, enter the reminder minutes as a whole number.", ParentForm, MessageBoxIcon.Warning);
+				cancel = true;
+				return;
+			}
+			Treatment.ShowAlertMinutes = (chkAlertTime.Checked ? (int?)alertMinutes : (int?)null);
 
 			// A rotation pattern is only kept when body location is recorded.
 			if (!Treatment.RecordBodyLocation)
@@ -358,13 +367,15 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
 		private void picSiteLocation_Click(object sender, EventArgs e)
 		{
-			var dlg = new SiteRotationDlg();
-			dlg.SelectedSitesLocation = BodyLocationHelper.ParseSitesLocation(Treatment.SiteRotationPattern);
-			if (dlg.ShowDialog(this.ParentForm) == DialogResult.OK)
+			using (var dlg = new SiteRotationDlg())
 			{
-				Treatment.SiteRotationPattern = BodyLocationHelper.ConvertSitesLocation(dlg.SelectedSitesLocation);
-                ttMain.SetToolTip(picSiteLocation, BodyLocationHelper.GetTooltipFor(Treatment.SiteRotationPattern));
-            }
+				dlg.SelectedSitesLocation = BodyLocationHelper.ParseSitesLocation(Treatment.SiteRotationPattern);
+				if (dlg.ShowDialog(this.ParentForm) == DialogResult.OK)
+				{
+					Treatment.SiteRotationPattern = BodyLocationHelper.ConvertSitesLocation(dlg.SelectedSitesLocation);
+	                ttMain.SetToolTip(picSiteLocation, BodyLocationHelper.GetTooltipFor(Treatment.SiteRotationPattern));
+	            }
+			}
 		}
 
 		private void chkRecordBodyLocation_CheckedChanged(object sender, EventArgs e)
