@@ -117,23 +117,25 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
         private DialogResult ShowPhysicianDlg()
         {
-            var dlg = new Controls.Forms.PhysicianDialog();
-            var dlgResult = _isNew ? dlg.ShowDlg(this.ParentForm, ctlPhysician.Text) : dlg.ShowDlg(this.ParentForm, _info);
-            if (dlgResult == DialogResult.OK)
+            using (var dlg = new Controls.Forms.PhysicianDialog())
             {
-                // With no earlier selection, or any change to name, phone or fax, this reloads
-                // suggestions and re-selects by the dialog's Id. Otherwise only _info is replaced.
-                if (_info == null || _info.FirstName != dlg.Info.FirstName || _info.LastName != dlg.Info.LastName || _info.PhoneNumber != dlg.Info.PhoneNumber || _info.FaxNumber != dlg.Info.FaxNumber)
+                var dlgResult = _isNew ? dlg.ShowDlg(this.ParentForm, ctlPhysician.Text) : dlg.ShowDlg(this.ParentForm, _info);
+                if (dlgResult == DialogResult.OK)
                 {
-                    ctlPhysician.ResetSuggestions();
-                    ctlPhysician.ItemId = dlg.Info.Id;
+                    // With no earlier selection, or any change to name, phone or fax, this reloads
+                    // suggestions and re-selects by the dialog's Id. Otherwise only _info is replaced.
+                    if (_info == null || _info.FirstName != dlg.Info.FirstName || _info.LastName != dlg.Info.LastName || _info.PhoneNumber != dlg.Info.PhoneNumber || _info.FaxNumber != dlg.Info.FaxNumber)
+                    {
+                        ctlPhysician.ResetSuggestions();
+                        ctlPhysician.ItemId = dlg.Info.Id;
+                    }
+                    else
+                    {
+                        _info = dlg.Info;
+                    }
                 }
-                else
-                {
-                    _info = dlg.Info;
-                }
+                return dlgResult;
             }
-            return dlgResult;
         }
 
         private void picUser_MouseLeave(object sender, EventArgs e)
