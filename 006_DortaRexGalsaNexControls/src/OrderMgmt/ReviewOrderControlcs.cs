@@ -208,6 +208,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
                         if (showButtons != null)
                         {
+                            pnlNoReview.Visible = false;
                             pnlButtons.Visible = !showButtons.Value;
                             pnlReviewed.Visible = showButtons.Value;
                         }
@@ -333,7 +334,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // flag is set.
             return SelectedALC == null 
                 || (SelectedALC.ReviewScope & TreatmentReview.ReviewScope.CreatedByCurrentUser) == 0 
-                || !_treatment.IsCreatedByCurrentUser();
+                || (_treatment != null && !_treatment.IsCreatedByCurrentUser());
         }
 
         /// <summary>
