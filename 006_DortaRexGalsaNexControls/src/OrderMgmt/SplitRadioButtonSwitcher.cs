@@ -41,6 +41,10 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
         /// </summary>
         void button_ToggleStateChanged(object sender, Telerik.WinControls.UI.StateChangedEventArgs args) {
             var btn = (RadToggleButton)sender;
+            if (!_inToggleProc && btn.ToggleState == ToggleState.Off) {
+                btn.ToggleState = ToggleState.On;
+                return;
+            }
             if (!_inToggleProc) {
                 try {
                     _inToggleProc = true;
@@ -57,7 +61,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
             // Raised for every state change, nested ones included, so subscribers can receive the
             // same Guid several times for one click. The selected button's Tag must hold a Guid by
             // then; UpdateStateInner sets it on every shown button.
-            if (OnSplitChanged != null && SelectedButton != null) OnSplitChanged((Guid)SelectedButton.Tag);
+            if (OnSplitChanged != null && SelectedButton != null && SelectedButton.Tag is Guid) OnSplitChanged((Guid)SelectedButton.Tag);
         }
 
         public string CaptionTemplate {
