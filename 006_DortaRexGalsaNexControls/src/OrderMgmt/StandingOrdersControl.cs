@@ -339,9 +339,14 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             var dlg = new AddInfoOrdersDialog(current);
             dlg.ShowDialog();
             // Any result but OK leaves all orders untouched.
-            if (dlg.DialogResult != DialogResult.OK) return;
+            if (dlg.DialogResult != DialogResult.OK)
+            {
+                dlg.Dispose();
+                return;
+            }
 
             var list = dlg.ResultList;
+            dlg.Dispose();
             // Date only, so new orders start at midnight today.
             var now = DateTime.Today;
 
