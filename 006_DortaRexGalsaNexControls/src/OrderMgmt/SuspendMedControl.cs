@@ -230,7 +230,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 if (!_isInitialized)
                 {
                     
-                    if(_suspendMode == SuspendMode.BatchAllowEdit || _suspendMode == SuspendMode.SimpleAllowEdit  )
+                    if(_suspendMode == SuspendMode.BatchAllowEdit || _suspendMode == SuspendMode.SimpleAllowEdit || _suspendMode == SuspendMode.PatientAllowEdit )
                     {
                         dtStartPeriod.Value = _suspendInfo.StartDateTime;
                         dtEndPeriod.Value = _suspendInfo.EndDateTime;
@@ -468,7 +468,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 {
                     // Rejects the start if a completed dose of the matching treatment is scheduled
                     // at or after it. The first match is enough.
-                    if (item.TreatmentGUID == treatment && item.ScheduledDateTime >= startDateTime && item.Completed == true)
+                    if ((optAllPatientMeds.IsChecked || item.TreatmentGUID == treatment) && item.ScheduledDateTime >= startDateTime && item.Completed == true)
                     {
                         itemWithAdmin = item;
                         break;
