@@ -332,9 +332,9 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         private Guid? GetPreviousTaskGuid()
         {
             int index = -1;
-            for (int i = 0; i < taskListGridView.RowCount; i++)
+            for (int i = 0; i < taskListGridView.ChildRows.Count; i++)
             {
-                if (taskListGridView.Rows[i].IsCurrent)
+                if (taskListGridView.ChildRows[i].IsCurrent)
                 {
                     index = i;
                     break;
@@ -345,7 +345,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             TaskInfo task = null;
             if (index >= 0)
             {
-                task = (TaskInfo)taskListGridView.Rows[index].DataBoundItem;
+                task = (TaskInfo)taskListGridView.ChildRows[index].DataBoundItem;
             }
 
             return task?.TaskGuid;
