@@ -84,8 +84,13 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
                 if (_defaultPickType != value) {
                     _defaultPickType = value;
                     if (_blankControl != null) {
+                        var oldBlank = _blankControl;
                         _blankControl = CreateBlankControl(_defaultPickType);
+                        if (_currentCtl == oldBlank) {
+                            _currentCtl = _blankControl;
+                        }
                         DisplayControl(_blankControl);
+                        oldBlank.Dispose();
                     }
                 }
             }
@@ -1273,7 +1278,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
             base.Dispose(disposing);
             // _currentCtl is also one of the cached editors. The IsDisposed check keeps that
             // editor from being disposed twice.
-            foreach (var treatControl in new Control[] { _currentCtl, _medTreatmentControl, _vitalSignControl, _physicalTreatControl, _behaviourTreatControl, _blankControl }) {
+            foreach (var treatControl in new Control[] { _currentCtl, _medTreatmentControl, _vitalSignControl, _physicalTreatControl, _behaviourTreatControl, _adlTreatControl, _labTreatmentControl, _blankControl }) {
                 if (treatControl is PatientTreatmentBase) {
                     ((PatientTreatmentBase)treatControl).TreatmentSaved -= OnTreatmentSave;
                     ((PatientTreatmentBase)treatControl).TreatmentReviewChanged -= OnTreatmentReviewChanged;
@@ -1291,6 +1296,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
             _vitalSignControl = null;
             _physicalTreatControl = null;
             _behaviourTreatControl = null;
+            _adlTreatControl = null;
+            _labTreatmentControl = null;
             _blankControl = null;
             _treatment = null;
         }
