@@ -19,7 +19,13 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         public TreatmentSchedulesContainer()
         {
             InitializeComponent();
+            Disposed += delegate { labelFont.Dispose(); };
         }
+
+        /// <summary>
+        /// Font shared by all schedule labels.
+        /// </summary>
+        private readonly Font labelFont = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular);
 
         #region Load Schedules
 
@@ -54,7 +60,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                         // per schedule.
                         label.AutoSize = true;
                         label.Margin = new Padding(0, 2, 0, 4);
-                        label.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular);
+                        label.Font = labelFont;
 
                         flpnlContainer.Controls.Add(label);
                     }
