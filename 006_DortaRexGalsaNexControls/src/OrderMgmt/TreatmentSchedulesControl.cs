@@ -384,7 +384,15 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 // Removing with a new delegate works because delegates compare equal on target and
                 // method.
                 this.addTreatmentSchedule.Click -= new EventHandler(this.addTreatmentSchedule_Click);
-                this.addTreatmentSchedule.Click += new EventHandler(this.addLimitedTreatmentSchedule_Click);
+                this.addTreatmentSchedule.Click -= new EventHandler(this.addLimitedTreatmentSchedule_Click);
+                if (value)
+                {
+                    this.addTreatmentSchedule.Click += new EventHandler(this.addLimitedTreatmentSchedule_Click);
+                }
+                else
+                {
+                    this.addTreatmentSchedule.Click += new EventHandler(this.addTreatmentSchedule_Click);
+                }
             }
         }
 
@@ -489,6 +497,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 TreatmentScheduleControl[] arr
                    = new TreatmentScheduleControl[ctlCount];
                 scheduleBox.Controls.CopyTo(arr, 0);
+                Array.Reverse(arr);
                 return new List<TreatmentScheduleControl>(arr);
             }
 
