@@ -217,9 +217,10 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
                 {
                     // The lookup runs off the UI thread. Invoke brings the combo assignment back
                     // onto the UI thread.
+                    var woundId = this.WoundId;
                     this.AsyncExecuteLongOperation(() =>
                     {
-                        var lastAssessment = GetLastWoundAssessmentCommand.GetForWound(this.WoundId);
+                        var lastAssessment = GetLastWoundAssessmentCommand.GetForWound(woundId);
                         this.Invoke(new Action(() => WoundStatus = lastAssessment != null ? lastAssessment.WoundStatus : WoundStatus.New));
                     });
                 }
@@ -469,7 +470,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             try
             {
 
-                var attachFileDialog = new OpenFileDialog();
+                using (var attachFileDialog = new OpenFileDialog())
+                {
                 attachFileDialog.Filter = @"Supported files (jpg, jpeg, gif, tiff, png, pdf, txt)|*.jpg;*.jpeg;*.gif;*.tiff;*.tif;*.png;*.pdf;*.txt|Image Files (jpg, jpeg, gif, tiff, png)|*.jpg;*.jpeg;*.gif;*.tiff;*.tif;*.png|Plaint text (txt)|*.txt|Portable document format (pdf)|*.pdf|All Files (*.*)|*.*";
                 attachFileDialog.FilterIndex = 0;
 
@@ -480,7 +482,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
                 var refType = DocumentReferenceType.WoundAssessment;
 
                 var info = new FileInfo(attachFileDialog.FileName);
-                var dlg = new WoundAttachmentInfoDialog(info.Name, refType);
+                using (var dlg = new WoundAttachmentInfoDialog(info.Name, refType))
+                {
 
                 // Select document info 
                 if (dlg.ShowDialog(this.ParentForm) != DialogResult.OK)
@@ -509,6 +512,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
                 newAttach.DocumentType = dlg.DocumentType;
 
                 return newAttach;
+                }
+                }
             }
             catch (Exception ex)
             {
