@@ -134,7 +134,11 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
         private void LoadWoundAssessments(Guid? woundId = null)
         {
             if (woundId == null)
+            {
                 grdAssessments.DataBindings.Clear();
+                _assessments = null;
+                grdAssessments.DataSource = null;
+            }
 
             else
             {
@@ -279,7 +283,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
 
         private void GrdAssessments_CellClick(object sender, GridViewCellEventArgs e)
         {
-            if (grdAssessments.Columns[e.ColumnIndex] is GridViewImageColumn)
+            if (e.ColumnIndex >= 0 && grdAssessments.Columns[e.ColumnIndex] is GridViewImageColumn)
             {
                 if (e.Value is Guid id && _assessmentAttachmentMap.ContainsKey(id))
                 {
