@@ -91,22 +91,24 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
         {
             this.ExecuteLongOperation(() =>
             {
-                var dialog = new AddWoundObservationDialog(
+                using (var dialog = new AddWoundObservationDialog(
                     _patient.PatientGUID,
                     _patient.PatientFullName,
                     _patientWound.Id,
-                    WoundDescription);
-                if (dialog.ShowDialog(this.ParentForm) == DialogResult.OK)
+                    WoundDescription))
                 {
-                    // The observation is filed under the wound id the dialog returns.
-                    var newItem = PatientWoundObservation.Create(dialog.WoundId);
-                    newItem.Code = dialog.ObservationCode;
-                    // Entered time is the moment of saving; observed time is what the user picked.
-                    newItem.EnteredDateTime = DateTime.Now;
-                    newItem.ObservedDateTime = dialog.ObservedTime;
-                    newItem.Notes = dialog.Notes;
-                    newItem.Save();
-                    LoadWoundObservations();
+                    if (dialog.ShowDialog(this.ParentForm) == DialogResult.OK)
+                    {
+                        // The observation is filed under the wound id the dialog returns.
+                        var newItem = PatientWoundObservation.Create(dialog.WoundId);
+                        newItem.Code = dialog.ObservationCode;
+                        // Entered time is the moment of saving; observed time is what the user picked.
+                        newItem.EnteredDateTime = DateTime.Now;
+                        newItem.ObservedDateTime = dialog.ObservedTime;
+                        newItem.Notes = dialog.Notes;
+                        newItem.Save();
+                        LoadWoundObservations();
+                    }
                 }
             });
         }
