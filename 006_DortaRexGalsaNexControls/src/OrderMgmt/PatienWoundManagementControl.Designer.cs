@@ -150,9 +150,6 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             gridViewTextBoxColumn4,
             gridViewTextBoxColumn5,
             gridViewImageColumn1});
-         sortDescriptor1.PropertyName = "colCollected";
-         this.grdWound.MasterTemplate.SortDescriptors.AddRange(new Telerik.WinControls.Data.SortDescriptor[] {
-            sortDescriptor1});
          this.grdWound.MasterTemplate.ViewDefinition = tableViewDefinition1;
          this.grdWound.Name = "grdWound";
          this.grdWound.ShowGroupPanel = false;
