@@ -121,8 +121,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             sortDescriptor1.PropertyName = "colTitle";
             sortDescriptor2.PropertyName = "colCollected";
             this.grdOrders.MasterTemplate.SortDescriptors.AddRange(new Telerik.WinControls.Data.SortDescriptor[] {
-            sortDescriptor1,
-            sortDescriptor2});
+            sortDescriptor1});
             this.grdOrders.MasterTemplate.ViewDefinition = tableViewDefinition1;
             this.grdOrders.Name = "grdOrders";
             this.grdOrders.ShowGroupPanel = false;
