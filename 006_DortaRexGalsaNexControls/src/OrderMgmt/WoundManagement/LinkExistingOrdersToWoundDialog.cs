@@ -73,7 +73,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
         private void btnSave_Click(object sender, EventArgs e)
         {
             // Where is deferred, so Any and the id projection each re-scan the list.
-            _selected = _treatForWoundList.Where(x => x.IsSelected);
+            _selected = (_treatForWoundList ?? Enumerable.Empty<TreatmentInfoForWound>()).Where(x => x.IsSelected);
 
             // With nothing ticked, no link command runs and the dialog stays open.
             if (!_selected.Any())
