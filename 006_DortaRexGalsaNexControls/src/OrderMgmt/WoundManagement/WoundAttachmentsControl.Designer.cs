@@ -104,7 +104,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             gridViewDateTimeColumn1,
             gridViewTextBoxColumn4,
             gridViewTextBoxColumn5});
-            sortDescriptor1.PropertyName = "colCollected";
+            sortDescriptor1.PropertyName = "colCreated";
             this.grdAttachment.MasterTemplate.SortDescriptors.AddRange(new Telerik.WinControls.Data.SortDescriptor[] {
             sortDescriptor1});
             this.grdAttachment.MasterTemplate.ViewDefinition = tableViewDefinition1;
