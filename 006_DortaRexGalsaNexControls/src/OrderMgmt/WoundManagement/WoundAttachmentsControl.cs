@@ -177,7 +177,10 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             WoundAttachmentInfoDialog form = new WoundAttachmentInfoDialog(fileInfo.Name, Patient.PatientFullName, _wound.Type.Description(), _wound.FullLocation, refType);
             // Cancelling the info dialog returns before the file is read, so nothing is saved.
             if (form.ShowDialog(ParentForm) != DialogResult.OK)
+            {
+                form.Dispose();
                 return;
+            }
 
             byte[] fileData;
             MimeType mimeType = MimeTypeHelper.GetDocumentTypeByExtention(fileInfo.Extension);
@@ -198,6 +201,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt.WoundManagement
             attachment.FileName = fileInfo.Name;
             attachment.MimeType = MimeTypeHelper.ToMimeString(mimeType);
             attachment.DocumentType = form.DocumentType;
+            form.Dispose();
             attachment.ApplyEdit();
             attachment.Save();
         }
