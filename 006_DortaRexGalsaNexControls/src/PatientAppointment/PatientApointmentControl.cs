@@ -89,6 +89,8 @@ namespace DortaRex.GalsaNex.Controls.PatientAppointment
 
         private bool _allowEditingTask;
 
+        private bool _isInViewMode;
+
         private readonly BindingList<PatientTask> _tasksToShow = new BindingList<PatientTask>();
 
         //tasks which were added
@@ -251,6 +253,7 @@ namespace DortaRex.GalsaNex.Controls.PatientAppointment
                 }
                 grdTasks.DataSource = _tasksToShow;
 
+                _isInViewMode = false;
                 SwitchPanels(false);
             }
         }
@@ -270,7 +273,7 @@ namespace DortaRex.GalsaNex.Controls.PatientAppointment
                          edtLocation.Text != _appointmentInfo.Location ||
                          edtDetails.Text != _appointmentInfo.Details ||
                          edtPreparationInstructions.Text != _appointmentInfo.PreparationInstructions ||
-                         dtScheduledDate.Value != _appointmentInfo.ScheduledDateTime.Date ||
+                         dtScheduledDate.Value.Date != _appointmentInfo.ScheduledDateTime.Date ||
                          dtScheduledTime.Value.TimeOfDay != _appointmentInfo.ScheduledDateTime.TimeOfDay ||
                          (int)cbDuration.SelectedValue != _appointmentInfo.DurationMinutes ||
                          IsTasksChanged));
@@ -307,7 +310,7 @@ namespace DortaRex.GalsaNex.Controls.PatientAppointment
             if (!showAddingTask)
             {
                 // Resets the task controls after a view-only session has disabled them.
-                SetTaskControlState(_allowEditingTask);
+                SetTaskControlState(_allowEditingTask && !_isInViewMode);
             }
 
             FireChangeEvent();
@@ -615,10 +618,10 @@ namespace DortaRex.GalsaNex.Controls.PatientAppointment
             _taskInEdit = task;
             edtTaskName.Text = task?.Name ?? "";
             edtTaskDetails.Text = task?.Description ?? "";
-            // A new task starts at the appointment's own date and time. This needs
-            // _appointmentInfo to be set, or it throws.
-            dtTaskScheduledDate.Value = task?.ScheduledDateTime.Date ?? _appointmentInfo.ScheduledDateTime.Date;
-            dtTaskScheduledTime.Value = task?.ScheduledDateTime ?? _appointmentInfo.ScheduledDateTime;
+            // A new task starts at the appointment's own date and time. Without an appointment
+            // it starts at the date and time shown in the appointment pickers.
+            dtTaskScheduledDate.Value = task?.ScheduledDateTime.Date ?? _appointmentInfo?.ScheduledDateTime.Date ?? dtScheduledDate.Value.Date;
+            dtTaskScheduledTime.Value = task?.ScheduledDateTime ?? _appointmentInfo?.ScheduledDateTime ?? dtScheduledTime.Value;
             cbTaskReminder.SelectedValue = task?.ReminderMinutes ?? DEFAULT_TASK_REMINDER;
         }
 
@@ -723,6 +726,7 @@ namespace DortaRex.GalsaNex.Controls.PatientAppointment
         /// </summary>
         public void SetInViewMode()
         {
+            _isInViewMode = true;
             SetAppointmentControlState(false);
             SetTaskControlState(false);
         }
