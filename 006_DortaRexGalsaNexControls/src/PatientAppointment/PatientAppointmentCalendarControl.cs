@@ -267,10 +267,10 @@ namespace DortaRex.GalsaNex.Controls.PatientAppointment
             // EndDate is the last visible day at midnight, so one day is added to include that
             // day's appointments; the dialog receives the original end again. For a week of Mon
             // 00:00 to Sun 00:00 the filter runs to Mon 00:00, and an appointment exactly at that
-            // midnight is also included.
+            // midnight is excluded.
             var end = Scheduler.ActiveView.EndDate.AddDays(1);
             new PatientAppointmentPrintPreviewDialog(_events.Select(x => x.Appointment)
-                .Where(x => x.ScheduledDateTime >= start && x.ScheduledDateTime <= end)
+                .Where(x => x.ScheduledDateTime >= start && x.ScheduledDateTime < end)
                 .OrderBy(x => x.ScheduledDateTime)
                 .ToList(), start, end.AddDays(-1)).ShowDialog();
         }
@@ -359,10 +359,9 @@ namespace DortaRex.GalsaNex.Controls.PatientAppointment
             {
                 schNavigator.SchedulerNavigatorElement.SearchGrid.Columns.Add("Resident");
                 columns.Move(9, 0);
+                // This move runs only when the Resident column is first added.
+                columns.Move(3, 2);
             }
-            // This move runs on every binding pass, not only when the Resident column is first
-            // added.
-            columns.Move(3, 2);
             if (schNavigator.SchedulerNavigatorElement.SearchGrid.Rows.Count > 0)
             {
                 // The search grid rows only expose the library's AppointmentWrapper, so its
