@@ -282,7 +282,9 @@ namespace DortaRex.GalsaNex.Controls
                         tmp = tmp.Save();
                     }
                 }
-                ReloadData();
+                var data = PatientBowelHealthList.Get(_patientId, _startDate, _endDate, SelectedFilter);
+                lstRecords.DataSource = data;
+                btnPrint.Enabled = data.Count > 0;
 
                 // Reselects the saved entry by Id in the reloaded rows.
                 foreach (var row in lstRecords.Rows)
@@ -341,7 +343,8 @@ namespace DortaRex.GalsaNex.Controls
             base.SetOfflineState(offline);
             // Add stays governed by rights alone, whatever the offline state.
             btnAddBowelActivity.Enabled = _securityCheck;
-            btnViewInsertBowelActivity.Enabled = lstRecords.RowCount > 0 && !_offline;
+            btnViewInsertBowelActivity.Enabled = false;
+            gridList_SelectionChanged(this, EventArgs.Empty);
         }
     }
 }
