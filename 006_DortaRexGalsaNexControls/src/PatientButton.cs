@@ -323,6 +323,7 @@ namespace DortaRex.GalsaNex.Controls
                     gp.AddArc(r.Left - 1, r.Bottom - radi, radi, radi, 90, 90);
                     gp.CloseFigure();
                     e.Graphics.SetClip(gp);
+                    gp.Dispose();
 
 
                     e.Graphics.DrawImage(this.pnlPicture.BackgroundImage, r);
@@ -346,6 +347,8 @@ namespace DortaRex.GalsaNex.Controls
                             Rectangle imgFlagRec = new Rectangle(imgFlagBackgroundRec.Left + (imgFlagBackgroundRec.Width - flag.Width) / 2, imgFlagBackgroundRec.Top + (imgFlagBackgroundRec.Height - flag.Height) / 2,
                                 flag.Width, flag.Height);
                             e.Graphics.DrawImage(flag, imgFlagRec);
+                            flag.Dispose();
+                            flagBackground.Dispose();
 
                             lblToolTip.Location = imgFlagBackgroundRec.Location;
                             lblToolTip.Size = imgFlagBackgroundRec.Size;
@@ -372,11 +375,11 @@ namespace DortaRex.GalsaNex.Controls
                         Rectangle imgPinRec = new Rectangle(r.Location.X - 8, r.Location.Y - 10, 20, 22);
                         if (_patientInfo.IsPreSelectionAvailToCurrentUser)
                         {                  
-                            e.Graphics.DrawImage(DortaRex.GalsaNex.Controls.Properties.Resources.pin_icon2,imgPinRec);
+                            using (Image pin = DortaRex.GalsaNex.Controls.Properties.Resources.pin_icon2) e.Graphics.DrawImage(pin, imgPinRec);
                         }
                         else
                         {                     
-                            e.Graphics.DrawImage(DortaRex.GalsaNex.Controls.Properties.Resources.pin_icon_gray,imgPinRec);
+                            using (Image pin = DortaRex.GalsaNex.Controls.Properties.Resources.pin_icon_gray) e.Graphics.DrawImage(pin, imgPinRec);
                         }
                     }
                 }
