@@ -208,8 +208,8 @@ namespace DortaRex.GalsaNex.Controls
 
             foreach (ListViewItem item in lvPatients.Items)
             {
-                var p = (PatientInfo)item.Tag;
-                if (p.PatientGUID != patient.PatientGUID)
+                var p = item.Tag as PatientInfo;
+                if (p == null || p.PatientGUID != patient.PatientGUID)
                 {
                     continue;
                 }
@@ -349,8 +349,8 @@ namespace DortaRex.GalsaNex.Controls
             {
                 foreach (var obj in lvPatients.Items)
                 {
-                    var pi = (PatientInfo)((ListViewItem)obj).Tag;
-                    if (pi.PatientGUID == patient.GUID)
+                    var pi = ((ListViewItem)obj).Tag as PatientInfo;
+                    if (pi != null && pi.PatientGUID == patient.GUID)
                     {
                         return;
                     }
