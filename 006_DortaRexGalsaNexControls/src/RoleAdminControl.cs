@@ -494,6 +494,10 @@ public partial class RoleAdminControl : UserControl
                 SelectRoleInList(_editedRole);
             }
         }
+        catch (Exception ex)
+        {
+            Forms.ExceptionDialog.DisplayException(ex, ParentForm);
+        }
         finally
         {
             Cursor = Cursors.Default;
