@@ -121,9 +121,10 @@ namespace DortaRex.GalsaNex.Controls.Simple.Classes {
       var lookBack = startDateEntry ? _treatment.StartDateTime.Value.AddMonths(-3) : newDate;
       var lookahead = startDateEntry ? newDate : System.DateTime.Now.AddDays(5);
 
-      // Both bounds are passed at midnight, and the lower one is the day after lookBack. An end
-      // moved to day D at 14:30 searches from D+1 00:00.
-      var resultList = _treatment.GetHistory(lookBack.Date.AddDays(1), lookahead.Date);
+      // Both bounds are passed at midnight. For a start change the lower one is the day after
+      // lookBack; for an end change it is lookBack's own day, so an end moved to day D at 14:30
+      // searches from D 00:00.
+      var resultList = _treatment.GetHistory(startDateEntry ? lookBack.Date.AddDays(1) : lookBack.Date, lookahead.Date);
       // Sentinels are read only when at least one result exists.
       var earliestResult = new DateTime(2999, 1, 1);
       var latestResult = new DateTime(1900, 1, 1);
@@ -132,7 +133,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.Classes {
         earliestResult = earliestResult > result.AdministeredTime ? result.AdministeredTime : earliestResult;
       }
 
-      if (resultList.Count > 0) {
+      if (resultList.Count > 0 && (startDateEntry || latestResult > newDate)) {
         DateTime newDateTime;
         string messageFormat;
         DateTime boundaryCheck;
