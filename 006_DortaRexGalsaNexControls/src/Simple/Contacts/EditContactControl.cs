@@ -203,7 +203,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
             switch (_dialogMode)
             {
                 case ContactDialogMode.AddPersonalContact:
-                    Init(_dialogMode, _patientId.Value);
+                    Init(_dialogMode, _patientId.Value, _primaryContactInfo);
                     break;
                 case ContactDialogMode.AddCompany:
                     InitNewCompany(_dialogMode, _patientId, _originalName);
