@@ -305,9 +305,10 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
             // Clicks on group headers or empty space are ignored, so only a row click commits.
             if (!(this.lvItems.FocusedElement is DetailListViewVisualItem)) { return; }
 
-            // The flag is set before closing so that the following selection change commits the
-            // clicked row.
+            // The row is already selected on mouse down, so the clicked row is committed here
+            // before closing.
             _needClosePopup = true;
+            SetSelectedState(this.lvItems.SelectedItem?.Value as State);
             PopupEditorElement.ClosePopup();
 
         }
@@ -395,6 +396,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
             this.lvItems.EnableSorting = true;
             this.lvItems.EnableColumnSort = true;
             this.lvItems.EnableCustomGrouping = true;
+            this.lvItems.EnableFiltering = true;
             this.lvItems.UseCompatibleTextRendering = true;
             this.lvItems.HeaderHeight = 24f;
             this.lvItems.AllowEdit = false;
