@@ -29,20 +29,23 @@ namespace DortaRex.GalsaNex.Controls.Simple
         /// </summary>
         protected override void SetDataBoundItem(bool dataBinding, object value)
         {
+            if (this.DataBoundItem is System.ComponentModel.INotifyPropertyChanged)
+                (this.DataBoundItem as System.ComponentModel.INotifyPropertyChanged).PropertyChanged -= ItemPropertyChanged;
             base.SetDataBoundItem(dataBinding, value);
             if (value is System.ComponentModel.INotifyPropertyChanged)
                 (value as System.ComponentModel.INotifyPropertyChanged).PropertyChanged += ItemPropertyChanged;
         }
 
         /// <summary>
-        /// Copies the bound item's Selected value, not a Checked value. DataBoundItem must be a
-        /// RadListDataItem here, because any other type makes the cast null and the access throw.
+        /// Copies the bound item's Checked value when it is a bool.
         /// </summary>
         private void ItemPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             if (e.PropertyName == "Checked")
             {
-                this.Checked = (DataBoundItem as RadListDataItem).Selected;
+                object checkedValue = sender?.GetType().GetProperty("Checked")?.GetValue(sender, null);
+                if (checkedValue is bool)
+                    this.Checked = (bool)checkedValue;
             }
         }
     }
