@@ -71,8 +71,8 @@ namespace DortaRex.GalsaNex.Controls.Simple
         // To handle Hide Zero Value and Hide Trailing Zeros
         protected override void UpdateEditText()
         {
-            // An empty box stays empty and is never reformatted.
-            if (this.Controls[TEXTBOX_CONTROL_INDEX].Text == string.Empty)
+            // An empty box stays empty while the value is zero.
+            if (this.Controls[TEXTBOX_CONTROL_INDEX].Text == string.Empty && this.Value == 0)
                 return;
             if (HideZeroValue && this.Value == 0)
             {
@@ -92,9 +92,11 @@ namespace DortaRex.GalsaNex.Controls.Simple
             if (HideTrailingZeros)
             {
                 string currentValue = this.Controls[TEXTBOX_CONTROL_INDEX].Text;
-                // For example, "2.50" becomes "2.5". Whole values returned earlier, so a separator
-                // is never left trailing.
-                this.Controls[TEXTBOX_CONTROL_INDEX].Text = currentValue.TrimEnd(new char[] { '0' });
+                // For example, "2.50" becomes "2.5" and "2.00" becomes "2". Text without a
+                // decimal separator is left as is.
+                string decimalSeparator = System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
+                if (currentValue.Contains(decimalSeparator))
+                    this.Controls[TEXTBOX_CONTROL_INDEX].Text = currentValue.TrimEnd(new char[] { '0' }).TrimEnd(decimalSeparator.ToCharArray());
             }
         }
         // Mono's UpDownBase leaves ChangingText set when the box writes the text it already shows (no TextChanged to clear
