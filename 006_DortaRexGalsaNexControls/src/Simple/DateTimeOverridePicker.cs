@@ -283,7 +283,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
 
 		private void DateTimeOverridePickerValidating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			if (_enableValidate)
+			if (_enableValidate && _objectWrapper != null)
 				CheckOverrideDate();
 		}
 
