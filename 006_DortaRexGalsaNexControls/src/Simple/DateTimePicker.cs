@@ -69,7 +69,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
 						TimeOfDayValue;
 					// The date plus the selected entry's time. With nothing selected, only the
 					// date part is used.
-					return dtpDate.Value + timeValue.TimeOfDay.TimeOfDay;
+					return dtpDate.Value.Date + timeValue.TimeOfDay.TimeOfDay;
 				}
 
 				return dtpDate.Value;
