@@ -14,8 +14,6 @@ namespace DortaRex.GalsaNex.Controls.Simple
         {
             // Out-of-range values are pulled back to the nearest bound. Setting Value raises this
             // handler again, which then finds the value in range.
-            base.OnValueChanged(e);
-
             if (Value > MaxDate)
             {
                 Value = MaxDate;
@@ -25,7 +23,10 @@ namespace DortaRex.GalsaNex.Controls.Simple
             if (Value < MinDate)
             {
                 Value = MinDate;
+                return;
             }
+
+            base.OnValueChanged(e);
         }
     }
 }
