@@ -245,16 +245,18 @@ namespace DortaRex.GalsaNex.Controls.Simple
             var witness = _witness;
             if (witness == null)
             {
-                var login = new AccessLoginDialog(true, true);
-                if (login.ShowDialog() == DialogResult.OK)
+                using (var login = new AccessLoginDialog(true, true))
                 {
-                    witness = login.LoggedInUser;
-                    _medDisposition.SetWitness(witness);
-                }
-                else
-                {
-                    MessageBoxOK.ShowObjectCannotBeSaved(dest.BrokenRulesCollection, "$(Med Disposition)", this.ParentForm);
-                    return false;
+                    if (login.ShowDialog() == DialogResult.OK)
+                    {
+                        witness = login.LoggedInUser;
+                        _medDisposition.SetWitness(witness);
+                    }
+                    else
+                    {
+                        MessageBoxOK.ShowObjectCannotBeSaved(dest.BrokenRulesCollection, "$(Med Disposition)", this.ParentForm);
+                        return false;
+                    }
                 }
             }
 
