@@ -117,6 +117,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
 
                         graphics.FillEllipse(Brushes.Red, r);
                         graphics.DrawString(text, font, Brushes.White, p);
+                        font.Dispose();
                     }
                 }
                 // This may run on the worker thread, so the image and tooltip are set on the UI
@@ -132,7 +133,12 @@ namespace DortaRex.GalsaNex.Controls.Simple
         {
             try
             {
+                var oldImage = btnDocs.Image;
                 btnDocs.Image = newImage;
+                if (oldImage != null && oldImage != newImage)
+                {
+                    oldImage.Dispose();
+                }
                 // With no documents the tooltip is cleared.
                 ttMain.SetToolTip(btnDocs, docCount > 0 ? docCount + " Documents Attached" : string.Empty);
             }
