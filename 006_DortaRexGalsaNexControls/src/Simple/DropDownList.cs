@@ -55,9 +55,9 @@ namespace DortaRex.GalsaNex.Controls.Simple
         {
             foreach (RadMenuItem rm in btnMenu.Items)
             {
-                // Matches by reference or by equal hash codes; Equals is not called. A value with
+                // Matches by reference or by Equals. A value with
                 // no match leaves the current selection unchanged.
-                if (rm.Tag == newValue || (rm.Tag != null && newValue != null && rm.Tag.GetHashCode() == newValue.GetHashCode()))
+                if (rm.Tag == newValue || (rm.Tag != null && newValue != null && rm.Tag.Equals(newValue)))
                 {
                     SetSelected(rm);
                     break;
