@@ -105,8 +105,8 @@ namespace DortaRex.GalsaNex.Controls.Simple
         {
             get
             {
-                // DrugClassesInfo must be assigned before this is read.
-                return this.GetClasses(this._drugClass.BitMask);
+                // Before DrugClassesInfo is assigned, no classes are selected.
+                return this.GetClasses(this._drugClass != null ? this._drugClass.BitMask : (long?)null);
             }
         }
 
@@ -180,6 +180,9 @@ namespace DortaRex.GalsaNex.Controls.Simple
         /// </summary>
         void popup_ItemsSelected(MultiSelectPopup sender, ref bool cancel)
         {
+            // Before DrugClassesInfo is assigned, the choice is kept on an empty DrugClass.
+            if (this._drugClass == null)
+                this._drugClass = new DrugClass();
             if (sender.SelectedKeys.Length == 0)
             {
                 // An empty selection stores 0, not null, so the field then shows "(none)".
