@@ -25,6 +25,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.FuncRoles
       private bool _showGroups;
       private bool _showSelection;
       private string _preferencesKey;
+      private int _selectionVersion;
       private const string FILTERS_KEY = "Filters";
       public event EventHandler<FuncRoleSelectedItemsEventArgs> SelectedItemsChanged;
       public event CancelEventHandler ContextMenuOpening;
@@ -371,6 +372,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.FuncRoles
 
       private void FilterSelection(IEnumerable<IFuncRoleSelector> selectedItems)
       {
+         var version = ++_selectionVersion;
          // ToList gives a mutable list that the background step extends with role and team
          // members. The duplicates this creates collapse in ToSet.
          var selectedUsers = selectedItems
@@ -393,6 +395,11 @@ namespace DortaRex.GalsaNex.Controls.Simple.FuncRoles
                // lvSelection is changed inside Invoke so the work runs on the control's thread.
                Invoke(new Action(() =>
                {
+                  if (version != _selectionVersion)
+                  {
+                     return;
+                  }
+
                   var selection = selectedUsers.ToSet();
 
                   try
