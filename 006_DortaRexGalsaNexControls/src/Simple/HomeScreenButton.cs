@@ -27,8 +27,9 @@ namespace DortaRex.GalsaNex.Controls.Simple {
       ControlsCommon.SetDoubleBuffered(this);
       // The parent's MouseMove fires only while the pointer is outside this control. Both parent
       // handlers therefore reset the tile to Default.
-      this.Parent.MouseEnter += new EventHandler(this.Parent_MouseEnter);
-      this.Parent.MouseMove += new MouseEventHandler(this.Parent_MouseMove);
+      _subscribedParent = this.Parent;
+      _subscribedParent.MouseEnter += new EventHandler(this.Parent_MouseEnter);
+      _subscribedParent.MouseMove += new MouseEventHandler(this.Parent_MouseMove);
       this.BackgroundImage = GetOrCreateImage(ButtonViewState.Default);
       this.BackColor = Color.White;
     }
@@ -64,6 +65,12 @@ namespace DortaRex.GalsaNex.Controls.Simple {
     private void HomeScreenButton_MouseDown(object sender, MouseEventArgs e) {
       this.SwitchTo(ButtonViewState.MouseDown);
     }
+    protected override void OnMouseUp(MouseEventArgs e) {
+      base.OnMouseUp(e);
+      if (!this.IsDisposed) {
+        this.SwitchTo(this.CurrentState);
+      }
+    }
     private void HomeScreenButton_MouseEnter(object sender, EventArgs e) {
       this.SwitchTo(ButtonViewState.Hover);
     }
@@ -77,6 +84,7 @@ namespace DortaRex.GalsaNex.Controls.Simple {
     private enum ButtonViewState { Default, Hover, MouseDown };
 
     private Image _baseImage;
+    private Control _subscribedParent;
     private Color _baseColor = Color.Black;
     private Color _highlightColor = Color.Gray;
     private int _borderWidth = 1;
@@ -182,6 +190,10 @@ namespace DortaRex.GalsaNex.Controls.Simple {
     }
 
     private void ResetImages() {
+      this.BackgroundImage = null;
+      foreach (Image img in _cachedImages.Values) {
+        img.Dispose();
+      }
       _cachedImages.Clear();
       this.Invalidate();
     }
@@ -342,6 +354,11 @@ namespace DortaRex.GalsaNex.Controls.Simple {
     protected override void Dispose(bool disposing) {
       if (disposing && (this.components != null)) {
         this.components.Dispose();
+      }
+      // The parent subscribed to at load, which the tile may have left already.
+      if (disposing && _subscribedParent != null) {
+        _subscribedParent.MouseEnter -= new EventHandler(this.Parent_MouseEnter);
+        _subscribedParent.MouseMove -= new MouseEventHandler(this.Parent_MouseMove);
       }
       base.Dispose(disposing);
     }
