@@ -41,12 +41,22 @@ namespace DortaRex.GalsaNex.Controls.Simple
         {
             // Each frame is copied into a standalone Bitmap, so the decoded image can be disposed
             // here without breaking the pages.
+            var oldPages = _pages;
             using (Image tiffImage = Image.FromStream(stream))
             {
                 _pages = GetTiffFrames(tiffImage);
             }
             
+            txtPageNo.Value = 1;
             ShowCurrentPage(true);
+
+            if (oldPages != null)
+            {
+                foreach (var oldPage in oldPages)
+                {
+                    oldPage.Dispose();
+                }
+            }
         }
 
         void ShowCurrentPage(bool zoomToFit = false)
@@ -118,6 +128,11 @@ namespace DortaRex.GalsaNex.Controls.Simple
 
         void ZoomImage(int step)
         {
+            if (picImage.BackgroundImage == null)
+            {
+                return;
+            }
+
             // Clamped, so repeated clicks at either end leave the zoom unchanged.
             _currentZoomIndex = Math.Max(0, Math.Min(_currentZoomIndex + step, _zoomLevels.Length-1));
             var zoomLevel = _zoomLevels[_currentZoomIndex];
