@@ -140,6 +140,7 @@ namespace DortaRex.GalsaNex.Controls.Simple {
             // listed item is picked. Every keystroke raises SelectedIndexChanged.
             if (cboEntry.Visible && cboEntry.SelectedItem == null) {
                 _manualItem.Text = cboEntry.Text;
+                _selItem = _manualItem;
                 if (this.SelectedIndexChanged != null) {
                     this.SelectedIndexChanged(this, new System.EventArgs());
                 }
@@ -164,13 +165,14 @@ namespace DortaRex.GalsaNex.Controls.Simple {
         public DataInfo SelectedIntervention {
             get {
                 // This never returns null. With nothing selected it returns the "<None>" item.
-                return (DataInfo)cboList.SelectedItem ?? _emptyItem;
+                return _selItem ?? (DataInfo)cboList.SelectedItem ?? _emptyItem;
             }
             set {
                 int index = GetItemInList(cboList, value);
                 // A value found in the list, or one with empty Text, selects list mode. An index
                 // of -1 clears the selection. Any other value is shown as free text in cboEntry.
                 if (index >=0 || value != null && value.Text == string.Empty) {
+                    _selItem = null;
                     cboList.SelectedIndex = index;
                     cboList.BringToFront();
 
@@ -224,14 +226,16 @@ namespace DortaRex.GalsaNex.Controls.Simple {
                     this.cboEntry.Visible = false;
                 }
 
-                // The +1 skips the custom entry that FillList puts at cboList index 0 when manual
+                // The offset skips the custom entry that FillList puts at cboList index 0 when manual
                 // entry is allowed.
-                this.cboList.SelectedIndex = this.cboEntry.SelectedIndex + 1;
+                _selItem = null;
+                this.cboList.SelectedIndex = this.cboEntry.SelectedIndex + (this.cboList.Items.Contains(this._manualItem) ? 1 : 0);
                 // When the index changes, setting cboList.SelectedIndex re-enters this handler for
                 // cboList, and that call raises the event.
                 return;
             }
             else if (cbo == this.cboList) {
+                _selItem = null;
                 if (this.cboList.SelectedItem is DataInfo) {
                     DataInfo info = (DataInfo)this.cboList.SelectedItem;
                     // If the prompt is cancelled, the item's existing MedicationName is left
