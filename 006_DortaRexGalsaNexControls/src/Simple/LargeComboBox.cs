@@ -14,8 +14,17 @@ namespace DortaRex.GalsaNex.Controls.Simple {
         public LargeComboBox() {
             InitializeComponent();
             // Height 40 gives two rows of standard text.
+            this.DrawMode = DrawMode.OwnerDrawFixed;
             this.Height = 40;
             this.ItemHeight = 40;
+        }
+        protected override void OnDrawItem(DrawItemEventArgs e) {
+            e.DrawBackground();
+            if (e.Index >= 0 && e.Index < Items.Count) {
+                TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), e.Font, e.Bounds, e.ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+            }
+            e.DrawFocusRectangle();
+            base.OnDrawItem(e);
         }
         protected override void SetClientSizeCore(int x, int y) {
             base.SetClientSizeCore(x, y);
