@@ -91,6 +91,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
                 cb.Dock = DockStyle.Top;
                 i++;
             }
+            for (int j = newCount; j < controlCount; j++) { this.tlpBase.Controls.Remove(_controlList[j]); _controlList[j].Dispose(); }
             if (controlCount > newCount) _controlList.RemoveRange(newCount, (controlCount - newCount));
             this.tlpBase.RowStyles.Add(new RowStyle(SizeType.Percent, 100f));
             this.tlpBase.Height = newCount * 25;
