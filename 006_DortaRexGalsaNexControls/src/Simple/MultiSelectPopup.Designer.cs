@@ -53,6 +53,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
             set
             {
                 this._allItems = value;
+                this.lstValues.DataSource = null;
                 this.lstValues.Items.Clear();
                 this.lstValues.DataSource = this._allItems;
                 this.lstValues.DisplayMember = "DisplayTitle";
