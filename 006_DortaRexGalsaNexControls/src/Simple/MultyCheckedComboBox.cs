@@ -60,6 +60,13 @@ namespace DortaRex.GalsaNex.Controls.Simple
             InitializeComponent();
             CreateListView();
             CreateMenuItem();
+            UpdateTextState();
+            // The TextBox's own menu offers Paste, which would change the text without updating
+            // _positions, so a menu whose Paste goes through PasteText takes its place.
+            textBox.ContextMenu = new ContextMenu(new MenuItem[] {
+                new MenuItem("&Copy", (s, e) => textBox.Copy()),
+                new MenuItem("&Paste", (s, e) => PasteText()),
+                new MenuItem("Select &All", (s, e) => textBox.SelectAll()) });
         }
 
         #endregion
@@ -177,6 +184,10 @@ namespace DortaRex.GalsaNex.Controls.Simple
         /// </summary>
         protected void listView_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
+            if (_doingBinding)
+            {
+                return;
+            }
             UpdateTextState();
             UpdateSelectionState();
         }
@@ -360,6 +371,14 @@ namespace DortaRex.GalsaNex.Controls.Simple
                 e.SuppressKeyPress = true;
                 e.Handled = true;
             }
+            else if((e.Control && e.KeyCode == Keys.V) || (e.Shift && e.KeyCode == Keys.Insert))
+            {
+                // The TextBox's own paste would change the text without updating _positions, so
+                // PasteText types the text in instead.
+                PasteText();
+                e.SuppressKeyPress = true;
+                e.Handled = true;
+            }
         }
 
         private void textBox_KeyPress(object sender, KeyPressEventArgs e)
@@ -371,6 +390,9 @@ namespace DortaRex.GalsaNex.Controls.Simple
                 {
                     return;
                 }
+
+                // A selection is collapsed first, so the character is inserted at its start.
+                textBox.SelectionLength = 0;
 
                 int currentPosition = textBox.SelectionStart;
                 int currentElementIndex = FindIndexOfCurrentElement(currentPosition);
@@ -439,6 +461,27 @@ namespace DortaRex.GalsaNex.Controls.Simple
             }
         }
 
+        /// <summary>
+        /// Types the clipboard's text in one character at a time, as textBox_KeyPress takes a key,
+        /// so the records shift in step. Line breaks and other control characters are left out.
+        /// </summary>
+        private void PasteText()
+        {
+            foreach (char c in Clipboard.GetText())
+            {
+                KeyPressEventArgs args = new KeyPressEventArgs(c);
+                textBox_KeyPress(textBox, args);
+                if (!args.Handled && !Char.IsControl(c))
+                {
+                    // A key not handled is inserted by the TextBox itself, so here it is inserted
+                    // at the caret.
+                    int position = textBox.SelectionStart;
+                    textBox.Text = textBox.Text.Insert(position, c.ToString());
+                    textBox.SelectionStart = position + 1;
+                }
+            }
+        }
+
         private void textBox_MouseDown(object sender, MouseEventArgs e)
         {
             int charIndex = textBox.GetCharIndexFromPosition(e.Location);
@@ -477,7 +520,6 @@ namespace DortaRex.GalsaNex.Controls.Simple
         private void CreateMenuItem()
         {
             _menuItem = new RadMenuItem();
-            this.dropDownButton.Items.Add(_menuItem);
             
             _menuItem.AutoSize = false;
             Padding p = new Padding(0);
@@ -577,6 +619,10 @@ namespace DortaRex.GalsaNex.Controls.Simple
         /// </summary>
         private void UpdateSelectionState()
         {           
+            if (_selectedValues == null)
+            {
+                _selectedValues = new List<Object>();
+            }
             _selectedValues.Clear();
 
             foreach (ListViewItem item in _listView.Items)
@@ -617,6 +663,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
                 // The list is cleared before the checks below, so missing members or an empty
                 // source leave it empty.
                 _listView.Items.Clear();
+                UpdateTextState();
 
                 if (string.IsNullOrEmpty(DisplayMember) || string.IsNullOrEmpty(DataMember))
                 {
