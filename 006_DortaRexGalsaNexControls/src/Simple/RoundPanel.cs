@@ -44,22 +44,25 @@ namespace DortaRex.GalsaNex.Controls.Simple
             // Clearing to the parent's colour makes the cut-off corners blend with the parent.
             g.Clear(Parent.BackColor);
 
-            SolidBrush b = new SolidBrush(BackColor);
-
-            // The fill is inset 1 px on each side. Example: a 100×40 panel fills (1,1,98,38).
-            FillRoundedRectangle(g, b, new RectangleF(1, 1, Width - 2, Height - 2), _radius);
+            using (SolidBrush b = new SolidBrush(BackColor))
+            {
+                // The fill is inset 1 px on each side. Example: a 100×40 panel fills (1,1,98,38).
+                FillRoundedRectangle(g, b, new RectangleF(1, 1, Width - 2, Height - 2), _radius);
+            }
         }
 
         public void FillRoundedRectangle(Graphics gr, Brush brush, RectangleF rectangle, float radius)
         {
-            var path = GenerateRoundedRectangle(gr, rectangle, radius);
-            // The caller's smoothing mode is restored after filling, so the Graphics state is left
-            // as it was.
-            SmoothingMode oldSmoothingMode = gr.SmoothingMode;
-            gr.SmoothingMode = SmoothingMode.AntiAlias;
+            using (var path = GenerateRoundedRectangle(gr, rectangle, radius))
+            {
+                // The caller's smoothing mode is restored after filling, so the Graphics state is left
+                // as it was.
+                SmoothingMode oldSmoothingMode = gr.SmoothingMode;
+                gr.SmoothingMode = SmoothingMode.AntiAlias;
 
-            gr.FillPath(brush, path);
-            gr.SmoothingMode = oldSmoothingMode;
+                gr.FillPath(brush, path);
+                gr.SmoothingMode = oldSmoothingMode;
+            }
         }
 
         private GraphicsPath GenerateRoundedRectangle(Graphics gr, RectangleF rectangle, float radius)
@@ -79,7 +82,10 @@ namespace DortaRex.GalsaNex.Controls.Simple
                 // A radius of at least half the shorter side gives a capsule. Example: 98×38 with
                 // radius 19 or more becomes a capsule.
                 if (radius >= (Math.Min(rectangle.Width, rectangle.Height)) / 2.0)
+                {
+                    path.Dispose();
                     return GenerateCapsule(gr, rectangle);
+                }
                 else
                 {
                     diameter = radius * 2.0F;
