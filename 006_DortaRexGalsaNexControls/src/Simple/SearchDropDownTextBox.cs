@@ -78,6 +78,8 @@ namespace DortaRex.GalsaNex.Controls.Simple
 
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
+
             pnlDropDown.MinimumSize = new Size(lstItems.Width, 0);
             pnlDropDown.Width = lstItems.Width;
             // InitializeComponent sets Size before the constructor assigns _popup, so OnResize
@@ -321,6 +323,10 @@ namespace DortaRex.GalsaNex.Controls.Simple
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                _popup?.Dispose();
             }
             base.Dispose(disposing);
         }
