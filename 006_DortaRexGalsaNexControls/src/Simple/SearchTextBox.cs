@@ -64,10 +64,12 @@ namespace DortaRex.GalsaNex.Controls.Simple
             _timer.Stop();
             // Raises only if the trimmed text differs, ignoring case, from the last term raised.
             // For example, going from "asp" to "ASP " raises nothing.
-            if (!_currSearchString?.Equals(Text,StringComparison.InvariantCultureIgnoreCase)??true) {
-                BeginInvoke(new MethodInvoker(RaiseTextChangedEvent));
-				_currSearchString = Text;
-			}
+            BeginInvoke(new MethodInvoker(() => {
+                if (!_currSearchString?.Equals(Text,StringComparison.InvariantCultureIgnoreCase)??true) {
+                    _currSearchString = Text;
+                    RaiseTextChangedEvent();
+                }
+            }));
         }
 
         public void RaiseTextChangedEvent() {
