@@ -173,6 +173,8 @@ namespace DortaRex.GalsaNex.Controls.Simple
 
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
+
             txtEntry.Width = Width;
             pnlDropDown.MinimumSize = new Size(Width, 0);
             pnlDropDown.Width = Width;
@@ -227,7 +229,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
                 {
                     if (pair.Value == selectedStr)
                     {
-                        ItemId = pair.Key;
+                        _selectedId = pair.Key;
                         Text = pair.Value;
 
                         if (ItemSelected != null)
@@ -246,6 +248,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
             {
                 // With no list selection, the text typed in the drop-down becomes the entry text
                 // and is reported as a new item.
+                ItemId = null;
                 Text = txtEntryForDrop.Text;
 
                 if (NewItemEntered != null)
@@ -547,6 +550,11 @@ namespace DortaRex.GalsaNex.Controls.Simple
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (_popup != null))
+            {
+                _popup.Dispose();
+                _popup = null;
             }
             base.Dispose(disposing);
         }
