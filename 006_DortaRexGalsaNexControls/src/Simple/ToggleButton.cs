@@ -64,7 +64,14 @@ namespace DortaRex.GalsaNex.Controls.Simple {
             this.btnBase.Image = isChecked ? GalsaNex.Controls.Properties.Resources.smallCheck : null;
             // A new Font is built from the current one, keeping its family and size and switching
             // only between bold and regular.
-            btnBase.Font = new System.Drawing.Font(btnBase.Font, isChecked ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular);
+            // Only a change of style replaces it: .NET keeps a font equal to the current one
+            // unassigned, and the current one would be disposed while still shown.
+            System.Drawing.FontStyle style = isChecked ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular;
+            if (btnBase.Font.Style != style) {
+                System.Drawing.Font oldFont = btnBase.Font;
+                btnBase.Font = new System.Drawing.Font(oldFont, style);
+                oldFont.Dispose();
+            }
         }
 
         private void btnBase_ToggleStateChanging(object sender, StateChangingEventArgs args) {
