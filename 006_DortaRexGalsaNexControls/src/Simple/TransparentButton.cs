@@ -25,6 +25,7 @@ namespace DortaRex.GalsaNex.Controls.Simple {
     private bool _shadeBackground = true;
     private bool _mouseCurrentlyOver = false;
     private string _bubbleText;
+    private Control _subscribedParent;
     private System.Collections.Generic.Dictionary<ButtonViewState, Image> _cachedImages = new System.Collections.Generic.Dictionary<ButtonViewState, Image>();
 
     protected override void OnForeColorChanged(EventArgs e) {
@@ -45,6 +46,11 @@ namespace DortaRex.GalsaNex.Controls.Simple {
     /// control, so it returns the button to Default.
     /// </summary>
     protected override void OnParentChanged(EventArgs e) {
+      if (_subscribedParent != null) {
+        _subscribedParent.MouseEnter -= new EventHandler(this.Parent_MouseEnter);
+        _subscribedParent.MouseMove -= new MouseEventHandler(this.Parent_MouseMove);
+      }
+      _subscribedParent = this.Parent;
       if (this.Parent != null) {
         this.Parent.MouseEnter += new EventHandler(this.Parent_MouseEnter);
         this.Parent.MouseMove += new MouseEventHandler(this.Parent_MouseMove);
@@ -54,6 +60,7 @@ namespace DortaRex.GalsaNex.Controls.Simple {
       base.OnParentChanged(e);
     }
     private void Parent_MouseMove(object sender, MouseEventArgs e) {
+      _mouseCurrentlyOver = false;
       this.SwitchTo(ButtonViewState.Default);
     }
     private void Parent_MouseEnter(object sender, EventArgs e) {
@@ -62,10 +69,16 @@ namespace DortaRex.GalsaNex.Controls.Simple {
     private void HomeScreenButton_MouseDown(object sender, MouseEventArgs e) {
       this.SwitchTo(ButtonViewState.MouseDown);
     }
+    protected override void OnMouseUp(MouseEventArgs e) {
+      base.OnMouseUp(e);
+      this.SwitchTo(this.ClientRectangle.Contains(e.Location) ? ButtonViewState.Hover : ButtonViewState.Default);
+    }
     private void HomeScreenButton_MouseEnter(object sender, EventArgs e) {
+      _mouseCurrentlyOver = true;
       this.SwitchTo(ButtonViewState.Hover);
     }
     private void HomeScreenButton_MouseLeave(object sender, EventArgs e) {
+      _mouseCurrentlyOver = false;
       this.SwitchTo(ButtonViewState.Default);
     }
 
@@ -113,6 +126,10 @@ namespace DortaRex.GalsaNex.Controls.Simple {
     /// the images it needs.
     /// </summary>
     private void ResetImages() {
+      base.BackgroundImage = null;
+      foreach (Image image in _cachedImages.Values) {
+        image.Dispose();
+      }
       _cachedImages.Clear();
       this.Invalidate();
     }
@@ -233,6 +250,12 @@ namespace DortaRex.GalsaNex.Controls.Simple {
     protected override void Dispose(bool disposing) {
       if (disposing && (this.components != null)) {
         this.components.Dispose();
+      }
+      if (disposing) {
+        foreach (Image image in _cachedImages.Values) {
+          image.Dispose();
+        }
+        _cachedImages.Clear();
       }
       base.Dispose(disposing);
     }
