@@ -71,7 +71,7 @@ namespace DortaRex.GalsaNex.Controls.Simple {
           String oldItem = this.Text;
           RadMenuItem item = (RadMenuItem)sender;
           this.Select(item.Text);
-          this.MenuClicked(sender, new ChangedItemEventArgs(oldItem, item.Text));
+          this.MenuClicked?.Invoke(sender, new ChangedItemEventArgs(oldItem, item.Text));
         } finally {
           Cursor = Cursors.Default;
         }
