@@ -106,11 +106,17 @@ namespace DortaRex.GalsaNex.Controls.Simple
                         // Hiding the box forces it checked; showing it again leaves the current
                         // state alone.
                         chkbxRecord.Checked = _hideCheckBox || chkbxRecord.Checked;
+                        if (VitalsToObject != null && ChartingToObject == null)
+                        {
+                            VitalsToObject.RecordData = chkbxRecord.Checked;
+                        }
                     }
                     finally
                     {
                         _updating = false;
                     }
+
+                    RefreshView(false);
                 }
             }
         }
@@ -214,6 +220,19 @@ namespace DortaRex.GalsaNex.Controls.Simple
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                if (_vitalsToObject != null)
+                {
+                    _vitalsToObject.PropertyChanged -= OnPropertyChanged;
+                }
+
+                if (_chartingToObject != null)
+                {
+                    _chartingToObject.PropertyChanged -= OnPropertyChanged;
+                }
+            }
+
             if (disposing && components != null)
             {
                 components.Dispose();
