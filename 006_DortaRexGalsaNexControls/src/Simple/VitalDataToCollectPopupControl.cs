@@ -138,7 +138,7 @@ namespace DortaRex.GalsaNex.Controls.Simple {
         // Each list offers "(none)" plus every code not taken by another box, and the box's own
         // text stays offered. For example, codes [BP, Pulse, Temp] with {0: BP, 1: Pulse} give box
         // 1 the list (none), Pulse, Temp.
-        cb.Items.AddRange(_vitalSigns.Except(_selectedVitalSigns.Values.Where(v => !String.Equals(v, currText, StringComparison.InvariantCultureIgnoreCase))).ToArray());
+        cb.Items.AddRange(_vitalSigns.Except(_selectedVitalSigns.Values.Where(v => !String.Equals(v, currText, StringComparison.InvariantCultureIgnoreCase)), StringComparer.InvariantCultureIgnoreCase).ToArray());
         cb.Text = currText;
       } finally {
         cb.ResumeLayout(false);
@@ -212,7 +212,7 @@ namespace DortaRex.GalsaNex.Controls.Simple {
             } else if (index2 > index + 1) {
               cb2.Enabled = _canEdit && lastCb.Enabled && !String.IsNullOrEmpty(GetTreatmentData(index2 - 1));
             }
-            lastCb = cb;
+            lastCb = cb2;
           }
         }
 
