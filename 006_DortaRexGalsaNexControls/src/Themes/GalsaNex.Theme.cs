@@ -41,6 +41,7 @@ namespace DortaRex.GalsaNex.Controls.Themes
 		{
 			Telerik.WinControls.ThemeResolutionService.ClearTheme("TeltaLor_Theme");
 			ThemeResolutionService.LoadPackageFile(fileName);
+			_alreadyLoaded = true;
 		}
 
 		public static void UseAsDefault()
