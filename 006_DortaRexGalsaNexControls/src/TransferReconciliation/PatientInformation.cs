@@ -125,7 +125,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 						? FindMatchPatient(_patients, _fromPatient) 
 						: new List<BasePatientInfo> { _toPatient };
                 lblPatientCaption.Text = @"New Resident:";
-	            lblDateOfBirthCaption.Visible = lblDateOfBirth.Visible = lblRoomCaption.Visible = lblRoom.Visible = matchedPatients != null && matchedPatients.Count > 0;
+	            lblDateOfBirthCaption.Visible = lblDateOfBirth.Visible = matchedPatients != null && matchedPatients.Count > 0;
 
 	            // Detach the handler while the data source and preselection change, so rebinding
 	            // doesn't raise OnPatientSelected for each intermediate value. The explicit call
