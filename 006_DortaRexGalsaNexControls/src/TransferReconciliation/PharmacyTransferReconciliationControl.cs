@@ -65,6 +65,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 
 		private Font _fontForCompletedResident;
 		private Font _fontForResident;
+		private Font _boldCellFont;
 
 		private int _trackSelectionIndexForCurrent = -1;
 		private int _trackSelectionIndexForNew = -1;
@@ -940,7 +941,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 					else
 					{
 						_currentOrders[index] = new TransferTreatmentWrapper(_pharmacyTransfer.Id);
-						fromTransferTreatment = _newOrders[index];
+						fromTransferTreatment = _currentOrders[index];
 					}
 
 					_patients.TransferTreatments.Remove(transferTreatment);
@@ -1362,7 +1363,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 			if (data.IsReconciled == false)
 			{
 				e.CellElement.ForeColor = Color.CornflowerBlue;
-				e.CellElement.Font = new Font(e.CellElement.Font, FontStyle.Bold);
+				e.CellElement.Font = _boldCellFont ?? (_boldCellFont = new Font(e.CellElement.Font, FontStyle.Bold));
 			}
 
 			if (e.Column.Name == "Flags" && data.IsStub == false)
@@ -1436,7 +1437,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 			if (e.Cell != null && e.Cell.ColumnInfo.Name == "MatchState")
 			{
 				e.Graphics.FillRectangle(Brushes.CornflowerBlue, e.Cell.Location.X + 1, e.Cell.Location.Y,
-					e.Cell.Location.X + 2, e.Cell.Location.Y + e.Cell.Size.Height);
+					1, e.Cell.Size.Height);
 			}
 		}
 
@@ -2204,6 +2205,11 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 			if (disposing && components != null)
 			{
 				components.Dispose();
+			}
+
+			if (disposing)
+			{
+				_boldCellFont?.Dispose();
 			}
 
 			base.Dispose(disposing);
