@@ -28,6 +28,8 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
         private bool _reviewEnabled = false;
 
         private bool _approveMatchedOrders = false;
+
+        private Font _boldFont;
         #endregion
 
         #region Public delegates
@@ -101,6 +103,8 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
             // This is read after the first BindDataToView, so the initial empty view is built with
             // review disabled.
             _reviewEnabled = EnvironmentInfo.CurrentFacility?.ReviewEnabled ?? false;
+
+            Disposed += (s, e) => _boldFont?.Dispose();
         }
         #endregion
 
@@ -537,8 +541,12 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
             // Make the first column font bold
             if (e.RowIndex > -1 && e.ColumnIndex == 0)
             {
-                // A new Font object is created each time this cell is formatted.
-                e.CellElement.Font = new Font(e.CellElement.Font, FontStyle.Bold);
+                // The bold Font object is created once and reused for every formatting pass.
+                if (_boldFont == null)
+                {
+                    _boldFont = new Font(e.CellElement.Font, FontStyle.Bold);
+                }
+                e.CellElement.Font = _boldFont;
             }
         }
         #endregion
