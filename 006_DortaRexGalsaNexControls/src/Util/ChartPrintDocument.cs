@@ -48,6 +48,10 @@ namespace DortaRex.GalsaNex.Controls.Util
             int footerY = e.MarginBounds.Bottom - (e.MarginBounds.Height / 20);
             PrintUtils.PrintFooter(e.Graphics, 1, footerY, e.MarginBounds, footerFont);
 
+            titleFont.Dispose();
+            subTitleFont.Dispose();
+            footerFont.Dispose();
+
             // The chart always prints on a single page.
             e.HasMorePages = false;
         }
