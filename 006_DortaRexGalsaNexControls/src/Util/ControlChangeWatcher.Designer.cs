@@ -20,9 +20,10 @@ namespace DortaRex.GalsaNex.Controls.Util
 		{
 			_lblChangeWatcher.Visible = DesignMode;
 			Size = _lblChangeWatcher.Size;
-			if (!DesignMode && Parent != null)
+			if (!_initialized && !DesignMode && Parent != null)
 			{
 				InitEvents();
+				_initialized = true;
 			}
 		}
 
@@ -73,6 +74,7 @@ namespace DortaRex.GalsaNex.Controls.Util
 			if (!_initialized && Parent != null)
 			{
 				InitEvents();
+				_initialized = true;
 			}
 		}
 
