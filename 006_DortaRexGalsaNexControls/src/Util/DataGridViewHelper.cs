@@ -195,6 +195,9 @@ namespace DortaRex.GalsaNex.Controls.Util
             //handle rows
             foreach (DataGridViewRow row in dataGrid.Rows)
             {
+                if (row.IsNewRow)
+                    continue;
+
                 var currentRow = colIndexes.Select(x =>
                 {
                     var result = "";
@@ -224,10 +227,10 @@ namespace DortaRex.GalsaNex.Controls.Util
 
         private static string EscapeDelimeterIfNeeded(string input)
         {
-            // Only fields that contain the delimiter or a line break are quoted.
-            if (input.Contains(_delimiter) || input.Contains('\n') || input.Contains('\r'))
+            // Only fields that contain the delimiter, a quote or a line break are quoted.
+            if (input.Contains(_delimiter) || input.Contains('\n') || input.Contains('\r') || input.Contains('"'))
             {
-                return "\"" + input + "\"";
+                return "\"" + input.Replace("\"", "\"\"") + "\"";
             }
 
             return input;
