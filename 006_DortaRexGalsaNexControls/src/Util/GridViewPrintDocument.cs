@@ -61,8 +61,21 @@ namespace DortaRex.GalsaNex.Controls.Util
                 _currentRow++;
             }
 
-            PrintUtils.PrintFooter(e.Graphics, _pageNo, e.MarginBounds.Bottom - footerHeight, e.MarginBounds, new Font("Arial", 9f));
+            using (Font footerFont = new Font("Arial", 9f))
+            {
+                PrintUtils.PrintFooter(e.Graphics, _pageNo, e.MarginBounds.Bottom - footerHeight, e.MarginBounds, footerFont);
+            }
             e.HasMorePages = _currentRow < _rows.Count;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _rptFont.Dispose();
+                _rptTitleFont.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         private void CalculateSize()
@@ -92,15 +105,22 @@ namespace DortaRex.GalsaNex.Controls.Util
         private float PrintHeader(PrintPageEventArgs e)
         {
             PointF pt = new PointF(e.MarginBounds.Left + (e.MarginBounds.Right - e.MarginBounds.Left) / 2, e.MarginBounds.Top);
-            Rectangle rect = PrintUtils.PrintAligned(_reportTitle, pt, e.Graphics, new Font(_rptTitleFont, FontStyle.Bold), ContentAlignment.TopCenter, e.MarginBounds.Width);
+            Rectangle rect;
+            using (Font titleFont = new Font(_rptTitleFont, FontStyle.Bold))
+            {
+                rect = PrintUtils.PrintAligned(_reportTitle, pt, e.Graphics, titleFont, ContentAlignment.TopCenter, e.MarginBounds.Width);
+            }
 
             // The gap below the title equals the title's height.
             float nextY = rect.Bottom + rect.Height;
 
-            for (int i = 0; i < _colList.Count; i++)
+            using (Font headerFont = new Font(_rptFont, FontStyle.Bold))
             {
-                PointF cellPoint = new PointF(e.MarginBounds.Left + _columnSizes[i].Left, nextY);
-                rect = PrintUtils.PrintAligned(_colList[i].HeaderText, cellPoint, e.Graphics, new Font(_rptFont, FontStyle.Bold), ContentAlignment.TopLeft, _columnSizes[i].Width);
+                for (int i = 0; i < _colList.Count; i++)
+                {
+                    PointF cellPoint = new PointF(e.MarginBounds.Left + _columnSizes[i].Left, nextY);
+                    rect = PrintUtils.PrintAligned(_colList[i].HeaderText, cellPoint, e.Graphics, headerFont, ContentAlignment.TopLeft, _columnSizes[i].Width);
+                }
             }
 
             e.Graphics.DrawLine(Pens.Black, e.MarginBounds.Left, rect.Bottom, e.MarginBounds.Right, rect.Bottom);
