@@ -64,12 +64,13 @@ namespace DortaRex.GalsaNex.Controls.Util
             // The rule sits a tenth of the title height below the title. The details start a
             // further half title height down.
             int detailTop = titleBounds.Bottom + (int)(titleBounds.Height * 0.1);
-            e.Graphics.DrawLine(new Pen(Brushes.Black, 3), e.MarginBounds.Left, detailTop, e.MarginBounds.Right, detailTop);
+            using (Pen rulePen = new Pen(Brushes.Black, 3))
+                e.Graphics.DrawLine(rulePen, e.MarginBounds.Left, detailTop, e.MarginBounds.Right, detailTop);
             detailTop += (int)(titleBounds.Height * 0.5);
 
             int labelWidth = 120;
             int labelRight = e.MarginBounds.Left + labelWidth;
-            int valueWidth = e.MarginBounds.Width - labelRight;
+            int valueWidth = e.MarginBounds.Width - labelWidth;
 
             // Only the first page carries the From/Sent/To/Subject block. Later pages start the
             // body just below the rule.
@@ -159,6 +160,11 @@ namespace DortaRex.GalsaNex.Controls.Util
             PrintUtils.PrintFooter(e.Graphics, _pageNo, footerTop, e.MarginBounds, fontFooter);
             // Incremented after the footer so the footer shows this page's number.
             _pageNo++;
+
+            fontTitle.Dispose();
+            fontHeading.Dispose();
+            fontBody.Dispose();
+            fontFooter.Dispose();
         }
 
         /// <summary>
@@ -171,12 +177,12 @@ namespace DortaRex.GalsaNex.Controls.Util
             SizeF layoutArea = new SizeF(0, 0);
             float pageHeight = layoutRect.Height * 0.98f;
 
-            while ((_currentLinePos + totalLines < _allLines.Length) && 
+            while ((_currentLinePos + totalLines <= _allLines.Length) && 
                 (layoutArea.Height < pageHeight))
             {
                 // Math.Min keeps the joined range inside _allLines.
                 layoutArea = graph.MeasureString(
-                    String.Join("\r\n", _allLines, _currentLinePos, Math.Min(totalLines, _allLines.Length - _currentLinePos - 1)),
+                    String.Join("\r\n", _allLines, _currentLinePos, Math.Min(totalLines, _allLines.Length - _currentLinePos)),
                     fontToUse,
                     new SizeF(layoutRect.Width, layoutRect.Height * 2));
 
@@ -185,6 +191,7 @@ namespace DortaRex.GalsaNex.Controls.Util
 
             // Takes back the line that pushed past pageHeight, but never goes below one line.
             // Otherwise an over-tall line would repeat forever.
+            totalLines--;
             if ((layoutArea.Height > pageHeight) && (totalLines > 1)) totalLines--;
             PrintUtils.FillText(graph, String.Join("\r\n", _allLines, _currentLinePos, totalLines), fontToUse, new RectangleF(layoutRect.Location, new SizeF(layoutRect.Width, 0)), StringFormat.GenericDefault);
             _currentLinePos += totalLines;
