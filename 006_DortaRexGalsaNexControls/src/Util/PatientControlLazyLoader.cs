@@ -71,7 +71,8 @@ namespace DortaRex.GalsaNex.Controls.Util
                 {
                     // The label is painted before the synchronous creation below, because the UI
                     // thread cannot repaint again until this method returns.
-                    using (Label lblLoading = new Label() {Text = "Loading ...", BackColor = Color.White, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter, Font = new Font(FontFamily.GenericSansSerif, 14.0F, FontStyle.Italic) })
+                    using (Font loadingFont = new Font(FontFamily.GenericSansSerif, 14.0F, FontStyle.Italic))
+                    using (Label lblLoading = new Label() {Text = "Loading ...", BackColor = Color.White, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter, Font = loadingFont })
                     {
                         wrapper.ParentControl.Controls.Add(lblLoading);
                         wrapper.ParentControl.Refresh();
