@@ -302,7 +302,7 @@ namespace DortaRex.GalsaNex.Controls.Util
                     {
                         // if bitmap is displayed then print it instead of text.
                         var bitmap = (Bitmap)curValue;
-                        var scale = Math.Min(1.0f, bitmap.Height / lineHeight);
+                        var scale = Math.Min(1.0f, lineHeight / bitmap.Height);
                         graphics.DrawImage(bitmap, new RectangleF(point.X, point.Y, bitmap.Width * scale, bitmap.Height * scale));
                     }
                     else
