@@ -53,6 +53,9 @@ namespace DortaRex.GalsaNex.Controls.Util
                     catch (Exception) {
                         //we didn't get the data from the server so don't save it locally
                         saveLocal = false;
+                        if (OfflineMonitor.OfflineEnabled) {
+                            ret = RetrieveLocalObject<T>(typeof(T), key);
+                        }
                     }
 
                 }
@@ -93,6 +96,9 @@ namespace DortaRex.GalsaNex.Controls.Util
                         ret = fetchDelegate(param1, param2, param3);
                     } catch(Exception) {
                         saveLocal = false;
+                        if (OfflineMonitor.OfflineEnabled) {
+                            ret = RetrieveLocalObject<T>(typeof(T), key);
+                        }
                     }
                 }
                 else {
@@ -130,6 +136,9 @@ namespace DortaRex.GalsaNex.Controls.Util
                     catch (Exception)
                     {
                         saveLocal = false;
+                        if (OfflineMonitor.OfflineEnabled) {
+                            ret = RetrieveLocalObject<T>(typeof(T), key);
+                        }
                     }
                 }
                 else {
@@ -166,6 +175,9 @@ namespace DortaRex.GalsaNex.Controls.Util
                     catch (Exception)
                     {
                         saveLocal = false;
+                        if (OfflineMonitor.OfflineEnabled) {
+                            ret = RetrieveLocalObject<T>(typeof(T), key);
+                        }
                     }
                 }
                 else {
@@ -200,6 +212,9 @@ namespace DortaRex.GalsaNex.Controls.Util
                     catch (Exception)
                     {
                         saveLocal = false;
+                        if (OfflineMonitor.OfflineEnabled) {
+                            ret = RetrieveLocalObject<T>(typeof(T), objKey);
+                        }
                     }
                 }
                 else {
@@ -276,6 +291,26 @@ namespace DortaRex.GalsaNex.Controls.Util
                         BinaryFormatter formatter = new BinaryFormatter();
                         using (MemoryStream ms = new MemoryStream(Convert.FromBase64String(objData.InnerText))) {
                             return (T)formatter.Deserialize(ms);
+                        }
+                    }
+
+                    //records are saved under the runtime type name, so also look for a record with this key holding a T
+                    string keyValue = objKey ?? string.Empty;
+                    foreach (XmlNode node in doc.SelectNodes("//Object")) {
+                        XmlAttribute keyAttr = node.Attributes == null ? null : node.Attributes["Key"];
+                        if (keyAttr != null && keyAttr.Value == keyValue) {
+                            try {
+                                BinaryFormatter nodeFormatter = new BinaryFormatter();
+                                using (MemoryStream nodeStream = new MemoryStream(Convert.FromBase64String(node.InnerText))) {
+                                    T found = nodeFormatter.Deserialize(nodeStream) as T;
+                                    if (found != null) {
+                                        return found;
+                                    }
+                                }
+                            }
+                            catch (Exception) {
+                                //not readable as this type, keep looking
+                            }
                         }
                     }
                 }
