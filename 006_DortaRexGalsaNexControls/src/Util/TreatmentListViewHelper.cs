@@ -205,7 +205,7 @@ namespace DortaRex.GalsaNex.Controls.Util
                     GetDetailsForTreatment(treat),
                     treat.StartDateActual.ToShortDateString(),
                     treat.EndDateActual.ToShortDateString(),
-                    treat.PharmacyRXCode,
+                    includeRXNumber ? treat.PharmacyRXCode : string.Empty,
                     string.Empty
                 }
             };
