@@ -35,7 +35,14 @@ namespace DortaRex.GalsaNex.Controls.Util.TypeConverters
             {
                 // Digits beyond ten follow after a space. Example: 555123456789 becomes
                 // (555)123-4567 89.
-                return Convert.ToInt64(value).ToString("(###)###-#### " + new string('#', value.Length - 10));
+                long number;
+                if (long.TryParse(value, out number))
+                {
+                    return number.ToString("(###)###-#### " + new string('#', value.Length - 10));
+                }
+
+                // Too many digits for a 64-bit number, so the digits are placed by position.
+                return "(" + value.Substring(0, 3) + ")" + value.Substring(3, 3) + "-" + value.Substring(6, 4) + " " + value.Substring(10);
             }
 
             // Other lengths, including no digits at all, come back as bare digits.
