@@ -106,11 +106,12 @@ namespace DortaRex.GalsaNex.Core
 				lock (_remoteUrl)
 				{
 					WebRequest request = result.AsyncState as WebRequest;
-					WebResponse response = request.EndGetResponse(result);
-
-					Stream stream = response.GetResponseStream();
-					StreamReader reader = new StreamReader(stream);
-					_remoteConfig = reader.ReadToEnd();
+					using (WebResponse response = request.EndGetResponse(result))
+					using (Stream stream = response.GetResponseStream())
+					using (StreamReader reader = new StreamReader(stream))
+					{
+						_remoteConfig = reader.ReadToEnd();
+					}
 
 					if (string.IsNullOrEmpty(_localFile) == false)
 					{
