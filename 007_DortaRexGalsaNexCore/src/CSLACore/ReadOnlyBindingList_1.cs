@@ -160,12 +160,12 @@ namespace DortaRex.GalsaNex.Core.CSLACore
       int seq = 0;
       foreach (C item in this)
       {
-        // The key is the property text followed by a four-digit sequence, so equal values don't
+        // The key is the property text followed by a ten-digit sequence, so equal values don't
         // collide in the SortedList and keep their original order. For example, "Smith" at
-        // position 3 becomes "Smith0003". Values compare as text, so 10 sorts before 9, and a null
+        // position 3 becomes "Smith0000000003". Values compare as text, so 10 sorts before 9, and a null
         // value leaves only the sequence.
         String val = p.GetValue(item, null)?.ToString() + 
-          (seq++).ToString("0000");
+          (seq++).ToString("0000000000");
         tmp.Add(val, item);
       }
       // These base calls skip this class's IsReadOnly checks, so a read-only list can still be
