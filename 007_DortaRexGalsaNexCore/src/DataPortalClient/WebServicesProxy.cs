@@ -89,7 +89,7 @@ namespace DortaRex.GalsaNex.Core.DataPortalClient
         /// <param name="context">Context data from the client.</param>
         public DataPortalResult Create(Type objectType, object criteria, DataPortalContext context)
         {
-            using (WebServicePortal portal = GetPortal())
+            WebServicePortal portal = GetPortal();
             {
                 // The request is sent as MobileFormatter bytes, and the reply is read back with
                 // the same formatter.
@@ -120,7 +120,7 @@ namespace DortaRex.GalsaNex.Core.DataPortalClient
         /// <param name="context">Context data from the client.</param>
         public DataPortalResult Fetch(Type objectType, object criteria, DataPortalContext context)
         {
-            using (WebServicePortal portal = GetPortal())
+            WebServicePortal portal = GetPortal();
             {
                 byte[] request = DortaRex.GalsaNex.Core.Serialization.Mobile.MobileFormatter.Serialize(
                     new Server.Hosts.WebServicePortal.FetchRequest(objectType, criteria, context));
@@ -140,7 +140,7 @@ namespace DortaRex.GalsaNex.Core.DataPortalClient
         /// <param name="context">Context data from the client.</param>
         public DataPortalResult Update(object obj, DataPortalContext context)
         {
-            using (WebServicePortal portal = GetPortal())
+            WebServicePortal portal = GetPortal();
             {
                 byte[] request = DortaRex.GalsaNex.Core.Serialization.Mobile.MobileFormatter.Serialize(
                     new Server.Hosts.WebServicePortal.UpdateRequest(obj, context));
@@ -160,7 +160,7 @@ namespace DortaRex.GalsaNex.Core.DataPortalClient
         /// <param name="context">Context data from the client.</param>
         public DataPortalResult Delete(object criteria, DataPortalContext context)
         {
-            using (WebServicePortal portal = GetPortal())
+            WebServicePortal portal = GetPortal();
             {
                 byte[] request = DortaRex.GalsaNex.Core.Serialization.Mobile.MobileFormatter.Serialize(
                     new Server.Hosts.WebServicePortal.DeleteRequest(criteria, context));
