@@ -12,7 +12,7 @@ namespace DortaRex.GalsaNex.Core.Extensions
             // Null, or text already within maxLength, is returned unchanged.
             if (value != null && value.Length > maxLength)
             {
-                if (includeElipses && value.Length > 3)
+                if (includeElipses && maxLength >= 3)
                 {
                     // Keeps maxLength overall, counting the three dots. Example: a 10-character
                     // value with maxLength 6 gives 3 characters plus "...".
