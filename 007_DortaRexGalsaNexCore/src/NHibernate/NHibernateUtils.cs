@@ -149,8 +149,10 @@ namespace DortaRex.GalsaNex.Core.NHibernate
         {
             // The shared config is kept, so the rebuild reapplies settings onto it but does not
             // reload the mappings.
+            var oldFactory = factory;
             factory = null;
             InitFactory();
+            if (oldFactory != null) oldFactory.Dispose();
         }
 
         /// <summary>
@@ -327,12 +329,21 @@ namespace DortaRex.GalsaNex.Core.NHibernate
             if (connGroup != DBConnectionGroup.Default)
                 return factory.OpenSession((System.Data.Common.DbConnection)GetGroupConnection(connGroup));
             // A server group set on the current thread gets its own factory, built once and cached
-            // by group name; the dictionary is not locked here.
-            if (AppConfig.CurrentThreadServerGroup != null)
+            // by group name; the dictionary is read and written under its own lock.
+            var serverGroup = AppConfig.CurrentThreadServerGroup;
+            if (serverGroup != null)
             {
-                if (!_altFactories.ContainsKey(AppConfig.CurrentThreadServerGroup))
-                    _altFactories.Add(AppConfig.CurrentThreadServerGroup,InitCurrentFactory(false));
-                return _altFactories[AppConfig.CurrentThreadServerGroup].OpenSession();
+                ISessionFactory altFactory;
+                lock (_altFactories)
+                {
+                    if (!_altFactories.TryGetValue(serverGroup, out altFactory))
+                    {
+                        altFactory = InitCurrentFactory(false);
+                        if (altFactory != null)
+                            _altFactories.Add(serverGroup, altFactory);
+                    }
+                }
+                return altFactory.OpenSession();
             }
             return factory.OpenSession();
         }
@@ -340,10 +351,9 @@ namespace DortaRex.GalsaNex.Core.NHibernate
         public static string GetConnectString(DBConnectionGroup group)
         {
             InitFactory();
-            // Double-checked lookup: the unlocked check skips the lock once the group is cached,
-            // and the check inside the lock stops two threads from both adding.
-            if (!_connStrings.ContainsKey(group))
-                lock (_connStrings)
+            // The lookup and the add are both made under the lock, so two threads cannot both
+            // add and no read overlaps a write.
+            lock (_connStrings)
                 {
                     if (!_connStrings.ContainsKey(group))
                     {
@@ -391,8 +401,8 @@ namespace DortaRex.GalsaNex.Core.NHibernate
                             throw new ArgumentException("ConnectionString not initialized for group " + group);
                         }
                     }
+                    return _connStrings[group];
                 }
-            return _connStrings[group];
         }
         internal static bool UsingSQLite
         {
