@@ -269,9 +269,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
                         {
                             var fi = new FileInfo(fullPath);
                             // The remote name is the original file name, a 12-digit local
-                            // timestamp (yyyyMMddhhmm, 12-hour clock) and ".backup".
+                            // timestamp (yyyyMMddHHmm, 24-hour clock) and ".backup".
                             CustomerFileUploadCommand.UploadFileAsync(EnvironmentInfo.CurrentFacility.OrganizationId, fullPath,
-                                fi.Name + "." + DateTime.Now.ToString("yyyyMMddhhmm") + ".backup");
+                                fi.Name + "." + DateTime.Now.ToString("yyyyMMddHHmm") + ".backup");
                         }
                     }
                 }

@@ -60,9 +60,11 @@ namespace DortaRex.GalsaNex.Core.Offline
         private DateTime _syncPauseDate = DateTime.Today;
         private DateTime _forceOfflineUntilDateTime = DateTime.MinValue;
         private Timer _pingTimer;
+        private readonly object _pingTimerLock = new object();
         private Timer _syncStartDelay;
 
         internal static MedSyncProvider RalteNixProvider;
+        private static OfflineProxy _providerOwner;
 
         public static bool IsWaitingDeviceActivation { get; set; } = true;
 
@@ -83,6 +85,7 @@ namespace DortaRex.GalsaNex.Core.Offline
                     _dbFileName = value;
                     _localDbExists = null;
                     _tablesExist = false;
+                    _schemaVersionVerified = false;
                 }
             }
         }
@@ -196,6 +199,7 @@ namespace DortaRex.GalsaNex.Core.Offline
         }
 
         private static OfflineProxy _activeProxy = null;
+        private static OfflineProxy _networkSubscriber;
 
         public static void DoResetProxy(string reason)
         {
@@ -212,8 +216,8 @@ namespace DortaRex.GalsaNex.Core.Offline
         private static bool ResetProxy = false;
 
         /// <summary>
-        /// Once ResetProxy is set, this returns null from then on, because nothing shown clears the
-        /// flag again and a new constructor's assignment is hidden too.
+        /// Once ResetProxy is set, this returns null until a new proxy is constructed, which clears
+        /// the flag and registers itself.
         /// </summary>
         public static OfflineProxy ActiveProxy
         {
@@ -280,11 +284,14 @@ namespace DortaRex.GalsaNex.Core.Offline
                 }
                 else
                 {
-                    if (_pingTimer != null)
+                    lock (_pingTimerLock)
                     {
-                        _pingTimer.Stop();
-                        _pingTimer.Dispose();
-                        _pingTimer = null;
+                        if (_pingTimer != null)
+                        {
+                            _pingTimer.Stop();
+                            _pingTimer.Dispose();
+                            _pingTimer = null;
+                        }
                     }
                 }
             }
@@ -321,9 +328,10 @@ namespace DortaRex.GalsaNex.Core.Offline
         /// </summary>
         private void _pingTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
+            Timer timer = (Timer)sender;
             try
             {
-                _pingTimer.Stop();
+                timer.Stop();
                 if (Thread.CurrentThread.Name == null)
                 {
                     Thread.CurrentThread.Name = $"_pingTimer Thread";
@@ -355,7 +363,13 @@ namespace DortaRex.GalsaNex.Core.Offline
             }
             finally
             {
-                _pingTimer.Start();
+                lock (_pingTimerLock)
+                {
+                    if (timer == _pingTimer)
+                    {
+                        timer.Start();
+                    }
+                }
             }
 
         }
@@ -365,6 +379,21 @@ namespace DortaRex.GalsaNex.Core.Offline
             if (SyncStatusChanged != null)
             {
                 SyncStatusChanged(this, statusMessage);
+            }
+        }
+
+        private static readonly object _syncStartLock = new object();
+
+        private static bool TryMarkUpdating()
+        {
+            lock (_syncStartLock)
+            {
+                if (IsCurrentlyUpdating)
+                {
+                    return false;
+                }
+                IsCurrentlyUpdating = true;
+                return true;
             }
         }
 
@@ -656,9 +685,23 @@ namespace DortaRex.GalsaNex.Core.Offline
                     RalteNixProvider.SyncStatusUpdate += OnSyncStatusUpdate;
                     RalteNixProvider.SyncCompleted += OnSyncCompleted;
                     RalteNixProvider.OnMedSyncException += msp_OnMedSyncException;
+                    _providerOwner = this;
                 }
                 else
                 {
+                    if (_providerOwner != this)
+                    {
+                        if (_providerOwner != null)
+                        {
+                            RalteNixProvider.SyncStatusUpdate -= _providerOwner.OnSyncStatusUpdate;
+                            RalteNixProvider.SyncCompleted -= _providerOwner.OnSyncCompleted;
+                            RalteNixProvider.OnMedSyncException -= _providerOwner.msp_OnMedSyncException;
+                        }
+                        RalteNixProvider.SyncStatusUpdate += OnSyncStatusUpdate;
+                        RalteNixProvider.SyncCompleted += OnSyncCompleted;
+                        RalteNixProvider.OnMedSyncException += msp_OnMedSyncException;
+                        _providerOwner = this;
+                    }
                     RalteNixProvider.SessionGuid = SessionGuid;
                     if (RalteNixProvider.DbFileName != _dbFileName)
                     {
@@ -686,7 +729,7 @@ namespace DortaRex.GalsaNex.Core.Offline
         {
             if (IsWaitingDeviceActivation) { return; }
 
-            if (IsCurrentlyUpdating)
+            if (!TryMarkUpdating())
             {
                 throw new Exception("Error: Synchronization Process is already running. Cannot start another process until the previous one has completed.");
             }
@@ -730,13 +773,17 @@ namespace DortaRex.GalsaNex.Core.Offline
             catch (Exception ex)
             {
                 // If the provider cannot be obtained, OnSyncStarted never ran. The completion path
-                // is then skipped, so IsCurrentlyUpdating is not touched.
+                // is then skipped, so IsCurrentlyUpdating is cleared here.
                 if (replication != null)
                 {
                     OnSyncCompleted(replication, new SyncResults
                     {
                         Exception = ex
                     });
+                }
+                else
+                {
+                    IsCurrentlyUpdating = false;
                 }
                 throw;
             }
@@ -1030,8 +1077,10 @@ namespace DortaRex.GalsaNex.Core.Offline
         private void UpgradeSqlDatabase()
         {
             // must be done outside sqlce connection
-            SqlCeEngine ceEngine = new SqlCeEngine(ConnectionString);
-            ceEngine.Upgrade();
+            using (SqlCeEngine ceEngine = new SqlCeEngine(ConnectionString))
+            {
+                ceEngine.Upgrade();
+            }
         }
 
         private void CreateSyncStatsTable()
@@ -1080,9 +1129,9 @@ namespace DortaRex.GalsaNex.Core.Offline
                 {
                     // if there is an existing database backup (rename) the existing one
                     DBMgr.ResetMSSQLCEConnection();
-                    // Uses the 12-hour "hh" format, so backups taken at the same minute and second
-                    // twelve hours apart collide, and File.Copy fails on the collision.
-                    string newFileBackup = this.DbFileName + "." + DateTime.Now.ToString("yyyyMMddhhmmss") + ".backup";
+                    // Uses the 24-hour "HH" format, so backups taken twelve hours apart get
+                    // distinct names.
+                    string newFileBackup = this.DbFileName + "." + DateTime.Now.ToString("yyyyMMddHHmmss") + ".backup";
                     File.Copy(DbFileName, newFileBackup);
 
                     if (UploadCache != null)
@@ -1218,7 +1267,7 @@ namespace DortaRex.GalsaNex.Core.Offline
         {
             if (IsWaitingDeviceActivation) { return; }
 
-            if (IsCurrentlyUpdating)
+            if (!TryMarkUpdating())
             {
                 throw new Exception("Error: Synchronization Process is already running. Cannot start another process until the previous one has completed.");
             }
@@ -1227,10 +1276,12 @@ namespace DortaRex.GalsaNex.Core.Offline
             // window is active.
             if (_forceOfflineUntilDateTime > DateTime.MinValue && DateTime.Now < _forceOfflineUntilDateTime)
             {
+                IsCurrentlyUpdating = false;
                 throw new Exception("Error: Currently Offline, RalteNix sync process aborted.");
             }
 
             BaseSyncProvider provider = null;
+            bool completing = false;
             try
             {
                 provider = GetSyncProvider();
@@ -1245,16 +1296,21 @@ namespace DortaRex.GalsaNex.Core.Offline
                 }
 
                 LastSyncStartDateTime = DateTime.Now;
+                // The provider raises SyncCompleted when it ends, even when it throws, and that
+                // runs OnSyncCompleted once.
+                completing = true;
                 provider.Synchronize(); // synchronous
-                OnSyncCompleted(provider, provider.LastSyncResult);
             }
             catch (Exception ex)
             {
-                OnSyncCompleted(provider,
-                    new SyncResults()
-                    {
-                        Exception = ex
-                    });
+                if (!completing)
+                {
+                    OnSyncCompleted(provider,
+                        new SyncResults()
+                        {
+                            Exception = ex
+                        });
+                }
                 throw new DataSyncException(ex);
             }
         }
@@ -1713,15 +1769,21 @@ namespace DortaRex.GalsaNex.Core.Offline
 
         /// <summary>
         /// Registers itself as the static ActiveProxy and subscribes to a static OS network event.
-        /// Nothing shown removes that subscription, so the instance lives as long as the process.
+        /// A later instance removes that subscription when it subscribes in turn.
         /// </summary>
         public OfflineProxy()
         {
             SpecialLogEntry($"Initializing OfflineProxy");
 
             _activeProxy = this;
+            ResetProxy = false;
             SyncMode = (int)SyncModeType.MedSync;
 
+            if (_networkSubscriber != null)
+            {
+                NetworkChange.NetworkAvailabilityChanged -= _networkSubscriber.NetworkChange_NetworkAvailabilityChanged;
+            }
+            _networkSubscriber = this;
             NetworkChange.NetworkAvailabilityChanged += NetworkChange_NetworkAvailabilityChanged;
 
             _localProxy = new LocalProxy(false);
@@ -1917,14 +1979,14 @@ namespace DortaRex.GalsaNex.Core.Offline
             catch (System.Net.WebException)
             {
                 // On a network failure, a 5-second ping refreshes Connected so routing can choose
-                // the local proxy. That second result is not returned, so the method returns null.
+                // the local proxy. That second result is returned to the caller.
                 if (OfflineEnabled && !(obj is CommandBase))
                 {
                     // assume its an update call so that we have an accurate pending updates count
                     // issue is that on spotty connections they might not get updated??? need to watch for faults.
                     PingServer(5);
                     IDataPortalProxy proxy = GetProxyToUse(obj.GetType(), realAction, true);
-                    proxy.Update(obj, GetProperContext(context, proxy));
+                    result = proxy.Update(obj, GetProperContext(context, proxy));
                 }
                 else
                 {
