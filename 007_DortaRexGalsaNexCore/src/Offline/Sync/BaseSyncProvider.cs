@@ -87,10 +87,10 @@ namespace DortaRex.GalsaNex.Core.Offline.Sync {
                   conn.Open();
                   CheckSyncStatsTableSchema(conn);
 
-                  SqlCeCommand cmd = conn.CreateCommand();
+                  using (SqlCeCommand cmd = conn.CreateCommand()) {
                   cmd.CommandText = "SELECT SyncDateTime, PendingChangesCount, " +
                          "SyncAttemptDateTime, SyncResult, ValidateDateTime FROM SyncStatus";
-                  SqlCeDataReader reader = cmd.ExecuteReader();
+                  using (SqlCeDataReader reader = cmd.ExecuteReader()) {
                   if (reader.Read()) {
                      _stats = new SyncStats {
                         SyncCompleteDateTime = reader.GetSqlDateTime(0).IsNull ? new DateTime(1900, 1, 1) : reader.GetSqlDateTime(0).Value,
@@ -99,6 +99,8 @@ namespace DortaRex.GalsaNex.Core.Offline.Sync {
                         LastSyncResult = reader.GetSqlString(3).IsNull ? null : reader.GetSqlString(3).Value,
                         ValidateDateTime = reader.GetSqlDateTime(4).IsNull ? new DateTime(1900, 1, 1) : reader.GetSqlDateTime(4).Value
                      };
+                  }
+                  }
                   }
                   conn.Close();
                }
@@ -129,7 +131,7 @@ namespace DortaRex.GalsaNex.Core.Offline.Sync {
       private void CheckSyncStatsTableSchema(SqlCeConnection conn) {
          using (SqlCeCommand schemaQuery = new SqlCeCommand(@"SELECT * FROM INFORMATION_SCHEMA.COLUMNS 
                               WHERE (TABLE_NAME = 'SyncStatus') AND (COLUMN_NAME = 'ValidateDateTime')", conn)) {
-            SqlCeDataReader schemaReader = schemaQuery.ExecuteReader();
+            using (SqlCeDataReader schemaReader = schemaQuery.ExecuteReader()) {
 
             // Older tables lack ValidateDateTime; it is added as nullable so existing rows stay
             // valid.
@@ -137,6 +139,7 @@ namespace DortaRex.GalsaNex.Core.Offline.Sync {
                using (SqlCeCommand createQuery = new SqlCeCommand(@"ALTER TABLE SyncStatus ADD ValidateDateTime datetime NULL", conn)) {
                   createQuery.ExecuteNonQuery();
                }
+            }
             }
          }
       }
