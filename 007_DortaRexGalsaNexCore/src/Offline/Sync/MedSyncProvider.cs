@@ -163,8 +163,9 @@ namespace DortaRex.GalsaNex.Core.Offline.Sync
 
 		internal override void CancelSync()
 		{
-			if (this._sync != null)
-				this._sync.DoCancel();
+			SyncManager sync = this._sync;
+			if (sync != null)
+				sync.DoCancel();
 		}
 
 		/// <summary>
