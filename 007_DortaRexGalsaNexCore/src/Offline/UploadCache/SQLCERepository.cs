@@ -62,6 +62,7 @@ namespace DortaRex.GalsaNex.Core.Offline.UploadCache
             ,IsReadOnly     bit
             ,CONSTRAINT [PK_CachedItem] PRIMARY KEY (TypeName, GUID))";
 		private object _threadLock = new object();
+		private readonly object _generationLock = new object();
 
 		#region Construction Methods
 
@@ -174,15 +175,15 @@ namespace DortaRex.GalsaNex.Core.Offline.UploadCache
 			// generation.
 			string insertSql = @"INSERT CachedItem (GUID , FilterGUID, Version ,TypeName ,Data ,UpdatedTime ,Status ,IsUploaded, IsReadOnly ,Generation  )
                            VALUES (@GUID , @FilterGUID, @Version ,@TypeName ,@Data ,@UpdatedTime ,@Status ,@IsUploaded, @IsReadOnly ,@Generation)";
-			// The update matches on GUID alone, so it touches every row with that GUID whatever
-			// its TypeName.
+			// The update matches on TypeName and GUID, the table's key.
 			string updateSQL = @"UPDATE CachedItem SET Version = @Version, Data = @Data, UpdatedTime = @UpdatedTime, Status = @Status, Generation = @Generation, IsUploaded = @IsUploaded
-                           WHERE GUID =@GUID";
+                           WHERE GUID =@GUID AND TypeName = @TypeName";
 
 			using (SqlCeConnection conn = GetConnection()) {
-				// Exists opens its own connection; IsNew is checked first so new items skip that
+				// The lookup opens its own connection; IsNew is checked first so new items skip that
 				// lookup.
-				if (item.IsNew || !Exists(item.GUID)) {
+				lock (_generationLock)
+				if (item.IsNew || GetData(@"SELECT 1 FROM CachedItem WHERE GUID = @GUID AND TypeName = @TypeName", "@GUID", item.GUID, "@TypeName", item.GetType().Name).Rows.Count == 0) {
 					string serializedContent = Serialize(item);
 					ExecuteSQL(conn, insertSql, 
 						       "@GUID", item.GUID, "@FilterGUID", item.FilterGUID, "@Version", item.Version
@@ -190,7 +191,7 @@ namespace DortaRex.GalsaNex.Core.Offline.UploadCache
 						       , "@Status", "New", "@IsUploaded", false, "@Generation", CurrentGeneration, "@IsReadOnly", item.IsReadOnly);
 				} else {
 					ExecuteSQL(conn, updateSQL, 
-						"@GUID", item.GUID, "@Version", item.Version, "@Data", Serialize(item), "@UpdatedTime",
+						"@GUID", item.GUID, "@TypeName", item.GetType().Name, "@Version", item.Version, "@Data", Serialize(item), "@UpdatedTime",
 						DateTime.Now, "@Status", "Updated", "@IsUploaded", false, "@Generation", CurrentGeneration);
 				}
 				conn.Close();
@@ -281,14 +282,14 @@ namespace DortaRex.GalsaNex.Core.Offline.UploadCache
 		/// Resets the database, and inits with a startup schema.
 		/// </summary>
 		public void ResetDatabase(bool backupExisting, bool throwException) {
-			// The hh format is a 12-hour clock, so backups taken twelve hours apart get the same
-			// name and File.Copy then throws.
-			string backupFile = _dbFileName + "." + DateTime.Now.ToString("yyyyMMddhhmmss") + ".backup";
+			// The HH format is a 24-hour clock, so backups taken twelve hours apart get distinct
+			// names. The copy is made only when a backup is requested and the file exists.
+			string backupFile = _dbFileName + "." + DateTime.Now.ToString("yyyyMMddHHmmss") + ".backup";
 			// The copy runs outside the try, so a failed backup throws to the caller and the
 			// database is neither deleted nor emptied.
-			File.Copy(_dbFileName, backupFile);
+			if (backupExisting && File.Exists(_dbFileName)) File.Copy(_dbFileName, backupFile);
 			try {
-				if (File.Exists(backupFile)) {
+				if (!backupExisting || !File.Exists(_dbFileName) || File.Exists(backupFile)) {
 					LogToCeFileLog("Reset Database using Delete File method");
 					// After the file is deleted, CheckDBSchema below opens it again; GetConnection
 					// creates a new file when the old one is missing.
@@ -304,6 +305,7 @@ namespace DortaRex.GalsaNex.Core.Offline.UploadCache
 				ExecuteSQL("DELETE CachedItem");
 			}
 			 CheckDBSchema();
+			_pendingChanges = null;
 		}
 
 		#endregion
@@ -320,9 +322,13 @@ namespace DortaRex.GalsaNex.Core.Offline.UploadCache
 					_lastSyncStartDate = DateTime.Now;
 					// Rows saved from here on get the new generation, so UpdateStatus with thisGen
 					// cannot mark them as uploaded.
-					int thisGen = CurrentGeneration; //save since we don't want to upload newly added items during this session
+					int thisGen;
+					DataRowCollection syncItemRows;
+					lock (_generationLock) {
+					thisGen = CurrentGeneration; //save since we don't want to upload newly added items during this session
 					CurrentGeneration++;
-					DataRowCollection syncItemRows = GetItemsToSync().Rows;
+					syncItemRows = GetItemsToSync().Rows;
+					}
 					if (syncItemRows.Count > 0) {
 						T updateXfer = new T();
 						List<string> executeExceptions = new List<string>();
