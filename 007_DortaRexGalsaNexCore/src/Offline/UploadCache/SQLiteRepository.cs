@@ -31,6 +31,7 @@ namespace DortaRex.GalsaNex.Core.Offline.UploadCache {
 
         private readonly string _connStr;
         private object _threadLock = new object();
+        private readonly object _generationLock = new object();
         const string TABLE_SPEC = @"CREATE TABLE CachedItem (
             GUID nvarchar(100) NOT NULL
             ,FilterGUID nvarchar(100)
@@ -176,12 +177,13 @@ namespace DortaRex.GalsaNex.Core.Offline.UploadCache {
             String sqlInsert = @"INSERT INTO CachedItem (GUID , FilterGUID, Version ,TypeName ,Data ,UpdatedTime ,Status ,IsUploaded, IsReadOnly ,Generation  )
                            VALUES (@GUID , @FilterGUID, @Version ,@TypeName ,@Data ,@UpdatedTime ,@Status ,@IsUploaded, @IsReadOnly ,@Generation)";
             String sqlUpdate = @"UPDATE CachedItem SET Version = @Version, Data = @Data, UpdatedTime = @UpdatedTime, Status = @Status, Generation = @Generation, IsUploaded = @IsUploaded
-                           WHERE GUID =@GUID";
+                           WHERE GUID =@GUID AND TypeName = @TypeName";
 
-            // The update matches on GUID alone. Every save, including an insert, sets the row back
+            // The update matches on TypeName and GUID. Every save, including an insert, sets the row back
             // to not uploaded and stamps the current generation, so a sync already in progress
             // will not mark the change as uploaded.
-            if (item.IsNew || !Exists(item.GUID))
+            lock (_generationLock)
+            if (item.IsNew || GetData("SELECT 1 FROM CachedItem WHERE GUID = @GUID AND TypeName = @TypeName", "@GUID", item.GUID, "@TypeName", item.GetType().Name).Rows.Count == 0)
             {
                 ExecuteSQL(sqlInsert,
                     "@GUID", item.GUID,
@@ -200,6 +202,7 @@ namespace DortaRex.GalsaNex.Core.Offline.UploadCache {
             {
                 ExecuteSQL(sqlUpdate,
                     "@GUID", item.GUID,
+                    "@TypeName", item.GetType().Name,
                     "@Version", item.Version,
                     "@Data", RepositoryUtils.Serialize<ICachedItem>(item),
                     "@UpdatedTime", DateTime.Now,
@@ -281,14 +284,14 @@ namespace DortaRex.GalsaNex.Core.Offline.UploadCache {
             // get rid of existing file
             String dbFileName = _dbFileName;
 
-            // The backup name uses the 12-hour "hh" format, so two resets made 12 hours apart can
-            // produce the same name. In that case File.Copy throws before the try block runs.
-            String backupName = _dbFileName + "." + DateTime.Now.ToString("yyyyMMddhhmmss") + ".backup";
-            File.Copy(dbFileName, backupName);
+            // The backup name uses the 24-hour "HH" format. The copy is made only when a backup is
+            // requested and the file exists.
+            String backupName = _dbFileName + "." + DateTime.Now.ToString("yyyyMMddHHmmss") + ".backup";
+            if (backupExisting && File.Exists(dbFileName)) File.Copy(dbFileName, backupName);
 
             try
             {
-                if (File.Exists(backupName))
+                if (!backupExisting || !File.Exists(dbFileName) || File.Exists(backupName))
                 {
                     // Pooled connections are released first, so that the file delete is less
                     // likely to hit a sharing error. If the delete still fails, the catch block
@@ -313,6 +316,7 @@ namespace DortaRex.GalsaNex.Core.Offline.UploadCache {
             
             // The schema check recreates the table, and sets WAL mode, when the file was deleted.
             CheckDBSchema();
+            _pendingChanges = null;
         }
 
         #endregion
@@ -332,10 +336,15 @@ namespace DortaRex.GalsaNex.Core.Offline.UploadCache {
                     // Items are uploaded under the starting generation. Rows edited during the
                     // upload receive the incremented generation and are therefore not marked by
                     // UpdateStatus.
-                    int myStartGeneration = CurrentGeneration;
-                    CurrentGeneration++;
+                    int myStartGeneration;
+                    DataRowCollection unsyncedItems;
+                    lock (_generationLock)
+                    {
+                        myStartGeneration = CurrentGeneration;
+                        CurrentGeneration++;
 
-                    DataRowCollection unsyncedItems = GetItemsToSync().Rows;
+                        unsyncedItems = GetItemsToSync().Rows;
+                    }
                     if (unsyncedItems.Count > 0)
                     {
                         T upload = new T();
@@ -441,8 +450,8 @@ namespace DortaRex.GalsaNex.Core.Offline.UploadCache {
                 if (_pendingChanges == null)
                 {
                     String sql = "SELECT COUNT(*) FROM CachedItem WHERE IsUploaded=0 AND IsReadOnly=0";
-                    // COUNT(*) comes back as Int64. The result is cached until a save or sync
-                    // resets it to null.
+                    // COUNT(*) comes back as Int64. The result is cached until a save, sync or
+                    // reset sets it to null.
                     _pendingChanges = Convert.ToInt32((Int64)GetData(sql).Rows[0][0]);
                 }
                 return _pendingChanges.Value;
@@ -512,8 +521,12 @@ namespace DortaRex.GalsaNex.Core.Offline.UploadCache {
                         tblCheck.CommandText = sqlCheck;
                         // When the table is missing, WAL journalling is enabled before the table
                         // is created.
-                        var reader = tblCheck.ExecuteReader();
-                        if (!reader.Read())
+                        bool tableExists;
+                        using (var reader = tblCheck.ExecuteReader())
+                        {
+                            tableExists = reader.Read();
+                        }
+                        if (!tableExists)
                         {
                             using (var cmdJournalMode = conn.CreateCommand())
                             {
