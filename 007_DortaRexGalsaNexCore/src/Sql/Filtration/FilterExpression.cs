@@ -43,7 +43,7 @@ namespace DortaRex.GalsaNex.Core.Sql.Filtration
     public FilterExpression(string parameter, OperatorType operatorType, TType value1, TType value2, IList<TType> values)
     {
       if (!CheckParameterName(parameter))
-        throw new ArgumentException(@"Invalid parameter name.", parameter);
+        throw new ArgumentException(@"Invalid parameter name.", nameof(parameter));
 
       _parameter = parameter;
       _operator = operatorType;
