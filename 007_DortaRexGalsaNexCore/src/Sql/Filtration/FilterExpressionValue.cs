@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using DortaRex.GalsaNex.Core.Properties;
 using DortaRex.GalsaNex.Core.Serialization.Mobile;
@@ -41,7 +42,7 @@ namespace DortaRex.GalsaNex.Core.Sql.Filtration
       if (typeObject == typeof(Guid) || typeObject == typeof(string))
         return $"'{value.GetValue().ToString().Replace("'", "''")}'";
 
-      return value.GetValue().ToString();
+      return Convert.ToString(value.GetValue(), CultureInfo.InvariantCulture);
     }
 
     private FilterExpressionValue() { }
@@ -441,7 +442,7 @@ namespace DortaRex.GalsaNex.Core.Sql.Filtration
       if (_value2 != null)
         return $"Value1: {ConvertToString(_value1)}, Value2: {ConvertToString(_value2)}";
 
-      return $"Value1: {ConvertToString(_value1)}";
+      return _value1 != null ? $"Value1: {ConvertToString(_value1)}" : "Value1: null";
     }
 
     protected override void RegisterState(SerializationInfo info, bool getState = false)

@@ -53,7 +53,7 @@ namespace DortaRex.GalsaNex.Core.Sql.Filtration
         /// </summary>
         public string CompileToString()
         {
-            return string.Format(_format, _values.Select(ToLiteral).ToArray());
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, _format, _values.Select(ToLiteral).ToArray());
         }
 
         private static object ToLiteral(object value)
