@@ -89,7 +89,10 @@ namespace DortaRex.GalsaNex.Core.Util
         public static bool Contains(IDbConnection conn)
         {
             // Used by ConnectionWrapper.Dispose to keep cached connections alive.
-            return _connList.FirstOrDefault(x => x.Connection == conn) != null;
+            lock (_connLock)
+            {
+                return _connList.FirstOrDefault(x => x.Connection == conn) != null;
+            }
         }
 
         class SQLConnData
