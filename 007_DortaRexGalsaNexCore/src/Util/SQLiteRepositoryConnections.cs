@@ -18,7 +18,7 @@ namespace DortaRex.GalsaNex.Core.Util
         /// </summary>
         static List<SQLConnData> _connList = new List<SQLConnData>();
         /// <summary>
-        /// Guards _connList in GetConnection and the Disposed handler; Contains and CloseAll read
+        /// Guards _connList in GetConnection, Contains and the Disposed handler; CloseAll reads
         /// the list without taking this lock.
         /// </summary>
         static object _connLock = new object();
@@ -92,7 +92,10 @@ namespace DortaRex.GalsaNex.Core.Util
         public static bool Contains(IDbConnection conn)
         {
             // Matches by reference, so a wrapper around a cached connection is not itself found.
-            return _connList.FirstOrDefault(x => x.Connection == conn) != null;
+            lock (_connLock)
+            {
+                return _connList.FirstOrDefault(x => x.Connection == conn) != null;
+            }
         }
 
         class SQLConnData
