@@ -125,8 +125,8 @@ namespace GalsaNex.CSMIntegration.Poviders.Contacts
         /// </summary>
         public Task<T> GetContact<T>(Guid id, Guid? residentId = null)
         {
-            // The result is cast to dynamic before wrapping, so T must be assignable from the
-            // concrete mapped type or the conversion fails at run time.
+            // The result is cast to T before wrapping, so T must be assignable from the
+            // concrete mapped type or the cast fails at run time.
             var contact = ContactRefInfoList.GetByContactId(id, residentId)
                 .Select<ContactInfoNS, BaseContact>(x =>
                  {
@@ -139,9 +139,8 @@ namespace GalsaNex.CSMIntegration.Poviders.Contacts
                      return null;
                  })
                 .FirstOrDefault();
-            // When no contact is found, this returns a null Task rather than a Task holding null,
-            // so awaiting it throws.
-            return contact == null ? null : Task.FromResult((dynamic)contact);
+            // When no contact is found, this returns a Task holding the default value.
+            return contact == null ? Task.FromResult(default(T)) : Task.FromResult((T)(object)contact);
         }
 
         public Task<IEnumerable<ContactLookupTypeListItem>> GetContactCategories()
