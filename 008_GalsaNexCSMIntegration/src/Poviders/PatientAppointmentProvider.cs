@@ -25,16 +25,19 @@ namespace GalsaNex.CSMIntegration.Poviders
         {
             get 
             {
-                if (_calendar == null)
+                var calendar = _calendar;
+                if (calendar == null)
                 {
                     lock(lock_obj)
                     {
-                        if (_calendar == null)
+                        calendar = _calendar;
+                        if (calendar == null)
                         {
                             var ai = Auth.AuthInfo.GetAuthInfo();
                             if(ai.Environment == TeltaLor.Client.Enumerations.TeltaLorApiServerEnvironment.Demo || ai.Environment == TeltaLor.Client.Enumerations.TeltaLorApiServerEnvironment.Example)
                             {
-                                _calendar = new OrganizationCalendarServiceStub();
+                                calendar = new OrganizationCalendarServiceStub();
+                                _calendar = calendar;
                             }
                             else
                             {
@@ -44,13 +47,14 @@ namespace GalsaNex.CSMIntegration.Poviders
                                 ThreadUsing.ExecuteInTask(() => {
                                     var calendarWait = apiClient?.Calendar();
                                     calendarWait.Wait();
-                                    _calendar = calendarWait.Result;
+                                    calendar = calendarWait.Result;
+                                    _calendar = calendar;
                                 }, "PatientAppointment_GettingCalendar");
                             }
                         }
                     }
                 }
-                return _calendar;
+                return calendar;
             } 
         }
 

@@ -30,16 +30,19 @@ namespace GalsaNex.CSMIntegration.Poviders.Contacts
         {
             get
             {
-                if (_contacts == null)
+                var contacts = _contacts;
+                if (contacts == null)
                 {
                     lock (lock_obj)
                     {
-                        if (_contacts == null)
+                        contacts = _contacts;
+                        if (contacts == null)
                         {
                             var ai = Auth.AuthInfo.GetAuthInfo();
                             if (ai.Environment == TeltaLor.Client.Enumerations.TeltaLorApiServerEnvironment.Demo || ai.Environment == TeltaLor.Client.Enumerations.TeltaLorApiServerEnvironment.Example)
                             {
-                                _contacts = new LocalContactServiceStub();
+                                contacts = new LocalContactServiceStub();
+                                _contacts = contacts;
                             }
                             else
                             {
@@ -47,13 +50,14 @@ namespace GalsaNex.CSMIntegration.Poviders.Contacts
                                 ThreadUsing.ExecuteInTask(() => {
                                     var contactsWait = apiClient?.Contacts();
                                     contactsWait.Wait();
-                                    _contacts = contactsWait.Result;
+                                    contacts = contactsWait.Result;
+                                    _contacts = contacts;
                                 }, "Contacts_GettingContactService");
                             }
                         }
                     }
                 }
-                return _contacts;
+                return contacts;
             }
         }
 
