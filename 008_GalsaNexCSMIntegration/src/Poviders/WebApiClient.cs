@@ -33,11 +33,13 @@ namespace GalsaNex.CSMIntegration.Poviders
         {
             get
             {
-                if (_apiClient == null)
+                var client = _apiClient;
+                if (client == null)
                 {
                     lock (lock_obj)
                     {
-                        if (_apiClient == null)
+                        client = _apiClient;
+                        if (client == null)
                         {
                             // Credentials are read inside the task on each attempt, so a retry
                             // after reset picks up fresh authorization data.
@@ -58,14 +60,15 @@ namespace GalsaNex.CSMIntegration.Poviders
                                 };
                                 Task<TeltaLorWebApiClient> clientWait = TeltaLorWebApiClient.Create(Options);
                                 clientWait.Wait();
-                                _apiClient = clientWait.Result;
+                                client = clientWait.Result;
+                                _apiClient = client;
                             }, "PatientAppointment_AuthorizingWebClinet");
                         }
                     }
                 }
                 // Stays null when both creation attempts fail, since ExecuteInTask throws before
                 // assignment.
-                return _apiClient;
+                return client;
             }
         }
     }
