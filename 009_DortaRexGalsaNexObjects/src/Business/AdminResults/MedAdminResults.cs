@@ -71,11 +71,11 @@ namespace DortaRex.GalsaNex.Objects.Business.AdminResults
                 }
                 else
                 {
-                    if (int.TryParse(ElapsedMinutes, out int value))
+                    if (int.TryParse(ElapsedMinutes, out int value) && value <= short.MaxValue / 60)
                     {
                         // Whole minutes become seconds in a short, so values above 546 minutes
-                        // overflow and wrap. Example: "15" stores 900. A value that is not a
-                        // number leaves the earlier ElapsedSeconds in place.
+                        // do not fit and are not stored. Example: "15" stores 900. A value that
+                        // is not a number, or is too large, leaves the earlier ElapsedSeconds in place.
                         _pickListItem.Result.ElapsedSeconds = (short)(value * 60);
                     }
                 }
