@@ -331,6 +331,7 @@ namespace DortaRex.GalsaNex.Objects.Business.AdminResults
             if (Calc.VitalIndex != vitalIndex) { return; }
 
             decimal res = 0m;
+            _recomendedValueForSlidingScale = -1;
 
             if (!string.IsNullOrEmpty(value))
             {
