@@ -242,7 +242,7 @@ namespace DortaRex.GalsaNex.Objects.Business.AdminResults
 
         /// <summary>
         /// An entered dose overrides the prescribed one. An unparsable entry has already become
-        /// zero, which then means zero here.
+        /// null, which then falls back to the prescribed dose here.
         /// </summary>
         public decimal Dosage => _dosesGiven ?? _pickListItem.Dosage;
 
@@ -556,9 +556,9 @@ namespace DortaRex.GalsaNex.Objects.Business.AdminResults
         public string DosesGiven
         {
             get => _dosesGiven?.ToString() ?? string.Empty;
-            // Any text that does not parse stores zero rather than null, so a blank entry no
-            // longer falls back to the prescribed dosage.
-            set => _dosesGiven = decimal.TryParse(value, out decimal res) ? res : decimal.Zero;
+            // Any text that does not parse stores null, so a blank entry falls back to the
+            // prescribed dosage.
+            set => _dosesGiven = decimal.TryParse(value, out decimal res) ? res : (decimal?)null;
         }
 
         public decimal? DosesGivenValue
