@@ -990,9 +990,10 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
             {
                 if (split.MinPRNDosage != null || split.MaxPRNDosage != null)
                 {
-                    // A missing bound counts as 0, so a min of 2 with no max fails as min > max.
+                    // A missing minimum counts as 0 and a missing maximum sets no upper limit, so a min
+                    // of 2 with no max passes.
                     var minDosage = split.MinPRNDosage ?? 0;
-                    var maxDosage = split.MaxPRNDosage ?? 0;
+                    var maxDosage = split.MaxPRNDosage ?? decimal.MaxValue;
 
                     if (minDosage > maxDosage)
                     {

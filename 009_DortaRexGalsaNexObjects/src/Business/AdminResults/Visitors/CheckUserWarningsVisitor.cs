@@ -64,13 +64,13 @@ namespace DortaRex.GalsaNex.Objects.Business.AdminResults.Visitors
             // Clears any earlier acknowledgement first, so re-checking an edited dose asks the
             // user again.
             result.ClearAcknowledgedWarning();
-            // A missing bound reads as zero through GetValueOrDefault. With only a minimum of 2, a
-            // dose of 3 is above the max of 0 and warns as exceeding.
+            // A missing minimum reads as zero through GetValueOrDefault, and a missing maximum sets
+            // no upper limit, so with only a minimum of 2 a dose of 3 raises no warning.
             if (result.DosageRequired && (result.MinPRNDosage != null || result.MaxPRNDosage != null))
             {
                 decimal dosageToCheck = result.Dosage;
                 decimal minPRNDosage = result.MinPRNDosage.GetValueOrDefault();
-                decimal maxPRNDosage = result.MaxPRNDosage.GetValueOrDefault();
+                decimal maxPRNDosage = result.MaxPRNDosage.GetValueOrDefault(decimal.MaxValue);
                 // Both bounds at zero means no range was set, so no warning is raised.
                 if ((dosageToCheck < minPRNDosage || dosageToCheck > maxPRNDosage) &&
                     !(minPRNDosage == 0 && maxPRNDosage == 0))
