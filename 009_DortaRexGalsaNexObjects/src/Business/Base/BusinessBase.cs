@@ -169,7 +169,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Base
     protected string GetPropertyString(string returnValue, bool trimString)
     {
       string str = GetPropertyValue(returnValue);
-      if (str != null) { return str.Trim(); }
+      if (str != null && trimString) { return str.Trim(); }
       else { return str; }
     }
     public override T Save()
@@ -196,6 +196,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Base
       _changedValues = null;
       _witnessGUID = null;
       _importLogId = null;
+      obj._savedDateTime = null;
       return obj;
     }
 
@@ -272,7 +273,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Base
             {
 
               using (IDbConnection conn = DBMgr.GetDBConnection())
-              using (IDbCommand chgCmd = CreateChangeCommand(conn, attr, "I"))
+              using (IDbCommand chgCmd = CreateChangeCommand(conn, attr, ChangeTrackingPropertyAttribute.FromType(this.GetType()), "I"))
               {
                 chgCmd.ExecuteNonQuery(); _changedValues = null;
               }
@@ -340,7 +341,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Base
       FieldInfo versionField = this.GetType().GetField((attr.VersionMember??"_recordVersion"), BindingFlags.NonPublic | BindingFlags.Instance);
       FieldInfo parentGuidField = this.GetType().GetField((attr.ParentGUIDMember??"_parent"), BindingFlags.NonPublic | BindingFlags.Instance);
       FieldInfo changeReasonField = this.GetType().GetField((attr.NoteMember??"_changeReasonText"), BindingFlags.NonPublic | BindingFlags.Instance);
-      FieldInfo witnessGuidField = this.GetType().GetField((attr.WitnessGUIDMember??"_witnessGuid"), BindingFlags.NonPublic | BindingFlags.Instance);
+      FieldInfo witnessGuidField = this.GetType().GetField((attr.WitnessGUIDMember??"_witnessGUID"), BindingFlags.NonPublic | BindingFlags.Instance);
       FieldInfo importLogGuidField = this.GetType().GetField((attr.ImportLogGuidMember??"_importLogId"), BindingFlags.NonPublic | BindingFlags.Instance);
 
       Guid? changeObjectGUID = null;
