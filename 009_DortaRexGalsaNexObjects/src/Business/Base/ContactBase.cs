@@ -216,7 +216,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Base
             return DataPortal.Fetch<T>(
                 new IdentityCriteria(typeof(T))
                 {
-                    Filter = ExtraFilter.Equals("ContactGuid", contactGuid)
+                    Filter = ExtraFilter.Equals(nameof(ContactGUID), contactGuid)
                 });
         }
 
