@@ -50,8 +50,8 @@ namespace DortaRex.GalsaNex.Objects.Business.Base
         public string MedDestructionMethod
         {
             get { return _method; }
-            // The change is reported under the name "Method", not under MedDestructionMethod.
-            set { SetPropertyValue(ref _method, value, "Method"); }
+            // The change is reported under the name MedDestructionMethod.
+            set { SetPropertyValue(ref _method, value, nameof(MedDestructionMethod)); }
         }
         #endregion
 
