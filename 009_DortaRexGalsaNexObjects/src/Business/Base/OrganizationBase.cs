@@ -12,6 +12,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.CompilerServices;
+using System.Threading;
 
 namespace DortaRex.GalsaNex.Objects.Business.Base
 {
@@ -436,7 +437,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Base
 
                 if (name.Contains("."))
                 {
-                    var parts = name.Split(',');
+                    var parts = name.Split(',')[0].Split('.');
                     name = parts[parts.Length - 1];
 
                     if (name.Contains(","))
@@ -463,8 +464,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Base
         {
             // Starting from zero, the first new organization gets -1 and the next gets -2.
             // Negative IDs set unsaved organizations apart from stored rows.
-            _organizationId = _lastId - 1;
-            _lastId = _organizationId;
+            _organizationId = Interlocked.Decrement(ref _lastId);
             // A new organization starts as New, whereas unreadable stored text reads back as
             // Active.
             _status = OrganizationStatus.New.ToString();
