@@ -117,10 +117,9 @@ namespace DortaRex.GalsaNex.Objects.Business
         }
 
         /// <summary>
-        /// Validity tracks base dirtiness rather than base validity, so a clean behavior is only
-        /// valid when loaded interventions are valid.
+        /// Valid when the base is valid and any loaded interventions are valid.
         /// </summary>
-        public override Boolean IsValid => base.IsDirty || (_interventions != null && _interventions.IsValid);
+        public override Boolean IsValid => base.IsValid && (_interventions == null || _interventions.IsValid);
 
         public override Boolean IsDirty => base.IsDirty || (_interventions != null && _interventions.IsDirty);
 
@@ -244,9 +243,10 @@ namespace DortaRex.GalsaNex.Objects.Business
                 }
                 string episodes = $"Episodes/Duration: {(result.DosesGiven == recordAsPRN ? "C" : result.DosesGiven.Value.ToString("0.##"))}; ";
                 string intervtions = String.Empty;
-                // Throws if GetTreatmentResult returns null, since foreach cannot iterate a null
-                // list.
-                foreach (BehaviorTreatmentResultIntervention item in result.GetTreatmentResult()?.InterventionsResultList)
+                // Interventions are listed only when a treatment result with a list is loaded.
+                var interventionsList = result.GetTreatmentResult()?.InterventionsResultList;
+                if (interventionsList != null)
+                foreach (BehaviorTreatmentResultIntervention item in interventionsList)
                 {
                     intervtions += $"Interventions Used: {item.Description}; Outcome: {item.Outcome};\n";
                 }
