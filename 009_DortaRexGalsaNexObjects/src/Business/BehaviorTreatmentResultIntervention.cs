@@ -117,8 +117,8 @@ namespace DortaRex.GalsaNex.Objects.Business
         public string MedicationName
         {
             get { return GetPropertyValue<string>(_medName); }
-            // The property name passed here is "Medication", not "MedicationName".
-            set { SetPropertyValue(ref _medName, value, "Medication"); }
+            // The property name passed here is "MedicationName".
+            set { SetPropertyValue(ref _medName, value, "MedicationName"); }
         }
 
         public bool IsMed
