@@ -41,10 +41,14 @@ namespace DortaRex.GalsaNex.Objects.Business.Biometrics
                     {
                         var s = File.ReadAllText(deviceName);
                         var stBeg = s.IndexOf("TabletModel=", StringComparison.OrdinalIgnoreCase);
-                        // 12 is the length of "TabletModel=". Substring takes exactly 50
-                        // characters after it, so a file that ends sooner throws, and the catch
-                        // then returns empty. The value stops at the first CRLF.
-                        var stab = s.Substring(stBeg + 12, 50).TrimStart().Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries)[0];
+                        if (stBeg < 0)
+                        {
+                            return string.Empty;
+                        }
+                        // 12 is the length of "TabletModel=". Substring takes at most 50
+                        // characters after it, fewer when the file ends sooner. The value stops
+                        // at the first CRLF.
+                        var stab = s.Substring(stBeg + 12, Math.Min(50, s.Length - stBeg - 12)).TrimStart().Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries)[0];
                         return stab;
                     }
                 }
@@ -226,8 +230,12 @@ namespace DortaRex.GalsaNex.Objects.Business.Biometrics
 
         public static void SetEnabled(Guid sigPadUsageId, bool enabled)
         {
-            // Needs the cache to be loaded already, since it does not call Get. Disabling removes
+            // Calls Get only when the cache is null. Disabling removes
             // the entry, so enabled entries are the only ones kept.
+            if (_signaturePadCollection == null)
+            {
+                Get();
+            }
             var config = _signaturePadCollection.FirstOrDefault(s => s.SigPadUsageId.Equals(sigPadUsageId));
             if (config != null)
             {
@@ -384,7 +392,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Biometrics
                         return type;
                     }
 
-                    if (type.Assembly == typeof(object).Assembly && type.Namespace == "System" && !typeof(Delegate).IsAssignableFrom(type))
+                    if (type.Assembly == typeof(object).Assembly && type.Namespace == "System" && !typeof(Delegate).IsAssignableFrom(type) && type.FullName != "System.DelegateSerializationHolder")
                     {
                         return type;
                     }
