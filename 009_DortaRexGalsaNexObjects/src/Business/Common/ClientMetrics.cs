@@ -71,24 +71,27 @@ namespace DortaRex.GalsaNex.Objects.Business.Common
         }
 
         /// <summary>
-        /// Takes no lock itself; callers outside AppendMetric must hold _lockObject. Entries are
+        /// Takes _lockObject itself; the lock is re-entrant, so AppendMetric may call it while holding it. Entries are
         /// collected first because the dictionary cannot be modified while it is enumerated.
         /// </summary>
         public static void ClearOldCounters(int minutesToKeep)
         {
-            List<MetricValue> remList = new List<MetricValue>();
-
-            foreach (MetricValue m in _metrics.Values)
+            lock (_lockObject)
             {
-                if (m.StartDateTime < DateTime.Now.AddMinutes(-minutesToKeep))
+                List<MetricValue> remList = new List<MetricValue>();
+
+                foreach (MetricValue m in _metrics.Values)
                 {
-                    remList.Add(m);
+                    if (m.StartDateTime < DateTime.Now.AddMinutes(-minutesToKeep))
+                    {
+                        remList.Add(m);
+                    }
                 }
-            }
 
-            foreach (MetricValue m in remList)
-            {
-                _metrics.Remove(m.KeyVal);
+                foreach (MetricValue m in remList)
+                {
+                    _metrics.Remove(m.KeyVal);
+                }
             }
         }
     }
