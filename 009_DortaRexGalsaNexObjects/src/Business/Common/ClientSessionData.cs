@@ -358,7 +358,10 @@ namespace DortaRex.GalsaNex.Objects.Business.Common
                     {
                         foreach (var cm in GetMetricsCommands(_metrics, cn))
                         {
-                            cm.ExecuteNonQuery();
+                            using (cm)
+                            {
+                                cm.ExecuteNonQuery();
+                            }
                         }
                     }
 
@@ -366,7 +369,10 @@ namespace DortaRex.GalsaNex.Objects.Business.Common
                     {
                         foreach (var cm in GetFeatureUsageCommands(_featureUsage, cn))
                         {
-                            cm.ExecuteNonQuery();
+                            using (cm)
+                            {
+                                cm.ExecuteNonQuery();
+                            }
                         }
                     }
 
