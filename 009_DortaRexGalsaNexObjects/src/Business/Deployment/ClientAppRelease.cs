@@ -214,7 +214,12 @@ namespace DortaRex.GalsaNex.Objects.Business.Deployment
         public Guid ClientAppId
         {
             get { return GetPropertyValue(_clientAppId); }
-            set { SetPropertyValue(ref _clientAppId, value); }
+            set
+            {
+                if (value != _clientAppId)
+                    _clientApp = null;
+                SetPropertyValue(ref _clientAppId, value);
+            }
         }
 
         public string Comments
