@@ -60,7 +60,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Deployment
     o.OrganizationName,
     ISNULL(h.LastModifiedDateTime, h.CreatedDateTime) AS Added,
     cr.Version AS ReleaseVersion,
-    c.FirstName + ', ' + c.LastName AS UserName,
+    c.LastName + ', ' + c.FirstName AS UserName,
     h.IsDeleted,
     h.Notes
 FROM dbo.ClientAppOrganizationHold AS h WITH (NOLOCK)
