@@ -38,16 +38,16 @@ namespace DortaRex.GalsaNex.Objects.Business.Deployment
         #region Factory Methods
 
         /// <summary>
-        /// Limits to rows whose ScheduledDateTime falls from midnight today to 23:59 today. For
-        /// example, with today at 00:00 the range ends 1 day later minus 1 minute, so a row at
-        /// 23:59:30 is excluded. The "caors" alias must match the alias used in the statistics SQL.
+        /// Limits to rows whose ScheduledDateTime falls from midnight today to the end of today. For
+        /// example, with today at 00:00 the range ends 1 day later minus 3 milliseconds, so a row at
+        /// 23:59:30 is included. The "caors" alias must match the alias used in the statistics SQL.
         /// </summary>
         public static OrganizationReleaseSchedules Get(Guid clientAppReleaseId)
         {
             ListCriteria criteria = new ListCriteria(typeof(OrganizationReleaseSchedules));
             criteria.Filter = ExtraFilter.And(
                 ExtraFilter.Equals("caors.ClientAppReleaseId", clientAppReleaseId)
-                , ExtraFilter.Between("caors.ScheduledDateTime", DateTime.Today, DateTime.Today.AddDays(1).AddMinutes(-1))
+                , ExtraFilter.Between("caors.ScheduledDateTime", DateTime.Today, DateTime.Today.AddDays(1).AddMilliseconds(-3))
                 );
             return DataPortal.Fetch<OrganizationReleaseSchedules>(criteria);
         }
