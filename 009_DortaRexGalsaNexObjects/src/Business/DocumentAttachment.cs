@@ -211,11 +211,11 @@ namespace DortaRex.GalsaNex.Objects.Business
         // Throws Exceptions
         public Image GetDataAsImage()
         {
-            using (var ms = GetDataAsMemoryStream())
+            var ms = GetDataAsMemoryStream();
             {
-                // The stream is disposed when this method returns, while GDI+ expects the stream
-                // of an image built from a stream to stay open for the image's lifetime; later use
-                // of the returned image may depend on that.
+                // The stream is left open, since GDI+ expects the stream of an image built from a
+                // stream to stay open for the image's lifetime; later use of the returned image
+                // may depend on that.
                 return Image.FromStream(ms);
             }
         }
@@ -473,9 +473,8 @@ namespace DortaRex.GalsaNex.Objects.Business
             try
             {
 
-                // Any failure while connecting or reading ends in the empty catch, so the caller
-                // gets whatever titles were read before the error, or an empty list, and no
-                // exception.
+                // Any failure while connecting or reading is passed on to the caller, so a
+                // returned list is always complete.
                 using (IDbConnection cnn = DBMgr.GetDBConnection(true))
                 {
                     using (IDbCommand cmd = cnn.CreateCommand())
@@ -506,6 +505,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             }
             catch (Exception)
             {
+                throw;
             }
 
             return titles;
