@@ -58,11 +58,12 @@ namespace DortaRex.GalsaNex.Objects.Business
         }
 
         /// <summary>
-        /// This only rewrites existing children. It does not change _attachmentGuid, so references
-        /// added afterwards use the old value.
+        /// This rewrites existing children and stores the GUID in _attachmentGuid, so references
+        /// added afterwards use the new value.
         /// </summary>
         internal void SetAttachmentGuid(Guid guid)
         {
+            _attachmentGuid = guid;
             foreach (var att in this)
             {
                 att.AttachmentGUID = guid;
