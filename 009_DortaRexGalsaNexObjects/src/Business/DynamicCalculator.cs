@@ -364,7 +364,8 @@ namespace DortaRex.GalsaNex.Objects.Business
             // and Between by Value1, then GreaterThan.
             if (x.Comparison != y.Comparison)
             {
-                if (x.Comparison == ComparisonType.LessThan || x.Comparison == ComparisonType.LessThanOrEqual || y.Comparison == ComparisonType.GreaterThan)
+                if ((x.Comparison == ComparisonType.LessThan || x.Comparison == ComparisonType.LessThanOrEqual || y.Comparison == ComparisonType.GreaterThan)
+                    && !(x.Comparison == ComparisonType.LessThanOrEqual && y.Comparison == ComparisonType.LessThan))
                     return -1;
                 if (x.Comparison == ComparisonType.GreaterThan || y.Comparison == ComparisonType.LessThan || y.Comparison == ComparisonType.LessThanOrEqual)
                     return 1;
