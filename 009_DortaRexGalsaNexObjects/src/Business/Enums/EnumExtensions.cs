@@ -91,8 +91,8 @@ namespace DortaRex.GalsaNex.Objects.Business.Enums
                 if (parsed != null)
                     results.Add((TEnum)parsed);
             }
-            // The result is ordered by name in descending order, not ascending.
-            return results.OrderByDescending(x => x.ToString());
+            // The result is ordered by name in ascending order.
+            return results.OrderBy(x => x.ToString());
         }
 
         /// <summary>
@@ -106,9 +106,9 @@ namespace DortaRex.GalsaNex.Objects.Business.Enums
         public static TEnum TryParseFlags<TEnum>(string strValues, TEnum defaultValue, char separator = ',') where TEnum : struct, IConvertible, IComparable, IFormattable
         {
             var parsed = TryParseList<TEnum>(strValues, separator);
-            // The dynamic OR works on the underlying integral values. The default value is always
-            // included in the result, and with no valid tokens the default comes back unchanged.
-            return parsed.Aggregate(defaultValue, (acc, v) => (TEnum)((dynamic)acc | (dynamic)v));
+            // The dynamic OR works on the underlying integral values. The default value is only
+            // returned when there are no valid tokens.
+            return parsed.Any() ? parsed.Aggregate(default(TEnum), (acc, v) => (TEnum)((dynamic)acc | (dynamic)v)) : defaultValue;
         }
 
         /// <summary>
