@@ -25,7 +25,7 @@ namespace DortaRex.GalsaNex.Objects.Business.FaceSheet
 
         /// <summary>
         /// A bit mask with one bit per face sheet field, from 1 for name up to 524288 for PPE
-        /// requirements. When null every bit test is false, so every field reads as excluded.
+        /// requirements. When null every bit test (a lifted != 0) is true, so every field reads as included.
         /// </summary>
         [Property(Column = "IncludeFields", Type = "Int32", Access = "field")] 
         private int? _includeFields;
@@ -221,8 +221,8 @@ namespace DortaRex.GalsaNex.Objects.Business.FaceSheet
             get { return (_includeFields & 65536) != 0; }
             set
             {
-                // The name passed for change notification differs from this property's own name.
-                SetFieldIncluded(65536, value, "IsPhysicalFieldIncluded");
+                // The name passed for change notification matches this property's own name.
+                SetFieldIncluded(65536, value, "IsPhysicalIdFieldIncluded");
             }
         }
 
@@ -319,9 +319,9 @@ namespace DortaRex.GalsaNex.Objects.Business.FaceSheet
             bool isFieldIncluded = ((_includeFields & mask) != 0);
             if(isFieldIncluded != enable)
             {
-                // If _includeFields is null the lifted XOR yields null, so the mask stays null and
-                // the bit is never set.
-                int? fieldVal = _includeFields ^ mask;
+                // If _includeFields is null every field reads as included, so it is treated as all
+                // bits set and only the requested bit is flipped.
+                int? fieldVal = (_includeFields ?? -1) ^ mask;
                 this.SetPropertyValue(ref _includeFields, fieldVal, colName);
             }
         }
