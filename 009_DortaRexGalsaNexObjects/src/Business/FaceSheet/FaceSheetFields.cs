@@ -28,13 +28,18 @@ namespace DortaRex.GalsaNex.Objects.Business.FaceSheet
         }
 
         /// <summary>
-        /// New fields go to the end: with 3 items the new one gets SeqNo 4. Numbers are not
+        /// New fields go to the end: the new one gets a SeqNo above every SeqNo in the list. Numbers are not
         /// renumbered after a removal, so gaps can appear.
         /// </summary>
         protected override object AddNewCore()
         {
             FaceSheetField field = FaceSheetField.CreateChild(_alcGuid, _group);
             field.SeqNo = Items.Count + 1;
+            foreach (FaceSheetField item in Items)
+            {
+                if (item.SeqNo >= field.SeqNo)
+                    field.SeqNo = item.SeqNo + 1;
+            }
             Add(field);
             return field;
         }
