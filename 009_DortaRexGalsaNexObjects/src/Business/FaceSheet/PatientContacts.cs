@@ -68,8 +68,9 @@ namespace DortaRex.GalsaNex.Objects.Business.FaceSheet
                             ExtraFilter.Equals("ContactType", ContactTypeHelper.Model2Native(contactType)))
                 });
 
-            // Only the patient Guid is stored after the fetch; _contactType is not set here.
+            // The patient Guid and contact type are stored after the fetch.
             value._patientGuid = patientGuid;
+            value._contactType = contactType;
             return value;
         }
         #endregion
