@@ -34,8 +34,9 @@ namespace DortaRex.GalsaNex.Objects.Business.Facility
         private int _seqNo;
 
         /// <summary>
-        /// Not mapped to a column here, so it is not saved with the row.
+        /// Mapped to a column, so it is saved with the row.
         /// </summary>
+        [Property(Column = "IsDeleted", Type = "Boolean", Access = "field")]
         private bool _isDeleted;
 
         #endregion
