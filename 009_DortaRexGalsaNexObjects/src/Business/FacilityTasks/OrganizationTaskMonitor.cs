@@ -37,6 +37,7 @@ namespace DortaRex.GalsaNex.Objects.Business.FacilityTasks
         private int _allTask;
         private int _dueTask;
         private int _overdueTask;
+        private readonly object _tasksLock = new object();
 
         #endregion
         #region Constructors
@@ -130,19 +131,24 @@ namespace DortaRex.GalsaNex.Objects.Business.FacilityTasks
                         due++;
                 }
 
-                _currentTasks = results;
-
-                // Listeners are told only when a count actually changed. The first load that finds
-                // no tasks raises nothing, because the counts start at zero.
-                if (_allTask != all || _dueTask != due || _overdueTask != overDue)
+                bool changed = false;
+                lock (_tasksLock)
                 {
-                    _allTask = all;
-                    _dueTask = due;
-                    _overdueTask = overDue;
-                    if (NumberOfDueTaskHasChanged != null)
+                    _currentTasks = results;
+
+                    // Listeners are told only when a count actually changed. The first load that finds
+                    // no tasks raises nothing, because the counts start at zero.
+                    if (_allTask != all || _dueTask != due || _overdueTask != overDue)
                     {
-                        NumberOfDueTaskHasChanged(all, due, overDue);
+                        _allTask = all;
+                        _dueTask = due;
+                        _overdueTask = overDue;
+                        changed = true;
                     }
+                }
+                if (changed && NumberOfDueTaskHasChanged != null)
+                {
+                    NumberOfDueTaskHasChanged(all, due, overDue);
                 }
 
                 _isFiredOnce = true;
@@ -162,17 +168,22 @@ namespace DortaRex.GalsaNex.Objects.Business.FacilityTasks
         /// </summary>
         public void RemoveCompletedTask(OrganizationTaskCluster taskCluster)
         {
-            _currentTasks.Remove(taskCluster);
-            TaskState st = taskCluster.State;
+            int all, due, overDue;
+            lock (_tasksLock)
+            {
+                if (_currentTasks != null)
+                    _currentTasks.Remove(taskCluster);
+                TaskState st = taskCluster.State;
 
-            // Throws if called before the first successful load, because _currentTasks is still
-            // null until then.
-            var all = _allTask - 1;
-            var due = st == TaskState.Due ? _dueTask - 1 : _dueTask;
-            var overDue = st == TaskState.Overdue ? _overdueTask - 1 : _overdueTask;
-            _allTask = all;
-            _dueTask = due;
-            _overdueTask = overDue;
+                // Before the first successful load _currentTasks is still null, so only the
+                // counts are adjusted.
+                all = _allTask - 1;
+                due = st == TaskState.Due ? _dueTask - 1 : _dueTask;
+                overDue = st == TaskState.Overdue ? _overdueTask - 1 : _overdueTask;
+                _allTask = all;
+                _dueTask = due;
+                _overdueTask = overDue;
+            }
 
             if (NumberOfDueTaskHasChanged != null)
             {
@@ -189,16 +200,21 @@ namespace DortaRex.GalsaNex.Objects.Business.FacilityTasks
         {
             // Like RemoveCompletedTask, but the other way: the event is raised unconditionally and
             // the counts are bumped from the cluster's current State.
-            _currentTasks.Add(taskCluster);
+            int all, due, overDue;
+            lock (_tasksLock)
+            {
+                if (_currentTasks != null)
+                    _currentTasks.Add(taskCluster);
 
-            TaskState st = taskCluster.State;
+                TaskState st = taskCluster.State;
 
-            var all = _allTask + 1;
-            var due = st == TaskState.Due ? _dueTask + 1 : _dueTask ;
-            var overDue = st == TaskState.Overdue ? _overdueTask + 1 : _overdueTask;
-            _allTask = all;
-            _dueTask = due;
-            _overdueTask = overDue;
+                all = _allTask + 1;
+                due = st == TaskState.Due ? _dueTask + 1 : _dueTask ;
+                overDue = st == TaskState.Overdue ? _overdueTask + 1 : _overdueTask;
+                _allTask = all;
+                _dueTask = due;
+                _overdueTask = overDue;
+            }
 
             if (NumberOfDueTaskHasChanged != null)
             {
@@ -217,12 +233,17 @@ namespace DortaRex.GalsaNex.Objects.Business.FacilityTasks
         {
             // While offline the load is skipped, but the timer is still re-armed unless monitoring
             // was stopped.
-            if (!Offline.OfflineMonitor.CurrentlyOffline)
-                LoadCurrentTasks();
-
-            // StopMonitoring sets _isStoped, so a tick already in progress does not re-enable the
-            // timer afterwards.
-            _timer.Enabled = _isStoped == false;
+            try
+            {
+                if (!Offline.OfflineMonitor.CurrentlyOffline)
+                    LoadCurrentTasks();
+            }
+            finally
+            {
+                // StopMonitoring sets _isStoped, so a tick already in progress does not re-enable the
+                // timer afterwards.
+                _timer.Enabled = _isStoped == false;
+            }
         }
         #endregion
         #endregion
