@@ -81,7 +81,7 @@ namespace DortaRex.GalsaNex.Objects.Business.FacilityTasks
         private ScheduleRepeatCode _scheduleRepeatCode = new ScheduleRepeatCode();
         private ScheduleRepeatTime _scheduleRepeatTimes = new ScheduleRepeatTime();
         /// <summary>
-        /// Holds ShortDescription as last loaded, reset or inserted, so an update log can record
+        /// Holds ShortDescription as last loaded, reset, inserted or updated, so an update log can record
         /// the old value next to the new one.
         /// </summary>
         private string _origSchedDesc;
@@ -223,6 +223,7 @@ namespace DortaRex.GalsaNex.Objects.Business.FacilityTasks
             // edit begins.
             LogChangesCommand command = new LogChangesCommand(this._id, this._version + 1, "OrgTaskSchedule", "U", this._taskId, UserIdentity.LoggedInUser.ContactGUID, null, asOfDate, null, null);
             command.AddItem("Schedule", this._origSchedDesc, this.ShortDescription);
+            _origSchedDesc = this.ShortDescription;
             return command;
         }
 
