@@ -662,8 +662,9 @@ namespace DortaRex.GalsaNex.Objects.Business
                 // set the settings guid before saving
                 foreach (ImportProvider p in Providers)
                 {
-                    // Only unlinked providers get this settings GUID; existing links are kept.
-                    if (p.SettingsGuid == Guid.Empty)
+                    // Providers not yet linked to this settings row, including ones copied from
+                    // another row, get this settings GUID.
+                    if (p.SettingsGuid != _GUID)
                         p.SettingsGuid = _GUID;
                 }
                 _providers.Save(session);
