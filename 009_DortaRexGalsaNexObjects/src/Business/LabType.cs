@@ -24,8 +24,8 @@ namespace DortaRex.GalsaNex.Objects.Business
         [Generator(1, Class = "guid.comb")]
         private Guid _id;
 
-        [Property(Column = "OrganizationId", Type = "Guid", Access = "field")]
-        private Guid _organizationId;
+        [Property(Column = "OrganizationId", Type = "Guid", Access = "field", NotNull = false)]
+        private Guid? _organizationId;
 
 
         [Property(Column = "Title", Type = "String", Length = 100, Access = "field")]
@@ -64,7 +64,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 
         public Guid OrganizationId
         {
-            get { return _organizationId; }
+            get { return _organizationId ?? Guid.Empty; }
         }
 
 
