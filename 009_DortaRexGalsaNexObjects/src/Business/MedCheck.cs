@@ -543,9 +543,8 @@ namespace DortaRex.GalsaNex.Objects.Business {
                         // of 30 logs -30 against its treatment.
                         cmd.Amount = -removed.TotalQuantity;
                         cmd.TreatmentGuid = removed.TreatmentGuid;
-                        // Only the controlled-drug setting is checked for removed entries. The
-                        // receive-all witness setting is not applied on this path.
-                        if (_requireWitnessOnReceiveCtl && removed.ControlledDrug)
+                        // The same witness settings as for saved entries apply to removed entries.
+                        if (_requireWitnessOnReceiveAll || (_requireWitnessOnReceiveCtl && removed.ControlledDrug))
                         {
                             cmd.WitnessGUID = _witnessGUID;
                         }
