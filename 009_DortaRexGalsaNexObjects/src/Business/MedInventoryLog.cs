@@ -43,10 +43,10 @@ namespace DortaRex.GalsaNex.Objects.Business {
 		private decimal? _amount;
 
 		/// <summary>
-		/// Mapped as Int32 while the field is decimal?, so any fractional part is not kept in the
+		/// Mapped as Decimal to match the decimal? field, so any fractional part is kept in the
 		/// column mapping.
 		/// </summary>
-		[Property(Column = "CurrentQuantity", Type = "Int32", Access = "field", NotNull = false)]
+		[Property(Column = "CurrentQuantity", Type = "Decimal", Access = "field", NotNull = false)]
 		private decimal? _currentQuantity;
 
 		[Property(Column = "ReferenceGUID", Type = "Guid", Access = "field", NotNull = false)]
