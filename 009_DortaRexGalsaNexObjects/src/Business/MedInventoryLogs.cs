@@ -56,7 +56,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             /* require use of factory methods */
             this.AllowEdit = false;
             this.AllowNew = false;
-            this.AllowRemove = true;
+            this.AllowRemove = false;
         }
 
         #region Retrieval
@@ -211,7 +211,7 @@ namespace DortaRex.GalsaNex.Objects.Business
                                 grp++;
                                 Add(new MedInventoryLog(grp, reader));
                             }
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
 
