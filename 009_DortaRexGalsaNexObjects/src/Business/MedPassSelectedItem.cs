@@ -87,8 +87,8 @@ namespace DortaRex.GalsaNex.Objects.Business
         public Guid SelectionGUID
         {
             get { return GetPropertyValue(_selectionGuid); }
-            // The change name passed here is "SessionGUID", not the property or column name.
-            internal set { SetPropertyValue(ref _selectionGuid, value, "SessionGUID", false); }
+            // The change name passed here is the property name.
+            internal set { SetPropertyValue(ref _selectionGuid, value, "SelectionGUID", false); }
         }
 
         public Guid TreatmentGUID
@@ -134,10 +134,9 @@ namespace DortaRex.GalsaNex.Objects.Business
 
         public bool? IsScanned
         {
-            // Reads and writes the field directly, without the property-value helpers used by the
-            // other mapped fields.
-            get { return _scannedFlag; }
-            set { _scannedFlag = value; }
+            // Uses the same property-value helpers as the other mapped fields.
+            get { return GetPropertyValue(_scannedFlag); }
+            set { SetPropertyValue(ref _scannedFlag, value, "IsScanned", false); }
         }
         #endregion
 
