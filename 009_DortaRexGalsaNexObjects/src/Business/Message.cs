@@ -304,9 +304,10 @@ namespace DortaRex.GalsaNex.Objects.Business
         /// </summary>
         public override Message Save()
         {
-            // The send time is stamped when the message is saved, so any value set earlier is
-            // overwritten.
-            _dateSent = DateTime.Now;
+            // The send time is stamped when an unsaved message is first saved, so any value set
+            // earlier is overwritten. Later saves keep the original send time.
+            if (_messageGuid == System.Guid.Empty)
+                _dateSent = DateTime.Now;
             return base.Save();
         }
 
@@ -340,13 +341,10 @@ namespace DortaRex.GalsaNex.Objects.Business
         {
             unchecked
             {
-                // The hash includes base.GetHashCode and the sender as well as the guid. Two
-                // messages that Equals treats as equal can therefore hash differently.
+                // The hash uses only the guid, matching Equals, so equal messages hash the same.
                 int hash = -392242929;
 
-                hash = hash * -1521134295 + base.GetHashCode();
                 hash = hash * -1521134295 + EqualityComparer<Guid>.Default.GetHashCode(_messageGuid);
-                hash = hash * -1521134295 + _fromContactId.GetHashCode();
 
                 return hash;
             }
@@ -507,8 +505,8 @@ namespace DortaRex.GalsaNex.Objects.Business
             }
 
             // Messages whose text starts with "Data Upload Completed" are never offered offline.
-            // This would throw if the text were null.
-            if (_offlineAvail && _message.StartsWith("Data Upload Completed"))
+            // A null text is treated as not matching.
+            if (_offlineAvail && _message != null && _message.StartsWith("Data Upload Completed"))
                 _offlineAvail = false;
 
             base.DataPortal_Insert();
