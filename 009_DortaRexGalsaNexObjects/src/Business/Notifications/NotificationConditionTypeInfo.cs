@@ -58,9 +58,9 @@ namespace DortaRex.GalsaNex.Objects.Business.Notifications
                     this.VisibleColumns.AddRange(visibleCols.Split(','));
                     if (conditionTypeRow["VisibleColumnHeaders"] != null) {
                         visibleCols = conditionTypeRow["VisibleColumnHeaders"].ToString();
-                        // A single header pair without a comma is ignored; each pair must contain
+                        // Headers are read only when an '=' is present; each pair must contain
                         // '=' or indexing [1] throws, and a repeated column name makes Add throw.
-                        if (visibleCols.Contains(','))
+                        if (visibleCols.Contains('='))
                         {
                             var columns = visibleCols.Split(',').Select(c => new {ColumName = c.Split('=')[0], HeaderValue = c.Split('=')[1]});
                             foreach (var column in columns)
