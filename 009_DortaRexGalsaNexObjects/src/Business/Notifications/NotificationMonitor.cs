@@ -396,7 +396,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Notifications
                 }
                 else
                 {
-                    _forceRefresh = false;
+                    _forceRefresh = true;
                     // Non-forced refreshes are deferred by one second on the timer, so several
                     // calls in a row lead to a single reload.
                     _timer.Interval = 1000; // update one second later
