@@ -177,7 +177,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Notifications
             OrderIndex = row["OrderIndex"] == null ? int.MaxValue : (int)row["OrderIndex"];
             OrganizationId = row["OrganizationId"] == null ? 0 : (int)row["OrganizationId"];
             NotificationTemplateId = (Guid)row["NotificationTemplateId"];
-            CreatedBy_ContactGuid = (Guid)row["CreatedBy_ContactGuid"];
+            CreatedBy_ContactGuid = row["CreatedBy_ContactGuid"] == null ? Guid.Empty : (Guid)row["CreatedBy_ContactGuid"];
             TimeZone = row["TimeZone"] == null ? System.TimeZoneInfo.Local.Id : (string)row["TimeZone"];
 
             // Set on the field directly so the version is loaded without going through property
