@@ -57,9 +57,9 @@ namespace DortaRex.GalsaNex.Objects.Business.Notifications
 
         public List<NotificationTemplateInfo> GetTemplatesForCategory(string category)
         {
-            // Matching is exact and case-sensitive; a template with a null Category throws here,
-            // and an unknown category gives an empty list.
-            return this.Where(t => t.Category.Equals(category)).Select(t => t).ToList();
+            // Matching is exact and case-sensitive; a null category matches templates with a null
+            // Category, and an unknown category gives an empty list.
+            return this.Where(t => string.Equals(t.Category, category)).Select(t => t).ToList();
         }
 
 
