@@ -47,13 +47,20 @@ namespace DortaRex.GalsaNex.Objects.Business
         }
 
         /// <summary>
-        /// Unlike the other setters, this one does not mark the object dirty. Changing only the
-        /// name may not be saved.
+        /// Like the other setters, this one marks the object dirty. Changing only the
+        /// name is saved.
         /// </summary>
         public String Name
         {
             get { return _attrName; }
-            set { _attrName = value; }
+            set
+            {
+                if (_attrName != value)
+                {
+                    _attrName = value;
+                    PropertyHasChanged();
+                }
+            }
         }
 
         public Int32 Index
