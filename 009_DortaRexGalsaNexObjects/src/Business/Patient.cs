@@ -1020,9 +1020,8 @@ namespace DortaRex.GalsaNex.Objects.Business
             }
 
             // GetThumbnailImage requires an abort callback. This one never aborts.
-            var newPic = img.GetThumbnailImage(width, height, CancelThumbnailImage, IntPtr.Zero);
-
             var picBytes = new byte[] { };
+            using (var newPic = img.GetThumbnailImage(width, height, CancelThumbnailImage, IntPtr.Zero))
             using (var ms = new MemoryStream())
             {
                 newPic.Save(ms, ImageFormat.Jpeg);
@@ -1064,11 +1063,13 @@ namespace DortaRex.GalsaNex.Objects.Business
         /// <param name="blobData"></param>
         public void ImportPictureFromFile(Byte[] blobData)
         {
-            var img = Image.FromStream(new MemoryStream(blobData));
-            // The picture is rotated by its EXIF orientation before the thumbnail is made, so the
-            // stored picture is upright.
-            ImageConverter.ExifRotate(img);
-            ImportPictureFromImage(img);
+            using (var img = Image.FromStream(new MemoryStream(blobData)))
+            {
+                // The picture is rotated by its EXIF orientation before the thumbnail is made, so the
+                // stored picture is upright.
+                ImageConverter.ExifRotate(img);
+                ImportPictureFromImage(img);
+            }
         }
 
         /// <summary>
