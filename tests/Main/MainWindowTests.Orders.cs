@@ -445,6 +445,31 @@ namespace GalsaNex.Tests.Main
             }));
         }
 
+        /// <summary>
+        /// Ada's Lisinopril, given at 9:00 today, has its end moved back to 7:00 today: the picker's check asks to end it after
+        /// that dose, and No refuses the end (the doses were searched from the next midnight on: none found, the end taken as given).
+        /// </summary>
+        [Fact]
+        public void EndMovedBeforeTodaysDoseAsksFirst()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ObjectsDatabase.Exec("INSERT INTO tblTreatmentResult (GUID, TreatmentGUID, PatientGUID, AdministeredTime, Doses) VALUES (@p0, (SELECT GUID FROM tblTreatment WHERE PharmacyRXCode = 'RX100'), @p1, @p2, 1)", Guid.NewGuid(), Ada, DateTime.Today.AddHours(9));
+                PatientTreatmentsControl orders = AdasOrders(screen);
+                ScreenHost.Field<ListView>(orders, "lvwOrders").Items.Cast<ListViewItem>().Single(i => i.Text.StartsWith("Lisinopril")).Selected = true;
+                ScreenHost.Pump(300);
+                var end = ScreenHost.Field<DateTimeOverridePicker>(ScreenHost.Field<Control>(ScreenHost.Field<TreatmentEditControl>(orders, "treatmentEditControl1"), "_currentCtl"), "dtoEndDate");
+                string asked = null;
+                ScreenHost.Answer<MessageBoxOKCancel>(question =>
+                {
+                    asked = question.Caption;
+                    ScreenHost.Field<Telerik.WinControls.UI.RadButton>(question, "btnCancel").PerformClick();
+                });
+                Assert.False(end.ObjectWrapper.CheckOverrideDate(false, DateTime.Today.AddHours(7), end));
+                Assert.Equal("Confirm New End Date", asked);
+            }));
+        }
+
         /// <summary>Manage Orders on the first data's resident, as the facility administrator (or the user given).</summary>
         private static PatientTreatmentsControl AdasOrders(ScreenHost screen, string user = "facilityadmin", string password = "Admin#2024")
         {
