@@ -32,6 +32,24 @@ namespace GalsaNex.Tests.Controls
         }
 
         /// <summary>
+        /// A task added on the dashboard before the task monitor's first load (its first check runs 2 minutes after the start)
+        /// is counted (the monitor's task list was still empty: it threw).
+        /// </summary>
+        [Fact]
+        public void ATaskAddedBeforeTheMonitorsFirstLoadIsCounted()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                var monitor = (OrganizationTaskMonitor)Activator.CreateInstance(typeof(OrganizationTaskMonitor), true);
+                int? all = null;
+                monitor.NumberOfDueTaskHasChanged += (allTask, dueTask, overDueTask) => all = allTask;
+                var task = DataPortal.Create<OrganizationTask>();
+                monitor.AddNewTask(OrganizationTaskCluster.CreateAdHoc(task, DateTime.Now.AddMinutes(10), 30, 30, "Fridge temperature", ""));
+                Assert.Equal(1, all);
+            });
+        }
+
+        /// <summary>
         /// A task added (Add...) to a daily task, listed again and completed, leaves the daily task's overdue occurrence listed (the
         /// completion moved the schedule's last due time to the added one's, which hid every occurrence due before it).
         /// </summary>
