@@ -24,6 +24,18 @@ namespace GalsaNex.Tests.Main
                 ProgramStartTests.InProgram<Runner>(runner => runner.NotificationRule()));
         }
 
+        /// <summary>A rule stored without its creator (the column takes null) is listed (its load threw).</summary>
+        [Fact]
+        public void ARuleStoredWithoutItsCreatorIsListed()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                ObjectsDatabase.Exec("INSERT INTO NotificationRule (Id, Version, Name, HtmlDescription, Enabled, OrderIndex, OrganizationId, NotificationTemplateId) "
+                    + "VALUES (@p0, 1, 'Refusals', '', 1, 1, 2, '7a8b9c0d-1e2f-4a3b-8c4d-5e6f7a8b9c01')", Guid.NewGuid());
+                Assert.Equal("Refusals", string.Join(",", DortaRex.GalsaNex.Objects.Business.Notifications.NotificationRules.Get(2).Select(r => r.Name)));
+            });
+        }
+
         [Fact]
         public void InfoOrdersLibraryAddsASecondCategory()
         {
