@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using DortaRex.GalsaNex.Controls;
 using DortaRex.GalsaNex.Controls.Forms;
 using DortaRex.GalsaNex.Objects;
+using DortaRex.GalsaNex.Objects.Business.Notifications;
+using DortaRex.GalsaNex.Controls.Notifications;
 using GalsaNex.Tests.Controls;
 using GalsaNex.Tests.Objects;
 using Telerik.WinControls.UI;
@@ -34,6 +36,14 @@ namespace GalsaNex.Tests.Main
                     + "VALUES (@p0, 1, 'Refusals', '', 1, 1, 2, '7a8b9c0d-1e2f-4a3b-8c4d-5e6f7a8b9c01')", Guid.NewGuid());
                 Assert.Equal("Refusals", string.Join(",", DortaRex.GalsaNex.Objects.Business.Notifications.NotificationRules.Get(2).Select(r => r.Name)));
             });
+        }
+
+        [Fact]
+        public void DateTimeParameterKeptByOkOpensAgain()
+        {
+            // The dialog's OK keeps a date and time as "yyyyMMdd HH:mm:00"; opened again on it, the picker shows it (the
+            // parse failed and the picker was set to the earliest date, which it refuses: the dialog did not open).
+            Assert.Equal("2024-01-05 14:30", ProgramStartTests.InProgram<Runner>(runner => runner.DateTimeParameter("20240105 14:30:00")));
         }
 
         [Fact]
@@ -80,6 +90,19 @@ namespace GalsaNex.Tests.Main
                 var again = new NotificationCenter(EnvironmentInfo.CurrentFacility);
                 return made + ";" + OnForm(again, () => { again.DisplayRulesTab(); return Rules(again); })
                     + ";" + ObjectsDatabase.Scalar("SELECT Name FROM NotificationRule");
+            });
+
+            /// <summary>The parameter editor of a date-and-time condition opened on the stored value: the picker's value.</summary>
+            public string DateTimeParameter(string stored) => Admin(() =>
+            {
+                var type = (NotificationConditionTypeInfo)Activator.CreateInstance(typeof(NotificationConditionTypeInfo), true);
+                typeof(NotificationConditionTypeInfo).GetProperty("EditorType").SetValue(type, NotificationEditorType.DateTime);
+                using (var dialog = new NotificationParameterEditorDialog(null, type, "When", null, stored))
+                {
+                    dialog.Show();
+                    ScreenHost.Pump(300);
+                    return ((DateTimePicker)Named<Control>(dialog, "EditBox")).Value.ToString("yyyy-MM-dd HH:mm");
+                }
             });
 
             static string Rules(NotificationCenter center)
