@@ -564,6 +564,19 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// A SynMed fixed-width scan cut short in its item (28 characters, the fewest it takes) is refused with the scan's
+        /// error (its item was read past the scan's end, and the exception left the pass).
+        /// </summary>
+        [Fact]
+        public void SynMedScanCutShortIsRefused()
+        {
+            var scanner = DortaRex.GalsaNex.Controls.MedPass.Scanning.BaseScanner.GetScanner("SYNMED", null);
+            var header = scanner.GetType().GetMethod("ParseScan", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(scanner, new object[] { new DortaRex.GalsaNex.Controls.ScannedItemEventArgs("ADA001         202401050800L") });
+            Assert.Equal("Barcode is not formatted correctly.", header.GetType().GetProperty("ScanError").GetValue(header));
+        }
+
+        /// <summary>
         /// Ada's order records her blood sugar and pulse: the pass's confirmation shows both boxes in its vitals panel (its
         /// column layout, one column at its width, kept the other layouts' column breaks shown, and the pulse stood in a
         /// second column past the panel's edge).
