@@ -113,8 +113,24 @@ namespace GalsaNex.Tests.TeltaLor
                 config => config.Replace("</configSections>", "</configSections><appSettings><add key='TeltaLorApiEnvironment' value='Demo' /></appSettings>")));
         }
 
+        /// <summary>
+        /// In the Demo environment a contact that is not on file (removed meanwhile) opens as none, not as an error.
+        /// </summary>
+        [Fact]
+        public void TheDemoEnvironmentOpensAContactNotOnFileAsNone()
+        {
+            Assert.Equal("none", ProgramStartTests.InProgram<Runner>(runner => runner.OpenMissing(),
+                config => config.Replace("</configSections>", "</configSections><appSettings><add key='TeltaLorApiEnvironment' value='Demo' /></appSettings>")));
+        }
+
         public class Runner : MarshalByRefObject
         {
+            /// <summary>A contact that is not on file, opened through 008.</summary>
+            public string OpenMissing()
+            {
+                return SignedIn(() => ContactsProvider.GetPersonalContact(Guid.NewGuid(), Ada)?.DisplayName ?? "none");
+            }
+
             public string AddAndOpen()
             {
                 return SignedIn(() =>
