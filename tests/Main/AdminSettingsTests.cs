@@ -72,6 +72,16 @@ namespace GalsaNex.Tests.Main
             Assert.Equal("no row;WL Take for a walk;<None>|Take for a walk,<None>;1;These changes will affect all historical data. Continue?|This intervention is in use. You cannot remove it.", ProgramStartTests.InProgram<Runner>(runner => runner.Interventions()));
         }
 
+        /// <summary>
+        /// A behavior order's intervention box, on the facility's list (it has no custom entry), gives the intervention typed
+        /// in, then the first one picked (the typed one was read as none, and the pick as the next one listed).
+        /// </summary>
+        [Fact]
+        public void BehaviorInterventionBoxGivesTheTypedThenThePickedIntervention()
+        {
+            Assert.Equal("Sing a song|Redirect;", ProgramStartTests.InProgram<Runner>(runner => runner.InterventionTypedThenPicked()));
+        }
+
         [Fact]
         public void InterventionPickedAfterNewIsEdited()
         {
@@ -491,6 +501,24 @@ namespace GalsaNex.Tests.Main
                     ObjectsDatabase.Exec("INSERT INTO tblBehaviorTreatmentIntervention (GUID, InterventionGUID) SELECT @p0, GUID FROM tblBehaviorIntervention", Guid.NewGuid());
                     Click(Named<Control>(editor, "ibtnDelete"));
                     return shown + ";" + ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblBehaviorIntervention");
+                });
+            });
+
+            /// <summary>Two interventions of the facility; a behavior order's intervention box: one typed in, then the first listed
+            /// picked.</summary>
+            public string InterventionTypedThenPicked() => Admin(() =>
+            {
+                foreach (var (code, description) in new[] { ("RD", "Redirect"), ("WL", "Take for a walk") })
+                    ObjectsDatabase.Exec("INSERT INTO tblBehaviorIntervention (GUID, AssistedLivingCenterGUID, Description, IsMed, Version, Code, Number, Prompt) "
+                        + "VALUES (@p0, '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02', @p1, 0, 1, @p2, 1, 0)", Guid.NewGuid(), description, code);
+                var box = new InterventionComboBox();
+                return OnForm(box, () =>
+                {
+                    var entry = Named<ComboBox>(box, "cboEntry");
+                    entry.Text = "Sing a song";
+                    string typed = box.SelectedIntervention.Text;
+                    entry.SelectedIndex = 0;
+                    return typed + "|" + box.SelectedIntervention.Text;
                 });
             });
 
