@@ -252,6 +252,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
 			if (!isDocEditAllowed)
 			{
+				if (!_isNew && _currentDoc != null)
+					_documentType = MimeTypeHelper.GetDocumentTypeByMimeString(_currentDoc.MimeType);
 				_dontUpdate = false;
 				SetButtonState();
 				return;
@@ -889,6 +891,10 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                         File.Delete(filePath);
                     }
                     File.WriteAllBytes(filePath, rawData);
+                }
+                catch (Exception ex)
+                {
+                    ExceptionDialog.DisplayException(ex, ParentForm);
                 }
                 finally
                 {
