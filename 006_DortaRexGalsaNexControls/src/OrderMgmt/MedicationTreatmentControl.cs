@@ -95,7 +95,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                         // Data-changed events resume from this point for the settings below.
                         RaiseDataChangedEvents = true;
                         barcodeListControl1.Treatment = BaseTreatment;
-                        supplierComboBox1.Enabled = EnvironmentInfo.FeatureList.Inventory;
+                        supplierComboBox1.Enabled = CanEdit && EnvironmentInfo.FeatureList.Inventory;
                         barcodeListControl1.Visible = !IsTemplateOrder;
                         barcodeListControl1.Enabled = CanEdit;
                         dtoStart.Visible = dtoEndDate.Visible = !IsTemplateOrder;
@@ -318,6 +318,13 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 cancel = true;
                 return;
             }
+            int alertMinutes = 0;
+            if (chkAlertTime.Checked && !int.TryParse(txtAlertMinutes.Text, out alertMinutes))
+            {
+                MessageBoxOK.ShowMessageBox("Alert Time", "Alert minutes should be a whole number.", ParentForm, MessageBoxIcon.Asterisk);
+                cancel = true;
+                return;
+            }
             // The interaction check runs only for new, non-template orders of type "M" when both
             // the facility setting and the feature are on. A null result or one with an error lets
             // the save go ahead.
@@ -350,7 +357,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             // When checked, the mask keeps whatever the categories entry bound. When unchecked, it
             // is cleared.
             Treatment.DrugCategoryMask = chkMedCategories.Checked ? Treatment.DrugCategoryMask : null;
-            Treatment.ShowAlertMinutes = chkAlertTime.Checked ? int.Parse(txtAlertMinutes.Text) : (int?)null;
+            Treatment.ShowAlertMinutes = chkAlertTime.Checked ? alertMinutes : (int?)null;
             Treatment.DisableFollowup = HasPRNSplits ? chkDisableFollowup.Checked : (bool?)null;
             Treatment.DisableReason = HasPRNSplits ? chkDisableReason.Checked : (bool?)null;
             // Non-pharm interventions stay set only while PRN splits exist.
@@ -468,14 +475,16 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             if (!Treatment.SelfAdminister)
             {
                 Treatment.LoadSelfAdministerSuspendInfo(Treatment.SelfAdminister);
-                SupendMedicationDialog dialog = new SupendMedicationDialog();
-                // The end time is set before the dialog opens, so it starts at the moment of the
-                // change.
-                Treatment.SelfAdministerSuspendInfo.EndDateTime = DateTime.Now;
-                dialog.SetValues(SuspendMedControl.SuspendMode.Simple, Treatment, Treatment.SelfAdministerSuspendInfo);
-                if (dialog.ShowDialog(ParentForm) != DialogResult.OK)
+                using (SupendMedicationDialog dialog = new SupendMedicationDialog())
                 {
-                    result = false;
+                    // The end time is set before the dialog opens, so it starts at the moment of the
+                    // change.
+                    Treatment.SelfAdministerSuspendInfo.EndDateTime = DateTime.Now;
+                    dialog.SetValues(SuspendMedControl.SuspendMode.Simple, Treatment, Treatment.SelfAdministerSuspendInfo);
+                    if (dialog.ShowDialog(ParentForm) != DialogResult.OK)
+                    {
+                        result = false;
+                    }
                 }
             }
             // Suspend info is saved here, inside the before-save step, ahead of the treatment
@@ -499,14 +508,16 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 return true;
             }
             bool requirePhysicalId = EnvironmentInfo.CurrentFacility.RequirePhysicalID;
-            AccessLoginDialog loginDialog = new AccessLoginDialog(false, true, requirePhysicalId);
-            if (loginDialog.ShowDialog() != DialogResult.OK)
+            using (AccessLoginDialog loginDialog = new AccessLoginDialog(false, true, requirePhysicalId))
             {
-                return false;
+                if (loginDialog.ShowDialog() != DialogResult.OK)
+                {
+                    return false;
+                }
+                UserIdentity witness = loginDialog.LoggedInUser;
+                Treatment.WitnessGuid = witness.ContactGUID;
+                return true;
             }
-            UserIdentity witness = loginDialog.LoggedInUser;
-            Treatment.WitnessGuid = witness.ContactGUID;
-            return true;
         }
 
         protected override void OnEnabledChanged(EventArgs e)
@@ -675,8 +686,10 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             try
             {
                 Cursor = Cursors.WaitCursor;
-                MedInventoryDialog dialog = new MedInventoryDialog(Treatment.GUID, Treatment.Description, Treatment.PatientGuid, Treatment.GiveUnits);
-                dialog.ShowDialog(ParentForm);
+                using (MedInventoryDialog dialog = new MedInventoryDialog(Treatment.GUID, Treatment.Description, Treatment.PatientGuid, Treatment.GiveUnits))
+                {
+                    dialog.ShowDialog(ParentForm);
+                }
             }
             finally
             {
@@ -758,12 +771,14 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
         private void picSiteLocation_Click(object sender, EventArgs e)
         {
-            SiteRotationDlg dialog = new SiteRotationDlg();
-            dialog.SelectedSitesLocation = BodyLocationHelper.ParseSitesLocation(Treatment.SiteRotationPattern);
-            if (dialog.ShowDialog(ParentForm) == DialogResult.OK)
+            using (SiteRotationDlg dialog = new SiteRotationDlg())
             {
-                Treatment.SiteRotationPattern = BodyLocationHelper.ConvertSitesLocation(dialog.SelectedSitesLocation);
-                ttMain.SetToolTip(picSiteLocation, BodyLocationHelper.GetTooltipFor(Treatment.SiteRotationPattern));
+                dialog.SelectedSitesLocation = BodyLocationHelper.ParseSitesLocation(Treatment.SiteRotationPattern);
+                if (dialog.ShowDialog(ParentForm) == DialogResult.OK)
+                {
+                    Treatment.SiteRotationPattern = BodyLocationHelper.ConvertSitesLocation(dialog.SelectedSitesLocation);
+                    ttMain.SetToolTip(picSiteLocation, BodyLocationHelper.GetTooltipFor(Treatment.SiteRotationPattern));
+                }
             }
         }
 
