@@ -124,6 +124,29 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// A new order saved with its reminder box ticked and its minutes box emptied is refused with a warning, and nothing is
+        /// stored (int.Parse threw FormatException out of the save).
+        /// </summary>
+        [Fact]
+        public void ReminderWithoutMinutesIsRefusedAtSave()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                TreatmentEditControl edit = NewMedication(AdasOrders(screen));
+                Pick(edit, "Asp");
+                Control medication = ScreenHost.Field<Control>(edit, "_currentCtl");
+                ScreenHost.Field<CheckBox>(medication, "chkAlertTime").Checked = true;
+                ScreenHost.Field<TextBox>(medication, "txtAlertMinutes").Text = "";
+                string message = null;
+                ScreenHost.Answer<MessageBoxOK>(box => { message = box.Caption + ": " + ScreenHost.Field<Label>(box, "message").Text; box.Close(); });
+                SaveMedication(edit);
+                Assert.Equal("Alert Time: Alert minutes should be a whole number.", message);
+                Assert.Equal("0", ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblTreatment WHERE Description LIKE 'Aspirin%'"));
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
+        /// <summary>
         /// Ada's order held from its Suspend/Hold from today's start to 9:00 tomorrow: the dialog shows OK and Cancel inside it (they
         /// were added to its content panel at the base dialog's size and carried past its edges), and the hold keeps her dose out of
         /// today's pass (its tile shows it held, its tag and "ends tomorrow" mark: a second picture threw in Mono's rich text box),
