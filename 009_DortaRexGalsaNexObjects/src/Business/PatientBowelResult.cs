@@ -133,7 +133,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 
             _activityCode = dr.GetString("ActivityCode");
             // Computed from the activity code read just above, so that code must be set first.
-            _isBMOccurred = IsBMOccurred;
+            _isBMOccurred = !string.IsNullOrEmpty(_activityCode) && IsBMOccurred;
 
             _consistencyCode = dr.GetString("ConsistencyCode");
             _witnessCode = dr.GetString("WitnessCode");
