@@ -171,8 +171,9 @@ namespace DortaRex.GalsaNex.Objects.Business
                 _lastModifiedUserId = ((PatientBowelResultData)item).LastModifiedUserId;
                 _lastModifiedDateTime = ((PatientBowelResultData)item).LastModifiedDateTime;
 
-                // Marked old, so an upload of a restored item goes down the update path.
-                this.MarkOld();
+                // Kept new when cached as new, so a later save inserts the row it never stored.
+                if (!((PatientBowelResultData)item).IsNew)
+                    this.MarkOld();
             }
         }        //Used by the OfflineUploadCache to restore a cached item
 

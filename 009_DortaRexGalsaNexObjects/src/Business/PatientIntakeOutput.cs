@@ -315,8 +315,8 @@ namespace DortaRex.GalsaNex.Objects.Business {
         }
 
         /// <summary>
-        /// Rebuilds an entry from cached data and marks it old, so a later save is treated as an
-        /// update. A non-matching item leaves every field at its default.
+        /// Rebuilds an entry from cached data and keeps its cached new or old state, so a later save
+        /// is treated as an insert or an update. A non-matching item leaves every field at its default.
         /// </summary>
         public PatientIntakeOutput(ICachedItem item) {
             PatientIntakeOutputData data = item as PatientIntakeOutputData;
@@ -343,7 +343,10 @@ namespace DortaRex.GalsaNex.Objects.Business {
                 _lastModifiedUserId = data.LastModifiedUserId;
                 _lastModifiedDateTime = data.LastModifiedDateTime;
 
-                MarkOld();
+                if (data.IsNew)
+                    MarkNew();
+                else
+                    MarkOld();
             }
         }
 
