@@ -63,14 +63,14 @@ namespace DortaRex.GalsaNex.Objects.Business
 		[NonSerialized, NotUndoable]
 		private WoundStatus? _woundStatus;
 		/// <summary>
-		/// Unreadable or empty stored text reads as Undefined and is cached, so it is parsed only
-		/// once per instance.
+		/// Unreadable or empty stored text reads as Undefined. The parsed value is cached while it
+		/// still matches the stored text.
 		/// </summary>
 		public WoundStatus WoundStatus
 		{
 			get
 			{
-				if (!_woundStatus.HasValue)
+				if (!_woundStatus.HasValue || _woundStatus.Value.ToString() != _woundStatusStr)
 					return (_woundStatus = _woundStatusStr.TryParse(WoundStatus.Undefined)).Value;
 
 				return _woundStatus.Value;
@@ -139,7 +139,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 			get
 			{
 				// Unreadable or empty stored text reads as None.
-				if (!_drainageAmount.HasValue)
+				if (!_drainageAmount.HasValue || _drainageAmount.Value.ToString() != _drainageAmountStr)
 					return (_drainageAmount = _drainageAmountStr.TryParse(DrainageAmount.None)).Value;
 
 				return _drainageAmount.Value;
@@ -162,7 +162,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 			get
 			{
 				// The parsed list is cached; the comma-separated string stays the stored form.
-				if (_drainageTypes == null)
+				if (_drainageTypes == null || _drainageTypes.ToString(",") != _drainageTypeStr)
 					_drainageTypes = _drainageTypeStr.TryParseList<DrainageType>(',');
 
 				return _drainageTypes;
@@ -214,7 +214,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 		{
 			get
 			{
-				if (_dressingTypes == null)
+				if (_dressingTypes == null || _dressingTypes.ToString(",") != _woundDressingStr)
 					_dressingTypes = _woundDressingStr.TryParseList<WoundDressingType>(',');
 
 				return _dressingTypes;
