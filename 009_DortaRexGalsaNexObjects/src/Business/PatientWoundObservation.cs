@@ -115,8 +115,9 @@ namespace DortaRex.GalsaNex.Objects.Business
                 _createdDateTime = p.CreatedDateTime;
                 _lastModifiedUserId = p.LastModifiedUserId;
                 _lastModifiedDateTime = p.LastModifiedDateTime;
-                // The rebuilt object is treated as already existing rather than new.
-                MarkOld();
+                // The rebuilt object is treated as already existing unless it was cached as new.
+                if (!p.IsNew)
+                    MarkOld();
             }
         }
 
