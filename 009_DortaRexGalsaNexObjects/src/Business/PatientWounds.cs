@@ -82,10 +82,11 @@ namespace DortaRex.GalsaNex.Objects.Business
         protected override void DataPortal_Fetch(object criteria)
         {
             base.DataPortal_Fetch(criteria);
-            // Attachment flags load on a separate thread so the fetch returns without waiting;
-            // HasDocumentAttachments can change after the caller already holds the list.
+            // Attachment flags load on a separate thread, and the fetch waits for it to finish
+            // so HasDocumentAttachments is set before the caller holds the list.
             var fetchInfoThread = new System.Threading.Thread(() => { LoadAttachmentsInfo(); });
             fetchInfoThread.Start();
+            fetchInfoThread.Join();
         }
 
         private void LoadAttachmentsInfo()
@@ -109,9 +110,8 @@ namespace DortaRex.GalsaNex.Objects.Business
                 }
                 if (updatedCount > 0)
                 {
-                    // A single ItemChanged event is raised with the count of updated wounds passed
-                    // as the index argument, not a position in the list.
-                    OnListChanged(new ListChangedEventArgs(ListChangedType.ItemChanged, updatedCount));
+                    // A single Reset event is raised so bound views refresh every updated wound.
+                    OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
                 }
             }
             catch (Exception)
