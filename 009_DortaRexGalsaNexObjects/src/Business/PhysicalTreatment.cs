@@ -94,7 +94,9 @@ namespace DortaRex.GalsaNex.Objects.Business
         public string EquivalentName
         {
             get { return GetPropertyValue<string>(_brandNameEquivalent); }
-            set { SetPropertyValue(ref _brandNameEquivalent, value, "Equivalent"); }
+            // The change history keeps the name "Equivalent", as on medication orders; bindings
+            // are told of EquivalentName as well.
+            set { if (SetPropertyValue(ref _brandNameEquivalent, value, "Equivalent")) PropertyHasChanged("EquivalentName"); }
         }
 
         [ChangeTrackingProperty(FriendlyName = "Source", TableName = "tblMedicationSupplier", TableKeyField="GUID", TableNameField="MedicationSupplier")]
