@@ -1477,6 +1477,7 @@ namespace DortaRex.GalsaNex.Objects.Business
                     TreatmentTask.CompletedTime = DateTime.Now;
                     TreatmentTask.CompletedByContactGUID = UserIdentity.LoggedInUser.ContactGUID;
                 }
+                _administered = true;
                 // Administering clears an earlier exception, so cancelled and administered stay
                 // mutually exclusive.
                 if (_cancelled)
@@ -1539,7 +1540,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             // exception on the existing result instead of creating a new one.
             if (!IsTask)
             {
-				_result.TreatmentException = exception;
+				Result.TreatmentException = exception;
             }
             else 
             {
