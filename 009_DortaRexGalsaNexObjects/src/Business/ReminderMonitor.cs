@@ -386,6 +386,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 					_delayRefreshDateTime = DateTime.MaxValue;
 				}
 
+				var reminders = _currentReminders;
 				//now signal UI from trigger of timer....forced by changed or scan interval has passed
 				//only do when dictate or when not scanning for delayed times
 				if (!_suppressReminderEvents)
@@ -396,7 +397,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 					if (!dbRefreshNeeded || (!dbRefreshNeeded && wasReminderNull))
 					{
 						//raise event only if some reminders to scan for
-						if (_currentReminders.TriggeredRemindersCount > 0)
+						if (reminders != null && reminders.TriggeredRemindersCount > 0)
 						{
 							ReminderEventHub.OnReminderTriggered(null, new EventArgs());
 						}
@@ -405,7 +406,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 				if (!dbRefreshNeeded || (!dbRefreshNeeded && wasReminderNull))
 				{
 					//but didn't clear them....let UI know
-					if (_currentReminders.TriggeredRemindersCount == 0)
+					if (reminders != null && reminders.TriggeredRemindersCount == 0)
 					{
 						ReminderEventHub.OnRemindersCleared(null, new EventArgs());
 					}
