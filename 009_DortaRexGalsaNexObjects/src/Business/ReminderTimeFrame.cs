@@ -14,9 +14,9 @@ namespace DortaRex.GalsaNex.Objects.Business
         /// </summary>
         public static ReminderTimeFrame Create(DateTime now, TimeSpan? timeSpan = null)
         {
-            // Begin uses the machine's current date rather than the date of now, so a now from
-            // another day still begins on today or yesterday.
-            DateTime today = DateTime.Today;
+            // Begin uses the date of now, so a now from another day begins on that day or the
+            // day before it.
+            DateTime today = new DateTime(now.Year, now.Month, now.Day, 0, 0, 0, DateTimeKind.Local);
             DateTime thisDayDivider = new DateTime(now.Year, now.Month, now.Day, 6, 0, 0, DateTimeKind.Local);
 
             if (now >= thisDayDivider)
