@@ -630,11 +630,11 @@ namespace DortaRex.GalsaNex.Objects.Business
                     bool valid = true;
 
                     // When the requested day does not exist this month, it moves to the last day
-                    // only if none of the days from itself down to three below the month's last
-                    // day are also requested. Example: for February with 28 days and a request for
+                    // only if none of the days from itself down to the month's last day are also
+                    // requested. Example: for February with 28 days and a request for
                     // the 31st, the days 30, 29 and 28 are checked, and any of them being
                     // requested makes the 31st fail.
-                    for (int i = day; i > (maxDayOfMonth - 3); i--)
+                    for (int i = day; i >= maxDayOfMonth; i--)
                     {
                         if (i == day)
                             continue;
