@@ -44,10 +44,11 @@ namespace DortaRex.GalsaNex.Objects.Business.Security.Auth
                         if (File.Exists(xmlPath))
                         {
                             var xmlSer = new XmlSerializer(typeof(AuthConfigData));
-                            using (var reader = new FileStream(xmlPath, FileMode.Open))
+                            using (var reader = new FileStream(xmlPath, FileMode.Open, FileAccess.Read))
                             {
-                                _data = (AuthConfigData)xmlSer.Deserialize(reader);
-                                _data.Exists = !string.IsNullOrEmpty(_data.Id);
+                                var loaded = (AuthConfigData)xmlSer.Deserialize(reader);
+                                loaded.Exists = !string.IsNullOrEmpty(loaded.Id);
+                                System.Threading.Volatile.Write(ref _data, loaded);
                             }
                         }
                         else
