@@ -285,7 +285,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
 		public string RoleScope
 		{
 			get => this.GetPropertyValue_Fast(_roleScope);
-			set => this.SetPropertyValue(ref _roleScope, value, "Scope");
+			set => this.SetPropertyValue(ref _roleScope, value, "RoleScope");
 		}
 
 		/// <summary>
@@ -376,7 +376,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
 			r._roleTypeCode = sourceRole._roleTypeCode;
 			r._allowAllReports = sourceRole._allowAllReports;
 			r._allowedGroups = sourceRole._allowedGroups;
-			r._permissionArray = sourceRole._permissionArray;
+			r._permissionArray = (bool[])sourceRole._permissionArray?.Clone();
 			r._permissionMask = sourceRole._permissionMask;
 			r._reportMask = sourceRole._reportMask;
 			r._description = sourceRole._description;
