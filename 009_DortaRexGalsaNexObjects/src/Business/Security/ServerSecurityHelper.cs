@@ -45,12 +45,24 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
         public static void CheckUserAllowedByCartGUID(UserIdentity ident, Guid cartGuid, SecurityRight? right = null)
         {
             var orgId = _orgLookup.GetOrAdd(cartGuid, LookupIdByCartGUID);
+            if (_serverSecurityEnabled && orgId < 0)
+            {
+                int missing;
+                _orgLookup.TryRemove(cartGuid, out missing);
+                throw new UnauthorizedAccessException("User not authorized to perform this action for the requested Organization.");
+            }
             CheckUserAllowed(ident, orgId, right);
         }
 
         public static void CheckUserAllowedByGUID(UserIdentity ident, Guid orgGuid, SecurityRight? right = null)
         {
             var orgId = _orgLookup.GetOrAdd(orgGuid, LookupIdByGUID);
+            if (_serverSecurityEnabled && orgId < 0)
+            {
+                int missing;
+                _orgLookup.TryRemove(orgGuid, out missing);
+                throw new UnauthorizedAccessException("User not authorized to perform this action for the requested Organization.");
+            }
             CheckUserAllowed(ident, orgId, right);
         }
 
