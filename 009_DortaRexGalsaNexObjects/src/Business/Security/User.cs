@@ -772,7 +772,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
         public static bool AuthenticateWithPin(string username, string pin)
         {
             var fullUser = Get(username);
-            return ConfirmPinHash(fullUser.PinHash, pin);
+            return !string.IsNullOrEmpty(fullUser.PinHash) && ConfirmPinHash(fullUser.PinHash, pin);
         }
 
         internal static bool CheckExternalUserIsValid(LoginUserData extUser, string password)
