@@ -73,7 +73,9 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
             {
                 var dt = GetUserPreference(null, IGNORE_RESET_DATE, "1900-01-01");
                 var defVal = new System.DateTime(1900, 01, 01);
-                System.DateTime.TryParse(dt, out defVal);
+                System.DateTime parsed;
+                if (System.DateTime.TryParse(dt, out parsed))
+                    defVal = parsed;
                 return defVal;
             }
         }
