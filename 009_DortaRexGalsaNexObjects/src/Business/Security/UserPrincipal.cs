@@ -219,7 +219,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
 		/// <returns></returns>
 		public static bool CheckLoginCredentials(Guid userGuid, out UserPrincipal userPrincipal)
 		{
-			if (string.IsNullOrEmpty(userGuid.ToString()))
+			if (userGuid == Guid.Empty)
 				throw new SecurityException("UserName must be specified.");
 
 			userPrincipal = new UserPrincipal(UserIdentity.GetIdentity(userGuid));
