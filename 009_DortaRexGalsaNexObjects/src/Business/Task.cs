@@ -53,6 +53,12 @@ namespace DortaRex.GalsaNex.Objects.Business
 			_completedTime = data.CompletedTime ?? DateTime.MinValue;
 			_completionResults = data.CompletedResults;
 			_recordVersion = data.Version;
+			_scheduledTime = data.ScheduledTime;
+			_createdByContactGuid = data.CreatedByContactGUID;
+			_completedByContactGuid = data.CompletedByContactGUID;
+			_lastModifiedUserId = data.LastModifiedUserId;
+			_lastModifiedDateTime = data.LastModifiedDateTime;
+			_isPRNFollowup = data.IsPRNFollowup;
 
 			// Rows rebuilt from the local cache already exist, so marking them old makes the next
 			// save an update rather than an insert.
