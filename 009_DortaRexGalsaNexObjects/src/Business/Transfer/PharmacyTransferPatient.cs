@@ -67,7 +67,15 @@ namespace DortaRex.GalsaNex.Objects.Business.Transfer
         public bool IsCompleted
         {
             get { return GetPropertyValue(_isCompleted); }
-            set { SetPropertyValue(ref _isCompleted, value, "IsCompleted"); }
+            set
+            {
+                if (!value)
+                {
+                    _isCompletedUserId = null;
+                    _isCompletedDateTime = null;
+                }
+                SetPropertyValue(ref _isCompleted, value, "IsCompleted");
+            }
         }
 
         public DateTime? IsCompletedDateTime

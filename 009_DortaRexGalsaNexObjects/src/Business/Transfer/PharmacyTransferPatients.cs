@@ -137,8 +137,8 @@ namespace DortaRex.GalsaNex.Objects.Business.Transfer
                     // First() throws if a returned PatientId has no pairing in this list, so every
                     // id from the query must be a FromPatientId loaded above.
                     var transferPatient = this.First(p => p.FromPatientId == patientId);
-                    // Clearing IsCompleted here does not clear IsCompletedDateTime, so a later
-                    // completion keeps the first completion time and user.
+                    // Clearing IsCompleted also clears the completion time and user, so a later
+                    // completion stamps its own.
                     transferPatient.IsCompleted = false;
                 }
                 // Reopened pairings are saved right away, inside the fetch, so the caller gets the
