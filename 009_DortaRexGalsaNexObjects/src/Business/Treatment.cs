@@ -1654,7 +1654,7 @@ namespace DortaRex.GalsaNex.Objects.Business
         {
             get
             {
-                return base.IsValid && this._treatmentSchedule.IsValid && this._treatmentSplits.IsValid;
+                return base.IsValid && (this._treatmentSchedule == null || this._treatmentSchedule.IsValid) && (this._treatmentSplits == null || this._treatmentSplits.IsValid);
             }
         }
 
@@ -1662,7 +1662,7 @@ namespace DortaRex.GalsaNex.Objects.Business
         {
             get
             {
-                return base.IsDirty || this._treatmentSchedule.IsDirty || this._treatmentSplits.IsDirty;
+                return base.IsDirty || (this._treatmentSchedule != null && this._treatmentSchedule.IsDirty) || (this._treatmentSplits != null && this._treatmentSplits.IsDirty);
             }
         }
 
@@ -1713,7 +1713,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             {
                 if (string.IsNullOrEmpty(_splitType) || _splitsLoaded) //old confusion
                 {
-                    if(_treatmentSplits == null)
+                    if(_treatmentSplits == null || !_splitsLoaded)
                     {
                         _treatmentSplits = TreatmentSplits.Get(GUID);
                         _splitsLoaded = true;
