@@ -130,7 +130,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             get
             {
                 // A dismissed reminder never fires again, whatever the snooze length.
-                if (Dismiss)
+                if (Dismiss || RemindFromDate == DateTime.MaxValue)
                     return DateTime.MaxValue;
                 else
                     return RemindFromDate.Add(TimeToSnooze);
