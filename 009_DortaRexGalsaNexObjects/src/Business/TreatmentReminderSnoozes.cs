@@ -35,13 +35,12 @@ namespace DortaRex.GalsaNex.Objects.Business
         }
 
         /// <summary>
-        /// Items.Add is used directly so the new child goes straight into the list without a second
-        /// add.
+        /// The new child is added through the list so it goes through InsertItem.
         /// </summary>
         protected override object AddNewCore()
         {
             var item = TreatmentReminderSnooze.CreateChild();
-            Items.Add(item);
+            this.Add(item);
             return item;
         }
 
