@@ -176,6 +176,7 @@ namespace DortaRex.GalsaNex.Objects.Business {
 			{
 				_alcGuid = alcGuid;
 				_cartInfo = cartInfo;
+				_currentDateTime = DateTime.Now;
 				_startDate = startDate;
 				_endDate = endDate;
 				_includeDCDaysBack = includeDCDaysBack;
