@@ -137,12 +137,11 @@ namespace DortaRex.GalsaNex.Objects.Business
         }
 
         /// <summary>
-        /// Matching ignores case and surrounding spaces. Status throws if the stored code is null,
-        /// because Trim is called on it.
+        /// Matching ignores case and surrounding spaces. A null stored code is read as None.
         /// </summary>
         public static ReorderStatus ReorderStatusFromString(string status)
         {
-            switch (status.Trim().ToUpper())
+            switch ((status ?? string.Empty).Trim().ToUpper())
             {
                 case "NONE":
                     return ReorderStatus.None;
@@ -190,7 +189,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return GetPropertyValue<int>(_contactID); }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { SetPropertyValue<int>(ref _contactID, value); }
+            set { if (value != _contactID) _contact = null; SetPropertyValue<int>(ref _contactID, value); }
         }
 
         public string RequestNotes
@@ -206,8 +205,8 @@ namespace DortaRex.GalsaNex.Objects.Business
             get
             {
                 // A contact id of 0 means no contact is set, so Contact returns null without a
-                // lookup. Once loaded, the contact is cached and is not reloaded if ContactId
-                // changes later.
+                // lookup. Once loaded, the contact is cached until ContactId is set to a
+                // different id.
                 if (_contact == null && _contactID != 0)
                 {
                     _contact = UserInfo_Name.Get(_contactID);
