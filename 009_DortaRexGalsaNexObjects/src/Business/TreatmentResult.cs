@@ -906,6 +906,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             if (_archiveData != null)
             {
                 _archiveData.Delete();
+                _archiveData.Save();
             }
             else
             {
