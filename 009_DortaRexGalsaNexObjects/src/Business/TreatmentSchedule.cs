@@ -1276,7 +1276,7 @@ namespace DortaRex.GalsaNex.Objects.Business
                     // startDate's month is a due month. Example: order in January, interval 2,
                     // window starting in April: (4 - 1) % 2 = 1, so the first due month moves
                     // forward one month to May.
-                    int mod = (vpv - ospm) % month;
+                    int mod = ((vpv - ospm) % month + month) % month;
 
                     DateTime viaPointMonth = new DateTime(startDate.Year, startDate.Month, 1);
                     if (mod != 0)
