@@ -181,6 +181,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             // EndDate, inclusive at both ends.
             critBase.Filter = ExtraFilter.And(
                 ExtraFilter.Equals("TreatmentGuid", criteria.TreatmentGuid),
+                ExtraFilter.Equals("IsDeleted", 0),
                 ExtraFilter.Equals("COALESCE(SuspensionType,'Order')", SuspensionTypeEx.ToStringValue(criteria.SuspensionType)),
                 ExtraFilter.GreaterThanOrEqual("EndDateTime", criteria.StartDate),
                 ExtraFilter.LessThanOrEqual("StartDateTime", criteria.EndDate));
