@@ -128,7 +128,14 @@ namespace DortaRex.GalsaNex.Objects.Business.UserDataAccessActivity
 
 		void Log(UserActivity item)
 {
-	_data.Add(item);
+	try
+	{
+		_data.Add(item);
+	}
+	catch (InvalidOperationException)
+	{
+		//Adding has been completed by Stop(); the entry is dropped.
+	}
 }
 
 	/// <summary>
