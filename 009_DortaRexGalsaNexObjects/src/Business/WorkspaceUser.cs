@@ -242,6 +242,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             GetOrSet(info, nameof(_workspaceUsername), ref _workspaceUsername, getState);
             GetOrSet(info, nameof(_authentificationType), ref _authentificationType, getState);
             GetOrSet(info, nameof(_creationDate), ref _creationDate, getState);
+            GetOrSet(info, nameof(_updateDate), ref _updateDate, getState);
             GetOrSet(info, nameof(_migrationComplete), ref _migrationComplete, getState);
             GetOrSet(info, nameof(_migratedViaWorkspace), ref _migratedViaWorkspace, getState);
             GetOrSet(info, nameof(_role), ref _role, getState);
