@@ -85,6 +85,12 @@ namespace DortaRex.GalsaNex.Objects.Commands
 
                 isForcingReset = true;
             }
+            else
+            {
+                User user = User.Get(_contactGuid);
+                if (!User.PasswordMatches(user.Username, _oldPassword, user.PasswordHash))
+                    throw new InformationalException("Existing password incorrect.");
+            }
             string passwordHash;
             passwordHash = "UPDATE Users SET PasswordHash = @PasswordHash, ForcePasswordChange = @ForceReset, LastPasswordChangeDate = GETDATE() WHERE ContactGUID = @ContactGUID";
 
