@@ -78,8 +78,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
                 WHERE
                     [key] = {0}", PassParamName);
 
-            // Any error in the connection or the query leaves the result empty, so Get returns
-            // false.
+            // Any error in the connection or the query is passed on to the caller.
             try
             {
                 using (IDbConnection cn = DBMgr.GetDBConnection())
@@ -108,7 +107,8 @@ namespace DortaRex.GalsaNex.Objects.Commands
             }
             catch
             {
-                //If the database call fails, _result stays empty
+                //If the database call fails, the error is passed on
+                throw;
             }
         }
 
