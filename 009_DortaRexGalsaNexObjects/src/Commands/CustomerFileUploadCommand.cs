@@ -116,9 +116,8 @@ namespace DortaRex.GalsaNex.Objects.Commands
             {
                 int index = 0;
                 long lngFileLen = loadStream.Length;
-                // A plain copy of the source is also written beside it with a ".copy" suffix,
-                // overwriting any earlier copy.
-                using (FileStream fs = new FileStream(fileName + ".copy", FileMode.Create, FileAccess.Write))
+                // The raw bytes are also passed to a null stream, so no copy is written to disk.
+                using (Stream fs = Stream.Null)
                 {
                     MemoryStream ms = new MemoryStream();
                     GZipStream gzStream = new GZipStream(ms, CompressionMode.Compress, true);
@@ -138,9 +137,8 @@ namespace DortaRex.GalsaNex.Objects.Commands
                             // every chunk separately and append the results.
                             gzStream.Flush();
                             //close the current stream and add the data to the return value array
-                            retval.Add(ms.GetBuffer());
-
                             gzStream.Close();
+                            retval.Add(ms.ToArray());
                             gzStream.Dispose();
                             ms.Close();
                             ms.Dispose();
@@ -167,9 +165,8 @@ namespace DortaRex.GalsaNex.Objects.Commands
                     gzStream.Close();
                     fs.Close();
 
-                    // GetBuffer returns the whole internal buffer, which can be longer than the
-                    // data written.
-                    retval.Add(ms.GetBuffer());
+                    // ToArray returns only the data written, not the whole internal buffer.
+                    retval.Add(ms.ToArray());
 
                     return retval;
                 }
@@ -318,7 +315,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
             string saveFile = GetDestinationFileName();
 
             //assume we're starting over if index is 0, else continue
-            FileMode mode = _currentIndex > 0 ? FileMode.Append : FileMode.CreateNew;
+            FileMode mode = _currentIndex > 0 ? FileMode.Append : FileMode.Create;
 
             using (FileStream outFile = new FileStream(saveFile, mode, FileAccess.Write, FileShare.None))
             {
