@@ -356,9 +356,9 @@ namespace DortaRex.GalsaNex.Objects.Commands
                             var inE = ex;
                             while (inE.InnerError != null)
                             {
-                                // The condition tests the same flag both ways, so it is never true
-                                // and the title only gets the server message appended below.
-                                if(inE.IsTargetInvocationException && !inE.IsTargetInvocationException)
+                                // A reflection wrapper whose inner error is not another wrapper gives
+                                // the title its inner message, and the server message is appended below.
+                                if(inE.IsTargetInvocationException && !inE.InnerError.IsTargetInvocationException)
                                     title = inE.InnerError.Message;
 
                                 inE = inE.InnerError;
