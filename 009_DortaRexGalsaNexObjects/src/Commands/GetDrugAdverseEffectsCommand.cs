@@ -46,8 +46,9 @@ namespace DortaRex.GalsaNex.Objects.Commands
                 // A null or empty byte array gives no image.
                 if (_drugBytes != null && _drugBytes.Length > 0)
                 {
-                    using (MemoryStream w = new MemoryStream(_drugBytes))
-                        image = Image.FromStream(w);
+                    // The stream must stay open for the lifetime of the image.
+                    MemoryStream w = new MemoryStream(_drugBytes);
+                    image = Image.FromStream(w);
                 }
                 else
                 {
