@@ -48,7 +48,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
                     cmd.CommandText = "EXECUTE app_GetDrugDatabaseNames";
                     using (SafeDataReader dr = new SafeDataReader(cmd.ExecuteReader()))
                     {
-                        if (!dr.IsClosed && dr.Read())
+                        while (!dr.IsClosed && dr.Read())
                         {
                             var item = dr.GetString("Name");
                             _drugDatabases.Add(item, dr.GetString("DisplayValue"));
