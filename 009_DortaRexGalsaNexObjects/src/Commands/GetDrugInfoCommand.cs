@@ -64,6 +64,8 @@ namespace DortaRex.GalsaNex.Objects.Commands
 
             if (retCmd._returnedDetailList != null && retCmd._returnedDetailList.ContainsKey(drugId))
                 info = retCmd._returnedDetailList[drugId];
+            else if (retCmd._returnedDetailInfoList != null && retCmd._returnedDetailInfoList.ContainsKey(drugId.ToString()))
+                info = retCmd._returnedDetailInfoList[drugId.ToString()];
 
             return info;
         }
