@@ -47,7 +47,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
 			}
 
 			var reportName = rawPath.LastIndexOf('/');
-			if (reportName <= 0)
+			if (reportName < 0)
 			{
 				return "/" + Folder + "/" + rawPath;
 			}
@@ -61,7 +61,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
 		{
 			if (AppConfig.RunLocal)
 			{
-				var cmd = new GetReportParametersCommand();
+				var cmd = new GetReportParametersCommand { _productCode = Business.Common.ClientComputerInfo.ProductCode };
 				cmd.DataPortal_Execute();
 				return cmd;
 			}
