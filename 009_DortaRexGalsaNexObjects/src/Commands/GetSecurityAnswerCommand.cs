@@ -53,8 +53,8 @@ namespace DortaRex.GalsaNex.Objects.Commands
         {
 
             // A wrong pass phrase makes DECRYPTBYPASSPHRASE return NULL, which ends as an empty
-            // answer. CAST to NVARCHAR without a length truncates to 30 characters.
-            string command = "SELECT Cast(DECRYPTBYPASSPHRASE(@PassPhrase, u.PasswordResetAnswer) AS NVARCHAR) FROM Users u  WHERE ContactGUID = @ContactGUID";
+            // answer. CAST to NVARCHAR(4000) keeps the whole answer.
+            string command = "SELECT Cast(DECRYPTBYPASSPHRASE(@PassPhrase, u.PasswordResetAnswer) AS NVARCHAR(4000)) FROM Users u  WHERE ContactGUID = @ContactGUID";
             using (var connection = Core.NHibernate.DBMgr.GetGroupConnection(Core.DBConnectionGroup.Default))
             {
                 using (IDbCommand cmd = connection.CreateCommand())
