@@ -66,9 +66,9 @@ namespace DortaRex.GalsaNex.Objects.Commands
                     command.CommandText = sql;
                     Database.BuildCommandParameters(command, "@OrgId", _orgId);
                     // With no matching row ExecuteScalar returns null and Data stays null; a NULL
-                    // column comes back as DBNull, which the cast below cannot convert.
+                    // column comes back as DBNull, which also leaves Data null.
                     object result = command.ExecuteScalar();
-                    if (result != null)
+                    if (result != null && result != DBNull.Value)
                     {
                         _data = (byte[])result;
                     }
