@@ -385,7 +385,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
                 {
                     GUID = Database.GenerateCombGUID(),
                     StockCheckCompleted = DateTime.SpecifyKind(EntryDateTime.HasValue ? EntryDateTime.GetValueOrDefault() : DateTime.Now, DateTimeKind.Unspecified),
-                    PatientGuids = PatientGuids.ToList()
+                    PatientGuids = PatientGuids?.ToList() ?? new List<Guid>()
                 };
 
                 var stockCheckWrapper = new StockCheckLogWrapper(stockCheckData);
