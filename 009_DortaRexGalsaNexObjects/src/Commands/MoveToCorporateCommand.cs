@@ -42,7 +42,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
                     cmd.CommandType = CommandType.StoredProcedure;
 
                     Utils.Database.BuildCommandParameters(cmd, new object[] { "@AlcId", _alcGuid, "@Username", _username, "@RoleId", _roleId }, true);
-                    cmd.ExecuteReader();
+                    cmd.ExecuteNonQuery();
                 }
             }
         }
