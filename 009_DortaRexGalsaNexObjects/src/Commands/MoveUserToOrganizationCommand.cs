@@ -40,7 +40,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
                     cmd.CommandType = CommandType.StoredProcedure;
 
                     Utils.Database.BuildCommandParameters(cmd, new object[] { "@OrganizationId", _alcId, "@Username", _username, "@RoleName", _roleName }, true);
-                    cmd.ExecuteReader();
+                    cmd.ExecuteNonQuery();
                 }
             }
         }
