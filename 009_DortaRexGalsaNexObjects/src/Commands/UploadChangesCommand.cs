@@ -107,7 +107,19 @@ namespace DortaRex.GalsaNex.Objects.Commands
                     string status;
                     while (!success && tryCnt <= 2)
                     {
-                        using (var cmd = CreateCommand(conn, info))
+                        IDbCommand cmd;
+                        try
+                        {
+                            cmd = CreateCommand(conn, info);
+                        }
+                        catch (Exception ex)
+                        {
+                            info.ErrorFlag = true;
+                            info.ErrorMsg = ex.Message + "\r\nObject Data:\r\n" + info.Data;
+                            errMsg = ex.Message;
+                            break;
+                        }
+                        using (cmd)
                         {
                             IDbTransaction tran = conn.BeginTransaction();
                             try
