@@ -386,10 +386,9 @@ namespace DortaRex.GalsaNex.Objects
         #region IVitalsToRecord
 
         /// <summary>
-        /// True when either of the first two slots holds non-blank text; slots 3 to 6 are not
-        /// checked. The setter ignores its value.
+        /// True when any of the six slots holds non-blank text. The setter ignores its value.
         /// </summary>
-        public bool RecordData { get => !string.IsNullOrWhiteSpace(DataToRecord) || !string.IsNullOrWhiteSpace(DataToRecord2); set { } }
+        public bool RecordData { get => !string.IsNullOrWhiteSpace(DataToRecord) || !string.IsNullOrWhiteSpace(DataToRecord2) || !string.IsNullOrWhiteSpace(DataToRecord3) || !string.IsNullOrWhiteSpace(DataToRecord4) || !string.IsNullOrWhiteSpace(DataToRecord5) || !string.IsNullOrWhiteSpace(DataToRecord6); set { } }
 
         /// <summary>
         /// Number of DataToRecord slots, matching the six RecordData columns.
