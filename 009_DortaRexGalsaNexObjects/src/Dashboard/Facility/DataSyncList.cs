@@ -57,7 +57,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Facility
                             IsReadOnly = false;
                             while (dr.Read())
                                 this.Add(new DataSyncInfo(dr));
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
 
