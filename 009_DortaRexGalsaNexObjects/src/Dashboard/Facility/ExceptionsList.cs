@@ -118,7 +118,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Facility
 
                                 this.Add(exceptionInfo);
                             }
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
 
