@@ -464,7 +464,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Facility
                                 }
 							}
 
-							IsReadOnly = false;
+							IsReadOnly = true;
 						}
 					}
 
@@ -536,7 +536,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Facility
                         {
                             IsReadOnly = false;
                             Add(new LabInfo(treat));
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
                     
