@@ -208,12 +208,16 @@ namespace DortaRex.GalsaNex.Objects.Utils
     {
         /// <summary>
         /// Appends without removing duplicates; rows from different servers differ only by
-        /// SourceServer.
+        /// SourceServer. The list is opened for the appends and its read-only state is put back
+        /// after them.
         /// </summary>
         public void Combine(MultiServerList<T, TC> newItems)
         {
+            bool readOnly = IsReadOnly;
+            IsReadOnly = false;
             foreach (var item in newItems)
                 Add(item);
+            IsReadOnly = readOnly;
         }
     }
 

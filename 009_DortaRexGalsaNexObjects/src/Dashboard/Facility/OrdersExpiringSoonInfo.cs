@@ -203,7 +203,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Facility
                                 this.Add(orderExpiring);
                             }
 
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
 
