@@ -209,7 +209,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Facility
                             IsReadOnly = false;
                             while (dr.Read())
                                 this.Add(new PRNsGivenInfo(dr));
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
 
@@ -252,7 +252,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Facility
                     filteredList.Add(item);
             }
 
-            // Only the filtered copy is made read-only again.
+            // The filtered copy is made read-only again, as the fetched list is.
             filteredList.IsReadOnly = true;
             return filteredList;
         }
