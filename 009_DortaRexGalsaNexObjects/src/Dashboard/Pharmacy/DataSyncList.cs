@@ -62,7 +62,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Pharmacy
                             {
                                 Add(new DataSyncInfo(dr));
                             }
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
                     
