@@ -257,7 +257,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Pharmacy
 
                                 Add(orderEntry);
                             }
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
 
