@@ -94,7 +94,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Pharmacy
                                 this.Add(flaggedOrder);
                             }
 
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
 
