@@ -68,7 +68,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Pharmacy
                             {
                                 Add(new ImportLogInfo(dr));
                             }
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
 
                         // Runs on the same open connection after the import reader is disposed,
