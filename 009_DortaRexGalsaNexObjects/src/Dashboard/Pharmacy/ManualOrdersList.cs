@@ -507,7 +507,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Pharmacy
                                 orderEntry.LoadTreatment();
                                 Add(orderEntry);
                             }
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
 
