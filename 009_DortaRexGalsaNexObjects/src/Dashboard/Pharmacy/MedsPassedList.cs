@@ -182,7 +182,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Pharmacy
                             {
                                 Add(new MedsPassedInfo(dr));
                             }
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
 
