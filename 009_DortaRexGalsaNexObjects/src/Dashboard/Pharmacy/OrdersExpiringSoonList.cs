@@ -75,7 +75,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Pharmacy
                                 OrderExpiringSoonInfo info = new OrderExpiringSoonInfo(dataReader);
                                 this.Add(info);
                             }
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
 
