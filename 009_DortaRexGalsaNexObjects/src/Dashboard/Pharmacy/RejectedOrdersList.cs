@@ -103,7 +103,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Pharmacy
                                 item.LoadTreatment();
                                 Add(item);
                             }
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
                     conn.Close();
