@@ -59,7 +59,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Pharmacy
                             IsReadOnly = false;
                             while (dr.Read())
                                 Add(new RequestsReceivedInfo(dr));
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
                     cn.Close();
