@@ -298,7 +298,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Pharmacy
                         {
                             this.Add(p.Value);
                         }
-                        IsReadOnly = false;
+                        IsReadOnly = true;
                     }
 
                     dbConnection.Close();
