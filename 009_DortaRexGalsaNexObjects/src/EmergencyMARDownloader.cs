@@ -33,6 +33,8 @@ namespace DortaRex.GalsaNex.Objects
         private static string _status = "no activity";
         private static List<Exception> _exceptions = new List<Exception>();
         private static string _currentTempFileName;
+        private static string _currentLocalFileName;
+        private static readonly object _threadLock = new object();
         /// <summary>
         /// Reset at the start of each batch; set only when this batch created the worker thread,
         /// which tells the batch method whether completion will be reported by the thread or must
@@ -81,7 +83,7 @@ namespace DortaRex.GalsaNex.Objects
         public static void DownloadMAR(CartList carts)
         {
             _downloaderThreadStarted = false;
-            _exceptions.Clear();
+            lock (_exceptions) _exceptions.Clear();
 
             string localFolder = LocalDirectoryPath;
             string emarLocation = RemoteSystemConfig.CurrentConfig.EmergencyMARLocation;
@@ -157,8 +159,9 @@ namespace DortaRex.GalsaNex.Objects
                     _queue.Enqueue(new KeyValuePair<Uri, string>(new Uri(fileName), localFileName));
 
                     // The worker clears this field when it exits, so a later call may start a new
-                    // thread. The check and the start are not locked, so two callers running at
-                    // once could each start a thread.
+                    // thread. The check and the start are made under a lock shared with the
+                    // worker's exit.
+                    lock (_threadLock)
                     if (_downloaderThread == null)
                     {
                         _downloaderThread = new Thread(new ThreadStart(PerformDownloads))
@@ -176,7 +179,7 @@ namespace DortaRex.GalsaNex.Objects
             catch (Exception ex)
             {
                 Trace.WriteLine(ex.ToString());
-                _exceptions.Add(ex);
+                lock (_exceptions) _exceptions.Add(ex);
             }
         }
 
@@ -188,12 +191,12 @@ namespace DortaRex.GalsaNex.Objects
         protected static void PerformDownloads()
         {
             _threadWait = new AutoResetEvent(false);
-            // 180000 ms = 3 minutes wait per file before moving on regardless.
+            // 180000 ms = 3 minutes wait per file before its download is cancelled.
             int timeoutInMs = 180000;
 
             try
             {
-                while (_queue.Count > 0)
+                while (!QueueEmptyReleaseWorker())
                 {
                     //this begins downloading the added file.
                     KeyValuePair<Uri, string> dict;
@@ -207,6 +210,7 @@ namespace DortaRex.GalsaNex.Objects
                             client.DownloadFileCompleted += client_DownloadFileCompleted;
                             LastURI = dict.Key;
                             LastLocalFileName = dict.Value;
+                            _currentLocalFileName = dict.Value;
                             // Downloading into a temp file keeps a partial or failed download from
                             // appearing under the final name, which would make later calls skip
                             // the cart.
@@ -214,12 +218,16 @@ namespace DortaRex.GalsaNex.Objects
                             client.DownloadFileAsync(dict.Key, _currentTempFileName);
 
                             //Block until the event DownloadFileCompleted() is raised;
-                            _threadWait.WaitOne(timeoutInMs, true);
+                            if (!_threadWait.WaitOne(timeoutInMs, true))
+                            {
+                                client.CancelAsync();
+                                _threadWait.WaitOne();
+                            }
 
-                            // Still set only if the wait timed out before the completion handler
-                            // ran; the message is built but not logged, and the WebClient is
-                            // disposed as the using block ends.
-                            if (_isDownloading) //This happens if the (synchronous) client.DownloadFileAsync TimesOut while the Event has not arrived.
+                            // The completion handler has cleared this before the wait ends, also
+                            // for a cancelled download; the message is built but not logged, and
+                            // the WebClient is disposed as the using block ends.
+                            if (_isDownloading) //Set only while the completion event of the download has not arrived.
                             {
                                 string staleDownloadMessage = string.Format("Time Out Reached on file ({0}) Continuing on...", dict.Value);
                             }
@@ -239,7 +247,26 @@ namespace DortaRex.GalsaNex.Objects
             {
                 // Cleared in finally so that an exception in the loop still lets the next
                 // DownloadMAR call start a fresh thread.
+                lock (_threadLock)
+                {
+                    if (_downloaderThread == Thread.CurrentThread)
+                    {
+                        _downloaderThread = null;
+                    }
+                }
+            }
+        }
+
+        private static bool QueueEmptyReleaseWorker()
+        {
+            lock (_threadLock)
+            {
+                if (_queue.Count > 0)
+                {
+                    return false;
+                }
                 _downloaderThread = null;
+                return true;
             }
         }
 
@@ -276,7 +303,7 @@ namespace DortaRex.GalsaNex.Objects
                         //do not add, if url does not exist.
                         if (!e.Error.Message.Contains("(404) Not Found"))
                         {
-                            Exceptions.Add(ex);
+                            lock (_exceptions) Exceptions.Add(ex);
                             ExceptionLoggingCommand.LogException(ex, System.Threading.Thread.CurrentThread);
                         }
                     }
@@ -291,9 +318,9 @@ namespace DortaRex.GalsaNex.Objects
                     {
                         // A failed move is only traced; the temp file is then deleted, so the cart
                         // is tried again on the next run.
-                        if (MoveFile(_currentTempFileName, LastLocalFileName))
+                        if (MoveFile(_currentTempFileName, _currentLocalFileName))
                         {
-                            Trace.WriteLine(string.Format("Downloaded EMAR: {0} successfully saved", LastLocalFileName));
+                            Trace.WriteLine(string.Format("Downloaded EMAR: {0} successfully saved", _currentLocalFileName));
                         }
 
                     }
@@ -310,7 +337,7 @@ namespace DortaRex.GalsaNex.Objects
                 Trace.WriteLine(string.Format("Error client_DownloadFileCompleted for file: {0}: {1}", LastLocalFileName, exc.Message));
 
                 ExceptionLoggingCommand.LogException(exc, System.Threading.Thread.CurrentThread);
-                _exceptions.Add(exc);
+                lock (_exceptions) _exceptions.Add(exc);
             }
             finally
             {
@@ -342,7 +369,7 @@ namespace DortaRex.GalsaNex.Objects
             catch (Exception exc)
             {
                 Trace.WriteLine("Error client_DownloadProgressChanged: " + exc.Message);
-                _exceptions.Add(exc);
+                lock (_exceptions) _exceptions.Add(exc);
             }
         }
 
