@@ -62,8 +62,7 @@ namespace DortaRex.GalsaNex.Objects.FacilityDashboard
         public string Description { get { return _description; } }
 
         /// <summary>
-        /// Shows only the scheduled time, while Date shows the administered date, so the two can
-        /// refer to different days.
+        /// Shows only the scheduled time; Date shows the scheduled date.
         /// </summary>
         public string Time { get { return TreatmentSchedule.TimeToString(_scheduledDateTime); } }
 
@@ -74,7 +73,7 @@ namespace DortaRex.GalsaNex.Objects.FacilityDashboard
         /// </summary>
         public string GroupExpression { get { return string.Format("{0}, {1}: Rm {2}", _lastName, _firstName, _roomNumber); } }
 
-        public string Date { get { return _administeredTime.ToString(FacilityDashboardHelper.DateFormat); } }
+        public string Date { get { return _scheduledDateTime.ToString(FacilityDashboardHelper.DateFormat); } }
 
         public string AdditionalComments { get { return _additionalComments; } }
         public string TreatmentType { get { return _treatmentType; } }

@@ -93,8 +93,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Pharmacy
         }
 
         /// <summary>
-        /// Shows the scheduled time, while Date below shows the administered date; the two can
-        /// differ for a late or missed pass.
+        /// Shows the scheduled time; Date below shows the scheduled date.
         /// </summary>
         public string Time
         {
@@ -117,7 +116,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Pharmacy
 
         public string Date
         {
-            get { return _administeredTime.ToString(FacilityDashboardHelper.DateFormat); }
+            get { return _scheduledDateTime.ToString(FacilityDashboardHelper.DateFormat); }
         }
 
         public string AlcName
