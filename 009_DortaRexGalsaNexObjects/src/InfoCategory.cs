@@ -69,9 +69,8 @@ namespace DortaRex.GalsaNex.Objects
             }
             set
             {
-                // Raises change notification under the name "Category" rather than the property
-                // name.
-                SetPropertyValue(ref _categoryName, value, "Category");
+                // Raises change notification under the property name.
+                SetPropertyValue(ref _categoryName, value, "CategoryName");
             }
         }
         #endregion
