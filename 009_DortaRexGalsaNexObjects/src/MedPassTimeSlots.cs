@@ -42,6 +42,7 @@ namespace DortaRex.GalsaNex.Objects
         public static MedPassTimeSlot FindSlotForTime(DateTime dateTime, TimeSlotGroup group, IEnumerable<MedPassTimeSlot> items)
         {
             var date = dateTime.Date;
+            var wholeSecond = dateTime.AddTicks(-(dateTime.Ticks % TimeSpan.TicksPerSecond));
             var schedDateEndForSpanningMidnight = date.AddDays(1);
             foreach (MedPassTimeSlot slot in items)
             {
@@ -54,7 +55,7 @@ namespace DortaRex.GalsaNex.Objects
 
                 if (slot.GroupType == group)
                 {
-                    if (dateTime <= range.End && dateTime >= range.Begin)
+                    if (wholeSecond <= range.End && wholeSecond >= range.Begin)
                     {
                         slot.PassDate = date;
                         return slot;
