@@ -310,6 +310,7 @@ namespace DortaRex.GalsaNex.Objects.Offline
             var tmpRepository = LocalRepository;
 
             // and to keep the current enviroment in sync
+            AppConfig.EnvironmentChanged -= AppConfigEnvironmentChanged;
             AppConfig.EnvironmentChanged += AppConfigEnvironmentChanged;
         }
 
@@ -345,7 +346,23 @@ namespace DortaRex.GalsaNex.Objects.Offline
                 OfflineProxy.ActiveProxy.OfflineEnabled = false;
             AppConfig.OfflineEnabled = false;
             // Clearing the monitor makes OfflineEnabled false. Proxy event subscriptions made in
-            // ConnectToOfflineProxy are not removed.
+            // ConnectToOfflineProxy are removed here.
+            OfflineMonitor monitor = _currentMonitor;
+            if (monitor != null)
+            {
+                RemoteSystemConfig.ConfigUpdated -= monitor.RemoteSystemConfig_ConfigUpdated;
+                OfflineProxy.Initialize -= monitor.OfflineProxy_Initialize;
+                if (monitor._proxy != null)
+                {
+                    monitor._proxy.SyncStarted -= monitor.cache_SyncStarted;
+                    monitor._proxy.SyncFinished -= monitor.cache_SyncFinished;
+                    monitor._proxy.SyncStatusChanged -= monitor.proxy_SyncStatusChanged;
+                    monitor._proxy.ConnectedStateChanged -= monitor.proxy_ConnectedStateChanged;
+                    monitor._proxy.OnMedSyncException -= monitor.proxy_OnMedSyncException;
+                    monitor._proxy.OfflineProxyError -= monitor.proxy_OfflineProxyError;
+                }
+            }
+            AppConfig.EnvironmentChanged -= AppConfigEnvironmentChanged;
             _currentMonitor = null;
         }
 
@@ -979,13 +996,13 @@ namespace DortaRex.GalsaNex.Objects.Offline
             // This builds strings such as "1 Day, 3 Hours" for 1 day 3 hours, or "2 Hours, 5
             // Minutes" for 2 hours 5 minutes. Minutes are dropped once a day has passed.
             string syncString = 
-                (timeSinceSync.Days > 0 ? timeSinceSync.Days.ToString() + " Day" + (timeSinceSync.Days > 1 ? "s, " : ", ") : "") +
-                (timeSinceSync.TotalHours >= 1 ? timeSinceSync.Hours.ToString() + " Hour" + (timeSinceSync.Hours > 1 ? "s" : "") : "") +
-                (timeSinceSync.TotalMinutes > 0 && timeSinceSync.Days < 1 ? ", " + timeSinceSync.Minutes.ToString() + " Minute" + (timeSinceSync.Minutes > 1 ? "s" : "") : "");
+                (timeSinceSync.Days > 0 ? timeSinceSync.Days.ToString() + " Day" + (timeSinceSync.Days > 1 ? "s" : "") : "") +
+                (timeSinceSync.Hours > 0 ? ", " + timeSinceSync.Hours.ToString() + " Hour" + (timeSinceSync.Hours > 1 ? "s" : "") : "") +
+                (timeSinceSync.Days < 1 && (timeSinceSync.Minutes > 0 || timeSinceSync.Hours < 1) ? ", " + timeSinceSync.Minutes.ToString() + " Minute" + (timeSinceSync.Minutes != 1 ? "s" : "") : "");
 
-            // With under an hour elapsed, the minutes part starts with ", ". The leading comma is
-            // stripped here, but a leading space remains, for example " 5 Minutes".
-            while (syncString.StartsWith(","))
+            // Without a day part, the first part starts with ", ". The leading comma and space
+            // are stripped here, for example "5 Minutes".
+            while (syncString.StartsWith(",") || syncString.StartsWith(" "))
             {
                 syncString = syncString.Substring(1);
             }
