@@ -102,7 +102,7 @@ namespace DortaRex.GalsaNex.Objects
 
         /// <summary>
         /// Drops the cached list without unsubscribing; a list dropped here still raises the saved
-        /// handler, which then reads _templates, now null or a newer list.
+        /// handler, which then unsubscribes from that list and keeps any newer cached list.
         /// </summary>
         public void ResetTemplates()
         {
@@ -111,8 +111,11 @@ namespace DortaRex.GalsaNex.Objects
 
         private void _templates_Saved(object sender, SavedEventArgs e)
         {
-            _templates.Saved -= _templates_Saved;
-            ResetTemplates();
+            OrderTemplates savedList = sender as OrderTemplates;
+            if (savedList != null)
+                savedList.Saved -= _templates_Saved;
+            if (ReferenceEquals(sender, _templates))
+                ResetTemplates();
         }
         /// <summary>
         /// Requires the add right; the child is created already tied to the center and group of the
