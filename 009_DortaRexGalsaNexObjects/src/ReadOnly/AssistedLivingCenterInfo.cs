@@ -205,7 +205,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 
             if (list.Count == 0)
             {
-                return list[0].Clone();
+                return null;
             }
             return list[0];
         }
