@@ -54,7 +54,7 @@ GROUP BY dar.ReferenceId";
 							IsReadOnly = false;
 							while (dr.Read())
 								Add(new AttachmentsInfo(dr));
-							IsReadOnly = false;
+							IsReadOnly = true;
 						}
 					}
 					cn.Close();
