@@ -123,7 +123,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                                 // return each treatment guid once.
                                 _byTreatmentGuid.Add(item.TreatmentGuid, item);
                             }
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
                     cn.Close();
