@@ -191,7 +191,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             RecalculateIndexes();
 
 
-            IsReadOnly = false;
+            IsReadOnly = true;
           }
         }
       }
