@@ -102,7 +102,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             {
                 LoadInfoOnly(criteria);
             }
-            IsReadOnly = false;
+            IsReadOnly = true;
             RaiseListChangedEvents = true;
         }
 
