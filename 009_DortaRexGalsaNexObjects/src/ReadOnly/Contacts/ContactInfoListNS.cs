@@ -69,9 +69,9 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Contacts
                                 var contactInfo = new ContactInfoNS(dr);
                                 this.Add(contactInfo);
                             }
-                            // This sets the flag to false again rather than back to read-only, so
-                            // the list is left writable after loading.
-                            this.IsReadOnly = false;
+                            // This sets the flag back to read-only, so the list is not writable
+                            // after loading.
+                            this.IsReadOnly = true;
                             // The second result set holds the specialty rows; it is read only when
                             // contacts came back and the criteria asks for specialties.
                             if (this.Count > 0 && criteria.LoadSpecialties)
