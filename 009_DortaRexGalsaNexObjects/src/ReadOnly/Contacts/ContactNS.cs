@@ -100,15 +100,16 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Contacts
                         result.Add("Duties", DutiesText);
                     }
 
-                    // Dictionary.Add throws if two phones share a PhoneType and both have text,
-                    // because they produce the same key.
+                    // Phones that share a PhoneType are joined under one key.
                     Phones?.Where(x => !string.IsNullOrWhiteSpace(x.PhoneText))
-                        ?.ForEach(x => result.Add($"{x.PhoneType} Phone", x.PhoneText));
+                        ?.GroupBy(x => x.PhoneType)
+                        ?.ForEach(g => result.Add($"{g.Key} Phone", string.Join(", ", g.Select(x => x.PhoneText))));
 
                     // Work phone extensions are left out here.
                     Phones?.Where(x =>
                         x.PhoneType != ContactPhoneType.Work && !string.IsNullOrWhiteSpace(x.Extension))
-                        ?.ForEach(x => result.Add($"{x.PhoneType} Phone Extension", x.Extension));
+                        ?.GroupBy(x => x.PhoneType)
+                        ?.ForEach(g => result.Add($"{g.Key} Phone Extension", string.Join(", ", g.Select(x => x.Extension))));
 
                     return result;
                 }
