@@ -131,7 +131,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Contacts
                                 Add(contact);
                             }
 
-                            IsReadOnly = false;
+                            IsReadOnly = true;
 
                             // The duty, specialty and parent result sets are read only when the
                             // first set returned contacts. With no contacts they are not read at
