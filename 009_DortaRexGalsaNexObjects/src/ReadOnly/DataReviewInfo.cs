@@ -70,6 +70,8 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             _orderStartDate = dr.GetDateTime("OrderStartDate", default(DateTime?));
             _orderEndDate = dr.GetDateTime("OrderEndDate", default(DateTime?));
             _RXCode = dr.GetString("PharmacyRXCode");
+            _pharmacyPatientCode = dr.GetString("PharmacyPatientCode");
+            _pharmacyFacilityCode = dr.GetString("PharmacyFacilityCode");
             _importNotes = dr.GetString("ImportNotes");
             // Only the exact string "Y" counts as needing review; null, "N", "y" or any other
             // value gives false.
