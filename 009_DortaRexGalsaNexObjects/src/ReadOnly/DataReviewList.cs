@@ -121,7 +121,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                                     Add(drItem);
                                 }
                             }
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
 
