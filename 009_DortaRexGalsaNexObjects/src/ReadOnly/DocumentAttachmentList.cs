@@ -53,9 +53,9 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                                     this.Add(info);
                                 }
                             }
-                            // IsReadOnly is left false after filling, so the returned list stays
-                            // writable.
-                            IsReadOnly = false;
+                            // IsReadOnly is set after filling, so the returned list cannot be
+                            // changed by callers.
+                            IsReadOnly = true;
                         }
                     }
 
