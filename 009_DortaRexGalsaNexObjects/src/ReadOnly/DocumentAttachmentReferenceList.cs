@@ -44,14 +44,14 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                                 "@ReferenceType", criteria.ReferenceType);
                         using (SafeDataReader data = new SafeDataReader(cm.ExecuteReader()))
                         {
-                            // IsReadOnly is lifted so Add is allowed; it is set to false again
-                            // after the loop, so the returned list stays writable.
+                            // IsReadOnly is lifted so Add is allowed; it is set to true again
+                            // after the loop, so the returned list stays read-only.
                             IsReadOnly = false;
                             while (data.Read())
                             {
                                 this.Add(new DocumentAttachmentReferenceInfo(data));
                             }
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
 
