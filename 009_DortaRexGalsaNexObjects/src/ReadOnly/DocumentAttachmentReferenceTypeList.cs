@@ -75,14 +75,14 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 
                         using (SafeDataReader dr = new SafeDataReader(cm.ExecuteReader()))
                         {
-                            // The list stays writable after loading as well, since IsReadOnly is
-                            // set false both before and after the loop.
+                            // The list is writable only while loading; IsReadOnly is
+                            // set false before the loop and true after it.
                             this.IsReadOnly = false;
                             while (dr.Read())
                             {
                                 this.Add(new DocumentAttachmentReferenceTypeInfo(dr));
                             }
-                            this.IsReadOnly = false;
+                            this.IsReadOnly = true;
                         }
 
                     }
