@@ -45,13 +45,12 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                     {
                         while (dr.Read())
                         {
-                            // ParentCategoryId is read as an int, so it always arrives with a
-                            // value; a NULL column comes through as whatever SafeDataReader
-                            // returns for it.
+                            // ParentCategoryId is read as a nullable int; a NULL column
+                            // (top-level category) comes through as null.
                             this.Add(new DrugCategoryInfo(dr.GetInt32("CategoryId"),
                                                           dr.GetString("CategoryName"),
                                                           dr.GetInt32("SortOrder"),
-                                                          dr.GetInt32("ParentCategoryId"),
+                                                          dr.IsDBNull(dr.GetOrdinal("ParentCategoryId")) ? (int?)null : dr.GetInt32("ParentCategoryId"),
                                                           dr.GetString("AbbreviatedCategoryName")));
                         }
                     }
