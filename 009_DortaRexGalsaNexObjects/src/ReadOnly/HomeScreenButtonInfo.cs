@@ -135,7 +135,8 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             Image icon = null;
             if (Icon != null)
             {
-                using (MemoryStream ms = new MemoryStream(Icon))
+                // The stream must stay open for the lifetime of the image.
+                MemoryStream ms = new MemoryStream(Icon);
                 {
                     icon = Image.FromStream(ms);
                 }
