@@ -82,7 +82,7 @@ SELECT tr.GUID, tr.AdministeredTime FROM tblTreatmentResult tr
                                 var labPair = new LabCollectedWithoutResult(dr);
                                 this.Add(labPair);
                             }
-                            this.IsReadOnly = false;
+                            this.IsReadOnly = true;
                         }
                     }
 
