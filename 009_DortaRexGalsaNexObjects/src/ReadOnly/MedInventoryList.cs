@@ -118,7 +118,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                             var info = new MedInventoryInfo(dr);
                             Add(info);
                         }
-                        IsReadOnly = false;
+                        IsReadOnly = true;
                     }
                 }
                 dbConnection.Close();
@@ -126,6 +126,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 
             // Runs after all rows are loaded so local quantities can override the server values.
             UpdateLocalInventoryQty();
+            this.RaiseListChangedEvents = true;
         }
 
         private void UpdateLocalInventoryQty()
