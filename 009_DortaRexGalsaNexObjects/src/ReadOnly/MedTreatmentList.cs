@@ -232,7 +232,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                             Add(item);
                         }
 
-                        IsReadOnly = false;
+                        IsReadOnly = true;
                     }
                 }
 
