@@ -297,8 +297,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Messaging
                             new List<Guid>(this.RecipientList.Except(new[] {UserIdentity.LoggedInUser.ContactGUID, replyOrgInfo.ContactGuid})){replyOrgInfo.ContactGuid});
 
                         //add the reply-to org and set that property
-                        this.OrganizationList.Add(replyOrgInfo.OrganizationId);
-                        newMsg.OrganizationList = string.Join(",", this.OrganizationList);
+                        newMsg.OrganizationList = string.Join(",", new HashSet<int>(this.OrganizationList) { replyOrgInfo.OrganizationId });
                     }
                 }
             }
@@ -313,6 +312,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Messaging
             {
                 newMsg.Subject = prefix + " " + newMsg.Subject;
             }
+            LoadFullMessageText();
             StringBuilder sb = new StringBuilder();
             sb.AppendLine(string.Format("--- Original Message from {0} at {1} ---", _senderName, _dateSent));
             // Only CRLF separates lines here; a bare LF stays inside one quoted line.
@@ -350,8 +350,8 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Messaging
 
         public override bool Equals(object obj)
         {
-            // Equality depends on the message guid alone, while the hash code also mixes in other
-            // fields and the base hash, so equal objects are not shown to hash alike.
+            // Equality depends on the message guid alone, and so does the hash code, so equal
+            // objects hash alike.
             if (obj is MessageInfo)
             {
                 return this._messageGuid.Equals(((MessageInfo) obj)._messageGuid);
@@ -365,14 +365,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Messaging
         public override int GetHashCode()
         {
             int hashCode = -1765519079;
-            hashCode = hashCode * -1521134295 + base.GetHashCode();
             hashCode = hashCode * -1521134295 + EqualityComparer<Guid>.Default.GetHashCode(_messageGuid);
-            hashCode = hashCode * -1521134295 + _fromContactId.GetHashCode();
-            hashCode = hashCode * -1521134295 + _toContactId.GetHashCode();
-            hashCode = hashCode * -1521134295 + _dateSent.GetHashCode();
-            hashCode = hashCode * -1521134295 + EqualityComparer<string>.Default.GetHashCode(_subject);
-            hashCode = hashCode * -1521134295 + EqualityComparer<Guid?>.Default.GetHashCode(_threadGuid);
-            hashCode = hashCode * -1521134295 + _threadSeqNo.GetHashCode();
             return hashCode;
         }
 
