@@ -202,7 +202,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                         var child = new OrganizationInfo(dr);
                         this.Add(child);
                     }
-                    this.IsReadOnly = false;
+                    this.IsReadOnly = true;
                 }
 
                 conn.Close();
