@@ -60,7 +60,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                         PatientCycleReviewInfo info = new PatientCycleReviewInfo(drOuter);
                         Add(info);
                     }
-                    IsReadOnly = false;
+                    IsReadOnly = true;
                 }
             }
         }
