@@ -821,6 +821,10 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 			GetOrSet(info, nameof(_hasNewOrders), ref _hasNewOrders, getState);
 			GetOrSet(info, nameof(_medPassComplete), ref _medPassComplete, getState);
 			GetOrSet(info, nameof(_pickItemEventSetup), ref _pickItemEventSetup, getState);
+			if (_pickItemEventSetup) {
+				Biz.PickListItem.StatusChanged -= PickListItemStatusChanged;
+				Biz.PickListItem.StatusChanged += PickListItemStatusChanged;
+			}
 			GetOrSet(info, nameof(_reviewNotes), ref _reviewNotes, getState);
 			GetOrSet(info, nameof(_needsAcknowledgement), ref _needsAcknowledgement, getState);
 			GetOrSet(info, nameof(_needsReview), ref _needsReview, getState);
