@@ -100,9 +100,9 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             }
             finally
             {
-                // The list is left writable in finally, so callers receive a list with IsReadOnly
-                // false.
-                list.IsReadOnly = false;
+                // The list is made read-only again in finally, so callers receive a list with
+                // IsReadOnly true.
+                list.IsReadOnly = true;
             }
             return list;
         }
