@@ -228,7 +228,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly {
           cn.Close();
         }
       } finally {
-        IsReadOnly = false;
+        IsReadOnly = true;
         RaiseListChangedEvents = true;
       }
     }
