@@ -83,7 +83,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             _patientId = dr.GetGuid("PatientId");
             _presenceCode = dr.GetString("PresenceCode");
             _startDateTime = dr.GetDateTime("StartDateTime");
-            _endDateTime = dr.GetDateTime("EndDateTime");
+            _endDateTime = dr.IsDBNull(dr.GetOrdinal("EndDateTime")) ? (DateTime?)null : dr.GetDateTime("EndDateTime");
         }
         #endregion
 
