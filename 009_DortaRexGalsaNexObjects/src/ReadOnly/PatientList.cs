@@ -200,7 +200,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 
         internal static PatientList GetForALC(int organizationId, Filter filter,bool getExtraData=false)
         {
-            return GetForALC(organizationId, filter, false, false,PicturePolicy.PreventPictureTransfer);
+            return GetForALC(organizationId, filter, getExtraData, false,PicturePolicy.PreventPictureTransfer);
         }
 
         /// <summary>
