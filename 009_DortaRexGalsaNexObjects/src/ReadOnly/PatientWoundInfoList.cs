@@ -109,6 +109,8 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                         // Guid.Empty means all med carts of the ALC. Carts whose own guid is empty
                         // are dropped, so none of them becomes a parameter.
                         var carts = crit.CartId == Guid.Empty ? CartList.Get(crit.AlcGuid.Value, CartGroup.Med, false).Where(c => c.CartGuid != Guid.Empty).Select(c => c.CartGuid).ToArray() : new[] { crit.CartId.Value };
+                        if (carts.Length == 0)
+                            return;
                         var cart = carts.Select((s, i) => { return "@cart" + i.ToString(); }).ToArray();
                         var treatmentCart = string.Join(", ", cart);
                         cmd.CommandText = string.Format(Resources.SQLGetPatientWoundForCart, treatmentCart);
