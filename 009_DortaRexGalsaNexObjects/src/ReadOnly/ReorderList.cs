@@ -165,7 +165,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                             {
                                 Add(new ReorderInfo(dr));
                             }
-                            this.IsReadOnly = false;
+                            this.IsReadOnly = true;
                         }
                     }
                     cn.Close();
