@@ -49,7 +49,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                             IsReadOnly = false;
                             while (dr.Read())
                                 Add(new ReportDefaultInfo(dr));
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
                     cn.Close();
