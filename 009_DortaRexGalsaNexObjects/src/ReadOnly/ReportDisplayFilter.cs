@@ -72,7 +72,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                 return true;
             }
 
-            string[] filters = reportFilter.Split(new char[] { ',' });
+            string[] filters = reportFilter.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             bool filterMatch = true; // start at true so we can build the last part correctly
             foreach (string filter in filters)
             {
