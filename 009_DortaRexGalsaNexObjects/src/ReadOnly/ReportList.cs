@@ -50,7 +50,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 
       // The scopes also ride in the criteria so that DataPortal_Fetch can see whether Pharmacy was
       // asked for. Results are sorted by SortIndex.
-      return DataPortal.Fetch<ReportList>(new ReportListCriteria(typeof(ReportList), scopes) { Sorting = ExtraFilter.SortBy(Columns.SortIndex), Filter = ExtraFilter.And(filterExpressions) });
+      return DataPortal.Fetch<ReportList>(new ReportListCriteria(typeof(ReportList), scopes) { ActiveOnly = activeOnly, Sorting = ExtraFilter.SortBy(Columns.SortIndex), Filter = ExtraFilter.And(filterExpressions) });
     }
 
     /// <summary>
@@ -72,9 +72,18 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
           if (!string.IsNullOrWhiteSpace(attributeList.GetValue("AdditionalReports", "")))
           {
             string attributeValue = attributeList.GetValue("AdditionalReports", "");
+            List<IFilterExpression> additionalFilters = new List<IFilterExpression>
+            {
+              ExtraFilter.Equals("ReportScope", attributeValue)
+            };
+
+            if (((ReportListCriteria)criteria).ActiveOnly)
+              additionalFilters.Add(ExtraFilter.Equals("Active", "Y"));
+
             ListCriteria newDataPortalCriteria = new ListCriteria(typeof(ReportList))
             {
-              Filter = ExtraFilter.Equals("ReportScope", attributeValue)
+              Sorting = ((ReportListCriteria)criteria).Sorting,
+              Filter = ExtraFilter.And(additionalFilters)
             };
 
             base.DataPortal_Fetch(newDataPortalCriteria);
@@ -96,6 +105,9 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
       private MobileList<ReportScope> _reportScopes = null;
       public MobileList<ReportScope> ReportScopes => _reportScopes;
 
+      private bool _activeOnly = false;
+      public bool ActiveOnly { get => _activeOnly; set => _activeOnly = value; }
+
       private ReportListCriteria() { }
 
       public ReportListCriteria(Type listType, IEnumerable<ReportScope> resportScopes) : base(listType)
@@ -110,6 +122,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
         base.RegisterState(info, getState);
 
         GetOrSet(info, "_reportScopes", ref _reportScopes, getState);
+        GetOrSet(info, "_activeOnly", ref _activeOnly, getState);
       }
 
       #endregion
