@@ -102,7 +102,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                             var s = new ShiftChangeAttemptInfo(dr);
                             Add(s);
                         }
-                        IsReadOnly = false;
+                        IsReadOnly = true;
                     }
                 }
 
