@@ -212,7 +212,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                                 item.FromArchive = isArchive;
                                 this.Add(item);
                             }
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                         this.RaiseListChangedEvents = true;
                     }
