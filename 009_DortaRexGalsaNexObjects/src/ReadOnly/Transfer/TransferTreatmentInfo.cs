@@ -55,13 +55,20 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Transfer
 
         public virtual Guid Id => _treatment?.GUID ?? Guid.Empty;
 
-        public string Instructions => _treatment?.GetItem().InstructionsActual;
+        public string Instructions => _treatment?.GetItem()?.InstructionsActual;
 
         public bool HasNote => _flagInfo != null && !_flagInfo.IsCleared;
 
         public virtual bool IsStub => false;
 
-        public string Schedule => _treatment == null ? null : String.Join(" ", _treatment.GetItem().TreatmentSchedule.Select(x => x.Description));
+        public string Schedule
+        {
+            get
+            {
+                var item = _treatment?.GetItem();
+                return item == null ? null : String.Join(" ", item.TreatmentSchedule.Select(x => x.Description));
+            }
+        }
         public string ShortDescription => _treatment?.Description;
 
         /// <summary>
