@@ -75,7 +75,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Transfer
                     // A treatment with more than one flag only ever gets the first flag found.
                     Add(new TransferTreatmentInfo(crit.PharmacyTransferId, treatmentInfo, flags.FirstOrDefault(fi => fi.TreatmentId == treatmentInfo.GUID) , d));
                 }
-                IsReadOnly = false;
+                IsReadOnly = true;
             }
             finally
             {
