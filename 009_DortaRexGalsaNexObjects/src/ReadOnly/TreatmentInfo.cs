@@ -755,7 +755,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             _treatment = newTreat;
             // Only review, suspension and request state are refreshed here. Dates and description
             // are updated by TreatmentSaved once the new treatment is saved.
-            _reviewStatus = newTreat.ReviewStatus.ToString();
+            _reviewStatus = TreatmentReview.ToString(newTreat.ReviewStatus);
             _needsReview = newTreat.NeedsReview;
             _suspendInfo = newTreat.SuspendInfo;
             if (_treatment is MedicationTreatment)
