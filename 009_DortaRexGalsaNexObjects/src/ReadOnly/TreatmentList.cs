@@ -150,7 +150,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 							if (info.EndDateActual >= criteria.LocalTime)
 								Add(info);
 						}
-						IsReadOnly = false;
+						IsReadOnly = true;
 					}
 				}
 
@@ -186,7 +186,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 							var info = new TreatmentInfo(dr);
 							Add(info);
 						}
-						IsReadOnly = false;
+						IsReadOnly = true;
 					}
 				}
 
@@ -202,17 +202,15 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 		#region Attachment Count
 
 		/// <summary>
-		/// Runs on its own thread so the fetch returns before attachment counts arrive; callers see
-		/// HasDocumentAttachments change later through ListChanged.
+		/// Runs on the caller's thread so HasDocumentAttachments is set before the fetch returns.
 		/// </summary>
 		private void LoadAttachmentsCountAsync()
 		{
-			var thread = new Thread(LoadAttachmentsCount);
-			thread.Start();
+			LoadAttachmentsCount();
 		}
 
 		/// <summary>
-		/// Runs off the caller's thread and writes into items already handed out, so any failure
+		/// Writes into items already loaded, so any failure
 		/// here is swallowed and leaves the flags unchanged.
 		/// </summary>
 		private void LoadAttachmentsCount()
@@ -235,7 +233,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 				// The change event is raised only when at least one treatment was updated.
 				if(count> 0) // sanity check
 				{
-					OnListChanged(new ListChangedEventArgs(ListChangedType.ItemChanged, count));
+					OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
 				}
 			}
 			catch (Exception)
@@ -273,7 +271,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 								|| (criteria.ReviewEnabled && info.ReviewNeeded))
 								Add(info);
 						}
-						IsReadOnly = false;
+						IsReadOnly = true;
 					}
 				}
 
@@ -355,7 +353,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 							var info = new TreatmentInfo(dr);
 							Add(info);
 						}
-						IsReadOnly = false;
+						IsReadOnly = true;
 					}
 				}
 
@@ -386,7 +384,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 							var info = new TreatmentInfo(dr);
 							Add(info);
 						}
-						IsReadOnly = false;
+						IsReadOnly = true;
 					}
 				}
 
@@ -417,7 +415,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 							var info = new TreatmentInfo(dr);
 							Add(info);
 						}
-						IsReadOnly = false;
+						IsReadOnly = true;
 					}
 				}
 
@@ -448,7 +446,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 							var info = new TreatmentInfo(dr);
 							Add(info);
 						}
-						IsReadOnly = false;
+						IsReadOnly = true;
 					}
 				}
 
@@ -463,7 +461,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 		}
 
 		/// <summary>
-		/// Marks every item fully loaded before applying suspensions, then starts the background
+		/// Marks every item fully loaded before applying suspensions, then runs the
 		/// attachment load last so it sees the finished list.
 		/// </summary>
 		private void LoadSuspensionsAndAttachmentCount(Guid patientGuid)
