@@ -53,7 +53,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                             IsReadOnly = false;
                             while (dr.Read())
                                 Add(new TreatmentMergedItem(dr));
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
                     cn.Close();
