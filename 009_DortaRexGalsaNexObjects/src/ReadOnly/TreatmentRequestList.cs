@@ -62,7 +62,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                             IsReadOnly = false;
                             while (dr.Read())
                                 Add(new TreatmentRequestItem(dr));
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
                     cn.Close();
