@@ -277,7 +277,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                                     Add(item);
                                 }
                             }
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
                     // The loop stops after the first table that yields rows for a last-result
@@ -297,6 +297,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             // and re-added, so the cached copy replaces the stored one.
             if (OfflineMonitor.OfflineEnabled)
             {
+                IsReadOnly = false;
                 foreach (ResultData item in ((ISplitRepository)OfflineMonitor.LocalRepository).GetItems<ResultData>())
                 {
                     var textInfo = criteria.BasicResults ? new BasicTreatmentResultInfo(item) : new TreatmentResultInfo(item);
@@ -308,6 +309,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                         Add(textInfo);
                     }
                 }
+                IsReadOnly = true;
             }
             RaiseListChangedEvents = true;
         }
