@@ -77,7 +77,7 @@ Order By EndDateTime, StartDateTime";
                             {
                                 Add(new TreatmentSuspensionInfo(dr));
                             }
-                            IsReadOnly = false;
+                            IsReadOnly = true;
                         }
                     }
 
