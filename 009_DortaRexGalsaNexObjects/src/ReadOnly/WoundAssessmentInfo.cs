@@ -7,11 +7,10 @@ using DortaRex.GalsaNex.Objects.Business.Enums;
 namespace DortaRex.GalsaNex.Objects.ReadOnly
 {
   /// <summary>
-  /// One completed wound assessment row; the base type is parameterized with WoundAttachmentInfo
-  /// rather than this class.
+  /// One completed wound assessment row; the base type is parameterized with this class.
   /// </summary>
   [Serializable]
-  public class WoundAssessmentInfo : ReadOnlyBase<WoundAttachmentInfo>
+  public class WoundAssessmentInfo : ReadOnlyBase<WoundAssessmentInfo>
   {
     private Guid _id;
     private Guid _woundId;
