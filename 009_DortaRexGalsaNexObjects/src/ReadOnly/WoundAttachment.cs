@@ -312,7 +312,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                   var item = new WoundAttachmentInfo(dr);
                   Add(item);
                 }
-              IsReadOnly = false;
+              IsReadOnly = true;
               
             }
           }
