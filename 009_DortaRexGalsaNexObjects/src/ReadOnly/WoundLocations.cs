@@ -283,7 +283,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
       }
       finally
       {
-        IsReadOnly = false;
+        IsReadOnly = true;
         RaiseListChangedEvents = true;
       }
     }
