@@ -21,6 +21,7 @@ namespace DortaRex.GalsaNex.Objects
 
         private static System.Timers.Timer _refreshTimer;
         private static RemoteSystemConfig _currentConfig;
+        private static readonly object _syncLock = new object();
 
         private XmlDocument _configDoc;
         private string _rawXML;
@@ -187,19 +188,25 @@ namespace DortaRex.GalsaNex.Objects
             try
             {
                 WebRequest request = (WebRequest)result.AsyncState;
-                WebResponse response = request.EndGetResponse(result);
-
-                var str = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                string str;
+                using (WebResponse response = request.EndGetResponse(result))
+                using (var reader = new StreamReader(response.GetResponseStream()))
+                {
+                    str = reader.ReadToEnd();
+                }
                 // The first successful fetch creates the config and always raises the event. Later
                 // fetches go through LoadConfig, which raises it only on change.
-                if (_currentConfig == null)
+                lock (_syncLock)
                 {
-                    _currentConfig = new RemoteSystemConfig(str);
-                    _currentConfig.RaiseUpdateedEvent();
-                }
-                else
-                {
-                    _currentConfig.LoadConfig(str);
+                    if (_currentConfig == null)
+                    {
+                        _currentConfig = new RemoteSystemConfig(str);
+                        _currentConfig.RaiseUpdateedEvent();
+                    }
+                    else
+                    {
+                        _currentConfig.LoadConfig(str);
+                    }
                 }
             }
             catch(Exception ex1)
@@ -215,7 +222,9 @@ namespace DortaRex.GalsaNex.Objects
 
             // LoadXml comes before _rawXML is updated, so malformed XML throws here and the old
             // text stays current for the next comparison.
-            _configDoc.LoadXml(data);
+            var doc = new System.Xml.XmlDocument();
+            doc.LoadXml(data);
+            _configDoc = doc;
             _rawXML = data;
 
             RaiseUpdateedEvent();
