@@ -118,7 +118,10 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                                 this.Add(new BnfDrugIdentifier(dr));
                             }
                         }
-                        catch { }
+                        finally
+                        {
+                            this.IsReadOnly = true;
+                        }
                     }
                 }
             }
