@@ -77,7 +77,7 @@ namespace DortaRex.GalsaNex.Objects
                 // Undefined is stored as null and All is stored as its own name. Any other value
                 // is split into single flags, excluding Undefined and All, and joined with commas.
                 string useValue = value == OrderTypeCode.Undefined ? null : (value == OrderTypeCode.All ? OrderTypeCode.All.ToString() : value.GetFlags(OrderTypeCode.Undefined, OrderTypeCode.All).Cast<OrderTypeCode>().ToString(","));
-                this.SetPropertyValue(ref _orderTypeCodeStr, useValue, "OrderTypeCodes");
+                this.SetPropertyValue(ref _orderTypeCodeStr, useValue, "OrderTypeCode");
             }
         }
                 
