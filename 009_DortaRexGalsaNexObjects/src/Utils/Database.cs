@@ -71,9 +71,9 @@ namespace DortaRex.GalsaNex.Objects.Utils
                 return r;
             };
 
-            // With precision 6 and scale 2 there are 4 integer digits, so maxValue = 10^4 - 1 =
-            // 9999. Values outside the range are clamped to 9999 or -9999.
-            decimal maxValue = decimalPow(10, (precision - scale)) - 1;
+            // With precision 6 and scale 2 there are 4 integer digits, so maxValue = 10^4 - 10^-2 =
+            // 9999.99. Values outside the range are clamped to 9999.99 or -9999.99.
+            decimal maxValue = decimalPow(10, (precision - scale)) - decimalPow(10, -scale);
 
             // The value is clamped first and then rounded to the scale, so 123.456 at scale 2
             // becomes 123.46. Math.Round uses banker's rounding by default.
@@ -233,9 +233,9 @@ namespace DortaRex.GalsaNex.Objects.Utils
                     i++;
                 }
                 
-                // Without convertNullToDBNull, null stays in the dictionary. The SqlCommand branch
-                // still maps it to DBNull, but on SQL CE it falls through to AddWithValue.
-                if(value == null && convertNullToDBNull){
+                // Without convertNullToDBNull, null stays in the dictionary for SqlCommand, whose
+                // branch still maps it to DBNull. SQL CE always receives DBNull for null.
+                if(value == null && (convertNullToDBNull || !(cmd is SqlCommand))){
                     values.Add(key, DBNull.Value);
                 }else{
                     values.Add(key, value);
