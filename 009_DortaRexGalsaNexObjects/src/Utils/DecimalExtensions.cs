@@ -29,9 +29,9 @@ namespace DortaRex.GalsaNex.Objects.Utils
 
         public static int GetDecimalPlaces(this decimal self)
         {
-            // Reads the scale byte of the decimal's flags. The round trip through double
+            // Reads the scale byte of the decimal's flags. Dividing by 1 with 28 zeros
             // normalises the scale, so 1.50m reports 1 place.
-            return BitConverter.GetBytes(decimal.GetBits((decimal)(double)self)[3])[2];
+            return BitConverter.GetBytes(decimal.GetBits(self / 1.0000000000000000000000000000M)[3])[2];
         }
     }
 }
