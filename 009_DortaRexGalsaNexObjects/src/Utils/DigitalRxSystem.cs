@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Globalization;
 using System.Net;
 using System.Text.RegularExpressions;
 using System.Web;
@@ -92,7 +93,7 @@ namespace DortaRex.GalsaNex.Objects.Utils
             patient.state = state;
             patient.country = "USA";
             patient.telephone = FormatPhone(phone);
-            patient.dob = dob.ToString("MM/dd/yyyy");
+            patient.dob = dob.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
             patient.gender = gender;
 
             string facilityId = null;
@@ -122,7 +123,7 @@ namespace DortaRex.GalsaNex.Objects.Utils
             patient.lastName = lastName;
             patient.firstName = firstName;
 
-            patient.dob = dateOfBirth.ToString("MM/dd/yyyy");
+            patient.dob = dateOfBirth.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
             patient.patientUniqueIdentifier = patientDrxId;
 
             DortaRex.GalsaNex.Objects.DigitalRxWebService.DrxDate drxFromDate = new DortaRex.GalsaNex.Objects.DigitalRxWebService.DrxDate()
@@ -178,10 +179,15 @@ namespace DortaRex.GalsaNex.Objects.Utils
 
         public string GetConnectToken()
         {
-            // The credentials go into the query string without URL encoding, unlike in
-            // GetConnectUrl.
-            WebRequest y = WebRequest.Create(string.Format(_DrxUrl + "/services/httpService.do?function=getToken&vendorId={0}&vendorPwd={1}&practiceId={2}", _vendorId, _vendorPwd, _practiceId));
-            string token = new StreamReader(y.GetResponse().GetResponseStream()).ReadToEnd();
+            // The vendor password is URL encoded, as in GetConnectUrl; the ids are inserted
+            // without encoding.
+            WebRequest y = WebRequest.Create(string.Format(_DrxUrl + "/services/httpService.do?function=getToken&vendorId={0}&vendorPwd={1}&practiceId={2}", _vendorId, HttpUtility.UrlEncode(_vendorPwd), _practiceId));
+            string token;
+            using (WebResponse response = y.GetResponse())
+            using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+            {
+                token = reader.ReadToEnd();
+            }
             // The response is expected in the form TOKEN=value. Everything after the first '=' is
             // returned, and any other body yields null.
             if (token.Contains("TOKEN="))
