@@ -16,21 +16,29 @@ namespace DortaRex.GalsaNex.Objects.Utils
             if (original == null) return null;
             Image newBitmap = new Bitmap(original.Width, original.Height);
             Graphics g = Graphics.FromImage(newBitmap);
-            // Each output colour channel gets the same weighted sum of red, green and blue
-            // (standard luma weights, summing to 1), so every pixel turns gray. Alpha passes
-            // through.
-            ColorMatrix colorMatrix = new ColorMatrix(new[]
-              {
-                new[] {0.299f, 0.299f, 0.299f, 0, 0},
-                new[] {0.587f, 0.587f, 0.587f, 0, 0},
-                new[] {0.114f, 0.114f, 0.114f, 0, 0},
-                new float[] {0, 0, 0, 1, 0},
-                new float[] {0, 0, 0, 0, 1}
-              });
-            ImageAttributes atts = new ImageAttributes();
-            atts.SetColorMatrix(colorMatrix);
-            g.DrawImage(original, new Rectangle(0, 0, original.Width, original.Height), 0, 0, original.Width, original.Height, GraphicsUnit.Pixel, atts);
-            g.Dispose();
+            ImageAttributes atts = null;
+            try
+            {
+                // Each output colour channel gets the same weighted sum of red, green and blue
+                // (standard luma weights, summing to 1), so every pixel turns gray. Alpha passes
+                // through.
+                ColorMatrix colorMatrix = new ColorMatrix(new[]
+                  {
+                    new[] {0.299f, 0.299f, 0.299f, 0, 0},
+                    new[] {0.587f, 0.587f, 0.587f, 0, 0},
+                    new[] {0.114f, 0.114f, 0.114f, 0, 0},
+                    new float[] {0, 0, 0, 1, 0},
+                    new float[] {0, 0, 0, 0, 1}
+                  });
+                atts = new ImageAttributes();
+                atts.SetColorMatrix(colorMatrix);
+                g.DrawImage(original, new Rectangle(0, 0, original.Width, original.Height), 0, 0, original.Width, original.Height, GraphicsUnit.Pixel, atts);
+            }
+            finally
+            {
+                if (atts != null) atts.Dispose();
+                g.Dispose();
+            }
             return newBitmap;
         }
 
