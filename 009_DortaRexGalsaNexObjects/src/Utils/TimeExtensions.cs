@@ -18,9 +18,9 @@ namespace DortaRex.GalsaNex.Objects.Utils
             var dtYesterday = dtToday.AddDays(-1.0);
             var dtTomorrow = dtToday.AddDays(1.0);
 
-            // Compares calendar dates only. Other dates fall back to the span from today's
-            // midnight; 3 days ahead at 10:00 gives "3 days".
-            return @this.Date == dtToday ? "Today" : @this.Date == dtYesterday ? "Yesterday" : @this.Date == dtTomorrow ? "Tomorrow" : (@this - dtToday).PeriodInDays();
+            // Compares calendar dates only. Other dates fall back to the span between calendar
+            // dates; 3 days ahead at 10:00 gives "3 days".
+            return @this.Date == dtToday ? "Today" : @this.Date == dtYesterday ? "Yesterday" : @this.Date == dtTomorrow ? "Tomorrow" : (@this.Date - dtToday).PeriodInDays();
         }
 
         public static String ToFriendlyText(this DateTime @this, DateTime? currentTime = null)
@@ -58,7 +58,9 @@ namespace DortaRex.GalsaNex.Objects.Utils
         /// <returns></returns>
         public static DateTime RoundToNearestHalfHour(this DateTime @this)
         {
-            return new DateTime(@this.Year, @this.Month, @this.Day, @this.Hour, @this.Minute >= 30 ? 30 : 0, 0);
+            var modTime = @this + TimeSpan.FromMinutes(15);
+
+            return new DateTime(modTime.Year, modTime.Month, modTime.Day, modTime.Hour, modTime.Minute >= 30 ? 30 : 0, 0);
         }
 
         public static DateTime RoundDownToHour(this DateTime @this)
