@@ -129,7 +129,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                 catch (Exception ex2)
                 {
                     // Try again after a wait
-                    Trace(4, "Error AppendToLog: " + ex2.Message);
+                    Console.WriteLine("Error AppendToLog: " + ex2.Message);
                     Thread.Sleep(250);
                 }
             }
