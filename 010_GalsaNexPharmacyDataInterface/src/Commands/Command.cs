@@ -25,10 +25,10 @@ namespace GalsaNex.Pharmacy.DataInterface.Commands
         public XmlNode Node             { get { return _node; } }
         public string TransactionId 	{ get { return XMLUtil.GetAttribute(Node, "TransactionID", ""); } }
         /// <summary>
-        /// Parsed on each read; a missing attribute gives 0.0, and a value that is not a decimal in
-        /// the current culture makes this throw.
+        /// Parsed on each read with the invariant culture; a missing attribute gives 0.0, and a value
+        /// that is not a decimal makes this throw.
         /// </summary>
-        public decimal Version			{ get { return decimal.Parse(XMLUtil.GetAttribute(Node, "Version", "0.0")); } }
+        public decimal Version			{ get { return decimal.Parse(XMLUtil.GetAttribute(Node, "Version", "0.0"), System.Globalization.CultureInfo.InvariantCulture); } }
 		public int TraceLevel			{ get { return GetPropertyInt("Parameters/TraceLevel", 0); } set { SetProperty("Parameters/TraceLevel", value.ToString()); } }
 		/// <summary>
 		/// Stored as 1 or 0; any nonzero number reads as true.

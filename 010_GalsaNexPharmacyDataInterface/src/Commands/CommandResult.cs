@@ -13,6 +13,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Commands
         public CommandResult(string xmlStream)
             : base(xmlStream)
         {
+            this._resultsNode = XMLUtil.GetChildNode(_node, "Results", true);
         }
 
         public CommandResult(System.Xml.XmlNode node) :
@@ -49,10 +50,10 @@ namespace GalsaNex.Pharmacy.DataInterface.Commands
         }
 
         /// <summary>
-        /// decimal.Parse uses the current culture, so a version such as "1.5" can fail or misparse
-        /// under a comma-decimal culture.
+        /// decimal.Parse uses the invariant culture, so a version such as "1.5" parses the same
+        /// under any culture.
         /// </summary>
-        public decimal Version { get { return decimal.Parse(XMLUtil.GetAttribute(_node, "Version", "0.0")); } }
+        public decimal Version { get { return decimal.Parse(XMLUtil.GetAttribute(_node, "Version", "0.0"), System.Globalization.CultureInfo.InvariantCulture); } }
         public StatusCodeEnum Status { get { return (StatusCodeEnum)GetPropertyInt("Results/Status", 0); } }
         public string ErrorId
         {
@@ -76,8 +77,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Commands
         public string[] GetTraceMessages(int maxLevel, string severity = null)
         {
             List<string> messages = new List<string>();
-            // The string constructor never sets the results node, so it is resolved, or created,
-            // on first read.
+            // If the results node is not yet set, it is resolved, or created, on first read.
             if (_resultsNode == null)
                 _resultsNode = XMLUtil.GetChildNode(_node, "Results", true);
             XmlNodeList nodes = _resultsNode.SelectNodes("TraceList/Trace");

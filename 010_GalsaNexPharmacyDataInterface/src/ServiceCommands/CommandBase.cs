@@ -89,7 +89,7 @@ namespace GalsaNex.Pharmacy.DataInterface.ServiceCommands
                 true, System.Reflection.BindingFlags.Default, null, new object[] { doc.DocumentElement }, System.Globalization.CultureInfo.CurrentCulture, null);
         }
         public string Destination { get { return XMLUtil.GetAttribute(_node, "Destination", ""); } }
-        public decimal Version { get { return decimal.Parse(XMLUtil.GetAttribute(_node, "Version", "0.0")); } }
+        public decimal Version { get { return decimal.Parse(XMLUtil.GetAttribute(_node, "Version", "0.0"), System.Globalization.CultureInfo.InvariantCulture); } }
 
         public string ToXMLString()
         {
@@ -155,7 +155,7 @@ namespace GalsaNex.Pharmacy.DataInterface.ServiceCommands
             XMLUtil.SetAttribute(_node, "TypeName", this.GetType().FullName);
         }
 
-		public decimal Version { get { return decimal.Parse(XMLUtil.GetAttribute(_node, "Version", "0.0")); } }
+		public decimal Version { get { return decimal.Parse(XMLUtil.GetAttribute(_node, "Version", "0.0"), System.Globalization.CultureInfo.InvariantCulture); } }
 
         public bool? Success
         {
