@@ -36,10 +36,10 @@ namespace GalsaNex.Pharmacy.DataInterface.Commands
     public UpdateFacilityListCommand()
       : base( "<UpdateFacilityListData><Parameters /><FacilityList /></UpdateFacilityListData>" )
     {
-      // This constructor leaves the facility lookup unset, so ContainsFacility and GetFacility
-      // throw on an instance built here.
+      // This constructor starts with an empty facility lookup.
       this._facilListNode = this._node.SelectSingleNode( "//FacilityList" );
       this._facilityList = new FacilityDataList( _facilListNode );
+      this._facilities = new Dictionary<string, FacilityData>();
     }
 
     public bool ProcessReordersOnly
