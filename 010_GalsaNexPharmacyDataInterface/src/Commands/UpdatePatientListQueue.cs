@@ -132,11 +132,13 @@ namespace GalsaNex.Pharmacy.DataInterface.Commands
 
 		public void AddOrderMessage(string facilityId, string patientId, string orderId, TreatmentData orderData, object msgObject, string rawMessage)
 		{
-			// The queue is fetched outside its own lock, so between here and the lock another
-			// thread may have already removed and processed it.
+			// The list lock is held while the queue is fetched and filled, so no other thread can
+			// remove and process it in between.
+			lock (EditLockSync)
+			{
 			UpdatePatientQueue queue = GetOrCreateQueue(facilityId, patientId, false);
 
-            // Locks only this patient's queue; the list lock is taken again inside
+            // Also locks this patient's queue; the list lock is taken again inside
             // GetOrCreateQueue and FireProcessPatientQueueEvent.
             lock (queue.EditLockSync)
             {
@@ -157,6 +159,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Commands
                 // Add the d to the queue
                 queue.AddOrder(orderId, orderData, msgObject, rawMessage);
             }
+			}
 		}
 
 		//------------------------------------------------------------------------------------------
