@@ -32,11 +32,13 @@ namespace GalsaNex.Pharmacy.DataInterface
         [ThreadStatic]
         private static int? _currentFacilityId;
         /// <summary>
-        /// Facility selection is per thread and shared by every ConfigData instance on that thread,
-        /// not per instance.
+        /// Facility selection is per thread and shared by every ConfigData instance on that thread;
+        /// the node is resolved under this instance's current provider node.
         /// </summary>
-        [ThreadStatic]
-        private static XmlNode _facilityNode;
+        private XmlNode _facilityNode
+        {
+            get { return _currentFacilityId == null ? null : _providerNode.SelectSingleNode(@"Facility[@ID='" + _currentFacilityId.Value + "']"); }
+        }
 
         /// <summary>
         /// Constructor for the configuration data instance, assumes the containing type of the calling code will be the parent node of the configuration data
@@ -98,9 +100,8 @@ namespace GalsaNex.Pharmacy.DataInterface
             set
             {
                 _currentFacilityId = value;
-                // The facility node is looked up under the provider node current at the time; set
-                // this after LoadXml, and note it stays null until a facility value is written.
-                _facilityNode = _currentFacilityId == null ? null : _providerNode.SelectSingleNode(@"Facility[@ID='" + _currentFacilityId.Value + "']");
+                // The facility node is looked up under the current provider node when used; it
+                // stays null until a facility value is written.
             }
         }
 
@@ -195,8 +196,8 @@ namespace GalsaNex.Pharmacy.DataInterface
                 // Create the facility node if there is no facility specific data yet
                 if (_facilityNode == null)
                 {
-                    _facilityNode = XMLUtil.AppendChildNode(this._providerNode, @"Facility");
-                    XMLUtil.SetAttribute(_facilityNode, "ID", _currentFacilityId.Value.ToString());
+                    var facilityNode = XMLUtil.AppendChildNode(this._providerNode, @"Facility");
+                    XMLUtil.SetAttribute(facilityNode, "ID", _currentFacilityId.Value.ToString());
 
                 }
                 // Compares against the effective value, so setting a facility value equal to the
