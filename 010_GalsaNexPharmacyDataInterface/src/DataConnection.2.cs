@@ -513,7 +513,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                                 // the same initials. It applies only when no confirmed match has
                                 // been found yet.
                                 if (matchingPatientByNameOrSsn == null && !string.IsNullOrEmpty(p.SSN) && !string.IsNullOrEmpty(patient.SSNLast4) &&
-                                    ProviderUtils.IsSSNMatch(p.SSN, patient.SSNLast4) && ((p.DateOfBirth == patient.DOB) || (patientInitials == orderInitials)))
+                                    ProviderUtils.IsSSNMatch(p.SSN, patient.SSNLast4) && ((p.DateOfBirth != null && patient.DOB != null && p.DateOfBirth.Value.Date == patient.DOB.Value.Date) || (patientInitials == orderInitials)))
                                 {
                                     SetFlag(ProcessingFlags.PatientMatchBySSNDOB);
                                     matchingPatientByNameOrSsn = p;
