@@ -293,9 +293,9 @@ namespace GalsaNex.Pharmacy.DataInterface
 				//1. Check if CommonTimeList[] need applying
 				CommonTime commonTime = null;
 				//look for common times first and apply/overwrite if possible...it pharmacy didn't send proper one
-				if (!string.IsNullOrEmpty(sched.TimeCode) && commonTimes.ContainsKey(sched.TimeCode))
+				if (!string.IsNullOrEmpty(sched.TimeCode) && commonTimes.ContainsKey(sched.TimeCode.ToUpper()))
 				{
-					commonTime = commonTimes[sched.TimeCode];
+					commonTime = commonTimes[sched.TimeCode.ToUpper()];
 					sched.TimeOfDay = commonTime.Time;
 					sched.TimeOfDayEnd = commonTime.TimeEnd;
 					sched.CommonTimeId = commonTime.GUID;
