@@ -220,6 +220,10 @@ namespace GalsaNex.Pharmacy.DataInterface {
                 treat = CreateTreatment<MedicationTreatment>(patient, treatData, preventBackDating, importSettings, indentLevel);
             }
 
+            if (treat == null) {
+                return null;
+            }
+
             // Review, inventory and duplicate checks run after the typed creation because they
             // need the built treatment, not the incoming data.
             if (alc.ReviewEnabledForType(treat)) {
@@ -440,7 +444,7 @@ namespace GalsaNex.Pharmacy.DataInterface {
                 split.PRN = s.IsPRN;
                 split.PharmacyUniqueId = s.UniqueId;
                 var splitStart = split.StartDateTime ?? treat.StartDateTime.Value;
-                CreateTreatmentSchedule(s.IsPRN, s.Schedules, defaultStart, splitStart, split.TreatmentSchedules);
+                CreateTreatmentSchedule(s.IsPRN, s.Schedules, splitStart, defaultStart, split.TreatmentSchedules);
             }
 
         }
