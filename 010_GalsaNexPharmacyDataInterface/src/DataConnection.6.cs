@@ -82,10 +82,10 @@ namespace GalsaNex.Pharmacy.DataInterface
           qmPatient.DepartureDate = patient.DepartureDate;
         }
       }
-      else if ((qmPatient.IsActive == patient.IsActive) && (qmPatient.ImportNotes != null) && (qmPatient.ImportNotes.Contains("Patient no longer active")))
+      else if ((patient.IsActive) && (qmPatient.IsActive == patient.IsActive) && (qmPatient.ImportNotes != null) && (qmPatient.ImportNotes.Contains("Patient no longer active")))
       {
-        // Clearing the note and review flag here undoes the inactive marking once the active
-        // states agree again.
+        // Clearing the note and review flag here undoes the inactive marking once the pharmacy
+        // reports the resident active again.
         qmPatient.NeedsReview = false;
         qmPatient.ImportNotes = "";
         qmPatient.IsActiveAtPharmacy = true;
@@ -108,11 +108,11 @@ namespace GalsaNex.Pharmacy.DataInterface
           List<GetPhysicianInfoCommand.PhysicianInfo> physicians = UploadSupportDataCache.GetPhysicians(_currentAlc.Value);
           if (!string.IsNullOrEmpty(npiNumber))
           {
-            physician = physicians.FirstOrDefault(p => p.NPI.Equals(npiNumber, StringComparison.InvariantCultureIgnoreCase) == true);
+            physician = physicians.FirstOrDefault(p => string.Equals(p.NPI, npiNumber, StringComparison.InvariantCultureIgnoreCase) == true);
           }
           if ((physician == null) && (!string.IsNullOrEmpty(deaNumber)))
           {
-            physician = physicians.FirstOrDefault(p => p.DeaNumber.Equals(deaNumber, StringComparison.InvariantCultureIgnoreCase) == true);
+            physician = physicians.FirstOrDefault(p => string.Equals(p.DeaNumber, deaNumber, StringComparison.InvariantCultureIgnoreCase) == true);
           }
           if ((physician == null) && (!string.IsNullOrEmpty(firstName)) && (!string.IsNullOrEmpty(lastName)))
           {
