@@ -519,7 +519,7 @@ namespace GalsaNex.Pharmacy.DataInterface
             // revived by a non-DC message. A new order is created and the old one is kept as
             // oldEntity.
             if (importSettings.PreventBackDating && indexTreat != null && treatData.OrderControl != "DC" &&
-                indexTreat.EndDateTime.Value < DateTime.Today.AddDays(-1) && indexTreat.EndDateActual < DateTime.Today &&
+                indexTreat.EndDateTime < DateTime.Today.AddDays(-1) && indexTreat.EndDateActual < DateTime.Today &&
                 !IsOldOrder(treatData))
             {
                 FireStatusEvent(

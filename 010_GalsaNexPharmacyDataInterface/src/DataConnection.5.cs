@@ -97,13 +97,13 @@ namespace GalsaNex.Pharmacy.DataInterface {
         }
 
         private void UpdateTreatmentEndDate(Treatment treat, DateTime newEndDate, bool checkAndCreateWarnings, bool forceTimeChange, bool preventBackDating) {
-            var currentEndDate = treat.EndDateTime.Value;
+            var currentEndDate = treat.EndDateTime ?? DateTime.MaxValue;
 
             newEndDate = GetCorrectDCDate(currentEndDate, newEndDate, preventBackDating);
 
             //This check is causing any treatment from being DC'ed like a Med to a PRN to actually created the warning because the Scheds don't match
             //This is about the only place we can add this warning now.  Should be ok because all other ways to change end date already handled.
-            if (checkAndCreateWarnings && (newEndDate.Date != treat.EndDateTime.Value.Date)) {
+            if (checkAndCreateWarnings && (newEndDate.Date != currentEndDate.Date)) {
                 var importWarnings = new System.Collections.Generic.List<string>();
                 // The back-dating warning is only raised when an override would keep the order
                 // running past tomorrow. For example, an end date three days ago gives "3 days
@@ -133,7 +133,7 @@ namespace GalsaNex.Pharmacy.DataInterface {
             // The end date is always written when it moves to another day or away from today. If
             // it stays on today and on the same day as before, the time is only written when
             // forceTimeChange is set.
-            if (forceTimeChange || (newEndDate.Date != DateTime.Today) || (newEndDate.Date != treat.EndDateTime.Value.Date)) {
+            if (forceTimeChange || (newEndDate.Date != DateTime.Today) || (newEndDate.Date != currentEndDate.Date)) {
                 treat.EndDateTime = newEndDate;
             }
         }

@@ -386,7 +386,8 @@ namespace GalsaNex.Pharmacy.DataInterface
                             // Hours from the existing order's end to the new start. The value is
                             // negative when they overlap. For example, an end at 08:00 and a start
                             // at 20:00 the next day gives 36.
-                            var physicalTimeBetweenOrders = (int)(newItem.StartDate - treat.EndDateTime.Value).TotalHours;
+                            var existingEndDateTime = treat.EndDateTime ?? DateTime.MaxValue;
+                            var physicalTimeBetweenOrders = (int)(newItem.StartDate - existingEndDateTime).TotalHours;
                             var timeInPastToBeginCheck = 1;
 
                             // The lookback is widened from 1 day to 7 only for a future start
@@ -398,7 +399,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                                 // after yesterday, gets a 7 day lookback instead of 1.
                                 if ((newItem.StartDate - DateTime.Today).TotalDays < 7)
                                 {
-                                    if (treat.EndDateTime.Value > DateTime.Today.AddDays(-1))
+                                    if (treat.EndDateTime > DateTime.Today.AddDays(-1))
                                     {
                                         timeInPastToBeginCheck = 7;
                                         FireStatusEvent($"Note: New order has a future start date," +
@@ -410,7 +411,7 @@ namespace GalsaNex.Pharmacy.DataInterface
 
                             // With the 7 day lookback the gap may reach 168 hours; otherwise it
                             // may reach 24.
-                            if (newItem.StartDate.Date <= treat.EndDateTime.Value.Date || physicalTimeBetweenOrders <= timeInPastToBeginCheck * 24)
+                            if (newItem.StartDate.Date <= existingEndDateTime.Date || physicalTimeBetweenOrders <= timeInPastToBeginCheck * 24)
                             {
                                 // New order starts before or on the date previous order ended,
                                 // or the time difference of start/end dates is within the lookback.
@@ -418,7 +419,7 @@ namespace GalsaNex.Pharmacy.DataInterface
 
                                 // Without override, the existing order must already be DC'd,
                                 // meaning its end date is on or before today plus the allowance.
-                                if (allowOverrideExisting || treat.EndDateTime.Value.Date <= DateTime.Today.AddDays(allowDaysForFutureEndDate))
+                                if (allowOverrideExisting || existingEndDateTime.Date <= DateTime.Today.AddDays(allowDaysForFutureEndDate))
                                 {
                                     // Cannot smart flip if we are trying to flip to a DC'd order
                                     if (newItem.EndDate.Date <= DateTime.Today)

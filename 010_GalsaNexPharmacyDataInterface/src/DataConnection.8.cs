@@ -205,11 +205,12 @@ namespace GalsaNex.Pharmacy.DataInterface
                 else
                 {
                     //Evaluate treatData.OrderControl 
-                    DateTime newDCDate = GetCorrectDCDate(treatment.EndDateTime.Value, treatData.EndDate, importSettings.PreventBackDating);
+                    DateTime currentEndDate = treatment.EndDateTime ?? DateTime.MaxValue;
+                    DateTime newDCDate = GetCorrectDCDate(currentEndDate, treatData.EndDate, importSettings.PreventBackDating);
 
                     // Only the date part is compared, so a time-only difference in the end date
                     // causes no update.
-                    if (treatment.EndDateTime.Value.Date != newDCDate.Date)
+                    if (currentEndDate.Date != newDCDate.Date)
                     {
                         // The pharmacy date applies when it shortens the order, or when
                         // KeepOlderEndDate is unset or false. An extension is skipped only when
@@ -280,7 +281,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                             }
                         }
                     }
-                    else if (treatData.OrderControl == "DC" && treatment.EndDateTime.Value.Date == DateTime.Today && (newDCDate != treatment.EndDateTime))
+                    else if (treatData.OrderControl == "DC" && currentEndDate.Date == DateTime.Today && (newDCDate != treatment.EndDateTime))
                     {
                         treatment.MarkForAcknowledgement("DC", "End Date Changed by pharmacy.");
                         if (!importSettings.AutoDCOrders || patientIsActiveAtPharm)
@@ -458,7 +459,7 @@ namespace GalsaNex.Pharmacy.DataInterface
             DateTime newEndDt = newEndDate.Date;
             //Check if we overriden an end date - then finalize it to flag the order - Issue 609
 
-            if (newEndDt > treatment.EndDateActual.AddDays(28) && (treatData.OrderControl != "DC"))
+            if (newEndDt - treatment.EndDateActual > TimeSpan.FromDays(28) && (treatData.OrderControl != "DC"))
             {
                 //We swtich the end date from the override date to somewhere after the override date (extended it).
                 //This would stop a pharm from phone DC'ing an order (which would force an override to the end date), and
