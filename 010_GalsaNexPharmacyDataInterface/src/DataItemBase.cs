@@ -109,7 +109,7 @@ namespace GalsaNex.Pharmacy.DataInterface
             for (int i = 0; i < objArray.Length; i += 3)
             {
                 // The length must be a multiple of three, or i + 1 or i + 2 runs past the end.
-                if (objArray[i + 1] == null || objArray[i + 1] == objArray[i + 2])
+                if (objArray[i + 1] == null || object.Equals(objArray[i + 1], objArray[i + 2]))
                 {
                     propNameList.Add((string)objArray[i]);
                 }
