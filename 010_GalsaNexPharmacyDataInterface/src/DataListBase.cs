@@ -106,9 +106,11 @@ namespace GalsaNex.Pharmacy.DataInterface
             }
             catch
             {
-                // After an import the list holds the original item, whose Node is not the one in
-                // this XML, so later edits to it are not written to this list.
-                _listNode.AppendChild(_listNode.OwnerDocument.ImportNode(newItem.Node, true));
+                // After an import the list holds a new item built on the imported node, and that
+                // item is the one returned.
+                XmlNode importedNode = _listNode.OwnerDocument.ImportNode(newItem.Node, true);
+                _listNode.AppendChild(importedNode);
+                newItem = this.OnCreateObject(importedNode);
             }
 
             this.InnerList.Add(newItem);
@@ -181,6 +183,11 @@ namespace GalsaNex.Pharmacy.DataInterface
                 object valueX = _propInfo.GetValue(x, null);
                 object valueY = _propInfo.GetValue(y, null);
 
+                if (valueX == null || valueY == null)
+                {
+                    return valueX == null ? (valueY == null ? 0 : -1) : 1;
+                }
+
                 if (valueX is string && valueY is string)
                 {
                     return ((string)valueX).CompareTo((string)valueY);
@@ -192,7 +199,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                 else if (valueX is Nullable<int> && valueY is Nullable<int>)
                 {
                     // A nullable int that holds a value boxes as a plain int and is caught by the
-                    // branch before; a null boxes as null and matches no branch, giving 0.
+                    // branch before; a null boxes as null and is ordered before any value above.
                     return ((int)((Nullable<int>)valueX).Value).CompareTo(((Nullable<int>)valueY).Value);
                 }
             }
