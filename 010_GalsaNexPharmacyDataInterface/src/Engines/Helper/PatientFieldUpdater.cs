@@ -59,8 +59,8 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Helper
                 {
                     _patient.Gender = gt;
                 }
-                else if (newValue.StartsWith("M")) _patient.Gender = GenderType.Male;
-                else if (newValue.StartsWith("F")) _patient.Gender = GenderType.Female;
+                else if (newValue != null && newValue.StartsWith("M")) _patient.Gender = GenderType.Male;
+                else if (newValue != null && newValue.StartsWith("F")) _patient.Gender = GenderType.Female;
             }
         }
         public void SetFirstName(String newValue)
