@@ -22,6 +22,8 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
             optMed.Checked = category.OrderType == CategoryCode.ImportType.Medication;
             optTreat.Checked = category.OrderType == CategoryCode.ImportType.Treatment;
             optInfoOrder.Checked = category.OrderType == CategoryCode.ImportType.Informational;
+            // An option already checked raises no CheckedChanged, so the checkboxes are set here.
+            radioButton_CheckedChanged(this, EventArgs.Empty);
             chkShowOnMAR.Checked = category.PrintOnMAR;
             chkShowMedPass.Checked = category.ShowInMedPass;
             chkImportAsOne.Checked = category.GroupAsOne;

@@ -59,12 +59,13 @@ namespace GalsaNex.Pharmacy.DataInterface.Forms {
         public DialogResult ShowDialog(Form parentForm, CategoryConfigData category) {
             this.txtCode.Text = category.Code;
             this.txtTitle.Text = category.Title;
-            // Setting a radio button raises CheckedChanged, and this brings the option checkboxes
-            // in line with the loaded import type.
+            // The option checkboxes are brought in line with the loaded import type explicitly,
+            // since a radio button that is already checked raises no CheckedChanged.
             this.optVital.Checked = category.OrderType == CategoryConfigData.ImportType.Vital;
             this.optMed.Checked = category.OrderType == CategoryConfigData.ImportType.Medication;
             this.optTreat.Checked = category.OrderType == CategoryConfigData.ImportType.Treatment;
             this.optInfoOrder.Checked = category.OrderType == CategoryConfigData.ImportType.Informational;
+            this.radioButton_CheckedChanged(this, EventArgs.Empty);
             this.chkShowOnMAR.Checked = category.PrintOnMAR;
             this.chkShowMedPass.Checked = category.ShowInMedPass;
             this.chkTitleFromInst.Checked = category.TitleFromInstructions;
