@@ -45,7 +45,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Forms {
 
 		public void ClearLog() {
 			txtLog.Text = "";
-			lstOutput.Clear();
+			lstOutput.Items.Clear();
 		}
 
 		public void StartAction(string actionDesc) {
@@ -67,7 +67,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Forms {
 
 		private void btnSendMessage_Click(object sender, EventArgs e) {
 			ClearLog();
-			MessagePrompt msgPrompt = new MessagePrompt();
+			using (MessagePrompt msgPrompt = new MessagePrompt())
 			if (msgPrompt.ShowDialog(this) == DialogResult.OK) {
 				if (!string.IsNullOrEmpty(msgPrompt.Message)) {
 					StartAction("Message Test");
@@ -96,8 +96,8 @@ namespace GalsaNex.Pharmacy.DataInterface.Forms {
 		}
 
 		private void btnProcessFile_Click(object sender, EventArgs e) {
-			OpenFileDialog fileDialog = new OpenFileDialog();
 			ClearLog();
+			using (OpenFileDialog fileDialog = new OpenFileDialog())
 			if (fileDialog.ShowDialog(this) == DialogResult.OK) {
 			    // Maps each Advanced tab checkbox onto a sender option. Chunking uses
 			    // 100-character pieces.
@@ -111,7 +111,12 @@ namespace GalsaNex.Pharmacy.DataInterface.Forms {
 			    // missed.
 			    _msgSender.BeforeSend += msgSender_BeforeSend;
 				_msgSender.AfterReceive += msgSender_AfterReceive;
-				_msgSender.Start(txtIP.Text, int.Parse(txtPort.Text), 1000);
+				try {
+					_msgSender.Start(txtIP.Text, int.Parse(txtPort.Text), 1000);
+				}
+				catch (Exception ex) {
+					CompleteAction(false, "", error: ex.Message);
+				}
 			}
 		}
 
