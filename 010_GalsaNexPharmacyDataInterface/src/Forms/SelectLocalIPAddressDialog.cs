@@ -53,12 +53,14 @@ namespace GalsaNex.Pharmacy.DataInterface.Forms
         /// </summary>
         public static string PromptForIPAddress(Form parentForm, string existingIpAddress)
         {
-            SelectLocalIPAddressDialog ipForm = new SelectLocalIPAddressDialog();
-            string ip = existingIpAddress;
-            if (ipForm.ShowDialog(parentForm, ref ip) == DialogResult.OK)
-                return ip;
-            else
-                return existingIpAddress;
+            using (SelectLocalIPAddressDialog ipForm = new SelectLocalIPAddressDialog())
+            {
+                string ip = existingIpAddress;
+                if (ipForm.ShowDialog(parentForm, ref ip) == DialogResult.OK)
+                    return ip;
+                else
+                    return existingIpAddress;
+            }
         }
     }
 }
