@@ -24,12 +24,16 @@ namespace GalsaNex.Pharmacy.DataInterface.Forms {
         }
 
         private void btnOK_Click(Object sender, EventArgs e) {
+            var oldCode = this._sched.Code;
             try {
                 this._sched.Code = this.txtSIGCode.Text;
                 this._sched.TimesOfDay = this.txtTimes.Lines;
                 // Set here, not on the button: Mono's dialog closes as soon as a button's result is set, before this handler runs.
                 this.DialogResult = DialogResult.OK;
             } catch (Exception ex) {
+                if (!Object.Equals(this._sched.Code, oldCode)) {
+                    this._sched.Code = oldCode;
+                }
                 MessageBox.Show(this, "Error: " + ex.GetType().Name + " - " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
