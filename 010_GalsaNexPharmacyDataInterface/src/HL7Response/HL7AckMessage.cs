@@ -89,9 +89,8 @@ namespace GalsaNex.Pharmacy.DataInterface.HL7Response
         {
             this.RawMessage = message;
             
-            // Only the first ten characters are searched for "MSH|", and Substring throws on
-            // messages shorter than ten characters.
-            if (message.Substring(0, 10).Contains("MSH|"))
+            // Only the first ten characters are searched for "MSH|".
+            if (message.Substring(0, Math.Min(10, message.Length)).Contains("MSH|"))
             {
                 try
                 {
@@ -110,10 +109,10 @@ namespace GalsaNex.Pharmacy.DataInterface.HL7Response
         /// <param name="message">The Raw Message</param>
         public static string[] ParseToSegments(string message)
         {
-            if (message.Substring(0, 10).Contains("MSH|"))
+            if (message.Substring(0, Math.Min(10, message.Length)).Contains("MSH|"))
             {
-                // Splits on '\n' only, so segments separated by a lone '\r' stay on one line.
-                return message.Split('\n');
+                // Splits on "\r\n", '\r' or '\n'.
+                return message.Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.None);
             }
             return null;
         }
