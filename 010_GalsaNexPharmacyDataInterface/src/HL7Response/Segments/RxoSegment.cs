@@ -113,7 +113,7 @@ namespace GalsaNex.Pharmacy.DataInterface.HL7Response.Segments
                 RequestedGiveStrength = HL7Util.EncodeHL7(reorder.DrugStrength),
                 RequestedDosageForm = HL7Util.EncodeHL7(reorder.DrugForm),
                 ProviderAdministrationInstructions = HL7Util.EncodeHL7(instruct),
-                OrderingProviderDeaNumber = "^" + HL7Util.EncodeHL7(dea) + "^" + HL7Util.EncodeHL7(name),
+                OrderingProviderDeaNumber = HL7Util.EncodeHL7(dea) + "^" + HL7Util.EncodeHL7(name),
                 NeedsHumanReview = String.IsNullOrEmpty(reorder.Notes) ? "N" : "Y",
                 GiveCodeCe = {
                     Identifier = reorder.NDC,
