@@ -41,6 +41,7 @@ namespace GalsaNex.Pharmacy.DataInterface.HL7Response.Segments
             ret += "^" + HL7Util.EncodeHL7(CountyParishCode) + "^" +
                         HL7Util.EncodeHL7(CensusTract) + "^" +
                         HL7Util.EncodeHL7(AddressRepresentationCode) + "^" +
+                        HL7Util.EncodeHL7(AddressValidityRange) + "^" +
                         effDate + "^" +
                         expDate;
 
