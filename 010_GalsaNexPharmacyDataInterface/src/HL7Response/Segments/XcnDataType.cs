@@ -58,7 +58,6 @@ namespace GalsaNex.Pharmacy.DataInterface.HL7Response.Segments
             ret += "^" + HL7Util.EncodeHL7(AssigningAuthority) + "^" +
                         HL7Util.EncodeHL7(NameTypeCode) + "^" +
                         HL7Util.EncodeHL7(IdentifierCheckDigit) + "^" +
-                        "^" +  
                         HL7Util.EncodeHL7(CheckDigitScheme) + "^" +
                         HL7Util.EncodeHL7(IdentifierTypeCode) + "^" +
                         HL7Util.EncodeHL7(AssigningFacility) + "^" +
@@ -68,7 +67,7 @@ namespace GalsaNex.Pharmacy.DataInterface.HL7Response.Segments
                         HL7Util.EncodeHL7(NameAssemblyOrder) + "^" +
                         effDate + "^" +
                         expDate +
-                        $"^{AssigningJuristriction}^{AssisgningAgencyOrDepartment}";
+                        $"^^{AssigningJuristriction}^{AssisgningAgencyOrDepartment}";
 
             // Trailing empty components are dropped. A value with nothing set renders as "".
             while (ret.EndsWith("^"))
