@@ -80,13 +80,12 @@ namespace GalsaNex.Pharmacy.DataInterface
     public enum UploadGroup
     {
         /// <summary>
-        /// This Flags enum is not made of separate bits: Reorders (3) equals PatientChanges |
-        /// OrderChanges, so a check for the Reorders bit also matches a value holding both of
-        /// those.
+        /// Each group is a separate bit, so Reorders can be set and tested independently of
+        /// PatientChanges and OrderChanges.
         /// </summary>
         PatientChanges = 0x01,
         OrderChanges = 0x02,
-        Reorders = 0x03,
+        Reorders = 0x04,
 
     }
 
