@@ -120,7 +120,7 @@ namespace GalsaNex.Pharmacy.DataInterface
 
     public void Close(bool updateOnly)
     {
-      if (_currentFacilityNode != null)
+      if (_currentFacilityNode != null || !_fileStarted)
       {
         FlushFacility(updateOnly);
       }
