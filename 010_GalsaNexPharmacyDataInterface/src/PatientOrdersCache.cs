@@ -178,10 +178,11 @@ namespace GalsaNex.Pharmacy.DataInterface
             
             if (request != null)
             {
-                // Assumes every matched request has a linked treatment; a request without one
-                // throws here.
+                // A request without a linked treatment yields no order.
+                if (request.TreatmentGuid == null)
+                    return null;
                 var treatGuid = request.TreatmentGuid.Value;
-                return _newTreatments.FirstOrDefault(x => x.GUID == treatGuid) ?? _allOrders.FirstOrDefault(x => x.GUID == treatGuid);
+                return _newTreatments.FirstOrDefault(x => x.GUID == treatGuid) ?? _allOrders?.FirstOrDefault(x => x.GUID == treatGuid);
             }
 
             return null;
@@ -309,13 +310,13 @@ namespace GalsaNex.Pharmacy.DataInterface
                     Treatment treat = _newTreatments[i];
                     if (treat.PatientGuid == patientGUID)
                     {
-                        // RemoveAt does not step j back, so an entry right after a removed one is
-                        // not rechecked in this pass.
+                        // After RemoveAt j steps back, so the entry that moves into the removed
+                        // slot is checked too.
                         for (int j = 0; j < allOrders.Count; j++)
                         {
                             if (allOrders[j].GUID != Guid.Empty && allOrders[j].GUID == treat.GUID)
                             {
-                                allOrders.RemoveAt(j);
+                                allOrders.RemoveAt(j--);
                             }
                         }
                         allOrders.Add(treat);
@@ -328,6 +329,8 @@ namespace GalsaNex.Pharmacy.DataInterface
         internal List<StandingOrder> GetExistingStandingOrders(Guid patientGUID)
         {
             List<StandingOrder> list = new List<StandingOrder>();
+            if (_standingOrders == null)
+                return list;
             foreach (StandingOrder order in _standingOrders)
             {
                 if (order.PatientGuid == patientGUID)
@@ -465,13 +468,13 @@ namespace GalsaNex.Pharmacy.DataInterface
 
         /// <summary>
         /// Similar means same concrete type, same description ignoring case, same end date (time
-        /// ignored) and same non-empty patient. Both end dates must have values or this throws.
+        /// ignored) and same non-empty patient. Two missing end dates count as the same.
         /// </summary>
         internal bool TreatmentsSimilar(Treatment treatment1, Treatment treatment2)
         {
             return treatment1.GetType() == treatment2.GetType() &&
                    treatment1.Description.Equals(treatment2.Description, StringComparison.InvariantCultureIgnoreCase) &&
-                   treatment1.EndDateTime.Value.Date == treatment2.EndDateTime.Value.Date &&
+                   treatment1.EndDateTime?.Date == treatment2.EndDateTime?.Date &&
                    treatment1.PatientGuid == treatment2.PatientGuid &&
                    treatment1.PatientGuid != Guid.Empty;
                  
