@@ -230,7 +230,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
 		/// <param name="alc"></param>
 		/// <param name="enabledMethods"></param>
 		internal PackagingProcessor(IImportDataProvider provider, ITraceProvider trace, AssistedLivingCenter alc, UploadMethods enabledMethods)
-			: base(trace, provider, alc, UploadMethods.PackageBarCode, UploadMethods.AllImportMethods)
+			: base(trace, provider, alc, UploadMethods.PackageBarCode, enabledMethods)
 		{
 		}
 
