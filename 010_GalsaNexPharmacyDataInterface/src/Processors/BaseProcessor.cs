@@ -171,7 +171,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
 
                     // Combining sends every item as one batch named "-ALL-". Otherwise there is
                     // one batch per BatchGroup.
-                    if (Provider.SupportsCombiningFor(_group))
+                    if (Provider != null && Provider.SupportsCombiningFor(_group))
                         this._ProcessBatchItems("-ALL-", itemsToProcess);
                     else
                     {
