@@ -40,5 +40,16 @@ namespace GalsaNex.Tests.Objects
                 Assert.Same(line, order.TreatmentSchedule[lines]);
             });
         }
+
+        [Fact]
+        public void MonthlyWeekdayScheduleGivesItsFirstDoseInTheOrdersStartMonth()
+        {
+            // 1st Monday every 2 months, for an order starting 1 March 2025, over a window from
+            // 15 February: the first dose is on Monday 3 March.
+            string code = TreatmentSchedule.AdvancedScheduleHelper.GetScheduleCode(1, 2, 2);
+            DateTime[] dates = TreatmentSchedule.AdvancedScheduleHelper.GetListOfValidDates(code,
+                new DateTime(2025, 2, 15), new DateTime(2025, 5, 31), new DateTime(2025, 3, 1), new DateTime(2025, 3, 1));
+            Assert.Equal(new[] { new DateTime(2025, 3, 3), new DateTime(2025, 5, 5) }, dates);
+        }
     }
 }
