@@ -48,6 +48,12 @@ namespace GalsaNex.Tests.Main
         }
 
         [Fact]
+        public void UploadFilesTakesTheSameFileAgain()
+        {
+            Assert.Equal("second version", Run(r => r.UploadAgain()));
+        }
+
+        [Fact]
         public void TestConnectionReachesTheDatabase()
         {
             Assert.Equal("Server: local database;True;True", Run(r => r.TestConnection()));
@@ -174,6 +180,31 @@ namespace GalsaNex.Tests.Main
             /// </summary>
             public string UploadFile() => SignedIn(Admin, Password, () => Uploaded(() =>
                 typeof(MainForm).GetMethod("mnuHelpUploadFiles_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new MainForm(), new object[] { null, EventArgs.Empty })));
+
+            /// <summary>
+            /// The same file sent again under the same name, as a second upload within the minute or a retry of one that failed
+            /// partway: the stored file is replaced (its first piece was refused, the name already taken).
+            /// </summary>
+            public string UploadAgain() => SignedIn(Admin, Password, () =>
+            {
+                string file = Path.Combine(Path.GetTempPath(), "notes-" + Guid.NewGuid().ToString("N") + ".log");
+                string name = Path.GetFileName(file) + ".backup";
+                string folder = Path.Combine(AppConfig.ConfigDirectory, "Upload", EnvironmentInfo.CurrentOrganization.OrganizationId.ToString());
+                try
+                {
+                    File.WriteAllText(file, "first version");
+                    CustomerFileUploadCommand.UploadFile(EnvironmentInfo.CurrentOrganization.OrganizationId, file, name);
+                    File.WriteAllText(file, "second version");
+                    CustomerFileUploadCommand.UploadFile(EnvironmentInfo.CurrentOrganization.OrganizationId, file, name);
+                    return File.ReadAllText(Path.Combine(folder, name));
+                }
+                finally
+                {
+                    if (Directory.Exists(folder)) Directory.Delete(folder, true);
+                    File.Delete(file);
+                    File.Delete(file + ".copy");
+                }
+            });
 
             /// <summary>A new file typed into File name of the file dialog that the action opens; its content as stored, whether the stored name's stamp is the time of the upload, and the stamp.</summary>
             static string Uploaded(Action open)
