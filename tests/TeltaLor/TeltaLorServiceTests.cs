@@ -104,6 +104,21 @@ namespace GalsaNex.Tests.TeltaLor
         }
 
         /// <summary>
+        /// A contact with two numbers of one kind given as text (two mobile phones), opened through 008: the information its
+        /// form shows as unrecognized holds both under the kind (reading it failed on the second, its key taken).
+        /// </summary>
+        [Fact]
+        public void AContactsTwoPhonesOfOneKindAreBothInItsUnrecognizedInformation()
+        {
+            Guid id = Guid.NewGuid();
+            var contacts = new[] { new { id, categoryId = Personal, firstName = "Ann", lastName = "Hill", name = "Ann Hill",
+                references = new[] { new { referenceId = Ada, relationshipType = "Daughter" } },
+                phones = new[] { new { phoneType = "Mobile", phoneText = "555-0100 days" }, new { phoneType = "Mobile", phoneText = "555-0101 evenings" } } } };
+            using (StandIn(("contacts", contacts)))
+                Assert.Equal("Mobile Phone: 555-0100 days, 555-0101 evenings", ProgramStartTests.InProgram<Runner>(runner => runner.Unrecognized(id)));
+        }
+
+        /// <summary>
         /// In the Demo environment 008 reads the resident's contacts from the program's own database.
         /// </summary>
         [Fact]
@@ -140,6 +155,12 @@ namespace GalsaNex.Tests.TeltaLor
                     var opened = ContactsProvider.GetPersonalContact(added.Id.Value, Ada);
                     return opened.DisplayName + " " + opened.Relationship + " " + opened.IsPrimary + " " + opened.Phones.Single().Phone;
                 });
+            }
+
+            /// <summary>The contact opened through 008: the information its form shows as unrecognized.</summary>
+            public string Unrecognized(Guid id)
+            {
+                return SignedIn(() => string.Join("; ", ContactsProvider.GetPersonalContact(id, Ada).UnrecognizedInformation.Select(i => i.Key + ": " + i.Value)));
             }
 
             /// <summary>The resident's contact list, as the contacts control fetches it, and her contact opened through 008.</summary>
