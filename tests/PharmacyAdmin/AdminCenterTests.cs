@@ -31,8 +31,29 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 AdminCenter.Run<Runner>(runner => runner.Run()) + ";" + AdminCenter.Run<Runner>(runner => runner.FacilityUserIsRefused()));
         }
 
+        /// <summary>
+        /// The pharmacy's reports (the Reports menu) with those of the scope its AdditionalReports setting names: the active
+        /// ones only, each part in its order (an inactive one of that scope was listed, and that part came unsorted).
+        /// </summary>
+        [Fact]
+        public void ThePharmacysAdditionalReportsAreListedActiveAndInTheirOrder()
+        {
+            Assert.Equal("FACILITY_LIST,REFILLS,DELIVERIES", AdminCenter.Run<Runner>(runner => runner.AdditionalReports()));
+        }
+
         public class Runner : MarshalByRefObject
         {
+            /// <summary>The pharmacy's active reports, two more of its additional scope added (one inactive) and one of another.</summary>
+            public string AdditionalReports() => AdminCenter.Screen(form =>
+            {
+                ObjectsDatabase.Exec("INSERT INTO tblOrganizationAttribute (GUID, OrganizationGUID, AttributeName, AttributeIndex, AttributeValue) "
+                    + "SELECT @p0, GUID, 'AdditionalReports', 0, 'PharmacyExtra' FROM tblOrganization WHERE OrganizationClassType = 'Pharmacy'", Guid.NewGuid());
+                foreach (var (name, active, order) in new[] { ("DELIVERIES", "Y", 3), ("RETURNS", "N", 1), ("REFILLS", "Y", 2) })
+                    ObjectsDatabase.Exec("INSERT INTO tblReport (GUID, ReportName, ReportPath, Active, SortIndex, ReportTitle, SecurityIndex, IsPatientReport, "
+                        + "CanBeUsedInDailyReport, InInstanceFolder, ReportScope) VALUES (@p0, @p1, '/GalsaNexReports/' || @p1, @p2, @p3, @p1, 8, 0, 0, 0, 'PharmacyExtra')",
+                        Guid.NewGuid(), name, active, order);
+            }, (form, home) => string.Join(",", ReportList.Get(true, ReportList.ReportScope.Pharmacy).Select(r => r.Name)));
+
             /// <summary>The facility's nurse signs in: refused, and the program ends (she was taken in, her facility's pharmacy for hers).</summary>
             public string FacilityUserIsRefused()
             {
