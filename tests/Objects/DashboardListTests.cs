@@ -201,5 +201,25 @@ namespace GalsaNex.Tests.Objects
                 Assert.Equal("Lisinopril HELD,Ibuprofen HELD", string.Join(",", list.Select(e => e.Description + " " + e.Exception)));
             });
         }
+
+        /// <summary>
+        /// A dose missed, so never given, shows the day it was scheduled beside its time on both dashboards' Exceptions (their Date
+        /// read the given time, empty: 01-Jan-01).
+        /// </summary>
+        [Fact]
+        public void AMissedDoseShowsItsScheduledDay()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                Guid facility = Guid.NewGuid(), patient = Guid.NewGuid();
+                OakHouse(facility, patient);
+                Guid order = Order(patient, "Lisinopril", "N", null, null);
+                ObjectsDatabase.Exec("INSERT INTO tblTreatmentResult (GUID, TreatmentGUID, PatientGUID, ScheduledTime, Exception) VALUES (@p0, @p1, @p2, @p3, 'MISSED')",
+                    Guid.NewGuid(), order, patient, DateTime.Today.AddHours(8).ToString("yyyy-MM-dd HH:mm:ss"));
+                string today = DateTime.Today.ToString("dd-MMM-yy");
+                Assert.Equal(today, DortaRex.GalsaNex.Objects.Dashboard.Facility.ExceptionsList.Get(5, facility, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1)).Single().Date);
+                Assert.Equal(today, DortaRex.GalsaNex.Objects.Dashboard.Pharmacy.ExceptionsList.Get(7, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1)).Single().Date);
+            });
+        }
     }
 }
