@@ -145,5 +145,26 @@ namespace GalsaNex.Tests.PharmacyInterface
                 Assert.Equal("RX9", Assert.Single(Treatments.Get(pat.GUID).Cast<Treatment>()).PharmacyRXCode);
             });
         }
+
+        /// <summary>
+        /// An open-ended order (no end date, as a facility enters one) that the pharmacy sends again under a new RX number is
+        /// flipped to it as well.
+        /// </summary>
+        [Fact]
+        public void OpenEndedOrderUnderANewRxNumberIsFlipped()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                FillDatabase();
+                ObjectsDatabase.Exec("INSERT INTO tblImportSettings (GUID, Version, PharmacyGUID, SmartFlipEnabled) SELECT @p0, 1, PharmacyGuid, 1 FROM tblPharmacy", Guid.NewGuid());
+                Import(Order("U1", "RX1", "Aspirin 81mg"));
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET EndDate = @p0", DateTime.MaxValue);
+                UpdateDataResult result = Import(Order("U9", "RX9", "Aspirin 81mg"));
+
+                Assert.True(result.Status != StatusCodeEnum.CriticalAppErrors, result.ErrorDescription);
+                Patient pat = Assert.Single(Patients.GetForALC(FacilityId, Patients.Filter.All));
+                Assert.Equal("RX9", Assert.Single(Treatments.Get(pat.GUID).Cast<Treatment>()).PharmacyRXCode);
+            });
+        }
     }
 }
