@@ -127,6 +127,26 @@ namespace GalsaNex.Tests.PharmacyInterface
         }
 
         /// <summary>
+        /// An order the pharmacy asks to check for duplicates is imported beside the resident's open-ended order of the same
+        /// title (one without an end date), not stopped by it.
+        /// </summary>
+        [Fact]
+        public void DuplicateCheckTakesAnOrderWithoutEndDate()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                FillDatabase();
+                Import(Order("U1", "RX1", "Aspirin 81mg"));
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET EndDate = '9999-12-31 23:59:59', PharmacyRXCode = NULL, PharmacyUniqueId = NULL");
+                UpdateDataResult result = Import(Order("U2", "RX2", "Aspirin 81mg").Replace("<Instructions>", "<CheckForDuplicates>Y</CheckForDuplicates><Instructions>"));
+
+                Assert.True(result.Status != StatusCodeEnum.CriticalAppErrors, result.ErrorDescription);
+                Patient pat = Assert.Single(Patients.GetForALC(FacilityId, Patients.Filter.All));
+                Assert.Single(Treatments.Get(pat.GUID).Cast<Treatment>(), t => t.PharmacyRXCode == "RX2");
+            });
+        }
+
+        /// <summary>
         /// With smart flip on, an order the facility approved (its review) that the pharmacy sends again under a new RX
         /// number is flipped to it, not left for a second order.
         /// </summary>
