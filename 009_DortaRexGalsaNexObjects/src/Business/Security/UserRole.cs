@@ -190,8 +190,8 @@ namespace DortaRex.GalsaNex.Objects.Business.Security
 		public static UserRoleList GetRolesLinkedToUser(Guid forUserId)
 		{
 			UserRoleList ret;
-			// An empty user id returns an empty new list with no database fetch; it cannot add
-			// roles later because the user id has no value.
+			// An empty user id returns an empty new list with no database fetch; the links it
+			// collects for a new user are moved to the saved user's id with CloneForUserId.
 			if (forUserId == Guid.Empty)
 				ret = new UserRoleList();
 			else
