@@ -51,7 +51,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
             {
                 // When the provider takes batches, all items go out in one exchange. Otherwise
                 // each goes alone, so one failing order does not stop the rest.
-                if (Provider.SupportsBatchesFor(UploadMethods.NewManual) )
+                if (Provider.SupportsBatchesFor(UploadMethods.OrderRequest) )
                 {
                     ProcessMultipleOrders(items);
                 }
