@@ -50,9 +50,9 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors {
             methods.Add(DataReviewType.PatientReturningFromLeave);
          }
          // PatientChanged covers both room moves and data changes. It is queried whenever the
-         // provider supports either one, without checking the enabled flags.
+         // provider supports either one and that one is enabled.
          // UploadMethodFromReviewType decides the change type for each item.
-         if (Provider.SupportsMethod(UploadMethods.RoomChange) || Provider.SupportsMethod(UploadMethods.PatientDataChange)) {
+         if ((((_enabledMethods & UploadMethods.RoomChange) > 0) && Provider.SupportsMethod(UploadMethods.RoomChange)) || (((_enabledMethods & UploadMethods.PatientDataChange) > 0) && Provider.SupportsMethod(UploadMethods.PatientDataChange))) {
             methods.Add(DataReviewType.PatientChanged);
          }
 
