@@ -24,7 +24,7 @@ namespace GalsaNex.Pharmacy.DataInterface {
 		/// Each read consumes an id.
 		/// </summary>
 		public static long NextMessageId {
-			get { return ++_msgId; }
+			get { return Interlocked.Increment(ref _msgId); }
 		}
 
 		// converts an AdminTime string such as 11:00 PM to a valid time object
@@ -572,7 +572,8 @@ namespace GalsaNex.Pharmacy.DataInterface {
 				instructions = instructions.Substring(0, instructions.IndexOf('\r'));
 			}
 			var words = instructions.Split(new[] { " " }, StringSplitOptions.RemoveEmptyEntries);
-			sb.Append(words[0]);
+			if (words.Length > 0)
+				sb.Append(words[0]);
 			int i = 1;
 			while (sb.Length < 25 && i < words.Length && words[i] != "-") {
 				if (sb.Length + words[i].Length > 30) {
