@@ -648,7 +648,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
 		protected string RemoveSegmentFromRawMessage(string rawMsg, string segmentName)
 		{
 			// Strips MLLP framing and normalises all line endings to CR before splitting into
-			// segments. EVN segments are dropped regardless of segmentName.
+			// segments. EVN segments are always dropped, along with segments named by segmentName.
 			rawMsg = rawMsg.Replace("\x0B", "");
 			rawMsg = rawMsg.Replace(new string((char)0x1C, 1), "");
 			rawMsg = rawMsg.Replace("\r\n", "\r");
@@ -656,7 +656,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
 
 			var list = new List<string>();
 			list.AddRange( rawMsg.Split('\r')
-					.Where(s => !s.StartsWith("EVN"))
+					.Where(s => !s.StartsWith("EVN") && !s.StartsWith(segmentName))
 				);
 
 			// When MSH declares version 2.5.1, it is rewritten as 2.5, because this parser cannot
