@@ -53,7 +53,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
                 // Prefers the identifier whose type code is "PI". If none has that code, it uses
                 // the first repetition. If the list is empty, the exception is swallowed below and
                 // PatientId stays unset.
-                msgInfo.PatientId = patId.Any(i => i.IdentifierTypeCode.Value.Equals("PI")) ? patId.First(i => i.IdentifierTypeCode.Value.Equals("PI")).ID.Value : patId[0].ID.Value;
+                msgInfo.PatientId = patId.Any(i => "PI".Equals(i.IdentifierTypeCode.Value)) ? patId.First(i => "PI".Equals(i.IdentifierTypeCode.Value)).ID.Value : patId[0].ID.Value;
 
                 msgInfo.PatientName = pid.GetPatientName(0).GivenName.Value + " " + pid.GetPatientName(0).FamilyName.Surname.Value;
             }
@@ -106,7 +106,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
                 // code or source table is "DEA". The first match wins, so a letter-prefixed ID in
                 // an earlier entry comes before a later one tagged "DEA".
                 var deaSegment = xcnlist.FirstOrDefault(a =>
-                    Char.IsLetter((a.IDNumber).Value[0]) || (!String.IsNullOrEmpty(a.IdentifierTypeCode.Value) &&
+                    (!String.IsNullOrEmpty(a.IDNumber.Value) && Char.IsLetter((a.IDNumber).Value[0])) || (!String.IsNullOrEmpty(a.IdentifierTypeCode.Value) &&
                     a.IdentifierTypeCode.Value.Equals("DEA", StringComparison.CurrentCultureIgnoreCase)) || (!String.IsNullOrEmpty(a.SourceTable.Value) && a.SourceTable.Value.Equals("DEA", StringComparison.CurrentCultureIgnoreCase)));
 
                 // An entry counts as an NPI if its ID parses as an Int32, or if it is tagged
@@ -326,11 +326,14 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
         {
             patient.FirstName = PIDseg.GetPatientName(0).GivenName.Value;
             patient.LastName = PIDseg.GetPatientName(0).FamilyName.Surname.Value;
-            // A patient id already set from MessageInfo takes priority. PID-3 is the fallback, but
-            // PID-2 is what gets read here.
+            // A patient id already set from MessageInfo takes priority. PID-3 is the fallback,
+            // then PID-2.
             if (string.IsNullOrEmpty(patient.PatientID))
             {
-                if (PIDseg.PatientID?.ID != null)
+                var pidIds = PIDseg.GetPatientIdentifierList();
+                var pidItem = pidIds.FirstOrDefault(i => "PI".Equals(i.IdentifierTypeCode.Value)) ?? pidIds.FirstOrDefault();
+                patient.PatientID = pidItem?.ID?.Value;
+                if (string.IsNullOrEmpty(patient.PatientID) && PIDseg.PatientID?.ID != null)
                     patient.PatientID = PIDseg.PatientID?.ID?.Value;
             }
             if (PIDseg.AdministrativeSex.Value != null)
