@@ -762,7 +762,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
             {
                 TQ1 tq = (TQ1)tqs[0];
                 instructions.Add(tq.TextInstruction.Value);
-                newItem.IsPRN = CommonAppendSchedule(newItem, null, tq, customTimeCodes);
+                newItem.IsPRN = CommonAppendSchedule(newItem, null, tq, customTimeCodes, supportCommonTimes);
                 if (tq.EndDateTime.Time.Value != null)
                 {
                     var endTimeCandidate = tq.EndDateTime.Time.GetAsDate();
@@ -807,7 +807,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
                     }
 
                     instructions.Add(tq.TextInstruction.Value);
-                    newItem.IsPRN = CommonAppendSchedule(newItem, newitemSplit, tq, customTimeCodes);
+                    newItem.IsPRN = CommonAppendSchedule(newItem, newitemSplit, tq, customTimeCodes, supportCommonTimes);
 
                     if (tq.EndDateTime.Time.Value != null)
                     {
@@ -1509,9 +1509,9 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
         {
             List<string> result = new List<string>();
             IStructure[] diagnosisSegments = FindSegmentList(msg, "DG1");
-            // A message without DG1 segments returns an empty array even when the filter is DG, so
-            // the RXE fallback below is skipped in that case.
-            if (diagnosisSegments.Count() == 0)
+            // A message without DG1 segments returns an empty array unless the filter is DG, in
+            // which case the RXE fallback below still applies.
+            if (diagnosisSegments.Count() == 0 && filterType != "DG")
                 return result.ToArray();
             foreach (DG1 dgSeg in diagnosisSegments)
             {
@@ -1584,7 +1584,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
                         }
                         return false;
                     });
-                    if (dg1 != null)
+                    if (dg1 != null && !string.IsNullOrEmpty(((Segment.DG1)dg1).DiagnosisCodeDG1.Identifier.Value))
                     {
                         return ((Segment.DG1)dg1).DiagnosisCodeDG1.Identifier.Value.ToUpper();
                     }
@@ -1619,8 +1619,9 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Trace(0, string.Format("Error in GetDiagnosisCode: {0}", ex));
             }
             return null;
         }
