@@ -100,25 +100,27 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
 				if (_updateCommandMsg == null && !string.IsNullOrEmpty(_dataFileName))
 				{
 					Trace(1, "Loading Data File: " + _dataFileName);
+					UpdateDataCommand loaded;
 					using (StreamReader sr = new StreamReader(_dataFileName))
 					{
-						_updateCommandMsg = UpdateDataCommand.LoadCommandData(sr.ReadToEnd());
+						loaded = UpdateDataCommand.LoadCommandData(sr.ReadToEnd());
 						sr.Close();
 					}
 
 					// Facility-based commands are validated as a whole on load. A single-patient
 					// command is only validated later, in GetPatientList.
-					if (_updateCommandMsg is UpdateFacilityCommand)
+					if (loaded is UpdateFacilityCommand)
 					{
-						((UpdateFacilityCommand)_updateCommandMsg).Facility.ValidateAll();
+						((UpdateFacilityCommand)loaded).Facility.ValidateAll();
 					}
-					else if (_updateCommandMsg is UpdateFacilityListCommand)
+					else if (loaded is UpdateFacilityListCommand)
 					{
-						foreach (FacilityData fd in ((UpdateFacilityListCommand)_updateCommandMsg).FacilityList)
+						foreach (FacilityData fd in ((UpdateFacilityListCommand)loaded).FacilityList)
 						{
 							fd.ValidateAll();
 						}
 					}
+					_updateCommandMsg = loaded;
 				}
 				return _updateCommandMsg;
 			}
