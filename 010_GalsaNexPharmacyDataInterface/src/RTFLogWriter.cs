@@ -85,8 +85,8 @@ namespace GalsaNex.Pharmacy.DataInterface
         private void WriteLine(string line, int colorNumber)
         {
             // Backslashes are doubled so message text cannot start RTF control words; braces are
-            // passed through unchanged.
-            string formattedLine = @"\fs18" + @"\cf" + colorNumber + " " + line.Replace(@"\", @"\\") + @" \par" + "\r\n";
+            // escaped so message text cannot open or close RTF groups.
+            string formattedLine = @"\fs18" + @"\cf" + colorNumber + " " + line.Replace(@"\", @"\\").Replace("{", @"\{").Replace("}", @"\}") + @" \par" + "\r\n";
             _writer.WriteLine(formattedLine);
         }
 
