@@ -58,9 +58,8 @@ namespace GalsaNex.Pharmacy.DataInterface
             {
                 foreach (var day in DaysOfMonth)
                 {
-                    // Days above 28 are refused so the day exists in every month; zero and
-                    // negatives are not checked here.
-                    if (day > 28)
+                    // Days outside 1-28 are refused so the day exists in every month.
+                    if (day < 1 || day > 28)
                     {
                         this.ValidationIssues.AddIssue(ValidationIssueLevel.Error, "Invalid day of Month: " + day + ". Values must be 1-28.");
                     }
