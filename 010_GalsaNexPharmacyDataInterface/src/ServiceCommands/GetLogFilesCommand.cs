@@ -92,7 +92,7 @@ namespace GalsaNex.Pharmacy.DataInterface.ServiceCommands
 		public override string  ToString()
 		{
 			int kb = this.FileSize/1024;
-			return Name + " -  " + kb.ToString("#,###") + " KB";
+			return Name + " -  " + kb.ToString("#,##0") + " KB";
 		}
 
 		public bool HasContents { get { return XMLUtil.GetChildNode(_node, "FileContents", false) != null; } }
