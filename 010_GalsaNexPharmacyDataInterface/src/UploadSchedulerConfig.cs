@@ -29,7 +29,7 @@ namespace GalsaNex.Pharmacy.DataInterface
         /// </summary>
         private XmlNode _node;
         /// <summary>
-        /// Snapshot of the XML taken when the node was attached; IsDirty compares against it.
+        /// Snapshot of the XML taken at the last load or MarkAsSaved; IsDirty compares against it.
         /// </summary>
         private string _origXml;
         /// <summary>
@@ -221,8 +221,8 @@ namespace GalsaNex.Pharmacy.DataInterface
                 next = next.Add(span);
             }
             // Only the time of day is compared, so a step that crosses midnight (e.g. 23:00 + 2h =
-            // 1:00) passes this check and is returned.
-            if (next.TimeOfDay > endTime.TimeOfDay)
+            // 1:00) is caught by falling before the start time.
+            if (next.TimeOfDay > endTime.TimeOfDay || next.TimeOfDay < startTime.TimeOfDay)
             {
                 now = DateTime.Today;
                 now = now.AddDays(1);
@@ -332,9 +332,9 @@ namespace GalsaNex.Pharmacy.DataInterface
         /// </summary>
         public void MarkAsSaved()
         {
-            // Only the version baseline resets; _origXml keeps the old XML, so IsDirty stays true
-            // after a save.
+            // Resets the version baseline and the XML snapshot, so IsDirty is false after a save.
             this._origVersion = this.Version;
+            this._origXml = this._node.OuterXml;
         }
         #endregion
     }
