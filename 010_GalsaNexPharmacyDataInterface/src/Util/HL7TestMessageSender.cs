@@ -19,6 +19,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
     private StreamReader _fileReader;
     private System.Timers.Timer _delayTimer;
     private SocketClient _client;
+    private readonly object _clientLock = new object();
 
     private string _ipAddress;
     private int _port;
@@ -213,9 +214,12 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
     public string SendReceive(string[] chunks, int timeout, int pausBetweenMs, bool clientPerCall)
     {
       // The shared client is created even when clientPerCall is set, so it must resolve the host.
-      if (_client == null)
+      lock (_clientLock)
       {
-        _client = new SocketClient(_ipAddress, _port);
+        if (_client == null)
+        {
+          _client = new SocketClient(_ipAddress, _port);
+        }
       }
 
       if (clientPerCall)
@@ -245,10 +249,13 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
 
     public void Disconnect()
     {
-      if (_client != null)
+      lock (_clientLock)
       {
-        _client.Dispose();
-        _client = null;
+        if (_client != null)
+        {
+          _client.Dispose();
+          _client = null;
+        }
       }
     }
 
@@ -269,10 +276,10 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
     {
       CheckAndDispose(_delayTimer);
       CheckAndDispose(_fileReader);
-      CheckAndDispose(_client);
+      Disconnect();
 
 
-      // _client is disposed but not cleared, so a later Start reuses the disposed client object.
+      // Disconnect also clears _client, so a later Start creates a new client object.
       _delayTimer = null;
       _fileReader = null;
     }
