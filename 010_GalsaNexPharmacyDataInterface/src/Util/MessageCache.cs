@@ -147,6 +147,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
       }
       catch
       {
+        throw;
       }
 
       return string.Empty;
