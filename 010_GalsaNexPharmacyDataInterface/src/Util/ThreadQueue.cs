@@ -58,11 +58,14 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
       }
 
       // always work backwards to remove queued threads that were never started
-      for (int i = _allThreads.Count - 1; i >= 0; i--)
+      lock (_threadLockObj)
       {
-        if (_allThreads[i].Thread == null)
+        for (int i = _allThreads.Count - 1; i >= 0; i--)
         {
-          _allThreads.RemoveAt(i);
+          if (_allThreads[i].Thread == null)
+          {
+            _allThreads.RemoveAt(i);
+          }
         }
       }
 
