@@ -118,9 +118,9 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
 			{
 				if (timeStr.Length < 4)
 				{
-					if (timeStr.Length < 2)
+					if (timeStr.Length < 3)
 					{
-						// A one-digit hour gets zero minutes: "9" gives "0900" and "9PM" gives
+						// A one- or two-digit hour gets zero minutes: "9" gives "0900" and "9PM" gives
 						// "2100".
 						if (isPM)
 						{
@@ -135,11 +135,11 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
 					{
 						if (isPM)
 						{
-							timeStr = string.Format("{0}{1}", junk + 12, timeStr.Substring(1));
+							timeStr = string.Format("{0}{1}", int.Parse(timeStr.Substring(0, 1)) + 12, timeStr.Substring(1));
 						}
 						else
 						{
-							timeStr = string.Format("0{0}{1}", junk, timeStr.Substring(1));
+							timeStr = string.Format("0{0}{1}", timeStr.Substring(0, 1), timeStr.Substring(1));
 						}
 					}
 					if (timeStr.Length > 4)
@@ -184,11 +184,11 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
 					{
 						if (isPM)
 						{
-							timeStr = string.Format("{0}{1}", junk + 12, timeStr.Substring(1));
+							timeStr = string.Format("{0}{1}", int.Parse(timeStr.Substring(0, 1)) + 12, timeStr.Substring(1));
 						}
 						else
 						{
-							timeStr = string.Format("0{0}{1}", junk, timeStr.Substring(1));
+							timeStr = string.Format("0{0}{1}", timeStr.Substring(0, 1), timeStr.Substring(1));
 						}
 					}
 					if (timeStr.Length > 4)
@@ -340,7 +340,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
                     foreach (AssistedLivingCenterInfo item in alcList)
                     {
                         string[] matchParts = item.PharmacyALCCodeArray.Select(codeItem => codeItem.Split('|')).FirstOrDefault(codeParts => codeParts.Length > 1 && codeParts[0] == facilityParts[0] && codeParts[1] == facilityParts[1]);
-                        if (matchParts != null)
+                        if (matchParts != null && item.Status != OrganizationStatus.Archive)
                         {
                             alcInfo = item;
                             alcCode = String.Join("|", matchParts);
