@@ -193,14 +193,14 @@ namespace GalsaNex.Pharmacy.DataInterface
                 else if (Regex.Match(v, @"\d\d\dA").Value == v)
                 {
                     // Three digits with A split as H:MM, e.g. "530A" gives "5:30 AM".
-                    return DateTime.Parse(v.Substring(0, 1) + ":" + v.Substring(1, 2) + " AM");
+                    if (DateTime.TryParse(v.Substring(0, 1) + ":" + v.Substring(1, 2) + " AM", out t)) return t;
                 }
                 // Try 5P, 10P or 10A
                 else if (Regex.Match(v, @"\dP").Value == v || Regex.Match(v, @"\d\dP").Value == v || Regex.Match(v, @"\dA").Value == v || Regex.Match(v, @"\d\dA").Value == v)
                 {
                     // Appends M to form "5PM" or "10AM"; the single-digit A form is already
                     // handled above.
-                    return DateTime.Parse(v + "M");
+                    if (DateTime.TryParse(v + "M", out t)) return t;
                 }
                 // Try 500P, 1000A or 1000P
                 else if (Regex.Match(v, @"\d\d\dP").Value == v || Regex.Match(v, @"\d\d\dA").Value == v || Regex.Match(v, @"\d\d\d\dA").Value == v || Regex.Match(v, @"\d\d\d\dP").Value == v)
@@ -208,7 +208,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                     // The colon goes before the last two digits of the number, e.g. "1045P" gives
                     // "10:45 PM" and "500P" gives "5:00 PM".
                     int colonAt = v.Length - 3;
-                    return DateTime.Parse(v.Substring(0, colonAt) + ":" + v.Substring(colonAt, 2) + " " + v.Substring(colonAt + 2, 1) + "M");
+                    if (DateTime.TryParse(v.Substring(0, colonAt) + ":" + v.Substring(colonAt, 2) + " " + v.Substring(colonAt + 2, 1) + "M", out t)) return t;
                 }
                 // Try NOON, 12NOON, MIDNIGHT, 12MIDNIGHT
                 else
