@@ -144,7 +144,7 @@ namespace GalsaNex.Pharmacy.DataProvider.DocuTrack
 
       private void btnSelectDir_Click(object sender, EventArgs e)
       {
-         var dlg = new FolderBrowserDialog();
+         using (var dlg = new FolderBrowserDialog())
          if (dlg.ShowDialog() == DialogResult.OK)
          {
             txtOutputFolder.Text = dlg.SelectedPath;
