@@ -23,6 +23,7 @@ namespace GalsaNex.Pharmacy.DataProvider.FileMonitor
         private DateTime _lastArchiveTime = DateTime.Now;
         private ConfigData _configData;
         private volatile bool _isArchiveThreadActive;
+        private readonly object _timerLock = new object();
 
         public FileMonitorDataProvider()
         {
@@ -117,12 +118,15 @@ namespace GalsaNex.Pharmacy.DataProvider.FileMonitor
             {
                 // StopMonitor sets the timer to null, so a scan that finishes after stopping does
                 // not restart it.
-                if (_fileScanTimer != null)
+                lock (_timerLock)
                 {
-                    // The first tick comes after 5000 ms; every later tick uses DelaySeconds, for
-                    // example 30 seconds gives an interval of 30000 ms.
-                    _fileScanTimer.Interval = DelaySeconds * 1000;
-                    _fileScanTimer.Start();
+                    if (_fileScanTimer != null)
+                    {
+                        // The first tick comes after 5000 ms; every later tick uses DelaySeconds, for
+                        // example 30 seconds gives an interval of 30000 ms.
+                        _fileScanTimer.Interval = DelaySeconds * 1000;
+                        _fileScanTimer.Start();
+                    }
                 }
             }
         }
@@ -429,6 +433,10 @@ namespace GalsaNex.Pharmacy.DataProvider.FileMonitor
                     Thread.Sleep(1);
                 }
             }
+            catch (Exception ex)
+            {
+                ActivityLog.Trace(0, string.Format("Archive Files Error: {0}", ex));
+            }
             finally
             {
                 _isArchiveThreadActive = false;
@@ -437,12 +445,15 @@ namespace GalsaNex.Pharmacy.DataProvider.FileMonitor
 
         public void StopMonitor()
         {
-            if (this._fileScanTimer != null)
+            lock (_timerLock)
             {
-                _fileScanTimer.Stop();
-                _fileScanTimer.Elapsed -= new ElapsedEventHandler(_fileScanTimer_Elapsed);
-                _fileScanTimer.Dispose();
-                _fileScanTimer = null;
+                if (this._fileScanTimer != null)
+                {
+                    _fileScanTimer.Stop();
+                    _fileScanTimer.Elapsed -= new ElapsedEventHandler(_fileScanTimer_Elapsed);
+                    _fileScanTimer.Dispose();
+                    _fileScanTimer = null;
+                }
             }
             // Stopping the server also empties its queue and its list of files already added; its
             // workers end, so the next file starts a new server.
