@@ -192,9 +192,10 @@ namespace GalsaNex.Pharmacy.DataProvider.FileMonitor
             catch (Exception ex)
             {
                 ActivityLog.Trace(0, "FileMonitorServer: " + ex.Message);
-                // ex.Message is not XML, so this write would likely throw inside WriteResultFile;
-                // ProcessCommand catches that and logs it.
-                _provider.WriteResultFile(cmd.FileName, ex.Message);
+                // The error is written as a command result so the client receives a valid result.
+                var errorResult = ((DataInterface.Commands.UpdateFacilityCommand)cmd.Command).CreateResults();
+                errorResult.SetStatus(DataInterface.Commands.StatusCodeEnum.CriticalAppErrors, ex.GetType().Name, ex.Message, ex.StackTrace);
+                _provider.WriteResultFile(cmd.FileName, errorResult.ToXMLString());
             }
         }
 
