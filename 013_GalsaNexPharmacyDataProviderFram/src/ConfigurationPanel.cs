@@ -24,9 +24,10 @@ namespace GalsaNex.Pharmacy.DataProvider.FrameworkLTC
             {
                 InitializeComponent();
                 _provider = provider;
-                // A provider-side reset reloads the controls. The handler is never removed, so the
-                // provider keeps this panel reachable.
+                // A provider-side reset reloads the controls. The handler is removed when the
+                // panel is disposed, so the provider does not keep this panel reachable.
                 _provider.Config.DataReset += new EventHandler(Config_DataReset);
+                Disposed += (s, e) => _provider.Config.DataReset -= new EventHandler(Config_DataReset);
                 LoadConfiguration();
             }
             finally
@@ -124,7 +125,8 @@ namespace GalsaNex.Pharmacy.DataProvider.FrameworkLTC
             _provider.ImportLiteralOrders = chkImportLiterals.Checked;
             _provider.VitalLiteralCategories = GetArrayFromTextBox(txtVitalLitCatCds);
             _provider.BatchesToSkip = GetArrayFromTextBox(txtSkipBatches);
-            _provider.FrameworkDirectVersion = cboFwVersion.SelectedItem as string;
+            if (cboFwVersion.SelectedItem != null)
+                _provider.FrameworkDirectVersion = cboFwVersion.SelectedItem as string;
             _provider.CompareTimesPerDayValue = optUseTimesPerDay.Checked;
             _provider.LoadNDCDataFromDB = chkUseDBForDrugInfo.Checked;
             _provider.ExpandLiteralSigs = chkExpandSigs.Checked;
