@@ -776,8 +776,8 @@ namespace GalsaNex.Pharmacy.DataProvider.FrameworkLTC
             }
             else
             {
-                // Without DB NDC data, the inventory list is loaded once per provider. A duplicate
-                // NDC in it makes that load throw.
+                // Without DB NDC data, the inventory list is loaded once per provider. The first
+                // entry for a duplicate NDC wins.
                 if (DrugData.ContainsKey(ndc))
                     return DrugData[ndc];
             }
@@ -886,7 +886,7 @@ namespace GalsaNex.Pharmacy.DataProvider.FrameworkLTC
                             bool onTreatmentRecord = GetRowData<bool>(row, "onTreatmentRec", false);
                             bool onPharmOrder = GetRowData<bool>(row, "OnPhysOrd", false);
 
-                            if (VitalLiteralCategories.Length > 0 && IsVitalSignCode(category))
+                            if (category != "" && VitalLiteralCategories.Length > 0 && IsVitalSignCode(category))
                             {
                                 td.IsVitalSign = true;
                             }
@@ -1004,12 +1004,11 @@ namespace GalsaNex.Pharmacy.DataProvider.FrameworkLTC
                 catch (Exception ex)
                 {
                     // If td is still null here (for example, CreateNew threw), this line throws
-                    // out of the method. Error treatments are added right away and registered, so
-                    // the final loop adds them a second time.
+                    // out of the method. Error treatments are registered here, so the final loop
+                    // adds them once.
                     td.ValidationIssues.AddIssue(ValidationIssueLevel.Error, "Unable to process: " + ex.GetType().Name + ": " + ex.Message);
                     if (!treatmentDict.ContainsKey(plid))
                     {
-                        treatmentList.Add(td);
                         treatmentDict.Add(plid, td);
                     }
                 }
@@ -1878,13 +1877,16 @@ namespace GalsaNex.Pharmacy.DataProvider.FrameworkLTC
                 {
                     XmlNode drugData = Server.PharmacyInventoryList(PharmacyCode);
 
-                    _drugData = new Dictionary<string, DrugInfo>();
+                    Dictionary<string, DrugInfo> loaded = new Dictionary<string, DrugInfo>();
 
                     foreach (XmlNode node in drugData.SelectNodes("//InventoryProduct"))
                     {
                         DrugInfo di = new DrugInfo(node);
-                        _drugData.Add(di.NDC, di);
+                        if (!loaded.ContainsKey(di.NDC))
+                            loaded.Add(di.NDC, di);
                     }
+
+                    _drugData = loaded;
                 }
 
 
