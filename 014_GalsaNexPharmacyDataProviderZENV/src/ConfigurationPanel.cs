@@ -133,7 +133,7 @@ namespace GalsaNex.Pharmacy.DataProvider.ZENVORIA
 			CategoryCodeList list = _provider.Categories;
 			CategoryCode item = list.CreateNew();
 
-			EditCategoryDialog dlg = new EditCategoryDialog();
+			using (EditCategoryDialog dlg = new EditCategoryDialog())
 			if (dlg.ShowDialog(this.ParentForm, item) == DialogResult.OK)
 			{
 				// The duplicate check runs before the blank check, so a blank code that already
@@ -163,7 +163,7 @@ namespace GalsaNex.Pharmacy.DataProvider.ZENVORIA
 		{
 			if (lvwCategoryNames.SelectedItems.Count > 0 && lvwCategoryNames.SelectedItems[0].Tag is CategoryCode)
 			{
-				EditCategoryDialog dlg = new EditCategoryDialog();
+				using (EditCategoryDialog dlg = new EditCategoryDialog())
 				// The dialog edits the CategoryCode held in Tag, which is the same object in the
 				// provider's list. OK only has to refresh the view.
 				if (dlg.ShowDialog(this.ParentForm, (CategoryCode)lvwCategoryNames.SelectedItems[0].Tag) == DialogResult.OK)
