@@ -107,9 +107,9 @@ namespace GalsaNex.Pharmacy.DataProvider.ZENVORIA
             switch (actionName)
             {
                 case "GETPHARMACYLIST":
-                    return true;
+                    return false;
                 case "GETALCLIST":
-                    return true;
+                    return false;
                 case "GETPATIENTLIST":
                     return true;
                 case "GETACTIVEREFILLORDERS":
