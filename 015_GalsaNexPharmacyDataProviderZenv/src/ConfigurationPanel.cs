@@ -109,7 +109,7 @@ namespace GalsaNex.Pharmacy.DataProvider.ZenvoriaRxGensys
     {
       try
       {
-        OpenFileDialog dialog = new OpenFileDialog();
+        using (OpenFileDialog dialog = new OpenFileDialog())
 
         if (dialog.ShowDialog(this.ParentForm) == DialogResult.OK)
         {
