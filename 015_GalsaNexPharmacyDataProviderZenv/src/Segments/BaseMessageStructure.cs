@@ -36,6 +36,7 @@ namespace GalsaNex.Pharmacy.DataProvider.ZenvoriaRxGensys.Segments
             _fieldSeparator = fieldSeparator;
             _encodingCharacters = encodingCharacters;
             Names = new List<string>();
+            _elements = new List<string>();
 
             if (!String.IsNullOrEmpty(rawSegment))
             {
@@ -48,7 +49,10 @@ namespace GalsaNex.Pharmacy.DataProvider.ZenvoriaRxGensys.Segments
 
                 // Position 3 holds the separator and is skipped. For example, "PID|1||42" gives
                 // "PID", "1", "", "42".
-                _elements.AddRange(rawSegment.Substring(4).Split(new[] { fieldSeparator }));
+                if (rawSegment.Length > 3)
+                {
+                    _elements.AddRange(rawSegment.Substring(4).Split(new[] { fieldSeparator }));
+                }
             }
         }
 
