@@ -308,7 +308,7 @@ namespace GalsaNex.Pharmacy.DataProvider.ZenvoriaRxGensys
                 // after a restart.
                 if (orderControl.Equals("AO"))  //standing order codes only (can't risk this trapping a lot of stuff and maybe assuming the name needs to be extended)
                 {
-                    var drugDesc = RXEseg.QuantityTiming.Quantity.Quantity.Value;
+                    var drugDesc = RXEseg.GiveCode.Text.Value;
                     if (!string.IsNullOrEmpty(drugDesc))
                     {
                         newItem.UniqueId = (drugDesc.GetHashCode()).ToString();
