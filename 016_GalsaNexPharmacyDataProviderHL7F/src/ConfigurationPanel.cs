@@ -183,9 +183,12 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
 			{
 				_provider.InputMessageFile = txtMonitorFolder.Text;
 				_provider.IPAddress = this.txtLocalIPAddress.Text;
-				_provider.ListenPortNumber = int.Parse(this.txtLocalPort.Text);
+				int port;
+				if (int.TryParse(this.txtLocalPort.Text, out port))
+					_provider.ListenPortNumber = port;
 				_provider.ServerIPAddress = txtRemoteServerIP.Text;
-				_provider.ServerPortNumber = int.Parse(txtRemoteServerPort.Text);
+				if (int.TryParse(txtRemoteServerPort.Text, out port))
+					_provider.ServerPortNumber = port;
 				_provider.LogMessages = chkLogHL7.Checked;
 				_provider.SupportBatches = chkProcessBatches.Checked;
 				_provider.IncludeBedIndicator = chkIncludeBed.Checked;
@@ -230,7 +233,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
 		{
 			try
 			{
-				OpenFileDialog dlg = new OpenFileDialog();
+				using (OpenFileDialog dlg = new OpenFileDialog())
 
 				if (dlg.ShowDialog(this.ParentForm) == DialogResult.OK)
 				{
