@@ -190,7 +190,10 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                             _customTimeCodes = new TimeCodeList(node);
                         }
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        ActivityLog.Trace(0, ex.Message);
+                    }
                 }
                 return _customTimeCodes;
             }
@@ -315,7 +318,12 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
         public override void StopMonitor()
         {
             base.StopMonitor();
-            if (_portal != null) _portal.Stop();
+            if (_portal != null)
+            {
+                _portal.Stop();
+                _portal.OnMessageReceived -= _portal_OnMessageReceived;
+                _portal = null;
+            }
             Config.DataChanged -= Config_DataChanged;
 
         }
@@ -360,12 +368,13 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
             }
         }
         /// <summary>
-        /// Clears the cached SIG schedules so they are rebuilt from the new configuration. Custom
-        /// time codes are not cleared here.
+        /// Clears the cached SIG schedules and custom time codes so they are rebuilt from the new
+        /// configuration.
         /// </summary>
         private void Config_DataChanged(object sender, EventArgs e)
         {
             _sigSchedules = null;
+            _customTimeCodes = null;
             Reset();
         }
 
@@ -425,15 +434,15 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
             {
                 ActivityLog.Trace(2, "Error: " + e);
                 ProviderUtils.SaveImportLogFatalError(now, GetType().Name, packet.RawMessage, e);
-                // Returns the exception text as the response. The portal handler then marks it as
-                // an error only if it starts with ERROR and mentions DataPortalException.
+                // Returns the exception text as the response and marks the packet as an error.
+                packet.Exception = e;
                 return e.Message;
             }
         }
 
         /// <summary>
-        /// Returns null on any failure. Callers read Version straight away, so a message that does
-        /// not parse throws NullReferenceException in their code.
+        /// Returns null when the text has no MSH header. A message that does not parse is traced
+        /// and the parse error is rethrown to the caller.
         /// </summary>
         public static IMessage ParseHl7Message(string rawMsg)
         {
@@ -442,7 +451,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
             {
                 // Reads only the first ten characters for the MSH header, which allows for an MLLP
                 // start byte or leading whitespace. Input shorter than ten characters throws, is
-                // caught, and gives null.
+                // traced, and is rethrown.
                 if (rawMsg.Substring(0, 10).Contains("MSH|"))
                 {
                     // Strips the MLLP framing bytes (0x0B start, 0x1C end) so the pipe parser sees
@@ -464,6 +473,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
             catch (Exception ex)
             {
                 ActivityLog.Trace(0, ex.Message);
+                throw;
             }
             return hl7Msg;
         }
@@ -691,14 +701,22 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
             var command = new InsertOrderChangeCommand(orderChangeCommand);
             CommandResult result = command.CreateResults();
             string messageSent = string.Empty;
+            if (_portal == null)
+            {
+                _portal = new RalvotiaPortal ()
+                {
+                    Provider =this
+                };
+                _portal.OnMessageReceived += _portal_OnMessageReceived;
+            }
             try
             {
                 string[] messages = GetOrderMessages(command);
                 foreach (string msg in messages)
                 {
                     messageSent = "SENT: " + msg;
-                    // Uses _portal without creating it, so this needs StartMonitor or an earlier
-                    // InsertReorder to have run first.
+                    // Uses the monitor's portal, or the one created above when monitoring has not
+                    // started.
                     VendorResponse vendorResponse = _portal.PostMessage(msg);
                     result.SourceMessage = vendorResponse.MessageSent.Replace("\n", "\r\n");
                     result.ResponseMessage = vendorResponse.ResponseMessage.Replace("\r", "\r\n");
@@ -752,11 +770,11 @@ RXO|^$(DrugName)&$(DrugStrength)&$(DrugForm)^||||||^$(Instructions)|||||||^$(Pre
 
                 string requestDateTime = r.RequestDateTime.HasValue ? r.RequestDateTime.Value.ToString("yyyyMMddHHmmss") : DateTime.Now.ToString("yyyyMMddHHmmss");
 
-                string prescriberLastName = r.Prescriber;
+                string prescriberLastName = r.Prescriber ?? "";
                 string prescriberFirstName = "";
 
                 // A prescriber given as "Last,First" is split at the first comma, and anything
-                // after a second comma is ignored. A null prescriber throws here.
+                // after a second comma is ignored. A null prescriber is sent as empty.
                 if (prescriberLastName.Contains(","))
                 {
                     prescriberLastName = r.Prescriber.Split(',')[0];
