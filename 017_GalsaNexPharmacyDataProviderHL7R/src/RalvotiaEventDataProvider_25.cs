@@ -368,7 +368,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                 AppendSchedule(newItem, null, tqSeg, customZPI, out isPRN);
                 newItem.IsPRN = isPRN;
 
-                if (tqSeg.EndDateTime.Time.Value != null)
+                if (tqSeg.EndDateTime.Time.Value != null && !(ORCseg.OrderControl.Value == "DC" && tqSeg.EndDateTime.Time.GetAsDate() > newItem.EndDate))
                     newItem.EndDate = tqSeg.EndDateTime.Time.GetAsDate();
 
                  //overriden later if splits
@@ -423,7 +423,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
 
                 // The order end is set from the splits only when every split had an end date;
                 // otherwise the earlier order end stays.
-                if (latestSplitEnd < DateTime.MaxValue)  //didn't find a missing end date in splits
+                if (latestSplitEnd < DateTime.MaxValue && !(ORCseg.OrderControl.Value == "DC" && latestSplitEnd > newItem.EndDate))  //didn't find a missing end date in splits
                     newItem.EndDate = latestSplitEnd;
 
 
@@ -498,7 +498,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
 
 
             // No ZPI entry for this split yields no schedules.
-            if (zpiSeg.RawAdministrationTime.Length < splitNo)
+            if (splitNo < 1 || zpiSeg.RawAdministrationTime.Length < splitNo)
                 return schedules;
 
             //needs to not insert any shifts if PRN!!!
@@ -644,7 +644,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
             // the order start.
             _parentProvider.CalculateScheduleDays(hl7Code.Split(' '), schedule, newSplit == null || !newSplit.StartDate.HasValue ? newItem2.StartDate : newSplit.StartDate.Value, zpiSeg, out isPRN);
 
-            if (hl7Code == "QS" || hl7Code.Equals("QSHIFT", StringComparison.OrdinalIgnoreCase))
+            if (zpiSeg != null && (hl7Code == "QS" || hl7Code.Equals("QSHIFT", StringComparison.OrdinalIgnoreCase)))
             {
                 ScheduleDataList schedules = newSplit != null ? newSplit.Schedules : newItem2.Schedules;
 
@@ -791,7 +791,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                     {
 
                         var shifts = GetShiftSchedulesFromDPI(zpiSeg, tq1Segment);
-                        if (shifts.Count > 0 && !string.IsNullOrEmpty(shifts[0].TimeCode))
+                        if (schedules.Count > 0 && shifts.Count > 0 && !string.IsNullOrEmpty(shifts[0].TimeCode))
                         {
                             // Only the first schedule's time code is replaced, and only when the
                             // ZPI entry resolves to a code rather than a clock time.
