@@ -192,10 +192,10 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
         /// </summary>
         public string GetNewMessageHeader(FacilityKey facilKey, string messageName, bool isBroker = false)
         {
-            _msgId++;
+            var msgId = Interlocked.Increment(ref _msgId);
             return string.Format("MSH|^~\\&|{0}|{1}|{2}|{3}|{4}|{5}|{6}|{7}|P|2.4||||||||||",
                 facilKey.AppId, facilKey.FacilityId, _provider.PharmacyApp, isBroker ? _provider.RxEdiCode : _provider.PharmacyFacilityId,
-                DateTime.Now.ToString("yyyyMMddHHmmss"), facilKey.Password, messageName, _msgId);
+                DateTime.Now.ToString("yyyyMMddHHmmss"), facilKey.Password, messageName, msgId);
         }
 
         #region Private Functions
@@ -232,6 +232,8 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
 
                 using (var client = new StartClient(binding, endpointAddress))
                 {
+                try
+                {
                     client.Open();
                     // Polls one message per request until the service reports an empty mailbox, an
                     // ERR segment or a plain ACK.
@@ -255,6 +257,12 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                             ProcessMessage(responseMessage);
                     }
                 }
+                catch
+                {
+                    client.Abort();
+                    throw;
+                }
+                }
             }
             catch (CommunicationException ex)
             {
@@ -269,9 +277,9 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
 
         private string GetMailBoxRequestMessage(FacilityKey facilityKey)
         {
-            _msgId++;
+            var msgId = Interlocked.Increment(ref _msgId);
             var sb = new StringBuilder(string.Format("MSH|^~\\&|{0}|{1}|{2}|{3}|{4:yyyyMMddHHmmss}|{5}|{6}|{7}|P|2.4||||||||||",
-                facilityKey.AppId, facilityKey.FacilityId, _provider.PharmacyApp, _provider.PharmacyFacilityId, DateTime.Now, facilityKey.Password, "QBP^Q11", _msgId));
+                facilityKey.AppId, facilityKey.FacilityId, _provider.PharmacyApp, _provider.PharmacyFacilityId, DateTime.Now, facilityKey.Password, "QBP^Q11", msgId));
             sb.Append("\rQPD|Check Mailbox|Q-CM1|");
             return sb.ToString();
         }
@@ -344,6 +352,8 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
 
             using (var client = new StartClient(binding, endpointAddress))
             {
+            try
+            {
                 client.Open();
                 var responseMessage = client.MessageBrokerv2(hl7Message);
                 if (_provider.LogMessages)
@@ -357,6 +367,12 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                 result.Successful = IsAckedSuccessMessage(responseMessage);
                 if(result.Successful == false)
                     result.Error = new HL7Exception("PostMessage response error:" + responseMessage);
+            }
+            catch
+            {
+                client.Abort();
+                throw;
+            }
             }
             return result;
         }
