@@ -50,10 +50,9 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia.SupportClasses
         }
 
         /// <summary>
-        /// Declared without override, so it does not replace object.Equals; collections keep using
-        /// reference equality.
+        /// Overrides object.Equals, so collections match keys by AppId, FacilityId and Password.
         /// </summary>
-        public bool Equals(object obj)
+        public override bool Equals(object obj)
         {
             if (obj is FacilityKey)
             {
