@@ -41,10 +41,10 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia.SupportClasses
             RawMessage = rawMessage;
             ResponseMessage = string.Empty;
 
-            // Millisecond timestamps in UTC name the file; two packets built in the same
-            // millisecond would overwrite one another.
+            // Millisecond timestamps in UTC name the file; a unique suffix keeps packets built in the
+            // same millisecond apart.
             CacheMsgFileName = string.IsNullOrEmpty(filename)
-                ? Path.Combine(_cacheDirectory, string.Format("Msg_{0:yyyyMMddHHmmssfff}.hl7", DateTime.UtcNow))
+                ? Path.Combine(_cacheDirectory, string.Format("Msg_{0:yyyyMMddHHmmssfff}_{1:N}.hl7", DateTime.UtcNow, Guid.NewGuid()))
                 : filename;
 
             // Parse the message
@@ -93,10 +93,10 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia.SupportClasses
         {
             try
             {
-                // The existence test uses a bare file name, so it resolves against the working
-                // directory rather than the cache directory.
-                if (!File.Exists(Path.GetFileNameWithoutExtension(CacheMsgFileName) + ".err"))
-                    File.WriteAllText(CacheMsgFileName, RawMessage + $"\r\nERR:{Exception}");
+                // The error copy sits beside the cache file, with an .err extension.
+                var errFileName = Path.ChangeExtension(CacheMsgFileName, ".err");
+                if (!File.Exists(errFileName))
+                    File.WriteAllText(errFileName, RawMessage + $"\r\nERR:{Exception}");
             }
             catch
             {
