@@ -97,7 +97,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.PharmaServ
         {
             try
             {
-                OpenFileDialog dlg = new OpenFileDialog();
+                using (OpenFileDialog dlg = new OpenFileDialog())
                
                 if (dlg.ShowDialog(this.ParentForm) == DialogResult.OK)
                 {
