@@ -271,7 +271,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.PharmaServ
                     msgInfo.PatientName = PIDseg.GetPatientName(0).GivenName.Value + " " + PIDseg.GetPatientName(0).FamilyName.Surname.Value;
                 }
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { Trace(0, "Unable to read MSH/PID message info: " + ex.Message); }
             try
             {
                 RXE RXEseg = FindFirstSegment<RXE>((IGroup)msg, "RXE");
@@ -294,7 +294,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.PharmaServ
                     msgInfo.OrderName = RXEseg.GiveCode.Text.Value;
                 }
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { Trace(0, "Unable to read ORC/RXE message info: " + ex.Message); }
             return msgInfo;
         }
         protected override bool PopulateOrderData(TreatmentData newItem, ORC ORCseg, RXE RXEseg, IStructure[] TQsegs, String eventType, IMessage msg)
