@@ -109,7 +109,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Eldetra
         {
             try
             {
-                OpenFileDialog saveFile = new OpenFileDialog();
+                using (OpenFileDialog saveFile = new OpenFileDialog())
                 if (saveFile.ShowDialog(this.ParentForm) == System.Windows.Forms.DialogResult.OK)
                 {
                     txtMonitorFolder.Text = saveFile.FileName;
@@ -128,7 +128,14 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Eldetra
         {
             UploadService.UploadService webService = new UploadService.UploadService();
             webService.Url = "http://localhost:8081/test/";
-            MessageBox.Show(webService.HelloWorld());
+            try
+            {
+                MessageBox.Show(webService.HelloWorld());
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+            }
         }
 
         private void btnGenBatchFile_Click(object sender, EventArgs e)
