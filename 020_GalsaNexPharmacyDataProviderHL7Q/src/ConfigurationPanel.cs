@@ -100,11 +100,11 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
             _provider.TrimFirstBarcodeChar = chkOmitLeadingBarcodeChar.Checked;
             _provider.IgnoreOldRxMessages = chkIgnoreOldRx.Checked;
             _provider.IgnoreMnTransactions = chkIgnoreMN.Checked;
-            // The change event fires before the equivalent-name and HOA settings are written, so a
-            // listener reacting at once sees those two at their old values.
-            _provider.Config.FireDataChangedEvent();
+            // The change event fires after the equivalent-name and HOA settings are written, so a
+            // listener reacting at once sees every current value.
             _provider.IsGetEquivalentNameFromZm2 = chkGetEquivFromZm2.Checked;
             _provider.DoNotProcessHoa = edDoNotProcessWithHoa.Text;
+            _provider.Config.FireDataChangedEvent();
         }
         private void btnPickMonitorDir_Click(object sender, EventArgs e)
         {
@@ -130,12 +130,14 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
             // The new category is added only if the dialog returns OK; on cancel it is dropped
             // without being added.
             var cat=categories.CreateNew();
-            var dlg=new EditCategoryDialog();
-            if(dlg.ShowDialog(this.ParentForm, cat)==DialogResult.OK)
+            using (var dlg=new EditCategoryDialog())
             {
-                categories.Add(cat);
-                _provider.Config.FireDataChangedEvent();
-                DisplayCategories(categories);
+                if(dlg.ShowDialog(this.ParentForm, cat)==DialogResult.OK)
+                {
+                    categories.Add(cat);
+                    _provider.Config.FireDataChangedEvent();
+                    DisplayCategories(categories);
+                }
             }
 
         }
@@ -174,13 +176,15 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
         {
             if (lvwCategoryNames.SelectedItems.Count > 0 && lvwCategoryNames.SelectedItems[0].Tag is CategoryCode)
             {
-                var dlg=new EditCategoryDialog();
-                // The dialog edits the tagged category object directly, so the list is redrawn
-                // from the provider after OK.
-                if(dlg.ShowDialog(ParentForm, (CategoryCode)lvwCategoryNames.SelectedItems[0].Tag)==DialogResult.OK)
+                using (var dlg=new EditCategoryDialog())
                 {
-                    _provider.Config.FireDataChangedEvent();
-                    DisplayCategories(_provider.Categories);
+                    // The dialog edits the tagged category object directly, so the list is redrawn
+                    // from the provider after OK.
+                    if(dlg.ShowDialog(ParentForm, (CategoryCode)lvwCategoryNames.SelectedItems[0].Tag)==DialogResult.OK)
+                    {
+                        _provider.Config.FireDataChangedEvent();
+                        DisplayCategories(_provider.Categories);
+                    }
                 }
             }
         }
