@@ -48,6 +48,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
             // double spaces produce empty tokens.
             var tokens = hoaCode.Split(' ');
             hoaCode = hoaCode.Trim();
+            HOACode = hoaCode;
 
             // Only the first matching prefix or suffix applies. "PRT Z" marks both PRN and
             // treatment, and any five-character code ending in T counts as a treatment.
@@ -82,7 +83,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
 
             AdminTimes = String.IsNullOrEmpty(adminTimesRaw) ? new string[0] : adminTimesRaw.Split(',');
 
-            if (Regex.IsMatch(daysOfWeek, "^*[SMTWF]+", RegexOptions.IgnoreCase))//weird combinations like MWS or M3WF.
+            if (daysOfWeek.Length >= 7 && Regex.IsMatch(daysOfWeek, "^*[SMTWF]+", RegexOptions.IgnoreCase))//weird combinations like MWS or M3WF.
             {
                 char[] downWeek = daysOfWeek.ToUpper().ToCharArray();
                 // The seven positions run Sunday to Saturday and are true where the character
@@ -91,6 +92,12 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
                 DaysOfWeek = new[] { downWeek[0] == 'S', downWeek[1] == 'M', downWeek[2] == 'T', downWeek[3] == 'W', downWeek[4] == 'T',
                     downWeek[5] == 'F', downWeek[6] == 'S' };
                 DaysOfWeekSpecified = true;
+            }
+            else if (Regex.IsMatch(daysOfWeek, "^*[SMTWF]+", RegexOptions.IgnoreCase))
+            {
+                // A day value shorter than the seven positions cannot be read, so it is reported
+                // rather than taken as daily.
+                ParseError = "Days of week cannot be parsed from value '" + daysOfWeek + "'";
             }
             // An explicit skip-days value takes precedence. Otherwise anything after the seventh
             // character is read as the count, e.g. "SMTWTFS2" gives 2. A non-numeric tail sets
