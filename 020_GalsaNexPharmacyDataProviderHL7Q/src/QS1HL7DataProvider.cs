@@ -1323,9 +1323,8 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
 
                 foreach (var item in frequencies)
                 {
-                    // Each item is compared with orderEndDate rather than the running dvEnd, so
-                    // the last later item wins, not necessarily the latest.
-                    if (item.EndDate != null && (orderEndDate == null || orderEndDate < item.EndDate))
+                    // Each item is compared with the running dvEnd, so the latest end date wins.
+                    if (item.EndDate != null && (dvEnd == null || dvEnd < item.EndDate))
                     {
                         dvEnd = item.EndDate.Value;
                     }
@@ -1492,7 +1491,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
             // which is why callers check for whitespace first.
             while (sb.Length < 25 && i < parts.Length && parts[i] != "-")
             {
-                if (sb.Length + parts[i].Length > 30)
+                if (sb.Length + 1 + parts[i].Length > 30)
                 {
                     break;
                 }
@@ -1549,6 +1548,11 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
             {
                 _adtSocket.Dispose();
                 _adtSocket = null;
+            }
+            if (_msgSender != null)
+            {
+                _msgSender.Dispose();
+                _msgSender = null;
             }
 
             Config.DataChanged -= Config_DataChanged;
@@ -1732,6 +1736,10 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
                         {
                             keyValues.Add("Instructions", reorder.TreatmentInstructions);
                         }
+                    }
+                    else
+                    {
+                        keyValues.Add("Instructions", "");
                     }
                     list.Add(keyValues);
                     SendHL7Message(template, keyValues, ReorderIPAddress, ReorderPortNumber);
