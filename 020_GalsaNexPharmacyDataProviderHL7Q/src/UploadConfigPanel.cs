@@ -26,7 +26,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
             _provider = provider;
 
              // Subscribed before the first load so a reset always refreshes the panel; the handler
-             // is never removed in the shown code.
+             // is removed in Dispose.
              _provider.Config.DataReset += new EventHandler(Config_DataReset);
             LoadConfiguration();
         }
@@ -98,6 +98,10 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && _provider != null)
+            {
+                _provider.Config.DataReset -= new EventHandler(Config_DataReset);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
