@@ -23,7 +23,13 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RNA
 
             // Reloads the controls whenever the configuration is reset elsewhere, so the panel
             // never shows stale values after a reset.
-            _provider.Config.DataReset += (sender, e) => LoadConfigData();
+            _provider.Config.DataReset += OnConfigDataReset;
+            Disposed += (sender, e) => _provider.Config.DataReset -= OnConfigDataReset;
+            LoadConfigData();
+        }
+
+        private void OnConfigDataReset(object sender, EventArgs e)
+        {
             LoadConfigData();
         }
 
@@ -78,7 +84,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RNA
         {
             try
             {
-                OpenFileDialog fdlg = new OpenFileDialog();
+                using (OpenFileDialog fdlg = new OpenFileDialog())
                 if (fdlg.ShowDialog(this.ParentForm) == DialogResult.OK)
                 {
                     txtMonitorFolder.Text = fdlg.FileName;
