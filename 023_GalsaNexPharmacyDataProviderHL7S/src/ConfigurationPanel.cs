@@ -308,6 +308,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 		{
 			if( disposing )
 			{
+				_provider.Config.DataReset -= new EventHandler(Config_DataReset);
 				if( components != null )
 				{
 					components.Dispose();
