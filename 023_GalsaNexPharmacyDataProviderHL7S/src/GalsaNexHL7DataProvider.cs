@@ -508,7 +508,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 					newItem.Splits.Add(subTreat);
 				}
 				
-				if (latestBatchEndDate < DateTime.MaxValue && !newItem.OrderControl.Equals("DC"))
+				if (TQsegs.Length > 0 && latestBatchEndDate < DateTime.MaxValue && !newItem.OrderControl.Equals("DC"))
 				{
 					newItem.EndDate = latestBatchEndDate;
 				}
@@ -650,7 +650,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 			if (!String.IsNullOrEmpty(TQseg.Quantity.Quantity.Value))
 			{
 				decimal dosageDec;
-				if (Decimal.TryParse(TQseg.Quantity.Quantity.Value, out dosageDec))
+				if (Decimal.TryParse(TQseg.Quantity.Quantity.Value, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out dosageDec))
 				{
 					schedData.Dosage = dosageDec;
 				}
