@@ -46,6 +46,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 
         public override bool IsMonitorActive => (_fileScanTimer != null);
         System.Timers.Timer _fileScanTimer;
+        private readonly object _timerLock = new object();
         DateTime _lastArchiveTime = DateTime.Now;
 
         public override void StartMonitor()
@@ -61,11 +62,12 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 
         private void _fileScanTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
+            var timer = (System.Timers.Timer)sender;
             try
             {
                 // Stops the timer during the scan so a slow pass cannot overlap the next tick. The
-                // finally block restarts it unless StopMonitor has set the field to null.
-                _fileScanTimer.Stop();
+                // finally block restarts it unless StopMonitor has released this timer.
+                timer.Stop();
                 var files = System.IO.Directory.GetFiles(MonitorFolder, "*." + FileExtension);
                 // Taken by name, as Windows lists a folder, so messages are imported in the order they were named
                 // (Mono lists a Linux folder in its own hash order).
@@ -87,9 +89,12 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
             }
             finally
             {
-                if (_fileScanTimer != null)
+                lock (_timerLock)
                 {
-                    _fileScanTimer.Start();
+                    if (_fileScanTimer == timer)
+                    {
+                        timer.Start();
+                    }
                 }
             }
             
@@ -190,12 +195,15 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 
         public override void StopMonitor()
         {
+            lock (_timerLock)
+            {
            if (_fileScanTimer != null)
             {
                 _fileScanTimer.Stop();
                 _fileScanTimer.Elapsed -= _fileScanTimer_Elapsed;
                 _fileScanTimer.Dispose();
                 _fileScanTimer = null;
+            }
             }
         }
 
