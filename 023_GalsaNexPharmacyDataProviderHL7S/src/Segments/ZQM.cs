@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using NHapi.Base.Model;
 
 namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard.Segments
@@ -49,7 +50,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard.Segments
         {
             string rawValue = GetStringValue(fieldIdx, idx, "");
             decimal parsed;
-            if (Decimal.TryParse(rawValue, out parsed))
+            if (Decimal.TryParse(rawValue, NumberStyles.Number, CultureInfo.InvariantCulture, out parsed))
                 return parsed;
             else
                 return defaultValue;
