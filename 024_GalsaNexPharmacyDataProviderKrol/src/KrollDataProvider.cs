@@ -73,9 +73,8 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
 
                 if (value != null)
                 {
-                    // This connection string leaves out the Initial Catalog that the lazy getter
-                    // includes.
-                    _server.DBConnectionString = "Server=" + DatabaseServer + ";user id=" + DatabaseUser + ";password=" + DatabasePassword + ";persist security info=False;Application Name=GalsaNex Interface;";
+                    // This connection string matches the one the lazy getter builds.
+                    _server.DBConnectionString = "Server=" + DatabaseServer + ";Initial Catalog=Pharmacy;user id=" + DatabaseUser + ";password=" + DatabasePassword + ";persist security info=False;Application Name=GalsaNex Interface;";
                     Trace(1, "KrollServer Object Initialized.");
                 }
             }
@@ -289,9 +288,8 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
         {
             ActivityLog.Trace(ActivityLog.TraceAll, "Calling GetPatientById ID=" + idOfPatient);
 
-            // The pharmacy code "Main" is fixed here, while orders use the configured
-            // PharmacyCode.
-            using (var resultTable = Server.GetPatientById(idOfPatient, "Main"))
+            // Patients are looked up with the configured PharmacyCode, as orders are.
+            using (var resultTable = Server.GetPatientById(idOfPatient, PharmacyCode))
             {
                 if (resultTable == null || resultTable.Rows.Count == 0)
                 {
@@ -584,7 +582,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
             {
                 // Clearing the thread field lets StartMonitor start a new gatherer after this one
                 // exits or is aborted.
-                _dataGatherer = null;
+                Interlocked.CompareExchange(ref _dataGatherer, null, Thread.CurrentThread);
             }
         }
 
@@ -1341,7 +1339,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
         {
             ScheduleData if10 = newItem2.Schedules.CreateNew();
             if (!string.IsNullOrEmpty(tqSeg.Quantity.Quantity.Value))
-            { if10.Dosage = decimal.Parse(tqSeg.Quantity.Quantity.Value); } // parses the value of the numer of PO meds to take
+            { if10.Dosage = decimal.Parse(tqSeg.Quantity.Quantity.Value, System.Globalization.CultureInfo.InvariantCulture); } // parses the value of the numer of PO meds to take
 
             string rptPattern = ((tqSeg.GetRepeatPattern(0).RepeatPatternCode.Identifier.Value) ?? "");
 
