@@ -24,7 +24,13 @@ namespace GalsaNex.Pharmacy.DataProvider.McKesson
             // Reloads the controls whenever the stored config is reset, so the panel never shows
             // values that were discarded.
             _provider.Config.DataReset += new EventHandler(Config_DataReset);
+            this.Disposed += new EventHandler(ConfigurationPanel_Disposed);
             LoadConfiguration();
+        }
+
+        private void ConfigurationPanel_Disposed(object sender, EventArgs e)
+        {
+            _provider.Config.DataReset -= new EventHandler(Config_DataReset);
         }
 
         void Config_DataReset(object sender, EventArgs e)
@@ -74,6 +80,7 @@ namespace GalsaNex.Pharmacy.DataProvider.McKesson
                 // text box.
                 CommitChanges();
 			}
+            f.Dispose();
        
         }
 
