@@ -22,6 +22,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Telnorel
             _provider = provider;
             // Reloads the text box whenever the configuration is reset.
             _provider.Config.DataReset += new EventHandler(Config_DataReset);
+            this.Disposed += delegate { _provider.Config.DataReset -= new EventHandler(Config_DataReset); };
 
             this.LoadConfiguration();
         }
@@ -61,11 +62,13 @@ namespace GalsaNex.Pharmacy.DataProvider.Telnorel
 
         private void btnSelectDir_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog dlg = new FolderBrowserDialog();
-            if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (FolderBrowserDialog dlg = new FolderBrowserDialog())
             {
-                this.txtOutputFolder.Text = dlg.SelectedPath;
-                this.CommitChanges();
+                if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    this.txtOutputFolder.Text = dlg.SelectedPath;
+                    this.CommitChanges();
+                }
             }
         }
 
