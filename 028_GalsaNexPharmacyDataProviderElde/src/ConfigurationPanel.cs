@@ -202,7 +202,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Eldetra
         {
             try
             {
-                System.Windows.Forms.OpenFileDialog openFile = new System.Windows.Forms.OpenFileDialog();
+                using (System.Windows.Forms.OpenFileDialog openFile = new System.Windows.Forms.OpenFileDialog())
 
                 if (openFile.ShowDialog(this.ParentForm) == System.Windows.Forms.DialogResult.OK)
                 {
@@ -224,9 +224,9 @@ namespace GalsaNex.Pharmacy.DataProvider.Eldetra
         private void btnTest_Click(object sender, System.EventArgs e)
         {
             UploadService.UploadService service = new GalsaNex.Pharmacy.DataProvider.Eldetra.UploadService.UploadService();
-            // The test call goes to this fixed local address, not to the address typed in
-            // txtWebServiceURL. The reply from HelloWorld is shown as it is returned.
-            service.Url = "http://localhost:8081/test/";
+            // The test call goes to the address typed in txtWebServiceURL. The reply from
+            // HelloWorld is shown as it is returned.
+            service.Url = txtWebServiceURL.Text;
             System.Windows.Forms.MessageBox.Show(service.HelloWorld());
         }
 
@@ -284,6 +284,10 @@ namespace GalsaNex.Pharmacy.DataProvider.Eldetra
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (_provider != null))
+            {
+                _provider.Config.DataReset -= new System.EventHandler(Config_DataReset);
             }
             base.Dispose(disposing);
         }
