@@ -530,8 +530,8 @@ namespace GalsaNex.Pharmacy.DataProvider.Eldetra
             {
                 // The week count is the text between the leading Q and the first J. The QJ form
                 // counts as 1.
-                var cycleInWeeks = Regex.IsMatch(code, @"^Q[1-9]+J[1-7]", RegexOptions.IgnoreCase) ? int.Parse(code.Substring(1, code.IndexOf('J') - 1)) : 1;
-                var daysOfWeek = code.Substring(code.IndexOf("J") + 1);
+                var cycleInWeeks = Regex.IsMatch(code, @"^Q[1-9]+J[1-7]", RegexOptions.IgnoreCase) ? int.Parse(code.Substring(1, code.ToUpper().IndexOf('J') - 1)) : 1;
+                var daysOfWeek = code.Substring(code.ToUpper().IndexOf('J') + 1);
                 foreach (var d in daysOfWeek.ToCharArray())
                 {
                     switch (d)
@@ -576,7 +576,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Eldetra
             if (Regex.IsMatch(code, @"^QL[0-9]+", RegexOptions.IgnoreCase))
             {
                 var dm = new List<int>();
-                foreach (var d in code.Substring(code.IndexOf('M') + 1).Split(','))
+                foreach (var d in code.Substring(code.ToUpper().IndexOf('M') + 1).Split(','))
                 {
                     int n;
                     if (int.TryParse(d, out n))
@@ -727,8 +727,8 @@ RXO|$(NDC)^$(DrugName)|0||||^$(Instructions)|^$(Comment)||N||||000|
                     else
                     {
                         // Send Insert Reorder
-                        template = template.Replace("$(RXE)", RxeSegment.Get(td).ToHl7String());
-                        var hl7Msg = ProviderUtils.Hl7ReplaceTemplateMacros(template, macros);
+                        var msgTemplate = template.Replace("$(RXE)", RxeSegment.Get(td).ToHl7String());
+                        var hl7Msg = ProviderUtils.Hl7ReplaceTemplateMacros(msgTemplate, macros);
                         reply = SendHL7Message(hl7Msg);
                         if (isFirst)
                         {
@@ -863,6 +863,13 @@ PV1|1|I|^$(RoomNumber)^||||^$(PhysicianLastName)^$(PhysicianFirstName)||||||||||
                     var fullTemplate = template + allergies;
                     var hl7Msg = ProviderUtils.Hl7ReplaceTemplateMacros(fullTemplate, macros);
                     var reply = SendHL7Message(hl7Msg);
+                    if (reply.Error != null)
+                        throw reply.Error;
+                    if (!reply.Successful)
+                    {
+                        res.SetStatus(StatusCodeEnum.CriticalAppErrors, "Pharmacy Rejected", "", "");
+                        return res.ToXMLString();
+                    }
                 }
                 res.SetStatus(StatusCodeEnum.Success);
             }
@@ -1070,7 +1077,14 @@ NTE|1|P|$(Comment)|";
                     var bytes = Encoding.UTF8.GetBytes(hl7Msg);
                     // The message bytes go by ref, and the service replaces them with its
                     // response.
-                    client.submitMessage(WebServiceUsername, WebServicePassword, ref bytes);
+                    try
+                    {
+                        client.submitMessage(WebServiceUsername, WebServicePassword, ref bytes);
+                    }
+                    finally
+                    {
+                        CloseClient(client);
+                    }
 
                     var ret = Encoding.UTF8.GetString(bytes);
                     data.ResponseMessage = ret;
@@ -1110,6 +1124,26 @@ NTE|1|P|$(Comment)|";
             return data;
         }
 
+        private static void CloseClient(ICommunicationObject client)
+        {
+            if (client.State == CommunicationState.Opened)
+                client.Close();
+            else
+                client.Abort();
+        }
+
+        private static T CallAndClose<T>(ICommunicationObject client, Func<T> call)
+        {
+            try
+            {
+                return call();
+            }
+            finally
+            {
+                CloseClient(client);
+            }
+        }
+
         public VendorResponse SendNCPDPMessage(string msg)
         {
             var data = new VendorResponse();
@@ -1133,7 +1167,7 @@ NTE|1|P|$(Comment)|";
                         XmlMessage = msg
                     };
 
-                    var rsp = client.GetIncomingOrders(req);
+                    var rsp = CallAndClose(client, () => client.GetIncomingOrders(req));
 
                     var xdoc = new XmlDocument();
                     xdoc.LoadXml(rsp.Message);
