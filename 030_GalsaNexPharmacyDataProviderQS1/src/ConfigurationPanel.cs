@@ -19,6 +19,7 @@ namespace GalsaNex.Pharmacy.DataProvider.QS1
 
             _provider = provider;
             _provider.Config.DataReset += new EventHandler(Config_DataReset);
+            this.Disposed += delegate { _provider.Config.DataReset -= new EventHandler(Config_DataReset); };
 
             LoadConfigData();
         }
@@ -69,15 +70,17 @@ namespace GalsaNex.Pharmacy.DataProvider.QS1
         {
             try
             {
-                OpenFileDialog diag = new OpenFileDialog();
-                diag.FileName = srcTextBox.Text;
-                diag.Filter = "All Files (*.*)|*.*";
-                if (diag.ShowDialog(this.ParentForm) == DialogResult.OK)
+                using (OpenFileDialog diag = new OpenFileDialog())
                 {
-                    srcTextBox.Text = diag.FileName;
-                    // Picking a file does not move focus away from the text box, so the save is
-                    // called directly; otherwise the new path would wait until the box lost focus.
-                    txtData_Validating(srcTextBox, new CancelEventArgs());
+                    diag.FileName = srcTextBox.Text;
+                    diag.Filter = "All Files (*.*)|*.*";
+                    if (diag.ShowDialog(this.ParentForm) == DialogResult.OK)
+                    {
+                        srcTextBox.Text = diag.FileName;
+                        // Picking a file does not move focus away from the text box, so the save is
+                        // called directly; otherwise the new path would wait until the box lost focus.
+                        txtData_Validating(srcTextBox, new CancelEventArgs());
+                    }
                 }
             }
             catch (Exception ex)
