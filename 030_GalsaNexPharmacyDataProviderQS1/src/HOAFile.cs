@@ -68,7 +68,7 @@ namespace GalsaNex.Pharmacy.DataProvider.QS1
         /// </summary>
         public HOARecord GetRecord(string GroupCode, string hoaWing, string hoaCode, bool useGlobal)
         {
-            string fullString = GroupCode + "|" + hoaWing + "|" + hoaCode;
+            string fullString = (string.IsNullOrWhiteSpace(GroupCode) ? "*" : GroupCode) + "|" + hoaWing + "|" + hoaCode;
             string facilityOnlyString = GroupCode + "|*|" + hoaCode;
             string globalString = "*|*|" + hoaCode;
 
@@ -139,7 +139,7 @@ namespace GalsaNex.Pharmacy.DataProvider.QS1
             Regex rex = new Regex(@"(?<=,)\s*(?=,)|^(?=,)|[^\""]{2,}(?=\"")|[^\"",]{1,}(?=\"")|([^,\""]+(?=,|$))|\""\""");
 
 
-            if (rex.IsMatch(line))
+            if (line != null && rex.IsMatch(line))
             {
 
                 MatchCollection matches = rex.Matches(line);
