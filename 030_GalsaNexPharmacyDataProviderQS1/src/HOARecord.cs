@@ -236,7 +236,7 @@ namespace GalsaNex.Pharmacy.DataProvider.QS1
                         this.DaysOfWeekAdministered.Add(DaysOfWeek.Wednesday);
                         this.DaysOfWeekAdministered.Add(DaysOfWeek.Friday);
                     }
-                    else if (!String.IsNullOrEmpty(nextSegment))
+                    else if (!String.IsNullOrEmpty(nextSegment) && !(n >= 6 && nextSegment == "X"))
                     {
                         this._administrationTimes.Add(nextSegment);
                     }
