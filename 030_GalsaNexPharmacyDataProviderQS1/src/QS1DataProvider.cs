@@ -442,12 +442,12 @@ namespace GalsaNex.Pharmacy.DataProvider.QS1
             else if (this.FileData.CurrentHOAFile.ContainsCode(treat.QS1PatientGroupCode, treat.Wing, hoaCode, true))
             {
                 //Perhaps Data Changed .... so changed...
-                newItem.ValidationIssues.AddIssue(ValidationIssueLevel.Warning, "HOA Code '" + treat.HOACode + "' was updated (INVALIDATED) or changed.");
+                newItem.ValidationIssues.AddIssue(ValidationIssueLevel.Warning, "HOA Code '" + hoaCode + "' was updated (INVALIDATED) or changed.");
             }
             else
             {
                 //Issues .. no record
-                newItem.ValidationIssues.AddIssue(ValidationIssueLevel.Warning, "HOA Code '" + treat.HOACode + "' Not found.");
+                newItem.ValidationIssues.AddIssue(ValidationIssueLevel.Warning, "HOA Code '" + hoaCode + "' Not found.");
             }
         }
 
