@@ -87,7 +87,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Reorder.Misc.FileWriter
                     // Make a dictionary of all values
                     Dictionary<string, string> dictVal = new Dictionary<string, string>();
                     dictVal.Add("Event", "REORDER");
-                    dictVal.Add("FacilityId", data.FacilityId);
+                    dictVal.Add("FacilityId", facilityId);
                     dictVal.Add("FacilityName", data.FacilityName);
                     dictVal.Add("PatientId", data.PatientId);
                     dictVal.Add("PatientName", data.PatientFullNameReverse);
@@ -138,7 +138,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Reorder.Misc.FileWriter
                     Dictionary<string, string> dictVal = new Dictionary<string, string>();
                     dictVal.Add("Event", data.ChangeTypeCode);
                     // Patient rows take the facility id from the first patient after the regex is
-                    // applied. The reorder and order rows use each row's own raw FacilityId.
+                    // applied. The reorder and order rows take it from their first item the same way.
                     dictVal.Add("FacilityId", facilityId);
                     dictVal.Add("FacilityName", data.FacilityName);
                     dictVal.Add("PatientId", data.PatientId);
@@ -185,7 +185,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Reorder.Misc.FileWriter
                     // Make a dictionary of all values
                     Dictionary<string, string> dictVal = new Dictionary<string, string>();
                     dictVal.Add("Event", data.ChangeTypeCode);
-                    dictVal.Add("FacilityId", data.FacilityId);
+                    dictVal.Add("FacilityId", facilityId);
                     dictVal.Add("FacilityName", data.FacilityName);
                     dictVal.Add("PatientId", data.PatientId);
                     dictVal.Add("PatientName", data.PatientFullNameReverse);
