@@ -21,6 +21,7 @@ namespace GalsaNex.Pharmacy.DataProvider.RNA.IxtaVio
 
             // The text boxes are refreshed whenever the stored settings are reset.
             _provider.Config.DataReset += new EventHandler(Config_DataReset);
+            this.Disposed += delegate { _provider.Config.DataReset -= new EventHandler(Config_DataReset); };
             this.LoadConfigData();
         }
 
