@@ -52,9 +52,9 @@ namespace GalsaNex.Pharmacy.DataProvider.RNA.IxtaVio
             switch (ActionName.ToUpper())
             {
                 case "GETPHARMACYLIST":
-                    return true;
+                    return false;
                 case "GETALCLIST":
-                    return true;
+                    return false;
                 case "GETPATIENTLIST":
                     return true;
                 case "GETACTIVEREFILLORDERS":
@@ -436,7 +436,7 @@ namespace GalsaNex.Pharmacy.DataProvider.RNA.IxtaVio
                     // The length check makes the pattern match the whole string. The first two
                     // digits are the hour and the last digit is tens of minutes: "083" gives
                     // 08:30. This branch is tried first, so "130" gives 13:00, not 1:30.
-                    if (adminTimeString.Length == 3 && Regex.IsMatch(adminTimeString, "[0-2][0-9][0-5]"))
+                    if (adminTimeString.Length == 3 && Regex.IsMatch(adminTimeString, "([0-1][0-9]|2[0-3])[0-5]"))
                     {
                         // Parsing a time-only string gives today's date. The AM/PM, NOON and
                         // MIDNIGHT branches use 1/1/1900 instead. Only the time of day is
@@ -465,14 +465,14 @@ namespace GalsaNex.Pharmacy.DataProvider.RNA.IxtaVio
                         {
                             // Whole hours only: "8AM" gives 08:00. Minutes are never read here.
                             int hour = int.Parse(adminTimeString.Substring(0, adminTimeString.Length - 2));
-                            return new DateTime(1900, 1, 1, hour, 0, 0);
+                            return new DateTime(1900, 1, 1, hour % 12, 0, 0);
                         }
 
                         if (adminTimeString.EndsWith("PM"))
                         {
                             int hour = int.Parse(adminTimeString.Substring(0, adminTimeString.Length - 2));
                             // Twelve is added to the hour: "8PM" gives 20:00.
-                            return new DateTime(1900, 1, 1, 12 + hour, 0, 0);
+                            return new DateTime(1900, 1, 1, 12 + hour % 12, 0, 0);
                         }
 
                         if (adminTimeString == "NOON")
