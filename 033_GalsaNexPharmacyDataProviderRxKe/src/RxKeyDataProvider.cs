@@ -32,8 +32,8 @@ namespace GalsaNex.Pharmacy.DataProvider.RxKey {
         /// </summary>
         public bool IsActionSupported(string ActionName) {
             switch (ActionName.ToUpper()) {
-                case "GETPHARMACYLIST": return true;
-                case "GETALCLIST": return true;
+                case "GETPHARMACYLIST": return false;
+                case "GETALCLIST": return false;
                 case "GETPATIENTLIST": return true;
                 case "GETACTIVEREFILLORDERS": return false;
                 default: return false;
