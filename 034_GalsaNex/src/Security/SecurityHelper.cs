@@ -205,13 +205,13 @@ namespace GalsaNex.Security
                 bool allow = false;
                 bool prevent = false;
                 var notUsed = true;
-                // Unlike GetSecurityProfile, the last string that is long enough wins outright. An
-                // 'A' earlier in the list is overwritten by a later '.'.
+                // Every string that is long enough contributes: any 'A' allows, and any 'P' vetoes.
+                // A later '.' does not clear an earlier 'A'.
                 foreach (var securityString in securityStrings)
                     if (securityString != null && securityString.Length > pos)
                     {
-                        allow = (securityString[pos] == 'A');
-                        prevent = (securityString[pos] == 'P');
+                        allow = allow || (securityString[pos] == 'A');
+                        prevent = prevent || (securityString[pos] == 'P');
                         notUsed = false;
                     }
                 if (notUsed) break;
