@@ -61,7 +61,7 @@ namespace GalsaNex.Sync.Client
 			// Keys are matched exactly and case-sensitively. A part without '=' or a repeated key
 			// throws here, and a missing "Data Source" key throws below.
 			var values = connectionString.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
-										.Select(p => p.Split(new char[] { '=' }))
+										.Select(p => p.Split(new char[] { '=' }, 2))
 										.ToDictionary(p => p[0].Trim(), p => p[1].Trim());
 
 			if (values.ContainsKey("database password"))
@@ -81,10 +81,12 @@ namespace GalsaNex.Sync.Client
 		{
 			try
 			{
-				var sqlCon = new SqlCeConnection();
-				// Any failure returns the message text, so the install checks see a mismatch
-				// instead of an exception.
-				return sqlCon.ServerVersion;
+				using (var sqlCon = new SqlCeConnection())
+				{
+					// Any failure returns the message text, so the install checks see a mismatch
+					// instead of an exception.
+					return sqlCon.ServerVersion;
+				}
 			}
 			catch (Exception ex)
 			{
@@ -119,11 +121,13 @@ namespace GalsaNex.Sync.Client
 				return currentPath;
 			}
 			{ // sqlceme35.dll not in app folder.  We need to get from registry.
-				RegistryKey aKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Microsoft SQL Server Compact Edition\v3.5", false);
+				using (RegistryKey aKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Microsoft SQL Server Compact Edition\v3.5", false))
+				{
 				if (aKey != null)
 				{
 					var installDir = (string)aKey.GetValue("InstallDir");
-					return Path.Combine(installDir,"sqlceme35.dll");
+					return installDir;
+				}
 				}
 				return string.Empty;
 			}
@@ -137,13 +141,15 @@ namespace GalsaNex.Sync.Client
 				return fileInfo.FileVersion;
 			}
 			{// sqlceme35.dll not in app folder.  We need to get from registry.
-				RegistryKey aKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Microsoft SQL Server Compact Edition\v3.5", false);
+				using (RegistryKey aKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Microsoft SQL Server Compact Edition\v3.5", false))
+				{
 				if (aKey != null)
 				{
 					var installDir = (string)aKey.GetValue("InstallDir");
 					var fileInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo(Path.Combine(installDir,"sqlceme35.dll"));
 					var version = fileInfo.FileVersion;
 					return version;
+				}
 				}
 				return string.Empty;
 			}
@@ -271,10 +277,10 @@ namespace GalsaNex.Sync.Client
 
 			}
 
-			// This runs after the connection above is disposed, and it uses the constructor's
-			// connection string, not the filename argument.
+			// This runs after the connection above is disposed, and it uses the connection
+			// string built for the file being analysed.
 			var stats = new SyncStatistics();
-			var cp = new ClientProxy(CeConnectionString, ref stats);
+			var cp = new ClientProxy(connectstring, ref stats);
 			var missingIndexes = cp.GetMissingIndexes();
 			var missingIndexCount = missingIndexes.Count;
 			contents.Add(string.Format("Checking indexes...{0}", missingIndexCount == 0 ? "All indexes confirmed" : "Missing index count: " + missingIndexCount));
@@ -364,16 +370,18 @@ namespace GalsaNex.Sync.Client
 			}
 			var connectstring = string.Format(CONN_STRING, filename, _cePassword);
 
-			var sqlCeEngine = new SqlCeEngine(connectstring);
+			using (var sqlCeEngine = new SqlCeEngine(connectstring))
+			{
 
 
 			// Exceptions from Repair propagate. Only a failure to reopen afterwards is turned into
 			// false.
 			sqlCeEngine.Repair(connectstring, RepairOption.RecoverAllPossibleRows);
+			}
 			try
 			{
-				// Called without an argument, so it opens the constructor's file.
-				OpenFile();
+				// Opens the file that was just repaired.
+				OpenFile(filename);
 				return true;
 			}
 			catch { }
