@@ -331,7 +331,7 @@ namespace GalsaNex.Sync.Client
                                         lastNativeErrorCode = sqlEx.NativeError;
                                         _isRenameRalteNixFileAllowed = true;
                                         SendSyncUpdate(1, "CE Native Error 25017, RalteNix file is corrupt, attempting to repair...");
-                                        var engine = new SqlCeEngine(_ceDataSource);
+                                        using var engine = new SqlCeEngine(_ceDataSource);
                                         engine.Repair(_ceDataSource, RepairOption.RecoverCorruptedRows);
                                         retry = retryCount - 1;
                                         _forceValidationDataRequest = true;
@@ -342,7 +342,7 @@ namespace GalsaNex.Sync.Client
                                         if (retry == retryCount)
                                         {
                                             SendSyncUpdate(1, "RalteNix may be corrupt, attempting a repair...");
-                                            var engine = new SqlCeEngine(_ceDataSource);
+                                            using var engine = new SqlCeEngine(_ceDataSource);
                                             engine.Repair(_ceDataSource, RepairOption.RecoverCorruptedRows);
                                             _forceValidationDataRequest = true;
                                         }
@@ -513,7 +513,7 @@ namespace GalsaNex.Sync.Client
                 using (var cn = new SqlCeConnection(_ceDataSource))
                 {
                     var ceFileName = cn.Database;
-                    var engine = new SqlCeEngine(_ceDataSource);
+                    using var engine = new SqlCeEngine(_ceDataSource);
 
                     try
                     {
@@ -742,6 +742,15 @@ namespace GalsaNex.Sync.Client
                 }
                 else
                     throw;
+            }
+            catch (RalteNixException rnEx) when (rnEx.InnerException is SqlCeException { NativeError: 25046 })
+            {
+                ReportException(rnEx, 892);
+
+                // need to initialize the database, set timestamp to 0
+                knowledge.SyncMessage = SyncMessage.ReInitClient; // force re-initialization
+                knowledge.LastSyncTimeStamp = 0;
+                knowledge.SchemaVersion = 0;
             }
             catch (Exception ex)
             {
@@ -1305,7 +1314,7 @@ namespace GalsaNex.Sync.Client
 
 
                 swStep.Stop();
-                times.Add(new ProcessTimeSpan{Step=1, StepName="Create Temp Tables",Elapsed = sw.Elapsed});
+                times.Add(new ProcessTimeSpan{Step=1, StepName="Create Temp Tables",Elapsed = swStep.Elapsed});
 
                 try
                 {
@@ -1315,7 +1324,7 @@ namespace GalsaNex.Sync.Client
 
                     // Get Deletes
                     swStep = new Stopwatch();
-                    sw.Start();
+                    swStep.Start();
                     if (!reinit)
                     {
                         //We have to do the deletes independently from the Dt in LINQ, because the temp table is just
@@ -1331,18 +1340,18 @@ namespace GalsaNex.Sync.Client
                             rowDeleteCount++;
                         }
                         swStep.Stop();
-                        times.Add(new ProcessTimeSpan { Step = 2, StepName = "Deletes Linq",Elapsed = sw.Elapsed });
+                        times.Add(new ProcessTimeSpan { Step = 2, StepName = "Deletes Linq",Elapsed = swStep.Elapsed });
                         swStep = new Stopwatch();
-                        sw.Start();
+                        swStep.Start();
                     } //We are in reinit, or our tableLastSynch = 0, and Delta is equal to the whole table.
 
                     dt.Select("DeletedTimestamp IS NOT NULL").ToList().ForEach(r => r.Delete());
                     dt.AcceptChanges();
                     swStep.Stop();
-                    times.Add(new ProcessTimeSpan { Step = 2, StepName = "Deletes", Elapsed = sw.Elapsed });
+                    times.Add(new ProcessTimeSpan { Step = 2, StepName = "Deletes", Elapsed = swStep.Elapsed });
 
                     swStep = new Stopwatch();
-                    sw.Start();
+                    swStep.Start();
 
                     currentStep = 3;
                     // remove any rows marked as 'deleted'
@@ -1354,18 +1363,18 @@ namespace GalsaNex.Sync.Client
                     dt.AcceptChanges();
 
                     swStep.Stop();
-                    times.Add(new ProcessTimeSpan {Step = 3, StepName = "Prepare Server table for Merge",Elapsed = sw.Elapsed});
+                    times.Add(new ProcessTimeSpan {Step = 3, StepName = "Prepare Server table for Merge",Elapsed = swStep.Elapsed});
                     swStep = new Stopwatch();
-                    sw.Start();
+                    swStep.Start();
 
                     // FIRST COMMIT the deletes because the record info is no longer needed.
                     tableUpdated.AcceptChanges();
                     var preMergeDtRowCount = dt.Rows.Count;
                     var preMergeUpdRowCount = tableUpdated.Rows.Count;
                     swStep.Stop();
-                    times.Add(new ProcessTimeSpan { Step = 3, StepName="Indexing",Elapsed = sw.Elapsed});
+                    times.Add(new ProcessTimeSpan { Step = 3, StepName="Indexing",Elapsed = swStep.Elapsed});
                     swStep = new Stopwatch();
-                    sw.Start();
+                    swStep.Start();
 
                     currentStep = 4;
                     // now merge the remaining rows to our dirty update table
@@ -1375,9 +1384,9 @@ namespace GalsaNex.Sync.Client
                     var rowUpdateCount = preMergeDtRowCount - rowInsertCount;
 
                     swStep.Stop();
-                    times.Add(new ProcessTimeSpan { Step = 4, StepName = "Merge",Elapsed = sw.Elapsed });
+                    times.Add(new ProcessTimeSpan { Step = 4, StepName = "Merge",Elapsed = swStep.Elapsed });
                     swStep = new Stopwatch();
-                    sw.Start();
+                    swStep.Start();
 
                     currentStep = 5;
                     // finally, save the table
@@ -1387,7 +1396,7 @@ namespace GalsaNex.Sync.Client
                     BulkCopyTable(tableUpdated);
 
                     swStep.Stop();
-                    times.Add(new ProcessTimeSpan { Step = 5, StepName="Bulk-Insert",Elapsed = sw.Elapsed});
+                    times.Add(new ProcessTimeSpan { Step = 5, StepName="Bulk-Insert",Elapsed = swStep.Elapsed});
                     currentStep = 6;
                     sw.Stop();
 
@@ -1417,6 +1426,8 @@ namespace GalsaNex.Sync.Client
                     sbErrs.AppendLine($"Error: There were errors trying to sync table {dt.TableName}");
                     sbErrs.AppendLine($"Exception: {ex.Message}");
                     _statistics.AddTableFailed(dt.TableName, ServerResponsePackage.LastSyncTimestamp, ex.Message);
+                    if (DoesTableExist(dt.TableName + "_TEMP"))
+                        RunCeSqlCommand("DROP TABLE " + dt.TableName + "_TEMP");
 
                     if (ex.Message.StartsWith("The column name is not valid"))
                     {
@@ -1429,6 +1440,8 @@ namespace GalsaNex.Sync.Client
             catch (Exception ex)
             {
                 ReportException(ex, 493);
+                if (DoesTableExist(dt.TableName + "_TEMP"))
+                    RunCeSqlCommand("DROP TABLE " + dt.TableName + "_TEMP");
 
                 // rethrow with full stack
                 throw new RalteNixException("Failed to process Data Bulk processing for table " + dt.TableName + ". TRACE: " + string.Join("\r\n", _traceMessages), ex);
@@ -1570,6 +1583,8 @@ namespace GalsaNex.Sync.Client
                      sbErrs.AppendLine($"Error: There were errors trying to sync table {dt.TableName}");
                     sbErrs.AppendLine($"Exception: {ex.Message}");
                     _statistics.AddTableFailed(dt.TableName, ServerResponsePackage.LastSyncTimestamp, ex.Message);
+                    if (sqlStatement.isUsingTemptable && DoesTableExist(dt.TableName + "_TEMP"))
+                        RunCeSqlCommand("DROP TABLE " + dt.TableName + "_TEMP");
 
                     if (ex.Message.StartsWith("The column name is not valid"))
                     {
@@ -2160,6 +2175,7 @@ namespace GalsaNex.Sync.Client
                 foreach (DataRow r in dt.Rows)
                 {
                     string tempTable = r["TABLE_NAME"].ToString();
+                    if (!tempTable.ToUpper().EndsWith("_TEMP")) continue;
                     string newTable = tempTable.Substring(0, tempTable.Length - 5);
                     if (DoesTableExist(newTable))
                     {
@@ -2405,6 +2421,7 @@ namespace GalsaNex.Sync.Client
             try
             {
                 using (var adapter = new SqlCeDataAdapter(sql, _ceDataSource))
+                using (adapter.SelectCommand.Connection)
                 {
                     adapter.SelectCommand.Connection.Open();
                     adapter.SelectCommand.ExecuteNonQuery();
@@ -2595,7 +2612,7 @@ namespace GalsaNex.Sync.Client
             }
             catch (Exception ex)
             {
-                ReportException(ex, 1296, adapter.SelectCommand.CommandText);
+                ReportException(ex, 1296, adapter.SelectCommand?.CommandText ?? sqlStatement.Statement.ToString());
                 throw new RalteNixException("Failed to run Sql Statement. TRACE: " + string.Join("\r\n", _traceMessages), ex);
             }
             finally
