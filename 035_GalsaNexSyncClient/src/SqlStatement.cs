@@ -315,7 +315,7 @@ namespace GalsaNex.Sync.Client {
         /// <returns></returns>
         [Obsolete("Not compatible with CE 3.5")]
         public string BuildUpdateFromTempTable(DataTable table) {
-            var primaryKeys = PrimaryKeys.Aggregate(string.Empty, (current, pkey) => current + string.Format("AND a.{0} = b.{0}", pkey));
+            var primaryKeys = PrimaryKeys.Aggregate(string.Empty, (current, pkey) => current + string.Format("AND a.{0} = b.{0} ", pkey));
             string updates = table.Columns.Cast<DataColumn>().Where(c => !(_ignoredColumns.Contains(c.ColumnName.ToUpper()) || PrimaryKeys.Contains(c.ColumnName))).Aggregate(string.Empty, (current, col) => current + string.Format(",[{0}] = b.[{0}]", col.ColumnName));
             updates = string.Format("UPDATE a SET {0}  FROM {1} a JOIN {1}_TEMP b ON {2} WHERE b.DeletedTimestamp IS NULL", updates.Substring(1), TableName, primaryKeys.Substring(3));
             return updates;
