@@ -20,8 +20,7 @@ namespace GalsaNex.Sync.Client {
         public SqlSyncProviderProxy(string sqlWebSyncServiceUri, string username = "", string password = "", bool localDebugMode = false, bool localTestServiceMode = false) {
             IsDiagnosticsOn = localDebugMode;
             _localTestServerMode = localTestServiceMode;
-            // The handler is added to a process-wide static event and never removed, so every
-            // instance stays reachable and each one adds another validator.
+            // The handler is added to a process-wide static event and removed again in Dispose.
             ServicePointManager.ServerCertificateValidationCallback += CustomXertificateValidation;
             CreateProxy(sqlWebSyncServiceUri, username, password);
         }
@@ -99,7 +98,7 @@ namespace GalsaNex.Sync.Client {
                 // failed tests pile up across calls.
                 _certificateDetails += "\r\n" + err.Message;
                 if (err.InnerException != null && !string.IsNullOrEmpty(err.InnerException.Message)) _certificateDetails += "\r\n\n" + err.InnerException.Message;
-                return _certificateDetails + "\r\n" + err.Message;
+                return _certificateDetails;
             }
         }
 
@@ -145,6 +144,7 @@ namespace GalsaNex.Sync.Client {
         protected virtual void Dispose(bool disposing) {
             // Check to see if Dispose has already been called.
             if (!Disposed) {
+                ServicePointManager.ServerCertificateValidationCallback -= CustomXertificateValidation;
                 // If disposing equals true, dispose all managed 
                 // and unmanaged resources.
                 if (disposing) {
