@@ -126,6 +126,8 @@ namespace GalsaNex.Sync.Client
             ValidationItem criteria = null;
             // Each worker opens its own connection and delete command. None of these are shared
             // between threads.
+            try
+            {
             using (var conn = new SqlCeConnection(ConnectionString))
             using (var fixCmd = new SqlCeCommand("", conn))
             {
@@ -147,7 +149,9 @@ namespace GalsaNex.Sync.Client
                                 // and the local row count at 0.
                                 if (dt.Rows.Count > 0)
                                 {
-                                    criteria.ResultValue = Convert.ToInt64(dt.Rows[0]["ExpValue"]);
+                                    criteria.ResultValue = dt.Rows[0]["ExpValue"] == DBNull.Value
+                                                               ? 0
+                                                               : Convert.ToInt64(dt.Rows[0]["ExpValue"]);
                                     serverTableRowCount = (int) dt.Rows[0]["TableRowCount"];
                                 }
                             }
@@ -209,6 +213,14 @@ namespace GalsaNex.Sync.Client
                     }
                 } //while keepRunning
             } //using conn
+            }
+            catch (Exception exc)
+            {
+                // The local file could not be opened: the items still queued are not validated.
+                while (_queue.TryDequeue(out criteria))
+                    criteria.Error = exc;
+            }
+            finally
             {
                 // The worker removes itself from the list so that StopProcessing can tell it has
                 // finished.
