@@ -128,6 +128,7 @@ namespace GalsaNex.Sync.Core
             SessionGuid = Guid.Empty;
             TransactionId = Guid.Empty;
             Error = string.Empty;
+            Successful = false;
         }
 
         /// <summary>
