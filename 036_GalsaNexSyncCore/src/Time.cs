@@ -198,11 +198,11 @@ namespace GalsaNex.Sync.Core
             // on the checked day is extended by one day.
             if (start > end)
             {
-                if (timeToCheck > start)
+                if (timeToCheck >= start)
                 {
                     end = end.AddDays(1);
                 }
-                else if (timeToCheck < end)
+                else if (timeToCheck <= end)
                 {
                     start = start.AddDays(-1);
                 }
