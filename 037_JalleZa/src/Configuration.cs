@@ -51,7 +51,7 @@ namespace JalleZa
                 }
                 catch (Exception ex)
                 {
-                    if (!ex.Message.Contains("cannot access the file"))
+                    if (!(ex is IOException))
                     {
                         RecoverConfigFile();
                     }
@@ -89,8 +89,8 @@ namespace JalleZa
         {
             try
             {
-                if (File.Exists(_configFileName) && string.IsNullOrEmpty(
-                    File.ReadAllText(_configFileName)))
+                if (File.Exists(_configFileName) && (string.IsNullOrEmpty(
+                    File.ReadAllText(_configFileName)) || !IsWellFormedXml(_configFileName)))
                 {
                     File.Delete(_configFileName);
                 }
@@ -133,10 +133,12 @@ namespace JalleZa
                             if (authIdReg != null)
                             {
                                 string loginId = authIdReg.ToString();
+                                // the service starts with its environment as the last argument of its ImagePath
+                                string imagePath = serviceKey.GetValue("ImagePath", "").ToString();
                                 string configText = @"<?xml version=""1.0"" encoding=""utf-8"" ?>
 <Config>
   <TraceLevel>2</TraceLevel>
-  <Environment Name=""PROD"">
+  <Environment Name=""" + imagePath.Substring(imagePath.LastIndexOf(' ') + 1) + @""">
 " + string.Format(@"    <LoginId>{0}</LoginId>
 ", loginId) + @"  </Environment>
 </Config>";
@@ -166,6 +168,19 @@ namespace JalleZa
             }
 
             _doc.Load(_configFileName);
+        }
+
+        private static bool IsWellFormedXml(string fileName)
+        {
+            try
+            {
+                new XmlDocument().Load(fileName);
+                return true;
+            }
+            catch (XmlException)
+            {
+                return false;
+            }
         }
 
         public Guid LoginUserGuid
