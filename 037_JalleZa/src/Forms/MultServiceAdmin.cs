@@ -455,6 +455,13 @@ namespace JalleZa.Forms
 		{
 			if (disposing)
 			{
+				if (this._refreshTimer != null)
+				{
+					this._refreshTimer.Enabled = false;
+					this._refreshTimer.Elapsed -= new System.Timers.ElapsedEventHandler(this._refreshTimer_Elapsed);
+					this._refreshTimer.Dispose();
+					this._refreshTimer = null;
+				}
 				if (components != null)
 				{
 					components.Dispose();
