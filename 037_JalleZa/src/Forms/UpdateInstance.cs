@@ -65,6 +65,7 @@ namespace JalleZa.Forms
             try
             {
                 Cursor = Cursors.WaitCursor;
+                btnInstall.Enabled = false;
                 this.lstStatus.Items.Clear();
 
                 // Download update
@@ -92,6 +93,7 @@ namespace JalleZa.Forms
             finally
             {
                 Cursor = Cursors.Default;
+                btnInstall.Enabled = true;
             }
         }
 
@@ -108,7 +110,15 @@ namespace JalleZa.Forms
         {
             Process installProcess = Process.Start(installFile);
 
-            installProcess.WaitForExit(timeoutSeconds * 1000);
+            if (!installProcess.WaitForExit(timeoutSeconds * 1000))
+            {
+                throw new System.TimeoutException("Timed out waiting for installer to finish.");
+            }
+
+            if (installProcess.ExitCode != 0)
+            {
+                throw new Exception("Installer failed with exit code " + installProcess.ExitCode + ".");
+            }
         }
 
         private void StopService(string instance, int timeoutSeconds)
