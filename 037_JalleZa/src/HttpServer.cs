@@ -64,9 +64,10 @@ namespace JalleZa
 
         private void HandleHTTPRequest(IAsyncResult result)
         {
+            HttpListenerContext context = null;
             try
             {
-                HttpListenerContext context = ((HttpListener)result.AsyncState).EndGetContext(result);
+                context = ((HttpListener)result.AsyncState).EndGetContext(result);
                 HttpListenerRequest request = context.Request;
                 HttpListenerResponse response = context.Response;
 
@@ -125,6 +126,10 @@ namespace JalleZa
             }
             catch (Exception ex)
             {
+                if (context != null)
+                {
+                    context.Response.Abort();
+                }
                 if (ExceptionOcurred != null)
                 {
                     ExceptionOcurred(ex);
@@ -133,9 +138,17 @@ namespace JalleZa
             finally
             {
                 //Wait for another message to arrive.
-                if (_httpListener != null)
+                HttpListener listener = _httpListener;
+                if (listener != null)
                 {
-                    _httpListener.BeginGetContext(new AsyncCallback(HandleHTTPRequest), _httpListener);
+                    try
+                    {
+                        listener.BeginGetContext(new AsyncCallback(HandleHTTPRequest), listener);
+                    }
+                    catch (ObjectDisposedException)
+                    {
+                        //listener was closed while the request was handled
+                    }
                 }
             }
         }
