@@ -416,7 +416,14 @@ namespace JalleZa
                         ActivityLog.Trace(TraceLevel.Verbose, "Re-Login in as user " + _config.LoginUserGuid.ToString() + " to process pending event-based transactions.");
                         //login as config
                         UserPrincipal.Logout();
-                        UserPrincipal.Login(_config.LoginUserGuid);
+                        if (_config.LoginUserGuid != Guid.Empty)
+                        {
+                            UserPrincipal.Login(_config.LoginUserGuid);
+                        }
+                        else
+                        {
+                            UserPrincipal.Login(_config.LoginUserName, _config.LoginPassword, null, null);
+                        }
                     }
 
                     //disable monitor
