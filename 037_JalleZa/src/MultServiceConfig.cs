@@ -74,11 +74,12 @@ namespace JalleZa
 
         public void DeleteItem(string name)
         {
-            foreach (ServiceInstance inst in _instances)
+            foreach (ServiceInstance inst in _instances.ToArray())
             {
                 if (inst.Name == name)
                 {
                     inst.DeleteSelf();
+                    _instances.Remove(inst);
                 }
             }
 
