@@ -121,14 +121,16 @@ namespace JalleZa
 
         public static void Start(string InstanceID, string environment, string computerName)
         {
-            ServiceController ctrl = new ServiceController(GetServiceInstanceName(InstanceID), computerName);
-            if (!string.IsNullOrEmpty(environment))
+            using (ServiceController ctrl = new ServiceController(GetServiceInstanceName(InstanceID), computerName))
             {
-                ctrl.Start(new string[] { environment });
-            }
-            else
-            {
-                ctrl.Start();
+                if (!string.IsNullOrEmpty(environment))
+                {
+                    ctrl.Start(new string[] { environment });
+                }
+                else
+                {
+                    ctrl.Start();
+                }
             }
         }
 
@@ -139,14 +141,14 @@ namespace JalleZa
 
         public static void Stop(string InstanceID, string computerName)
         {
-            ServiceController ctrl = new ServiceController(GetServiceInstanceName(InstanceID), computerName);
-            ctrl.Stop();
+            using (ServiceController ctrl = new ServiceController(GetServiceInstanceName(InstanceID), computerName))
+                ctrl.Stop();
         }
 
         public static ServiceControllerStatus GetStatus(string InstanceID, string computerName)
         {
-            ServiceController ctrl = new ServiceController(GetServiceInstanceName(InstanceID), computerName);
-            return ctrl.Status;
+            using (ServiceController ctrl = new ServiceController(GetServiceInstanceName(InstanceID), computerName))
+                return ctrl.Status;
         }
 
         public static bool CheckInstalled(string InstanceID, string computerName)
