@@ -116,7 +116,6 @@ namespace GalsaNexPharmacyAdmin.Forms
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             Name = "SelectLoginPharmacyDialog";
             Text = "Administrative User Login";
-            Click += FormOkButton_Click;
             ((System.ComponentModel.ISupportInitialize)btnCancel).EndInit();
             ((System.ComponentModel.ISupportInitialize)btnOK).EndInit();
             contentPanel.ResumeLayout(false);
