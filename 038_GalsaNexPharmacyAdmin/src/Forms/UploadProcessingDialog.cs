@@ -74,8 +74,10 @@ namespace GalsaNexPharmacyAdmin.Forms
                 _upload.StatusUpdated += new BaseEngine.StatusUpdatedEvent(uploadEngine_StatusUpdated);
                 _upload.BeginProcessing();
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                uploadEngine_StatusUpdated(_upload, ex.Message, 0, StatusType.Error);
+            }
             finally
             {
                 if (_upload != null)
@@ -87,7 +89,12 @@ namespace GalsaNexPharmacyAdmin.Forms
                 }
                 // StartProcessing runs on a worker thread, so the buttons must be reset through
                 // the UI thread; this runs whether the engine finished, threw or was stopped.
-                this.BeginInvoke(new Action(() => ResetButtons()));
+                try
+                {
+                    this.BeginInvoke(new Action(() => ResetButtons()));
+                }
+                catch (InvalidOperationException)
+                { }
             }
         }
 
