@@ -43,6 +43,8 @@ namespace GalsaNexPharmacyAdmin
             try
             {
                 this.Cursor = Cursors.WaitCursor;
+                btnInstall.Enabled = false;
+                cboUser.Enabled = false;
 
                 string environment = DortaRex.GalsaNex.Core.AppConfig.CurrentEnvironment;
 
@@ -106,6 +108,8 @@ namespace GalsaNexPharmacyAdmin
             finally
             {
                 this.Cursor = Cursors.Default;
+                btnInstall.Enabled = true;
+                cboUser.Enabled = true;
             }
         }
 
