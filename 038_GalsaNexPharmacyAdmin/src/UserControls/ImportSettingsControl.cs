@@ -242,10 +242,12 @@ namespace GalsaNexPharmacyAdmin.UserControls
                 }
             }
             
-            settings.SmartFlipEnabled = chkEnableSmartFlip.Checked;
             // int.Parse runs only while the checkbox is ticked. A non-numeric or empty day count
-            // throws here, because the text box does not restrict its input.
-            settings.ChangeOrderTypeDays = chkChangeOrderType.Checked ? int.Parse(txtChangeTypeDays.Text) : 0;
+            // throws here, because the text box does not restrict its input. It runs before any
+            // setting is changed, so the settings object is left untouched in that case.
+            var changeOrderTypeDays = chkChangeOrderType.Checked ? int.Parse(txtChangeTypeDays.Text) : 0;
+            settings.SmartFlipEnabled = chkEnableSmartFlip.Checked;
+            settings.ChangeOrderTypeDays = changeOrderTypeDays;
             settings.CheckBeforeFlip = chkOrderChangeOnFlip.Checked;
             settings.UseCommonTimes = chkUseCommonTimes.Checked;
             settings.PreventBackDating = chkPreventBackdating.Checked;
