@@ -27,6 +27,8 @@ namespace GalsaNex.Tests.PharmacyInterface
             Assert.Contains("No Schedule Frequency", noFrequency.ValidationIssues.ToString());
 
             Assert.False(Schedule("<Daily>Y</Daily><TimeOfDay>7-3</TimeOfDay>").Validate());
+            // A loose time with no such minute (9:60 AM) reads as no time, as other unreadable times do.
+            Assert.False(Schedule("<Daily>Y</Daily><TimeOfDay>960A</TimeOfDay>").Validate());
             Assert.False(Schedule("<DaysOfMonth>1,30</DaysOfMonth><TimeOfDay>08:00</TimeOfDay>").Validate());
 
             // All seven weekdays become a daily schedule.
