@@ -81,7 +81,7 @@ namespace GalsaNex.Pharmacy.DataProvider.FileMonitor
 
         private void btnSelectDir_Click(object sender, EventArgs e)
         {
-            var dlg = new FolderBrowserDialog();
+            using (var dlg = new FolderBrowserDialog())
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 txtMonitorFolder.Text = dlg.SelectedPath;
