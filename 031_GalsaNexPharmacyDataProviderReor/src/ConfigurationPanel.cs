@@ -81,7 +81,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Reorder.Misc.FileWriter
 
         private void btnSelectDir_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog f = new FolderBrowserDialog();
+            using (FolderBrowserDialog f = new FolderBrowserDialog())
             if (f.ShowDialog() == DialogResult.OK)
             {
                 this.txtOutputFolder.Text = f.SelectedPath;
