@@ -13,6 +13,10 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && _provider != null)
+            {
+                _provider.Config.DataReset -= Config_DataReset;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
