@@ -1780,9 +1780,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                     dictParams.Add("Room", (String.IsNullOrEmpty(reorder.PatientRoomNumber) ? "809" : reorder.PatientRoomNumber));
                     dictParams.Add("Bed", "");
                     dictParams.Add("Floor", "");
-                    // Instructions are capped at 200 characters. When TreatmentInstructions is
-                    // null the key is never added, so the $(Instructions) macro gets no value from
-                    // this dictionary.
+                    // Instructions are capped at 200 characters; null instructions are sent empty.
                     if (reorder.TreatmentInstructions != null)
                         if (reorder.TreatmentInstructions.Length > 200)
                         {
@@ -1792,6 +1790,8 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                         {
                             dictParams.Add("Instructions", reorder.TreatmentInstructions);
                         }
+                    else
+                        dictParams.Add("Instructions", "");
 
                     replaceValues.Add(dictParams);
                     var hl7Msg = ProviderUtils.Hl7ReplaceTemplateMacros(strOMP_O09, dictParams);
