@@ -576,7 +576,7 @@ namespace GalsaNex.Pharmacy.DataInterface {
 				sb.Append(words[0]);
 			int i = 1;
 			while (sb.Length < 25 && i < words.Length && words[i] != "-") {
-				if (sb.Length + words[i].Length > 30) {
+				if (sb.Length + 1 + words[i].Length > 30) {
 					break; //over 30 
 				}
 				sb.Append(" " + words[i]);
