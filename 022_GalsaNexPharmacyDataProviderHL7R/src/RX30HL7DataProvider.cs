@@ -1294,7 +1294,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RX30
 
          for (int i = 1; (sb.Length < 25) && (i < phrases.Length) && (phrases[i] != "-"); i++)
          {
-            if (sb.Length + phrases[i].Length > 30)
+            if (sb.Length + 1 + phrases[i].Length > 30)
             {
                break;
             }
