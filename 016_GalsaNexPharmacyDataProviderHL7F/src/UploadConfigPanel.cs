@@ -73,5 +73,12 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                 _provider.Config.FireDataChangedEvent();
             }
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                _provider.Config.DataReset -= new EventHandler(Config_DataReset);
+            base.Dispose(disposing);
+        }
     }
 }
