@@ -69,6 +69,20 @@ namespace GalsaNex.Tests.Providers
             }
         }
 
+        [Fact]
+        public void SplitOrderEndsWithItsLatestStream()
+        {
+            var provider = ProviderTestHost.Load<IEventMonitorDataProvider>("GalsaNex.Pharmacy.DataProvider.HL7.QS1", "QS1HL7DataProvider");
+            var commands = HL7TestHost.Capture(provider);
+            // Two more streams ending after the order's own end, the later one listed first.
+            string reply = SendToEmarPort(provider, Message.Replace("ZMT|||||||||||||||FAC4",
+                "ZMT|1^QD&1300^^20240102^20250601^^^SMTWTFS|1|One at noon|1^QD&2100^^20240102^20250301^^^SMTWTFS|1|One at night|||||||||FAC4"));
+
+            Assert.Contains("MSA|AA|MSG4", reply);
+            TreatmentData order = Assert.Single(Assert.Single(commands).Patient.Treatments);
+            Assert.Equal(new DateTime(2025, 6, 1), order.EndDate.Date);
+        }
+
         /// <summary>Sends the order message to the provider's eMAR port on this machine, started as the service starts it, and reads its reply.</summary>
         private static string SendToEmarPort(IEventMonitorDataProvider provider, string message = Message)
         {
