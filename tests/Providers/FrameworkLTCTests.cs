@@ -40,6 +40,7 @@ namespace GalsaNex.Tests.Providers
                 "INSERT INTO Patients VALUES ('FAC2', 'P11', 'Other', 'Home', '1940-01-01 00:00:00', 'M', '1', NULL, NULL, NULL, NULL, NULL, 'A', 0, NULL);" +
                 "INSERT INTO Physicians VALUES ('PH1', 'Grant', 'Lee');" +
                 "INSERT INTO MedConds VALUES ('M1', 'Heart failure');" +
+                "INSERT INTO PatLits (FacID, PatID, PLID, Descr, Txt, TimeVal, AdminType) VALUES ('FAC2', 'P11', 1, 'Weekly weight', 'Weigh', '0800', 'D');" +
                 string.Concat(new[] { "0800", "2000" }.Select(time =>
                     "INSERT INTO Ro (FacID, PatID, RoNo, RxNo, RxBatch, Split, TransType, RxType, DrugLabelName, NDC, OrigDt, LastFillDt, SIG, " +
                     "QtyPerDose, AdminTime, AdminType, AdminMonthlyDays, MCID) VALUES ('FAC1', 'P10', 55, 9001, '', 1, 'P', 'C', 'Digoxin 0.125mg', '00001', '2024-01-02 00:00:00', '" +
@@ -70,6 +71,9 @@ namespace GalsaNex.Tests.Providers
                 Assert.Equal("Heart failure", order.Diagnosis);
                 Assert.Equal(new[] { "1,15", "1,15" }, order.Schedules.Select(s => string.Join(",", s.DaysOfMonth)));
                 Assert.Equal(new[] { 8, 20 }, order.Schedules.Select(s => s.TimeOfDay.Hour));
+
+                // A literal order without a category, where no vital sign categories are set, is no vital sign.
+                Assert.False(Assert.Single(new TreatmentDataList(XMLUtil.CreateDocumentNode(provider.GetTreatments("FAC2", "P11")))).IsVitalSign);
             }
             File.Delete(file);
         }
