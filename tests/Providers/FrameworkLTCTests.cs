@@ -47,7 +47,9 @@ namespace GalsaNex.Tests.Providers
                     filled + "', 'TAB1 BID', 1, '" + time + "', 'D', X'01400000', 'M1');")));  // days 1 and 15: bits 0 and 14
             using (var server = new TdsServer(Path.GetDirectoryName(file)))
             using (var service = new FrameworkDirectServer.FrameworkDirectServer("<Pharmacies><Pharmacy PharmID='PH1'><InventoryProduct><ProdName>Digoxin</ProdName>" +
-                "<NDC>00001</NDC><Strength>0.125 mg</Strength><DosageForm>TAB</DosageForm></InventoryProduct></Pharmacy><SigCdList><SigCd><SigCd>TAB1</SigCd>" +
+                "<NDC>00001</NDC><Strength>0.125 mg</Strength><DosageForm>TAB</DosageForm></InventoryProduct></Pharmacy><Pharmacy PharmID='PH2'><InventoryProduct>" +
+                "<NDC>00002</NDC></InventoryProduct><InventoryProduct><NDC>00002</NDC></InventoryProduct><InventoryProduct><NDC>00001</NDC><Strength>0.125 mg</Strength>" +
+                "</InventoryProduct></Pharmacy><SigCdList><SigCd><SigCd>TAB1</SigCd>" +
                 "<Trans>Take 1 tablet</Trans></SigCd><SigCd><SigCd>BID</SigCd><Trans>twice daily</Trans></SigCd></SigCdList></Pharmacies>"))
             {
                 var provider = ProviderTestHost.Load<IInteractiveDataProvider>("GalsaNex.Pharmacy.DataProvider.FrameworkLTC", "FrameworkDataProvider",
@@ -74,6 +76,13 @@ namespace GalsaNex.Tests.Providers
 
                 // A literal order without a category, where no vital sign categories are set, is no vital sign.
                 Assert.False(Assert.Single(new TreatmentDataList(XMLUtil.CreateDocumentNode(provider.GetTreatments("FAC2", "P11")))).IsVitalSign);
+
+                // A pharmacy whose inventory lists a product twice: the drug data of the products after it are still read.
+                provider = ProviderTestHost.Load<IInteractiveDataProvider>("GalsaNex.Pharmacy.DataProvider.FrameworkLTC", "FrameworkDataProvider",
+                    "<DataProviderList><Provider Name='GalsaNex.Pharmacy.DataProvider.FrameworkLTC.FrameworkDataProvider'><PharmacyCode>PH2</PharmacyCode>" +
+                    "<FrameworkDirectUNCPath>" + service.Url + "</FrameworkDirectUNCPath><DatabaseServer>" + server.DataSource +
+                    "</DatabaseServer><DatabaseUser>framework</DatabaseUser><DatabasePassword>secret</DatabasePassword></Provider></DataProviderList>");
+                Assert.Equal("0.125 mg", Assert.Single(new TreatmentDataList(XMLUtil.CreateDocumentNode(provider.GetTreatments("FAC1", "P10")))).UnitSize);
             }
             File.Delete(file);
         }
