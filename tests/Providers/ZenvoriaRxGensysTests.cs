@@ -45,5 +45,23 @@ namespace GalsaNex.Tests.Providers
             Assert.True(reply.Contains("MSA|AA|MSG7"), reply);
             Assert.Equal("Metformin 500mg", Assert.Single(Assert.Single(commands).Patient.Treatments).Title);
         }
+
+        [Fact]
+        public void StandingOrderWithoutNumbersIsNamedByItsDrug()
+        {
+            var provider = HL7TestHost.Load("GalsaNex.Pharmacy.DataProvider.ZenvoriaRxGensys", "ZenvoriaRxGensysDataProvider");
+            // An order (ORC-16 AO) without filler order number (ORC-3) and prescription number (RXE-15).
+            string message =
+                "MSH|^~\\&|RXGENSYS|PHARM|GalsaNex|FAC1|20240102120000||RDE^O11^RDE_O11|MSG8|P|2.5\r" +
+                "PID|1||P200||Roe^Anna||19380512|F\r" +
+                "PV1|1|I|ST2^12^B\r" +
+                "RXE|1^QD|^Vitamin D 1000 IU|1|||TAB\r" +
+                "ORC|NW|QM8||||||||||||||AO\r";
+
+            var commands = HL7TestHost.Receive(provider, message, out string reply);
+
+            Assert.True(reply.Contains("MSA|AA|MSG8"), reply);
+            Assert.Equal("Vitamin D 1000 IU", Assert.Single(Assert.Single(commands).Patient.Treatments).Title);
+        }
     }
 }
