@@ -542,7 +542,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
             {
                 if (newSplit != null)
                     newSplit.EndDate = endDate;
-                else
+                else if (!(orcStruct.OrderControl.Value == "DC" && endDate.Value > newItem.EndDate))
                     newItem.EndDate = endDate.Value;
             }
 
