@@ -1,5 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.Net;
 using GalsaNex.Pharmacy.DataInterface;
+using GalsaNex.Pharmacy.DataInterface.Commands;
+using GalsaNex.Pharmacy.DataInterface.Data;
 using RalvotiaServer;
 using Xunit;
 
@@ -79,6 +83,58 @@ namespace GalsaNex.Tests.Providers
                 Assert.Equal("RX3201", order.RXCode);
                 Assert.Equal("Take one tablet daily", order.Instructions);
                 Assert.Equal(8, Assert.Single(order.Schedules).TimeOfDay.Hour);
+            }
+        }
+
+        [Fact]
+        public void EveryShiftOrderWithoutZpiSegmentIsImported()
+        {
+            TreatmentData order = Assert.Single(Assert.Single(FetchFromMailbox(
+                "MSH|^~\\&|BROKER|PHARMACY|GALSANEX|FAC5|20240102120000||RDE^O11^RDE_O11|MSG7|P|2.5\r" +
+                "PID|1||6003||Brown^Lily||19330303|F\r" +
+                "PV1|1|I|^33^A\r" +
+                "ORC|NW|PL7|RO7701|||||||||||20240102080000\r" +
+                "TQ1|1|1|QS|0700|||20240102080000||R||Check blood sugar each shift\r" +
+                "RXE|^QS|NDC33^Glucose test|1|||EA|||||||||RX3301\r")).Patient.Treatments);
+            Assert.Equal("RX3301", order.RXCode);
+        }
+
+        private static IEventMonitorDataProvider Load(MessageBroker broker)
+        {
+            var provider = ProviderTestHost.Load<IEventMonitorDataProvider>("GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia", "RalvotiaEventDataProvider");
+            provider.Config.SetValue("WebServiceUrl", broker.Url);
+            provider.ActiveFacilityIDs = new[] { "GALSANEX|FAC5|secret" };
+            return provider;
+        }
+
+        /// <summary>Starts the monitor (its first mailbox check runs at once) and stops it, trusting the broker's certificate meanwhile.</summary>
+        private static void CheckMailbox(MessageBroker broker, IEventMonitorDataProvider provider)
+        {
+            var trusted = ServicePointManager.ServerCertificateValidationCallback;
+            ServicePointManager.ServerCertificateValidationCallback = (s, cert, chain, errors) => cert.GetCertHashString() == broker.Certificate.GetCertHashString();
+            try
+            {
+                provider.StartMonitor();
+            }
+            finally
+            {
+                provider.StopMonitor();
+                ServicePointManager.ServerCertificateValidationCallback = trusted;
+            }
+        }
+
+        /// <summary>The patient commands that one mailbox check raises from the given message.</summary>
+        private static List<UpdatePatientCommand> FetchFromMailbox(string message)
+        {
+            using (var broker = new MessageBroker())
+            {
+                broker.Start();
+                broker.AddFacility("FAC5", "secret");
+                broker.Post("FAC5", message);
+                var provider = Load(broker);
+                var commands = HL7TestHost.Capture(provider);
+                CheckMailbox(broker, provider);
+                return commands;
             }
         }
     }
