@@ -99,6 +99,19 @@ namespace GalsaNex.Tests.Providers
             Assert.Equal("RX3301", order.RXCode);
         }
 
+        [Fact]
+        public void DiscontinueWithFutureTimingEndEndsTheOrderToday()
+        {
+            TreatmentData order = Assert.Single(Assert.Single(FetchFromMailbox(
+                "MSH|^~\\&|BROKER|PHARMACY|GALSANEX|FAC5|20240102120000||RDE^O11^RDE_O11|MSG8|P|2.5\r" +
+                "PID|1||6004||Gray^Iris||19340404|F\r" +
+                "PV1|1|I|^34^A\r" +
+                "ORC|DC|PL8|RO8801|||||||||||20240102080000\r" +
+                "TQ1|1|1|QD|0800|||20240102080000|20991231000000|R||Take one tablet daily\r" +
+                "RXE|^QD|NDC34^Metformin 500mg|1|||TAB|||||||||RX3401\r")).Patient.Treatments);
+            Assert.Equal(DateTime.Today, order.EndDate);
+        }
+
         private static IEventMonitorDataProvider Load(MessageBroker broker)
         {
             var provider = ProviderTestHost.Load<IEventMonitorDataProvider>("GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia", "RalvotiaEventDataProvider");
