@@ -112,6 +112,19 @@ namespace GalsaNex.Tests.Providers
             Assert.Equal(DateTime.Today, order.EndDate);
         }
 
+        [Fact]
+        public void StoppedMonitorReportsItselfInactive()
+        {
+            using (var broker = new MessageBroker())
+            {
+                broker.Start();
+                broker.AddFacility("FAC5", "secret");
+                var provider = Load(broker);
+                CheckMailbox(broker, provider);
+                Assert.False(provider.IsMonitorActive);   // the upload scheduler starts a monitor only when it reports inactive
+            }
+        }
+
         private static IEventMonitorDataProvider Load(MessageBroker broker)
         {
             var provider = ProviderTestHost.Load<IEventMonitorDataProvider>("GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia", "RalvotiaEventDataProvider");
