@@ -125,6 +125,39 @@ namespace GalsaNex.Tests.Providers
             }
         }
 
+        [Fact]
+        public void OrderChangeIsSentBeforeTheMonitorStarts()
+        {
+            using (var broker = new MessageBroker())
+            {
+                broker.Start();
+                broker.AddFacility("FAC5", "secret");
+                var provider = (IUploadDataProvider)Load(broker);
+                var command = new InsertOrderChangeCommand();
+                OrderChangeData change = command.CreateOrder();
+                change.ChangeType = UploadMethods.NewManual;
+                change.FacilityId = "GALSANEX|FAC5|secret";
+                change.PatientGUID = Guid.NewGuid().ToString();
+                change.Title = "Lisinopril 10mg";
+                command.AddOrder(change);
+
+                var trusted = ServicePointManager.ServerCertificateValidationCallback;
+                ServicePointManager.ServerCertificateValidationCallback = (s, cert, chain, errors) => cert.GetCertHashString() == broker.Certificate.GetCertHashString();
+                CommandResult result;
+                try
+                {
+                    result = new CommandResult(provider.InsertOrderChange(command.ToXMLString()));
+                }
+                finally
+                {
+                    ServicePointManager.ServerCertificateValidationCallback = trusted;
+                }
+
+                Assert.Equal(StatusCodeEnum.Success, result.Status);
+                Assert.Contains("|OMP^O09|", Assert.Single(broker.Received));
+            }
+        }
+
         private static IEventMonitorDataProvider Load(MessageBroker broker)
         {
             var provider = ProviderTestHost.Load<IEventMonitorDataProvider>("GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia", "RalvotiaEventDataProvider");
