@@ -14,6 +14,7 @@ namespace GalsaNex.Pharmacy.DataProvider.MOT
 			_provider = provider;
 			// Reloads when the provider's config is reset so the panel never shows stale values.
 			_provider.Config.DataReset += this.Config_DataReset;
+			this.Disposed += delegate { _provider.Config.DataReset -= this.Config_DataReset; };
 			this.LoadConfigData();
 		}
 

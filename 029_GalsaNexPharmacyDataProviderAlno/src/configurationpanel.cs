@@ -21,6 +21,7 @@ namespace GalsaNex.Pharmacy.DataProvider.AlnoRel
 			_provider = provider;
 			// wire up events
 			_provider.Config.DataReset += new EventHandler( Config_DataReset );
+			this.Disposed += delegate { _provider.Config.DataReset -= new EventHandler( Config_DataReset ); };
 
 			// initial load
 			LoadConfigData();

@@ -22,6 +22,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Reorder.Misc.FileWriter
             InitializeComponent();
             _provider = provider;
             _provider.Config.DataReset += new EventHandler(Config_DataReset);
+            this.Disposed += delegate { _provider.Config.DataReset -= new EventHandler(Config_DataReset); };
             LoadConfiguration();
         }
 

@@ -16,6 +16,7 @@ namespace GalsaNex.Pharmacy.DataProvider.RxKey
             // Reloads the fields whenever the provider's config is reset, so the panel never shows
             // stale values.
             _provider.Config.DataReset += new EventHandler(Config_DataReset);
+            this.Disposed += delegate { _provider.Config.DataReset -= new EventHandler(Config_DataReset); };
 
             LoadConfigData();
         }
