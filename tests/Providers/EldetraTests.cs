@@ -82,5 +82,42 @@ namespace GalsaNex.Tests.Providers
                 Assert.Contains("MSA|AA|", result.ResponseMessage);
             }
         }
+
+        [Fact]
+        public void EachReorderOfABatchIsSentWithItsOwnDrug()
+        {
+            using (var pharmacy = new EldetraServer.EldetraServer("home1", "secret"))
+            {
+                var provider = ProviderTestHost.Load<IUploadDataProvider>("GalsaNex.Pharmacy.DataProvider.Eldetra", "EldetraDataProvider");
+                provider.Config.SetValue("WebServiceUrl", pharmacy.Url);
+                provider.Config.SetValue("WebServiceUsername", "home1");
+                provider.Config.SetValue("WebServicePassword", "secret");
+                var command = new InsertReorderCommand();
+                foreach (string title in new[] { "Furosemide 20mg", "Metoprolol 25mg" })
+                {
+                    ReorderData reorder = command.AddReorder();
+                    reorder.FacilityId = "FAC5";
+                    reorder.PatientGUID = Guid.NewGuid().ToString();
+                    reorder.PatientLastName = "Kim";
+                    reorder.PatientFirstName = "Sue";
+                    reorder.TreatmentTitle = title;
+                    reorder.RXCode = "5001";
+                    reorder.TreatmentInstructions = "Take one tablet daily";
+                }
+
+                ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, errors) => certificate.GetCertHashString() == pharmacy.Certificate.Thumbprint;
+                try
+                {
+                    provider.InsertReorder(command.ToXMLString());
+                }
+                finally
+                {
+                    ServicePointManager.ServerCertificateValidationCallback = null;
+                }
+
+                Assert.Equal(2, pharmacy.Messages.Count);
+                Assert.Contains("Metoprolol 25mg", Array.Find(pharmacy.Messages[1].Split('\r', '\n'), line => line.StartsWith("RXE|")));
+            }
+        }
     }
 }
