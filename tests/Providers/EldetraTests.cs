@@ -119,5 +119,40 @@ namespace GalsaNex.Tests.Providers
                 Assert.Contains("Metoprolol 25mg", Array.Find(pharmacy.Messages[1].Split('\r', '\n'), line => line.StartsWith("RXE|")));
             }
         }
+
+        [Fact]
+        public void PatientChangeThePharmacyRejectsIsNotReportedAsSuccess()
+        {
+            using (var pharmacy = new EldetraServer.EldetraServer("home1", "secret"))
+            {
+                var provider = ProviderTestHost.Load<IUploadDataProvider>("GalsaNex.Pharmacy.DataProvider.Eldetra", "EldetraDataProvider");
+                provider.Config.SetValue("WebServiceUrl", pharmacy.Url);
+                provider.Config.SetValue("WebServiceUsername", "home1");
+                provider.Config.SetValue("WebServicePassword", "other");
+                var command = new InsertPatientChangeCommand();
+                PatientChangeData patient = command.CreatePatient();
+                patient.ChangeType = UploadMethods.Admit;
+                patient.FacilityId = "FAC5";
+                patient.PatientGUID = Guid.NewGuid().ToString();
+                patient.LastName = "Kim";
+                patient.FirstName = "Sue";
+                patient.Room = "21";
+                command.AddPatient(patient);
+
+                ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, errors) => certificate.GetCertHashString() == pharmacy.Certificate.Thumbprint;
+                CommandResult result;
+                try
+                {
+                    result = new CommandResult(provider.InsertPatientChange(command.ToXMLString()));
+                }
+                finally
+                {
+                    ServicePointManager.ServerCertificateValidationCallback = null;
+                }
+
+                Assert.Single(pharmacy.Messages);
+                Assert.NotEqual(StatusCodeEnum.Success, result.Status);
+            }
+        }
     }
 }
