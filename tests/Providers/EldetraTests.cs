@@ -154,5 +154,24 @@ namespace GalsaNex.Tests.Providers
                 Assert.NotEqual(StatusCodeEnum.Success, result.Status);
             }
         }
+
+        [Fact]
+        public void WeeklyCodeInLowerCaseYieldsItsWeekdays()
+        {
+            var provider = HL7TestHost.Load("GalsaNex.Pharmacy.DataProvider.Eldetra", "EldetraDataProvider");
+            string message =
+                "MSH|^~\\&|ELDETRA|PHARM|GalsaNex|FAC5|20240102120000||RDE^O11^RDE_O11|MSG6|P|2.5\r" +
+                "PID|1||P500||Kim^Sue||19390909|F\r" +
+                "PV1|1|I|ST5^21\r" +
+                "ORC|NW||F501|||||||||||20240102080000\r" +
+                "TQ1|1|1|q1j135|0800|||20240102080000||R\r" +
+                "RXE||^Furosemide 20mg|1||EA||||||||||5001.03\r";
+
+            var commands = HL7TestHost.Receive(provider, message, out string reply);
+
+            Assert.Contains("MSA|CA|MSG6", reply);
+            ScheduleData schedule = Assert.Single(Assert.Single(Assert.Single(commands).Patient.Treatments).Schedules);
+            Assert.Equal(new[] { true, false, true, false, true }, new[] { schedule.Monday, schedule.Tuesday, schedule.Wednesday, schedule.Thursday, schedule.Friday });
+        }
     }
 }
