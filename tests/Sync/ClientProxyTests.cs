@@ -83,5 +83,22 @@ namespace GalsaNex.Tests.Sync
             Assert.Equal("Adams-Cole", patients[Ann]);
             Assert.Equal("Carter", patients[carl]);
         }
+
+        [Fact]
+        public void ABulkSyncThatFailsKeepsTheLocalTable()
+        {
+            var client = NewClient(out _);
+            client.ServerResponsePackage = Package(42, new object[] { Ann, "Adams", DBNull.Value });
+            client.Initialize(client.ServerResponsePackage.SchemaTables, false);
+            client.ProcessServerResponse();
+
+            // Over 1000 rows take the bulk method; the same patient twice makes it fail.
+            var rows = new List<object[]> { new object[] { Bob, "Baker", DBNull.Value }, new object[] { Bob, "Baker", DBNull.Value } };
+            for (var i = 0; i < 1000; i++) rows.Add(new object[] { Guid.NewGuid(), "Row" + i, DBNull.Value });
+            client.ServerResponsePackage = Package(50, rows.ToArray());
+            client.ProcessServerResponse();
+
+            Assert.Equal("Adams", Patients(client)[Ann]);
+        }
     }
 }
