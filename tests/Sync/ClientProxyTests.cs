@@ -100,5 +100,20 @@ namespace GalsaNex.Tests.Sync
 
             Assert.Equal("Adams", Patients(client)[Ann]);
         }
+
+        [Fact]
+        public void ASyncKeepsATableWhoseNameEndsInTemp()
+        {
+            var client = NewClient(out _);
+            client.ServerResponsePackage = Package(42, new object[] { Ann, "Adams", DBNull.Value });
+            var orders = new SchemaTable { TableName = "tblOrderTemp" };
+            orders.Columns.Add(new SchemaColumn { ColumnName = "OrderGUID", DataType = "uniqueidentifier", PrimaryKey = "PRIMARY KEY" });
+            client.ServerResponsePackage.SchemaTables.Add(orders);
+
+            client.Initialize(client.ServerResponsePackage.SchemaTables, false);
+            client.ProcessServerResponse();
+
+            Assert.True(client.DoesTableExist("tblOrderTemp"));
+        }
     }
 }
