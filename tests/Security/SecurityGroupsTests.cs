@@ -15,5 +15,13 @@ namespace GalsaNex.Tests.Security
             Assert.Contains(SecurityRight.SetupCorporation, SecurityHelper.GetSecurityRightTitles(corporate).Keys);
             Assert.DoesNotContain(corporate, SecurityHelper.GetPharmacyGroups().Keys);
         }
+
+        [Fact]
+        public void AReportOneRoleAllowsStaysAllowedWhenALaterRoleLeavesItUnset()
+        {
+            bool[] reports = SecurityHelper.GetReportSecurityProfile(new[] { "A.", ".." });
+
+            Assert.True(reports[0]);
+        }
     }
 }
