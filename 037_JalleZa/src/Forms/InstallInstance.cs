@@ -61,6 +61,7 @@ namespace JalleZa.Forms
                 }
 
                 this.Cursor = Cursors.WaitCursor;
+                this.btnInstall.Enabled = false;
 
                 this.Log("Creating instance directories...");
                 var instanceDir = this.CreateInstanceDirectory(this.txtName.Text);
@@ -80,8 +81,8 @@ namespace JalleZa.Forms
                 this.CopyFiles(instanceDir);
 
                 this.Log("Installing Service");
-                // The installer runs before the service is registered; the timeout only stops the
-                // wait, it does not stop the installer.
+                // The installer runs before the service is registered; a timeout or a failure exit
+                // code ends the install here (the installer itself is not stopped).
                 this.RunInstall(updateLoc, (2 * 60));   // 2 minute timeout.                
 
                 this.Log("Configuring Service");
@@ -108,6 +109,7 @@ namespace JalleZa.Forms
             finally
             {
                 this.Cursor = Cursors.Default;
+                this.btnInstall.Enabled = true;
             }
         }
 
@@ -190,7 +192,15 @@ namespace JalleZa.Forms
         {
             var p = Process.Start(installFile);
             var limit = DateTime.Now.AddSeconds(timeoutSeconds);
-            p.WaitForExit(timeoutSeconds * 1000);
+            if (!p.WaitForExit(timeoutSeconds * 1000))
+            {
+                throw new TimeoutException("Timed out waiting for installer to finish.");
+            }
+
+            if (p.ExitCode != 0)
+            {
+                throw new Exception("Installer failed with exit code " + p.ExitCode + ".");
+            }
         }
 
         private void InstallService(string instanceName, string installDir, Guid authId,
