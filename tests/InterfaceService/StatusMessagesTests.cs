@@ -31,6 +31,24 @@ namespace GalsaNex.Tests.InterfaceService
             Assert.EndsWith("Ortiz physicians: 1\nP401 residents: 1\nRX9001 route: Oral\nRX9003 notes: ERROR: Start Date not specified.\nsecond results: 2\nDCs logged: 1", messages);
         }
 
+        /// <summary>A service config left half-written (its save broke off) is recovered from the backup the save kept.</summary>
+        [Fact]
+        public void AHalfWrittenServiceConfigIsRecoveredFromItsBackup()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "config-" + Guid.NewGuid().ToString("N"))).FullName;
+            Guid login = Guid.NewGuid();
+            File.WriteAllText(Path.Combine(dir, "GalsaNexService.config"), "<Config><TraceLevel>2</TraceLevel><Environment Name=\"PROD\"><Log");
+            File.WriteAllText(Path.Combine(dir, "GalsaNexService.config.backup"), "<Config><TraceLevel>2</TraceLevel><Environment Name=\"PROD\"><LoginId>" + login + "</LoginId></Environment></Config>");
+            try
+            {
+                Assert.Equal(login, new JalleZa.Configuration(dir, "PROD", false).LoginUserGuid);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
         public class Runner : MarshalByRefObject
         {
             public string Run()
