@@ -58,6 +58,37 @@ namespace GalsaNex.Tests.InterfaceService
             }
         }
 
+        /// <summary>A raw request whose handler throws is answered (its connection closed), not left waiting until it times out.</summary>
+        [Fact]
+        public void ARawRequestWhoseHandlerThrowsIsNotLeftWaiting()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "JalleZa.exe.config") };
+            var service = (ServiceHost)AppDomain.CreateDomain("raw-test", null, setup)
+                .CreateInstanceAndUnwrap(typeof(ServiceHost).Assembly.FullName, typeof(ServiceHost).FullName);
+            try
+            {
+                service.StartRaw(port);
+                var request = WebRequest.Create("http://127.0.0.1:" + port + "/");
+                request.Timeout = 15000;
+                try
+                {
+                    request.GetResponse().Dispose();
+                }
+                catch (WebException error)
+                {
+                    Assert.NotEqual(WebExceptionStatus.Timeout, error.Status);
+                }
+            }
+            finally
+            {
+                service.Stop();
+            }
+        }
+
         /// <summary>
         /// Opens the HTTP server and hands its commands to the service, as InterfaceService.OnStart does.
         /// </summary>
@@ -73,6 +104,21 @@ namespace GalsaNex.Tests.InterfaceService
                 EventInfo commands = serverType.GetEvent("CommandMessage");
                 MethodInfo handler = typeof(JalleZa.InterfaceService).GetMethod("_httpServer_CommandMessage", BindingFlags.Instance | BindingFlags.NonPublic);
                 commands.AddEventHandler(_server, Delegate.CreateDelegate(commands.EventHandlerType, service, handler));
+            }
+
+            /// <summary>Opens the HTTP server for raw requests, with a handler that throws.</summary>
+            public void StartRaw(int port)
+            {
+                Type serverType = typeof(JalleZa.InterfaceService).Assembly.GetType("JalleZa.HttpServer");
+                _server = (IDisposable)Activator.CreateInstance(serverType, BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { port }, null);
+                serverType.GetProperty("HandleRawHTTP").SetValue(_server, true);
+                EventInfo raw = serverType.GetEvent("HandleHttp");
+                raw.AddEventHandler(_server, Delegate.CreateDelegate(raw.EventHandlerType, this, GetType().GetMethod("Throw", BindingFlags.Instance | BindingFlags.NonPublic)));
+            }
+
+            private string Throw(HttpListenerRequest request)
+            {
+                throw new InvalidOperationException("no answer");
             }
 
             public void Stop()
