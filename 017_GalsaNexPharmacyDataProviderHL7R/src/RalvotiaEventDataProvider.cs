@@ -56,7 +56,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
 
         public override bool IsMonitorActive
         {
-            get { return _portal != null; }
+            get { return _portal != null && _portal.IsStarted; }
         }
 
         public UserControl UploadConfigPanel
@@ -318,12 +318,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
         public override void StopMonitor()
         {
             base.StopMonitor();
-            if (_portal != null)
-            {
-                _portal.Stop();
-                _portal.OnMessageReceived -= _portal_OnMessageReceived;
-                _portal = null;
-            }
+            if (_portal != null) _portal.Stop();
             Config.DataChanged -= Config_DataChanged;
 
         }
@@ -645,8 +640,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
             var command = new InsertReorderCommand(insertReorderCommand);
             CommandResult result = command.CreateResults();
             // A portal is created here when monitoring has not started, because GetReorderMessages
-            // needs it to build the header. Start is not called, so IsMonitorActive then reports
-            // true.
+            // needs it to build the header. Start is not called, so IsMonitorActive stays false.
             if (_portal == null) 
             {
                 _portal = new RalvotiaPortal ()

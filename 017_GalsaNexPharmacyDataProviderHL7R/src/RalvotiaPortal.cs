@@ -64,6 +64,8 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
             _checkTimer_Elapsed(this, null);
         }
 
+        public bool IsStarted { get { return _checkTimer != null; } }
+
         public void Stop()
         {
             if (_checkTimer != null)

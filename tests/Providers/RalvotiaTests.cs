@@ -155,6 +155,8 @@ namespace GalsaNex.Tests.Providers
 
                 Assert.Equal(StatusCodeEnum.Success, result.Status);
                 Assert.Contains("|OMP^O09|", Assert.Single(broker.Received));
+                // The portal it made is not started, so the scheduler can still start the monitor.
+                Assert.False(((IEventMonitorDataProvider)provider).IsMonitorActive);
             }
         }
 
