@@ -68,7 +68,7 @@ namespace GalsaNex.Pharmacy.DataProvider.FileMonitor
             {
                 // The timer is stopped while a scan runs so that a slow scan cannot overlap the
                 // next tick; the finally block always restarts it.
-                _fileScanTimer.Stop();
+                ((System.Timers.Timer)sender).Stop();
                 DirectoryInfo dirInfo = new DirectoryInfo(MonitorFolder);
                 List<FileInfo> filesToProcess = new List<FileInfo>();
 

@@ -193,8 +193,8 @@ namespace GalsaNex.Pharmacy.DataProvider.FileMonitor
             {
                 ActivityLog.Trace(0, "FileMonitorServer: " + ex.Message);
                 // The error is written as a command result so the client receives a valid result.
-                var errorResult = ((DataInterface.Commands.UpdateFacilityCommand)cmd.Command).CreateResults();
-                errorResult.SetStatus(DataInterface.Commands.StatusCodeEnum.CriticalAppErrors, ex.GetType().Name, ex.Message, ex.StackTrace);
+                var errorResult = cmd.Command.CreateResults();
+                errorResult.SetStatus(StatusCodeEnum.CriticalAppErrors, ex.GetType().Name, ex.Message, ex.StackTrace);
                 _provider.WriteResultFile(cmd.FileName, errorResult.ToXMLString());
             }
         }

@@ -886,7 +886,7 @@ namespace GalsaNex.Pharmacy.DataProvider.FrameworkLTC
                             bool onTreatmentRecord = GetRowData<bool>(row, "onTreatmentRec", false);
                             bool onPharmOrder = GetRowData<bool>(row, "OnPhysOrd", false);
 
-                            if (category != "" && VitalLiteralCategories.Length > 0 && IsVitalSignCode(category))
+                            if (VitalLiteralCategories.Length > 0 && IsVitalSignCode(category))
                             {
                                 td.IsVitalSign = true;
                             }
@@ -1479,7 +1479,7 @@ namespace GalsaNex.Pharmacy.DataProvider.FrameworkLTC
             get
             {
                 string vitalLits = this.Config.GetValue("VitalLiteralCategories", "");
-                return vitalLits.Split('|');
+                return vitalLits.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
             }
             set
             {

@@ -125,9 +125,9 @@ namespace GalsaNex.Pharmacy.DataProvider.MOT
             get
             {
                 // Years below 1900 are treated as unset.
-                if ((DoFullSyncWithSaveAll && SaveAll) || LastSyncDateTime.Year < 1900)
+                if ((DoFullSyncWithSaveAll && SaveAll) || _lastSyncDate.Year < 1900)
                     return new DateTime(1900, 1, 1);
-                return LastSyncDateTime.AddDays(-1);
+                return _lastSyncDate.AddDays(-1);
             }
         }
 

@@ -1132,18 +1132,6 @@ NTE|1|P|$(Comment)|";
                 client.Abort();
         }
 
-        private static T CallAndClose<T>(ICommunicationObject client, Func<T> call)
-        {
-            try
-            {
-                return call();
-            }
-            finally
-            {
-                CloseClient(client);
-            }
-        }
-
         public VendorResponse SendNCPDPMessage(string msg)
         {
             var data = new VendorResponse();
@@ -1167,7 +1155,15 @@ NTE|1|P|$(Comment)|";
                         XmlMessage = msg
                     };
 
-                    var rsp = CallAndClose(client, () => client.GetIncomingOrders(req));
+                    GalsaNex.Pharmacy.DataProvider.Eldetra.EldetraNCPDP.ResponseContract rsp;
+                    try
+                    {
+                        rsp = client.GetIncomingOrders(req);
+                    }
+                    finally
+                    {
+                        CloseClient(client);
+                    }
 
                     var xdoc = new XmlDocument();
                     xdoc.LoadXml(rsp.Message);

@@ -216,7 +216,8 @@ namespace GalsaNex.Pharmacy.DataProvider.QS1
                 string[] fullDays = new string[7] { "SUNDAY", "MONDAY", "TUESDAY", "WEDNESDAY", "THURSDAY", "FRIDAY", "SATURDAY" };
 
                 // Each Time cell may hold a day name, "M-W-F", or a time. Anything that is not a
-                // day name is kept as a time string, including flag words like "PRN" or "TREAT".
+                // day name is kept as a time string, including flag words like "PRN" or "TREAT",
+                // except an "X" in Time 6 to 12, which marks the weekday grid read below.
                 for (int n = 1; n <= 12; n++)
                 {
                     string nextSegment = split[getColumnIndex("HO-Time " + n.ToString())].ToUpper().Trim();

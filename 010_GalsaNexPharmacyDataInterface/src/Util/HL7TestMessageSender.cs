@@ -214,12 +214,14 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
     public string SendReceive(string[] chunks, int timeout, int pausBetweenMs, bool clientPerCall)
     {
       // The shared client is created even when clientPerCall is set, so it must resolve the host.
+      SocketClient client;
       lock (_clientLock)
       {
         if (_client == null)
         {
           _client = new SocketClient(_ipAddress, _port);
         }
+        client = _client;
       }
 
       if (clientPerCall)
@@ -234,8 +236,8 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
       else
       {
         return (chunks.Length > 1)
-              ? _client.SendReceive(chunks, timeout, pausBetweenMs)
-              : _client.SendReceive(chunks[0], timeout);
+              ? client.SendReceive(chunks, timeout, pausBetweenMs)
+              : client.SendReceive(chunks[0], timeout);
       }
     }
 
