@@ -202,7 +202,6 @@ namespace GalsaNex.Tests.Main
                 {
                     if (Directory.Exists(folder)) Directory.Delete(folder, true);
                     File.Delete(file);
-                    File.Delete(file + ".copy");
                 }
             });
 

@@ -43,7 +43,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
 
         public class Runner : MarshalByRefObject
         {
-            /// <summary>The pharmacy's active reports, two more of its additional scope added (one inactive) and one of another.</summary>
+            /// <summary>The pharmacy's active reports, with three of its additional scope added out of their order (one inactive).</summary>
             public string AdditionalReports() => AdminCenter.Screen(form =>
             {
                 ObjectsDatabase.Exec("INSERT INTO tblOrganizationAttribute (GUID, OrganizationGUID, AttributeName, AttributeIndex, AttributeValue) "

@@ -30,20 +30,12 @@ namespace GalsaNex.Tests.PharmacyInterface
             config.LastRunStartTime = DateTime.Today.AddHours(18.5);
             Assert.Equal(DateTime.Today.AddDays(1).AddHours(8), config.NextRunTime_All);
 
+            // A step past midnight waits for the next day's start.
+            config.LastRunStartTime = DateTime.Today.AddHours(23);
+            Assert.Equal(DateTime.Today.AddDays(1).AddHours(8), config.NextRunTime_All);
+
             Assert.Throws<ArgumentException>(() => config.ScheduleType_Valid = "Every Week");
             Assert.True(config.IsDirty);
-        }
-
-        [Fact]
-        public void StepPastMidnightWaitsForNextStart()
-        {
-            var config = new UploadSchedulerConfig((string)null);
-            config.ScheduleType_All = "Every 2 Hours";
-            config.StartTime_All = DateTime.Today.AddHours(6);
-            config.EndTime_All = DateTime.Today.AddHours(23.5);
-
-            config.LastRunStartTime = DateTime.Today.AddHours(23);
-            Assert.Equal(DateTime.Today.AddDays(1).AddHours(6), config.NextRunTime_All);
         }
     }
 }

@@ -48,6 +48,7 @@ namespace GalsaNex.Tests.Providers
                     ServicePointManager.ServerCertificateValidationCallback = trusted;
                 }
 
+                Assert.False(provider.IsMonitorActive);   // the upload scheduler starts a monitor only when it reports inactive
                 PatientData patient = Assert.Single(commands).Patient;
                 Assert.Equal("Rose", patient.FirstName);
                 Assert.Equal("White", patient.LastName);
@@ -110,19 +111,6 @@ namespace GalsaNex.Tests.Providers
                 "TQ1|1|1|QD|0800|||20240102080000|20991231000000|R||Take one tablet daily\r" +
                 "RXE|^QD|NDC34^Metformin 500mg|1|||TAB|||||||||RX3401\r")).Patient.Treatments);
             Assert.Equal(DateTime.Today, order.EndDate);
-        }
-
-        [Fact]
-        public void StoppedMonitorReportsItselfInactive()
-        {
-            using (var broker = new MessageBroker())
-            {
-                broker.Start();
-                broker.AddFacility("FAC5", "secret");
-                var provider = Load(broker);
-                CheckMailbox(broker, provider);
-                Assert.False(provider.IsMonitorActive);   // the upload scheduler starts a monitor only when it reports inactive
-            }
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -25,11 +26,22 @@ namespace GalsaNex.Tests.Providers
                 "PID|1||P400||Lee^Bo||19450606|M\r" +
                 "PV1|1|I|ST2^14^B^^^^^3\r" +
                 "ORC|NW||F400|||||||||||20240102080000\r" +
-                "TQ1|1|1|QD|2100|||20240102080000||R||One capsule at bedtime\r" +
+                "TQ1|1|0.5|QD|2100|||20240102080000||R||One capsule at bedtime\r" +
                 "RXE||NDC77^Omeprazole 20mg|1||CAP||||||||||RX4001\r" +
                 "ZQM|INT4001||BC4001|Y\r";
-
-            var commands = HL7TestHost.Receive(provider, message, out string reply);
+            // The dose is read alike where the decimal separator is a comma (it was read as 5).
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            List<UpdatePatientCommand> commands;
+            string reply;
+            try
+            {
+                commands = HL7TestHost.Receive(provider, message, out reply);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             Assert.Contains("MSA|AA|MSG9", reply);
             PatientData patient = Assert.Single(commands).Patient;
@@ -43,34 +55,7 @@ namespace GalsaNex.Tests.Providers
             Assert.True(order.RecordSite);
             Assert.Equal("One capsule at bedtime", order.Instructions);
             Assert.Equal(21, Assert.Single(order.Schedules).TimeOfDay.Hour);
-        }
-
-        [Fact]
-        public void DoseIsReadAlikeOnAMachineWithDecimalComma()
-        {
-            var provider = HL7TestHost.Load("GalsaNex.Pharmacy.DataProvider.HL7.Standard", "GalsaNexHL7DataProvider");
-            string message =
-                "MSH|^~\\&|PHARMSYS|PHARM|GalsaNex|FAC3|20240102120000||RDE^O11^RDE_O11|MSG9|P|2.5\r" +
-                "PID|1||P400||Lee^Bo||19450606|M\r" +
-                "PV1|1|I|ST2^14^B^^^^^3\r" +
-                "ORC|NW||F400|||||||||||20240102080000\r" +
-                "TQ1|1|0.5|QD|2100|||20240102080000||R||Half a tablet at bedtime\r" +
-                "RXE||NDC77^Omeprazole 20mg|1||TAB||||||||||RX4001\r";
-            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
-            try
-            {
-                var commands = HL7TestHost.Receive(provider, message, out string reply);
-
-                Assert.Contains("MSA|AA|MSG9", reply);
-                TreatmentData order = Assert.Single(Assert.Single(commands).Patient.Treatments);
-                // HL7's "0.5" was read as 5 where the decimal separator is a comma.
-                Assert.Equal(0.5m, Assert.Single(order.Schedules).Dosage);
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = culture;
-            }
+            Assert.Equal(0.5m, Assert.Single(order.Schedules).Dosage);
         }
 
         [Fact]
