@@ -197,7 +197,7 @@ INSERT INTO tblSMSProvider (GUID, Provider, Title, EmailSuffix) VALUES
     ('0d1e2f3a-4b5c-4d6e-8f7a-9b0c1d2e3f02', 'TMOBILE', 'T-Mobile', '@tmomail.net'),
     ('0d1e2f3a-4b5c-4d6e-8f7a-9b0c1d2e3f03', 'VERIZON', 'Verizon', '@vtext.com');
 
--- Admin settings (issue 23): Maple House's face sheet design (Admin > Settings > Face Sheet Design reads the facility's
+-- Admin settings: Maple House's face sheet design (Admin > Settings > Face Sheet Design reads the facility's
 -- row, which a facility gets at its set-up: name, birth date, gender, room, admission date, allergies and diagnosis shown),
 -- with one field of a personal contact and one of a care provider (the sections of a resident's Contacts tab).
 
@@ -234,7 +234,7 @@ VALUES ('0e1f2a3b-4c5d-4e6f-9a7b-8c9d0e1f2a02', 'Discontinued', '3a8d5e21-6c4b-4
 
 UPDATE tblAssistedLivingCenter SET EmergencyMarPassword = 'Mar#2024' WHERE AssistedLivingCenterGUID = '3a8d5e21-6c4b-4f0a-9b7e-5c2d1e0f4a02';
 
--- Built-in roles (issue 31): the roles the code names, with no OrganizationId, each in the scope its caller reads
+-- Built-in roles: the roles the code names, with no OrganizationId, each in the scope its caller reads
 -- (RoleList.GetBuiltIn): PharmacyDataEntry for facilities ('F'), which a facility's role picker lists and a pharmacy user saved
 -- without a role is given (its rights: ViewOrders 1, EditOrders 4, ViewResidents 9, EditResidents 10), and CorpAdmin for a
 -- corporation ('C'; SetupCorporation 30, SetupCorporateSecurity 31).
@@ -244,7 +244,7 @@ INSERT INTO Role (Id, Role, Description, Title, OrganizationId, RoleTypeCode, Ro
     ('1d2e3f4a-5b6c-4d7e-8f9a-0b1c2d3e4f32', 'CorpAdmin', 'Corporate administration', 'Corporate Administrator', NULL, 'R', 'C',
     '..............................AA', 1, 0);
 
--- Wounds and labs (issue 47), for every organisation: the wound locations a new wound's Front and Back offer (WoundLocationList
+-- Wounds and labs, for every organisation: the wound locations a new wound's Front and Back offer (WoundLocationList
 -- reads each row as a view, a general location and one of its details), and the default lab types (no OrganizationId) a lab
 -- order offers by its specimen, with the components whose results a lab's result records (a number, with its normal range, or
 -- text).

@@ -19,7 +19,7 @@ using static GalsaNex.Tests.Main.AdminSettingsTests.Runner;
 
 namespace GalsaNex.Tests.Main
 {
-    /// <summary>Issue 34: an informational order added on a resident's Info Orders, a user's empty first name, the RxPertise export.</summary>
+    /// <summary>An informational order added on a resident's Info Orders, a user's empty first name, the RxPertise export.</summary>
     public class InfoOrdersUserExportTests
     {
         /// <summary>Residents > Ada > Info Orders > Add: the new order typed and saved (the editor was left greyed); without its text, Save names the broken rule (it threw into an error dialog).</summary>

@@ -20,7 +20,7 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// Admin > Roles, in a domain configured by 005's App.config (its application server, DataPortalUrl, moved to a free
         /// port of this computer, where the application server stand-in answers): the menu item is offered for the EditRoles
-        /// right when the online probe reaches that server (MainForm.4.cs), which also serves the system message beside it;
+        /// right when the online probe reaches that server (MainForm.Initialization.cs), which also serves the system message beside it;
         /// then, as the roles screen does, a new role with its title and a right is saved, the facility administrator made its member, and
         /// the facility's custom roles list it; a built-in role hidden with Show/Hide... leaves the facility's list.
         /// </summary>
