@@ -58,19 +58,19 @@ namespace DortaRex.GalsaNex.Objects.Business {
                 throw new NullReferenceException("Error: IsAllDaysfWeekMatch() : One or more schedules passed to this method are null");
             }
 
-            List<TreatmentSchedule> list1=importedSchedules
+            List<TreatmentSchedule> importedDaysOfWeek=importedSchedules
                 .Where(s=>s.Daily==false && s.NNumberOfDays==0)
                 .ToList();
-            List<TreatmentSchedule> list2=manuallyEnteredSchedules
+            List<TreatmentSchedule> manualDaysOfWeek=manuallyEnteredSchedules
                 .Where(s=>s.Daily==false && s.NNumberOfDays==0)
                 .ToList();
             // When either side has no weekday schedules, this category counts as matching even if
             // the other side has some. IsAllDaysOfWeekMatchDeeply treats the same case as a
             // mismatch.
-            if(list1.Count==0 || list2.Count==0)
+            if(importedDaysOfWeek.Count==0 || manualDaysOfWeek.Count==0)
                 return true;
-            if(list1.Count != list2.Count) {
-                NonMatchReasons.Add(String.Format("Days of Week do not match. Primary Schedule Count = {0}, Second Schedule Count = {1}", list1.Count, list2.Count));
+            if(importedDaysOfWeek.Count != manualDaysOfWeek.Count) {
+                NonMatchReasons.Add(String.Format("Days of Week do not match. Primary Schedule Count = {0}, Second Schedule Count = {1}", importedDaysOfWeek.Count, manualDaysOfWeek.Count));
                 return false;
             }
 
@@ -78,14 +78,14 @@ namespace DortaRex.GalsaNex.Objects.Business {
             // schedule on the other side, so the count is a number of pairs, not of distinct
             // schedules. Two identical Monday-only schedules on each side give 4 pairs against a
             // list count of 2, and this reports a mismatch even though the sides agree.
-            var days=list1.Join(list2,
+            var days=importedDaysOfWeek.Join(manualDaysOfWeek,
                               a=>new {a.Sunday, a.Monday, a.Tuesday, a.Wednesday, a.Thursday, a.Friday, a.Saturday},
                               b=>new {b.Sunday, b.Monday, b.Tuesday, b.Wednesday, b.Thursday, b.Friday, b.Saturday},
                               (a, b)=>new {a.Sunday, a.Monday, a.Tuesday, a.Wednesday, a.Thursday, a.Friday, a.Saturday});
             int count=days.Count();
-            bool retValue=count==list1.Count;
+            bool retValue=count==importedDaysOfWeek.Count;
             if(retValue==false)
-                NonMatchReasons.Add(String.Format("Days of Week do not match. Primary Schedule Match Count = {0}, Second Schedule Count = {1}",count, list1.Count));
+                NonMatchReasons.Add(String.Format("Days of Week do not match. Primary Schedule Match Count = {0}, Second Schedule Count = {1}",count, importedDaysOfWeek.Count));
             return retValue;
         }
 
@@ -97,28 +97,28 @@ namespace DortaRex.GalsaNex.Objects.Business {
                 throw new NullReferenceException("Error: IsAllEveryNDaysMatch() : One or more schedules passed to this method are null");
             }
 
-            List<TreatmentSchedule> list1=importedSchedules.Where(s=>s.Daily==false && s.NNumberOfDays>=2).ToList();
-            List<TreatmentSchedule> list2=manuallyEnteredSchedules.Where(s=>s.Daily==false && s.NNumberOfDays>=2).ToList();
+            List<TreatmentSchedule> importedEveryNDays=importedSchedules.Where(s=>s.Daily==false && s.NNumberOfDays>=2).ToList();
+            List<TreatmentSchedule> manualEveryNDays=manuallyEnteredSchedules.Where(s=>s.Daily==false && s.NNumberOfDays>=2).ToList();
 
             // When either side is empty this returns true, as in IsAllDaysOfWeekMatch, even if
             // only one side has every-N-days schedules.
-            if(list1.Count==0 || list2.Count==0)
+            if(importedEveryNDays.Count==0 || manualEveryNDays.Count==0)
                 return true;
-            if(list1.Count!=list2.Count) {
-                NonMatchReasons.Add(String.Format("Every Day Check does not match. Primary Schedule Count = {0}, Second Schedule Count = {1}", list1.Count, list2.Count));
+            if(importedEveryNDays.Count!=manualEveryNDays.Count) {
+                NonMatchReasons.Add(String.Format("Every Day Check does not match. Primary Schedule Count = {0}, Second Schedule Count = {1}", importedEveryNDays.Count, manualEveryNDays.Count));
                 return false;
             }
 
             // The join is keyed only on NNumberOfDays, so duplicates multiply here as well: two
             // every-3-days schedules on each side give 4 pairs against a count of 2.
-            var days=list1.Join(list2,
+            var days=importedEveryNDays.Join(manualEveryNDays,
                               a=>a.NNumberOfDays,
                               b=>b.NNumberOfDays,
                               (a, b)=>new { a.NNumberOfDays });
             int count=days.Count();
-            bool retValue=count==list1.Count;
+            bool retValue=count==importedEveryNDays.Count;
             if(retValue==false)
-                NonMatchReasons.Add(String.Format("Every Day Check does not match. Primary Schedule Match Count = {0}, Second Schedule Count = {1}", count, list1.Count));
+                NonMatchReasons.Add(String.Format("Every Day Check does not match. Primary Schedule Match Count = {0}, Second Schedule Count = {1}", count, importedEveryNDays.Count));
             return retValue;
         }
 
@@ -133,14 +133,14 @@ namespace DortaRex.GalsaNex.Objects.Business {
             // The three category filters split schedules by the pair (Daily, NNumberOfDays). A
             // schedule with Daily false and NNumberOfDays equal to 1 or negative, or with Daily
             // true and NNumberOfDays of 2 or more, falls into no category and is never compared.
-            var list1=importedSchedules.Where(s=>s.Daily==true && s.NNumberOfDays<2).ToList();
-            var list2=manuallyEnteredSchedules.Where(s=>s.Daily==true && s.NNumberOfDays<2).ToList();
+            var importedDaily=importedSchedules.Where(s=>s.Daily==true && s.NNumberOfDays<2).ToList();
+            var manualDaily=manuallyEnteredSchedules.Where(s=>s.Daily==true && s.NNumberOfDays<2).ToList();
 
             // Only the number of daily schedules is compared here; dose and times are checked only
             // by the deep variant.
-            bool retValue=list1.Count==list2.Count;
+            bool retValue=importedDaily.Count==manualDaily.Count;
             if(retValue==false)
-                NonMatchReasons.Add(String.Format("All Daily Match failed. Primary Schedule Count = {0}, Second Schedule Count = {1}", list1.Count, list2.Count));
+                NonMatchReasons.Add(String.Format("All Daily Match failed. Primary Schedule Count = {0}, Second Schedule Count = {1}", importedDaily.Count, manualDaily.Count));
             return retValue;
         }
 
@@ -217,20 +217,20 @@ namespace DortaRex.GalsaNex.Objects.Business {
         private static bool IsAllDaysOfWeekMatchDeeply(IList<TreatmentSchedule> importedSchedules,
                                                        IList<TreatmentSchedule> manuallyEnteredSchedules) {
             // Filter schedules of type DaysOfWeek (not Daily and NNumberOfDays is 0)
-            List<TreatmentSchedule> list1 = importedSchedules
+            List<TreatmentSchedule> importedDaysOfWeek = importedSchedules
                 .Where(s => s.Daily == false && s.NNumberOfDays == 0)
                 .ToList();
-            List<TreatmentSchedule> list2 = manuallyEnteredSchedules
+            List<TreatmentSchedule> manualDaysOfWeek = manuallyEnteredSchedules
                 .Where(s => s.Daily == false && s.NNumberOfDays == 0)
                 .ToList();
 
             // Early exit if counts don't match
-            if (list1.Count != list2.Count) return false;
-            if (list1.Count == 0) return true; // Both lists are empty, they match
+            if (importedDaysOfWeek.Count != manualDaysOfWeek.Count) return false;
+            if (importedDaysOfWeek.Count == 0) return true; // Both lists are empty, they match
 
             // Perform a join using additional fields for deeper matching
-            var matchingSchedules = list1.Join(
-                list2,
+            var matchingSchedules = importedDaysOfWeek.Join(
+                manualDaysOfWeek,
                 a => new { a.Sunday, a.Monday, a.Tuesday, a.Wednesday, a.Thursday, a.Friday, a.Saturday, a.Dosage, a.Time.TimeOfDay, TimeEnd = a.TimeEnd.HasValue ? (TimeSpan?)a.TimeEnd.Value.TimeOfDay : (TimeSpan?)null },
                 b => new { b.Sunday, b.Monday, b.Tuesday, b.Wednesday, b.Thursday, b.Friday, b.Saturday, b.Dosage, b.Time.TimeOfDay, TimeEnd = b.TimeEnd.HasValue ? (TimeSpan?)b.TimeEnd.Value.TimeOfDay : (TimeSpan?)null },
                 (a, b) => new { guid1 = a.GUID, guid2 = b.GUID }).GroupBy(x => x.guid1)
@@ -242,26 +242,26 @@ namespace DortaRex.GalsaNex.Objects.Business {
             int matchCount = matchingSchedules.Count();
             // Because of the deduplication above, a true result here means each imported schedule
             // pairs with a distinct manual schedule only when GUIDs are unique within each list.
-            return matchCount == list1.Count;
+            return matchCount == importedDaysOfWeek.Count;
         }
 
         private static bool IsAllEveryNDaysMatchDeeply(IList<TreatmentSchedule> importedSchedules,
                                                        IList<TreatmentSchedule> manuallyEnteredSchedules) {
             // Filter schedules with NNumberOfDays >= 2 (Every N Days)
-            List<TreatmentSchedule> list1 = importedSchedules
+            List<TreatmentSchedule> importedEveryNDays = importedSchedules
                 .Where(s => s.Daily == false && s.NNumberOfDays >= 2)
                 .ToList();
-            List<TreatmentSchedule> list2 = manuallyEnteredSchedules
+            List<TreatmentSchedule> manualEveryNDays = manuallyEnteredSchedules
                 .Where(s => s.Daily == false && s.NNumberOfDays >= 2)
                 .ToList();
 
             // Early exit if counts don't match
-            if (list1.Count != list2.Count) return false;
-            if (list1.Count == 0) return true; // Both lists are empty, they match
+            if (importedEveryNDays.Count != manualEveryNDays.Count) return false;
+            if (importedEveryNDays.Count == 0) return true; // Both lists are empty, they match
 
             // Perform a join using additional fields for deeper matching
-            var matchingSchedules = list1.Join(
-                list2,
+            var matchingSchedules = importedEveryNDays.Join(
+                manualEveryNDays,
                 a => new { a.NNumberOfDays, a.Dosage, a.Time.TimeOfDay, TimeEnd = a.TimeEnd.HasValue ? (TimeSpan?)a.TimeEnd.Value.TimeOfDay : (TimeSpan?)null },
                 b => new { b.NNumberOfDays, b.Dosage, b.Time.TimeOfDay, TimeEnd = b.TimeEnd.HasValue ? (TimeSpan?)b.TimeEnd.Value.TimeOfDay : (TimeSpan?)null },
                 (a, b) => new { guid1 = a.GUID, guid2 = b.GUID }).GroupBy(x => x.guid1)
@@ -271,26 +271,26 @@ namespace DortaRex.GalsaNex.Objects.Business {
 
             // Compare match length to the expected count
             int matchCount = matchingSchedules.Count();
-            return matchCount == list1.Count;
+            return matchCount == importedEveryNDays.Count;
         }
 
         private static bool IsAllDailyMatchDeeply(IList<TreatmentSchedule> importedSchedules,
                                                   IList<TreatmentSchedule> manuallyEnteredSchedules) {
             // Filter schedules of type Daily (Daily is true and NNumberOfDays < 2)
-            List<TreatmentSchedule> list1 = importedSchedules
+            List<TreatmentSchedule> importedDaily = importedSchedules
                 .Where(s => s.Daily == true && s.NNumberOfDays < 2)
                 .ToList();
-            List<TreatmentSchedule> list2 = manuallyEnteredSchedules
+            List<TreatmentSchedule> manualDaily = manuallyEnteredSchedules
                 .Where(s => s.Daily == true && s.NNumberOfDays < 2)
                 .ToList();
 
             // Early exit if counts don't match
-            if (list1.Count != list2.Count) return false;
-            if (list1.Count == 0) return true; // Both lists are empty, they match
+            if (importedDaily.Count != manualDaily.Count) return false;
+            if (importedDaily.Count == 0) return true; // Both lists are empty, they match
 
             // Perform a join using additional fields for deeper matching
-            var matchingSchedules = list1.Join(
-                list2,
+            var matchingSchedules = importedDaily.Join(
+                manualDaily,
                 a => new { a.Dosage, a.Time.TimeOfDay, TimeEnd = a.TimeEnd.HasValue ? (TimeSpan?)a.TimeEnd.Value.TimeOfDay : (TimeSpan?)null },
                 b => new { b.Dosage, b.Time.TimeOfDay, TimeEnd = b.TimeEnd.HasValue ? (TimeSpan?)b.TimeEnd.Value.TimeOfDay : (TimeSpan?)null },
                 (a, b) => new { guid1 = a.GUID, guid2 = b.GUID }).GroupBy(x => x.guid1)
@@ -300,7 +300,7 @@ namespace DortaRex.GalsaNex.Objects.Business {
 
             // Compare match length to the expected count
             int matchCount = matchingSchedules.Count();
-            return matchCount == list1.Count;
+            return matchCount == importedDaily.Count;
         }
     }
 
