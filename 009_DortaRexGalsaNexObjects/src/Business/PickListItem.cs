@@ -518,7 +518,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             this._nNumberOfDays = dr.GetInt32("NNumberOfDays");
             this._max24HourDosage = dr.GetDecimal("Max24HourDosage", 0).GetValueOrDefault();
             // If the order sets no reminder, it defaults to 60 minutes before the scheduled time.
-            this._reminderMinutes = !dr.IsDBNull("ReminderMinutes") ? dr.GetInt32("ReminderMinutes") : 60;
+            this._reminderMinutes = !dr.IsDBNull("ReminderMinutes") ? dr.GetInt32("ReminderMinutes") : ScheduledTreatment.DefaultReminderMinutes;
             this._isWoundOrder = dr.GetBoolean("IsWoundOrder");
             this._requireWoundObservation = dr.GetBoolean("RequireWoundObservation");
             this._requiredCharting = dr.GetString("RequiredCharting");
