@@ -771,14 +771,14 @@ namespace DortaRex.GalsaNex.Objects.Business
                 if (_adminEarlyHours > 0 || _showEarlyHours > 0)
                 {
                     int daysFromNow = ((_scheduledTime.Date) - DateTime.Today).Days;
-                    string text = ImpreciseScheduleAllowToBeAdmited ? "Give within " : "Due soon: ";
+                    string duePrefix = ImpreciseScheduleAllowToBeAdmited ? "Give within " : "Due soon: ";
                     if (daysFromNow >= 7)
                     {
-                        return text + this._scheduledTime.ToShortDateString();
+                        return duePrefix + this._scheduledTime.ToShortDateString();
                     }
                     else if (daysFromNow >= 1)
                     {
-                        return string.Format("{0}{1} days", text, daysFromNow);
+                        return string.Format("{0}{1} days", duePrefix, daysFromNow);
                     }
                 }
                 // In patient-centred care the time alias replaces the clock text, but only when
