@@ -38,8 +38,8 @@ namespace DortaRex.GalsaNex.Objects.Business.Enums
         public static string ConvertFlagsToString<T>(T value)
             where T : struct
         {
-            List<T> array = GetListOfOptions(value);
-            return string.Join(";", array);
+            List<T> options = GetListOfOptions(value);
+            return string.Join(";", options);
         }
         public static List<T> GetListOfOptions<T>(T value)
             where T : struct
