@@ -2218,7 +2218,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             where T : Treatment
         {
             T result = DataPortal.Create<T>();
-            result._parent = (Guid)(object)((IValmenexBusinessBase)patient).IdValue;
+            result._parent = (Guid)((IValmenexBusinessBase)patient).IdValue;
             UserIdentity loggedInUser = GetCurrentUserIdentity();
             if (loggedInUser != null)
             {
