@@ -171,7 +171,7 @@ namespace DortaRex.GalsaNex.Objects.Business
                     return "Yesterday at " + TreatmentSchedule.TimeToString(_scheduledTime);
             	// Counts calendar days, not 24-hour spans: something due two days back at 23:00
             	// reads "2 Days ago" at any hour today.
-            	var days = (int) DateTime.Today.Subtract(_scheduledTime.Date).Days;
+            	var days = DateTime.Today.Subtract(_scheduledTime.Date).Days;
 				return string.Format("{0} Days ago at {1}", days, TreatmentSchedule.TimeToString(_scheduledTime));
             }
         }
