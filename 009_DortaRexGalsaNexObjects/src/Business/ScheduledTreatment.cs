@@ -34,7 +34,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             if (this.DataReader.GetValue("ShowAlertMinutes") is DBNull || this.DataReader.GetInt32("ShowAlertMinutes") == 0)
             {
                 this.ReminderMinutes = this.DataReader.IsDBNull("ReminderMinutes") ? (int?)null : this.DataReader.GetInt32("ReminderMinutes");
-                this.ApplyReminderMinutes((int)(this.ReminderMinutes ?? DefaultReminderMinutes));
+                this.ApplyReminderMinutes(this.ReminderMinutes ?? DefaultReminderMinutes);
             }
             else
             {
