@@ -72,7 +72,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 
         /// <summary>
         /// Method to create a Logs List from an Inventory Guid
-        /// ATTENTION: Changed on USA scope HDIG-510
+        /// ATTENTION: Changed on USA scope
         /// </summary>
         /// <param name="medInventoryGuid">The MedInventoryGuid</param>
         internal static MedInventoryLogs Get(Guid medInventoryGuid)
@@ -87,7 +87,6 @@ namespace DortaRex.GalsaNex.Objects.Business
 
         /// <summary>
         /// Get the last Delivery of this treatment
-        /// ATTENTION: HDIG-524
         /// </summary>
         public static MedInventoryLog GetLastDelivery(Guid treatmentId)
         {

@@ -135,7 +135,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             MedicationTreatment medicationTreatment = treatment as MedicationTreatment;
             // UK mode ends the treatment one second before the patient's cart starts its next
             // cycle. The patient is loaded locally and must exist.
-            if (EnvironmentInfo.FeatureList.UKOperatingMode && EnvironmentInfo.CurrentFacility != null)//HDIG-165 for UK
+            if (EnvironmentInfo.FeatureList.UKOperatingMode && EnvironmentInfo.CurrentFacility != null)//for UK
             {
                 Patient patient = Patient.GetLocal(treatment.PatientGuid);
                 DateTime cycleStartDate = EnvironmentInfo.CurrentFacility.CyclesInfo.GetNextCycleStartDate(patient.CartGuid);
@@ -148,7 +148,7 @@ namespace DortaRex.GalsaNex.Objects.Business
             }
             else
             {
-                // HF#HDIG-347 - The Manual Controlled Scheduled Medications will have a 6-Month default Stop date instead of 1-minute before 10 years calculated
+                // The Manual Controlled Scheduled Medications will have a 6-Month default Stop date instead of 1-minute before 10 years calculated
                 return DateTime.Today.AddMonths(6).AddMinutes(-1);
 
             }
