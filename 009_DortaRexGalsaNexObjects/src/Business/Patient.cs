@@ -997,9 +997,8 @@ namespace DortaRex.GalsaNex.Objects.Business
 
         static private byte[] ImageToByteArray(Image image)
         {
-            var img = image;
-            var imgHeight = img.Height;
-            var imgWidth = img.Width;
+            var imgHeight = image.Height;
+            var imgWidth = image.Width;
 
             int height;
             int width;
@@ -1021,7 +1020,7 @@ namespace DortaRex.GalsaNex.Objects.Business
 
             // GetThumbnailImage requires an abort callback. This one never aborts.
             var picBytes = new byte[] { };
-            using (var newPic = img.GetThumbnailImage(width, height, CancelThumbnailImage, IntPtr.Zero))
+            using (var newPic = image.GetThumbnailImage(width, height, CancelThumbnailImage, IntPtr.Zero))
             using (var ms = new MemoryStream())
             {
                 newPic.Save(ms, ImageFormat.Jpeg);
