@@ -67,15 +67,14 @@ namespace DortaRex.GalsaNex.Objects.Business
 
                 foreach (ADLTreatment treatment in treatments)
                 {
-                    var newADLTreatment = treatment;
                     // The category is null when no ADL template matches the treatment's
                     // CategoryGUID.
-                    var category = adlTemplates.FirstOrDefault(c => c.GUID == newADLTreatment.CategoryGUID);
+                    var category = adlTemplates.FirstOrDefault(c => c.GUID == treatment.CategoryGUID);
                     // Suspensions are applied before Init. The cache may be null for multi-patient
                     // fetches.
-                    newADLTreatment.InitSuspension(cachedSuspensions, true);
-                    newADLTreatment.Init(crit.LazyInit, category);
-                    this.Add(newADLTreatment);
+                    treatment.InitSuspension(cachedSuspensions, true);
+                    treatment.Init(crit.LazyInit, category);
+                    this.Add(treatment);
                 }
             }
         }
