@@ -2016,12 +2016,12 @@ namespace DortaRex.GalsaNex.Objects.Business
 
             // ExecuteScalar returns the first column of the first row, or null when no row
             // matches. If several facilities share a code, only one of their ids is reported.
-            object obj = cmd.ExecuteScalar();
-            if ( obj != null )
+            object organizationId = cmd.ExecuteScalar();
+            if ( organizationId != null )
             {
               _exists = true;
               // Unboxing requires the column to come back as a 32-bit integer.
-              _organizationId = (int)obj;
+              _organizationId = (int)organizationId;
             }
             else
               _exists = false;
