@@ -190,14 +190,14 @@ namespace DortaRex.GalsaNex.Objects.Business.Base
           _savedByContactGUID = ((Security.UserIdentity)GalsaNex.Core.ApplicationContext.User.Identity).ContactGUID;
         }
       }
-      T obj = base.Save();
+      T saved = base.Save();
       _savedDateTime = null;
       _savedByContactGUID = null;
       _changedValues = null;
       _witnessGUID = null;
       _importLogId = null;
-      obj._savedDateTime = null;
-      return obj;
+      saved._savedDateTime = null;
+      return saved;
     }
 
     public Dictionary<string, ChangedValue> GetChangedValues()
