@@ -154,15 +154,15 @@ namespace DortaRex.GalsaNex.Objects.Business.FacilityTasks
         {
             get
             {
-                List<int> temp = new List<int>();
-                if (Sunday) temp.Add(0);
-                if (Monday) temp.Add(1);
-                if (Tuesday) temp.Add(2);
-                if (Wednesday) temp.Add(3);
-                if (Thursday) temp.Add(4);
-                if (Friday) temp.Add(5);
-                if (Saturday) temp.Add(6);
-                return temp.ToArray();
+                List<int> days = new List<int>();
+                if (Sunday) days.Add(0);
+                if (Monday) days.Add(1);
+                if (Tuesday) days.Add(2);
+                if (Wednesday) days.Add(3);
+                if (Thursday) days.Add(4);
+                if (Friday) days.Add(5);
+                if (Saturday) days.Add(6);
+                return days.ToArray();
             }
         }
         #endregion
