@@ -170,7 +170,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Base
         {
             // The -1 is written to the field directly because ContactId exposes no setter.
             T dc = DataPortal.Create<T>();
-            ((ContactBase<T>)dc)._contactId = -1;
+            dc._contactId = -1;
             _lastId--;
             // Rules run after setup, so a fresh contact starts with LastName "" already broken
             // under StringRequired.
@@ -184,7 +184,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Base
         protected static T CreateChild()
         {
             T dc = DataPortal.Create<T>();
-            ((ContactBase<T>)dc)._contactId = -1;
+            dc._contactId = -1;
             _lastId--;
             dc.ValidationRules.CheckRules();
 
