@@ -1497,7 +1497,7 @@ namespace DortaRex.GalsaNex.Objects.Business
         public CycleFillType CycleType
         {
             get { return (CycleFillType)(_cycleType ?? (short)CycleFillType.UseDefault); }
-            set { SetPropertyValue(ref _cycleType, (short?)(value == CycleFillType.UseDefault ? null : (short?)value), "CycleType"); }
+            set { SetPropertyValue(ref _cycleType, value == CycleFillType.UseDefault ? null : (short?)value, "CycleType"); }
         }
 
         /// <summary>
