@@ -317,12 +317,12 @@ namespace DortaRex.GalsaNex.Controls.Forms
 				{
 					AssemblyName name = entryAssembly.GetName();
 					object[] customAttributes = entryAssembly.GetCustomAttributes(typeof(AssemblyFileVersionAttribute), inherit: false);
-					string text = name.Version.ToString();
+					string version = name.Version.ToString();
 					if (customAttributes.Length != 0)
 					{
-						text = ((AssemblyFileVersionAttribute)customAttributes[0]).Version;
+						version = ((AssemblyFileVersionAttribute)customAttributes[0]).Version;
 					}
-					return text;
+					return version;
 				}
 				// This is reached when there is no managed entry assembly. "ERROR" marks an
 				// exception instead.
@@ -488,9 +488,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
 				Cursor = Cursors.WaitCursor;
 				// Placeholders {0} to {3} are filled by string.Format below. Any brace inside
 				// SupportSessionUrl would be read as a format item.
-				string text = EnvironmentInfo.FeatureList.SupportSessionUrl + "?fname={0}&lname={1}&orgId={2}&orgName={3}";
-				string text2 = string.Empty;
-				string text3 = string.Empty;
+				string supportUrl = EnvironmentInfo.FeatureList.SupportSessionUrl + "?fname={0}&lname={1}&orgId={2}&orgName={3}";
+				string firstName = string.Empty;
+				string lastName = string.Empty;
 				if (UserIdentity.LoggedInUser?.ContactId > 0)
 				{
 					// If the name lookup fails, it is ignored and the support page still opens
@@ -498,16 +498,16 @@ namespace DortaRex.GalsaNex.Controls.Forms
 					try
 					{
 						User user = User.Get(UserIdentity.LoggedInUser.ContactId);
-						text2 = user.FirstName;
-						text3 = user.LastName;
+						firstName = user.FirstName;
+						lastName = user.LastName;
 					}
 					catch
 					{
 					}
 				}
 				// Names are URL-encoded. OrganizationId is numeric and goes in as it is.
-				text = string.Format(text, HttpUtility.UrlEncode(text2), HttpUtility.UrlEncode(text3), EnvironmentInfo.CurrentFacility.OrganizationId, HttpUtility.UrlEncode(EnvironmentInfo.CurrentFacility.Name));
-				Process.Start(text);
+				supportUrl = string.Format(supportUrl, HttpUtility.UrlEncode(firstName), HttpUtility.UrlEncode(lastName), EnvironmentInfo.CurrentFacility.OrganizationId, HttpUtility.UrlEncode(EnvironmentInfo.CurrentFacility.Name));
+				Process.Start(supportUrl);
 			}
 			catch (Exception ex)
 			{
@@ -679,7 +679,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
 		private bool PingUrlViaHTTP(string fullURL, int listViewIndex)
 		{
-			DateTime now = DateTime.Now;
+			DateTime startTime = DateTime.Now;
 			try
 			{
 				// An empty URL means the check does not apply to this setup. It counts as a pass
@@ -699,7 +699,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 				// Elapsed is recorded before the status check, so it covers the full round trip.
 				// GetResponse throws WebException for error statuses, so the branch below sees
 				// only non-200 codes that are not errors.
-				SetListViewItemText(listViewIndex, 2, DateTime.Now.Subtract(now).TotalSeconds.ToString("0.00") + " sec.", Color.Black);
+				SetListViewItemText(listViewIndex, 2, DateTime.Now.Subtract(startTime).TotalSeconds.ToString("0.00") + " sec.", Color.Black);
 				if (httpWebResponse.StatusCode == HttpStatusCode.OK)
 				{
 					AppendLog("Success!");
@@ -716,27 +716,27 @@ namespace DortaRex.GalsaNex.Controls.Forms
 				SetListViewItemText(listViewIndex, 4, ex.Message, Color.DarkRed);
 				// On failure the elapsed time runs up to the exception, e.g. the full timeout when
 				// the host never answers.
-				SetListViewItemText(listViewIndex, 2, DateTime.Now.Subtract(now).TotalSeconds.ToString("0.00") + " sec.", Color.DarkRed);
+				SetListViewItemText(listViewIndex, 2, DateTime.Now.Subtract(startTime).TotalSeconds.ToString("0.00") + " sec.", Color.DarkRed);
 			}
 			return false;
 		}
 
 		private string GetServerNameOnly(string fullURL)
 		{
-			string text = fullURL.ToUpper();
-			if (text.Contains("://"))
+			string serverName = fullURL.ToUpper();
+			if (serverName.Contains("://"))
 			{
-				text = text.Substring(text.IndexOf("://") + 3);
+				serverName = serverName.Substring(serverName.IndexOf("://") + 3);
 			}
-			if (text.Contains(":"))
+			if (serverName.Contains(":"))
 			{
-				text = text.Substring(0, text.IndexOf(":"));
+				serverName = serverName.Substring(0, serverName.IndexOf(":"));
 			}
-			if (text.Contains("/"))
+			if (serverName.Contains("/"))
 			{
-				text = text.Substring(0, text.IndexOf("/"));
+				serverName = serverName.Substring(0, serverName.IndexOf("/"));
 			}
-			return text;
+			return serverName;
 		}
 
 		private void SetListViewItemText(int index, int subItemIndex, string textToDisplay, Color foreColor)
@@ -835,11 +835,11 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
 		private void btnShrink_Click(object sender, EventArgs e)
 		{
-			string text = "Shrinking the Database reduces the database size.  No data will be lost.\r\n           \r\n            Are you sure you want to proceed?";
+			string confirmMessage = "Shrinking the Database reduces the database size.  No data will be lost.\r\n           \r\n            Are you sure you want to proceed?";
 			try
 			{
 				Cursor = Cursors.WaitCursor;
-				if (MessageBox.Show(this, text, "Shrink Database", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+				if (MessageBox.Show(this, confirmMessage, "Shrink Database", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
 					// The encryption mode and password must match those the file was created with,
 					// or Open throws.
@@ -877,16 +877,16 @@ namespace DortaRex.GalsaNex.Controls.Forms
 				// With no file selected, the user is told which data file and upload file the
 				// current organization uses, so they know which one to pick.
 				int organizationId = EnvironmentInfo.CurrentFacility.OrganizationId;
-				string text = "Your current RalteNix file is: " + Path.GetFileName(OfflineMonitor.GetLocalDBFileName(organizationId));
-				string text2 = "Your current RalteNix Upload file is: " + Path.GetFileName(OfflineMonitor.GetUploadCacheFileName(organizationId));
-				MessageBox.Show(this, string.Format("Please select the file you want to repair.\r\n{0}\r\n{1}", text, text2), "Repair Database", MessageBoxButtons.OK, MessageBoxIcon.Question);
+				string currentDbFileMessage = "Your current RalteNix file is: " + Path.GetFileName(OfflineMonitor.GetLocalDBFileName(organizationId));
+				string currentUploadFileMessage = "Your current RalteNix Upload file is: " + Path.GetFileName(OfflineMonitor.GetUploadCacheFileName(organizationId));
+				MessageBox.Show(this, string.Format("Please select the file you want to repair.\r\n{0}\r\n{1}", currentDbFileMessage, currentUploadFileMessage), "Repair Database", MessageBoxButtons.OK, MessageBoxIcon.Question);
 				return;
 			}
-			string text3 = "Attempt will be made to repair a corrupted Database.\r\n           \r\n            Are you sure you want to proceed?";
+			string confirmMessage = "Attempt will be made to repair a corrupted Database.\r\n           \r\n            Are you sure you want to proceed?";
 			try
 			{
 				Cursor = Cursors.WaitCursor;
-				if (MessageBox.Show(this, text3, "Repair Database", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+				if (MessageBox.Show(this, confirmMessage, "Repair Database", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
 					string dbConnectionString = "Data Source=" + Path.Combine(GetAppDir() + "\\Data", SelectedDbFile) + "; encrypt database=true; encryption mode=platform default; database password=<database-password>;";
 					SqlCeEngine sqlCeEngine = new SqlCeEngine(dbConnectionString);
@@ -920,17 +920,17 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
 		private void btnRename_Click(object sender, EventArgs e)
 		{
-			string text = "File will be renamed so it will no longer be used by GalsaNex.\r\n           \r\n            Are you sure you want to proceed?";
+			string confirmMessage = "File will be renamed so it will no longer be used by GalsaNex.\r\n           \r\n            Are you sure you want to proceed?";
 			try
 			{
 				Cursor = Cursors.WaitCursor;
-				if (MessageBox.Show(this, text, "Rename Database File", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+				if (MessageBox.Show(this, confirmMessage, "Rename Database File", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
-					string text2 = Path.Combine(GetAppDir() + "\\Data", SelectedDbFile);
+					string dbFilePath = Path.Combine(GetAppDir() + "\\Data", SelectedDbFile);
 					// The timestamp keeps each rename unique, e.g. "x.sdf" becomes
 					// "x.sdf.yyyyMMddHHmmss.bak". The new name no longer ends in .sdf or .olc, so
 					// it drops out of the list after the refresh below.
-					File.Move(text2, text2 + "." + DateTime.Now.ToString("yyyyMMddHHmmss") + ".bak");
+					File.Move(dbFilePath, dbFilePath + "." + DateTime.Now.ToString("yyyyMMddHHmmss") + ".bak");
 					MessageBox.Show(this, "File Rename Completed.", "Rename Complete", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					RefreshRalteNixFiles();
 				}
@@ -968,13 +968,13 @@ namespace DortaRex.GalsaNex.Controls.Forms
 					lblUploadProgress.Text = "";
 					lblUploadProgress.Visible = true;
 					string[] fileNames = openFileDialog.FileNames;
-					foreach (string text in fileNames)
+					foreach (string filePath in fileNames)
 					{
-						FileInfo outputFileInfo = new FileInfo(text);
+						FileInfo outputFileInfo = new FileInfo(filePath);
 						// Each upload is stored as name + "." + stamp + ".backup", e.g. "app.log"
 						// becomes "app.log.yyyyMMddHHmm.backup". The calls only queue the uploads,
 						// so the cursor resets before they finish.
-						CustomerFileUploadCommand.UploadFileAsync(EnvironmentInfo.CurrentOrganization.OrganizationId, text, outputFileInfo.Name + "." + DateTime.Now.ToString("yyyyMMddHHmm") + ".backup");
+						CustomerFileUploadCommand.UploadFileAsync(EnvironmentInfo.CurrentOrganization.OrganizationId, filePath, outputFileInfo.Name + "." + DateTime.Now.ToString("yyyyMMddHHmm") + ".backup");
 					}
 				}
 			}
@@ -997,9 +997,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
 				BeginInvoke(new CustomerFileUploadCommand.UploadFinishedEventHandler(CustomerFileUploadCommand_UploadFinished), fileName, ex);
 				return;
 			}
-			string text = (ex == null) ? "{0} Uploaded Successfully." : "{0} Upload Failed.";
+			string messageFormat = (ex == null) ? "{0} Uploaded Successfully." : "{0} Upload Failed.";
 			FileInfo fileInfo = new FileInfo(fileName);
-			lblUploadProgress.Text = string.Format(text, fileInfo.Name);
+			lblUploadProgress.Text = string.Format(messageFormat, fileInfo.Name);
 			if (ex != null)
 			{
 				DisplayException(ex);
@@ -1014,9 +1014,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
 			}
 			else
 			{
-				string text = "[{0}%] - Uploading {1}...";
+				string messageFormat = "[{0}%] - Uploading {1}...";
 				FileInfo fileInfo = new FileInfo(fileName);
-				lblUploadProgress.Text = string.Format(text, percent, fileInfo.Name);
+				lblUploadProgress.Text = string.Format(messageFormat, percent, fileInfo.Name);
 			}
 		}
 
