@@ -148,12 +148,12 @@ namespace DortaRex.GalsaNex.Controls.Forms
         {
             // Every failed check appends its own line, so one message lists all missing entries.
             string error = "This Task cannot be completed for the following reasons:\n\n";
-            bool flag = false;
+            bool hasErrors = false;
             if (chkIsNotCompleted.Checked && string.IsNullOrWhiteSpace(txtException.Text))
             {
                 error += "Exception is required.\n";
                 lblException.Status = BaseControls.MandatoryFieldLabel.StatusType.Warning;
-                flag = true;
+                hasErrors = true;
             }
             else
             {
@@ -162,13 +162,13 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
             // Only Text and YesNo are checked for emptiness. Number always holds a value, and
             // Choices is preselected whenever it has items.
-            bool b = (_recType == OrgTaskRecordTypes.Text && string.IsNullOrWhiteSpace(txtText.Text)) ||
+            bool isResultMissing = (_recType == OrgTaskRecordTypes.Text && string.IsNullOrWhiteSpace(txtText.Text)) ||
                      (_recType == OrgTaskRecordTypes.YesNo && !optNo.Checked && !optYes.Checked);
-            if (_needResult && b)
+            if (_needResult && isResultMissing)
             {
                 error += _taskCluster.DataToRecord1 + " is required.\n";
                 lblName.Status = BaseControls.MandatoryFieldLabel.StatusType.Warning;
-                flag = true;
+                hasErrors = true;
             }
             else
             {
@@ -181,14 +181,14 @@ namespace DortaRex.GalsaNex.Controls.Forms
             {
                 error += "The reason task was completed late is required.";
                 lblReason.Status = BaseControls.MandatoryFieldLabel.StatusType.Warning;
-                flag = true;
+                hasErrors = true;
             }
             else
             {
                 lblReason.Status = BaseControls.MandatoryFieldLabel.StatusType.Normal;
             }
 
-            if (flag)
+            if (hasErrors)
             {
                 MessageBoxOK.ShowMessageBox("Cannot Complete Task", error, this);
                 return false;
