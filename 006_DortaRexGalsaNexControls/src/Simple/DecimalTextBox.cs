@@ -66,7 +66,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
 
         private bool IsDecimal(string text)
         {
-            var flag = true;
+            var isDecimal = true;
             try
             {
                 if (!String.IsNullOrEmpty(text))
@@ -82,10 +82,10 @@ namespace DortaRex.GalsaNex.Controls.Simple
             }
             catch
             {
-                flag = false;
+                isDecimal = false;
             }
 
-            return flag;
+            return isDecimal;
         }
         #endregion
         
