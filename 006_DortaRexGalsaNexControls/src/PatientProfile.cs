@@ -1052,7 +1052,7 @@ namespace DortaRex.GalsaNex.Controls
 		/// Events given empty delegates can be raised without a null check.
 		/// </summary>
 		public event OrderMgmt.TreatmentEditControl.OrdersWereSuspendedDelegate OrdersWereSuspendedEventHandler =
-			delegate(List<Guid> args1, TreatmentSuspension args2)
+			delegate(List<Guid> guids, TreatmentSuspension suspendInfo)
 			{
 			};
 
@@ -1272,8 +1272,8 @@ namespace DortaRex.GalsaNex.Controls
 				SuspendLayout();
 				// The cart lists are expected to be CartList instances, which is what the load
 				// handler assigns.
-				CartList cartList1 = bsMedCartList.DataSource as CartList;
-				if (TryToFindCartForEnteredRoomNumber(roomNumber, cartList1, cbMedCart))
+				CartList medCartList = bsMedCartList.DataSource as CartList;
+				if (TryToFindCartForEnteredRoomNumber(roomNumber, medCartList, cbMedCart))
 				{
 					Patient.CartGuid = (Guid)cbMedCart.SelectedValue;
 				}
@@ -1282,8 +1282,8 @@ namespace DortaRex.GalsaNex.Controls
 				// this facility.
 				if (cbTreatmentCart.Visible)
 				{
-					CartList cartList2 = bsTreatmentCart.DataSource as CartList;
-					if (TryToFindCartForEnteredRoomNumber(roomNumber, cartList2, cbTreatmentCart))
+					CartList treatmentCartList = bsTreatmentCart.DataSource as CartList;
+					if (TryToFindCartForEnteredRoomNumber(roomNumber, treatmentCartList, cbTreatmentCart))
 					{
 						Patient.TreatmentCartGuid = (Guid)cbTreatmentCart.SelectedValue;
 					}
@@ -1291,8 +1291,8 @@ namespace DortaRex.GalsaNex.Controls
 
 				if (cbADLCart.Visible)
 				{
-					CartList cartList3 = bsADLCart.DataSource as CartList;
-					if (TryToFindCartForEnteredRoomNumber(roomNumber, cartList3, cbADLCart))
+					CartList adlCartList = bsADLCart.DataSource as CartList;
+					if (TryToFindCartForEnteredRoomNumber(roomNumber, adlCartList, cbADLCart))
 					{
 						Patient.ADLCartGuid = (Guid)cbADLCart.SelectedValue;
 					}
