@@ -438,13 +438,13 @@ namespace DortaRex.GalsaNex.Controls
             // on. If that entry is already downloaded, listeners are told at once. Otherwise the
             // download is started, and its completion reaches NewUpdateAvailable through
             // _monitor_UpdateDownloaded.
-            ProductUpdate update1 = product.Updates.FirstOrDefault(x => x.UpdateVersion == product.OrganizationVersion);
-            if (update1 != null)
+            ProductUpdate organizationVersionUpdate = product.Updates.FirstOrDefault(x => x.UpdateVersion == product.OrganizationVersion);
+            if (organizationVersionUpdate != null)
             {
-                if (sender.InstallDownloaded(update1))
+                if (sender.InstallDownloaded(organizationVersionUpdate))
                     this.FireNewUpdateAvailableEvent();
                 else
-                    sender.DownloadUpdateAsync(update1, 400);
+                    sender.DownloadUpdateAsync(organizationVersionUpdate, 400);
             }
         }
 
