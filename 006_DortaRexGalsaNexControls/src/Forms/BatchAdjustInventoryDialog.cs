@@ -163,9 +163,9 @@ namespace DortaRex.GalsaNex.Controls.Forms
             bool requirePhyID = EnvironmentInfo.CurrentFacility.RequirePhysicalID;
 
             AccessLoginDialog adialog = new AccessLoginDialog(false, true, requirePhyID);
-            DialogResult res4 = adialog.ShowDialog(this.ParentForm);
+            DialogResult loginResult = adialog.ShowDialog(this.ParentForm);
 
-            if (res4 == DialogResult.OK)
+            if (loginResult == DialogResult.OK)
             {
                 return adialog.LoggedInUser;
             }
