@@ -179,23 +179,23 @@ namespace DortaRex.GalsaNex.Controls.Simple {
         if (String.IsNullOrEmpty(Convert2Vital(newVal))) {
           unselectedIndex = null;
           foreach (Control item in pnlContent.Controls) {
-            var cb2 = item as ComboBox;
-            var index2 = (Int32)cb2.Tag;
-            if (cb2 == null || index2 <= index) continue;
-            _selectedVitalSigns[index2] = "(none)";
-            cb2.Enabled = false;
-            cb2.Text = "(none)";
-            SetTreatmentData(index2, (String)null);
+            var otherCb = item as ComboBox;
+            var otherIndex = (Int32)otherCb.Tag;
+            if (otherCb == null || otherIndex <= index) continue;
+            _selectedVitalSigns[otherIndex] = "(none)";
+            otherCb.Enabled = false;
+            otherCb.Text = "(none)";
+            SetTreatmentData(otherIndex, (String)null);
           }
         } else {
 
           // If this box still offers a code now picked elsewhere, its own list is stale and gets
           // refreshed too.
           foreach (var item in cb.Items) {
-            var item2 = (String)item;
-            if (String.Equals(item2, "(none)", StringComparison.InvariantCultureIgnoreCase)
-                || String.Equals(item2, newVal, StringComparison.InvariantCultureIgnoreCase)) continue;
-            if (_selectedVitalSigns.Values.Contains(item2)) {
+            var itemText = (String)item;
+            if (String.Equals(itemText, "(none)", StringComparison.InvariantCultureIgnoreCase)
+                || String.Equals(itemText, newVal, StringComparison.InvariantCultureIgnoreCase)) continue;
+            if (_selectedVitalSigns.Values.Contains(itemText)) {
               unselectedIndex = null;
               break;
             }
@@ -203,16 +203,16 @@ namespace DortaRex.GalsaNex.Controls.Simple {
 
           var lastCb = cb;
           foreach (var item in pnlContent.Controls) {
-            if (!(item is ComboBox cb2)) continue;
-            var index2 = (Int32)cb2.Tag;
+            if (!(item is ComboBox otherCb)) continue;
+            var otherIndex = (Int32)otherCb.Tag;
             // This slot now has a value, so the next box unlocks on the edit right alone.
-            if (index2 == index + 1) {
-              cb2.Enabled = _canEdit;
+            if (otherIndex == index + 1) {
+              otherCb.Enabled = _canEdit;
 
-            } else if (index2 > index + 1) {
-              cb2.Enabled = _canEdit && lastCb.Enabled && !String.IsNullOrEmpty(GetTreatmentData(index2 - 1));
+            } else if (otherIndex > index + 1) {
+              otherCb.Enabled = _canEdit && lastCb.Enabled && !String.IsNullOrEmpty(GetTreatmentData(otherIndex - 1));
             }
-            lastCb = cb2;
+            lastCb = otherCb;
           }
         }
 
