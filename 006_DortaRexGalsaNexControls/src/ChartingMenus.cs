@@ -45,13 +45,12 @@ namespace DortaRex.GalsaNex.Controls
 			_patientGuid = patientGuid;
 			_patientFullName = patientFullName;
 
-			// Mantis 5939 9/1/17
-			// Mantis #7706 - Allow user with a SecurityRight to access charting notes from resident list.
+			// Allow user with a SecurityRight to access charting notes from resident list.
 			miChartingNote.SetVisible(alc.ChartingNotesEnabled && IsAllowed(SecurityRight.RecordChartNotes));
 			miBowelHealthEntry.SetVisible(patientTrackBowelHealth && alc.EnableBowelHealthMonitoring && IsAllowed(SecurityRight.RecordBowelHealthAndIntakeOutput));
 			miWoundObservation.SetVisible(alc.EnableWoundManagement && IsAllowed(SecurityRight.RecordObservation));
 			miResidentVitalSign.SetVisible(IsAllowed(SecurityRight.RecordVitals));
-			// Mantis #6606 - Add Intake Output Menu Item to Resident Page
+			// Add Intake Output Menu Item to Resident Page
 			miIntakeOutput.SetVisible(alc.EnableIntakeOutput && IsAllowed(SecurityRight.RecordBowelHealthAndIntakeOutput));
 
 		}
@@ -163,7 +162,7 @@ namespace DortaRex.GalsaNex.Controls
 		}
 
 
-		// Mantis #6606 - Add Intake Output Menu Item to Resident Page
+		// Add Intake Output Menu Item to Resident Page
 		private void miIntakeOutput_Click(object sender, EventArgs e)
 		{
 			_owner.ExecuteLongOperation(() =>
