@@ -895,7 +895,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.FuncRoles
                   c = string.Compare(xVal.Organization, yVal.Organization, StringComparison.InvariantCulture);
                }
 
-               return c * (int)(sd.Direction == ListSortDirection.Ascending ? 1 : -1);
+               return c * (sd.Direction == ListSortDirection.Ascending ? 1 : -1);
             }
 
             return 0;
