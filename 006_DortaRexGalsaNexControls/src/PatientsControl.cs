@@ -823,12 +823,12 @@ namespace DortaRex.GalsaNex.Controls
 
                 if (_colIdx == 1)
                 {
-                    var p0 = xx.Tag as PatientInfo;
-                    var p1 = yy.Tag as PatientInfo;
+                    var patientX = xx.Tag as PatientInfo;
+                    var patientY = yy.Tag as PatientInfo;
 
                     // Ascending puts patients in the facility (false) before those out of it
                     // (true).
-                    return p0.IsOutOfFacility.CompareTo(p1.IsOutOfFacility) * _sortOrder;
+                    return patientX.IsOutOfFacility.CompareTo(patientY.IsOutOfFacility) * _sortOrder;
                 }
 
                 if (_colIdx == 2)
