@@ -162,10 +162,10 @@ public partial class RoleAdminControl : UserControl
             {
                 var listViewGroup = new ListViewGroup(Glossary.ApplyGlossary(kvp.Value));
                 lvwPermissions.Groups.Add(listViewGroup);
-                foreach (var kvp1 in _userPermissionsConfig.GetSecurityRightTitles(kvp.Key)
+                foreach (var rightTitle in _userPermissionsConfig.GetSecurityRightTitles(kvp.Key)
                              .Where(x => !EnvironmentInfo.FeatureList.IsSecurityRightHidden(x.Key)))
                 {
-                    var item = new ListViewItem(Glossary.ApplyGlossary(kvp1.Value)) { Tag = kvp1.Key };
+                    var item = new ListViewItem(Glossary.ApplyGlossary(rightTitle.Value)) { Tag = rightTitle.Key };
                     lvwPermissions.Items.Add(item);
                     listViewGroup.Items.Add(item);
                 }
@@ -320,19 +320,19 @@ public partial class RoleAdminControl : UserControl
                 else if (item.Tag is string && item.Group != null)
                 {
                     item.Checked = role.GetReportAllowed((string)item.Tag);
-                    foreach (ListViewItem item2 in item.Group.Items)
+                    foreach (ListViewItem groupItem in item.Group.Items)
                     {
-                        if (item2 != item)
+                        if (groupItem != item)
                         {
                             // Gray is the marker LvwReportsItemChecked reads as "covered by the
                             // header", so this exact color must stay in step with it.
-                            item2.ForeColor = item.Checked ? Color.Gray : Color.Black;
-                            item2.Font = new Font(item.Font, FontStyle.Regular);
+                            groupItem.ForeColor = item.Checked ? Color.Gray : Color.Black;
+                            groupItem.Font = new Font(item.Font, FontStyle.Regular);
                             // Index is -1 for an item that is not in a ListView, so only listed
                             // items get their check state set.
-                            if (item2.Index >= 0)
+                            if (groupItem.Index >= 0)
                             {
-                                item2.Checked = item.Checked;
+                                groupItem.Checked = item.Checked;
                             }
                         }
                     }
