@@ -1207,10 +1207,10 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
         {
             cboDuties.ItemCheckedChanged -= CheckedDropDownList_ItemCheckedChanged;
             cboDuties.Items.Clear();
-            var temp = currentDuties?.Where(x => !x.IsDeleted).Select(x => x.ContactDutyId);
+            var currentDutyIds = currentDuties?.Where(x => !x.IsDeleted).Select(x => x.ContactDutyId);
 
             var dutiesList = Util.DataCache.GetContactDuties();
-            cboDuties.Items.AddRange(dutiesList.Select(x => new RadCheckedListDataItem(x.Name) { Value = x.Id, Checked = temp?.Contains(x.Id) == true }));
+            cboDuties.Items.AddRange(dutiesList.Select(x => new RadCheckedListDataItem(x.Name) { Value = x.Id, Checked = currentDutyIds?.Contains(x.Id) == true }));
             cboDuties.SelectedIndex = 0;
             cboDuties.ItemCheckedChanged += CheckedDropDownList_ItemCheckedChanged;
         }
@@ -1220,9 +1220,9 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
             cboCompanies.ItemCheckedChanged -= CboCompanies_ItemCheckedChanged;
             cboCompanies.Items.Clear();
             var duplicateNames = new System.Collections.Concurrent.ConcurrentDictionary<string, int>();
-            var temp = currentCompanies?.Where(x => !x.IsDeleted).Select(x => x.ParentContactId);
+            var currentCompanyIds = currentCompanies?.Where(x => !x.IsDeleted).Select(x => x.ParentContactId);
             var companies = Util.DataCache.GetOrganizationCompanies().Where(x => x.IsActive ||
-                temp?.Contains(x.Id) == true);
+                currentCompanyIds?.Contains(x.Id) == true);
             var listItems = companies?.Select(x =>
             {
                 var itemText = $"{x.DisplayName} ({x.ContactType})";
@@ -1233,7 +1233,7 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
                     duplicateNames[itemText] = count = duplicateNames[itemText] + 1;
 
                 return new RadCheckedListDataItem($"{itemText}{(count > 1 ? $" #{count}" : string.Empty)}{(!x.IsActive ? " INACTIVE" : string.Empty)}")
-                { Value = x.Id, Checked = temp?.Contains(x.Id) == true, Tag = x };
+                { Value = x.Id, Checked = currentCompanyIds?.Contains(x.Id) == true, Tag = x };
             })
                 .ToList();
 
@@ -1341,8 +1341,8 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
             if (contactTypeId == null || contactTypeId == Guid.Empty)
                 return;
             var specialties = Util.DataCache.GetSpecialties()?.Where(s => s.ContactTypeId == contactTypeId);
-            var temp = currentSpecialties?.Where(x => !x.IsDeleted).Select(x => x.SpecialtyId);
-            cboSpecialties.Items.AddRange(specialties.Select(x => new RadCheckedListDataItem(x.Name) { Value = x.Id, Checked = temp?.Contains(x.Id) == true }));
+            var currentSpecialtyIds = currentSpecialties?.Where(x => !x.IsDeleted).Select(x => x.SpecialtyId);
+            cboSpecialties.Items.AddRange(specialties.Select(x => new RadCheckedListDataItem(x.Name) { Value = x.Id, Checked = currentSpecialtyIds?.Contains(x.Id) == true }));
             cboSpecialties.ItemCheckedChanged += CheckedDropDownList_ItemCheckedChanged;
         }
 
@@ -1461,10 +1461,10 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
                 x.IsDeleted = !selectedDuties.Contains(x.ContactDutyId);
             });
 
-            var temp = currentDuties.Where(x => !x.IsDeleted).Select(x => x.ContactDutyId);
+            var currentDutyIds = currentDuties.Where(x => !x.IsDeleted).Select(x => x.ContactDutyId);
             selectedDuties.ForEach(id =>
             {
-                if (!temp.Contains(id))
+                if (!currentDutyIds.Contains(id))
                 {
                     var duty = new ContactReferenceDuty { ContactDutyId = id };
                     currentDuties.Add(duty);
@@ -1483,10 +1483,10 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
                 x.IsDeleted = !selectedDuties.Contains(x.SpecialtyId);
             });
 
-            var temp = currentSpecialties.Where(x => !x.IsDeleted).Select(x => x.SpecialtyId);
+            var currentSpecialtyIds = currentSpecialties.Where(x => !x.IsDeleted).Select(x => x.SpecialtyId);
             selectedDuties.ForEach(id =>
             {
-                if (!temp.Contains(id))
+                if (!currentSpecialtyIds.Contains(id))
                 {
                     var specialty = new ContactSpecialty { SpecialtyId = id };
                     currentSpecialties.Add(specialty);
@@ -1506,10 +1506,10 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
                 x.IsDeleted = !selectedCompanies.Contains(x.ParentContactId);
             });
 
-            var temp = currentContacts.Where(x => !x.IsDeleted).Select(x => x.ParentContactId);
+            var currentCompanyIds = currentContacts.Where(x => !x.IsDeleted).Select(x => x.ParentContactId);
             selectedCompanies.ForEach(id =>
             {
-                if (!temp.Contains(id))
+                if (!currentCompanyIds.Contains(id))
                 {
                     var specialty = new ContactContact { ParentContactId = id };
                     currentContacts.Add(specialty);
