@@ -115,13 +115,13 @@ namespace DortaRex.GalsaNex.Controls
 				_workingSelectedRule = value;
 				_unchangedSelectedRule = value.Clone();
 
-				var temp = _rules.FirstOrDefault(r => r.Id == value.Id);
-				if (temp != null)
+				var cachedRule = _rules.FirstOrDefault(r => r.Id == value.Id);
+				if (cachedRule != null)
 				{
 					// Save returns a new instance. The cached list entry is replaced only when the
 					// incoming version is newer, so reselecting an older copy never overwrites a
 					// saved one.
-					if (temp.Version < value.Version)
+					if (cachedRule.Version < value.Version)
 					{
 						var index = _rules.FindIndex(r => r.Id == value.Id);
 						_rules[index] = value;
