@@ -153,11 +153,11 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
         {
             bool result = true;
             // Trimmed, so surrounding spaces don't fail the check.
-            var tmp = this.ZipCode?.Trim(); //US or Canadian
+            var zipCode = this.ZipCode?.Trim(); //US or Canadian
             // Empty input passes; otherwise it must be 5 digits, 5+4 digits with a hyphen, or an
             // uppercase "A1A 1A1" code with one space. Letters must be uppercase, so "k1a 0b1"
             // fails.
-            if (!string.IsNullOrEmpty(tmp) && !Regex.IsMatch(tmp, "^[0-9]{5}$") && !Regex.IsMatch(tmp, "^[0-9]{5}-[0-9]{4}$") && !Regex.IsMatch(tmp, "^[A-Z][0-9][A-Z] [0-9][A-Z][0-9]$"))
+            if (!string.IsNullOrEmpty(zipCode) && !Regex.IsMatch(zipCode, "^[0-9]{5}$") && !Regex.IsMatch(zipCode, "^[0-9]{5}-[0-9]{4}$") && !Regex.IsMatch(zipCode, "^[A-Z][0-9][A-Z] [0-9][A-Z][0-9]$"))
             {
                 result = false;
                 errorProvider.SetError(this.txtZipCode, "Zip code is invalid. " + Environment.NewLine + "Valid USA Zip code have 5 digits or 9 digits in 'XXXXX-YYYY' format." + Environment.NewLine + "Canadian Zip code have 'A1A 1A1' format, where A is a letter and 1 is a digit.");
