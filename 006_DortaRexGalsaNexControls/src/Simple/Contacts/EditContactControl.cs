@@ -1477,14 +1477,14 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
         {
             currentSpecialties = currentSpecialties ?? new List<ContactSpecialty>();
 
-            var selectedDuties = Specialties;
+            var selectedSpecialties = Specialties;
             currentSpecialties.ForEach(x =>
             {
-                x.IsDeleted = !selectedDuties.Contains(x.SpecialtyId);
+                x.IsDeleted = !selectedSpecialties.Contains(x.SpecialtyId);
             });
 
             var currentSpecialtyIds = currentSpecialties.Where(x => !x.IsDeleted).Select(x => x.SpecialtyId);
-            selectedDuties.ForEach(id =>
+            selectedSpecialties.ForEach(id =>
             {
                 if (!currentSpecialtyIds.Contains(id))
                 {
@@ -1511,8 +1511,8 @@ namespace DortaRex.GalsaNex.Controls.Simple.Contacts
             {
                 if (!currentCompanyIds.Contains(id))
                 {
-                    var specialty = new ContactContact { ParentContactId = id };
-                    currentContacts.Add(specialty);
+                    var relatedContact = new ContactContact { ParentContactId = id };
+                    currentContacts.Add(relatedContact);
                 }
             });
             return currentContacts;
