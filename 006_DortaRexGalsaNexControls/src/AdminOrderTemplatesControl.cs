@@ -490,7 +490,7 @@ namespace DortaRex.GalsaNex.Controls
 			try
 			{
 				this.Cursor = Cursors.WaitCursor;
-				Treatment order = Treatment.CreateTemplate<T>() as Treatment;
+				Treatment order = Treatment.CreateTemplate<T>();
 				// Sets the end to one minute before midnight on the day ten years ahead. For
 				// example, opened at 14:20 on day D, it ends at 23:59 on day D ten years later.
 				order.EndDateTime = DateTime.Now.AddYears(10).Date.AddDays(1).AddMinutes(-1);
