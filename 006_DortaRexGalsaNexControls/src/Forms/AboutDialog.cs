@@ -44,11 +44,11 @@ namespace DortaRex.GalsaNex.Controls.Forms
 			// Facility wins over pharmacy, and the current organization is the fallback.
 			if (EnvironmentInfo.CurrentFacility != null)
 			{
-				lblFacilityID.Text = string.Format("{0} ID: {1}", ((OrganizationBase)EnvironmentInfo.CurrentFacility).OrganizationClassTypeName, ((OrganizationBase)EnvironmentInfo.CurrentFacility).OrganizationId);
+				lblFacilityID.Text = string.Format("{0} ID: {1}", EnvironmentInfo.CurrentFacility.OrganizationClassTypeName, EnvironmentInfo.CurrentFacility.OrganizationId);
 			}
 			else if (EnvironmentInfo.CurrentPharmacy != null)
 			{
-				lblFacilityID.Text = string.Format("{0} ID: {1}", ((OrganizationBase)EnvironmentInfo.CurrentPharmacy).OrganizationClassTypeName, ((OrganizationBase)EnvironmentInfo.CurrentPharmacy).OrganizationId);
+				lblFacilityID.Text = string.Format("{0} ID: {1}", EnvironmentInfo.CurrentPharmacy.OrganizationClassTypeName, EnvironmentInfo.CurrentPharmacy.OrganizationId);
 			}
 			else
 			{
