@@ -931,7 +931,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
                 }
                 if (_witnessLogin)
                 {
-                    this._loggedInPrincipal = (IPrincipal)principal;
+                    this._loggedInPrincipal = principal;
                 }
             }
             else
