@@ -197,7 +197,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 
             for (var i = 0; i < _info.Components.Count; i++)
             {
-                var component = (ComponentsInfo)_info.Components[i];
+                var component = _info.Components[i];
                 var raw = Convert.ToString(gridComponents.Rows[i].Cells[colValue.Index].Value)?.Trim() ?? "";
                 decimal number = 0;
                 if (component.Type == ComponentTypes.Number && raw.Length > 0
