@@ -378,7 +378,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
             using (ReorderHistoryFrm frm = new ReorderHistoryFrm(_treatment.GUID, _patientName, _treatment.Description))
             {
                 // The history form is owned by this dialog's owner rather than by this dialog.
-                frm.ShowDialog((Form)Owner);
+                frm.ShowDialog(Owner);
             }
         }
 
