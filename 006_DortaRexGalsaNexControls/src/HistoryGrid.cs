@@ -107,8 +107,8 @@ namespace DortaRex.GalsaNex.Controls {
     public HistoryGrid() {
       InitializeComponent();
 
-      ((GridViewDataColumn)colWitnessName).DataTypeConverter = new WitnessGuidToFullNameStringConverter();
-      ((GridViewDataColumn)colWitnessName).UseDataTypeConverterWhenSorting = true;
+      colWitnessName.DataTypeConverter = new WitnessGuidToFullNameStringConverter();
+      colWitnessName.UseDataTypeConverterWhenSorting = true;
 
       // The PC Name column exists only for users with ViewHistory while online. Otherwise
       // PCNAME_COLUMN_NAME stays null and the visibility pass has no extra column to keep.
