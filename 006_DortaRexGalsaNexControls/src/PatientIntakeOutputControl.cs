@@ -120,7 +120,7 @@ namespace DortaRex.GalsaNex.Controls
 
             // This refreshes the drop-down's displayed text so it reflects the items that were
             // added already checked.
-            var popupForm = (DropDownPopupForm)((Telerik.WinControls.RadControl)cbFilter.Popup).ElementTree.Control;
+            var popupForm = (DropDownPopupForm)cbFilter.Popup.ElementTree.Control;
             if (popupForm != null)
             {
                 ((CustomEditorElement)popupForm.OwnerDropDownListElement).SynchronizeText();
