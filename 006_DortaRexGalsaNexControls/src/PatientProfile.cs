@@ -546,7 +546,7 @@ namespace DortaRex.GalsaNex.Controls
 						// Save returns a new object. Assigning it through the setter rebinds the
 						// form and reruns the load logic. isNew is captured first because the
 						// returned object is no longer new.
-						this.Patient = (Patient)this.Patient.Save();
+						this.Patient = this.Patient.Save();
 						Patient.CommandToExecute = null;
 
 						// This check runs on the object returned by Save.
