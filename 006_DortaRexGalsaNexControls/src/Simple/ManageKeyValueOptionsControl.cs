@@ -18,7 +18,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
         /// </summary>
         public void SetProvider(KeyValueProvider provider)
         {
-            _currentState = (KeyValueProvider)provider.GetStateFrom("");
+            _currentState = provider.GetStateFrom("");
         }
 
         private void CheckProvider()
@@ -59,7 +59,7 @@ namespace DortaRex.GalsaNex.Controls.Simple
                     {
                         // Each set replaces the state with one built from value, then rebuilds the
                         // checkboxes to match.
-                        _currentState = (KeyValueProvider)_currentState.GetStateFrom(value);
+                        _currentState = _currentState.GetStateFrom(value);
                         CreateControls(_currentState);
                     }
                 }
