@@ -622,10 +622,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
 			foreach (NetworkInterface networkInterface in allNetworkInterfaces)
 			{
 				AppendLog(string.Format("\r\n   {0} [{1}]:", networkInterface.Name, networkInterface.OperationalStatus.ToString()));
-				IPInterfaceProperties iPProperties = networkInterface.GetIPProperties();
-				if (iPProperties.GatewayAddresses.Count > 0)
+				IPInterfaceProperties ipProperties = networkInterface.GetIPProperties();
+				if (ipProperties.GatewayAddresses.Count > 0)
 				{
-					AppendLog(string.Format("\r\n\tSpeed: {0}Mbps\r\n\tGateway: {1}", networkInterface.Speed / 1098304, iPProperties.GatewayAddresses[0].Address.ToString()));
+					AppendLog(string.Format("\r\n\tSpeed: {0}Mbps\r\n\tGateway: {1}", networkInterface.Speed / 1098304, ipProperties.GatewayAddresses[0].Address.ToString()));
 				}
 				else
 				{
