@@ -337,7 +337,7 @@ Values
                         LogChangesCommand logChanges = new LogChangesCommand(_importedTreatmentGUID, null, "Treatment", "M",
                                                                              null, _mergedContactGUID, null, _mergingDateTime, null, null);
 
-                        //#2027 -- write the actual description out to the MUI
+                        //write the actual description out to the MUI
                         if (_manuallyEnteredName != null)
                             logChanges.AddItem("Other Order", _manuallyEnteredName, "");
                         if (_importedName != null)
