@@ -92,15 +92,15 @@ namespace DortaRex.GalsaNex.Objects
                     // Filters the whole result again for each GUID, so the work grows with texts
                     // times schedules.
                     var schedulesForText = schedules.Where(x => x.TextGuid == guid).ToList();
-                    var local = new CommonSchedules();
-                    foreach (var species in schedulesForText)
+                    var textSchedules = new CommonSchedules();
+                    foreach (var schedule in schedulesForText)
                     {
                         // Attaches the time from the cached list before the item goes into its
                         // per-text list.
-                        species.InitTimesFromCache(times);
-                        local.Add(species);
+                        schedule.InitTimesFromCache(times);
+                        textSchedules.Add(schedule);
                     }
-                    res.Add(guid, local);
+                    res.Add(guid, textSchedules);
                 }
             }
             return res;
