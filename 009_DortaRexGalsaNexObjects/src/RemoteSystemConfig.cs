@@ -165,21 +165,21 @@ namespace DortaRex.GalsaNex.Objects
             {
                 if (!string.IsNullOrEmpty(AppConfig.DataPortalURL))
                 {
-                    var s = AppConfig.DataPortalURL;
+                    var portalUrl = AppConfig.DataPortalURL;
                     // Drops the last path segment of the data portal URL, so ".../x/portal.svc"
                     // becomes ".../x/SYSTEM_CONFIG.XML". A URL with no '/' makes Substring throw,
                     // and the trace below catches it.
-                    s = s.Substring(0, s.LastIndexOf('/'));
-                    var request = WebRequest.Create(s + "/SYSTEM_CONFIG.XML");
+                    portalUrl = portalUrl.Substring(0, portalUrl.LastIndexOf('/'));
+                    var request = WebRequest.Create(portalUrl + "/SYSTEM_CONFIG.XML");
                     // 20*1000 = 20 seconds. This only applies to synchronous calls, and the
                     // asynchronous BeginGetResponse used here does not honour it.
                     request.Timeout = 20*1000; //20 secs
                     request.BeginGetResponse(OnWebRequestComplete, request);
                 }
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                Trace.WriteLine(ex1.ToString());
+                Trace.WriteLine(ex.ToString());
             }
         }
 
@@ -188,11 +188,11 @@ namespace DortaRex.GalsaNex.Objects
             try
             {
                 WebRequest request = (WebRequest)result.AsyncState;
-                string str;
+                string configXml;
                 using (WebResponse response = request.EndGetResponse(result))
                 using (var reader = new StreamReader(response.GetResponseStream()))
                 {
-                    str = reader.ReadToEnd();
+                    configXml = reader.ReadToEnd();
                 }
                 // The first successful fetch creates the config and always raises the event. Later
                 // fetches go through LoadConfig, which raises it only on change.
@@ -200,18 +200,18 @@ namespace DortaRex.GalsaNex.Objects
                 {
                     if (_currentConfig == null)
                     {
-                        _currentConfig = new RemoteSystemConfig(str);
+                        _currentConfig = new RemoteSystemConfig(configXml);
                         _currentConfig.RaiseUpdateedEvent();
                     }
                     else
                     {
-                        _currentConfig.LoadConfig(str);
+                        _currentConfig.LoadConfig(configXml);
                     }
                 }
             }
-            catch(Exception ex1)
+            catch(Exception ex)
             {
-                Trace.WriteLine(ex1.ToString());
+                Trace.WriteLine(ex.ToString());
             }
         }
 
