@@ -118,26 +118,26 @@ namespace DortaRex.GalsaNex.Objects.Utils
                 foreach (Parameter param in parameters)
                 {
                     // Place the parameters for this command into the command
-                    SqlParameter mP1 = new SqlParameter(param.Name, param.DbType);
-                    mP1.Value = param.Value;
+                    SqlParameter sqlParam = new SqlParameter(param.Name, param.DbType);
+                    sqlParam.Value = param.Value;
 
                     if (parameterTypes.Contains(param.DbType))
                     {
-                        mP1.Size = param.Size;
+                        sqlParam.Size = param.Size;
                     }
                     else if (param.DbType == SqlDbType.Decimal)
                     {
-                        mP1.Precision = param.Precision;
-                        mP1.Scale = param.Scale;
+                        sqlParam.Precision = param.Precision;
+                        sqlParam.Scale = param.Scale;
                     }
                     // ADO.NET sends a parameter whose Value is null as unset, so null becomes
                     // DBNull.Value to send SQL NULL.
-                    if (mP1.Value == null)
+                    if (sqlParam.Value == null)
                     {
-                        mP1.IsNullable = true;
-                        mP1.Value = DBNull.Value;
+                        sqlParam.IsNullable = true;
+                        sqlParam.Value = DBNull.Value;
                     }
-                    cmdToUse.Parameters.Add(mP1);
+                    cmdToUse.Parameters.Add(sqlParam);
                 }
             }
             else
