@@ -45,28 +45,28 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
         {
             try
             {
-                var o = DataPortal.Fetch<MedPassSelectedItemList>(new Criteria(null, patGUID, slotGUID, adminDate));
-                if (o.Count > 0)
+                var selectedItems = DataPortal.Fetch<MedPassSelectedItemList>(new Criteria(null, patGUID, slotGUID, adminDate));
+                if (selectedItems.Count > 0)
                 {
                     // Header values are copied from the first row only. All rows are assumed to
                     // share one selection, patient, user and contact.
-                    o.SelectionGUID = o[0].SelectionGUID;
-                    o.PatientGUID = o[0].PatientGUID;
-                    o.EnteredBy = o[0].EnteredBy;
-                    o.LastUpdated = o[0].UpdatedDateTime;
-                    o.ContactGUID = o[0].ContactGUID;
+                    selectedItems.SelectionGUID = selectedItems[0].SelectionGUID;
+                    selectedItems.PatientGUID = selectedItems[0].PatientGUID;
+                    selectedItems.EnteredBy = selectedItems[0].EnteredBy;
+                    selectedItems.LastUpdated = selectedItems[0].UpdatedDateTime;
+                    selectedItems.ContactGUID = selectedItems[0].ContactGUID;
                     // When true, IsExpired keeps the first "now" it computes, so repeated checks
                     // during one dose round give a stable answer.
-                    o.RetainCurrentDate = usedInMedPass;
+                    selectedItems.RetainCurrentDate = usedInMedPass;
                     // Timeout, same-user and current-user settings are applied only when a real
                     // user is given. Otherwise the field defaults stay: no timeout and same-user
                     // required.
                     if (currentUserGuid != Guid.Empty)
-                        o.AssignCurrentValues(timeoutMinutes, requireSameUser, currentUserGuid, true);
+                        selectedItems.AssignCurrentValues(timeoutMinutes, requireSameUser, currentUserGuid, true);
                 }
 
-                if (o.Count == 0) return null;
-                return o;
+                if (selectedItems.Count == 0) return null;
+                return selectedItems;
             }
             catch (NotSupportedOfflineException)
             {
@@ -86,11 +86,11 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             try
             {
                 var allItems = DataPortal.Fetch<MedPassSelectedItemList>(new Criteria(cartGUID, null, slotGUID, adminDate));
-                Dictionary<Guid, MedPassSelectedItemList> par2 = new Dictionary<Guid, MedPassSelectedItemList>();
+                Dictionary<Guid, MedPassSelectedItemList> patientLists = new Dictionary<Guid, MedPassSelectedItemList>();
 
                 foreach (var item in allItems)
                 {
-                    if (!par2.ContainsKey(item.PatientGUID))
+                    if (!patientLists.ContainsKey(item.PatientGUID))
                     {
                         var newPar = new MedPassSelectedItemList();
                         newPar.SelectionGUID = item.SelectionGUID;
@@ -103,17 +103,17 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                         // reparented one by one below instead.
                         newPar.AssignCurrentValues(timeoutMinutes, requireSameUser, currentUserGuid, false);
 
-                        par2.Add(item.PatientGUID, newPar);
+                        patientLists.Add(item.PatientGUID, newPar);
                     }
 
                     // Rows were built with the combined list as parent. They must be repointed at
                     // the per-patient list so expiry and user checks read that patient's settings.
-                    item.SetParent(par2[item.PatientGUID]);
+                    item.SetParent(patientLists[item.PatientGUID]);
 
-                    par2[item.PatientGUID].Items.Add(item);
+                    patientLists[item.PatientGUID].Items.Add(item);
                 }
 
-                return new List<MedPassSelectedItemList>(par2.Values);
+                return new List<MedPassSelectedItemList>(patientLists.Values);
             }
             catch (NotSupportedOfflineException)
             {
