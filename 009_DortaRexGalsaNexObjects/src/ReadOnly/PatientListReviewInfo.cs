@@ -235,7 +235,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                 }
 
                 //make review text
-                string str = null;
+                string note = null;
 				// NoText and DC reviews count even when NeedsReview is false, and get a generated
 				// "Needs Review: <type>" line instead of text.
 				var hasReviewNoTextType =  reviewText.ReviewType == TreatmentReview.ReviewType.NoText || reviewText.ReviewType == TreatmentReview.ReviewType.DC;
@@ -243,21 +243,21 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                 {
                     if (reviewText.NeedsReview && !string.IsNullOrEmpty(reviewText.Text))
                     {
-                        str = reviewText.Text;
+                        note = reviewText.Text;
                     }
                     else if (hasReviewNoTextType)
                     {
-                        str = "Needs Review: " + reviewText.ReviewType.ToString();
+                        note = "Needs Review: " + reviewText.ReviewType.ToString();
                     }
                     else
                     {
-                        str = "<No Details>";
+                        note = "<No Details>";
                     }
 
                     if (treatmentName != null)
                     {
                         // Example: "[ Aspirin ]\r\nCheck dose".
-                        str = treatmentName + "\r\n" + str;
+                        note = treatmentName + "\r\n" + note;
                     }
                    
                     //store data
@@ -278,7 +278,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                         data = new ReviewNotesData();
                     }
                     //update data fields
-                    data.Notes = (oldData == null ? "" : (oldData.Notes + "\r\n")) + str; //append
+                    data.Notes = (oldData == null ? "" : (oldData.Notes + "\r\n")) + note; //append
 					// A review with a treatment marks the patient as needing review; one with an
 					// empty treatment GUID marks the patient red-flagged instead.
 					data.NeedsReview = data.NeedsReview || (reviewText.NeedsReview && reviewText.TreatmentGUID != Guid.Empty);
