@@ -70,11 +70,11 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                 long dummy;
                 // For example " 12345-678-90 " becomes "1234567890". The Int64 test rejects
                 // letters, and also digit strings longer than a long can hold.
-                var str = obj.ToString().Trim().Replace("-", "").Replace(" ", "");
+                var ndc = obj.ToString().Trim().Replace("-", "").Replace(" ", "");
 
-                if (Int64.TryParse(str,out dummy))
+                if (Int64.TryParse(ndc,out dummy))
                 {
-                    return str;
+                    return ndc;
                 }                    
             }
 	        return defaultValue;
