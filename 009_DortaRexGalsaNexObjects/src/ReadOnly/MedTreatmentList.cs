@@ -166,7 +166,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             {
                 placeholders.Add(string.Format("{{{0}}}", i));
             }
-            var str =
+            var treatmentQuery =
                 "SELECT TreatmentGuid FROM tblMedCheckEntry WHERE MedCheckGuid IN (" +
                 string.Join(", ", placeholders) + ")";
 
@@ -174,7 +174,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                 {
                     Filter = ExtraFilter.In(
                         "tblTreatment.Guid",
-                        ParameterizableValue.Create(str, medCheckGuids.Select(g => (object) g).ToArray()))
+                        ParameterizableValue.Create(treatmentQuery, medCheckGuids.Select(g => (object) g).ToArray()))
                 });
         }
 
