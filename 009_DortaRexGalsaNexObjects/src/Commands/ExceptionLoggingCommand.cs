@@ -235,20 +235,20 @@ namespace DortaRex.GalsaNex.Objects.Commands
                 sb.Append("]\r\n");
 
                 int nestcount = 0;
-                ErrorInfo ex1 = ex;
-                while (ex1 != null)
+                ErrorInfo currentError = ex;
+                while (currentError != null)
                 {
                     // Each nesting level indents by three more characters, for example 0, 3, 6.
                     // Only the first line of each stack trace is kept, so the summary stays short.
                     sb.Append('-', nestcount);
-                    sb.Append("( " + GetExceptionId(ex1) + " ) - " + ex1.Message);
+                    sb.Append("( " + GetExceptionId(currentError) + " ) - " + currentError.Message);
                     sb.Append("\r\n");
                         
                     sb.Append(' ', nestcount);
-                    sb.Append((ex1.StackTrace ?? "").Split('\r')[0]);
+                    sb.Append((currentError.StackTrace ?? "").Split('\r')[0]);
                     sb.Append("\r\n");
 
-                    ex1 = ex1.InnerError;
+                    currentError = currentError.InnerError;
                     nestcount += 3;
                 }
 
