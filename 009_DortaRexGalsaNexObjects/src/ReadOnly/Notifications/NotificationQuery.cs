@@ -43,8 +43,8 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Notifications
         {
             DataTable ret = new DataTable("data");
 
-            var tmpConn = DataPortal.Execute(new NotificationQuery(queryId, orgId));
-            using (var reader = new StringReader(tmpConn._xml))
+            var executedQuery = DataPortal.Execute(new NotificationQuery(queryId, orgId));
+            using (var reader = new StringReader(executedQuery._xml))
             {
                 ret.ReadXml(reader);
             }
