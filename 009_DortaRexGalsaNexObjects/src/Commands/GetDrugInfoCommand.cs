@@ -178,21 +178,21 @@ namespace DortaRex.GalsaNex.Objects.Commands
                             }
                             else
                             {
-                                string temp = (string)deaClassRaw;
-                                drugInfoDetail.DEAClass = int.Parse(temp);
+                                string deaClassText = (string)deaClassRaw;
+                                drugInfoDetail.DEAClass = int.Parse(deaClassText);
                             }
 
-                            object temporary = dataReader.GetValue("IsControlled");
-                            drugInfoDetail.IsControlled = (temporary is bool) ? (bool)temporary : (int)temporary != 0;
+                            object rawFlag = dataReader.GetValue("IsControlled");
+                            drugInfoDetail.IsControlled = (rawFlag is bool) ? (bool)rawFlag : (int)rawFlag != 0;
 
-                            temporary = dataReader.GetValue("IsRecordSite");
-                            drugInfoDetail.IsRecordSite = temporary is bool ? (bool)temporary : (string)temporary != "0";
+                            rawFlag = dataReader.GetValue("IsRecordSite");
+                            drugInfoDetail.IsRecordSite = rawFlag is bool ? (bool)rawFlag : (string)rawFlag != "0";
 
-                            temporary = dataReader.GetValue("IsSlidingScale");
-                            drugInfoDetail.IsSlidingScale = temporary is bool ? (bool)temporary : (string)temporary != "0";
+                            rawFlag = dataReader.GetValue("IsSlidingScale");
+                            drugInfoDetail.IsSlidingScale = rawFlag is bool ? (bool)rawFlag : (string)rawFlag != "0";
 
-                            temporary = dataReader.GetValue("IsPsychotropic");
-                            drugInfoDetail.IsPsychotropic = temporary is bool ? (bool)temporary : (string)temporary != "0";
+                            rawFlag = dataReader.GetValue("IsPsychotropic");
+                            drugInfoDetail.IsPsychotropic = rawFlag is bool ? (bool)rawFlag : (string)rawFlag != "0";
                             #endregion
                             string key = _medicationDatabase.Equals("MEDISPAN", System.StringComparison.OrdinalIgnoreCase) ? ((DrugInfo)drugInfoDetail).DrugId.ToString() : ((DrugInfo)drugInfoDetail).MdDrugId;
                             _returnedDetailInfoList.Add(new DrugIdMobile(key), drugInfoDetail);
