@@ -71,8 +71,8 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Pharmacy
             {
                 // The UTC stamp is read as text and parsed with a fixed pattern, e.g. "2019-03-05
                 // 14:07:09.123"; any other shape throws FormatException and the row fails to load.
-                var str = dr.GetString("TimeStampUtc");
-                _timeStampUtc = DateTime.ParseExact(str, "yyyy-MM-dd HH:mm:ss.fff", null);
+                var timeStampUtcText = dr.GetString("TimeStampUtc");
+                _timeStampUtc = DateTime.ParseExact(timeStampUtcText, "yyyy-MM-dd HH:mm:ss.fff", null);
             }
 		}
 
