@@ -67,36 +67,36 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             }
             else
             {
-                var t = dr.GetString("ActivityCode");
+                var code = dr.GetString("ActivityCode");
                 // Unlike the codes below, an unknown activity code is not caught, so Enum.Parse
                 // throws and the fetch stops.
-                _activityType = (DortaRex.GalsaNex.Objects.Business.BowelMovement.ActivityType)Enum.Parse(typeof(ActivityType), t);
-                t = dr.GetString("ConsistencyCode");
+                _activityType = (DortaRex.GalsaNex.Objects.Business.BowelMovement.ActivityType)Enum.Parse(typeof(ActivityType), code);
+                code = dr.GetString("ConsistencyCode");
                 // An unrecognised or empty consistency code falls back to None, which Details
                 // leaves out of the text.
                 try
                 {
-                    _consistncyType = (DortaRex.GalsaNex.Objects.Business.BowelMovement.ConsistencyType)Enum.Parse(typeof(ConsistencyType), t);
+                    _consistncyType = (DortaRex.GalsaNex.Objects.Business.BowelMovement.ConsistencyType)Enum.Parse(typeof(ConsistencyType), code);
                 }
                 catch (Exception)
                 {
                     _consistncyType = DortaRex.GalsaNex.Objects.Business.BowelMovement.ConsistencyType.None;
                 }
 
-                t = dr.GetString("WitnessCode");
+                code = dr.GetString("WitnessCode");
                 try
                 {
-                    _witness = (DortaRex.GalsaNex.Objects.Business.BowelMovement.Witness)Enum.Parse(typeof(Witness), t);
+                    _witness = (DortaRex.GalsaNex.Objects.Business.BowelMovement.Witness)Enum.Parse(typeof(Witness), code);
                 }
                 catch (Exception)
                 {
                     _witness = DortaRex.GalsaNex.Objects.Business.BowelMovement.Witness.None;
                 }
 
-                t = dr.GetString("SizeCode");
+                code = dr.GetString("SizeCode");
                 try
                 {
-                    _sizeType = (DortaRex.GalsaNex.Objects.Business.BowelMovement.SizeType)Enum.Parse(typeof(SizeType), t);
+                    _sizeType = (DortaRex.GalsaNex.Objects.Business.BowelMovement.SizeType)Enum.Parse(typeof(SizeType), code);
                 }
                 catch (Exception)
                 {
