@@ -38,10 +38,10 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Transfer
         {
             get
             {
-                var t = _treatment?.GetItem() as MedicationTreatment;
+                var medication = _treatment?.GetItem() as MedicationTreatment;
                 // Medication treatments show description, strength and form separated by spaces.
                 // Other treatments show only their plain description.
-                return t == null ? _treatment?.Description : t.Description + " " + t.DrugStrength + " " + t.DrugForm;
+                return medication == null ? _treatment?.Description : medication.Description + " " + medication.DrugStrength + " " + medication.DrugForm;
             }
         }
         public string DrugForm => (_treatment?.GetItem() as MedicationTreatment)?.DrugForm;
