@@ -99,8 +99,8 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                         IsReadOnly = false;
                         while (dr.Read())
                         {
-                            var s = new ShiftChangeAttemptInfo(dr);
-                            Add(s);
+                            var attempt = new ShiftChangeAttemptInfo(dr);
+                            Add(attempt);
                         }
                         IsReadOnly = true;
                     }
