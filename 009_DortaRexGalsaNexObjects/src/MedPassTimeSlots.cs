@@ -108,13 +108,13 @@ namespace DortaRex.GalsaNex.Objects
             var slot = GetSlot(type);
             if (slot == null)
             {
-                var d = new DateTime(1900, 1, 1);
+                var baseDate = new DateTime(1900, 1, 1);
 
                 slot = (MedPassTimeSlot)AddNewCore();
                 slot.MedPassType = type;
                 slot.GroupType = group;
-                slot.StartTime = d.Add(defaultStart);
-                slot.EndTime = d.Add(defaultEnd);
+                slot.StartTime = baseDate.Add(defaultStart);
+                slot.EndTime = baseDate.Add(defaultEnd);
             }
 
             return slot;
