@@ -181,9 +181,9 @@ namespace DortaRex.GalsaNex.Objects.Utils
         {
             // The vendor password is URL encoded, as in GetConnectUrl; the ids are inserted
             // without encoding.
-            WebRequest y = WebRequest.Create(string.Format(_DrxUrl + "/services/httpService.do?function=getToken&vendorId={0}&vendorPwd={1}&practiceId={2}", _vendorId, HttpUtility.UrlEncode(_vendorPwd), _practiceId));
+            WebRequest request = WebRequest.Create(string.Format(_DrxUrl + "/services/httpService.do?function=getToken&vendorId={0}&vendorPwd={1}&practiceId={2}", _vendorId, HttpUtility.UrlEncode(_vendorPwd), _practiceId));
             string token;
-            using (WebResponse response = y.GetResponse())
+            using (WebResponse response = request.GetResponse())
             using (StreamReader reader = new StreamReader(response.GetResponseStream()))
             {
                 token = reader.ReadToEnd();
