@@ -134,8 +134,8 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             Guid changeGUID = Guid.Empty;
             string[] excludedChildTypes = criteria.ExcludeChildTypes ?? new string[0];
 
-            List<ChangeHistoryInfo> lst = new List<ChangeHistoryInfo>();
-            List<ChangeHistoryInfo> lstFrzThw = new List<ChangeHistoryInfo>();
+            List<ChangeHistoryInfo> reviewStatusChanges = new List<ChangeHistoryInfo>();
+            List<ChangeHistoryInfo> approvalChanges = new List<ChangeHistoryInfo>();
             while (dr.Read())
             {
               // Excluded child types are skipped before any counting, so they take up no group or
@@ -160,19 +160,19 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
               // they can be matched up below.
               if ("CHANGED".Equals(item.ChangeType) && "ReviewStatus".Equals(item.FieldName))
               {
-                lst.Add(item);
+                reviewStatusChanges.Add(item);
               }
               else if ("REJECTED".Equals(item.ChangeType) || "APPROVED".Equals(item.ChangeType))
               {
-                lstFrzThw.Add(item);
+                approvalChanges.Add(item);
               }
 
               Add(item);
             }
             // Remove if the change is from approved or rejected
-            foreach (var changehistoryInfo in lst)
+            foreach (var changehistoryInfo in reviewStatusChanges)
             {
-              foreach (var historyInfo in lstFrzThw)
+              foreach (var historyInfo in approvalChanges)
               {
                 if (Equals(changehistoryInfo.ContactGUID, historyInfo.ContactGUID))
                 {
