@@ -522,16 +522,16 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 			get {
 				// SmartDate decides emptiness, so an unset column date becomes null instead of a
 				// default DateTime.
-				var item = new SmartDate(_arrivalDate);
-				return item.IsEmpty ? null : (DateTime?) _arrivalDate;
+				var smartDate = new SmartDate(_arrivalDate);
+				return smartDate.IsEmpty ? null : (DateTime?) _arrivalDate;
 			}
 		}
 
 
 		public DateTime? DepartureDate {
 			get {
-				var item = new SmartDate(_departureDate);
-				return item.IsEmpty ? null : (DateTime?) _departureDate;
+				var smartDate = new SmartDate(_departureDate);
+				return smartDate.IsEmpty ? null : (DateTime?) _departureDate;
 			}
 		}
 
