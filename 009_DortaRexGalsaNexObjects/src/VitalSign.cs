@@ -104,8 +104,8 @@ namespace DortaRex.GalsaNex.Objects
                     var elements = _valueList.Split('|');
                     foreach (string e in elements)
                     {
-                        var itm = e.Split('=');
-                        list.Add(new VitalListValue() { Code = itm[0], Title = (itm.Length > 1 ? itm[1] : null) });
+                        var pair = e.Split('=');
+                        list.Add(new VitalListValue() { Code = pair[0], Title = (pair.Length > 1 ? pair[1] : null) });
                     }
                 }
 
@@ -115,16 +115,16 @@ namespace DortaRex.GalsaNex.Objects
             {
                 // Entries with a blank title are written as the bare code, so a round trip gives
                 // back the same ValueList.
-                var arr = "";
+                var valueList = "";
                 foreach (VitalListValue i in value)
                 {
                     if (!string.IsNullOrWhiteSpace(i.Title))
-                        arr += (arr.Length > 0 ? "|" : "") + i.Code + "=" + i.Title;
+                        valueList += (valueList.Length > 0 ? "|" : "") + i.Code + "=" + i.Title;
                     else
-                        arr += (arr.Length > 0 ? "|" : "") + i.Code;
+                        valueList += (valueList.Length > 0 ? "|" : "") + i.Code;
                 }
 
-                this.ValueList = arr;
+                this.ValueList = valueList;
             }
         }
 
