@@ -661,9 +661,9 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                 // Get or GetLocal is then closed over that type, so _type must name a type that
                 // Types.LookupType can resolve.
                 var mi = treatType.GetMethod(fetchLocal ? "GetLocal" : "Get", BindingFlags.Static | BindingFlags.Public);
-                var tt = new[] { Types.LookupType(_type, true) };
+                var typeArguments = new[] { Types.LookupType(_type, true) };
 
-                mi = mi.MakeGenericMethod(tt);
+                mi = mi.MakeGenericMethod(typeArguments);
 
                 // The loaded treatment is cached. Later calls return the same instance until its
                 // Saved event clears it.
