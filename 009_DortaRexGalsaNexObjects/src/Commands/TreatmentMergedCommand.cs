@@ -305,12 +305,12 @@ namespace DortaRex.GalsaNex.Objects.Commands
                     // With no MergeData the MergeData column is written as null.
                     if (_mergeData != null)
                     {
-                        var ds = new System.Xml.Serialization.XmlSerializer(typeof(MergeData));
+                        var serializer = new System.Xml.Serialization.XmlSerializer(typeof(MergeData));
                         using (var tw = new System.IO.StringWriter())
                         {
-                            using (var w = System.Xml.XmlWriter.Create(tw))
+                            using (var xmlWriter = System.Xml.XmlWriter.Create(tw))
                             {
-                                ds.Serialize(w, _mergeData);
+                                serializer.Serialize(xmlWriter, _mergeData);
                                 // The text is read inside the XmlWriter using block; XmlWriter may
                                 // buffer, so reading tw only after the writer is disposed is the
                                 // reliable order if this is rearranged.
