@@ -384,11 +384,11 @@ namespace DortaRex.GalsaNex.Objects.Commands
             int res = 0;
             // Each Read call asks for at most 100 bytes, even when more room is left in the
             // buffer.
-            int r = 100;
+            int readSize = 100;
             while (true)
             {
                 // uses the minimum available value for the reader capacity
-                int bytes = stream.Read(buffer, offset, Math.Min(buffer.Length - offset, r));
+                int bytes = stream.Read(buffer, offset, Math.Min(buffer.Length - offset, readSize));
                 // Returns only when a read gives 0, so it fills the whole buffer unless the stream
                 // ends first; a short result means the stream is done.
                 if (bytes == 0) { break; }
