@@ -47,8 +47,8 @@ namespace DortaRex.GalsaNex.Objects.Commands
                 if (_drugBytes != null && _drugBytes.Length > 0)
                 {
                     // The stream must stay open for the lifetime of the image.
-                    MemoryStream w = new MemoryStream(_drugBytes);
-                    image = Image.FromStream(w);
+                    MemoryStream imageStream = new MemoryStream(_drugBytes);
+                    image = Image.FromStream(imageStream);
                 }
                 else
                 {
