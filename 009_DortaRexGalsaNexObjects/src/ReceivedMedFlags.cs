@@ -55,12 +55,12 @@ namespace DortaRex.GalsaNex.Objects
 
         #endregion
 
-        public ReceivedMedFlag Add(int num, string text)
+        public ReceivedMedFlag Add(int number, string description)
         {
             var item = (ReceivedMedFlag)this.AddNewCore();
 
-            item.Number = num;
-            item.Description = text;
+            item.Number = number;
+            item.Description = description;
 
             return item;
         }
