@@ -17,20 +17,20 @@ namespace DortaRex.GalsaNex.Objects
         /// </summary>
         public SideEffect AddWithTitle(string text)
         {
-            var obj = (SideEffect)AddNewCore();
-            obj.Description = text;
-            return obj;
+            var sideEffect = (SideEffect)AddNewCore();
+            sideEffect.Description = text;
+            return sideEffect;
         }
 
         /// <summary>
         /// Number is not checked for duplicates.
         /// </summary>
-        public SideEffect Add(int num, string text)
+        public SideEffect Add(int number, string description)
         {
-            var obj = (SideEffect)AddNewCore();
-            obj.Number = num;
-            obj.Description = text;
-            return obj;
+            var sideEffect = (SideEffect)AddNewCore();
+            sideEffect.Number = number;
+            sideEffect.Description = description;
+            return sideEffect;
         }
 
         protected override object AddNewCore()
