@@ -1369,7 +1369,7 @@ namespace DortaRex.GalsaNex.Objects.Offline
         public static int GetPendingUpdateDataCount(string filename)
         {
             string connString = string.Format(Xylon.DbStr.ToClear(), filename, Xylon.Id.ToClear());
-            string checkCodes = "SELECT COUNT(*) AS TableNameCount FROM  INFORMATION_SCHEMA.TABLES WHERE (Table_Name = 'CachedItem')";
+            string tableCheckSQL = "SELECT COUNT(*) AS TableNameCount FROM  INFORMATION_SCHEMA.TABLES WHERE (Table_Name = 'CachedItem')";
             string countSQL = "SELECT COUNT(*) AS PendingCount FROM CachedItem WHERE IsUploaded = 0 AND IsReadOnly = 0";
 
             using (SqlCeConnection conn = new SqlCeConnection(connString))
@@ -1378,7 +1378,7 @@ namespace DortaRex.GalsaNex.Objects.Offline
                 {
                     conn.Open();
 
-                    using (SqlCeCommand cmd = new SqlCeCommand(checkCodes, conn))
+                    using (SqlCeCommand cmd = new SqlCeCommand(tableCheckSQL, conn))
                     {
                         // A cache file without the CachedItem table counts as zero pending. Any
                         // error also returns 0, so 0 does not prove the file is empty.
