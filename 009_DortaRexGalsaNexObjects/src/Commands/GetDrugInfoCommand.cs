@@ -194,7 +194,7 @@ namespace DortaRex.GalsaNex.Objects.Commands
                             rawFlag = dataReader.GetValue("IsPsychotropic");
                             drugInfoDetail.IsPsychotropic = rawFlag is bool ? (bool)rawFlag : (string)rawFlag != "0";
                             #endregion
-                            string key = _medicationDatabase.Equals("MEDISPAN", System.StringComparison.OrdinalIgnoreCase) ? ((DrugInfo)drugInfoDetail).DrugId.ToString() : ((DrugInfo)drugInfoDetail).MdDrugId;
+                            string key = _medicationDatabase.Equals("MEDISPAN", System.StringComparison.OrdinalIgnoreCase) ? drugInfoDetail.DrugId.ToString() : drugInfoDetail.MdDrugId;
                             _returnedDetailInfoList.Add(new DrugIdMobile(key), drugInfoDetail);
                         }
                     }
