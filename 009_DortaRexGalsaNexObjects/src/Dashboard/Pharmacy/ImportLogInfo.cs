@@ -157,8 +157,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Pharmacy
                 if (changes.Count == 0)
                     changes.Add("--");
                     
-                var str = String.Join(Environment.NewLine, changes.ToArray());
-                return str;
+                return String.Join(Environment.NewLine, changes.ToArray());
             }
         }
 
