@@ -81,7 +81,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                     // template's list. For two ids the list is "@treatment0, @treatment1".
                     if (crit.Treatments != null) // by treatments
                     {
-                        //VALMENEX-1324: Can't set the "@treatment" like other sql statements.
+                        //Can't set the "@treatment" like other sql statements.
                         var tmt = crit.Treatments.Select((s, i) => { return "@treatment" + i.ToString(); }).ToArray();
                         var treatments = string.Join(", ", tmt);
 
