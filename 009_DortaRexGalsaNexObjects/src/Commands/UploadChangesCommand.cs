@@ -364,27 +364,27 @@ namespace DortaRex.GalsaNex.Objects.Commands
                 using (var cmd = conn.CreateCommand())
                 {
                     int cnt = 0;
-                    foreach (var s in _itemsToUpdate)
+                    foreach (var updateInfo in _itemsToUpdate)
                     {
                         cnt++;
 
-                        if (s.ClassName.Contains("Result"))
+                        if (updateInfo.ClassName.Contains("Result"))
                             resultCount++;
-                        else if (s.ClassName.Contains("Task"))
+                        else if (updateInfo.ClassName.Contains("Task"))
                             taskCount++;
 
-                        if (s.ErrorFlag)
+                        if (updateInfo.ErrorFlag)
                             errorCount++;
 
-                        if (!string.IsNullOrEmpty(s.ErrorMsg) && s.ErrorMsg.Length > 4000)
-                            s.ErrorMsg = s.ErrorMsg.Substring(0, 4000);
+                        if (!string.IsNullOrEmpty(updateInfo.ErrorMsg) && updateInfo.ErrorMsg.Length > 4000)
+                            updateInfo.ErrorMsg = updateInfo.ErrorMsg.Substring(0, 4000);
 
                         cmd.BuildCommandParameters(
-                            "@ObjectType" + cnt.ToString(), s.ClassName,
-                            "@ObjectGUID" + cnt.ToString(), s.GUID,
-                            "@Generation" + cnt.ToString(), s.Generation,
-                            "@ErrorFlag" + cnt.ToString(), s.ErrorFlag,
-                            "@ErrorText" + cnt.ToString(), s.ErrorMsg
+                            "@ObjectType" + cnt.ToString(), updateInfo.ClassName,
+                            "@ObjectGUID" + cnt.ToString(), updateInfo.GUID,
+                            "@Generation" + cnt.ToString(), updateInfo.Generation,
+                            "@ErrorFlag" + cnt.ToString(), updateInfo.ErrorFlag,
+                            "@ErrorText" + cnt.ToString(), updateInfo.ErrorMsg
                         );
 
                         sqls.Add(string.Format(sqlItem, cnt));
