@@ -82,8 +82,8 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                     if (crit.Treatments != null) // by treatments
                     {
                         //Can't set the "@treatment" like other sql statements.
-                        var tmt = crit.Treatments.Select((s, i) => { return "@treatment" + i.ToString(); }).ToArray();
-                        var treatments = string.Join(", ", tmt);
+                        var placeholders = crit.Treatments.Select((s, i) => { return "@treatment" + i.ToString(); }).ToArray();
+                        var treatments = string.Join(", ", placeholders);
 
                         cmd.CommandText = string.Format(Resources.SQLGetPatientWoundForTreatment, treatments);
                         int index = 0;
@@ -91,10 +91,10 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                         // BuildCommandParameters takes alternating name/value pairs, e.g.
                         // "@treatment0", id0, "@treatment1", id1. Placeholder i must pair with the
                         // i-th id.
-                        foreach (var t in crit.Treatments)
+                        foreach (var treatmentId in crit.Treatments)
                         {
-                            param.Add(tmt[index++]);
-                            param.Add(t);
+                            param.Add(placeholders[index++]);
+                            param.Add(treatmentId);
                         }
                         cmd.BuildCommandParameters(param.ToArray());
 
