@@ -316,9 +316,9 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly.Messaging
             StringBuilder sb = new StringBuilder();
             sb.AppendLine(string.Format("--- Original Message from {0} at {1} ---", _senderName, _dateSent));
             // Only CRLF separates lines here; a bare LF stays inside one quoted line.
-            foreach (string str in MessageText.Split(new string[] { "\r\n" }, StringSplitOptions.None))
+            foreach (string line in MessageText.Split(new string[] { "\r\n" }, StringSplitOptions.None))
             {
-                sb.AppendLine(">  " + str);
+                sb.AppendLine(">  " + line);
             }
             // Two leading blank lines leave room above the quote for the new text; trailing line
             // breaks are trimmed so the quote ends on the last quoted line.
