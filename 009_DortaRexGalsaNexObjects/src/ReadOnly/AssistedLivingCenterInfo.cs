@@ -54,11 +54,11 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
         public string[] PharmacyALCCodeArray {
             get {                
                 if (!string.IsNullOrEmpty(PharmacyALCCode)) {
-                    var arr = PharmacyALCCode.Split(',');
-                    for (int i = 0; i < arr.Length; i++) {
-                        arr[i] = arr[i].Trim();
+                    var codes = PharmacyALCCode.Split(',');
+                    for (int i = 0; i < codes.Length; i++) {
+                        codes[i] = codes[i].Trim();
                     }
-                    return arr;
+                    return codes;
                 }
                 return new string[] { };
             }
