@@ -86,8 +86,8 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
         /// </summary>
         internal void AppendChangedField(SafeDataReader dr)
         {
-            var cfe = new ChangedField(dr);
-            if (!string.IsNullOrEmpty(cfe.Name) || !string.IsNullOrEmpty(cfe.NewValue) || !string.IsNullOrEmpty(cfe.OldValue))
+            var changedField = new ChangedField(dr);
+            if (!string.IsNullOrEmpty(changedField.Name) || !string.IsNullOrEmpty(changedField.NewValue) || !string.IsNullOrEmpty(changedField.OldValue))
             {
                 // The list is created lazily, so a null _changedFields means no changed field has
                 // been seen.
@@ -95,7 +95,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                 {
                     _changedFields = new MobileList<ChangedField>();
                 }
-                _changedFields.Add(cfe);
+                _changedFields.Add(changedField);
             }
         }
 
