@@ -127,10 +127,10 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                         {
                             userList = alc.GetUserList(true).ToList();
                         }
-                        foreach (var pbr in PatientBowelResultList.Get(fetchCriteria.PatientGuid, fetchCriteria.StartDate, fetchCriteria.EndDate))
+                        foreach (var bowelResult in PatientBowelResultList.Get(fetchCriteria.PatientGuid, fetchCriteria.StartDate, fetchCriteria.EndDate))
                         {
-                            var userInitials = userList.FirstOrDefault(u => u.ContactGuid.Equals(pbr.UserId))?.UserInitials ?? string.Empty;
-                            var info = new PatientBowelHealthInfo(pbr, userInitials);
+                            var userInitials = userList.FirstOrDefault(u => u.ContactGuid.Equals(bowelResult.UserId))?.UserInitials ?? string.Empty;
+                            var info = new PatientBowelHealthInfo(bowelResult, userInitials);
                             if (CheckFiltration(info, fetchCriteria.Filter))
                             {
                                 Add(info);
