@@ -65,11 +65,11 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             RXCode = dr.GetString("PharmacyRXCode");
             PharmacyFacilityCode = dr.GetString("PharmacyALCCode");
             PharmacyPatientCode = dr.GetString("PharmacyPatientCode");
-            // If the Status text is not a member name, TryParse leaves t at the enum's zero value,
+            // If the Status text is not a member name, TryParse leaves status at the enum's zero value,
             // so an unknown status does not throw.
-            Business.RequestStatus t;
-            Enum.TryParse(dr.GetString("Status"), out t);
-            Status = t;
+            Business.RequestStatus status;
+            Enum.TryParse(dr.GetString("Status"), out status);
+            Status = status;
             StatusDetails = dr.GetString("StatusDetails");
             // Set only when the column has a value, so the nullable stays null instead of holding
             // a substituted default.
