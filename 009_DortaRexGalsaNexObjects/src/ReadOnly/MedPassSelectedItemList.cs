@@ -131,8 +131,8 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             this._requireSameUser = requireSameUser;
             this._currentUserGuid = currentUserGud;
             if (updateDependecyOnParent)
-                foreach (var s in this)
-                    s.SetParent(this);
+                foreach (var selectedItem in this)
+                    selectedItem.SetParent(this);
         }
 
         [Serializable]
@@ -207,12 +207,12 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                 PassSelectionData[] offlineList = OfflineMonitor.LocalRepository.GetItems<PassSelectionData>();
                 for (int i = 0; i < offlineList.Length; i++)
                 {
-                    PassSelectionData it = offlineList[i];
-                    if (it.AdminDate != criteria.AdminDate || it.TimeSlotGUID != criteria.SlotGUID) continue;
+                    PassSelectionData offlineSelection = offlineList[i];
+                    if (offlineSelection.AdminDate != criteria.AdminDate || offlineSelection.TimeSlotGUID != criteria.SlotGUID) continue;
                     // With a cart, every patient in the slot and date is kept. Without one, the
                     // record must match the requested patient.
-                    if (it.PatientGUID != criteria.PatientGUID && !criteria.CartGUID.HasValue) continue;
-                    var currentVal = this.FirstOrDefault(x => x.SelectionGUID == it.GUID);
+                    if (offlineSelection.PatientGUID != criteria.PatientGUID && !criteria.CartGUID.HasValue) continue;
+                    var currentVal = this.FirstOrDefault(x => x.SelectionGUID == offlineSelection.GUID);
                     // The list is opened for writing only while one record is merged, and is
                     // closed again after that record.
                     IsReadOnly = false;
@@ -222,16 +222,16 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                     {
                         if (currentVal != null)
                             Remove(currentVal);
-                        currentVal = this.FirstOrDefault(x => x.SelectionGUID == it.GUID);
+                        currentVal = this.FirstOrDefault(x => x.SelectionGUID == offlineSelection.GUID);
                     }
 
                     // Only active cached selections are re-added. Any other status leaves that
                     // selection removed even though the server still has it.
-                    if (it.StatusCode == "Active")
+                    if (offlineSelection.StatusCode == "Active")
                     {
-                        foreach (PassSelectedItemData item in it.Items)
+                        foreach (PassSelectedItemData item in offlineSelection.Items)
                         {
-                            Add(new MedPassSelectedItemInfo(it, item, this));
+                            Add(new MedPassSelectedItemInfo(offlineSelection, item, this));
                         }
                     }
                     IsReadOnly = true;
