@@ -88,10 +88,10 @@ namespace DortaRex.GalsaNex.Objects
             foreach (InfoCategoryValue item in result)
             {
                 InfoCategory category = null;
-                foreach (InfoCategory tmp in this)
-                    if (tmp.GUID == item.CategoryGUID)
+                foreach (InfoCategory candidate in this)
+                    if (candidate.GUID == item.CategoryGUID)
                     {
-                        category = tmp;
+                        category = candidate;
                         break;
                     }
                 // Assumes every returned value belongs to a category in this list, which the GUID
