@@ -51,11 +51,11 @@ namespace DortaRex.GalsaNex.Objects
 		{
 			get
 			{
-                foreach (OrderTemplateCategory a in this)
+                foreach (OrderTemplateCategory category in this)
                 {
-					if (a.CategoryName == name)
+					if (category.CategoryName == name)
 					{
-                        return a;
+                        return category;
 					}
 				}
 			
