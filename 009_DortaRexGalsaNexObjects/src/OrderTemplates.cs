@@ -36,11 +36,11 @@ namespace DortaRex.GalsaNex.Objects
         {
             get
             {
-                foreach (OrderTemplate a in this)
+                foreach (OrderTemplate template in this)
                 {
-					if (a.GUID == templateGuid)
+					if (template.GUID == templateGuid)
 					{
-						return a;
+						return template;
 					}
 				}
 			 
