@@ -241,9 +241,9 @@ namespace DortaRex.GalsaNex.Objects.Commands
                     // HasCoExistingRestrictions is false.
                     item.CoExistsRestrictions = new MobileList<string>();
 
-                    foreach (DataRow ar in coExRows)
+                    foreach (DataRow conditionRow in coExRows)
                     {
-                        item.CoExistsRestrictions.Add(ar["MedicalConditionName"].ToString());
+                        item.CoExistsRestrictions.Add(conditionRow["MedicalConditionName"].ToString());
                     }
                 }
 
