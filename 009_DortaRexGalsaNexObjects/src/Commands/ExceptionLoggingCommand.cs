@@ -266,9 +266,9 @@ namespace DortaRex.GalsaNex.Objects.Commands
             {
                 sb.Append("\r\n\r\n");
                 sb.Append("-----------------------  SQL Errors ------------------------------\r\n");
-                foreach (string de in sqlErrors)
+                foreach (string sqlError in sqlErrors)
                 {
-                    sb.Append(de);
+                    sb.Append(sqlError);
                     sb.Append("\r\n");
 
                 }
