@@ -341,8 +341,8 @@ namespace DortaRex.GalsaNex.Objects
 
         protected static bool CodeRequired(object sender, RuleArgs e)
         {
-            var o = (CommonText)sender;
-            if (String.IsNullOrEmpty(o.Code))
+            var commonText = (CommonText)sender;
+            if (String.IsNullOrEmpty(commonText.Code))
             {
                 e.Description = "Code must be specified.";
                 e.Severity = RuleSeverity.Error;
@@ -353,8 +353,8 @@ namespace DortaRex.GalsaNex.Objects
 
         protected static bool TextRequired(object sender, RuleArgs e)
         {
-            var o = (CommonText)sender;
-            if (String.IsNullOrEmpty(o.Text))
+            var commonText = (CommonText)sender;
+            if (String.IsNullOrEmpty(commonText.Text))
             {
                 e.Description = "Expanded text must be specified.";
                 e.Severity = RuleSeverity.Error;
