@@ -199,23 +199,23 @@ namespace DortaRex.GalsaNex.Objects
                 while (!QueueEmptyReleaseWorker())
                 {
                     //this begins downloading the added file.
-                    KeyValuePair<Uri, string> dict;
-                    bool downloadImage = _queue.TryDequeue(out dict);
-                    if (downloadImage)
+                    KeyValuePair<Uri, string> download;
+                    bool hasDownload = _queue.TryDequeue(out download);
+                    if (hasDownload)
                     {
                         using (var client = new WebClient())
                         {
                             _isDownloading = true;
                             client.DownloadProgressChanged += client_DownloadProgressChanged;
                             client.DownloadFileCompleted += client_DownloadFileCompleted;
-                            LastURI = dict.Key;
-                            LastLocalFileName = dict.Value;
-                            _currentLocalFileName = dict.Value;
+                            LastURI = download.Key;
+                            LastLocalFileName = download.Value;
+                            _currentLocalFileName = download.Value;
                             // Downloading into a temp file keeps a partial or failed download from
                             // appearing under the final name, which would make later calls skip
                             // the cart.
                             _currentTempFileName = System.IO.Path.GetTempPath() + System.IO.Path.GetRandomFileName();
-                            client.DownloadFileAsync(dict.Key, _currentTempFileName);
+                            client.DownloadFileAsync(download.Key, _currentTempFileName);
 
                             //Block until the event DownloadFileCompleted() is raised;
                             if (!_threadWait.WaitOne(timeoutInMs, true))
@@ -229,7 +229,7 @@ namespace DortaRex.GalsaNex.Objects
                             // the WebClient is disposed as the using block ends.
                             if (_isDownloading) //Set only while the completion event of the download has not arrived.
                             {
-                                string staleDownloadMessage = string.Format("Time Out Reached on file ({0}) Continuing on...", dict.Value);
+                                string staleDownloadMessage = string.Format("Time Out Reached on file ({0}) Continuing on...", download.Value);
                             }
                         }
                     }
