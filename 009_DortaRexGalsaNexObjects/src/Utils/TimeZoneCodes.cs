@@ -20,8 +20,8 @@ namespace DortaRex.GalsaNex.Objects.Utils
             // key is dropped by Zip, and a duplicate key makes ToDictionary throw during static
             // initialization.
             var evenKeys = items.Where((s, i) => i % 2 == 0);
-            var oddKeys = items.Where((s, i) => i % 2 == 1);
-            var keyValue = evenKeys.Zip(oddKeys, (k, v) => new KeyValuePair<T, T>(k,v));
+            var oddValues = items.Where((s, i) => i % 2 == 1);
+            var keyValue = evenKeys.Zip(oddValues, (k, v) => new KeyValuePair<T, T>(k,v));
             var dict = keyValue.ToDictionary(kv => kv.Key, kv => kv.Value);
             return dict;
         }
