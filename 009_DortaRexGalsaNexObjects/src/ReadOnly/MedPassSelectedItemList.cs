@@ -311,9 +311,9 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
         {
             get
             {
-                foreach (MedPassSelectedItemInfo it in this)
+                foreach (MedPassSelectedItemInfo selectedItem in this)
                 {
-                    if (it.IsPRN)
+                    if (selectedItem.IsPRN)
                         return true;
                 }
                 return false;
