@@ -48,13 +48,13 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             // other threads can run lookups at the same time.
             lock (_localCacheLock)
             {
-                foreach (var pi in _localCacheList)
+                foreach (var patient in _localCacheList)
                 {
-                    if (pi.PatientGUID == patientGuid)
+                    if (patient.PatientGUID == patientGuid)
                     {
                         // A clone is returned so callers cannot change the cached instance seen by
                         // later lookups.
-                        return pi.Clone();
+                        return patient.Clone();
                     }
                 }
             }
