@@ -78,14 +78,14 @@ namespace DortaRex.GalsaNex.Objects.Commands
                 cmd.CommandText = "app_DrugCategories";
                 Database.BuildCommandParameters(cmd, "@DrugId", _drugId, "@NDC", _ndc);
 
-                var tempList = new List<int>();
+                var categoryIds = new List<int>();
 
                 using (var dataReader = new SafeDataReader(cmd.ExecuteReader()))
                 {
                     while (dataReader.Read())
-                        tempList.Add(dataReader.GetInt32("CategoryId"));
+                        categoryIds.Add(dataReader.GetInt32("CategoryId"));
                 }
-                _categories = tempList.ToArray();
+                _categories = categoryIds.ToArray();
             }
         }
 
