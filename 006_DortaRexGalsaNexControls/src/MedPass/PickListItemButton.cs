@@ -106,20 +106,20 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             // picked. The IsEnabled setter also recolours labels.
             IsEnabled = !_patientIsOff && _canBePicked;
 
-            var vItem = PickListStyle.Normal;
+            var style = PickListStyle.Normal;
 
             if (!_isEnabled)
             {
-                vItem = PickListStyle.Disabled;
+                style = PickListStyle.Disabled;
                 CheckPictureBox.Visible = _pickListItem.Picked || _pickListItem.Administered;
                 btnReorder.Visible = false;
             }
             else if (_pickListItem.IsPRN)
             {
-                vItem = PickListStyle.PRN;
+                style = PickListStyle.PRN;
             }
 
-            SetBgImageStyle(vItem);
+            SetBgImageStyle(style);
             // Disabled tiles are rebuilt with the grey table, so every \cf1 line turns grey with
             // no other change.
             GenerateRtfDocument(!IsEnabled);
@@ -967,18 +967,18 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                 Treatment vTreat = _pickListItem.GetTreatment();
 
                 Cursor = Cursors.WaitCursor;
-                var c1 = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.EditOrders);//edit mode
-                var c3 = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.ReviewOrders);//approval mode
-                var c4 = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(vTreat.GetEditRight());
+                var canEditOrders = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.EditOrders);//edit mode
+                var canReviewOrders = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.ReviewOrders);//approval mode
+                var canEditOrderType = Objects.Business.Security.UserIdentity.LoggedInUser.IsAllowed(vTreat.GetEditRight());
                 // Any one of the three rights is enough. The early return still restores the
                 // cursor in finally.
-                if (!(c1 || c3 || c4))
+                if (!(canEditOrders || canReviewOrders || canEditOrderType))
                     return;
 
                 //show the dialog
-                var vTree = new TreatmentEditingDialog();
-                vTree.ShowDialog(ParentForm, vTreat, _pickListItem.GetPatient().CartGuid);
-                if (vTree.WasModified)
+                var editDialog = new TreatmentEditingDialog();
+                editDialog.ShowDialog(ParentForm, vTreat, _pickListItem.GetPatient().CartGuid);
+                if (editDialog.WasModified)
                 {
                     // Listeners are told to reload only when the dialog reports a change.
                     ItemWasChangedAndRequiredUpdate?.Invoke(this, new EventArgs());
