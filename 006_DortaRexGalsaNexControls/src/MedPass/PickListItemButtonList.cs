@@ -999,9 +999,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
                 {
                     _patientWithAcknowledgment.Add(patient.PatientGUID);
 
-                    StandingOrders fat = StandingOrders.Get (patient.PatientGUID, true);
+                    StandingOrders standingOrders = StandingOrders.Get (patient.PatientGUID, true);
 
-                    if (InfoOrderList.DisplayOrdersOnPanel (fat, false, pnlInformationalOrders) == 0)
+                    if (InfoOrderList.DisplayOrdersOnPanel (standingOrders, false, pnlInformationalOrders) == 0)
                     {
                         hasOrders = false;
                     }
@@ -1581,9 +1581,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass {
             PRNToggleButton_ToggleStateChanged(sender, null);
         }
 
-        private void ChangeToggleButtonText(Control buttonToChange, string controlText, bool flag)
+        private void ChangeToggleButtonText(Control buttonToChange, string controlText, bool isShown)
         {
-            buttonToChange.Text = flag
+            buttonToChange.Text = isShown
                                       ? "Hide " + controlText
                                       : "Show " + controlText;
         }
