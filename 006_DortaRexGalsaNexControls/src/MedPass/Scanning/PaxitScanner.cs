@@ -60,14 +60,14 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Scanning
         // non-PRN scans and only when it parses as a decimal.
         foreach (string s in splitCode[4].Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
         {
-          string[] sdta = s.Split('-');
-          if (sdta.Length == 0 || string.IsNullOrWhiteSpace(sdta[0]))
+          string[] codeAndQuantity = s.Split('-');
+          if (codeAndQuantity.Length == 0 || string.IsNullOrWhiteSpace(codeAndQuantity[0]))
             continue;
 
-          if (!isPRN && sdta.Length > 1 && decimal.TryParse(sdta[1], out decimal netQty))
-            header.AddItem(new ScanItem(sdta[0], ProcessRegEx(sdta[0]), netQty));
+          if (!isPRN && codeAndQuantity.Length > 1 && decimal.TryParse(codeAndQuantity[1], out decimal netQty))
+            header.AddItem(new ScanItem(codeAndQuantity[0], ProcessRegEx(codeAndQuantity[0]), netQty));
           else
-            header.AddItem(new ScanItem(sdta[0], ProcessRegEx(sdta[0])));
+            header.AddItem(new ScanItem(codeAndQuantity[0], ProcessRegEx(codeAndQuantity[0])));
         }
 
         return header;
