@@ -362,10 +362,10 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             string value = (string)e.Value;
             var alliedBodyLocations = DataCache.GetBodyLocations(EnvironmentInfo.CurrentFacility);
 
-            BodyLocation tmp = alliedBodyLocations?.FirstOrDefault(x => x.Code == value);
+            BodyLocation bodyLocation = alliedBodyLocations?.FirstOrDefault(x => x.Code == value);
 
-            if (!string.IsNullOrWhiteSpace(tmp?.Description))
-                e.Value = " Last:" + value + "-" + tmp.Description;
+            if (!string.IsNullOrWhiteSpace(bodyLocation?.Description))
+                e.Value = " Last:" + value + "-" + bodyLocation.Description;
         }
 
         private void CtlFollowUp_PromtFollowUpCreation(object sender, EventArgs e)
