@@ -573,10 +573,10 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 			byte[] rawData;
 			MimeType type = MimeType.ImagePng;
 
-			using (MemoryStream str = new MemoryStream())
+			using (MemoryStream stream = new MemoryStream())
 			{
-				bitmap.Save(str, System.Drawing.Imaging.ImageFormat.Png);
-				rawData = str.ToArray();
+				bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+				rawData = stream.ToArray();
 			}
 
 			SetAttachment(type, rawData);
@@ -596,9 +596,9 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 			byte[] rawData;
 			MimeType type = MimeType.ImageTiff;
 
-			using (MemoryStream str = new MemoryStream())
+			using (MemoryStream stream = new MemoryStream())
 			{
-				firstBitmap.Save(str, encoderInfo, tiffParams);
+				firstBitmap.Save(stream, encoderInfo, tiffParams);
 				tiffParams.Param[0] = new System.Drawing.Imaging.EncoderParameter(encoder, (long)System.Drawing.Imaging.EncoderValue.FrameDimensionPage);
 
 				for (int i = 1; i < scannedPages.Count; i++)
@@ -610,7 +610,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 				// Flush closes the multi-frame file, so ToArray must come after it.
 				tiffParams.Param[0] = new System.Drawing.Imaging.EncoderParameter(encoder, (long)System.Drawing.Imaging.EncoderValue.Flush);
 				firstBitmap.SaveAdd(tiffParams);
-				rawData = str.ToArray();
+				rawData = stream.ToArray();
 			}
 
 			SetAttachment(type, rawData);
