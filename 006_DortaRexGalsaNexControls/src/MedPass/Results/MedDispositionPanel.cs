@@ -104,17 +104,17 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             // The prompt's value is an empty string, so a bound Method of "" shows the prompt and
             // means nothing has been chosen yet.
             cboMethod.Items.Add(new RadListDataItem(SELECTION_PROMPT, string.Empty));
-            foreach (DispositionMethodInfo dm in _methods)
+            foreach (DispositionMethodInfo method in _methods)
             {
-                cboMethod.Items.Add(new RadListDataItem(dm.MedDestructionMethod, dm.MedDestructionMethod));
+                cboMethod.Items.Add(new RadListDataItem(method.MedDestructionMethod, method.MedDestructionMethod));
             }
             cboMethod.SelectedIndex = 0;
             // disposion reasons
             cboReason.Items.Clear();
             cboReason.Items.Add(new RadListDataItem(SELECTION_PROMPT, string.Empty));
-            foreach (DispositionReasonInfo dm in _reasons)
+            foreach (DispositionReasonInfo reason in _reasons)
             {
-                cboReason.Items.Add(new RadListDataItem(dm.MedDestructionReason, dm.MedDestructionReason));
+                cboReason.Items.Add(new RadListDataItem(reason.MedDestructionReason, reason.MedDestructionReason));
             }
             cboReason.SelectedIndex = 0;
         }
