@@ -525,10 +525,10 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             _results.ForEach(r => r.ResetWitness());
             var witnessRequiredResults = _results.Where(r => r.RequireWitness);
             if (!witnessRequiredResults.Any()) return true;
-            bool bPhysid = Objects.EnvironmentInfo.CurrentFacility.RequirePhysicalID;
+            bool requirePhysicalId = Objects.EnvironmentInfo.CurrentFacility.RequirePhysicalID;
             using (Forms.WitnessConfirmationDialog dlg = new Forms.WitnessConfirmationDialog())
             {
-                return dlg.ShowMedPassDialog(this.ParentForm, witnessRequiredResults, _patientInfo.PatientFullName, bPhysid) == DialogResult.OK;
+                return dlg.ShowMedPassDialog(this.ParentForm, witnessRequiredResults, _patientInfo.PatientFullName, requirePhysicalId) == DialogResult.OK;
             }
         }
 
