@@ -95,9 +95,7 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             get
             {
                 // Falls back to the current facility, so this is null only when both are null.
-                var retValue = _selALC ?? EnvironmentInfo.CurrentFacility;
-
-                return retValue;
+                return _selALC ?? EnvironmentInfo.CurrentFacility;
 
             }
             set { _selALC = value;}
