@@ -213,10 +213,10 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                 // Every item in _menuList had its Tag set by UpdateMenu, so this cast holds. Time
                 // points that no longer have items stay listed with zero counts, which reads as
                 // Completed.
-                PickListTimeStats timeStem = (PickListTimeStats)menutItem.Tag;
-                if (!stats.ContainsKey(timeStem.Key))
+                PickListTimeStats timeStats = (PickListTimeStats)menutItem.Tag;
+                if (!stats.ContainsKey(timeStats.Key))
                 {
-                    stats.Add(timeStem.Key, new PickListTimeStats(timeStem.Key, _timeSlot.TodayStartTime, _timeSlot.TodayEndTime));
+                    stats.Add(timeStats.Key, new PickListTimeStats(timeStats.Key, _timeSlot.TodayStartTime, _timeSlot.TodayEndTime));
                 }
             }
             return stats.Values;
