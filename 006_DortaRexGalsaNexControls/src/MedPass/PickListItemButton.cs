@@ -1092,11 +1092,11 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                     return;
                 }
 
-                var vHistoryItem = HistoryFrm.CurrenInstance;
-                vHistoryItem.DrugName = _pickListItem.Description;
-                vHistoryItem.PatientName = _patient != null ? _patient.PatientFullName : _pickListItem.GetPatient().FullName;
-                vHistoryItem.SetDialogValues(_pickListItem.TreatmentGUID, _pickListItem.SplitGuid, HistoryFrm.HistoryPeriod.For7Days);
-                vHistoryItem.Owner = ParentForm;
+                var historyFrm = HistoryFrm.CurrenInstance;
+                historyFrm.DrugName = _pickListItem.Description;
+                historyFrm.PatientName = _patient != null ? _patient.PatientFullName : _pickListItem.GetPatient().FullName;
+                historyFrm.SetDialogValues(_pickListItem.TreatmentGUID, _pickListItem.SplitGuid, HistoryFrm.HistoryPeriod.For7Days);
+                historyFrm.Owner = ParentForm;
 
                 // The default is medication. Behavior and ADL override it, then PRN types, sliding
                 // scale and vital signs override in that order. PRN types not listed keep the
@@ -1144,19 +1144,19 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                     vDisplayType = HistoryGrid.HistoryDisplayType.VitalSignTreatment;
                 }
 
-                vHistoryItem.DisplayBodyLocation = _pickListItem.RecordBodyLocation;
+                historyFrm.DisplayBodyLocation = _pickListItem.RecordBodyLocation;
                 // The vital result columns are shown for vital signs and for any item that records
                 // data.
-                vHistoryItem.DisplayVitalResult = _pickListItem.RecordData || _pickListItem.TypeOfTreatment == PickListItem.PickListTypeEnum.VitalSignTreatment;
-                vHistoryItem.VitalSignName = _pickListItem.DataToRecord;
-                vHistoryItem.VitalSignName2 = _pickListItem.DataToRecord2;
-                vHistoryItem.VitalSignName3 = _pickListItem.DataToRecord3;
-                vHistoryItem.VitalSignName4 = _pickListItem.DataToRecord4;
-                vHistoryItem.VitalSignName5 = _pickListItem.DataToRecord5;
-                vHistoryItem.VitalSignName6 = _pickListItem.DataToRecord6;
-                vHistoryItem.DisplayType = vDisplayType;
+                historyFrm.DisplayVitalResult = _pickListItem.RecordData || _pickListItem.TypeOfTreatment == PickListItem.PickListTypeEnum.VitalSignTreatment;
+                historyFrm.VitalSignName = _pickListItem.DataToRecord;
+                historyFrm.VitalSignName2 = _pickListItem.DataToRecord2;
+                historyFrm.VitalSignName3 = _pickListItem.DataToRecord3;
+                historyFrm.VitalSignName4 = _pickListItem.DataToRecord4;
+                historyFrm.VitalSignName5 = _pickListItem.DataToRecord5;
+                historyFrm.VitalSignName6 = _pickListItem.DataToRecord6;
+                historyFrm.DisplayType = vDisplayType;
 
-                vHistoryItem.Show();
+                historyFrm.Show();
             }
             catch (Exception ex)
             {
