@@ -461,20 +461,20 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         {
             if (!specification.RequireTwo)
             {
-                var spinEdt = new RadTextBox();
-                spinEdt.Dock = DockStyle.Fill;
-                spinEdt.Margin = new Padding(3, 6, 0, 0);
-                spinEdt.TextChanged += (sender, args) =>
+                var numberBox = new RadTextBox();
+                numberBox.Dock = DockStyle.Fill;
+                numberBox.Margin = new Padding(3, 6, 0, 0);
+                numberBox.TextChanged += (sender, args) =>
                 {
-                    _adminResult.Vitals[index].Value = spinEdt.Text;
+                    _adminResult.Vitals[index].Value = numberBox.Text;
                 };
-                spinEdt.TextChanging += (sender, e) =>
+                numberBox.TextChanging += (sender, e) =>
                 {
                     // Keystrokes that would leave an invalid number are cancelled, so Value only
                     // ever receives text that IsValidDecimalOrInteger accepted.
                     e.Cancel = !IsValidDecimalOrInteger(e.NewValue);
                 };
-                _firstControlByIndex.Add(spinEdt);
+                _firstControlByIndex.Add(numberBox);
 
                 Action<string> setState = (value) =>
                 {
@@ -482,12 +482,12 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                     // never clears it.
                     if (decimal.TryParse(value,out _))
                     {
-                        spinEdt.Text = value;
+                        numberBox.Text = value;
                     }
                 };
                 _setUIState.Add(setState);
                 
-                return spinEdt;
+                return numberBox;
             }
 
             var layout = new TableLayoutPanel
@@ -502,10 +502,10 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                 },
                 Margin = new Padding(0, 3, 0, 0)
             };
-            var spinEdt1 = new RadTextBox();
-            spinEdt1.Dock = DockStyle.Fill;
+            var firstNumberBox = new RadTextBox();
+            firstNumberBox.Dock = DockStyle.Fill;
             
-            layout.Controls.Add(spinEdt1, 0, 0);
+            layout.Controls.Add(firstNumberBox, 0, 0);
 
             var label = new Label();
             label.Text = "/";
@@ -513,28 +513,28 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             label.Margin = new Padding(5, 5, 0, 0);
             layout.Controls.Add(label, 1, 0);
 
-            var spinEdt2 = new RadTextBox();
-            spinEdt2.Dock = DockStyle.Fill;
-            spinEdt2.Margin = new Padding(3, 3, 0, 0);
-            layout.Controls.Add(spinEdt2, 2, 0);
+            var secondNumberBox = new RadTextBox();
+            secondNumberBox.Dock = DockStyle.Fill;
+            secondNumberBox.Margin = new Padding(3, 3, 0, 0);
+            layout.Controls.Add(secondNumberBox, 2, 0);
 
             Action valueChanged = () =>
             {
                 // An empty string, not null, is stored until both halves are filled. For example,
                 // "120" with an empty second box stores "", while "120" and "80" store "120/80".
                 _adminResult.Vitals[index].Value =
-                    string.IsNullOrWhiteSpace(spinEdt1.Text) || string.IsNullOrWhiteSpace(spinEdt2.Text)
+                    string.IsNullOrWhiteSpace(firstNumberBox.Text) || string.IsNullOrWhiteSpace(secondNumberBox.Text)
                         ? string.Empty
-                        : spinEdt1.Text + "/" + spinEdt2.Text;
+                        : firstNumberBox.Text + "/" + secondNumberBox.Text;
             };
 
-            spinEdt1.TextChanged += (sender, arg) => { valueChanged(); };
-            spinEdt1.TextChanging += (sender, e) => { e.Cancel = !IsValidDecimalOrInteger(e.NewValue); };
-            spinEdt2.TextChanged += (sender, arg) => { valueChanged(); };
-            spinEdt2.TextChanging += (sender, e) => { e.Cancel = !IsValidDecimalOrInteger(e.NewValue); };
+            firstNumberBox.TextChanged += (sender, arg) => { valueChanged(); };
+            firstNumberBox.TextChanging += (sender, e) => { e.Cancel = !IsValidDecimalOrInteger(e.NewValue); };
+            secondNumberBox.TextChanged += (sender, arg) => { valueChanged(); };
+            secondNumberBox.TextChanging += (sender, e) => { e.Cancel = !IsValidDecimalOrInteger(e.NewValue); };
             // The first box of the pair is the one registered for focusing when the vital is
             // flagged as missing.
-            _firstControlByIndex.Add(spinEdt1);
+            _firstControlByIndex.Add(firstNumberBox);
 
             Action<string> setUIState = (value) =>
             {
@@ -555,11 +555,11 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
 
                 if (decimal.TryParse(values[0],out _))
                 {
-                    spinEdt1.Text = values[0];
+                    firstNumberBox.Text = values[0];
                 }
                 if (decimal.TryParse(values[1],out _))
                 {
-                    spinEdt2.Text = values[1];
+                    secondNumberBox.Text = values[1];
                 }
             };
             
