@@ -521,10 +521,10 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
 
 				if (dlg.ShowDialog(ParentForm) == DialogResult.OK)
 				{
-					FileInfo di = new FileInfo(dlg.FileName);
+					FileInfo fileInfo = new FileInfo(dlg.FileName);
 					// The MIME type comes from the extension only, not from the file content.
-					MimeType type = MimeTypeHelper.GetDocumentTypeByExtention(di.Extension);
-					_fileName = di.Name;
+					MimeType type = MimeTypeHelper.GetDocumentTypeByExtention(fileInfo.Extension);
+					_fileName = fileInfo.Name;
 
 					byte[] rawData;
 					using (FileStream s = new FileStream(dlg.FileName, FileMode.Open, FileAccess.Read))
