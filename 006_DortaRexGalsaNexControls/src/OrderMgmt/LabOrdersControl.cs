@@ -309,15 +309,15 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             try
             {
                 Cursor = Cursors.WaitCursor;
-                var tmpTrt = LabTreatment.CreateLabOrder(Patient.PatientGUID);
+                var newLabOrder = LabTreatment.CreateLabOrder(Patient.PatientGUID);
                 // Gives 23:59 on the same calendar day one year from now: the time is dropped to
                 // midnight, one day is added, then one minute is taken off. Started at 14:00, the
                 // order ends at 23:59 a year later.
-                tmpTrt.EndDateTime = DateTime.Now.AddYears(1).Date.AddDays(1).AddMinutes(-1);
-                tmpTrt.StartDateTime = DateTime.Now;
+                newLabOrder.EndDateTime = DateTime.Now.AddYears(1).Date.AddDays(1).AddMinutes(-1);
+                newLabOrder.StartDateTime = DateTime.Now;
                 treatmentEditControl1.SelectedALC = EnvironmentInfo.CurrentFacility;
                 treatmentEditControl1.CardGuid = Patient.CartGuid;
-                treatmentEditControl1.Treatment = tmpTrt;
+                treatmentEditControl1.Treatment = newLabOrder;
                 treatmentEditControl1.Focus();
                 treatmentEditControl1.Enabled = true;
             }
