@@ -153,10 +153,10 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt {
             // rule.
             newButton.ToggleStateChanged += new StateChangedEventHandler(button_ToggleStateChanged);
 
-            var nb = new RadToggleButton[idx + 1];
-            Array.Copy(_buttons, nb, _buttons.Length);
-            nb[idx] = newButton;
-            _buttons = nb;
+            var buttons = new RadToggleButton[idx + 1];
+            Array.Copy(_buttons, buttons, _buttons.Length);
+            buttons[idx] = newButton;
+            _buttons = buttons;
 
             return newButton;
         }
