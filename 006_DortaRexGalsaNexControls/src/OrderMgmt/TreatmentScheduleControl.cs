@@ -866,10 +866,10 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         {
             RadMenuItem item = (RadMenuItem)sender;
 
-            RadMenuItem[] mymenu = { cboAMShift, cboPMShift, cboNightShift };
-            // The position in mymenu maps the clicked item to a slot type. When cboPMShift is
+            RadMenuItem[] shiftMenuItems = { cboAMShift, cboPMShift, cboNightShift };
+            // The position in shiftMenuItems maps the clicked item to a slot type. When cboPMShift is
             // null, Night still sits at index 2.
-            TimeSlotType timeSlotType = new TimeSlotType[] { TimeSlotType.SHIFT_AM, TimeSlotType.SHIFT_PM, TimeSlotType.SHIFT_NOC }[Array.IndexOf(mymenu, item)];
+            TimeSlotType timeSlotType = new TimeSlotType[] { TimeSlotType.SHIFT_AM, TimeSlotType.SHIFT_PM, TimeSlotType.SHIFT_NOC }[Array.IndexOf(shiftMenuItems, item)];
 
             // The first standard time slot of that type for the current facility wins. If none
             // matches, nothing changes.
