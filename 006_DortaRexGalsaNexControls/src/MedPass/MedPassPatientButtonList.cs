@@ -145,9 +145,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                     {
                         MedPassTimeSlot slot = this._passInfo.Slot;
 
-                        PickList currentPatPalist = PickList.GetForPatient(patientGuid, slot.GUID, EnvironmentInfo.CurrentFacility.EnableAltMedCart, slot.TodayStartTime, slot.TodayEndTime, 0, this.TypeFilter);
+                        PickList patientPickList = PickList.GetForPatient(patientGuid, slot.GUID, EnvironmentInfo.CurrentFacility.EnableAltMedCart, slot.TodayStartTime, slot.TodayEndTime, 0, this.TypeFilter);
                         bool newItemsAdded = false;
-                        foreach (PickListItem item in currentPatPalist)
+                        foreach (PickListItem item in patientPickList)
                         {
                             // Only schedules not yet pending are added, so this handler can raise
                             // counts but never lower them.
