@@ -267,11 +267,11 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                     // The top selector shows an exception only when every exception-handling
                     // result agrees on one. For example, {A, A} shows A, while {A, none} or {A, B}
                     // shows Guid.Empty. Results with no exception count as Guid.Empty.
-                    var idFirstCountCondition = _results.OfType<Objects.Business.AdminResults.TreatmentAdminResult>()
+                    var exceptionIds = _results.OfType<Objects.Business.AdminResults.TreatmentAdminResult>()
                         .Where(t => t.Properties.Contains(Objects.Business.AdminResults.AdminResultTags.ExceptionAcceptable))
                         .Select(t => t.Exception?.Id ?? Guid.Empty).Distinct();
 
-                    this.ctlExceptions.SelectedExceptionGuid = idFirstCountCondition.IsNullOrEmpty() || idFirstCountCondition.Count() > 1 ? Guid.Empty : idFirstCountCondition.First();
+                    this.ctlExceptions.SelectedExceptionGuid = exceptionIds.IsNullOrEmpty() || exceptionIds.Count() > 1 ? Guid.Empty : exceptionIds.First();
                     break;
             }
         }
@@ -1026,11 +1026,11 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         /// </summary>
         private bool CheckExistedResult<T>(Predicate<T> filter = null) where T : Objects.Business.AdminResults.BaseAdminResult
         {
-            var ret = this.GetExistedResult(filter).FirstOrDefault();
-            if (ret != null)
+            var existingResult = this.GetExistedResult(filter).FirstOrDefault();
+            if (existingResult != null)
             {
                 MedPassResultControl ctrl;
-                if(this._itemToControl.TryGetValue(ret, out ctrl))
+                if(this._itemToControl.TryGetValue(existingResult, out ctrl))
                 {
                     ctrl.Focus();
                 }
