@@ -930,8 +930,8 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             {
                 contextMenu.MenuItems.Add("-");
 
-                MenuItem seconseRouteElement = new MenuItem("SPECIFIC TIME", new EventHandler(PCCTimeMenu_Click));
-                contextMenu.MenuItems.Add(seconseRouteElement);
+                MenuItem specificTimeItem = new MenuItem("SPECIFIC TIME", new EventHandler(PCCTimeMenu_Click));
+                contextMenu.MenuItems.Add(specificTimeItem);
             }
 
             return contextMenu;
