@@ -375,20 +375,18 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
             bool isScheduleUnlocked = Treatment == null || !Treatment.IsLocked;
 
 
-            bool enableEditing = isUserAllowedToEdit;
+            lblRemove.Enabled = isUserAllowedToEdit && !_offline & isScheduleUnlocked;
+            pnlEveryNDays.Enabled = isUserAllowedToEdit;
+            pnlDaysButtons.Enabled = isUserAllowedToEdit;
+            dtStartTime.Enabled = isUserAllowedToEdit;
+            dtEndTime.Enabled = isUserAllowedToEdit;
+            lblDiscreeteDropDown.Enabled = isUserAllowedToEdit;
+            txtDosage.Enabled = isUserAllowedToEdit && _showDosage && !_hideDosageTotally;
 
-            lblRemove.Enabled = enableEditing && !_offline & isScheduleUnlocked;
-            pnlEveryNDays.Enabled = enableEditing;
-            pnlDaysButtons.Enabled = enableEditing;
-            dtStartTime.Enabled = enableEditing;
-            dtEndTime.Enabled = enableEditing;
-            lblDiscreeteDropDown.Enabled = enableEditing;
-            txtDosage.Enabled = enableEditing && _showDosage && !_hideDosageTotally;
+            btnScheduleType.Enabled = isUserAllowedToEdit & isScheduleUnlocked;
+            txtDaysOfMonth.Enabled = isUserAllowedToEdit;
 
-            btnScheduleType.Enabled = enableEditing & isScheduleUnlocked;
-            txtDaysOfMonth.Enabled = enableEditing;
-
-            lblTimeDropDown.Enabled = enableEditing;
+            lblTimeDropDown.Enabled = isUserAllowedToEdit;
         }
 
         private void SetTreatmentScheduleValues()
