@@ -54,10 +54,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass
 
         private static Image GenerateImage(int btnHeight, Color backColor, Color borderColor, Color titleColor, Image cornerIcon, bool isPreSelected, bool isPreSelectedCurrentUser)
         {
-            Image img;
             // The width always follows the gradient resource; only the height varies per button.
-            Bitmap tmp = new Bitmap(DortaRex.GalsaNex.Controls.Properties.Resources.medpasspanel_bottomgradient.Width, btnHeight);
-            using (Graphics g = Graphics.FromImage(tmp))
+            Bitmap bitmap = new Bitmap(DortaRex.GalsaNex.Controls.Properties.Resources.medpasspanel_bottomgradient.Width, btnHeight);
+            using (Graphics g = Graphics.FromImage(bitmap))
             {
                 ExtendedGraphics graphics = new ExtendedGraphics(g);
 
@@ -67,12 +66,12 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                 {
                     // The offset of 1 and shrink of 3 keep the 3-pixel border pen inside the
                     // bitmap.
-                    graphics.FillRoundRectangle(b, 1, 1, tmp.Width - 3, tmp.Height - 3, radius);
+                    graphics.FillRoundRectangle(b, 1, 1, bitmap.Width - 3, bitmap.Height - 3, radius);
                 }
 
                 using (Pen pen = new Pen(borderColor, 3))
                 {
-                    graphics.DrawRoundRectangle(pen, 1, 1, tmp.Width - 3, tmp.Height - 3, radius);
+                    graphics.DrawRoundRectangle(pen, 1, 1, bitmap.Width - 3, bitmap.Height - 3, radius);
                 }
 
                 //Draw bottom header rect
@@ -80,14 +79,14 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                 {
                     // This is a 32-pixel band along the bottom. For btnHeight 100 it starts at y
                     // 68.
-                    graphics.FillRoundRectangle(b, 1, btnHeight - 32, tmp.Width - 3, 32, radius);
+                    graphics.FillRoundRectangle(b, 1, btnHeight - 32, bitmap.Width - 3, 32, radius);
                 }
 
                 // Alpha 10 of 255 gives only a faint tint of the border color over the top 30
                 // pixels.
                 using (Brush b = new SolidBrush(Color.FromArgb(10, borderColor)))
                 {
-                    graphics.FillRoundRectangle(b, 1, 1, tmp.Width - 3, 30, radius);
+                    graphics.FillRoundRectangle(b, 1, 1, bitmap.Width - 3, 30, radius);
                 }
                 // The pre-selection pin takes precedence; the corner icon is drawn only when the
                 // item is not pre-selected.
@@ -104,8 +103,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             }
             #endregion
 
-            img = tmp;
-            return img;
+            return bitmap;
         }
 
         private static int GetImageKey(int btnHeight, Color backColor, Color borderColor, Color titleColor, bool isPreSelected, bool isPreSelectedCurrentUser,DortaRex.GalsaNex.Objects.Business.PickListItem.PickListTypeEnum treatmentType, bool isSelfAdmin)
