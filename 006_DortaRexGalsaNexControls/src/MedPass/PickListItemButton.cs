@@ -296,7 +296,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
             //Now deal with the little icons
             Bitmap vTagImage = null;
             //Find the icons, Put them somewhere too
-            var vStaterImage = false;
+            var hasNewTag = false;
             if (_pickListItem.IsSuspended)
             {
                 if (_pickListItem.IsSuspentionEndToday || _pickListItem.IsSuspentionEndTomorrow)
@@ -400,7 +400,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                     vTagImage = Resources.new_tag;
                     // Only the "new" tag sets this flag. It forces a Last Given line below, which
                     // may fall back to the latest result.
-                    vStaterImage = true;
+                    hasNewTag = true;
                 }
                 else
                     if (_pickListItem.EndDate.Date < EnvironmentInfo.CurrentFacility.ShowExpiringFlagDateTime)
@@ -422,7 +422,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                 // last-given time exists.
                 rtf.Append(GetLastGivenText(_pickListItem.IsNDaysSchedule));
             }
-            else if (vStaterImage)
+            else if (hasNewTag)
             {
                 rtf.Append(GetLastGivenText(true));
             }
@@ -1025,8 +1025,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass
                 Cursor = Cursors.WaitCursor;
                 if (_pickListItem.TypeOfTreatment == PickListItem.PickListTypeEnum.ADLTreatment)
                 {
-                    ADLInfoDialog handler = new ADLInfoDialog(_pickListItem);
-                    handler.ShowDialog(ParentForm);
+                    ADLInfoDialog dialog = new ADLInfoDialog(_pickListItem);
+                    dialog.ShowDialog(ParentForm);
                 }
                 else if (EnvironmentInfo.FeatureList.DrugDatabase)
                 {
