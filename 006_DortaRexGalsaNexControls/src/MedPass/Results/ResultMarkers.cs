@@ -89,18 +89,18 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                 // Keeps the default text colour on the yellow background. The title is "Hazard: "
                 // followed by the visitor's text, even when that text is empty.
                 case AdminResultTags.Hazard:
-                    var hvisitor = new HazardBageVisitor();
-                    adminResult.Accept(hvisitor);
+                    var hazardVisitor = new HazardBageVisitor();
+                    adminResult.Accept(hazardVisitor);
 
-                    marker.Title = "Hazard: " + hvisitor.HazardInfo;
+                    marker.Title = "Hazard: " + hazardVisitor.HazardInfo;
                     marker.MarkerColor = HAZARD_COLOR;
                     break;
                 case AdminResultTags.Route:
-                    var rvisitor = new RouteBageVisitor();
+                    var routeVisitor = new RouteBageVisitor();
 
-                    adminResult.Accept(rvisitor);
+                    adminResult.Accept(routeVisitor);
 
-                    marker.Title = rvisitor.RouteInfo;
+                    marker.Title = routeVisitor.RouteInfo;
                     marker.MarkerColor = ROUTE_COLOR;
                     marker.FontColor = Color.White;
                     break;
@@ -119,9 +119,9 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
         /// <summary>
         /// The tooltip is attached to the title label, which fills the badge.
         /// </summary>
-        private void SetToolTip(string selfInfo)
+        private void SetToolTip(string toolTipText)
         {
-            this.toolTip.SetToolTip(this.lblTitle, selfInfo);
+            this.toolTip.SetToolTip(this.lblTitle, toolTipText);
         }
     }
 }
