@@ -201,8 +201,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
 
                 ClearItems();
                 // Only picked or cancelled items get a row.
-                var alcItemList = PickedItemList.Where(item => item.Picked || item.Cancelled);
-                foreach (Objects.Business.PickListItem item in alcItemList.GetSortedListForConfirmationScreen())
+                var pickedOrCancelledItems = PickedItemList.Where(item => item.Picked || item.Cancelled);
+                foreach (Objects.Business.PickListItem item in pickedOrCancelledItems.GetSortedListForConfirmationScreen())
                 {
                     var result = CreateAdminResult(item);
 
@@ -222,7 +222,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
                     CreateControlForResult(new Objects.Business.AdminResults.BowelMovementResult(PatientId, true));
                 }
 
-                InitExceptionCtrl(SkipAllException, alcItemList.GetCommonExceptions(ExceptionList));
+                InitExceptionCtrl(SkipAllException, pickedOrCancelledItems.GetCommonExceptions(ExceptionList));
             }
             finally
             {
