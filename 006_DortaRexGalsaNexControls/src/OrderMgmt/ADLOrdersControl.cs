@@ -158,12 +158,12 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                 // Groups are recreated only when discontinued orders are shown; otherwise the list
                 // stays flat.
                 lvwADLOrders.Groups.Clear();
-                ListViewGroup activeListItem = null;
-                ListViewGroup discontinuedListItem = null;
+                ListViewGroup activeGroup = null;
+                ListViewGroup discontinuedGroup = null;
                 if (!displayActiveOnly)
                 {
-                    activeListItem = lvwADLOrders.Groups.Add("lvActive", "Active Orders");
-                    discontinuedListItem = lvwADLOrders.Groups.Add("lvDiscontinued", "Discontinued Orders");
+                    activeGroup = lvwADLOrders.Groups.Add("lvActive", "Active Orders");
+                    discontinuedGroup = lvwADLOrders.Groups.Add("lvDiscontinued", "Discontinued Orders");
                 }
                 foreach (var order in (from t in list orderby t.CategoryName, t.Description select t))
                 {
@@ -173,11 +173,11 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
                     // null and rows are added ungrouped.
                     if (order.EndDateActual > DateTime.Today)
                     {
-                        AppendOrderToList(order, activeListItem, selectedId);
+                        AppendOrderToList(order, activeGroup, selectedId);
                     }
                     else if (!displayActiveOnly)
                     {
-                        AppendOrderToList(order, discontinuedListItem, selectedId);
+                        AppendOrderToList(order, discontinuedGroup, selectedId);
                     }
                 }
             }
