@@ -460,43 +460,43 @@ namespace DortaRex.GalsaNex.Controls.MedPass
 
             if (_pickListItem.TypeOfTreatment == PickListItem.PickListTypeEnum.VitalSignTreatment)
             {
-                var vLatest25hr = _pickListItem.GetLatestResultFor90Days();
-                if (vLatest25hr != null)
+                var latestResult = _pickListItem.GetLatestResultFor90Days();
+                if (latestResult != null)
                 {
                     string dateText = string.Empty;
-                    DateTime t = vLatest25hr.AdministeredTime;
+                    DateTime t = latestResult.AdministeredTime;
                     // "Today" is decided by the scheduled day, but the time shown is the
                     // administered time.
-                    if (vLatest25hr.ScheduledTime.Date == DateTime.Today) dateText = "Today at " + t.ToString("hh:mm tt");
+                    if (latestResult.ScheduledTime.Date == DateTime.Today) dateText = "Today at " + t.ToString("hh:mm tt");
                     else
                         dateText = t.ToString("dd-MMM-yy");
 
                     var vAppend = $@"Last ({dateText}) ";
                     // A label and result pair is added only when both are non-blank. Pairs end
                     // with "; ".
-                    if (!(string.IsNullOrWhiteSpace(_pickListItem.DataToRecord) || string.IsNullOrWhiteSpace(vLatest25hr.VitalSignResults)))
+                    if (!(string.IsNullOrWhiteSpace(_pickListItem.DataToRecord) || string.IsNullOrWhiteSpace(latestResult.VitalSignResults)))
                     {
-                        vAppend = $"{vAppend}{_pickListItem.DataToRecord}: {vLatest25hr.VitalSignResults}; ";
+                        vAppend = $"{vAppend}{_pickListItem.DataToRecord}: {latestResult.VitalSignResults}; ";
                     }
-                    if (!(string.IsNullOrWhiteSpace(_pickListItem.DataToRecord2) || string.IsNullOrWhiteSpace(vLatest25hr.VitalSignResults2)))
+                    if (!(string.IsNullOrWhiteSpace(_pickListItem.DataToRecord2) || string.IsNullOrWhiteSpace(latestResult.VitalSignResults2)))
                     {
-                        vAppend = $"{vAppend}{_pickListItem.DataToRecord2}: {vLatest25hr.VitalSignResults2}; ";
+                        vAppend = $"{vAppend}{_pickListItem.DataToRecord2}: {latestResult.VitalSignResults2}; ";
                     }
-                    if (!(string.IsNullOrWhiteSpace(_pickListItem.DataToRecord3) || string.IsNullOrWhiteSpace(vLatest25hr.VitalSignResults3)))
+                    if (!(string.IsNullOrWhiteSpace(_pickListItem.DataToRecord3) || string.IsNullOrWhiteSpace(latestResult.VitalSignResults3)))
                     {
-                        vAppend = $"{vAppend}{_pickListItem.DataToRecord3}: {vLatest25hr.VitalSignResults3}; ";
+                        vAppend = $"{vAppend}{_pickListItem.DataToRecord3}: {latestResult.VitalSignResults3}; ";
                     }
-                    if (!(string.IsNullOrWhiteSpace(_pickListItem.DataToRecord4) || string.IsNullOrWhiteSpace(vLatest25hr.VitalSignResults4)))
+                    if (!(string.IsNullOrWhiteSpace(_pickListItem.DataToRecord4) || string.IsNullOrWhiteSpace(latestResult.VitalSignResults4)))
                     {
-                        vAppend = $"{vAppend}{_pickListItem.DataToRecord4}: {vLatest25hr.VitalSignResults4}; ";
+                        vAppend = $"{vAppend}{_pickListItem.DataToRecord4}: {latestResult.VitalSignResults4}; ";
                     }
-                    if (!(string.IsNullOrWhiteSpace(_pickListItem.DataToRecord5) || string.IsNullOrWhiteSpace(vLatest25hr.VitalSignResults5)))
+                    if (!(string.IsNullOrWhiteSpace(_pickListItem.DataToRecord5) || string.IsNullOrWhiteSpace(latestResult.VitalSignResults5)))
                     {
-                        vAppend = $"{vAppend}{_pickListItem.DataToRecord5}: {vLatest25hr.VitalSignResults5}; ";
+                        vAppend = $"{vAppend}{_pickListItem.DataToRecord5}: {latestResult.VitalSignResults5}; ";
                     }
-                    if (!(string.IsNullOrWhiteSpace(_pickListItem.DataToRecord6) || string.IsNullOrWhiteSpace(vLatest25hr.VitalSignResults6)))
+                    if (!(string.IsNullOrWhiteSpace(_pickListItem.DataToRecord6) || string.IsNullOrWhiteSpace(latestResult.VitalSignResults6)))
                     {
-                        vAppend = $@"{vAppend}{_pickListItem.DataToRecord6}: {vLatest25hr.VitalSignResults6}; ";
+                        vAppend = $@"{vAppend}{_pickListItem.DataToRecord6}: {latestResult.VitalSignResults6}; ";
                     }
                     vAppend = @"\b\cf1\fs15 " + vAppend + @"\par ";
                     rtf.Append(vAppend);
