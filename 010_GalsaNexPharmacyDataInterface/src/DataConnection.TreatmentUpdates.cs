@@ -457,7 +457,7 @@ namespace GalsaNex.Pharmacy.DataInterface
         {
             // Only the date part is compared throughout.
             DateTime newEndDt = newEndDate.Date;
-            //Check if we overriden an end date - then finalize it to flag the order - Issue 609
+            //Check if we overriden an end date - then finalize it to flag the order
 
             if (newEndDt - treatment.EndDateActual > TimeSpan.FromDays(28) && (treatData.OrderControl != "DC"))
             {
@@ -477,7 +477,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                 }
             }
 
-            // Issue #3712 - also red flag it if they are 'forcing' the red flag in configuration
+            // also red flag it if they are 'forcing' the red flag in configuration
             if (_forceRedFlagOnOverrideEndDate && (treatData.OrderControl != "DC"))
             {
                 if (treatment.EndDateOverride.HasValue && treatment.EndDateOverride.Value.Date.AddDays(1) < newEndDate.Date && newEndDate.Date > DateTime.Today.AddDays(1))
@@ -540,7 +540,7 @@ namespace GalsaNex.Pharmacy.DataInterface
 
             //We don't have to do anything is someone already set the serial, but it's null in the import
             //Null serial however, we should already needing re-import & setting
-            //Open Issue 2536 - IN GENERAL we should be preferring null versus an actual value... consider using null per import.  Lets us detect deleted order at pharm a bit better
+            //IN GENERAL we should be preferring null versus an actual value... consider using null per import.  Lets us detect deleted order at pharm a bit better
             //Without doing some crazy logic to see if a serial still exists in imports, or if one wasn't provided.
             if (string.IsNullOrEmpty(split.PharmacyUniqueId) && !string.IsNullOrEmpty(splitData.UniqueId))
             {
