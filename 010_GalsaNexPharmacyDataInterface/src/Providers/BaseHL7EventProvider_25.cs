@@ -1519,9 +1519,9 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
                 {
                     // The description is preferred over the code text. Duplicates are dropped, so
                     // the order of first appearance is kept.
-                    string result1 = dgSeg.DiagnosisDescription.Value ?? dgSeg.DiagnosisCodeDG1.Text.Value;
-                    if ((result1 != null) && !result.Contains(result1))
-                        result.Add(result1);
+                    string diagnosis = dgSeg.DiagnosisDescription.Value ?? dgSeg.DiagnosisCodeDG1.Text.Value;
+                    if ((diagnosis != null) && !result.Contains(diagnosis))
+                        result.Add(diagnosis);
                 }
                 // Type F is accepted for a DG request only while nothing has been found yet.
                 if (result.Count == 0 && filterType != null && filterType == "DG" && (dgSeg.DiagnosisType.Value != null && dgSeg.DiagnosisType.Value.Equals("F")))
@@ -1530,9 +1530,9 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
                     var giveIndication = dgSeg.DiagnosisCodeDG1;
                     if (giveIndication != null)
                     {
-                        string result1 = dgSeg.DiagnosisDescription.Value ?? giveIndication.Text.Value;
-                        if ((result1 != null) && !result.Contains(result1))
-                            result.Add(result1);
+                        string diagnosis = dgSeg.DiagnosisDescription.Value ?? giveIndication.Text.Value;
+                        if ((diagnosis != null) && !result.Contains(diagnosis))
+                            result.Add(diagnosis);
                     }
                 }
             }
@@ -1637,9 +1637,9 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
             foreach (Segment.AL1 alSeg in FindSegmentList(msg, "AL1"))
             {
                 // The allergen text is preferred over its identifier. Duplicates are removed.
-                string result1 = alSeg.AllergenCodeMnemonicDescription.Text.Value ?? alSeg.AllergenCodeMnemonicDescription.Identifier.Value;
-                if (result1 != null && !result.Contains(result1))
-                    result.Add(result1);
+                string allergen = alSeg.AllergenCodeMnemonicDescription.Text.Value ?? alSeg.AllergenCodeMnemonicDescription.Identifier.Value;
+                if (allergen != null && !result.Contains(allergen))
+                    result.Add(allergen);
             }
             return result.ToArray();
         }
@@ -1963,10 +1963,10 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
                 //this level of TQ1's StartDateTime refers to 'Administration/Treatment Start Date'...
                 if (IsValidDateValue(tq1.StartDateTime.Time.Value))
                 {
-                    var ndse = tq1.StartDateTime.Time.GetAsDate();
-                    if (ndse < newStart)
+                    var tq1Start = tq1.StartDateTime.Time.GetAsDate();
+                    if (tq1Start < newStart)
                     {
-                        newStart = ndse;
+                        newStart = tq1Start;
                     }
                 }
             }
@@ -2037,10 +2037,10 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
             // start date unchanged.
             if (IsValidDateValue(rxe.OriginalOrderDateTime.Time.Value))
             {
-                var ndse = rxe.OriginalOrderDateTime.Time.GetAsDate();
-                if (ndse < newStart)
+                var originalOrderDate = rxe.OriginalOrderDateTime.Time.GetAsDate();
+                if (originalOrderDate < newStart)
                 {
-                    newStart = ndse;
+                    newStart = originalOrderDate;
                 }
             }
             if (newStart < DateTime.MaxValue)
