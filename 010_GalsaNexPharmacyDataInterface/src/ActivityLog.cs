@@ -126,10 +126,10 @@ namespace GalsaNex.Pharmacy.DataInterface
                         return;
                     }
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
                     // Try again after a wait
-                    Console.WriteLine("Error AppendToLog: " + ex2.Message);
+                    Console.WriteLine("Error AppendToLog: " + ex.Message);
                     Thread.Sleep(250);
                 }
             }

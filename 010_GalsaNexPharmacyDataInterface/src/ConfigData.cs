@@ -232,9 +232,9 @@ namespace GalsaNex.Pharmacy.DataInterface
                 return value;
 
             }
-            catch (System.Exception ex1)
+            catch (System.Exception ex)
             {
-                System.Diagnostics.Trace.WriteLine(ex1.Message);
+                System.Diagnostics.Trace.WriteLine(ex.Message);
 
                 throw;
             }

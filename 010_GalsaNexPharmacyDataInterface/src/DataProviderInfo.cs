@@ -330,19 +330,19 @@ namespace GalsaNex.Pharmacy.DataInterface
                 {
                     asmTypes = asm.GetTypes();
                 }
-                catch (ReflectionTypeLoadException rex1)
+                catch (ReflectionTypeLoadException typeLoadEx)
                 {
                     ActivityLog.Trace(0, "Error in getting types for filename " + file + ":");
-                    foreach (Exception ex2 in rex1.LoaderExceptions)
+                    foreach (Exception loaderEx in typeLoadEx.LoaderExceptions)
                     {
-                        ActivityLog.Trace(0, "\t" + ex2.Message);
+                        ActivityLog.Trace(0, "\t" + loaderEx.Message);
                     }
                     // Rethrows after logging so the outer catch skips the whole assembly.
                     throw;
                 }
-                catch (Exception ex1)
+                catch (Exception ex)
                 {
-                    ActivityLog.Trace(0, "Error in getting types for filename " + file + ": " + ex1.Message);
+                    ActivityLog.Trace(0, "Error in getting types for filename " + file + ": " + ex.Message);
                     throw;
                 }
                 foreach (Type t in asmTypes)
