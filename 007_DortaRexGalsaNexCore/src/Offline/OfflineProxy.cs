@@ -896,9 +896,9 @@ namespace DortaRex.GalsaNex.Core.Offline
                             // exactly one row.
                             if (cmd.ExecuteNonQuery() == 0) // hasn't been initialized so insert a row.
                             {
-                                IDbCommand cmd2 = conn.CreateCommand();
-                                cmd2.CommandText = "INSERT SyncStatus (SyncDateTime,PendingChangesCount) VALUES (NULL,NULL)";
-                                cmd2.ExecuteNonQuery();
+                                IDbCommand insertCmd = conn.CreateCommand();
+                                insertCmd.CommandText = "INSERT SyncStatus (SyncDateTime,PendingChangesCount) VALUES (NULL,NULL)";
+                                insertCmd.ExecuteNonQuery();
 
                                 // run it again.
                                 cmd.ExecuteNonQuery();
@@ -1019,9 +1019,9 @@ namespace DortaRex.GalsaNex.Core.Offline
                 // The reader is not disposed before the ALTER runs on the same connection.
                 if (!cmd.ExecuteReader().Read())
                 {
-                    using (var cmd2 = new SqlCeCommand("ALTER TABLE SyncStatus ADD ValidateDateTime datetime NULL", conn))
+                    using (var alterCmd = new SqlCeCommand("ALTER TABLE SyncStatus ADD ValidateDateTime datetime NULL", conn))
                     {
-                        cmd2.ExecuteNonQuery();
+                        alterCmd.ExecuteNonQuery();
                     }
                 }
             }
@@ -1041,12 +1041,12 @@ namespace DortaRex.GalsaNex.Core.Offline
                         cmd.CommandText = "SELECT DataRevision FROM tblAssistedLivingCenter";
                         try
                         {
-                            var dr1 = cmd.ExecuteReader();
-                            if (dr1.Read())
+                            var revisionReader = cmd.ExecuteReader();
+                            if (revisionReader.Read())
                             {
                                 // A missing table or column leaves the previous revision number in
                                 // place.
-                                _lastRevisionNo = dr1.GetSqlInt32(0).IsNull ? 0 : dr1.GetSqlInt32(0).Value;
+                                _lastRevisionNo = revisionReader.GetSqlInt32(0).IsNull ? 0 : revisionReader.GetSqlInt32(0).Value;
                             }
                         }
                         catch (Exception) { }
@@ -1054,12 +1054,12 @@ namespace DortaRex.GalsaNex.Core.Offline
                         try
                         {
                             cmd.CommandText = "SELECT * FROM ClientLastSync";
-                            var dr2 = cmd.ExecuteReader();
+                            var lastSyncReader = cmd.ExecuteReader();
                             // Older ClientLastSync tables have fewer than 3 columns and no
                             // SchemaVersion, so the read is skipped for them.
-                            if (dr2.Read() && dr2.FieldCount >= 3)
+                            if (lastSyncReader.Read() && lastSyncReader.FieldCount >= 3)
                             {
-                                SchemaVersion = (int)dr2["SchemaVersion"];
+                                SchemaVersion = (int)lastSyncReader["SchemaVersion"];
                             }
                         }
                         catch { /* old schema alert! */ }
@@ -1203,17 +1203,16 @@ namespace DortaRex.GalsaNex.Core.Offline
                     NextSyncDateTime = newDueTimeMin;
                     Trace.WriteLine($"OfflineProxy.StartSyncAsync.newDueTimeMin: Setting NextSyncDate to {NextSyncDateTime}");
                 }
-                // Despite the name, this holds seconds. A due time in the past gives a value of 0
-                // or less, and the interval below adds 1 so the timer never gets an interval of
-                // zero.
-                int msec = (int)NextSyncDateTime.Subtract(DateTime.Now).TotalSeconds + 1;
+                // A due time in the past gives a value of 0 or less, and the interval below adds 1
+                // so the timer never gets an interval of zero.
+                int delaySeconds = (int)NextSyncDateTime.Subtract(DateTime.Now).TotalSeconds + 1;
                 if (_syncStartDelay == null)
                 {
-                    _syncStartDelay = new Timer(msec * 1000);
+                    _syncStartDelay = new Timer(delaySeconds * 1000);
                     _syncStartDelay.Elapsed += _syncStartDelay_Elapsed;
                 }
                 // reset the interval
-                _syncStartDelay.Interval = (msec + 1) * 1000;
+                _syncStartDelay.Interval = (delaySeconds + 1) * 1000;
                 // start the delayed sync timer
                 _syncStartDelay.Start();
             }
