@@ -133,7 +133,7 @@ namespace GalsaNex.Pharmacy.DataInterface
             {
                 string propName = (string)objArray[i];
                 int maxLength = (int)objArray[i + 1];
-                string val = (string)GetPropertyString(propName, "");
+                string val = GetPropertyString(propName, "");
                 if (val.Length > maxLength)
                 {
                     SetProperty(propName, val.Substring(0, maxLength));

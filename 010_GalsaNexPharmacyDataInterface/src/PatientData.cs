@@ -18,26 +18,26 @@ namespace GalsaNex.Pharmacy.DataInterface
         
         public string FirstName
         {
-            get { return (string)GetPropertyString("FirstName", ""); }
+            get { return GetPropertyString("FirstName", ""); }
             set { SetProperty("FirstName", value); }
         }
 
         public string LastName
         {
-            get { return (string)GetPropertyString("LastName", ""); }
+            get { return GetPropertyString("LastName", ""); }
             set { SetProperty("LastName", value); }
         }
 
         public string Nickname
         {
             // Unlike the names above, this has no default, so it may be null.
-            get { return (string)GetPropertyString("Nickname"); }
+            get { return GetPropertyString("Nickname"); }
             set { SetProperty("Nickname", value); }
         }
 
         public string PatientID
         {
-            get { return (string)GetPropertyString("PatientId", ""); }
+            get { return GetPropertyString("PatientId", ""); }
             set 
             { 
                 SetProperty("PatientId", value);
@@ -46,7 +46,7 @@ namespace GalsaNex.Pharmacy.DataInterface
 
         public bool IsPatientIDUnique
         {
-            get { return (bool)GetPropertyBool("IsPatientIDUnique", false); }
+            get { return GetPropertyBool("IsPatientIDUnique", false); }
             set { SetPropertyBool("IsPatientIDUnique", value);}
         }
 
