@@ -102,16 +102,16 @@ namespace GalsaNex.Pharmacy.DataInterface
         /// Arguments come in threes: property name, value, and the value that counts as empty.
         /// Example: ("FirstName", FirstName, "").
         /// </summary>
-        internal void CheckForMissingValues(ValidationIssueLevel level, params object[] objArray)
+        internal void CheckForMissingValues(ValidationIssueLevel level, params object[] propertyTriples)
         {
             List<string> propNameList = new List<string>();
             
-            for (int i = 0; i < objArray.Length; i += 3)
+            for (int i = 0; i < propertyTriples.Length; i += 3)
             {
                 // The length must be a multiple of three, or i + 1 or i + 2 runs past the end.
-                if (objArray[i + 1] == null || object.Equals(objArray[i + 1], objArray[i + 2]))
+                if (propertyTriples[i + 1] == null || object.Equals(propertyTriples[i + 1], propertyTriples[i + 2]))
                 {
-                    propNameList.Add((string)objArray[i]);
+                    propNameList.Add((string)propertyTriples[i]);
                 }
             }
 
@@ -127,12 +127,12 @@ namespace GalsaNex.Pharmacy.DataInterface
         /// Arguments come in pairs: property name, then maximum length. A 60-character FirstName
         /// with limit 50 is cut to 50 and logged.
         /// </summary>
-        internal void CheckAndTruncateStrings(ValidationIssueLevel level, params object[] objArray)
+        internal void CheckAndTruncateStrings(ValidationIssueLevel level, params object[] propertyPairs)
         {
-            for (int i = 0; i < objArray.Length; i += 2)
+            for (int i = 0; i < propertyPairs.Length; i += 2)
             {
-                string propName = (string)objArray[i];
-                int maxLength = (int)objArray[i + 1];
+                string propName = (string)propertyPairs[i];
+                int maxLength = (int)propertyPairs[i + 1];
                 string val = GetPropertyString(propName, "");
                 if (val.Length > maxLength)
                 {

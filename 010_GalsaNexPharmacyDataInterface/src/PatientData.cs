@@ -67,14 +67,14 @@ namespace GalsaNex.Pharmacy.DataInterface
             // Keeps only the last four characters, so "123456789" becomes "6789"; values that fail
             // the format check are stored as null.
             set {
-                string str = value;
-                if (!String.IsNullOrEmpty(str) && str.Length > 4)
-                    str = str.Substring(str.Length - 4);
+                string ssn = value;
+                if (!String.IsNullOrEmpty(ssn) && ssn.Length > 4)
+                    ssn = ssn.Substring(ssn.Length - 4);
 
-                if (!ProviderUtils.IsValidSSNLast4Digits(str,false))
-                    str = null;
+                if (!ProviderUtils.IsValidSSNLast4Digits(ssn,false))
+                    ssn = null;
 
-                SetProperty("SSNLast4", str); }
+                SetProperty("SSNLast4", ssn); }
         }
 
         public DateTime? AdminDate
