@@ -251,7 +251,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                     allOrders = new PatientOrdersCache(qmPatients);
                 }
 
-                int s = 0;
+                int activePatientIndex = 0;
                 int percentOff = percentStart;
                 // Log splitting applies only to multi-patient messages. Each patient then gets a
                 // fresh counter and log and restarts at indent 0.
@@ -269,14 +269,14 @@ namespace GalsaNex.Pharmacy.DataInterface
                     }
                     if (patient.IsActive)
                     {
-                        s++;
+                        activePatientIndex++;
                         // The +1 in the divisor keeps the last active patient below percentStart +
                         // percentSpan. For 3 active patients and a span of 100, the progress
-                        // values are 25, 50 and 75. Inactive patients leave s and percentOff
+                        // values are 25, 50 and 75. Inactive patients leave activePatientIndex and percentOff
                         // unchanged.
-                        percentOff = percentStart + (int)(percentSpan * ((double)s / (activePatientCount + 1)));
+                        percentOff = percentStart + (int)(percentSpan * ((double)activePatientIndex / (activePatientCount + 1)));
                     }
-                    FireProgressEvent(String.Format("Updating '{0}'...", facility.Name), s, activePatientCount, percentOff);
+                    FireProgressEvent(String.Format("Updating '{0}'...", facility.Name), activePatientIndex, activePatientCount, percentOff);
                     ProcessPatient(patient, qmPatients, facility, pharmFacilId, allOrders, importSettings, indentLevel + 1);
 
                     if (SaveAll)

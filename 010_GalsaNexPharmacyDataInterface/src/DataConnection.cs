@@ -761,7 +761,7 @@ namespace GalsaNex.Pharmacy.DataInterface
 
                 //Progress bar pos calc
                 int taskProgress = iLoad * 100 / (totFacilities);
-                int task100 = 100 / totFacilities;
+                int percentSpan = 100 / totFacilities;
                 // Priming providers can fetch data for facilities ahead of time; failures are kept
                 // in _preFetchFailedExceptions.
                 if (_provider is IPrimingDataProvider) 
@@ -771,7 +771,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                     FireProgressEvent("ProcessAllFacilities() - Facility=" + alcData.Name, iLoad, totFacilities, taskProgress);
                     OnStartFacilityUpload(alcData.Name);
                     // This gets data for specified facility and saves it
-                    ProcessFacility(alcData, sPharmAlcCode, 0, taskProgress, task100);
+                    ProcessFacility(alcData, sPharmAlcCode, 0, taskProgress, percentSpan);
                     OnFinishFacilityUpload(alcData.Name);
                 }
                 catch (Exception exc)
