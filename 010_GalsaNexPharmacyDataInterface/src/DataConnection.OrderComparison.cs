@@ -192,11 +192,11 @@ namespace GalsaNex.Pharmacy.DataInterface
                 if (!importedTreat.SplitsExist && existingTreat.TreatmentSplits.Any(t => t.IsManual))
                 {
                     ok = true;
-                    var iiv = existingTreat.TreatmentSplits.GetBySeqNo(1);
+                    var firstSplit = existingTreat.TreatmentSplits.GetBySeqNo(1);
                     // Order has manual, and an automatic splits are being imported
-                    if (iiv != null && orderSpecinfoChangedKeys.Count == 0 && iiv.Instructions != importedTreat.Instructions)
+                    if (firstSplit != null && orderSpecinfoChangedKeys.Count == 0 && firstSplit.Instructions != importedTreat.Instructions)
                     {
-                        iiv.Instructions = importedTreat.Instructions;
+                        firstSplit.Instructions = importedTreat.Instructions;
                     }
                 }
                 else if (importedTreat.SplitsExist && existingTreat.TreatmentSplits.Any(t => t.IsManual))
