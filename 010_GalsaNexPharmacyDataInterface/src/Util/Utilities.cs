@@ -113,8 +113,8 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
 			// Any non-digit text left after stripping makes the int parse fail, so the method
 			// returns false.
 			string timeStr = value.Replace(":", "").Replace(" ", "").Replace("AM", "").Replace("PM", "");
-			int junk;
-			if (int.TryParse(timeStr, out junk))
+			int timeValue;
+			if (int.TryParse(timeStr, out timeValue))
 			{
 				if (timeStr.Length < 4)
 				{
@@ -124,11 +124,11 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
 						// "2100".
 						if (isPM)
 						{
-							timeStr = string.Format("{0}00", junk + 12);
+							timeStr = string.Format("{0}00", timeValue + 12);
 						}
 						else
 						{
-							timeStr = string.Format("0{0}00", junk);
+							timeStr = string.Format("0{0}00", timeValue);
 						}
 					}
 					else
@@ -164,8 +164,8 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
 		{
 			bool isPM = value.Trim().ToUpper().EndsWith("PM");
 			string timeStr = value.Replace(":", "").Replace(" ", "").Replace("AM", "").Replace("PM", "");
-			int junk;
-			if (int.TryParse(timeStr, out junk))
+			int timeValue;
+			if (int.TryParse(timeStr, out timeValue))
 			{
 				if (timeStr.Length < 4)
 				{
@@ -173,11 +173,11 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
 					{
 						if (isPM)
 						{
-							timeStr = string.Format("{0}00", junk + 12);
+							timeStr = string.Format("{0}00", timeValue + 12);
 						}
 						else
 						{
-							timeStr = string.Format("0{0}00", junk);
+							timeStr = string.Format("0{0}00", timeValue);
 						}
 					}
 					else
