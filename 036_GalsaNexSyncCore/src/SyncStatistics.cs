@@ -24,13 +24,13 @@ namespace GalsaNex.Sync.Core
         {
             // Unset times use 1900-01-01 as a sentinel rather than DateTime.MinValue. Only
             // SyncStart starts at the real current time.
-            var dtNowBoxed = new DateTime(1900, 1, 1);
+            var unsetTime = new DateTime(1900, 1, 1);
             SyncStart = DateTime.Now;
-            ClientSideSyncStart = dtNowBoxed;
-            ClientSideSyncEnd = dtNowBoxed;
-            ServerSideSyncStart = dtNowBoxed;
-            ServerSideSyncEnd = dtNowBoxed;
-            SyncEnd = dtNowBoxed;
+            ClientSideSyncStart = unsetTime;
+            ClientSideSyncEnd = unsetTime;
+            ServerSideSyncStart = unsetTime;
+            ServerSideSyncEnd = unsetTime;
+            SyncEnd = unsetTime;
             SessionGuid = Guid.Empty;
             TransactionId = Guid.Empty;
             TableStatistic = new List<TableStatistic>();
@@ -112,7 +112,7 @@ namespace GalsaNex.Sync.Core
         /// </summary>
         public void Clear()
         {
-            var dtNowBoxed = new DateTime(1900, 1, 1);
+            var unsetTime = new DateTime(1900, 1, 1);
             Comments.Clear();
             if (TableStatistic != null)
             {
@@ -120,11 +120,11 @@ namespace GalsaNex.Sync.Core
             }
 
             SyncStart = DateTime.Now;
-            ClientSideSyncStart = dtNowBoxed;
-            ClientSideSyncEnd = dtNowBoxed;
-            ServerSideSyncStart = dtNowBoxed;
-            ServerSideSyncEnd = dtNowBoxed;
-            SyncEnd = dtNowBoxed;
+            ClientSideSyncStart = unsetTime;
+            ClientSideSyncEnd = unsetTime;
+            ServerSideSyncStart = unsetTime;
+            ServerSideSyncEnd = unsetTime;
+            SyncEnd = unsetTime;
             SessionGuid = Guid.Empty;
             TransactionId = Guid.Empty;
             Error = string.Empty;

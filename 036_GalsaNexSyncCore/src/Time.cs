@@ -78,33 +78,33 @@ namespace GalsaNex.Sync.Core
                 return;
             }
 
-            var sgts = timeValue.Split(new char[] { ':', '.' });
+            var segments = timeValue.Split(new char[] { ':', '.' });
             int ret;
             // Validation only checks that the segments joined together parse as an int. A long
             // string like "23:59:59.999" joins to 235959999 and still fits. Negative signs also
             // pass, and bad ranges fail later in the DateTime constructor.
-            if (!int.TryParse(sgts.Aggregate(string.Empty, (current, p) => current + p), out ret) || sgts.Length > 4)
+            if (!int.TryParse(segments.Aggregate(string.Empty, (current, p) => current + p), out ret) || segments.Length > 4)
             {
                 throw new InvalidCastException("Invalid cast. Value must be a valid time string containing only numbers and ':' (simicolons) and a '.' (period), and only 4 segments");
             }
 
-            for (int seg = 0; seg < sgts.Length; seg++)
+            for (int seg = 0; seg < segments.Length; seg++)
             {
                 switch (seg)
                 {
                     case 0:
-                        hours = int.Parse(sgts[seg]);
+                        hours = int.Parse(segments[seg]);
                         continue;
                     case 1:
-                        minutes = int.Parse(sgts[seg]);
+                        minutes = int.Parse(segments[seg]);
                         continue;
                     case 2:
-                        seconds = int.Parse(sgts[seg]);
+                        seconds = int.Parse(segments[seg]);
                         continue;
                     case 3:
                         // The fourth segment is read as milliseconds, not as a fraction. "…15.5"
                         // means 5 ms, not 500 ms.
-                        miliseconds = int.Parse(sgts[seg]);
+                        miliseconds = int.Parse(segments[seg]);
                         continue;
                     default:
                         continue;
