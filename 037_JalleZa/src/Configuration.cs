@@ -185,7 +185,7 @@ namespace JalleZa
 
         public Guid LoginUserGuid
         {
-            get { string ret = "LoginId"; Guid ret2 = Guid.Empty; return new Guid(GetConfigValue(ret, ret2.ToString())); }
+            get { return new Guid(GetConfigValue("LoginId", Guid.Empty.ToString())); }
             internal set { SetConfigValue("LoginId", value.ToString()); }
         }
 

@@ -25,7 +25,7 @@ namespace JalleZa
 
         public Guid CustID
         {
-            get { string ret = "CustID"; Guid ret2 = Guid.Empty; return new Guid(GetConfigValue(ret, ret2.ToString())); }
+            get { return new Guid(GetConfigValue("CustID", Guid.Empty.ToString())); }
             set { SetConfigValue("CustID", value.ToString()); }
         }
 
