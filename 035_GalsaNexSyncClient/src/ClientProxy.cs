@@ -986,21 +986,21 @@ namespace GalsaNex.Sync.Client
 
             try
             {
-                var sff = string.Empty;
+                var selectField = string.Empty;
                 switch (valType)
                 {
                     case ValidateType.Checksum:
                     case ValidateType.ChecksumPK:
-                        sff = "CheckSum";
+                        selectField = "CheckSum";
                         break;
                     case ValidateType.RowCount:
-                        sff = " COUNT(*)";
+                        selectField = " COUNT(*)";
                         break;
 
                 }
 
                 var dt = new DataTable();
-                var sql = "SELECT " + sff + " AS CheckSum FROM [" + scopeName + "]";
+                var sql = "SELECT " + selectField + " AS CheckSum FROM [" + scopeName + "]";
                 RunCeSqlSelect(sql, ref dt);
                 if (dt.Rows.Count > 0)
                 {
