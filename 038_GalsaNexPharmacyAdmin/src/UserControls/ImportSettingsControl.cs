@@ -404,11 +404,11 @@ namespace GalsaNexPharmacyAdmin.UserControls
 
         private bool PromptForNewFacility()
         {
-            var psIng = PharmacyImportSettings.Get(_pharmacyGUID);
+            var pharmacySettings = PharmacyImportSettings.Get(_pharmacyGUID);
             var lstAllowableAlcs = new List<AssistedLivingCenterInfo>();
             foreach (var alc in AssistedLivingCenterList.Get(_pharmacyId, false))
             {
-                if(! psIng.GetFacilityGUIDs().Contains(alc.GUID))
+                if(! pharmacySettings.GetFacilityGUIDs().Contains(alc.GUID))
                 {
                     lstAllowableAlcs.Add(alc);
                 }
@@ -456,13 +456,13 @@ namespace GalsaNexPharmacyAdmin.UserControls
                 if (SelectedFacility != null && MessageBoxYesNo.ShowMessageBox("Delete $(Facility) Settings", "This will permanently delete the import settings for this $(Facility) and this $(Facility) will revert to using the 'Default' settings.\r\n\r\nContinue?", ParentForm) == DialogResult.Yes)
                 {
                     // get the facility import settings
-                    var psIng = ImportSettings.Get(_pharmacyGUID, SelectedFacility.GUID, SelectedFacility.Id, true);
+                    var facilitySettings = ImportSettings.Get(_pharmacyGUID, SelectedFacility.GUID, SelectedFacility.Id, true);
                     // A facility with no stored settings has nothing to delete. It simply drops
                     // out of the rebuilt list.
-                    if (!psIng.IsNew)
+                    if (!facilitySettings.IsNew)
                     {
-                        psIng.Delete();
-                        psIng.Save();
+                        facilitySettings.Delete();
+                        facilitySettings.Save();
                     }
                     
                     // reload the facility drop down
