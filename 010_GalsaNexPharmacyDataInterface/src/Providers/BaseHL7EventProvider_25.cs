@@ -82,10 +82,10 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
             // SendReceiveMessage.
             pp.ValidationContext = new HL7Validator(ValidationEnum.OBX_LIMIT);
             IMessage msg = pp.Parse(rawMsg);
-            MSH msh2 = (MSH)msg.GetStructure("MSH");
+            MSH parsedMsh = (MSH)msg.GetStructure("MSH");
             // msgType has the form "code^trigger", for example "ADT^A03". The handlers compare
             // against exactly this form.
-            msgType = msh2.MessageType.MessageCode.Value + "^" + msh2.MessageType.TriggerEvent.Value;
+            msgType = parsedMsh.MessageType.MessageCode.Value + "^" + parsedMsh.MessageType.TriggerEvent.Value;
             return msg;
         }
 
@@ -971,16 +971,16 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
         /// <summary>
         /// Appends schedules (including splits) to treatments 
         /// </summary>
-        /// <param name="newItem2"></param>
+        /// <param name="newItem"></param>
         /// <param name="newSplit"></param>
         /// <param name="TQseg"></param>
         /// <param name="customTimeCodes"></param>
         /// <param name="supportCommonTimes"></param>
         /// <returns></returns>
-        public virtual bool CommonAppendSchedule(TreatmentData newItem2, SplitData newSplit, TQ1 TQseg, TimeCodeList customTimeCodes = null, bool supportCommonTimes = false)
+        public virtual bool CommonAppendSchedule(TreatmentData newItem, SplitData newSplit, TQ1 TQseg, TimeCodeList customTimeCodes = null, bool supportCommonTimes = false)
         {
             bool PRN = false;
-            ScheduleData sched = newItem2.Schedules.CreateNew();
+            ScheduleData sched = newItem.Schedules.CreateNew();
 
             // The dosage is parsed with decimal.Parse, so a non-numeric TQ1-2 quantity throws and
             // aborts the order.
@@ -992,23 +992,23 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
             // Only the first TQ1-3 repeat pattern is read. Its identifier is split on spaces into
             // separate codes, for example "BID SLIDE".
             string[] hoaCodes = (TQseg.GetRepeatPattern(0).RepeatPatternCode.Identifier.Value ?? "").Split(' ');
-            newItem2.IsSupply = hoaCodes.Any(c => c.Equals("SUPPLY", StringComparison.OrdinalIgnoreCase));
+            newItem.IsSupply = hoaCodes.Any(c => c.Equals("SUPPLY", StringComparison.OrdinalIgnoreCase));
 
-            newItem2.IsSlidingScale = hoaCodes.Any(c => c.Equals("SLIDE", StringComparison.OrdinalIgnoreCase));
+            newItem.IsSlidingScale = hoaCodes.Any(c => c.Equals("SLIDE", StringComparison.OrdinalIgnoreCase));
             CQ quantity = TQseg.Quantity;
             // The TQ1 quantity units SLIDE or VARIABLE also mark sliding scale when the repeat
             // pattern does not.
-            if (newItem2.IsSlidingScale.Value == false)
+            if (newItem.IsSlidingScale.Value == false)
             {
                 if (!string.IsNullOrEmpty(quantity.Units?.Identifier?.Value))
                 {
                     string[] slideIdentifiers = { "SLIDE", "VARIABLE" };
-                    newItem2.IsSlidingScale = slideIdentifiers.Contains(quantity.Units.Identifier.Value.ToUpper());
+                    newItem.IsSlidingScale = slideIdentifiers.Contains(quantity.Units.Identifier.Value.ToUpper());
                 }
             }
             // Day calculations use the split's start date when there is one, otherwise the order
             // start date.
-            CommonCalculateScheduleDays(newItem2, hoaCodes, sched, newSplit?.StartDate ?? newItem2.StartDate, out bool RepeatPatternIsPRN);
+            CommonCalculateScheduleDays(newItem, hoaCodes, sched, newSplit?.StartDate ?? newItem.StartDate, out bool RepeatPatternIsPRN);
 
             //Mark newitem or Mark split as PRN if RepeatPatternIsPRN from call above
             if (RepeatPatternIsPRN)
@@ -1032,7 +1032,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
             {
                 // A once-only order ends at 23:59 on its start day, for example a start of
                 // 2020-03-04 08:00 ends at 2020-03-04 23:59.
-                newItem2.EndDate = (newSplit?.StartDate ?? newItem2.StartDate).AddDays(1).Date.AddMinutes(-1);
+                newItem.EndDate = (newSplit?.StartDate ?? newItem.StartDate).AddDays(1).Date.AddMinutes(-1);
                 sched.Once = true; sched.Daily = false; sched.EveryNDays = 9999;
             }
             
@@ -1043,7 +1043,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
                 // Timed entries go to the split's schedule list when a split exists. The base
                 // schedule created above is used only as a template and is never added to this
                 // list.
-                ScheduleDataList scheduleList = newSplit?.Schedules ?? newItem2.Schedules;
+                ScheduleDataList scheduleList = newSplit?.Schedules ?? newItem.Schedules;
                 foreach (var time in TQseg.GetExplicitTime())
                 {
                     foreach (var currentVal in GetAllTimeValues(time.Value, customTimeCodes))
@@ -1093,7 +1093,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
                                 // flag instead of an error. Otherwise the time is recorded as
                                 // invalid. It is kept as a schedule only when supportCommonTimes
                                 // is set.
-                                if (!ProviderUtils.ApplyAdminTimeFlag(currentVal, newItem2, ref PRN))
+                                if (!ProviderUtils.ApplyAdminTimeFlag(currentVal, newItem, ref PRN))
                                 {
                                     tempInvalidAdminTimes.Add(currentVal);
                                     tempSched.ValidationIssues.AddIssue(ValidationIssueLevel.Error, msg);
@@ -1123,7 +1123,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Providers
                 {
                     DataItemBase issueOwner;
                     if (newSplit == null)
-                        issueOwner = newItem2;
+                        issueOwner = newItem;
                     else
                         issueOwner = newSplit;
                     issueOwner.ValidationIssues.AddIssue(ValidationIssueLevel.Important, "Unrecognized Admin Times Specified: " +
