@@ -97,11 +97,11 @@ namespace GalsaNex.Pharmacy.DataInterface
                 {
                   result = this.SaveObjectWithRetry<Treatment>(treatment, 5, indentLevel);
                 }
-                catch (System.Security.SecurityException secEx2)
+                catch (System.Security.SecurityException secEx)
                 {
                   CommandResult.ErrorCode = ApplicationErrorCode.Security;
-                  CommandResult.SetStatus(StatusCodeEnum.CriticalAppErrors, "Security", "Account does not have permission to save this transaction.", secEx2.StackTrace);
-                  ActivityLog.Trace(0, String.Format("Failed to Save Treatment: {0}", secEx2));
+                  CommandResult.SetStatus(StatusCodeEnum.CriticalAppErrors, "Security", "Account does not have permission to save this transaction.", secEx.StackTrace);
+                  ActivityLog.Trace(0, String.Format("Failed to Save Treatment: {0}", secEx));
 
                   // Rethrown after recording the error on CommandResult. The outer catch then
                   // reports it and returns null.

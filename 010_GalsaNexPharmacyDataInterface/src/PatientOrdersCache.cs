@@ -84,7 +84,7 @@ namespace GalsaNex.Pharmacy.DataInterface
         /// </summary>
         internal PatientOrdersCache(Patient patient, Guid alcGuid)
         {
-            Exception ex = null;
+            Exception lastError = null;
             DateTime cutoff = DateTime.UtcNow.AddSeconds(15);
             GetAllPatientOrdersCommand cmd = null;
             if (patient.GUID != Guid.Empty)
@@ -95,15 +95,15 @@ namespace GalsaNex.Pharmacy.DataInterface
                     {
                         cmd = GetAllPatientOrdersCommand.GetData(alcGuid, patient.GUID, true);
                     }
-                    catch (Exception ex1)
+                    catch (Exception ex)
                     {
-                        ActivityLog.Trace(0, $"Error Get Patient Order Cache for ID={patient.GUID}, Name = {patient.LastName}, {patient.FirstName} :{ex1}");
-                        ex = ex1;
+                        ActivityLog.Trace(0, $"Error Get Patient Order Cache for ID={patient.GUID}, Name = {patient.LastName}, {patient.FirstName} :{ex}");
+                        lastError = ex;
                         Thread.Sleep(500);
                     }
                 }
-                if (cmd == null && ex != null)
-                    throw ex;
+                if (cmd == null && lastError != null)
+                    throw lastError;
                 if (cmd == null)
                     throw new Exception($"Could not load Patient Order cache for ID={patient.GUID}, Name = {patient.LastName}, {patient.FirstName}");
                 _allOrders = cmd.AllTreatments;

@@ -325,8 +325,8 @@ namespace GalsaNex.Pharmacy.DataInterface {
 
 				if (invalidVals.Contains("P|R|N")) {
 					for (var i = invalidAdminTimes.Count - 1; i >= 0; i--) {
-						var invVal2 = invalidAdminTimes[i].ToUpper().Trim();
-						if (invVal2 == "P" || invVal2 == "R" || invVal2 == "N")
+						var invalidTime = invalidAdminTimes[i].ToUpper().Trim();
+						if (invalidTime == "P" || invalidTime == "R" || invalidTime == "N")
 							invalidAdminTimes.RemoveAt(i); //skip this later error message 
 					}
 				}
