@@ -2270,8 +2270,7 @@ namespace GalsaNex.Sync.Client
                 var schemaTable = ServerResponsePackage.SchemaTables.FirstOrDefault(s => s.TableName == tablename);
                 if (schemaTable != null)
                 {
-                    retVal = schemaTable;
-                    return retVal;
+                    return schemaTable;
                 }
             }
 
