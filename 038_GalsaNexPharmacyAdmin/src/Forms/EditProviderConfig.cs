@@ -88,14 +88,14 @@ namespace GalsaNexPharmacyAdmin.Forms
         {
             get
             {
-                int rt = 0;
+                int mask = 0;
                 foreach (ListValue lv in lstMethods.CheckedItems)
                 {
                     // Event-type keys are already flag values, so they are OR-ed in directly. For
                     // example, keys 1 and 4 give 5.
-                    rt |= (int)lv.Key;
+                    mask |= (int)lv.Key;
                 }
-                return rt;
+                return mask;
 
             }
             set
@@ -115,14 +115,14 @@ namespace GalsaNexPharmacyAdmin.Forms
         {
             get
             {
-                int rt = 0;
+                int mask = 0;
                 foreach (OrderFieldListValue lv in lstOrderFields.CheckedItems)
                 {
                     // Field keys are bit positions, not flags, so key 3 contributes 2^3 = 8. A key
                     // of 31 or above does not fit this int mask.
-                    rt |= (int)Math.Pow(2, (int)lv.Key);
+                    mask |= (int)Math.Pow(2, (int)lv.Key);
                 }
-                return rt;
+                return mask;
 
             }
             set
@@ -142,12 +142,12 @@ namespace GalsaNexPharmacyAdmin.Forms
         {
             get
             {
-                int rt = 0;
+                int mask = 0;
                 foreach (PatientFieldListValue lv in lstPatFields.CheckedItems)
                 {
-                    rt |= (int)Math.Pow(2, (int)lv.Key);
+                    mask |= (int)Math.Pow(2, (int)lv.Key);
                 }
-                return rt;
+                return mask;
 
             }
             set
