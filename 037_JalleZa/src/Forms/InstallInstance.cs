@@ -154,28 +154,28 @@ namespace JalleZa.Forms
 
         private string CheckAndDownloadInstall(Guid custID, string dirName)
         {
-            var umon = new UpdateMonitor();
-            var c        = new AppConfigFile();
-            umon.ProductID = c.ProductID;
-            umon.LocalInstallDir = dirName;
+            var updateMonitor = new UpdateMonitor();
+            var appConfig = new AppConfigFile();
+            updateMonitor.ProductID = appConfig.ProductID;
+            updateMonitor.LocalInstallDir = dirName;
             // With no UpdateURL setting the URL is empty.
-            umon.UpdateCheckURL = c.GetCustomSetting("UpdateURL", ""); 
-            umon.CustomerGUID = custID;
+            updateMonitor.UpdateCheckURL = appConfig.GetCustomSetting("UpdateURL", ""); 
+            updateMonitor.CustomerGUID = custID;
             // Reporting version 1.0 makes the server treat this as a fresh install and offer a
             // full installer.
-            umon.CurrentVersion = "1.0";
-            Product available = umon.GetAvailableUpdates(StringFormat.XML);
-            var pu = available.CurrentVersionUpdate;
+            updateMonitor.CurrentVersion = "1.0";
+            Product available = updateMonitor.GetAvailableUpdates(StringFormat.XML);
+            var productUpdate = available.CurrentVersionUpdate;
             // When the organization's version differs from the current release the user chooses
             // which installer to use; cancelling returns an empty string, which the caller reads
             // as abort.
             if (available.OrganizationVersion != available.CurrentVersion)
             {
-                using (var slt = new SelectInstallerDlg(available))
+                using (var installerDialog = new SelectInstallerDlg(available))
                 {
-                    if (slt.ShowDialog() == DialogResult.OK)
+                    if (installerDialog.ShowDialog() == DialogResult.OK)
                     {
-                        pu = slt.SelectedProductUpdate;
+                        productUpdate = installerDialog.SelectedProductUpdate;
                     }
                     else
                     {
@@ -185,8 +185,8 @@ namespace JalleZa.Forms
             }
             // The result is the local path of the downloaded installer, which is then run
             // directly.
-            umon.DownloadUpdate(pu, 90);
-            return umon.GetUpdateDownloadLocation(pu);
+            updateMonitor.DownloadUpdate(productUpdate, 90);
+            return updateMonitor.GetUpdateDownloadLocation(productUpdate);
         }
         private void RunInstall(string installFile, int timeoutSeconds)
         {
