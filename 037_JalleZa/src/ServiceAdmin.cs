@@ -42,8 +42,8 @@ namespace JalleZa
             {
                 FileInfo fi = new FileInfo(exeName);
 
-                string parms1 = string.Format(@"/assemblypath={0}", fi.FullName);
-                string[] parms = new string[] { parms1, environment };
+                string assemblyPathArg = string.Format(@"/assemblypath={0}", fi.FullName);
+                string[] parms = new string[] { assemblyPathArg, environment };
 
                 Context = new InstallContext("", parms);
             }
