@@ -1416,9 +1416,9 @@ namespace GalsaNex.Sync.Client
                 }
                 catch (Exception ex)
                 {
-                    var msg2 = string.Empty;
-                    if (ex.InnerException != null) msg2 = ex.InnerException.Message;
-                    SendDebugLog($"     ProcessData() #472: {ex.Message} : {msg2}  STEP:{currentStep}\r\n{ex.StackTrace}");
+                    var innerMessage = string.Empty;
+                    if (ex.InnerException != null) innerMessage = ex.InnerException.Message;
+                    SendDebugLog($"     ProcessData() #472: {ex.Message} : {innerMessage}  STEP:{currentStep}\r\n{ex.StackTrace}");
                     SendSyncUpdate(0, $"Error #472: on Table: {dt.TableName} - {ex.Message}, Table marked for reinitialization on the next run.");
                     if (!ServerResponsePackage.ReinitializedTables.Contains(dt.TableName))
                         ServerResponsePackage.ReinitializedTables.Add(dt.TableName); // added for potential missing records from initialization
@@ -2720,10 +2720,10 @@ namespace GalsaNex.Sync.Client
                     {
                         if (IsDiagnostics)
                         {
-                            var msg2 = $"ERROR #1342 Details (RunCeSqlTran)\r\n{ex.Message}\r\nSQL={statement.Statement.ToString()}\r\nParameters:\r\n";
-                            msg2 = cmd.Parameters.Cast<SqlCeParameter>()
-                                .Aggregate(msg2, (current, p) => current + $"    {p.ParameterName}={p.Value}\r\n");
-                            SendLog(msg2 + $" : {ex.StackTrace}");
+                            var details = $"ERROR #1342 Details (RunCeSqlTran)\r\n{ex.Message}\r\nSQL={statement.Statement.ToString()}\r\nParameters:\r\n";
+                            details = cmd.Parameters.Cast<SqlCeParameter>()
+                                .Aggregate(details, (current, p) => current + $"    {p.ParameterName}={p.Value}\r\n");
+                            SendLog(details + $" : {ex.StackTrace}");
                         }
                         throw;
                     }
