@@ -307,10 +307,10 @@ namespace GalsaNex.Pharmacy.DataInterface
                          , out dosageAmtHasChanged
                          , out strengthSchedHasChanged);
 
-                    var nabcchanged = DrugIdentifierList.ParseNationalDrugCode(treat.NDC);
+                    var treatNatlDrugCode = DrugIdentifierList.ParseNationalDrugCode(treat.NDC);
                     var navNdcMatches = ((treat is MedicationTreatment)
                         && !string.IsNullOrWhiteSpace(newItemNatlDrugCode)
-                        && nabcchanged == newItemNatlDrugCode);
+                        && treatNatlDrugCode == newItemNatlDrugCode);
 
                     var orderIsSameSpecifics = !(instructionsHaveChanged
                         | schedTypeHasChanged
@@ -320,10 +320,10 @@ namespace GalsaNex.Pharmacy.DataInterface
 
                     if (treat is MedicationTreatment & allowGpiMatch & orderIsSameSpecifics)
                     {
-                        if (newItemNatlDrugCode != nabcchanged)
+                        if (newItemNatlDrugCode != treatNatlDrugCode)
                         {
                             var lastCharDifferent = false;
-                            navNdcMatches = IsSameDrug(newItemNatlDrugCode, nabcchanged, allowGpiMatch, out lastCharDifferent);
+                            navNdcMatches = IsSameDrug(newItemNatlDrugCode, treatNatlDrugCode, allowGpiMatch, out lastCharDifferent);
 
                             if (navNdcMatches & lastCharDifferent)
                             {
@@ -370,7 +370,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                         if (dosageAmtHasChanged) specificDetailsChanged.Add("Dosage");
                         if (strengthSchedHasChanged) specificDetailsChanged.Add("Strength");
                         // Added for the report only; it plays no part in the decision below.
-                        if (!newItemNatlDrugCode.Equals(nabcchanged)) specificDetailsChanged.Add("NDC");
+                        if (!newItemNatlDrugCode.Equals(treatNatlDrugCode)) specificDetailsChanged.Add("NDC");
 
                         if (!(ndcHasChanged
                             | instructionsHaveChanged
