@@ -450,17 +450,17 @@ namespace GalsaNex.Pharmacy.DataInterface
         {
           // The informational order replaces an earlier treatment with the same pharmacy codes,
           // which is ended.
-          Treatment xTreat = allOrders.FindTreatment(patient.GUID, treatData.RXCode, treatData.UniqueId, false, null);
+          Treatment existingTreatment = allOrders.FindTreatment(patient.GUID, treatData.RXCode, treatData.UniqueId, false, null);
           DateTime currTime = RoundDateTimeToHour(DateTime.Now, -1);
-          if (xTreat != null)
+          if (existingTreatment != null)
           {
-            if (xTreat.EndDateTime != null)
+            if (existingTreatment.EndDateTime != null)
             {
-              if ((xTreat.EndDateTime.Value > currTime))
+              if ((existingTreatment.EndDateTime.Value > currTime))
               {
-                FireStatusEvent(string.Format("Exising {1} Order '{0}' DC'd because it was converted to an Info Order", xTreat.Description, order.GetType().Name), indentLevel, StatusType.Warning);
-                xTreat.EndDateTime = currTime;
-                SaveTreatment(xTreat, ValidationIssueLevel.None, patient.FirstName + " " + patient.LastName, indentLevel, xTreat.GetType().Name, alc.ReviewEnabledForType(xTreat));
+                FireStatusEvent(string.Format("Exising {1} Order '{0}' DC'd because it was converted to an Info Order", existingTreatment.Description, order.GetType().Name), indentLevel, StatusType.Warning);
+                existingTreatment.EndDateTime = currTime;
+                SaveTreatment(existingTreatment, ValidationIssueLevel.None, patient.FirstName + " " + patient.LastName, indentLevel, existingTreatment.GetType().Name, alc.ReviewEnabledForType(existingTreatment));
               }
             }
           }

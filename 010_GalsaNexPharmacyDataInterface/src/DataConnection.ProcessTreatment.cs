@@ -715,9 +715,9 @@ namespace GalsaNex.Pharmacy.DataInterface
                     if (isAutoDCSave || (saveTreatEntity == null))
                     {
                         InvalidateObsoleteTreatment(treatData, oldEntity);
-                        Treatment savedOldE = SaveTreatment(oldEntity, ValidationIssueLevel.None, patientName, indentLevel,
+                        Treatment savedOldEntity = SaveTreatment(oldEntity, ValidationIssueLevel.None, patientName, indentLevel,
                             treatData.DataTypeName, alc.ReviewEnabledForType(oldEntity));
-                        allOrders.AddSaved(savedOldE);
+                        allOrders.AddSaved(savedOldEntity);
                     }
                 }
 
