@@ -36,7 +36,7 @@ namespace JalleZa
         /// Creates and starts an HTTP server.
         /// </summary>
         /// <param name="portNumber"></param>
-        /// <param name="suffix">Server suffix.  If the URL given to a client was MachinYe.Server.Com:MyPort/MyAppName the suffix would be 'MyAppName/'.  Can be left blank.</param>
+        /// <param name="suffix">Server suffix.  If the URL given to a client was Machine.Server.Com:MyPort/MyAppName the suffix would be 'MyAppName/'.  Can be left blank.</param>
         internal HttpServer(int portNumber, string suffix)
         {
 
