@@ -383,21 +383,21 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 				{
 					var patientTransfer = _patients.FirstOrDefault(p => p.FromPatientId == patient.Id);
 
-					var tmpItem = new ListViewItem
+					var patientItem = new ListViewItem
 					{
 						Text = patient.PatientFullName,
 						Tag = patient,
 						ImageIndex = GetPatientImageIndex(patientTransfer)
 					};
 
-					tmpItem.SubItems.Add(patient.RoomNumber);
+					patientItem.SubItems.Add(patient.RoomNumber);
 
-					lvPatients.Items.Add(tmpItem);
+					lvPatients.Items.Add(patientItem);
 
 					if (_selectedPatientId == patient.Id)
 					{
-						tmpItem.Selected = true;
-						tmpItem.EnsureVisible();
+						patientItem.Selected = true;
+						patientItem.EnsureVisible();
 					}
 				}
 			}
@@ -1522,13 +1522,13 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 							transferTreatment = _patients.TransferTreatments.FirstOrDefault(
 								t => currentOrdersList[currentIndex].Id == t.FromTreatmentId);
 
-							var transferTreatment1 = _patients.TransferTreatments.FirstOrDefault(
+							var newOrderTransferTreatment = _patients.TransferTreatments.FirstOrDefault(
 								t => newOrdersList[newIndex].Id == t.ToTreatmentId);
 
 							// Equal names with the same record on both sides go on one row. This
 							// includes both sides having no record, so unrecorded orders with
 							// equal names line up without being matched.
-							if (transferTreatment == transferTreatment1)
+							if (transferTreatment == newOrderTransferTreatment)
 							{
 								fromTransferTreatment = currentOrdersList[currentIndex++];
 								toTransferTreatment = new TransferTreatmentWrapper(newOrdersList[newIndex++]);
@@ -1538,16 +1538,16 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 								// The new order stands alone against a stub. currentIndex is not
 								// advanced, so the same current order is compared again with the
 								// next new order.
-								if (transferTreatment1 == null || transferTreatment1.Action == PharmacyTransferTreatmentAction.Keep
-									|| transferTreatment1.Action == PharmacyTransferTreatmentAction.Discontinue)
+								if (newOrderTransferTreatment == null || newOrderTransferTreatment.Action == PharmacyTransferTreatmentAction.Keep
+									|| newOrderTransferTreatment.Action == PharmacyTransferTreatmentAction.Discontinue)
 								{
 									transferTreatment = null;
 									fromTransferTreatment = new TransferTreatmentWrapper(_pharmacyTransfer.Id);
 									toTransferTreatment = new TransferTreatmentWrapper(newOrdersList[newIndex++]);
 
-									if (transferTreatment1 != null)
+									if (newOrderTransferTreatment != null)
 									{
-										transferTreatment = transferTreatment1;
+										transferTreatment = newOrderTransferTreatment;
 									}
 								}
 								else
@@ -1783,24 +1783,24 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 			/// </summary>
 			public int Compare(object x, object y)
 			{
-				ListViewItem info1 = (ListViewItem)x;
-				ListViewItem info2 = (ListViewItem)y;
+				ListViewItem xItem = (ListViewItem)x;
+				ListViewItem yItem = (ListViewItem)y;
 
-				string text1 = info1.SubItems[_colIdx].Text;
-				string text2 = info2.SubItems[_colIdx].Text;
+				string xText = xItem.SubItems[_colIdx].Text;
+				string yText = yItem.SubItems[_colIdx].Text;
 
 				if (_colIdx == 0)
 				{
-					return string.Compare(text1, text2, StringComparison.Ordinal) * (_sortOrder == SortOrder.Ascending ? 1 : -1);
+					return string.Compare(xText, yText, StringComparison.Ordinal) * (_sortOrder == SortOrder.Ascending ? 1 : -1);
 				}
 
 				if (_colIdx == 1)
 				{
-					return string.Compare(Patient.GetRoomSortString(text1), Patient.GetRoomSortString(text2), StringComparison.Ordinal)
+					return string.Compare(Patient.GetRoomSortString(xText), Patient.GetRoomSortString(yText), StringComparison.Ordinal)
 							* (_sortOrder == SortOrder.Ascending ? 1 : -1);
 				}
 
-				return string.Compare(text1, text2, StringComparison.Ordinal) * (_sortOrder == SortOrder.Ascending ? 1 : -1);
+				return string.Compare(xText, yText, StringComparison.Ordinal) * (_sortOrder == SortOrder.Ascending ? 1 : -1);
 			}
 		}
 
