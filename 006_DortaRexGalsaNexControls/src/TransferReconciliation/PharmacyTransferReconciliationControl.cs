@@ -1555,9 +1555,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 									// This new order is matched to some other current order. It is
 									// set aside without advancing newIndex and is placed when that
 									// current order is reached.
-									var transferTreatmentInfo = newOrdersList[newIndex];
-
-									excludeToTreatment.Add(transferTreatmentInfo);
+									excludeToTreatment.Add(newOrdersList[newIndex]);
 									newOrdersList.RemoveAt(newIndex);
 
 									continue;
@@ -1578,9 +1576,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 							}
 							else
 							{
-								var transferTreatmentInfo = newOrdersList[newIndex];
-
-								excludeToTreatment.Add(transferTreatmentInfo);
+								excludeToTreatment.Add(newOrdersList[newIndex]);
 								newOrdersList.RemoveAt(newIndex);
 
 								continue;
