@@ -446,7 +446,7 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
                         Font font = defaultFont;
                         while (g.MeasureString(ctl.Text, font).Width > ctl.Width - padding && font.Size > minFontSize)
                         {
-                            Font smaller = new Font(font.FontFamily, (float)(font.Size - stepSize), font.Style);
+                            Font smaller = new Font(font.FontFamily, font.Size - stepSize, font.Style);
                             if (font != defaultFont) font.Dispose();
                             font = smaller;
                         }

@@ -221,14 +221,14 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
             const float btnWidth = 56;
             const float border = 2;
             // 1 or 0, used as a multiplier so the button space drops out of the width sums.
-            float btnApprove = _data.NeedReview ? (int) 1 : (int) 0;
+            float btnApprove = _data.NeedReview ? 1 : 0;
             // Unlike SetData, a NoteRow reserves image space here even when its FlagIndex would
             // not make the image visible.
             float imgWidth = _data.FlagIndex > 1 ||
                              _data.ItemType == ComparisonItemType.RedFlagRow ||
                              _data.ItemType == ComparisonItemType.NoteRow
-                                 ? (int) 1
-                                 : (int) 0;
+                                 ? 1
+                                 : 0;
             // Horizontal space left for text after seven borders, two 56-wide buttons when review
             // is needed and a 20-wide image when one is shown. Example: width 400 with both gives
             // 400 - 14 - 112 - 20 = 254.
@@ -268,12 +268,12 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
             if (_data == null)
                 return elementsDesiredSize;
             const float btnWidth = 56;
-            float btnApprove = _data.NeedReview ? (int) 1 : (int) 0;
+            float btnApprove = _data.NeedReview ? 1 : 0;
             float imgWidth = _data.FlagIndex > 1 ||
                              _data.ItemType == ComparisonItemType.RedFlagRow ||
                              _data.ItemType == ComparisonItemType.NoteRow
                                  ? 1
-                                 : (int) 0;
+                                 : 0;
 
             // This width always subtracts one _imgWidth even with no image and skips the borders,
             // so it does not match the width ArrangeOverride gives the text.
