@@ -1018,7 +1018,7 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
         /// </summary>
         protected bool CheckForDrasticChanges(Treatment treat)
         {
-            var dataLossMessage = false;
+            var hasDataLossWarning = false;
             List<string> warningTitles = new List<string>();
             List<string> warningDetails = new List<string>();
             List<string> drasticChanges = new List<string>();
@@ -1029,7 +1029,7 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
                 {
                     warningTitles.Add("Back-dated Start Date -- " + treat.StartDateActual.ToShortDateString() + ".");
                     warningDetails.Add("If this order has a start date prior to today, Holes will show in the Admin Records and Variance Report.");
-                    dataLossMessage = true;
+                    hasDataLossWarning = true;
                 }
             }
             else if (treat.IsLocked && treat.IsDirty)
@@ -1156,7 +1156,7 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
                 {
                     warningTitles.Add("DC'd Order re-activated." );
                     warningDetails.Add("This could create holes in the Admin Records between the old End Date and today.");
-                    dataLossMessage = true;
+                    hasDataLossWarning = true;
                 }
                 // Warns when the end date is moved earlier by calendar day and now falls before
                 // the last administration.
@@ -1164,24 +1164,24 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
                 {
                     warningTitles.Add( "Order has been DC'd to a time before the last admin." );
                     warningDetails.Add("Since the order has been administered after the new End Date, the Admin Records will show that the order was administered after the DC Date.");
-                    dataLossMessage = true;
+                    hasDataLossWarning = true;
                 }
             }
             
             if (warningDetails.Count > 0 || issues.Count > 0)
             {
-                if (treat.IsLocked | dataLossMessage)
+                if (treat.IsLocked | hasDataLossWarning)
                 {
                     using (ShowIssuesDialog dlg = new ShowIssuesDialog())
                     {
                     if (issues.Count > 0)
                     {
-                        var msg = "Order cannot be saved due to the following Issues:";
-                        dlg.ShowDialog(this.ParentForm, msg, drasticChanges.ToArray(), issues.ToArray(), "ISSUE:", "DETAILS:", MessageBoxIcon.Error);
+                        var issuesMessage = "Order cannot be saved due to the following Issues:";
+                        dlg.ShowDialog(this.ParentForm, issuesMessage, drasticChanges.ToArray(), issues.ToArray(), "ISSUE:", "DETAILS:", MessageBoxIcon.Error);
                         return false;
                     }
-                    var msg2 = "Please review the following issues:";
-                    return dlg.ShowDialog(this.ParentForm, msg2, warningTitles.ToArray(), warningDetails.ToArray(), "ISSUE:", "DETAILS:", MessageBoxIcon.Warning) == DialogResult.OK;
+                    var warningsMessage = "Please review the following issues:";
+                    return dlg.ShowDialog(this.ParentForm, warningsMessage, warningTitles.ToArray(), warningDetails.ToArray(), "ISSUE:", "DETAILS:", MessageBoxIcon.Warning) == DialogResult.OK;
                     }
                 }
 
@@ -1578,36 +1578,36 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
 				}
 			}
 
-			var changeReasonRequired = false;
+			var reasonPromptCancelled = false;
 		    // Annotations are cleared before the schedule reason is asked, so the reason recorded
 		    // is the one from this save.
 		    _treatment.ClearAnnotation();
 		    // Reasons are asked one at a time, and the first cancelled prompt skips the rest and
 		    // blocks the save.
-		    if (!changeReasonRequired && _treatment.IsNew)
+		    if (!reasonPromptCancelled && _treatment.IsNew)
 		    {
-		        changeReasonRequired = !RequireReason(ChangeLogReasonFlags.NewOrder);
+		        reasonPromptCancelled = !RequireReason(ChangeLogReasonFlags.NewOrder);
 		    }
-            if (!changeReasonRequired && !_treatment.IsNew)
+            if (!reasonPromptCancelled && !_treatment.IsNew)
 			{
                 if (_treatment.TreatmentSchedule.IsDirty || _treatment.TreatmentSplits.HasOldSplitsWithChangedSchedule())
 				{
-				    changeReasonRequired = !RequireReason(ChangeLogReasonFlags.ScheduleChange);
+				    reasonPromptCancelled = !RequireReason(ChangeLogReasonFlags.ScheduleChange);
 				}
-                if (!changeReasonRequired && _treatment.TreatmentSplits.HasNewSplits())
+                if (!reasonPromptCancelled && _treatment.TreatmentSplits.HasNewSplits())
                 {
-                    changeReasonRequired = !RequireReason(ChangeLogReasonFlags.AddSplit);
+                    reasonPromptCancelled = !RequireReason(ChangeLogReasonFlags.AddSplit);
                 }
 			}
-            if (!changeReasonRequired && dcedChanged)
+            if (!reasonPromptCancelled && dcedChanged)
             {
-                changeReasonRequired = !RequireReason(ChangeLogReasonFlags.DCOrder);
+                reasonPromptCancelled = !RequireReason(ChangeLogReasonFlags.DCOrder);
             }
-		    if (!changeReasonRequired && !_reasonIsNOTRequiredForUncontrolling)
+		    if (!reasonPromptCancelled && !_reasonIsNOTRequiredForUncontrolling)
 		    {
-                changeReasonRequired = !RequireReason(ChangeLogReasonFlags.UncheckControlledDrug);
+                reasonPromptCancelled = !RequireReason(ChangeLogReasonFlags.UncheckControlledDrug);
 		    }
-            if (changeReasonRequired)
+            if (reasonPromptCancelled)
 			{
 				return false;
 			}
