@@ -346,20 +346,20 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
             public bool IsScheduleDifferent => !IsStringMatch(_left.Treatment?.Schedule, _right.Treatment?.Schedule);
             public bool IsStrengthDifferent => !IsStringMatch(_left.Treatment?.DrugStrength, _right.Treatment?.DrugStrength);
 
-            private static bool IsFormMatch(string str1, string str2)
+            private static bool IsFormMatch(string leftValue, string rightValue)
             {
                 // Form is the only field that also accepts equivalent forms. Drug, strength,
                 // instructions and schedule need the string match above.
-                return IsStringMatch(str1, str2) || TreatmentHelper.IsFormEquivalent(str1, str2);
+                return IsStringMatch(leftValue, rightValue) || TreatmentHelper.IsFormEquivalent(leftValue, rightValue);
             }
 
-            private static bool IsStringMatch(string str1, string str2)
+            private static bool IsStringMatch(string leftValue, string rightValue)
             {
                 // Values match if they are equal ignoring case, or if they are equal after
                 // dropping every character that is not a letter or digit. For example, "10 mg" and
                 // "10MG" match. Two nulls also match, so both sides empty counts as no difference.
-                return string.Equals(str1, str2, StringComparison.CurrentCultureIgnoreCase) ||
-                       string.Equals(OnlyAlphaNumeric(str1), OnlyAlphaNumeric(str2), StringComparison.CurrentCultureIgnoreCase);
+                return string.Equals(leftValue, rightValue, StringComparison.CurrentCultureIgnoreCase) ||
+                       string.Equals(OnlyAlphaNumeric(leftValue), OnlyAlphaNumeric(rightValue), StringComparison.CurrentCultureIgnoreCase);
             }
 
             private static string OnlyAlphaNumeric(string str)
