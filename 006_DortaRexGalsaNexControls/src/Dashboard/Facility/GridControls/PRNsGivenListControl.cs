@@ -35,7 +35,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
       // FullName is added as a column but hidden, so it stays in the data without being displayed.
       gridView.Columns["FullName"].IsVisible = false;
 
-      // Bug 24378: Need to add the grid column headers to the PRNs Given devtop section
+      // Need to add the grid column headers to the PRNs Given devtop section
       gridView.MasterTemplate.ShowColumnHeaders = true;
     }
 

@@ -27,7 +27,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility.GridControls
       // Newest messages are shown first. "DateSent" must match the column name added above.
       gridView.MasterTemplate.SortDescriptors.Add("DateSent", ListSortDirection.Descending);
 
-      // Bug 24378: Need to add the grid column headers to the  Unread messages devtop section
+      // Need to add the grid column headers to the  Unread messages devtop section
       gridView.MasterTemplate.ShowColumnHeaders = true;
     }
 
