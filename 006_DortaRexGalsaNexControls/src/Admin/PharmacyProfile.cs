@@ -277,10 +277,10 @@ namespace DortaRex.GalsaNex.Controls.Admin
 
 					// The cast happens before the division, which truncates: 51,500 bytes gives 50
 					// and no prompt; the prompt starts at 52,224 bytes (51 KB).
-					int temp = (int)info.Length / 1024;
-					if (temp > 50)
+					int fileSizeKb = (int)info.Length / 1024;
+					if (fileSizeKb > 50)
 					{
-						load = MessageBox.Show("Selected file is " + temp.ToString() +
+						load = MessageBox.Show("Selected file is " + fileSizeKb.ToString() +
 							                       "KB in size.  It is preferred " +
 							                       "to have Logos that are less than 50KB for performance reasons.\r\n\r\nContinue anyway?",
 							                       "Confirm File Upload",
@@ -318,11 +318,11 @@ namespace DortaRex.GalsaNex.Controls.Admin
 		private void btnEditRegEx_Click(object sender, EventArgs e)
 		{
 			var frmBarCodeEditor = new Forms.EditBarcodeRegEx();
-			var temp = barCodeRegexTextBox.Text;
+			var barcodeRegex = barCodeRegexTextBox.Text;
 
-			if (frmBarCodeEditor.ShowDialog(ParentForm, ref temp) == DialogResult.OK)
+			if (frmBarCodeEditor.ShowDialog(ParentForm, ref barcodeRegex) == DialogResult.OK)
 			{
-				barCodeRegexTextBox.Text = temp;
+				barCodeRegexTextBox.Text = barcodeRegex;
 			}
 		}
 
