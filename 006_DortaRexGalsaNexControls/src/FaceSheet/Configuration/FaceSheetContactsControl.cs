@@ -439,12 +439,12 @@ namespace DortaRex.GalsaNex.Controls.FaceSheet.Configuration
         private void InitSelections(Simple.CustomCheckedDropDownList comboBox, List<Guid> selectedIds)
         {
             comboBox.CheckedItems.Clear();
-            foreach (RadCheckedListDataItem xx in comboBox.Items)
+            foreach (RadCheckedListDataItem item in comboBox.Items)
             {
-                Guid curId = (Guid)xx.Value;
+                Guid curId = (Guid)item.Value;
                 if (selectedIds.Contains(curId))
                 {
-                    xx.Checked = true;
+                    item.Checked = true;
                 }
             }
         }
