@@ -2102,15 +2102,15 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 
 		private void UpdatePatientsList(Guid fromPatientId, PharmacyTransferPatient fromPatient)
 		{
-			foreach (ListViewItem tmpItem in lvPatients.Items)
+			foreach (ListViewItem patientItem in lvPatients.Items)
 			{
-				if (((BasePatientInfo)tmpItem.Tag).Id == fromPatientId)
+				if (((BasePatientInfo)patientItem.Tag).Id == fromPatientId)
 				{
 					var imageIndex = GetPatientImageIndex(fromPatient);
 
-					if (imageIndex != tmpItem.ImageIndex)
+					if (imageIndex != patientItem.ImageIndex)
 					{
-						tmpItem.ImageIndex = imageIndex;
+						patientItem.ImageIndex = imageIndex;
 						lvPatients.Refresh();
 					}
 
