@@ -136,26 +136,26 @@ namespace DortaRex.GalsaNex.Controls.Util
             {
                 string[] words = sText.Split(' ');
 
-                string tempString = string.Empty;
+                string currentLine = string.Empty;
                 List<string> lines = new List<string>();
                 foreach (string word in words)
                 {
-                    if (tempString.Length > 0)
+                    if (currentLine.Length > 0)
                     {
                         // The break comes before the word that would overflow, and that word
                         // starts the next line.
-                        if (pGraphics.MeasureString(tempString + " " + word, pFont).Width > maxWidth)
+                        if (pGraphics.MeasureString(currentLine + " " + word, pFont).Width > maxWidth)
                         {
-                            lines.Add(tempString);
-                            tempString = string.Empty;
+                            lines.Add(currentLine);
+                            currentLine = string.Empty;
                         }
                     }
-                    tempString += (tempString.Length == 0 ? string.Empty : " ") + word;
+                    currentLine += (currentLine.Length == 0 ? string.Empty : " ") + word;
                 }
 
-                if (tempString.Length > 0)
+                if (currentLine.Length > 0)
                 {
-                    lines.Add(tempString);
+                    lines.Add(currentLine);
                 }
 
                 sText = string.Join(Environment.NewLine, lines.ToArray());
