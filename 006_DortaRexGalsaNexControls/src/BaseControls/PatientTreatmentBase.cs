@@ -1650,8 +1650,6 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
 		
 		protected void UpdatePRNToggleState(bool isPrn)
         {
-            var valPrn = isPrn;
-            var valRoutine = !isPrn;
             // Values are written only when they differ, to avoid marking an unchanged order or
             // split dirty.
             if (!_treatment.IsSplitted)
@@ -1669,12 +1667,12 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
                     }
                 }
             }
-            optPRN.IsChecked = valPrn;
-            optRoutine.IsChecked = valRoutine;
+            optPRN.IsChecked = isPrn;
+            optRoutine.IsChecked = !isPrn;
 
-	        treatmentSchedulesControl1.ShowPRNMessage = valPrn;
+	        treatmentSchedulesControl1.ShowPRNMessage = isPrn;
 			// Switching to routine reloads the schedule grid for the selected split or order.
-			if (!valPrn)
+			if (!isPrn)
 				treatmentSchedulesControl1.SetTreatmentSchedules(_treatment, Schedules);
 
             OnPRNStatusChanged();
