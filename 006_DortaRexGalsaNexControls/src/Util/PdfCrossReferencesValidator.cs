@@ -132,7 +132,7 @@ namespace DortaRex.GalsaNex.Controls.Util
         private static bool TrySeekToStartXRefKeyword(Stream input)
         {
             StringBuilder reverseT = new StringBuilder();
-            StringBuilder t = new StringBuilder(StartXRefKeyword);
+            StringBuilder keyword = new StringBuilder(StartXRefKeyword);
             
             // we search the complete file starting from the end
             int bufferSize = (int)Math.Min(input.Length, BufferSize);
@@ -150,13 +150,13 @@ namespace DortaRex.GalsaNex.Controls.Util
                 reverseT.Insert(0, ((char)buffer[i]).ToString());
 
                 // if we already read more characters than there are in 'startxref' we remove the first one
-                if (t.Length < reverseT.Length)
+                if (keyword.Length < reverseT.Length)
                 {
                     reverseT.Remove(reverseT.Length - 1, 1);
                 }
 
                 // once we reach 'startxref' we remenmber where we are and break
-                if (reverseT.Equals(t))
+                if (reverseT.Equals(keyword))
                 {
                     // Distance from the end of the stream to that "s". Example: a 1024-byte buffer
                     // with a match at i = 1000 gives pos 24, so the seek lands 24 bytes before the
@@ -211,12 +211,12 @@ namespace DortaRex.GalsaNex.Controls.Util
 
         private static byte ReadByte(Stream stream)
         {
-            int num = stream.ReadByte();
-            if (num < 0)
+            int nextByte = stream.ReadByte();
+            if (nextByte < 0)
             {
                 throw new EndOfStreamException();
             }
-            return (byte)num;
+            return (byte)nextByte;
         }
 
         private static bool IsEndOfFile(Stream stream)
