@@ -146,24 +146,24 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
                 }
             }
 
-            String s = lastuploadDTM.ToString(FacilityDashboardHelper.DateTimeFormat);
+            String lastActivityText = lastuploadDTM.ToString(FacilityDashboardHelper.DateTimeFormat);
             // Text bands: 40 minutes gives "40 Minutes Ago", 90 minutes gives "1 Hours 30 Minutes
             // Ago", 30 hours gives "30 Hours Ago" and 5 days gives "5 Days Ago".
             if (period.TotalHours < 1d)
             {
-                s = String.Format("{0:0} Minutes Ago", period.TotalMinutes);
+                lastActivityText = String.Format("{0:0} Minutes Ago", period.TotalMinutes);
             }
             else if (period.TotalHours < 24d)
             {
-                s = String.Format("{0:0} Hours {1:0} Minutes Ago", Math.Floor(period.TotalHours), period.Minutes);
+                lastActivityText = String.Format("{0:0} Hours {1:0} Minutes Ago", Math.Floor(period.TotalHours), period.Minutes);
             }
             else if (period.TotalDays < 4d)
             {
-                s = String.Format("{0:0} Hours Ago", period.TotalHours);
+                lastActivityText = String.Format("{0:0} Hours Ago", period.TotalHours);
             }
             else
             {
-                s = String.Format("{0:0} Days Ago", period.TotalDays);
+                lastActivityText = String.Format("{0:0} Days Ago", period.TotalDays);
             }
 
             // Red and bold past 12 hours, apart from the text bands, so "13 Hours 0 Minutes Ago"
@@ -179,7 +179,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
                 SetFont(lblLastActivity, ref _lastActivityFont, lblLastActivity.Font, FontStyle.Regular);
             }
 
-            lblLastActivity.Text = s;
+            lblLastActivity.Text = lastActivityText;
         }
 
         /// <summary>
