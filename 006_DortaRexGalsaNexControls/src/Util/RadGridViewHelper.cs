@@ -378,9 +378,9 @@ namespace DortaRex.GalsaNex.Controls.Util
                 var lineItems = columnIndesies.Select(x =>
                 {
                     var value = "";
-                    var obj = row.Cells[x].Value;
+                    var cellValue = row.Cells[x].Value;
                     // A null cell becomes an empty, unquoted field.
-                    if (obj == null)
+                    if (cellValue == null)
                         return value;
 
                     // The column's converter runs with the invariant culture, so the output does
@@ -388,10 +388,10 @@ namespace DortaRex.GalsaNex.Controls.Util
                     // an empty field.
                     var converter = gridView.Columns[x].DataTypeConverter;
                     if (converter != null && converter.CanConvertTo(typeof(string))) {
-                            value = converter.ConvertTo(null, System.Globalization.CultureInfo.InvariantCulture, obj, typeof(string))?.ToString() ?? "";
+                            value = converter.ConvertTo(null, System.Globalization.CultureInfo.InvariantCulture, cellValue, typeof(string))?.ToString() ?? "";
                     }
                     else {
-                        value = obj.ToString();
+                        value = cellValue.ToString();
                     }
                     return EscapeDelimeterIfNeeded(value);
 
