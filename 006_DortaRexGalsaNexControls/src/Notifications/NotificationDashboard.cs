@@ -89,12 +89,12 @@ namespace DortaRex.GalsaNex.Controls.Notifications
             {
                 // The hidden "notification" column holds the UserNotificationInfo object that
                 // Reload added for this row.
-                var un = (UserNotificationInfo)dgvNotifications.Rows[e.RowIndex].Cells["notification"].Value;
+                var notification = (UserNotificationInfo)dgvNotifications.Rows[e.RowIndex].Cells["notification"].Value;
 
                 // MinValue marks a notice never viewed; only the first click stamps the time.
-                if (un.FirstViewedByContactUTC == DateTime.MinValue)
+                if (notification.FirstViewedByContactUTC == DateTime.MinValue)
                 {
-                    un.FirstViewedByContactUTC = DateTime.UtcNow;
+                    notification.FirstViewedByContactUTC = DateTime.UtcNow;
                 }
 
                 // Column indexes follow the designer order: 0 priority, 1 date, 2 message, 3
@@ -103,28 +103,28 @@ namespace DortaRex.GalsaNex.Controls.Notifications
                 if (e.ColumnIndex == 3) //dismiss
                 {
                     _isInDismissProcess = true;
-                    NotificationMonitor.Dismiss(un, true);
+                    NotificationMonitor.Dismiss(notification, true);
                     _isInDismissProcess = false;
                     dgvNotifications.Rows.RemoveAt(e.RowIndex);
 
                     // Removing the last row closes the drop-down instead of leaving it empty.
                     if (dgvNotifications.RowCount == 0)
                     {
-                        var pc = this.Parent as PictureBoxDropDownControl.DropDownContainer;
-                        if (pc != null)
+                        var dropDown = this.Parent as PictureBoxDropDownControl.DropDownContainer;
+                        if (dropDown != null)
                         {
-                            pc.Close();
+                            dropDown.Close();
                         }
                     }
                 }
                 else if (e.ColumnIndex == 4)//dismiss all
                 {
-                    var pc = this.Parent as PictureBoxDropDownControl.DropDownContainer;
-                    if (pc != null)
+                    var dropDown = this.Parent as PictureBoxDropDownControl.DropDownContainer;
+                    if (dropDown != null)
                     {
                         // Freeze is cleared in the outer finally, even if the dialog or the
                         // posting throws.
-                        pc.Freeze = true;
+                        dropDown.Freeze = true;
                     }
 
                     try
@@ -141,11 +141,11 @@ namespace DortaRex.GalsaNex.Controls.Notifications
                                 // stack one per block.
                                 var acknowlegmentComment = string.Format("{3}[{0:MMM-dd yy hh:mm tt} {1} ]\r\n{2}",
                                     DateTime.Now, UserIdentity.LoggedInUser.FullName, noteform.Note, 
-                                    string.IsNullOrWhiteSpace(un.AcknowledgeComment) ? "" : "\r\n");
+                                    string.IsNullOrWhiteSpace(notification.AcknowledgeComment) ? "" : "\r\n");
 
                                 // The local object keeps the whole text, while PostComment is sent
                                 // only the new entry.
-                                un.AcknowledgeComment += acknowlegmentComment;
+                                notification.AcknowledgeComment += acknowlegmentComment;
                                 Cursor = Cursors.WaitCursor;
 
                                 try
@@ -154,8 +154,8 @@ namespace DortaRex.GalsaNex.Controls.Notifications
                                     // The comment is posted before the dismiss, and the row is
                                     // removed before RefreshData, so the grid is changed by hand
                                     // while the flag holds off Reload.
-                                    NotificationMonitor.PostComment(un, acknowlegmentComment);
-                                    NotificationMonitor.DismissAll(un);
+                                    NotificationMonitor.PostComment(notification, acknowlegmentComment);
+                                    NotificationMonitor.DismissAll(notification);
                                     dgvNotifications.Rows.RemoveAt(e.RowIndex);
                                     NotificationMonitor.RefreshData(true);
                                     dgvNotifications.Invalidate();
@@ -173,9 +173,9 @@ namespace DortaRex.GalsaNex.Controls.Notifications
                     }
                     finally
                     {
-                        if (pc != null)
+                        if (dropDown != null)
                         {
-                            pc.Freeze = false;
+                            dropDown.Freeze = false;
                         }
                     }
                 }
@@ -186,29 +186,29 @@ namespace DortaRex.GalsaNex.Controls.Notifications
         {
             if (e.RowIndex > -1 && e.ColumnIndex > -1)
             {
-                var c = dgvNotifications.Rows[e.RowIndex].Cells[e.ColumnIndex];
+                var cell = dgvNotifications.Rows[e.RowIndex].Cells[e.ColumnIndex];
 
                 switch (e.ColumnIndex)
                 {
                     case 0:
-                        c.ToolTipText = "Notice priority, Red is a High, Yellow is Medium, and Blue is Low priority.";
+                        cell.ToolTipText = "Notice priority, Red is a High, Yellow is Medium, and Blue is Low priority.";
                         break;
                     case 1:
-                        var un = dgvNotifications.Rows[e.RowIndex].Cells["notification"].Value as UserNotificationInfo;
-                        if (un == null)
+                        var notification = dgvNotifications.Rows[e.RowIndex].Cells["notification"].Value as UserNotificationInfo;
+                        if (notification == null)
                         {
                             return;
                         }
                         // The date text stored in Reload is replaced at display time by a relative
                         // age, so it stays current as the grid repaints.
-                        e.Value = TimeOfNotification(un.RowTimeStampUTC);
-                        c.ToolTipText = "The Date and Time or Elapsed time since this notice was created.";
+                        e.Value = TimeOfNotification(notification.RowTimeStampUTC);
+                        cell.ToolTipText = "The Date and Time or Elapsed time since this notice was created.";
                         break;
                     case 3:
-                        c.ToolTipText = "Dismiss this notification from your queue.";
+                        cell.ToolTipText = "Dismiss this notification from your queue.";
                         break;
                     case 4:
-                        c.ToolTipText = "Dismiss this notification from Everyone's queue that received it. This option will require a Comment to be added.";
+                        cell.ToolTipText = "Dismiss this notification from Everyone's queue that received it. This option will require a Comment to be added.";
                         break;
                 }
             }
@@ -232,19 +232,19 @@ namespace DortaRex.GalsaNex.Controls.Notifications
                         dgvNotifications.Rows.Clear();
 
                         // Take comes after Where, so the cap counts only unacknowledged notices.
-                        foreach (var un in NotificationMonitor.Snapshot
+                        foreach (var notification in NotificationMonitor.Snapshot
                             .Where(n => n.Acknowledged == false) //dont show acknowledged in dismissed queue
                             .Take(HowManyNotificationsToShow)) //limit to the most recent notifications
                         {
                             // Cell order must match the column order in the designer.
                             dgvNotifications.Rows.Add(new object[]
                             {
-                                GetPriorityImage(un.Priority),
-                                string.Format("{0:MMM-dd hh:mm tt}", un.RowTimeStampUTC.ToLocalTime()),
-                                un.Message,
+                                GetPriorityImage(notification.Priority),
+                                string.Format("{0:MMM-dd hh:mm tt}", notification.RowTimeStampUTC.ToLocalTime()),
+                                notification.Message,
                                 null, //dismiss icon
                                 null, //dismiss all icon
-                                un //hidden cell holding the full notification object
+                                notification //hidden cell holding the full notification object
                             });
                         }
                     }
