@@ -172,12 +172,12 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.BaseControls
             get
             {
                 var attribute = (GuidAttribute)Assembly.GetEntryAssembly().GetCustomAttributes(typeof(GuidAttribute), false)[0];
-                var val = attribute.Value;
+                var entryAssemblyGuid = attribute.Value;
                 // The entry assembly's GuidAttribute picks the organization. One of two fixed
                 // values gives the current facility, the other the current pharmacy, and anything
                 // else the current organization.
-                if (val.Equals("fc1f363a-b07d-4ef0-be98-93f823678b6a")) return EnvironmentInfo.CurrentFacility as OrganizationBase;
-                if (val.Equals("95612cd2-580b-4ea8-9145-25fe9a734345")) return EnvironmentInfo.CurrentPharmacy as OrganizationBase;
+                if (entryAssemblyGuid.Equals("fc1f363a-b07d-4ef0-be98-93f823678b6a")) return EnvironmentInfo.CurrentFacility as OrganizationBase;
+                if (entryAssemblyGuid.Equals("95612cd2-580b-4ea8-9145-25fe9a734345")) return EnvironmentInfo.CurrentPharmacy as OrganizationBase;
                 return EnvironmentInfo.CurrentOrganization as OrganizationBase;
             }
         }
