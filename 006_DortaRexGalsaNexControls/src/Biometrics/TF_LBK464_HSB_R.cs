@@ -185,7 +185,7 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
         {
             get
             {
-                bool val = base.IsDeviceConnected;
+                bool baseConnected = base.IsDeviceConnected;
                 int modelNo = _display.sigPlusNET1.TabletModelNumber();
                 int firmWare = _display.sigPlusNET1.GetFirmwareRevision();
                 int comm = _display.sigPlusNET1.GetServerTabletType();
@@ -215,10 +215,10 @@ namespace DortaRex.GalsaNex.Controls.Biometrics
                         }
                     }
 
-                    return val && _readers != null && _readers.Count > 0;
+                    return baseConnected && _readers != null && _readers.Count > 0;
                 }
 
-                return val;
+                return baseConnected;
             }
         }
 
