@@ -60,20 +60,20 @@ namespace DortaRex.GalsaNex.Controls.Util
 
         internal static void PrintChart(System.Windows.Forms.Form parentForm, System.Windows.Forms.DataVisualization.Charting.Chart chart, string title, string subTitle)
         {
-            ChartPrintDocument p = new ChartPrintDocument(chart);
-            p._title = title;
-            p._subtitle = subTitle;
+            ChartPrintDocument printDocument = new ChartPrintDocument(chart);
+            printDocument._title = title;
+            printDocument._subtitle = subTitle;
             PrintDialog printDialog = new PrintDialog();
 
             // OnBeginPrint replaces these margins once printing starts.
-            p.DefaultPageSettings.Margins = new Margins(50, 50, 50, 50);
+            printDocument.DefaultPageSettings.Margins = new Margins(50, 50, 50, 50);
 
-            printDialog.Document = p;
+            printDialog.Document = printDocument;
             printDialog.UseEXDialog = true;
 
             if (printDialog.ShowDialog(parentForm) == DialogResult.OK)
             {
-                p.Print();
+                printDocument.Print();
             }
         }
     }

@@ -12,15 +12,15 @@ namespace DortaRex.GalsaNex.Controls.Util
     {
         public static void PrintGrid(Form parentForm, DataGridView grid, string reportTitle)
         {
-            GridViewPrintDocument p = new GridViewPrintDocument(grid, reportTitle);
+            GridViewPrintDocument printDocument = new GridViewPrintDocument(grid, reportTitle);
             PrintDialog printDialog = new PrintDialog { UseEXDialog = true };
 
-            p.DefaultPageSettings.Margins = new Margins(50, 50, 50, 50);
+            printDocument.DefaultPageSettings.Margins = new Margins(50, 50, 50, 50);
 
-            printDialog.Document = p;
+            printDialog.Document = printDocument;
             if (printDialog.ShowDialog(parentForm) == DialogResult.OK)
             {
-                p.Print();
+                printDocument.Print();
             }
         }
 
