@@ -32,17 +32,17 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy.GridControls
             RadGridViewHelper.AddGridTextColumn(gridView, typeof(String), "OrderStatus", "Order Status", 200, true);
 
             //configure checkbox
-            GridViewCheckBoxColumn c = new GridViewCheckBoxColumn();
+            GridViewCheckBoxColumn checkBoxColumn = new GridViewCheckBoxColumn();
             // The checkbox is the only column made editable here. AllowEditRow must also be on, or
             // the box cannot be ticked.
-            c.Name = "IsChecked";
-            c.DataType = typeof(Boolean);
-            c.FieldName = "IsChecked";
-            c.ReadOnly = false;
-            c.Width = 50;
-            c.MaxWidth = 50;
-            c.MinWidth = 50;
-            gridView.MasterTemplate.Columns.Add(c);
+            checkBoxColumn.Name = "IsChecked";
+            checkBoxColumn.DataType = typeof(Boolean);
+            checkBoxColumn.FieldName = "IsChecked";
+            checkBoxColumn.ReadOnly = false;
+            checkBoxColumn.Width = 50;
+            checkBoxColumn.MaxWidth = 50;
+            checkBoxColumn.MinWidth = 50;
+            gridView.MasterTemplate.Columns.Add(checkBoxColumn);
             gridView.MasterTemplate.AllowEditRow = true;
 
             GroupDescriptor group = new GroupDescriptor();
