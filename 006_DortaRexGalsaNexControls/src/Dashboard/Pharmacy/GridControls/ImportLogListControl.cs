@@ -108,11 +108,11 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy.GridControls
                 {
                     // Loads the full record by Guid. A null result means no details are stored for
                     // the row, and the user is told so.
-                    ImportLog rec = ImportLog.Get((this.Grid.SelectedRows[0].DataBoundItem as ImportLogInfo).Guid);
-                    if (rec != null)
+                    ImportLog importLog = ImportLog.Get((this.Grid.SelectedRows[0].DataBoundItem as ImportLogInfo).Guid);
+                    if (importLog != null)
                     {
-                        ImportLogDetailDialog d = new ImportLogDetailDialog();
-                        d.Show(this.ParentForm, rec);
+                        ImportLogDetailDialog detailDialog = new ImportLogDetailDialog();
+                        detailDialog.Show(this.ParentForm, importLog);
                     }
                     else
                     {
