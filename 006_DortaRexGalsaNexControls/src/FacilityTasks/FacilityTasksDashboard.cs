@@ -105,8 +105,7 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
 
 				var tasks = OrganizationTaskMonitor.Instance.CurrentTasks.Select(x =>
 					 {
-						 var wrap = new WrapperForTaskForUsingInGrid(x);
-						 return wrap;
+						 return new WrapperForTaskForUsingInGrid(x);
 					 }).ToList();
 				// Must run before PrepareWrapper, because each wrapper receives the actions held
 				// at that moment. Both actions are null when the parent is not a
@@ -184,8 +183,7 @@ namespace DortaRex.GalsaNex.Controls.FacilityTasks
 					EnvironmentInfo.CurrentFacility.GetResultsForCurrentTask(chkShowTasksForOtherUsers.Checked, period)
 								   .Select(x =>
 									{
-										var wrap = new WrapperForTaskForUsingInGrid(x);
-										return wrap;
+										return new WrapperForTaskForUsingInGrid(x);
 									}).ToList();
 				PrepareAction();
 				tasks.Sort(CompareTasks);

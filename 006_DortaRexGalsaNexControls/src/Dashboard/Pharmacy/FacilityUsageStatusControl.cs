@@ -38,8 +38,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Pharmacy
             return GetMultServerData<MedsPassedList, MedsPassedInfo>(() => {
 
                 // Filtered by organization only, not by cart or date.
-                var list = MedsPassedList.Get(Organization.OrganizationId);
-                return list;
+                return MedsPassedList.Get(Organization.OrganizationId);
 
             });
         }
