@@ -171,19 +171,19 @@ namespace DortaRex.GalsaNex.Controls.Cycle {
             DiffByField row = new DiffByField();
             row.Field = fieldCaption;
             if (_currentValue != null && _newValue != null) {
-                IList<TreatmentSchedule> schedules1;
-                IList<TreatmentSchedule> schedules2;
-                int prnCount1 = 0;
-                int prnCount2 = 0;
+                IList<TreatmentSchedule> currentSchedules;
+                IList<TreatmentSchedule> newSchedules;
+                int currentPrnCount = 0;
+                int newPrnCount = 0;
 
-                row.CurrentValue = GetScheduleInformation(_currentValue, out schedules1, out prnCount1);
-                row.NewValue = GetScheduleInformation(_newValue, out schedules2, out prnCount2);
+                row.CurrentValue = GetScheduleInformation(_currentValue, out currentSchedules, out currentPrnCount);
+                row.NewValue = GetScheduleInformation(_newValue, out newSchedules, out newPrnCount);
 
                 // The counts are compared first, so the deep schedule match only decides when they
                 // are equal.
-                if (schedules1.Count != schedules2.Count || 
-                    prnCount1 != prnCount2 || 
-                    !TreatmentScheduleHelper.IsSchedulesMatchDeeply(schedules1, schedules2)) {
+                if (currentSchedules.Count != newSchedules.Count || 
+                    currentPrnCount != newPrnCount || 
+                    !TreatmentScheduleHelper.IsSchedulesMatchDeeply(currentSchedules, newSchedules)) {
                     // Schedule and split differences are marked KeepCurrent, which colours the
                     // current cell light green.
                     row.DifferenceState = BackgroundState.KeepCurrent;
