@@ -415,7 +415,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
 		{
 			return _patients.ToFacilityPatients
 					.Where(p => p.Id == selectedPatientId ||
-								!_patients.Any(p2 => p.Id == p2.ToPatientId && p2.IsCompleted))
+								!_patients.Any(transfer => p.Id == transfer.ToPatientId && transfer.IsCompleted))
 					.ToList();
 		}
 
