@@ -65,9 +65,9 @@ namespace DortaRex.GalsaNex.Controls.Contacts
             _nameColumn.UseDataTypeConverterWhenSorting = true;
 
             //Type
-            GridViewColumn col2 = lstRecords.AddGridTextColumn("ContactType", "Type", 120, ContentAlignment.MiddleLeft);
-            col2.MinWidth = 100;
-            col2.MaxWidth = 200;
+            GridViewColumn typeColumn = lstRecords.AddGridTextColumn("ContactType", "Type", 120, ContentAlignment.MiddleLeft);
+            typeColumn.MinWidth = 100;
+            typeColumn.MaxWidth = 200;
             
             //Specialties
             var specialtiesColumn = lstRecords.AddGridTextColumn("this", "Specialties", 140, ContentAlignment.MiddleLeft);
