@@ -220,8 +220,8 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
                     case ComparisonItemType.RedFlagRow:
                         // Import notes are shown only for a side whose flag index is 0. The other
                         // side gets an empty string.
-                        CurrentValue = CurrentFlagIndex == 0 ? currentInfo?.ImportNotes : "";
-                        NewValue = NewFlagIndex == 0 ? newInfo?.ImportNotes : "";
+                        CurrentValue = CurrentFlagIndex == (int)TreatmentListViewHelper.ImageIndexesEnum.RedFlag ? currentInfo?.ImportNotes : "";
+                        NewValue = NewFlagIndex == (int)TreatmentListViewHelper.ImageIndexesEnum.RedFlag ? newInfo?.ImportNotes : "";
                         break;
                     default:
                         // Only the drug, note and flag row types are built through this
@@ -251,7 +251,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
                 // The setting is read on every call, not cached. If the facility has no value,
                 // review is treated as disabled.
                 var reviewEnabled = EnvironmentInfo.CurrentFacility?.ReviewEnabled ?? false;
-                var flagIndex = -1;
+                var flagIndex = (int)TreatmentListViewHelper.ImageIndexesEnum.None;
                 if (treatmentInfo?.Treatment != null)
                 {
                     flagIndex = TreatmentListViewHelper.GetImageIndexForTreatment(treatmentInfo.Treatment, reviewEnabled);
@@ -433,12 +433,12 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
                 GetImageByDifference(_calculator?.IsScheduleDifferent ?? false));
             _comparisonList.Add(item);
             // flag
-            var imageIndex = -1;
+            var imageIndex = (int)TreatmentListViewHelper.ImageIndexesEnum.None;
             if (_currentInfo.Treatment?.Treatment != null)
             {
                 imageIndex = TreatmentListViewHelper.GetImageIndexForTreatment(_currentInfo.Treatment.Treatment, _reviewEnabled);
             }
-            if (imageIndex == -1)
+            if (imageIndex == (int)TreatmentListViewHelper.ImageIndexesEnum.None)
             {
                 if (_newInfo.Treatment?.Treatment != null)
                 {
@@ -448,7 +448,7 @@ namespace DortaRex.GalsaNex.Controls.TransferReconciliation
             // Index 0 is the flag image, and only then is the Flag row added. The current order's
             // flag wins, and the new order is checked only when the current one gives -1, meaning
             // no treatment or no image.
-            if (imageIndex == 0)
+            if (imageIndex == (int)TreatmentListViewHelper.ImageIndexesEnum.RedFlag)
             {
                 item = new ComparisonItem("Flag", _currentInfo.Treatment, _newInfo.Treatment, null, _approveMatchedOrders, ComparisonItemType.RedFlagRow);
                 _comparisonList.Add(item);
