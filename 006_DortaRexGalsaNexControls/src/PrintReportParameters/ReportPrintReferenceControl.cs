@@ -75,9 +75,9 @@ namespace DortaRex.GalsaNex.Controls.PrintReportParameters
                         numeric.ValueChanged += (s, e) => _parameterValue.Value = numeric.Value.ToString("0", System.Globalization.CultureInfo.InvariantCulture);
                         return numeric;
                     default:
-                        var text = new TextBox { Text = _parameterValue.Value };
-                        text.TextChanged += (s, e) => _parameterValue.Value = text.Text;
-                        return text;
+                        var textBox = new TextBox { Text = _parameterValue.Value };
+                        textBox.TextChanged += (s, e) => _parameterValue.Value = textBox.Text;
+                        return textBox;
                 }
             }
 
