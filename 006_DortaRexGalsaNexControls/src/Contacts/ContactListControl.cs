@@ -623,12 +623,12 @@ namespace DortaRex.GalsaNex.Controls.Contacts
                                             return dialog.DialogResult;
                                         }
 
-                                        var c = new ContactInfoNS(dialog.Contact, ContactCategoryType.Company);
+                                        var newContact = new ContactInfoNS(dialog.Contact, ContactCategoryType.Company);
                                         // New companies are also added to _companies so the
                                         // Company column and search can resolve them without a
                                         // reload.
-                                        _companies.Add(c.Id, c);
-                                        _contacts.Add(c);
+                                        _companies.Add(newContact.Id, newContact);
+                                        _contacts.Add(newContact);
                                     }
                                     else if (showDialogMode == ContactDialogMode.AddCareProvider)
                                     {
@@ -637,8 +637,8 @@ namespace DortaRex.GalsaNex.Controls.Contacts
                                             return dialog.DialogResult;
                                         }
 
-                                        var c = new ContactInfoNS(dialog.Contact, ContactCategoryType.CareProvider);
-                                        _contacts.Add(c);
+                                        var newContact = new ContactInfoNS(dialog.Contact, ContactCategoryType.CareProvider);
+                                        _contacts.Add(newContact);
                                     }
                                 }
                             }
