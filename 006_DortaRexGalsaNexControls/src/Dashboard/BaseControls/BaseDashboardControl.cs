@@ -428,12 +428,12 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.BaseControls
             {
                 this.ReloadData();
                 if(Grid != null) {
-                    Padding p = pnlContent.Padding;
+                    Padding originalPadding = pnlContent.Padding;
                     // Widening the right padding by one pixel and then restoring it makes
                     // pnlContent lay out its docked children again after a synchronous reload.
                     // This is done only when a Grid is exposed.
-                    pnlContent.Padding = new Padding(p.Left, p.Top, p.Right + 1, p.Bottom);
-                    pnlContent.Padding = p;
+                    pnlContent.Padding = new Padding(originalPadding.Left, originalPadding.Top, originalPadding.Right + 1, originalPadding.Bottom);
+                    pnlContent.Padding = originalPadding;
                 }
             }
             else
