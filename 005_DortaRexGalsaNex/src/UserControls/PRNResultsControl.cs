@@ -189,8 +189,7 @@ namespace DortaRex.GalsaNex.UserControls
 					PRNResult result3 = lbPRNResults.Items[i] as PRNResult;
 					if (result3 != null)
 					{
-						PRNResult local4 = result3;
-						local4.SeqNo++;
+						result3.SeqNo++;
 					}
 				}
 			}
