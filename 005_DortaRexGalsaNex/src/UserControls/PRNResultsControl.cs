@@ -131,12 +131,12 @@ namespace DortaRex.GalsaNex.UserControls
 
 			// Moving needs at least two items and a selection; the first item cannot move up, the
 			// last cannot move down.
-			bool flag2 = (lbPRNResults.Items.Count >= 2) &&
+			bool canMove = (lbPRNResults.Items.Count >= 2) &&
 						 (lbPRNResults.SelectedItems.Count > 0) &&
 						 (_results != null);
-			btMoveDown.Enabled = flag2;
-			btMoveUp.Enabled = flag2;
-			if (flag2)
+			btMoveDown.Enabled = canMove;
+			btMoveUp.Enabled = canMove;
+			if (canMove)
 			{
 				int selectedIndex = lbPRNResults.SelectedIndices[0];
 				if (selectedIndex == 0)
@@ -176,27 +176,27 @@ namespace DortaRex.GalsaNex.UserControls
 
 		private void MoveSelectedItemInDirection(int selectedIndex, int direction)
 		{
-			PRNResult result2 = lbPRNResults.Items[selectedIndex + direction] as PRNResult;
-			PRNResult result = lbPRNResults.Items[selectedIndex] as PRNResult;              
+			PRNResult adjacentResult = lbPRNResults.Items[selectedIndex + direction] as PRNResult;
+			PRNResult selectedResult = lbPRNResults.Items[selectedIndex] as PRNResult;              
 			int seqNo;
-			if (result2.SeqNo == result.SeqNo)
+			if (adjacentResult.SeqNo == selectedResult.SeqNo)
 			{
 			   // Equal SeqNo values would make the swap a no-op, so every item from the lower of
 			   // the pair onward is bumped by one first. Example: moving index 2 down with both at
 			   // 5 bumps index 3 to 6, then the swap leaves index 2 at 6 and index 3 at 5.
 			   for (int i = (direction > 0) ? (selectedIndex + direction) : selectedIndex; i < lbPRNResults.Items.Count; i++)
 				{
-					PRNResult result3 = lbPRNResults.Items[i] as PRNResult;
-					if (result3 != null)
+					PRNResult laterResult = lbPRNResults.Items[i] as PRNResult;
+					if (laterResult != null)
 					{
-						result3.SeqNo++;
+						laterResult.SeqNo++;
 					}
 				}
 			}
 
-			seqNo = result2.SeqNo;
-			result2.SeqNo = result.SeqNo;
-			result.SeqNo = seqNo;
+			seqNo = adjacentResult.SeqNo;
+			adjacentResult.SeqNo = selectedResult.SeqNo;
+			selectedResult.SeqNo = seqNo;
 
 			SavePRNResults();
 			BindMethodList();
