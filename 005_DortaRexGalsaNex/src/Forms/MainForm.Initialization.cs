@@ -54,7 +54,7 @@ namespace DortaRex.GalsaNex.Forms
 			}
 
 			LogSessionOnBackgroundThread();
-			bool flag = false;
+			bool offlineStarted = false;
 			try
 			{
 				ClientComputerInfo.Instance.RalteNixEnabled = OfflineMonitor.OfflineSupported && AppUserPreferences.OfflineEnabled;
@@ -69,10 +69,10 @@ namespace DortaRex.GalsaNex.Forms
 						DriveInfo driveInfo = new DriveInfo(Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System)));
 						// Bytes divided by 1048576 gives whole megabytes. For example, 157286400
 						// bytes is 150 MB, which raises no warning.
-						long num = driveInfo.AvailableFreeSpace / 1048576L;
-						if (num < 100)
+						long freeSpaceMB = driveInfo.AvailableFreeSpace / 1048576L;
+						if (freeSpaceMB < 100)
 						{
-							MessageBoxOK.ShowMessageBox("Not enough free space", $"Warning: You currently only have {num} MB of free space on your hard drive. It is recommended that you have at least 100 MB of free space available on your computer. Please try to free up more space on the drive.", this, MessageBoxIcon.Exclamation);
+							MessageBoxOK.ShowMessageBox("Not enough free space", $"Warning: You currently only have {freeSpaceMB} MB of free space on your hard drive. It is recommended that you have at least 100 MB of free space available on your computer. Please try to free up more space on the drive.", this, MessageBoxIcon.Exclamation);
 						}
 					}
 					catch (Exception)
@@ -82,18 +82,18 @@ namespace DortaRex.GalsaNex.Forms
 
 				if (_alc.OfflineEnabled && OfflineMonitor.OfflineSupported && !disableOffline && EnvironmentInfo.FeatureList.Offline)
 				{
-					bool flag2 = AppUserPreferences.OfflineEnabled;
-					SpecialLogEntry("EnableOfflinePref=" + (_isRalteNixForced.HasValue ? _isRalteNixForced.Value.ToString() : "null") + ", _isRalteNixForced=" + flag2);
+					bool offlineEnabled = AppUserPreferences.OfflineEnabled;
+					SpecialLogEntry("EnableOfflinePref=" + (_isRalteNixForced.HasValue ? _isRalteNixForced.Value.ToString() : "null") + ", _isRalteNixForced=" + offlineEnabled);
 					// The forced value only turns offline mode on when the saved preference is
 					// off. It is also written back to preferences, so later sessions start with
 					// it.
-					if (!flag2 && _isRalteNixForced.HasValue)
+					if (!offlineEnabled && _isRalteNixForced.HasValue)
 					{
-						flag2 = _isRalteNixForced.Value;
+						offlineEnabled = _isRalteNixForced.Value;
 						AppUserPreferences.OfflineEnabled = _isRalteNixForced.Value;
 					}
 
-					if (flag2)
+					if (offlineEnabled)
 					{
 						SetupOffline(_alc.OrganizationId, _alc.OrganizationGUID, _alc.ServerGroup, _alc.SyncType);
 						// The offline store must be set up before the online check, which may
@@ -103,7 +103,7 @@ namespace DortaRex.GalsaNex.Forms
 						OfflineMonitor.CurrentMonitor.CheckOnlineState(true);
 						// Records that offline mode started. The reminder poll below then uses 60
 						// seconds instead of 10.
-						flag = true;
+						offlineStarted = true;
 					}
 					else
 					{
@@ -189,9 +189,9 @@ namespace DortaRex.GalsaNex.Forms
 				}
 
 				AssistedLivingCenter currentFacility = EnvironmentInfo.CurrentFacility;
-				string text;
-				Text = (text = "  " + currentFacility.Name + "  (Facil ID: " + currentFacility.OrganizationId.ToString() + ")");
-				radTitleBar1.Text = text;
+				string title;
+				Text = (title = "  " + currentFacility.Name + "  (Facil ID: " + currentFacility.OrganizationId.ToString() + ")");
+				radTitleBar1.Text = title;
 				miChangePassword.Visibility = ((!UserIdentity.LoggedInUser.IsExternalUser) ? ElementVisibility.Visible : ElementVisibility.Collapsed);
 				_pharmacy = OrganizationBase.Get<Pharmacy>(_alc.PharmacyId);
 			}
@@ -201,19 +201,20 @@ namespace DortaRex.GalsaNex.Forms
 			}
 
 			CheckSecurityQuestions(UserIdentity.LoggedInUser);
-			// flag4, flag6 and flag8 record whether a regular, treatment or ADL cart is already
-			// selected. flag7 and flag9 record that the facility uses treatment or ADL carts.
-			// flag5 stays true unless a lone regular cart is chosen automatically.
-			bool flag4 = false;
-			bool flag5 = true;
-			bool flag6 = false;
-			bool flag7 = false;
-			bool flag8 = false;
-			bool flag9 = false;
+			// medCartSelected, treatmentCartSelected and adlCartSelected record whether a regular,
+			// treatment or ADL cart is already selected. usesTreatmentCarts and usesADLCarts record
+			// that the facility uses treatment or ADL carts. medCartNeedsSetup stays true unless a
+			// lone regular cart is chosen automatically.
+			bool medCartSelected = false;
+			bool medCartNeedsSetup = true;
+			bool treatmentCartSelected = false;
+			bool usesTreatmentCarts = false;
+			bool adlCartSelected = false;
+			bool usesADLCarts = false;
 			try
 			{
 				bool isRoomCartInvalid = false;
-				flag4 = IsCartSelected(AppUserPreferences.CartGuid, CartGroup.Med, out isRoomCartInvalid);
+				medCartSelected = IsCartSelected(AppUserPreferences.CartGuid, CartGroup.Med, out isRoomCartInvalid);
 				// A stored cart that is no longer valid is cleared, so later code never starts
 				// reminders for it.
 				if (isRoomCartInvalid)
@@ -223,8 +224,8 @@ namespace DortaRex.GalsaNex.Forms
 
 				if (_alc.SepTreatmentCart)
 				{
-					flag7 = true;
-					flag6 = IsCartSelected(AppUserPreferences.TreatmentCartGuid, CartGroup.Treatment, out isRoomCartInvalid);
+					usesTreatmentCarts = true;
+					treatmentCartSelected = IsCartSelected(AppUserPreferences.TreatmentCartGuid, CartGroup.Treatment, out isRoomCartInvalid);
 					if (isRoomCartInvalid)
 					{
 						AppUserPreferences.TreatmentCartGuid = Guid.Empty;
@@ -239,8 +240,8 @@ namespace DortaRex.GalsaNex.Forms
 
 				if (_alc.ADLCartsEnabled)
 				{
-					flag9 = true;
-					flag8 = IsCartSelected(AppUserPreferences.ADLCartGuid, CartGroup.ADL, out isRoomCartInvalid);
+					usesADLCarts = true;
+					adlCartSelected = IsCartSelected(AppUserPreferences.ADLCartGuid, CartGroup.ADL, out isRoomCartInvalid);
 					if (isRoomCartInvalid)
 					{
 						AppUserPreferences.ADLCartGuid = Guid.Empty;
@@ -262,16 +263,16 @@ namespace DortaRex.GalsaNex.Forms
 				// The setup dialog appears only on a facility login with no cart of any kind
 				// selected. It is skipped when the facility has exactly one regular cart and no
 				// treatment or ADL carts, because that one cart is picked automatically.
-				if (!nonFacilityLogin && !flag4 && !flag6 && !flag8)
+				if (!nonFacilityLogin && !medCartSelected && !treatmentCartSelected && !adlCartSelected)
 				{
 					CartList cartList = DataCache.GetCartList(_alc, CartGroup.Med);
 					if (cartList.Count == 1)
 					{
 						AppUserPreferences.CartGuid = cartList[0].CartGuid;
-						flag5 = false;
+						medCartNeedsSetup = false;
 					}
 
-					if (flag5 || flag7 || flag9)
+					if (medCartNeedsSetup || usesTreatmentCarts || usesADLCarts)
 					{
 						ShowClientConfiguration();
 					}
@@ -300,10 +301,10 @@ namespace DortaRex.GalsaNex.Forms
 			try
 			{
 				picMessageIcon.Visible = false;
-				UserIdentity user2 = EnvironmentInfo.CurrentPrincipal.Identity as UserIdentity;
-				if (user2 != null)
+				UserIdentity user = EnvironmentInfo.CurrentPrincipal.Identity as UserIdentity;
+				if (user != null)
 				{
-					if (user2.IsAllowed(SecurityRight.RecordMedications) || user2.IsAllowed(SecurityRight.RecordTreatments) || user2.IsAllowed(SecurityRight.RecordADLs) || user2.IsAllowed(SecurityRight.RecordBehaviors))
+					if (user.IsAllowed(SecurityRight.RecordMedications) || user.IsAllowed(SecurityRight.RecordTreatments) || user.IsAllowed(SecurityRight.RecordADLs) || user.IsAllowed(SecurityRight.RecordBehaviors))
 					{
 						ReminderEventHub.ReminderTriggered -= ReminderEventHub_ReminderTriggered;
 						ReminderEventHub.ReminderTriggered += ReminderEventHub_ReminderTriggered;
@@ -316,7 +317,7 @@ namespace DortaRex.GalsaNex.Forms
 						// Reminders are polled every 10 when online, or 60 in offline mode. The
 						// unit is whatever ReminderMonitor.Start expects.
 						int reminderInterval = 10;
-						if (flag)
+						if (offlineStarted)
 						{
 							reminderInterval = 60;
 						}
@@ -326,7 +327,7 @@ namespace DortaRex.GalsaNex.Forms
 						ReminderMonitor.Start(_alc, AppUserPreferences.CartGuid, AppUserPreferences.TreatmentCartGuid, AppUserPreferences.ADLCartGuid, reminderInterval);
 					}
 
-					if (user2.IsAllowed(SecurityRight.SendReceiveMessages) && EnvironmentInfo.FeatureList.Messaging)
+					if (user.IsAllowed(SecurityRight.SendReceiveMessages) && EnvironmentInfo.FeatureList.Messaging)
 					{
 						MessagingEventHub.NewMessages -= MessagingEventHub_NewMessages;
 						MessagingEventHub.NewMessages += MessagingEventHub_NewMessages;
