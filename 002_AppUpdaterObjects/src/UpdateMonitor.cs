@@ -80,9 +80,9 @@ namespace AppUpdaterObjects
 		public void GetAvailableUpdatesAsync(StringFormat notesFormat)
 		{
 			this.NotesFormat = notesFormat;
-			bool flag = false;
-			this.FireBeforeUpdateCheck(ref flag);
-			if (!flag)
+			bool cancel = false;
+			this.FireBeforeUpdateCheck(ref cancel);
+			if (!cancel)
 			{
 				UpdateBroker broker = new UpdateBroker();
 				broker.Url = this.UpdateCheckURL;
@@ -104,7 +104,7 @@ namespace AppUpdaterObjects
 		}
 		private void _broker_GetAvailableUpdateCompleted(object sender, GetAvailableUpdate_v2CompletedEventArgs e)
 		{
-			bool flag = this._timer != null && this._timer.Enabled;
+			bool timerWasEnabled = this._timer != null && this._timer.Enabled;
 			try
 			{
 				UpdateBroker broker = (UpdateBroker)sender;
@@ -141,7 +141,7 @@ namespace AppUpdaterObjects
 			{
 				if (this._timer != null)
 				{
-					this._timer.Enabled = flag;
+					this._timer.Enabled = timerWasEnabled;
 				}
 			}
 		}
@@ -189,16 +189,16 @@ namespace AppUpdaterObjects
 		}
 		private void DownloadUpdate(ProductUpdate update, int timeout, bool async)
 		{
-			FileInfo fileInfo = new FileInfo(GetUpdateDownloadLocation(update));
-			if (!fileInfo.Directory.Exists)
+			FileInfo finalFileInfo = new FileInfo(GetUpdateDownloadLocation(update));
+			if (!finalFileInfo.Directory.Exists)
 			{
-				fileInfo.Directory.Create();
+				finalFileInfo.Directory.Create();
 			}
-			if (fileInfo.Exists)
+			if (finalFileInfo.Exists)
 			{
-				fileInfo.Delete();
+				finalFileInfo.Delete();
 			}
-			FileInfo fileInfo2 = new FileInfo(fileInfo.Directory.FullName + "\\tmp_" + DateTime.Now.ToString("yyyyMMddHHmmss_") + DateTime.Now.Millisecond.ToString());
+			FileInfo tempFileInfo = new FileInfo(finalFileInfo.Directory.FullName + "\\tmp_" + DateTime.Now.ToString("yyyyMMddHHmmss_") + DateTime.Now.Millisecond.ToString());
 			using (WebClient webClient = new TimeoutWebClient { TimeoutSeconds = timeout })
 			{
 				if (async)
@@ -207,17 +207,17 @@ namespace AppUpdaterObjects
 					int timeoutMs = timeout > 0 ? timeout * 1000 : Timeout.Infinite;
 					dictionary.Add("TIMEOUT_MS", timeoutMs);
 					dictionary.Add("WATCHDOG", new System.Threading.Timer(state => ((WebClient)state).CancelAsync(), webClient, timeoutMs, Timeout.Infinite));
-					dictionary.Add("TMP_FILE", fileInfo2);
-					dictionary.Add("FINAL_FILE", fileInfo);
+					dictionary.Add("TMP_FILE", tempFileInfo);
+					dictionary.Add("FINAL_FILE", finalFileInfo);
 					dictionary.Add("UPDATE", update);
 					webClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(this.client_DownloadProgressChanged);
 					webClient.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(this.client_DownloadFileCompleted);
-					webClient.DownloadFileAsync(new Uri(update.UpdateFileURL), fileInfo2.FullName, dictionary);
+					webClient.DownloadFileAsync(new Uri(update.UpdateFileURL), tempFileInfo.FullName, dictionary);
 				}
 				else
 				{
-					webClient.DownloadFile(update.UpdateFileURL, fileInfo2.FullName);
-					FinishDownload(fileInfo2, fileInfo, update);
+					webClient.DownloadFile(update.UpdateFileURL, tempFileInfo.FullName);
+					FinishDownload(tempFileInfo, finalFileInfo, update);
 				}
 			}
 		}
@@ -268,9 +268,9 @@ namespace AppUpdaterObjects
 		public string GetUpdateDownloadLocation(ProductUpdate update)
 		{
 			ProductUpdate productUpdate = update;
-			int num = productUpdate.UpdateFileURL.LastIndexOf('/');
-			string path = productUpdate.UpdateFileURL.Substring(num + 1);
-			return Path.Combine(LocalInstallDir, path);
+			int lastSlash = productUpdate.UpdateFileURL.LastIndexOf('/');
+			string fileName = productUpdate.UpdateFileURL.Substring(lastSlash + 1);
+			return Path.Combine(LocalInstallDir, fileName);
 		}
 		private void FireUpdateDownloaded(ProductUpdate update, string fileLocation)
 		{
