@@ -37,10 +37,10 @@ namespace AppUpdaterObjects
 				return true;
 			}
 			FileInfo fileInfo = new FileInfo(Assembly.GetEntryAssembly().Location);
-			string text = Path.Combine(fileInfo.DirectoryName, xmlFileName);
-			if (File.Exists(text))
+			string pathBesideExe = Path.Combine(fileInfo.DirectoryName, xmlFileName);
+			if (File.Exists(pathBesideExe))
 			{
-				fullPathName = text;
+				fullPathName = pathBesideExe;
 				return true;
 			}
 			return false;
