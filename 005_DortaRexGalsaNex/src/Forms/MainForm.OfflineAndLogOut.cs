@@ -662,7 +662,7 @@ namespace DortaRex.GalsaNex.Forms
             // once logout reaches here.
             Application.Exit();
 
-            //fix for bug 108432, super-hacking the thing, any other control still on the form causes the this.Close() not to kill it, tweak for now
+            //super-hacking the thing, any other control still on the form causes the this.Close() not to kill it, tweak for now
             Process.GetCurrentProcess().Kill();
         }
         #endregion
