@@ -164,7 +164,7 @@ namespace DortaRex.GalsaNex.UserControls
 
         }
 
-        private void GridViewCellSelect(object sender, EventArgs e1)
+        private void GridViewCellSelect(object sender, EventArgs e)
         {
             UpdateMedCheckEntryInfo();
 
@@ -389,7 +389,7 @@ namespace DortaRex.GalsaNex.UserControls
             UpdateListEvent?.Invoke(this, null);
         }
 
-        private IEnumerable<MedTreatmentInfo> LookupBarCode(string barcode, string barcode2)
+        private IEnumerable<MedTreatmentInfo> LookupBarCode(string barcode, string rawBarcode)
         {
             IList<MedTreatmentInfo> medTreatmentInfos = new List<MedTreatmentInfo>();
 
@@ -400,7 +400,7 @@ namespace DortaRex.GalsaNex.UserControls
 
             foreach (MedTreatmentInfo medTreatmentInfo in _allFacilityMeds)
             {
-                if (medTreatmentInfo.IsBarcodeMatch(barcode) || medTreatmentInfo.IsBarcodeMatch(barcode2))
+                if (medTreatmentInfo.IsBarcodeMatch(barcode) || medTreatmentInfo.IsBarcodeMatch(rawBarcode))
                 {
                     medTreatmentInfos.Add(medTreatmentInfo);
                 }
@@ -480,7 +480,7 @@ namespace DortaRex.GalsaNex.UserControls
             // Notes added in RequestFlagNote therefore become choices in later edits.
             _flagItems = EnvironmentInfo.CurrentFacility.GetReceivedMedFlagList().Select(x => x.Description).ToSet();
 
-            GridViewComboBoxColumn flag = new GridViewComboBoxColumn
+            GridViewComboBoxColumn flagNameColumn = new GridViewComboBoxColumn
             {
                 Name = "Flag",
                 HeaderText = "Flag",
@@ -492,7 +492,7 @@ namespace DortaRex.GalsaNex.UserControls
                 DataSourceNullValue = string.Empty,
             };
 
-            this.gridView.MasterTemplate.Columns.Add(flag);
+            this.gridView.MasterTemplate.Columns.Add(flagNameColumn);
 
             GridViewImageColumn flagColumn = RadGridViewHelper.AddGridImageColumn(this.gridView, "FlagPicture", string.Empty, 50, 50);
             this.flagColumnIndex = this.gridView.MasterTemplate.Columns.IndexOf(flagColumn);
