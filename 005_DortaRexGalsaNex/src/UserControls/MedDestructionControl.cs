@@ -97,7 +97,7 @@ namespace DortaRex.GalsaNex.UserControls
         /// Both the processed barcode and the raw scan are tried, so a treatment matches if either
         /// form is on its barcode list.
         /// </summary>
-        private void LookupTreatments(string barCode, string barCode2)
+        private void LookupTreatments(string barCode, string rawBarCode)
         {
             // The facility treatment list is loaded on the first scan only and then reused for the
             // life of this control, so treatments added after that scan are not found.
@@ -112,7 +112,7 @@ namespace DortaRex.GalsaNex.UserControls
             {
                 // The first matching treatment wins; later treatments sharing the barcode are
                 // never selected.
-                if (IsBarcodeMatch(treatmentInfo, barCode) || IsBarcodeMatch(treatmentInfo, barCode2))
+                if (IsBarcodeMatch(treatmentInfo, barCode) || IsBarcodeMatch(treatmentInfo, rawBarCode))
                 {
                     treatmentGuid = treatmentInfo.GUID;
                     patientGuid = treatmentInfo.GetItem().PatientGuid;
@@ -172,9 +172,9 @@ namespace DortaRex.GalsaNex.UserControls
                     }
                 }
             }
-            catch (Exception error2)
+            catch (Exception error)
             {
-                ExceptionDialog.DisplayException(error2, ParentForm);
+                ExceptionDialog.DisplayException(error, ParentForm);
             }
             finally
             {
