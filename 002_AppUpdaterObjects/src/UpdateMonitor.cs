@@ -267,9 +267,8 @@ namespace AppUpdaterObjects
 		}
 		public string GetUpdateDownloadLocation(ProductUpdate update)
 		{
-			ProductUpdate productUpdate = update;
-			int lastSlash = productUpdate.UpdateFileURL.LastIndexOf('/');
-			string fileName = productUpdate.UpdateFileURL.Substring(lastSlash + 1);
+			int lastSlash = update.UpdateFileURL.LastIndexOf('/');
+			string fileName = update.UpdateFileURL.Substring(lastSlash + 1);
 			return Path.Combine(LocalInstallDir, fileName);
 		}
 		private void FireUpdateDownloaded(ProductUpdate update, string fileLocation)
