@@ -366,7 +366,7 @@ namespace DortaRex.GalsaNex.UserControls
                 row.Cells["ManualCount"].EndEdit();
                 // One row without a count leaves the button state untouched. The button is never
                 // enabled while any treatment row is blank.
-                if ((object)row.Cells["ManualCount"].Value == null)
+                if (row.Cells["ManualCount"].Value == null)
                 {
                     return;
                 }
