@@ -547,7 +547,7 @@ namespace DortaRex.GalsaNex.Forms
         {
             var user = UserIdentity.LoggedInUser;
 
-            var facilityLineText = $"User: {user.FullName}";
+            var userLineText = $"User: {user.FullName}";
             var userNameLineText = $"Username: {user.UserName}";
             // A user with no role details yields an empty role list instead of failing.
             var roleListLineText = $"Roles: { string.Join(", ", user.UserWithRoleDetails?.RolesDetails?.Select(rd => rd.RoleTitle) ?? new string[0])}";
@@ -559,7 +559,7 @@ namespace DortaRex.GalsaNex.Forms
             var text = string.Join(
                 Environment.NewLine,
                 "--- System Information ---",
-                facilityLineText,
+                userLineText,
                 userNameLineText,
                 roleListLineText,
                 facilityIdLineText,
