@@ -415,15 +415,15 @@ namespace DortaRex.GalsaNex.UserControls
 
         private void OnDeleteButtonClick(object sender, EventArgs e)
         {
-            ReceivedMedFlag temp = this.SelectedItem;
-            if (temp == null)
+            ReceivedMedFlag selectedFlag = this.SelectedItem;
+            if (selectedFlag == null)
             {
                 return;
             }
 
             try
             {
-                this.itemList.Remove(temp);
+                this.itemList.Remove(selectedFlag);
                 this.SaveList();
             }
             catch (Exception)
