@@ -74,10 +74,10 @@ namespace DortaRex.GalsaNex.UserControls
             SoftwareFeatureUsage.AddUse(SoftwareFeature.DrugDisposal);
         }
 
-        private void DestroyMeds1_OnMedDisposed(DisposedMed obj)
+        private void DestroyMeds1_OnMedDisposed(DisposedMed disposedMed)
         {
             // Inserting at index 0 keeps the newest disposal at the top of the grid.
-            _disposedMeds.Insert(0, obj);
+            _disposedMeds.Insert(0, disposedMed);
         }
 
         private void ItemScanned(object sender, ScannedItemEventArgs args)
