@@ -203,16 +203,16 @@ namespace AppUpdaterObjects
 			{
 				if (async)
 				{
-					Dictionary<string, object> dictionary = new Dictionary<string, object>();
+					Dictionary<string, object> downloadState = new Dictionary<string, object>();
 					int timeoutMs = timeout > 0 ? timeout * 1000 : Timeout.Infinite;
-					dictionary.Add("TIMEOUT_MS", timeoutMs);
-					dictionary.Add("WATCHDOG", new System.Threading.Timer(state => ((WebClient)state).CancelAsync(), webClient, timeoutMs, Timeout.Infinite));
-					dictionary.Add("TMP_FILE", tempFileInfo);
-					dictionary.Add("FINAL_FILE", finalFileInfo);
-					dictionary.Add("UPDATE", update);
+					downloadState.Add("TIMEOUT_MS", timeoutMs);
+					downloadState.Add("WATCHDOG", new System.Threading.Timer(state => ((WebClient)state).CancelAsync(), webClient, timeoutMs, Timeout.Infinite));
+					downloadState.Add("TMP_FILE", tempFileInfo);
+					downloadState.Add("FINAL_FILE", finalFileInfo);
+					downloadState.Add("UPDATE", update);
 					webClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(this.client_DownloadProgressChanged);
 					webClient.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(this.client_DownloadFileCompleted);
-					webClient.DownloadFileAsync(new Uri(update.UpdateFileURL), tempFileInfo.FullName, dictionary);
+					webClient.DownloadFileAsync(new Uri(update.UpdateFileURL), tempFileInfo.FullName, downloadState);
 				}
 				else
 				{
@@ -226,8 +226,8 @@ namespace AppUpdaterObjects
 			((System.Threading.Timer)((Dictionary<string, object>)e.UserState)["WATCHDOG"]).Dispose();
 			if (!e.Cancelled && e.Error == null)
 			{
-				Dictionary<string, object> dictionary = (Dictionary<string, object>)e.UserState;
-				FinishDownload((FileInfo)dictionary["TMP_FILE"], (FileInfo)dictionary["FINAL_FILE"], (ProductUpdate)dictionary["UPDATE"]);
+				Dictionary<string, object> downloadState = (Dictionary<string, object>)e.UserState;
+				FinishDownload((FileInfo)downloadState["TMP_FILE"], (FileInfo)downloadState["FINAL_FILE"], (ProductUpdate)downloadState["UPDATE"]);
 			}
 			else if (e.Error != null)
 			{
