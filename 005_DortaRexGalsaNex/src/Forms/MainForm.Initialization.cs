@@ -129,7 +129,7 @@ namespace DortaRex.GalsaNex.Forms
 			try
 			{
 				ControlsCommon.InitControls(_alc);
-				ControlsCommon.InitControls((IItemScannedEventReceiver)this);
+				ControlsCommon.InitControls(this);
 				// Software features must be defined before any FeatureList check below. Menu
 				// visibility here and in ApplyFeatureList depends on them.
 				EnvironmentInfo.DefineSoftwareFeaturesForFacility(_alc.SoftwareLicenseType, _alc.TrialEndDate);
