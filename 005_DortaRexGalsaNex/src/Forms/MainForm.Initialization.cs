@@ -195,9 +195,9 @@ namespace DortaRex.GalsaNex.Forms
 				miChangePassword.Visibility = ((!UserIdentity.LoggedInUser.IsExternalUser) ? ElementVisibility.Visible : ElementVisibility.Collapsed);
 				_pharmacy = OrganizationBase.Get<Pharmacy>(_alc.PharmacyId);
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				exception = exception ?? ex2;
+				exception = exception ?? ex;
 			}
 
 			CheckSecurityQuestions(UserIdentity.LoggedInUser);
@@ -252,9 +252,9 @@ namespace DortaRex.GalsaNex.Forms
 					AppUserPreferences.ADLCartGuid = Guid.Empty;
 				}
 			}
-			catch (Exception ex3)
+			catch (Exception ex)
 			{
-				exception = exception ?? ex3;
+				exception = exception ?? ex;
 			}
 
 			LoadReports();
@@ -283,19 +283,19 @@ namespace DortaRex.GalsaNex.Forms
 				_loggedIn = true;
 				ApplyAuthorizationRules();
 			}
-			catch (Exception ex4)
+			catch (Exception ex)
 			{
-				exception = exception ?? ex4;
+				exception = exception ?? ex;
 			}
 
 			try
 			{
 				SetupAutoUpdate();
 			}
-			catch (Exception ex5)
+			catch (Exception ex)
 			{
 				// An auto-update failure is only traced and never triggers the offline retry.
-				Trace.WriteLine("Unable to setup Auto-Update due to error: " + ex5.Message);
+				Trace.WriteLine("Unable to setup Auto-Update due to error: " + ex.Message);
 			}
 
 			try
@@ -336,27 +336,27 @@ namespace DortaRex.GalsaNex.Forms
 					}
 				}
 			}
-			catch (Exception ex6)
+			catch (Exception ex)
 			{
-				exception = exception ?? ex6;
+				exception = exception ?? ex;
 			}
 
 			try
 			{
 				ApplyFeatureList();
 			}
-			catch (Exception ex7)
+			catch (Exception ex)
 			{
-				exception = exception ?? ex7;
+				exception = exception ?? ex;
 			}
 
 			try
 			{
 				UpdateMedPassesMenu();
 			}
-			catch (Exception ex8)
+			catch (Exception ex)
 			{
-				exception = exception ?? ex8;
+				exception = exception ?? ex;
 			}
 
 			try
@@ -373,18 +373,18 @@ namespace DortaRex.GalsaNex.Forms
 					DisplayEmergencyMARStatus(null, error: false);
 				}
 			}
-			catch (Exception ex9)
+			catch (Exception ex)
 			{
-				exception = exception ?? ex9;
+				exception = exception ?? ex;
 			}
 
 			try
 			{
 				this.LocalizeForm();
 			}
-			catch (Exception ex10)
+			catch (Exception ex)
 			{
-				exception = exception ?? ex10;
+				exception = exception ?? ex;
 			}
 
 			try
@@ -432,9 +432,9 @@ namespace DortaRex.GalsaNex.Forms
 				// turns hiding off.
 				IdleScreenMonitor.Instance.HideScreenTimeout = (_alc.AutoHideScreen && UserIdentity.LoggedInUser.IsFacilityUser) ? new TimeSpan?(TimeSpan.FromMinutes(_alc.AutoHideIntervalInMin)) : ((TimeSpan?)null);
 			}
-			catch (Exception ex12)
+			catch (Exception ex)
 			{
-				exception = exception ?? ex12;
+				exception = exception ?? ex;
 			}
 
 			try
@@ -445,18 +445,18 @@ namespace DortaRex.GalsaNex.Forms
 					btnNotification.StartMonitoring();
 				}
 			}
-			catch (Exception ex13)
+			catch (Exception ex)
 			{
-				exception = exception ?? ex13;
+				exception = exception ?? ex;
 			}
 
 			try
 			{
 				PrepareUserAndCartInfo();
 			}
-			catch (Exception ex14)
+			catch (Exception ex)
 			{
-				exception = exception ?? ex14;
+				exception = exception ?? ex;
 			}
 
 			UserActivityLogger.Init();
