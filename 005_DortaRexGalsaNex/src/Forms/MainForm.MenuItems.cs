@@ -325,8 +325,8 @@ namespace DortaRex.GalsaNex.Forms
                 string suppUrl = EnvironmentInfo.FeatureList.SupportSessionUrl +
                     "?fname={0}&lname={1}&orgId={2}&orgName={3}";
 
-                string fn = "";
-                string ln = "";
+                string firstName = "";
+                string lastName = "";
                 string email = "info@support.example";
                 // With no logged-in user, or if the user lookup throws, the names stay empty and
                 // the support URL still opens.
@@ -335,8 +335,8 @@ namespace DortaRex.GalsaNex.Forms
                     try
                     {
                         User user = User.Get(UserIdentity.LoggedInUser.ContactId);
-                        fn = user.FirstName;
-                        ln = user.LastName;
+                        firstName = user.FirstName;
+                        lastName = user.LastName;
                         email = string.IsNullOrEmpty(user.EMailAddress) ?
                             email : user.EMailAddress;
                     }
@@ -344,8 +344,8 @@ namespace DortaRex.GalsaNex.Forms
                 }
 
                 suppUrl = string.Format(suppUrl,
-                    System.Web.HttpUtility.UrlEncode(fn),
-                    System.Web.HttpUtility.UrlEncode(ln),
+                    System.Web.HttpUtility.UrlEncode(firstName),
+                    System.Web.HttpUtility.UrlEncode(lastName),
                     EnvironmentInfo.CurrentFacility.OrganizationId,
                     System.Web.HttpUtility.UrlEncode(EnvironmentInfo.CurrentFacility.Name)
                     );
@@ -404,29 +404,29 @@ namespace DortaRex.GalsaNex.Forms
                         // Cart B".
                         if (AppUserPreferences.CartGuid != Guid.Empty)
                         {
-                            CartInfo cu = DataCache.LookupCart(_alc,
+                            CartInfo cart = DataCache.LookupCart(_alc,
                                 AppUserPreferences.CartGuid, CartGroup.Med);
-                            dispInfo += " | " + cu.CartName;
+                            dispInfo += " | " + cart.CartName;
 
-                            toolTipInfo += ("\r\nMed $(Cart) Selected: " + cu.CartName);
+                            toolTipInfo += ("\r\nMed $(Cart) Selected: " + cart.CartName);
                         }
 
                         if (AppUserPreferences.TreatmentCartGuid != Guid.Empty)
                         {
-                            CartInfo cu = DataCache.LookupCart(_alc,
+                            CartInfo cart = DataCache.LookupCart(_alc,
                                 AppUserPreferences.TreatmentCartGuid, CartGroup.Treatment);
-                            dispInfo += " | " + cu.CartName;
+                            dispInfo += " | " + cart.CartName;
 
-                            toolTipInfo += ("\r\nTreatment $(Cart) Selected: " + cu.CartName);
+                            toolTipInfo += ("\r\nTreatment $(Cart) Selected: " + cart.CartName);
                         }
 
                         if (AppUserPreferences.ADLCartGuid != Guid.Empty)
                         {
-                            CartInfo cu = DataCache.LookupCart(_alc,
+                            CartInfo cart = DataCache.LookupCart(_alc,
                                 AppUserPreferences.ADLCartGuid, CartGroup.ADL);
-                            dispInfo += " | " + cu.CartName;
+                            dispInfo += " | " + cart.CartName;
 
-                            toolTipInfo += ("\r\nADL Cart Selected: " + cu.CartName);
+                            toolTipInfo += ("\r\nADL Cart Selected: " + cart.CartName);
                         }
                     }
                 }
