@@ -194,7 +194,7 @@ namespace DortaRex.GalsaNex.Forms
             // TryChangeTab returning false leaves the current screen in place, and nothing below
             // runs.
             if (!TryChangeTab(typeof(PatientControl))) return;
-            DateTime t = DateTime.Now;
+            DateTime startTime = DateTime.Now;
             try
             {
                 var svm = ClientMetrics.StartMetric("ManagePatientsStart", true);
@@ -222,8 +222,8 @@ namespace DortaRex.GalsaNex.Forms
             {
                 this.Cursor = Cursors.Default;
                 // This trace runs in finally, so timing is written even when loading fails.
-                TimeSpan z = DateTime.Now.Subtract(t);
-                System.Diagnostics.Trace.WriteLine("Patients displayed: " + z.TotalMilliseconds);
+                TimeSpan elapsed = DateTime.Now.Subtract(startTime);
+                System.Diagnostics.Trace.WriteLine("Patients displayed: " + elapsed.TotalMilliseconds);
             }
         }
 
