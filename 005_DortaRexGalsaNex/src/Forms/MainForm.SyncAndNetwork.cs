@@ -61,21 +61,21 @@ namespace DortaRex.GalsaNex.Forms
                 else
                 {
                     int alcId;
-                    bool pharmacy;
-                    bool av = !OfflineMonitor.OfflineEnabled;
+                    bool staysOnline;
+                    bool disableOffline = !OfflineMonitor.OfflineEnabled;
 
                     var frm = new SelectLoginFacilityDialog();
 
-                    // The dialog may change av by ref; on return it is true when the user chose to
-                    // stay online. It starts as true exactly when offline mode is off.
-                    if (frm.ShowDialog(EnvironmentInfo.CurrentOrganization, this, ref av, out alcId) == DialogResult.OK)
+                    // The dialog may change disableOffline by ref; on return it is true when the user
+                    // chose to stay online. It starts as true exactly when offline mode is off.
+                    if (frm.ShowDialog(EnvironmentInfo.CurrentOrganization, this, ref disableOffline, out alcId) == DialogResult.OK)
                     {
-                        // pharmacy ends up false only when offline mode is enabled and the user
+                        // staysOnline ends up false only when offline mode is enabled and the user
                         // did not keep online access; in that case the local offline store is
                         // prepared for the new facility.
-                        pharmacy = !(av == false && OfflineMonitor.OfflineEnabled);
+                        staysOnline = !(disableOffline == false && OfflineMonitor.OfflineEnabled);
 
-                        if (pharmacy == false && OfflineMonitor.OfflineEnabled)
+                        if (staysOnline == false && OfflineMonitor.OfflineEnabled)
                         {
                             SetupOffline(alcId, Guid.Empty, null, 1);
                         }
@@ -104,7 +104,7 @@ namespace DortaRex.GalsaNex.Forms
                         // The activity logger is stopped before InitializeApplication starts it
                         // again for the new facility.
                         UserActivityLogger.Stop();
-                        InitializeApplication(av, true, isPharmacyUser, false);
+                        InitializeApplication(disableOffline, true, isPharmacyUser, false);
                         // Configuration monitors are stopped after InitializeApplication;
                         // whatever restarts them is outside this method.
                         ConfigurationMonitors.Instance.Stop();
