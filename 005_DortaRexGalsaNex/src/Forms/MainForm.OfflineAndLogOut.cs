@@ -289,8 +289,8 @@ namespace DortaRex.GalsaNex.Forms
                     if (OfflineProxy.ActiveProxy == null)
                     {
                         SpecialLogEntry("Waiting for ActiveProxy to be created");
-                        DateTime sp = DateTime.Now.AddSeconds(2);
-                        while (DateTime.Now < sp && OfflineProxy.ActiveProxy == null)
+                        DateTime waitUntil = DateTime.Now.AddSeconds(2);
+                        while (DateTime.Now < waitUntil && OfflineProxy.ActiveProxy == null)
                         {
                             Thread.Sleep(50);
                         }
