@@ -160,10 +160,10 @@ namespace DortaRex.GalsaNex.Forms
                         useTwoStepLogin = currentOrg is Pharmacy;
                         isOnline = useTwoStepLogin;
 
-                        SelectLoginFacilityDialog fd = new SelectLoginFacilityDialog();
+                        SelectLoginFacilityDialog facilityDialog = new SelectLoginFacilityDialog();
                         int selectedFacilityKey = -1;
                         // Cancel ends sign-in the same way as cancelling the login dialog.
-                        if (fd.ShowDialog(currentOrg, this, ref isOnline, out selectedFacilityKey) == DialogResult.Cancel)
+                        if (facilityDialog.ShowDialog(currentOrg, this, ref isOnline, out selectedFacilityKey) == DialogResult.Cancel)
                         {
                             result = DialogResult.Cancel;
                             _loggedIn = false;
