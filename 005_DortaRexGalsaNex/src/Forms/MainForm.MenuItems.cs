@@ -463,13 +463,13 @@ namespace DortaRex.GalsaNex.Forms
             }
             else
             {
-                UserIdentity ui = UserIdentity.LoggedInUser;
+                UserIdentity user = UserIdentity.LoggedInUser;
 
                 string manInfo =
                     "Env: " + AppConfig.CurrentEnvironment +
                     "; Server Ver: " + EnvironmentInfo.ServerAssemblyVersion +
-                    "; User: " + ui.UserName + "; Roles: " +
-                    string.Join(", ", ui.UserWithRoleDetails?.RolesDetails?.Select(rd => rd.RoleTitle) ?? Array.Empty<string>());
+                    "; User: " + user.UserName + "; Roles: " +
+                    string.Join(", ", user.UserWithRoleDetails?.RolesDetails?.Select(rd => rd.RoleTitle) ?? Array.Empty<string>());
 
                 lblSupportPhone.Text = manInfo;
 
