@@ -29,7 +29,7 @@ namespace GalsaNex.CSMIntegration.Utils
         public static T ExecuteInTask<T>(this Func<T> @this, string performanceMarker)
         {
 
-            MetricValue crashCounterReport = ClientMetrics.StartMetric(performanceMarker, false);
+            MetricValue performanceMetric = ClientMetrics.StartMetric(performanceMarker, false);
             T result = default(T);
             Int32 trycounter = 0;
             Exception exc = null;
@@ -48,15 +48,15 @@ namespace GalsaNex.CSMIntegration.Utils
                     // Forces the loop to end after a success.
                     trycounter = COUNT_OF_TRIES;
                 }
-                catch(AggregateException o)
+                catch(AggregateException aggregateException)
                 {
                     // Prefers an exception whose Source starts with "TeltaLor", then the first
                     // non-aggregate one, so the 401 check sees the remote error text.
-                    var e = o.Flatten().InnerExceptions.FirstOrDefault(x => x.Source != null && x.Source.StartsWith("TeltaLor")) ??
-                        o.Flatten().InnerExceptions.FirstOrDefault(x => !(x is AggregateException));
+                    var e = aggregateException.Flatten().InnerExceptions.FirstOrDefault(x => x.Source != null && x.Source.StartsWith("TeltaLor")) ??
+                        aggregateException.Flatten().InnerExceptions.FirstOrDefault(x => !(x is AggregateException));
                     exc = e ??
-                        o.InnerException ??
-                        o.InnerExceptions.FirstOrDefault();
+                        aggregateException.InnerException ??
+                        aggregateException.InnerExceptions.FirstOrDefault();
                     // Runs before the retry so the second attempt rebuilds the cached client and
                     // calendar.
                     CheckAndThrowReset(exc);
@@ -65,7 +65,7 @@ namespace GalsaNex.CSMIntegration.Utils
             }
             if(exc != null)
                 throw new DortaRex.GalsaNex.Core.Util.NestedTaskException(performanceMarker, exc);
-            crashCounterReport.LogElapsed();
+            performanceMetric.LogElapsed();
 
             return result;
         }
