@@ -188,17 +188,17 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 
         private void ReportTypesList_SelectedValueChanged(object sender, EventArgs e)
         {
-            ReportInfo ri = ReportTypesList.SelectedItem as ReportInfo;
+            ReportInfo reportInfo = ReportTypesList.SelectedItem as ReportInfo;
             // The empty-dictionary check keeps the lookups below from throwing while the list is
             // bound before the parameters are loaded.
-            if (ri == null || _reportsParameters.Count == 0)
+            if (reportInfo == null || _reportsParameters.Count == 0)
             {
                 reportPrintReferenceControl.Clear();
                 return;
             }
-            ReportParameters rp = _reportsParameters[ri.GUID];
-            ReportParameterDefaultList d = _reportsDefaults[ri.GUID];
-            reportPrintReferenceControl.InitializeControlsBy(rp, d);
+            ReportParameters reportParameters = _reportsParameters[reportInfo.GUID];
+            ReportParameterDefaultList reportDefaults = _reportsDefaults[reportInfo.GUID];
+            reportPrintReferenceControl.InitializeControlsBy(reportParameters, reportDefaults);
         }
     }
 }
