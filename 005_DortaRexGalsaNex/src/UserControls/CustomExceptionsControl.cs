@@ -364,16 +364,16 @@ namespace DortaRex.GalsaNex.UserControls
                 if (_treatmentException != null)
                 {
                     UpdateCheckboxStates();
-                    var os = SelectedOrderScheduleType();
-                    var ot = SelectedOrderTypeCode();
+                    var scheduleType = SelectedOrderScheduleType();
+                    var orderTypeCode = SelectedOrderTypeCode();
                     // A new item always counts as dirty, so Save and Cancel stay available until
                     // it is saved or discarded. The description is compared untrimmed here, but it
                     // is trimmed when saved.
                     var dirty = _treatmentException.ExceptionDescription != tbDescription.Text ||
                             (_treatmentException.IsNew ||
                             (
-                            _treatmentException.ScheduleType != os ||
-                            _treatmentException.OrderTypeCode != ot ||
+                            _treatmentException.ScheduleType != scheduleType ||
+                            _treatmentException.OrderTypeCode != orderTypeCode ||
                             _treatmentException.RecordDisposition != chkRecordDisposition.Checked ||
                             _treatmentException.AffectsInventory != chkDecreaseInventory.Checked ||
                             _treatmentException.RequireNote != chkRequireNote.Checked ||
