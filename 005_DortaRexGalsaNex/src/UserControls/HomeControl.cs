@@ -489,27 +489,27 @@ namespace DortaRex.GalsaNex.UserControls
             var radItem = sender as RadMenuItem;
             if (radItem != null)
             {
-                var pt = radItem.Tag as MedPassTimeSlot;
-                // A slot tag gives its PassGroup; otherwise the tag is the PRN item's group and pt
-                // stays null, which the Show methods receive for a PRN pass.
-                var group = pt == null ? (TimeSlotGroup)radItem.Tag : pt.PassGroup;
+                var timeSlot = radItem.Tag as MedPassTimeSlot;
+                // A slot tag gives its PassGroup; otherwise the tag is the PRN item's group and
+                // timeSlot stays null, which the Show methods receive for a PRN pass.
+                var group = timeSlot == null ? (TimeSlotGroup)radItem.Tag : timeSlot.PassGroup;
 
                 switch (group)
                 {
                     case TimeSlotGroup.MedPass:
-                        MainForm.CurrentInstance.ShowMedPass(pt, DortaRex.GalsaNex.Controls.MedPass.MedPassMode.NORMAL, CartGroup.Med);
+                        MainForm.CurrentInstance.ShowMedPass(timeSlot, DortaRex.GalsaNex.Controls.MedPass.MedPassMode.NORMAL, CartGroup.Med);
                         break;
 
                     case TimeSlotGroup.TreatmentPass:
-                        MainForm.CurrentInstance.ShowRecordTreatments(pt);
+                        MainForm.CurrentInstance.ShowRecordTreatments(timeSlot);
                         break;
 
                     case TimeSlotGroup.Shift:
-                        MainForm.CurrentInstance.ShowRecordBehaviors(pt);
+                        MainForm.CurrentInstance.ShowRecordBehaviors(timeSlot);
                         break;
 
                     case TimeSlotGroup.ADL:
-                        MainForm.CurrentInstance.ShowRecordADLs(pt);
+                        MainForm.CurrentInstance.ShowRecordADLs(timeSlot);
                         break;
                 }
             }
