@@ -131,10 +131,10 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
 				// facility note.
 				if (value.IsADL)
 				{
-					// Display the Average Duration time for ADL cards on hover over of the information icon. Mantis 5247
+					// Display the Average Duration time for ADL cards on hover over of the information icon.
 					instructionText += Environment.NewLine + "Average duration " + value.AvgDurationMinutes + " minutes";
 
-                    // Notify pill carts that the medication card requires two people. Mantis 5247
+                    // Notify pill carts that the medication card requires two people.
                     if (value.RequireTwoPeople)
                     {
                         instructionText += Environment.NewLine + "Requires two people";
@@ -143,7 +143,6 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
 
                 ttInstructions.SetToolTip(this.picInfo, instructionText);
 
-				// Mantis 0006166
 				if (value.IsControlled)
 				{
 					ttInstructions.ToolTipTitle = "Controlled Medication";
@@ -152,7 +151,7 @@ namespace DortaRex.GalsaNex.Controls.BaseControls
 					picInfo.BackgroundImageLayout = ImageLayout.Zoom;
 					BackColor = Color.White;
 				}
-				else // Mantis 0006242
+				else
 				{
 					ttInstructions.ToolTipTitle = "";
 					ttInstructions.ToolTipIcon = ToolTipIcon.None;
