@@ -574,25 +574,25 @@ namespace GalsaNex.Pharmacy.DataProvider.FrameworkLTC
 
                                     if (treatmentsFulfilled.ContainsKey(td.UniqueId))
                                     {
-                                        TreatmentData match2 = treatmentsFulfilled[td.UniqueId];
+                                        TreatmentData earlierBatch = treatmentsFulfilled[td.UniqueId];
 
                                         // RX codes that fail to parse count as 0, so a numeric RX
                                         // code always beats a non-numeric one. Of two batches for
                                         // the same reorder, the higher RxNo is kept.
-                                        int xValue;
-                                        Int32.TryParse(match2.RXCode, out xValue);
-                                        int rValue;
-                                        Int32.TryParse(td.RXCode, out rValue);
+                                        int earlierRxNo;
+                                        Int32.TryParse(earlierBatch.RXCode, out earlierRxNo);
+                                        int batchRxNo;
+                                        Int32.TryParse(td.RXCode, out batchRxNo);
 
                                         // We have a valid match already
-                                        if (rValue > xValue)
+                                        if (batchRxNo > earlierRxNo)
                                         {
                                             // Good, this is the record we want to use then.
                                             treatmentsFulfilled[td.UniqueId] = td;
 
                                             // The older batch record is taken out of the list
-                                            if (tdList.Contains(match2))
-                                                tdList.Remove(match2);
+                                            if (tdList.Contains(earlierBatch))
+                                                tdList.Remove(earlierBatch);
                                         }
                                         else
                                         {
