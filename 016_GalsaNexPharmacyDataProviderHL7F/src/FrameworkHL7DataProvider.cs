@@ -785,12 +785,12 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
             }
             else if (msg is RDS_O13) //Supply
             {
-                var result2 = (RDS_O13)msg;
-                RDS_O13_ORDER order = result2.GetORDER(0);
+                var supplyMsg = (RDS_O13)msg;
+                RDS_O13_ORDER order = supplyMsg.GetORDER(0);
                 ORC ORCseg = order.ORC;
                 // For supply messages RXE is looked up across the whole message rather than within
                 // the order group.
-                RXE RXEseg = FindFirstSegment<RXE>(result2, "RXE");
+                RXE RXEseg = FindFirstSegment<RXE>(supplyMsg, "RXE");
                 string eventType = ORCseg.OrderControl.Value;
 
                 var tqSegs = FindSegmentList(order, "TQ1");
@@ -1213,7 +1213,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                 }
             }
 
-            var argInstructions = new List<string>();
+            var instructions = new List<string>();
 
             // By default we want use StartDate only when missing from order level if there is only one TQ1 segment
             // (i.e. one and only one split exists).
@@ -1245,14 +1245,14 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                     newItem.Instructions = ProcessHL7SpecialCharacters(tq1Seg.TextInstruction.Value);
                 }
 
-                argInstructions.Add(newItem.Instructions + notes);
+                instructions.Add(newItem.Instructions + notes);
 
-                var argIsPRN = false;
-                var argRawTime = hoaCodes.Length > 0 ? hoaCodes[0] : null;
-                AppendSchedule(newItem, null, tq1Seg, argRawTime, out argIsPRN);
+                var isPRN = false;
+                var rawTime = hoaCodes.Length > 0 ? hoaCodes[0] : null;
+                AppendSchedule(newItem, null, tq1Seg, rawTime, out isPRN);
 
-                var argRxType = rxTypes.Length > 0 ? rxTypes[0] : null;
-                newItem.IsPRN = newItem.IsPRN || argIsPRN || argRxType == "P";
+                var rxType = rxTypes.Length > 0 ? rxTypes[0] : null;
+                newItem.IsPRN = newItem.IsPRN || isPRN || rxType == "P";
 
                 if (tq1Seg.EndDateTime.Time.Value != null)
                 {
@@ -1294,16 +1294,16 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
 
                     // Notes may not always be found, they will be persistent between splits if added.
 
-                    argInstructions.Add(split.Instructions);
+                    instructions.Add(split.Instructions);
                     if(!String.IsNullOrEmpty(notes))
                         split.Instructions += notes;
 
-                    var argIsPRN = false;
-                    var argRawTime = hoaCodes.Length >= splitCount ? hoaCodes[splitCount - 1] : null;
-                    AppendSchedule(newItem, split, tq1Seg, argRawTime, out argIsPRN);
+                    var isPRN = false;
+                    var rawTime = hoaCodes.Length >= splitCount ? hoaCodes[splitCount - 1] : null;
+                    AppendSchedule(newItem, split, tq1Seg, rawTime, out isPRN);
 
-                    var argRxType = rxTypes.Length >= splitCount ? rxTypes[splitCount - 1] : null;
-                    split.IsPRN = argIsPRN || argRxType == "P";
+                    var rxType = rxTypes.Length >= splitCount ? rxTypes[splitCount - 1] : null;
+                    split.IsPRN = isPRN || rxType == "P";
                     newItem.IsPRN = newItem.IsPRN || split.IsPRN;
 
                     if (tq1Seg.EndDateTime.Time.Value != null)
@@ -1358,19 +1358,19 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
 
             // Multiple split instructions are numbered "(1) ...", "(2) ..." on separate lines,
             // with notes appended once at the end. A single instruction already carries its notes.
-            if (argInstructions.Count == 1)
+            if (instructions.Count == 1)
             {
-                newItem.Instructions = argInstructions[0];
+                newItem.Instructions = instructions[0];
             }
-            else if (argInstructions.Count > 0)
+            else if (instructions.Count > 0)
             {
                 newItem.Instructions = "";
                 if (string.IsNullOrEmpty(newItem.Instructions))
                 {
-                    for (int i = 0; i < argInstructions.Count; i++)
+                    for (int i = 0; i < instructions.Count; i++)
                     {
                         newItem.Instructions += (string.IsNullOrEmpty(newItem.Instructions) ? "" : "\r\n") +
-                                                String.Format("({0}) {1}",(i+1), argInstructions[i]);
+                                                String.Format("({0}) {1}",(i+1), instructions[i]);
                     }
                 }
                 newItem.Instructions += notes;
@@ -1442,13 +1442,13 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
             // Parse text message in Repeat Pattern, this tells us how to derive the schedule
             var RP = TQseg.GetRepeatPattern(0).RepeatPatternCode.Identifier.Value ?? "";
 
-            var prnArray = RP.Split(' ');
-            var argHoaCodes = prnArray;
+            var hoaCodes = RP.Split(' ');
+            var argHoaCodes = hoaCodes;
             var argSchedData = newSchedule;
-            var argStartDate = newSplit != null && newSplit.StartDate.HasValue
+            var startDate = newSplit != null && newSplit.StartDate.HasValue
                 ? newSplit.StartDate.Value
                 : newItem2.StartDate;
-            CalculateScheduleDays(argHoaCodes, argSchedData, argStartDate, out isPRN);
+            CalculateScheduleDays(argHoaCodes, argSchedData, startDate, out isPRN);
             // A repeat pattern such as "Q4H" loses its H and its leading Q, leaving 4, so
             // MinWaitMinutes becomes 240. A pattern with non-numeric text after the Q, such as
             // "QD" or "QJ135", fails TryParse and is skipped.
@@ -1473,18 +1473,18 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
             if (String.IsNullOrEmpty(rawTimes) || String.IsNullOrEmpty(rawTimes.Replace(",", "")) /* Framework inserts non-information 'PRN,R,N' raw datio at times.  muy bad.*/)
             {
                 // Actual Times given in the TQ1 Segment.
-                List<string> argValues = new List<string>();
+                List<string> explicitTimes = new List<string>();
                 foreach (TM tq1TimeVal in TQseg.GetExplicitTime())
                 {
                     if (!string.IsNullOrEmpty(tq1TimeVal.Value))
                     {
-                        foreach (var item1 in tq1TimeVal.Value.Split(','))
+                        foreach (var timeValue in tq1TimeVal.Value.Split(','))
                         {
-                            argValues.Add(item1);
+                            explicitTimes.Add(timeValue);
                         }
                     }
                 }
-                timesArray = argValues.ToArray();
+                timesArray = explicitTimes.ToArray();
             }
             else
             {
@@ -1501,7 +1501,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
 
             var invalidAdminTimeList = new List<string>();
 
-            var argScheduleContainer = newSplit != null ? newSplit.Schedules : newItem2.Schedules;
+            var scheduleList = newSplit != null ? newSplit.Schedules : newItem2.Schedules;
             // Split administration times at comma since this is how we serialize multiple times into a single string 
             foreach (var rawTime in timesArray)
             {
@@ -1543,25 +1543,25 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                                 Trace(5, "Admin Time '" + rawTime + "' Invalid!");
                                 if (SupportCommonTimes)
                                 {
-                                    argScheduleContainer.Add(newSchedule2);
+                                    scheduleList.Add(newSchedule2);
                                 }
                             }
                         }
                         else
                         {
-                            argScheduleContainer.Add(newSchedule2);
+                            scheduleList.Add(newSchedule2);
                         }
                     }
                     else
                     {
-                        argScheduleContainer.Add(newSchedule2);
+                        scheduleList.Add(newSchedule2);
                     }
                 }
                 else if (SupportCommonTimes)
                 {
                     var newSchedule2 = newSchedule.Clone();
                     newSchedule2.TimeCode = rawTime;
-                    argScheduleContainer.Add(newSchedule2);
+                    scheduleList.Add(newSchedule2);
                     if (String.IsNullOrWhiteSpace(rawTime))
                     {
                         invalidAdminTimeList.Add(rawTime);
@@ -1988,9 +1988,9 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                     // StartDate.Value throws when the order has no start date. The catch below
                     // reports that as an unrecoverable error.
                     segmentData.Add("OrderStartDate", orderData.StartDate.Value.ToString("yyyyMMddHHmmss"));
-                    var tmpNames = (orderData.Prescriber ?? "").Split(',');
-                    segmentData.Add("PrescriberLastName", tmpNames.Length > 0 && !string.IsNullOrWhiteSpace(tmpNames[0]) ? tmpNames[0].Trim() : "");
-                    segmentData.Add("PrescriberFirstName", tmpNames.Length > 1 && !string.IsNullOrWhiteSpace(tmpNames[1]) ? tmpNames[1].Trim() : "");
+                    var prescriberNames = (orderData.Prescriber ?? "").Split(',');
+                    segmentData.Add("PrescriberLastName", prescriberNames.Length > 0 && !string.IsNullOrWhiteSpace(prescriberNames[0]) ? prescriberNames[0].Trim() : "");
+                    segmentData.Add("PrescriberFirstName", prescriberNames.Length > 1 && !string.IsNullOrWhiteSpace(prescriberNames[1]) ? prescriberNames[1].Trim() : "");
 
                     // Replace Template Macros
                     var hl7Msg = ProviderUtils.Hl7ReplaceTemplateMacros(orderMsg, segmentData);
