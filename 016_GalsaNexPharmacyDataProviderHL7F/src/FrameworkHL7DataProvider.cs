@@ -1443,12 +1443,10 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
             var RP = TQseg.GetRepeatPattern(0).RepeatPatternCode.Identifier.Value ?? "";
 
             var hoaCodes = RP.Split(' ');
-            var argHoaCodes = hoaCodes;
-            var argSchedData = newSchedule;
             var startDate = newSplit != null && newSplit.StartDate.HasValue
                 ? newSplit.StartDate.Value
                 : newItem2.StartDate;
-            CalculateScheduleDays(argHoaCodes, argSchedData, startDate, out isPRN);
+            CalculateScheduleDays(hoaCodes, newSchedule, startDate, out isPRN);
             // A repeat pattern such as "Q4H" loses its H and its leading Q, leaving 4, so
             // MinWaitMinutes becomes 240. A pattern with non-numeric text after the Q, such as
             // "QD" or "QJ135", fails TryParse and is skipped.
@@ -1906,8 +1904,6 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
         /// </summary>
         public string InsertOrderChange(string orderChangeCommand)
         {
-            var strOMP_O09 = STARTDATE_RX_CHANGE_MSG;
-
             var command = new InsertOrderChangeCommand(orderChangeCommand);
             var resultForm = command.CreateResults();
             try
@@ -1983,7 +1979,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                     // The TQ1 segments are joined with a bare CR, while the template's other lines
                     // end with CRLF. The joined text is inserted before macro replacement so the
                     // TQ1 text keeps its own already-encoded values.
-                    var orderMsg = strOMP_O09.Replace("$(TQ1_SEGS)", string.Join("\r", TQ1s.ToArray()));
+                    var orderMsg = STARTDATE_RX_CHANGE_MSG.Replace("$(TQ1_SEGS)", string.Join("\r", TQ1s.ToArray()));
 
                     // StartDate.Value throws when the order has no start date. The catch below
                     // reports that as an unrecoverable error.
