@@ -942,14 +942,14 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RX30
          newItem.RXCode = ORCseg.PlacerOrderNumber.EntityIdentifier.Value;
          newItem.BarCode = newItem.RXCode;
 
-         CE rxe01 = RXEseg.GiveCode;
-         newItem.Title = rxe01.Text.Value;
-         newItem.GenericEquivalent = rxe01.NameOfCodingSystem.Value;
+         CE giveCode = RXEseg.GiveCode;
+         newItem.Title = giveCode.Text.Value;
+         newItem.GenericEquivalent = giveCode.NameOfCodingSystem.Value;
 
          // Only an alternate text that is exactly 11 characters long is taken as an NDC number.
-         if ((rxe01.AlternateText.Value != null) && (rxe01.AlternateText.Value.Length == 11))
+         if ((giveCode.AlternateText.Value != null) && (giveCode.AlternateText.Value.Length == 11))
          {
-            newItem.NDCNumber = rxe01.AlternateText.Value;
+            newItem.NDCNumber = giveCode.AlternateText.Value;
          }
 
          // The generic name is dropped when it is the same as the title.
@@ -1111,9 +1111,9 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RX30
 
          if (TQseg.ExplicitTimeRepetitionsUsed > 0)
          {
-            foreach (TM tm1 in TQseg.GetExplicitTime())
+            foreach (TM explicitTime in TQseg.GetExplicitTime())
             {
-               foreach (string timeCode in tm1.Value.Split(','))
+               foreach (string timeCode in explicitTime.Value.Split(','))
                {
                   string msg = "";
                   DateTime? end;
