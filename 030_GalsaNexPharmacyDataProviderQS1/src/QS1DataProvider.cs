@@ -397,13 +397,13 @@ namespace GalsaNex.Pharmacy.DataProvider.QS1
                         // assumes the descriptor comes back non-null whenever no time does.
                         if (adminTime.HasValue || timeDescriptor.Length > 0)
                         {
-                            ScheduleData curSchedule1 = templateSchedule.Clone();
-                            curSchedule1.Dosage = dosageVal;
+                            ScheduleData timeSchedule = templateSchedule.Clone();
+                            timeSchedule.Dosage = dosageVal;
 
                             if (adminTime.HasValue)
                             {
-                                curSchedule1.TimeOfDay = adminTime.Value;
-                                curSchedule1.TimeOfDayEnd = timeEnd;
+                                timeSchedule.TimeOfDay = adminTime.Value;
+                                timeSchedule.TimeOfDayEnd = timeEnd;
                             }
 
                             // A code with a descriptor is treated as a flag on the item rather
@@ -416,7 +416,7 @@ namespace GalsaNex.Pharmacy.DataProvider.QS1
                             }
                             else
                             {
-                                schedList.Add(curSchedule1);
+                                schedList.Add(timeSchedule);
                             }
                         }
 

@@ -81,10 +81,10 @@ namespace GalsaNex.Pharmacy.DataProvider.QS1
             _patient.FirstName = _splits[getColumnIndex("PD-Patient First Nme")];
             _patient.LastName = _splits[getColumnIndex("PD-Patient Last Name")];
 
-            DateTime bd;
-            if (DateTime.TryParse(_splits[getColumnIndex("PD-Patient Birthdate")], out bd))
+            DateTime birthDate;
+            if (DateTime.TryParse(_splits[getColumnIndex("PD-Patient Birthdate")], out birthDate))
             {
-                _patient.BirthDate = bd;
+                _patient.BirthDate = birthDate;
             }
 
             _patient.Sex = _splits[getColumnIndex("PD-Patient Sex")];
