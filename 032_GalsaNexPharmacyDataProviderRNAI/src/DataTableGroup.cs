@@ -50,7 +50,7 @@ namespace GalsaNex.Pharmacy.DataProvider.RNA.IxtaVio
             // Return one group of rows for each run of consecutive rows with the same key values
             var result = new List<DataTableGroup>();
 
-            DataTableGroup result2 = null;
+            DataTableGroup currentGroup = null;
 
             object[] currentValues = new object[groupByColNames.Length];
             foreach (DataRow row in data.Rows)
@@ -70,12 +70,12 @@ namespace GalsaNex.Pharmacy.DataProvider.RNA.IxtaVio
 
                 // With no key columns, valueCompare stays false and every row becomes its own
                 // group.
-                if (!valueCompare || result2 == null)
+                if (!valueCompare || currentGroup == null)
                 {
                     // New Row
-                    DataTableGroup newObj = new DataTableGroup(row);
-                    result.Add(newObj);
-                    result2 = newObj;
+                    DataTableGroup newGroup = new DataTableGroup(row);
+                    result.Add(newGroup);
+                    currentGroup = newGroup;
 
                     // Update current values
                     for (int i = 0; i < groupByColNames.Length; i++)
@@ -85,7 +85,7 @@ namespace GalsaNex.Pharmacy.DataProvider.RNA.IxtaVio
                 }
                 else
                 {
-                    result2.AppendRow(row);
+                    currentGroup.AppendRow(row);
                 }
             }
             return result;
