@@ -270,10 +270,10 @@ namespace GalsaNex.Pharmacy.DataProvider.RNA.IxtaVio
                         record.EndDate = DateTime.Parse(endDateStr);
                     }
 
-                    string dpd = this.GetRowData<string>(row, "daydose", "");
-                    if (!string.IsNullOrEmpty(dpd))
+                    string dosesPerDay = this.GetRowData<string>(row, "daydose", "");
+                    if (!string.IsNullOrEmpty(dosesPerDay))
                     {
-                        record.DosesPerDay = decimal.Parse(dpd);
+                        record.DosesPerDay = decimal.Parse(dosesPerDay);
                     }
 
                     record.Instructions = this.GetRowData<string>(row, "sig", "");
