@@ -513,7 +513,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                     {
                         schedData.Daily = false;
 
-                        int num = Int32.Parse(code.Substring(1, code.IndexOf('J') - 1));
+                        int weeks = Int32.Parse(code.Substring(1, code.IndexOf('J') - 1));
                         string days = code.Split('J')[1];
 
                         char dayC = days[0];
@@ -534,7 +534,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                             }
                         }
 
-                        schedData.EveryNDays = num * 7;
+                        schedData.EveryNDays = weeks * 7;
 
                         foreach (char ch in days.ToArray())
                         {
@@ -550,7 +550,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                     // the next Wednesday on or after the start date.
                     if (Regex.IsMatch(code, "^Q[0-9]+W[1-7]$", RegexOptions.IgnoreCase))
                     {
-                        int num = Int32.Parse(code.Substring(1, code.IndexOf('W') - 1));
+                        int weeks = Int32.Parse(code.Substring(1, code.IndexOf('W') - 1));
                         int day = Int32.Parse(code.Substring(code.Length - 1));
 
                         for (int i = 0; i <= 7; i++)
@@ -563,7 +563,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                             }
                         }
 
-                        schedData.EveryNDays = num * 7;
+                        schedData.EveryNDays = weeks * 7;
                     }
                     else if (Regex.IsMatch(code, "^QJ[0-1;A-Z]{7}$", RegexOptions.IgnoreCase))
                     {
@@ -593,7 +593,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                     }
                     else if (Regex.IsMatch(code, "^Q[0-9]+M[0-9]+$", RegexOptions.IgnoreCase))
                     {
-                        int num = Int32.Parse(code.Substring(1, code.IndexOf('M') - 1));
+                        int months = Int32.Parse(code.Substring(1, code.IndexOf('M') - 1));
                         int day = Int32.Parse(code.Substring(code.IndexOf('M') + 1));
 
                         for (int i = 0; i <= 32; i++)
@@ -605,7 +605,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                                 break;
                             }
                         }
-                        schedData.EveryNDays = num * 30;
+                        schedData.EveryNDays = months * 30;
                     }          
                 }
             }
