@@ -238,11 +238,11 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                         // split order. Later RXE segments then create split entries.
                         int.TryParse(orcStruct.Parent.ParentSPlacerOrderNumber.EntityIdentifier.Value, out seqNo);
 
-                        string cod = orcStruct.FillerOrderNumber.EntityIdentifier.Value;
-                        if (!string.IsNullOrEmpty(cod))
+                        string reorderNumber = orcStruct.FillerOrderNumber.EntityIdentifier.Value;
+                        if (!string.IsNullOrEmpty(reorderNumber))
                         {
                             if (barcodeOption.Equals("Reorder Number") || barcodeOption.Equals("BOTH RX and Reorder number"))
-                                newItem.BarCode = cod;
+                                newItem.BarCode = reorderNumber;
                         }
 
                         // TrimBarcode drops the first character, but only when more than one
@@ -352,16 +352,16 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                         newItem.UnitType = rxeStruct.GiveDosageForm.Identifier.Value ?? rxeStruct.GiveUnits.Identifier.Value;
                         if (itemCode.NameOfCodingSystem.Value == "ANCILLARY")
                         {
-                            string cod2 = itemCode.Identifier.Value;
-                            if (string.IsNullOrEmpty(cod2))
+                            string ancillaryCode = itemCode.Identifier.Value;
+                            if (string.IsNullOrEmpty(ancillaryCode))
                                 newItem.Title = itemCode.Text.Value;
                             else
                             {
-                                CategoryConfigData catData = CategoryList[cod2];
+                                CategoryConfigData catData = CategoryList[ancillaryCode];
                                 if (catData != null)
                                     ProviderUtils.ApplyCategoryConfig(newItem, catData, CategoryConfigData.ImportType.Informational);
                                 else
-                                    Trace(3, "Skipping Ancillary order with code '" + cod2 + "'.");
+                                    Trace(3, "Skipping Ancillary order with code '" + ancillaryCode + "'.");
                             }
                         }
                         int giveAmountMin;
