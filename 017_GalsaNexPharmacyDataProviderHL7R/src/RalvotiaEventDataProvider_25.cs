@@ -587,8 +587,8 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                 }
                 else
                 {
-                    DateTime time1 = ConvertToDateTime(s);
-                    schedule.Add(new ScheduleTime() { StartTime = time1 });
+                    DateTime startTime = ConvertToDateTime(s);
+                    schedule.Add(new ScheduleTime() { StartTime = startTime });
                 }
             }
             return schedule;
