@@ -180,7 +180,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
             {
                 // A ZPI segment that is missing or fails to wrap leaves customZPI null, and later
                 // steps must handle null.
-                IStructure struc = FindFirstSegment<IStructure>((IGroup)msg, "ZPI");
+                IStructure struc = FindFirstSegment<IStructure>(msg, "ZPI");
                 if (struc != null)
                     customZPI = new SupportClasses.ZPI((GenericSegment)struc);
             }

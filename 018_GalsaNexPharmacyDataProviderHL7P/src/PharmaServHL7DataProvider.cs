@@ -254,10 +254,10 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.PharmaServ
             MessageInfo msgInfo = new MessageInfo();
             try
             {
-                MSH MSHseg = (MSH)((IGroup)msg).GetStructure("MSH");
+                MSH MSHseg = (MSH)msg.GetStructure("MSH");
                 msgInfo.FacilityId = MSHseg.ReceivingFacility.NamespaceID.Value;
 
-                PID PIDseg = FindFirstSegment<PID>((IGroup)msg, "PID");
+                PID PIDseg = FindFirstSegment<PID>(msg, "PID");
                 if (PIDseg != null)
                 {
                     // The alternate patient ID (PID-4) is preferred; the first identifier in the
@@ -274,8 +274,8 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.PharmaServ
             catch (Exception ex) { Trace(0, "Unable to read MSH/PID message info: " + ex.Message); }
             try
             {
-                RXE RXEseg = FindFirstSegment<RXE>((IGroup)msg, "RXE");
-                ORC ORCseg = FindFirstSegment<ORC>((IGroup)msg, "ORC");
+                RXE RXEseg = FindFirstSegment<RXE>(msg, "RXE");
+                ORC ORCseg = FindFirstSegment<ORC>(msg, "ORC");
                 if (ORCseg != null)
                 {
                     msgInfo.OrderId = ORCseg.PlacerOrderNumber.EntityIdentifier.Value;
@@ -348,7 +348,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.PharmaServ
             }
             else
             {
-                RXO RXOseg = FindFirstSegment<RXO>((IGroup)msg, "RXO");
+                RXO RXOseg = FindFirstSegment<RXO>(msg, "RXO");
                 // The requested give code is used as the generic name only when it differs from
                 // the dispensed title, so the two fields never hold the same name.
                 if (String.IsNullOrEmpty(newItem.GenericEquivalent) && RXOseg != null && newItem.Title != RXOseg.RequestedGiveCode.Text.Value)

@@ -25,7 +25,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia.SupportClasses
             set { Message.ValidationContext = value; }
         }
 
-        public string[] Names => ((IGroup) Message).Names;
+        public string[] Names => Message.Names;
         public IGroup ParentStructure => Message.ParentStructure;
         public bool KeepCopyOfMessage { get; set; }
 
@@ -135,42 +135,42 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia.SupportClasses
         /// </summary>
         public IStructure[] GetAll(string name)
         {
-            return ((IGroup) Message).GetAll(name);
+            return Message.GetAll(name);
         }
 
         public IStructure GetStructure(string name)
         {
-            return ((IGroup) Message).GetStructure(name);
+            return Message.GetStructure(name);
         }
 
         public IStructure GetStructure(string name, int rep)
         {
-            return ((IGroup) Message).GetStructure(name, rep);
+            return Message.GetStructure(name, rep);
         }
 
         public bool IsRequired(string name)
         {
-            return ((IGroup) Message).IsRequired(name);
+            return Message.IsRequired(name);
         }
 
         public bool IsRepeating(string name)
         {
-            return ((IGroup) Message).IsRepeating(name);
+            return Message.IsRepeating(name);
         }
 
         public Type GetClass(string name)
         {
-            return ((IGroup) Message).GetClass(name);
+            return Message.GetClass(name);
         }
 
         public string addNonstandardSegment(string name)
         {
-            return ((IGroup) Message).addNonstandardSegment(name);
+            return Message.addNonstandardSegment(name);
         }
 
         public string GetStructureName()
         {
-            return ((IStructure) Message).GetStructureName();
+            return Message.GetStructureName();
         }
         #endregion
 
