@@ -356,15 +356,15 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Eldetra
 			{
 				if (string.IsNullOrEmpty(newItem.OldRXCode))
 				{
-					decimal foo = 0;
-					if (decimal.TryParse(newItem.RXCode, out foo) && foo > 1.0m)
-						newItem.OldRXCode = ((int)Math.Floor(foo)).ToString();
+					decimal rxNum = 0;
+					if (decimal.TryParse(newItem.RXCode, out rxNum) && rxNum > 1.0m)
+						newItem.OldRXCode = ((int)Math.Floor(rxNum)).ToString();
 				}
 				else
 				{
-					decimal oOld = 0;
-					if (decimal.TryParse(newItem.OldRXCode, out oOld) && oOld > 1.0m)
-						newItem.OldRXCode = ((int)Math.Floor(oOld)).ToString();
+					decimal oldRxNum = 0;
+					if (decimal.TryParse(newItem.OldRXCode, out oldRxNum) && oldRxNum > 1.0m)
+						newItem.OldRXCode = ((int)Math.Floor(oldRxNum)).ToString();
 				}
 			}
 
