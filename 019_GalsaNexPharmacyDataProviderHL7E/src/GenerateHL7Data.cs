@@ -319,7 +319,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Eldetra
             adminTime = ProviderUtils.CalculateAdminTime(adminTimeStringRaw, ref formattingError, ref endTime);
             if (!adminTime.HasValue)
             {
-                String s = formattingError;
+                String originalError = formattingError;
                 formattingError = "";
                 switch (adminTimeStringRaw)
                 {
@@ -339,7 +339,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Eldetra
 
 
                     default: 
-                        formattingError = s; 
+                        formattingError = originalError; 
                         break;
                 }
             }
