@@ -350,9 +350,9 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
                 {
                     success = HandleOrderMessage(msg, incomingMessage, out errMsg);
                 }
-                catch (Exception exr1)
+                catch (Exception firstAttemptEx)
                 {
-                    Trace(1, "Failed eMAR Message, Retrying..." + exr1.Message);
+                    Trace(1, "Failed eMAR Message, Retrying..." + firstAttemptEx.Message);
                     System.Threading.Thread.Sleep(2000);
                     success = HandleOrderMessage(msg, incomingMessage, out errMsg);
                 }
@@ -469,8 +469,8 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
 
         public UpdatePatientCommand FillPatientData(IMessage msg)
         {
-            PID seg = msg.GetStructure("PID") as PID;
-            PV1 seg1 = msg.GetStructure("PV1") as PV1;
+            PID pidSeg = msg.GetStructure("PID") as PID;
+            PV1 pv1Seg = msg.GetStructure("PV1") as PV1;
             ZP5 ZP5seg = null;
             GenericSegment altSeg = FindSegment(msg, "ZP5") as GenericSegment;
             if (altSeg != null)
@@ -478,30 +478,30 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
                 ZP5seg = new ZP5(altSeg);
             }
 
-            string patientId = seg.AlternatePatientID.Value;
-            UpdatePatientCommand cmd = new UpdatePatientCommand(seg1.ServicingFacility.Value);
+            string patientId = pidSeg.AlternatePatientID.Value;
+            UpdatePatientCommand cmd = new UpdatePatientCommand(pv1Seg.ServicingFacility.Value);
             cmd.Patient.PatientID = patientId;
-            if (seg1.AttendingDoctor.FamilyName.Value != null)
+            if (pv1Seg.AttendingDoctor.FamilyName.Value != null)
             {
-                cmd.Patient.Physician = seg1.AttendingDoctor.FamilyName.Value + ", " + seg1.AttendingDoctor.GivenName.Value;
+                cmd.Patient.Physician = pv1Seg.AttendingDoctor.FamilyName.Value + ", " + pv1Seg.AttendingDoctor.GivenName.Value;
             }
-            cmd.Patient.Room = GetRoomNumberValue(seg1);
-            cmd.Patient.FirstName = seg.PatientName.GivenName.Value;
-            cmd.Patient.LastName = seg.PatientName.FamilyName.Value;
-            cmd.Patient.SSNLast4 = seg.SocialSecurityNumberPatient.Value;
+            cmd.Patient.Room = GetRoomNumberValue(pv1Seg);
+            cmd.Patient.FirstName = pidSeg.PatientName.GivenName.Value;
+            cmd.Patient.LastName = pidSeg.PatientName.FamilyName.Value;
+            cmd.Patient.SSNLast4 = pidSeg.SocialSecurityNumberPatient.Value;
             // Active means no ZP5 inactive flag and no supply location; the result is cached by
             // facility and patient so later order messages reuse it.
-            cmd.Patient.IsActive = (ZP5seg == null || !ZP5seg.IsInactive) && !GetIsSupplyPatient(seg1);
+            cmd.Patient.IsActive = (ZP5seg == null || !ZP5seg.IsInactive) && !GetIsSupplyPatient(pv1Seg);
             _patientActiveFlags[cmd.FacilityId + "_" + patientId] = cmd.Patient.IsActive;
-            if (seg.Sex.Value != null)
+            if (pidSeg.Sex.Value != null)
             {
-                cmd.Patient.Gender = seg.Sex.Value;
+                cmd.Patient.Gender = pidSeg.Sex.Value;
             }
-            cmd.Patient.DOB = GetDateValue(seg.DateOfBirth, null);
-            cmd.Patient.AdminDate = GetDateValue(seg1.AdmitDateTime, null);
-            if (!string.IsNullOrWhiteSpace(seg.PatientIDExternalID.PatientID.Value))
+            cmd.Patient.DOB = GetDateValue(pidSeg.DateOfBirth, null);
+            cmd.Patient.AdminDate = GetDateValue(pv1Seg.AdmitDateTime, null);
+            if (!string.IsNullOrWhiteSpace(pidSeg.PatientIDExternalID.PatientID.Value))
             {
-                cmd.Patient.MedicalRecordNo = seg.PatientIDExternalID.PatientID.Value;
+                cmd.Patient.MedicalRecordNo = pidSeg.PatientIDExternalID.PatientID.Value;
             }
 
             ZAO ZAOseg = GetZAOSegment(msg);
@@ -848,15 +848,15 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
                 itemData.PrescribedDate = orderStartDate.Value.Date; // Start out the date-only portion as the default, will override with explicit time if available
             }
 
-            var quantityTiming = ORCSeg.GetQuantityTiming(0);
-            var quantityTiming1 = RXEseg.GetQuantityTiming(0);
+            var orcQuantityTiming = ORCSeg.GetQuantityTiming(0);
+            var rxeQuantityTiming = RXEseg.GetQuantityTiming(0);
 
-            if (quantityTiming != null)
+            if (orcQuantityTiming != null)
             {
-                orderStartDate = GetDateValue(quantityTiming.StartDateTime, null);
+                orderStartDate = GetDateValue(orcQuantityTiming.StartDateTime, null);
                 // The RXE end date wins; the ORC end date is used only when the RXE one is absent
                 // or invalid.
-                orderEndDate = GetDateValue(quantityTiming1?.EndDateTime, GetDateValue(quantityTiming.EndDateTime, null));
+                orderEndDate = GetDateValue(rxeQuantityTiming?.EndDateTime, GetDateValue(orcQuantityTiming.EndDateTime, null));
                 
                 isShortTermOrder = ZM2Seg != null && ZM2Seg.IsShortTermOrder;
                 // A one-year order is one whose end falls strictly between 11 and 13 months after
@@ -864,16 +864,16 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
                 // never count.
                 isOneYearOrder = !isShortTermOrder && orderStartDate.HasValue && orderEndDate.HasValue && orderStartDate.Value.AddMonths(11) < orderEndDate.Value && orderStartDate.Value.AddMonths(13) > orderEndDate.Value;
             }
-            string repeatPattern = quantityTiming1.Interval.RepeatPattern.Value;
-            if (quantityTiming1.StartDateTime.TimeOfAnEvent.Value != null)
+            string repeatPattern = rxeQuantityTiming.Interval.RepeatPattern.Value;
+            if (rxeQuantityTiming.StartDateTime.TimeOfAnEvent.Value != null)
             {
-                itemData.StartDate = GetDateValue(quantityTiming1.StartDateTime, DateTime.Today) ?? default(DateTime);
+                itemData.StartDate = GetDateValue(rxeQuantityTiming.StartDateTime, DateTime.Today) ?? default(DateTime);
                 itemData.PrescribedDate = itemData.StartDate.Date;
             }
-            if (quantityTiming1.EndDateTime.TimeOfAnEvent.Value != null)
+            if (rxeQuantityTiming.EndDateTime.TimeOfAnEvent.Value != null)
             {
                 // If this is a non-short term order and it is supposed to be extended, don't use the dates specificed integration
-                DateTime d = GetOrderEndDate(itemData, orderEndDate, isShortTermOrder, isOneYearOrder, quantityTiming1);
+                DateTime d = GetOrderEndDate(itemData, orderEndDate, isShortTermOrder, isOneYearOrder, rxeQuantityTiming);
                 // A start date after the computed end date is pulled back to the end date and
                 // flagged as inverted dates.
                 if (itemData.StartDate > d)
@@ -895,7 +895,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
                 itemData.EndDate = ProviderUtils.GetLongTermDefaultEndDate(itemData.StartDate);
             }
 
-            string explicitTimes = quantityTiming1.Interval.ExplicitTimeIntevall.Value;
+            string explicitTimes = rxeQuantityTiming.Interval.ExplicitTimeIntevall.Value;
 
             if (String.IsNullOrEmpty(repeatPattern))
             {
@@ -908,7 +908,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.QS1
             else
             {
                 // Schedule
-                PopulateSchedule(itemData, ZMTseg, RXEseg, repeatPattern, explicitTimes, quantityTiming1, orderStartDate, orderEndDate);
+                PopulateSchedule(itemData, ZMTseg, RXEseg, repeatPattern, explicitTimes, rxeQuantityTiming, orderStartDate, orderEndDate);
             }
 
             if (ORCSeg.OrderControl.Value == "DC")
