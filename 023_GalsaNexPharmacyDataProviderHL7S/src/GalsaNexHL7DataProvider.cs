@@ -333,11 +333,11 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 		{
 			bool success = true;
 			var zqm = FindFirstSegment<GenericSegment>(msg, "ZQM");
-			ZQM dzm = null;
+			ZQM zqmSeg = null;
 			
 			if (zqm != null)
 			{
-				dzm = new ZQM(zqm);
+				zqmSeg = new ZQM(zqm);
 			}
 			
 			newItem.AllowTypeChange = true;
@@ -532,29 +532,29 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 				}
 			}
 			
-			if (dzm != null)
+			if (zqmSeg != null)
 			{
-				if (!string.IsNullOrEmpty(dzm.BarCode))
+				if (!string.IsNullOrEmpty(zqmSeg.BarCode))
 				{
-					newItem.BarCode = dzm.BarCode;
+					newItem.BarCode = zqmSeg.BarCode;
 				}
-				if (!string.IsNullOrEmpty(dzm.InternalOrderId))
+				if (!string.IsNullOrEmpty(zqmSeg.InternalOrderId))
 				{
-					newItem.UniqueId = dzm.InternalOrderId;
+					newItem.UniqueId = zqmSeg.InternalOrderId;
 				}
-				if (!string.IsNullOrEmpty(dzm.OldRXNumber))
+				if (!string.IsNullOrEmpty(zqmSeg.OldRXNumber))
 				{
-					newItem.OldRXCode = dzm.OldRXNumber;
+					newItem.OldRXCode = zqmSeg.OldRXNumber;
 				}
 				
 				// ZQM values override only when present; a null RecordSite or SelfAdmin keeps the
 				// value already on the item.
-				newItem.RecordSite = dzm.RecordSite ?? newItem.RecordSite;
-				newItem.IsSelfAdmin = dzm.SelfAdmin ?? newItem.IsSelfAdmin;
+				newItem.RecordSite = zqmSeg.RecordSite ?? newItem.RecordSite;
+				newItem.IsSelfAdmin = zqmSeg.SelfAdmin ?? newItem.IsSelfAdmin;
 				
 				// Up to four vital names fill the empty slots in order; any further vital is
 				// logged and dropped, though the log text says two.
-				foreach (var vital in dzm.VitalsToRecord)
+				foreach (var vital in zqmSeg.VitalsToRecord)
 				{
 					if (string.IsNullOrEmpty(newItem.RecordVitalName))
 					{
@@ -578,7 +578,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 					}
 				}
 				
-				newItem.HazardLevel = dzm.HazardLevel;
+				newItem.HazardLevel = zqmSeg.HazardLevel;
 			}
 			
 			// fix some date issues
