@@ -1337,15 +1337,15 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
 
         private void AppendSchedule(TreatmentData newItem2, SplitData newSplit, TQ1 tqSeg, out bool isPrn)
         {
-            ScheduleData if10 = newItem2.Schedules.CreateNew();
+            ScheduleData baseSchedule = newItem2.Schedules.CreateNew();
             if (!string.IsNullOrEmpty(tqSeg.Quantity.Quantity.Value))
-            { if10.Dosage = decimal.Parse(tqSeg.Quantity.Quantity.Value, System.Globalization.CultureInfo.InvariantCulture); } // parses the value of the numer of PO meds to take
+            { baseSchedule.Dosage = decimal.Parse(tqSeg.Quantity.Quantity.Value, System.Globalization.CultureInfo.InvariantCulture); } // parses the value of the numer of PO meds to take
 
             string rptPattern = ((tqSeg.GetRepeatPattern(0).RepeatPatternCode.Identifier.Value) ?? "");
 
             // Day rules are anchored to the split start when there is one, otherwise to the order
             // start.
-            CalculateScheduleDays(rptPattern, if10, newSplit?.StartDate ?? newItem2.StartDate, out isPrn);
+            CalculateScheduleDays(rptPattern, baseSchedule, newSplit?.StartDate ?? newItem2.StartDate, out isPrn);
 
             // Pass time is stored in the TQ1-4
 
@@ -1371,7 +1371,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
                             // Each time gets its own clone of the base schedule, so dosage and day
                             // rules are shared while the time is per line; the base schedule
                             // itself stays in the treatment's list.
-                            var newTimeCode = if10.Clone();
+                            var newTimeCode = baseSchedule.Clone();
                             newTimeCode.TimeCode = sdTime;
                             if (sdtime != null)
                             {
@@ -1487,7 +1487,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
                     else if (Regex.IsMatch(codeToCheck, "^Q[0-9]+W[1-7]$", RegexOptions.IgnoreCase)) //Qndwd
                     {
                         //Qndwd - Specific Day Every n Weeks
-                        int igap = int.Parse(codeToCheck.Substring(1, codeToCheck.IndexOf('W') - 1));
+                        int weeks = int.Parse(codeToCheck.Substring(1, codeToCheck.IndexOf('W') - 1));
 
                         int d = int.Parse(codeToCheck.Substring(codeToCheck.Length - 1));
                         //find next day = d to start
@@ -1505,7 +1505,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
 
                         // Week intervals are turned into plain day intervals, so "Q3W1" repeats
                         // every 21 days.
-                        schedData.EveryNDays = igap * 7;
+                        schedData.EveryNDays = weeks * 7;
                         accepted.Add(codeToCheck);
                     }
                     else if (Regex.IsMatch(codeToCheck, "^QW[0-1;A-Z]{7}$", RegexOptions.IgnoreCase)) // t = 'QWxxxxxxx';
