@@ -575,14 +575,14 @@ namespace GalsaNex.Pharmacy.DataProvider.Eldetra
             // "QL2M1,15" gives days 1 and 15. Entries that are not integers are dropped.
             if (Regex.IsMatch(code, @"^QL[0-9]+", RegexOptions.IgnoreCase))
             {
-                var dm = new List<int>();
+                var daysOfMonth = new List<int>();
                 foreach (var d in code.Substring(code.ToUpper().IndexOf('M') + 1).Split(','))
                 {
                     int n;
                     if (int.TryParse(d, out n))
-                        dm.Add(n);
+                        daysOfMonth.Add(n);
                 }
-                schedData.DaysOfMonth = dm.ToArray();
+                schedData.DaysOfMonth = daysOfMonth.ToArray();
             }
         }
 
@@ -693,9 +693,9 @@ RXO|$(NDC)^$(DrugName)|0||||^$(Instructions)|^$(Comment)||N||||000|
 
                     // Prescriber is read as "Last, First". A missing or blank part falls back to
                     // the requestor's name.
-                    var npArray = (td.Prescriber ?? "").Split(',');
-                    macros.Add("PrescriberLastName", npArray.Length > 0 && !string.IsNullOrWhiteSpace(npArray[0]) ? npArray[0].Trim() : td.RequestorLastName);
-                    macros.Add("PrescriberFirstName", npArray.Length > 1 && !string.IsNullOrWhiteSpace(npArray[1]) ? npArray[1].Trim() : td.RequestorFirstName);
+                    var prescriberNames = (td.Prescriber ?? "").Split(',');
+                    macros.Add("PrescriberLastName", prescriberNames.Length > 0 && !string.IsNullOrWhiteSpace(prescriberNames[0]) ? prescriberNames[0].Trim() : td.RequestorLastName);
+                    macros.Add("PrescriberFirstName", prescriberNames.Length > 1 && !string.IsNullOrWhiteSpace(prescriberNames[1]) ? prescriberNames[1].Trim() : td.RequestorFirstName);
 
                     macros.Add("PrescriberNPI", prescriberNpi);
                     macros.Add("PharmacyNCPDPID", PharmNCPDPID);
@@ -827,16 +827,16 @@ PV1|1|I|^$(RoomNumber)^||||^$(PhysicianLastName)^$(PhysicianFirstName)||||||||||
                     macros.Add("PharmacyId", PharmacyId);
                     macros.Add("DateTime", DateTime.Now.ToString("yyyyMMddHHmmss"));
                     macros.Add("TransactionId", (_transId++).ToString());
-                    var nphys = pd.Physician ?? "";
-                    var npArray = nphys.Split(',');
-                    macros.Add("PhysicianLastName", npArray.Length > 0 && !string.IsNullOrWhiteSpace(npArray[0]) ? npArray[0].Trim() : "");
-                    macros.Add("PhysicianFirstName", npArray.Length > 1 && !string.IsNullOrWhiteSpace(npArray[1]) ? npArray[1].Trim() : "");
+                    var physician = pd.Physician ?? "";
+                    var physicianNames = physician.Split(',');
+                    macros.Add("PhysicianLastName", physicianNames.Length > 0 && !string.IsNullOrWhiteSpace(physicianNames[0]) ? physicianNames[0].Trim() : "");
+                    macros.Add("PhysicianFirstName", physicianNames.Length > 1 && !string.IsNullOrWhiteSpace(physicianNames[1]) ? physicianNames[1].Trim() : "");
 
-                    var pgid = new Guid(pd.PatientGUID);
-                    macros.Add("QMPatientId", ProviderUtils.GetGuidHash(pgid));
+                    var patientGuid = new Guid(pd.PatientGUID);
+                    macros.Add("QMPatientId", ProviderUtils.GetGuidHash(patientGuid));
                     if (String.IsNullOrWhiteSpace(pd.PatientId))
                     {
-                        macros.Add("PhPatientId", ProviderUtils.GetGuidHash(pgid));
+                        macros.Add("PhPatientId", ProviderUtils.GetGuidHash(patientGuid));
                     }
                     else
                     {
@@ -988,10 +988,10 @@ NTE|1|P|$(Comment)|";
                     }
                     if (oc.StartDate != null)
                         macros.Add("OrderStartDate", oc.StartDate.Value.ToString("yyyyMMddHHmmss"));
-                    var nphys = oc.Prescriber ?? "";
-                    var nparray = nphys.Split(',');
-                    macros.Add("PrescriberLastName", nparray.Length > 0 && !string.IsNullOrWhiteSpace(nparray[0]) ? nparray[0].Trim() : oc.UserLastName);
-                    macros.Add("PrescriberFirstName", nparray.Length > 1 && !string.IsNullOrWhiteSpace(nparray[1]) ? nparray[1].Trim() : oc.UserFirstName);
+                    var prescriber = oc.Prescriber ?? "";
+                    var prescriberNames = prescriber.Split(',');
+                    macros.Add("PrescriberLastName", prescriberNames.Length > 0 && !string.IsNullOrWhiteSpace(prescriberNames[0]) ? prescriberNames[0].Trim() : oc.UserLastName);
+                    macros.Add("PrescriberFirstName", prescriberNames.Length > 1 && !string.IsNullOrWhiteSpace(prescriberNames[1]) ? prescriberNames[1].Trim() : oc.UserFirstName);
 
                     macros.Add("PharmacyNCPDPID", PharmNCPDPID);
                     macros.Add("PharmacyNPI", PharmNPI);
@@ -1177,8 +1177,8 @@ NTE|1|P|$(Comment)|";
                     if (code == null) //because SCRIPT xml root node shows NULL namespace instead of NCPDP's
                         code = GalsaNex.Pharmacy.DataInterface.XMLUtil.GetNodeValue(xdoc.DocumentElement, nsman, "//ns:Status/Code", "");
 
-                    var desconde = GalsaNex.Pharmacy.DataInterface.XMLUtil.GetNodeValue(xdoc.DocumentElement, nsman, "//ns:Error/ns:DescriptionCode", "");
-                    var desconde1 = GalsaNex.Pharmacy.DataInterface.XMLUtil.GetNodeValue(xdoc.DocumentElement, nsman, "//DescriptionCode/string", "");
+                    var descriptionCode = GalsaNex.Pharmacy.DataInterface.XMLUtil.GetNodeValue(xdoc.DocumentElement, nsman, "//ns:Error/ns:DescriptionCode", "");
+                    var descriptionCodeString = GalsaNex.Pharmacy.DataInterface.XMLUtil.GetNodeValue(xdoc.DocumentElement, nsman, "//DescriptionCode/string", "");
 
                     // Any status other than 000 is treated as a rejection and is not retried. The
                     // raw text check lets a 000 the XPath lookups missed still count.
