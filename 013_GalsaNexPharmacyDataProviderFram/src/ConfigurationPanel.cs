@@ -162,10 +162,10 @@ namespace GalsaNex.Pharmacy.DataProvider.FrameworkLTC
         /// </summary>
         private string[] GetArrayFromTextBox(TextBox box)
         {
-            string[] tmp = box.Lines;
-            for (int i = 0; i < tmp.Length; i++)
-                tmp[i] = tmp[i].Trim();
-            return tmp; 
+            string[] lines = box.Lines;
+            for (int i = 0; i < lines.Length; i++)
+                lines[i] = lines[i].Trim();
+            return lines; 
         }
 
 
