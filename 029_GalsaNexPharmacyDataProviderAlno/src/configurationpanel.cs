@@ -68,16 +68,16 @@ namespace GalsaNex.Pharmacy.DataProvider.AlnoRel
 			_provider.DatabaseName = txtDatabaseName.Text;
 			_provider.InvertPatientActive = chkInvertPatientActive.Checked;
 
-			int tmp = 0;
+			int days = 0;
 			// Text that does not parse leaves the provider's day count unchanged, and the box
 			// keeps the bad text.
-			if ( int.TryParse( txtDaysPast.Text, out tmp ) )
+			if ( int.TryParse( txtDaysPast.Text, out days ) )
 			{
-				_provider.CycleQueryDaysPast = tmp;
+				_provider.CycleQueryDaysPast = days;
 			}
-			if ( int.TryParse( txtDaysFuture.Text, out tmp ) )
+			if ( int.TryParse( txtDaysFuture.Text, out days ) )
 			{
-				_provider.CycleQueryDaysFuture = tmp;
+				_provider.CycleQueryDaysFuture = days;
 			}
 			// Recomputed after the counts change so the shown dates follow the new day range.
 			lblActualCycleDates.Text = _provider.CycleQueryDaysPastDate.ToShortDateString() + " to " + _provider.CycleQueryDaysFutureDate.ToShortDateString();
