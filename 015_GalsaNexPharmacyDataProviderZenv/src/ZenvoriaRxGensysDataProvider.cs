@@ -448,7 +448,7 @@ namespace GalsaNex.Pharmacy.DataProvider.ZenvoriaRxGensys
         /// <summary>
         /// create timeinfo objects
         /// </summary>
-        private void AppendSchedule(TreatmentData newItem2, TQ1 tq1, out bool isPRN)
+        private void AppendSchedule(TreatmentData newItem, TQ1 tq1, out bool isPRN)
         {
             isPRN = false;
 
@@ -462,7 +462,7 @@ namespace GalsaNex.Pharmacy.DataProvider.ZenvoriaRxGensys
 
             // CreateNew is called before the explicit times are read. The schedule list is then
             // always touched, even when no time follows.
-            ScheduleData schedData = newItem2.Schedules.CreateNew();
+            ScheduleData schedData = newItem.Schedules.CreateNew();
 
             //TIMING-QUANTITY  = TM1.9 - [ExplicitTimeRepetitionsUsed]
             //REPEAT-PATTERN = TM1.10 - [RepeatPatternRepetitionsUsed]
@@ -472,7 +472,7 @@ namespace GalsaNex.Pharmacy.DataProvider.ZenvoriaRxGensys
             if (tq1.ExplicitTimeRepetitionsUsed > 0) //[0..*] Sets the TimeInfo TimeCode and TimeOfDay
             {
                 List<string> invalidTimes = new List<string>();
-                ScheduleDataList scheds = newItem2.Schedules;
+                ScheduleDataList scheds = newItem.Schedules;
 
                 //figure out schechuled times next...
                 foreach (TM tm in tq1.GetExplicitTime())
@@ -506,7 +506,7 @@ namespace GalsaNex.Pharmacy.DataProvider.ZenvoriaRxGensys
                                 // An unrecognised time clears PRN unless ApplyAdminTimeFlag maps
                                 // the code to an item flag and reports PRN itself.
                                 isPRN = false;    //if we have invalid admin times being specified then it cant be a PRN
-                                if (!ProviderUtils.ApplyAdminTimeFlag(adminTimeCode, newItem2, ref isPRN))
+                                if (!ProviderUtils.ApplyAdminTimeFlag(adminTimeCode, newItem, ref isPRN))
                                 {
                                     invalidTimes.Add(adminTimeCode);
                                     tmpSched.ValidationIssues.AddIssue(ValidationIssueLevel.Error, timeValidationMessage);
@@ -530,7 +530,7 @@ namespace GalsaNex.Pharmacy.DataProvider.ZenvoriaRxGensys
 
                 if (invalidTimes.Count > 0)
                 {
-                    newItem2.ValidationIssues.AddIssue(ValidationIssueLevel.Warning, "Unrecognized Admin Times Specified: " + string.Join(",", invalidTimes.ToArray()));
+                    newItem.ValidationIssues.AddIssue(ValidationIssueLevel.Warning, "Unrecognized Admin Times Specified: " + string.Join(",", invalidTimes.ToArray()));
                 }
             }
         }

@@ -1422,15 +1422,15 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
         /// <summary>
         /// Adds a schedule entry to an order.
         /// </summary>
-        /// <param name="newItem2"></param>
+        /// <param name="newItem"></param>
         /// <param name="newSplit"></param>
         /// <param name="TQseg"></param>
         /// <param name="rawTimes"></param>
         /// <param name="isPRN"></param>
-        private void AppendSchedule(TreatmentData newItem2, SplitData newSplit, TQ1 TQseg, string rawTimes, out bool isPRN)
+        private void AppendSchedule(TreatmentData newItem, SplitData newSplit, TQ1 TQseg, string rawTimes, out bool isPRN)
         {
             // Set Schedule information
-            var newSchedule = newItem2.Schedules.CreateNew();
+            var newSchedule = newItem.Schedules.CreateNew();
             if (!String.IsNullOrEmpty(TQseg.Quantity.Quantity.Value))
             {
                 // Decimal.Parse throws on a quantity that is not a number, and the throw aborts
@@ -1445,7 +1445,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
             var hoaCodes = RP.Split(' ');
             var startDate = newSplit != null && newSplit.StartDate.HasValue
                 ? newSplit.StartDate.Value
-                : newItem2.StartDate;
+                : newItem.StartDate;
             CalculateScheduleDays(hoaCodes, newSchedule, startDate, out isPRN);
             // A repeat pattern such as "Q4H" loses its H and its leading Q, leaving 4, so
             // MinWaitMinutes becomes 240. A pattern with non-numeric text after the Q, such as
@@ -1455,7 +1455,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                 int minWait;
                 if (Int32.TryParse((RP.Replace("H", "").Substring(1)), out minWait))
                 {
-                    newItem2.MinWaitMinutes = minWait * 60;
+                    newItem.MinWaitMinutes = minWait * 60;
                 }
             }
 
@@ -1492,14 +1492,14 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                 timesArray = adminTimesArray;
                 if (countTimes != adminTimesArray.Length)
                 {
-                    newItem2.SetFlag(ProcessingFlags.OrderReviewSet);
-                    newItem2.ValidationIssues.AddIssue(ValidationIssueLevel.Informational, "Verify the schedule.");
+                    newItem.SetFlag(ProcessingFlags.OrderReviewSet);
+                    newItem.ValidationIssues.AddIssue(ValidationIssueLevel.Informational, "Verify the schedule.");
                 }
             }
 
             var invalidAdminTimeList = new List<string>();
 
-            var scheduleList = newSplit != null ? newSplit.Schedules : newItem2.Schedules;
+            var scheduleList = newSplit != null ? newSplit.Schedules : newItem.Schedules;
             // Split administration times at comma since this is how we serialize multiple times into a single string 
             foreach (var rawTime in timesArray)
             {
@@ -1529,7 +1529,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                         {
                             // If parsing of raw time failed to identify this time as a flagged/special (called "Common") Admin time, then see if it
                             // was a change/discontinue modifier flag, otherwise consider it an invalid Administration time.
-                            if (!ProviderUtils.ApplyAdminTimeFlag(rawTime, newItem2, ref isPRN) && !String.IsNullOrWhiteSpace(rawTime))
+                            if (!ProviderUtils.ApplyAdminTimeFlag(rawTime, newItem, ref isPRN) && !String.IsNullOrWhiteSpace(rawTime))
                             {
                                 invalidAdminTimeList.Add(rawTime);
 
@@ -1573,7 +1573,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                 ProviderUtils.CleanInvalidAdminTimes(invalidAdminTimeList);
                 if (invalidAdminTimeList.Count > 0)
                 {
-                    ((DataItemBase)(newSplit ?? (DataItemBase)newItem2)).ValidationIssues.AddIssue(ValidationIssueLevel.Informational, "Unrecognized Admin Times Specified: " +
+                    ((DataItemBase)(newSplit ?? (DataItemBase)newItem)).ValidationIssues.AddIssue(ValidationIssueLevel.Informational, "Unrecognized Admin Times Specified: " +
                         string.Join(",", invalidAdminTimeList.ToArray()));
                 }
             }

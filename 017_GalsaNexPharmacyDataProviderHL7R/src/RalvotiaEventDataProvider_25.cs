@@ -625,9 +625,9 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
         }
 
 
-        private void AppendSchedule(TreatmentData newItem2, SplitData newSplit, TQ1 TQseg, SupportClasses.ZPI zpiSeg, out bool isPRN)
+        private void AppendSchedule(TreatmentData newItem, SplitData newSplit, TQ1 TQseg, SupportClasses.ZPI zpiSeg, out bool isPRN)
         {
-            ScheduleData schedule = newItem2.Schedules.CreateNew();
+            ScheduleData schedule = newItem.Schedules.CreateNew();
 
             if (!string.IsNullOrEmpty(TQseg.Quantity.Quantity.Value))
                 schedule.Dosage = decimal.Parse(TQseg.Quantity.Quantity.Value);
@@ -642,11 +642,11 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
 
             // Days are calculated from the split start when the split has its own, otherwise from
             // the order start.
-            _parentProvider.CalculateScheduleDays(hl7Code.Split(' '), schedule, newSplit == null || !newSplit.StartDate.HasValue ? newItem2.StartDate : newSplit.StartDate.Value, zpiSeg, out isPRN);
+            _parentProvider.CalculateScheduleDays(hl7Code.Split(' '), schedule, newSplit == null || !newSplit.StartDate.HasValue ? newItem.StartDate : newSplit.StartDate.Value, zpiSeg, out isPRN);
 
             if (zpiSeg != null && (hl7Code == "QS" || hl7Code.Equals("QSHIFT", StringComparison.OrdinalIgnoreCase)))
             {
-                ScheduleDataList schedules = newSplit != null ? newSplit.Schedules : newItem2.Schedules;
+                ScheduleDataList schedules = newSplit != null ? newSplit.Schedules : newItem.Schedules;
 
                 foreach (ScheduleTime tt in GetShiftSchedulesFromDPI(zpiSeg, TQseg))
                 {
@@ -675,7 +675,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
             {
                 List<string> invalidAdminTimes = new List<string>();
 
-                ScheduleDataList schedules = newSplit != null ? newSplit.Schedules : newItem2.Schedules;
+                ScheduleDataList schedules = newSplit != null ? newSplit.Schedules : newItem.Schedules;
 
                 foreach (TM explicitTime in TQseg.GetExplicitTime())
                 {
@@ -705,7 +705,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                             {
                                 // An unparsed time that names a known admin flag sets that flag
                                 // instead of being reported as invalid.
-                                if (!ProviderUtils.ApplyAdminTimeFlag(timeValue, newItem2, ref isPRN))
+                                if (!ProviderUtils.ApplyAdminTimeFlag(timeValue, newItem, ref isPRN))
                                 {
                                     invalidAdminTimes.Add(timeValue);
                                     strData.ValidationIssues.AddIssue(ValidationIssueLevel.Warning, errMsg);
@@ -730,40 +730,40 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
                 var statData = zpiSeg?.RawAdministrationTime;
                 if (statData != null && zpiSeg.RawAdministrationTime.Length > 0)
                 {
-                    newItem2.IsSlidingScale = zpiSeg.RawAdministrationTime.Any(s => s.Contains("SLIDE"));
+                    newItem.IsSlidingScale = zpiSeg.RawAdministrationTime.Any(s => s.Contains("SLIDE"));
                     // Runs after explicit times were added, since it rewrites the code of the
                     // first schedule in the list.
-                    OverrideStartTimeFromZpi(zpiSeg, newSplit, newItem2, TQseg, schedule);
+                    OverrideStartTimeFromZpi(zpiSeg, newSplit, newItem, TQseg, schedule);
                 }
 
                 ProviderUtils.CleanInvalidAdminTimes(invalidAdminTimes);
                 if (invalidAdminTimes.Count > 0) //when requested, add admin time comments
                 {
-                    (newSplit ?? (DataItemBase)newItem2).ValidationIssues.AddIssue(ValidationIssueLevel.Error, "Unrecognized Admin Times Specified: " + String.Join(",", invalidAdminTimes.ToArray())); //Include in invalid list
+                    (newSplit ?? (DataItemBase)newItem).ValidationIssues.AddIssue(ValidationIssueLevel.Error, "Unrecognized Admin Times Specified: " + String.Join(",", invalidAdminTimes.ToArray())); //Include in invalid list
                     //don't modify the split anymore
                 }
             }
             else //create times to match shifts from ZPI
             {
-                AssignShiftFromZpi(zpiSeg, newSplit, newItem2, TQseg, schedule);
+                AssignShiftFromZpi(zpiSeg, newSplit, newItem, TQseg, schedule);
             }
 
 
         }
 
-        private void AssignShiftFromZpi(SupportClasses.ZPI zpiSeg, SplitData newSplit, TreatmentData newItem2, TQ1 tq1Segment, ScheduleData baseSched)
+        private void AssignShiftFromZpi(SupportClasses.ZPI zpiSeg, SplitData newSplit, TreatmentData newItem, TQ1 tq1Segment, ScheduleData baseSched)
         {
 
             var statData = zpiSeg?.RawAdministrationTime;
             if (statData != null && zpiSeg.RawAdministrationTime.Length > 0)
             {
-                newItem2.IsSlidingScale = zpiSeg.RawAdministrationTime.Any(s => s.Contains("SLIDE"));
+                newItem.IsSlidingScale = zpiSeg.RawAdministrationTime.Any(s => s.Contains("SLIDE"));
 
 
                 foreach (var shift in GetShiftSchedulesFromDPI(zpiSeg, tq1Segment))
                 {
 
-                    ScheduleDataList schedules = newSplit != null ? newSplit.Schedules : newItem2.Schedules;
+                    ScheduleDataList schedules = newSplit != null ? newSplit.Schedules : newItem.Schedules;
                     var sched = baseSched.Clone();
                     sched.TimeOfDay = shift.StartTime;
                     if (shift.EndTime != null)
@@ -776,14 +776,14 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia
 
         }
 
-        private void OverrideStartTimeFromZpi(SupportClasses.ZPI zpiSeg, SplitData newSplit, TreatmentData newItem2, TQ1 tq1Segment, ScheduleData baseSched)
+        private void OverrideStartTimeFromZpi(SupportClasses.ZPI zpiSeg, SplitData newSplit, TreatmentData newItem, TQ1 tq1Segment, ScheduleData baseSched)
         {
             if (zpiSeg != null)
             {
                 var statData = zpiSeg?.RawAdministrationTime;
                 if (statData != null && zpiSeg.RawAdministrationTime.Length > 0)
                 {
-                    ScheduleDataList schedules = newSplit != null ? newSplit.Schedules : newItem2.Schedules;
+                    ScheduleDataList schedules = newSplit != null ? newSplit.Schedules : newItem.Schedules;
 
                     int splitNo;
                     if(tq1Segment != null && !string.IsNullOrEmpty(tq1Segment.SetIDTQ1.Value) && int.TryParse(tq1Segment.SetIDTQ1.Value,out splitNo)

@@ -512,9 +512,9 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.PharmaServ
             }
             return success;
         }
-        private void AppendSchedule(TreatmentData newItem2, SplitData newSplit, TQ1 TQseg, out bool isPRN)
+        private void AppendSchedule(TreatmentData newItem, SplitData newSplit, TQ1 TQseg, out bool isPRN)
         {
-            ScheduleData schedule = newItem2.Schedules.CreateNew();
+            ScheduleData schedule = newItem.Schedules.CreateNew();
 
             if (!String.IsNullOrEmpty(TQseg.Quantity.Quantity.Value))
                 schedule.Dosage = decimal.Parse(TQseg.Quantity.Quantity.Value);
@@ -563,7 +563,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.PharmaServ
             else
             {
                 String[] hoaCodes = hoaCode.Split(' ');
-                DateTime dtStart = (newSplit == null || !newSplit.StartDate.HasValue) ? newItem2.StartDate : newSplit.StartDate.Value;
+                DateTime dtStart = (newSplit == null || !newSplit.StartDate.HasValue) ? newItem.StartDate : newSplit.StartDate.Value;
 
                 // Without a custom schedule, the space-separated codes set the frequency from the
                 // split's start date, or from the order's start date when the split has none.
@@ -579,7 +579,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.PharmaServ
             if (times != null && times.Length > 0)
             {
                 List<string> adminTimesRejected = new List<string>();
-                GalsaNex.Pharmacy.DataInterface.ScheduleDataList schedDest = (newSplit != null ? newSplit.Schedules : newItem2.Schedules);
+                GalsaNex.Pharmacy.DataInterface.ScheduleDataList schedDest = (newSplit != null ? newSplit.Schedules : newItem.Schedules);
                 foreach (string timeValue in times)
                 {
                     // One explicit-time value can hold several comma-separated times, and each one
@@ -607,7 +607,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.PharmaServ
                             if (errorMsg.Length > 0)
                             {
                                 //This may be a Shift Admin time (ie before, after, between)
-                                if (ProviderUtils.ApplyAdminTimeFlag(timestring, newItem2, ref isPRN)) // D50 Allow shift admin times on all admins
+                                if (ProviderUtils.ApplyAdminTimeFlag(timestring, newItem, ref isPRN)) // D50 Allow shift admin times on all admins
                                 {
                                     //OK is a valid shift admin time flag, take no further action.
                                     continue;
@@ -629,7 +629,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.PharmaServ
                 ProviderUtils.CleanInvalidAdminTimes(adminTimesRejected);
                 if (adminTimesRejected.Count > 0)
                 {
-                    (newSplit != null ? (DataItemBase)newSplit : (DataItemBase)newItem2).ValidationIssues.AddIssue(ValidationIssueLevel.Informational, "Unrecognized Admin Times Specified: " + string.Join(",", adminTimesRejected.ToArray()));
+                    (newSplit != null ? (DataItemBase)newSplit : (DataItemBase)newItem).ValidationIssues.AddIssue(ValidationIssueLevel.Informational, "Unrecognized Admin Times Specified: " + string.Join(",", adminTimesRejected.ToArray()));
                 }
             }
         }

@@ -382,13 +382,13 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RNA
             return seg.PriorityRepetitionsUsed > 0 && seg.GetPriority(0).Identifier.Value == "I";
         }
 
-        private void AppendSchedule(TreatmentData newItem2, SplitData newSplit, NHapi.Model.V25.Segment.TQ1 TQseg, out bool isPRN)
+        private void AppendSchedule(TreatmentData newItem, SplitData newSplit, NHapi.Model.V25.Segment.TQ1 TQseg, out bool isPRN)
         {
             isPRN = false;
             // The base schedule is created from the order's schedule list. For each explicit time,
             // a clone is added to the split's or the order's schedules. When no explicit times
             // exist, no clone is added here.
-            ScheduleData schedule = newItem2.Schedules.CreateNew();
+            ScheduleData schedule = newItem.Schedules.CreateNew();
             if (!String.IsNullOrEmpty(TQseg.Quantity.Quantity.Value))
                 schedule.Dosage = decimal.Parse(TQseg.Quantity.Quantity.Value);
 
@@ -400,7 +400,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RNA
                 if (prioritySeg.Identifier.Value == "PRN")
                     isPRN = true;
                 else if (prioritySeg.Identifier.Value == "S")
-                    newItem2.IsSupply = true;
+                    newItem.IsSupply = true;
             }
 
             var repeatCode = rpt.RepeatPatternCode;
@@ -501,7 +501,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RNA
                             // Handle Dynamic flags (STAT, PRN, etc...) & Invalid times
                             if (invalidAdminTimeMessage.Length > 0)
                             {
-                                if (!DataInterface.ProviderUtils.ApplyAdminTimeFlag(s, newItem2, ref isPRN))
+                                if (!DataInterface.ProviderUtils.ApplyAdminTimeFlag(s, newItem, ref isPRN))
                                 {
                                     invalidTimes.Add(s);
                                     admin.ValidationIssues.AddIssue(DataInterface.ValidationIssueLevel.Error, invalidAdminTimeMessage);
@@ -514,7 +514,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RNA
                                 if (newSplit != null)
                                     newSplit.Schedules.Add(admin);
                                 else
-                                    newItem2.Schedules.Add(admin);
+                                    newItem.Schedules.Add(admin);
                             }
                         }
                     }
@@ -524,7 +524,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RNA
                 {
                     // The warning is attached to the split when one is being built, and otherwise
                     // to the order.
-                    DataInterface.DataItemBase parent = (newSplit == null) ? (DataInterface.DataItemBase)newItem2 : (DataInterface.DataItemBase)newSplit;
+                    DataInterface.DataItemBase parent = (newSplit == null) ? (DataInterface.DataItemBase)newItem : (DataInterface.DataItemBase)newSplit;
                     parent.ValidationIssues.AddIssue(DataInterface.ValidationIssueLevel.Warning, "Unrecognized Admin Times Specified: " + String.Join(",", invalidTimes.ToArray()));
                 }
             }

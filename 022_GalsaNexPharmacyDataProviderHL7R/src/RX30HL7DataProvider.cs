@@ -1092,9 +1092,9 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RX30
          }
       }
 
-      private void AppendSchedule(TreatmentData newItem2, SplitData newSplit, TQ1 TQseg, out bool isPRN)
+      private void AppendSchedule(TreatmentData newItem, SplitData newSplit, TQ1 TQseg, out bool isPRN)
       {
-         var newSched = newItem2.Schedules.CreateNew();
+         var newSched = newItem.Schedules.CreateNew();
          if (!string.IsNullOrEmpty(TQseg.Quantity.Quantity.Value))
          {
             // decimal.Parse uses the current culture and throws on a malformed quantity, which
@@ -1107,7 +1107,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RX30
          string[] HOAs = TQseg.GetRepeatPattern(0).RepeatPatternCode.Identifier.Value.Split(' ');
          // When a split has its own start date, day offsets are counted from that date. Otherwise
          // they are counted from the treatment's start date.
-         CalculateScheduleDays(HOAs, newSched, newSplit == null || !newSplit.StartDate.HasValue ? newItem2.StartDate : newSplit.StartDate.Value, out isPRN);
+         CalculateScheduleDays(HOAs, newSched, newSplit == null || !newSplit.StartDate.HasValue ? newItem.StartDate : newSplit.StartDate.Value, out isPRN);
 
          if (TQseg.ExplicitTimeRepetitionsUsed > 0)
          {
@@ -1135,7 +1135,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RX30
                      // A code that produced a message but was consumed as an administration flag
                      // by ApplyAdminTimeFlag is dropped and not stored as a schedule. Unflagged
                      // codes with a message are kept, with a non-blocking validation issue.
-                     if (string.IsNullOrEmpty(msg) || !ProviderUtils.ApplyAdminTimeFlag(timeCode, newItem2, ref isPRN))
+                     if (string.IsNullOrEmpty(msg) || !ProviderUtils.ApplyAdminTimeFlag(timeCode, newItem, ref isPRN))
                      {
                         newSched2.TimeCode = timeCode;
                         if (!string.IsNullOrEmpty(msg))
@@ -1150,7 +1150,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RX30
                         }
                         else
                         {
-                           newItem2.Schedules.Add(newSched2);
+                           newItem.Schedules.Add(newSched2);
                         }
                      }
                   }

@@ -641,11 +641,11 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 			return success;
 		}
 		
-		private void AppendSchedule(TreatmentData newItem2, SplitData newSplit, TQ1 TQseg, out bool isPRN)
+		private void AppendSchedule(TreatmentData newItem, SplitData newSplit, TQ1 TQseg, out bool isPRN)
 		{
 			// The base schedule gets the dosage and day pattern; with explicit times, clones per
 			// time are added to the split or to the treatment.
-			ScheduleData schedData = newItem2.Schedules.CreateNew();
+			ScheduleData schedData = newItem.Schedules.CreateNew();
 			
 			if (!String.IsNullOrEmpty(TQseg.Quantity.Quantity.Value))
 			{
@@ -656,7 +656,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 				}
 				else
 				{
-					newItem2.ValidationIssues.AddIssue(ValidationIssueLevel.Error, "Dosage invalid, cannot convert '" + TQseg.Quantity.Quantity.Value + "' to decimal");
+					newItem.ValidationIssues.AddIssue(ValidationIssueLevel.Error, "Dosage invalid, cannot convert '" + TQseg.Quantity.Quantity.Value + "' to decimal");
 				}
 			}
 			
@@ -664,17 +664,17 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 			// PRN" gives two codes.
 			string[] hoaCodes = (TQseg.GetRepeatPattern(0).RepeatPatternCode.Identifier.Value ?? "").Split(' ');
 			
-			newItem2.IsSupply = hoaCodes.Any(c => c.Equals("SUPPLY", StringComparison.OrdinalIgnoreCase));
+			newItem.IsSupply = hoaCodes.Any(c => c.Equals("SUPPLY", StringComparison.OrdinalIgnoreCase));
 			
 			// Day calculations start from the split's own start date when it has one, otherwise
 			// from the treatment start.
-			CalculateScheduleDays(hoaCodes, schedData, newSplit != null && newSplit.StartDate.HasValue ? newSplit.StartDate.Value : newItem2.StartDate, out isPRN);
+			CalculateScheduleDays(hoaCodes, schedData, newSplit != null && newSplit.StartDate.HasValue ? newSplit.StartDate.Value : newItem.StartDate, out isPRN);
 			
 			if (TQseg.ExplicitTimeRepetitionsUsed > 0)
 			{
 				var cleanupList = new List<string>();
 				
-				ScheduleDataList childSchedList = newSplit != null ? newSplit.Schedules : newItem2.Schedules;
+				ScheduleDataList childSchedList = newSplit != null ? newSplit.Schedules : newItem.Schedules;
 				foreach (TM tmElem in TQseg.GetExplicitTime())
 				{
 					foreach (string code in GetAllTimeValues(tmElem.Value))
@@ -703,7 +703,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 								// A code that ApplyAdminTimeFlag does not accept is collected for
 								// the warning; its schedule is kept only when SupportCommonTimes
 								// is set.
-								if (!ProviderUtils.ApplyAdminTimeFlag(code, newItem2, ref isPRN))
+								if (!ProviderUtils.ApplyAdminTimeFlag(code, newItem, ref isPRN))
 								{
 									cleanupList.Add(code);
 									schedCopy.ValidationIssues.AddIssue(ValidationIssueLevel.Error, codeMessage);
@@ -726,7 +726,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Standard
 				ProviderUtils.CleanInvalidAdminTimes(cleanupList);
 				if (cleanupList.Count > 0)
 				{
-					(newSplit ?? (DataItemBase)newItem2).ValidationIssues.AddIssue(ValidationIssueLevel.Warning, "Unrecognized Admin Times Specified: " + string.Join(",", cleanupList.ToArray()));
+					(newSplit ?? (DataItemBase)newItem).ValidationIssues.AddIssue(ValidationIssueLevel.Warning, "Unrecognized Admin Times Specified: " + string.Join(",", cleanupList.ToArray()));
 				}
 			}
 		}

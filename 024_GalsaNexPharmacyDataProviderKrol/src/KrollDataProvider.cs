@@ -1335,9 +1335,9 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
         }
 
 
-        private void AppendSchedule(TreatmentData newItem2, SplitData newSplit, TQ1 tqSeg, out bool isPrn)
+        private void AppendSchedule(TreatmentData newItem, SplitData newSplit, TQ1 tqSeg, out bool isPrn)
         {
-            ScheduleData baseSchedule = newItem2.Schedules.CreateNew();
+            ScheduleData baseSchedule = newItem.Schedules.CreateNew();
             if (!string.IsNullOrEmpty(tqSeg.Quantity.Quantity.Value))
             { baseSchedule.Dosage = decimal.Parse(tqSeg.Quantity.Quantity.Value, System.Globalization.CultureInfo.InvariantCulture); } // parses the value of the numer of PO meds to take
 
@@ -1345,7 +1345,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
 
             // Day rules are anchored to the split start when there is one, otherwise to the order
             // start.
-            CalculateScheduleDays(rptPattern, baseSchedule, newSplit?.StartDate ?? newItem2.StartDate, out isPrn);
+            CalculateScheduleDays(rptPattern, baseSchedule, newSplit?.StartDate ?? newItem.StartDate, out isPrn);
 
             // Pass time is stored in the TQ1-4
 
@@ -1353,7 +1353,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
             {
                 List<string> badTimes = new List<string>();
 
-                ScheduleDataList sdl = newSplit?.Schedules ?? newItem2.Schedules;
+                ScheduleDataList sdl = newSplit?.Schedules ?? newItem.Schedules;
 
                 foreach (TM explicitTime in tqSeg.GetExplicitTime())
                 {
@@ -1383,7 +1383,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
                                 // An unparsed time that ApplyAdminTimeFlag accepts as a flag
                                 // updates the item or the PRN state instead of becoming a schedule
                                 // line.
-                                if (!ProviderUtils.ApplyAdminTimeFlag(sdTime, newItem2, ref isPrn))
+                                if (!ProviderUtils.ApplyAdminTimeFlag(sdTime, newItem, ref isPrn))
                                 {
                                     badTimes.Add(sdTime);
                                     newTimeCode.ValidationIssues.AddIssue(ValidationIssueLevel.Critical, error);
@@ -1407,7 +1407,7 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
                 ProviderUtils.CleanInvalidAdminTimes(badTimes);
                 if (badTimes.Count > 0)
                 {
-                    (newSplit ?? (DataItemBase)newItem2).ValidationIssues.AddIssue(ValidationIssueLevel.Warning, "Unrecognized Admin Times Specified: " + string.Join(",", badTimes.ToArray()));
+                    (newSplit ?? (DataItemBase)newItem).ValidationIssues.AddIssue(ValidationIssueLevel.Warning, "Unrecognized Admin Times Specified: " + string.Join(",", badTimes.ToArray()));
                 }
             }
         }
