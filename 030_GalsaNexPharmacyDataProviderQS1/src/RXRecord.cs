@@ -199,11 +199,11 @@ namespace GalsaNex.Pharmacy.DataProvider.QS1
 
         private DateTime ParseDateTimeValue(string value, string defaultDate)
         {
-            DateTime d;
+            DateTime parsedDate;
 
-            if (DateTime.TryParse(value, out d))
+            if (DateTime.TryParse(value, out parsedDate))
             {
-                return d;
+                return parsedDate;
             }
 
             return DateTime.Parse(defaultDate);
@@ -251,24 +251,24 @@ namespace GalsaNex.Pharmacy.DataProvider.QS1
             split.HOACode = GetColumnValue(hoaCol, "");
             split.HOAFreq = GetColumnValue(freqCol, "");
 
-            decimal dec;
+            decimal dosage;
             // A missing quantity column defaults to 1.0. A value that is present but cannot be
             // parsed gives 0.
-            decimal.TryParse(GetColumnValue(qdCol, "1.0"), out dec);
-            split.Dosage = dec;
+            decimal.TryParse(GetColumnValue(qdCol, "1.0"), out dosage);
+            split.Dosage = dosage;
 
             var start = GetColumnValue(sig + " Start Date", "00/00/0000") + " " + GetColumnValue(sig + " Start Time", "");
             var end = GetColumnValue(sig + " Stop Date", "00/00/0000") + " " + GetColumnValue(sig + " Stop Time", "");
 
-            DateTime d;
+            DateTime parsedDate;
             // "00/00/0000" marks a blank date. The split's date is left unset in that case.
-            if (!start.StartsWith("00/00/0000") && DateTime.TryParse(start, out d))
+            if (!start.StartsWith("00/00/0000") && DateTime.TryParse(start, out parsedDate))
             {
-                split.StartDate = d;
+                split.StartDate = parsedDate;
             }
-            if (!end.StartsWith("00/00/0000") && DateTime.TryParse(end, out d))
+            if (!end.StartsWith("00/00/0000") && DateTime.TryParse(end, out parsedDate))
             {
-                split.EndDate = d;
+                split.EndDate = parsedDate;
             }
 
             // PRN only when the HOA code is "PR" and the frequency is "T" or "P".
