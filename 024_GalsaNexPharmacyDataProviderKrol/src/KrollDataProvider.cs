@@ -1362,20 +1362,20 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
                     {
                         string error = "";
                         DateTime? endTime = null;
-                        DateTime? sdtime = ProviderUtils.CalculateAdminTime(sdTime, ref error, ref endTime);
+                        DateTime? adminTime = ProviderUtils.CalculateAdminTime(sdTime, ref error, ref endTime);
 
                         // Times that neither parse nor report an error are dropped without any
                         // notice.
-                        if (sdtime != null || error.Length > 0)
+                        if (adminTime != null || error.Length > 0)
                         {
                             // Each time gets its own clone of the base schedule, so dosage and day
                             // rules are shared while the time is per line; the base schedule
                             // itself stays in the treatment's list.
                             var newTimeCode = baseSchedule.Clone();
                             newTimeCode.TimeCode = sdTime;
-                            if (sdtime != null)
+                            if (adminTime != null)
                             {
-                                newTimeCode.TimeOfDay = (DateTime)sdtime; //yyyy-MM-dd HH:mm:ss.fff
+                                newTimeCode.TimeOfDay = (DateTime)adminTime; //yyyy-MM-dd HH:mm:ss.fff
                                 newTimeCode.TimeOfDayEnd = endTime;
                             }
                             if (error.Length > 0)
