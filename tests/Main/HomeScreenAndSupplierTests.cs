@@ -68,6 +68,26 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// The nurse without View Residents (9) or any right standing for it (View Orders and View Admin. History, 1 and 2,
+        /// taken off her role) has the home screen's Residents button greyed, and still greyed once the program goes offline and back online (coming back
+        /// online lit it, and Residents opened for her).
+        /// </summary>
+        [Fact]
+        public void ResidentsStaysGreyedWithoutItsRightAfterGoingOnlineAgain()
+        {
+            ObjectsDatabase.Run(() => Run(screen =>
+            {
+                ObjectsDatabase.Exec("UPDATE Role SET PermissionsMask = @p0 WHERE Role = 'NURSE'", "................A..................A");
+                Assert.Equal("0", Buttons(screen, "nurse", "Nurse#2024").Split(',')[0]);
+                var home = Shown<HomeControl>(screen);
+                home.SetOfflineState(true);
+                home.SetOfflineState(false);
+                Assert.False(ScreenHost.Field<Control>(home, "btnDashboard").Enabled, "Residents is lit for a user without its right");
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
+        /// <summary>
         /// Medication Suppliers lists the facility's suppliers; a new one with no name cannot be saved (Save stays
         /// greyed), a named one is, and so is its name edited.
         /// </summary>

@@ -995,7 +995,7 @@ namespace DortaRex.GalsaNex.UserControls
 
             btnCycleChangeover.Enabled = !offline && IsAllowed(global::GalsaNex.Security.SecurityRight.EditOrders);
 
-            btnDashboard.Enabled = !offline;
+            btnDashboard.Enabled = !offline && (!_useDashboardButtonForPatients || IsAllowed(global::GalsaNex.Security.SecurityRight.ViewResidents));
 
             mnuCharting.SetOfflineState(offline);
 
