@@ -216,5 +216,23 @@ namespace GalsaNex.Tests.Main
                 Assert.Empty(screen.Errors);
             }));
         }
+
+        /// <summary>
+        /// With a build tag set (the config's BuildLabel), the user and cart line refreshed while no user is signed in shows
+        /// the environment line with no user (it failed on the missing user's name).
+        /// </summary>
+        [Fact]
+        public void BuildTagLineShowsWithNoUserSignedIn()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                typeof(EnvironmentInfo).GetField("_appBuildLabel", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, "BETA");
+                DortaRex.GalsaNex.Core.ApplicationContext.User = new System.Security.Principal.GenericPrincipal(new System.Security.Principal.GenericIdentity(""), new string[0]);
+                typeof(MainForm).GetMethod("PrepareUserAndCartInfo", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen.Window, null);
+                ScreenHost.Pump(1000);
+                Assert.Empty(screen.Errors);
+                Assert.Contains("; User: ; Roles: ", ScreenHost.Field<Control>(screen.Window, "lblSupportPhone").Text);
+            }));
+        }
     }
 }

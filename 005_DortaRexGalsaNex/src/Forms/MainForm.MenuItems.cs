@@ -468,8 +468,8 @@ namespace DortaRex.GalsaNex.Forms
                 string manInfo =
                     "Env: " + AppConfig.CurrentEnvironment +
                     "; Server Ver: " + EnvironmentInfo.ServerAssemblyVersion +
-                    "; User: " + user.UserName + "; Roles: " +
-                    string.Join(", ", user.UserWithRoleDetails?.RolesDetails?.Select(rd => rd.RoleTitle) ?? Array.Empty<string>());
+                    "; User: " + user?.UserName + "; Roles: " +
+                    string.Join(", ", user?.UserWithRoleDetails?.RolesDetails?.Select(rd => rd.RoleTitle) ?? Array.Empty<string>());
 
                 lblSupportPhone.Text = manInfo;
 
