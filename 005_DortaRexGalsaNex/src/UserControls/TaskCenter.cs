@@ -629,7 +629,6 @@ namespace DortaRex.GalsaNex.UserControls
             catch (Exception ex)
             {
                 GalsaNex.Controls.Forms.ExceptionDialog.DisplayException(ex, ParentForm);
-                throw;
             }
             finally { this.Cursor = Cursors.Default; }
         }
