@@ -10,6 +10,7 @@ using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Utils;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using DortaRex.GalsaNex.Core.Util;
+using DortaRex.GalsaNex.Objects.ReadOnly;
 
 namespace DortaRex.GalsaNex.Objects.Commands
 {
@@ -50,6 +51,15 @@ namespace DortaRex.GalsaNex.Objects.Commands
 
 		protected override void DataPortal_Execute()
 		{
+			// The new password goes only to the user's own e-mail address or text-message gateway.
+			var user = User.UserLogin(_contactGuid);
+			var pref = UserContactPreferences.Get(_contactGuid);
+			var provider = pref == null ? null : SMSProviderList.Get().FirstOrDefault(p => p.Code == pref.SMSProvider);
+			var smsAddress = provider == null || string.IsNullOrEmpty(pref.SMSNumber) ? null
+				: new string(pref.SMSNumber.Where(char.IsDigit).ToArray()) + (provider.EmailSuffix.StartsWith("@") ? "" : "@") + provider.EmailSuffix;
+			if (user == null || string.IsNullOrEmpty(_email) || (_email != user.EMailAddress && _email != smsAddress))
+				throw new InformationalException("The new password can only be sent to the user's own e-mail address or mobile number.");
+
 			var newPassword = GeneratePassword();
 			var fromName = "GalsaNex";
 			var safeEmailAddress = _email.RemoveInvalidCharactersFromEmailAddress();
@@ -68,7 +78,7 @@ INSERT INTO EmailMessage (FromContactId, FromName, ToList, Subject, MessageBody,
                 {
                     cmd.CommandText = sql;
 					Database.BuildCommandParameters(cmd, new object[] {
-						"@PasswordHash", User.GetPasswordHashBytes(_userName, newPassword),
+						"@PasswordHash", User.GetPasswordHashBytes(user.Username, newPassword),
 						"@ContactGUID", _contactGuid,
 						"@FromName", fromName,
 						"@ToList", safeEmailAddress,
