@@ -50,6 +50,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
         protected override void DataPortal_Fetch(object criteria)
         {
             SecureListCriteria crit = (SecureListCriteria)criteria;
+            Business.Security.ServerSecurityHelper.CheckUserAllowed(Business.Security.UserIdentity.LoggedInUser, crit.OrganizationId);
 
             IFilterExpression orgFilter = ExtraFilter.Equals("u.OrganizationId", crit.OrganizationId);
 
