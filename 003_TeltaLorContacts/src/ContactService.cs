@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using TeltaLor.Client.Common;
+using Newtonsoft.Json;
 
 namespace TeltaLor.Contacts
 {
@@ -233,17 +234,14 @@ namespace TeltaLor.Contacts
             var cId = await this.GetCompanyCategoryId();
             var cpId = await this.GetCareProviderCategoryId();
 
-            //Clear it out just in case if called more than once somehow and stuff was added.
-            CSJsonConvert.InitializeSettings();
-
-            // This adds the converter to the shared serializer settings. InitializeSettings just
-            // before it keeps repeated calls from stacking converters. The settings stay changed
-            // after this method returns, and the process shares them with other calls.
-            CSJsonConvert._jss.Converters.Add(new PatientContactConverter(pcId, cId, cpId));
+            // The converter goes on a copy of the shared serializer settings, used for this one read
+            // only: the settings that the process shares with other calls stay unchanged.
+            var settings = new JsonSerializerSettings(CSJsonConvert._jss);
+            settings.Converters.Add(new PatientContactConverter(pcId, cId, cpId));
 
             var content = await _client.Get(ModuleName, "GetPatientContacts", parameters);
 
-            var deserialized = CSJsonConvert.Deserialize<List<BaseContact>>(content);
+            var deserialized = JsonConvert.DeserializeObject<List<BaseContact>>(content, settings);
             return deserialized;
 
         }

@@ -70,6 +70,24 @@ namespace GalsaNex.Tests.TeltaLor
             }
         }
 
+        /// <summary>
+        /// A resident's contacts read through one facility's client, then a contact opened through another's whose contact
+        /// categories have ids of their own: it comes back as its kind (the first categories were left in the process's
+        /// shared JSON settings, and it came back as none).
+        /// </summary>
+        [Fact]
+        public async Task AContactOpensThroughAnotherFacilityAfterAResidentsContactsWereRead()
+        {
+            Guid resident = Guid.NewGuid(), id = Guid.NewGuid(), personal = Guid.NewGuid();
+            using (StandIn(("contacts", new[] { new { id, categoryId = Personal, firstName = "Ann", references = new[] { new { referenceId = resident } } } })))
+                Assert.Single(await (await (await Client()).Contacts()).GetResidentsContacts(resident));
+
+            var lookups = new { contactCategories = new[] { new { id = personal, name = "Personal" }, new { id = Guid.NewGuid(), name = "Company" },
+                new { id = Guid.NewGuid(), name = "Care Provider" } } };
+            using (StandIn(("lookups", lookups), ("contacts", new[] { new { id, categoryId = personal, firstName = "Ann", references = new[] { new { referenceId = resident } } } })))
+                Assert.Equal("Ann", (await (await (await Client()).Contacts()).GetContact<PersonalContact>(id, resident))?.FirstName);
+        }
+
         [Fact]
         public async Task ANewAppointmentIsPostedAndComesBackWithTheResidentsName()
         {
