@@ -54,6 +54,16 @@ namespace GalsaNex.Tests.Main
             Assert.Equal("LA - Left arm (upper);True Refused Refused;MOOD Values: H,S H=Happy,S=Sad;Fridge Fridge MessageBoxOK;Received med flag with the same name already existsTrue;True;True 08:00 False -------------- True 08:00;14:00-16:30 AFTERNOON AFTERNOON;True 08:00;The time '' is used in some schedules.\nDo you want to update these schedules?Returned to Main Street Pharmacy Co0;0;0;0;0 Saved;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
         }
 
+        /// <summary>
+        /// Carts: a new cart made the default with its room range reversed, Save refused, Cancel; another cart saved: the
+        /// first data's cart is still the default (the refused save had cleared its flag, and the next save stored that).
+        /// </summary>
+        [Fact]
+        public void CartRefusedAsDefaultLeavesTheDefaultCart()
+        {
+            Assert.Equal("Cart 1;Min room number must precede max room number.", ProgramStartTests.InProgram<Runner>(runner => runner.CartRefusedAsDefault()));
+        }
+
         [Fact]
         public void VitalAddedThenCancelledIsNotStored()
         {
@@ -261,6 +271,26 @@ namespace GalsaNex.Tests.Main
                     Named<RadTextBox>(dialog, "DescriptionText").Text = names.Dequeue();
                     Click(Named<Control>(dialog, "ibtnSave"));
                     return true;
+                });
+            });
+
+            public string CartRefusedAsDefault() => Admin(() =>
+            {
+                var screen = new DortaRex.GalsaNex.UserControls.Controls.CartsControl();
+                return OnForm(screen, () =>
+                {
+                    var editor = Named<Control>(screen, "ecCart");
+                    Click(Named<Control>(editor, "ibtnNew"));
+                    Named<Control>(screen, "tbCartName").Text = "Cart 2";
+                    Named<CheckBox>(screen, "chkIsDefaultCart").Checked = true;
+                    Named<Control>(screen, "tbMinRoomNumber").Text = "20";
+                    Named<Control>(screen, "tbMaxRoomNumber").Text = "10";
+                    Click(Named<Control>(editor, "ibtnSave"));
+                    Click(Named<Control>(editor, "ibtnCancel"));
+                    Click(Named<Control>(editor, "ibtnNew"));
+                    Named<Control>(screen, "tbCartName").Text = "Cart 3";
+                    Click(Named<Control>(editor, "ibtnSave"));
+                    return ObjectsDatabase.Scalar("SELECT group_concat(CartName) FROM tblCart WHERE IsDefault = 1");
                 });
             });
 

@@ -137,16 +137,6 @@ namespace DortaRex.GalsaNex.UserControls.Controls
 
         private void OnSaveButtonClick(object sender, EventArgs e)
         {
-            // Only one cart may be the default: when this cart newly becomes default, the current
-            // default is cleared first so both flags go into the same save. If the room-range
-            // check below rejects the save, that cleared flag stays pending on the list.
-            if (chkIsDefaultCart.Checked && !_cart.IsDefault)
-            {
-                Cart defaultCart = _carts.FindDefaultCart();
-                if (defaultCart != null)
-                    defaultCart.IsDefault = false;
-            }
-
             // The range is checked only when both ends are filled in; one or both left empty is
             // accepted as is. Room numbers are strings, so the order is decided by
             // Cart.CompareRoomNumber rather than by text comparison.
@@ -157,6 +147,16 @@ namespace DortaRex.GalsaNex.UserControls.Controls
                     MessageBoxOK.ShowMessageBox("Invalid Room Numbers", "Min room number must precede max room number.", ParentForm);
                     return;
                 }
+            }
+
+            // Only one cart may be the default: when this cart newly becomes default, the current
+            // default is cleared first so both flags go into the same save. It is cleared only
+            // after the room-range check above, so a rejected save leaves it untouched.
+            if (chkIsDefaultCart.Checked && !_cart.IsDefault)
+            {
+                Cart defaultCart = _carts.FindDefaultCart();
+                if (defaultCart != null)
+                    defaultCart.IsDefault = false;
             }
 
             _cart.CartName = tbCartName.Text.Trim();
