@@ -67,8 +67,36 @@ namespace GalsaNex.Tests.Main
                 ProgramStartTests.InProgram<Runner>(runner => runner.ManageUsers()));
         }
 
+        /// <summary>
+        /// Manage Users: the nurse restricted to an inactive resident; her residents list it under Inactive Residents, and Ada
+        /// ticked and saved keeps it (only the active residents were listed, and the save dropped it).
+        /// </summary>
+        [Fact]
+        public void ResidentRestrictionKeepsTheInactiveResident()
+        {
+            Assert.Equal("Active Residents Resident, Ada,Inactive Residents Zimmer, Bea;P 7e6d5c4b-3a2f-4e1d-8c9b-0a1b2c3d4e05,6d5c4b3a-2f1e-4d0c-9b8a-7f6e5d4c3b02;",
+                ProgramStartTests.InProgram<Runner>(runner => runner.InactiveResidentRestriction()));
+        }
+
         public class Runner : MarshalByRefObject
         {
+            public string InactiveResidentRestriction() => Admin(() =>
+            {
+                ObjectsDatabase.Exec("INSERT INTO tblPatient (PatientGUID, FName, LName, AssistedLivingCenterId, RoomNumber, IsActive) VALUES ('7e6d5c4b-3a2f-4e1d-8c9b-0a1b2c3d4e05', 'Bea', 'Zimmer', 2, '201', 'N')");
+                ObjectsDatabase.Exec("UPDATE Users SET RestrictionTypeCode = 'P', RestrictionList = '7e6d5c4b-3a2f-4e1d-8c9b-0a1b2c3d4e05' WHERE Username = 'nurse'");
+                var screen = new ManageUsers(EnvironmentInfo.CurrentFacility);
+                var users = Named<RadListView>(screen, "lvUsers");
+                return OnForm(screen, () =>
+                {
+                    users.SelectedItem = users.Items.First(i => i.SubItems[0].ToString().StartsWith("Nurse"));
+                    var residents = Named<ListView>(screen, "lvRestrictions");
+                    string listed = string.Join(",", residents.Items.Cast<ListViewItem>().Select(i => i.Group?.Header + " " + i.Text));
+                    residents.Items.Cast<ListViewItem>().First(i => i.Text == "Resident, Ada").Checked = true;
+                    Click(Named<Control>(Named<Control>(screen, "editorControl1"), "ibtnSave"));
+                    return listed + ";" + ObjectsDatabase.Scalar("SELECT RestrictionTypeCode || ' ' || RestrictionList FROM Users WHERE Username = 'nurse'");
+                });
+            });
+
             /// <summary>
             /// Manage Users: New (a name, a password and the nurse role) saved first without initials, then with them; the
             /// user listed, picked, her first name edited and saved; picked again, her password reset; she signs in with it (her name typed in other case: SQLite compared names by case). Her

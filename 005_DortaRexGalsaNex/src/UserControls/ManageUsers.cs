@@ -1009,7 +1009,7 @@ namespace DortaRex.GalsaNex.UserControls
 				{
 					_activePatients = new Dictionary<Guid, string>();
 					_inactivePatients = new Dictionary<Guid, string>();
-					foreach (var info in ALC.GetPatientList(PatientList.Filter.Active))
+					foreach (var info in ALC.GetPatientList(PatientList.Filter.All))
 					{
 						if (info.IsActive)
 							_activePatients.Add(info.PatientGUID, info.PatientFullName);
