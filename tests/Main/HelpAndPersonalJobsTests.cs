@@ -66,6 +66,12 @@ namespace GalsaNex.Tests.Main
         }
 
         [Fact]
+        public void DiagnosticsStopTestStopsTheConnectionTest()
+        {
+            Assert.Equal("True;", Run(r => r.StopConnectionTest()));
+        }
+
+        [Fact]
         public void LoadThemeLoadsTheChosenFile()
         {
             Assert.Equal("Blue.tssp;True", Run(r => r.LoadTheme()));
@@ -263,6 +269,35 @@ namespace GalsaNex.Tests.Main
                     return ScreenHost.Field<FlowLayoutPanel>(dialog.Window, "flowBtnPanel").Bounds.IntersectsWith(ScreenHost.Field<Label>(dialog.Window, "lblLoginUser").Bounds)
                         + ";" + ScreenHost.Field<Label>(dialog.Window, "lblDataUrl").Text
                         + ";" + string.Join(";", Uploaded(() => ScreenHost.Field<Button>(dialog.Window, "btnUpload").PerformClick()).Split(';').Take(2));
+            });
+
+            /// <summary>
+            /// Diagnostics' Connection Test started, its Internet check sent to a proxy on this machine that takes no connection, and
+            /// Stop Test pressed at once: the test stops and Start Test is given back (its worker was made without cancellation, and
+            /// Stop Test threw).
+            /// </summary>
+            public string StopConnectionTest() => SignedIn(Admin, Password, () =>
+            {
+                System.Net.IWebProxy proxy = System.Net.WebRequest.DefaultWebProxy;
+                System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:" + GalsaNex.Tests.Providers.ProviderTestHost.FreePort());
+                try
+                {
+                    using (var dialog = new ScreenHost(new DiagnosticsDialog()))
+                    {
+                        ScreenHost.Field<TabControl>(dialog.Window, "tpVersionConfig").SelectedTab = ScreenHost.Field<TabPage>(dialog.Window, "tpConnTest");
+                        ScreenHost.Pump(300);
+                        var start = ScreenHost.Field<Button>(dialog.Window, "btnStartConnTest");
+                        start.PerformClick();
+                        ScreenHost.Field<Button>(dialog.Window, "btnStopTest").PerformClick();
+                        for (int i = 0; i < 100 && !start.Enabled; i++)
+                            ScreenHost.Pump(100);
+                        return start.Enabled + ";" + string.Join(",", dialog.Errors);
+                    }
+                }
+                finally
+                {
+                    System.Net.WebRequest.DefaultWebProxy = proxy;
+                }
             });
 
             /// <summary>

@@ -591,6 +591,7 @@ namespace DortaRex.GalsaNex.Controls.Forms
 			// same order. An empty entry shows as "Not Applicable".
 			_urlsToCheck = new string[3] { "http://www.google.com", dataPortalTestUrl, syncStatusUrl };
 			_bgWorker = new BackgroundWorker();
+			_bgWorker.WorkerSupportsCancellation = true;
 			_bgWorker.DoWork += bgWorker_DoWork;
 			_bgWorker.RunWorkerCompleted += bgWorker_RunWorkerCompleted;
 			_bgWorker.RunWorkerAsync();
