@@ -469,6 +469,29 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// The reorder history of Ada's order (as its Reorder dialog's History opens it) shows her reorder under its six columns,
+        /// once each: the form bound the last 30 days before it added its columns, and the grid made a column of each of the
+        /// reorder's properties first.
+        /// </summary>
+        [Fact]
+        public void ReorderHistoryShowsItsColumnsOnce()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                Guid order = new Guid("1a2b3c4d-5e6f-4a7b-8c9d-0e1f2a3b4c02");
+                ObjectsDatabase.Exec("INSERT INTO tblTreatmentReorder (GUID, TreatmentGUID, EnteredDateTime, StatusCode) VALUES (@p0, @p1, @p2, 'SentToPharmacy')", Guid.NewGuid(), order, DateTime.Now);
+                using (var history = new ReorderHistoryFrm(order, "Ada Resident", "Lisinopril 10 mg tablet"))
+                {
+                    history.Show(screen.Window);
+                    ScreenHost.Pump(300);
+                    var grid = ScreenHost.Field<Telerik.WinControls.UI.RadGridView>(history, "rgvHistory");
+                    Assert.Equal("ReorderDateTime,StatusDesc,StatusDetails,RequestorFullName,ReorderQuantity,Notes;1", string.Join(",", grid.Columns.Select(c => c.Name)) + ";" + grid.Rows.Count);
+                }
+                Assert.Empty(screen.Errors);
+            }));
+        }
+
+        /// <summary>
         /// Ada's Lisinopril, given at 9:00 today, has its end moved back to 7:00 today: the picker's check asks to end it after
         /// that dose, and No refuses the end (the doses were searched from the next midnight on: none found, the end taken as given).
         /// </summary>

@@ -50,10 +50,10 @@ namespace DortaRex.GalsaNex.Controls.Forms
             // InitializeComponent. It must be formatted exactly once, because a second call would
             // find no placeholders. The formatted title is also passed to printing and CSV export.
             lblTitle.Text = string.Format(lblTitle.Text, _patientName, _treatmentDesc);
-            // Binding the period list here already loads the last 30 days of data. That load
-            // happens before InitializeGridView adds the columns and the sort.
-            BindPeriodData(GetPeriodData());
+            // The columns and the sort come first: binding the period list here already loads the
+            // last 30 days of data, and a grid bound without columns makes its own from the data.
             InitializeGridView(rgvHistory);
+            BindPeriodData(GetPeriodData());
         }
 
         /// <summary>
