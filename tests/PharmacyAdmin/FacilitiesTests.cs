@@ -137,6 +137,47 @@ namespace GalsaNex.Tests.PharmacyAdmin
         }
 
         /// <summary>
+        /// Maple House kept on a server group of its own (a second database, named in the settings as the program's are, whose
+        /// cart is North Cart): its Residents tab lists that database's carts, and again with Show All ticked (Show All fetched
+        /// the carts from the pharmacy's database, Cart 1).
+        /// </summary>
+        [Fact]
+        public void ResidentsOfAFacilityOnItsOwnServerGroupShowItsCarts()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                ScreenHost.SignIn("pharmacyadmin", "Admin#2024");
+                var settings = (System.Xml.XmlNode)typeof(DortaRex.GalsaNex.Core.AppConfig).GetProperty("Root", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                var group = settings.OwnerDocument.CreateDocumentFragment();
+                group.InnerXml = "<ServerGroup name='North'><NHibernate><add key='hibernate.connection.connection_string' value='"
+                    + DortaRex.GalsaNex.Core.NHibernate.DBMgr.ConnectionString.Replace("galsanex.db", "north.db") + "' /></NHibernate></ServerGroup>";
+                settings.SelectSingleNode("Environment").AppendChild(group);
+                DortaRex.GalsaNex.Objects.Utils.MultiServerUtils.ExecuteOnServer("North", () =>
+                {
+                    ObjectsDatabase.Exec(System.IO.File.ReadAllText(ObjectsDatabase.SchemaFile));
+                    ObjectsDatabase.Exec(System.IO.File.ReadAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", "FirstData.sql")));
+                    ObjectsDatabase.Exec("UPDATE tblCart SET CartName = 'North Cart'");
+                });
+                ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET ServerInstanceName = 'North'");
+                ControlsCommon.InitControls(EnvironmentInfo.CurrentPharmacy);
+                var admin = new ALCAdmin(EnvironmentInfo.CurrentPharmacy);
+                using (var screen = new ScreenHost(admin))
+                {
+                    var tabs = ScreenHost.Field<TabControl>(admin, "tabControl1");
+                    tabs.SelectedTab = ScreenHost.Field<TabPage>(admin, "tpResidents");
+                    ScreenHost.Pump(300);
+                    var residents = ScreenHost.Field<ALCResidentManagementControl>(admin, "alcResidentManagementControl1");
+                    var carts = ScreenHost.Field<ComboBox>(residents, "cmbCartList");
+                    string listed = string.Join(",", carts.Items.Cast<object>().Select(carts.GetItemText));
+                    ScreenHost.Field<CheckBox>(residents, "showAllCheckbox").Checked = true;
+                    ScreenHost.Pump(300);
+                    Assert.Equal("North Cart|North Cart", listed + "|" + string.Join(",", carts.Items.Cast<object>().Select(carts.GetItemText)));
+                    Assert.Empty(screen.Errors);
+                }
+            });
+        }
+
+        /// <summary>
         /// The Facilities screen saves Maple House's edited phone number, unticked Go-Live date and picked status (Mono's drop-down raised no
         /// TextChanged on a pick, so its Text binding never wrote it) and time zone, picked after another and none (its box,
         /// bound twice, told no change; none is written as null), refuses a letter in the Corporate Parent ID without an error, and, on its Users tab, a user's edited details with her roles:

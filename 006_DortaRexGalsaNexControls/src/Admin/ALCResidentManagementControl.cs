@@ -117,7 +117,10 @@ namespace DortaRex.GalsaNex.Controls.Admin
                 // as .NET's Sorted list box shows it: Mono's sorts by ToString (PatientInfo's type name), not DisplayMember.
                 patientListBindingSource.DataSource = _patientList.OrderBy(p => p.PatientFullName, StringComparer.CurrentCulture).ToList();
 
-                cartListBindingSource.DataSource = _alc.GetCartList(DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med);
+                RunOnCorrectServer(() =>
+                {
+                    cartListBindingSource.DataSource = _alc.GetCartList(DortaRex.GalsaNex.Objects.Business.Facility.CartGroup.Med);
+                });
 
                 _patient = null;
                 bindPatient();
