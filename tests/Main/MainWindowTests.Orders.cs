@@ -439,6 +439,9 @@ namespace GalsaNex.Tests.Main
                     var row = view.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Description"].Value as string == Environment.NewLine + "Lisinopril 10 mg tablet");
                     Assert.True(row.Height >= 2 * view.Font.Height, row.Height + " pixels");
                 }
+                // The dashboard's Yesterday (its GetData's dates) ends before today, so today's request is not in it (it showed: the end was not passed).
+                DortaRex.GalsaNex.Controls.Dashboard.PeriodComboBoxItem.GetDatesForPeriod(DortaRex.GalsaNex.Controls.Dashboard.PeriodComboBoxItem.PeriodInterval.Yesterday, out var start, out var end);
+                Assert.Empty(DortaRex.GalsaNex.Objects.ReadOnly.TreatmentRequestList.Get(EnvironmentInfo.CurrentFacility.OrganizationGUID, start, null, end));
             }));
         }
 

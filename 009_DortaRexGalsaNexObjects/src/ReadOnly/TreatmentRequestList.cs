@@ -22,9 +22,9 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
         /// Facility-wide fetch. The patient is sent as null, and a null status is sent as a null
         /// parameter.
         /// </summary>
-        public static TreatmentRequestList Get(Guid alcGuid, DateTime startDate, RequestStatus? status)
+        public static TreatmentRequestList Get(Guid alcGuid, DateTime startDate, RequestStatus? status, DateTime? endDate = null)
         {
-            return DataPortal.Fetch<TreatmentRequestList>(new Criteria(alcGuid, null, status, startDate));
+            return DataPortal.Fetch<TreatmentRequestList>(new Criteria(alcGuid, null, status, startDate, endDate));
         }
 
         public static TreatmentRequestList GetForPatient(Guid patGuid, DateTime startDate)
@@ -54,6 +54,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                         Database.BuildCommandParameters(cmd,
                             "@FacilityGUID", criteria.AlcGuid,
                             "@StartDate", criteria.StartDate,
+                            "@EndDate", criteria.EndDate,
                             "@PatientGUID", criteria.PatientGuid,
                             "@Status", criteria.Status != null ? criteria.Status.ToString() : null);
 
@@ -83,6 +84,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
         {
             private Guid _alcGuid;
             private DateTime _startDate;
+            private DateTime? _endDate;
             private Guid? _patientGuid;
             private RequestStatus? _status;
 
@@ -96,6 +98,12 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             {
                 get { return _startDate; }
                 private set { _startDate = value; }
+            }
+
+            public DateTime? EndDate
+            {
+                get { return _endDate; }
+                private set { _endDate = value; }
             }
 
             public Guid? PatientGuid
@@ -112,11 +120,12 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 
             private Criteria() { }
 
-            public Criteria(Guid alcGuid, Guid? patGuid, RequestStatus? status, DateTime startDate)
+            public Criteria(Guid alcGuid, Guid? patGuid, RequestStatus? status, DateTime startDate, DateTime? endDate = null)
             {
                 AlcGuid = alcGuid;
                 PatientGuid = patGuid;
                 StartDate = startDate;
+                EndDate = endDate;
                 Status = status;
             }
 
@@ -130,6 +139,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 
                 GetOrSet(info, "_alcGuid", ref _alcGuid, getState);
                 GetOrSet(info, "_startDate", ref _startDate, getState);
+                GetOrSet(info, "_endDate", ref _endDate, getState);
                 GetOrSet(info, "_patientGuid", ref _patientGuid, getState);
                 GetOrSet(info, "_status", ref _status, getState);
             }

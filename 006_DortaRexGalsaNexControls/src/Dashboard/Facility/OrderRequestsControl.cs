@@ -63,7 +63,7 @@ namespace DortaRex.GalsaNex.Controls.Dashboard.Facility
         public override object GetData()
         {
             PeriodComboBoxItem.GetDatesForPeriod(selectedInverval, out var startDate, out var endDate);            
-            return TreatmentRequestList.Get(this.Organization.OrganizationGUID, startDate, null);
+            return TreatmentRequestList.Get(this.Organization.OrganizationGUID, startDate, null, endDate);
         }
 
         protected override PeriodComboBoxItem.PeriodInterval? SelectedInverval
