@@ -538,13 +538,14 @@ namespace DortaRex.GalsaNex.Controls {
           }
 
           // The image column is inserted after the visibility pass, so that pass does not hide it,
-          // and it is placed first.
+          // and it is placed first. The one an earlier type inserted is removed first.
           var OFFLINEField = new GridViewImageColumn("IsUpdatedLabel") {
             HeaderText = String.Empty,
             MinWidth = 22,
             ImageAlignment = ContentAlignment.MiddleCenter
           };
 
+          historyGridView.Columns.Remove("IsUpdatedLabel");
           historyGridView.Columns.Insert(0, OFFLINEField);
 
         }

@@ -597,6 +597,28 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// Ada's dose's History shown as another kind of history and back: one offline-mark column, first and shown (each change
+        /// inserted another of the same name, the earlier one hidden).
+        /// </summary>
+        [Fact]
+        public void MedPassHistoryChangedTwiceKeepsOneOfflineMarkColumn()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                var tile = ScreenHost.Field<PickListItemButtonList>(OpenMedPass(screen), "pickListItemButtonList1").Controls.Find("PickListItemButton", true).OfType<PickListItemButton>().Single();
+                typeof(PickListItemButton).GetMethod("HistoryButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tile, new object[] { tile, EventArgs.Empty });
+                ScreenHost.Pump(1000);
+                var history = DortaRex.GalsaNex.Controls.Forms.HistoryFrm.CurrenInstance;
+                history.DisplayType = DortaRex.GalsaNex.Controls.HistoryGrid.HistoryDisplayType.PRNMedication;
+                history.DisplayType = DortaRex.GalsaNex.Controls.HistoryGrid.HistoryDisplayType.MedicationTreatment;
+                var grid = ScreenHost.Field<RadGridView>(ScreenHost.Field<DortaRex.GalsaNex.Controls.HistoryGrid>(history, "historyGrid"), "historyGridView");
+                var marks = grid.Columns.Where(column => column.Name == "IsUpdatedLabel").ToList();
+                Assert.Single(marks);
+                Assert.True(marks[0].IsVisible && marks[0].Index == 0);
+            }));
+        }
+
+        /// <summary>
         /// Ada's Tasks tab: a task typed and saved, [New], a second typed and saved: two tasks (New's blank task was bound to
         /// the saved one again, as the stand-in's grid made its first row current once more after the code cleared it). They
         /// reach the med pass of the hour (its list took only tasks whose completed time is NULL, where a task not
