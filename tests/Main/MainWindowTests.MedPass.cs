@@ -597,6 +597,26 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// Ada's dose given in tablets, on the confirmation page: its input panel given no result, then the result again, binds it
+        /// again with its unit (the unit label's binding was not cleared, and binding its Text again threw).
+        /// </summary>
+        [Fact]
+        public void MedPassInputPanelTakesItsResultAgain()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET GiveUnits = 'TABLET'");
+                var medPass = OpenMedPass(screen);
+                PickTheDoseAndNext(medPass);
+                var input = MenuAndGroupScreensTests.Runner.All(medPass).OfType<InputPanelForOrders>().Single();
+                var result = input.AdminResult;
+                input.AdminResult = null;
+                input.AdminResult = result;
+                Assert.Equal("TABLET", ScreenHost.Field<Label>(input, "lblUnit").Text);
+            }));
+        }
+
+        /// <summary>
         /// Ada's dose's History shown as another kind of history and back: one offline-mark column, first and shown (each change
         /// inserted another of the same name, the earlier one hidden).
         /// </summary>

@@ -389,6 +389,8 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             ctlVitals.DataBindings.Clear();
 
             edtAmount.DataBindings.Clear();
+            lblUnit.DataBindings.Clear();
+            lblLastSite.DataBindings.Clear();
             ctlBodyLocation.DataBindings.Clear();
             ctlIntervention.DataBindings.Clear();
             cbReason.DataBindings.Clear();
