@@ -236,6 +236,47 @@ namespace GalsaNex.Tests.Main
         }
 
         /// <summary>
+        /// The notifications dashboard's Dismiss All on the second of two notices, the first dismissed elsewhere while its note is
+        /// typed (the list reloaded under the note): its OK takes the notice's own row off (the row's number, taken before the note,
+        /// named no row of the reloaded list: ArgumentOutOfRangeException).
+        /// </summary>
+        [Fact]
+        public void NotificationDashboardDismissAllAfterAReloadUnderItsNote()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                foreach (var message in new[] { "Ada refused her 8:00 dose.", "Bea missed her dose." })
+                    ObjectsDatabase.Exec("INSERT INTO UserNotification (Id, RowTimeStampUTC, ContactGuid, Message, Priority, Acknowledged, LastUpdatedUTC) VALUES (@p0, @p1, @p2, @p3, 1, 0, @p1)",
+                        Guid.NewGuid(), DateTime.UtcNow.AddMinutes(-5), UserIdentity.LoggedInUser.ContactGUID, message);
+                DortaRex.GalsaNex.Objects.Business.Notifications.NotificationMonitor.RefreshData(true);
+                ScreenHost.Pump(500);
+                using (var form = new Form())
+                {
+                    var dashboard = new NotificationDashboard { Dock = DockStyle.Fill };
+                    form.Controls.Add(dashboard);
+                    form.Show();
+                    ScreenHost.Pump(500);
+                    var grid = ScreenHost.Field<DataGridView>(dashboard, "dgvNotifications");
+                    Assert.Equal(2, grid.RowCount);
+                    var other = (DortaRex.GalsaNex.Objects.Business.Notifications.UserNotificationInfo)grid.Rows[0].Cells["notification"].Value;
+                    ScreenHost.Answer<NoteForm>(note =>
+                    {
+                        ObjectsDatabase.Exec("UPDATE UserNotification SET Acknowledged = 1, LastUpdatedUTC = @p0 WHERE Id = @p1", DateTime.UtcNow, other.Id);
+                        DortaRex.GalsaNex.Objects.Business.Notifications.NotificationMonitor.RefreshData(true);
+                        ScreenHost.Pump(500);
+                        note.Note = "Seen to.";
+                        ScreenHost.Field<RadButton>(note, "btnOK").PerformClick();
+                    });
+                    typeof(NotificationDashboard).GetMethod("dgvNotifications_CellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(dashboard, new object[] { grid, new DataGridViewCellEventArgs(4, 1) });
+                    ScreenHost.Pump(500);
+                    Assert.Equal(0, grid.RowCount);
+                    Assert.Empty(screen.Errors);
+                }
+            }));
+        }
+
+        /// <summary>
         /// Maple House's daily tasks: once the monitor has read them, the tasks button draws its count (it had no icon to place the
         /// bubble by: a NullReferenceException on each paint), and its drop-down lists the one due ten minutes ago as current (the
         /// Now window held nothing, ever), which is opened and completed, and the one due tomorrow as upcoming, with the first

@@ -156,7 +156,11 @@ namespace DortaRex.GalsaNex.Controls.Notifications
                                     // while the flag holds off Reload.
                                     NotificationMonitor.PostComment(notification, acknowlegmentComment);
                                     NotificationMonitor.DismissAll(notification);
-                                    dgvNotifications.Rows.RemoveAt(e.RowIndex);
+                                    // The note dialog's message loop may have run a Reload that
+                                    // rebuilt the rows, so the row is found again by its notice.
+                                    var row = dgvNotifications.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => ((UserNotificationInfo)r.Cells["notification"].Value).Id == notification.Id);
+                                    if (row != null)
+                                        dgvNotifications.Rows.Remove(row);
                                     NotificationMonitor.RefreshData(true);
                                     dgvNotifications.Invalidate();
                                 }
