@@ -234,9 +234,9 @@ namespace DortaRex.GalsaNex.Controls
 
 		private void ApplyFieldsOwnership()
 		{
-			// The map is built and applied only while it is empty. Once filled, later patient
-			// loads skip this whole block, including the enable/read-only pass. If no import
-			// settings are found, the map stays empty and the lookup runs again on the next load.
+			// The map is built only while it is empty; the enable/read-only pass below runs on
+			// every patient load. If no import settings are found, the map stays empty and the
+			// lookup runs again on the next load.
 			if (_controlsOwnership.Count == 0)
 			{
 				if (EnvironmentInfo.CurrentFacility != null && EnvironmentInfo.CurrentPharmacy != null)
@@ -256,20 +256,21 @@ namespace DortaRex.GalsaNex.Controls
 					}
 				}
 				
-				// A patient with no pharmacy code has every field editable.
-				bool enabled = Patient != null && string.IsNullOrEmpty(Patient.PharmacyPatientCode);
-				foreach (KeyValuePair<System.Windows.Forms.Control, FieldOwnership> item in _controlsOwnership)
-				{
-					// readOnly is true when the field may be edited. Every field is editable when
-					// the resident has no pharmacy code; otherwise only fields not owned by the
-					// pharmacy are. MultiLineTextBox fields become read-only, and other controls
-					// are disabled.
-					bool readOnly = enabled || item.Value != FieldOwnership.Pharmacy;
-					if (item.Key is MultiLineTextBox)
-						((MultiLineTextBox)item.Key).ReadOnly = !readOnly;
-					else
-						item.Key.Enabled = readOnly;
-				}
+			}
+
+			// A patient with no pharmacy code has every field editable.
+			bool enabled = Patient != null && string.IsNullOrEmpty(Patient.PharmacyPatientCode);
+			foreach (KeyValuePair<System.Windows.Forms.Control, FieldOwnership> item in _controlsOwnership)
+			{
+				// readOnly is true when the field may be edited. Every field is editable when
+				// the resident has no pharmacy code; otherwise only fields not owned by the
+				// pharmacy are. MultiLineTextBox fields become read-only, and other controls
+				// are disabled.
+				bool readOnly = enabled || item.Value != FieldOwnership.Pharmacy;
+				if (item.Key is MultiLineTextBox)
+					((MultiLineTextBox)item.Key).ReadOnly = !readOnly;
+				else
+					item.Key.Enabled = readOnly;
 			}
 		}
 

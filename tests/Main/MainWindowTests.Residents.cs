@@ -262,6 +262,30 @@ namespace GalsaNex.Tests.Main
             }));
         }
 
+        /// <summary>
+        /// With the pharmacy owning residents' first and last names, Ada (known to the pharmacy) has them greyed, and New Resident
+        /// after her has them open to type (the profile locked the fields only for the first resident it showed).
+        /// </summary>
+        [Fact]
+        public void NewResidentAfterAPharmacyResidentHasNamesToType()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                ObjectsDatabase.Exec("INSERT INTO tblImportSettings (GUID, Version, PharmacyGUID, PatientFieldOwnership) VALUES (@p0, 1, @p1, 'PP')",
+                    Guid.NewGuid(), new Guid("6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01"));
+                Run((screen, trace) =>
+                {
+                    PatientProfile profile = AdasProfile(screen);
+                    Assert.False(ScreenHost.Field<TextBox>(profile, "firstNameTextBox").Enabled);
+                    ScreenHost.Field<Button>(Residents(screen), "NewPatientButtion").PerformClick();
+                    ScreenHost.Pump(300);
+                    Assert.True(ScreenHost.Field<TextBox>(profile, "firstNameTextBox").Enabled);
+                    Assert.True(ScreenHost.Field<TextBox>(profile, "lastNameTextBox").Enabled);
+                    Assert.Empty(screen.Errors);
+                });
+            });
+        }
+
         /// <summary>Manage Residents on the first data's resident, as the facility administrator: her profile.</summary>
         private static PatientProfile AdasProfile(ScreenHost screen)
         {
