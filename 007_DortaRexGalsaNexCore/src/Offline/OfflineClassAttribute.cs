@@ -76,11 +76,8 @@ namespace DortaRex.GalsaNex.Core.Offline {
 						_offlineAttributes.Add(objType, new OfflineClassAttribute());
 					}
 				}
+				return _offlineAttributes[objType];
 			}
-
-
-			return _offlineAttributes[objType];
-
 		}
 
 		Nullable<bool> _preferSaveRemote;
