@@ -101,8 +101,9 @@ namespace DortaRex.GalsaNex.Objects.Business.Security.Auth.OKTA
                     data = SendReceiveHTTP<SessionData>("POST", GetUri("/api/v1/authn"), body);
                 }
 
-                // Assumes the response carries _embedded.user; without it this throws
-                // NullReferenceException, which the catch below does not handle.
+                // A response without _embedded.user (e.g. a locked-out account) is a failed sign-in.
+                if (data._embedded == null || data._embedded.user == null)
+                    return new ExternalUserInfo() { IsAuthenticated = false };
                 var user = GetUser(data._embedded.user.id);
 
                 return new ExternalUserInfo()
