@@ -365,9 +365,8 @@ namespace DortaRex.GalsaNex.Objects.Business
         /// <returns>A string of the butchered value</returns>
         public string ProcessBarCode(string scannedBarCode)
         {
-            // The regex is compared only against the empty string; a null value would reach the
-            // Regex constructor.
-            if (_barCodeRegex != string.Empty)
+            // No pattern, null or empty, keeps the scan as it is.
+            if (!string.IsNullOrEmpty(_barCodeRegex))
             {
 
                 // The first match is returned, and no match gives an empty string rather than the
