@@ -207,6 +207,12 @@ namespace GalsaNex.Tests.Main
                 ObjectsDatabase.Exec("UPDATE UserNotification SET Acknowledged = 1, LastUpdatedUTC = @p0", DateTime.UtcNow);
                 DortaRex.GalsaNex.Objects.Business.Notifications.UserNotificationList.GetNew(ref notifications);
                 Assert.Equal(0, notifications.NotDismissedCount);
+                // The list's own (older) GetNew takes a listed notification's new text alike (it reloaded it from itself).
+                ObjectsDatabase.Exec("UPDATE UserNotification SET Message = 'Ada refused her 8:00 dose twice.', LastUpdatedUTC = @p0", DateTime.UtcNow.AddSeconds(1));
+#pragma warning disable 618
+                notifications.GetNew();
+#pragma warning restore 618
+                Assert.Equal("Ada refused her 8:00 dose twice.", notifications.Single().Message);
                 // Another one, come while the drop-down (opened empty before) is closed, is listed at its next opening (it opened
                 // empty under the count), its Dismiss in sight (the row stood 1103 wide in a list 864 wide).
                 button.OpenDropDown();

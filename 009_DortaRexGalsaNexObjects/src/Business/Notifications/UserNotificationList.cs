@@ -183,7 +183,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Notifications
                 if (nInfo == null) {
                     this.Add(item);
                 } else {
-                    nInfo.ReloadValues(nInfo);
+                    nInfo.ReloadValues(item);
                 }
             }
             return this.Count(r => r.LastUpdatedUTC > lastUpdate);
