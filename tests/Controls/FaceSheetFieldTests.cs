@@ -1,5 +1,7 @@
+using System;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using DockStyle = System.Windows.Forms.DockStyle;
 using Panel = System.Windows.Forms.Panel;
 using TableLayoutPanel = System.Windows.Forms.TableLayoutPanel;
@@ -8,6 +10,7 @@ using DortaRex.GalsaNex.Controls.FaceSheet.Profile.CustomFieldType;
 using DortaRex.GalsaNex.Core;
 using DortaRex.GalsaNex.Objects.Business.FaceSheet;
 using DortaRex.GalsaNex.Objects.Business.FaceSheet.Enums;
+using GalsaNex.Tests.Objects;
 using Xunit;
 
 namespace GalsaNex.Tests.Controls
@@ -39,6 +42,23 @@ namespace GalsaNex.Tests.Controls
             Assert.True(control.IsEmpty());
             control.UpdateContactData();
             Assert.Null(unanswered.ItemValue);
+        }
+
+        /// <summary>
+        /// A resident's stored answers of a face sheet group come with their field's entry type, as a new answer gets it.
+        /// </summary>
+        [Fact]
+        public void StoredAnswersComeWithTheirFieldsEntryType()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                Guid patient = Guid.NewGuid(), field = Guid.NewGuid();
+                ObjectsDatabase.Exec("INSERT INTO tblFaceSheetField (GUID, Version, GroupName, Title, SeqNo, DataEntryType) VALUES (@p0, 1, 'Personal', 'Veteran', 1, 'YesNo')", field);
+                ObjectsDatabase.Exec("INSERT INTO tblPatientAttributeValue (GUID, Version, PatientGUID, FieldGUID, ItemValue) VALUES (@p0, 1, @p1, @p2, 'Yes')", Guid.NewGuid(), patient, field);
+                var answers = (PatientAttributes)typeof(PatientAttributes).GetMethod("Get", BindingFlags.NonPublic | BindingFlags.Static)
+                    .Invoke(null, new object[] { patient, FaceSheetGroup.Personal });
+                Assert.Equal(FaceSheetFieldType.YesNo, answers.Single().FieldType);
+            });
         }
 
         /// <summary>

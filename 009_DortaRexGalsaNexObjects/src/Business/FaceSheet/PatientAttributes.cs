@@ -76,9 +76,10 @@ Where fsf.GroupName = :groupName And pa.PatientGuid = :patientGuid";
                 // Read-only session: nothing should be flushed back while loading.
                 session.FlushMode = FlushMode.Never;
                 ISQLQuery iqry = session.CreateSQLQuery(qry);
-                // Maps rows onto PatientAttribute; DataEntryType is not a mapped column, so
-                // FieldType stays at its default here.
+                // Maps rows onto PatientAttribute; DataEntryType is not a mapped column, so it
+                // comes as a scalar beside each entity.
                 iqry.AddEntity(typeof(PatientAttribute));
+                iqry.AddScalar("DataEntryType", NHibernateUtil.String);
                 iqry.SetString("groupName", FaceSheetGroupHelper.Model2Native(criterium.Group));
                 iqry.SetGuid("patientGuid", criterium.PatientGuid);
                 list = iqry.List();
@@ -86,8 +87,10 @@ Where fsf.GroupName = :groupName And pa.PatientGuid = :patientGuid";
             }
 
             // Each entity is initialised and then added after the session is closed.
-            foreach (PatientAttribute pa in list)
+            foreach (object[] row in list)
             {
+                PatientAttribute pa = (PatientAttribute)row[0];
+                pa.FieldType = FaceSheetFieldTypeHelper.Native2Model((string)row[1]);
                 pa.Init(criterium.LazyInit);
                 Add(pa);
             }
