@@ -42,6 +42,28 @@ namespace GalsaNex.Tests.Objects
         }
 
         [Fact]
+        public void TwoEqualWeekdaySchedulesOnEachSideMatch()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                var current = Treatment.Create<MedicationTreatment>(Guid.NewGuid());
+                var next = Treatment.Create<MedicationTreatment>(Guid.NewGuid());
+                foreach (var order in new[] { current, next, current, next })
+                {
+                    TreatmentSchedule line = order.TreatmentSchedule.Add();
+                    line.Daily = false;
+                    line.Monday = true;
+                }
+                Assert.True(TreatmentScheduleHelper.IsSchedulesMatchDeeply(current.TreatmentSchedule, next.TreatmentSchedule));
+                Assert.True(TreatmentScheduleHelper.IsSchedulesMatch(current.TreatmentSchedule, next.TreatmentSchedule));
+
+                next.TreatmentSchedule.Last().Tuesday = true;
+                Assert.False(TreatmentScheduleHelper.IsSchedulesMatchDeeply(current.TreatmentSchedule, next.TreatmentSchedule));
+                Assert.False(TreatmentScheduleHelper.IsSchedulesMatch(current.TreatmentSchedule, next.TreatmentSchedule));
+            });
+        }
+
+        [Fact]
         public void MonthlyWeekdayScheduleGivesItsFirstDoseInTheOrdersStartMonth()
         {
             // 1st Monday every 2 months, for an order starting 1 March 2025, over a window from

@@ -74,15 +74,15 @@ namespace DortaRex.GalsaNex.Objects.Business {
                 return false;
             }
 
-            // Joining on the seven weekday flags pairs every schedule with every same-pattern
-            // schedule on the other side, so the count is a number of pairs, not of distinct
-            // schedules. Two identical Monday-only schedules on each side give 4 pairs against a
-            // list count of 2, and this reports a mismatch even though the sides agree.
-            var days=importedDaysOfWeek.Join(manualDaysOfWeek,
-                              a=>new {a.Sunday, a.Monday, a.Tuesday, a.Wednesday, a.Thursday, a.Friday, a.Saturday},
-                              b=>new {b.Sunday, b.Monday, b.Tuesday, b.Wednesday, b.Thursday, b.Friday, b.Saturday},
-                              (a, b)=>new {a.Sunday, a.Monday, a.Tuesday, a.Wednesday, a.Thursday, a.Friday, a.Saturday});
-            int count=days.Count();
+            // Schedules are grouped on the seven weekday flags, and a group counts only against a
+            // group of as many same-pattern schedules on the other side, so two identical
+            // Monday-only schedules on each side count 2 against a list count of 2.
+            var days=importedDaysOfWeek.GroupBy(a=>new {a.Sunday, a.Monday, a.Tuesday, a.Wednesday, a.Thursday, a.Friday, a.Saturday})
+                              .Join(manualDaysOfWeek.GroupBy(b=>new {b.Sunday, b.Monday, b.Tuesday, b.Wednesday, b.Thursday, b.Friday, b.Saturday}),
+                              a=>a.Key,
+                              b=>b.Key,
+                              (a, b)=>a.Count()==b.Count() ? a.Count() : 0);
+            int count=days.Sum();
             bool retValue=count==importedDaysOfWeek.Count;
             if(retValue==false)
                 NonMatchReasons.Add(String.Format("Days of Week do not match. Primary Schedule Match Count = {0}, Second Schedule Count = {1}",count, importedDaysOfWeek.Count));
@@ -109,13 +109,14 @@ namespace DortaRex.GalsaNex.Objects.Business {
                 return false;
             }
 
-            // The join is keyed only on NNumberOfDays, so duplicates multiply here as well: two
-            // every-3-days schedules on each side give 4 pairs against a count of 2.
-            var days=importedEveryNDays.Join(manualEveryNDays,
-                              a=>a.NNumberOfDays,
-                              b=>b.NNumberOfDays,
-                              (a, b)=>new { a.NNumberOfDays });
-            int count=days.Count();
+            // Grouped on NNumberOfDays alone, as above: two every-3-days schedules on each side
+            // count 2 against a count of 2.
+            var days=importedEveryNDays.GroupBy(a=>a.NNumberOfDays)
+                              .Join(manualEveryNDays.GroupBy(b=>b.NNumberOfDays),
+                              a=>a.Key,
+                              b=>b.Key,
+                              (a, b)=>a.Count()==b.Count() ? a.Count() : 0);
+            int count=days.Sum();
             bool retValue=count==importedEveryNDays.Count;
             if(retValue==false)
                 NonMatchReasons.Add(String.Format("Every Day Check does not match. Primary Schedule Match Count = {0}, Second Schedule Count = {1}", count, importedEveryNDays.Count));
@@ -229,19 +230,18 @@ namespace DortaRex.GalsaNex.Objects.Business {
             if (importedDaysOfWeek.Count == 0) return true; // Both lists are empty, they match
 
             // Perform a join using additional fields for deeper matching
-            var matchingSchedules = importedDaysOfWeek.Join(
-                manualDaysOfWeek,
-                a => new { a.Sunday, a.Monday, a.Tuesday, a.Wednesday, a.Thursday, a.Friday, a.Saturday, a.Dosage, a.Time.TimeOfDay, TimeEnd = a.TimeEnd.HasValue ? (TimeSpan?)a.TimeEnd.Value.TimeOfDay : (TimeSpan?)null },
-                b => new { b.Sunday, b.Monday, b.Tuesday, b.Wednesday, b.Thursday, b.Friday, b.Saturday, b.Dosage, b.Time.TimeOfDay, TimeEnd = b.TimeEnd.HasValue ? (TimeSpan?)b.TimeEnd.Value.TimeOfDay : (TimeSpan?)null },
-                (a, b) => new { guid1 = a.GUID, guid2 = b.GUID }).GroupBy(x => x.guid1)
-                .Select(group => group.First())  // Avoid counting duplicates
-                .GroupBy(x => x.guid2)
-                .Select(group => group.First()); // Avoid counting duplicates
+            var matchingSchedules = importedDaysOfWeek.GroupBy(
+                a => new { a.Sunday, a.Monday, a.Tuesday, a.Wednesday, a.Thursday, a.Friday, a.Saturday, a.Dosage, a.Time.TimeOfDay, TimeEnd = a.TimeEnd.HasValue ? (TimeSpan?)a.TimeEnd.Value.TimeOfDay : (TimeSpan?)null }).Join(
+                manualDaysOfWeek.GroupBy(
+                b => new { b.Sunday, b.Monday, b.Tuesday, b.Wednesday, b.Thursday, b.Friday, b.Saturday, b.Dosage, b.Time.TimeOfDay, TimeEnd = b.TimeEnd.HasValue ? (TimeSpan?)b.TimeEnd.Value.TimeOfDay : (TimeSpan?)null }),
+                a => a.Key,
+                b => b.Key,
+                (a, b) => a.Count() == b.Count() ? a.Count() : 0); // Equal schedules match only as many equal ones
 
             // Compare match length to the expected count
-            int matchCount = matchingSchedules.Count();
-            // Because of the deduplication above, a true result here means each imported schedule
-            // pairs with a distinct manual schedule only when GUIDs are unique within each list.
+            int matchCount = matchingSchedules.Sum();
+            // A group of equal imported schedules counts only against as many equal manual ones, so
+            // a true result here pairs each imported schedule with a distinct manual schedule.
             return matchCount == importedDaysOfWeek.Count;
         }
 
@@ -260,17 +260,16 @@ namespace DortaRex.GalsaNex.Objects.Business {
             if (importedEveryNDays.Count == 0) return true; // Both lists are empty, they match
 
             // Perform a join using additional fields for deeper matching
-            var matchingSchedules = importedEveryNDays.Join(
-                manualEveryNDays,
-                a => new { a.NNumberOfDays, a.Dosage, a.Time.TimeOfDay, TimeEnd = a.TimeEnd.HasValue ? (TimeSpan?)a.TimeEnd.Value.TimeOfDay : (TimeSpan?)null },
-                b => new { b.NNumberOfDays, b.Dosage, b.Time.TimeOfDay, TimeEnd = b.TimeEnd.HasValue ? (TimeSpan?)b.TimeEnd.Value.TimeOfDay : (TimeSpan?)null },
-                (a, b) => new { guid1 = a.GUID, guid2 = b.GUID }).GroupBy(x => x.guid1)
-                .Select(group => group.First())  // Avoid counting duplicates
-                .GroupBy(x => x.guid2)
-                .Select(group => group.First()); // Avoid counting duplicates
+            var matchingSchedules = importedEveryNDays.GroupBy(
+                a => new { a.NNumberOfDays, a.Dosage, a.Time.TimeOfDay, TimeEnd = a.TimeEnd.HasValue ? (TimeSpan?)a.TimeEnd.Value.TimeOfDay : (TimeSpan?)null }).Join(
+                manualEveryNDays.GroupBy(
+                b => new { b.NNumberOfDays, b.Dosage, b.Time.TimeOfDay, TimeEnd = b.TimeEnd.HasValue ? (TimeSpan?)b.TimeEnd.Value.TimeOfDay : (TimeSpan?)null }),
+                a => a.Key,
+                b => b.Key,
+                (a, b) => a.Count() == b.Count() ? a.Count() : 0); // Equal schedules match only as many equal ones
 
             // Compare match length to the expected count
-            int matchCount = matchingSchedules.Count();
+            int matchCount = matchingSchedules.Sum();
             return matchCount == importedEveryNDays.Count;
         }
 
@@ -289,17 +288,16 @@ namespace DortaRex.GalsaNex.Objects.Business {
             if (importedDaily.Count == 0) return true; // Both lists are empty, they match
 
             // Perform a join using additional fields for deeper matching
-            var matchingSchedules = importedDaily.Join(
-                manualDaily,
-                a => new { a.Dosage, a.Time.TimeOfDay, TimeEnd = a.TimeEnd.HasValue ? (TimeSpan?)a.TimeEnd.Value.TimeOfDay : (TimeSpan?)null },
-                b => new { b.Dosage, b.Time.TimeOfDay, TimeEnd = b.TimeEnd.HasValue ? (TimeSpan?)b.TimeEnd.Value.TimeOfDay : (TimeSpan?)null },
-                (a, b) => new { guid1 = a.GUID, guid2 = b.GUID }).GroupBy(x => x.guid1)
-                .Select(group => group.First())  // Avoid counting duplicates
-                .GroupBy(x => x.guid2)
-                .Select(group => group.First()); // Avoid counting duplicates
+            var matchingSchedules = importedDaily.GroupBy(
+                a => new { a.Dosage, a.Time.TimeOfDay, TimeEnd = a.TimeEnd.HasValue ? (TimeSpan?)a.TimeEnd.Value.TimeOfDay : (TimeSpan?)null }).Join(
+                manualDaily.GroupBy(
+                b => new { b.Dosage, b.Time.TimeOfDay, TimeEnd = b.TimeEnd.HasValue ? (TimeSpan?)b.TimeEnd.Value.TimeOfDay : (TimeSpan?)null }),
+                a => a.Key,
+                b => b.Key,
+                (a, b) => a.Count() == b.Count() ? a.Count() : 0); // Equal schedules match only as many equal ones
 
             // Compare match length to the expected count
-            int matchCount = matchingSchedules.Count();
+            int matchCount = matchingSchedules.Sum();
             return matchCount == importedDaily.Count;
         }
     }
