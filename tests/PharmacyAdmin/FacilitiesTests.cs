@@ -55,6 +55,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
                 ExceptionLoggingCommand.LogException(new InvalidOperationException("value must be between MinDate and MaxDate"), Thread.CurrentThread, true);
 
                 Assert.Equal("value must be between MinDate and MaxDate", ObjectsDatabase.Scalar("SELECT ErrorDescription FROM tblApplicationErrors WHERE DisplayedToUser = 1"));
+                Assert.Equal("InvalidOperationException", ObjectsDatabase.Scalar("SELECT ErrorName FROM tblApplicationErrors"));
             });
         }
 

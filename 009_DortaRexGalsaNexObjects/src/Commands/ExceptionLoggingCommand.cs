@@ -417,11 +417,11 @@ namespace DortaRex.GalsaNex.Objects.Commands
 
             
 
-            // This is the type of the ErrorInfo wrapper, not of the original exception, so the id
-            // and the property scan below describe that wrapper type.
+            // The id names the original exception's type, which the ErrorInfo keeps by name. This
+            // is the type of the ErrorInfo wrapper, so the property scan below describes that type.
             Type exType = ex.GetType();
 
-            string id = simple ? exType.Name : exType.FullName;
+            string id = simple ? ex.ExceptionTypeName.Substring(ex.ExceptionTypeName.LastIndexOf('.') + 1) : ex.ExceptionTypeName;
 
             if (verbose)
             {
