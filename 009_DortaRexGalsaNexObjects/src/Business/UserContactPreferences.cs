@@ -210,15 +210,18 @@ namespace DortaRex.GalsaNex.Objects.Business
 			if (!marketing && !productInfo && !technical && !system)
 				return null;
 
+			// The preferences keep three lists: marketing goes to the announcements (events,
+			// webinars), product information to the newsletter (using the features), and technical
+			// and system notices to the technical bulletins (outages, upgrades).
 			var filters = new List<IFilterExpression>();
 			if (marketing)
-				filters.Add(ExtraFilter.Equals("ReceiveMarketing", 1));
+				filters.Add(ExtraFilter.Equals("ReceiveAnnouncements", 1));
 			if (productInfo)
-				filters.Add(ExtraFilter.Equals("ReceiveProductInfo", 1));
+				filters.Add(ExtraFilter.Equals("ReceiveNewsletter", 1));
 			if (technical)
-				filters.Add(ExtraFilter.Equals("ReceiveTechnical", 1));
+				filters.Add(ExtraFilter.Equals("ReceiveTechnicalBulletins", 1));
 			if (system)
-				filters.Add(ExtraFilter.Equals("ReceiveSystem", 1));
+				filters.Add(ExtraFilter.Equals("ReceiveTechnicalBulletins", 1));
 
 			// One filter is used alone. Two or more are combined with Or, so a row matching any
 			// selected type is returned.
