@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Base;
+using DortaRex.GalsaNex.Objects.ReadOnly;
 using DortaRex.GalsaNex.Objects.ReadOnly.Facility;
 using Xunit;
 
@@ -51,6 +52,24 @@ namespace GalsaNex.Tests.Objects
 
                 Assert.Equal(new[] { "Walk", "Redirect" }, facility.GetInterventions().Select(i => i.Description).ToArray());
                 Assert.Equal(new[] { "Nausea", "Drowsiness" }, facility.GetSideEffects().Select(e => e.Description).ToArray());
+            });
+        }
+        [Fact]
+        public void NdcsOfTwoDrugsWithDifferentGpisAreNotTheSameGpi()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                const string drug = "INSERT INTO QM_DrugId (DispensableDrugId, Name, GPI) VALUES (@p0, @p1, @p2)";
+                ObjectsDatabase.Exec(drug, 1, "Lisinopril 10 MG", "36100030000310");
+                ObjectsDatabase.Exec(drug, 2, "Zestril 10 MG", "36100030000310");
+                ObjectsDatabase.Exec(drug, 3, "Metformin 500 MG", "27250050000310");
+                const string ndc = "INSERT INTO DrugNDC_View (Drug_descriptor_id, NDC) VALUES (@p0, @p1)";
+                ObjectsDatabase.Exec(ndc, 1, "00093111001");
+                ObjectsDatabase.Exec(ndc, 2, "00310013090");
+                ObjectsDatabase.Exec(ndc, 3, "00093104801");
+
+                Assert.True(DrugIdentifierList.IsSameGpi("00093111001", "00310013090"));
+                Assert.False(DrugIdentifierList.IsSameGpi("00093111001", "00093104801"));
             });
         }
     }

@@ -52,7 +52,9 @@ namespace DortaRex.GalsaNex.Objects.Commands
             var cmdText = @"SELECT COUNT(*) AS MATCHCOUNT
                             FROM QM_DrugId d WITH(NOLOCK)
                             JOIN DrugNDC_View n1 WITH(NOLOCK) ON n1.Drug_descriptor_id = d.[DispensableDrugId]
-                            WHERE n1.NDC IN(@Ndc1,@Ndc2)";
+                            JOIN QM_DrugId d2 WITH(NOLOCK) ON d2.GPI = d.GPI
+                            JOIN DrugNDC_View n2 WITH(NOLOCK) ON n2.Drug_descriptor_id = d2.[DispensableDrugId]
+                            WHERE n1.NDC = @Ndc1 AND n2.NDC = @Ndc2";
 
             using (IDbConnection cnn = Core.NHibernate.DBMgr.GetDBConnection())
             {
@@ -61,8 +63,8 @@ namespace DortaRex.GalsaNex.Objects.Commands
                     cmd.CommandType = CommandType.Text;
                     cmd.CommandText = cmdText;
                     Utils.Database.BuildCommandParameters(cmd, "@Ndc1", _ndc1, "@Ndc2", _ndc2);
-                    int count = (int)cmd.ExecuteScalar();
-                    _result = (count > 1);
+                    int count = Convert.ToInt32(cmd.ExecuteScalar());
+                    _result = (count > 0);
                 }
                 cnn.Close();
             }
