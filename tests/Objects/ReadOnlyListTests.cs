@@ -72,5 +72,23 @@ namespace GalsaNex.Tests.Objects
                 Assert.False(DrugIdentifierList.IsSameGpi("00093111001", "00093104801"));
             });
         }
+
+        [Fact]
+        public void ResidentWithABowelAlertAndAStockCheckHasOneCardWithBoth()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                Guid alc = Guid.NewGuid();
+                ObjectsDatabase.Exec("INSERT INTO tblOrganization (GUID, OrganizationName, OrganizationId, IsActive, OrganizationClassType) VALUES (@p0, 'Maple House', 2, 1, 'AssistedLivingCenter')", alc);
+                ObjectsDatabase.Exec("INSERT INTO tblAssistedLivingCenter (AssistedLivingCenterGUID, Name, PharmacyId, EnableBowelHealthMonitoring, BowelAlertPeriod) VALUES (@p0, 'Maple House', 1, 1, 48)", alc);
+                ObjectsDatabase.Exec("INSERT INTO tblPatient (PatientGUID, AssistedLivingCenterId, FName, LName, IsActive, StockCheckDaysCount) VALUES (@p0, 2, 'Rose', 'Hill', 'Y', 28)", Guid.NewGuid());
+
+                var reminders = OrganizationBase.Get<AssistedLivingCenter>(2).GetReminders(DateTime.Now.AddHours(-1), DateTime.Now, false, false, true);
+                var card = Assert.Single(PatientReminders.GetReminders(reminders.TriggeredReminders(), reminders));
+
+                Assert.True(card.HaveBowelAlert);
+                Assert.Equal(28, card.StockCheckDaysCount);
+            });
+        }
     }
 }

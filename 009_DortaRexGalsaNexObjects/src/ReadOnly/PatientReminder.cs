@@ -46,9 +46,9 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 
         /// <summary>
         /// Used for patients that have a bowel alert but no treatment reminders; stock-check days
-        /// stays 0, so IsStockCheckRequired is false.
+        /// is 0 unless given, so IsStockCheckRequired is false for a patient without a stock check.
         /// </summary>
-        internal PatientReminder(PatientsWithBowelAlertInfo bowelAlertInfo, Image patientImage)
+        internal PatientReminder(PatientsWithBowelAlertInfo bowelAlertInfo, Image patientImage, int stockCheckDaysCount = 0)
         {
             _patientGUID = bowelAlertInfo.PatientId;
             _patientImage = patientImage;
@@ -57,6 +57,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             _patientNickName = bowelAlertInfo.NickName;
             _patientRoom = bowelAlertInfo.RoomNumber;
             _bowelAlertPeriod = bowelAlertInfo.HoursForAlert;
+            _stockCheckDaysCount = stockCheckDaysCount;
         }
 
         /// <summary>

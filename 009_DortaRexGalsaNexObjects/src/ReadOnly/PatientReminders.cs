@@ -5,7 +5,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 {
     /// <summary>
     /// Builds the per-patient reminder view: patients with treatment reminders first, then patients
-    /// with only bowel alerts, then patients with only stock checks.
+    /// with bowel alerts (and any stock check), then patients with only stock checks.
     /// </summary>
     public class PatientReminders : Business.Base.BusinessListBase<PatientReminders, PatientReminder>
     {
@@ -28,7 +28,8 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             }
 
             // Keys are removed from these dictionaries below; a patient's guid removed here stops
-            // that patient from appearing a second time in the two later loops.
+            // that patient from appearing a second time in the two later loops, and one removed in
+            // the alert loop stops it from appearing again in the stock-check loop.
             Dictionary<System.Guid, PatientsWithBowelAlertInfo> patientsWithAlerts = allReminders.GetPatientsIdWithBowelAlerts();
             Dictionary<System.Guid, PatientRequiredStockCheckInfo> patientsWithStockCheck = allReminders.GetPatientsIdRequiresStockCheck();
            
@@ -54,7 +55,9 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 
             foreach (var alertInfo in patientsWithAlerts)
             {
-                var patientReminder = new PatientReminder(alertInfo.Value, allReminders.GetPatientPicture(alertInfo.Key));
+                int stockCheckPeriod = patientsWithStockCheck.ContainsKey(alertInfo.Key) ? patientsWithStockCheck[alertInfo.Key].DaysCount : 0;
+                var patientReminder = new PatientReminder(alertInfo.Value, allReminders.GetPatientPicture(alertInfo.Key), stockCheckPeriod);
+                patientsWithStockCheck.Remove(alertInfo.Key);
                 res.Add(patientReminder);
             }
 
