@@ -65,9 +65,9 @@ namespace DortaRex.GalsaNex.Objects
             return item;
         }
 
-        public SideEffect AddWithTitle(string text)
+        public ReceivedMedFlag AddWithTitle(string text)
         {
-            var item = (SideEffect)AddNewCore();
+            var item = (ReceivedMedFlag)AddNewCore();
 
             item.Description = text;
 

@@ -90,5 +90,19 @@ namespace GalsaNex.Tests.Objects
                 Assert.Equal(28, card.StockCheckDaysCount);
             });
         }
+
+        [Fact]
+        public void ReceivedMedFlagAddedByItsTitleJoinsTheList()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                Guid alc = Guid.NewGuid();
+                ObjectsDatabase.Exec("INSERT INTO tblOrganization (GUID, OrganizationName, OrganizationId, IsActive, OrganizationClassType) VALUES (@p0, 'Maple House', 2, 1, 'AssistedLivingCenter')", alc);
+                ObjectsDatabase.Exec("INSERT INTO tblAssistedLivingCenter (AssistedLivingCenterGUID, Name, PharmacyId) VALUES (@p0, 'Maple House', 1)", alc);
+                var flags = OrganizationBase.Get<AssistedLivingCenter>(2).GetReceivedMedFlags();
+
+                Assert.Same(flags.AddWithTitle("Fridge"), flags["Fridge"]);
+            });
+        }
     }
 }
