@@ -6,6 +6,7 @@ using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using GalsaNex.Pharmacy.DataInterface;
 using GalsaNex.Pharmacy.DataInterface.Commands;
+using GalsaNex.Pharmacy.DataInterface.Engines.Base;
 using GalsaNex.Pharmacy.DataInterface.Providers;
 using GalsaNex.Tests.Objects;
 using Xunit;
@@ -205,6 +206,50 @@ namespace GalsaNex.Tests.PharmacyInterface
                 Treatment order = Assert.Single(Treatments.Get(pat.GUID).Cast<Treatment>());
                 Assert.Equal(21, Assert.Single(order.TreatmentSchedule.Cast<TreatmentSchedule>()).Time.Hour);
             });
+        }
+
+        /// <summary>
+        /// A run of an engine type that gives up waiting (30 s) for the type's run in progress leaves that run's hold: the
+        /// next run waits for it to end as well, not overlapping it.
+        /// </summary>
+        [Fact]
+        public void RunThatGivesUpWaitingLeavesTheRunningOnesHold()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                FillDatabase();
+                var first = new Thread(() => new HeldEngine().BeginProcessing());
+                first.Start();
+                Assert.True(HeldEngine.Entered.WaitOne(10000));
+                var second = new HeldEngine();
+                second.BeginProcessing();
+                Assert.Equal(StatusCodeEnum.CriticalAppErrors, second.CommandResult.Status);
+
+                var third = new Thread(() => new HeldEngine().BeginProcessing());
+                third.Start();
+                bool overlapped = HeldEngine.Entered.WaitOne(3000);
+                HeldEngine.Release.Set();
+                first.Join();
+                third.Join();
+                Assert.False(overlapped);
+            });
+        }
+
+        /// <summary>An engine whose run holds until released, as a long import does.</summary>
+        private class HeldEngine : BaseEngine
+        {
+            public static readonly AutoResetEvent Entered = new AutoResetEvent(false);
+            public static readonly ManualResetEvent Release = new ManualResetEvent(false);
+
+            public override void OnBeginProcessing()
+            {
+                Entered.Set();
+                Release.WaitOne();
+            }
+
+            public override void OnEndProcessing()
+            {
+            }
         }
     }
 }

@@ -248,7 +248,9 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Base
             _stats = new UploadStatsCounter();
             _facilStats = new UploadStatsCounter();
 
-
+            // Set once this run holds the flag, so a run that gave up waiting leaves the flag of
+            // the run it waited for.
+            var holdsFlag = false;
             try
             {
                 if (!this.AllowSimultaneousProcessing)
@@ -271,6 +273,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Base
                 // The flag is keyed on the concrete type, so different engine types can run at the
                 // same time.
                 this.CurrentlyProcessing = true;
+                holdsFlag = true;
 
                 SetupImportLog();
 
@@ -310,7 +313,10 @@ namespace GalsaNex.Pharmacy.DataInterface.Engines.Base
                 }
                 // Cleared only after OnEndProcessing, so another run of this type cannot start
                 // while the end step is still going.
-                this.CurrentlyProcessing = false;
+                if (holdsFlag)
+                {
+                    this.CurrentlyProcessing = false;
+                }
 
                 try
                 {
