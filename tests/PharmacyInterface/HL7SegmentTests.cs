@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Xml;
+using GalsaNex.Pharmacy.DataInterface.Data;
 using GalsaNex.Pharmacy.DataInterface.HL7Response.Segments;
 using NHapi.Base.Model;
 using NHapi.Base.Parser;
@@ -45,6 +47,20 @@ namespace GalsaNex.Tests.PharmacyInterface
 
             // Field 4 empty: the SITE keyword in field 9 decides.
             Assert.True(ParseZqm(Message.Replace("20240105|||||", "20240105||SITE CONTROLLED|||")).RecordSite);
+        }
+        /// <summary>
+        /// A reorder's RXE gives its form as the dosage form and its strength (which holds its unit, as imported) as
+        /// the strength, with no form as the strength's unit.
+        /// </summary>
+        [Fact]
+        public void ReorderRxeKeepsTheFormOutOfTheStrengthUnits()
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml("<Reorder/>");
+            var reorder = new ReorderData(doc.DocumentElement) { NDC = "NDC1", TreatmentTitle = "Aspirin", DrugForm = "TAB", DrugStrength = "81mg" };
+
+            string[] fields = RxeSegment.Get(reorder).ToHl7String().Split('|');
+            Assert.Equal(new[] { "TAB", "81mg", "" }, new[] { fields[6], fields[25], fields[26] });
         }
     }
 }

@@ -160,7 +160,6 @@ namespace GalsaNex.Pharmacy.DataInterface.HL7Response.Segments
                 GiveDosageForm = HL7Util.EncodeHL7(reorder.DrugForm),
                 PrescriptionNumber = HL7Util.EncodeHL7(reorder.RXCode),
                 GiveStrength = HL7Util.EncodeHL7(reorder.DrugStrength),
-                GiveStrengthUnits = HL7Util.EncodeHL7(reorder.DrugForm),
                 ControlledSubstanceSchedule = reorder.ControlledDrug ? "1" : "0"
             };
         }
