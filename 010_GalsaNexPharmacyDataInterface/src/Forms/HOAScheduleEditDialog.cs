@@ -12,12 +12,12 @@ namespace GalsaNex.Pharmacy.DataInterface.Forms
         }
 
         /// <summary>
-        /// Runs before the dialog closes; on any parse failure the catch resets DialogResult to
-        /// None so the dialog stays open. Fields already written to the schedule before the failure
-        /// stay changed.
+        /// Runs before the dialog closes; on any parse failure DialogResult is never set, so the
+        /// dialog stays open, and the schedule is put back as it was before the click.
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
+            string before = _sched.Node.InnerXml;
             try
             {
                 _sched.Code = txtSIGCode.Text;
@@ -83,6 +83,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Forms
             }
             catch (Exception ex)
             {
+                _sched.Node.InnerXml = before;
                 MessageBox.Show(this, "Error: " + ex.GetType().Name + " - " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
