@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using GalsaNex.Pharmacy.DataInterface;
@@ -185,6 +186,39 @@ namespace GalsaNex.Tests.PharmacyInterface
                 Assert.True(result.Status != StatusCodeEnum.CriticalAppErrors, result.ErrorDescription);
                 Patient pat = Assert.Single(Patients.GetForALC(FacilityId, Patients.Filter.All));
                 Assert.Equal("RX9", Assert.Single(Treatments.Get(pat.GUID).Cast<Treatment>()).PharmacyRXCode);
+            });
+        }
+
+        /// <summary>
+        /// A resident's reorders sent as one batch (DocuTrack, which needs an RX number, combining them per resident): the one
+        /// left out of the batch for want of its RX number is not marked sent with the other, but stays requested.
+        /// </summary>
+        [Fact]
+        public void ReorderLeftOutOfItsBatchIsNotMarkedSent()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                FillDatabase();
+                Import(Order("U1", "RX1", "Aspirin 81mg") + Order("U2", "RX2", "Senna 8.6mg"));
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET PharmacyRXCode = NULL WHERE PharmacyUniqueId = 'U2'");
+                foreach (string uniqueId in new[] { "U1", "U2" })
+                    ObjectsDatabase.Exec("INSERT INTO tblTreatmentReorder (GUID, Version, TreatmentGUID, EnteredDateTime, StatusCode) " +
+                                         "SELECT @p0, 1, GUID, @p1, 'Requested' FROM tblTreatment WHERE PharmacyUniqueId = @p2", Guid.NewGuid(), DateTime.Now, uniqueId);
+                string folder = Path.Combine(Path.GetTempPath(), "docutrack-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(folder);
+                var provider = Providers.ProviderTestHost.Load<IUploadDataProvider>("GalsaNex.Pharmacy.DataProvider.DocuTrack", "DocuTrackReorderProvider",
+                    "<DataProviderList><Provider Name='GalsaNex.Pharmacy.DataProvider.DocuTrack.DocuTrackReorderProvider'><OutputFileFolder>" + folder +
+                    "</OutputFileFolder><CombineMessages>Y</CombineMessages><GroupByPatient>Y</GroupByPatient><AlwaysUseRxForUniqueId>Y</AlwaysUseRxForUniqueId></Provider></DataProviderList>");
+                object processor = Activator.CreateInstance(typeof(DataConnection).Assembly.GetType("GalsaNex.Pharmacy.DataInterface.Processors.ReorderProcessor"),
+                    BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null,
+                    new object[] { provider, null, DortaRex.GalsaNex.Objects.Business.Base.OrganizationBase.Get<AssistedLivingCenter>(FacilityId), UploadMethods.Reorder }, null);
+                processor.GetType().GetProperty("SaveData").SetValue(processor, true);
+                processor.GetType().GetMethod("ProcessData").Invoke(processor, null);
+                Directory.Delete(folder, true);
+
+                const string status = "SELECT r.StatusCode FROM tblTreatmentReorder r JOIN tblTreatment t ON t.GUID = r.TreatmentGUID WHERE t.PharmacyUniqueId = ";
+                Assert.Equal("SentToPharmacy", ObjectsDatabase.Scalar(status + "'U1'"));
+                Assert.Equal("Requested", ObjectsDatabase.Scalar(status + "'U2'"));
             });
         }
 

@@ -46,7 +46,7 @@ namespace GalsaNex.Tests.Providers
             Assert.Contains("Maple House", document);
             Assert.Contains("ReorderList: 2 row(s)", document);
             // A patient's batch whose only reorder had no RX number (010's ReorderProcessor leaves it out) holds no reorder:
-            // it answers Success, so its reorder is marked sent as before, and writes no document.
+            // it answers Success, its reorder stays requested (not marked sent), and it writes no document.
             result = new CommandResult(provider.InsertReorder(new InsertReorderCommand().ToXMLString()));
             Assert.Equal(StatusCodeEnum.Success, result.Status);
             Assert.Equal(new[] { "FAC1_RX100.pdf" }, Array.ConvertAll(Directory.GetFiles(folder), Path.GetFileName));

@@ -182,6 +182,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
                 try
                 {
                     var reorderRequest = new InsertReorderCommand();
+                    var sentItems = new List<ProcessItem<ReorderInfo>>();
 
                     Trace(3, 1, $"ProcessMultipleReorders, pre-validation order count = { _items.Length }");
 
@@ -191,16 +192,18 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
                         try
                         {
                             var treat = Treatment.GetByType(reorderInfo.TreatmentGuid, reorderInfo.TreatmentType);
-                            // An invalid request or a lookup error leaves the item out of the
-                            // batch, but it is still marked SentToPharmacy below if the batch succeeds.
+                            // An invalid request is left out of the batch and unmarked, as in
+                            // ProcessSingleReorder; a lookup error leaves it out marked failed.
                             if (IsValidReorderRequest(reorderInfo, treat))
                             {
                                 PopulateReorder(reorderInfo, reorderRequest.AddReorder(), treat);
+                                sentItems.Add(item);
                             }
                         }
                         catch (Exception err)
                         {
                             Trace(0, 1, $"Error ProcessMultipleReorders: Treatment ID= {reorderInfo.TreatmentGuid}, {err.Message}");
+                            SetItemStatus(item, false, err.Message);
                         }
                     }
 
@@ -211,7 +214,7 @@ namespace GalsaNex.Pharmacy.DataInterface.Processors
                     // the request.
                     var successMsg = reorderRequest.Reorders.Length == 1 ? $"Reorder for [{reorderRequest.FirstReorder.RXCode}]{reorderRequest.FirstReorder.TreatmentTitle} sent to Pharmacy {reorderRequest.FirstReorder.PharmacyId}." : $"Reorder for {reorderRequest.Reorders.Length} items sent to Pharmacy {reorderRequest.FirstReorder.PharmacyId}.";
                     FireStatusEvent(successMsg, 1, Engines.Base.StatusType.UpdateNotes);
-                    foreach (var item in _items) item.SetStatus(true, null, ReorderStatus.SentToPharmacy.ToString());
+                    foreach (var item in sentItems) item.SetStatus(true, null, ReorderStatus.SentToPharmacy.ToString());
                 }
                 catch (Exception err)
                 {
