@@ -291,7 +291,7 @@ namespace GalsaNex.Pharmacy.DataProvider.ZENVORIA {
             XmlNode replyNode = SendReceive("zenvoria_get_patient_profile", Properties.Resources.zenvoria_get_patient_profile, out nsMgr, sessionId, patId, options);
             rxDescArray = new rxDescArrayType();
             rxDescArray.rxDesc = LoadArrayFromXml<rxDescType>(replyNode, "//zenvoria:rxDesc", nsMgr, deserializationRxDesc);
-		    count = 0; 
+		    count = (ulong)rxDescArray.rxDesc.Length; 
 		    return 0;
 		}
 

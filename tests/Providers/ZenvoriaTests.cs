@@ -84,6 +84,12 @@ namespace GalsaNex.Tests.Providers
                     Assert.Equal(8, Assert.Single(order.Schedules).TimeOfDay.Hour);
                     // The order carries no issue that would keep the import from storing it (the reply names its second schedule, empty).
                     Assert.Equal("", string.Join("; ", order.ValidationIssues.Select(i => i.Text)));
+                    // The profile's count is the number of prescriptions it holds.
+                    dynamic proxy = Activator.CreateInstance(provider.GetType().Assembly.GetType("GalsaNex.Pharmacy.DataProvider.ZENVORIA.ZENVORIAProxy"), 30);
+                    proxy.Url = "http://127.0.0.1:24567/";
+                    GalsaNex.Pharmacy.DataProvider.ZENVORIA.rxDescArrayType profile;
+                    proxy.zenvoria_get_patient_profile("S1", "P1", 0L, out ulong count, out profile);
+                    Assert.Equal(1UL, count);
                 }
                 finally
                 {
