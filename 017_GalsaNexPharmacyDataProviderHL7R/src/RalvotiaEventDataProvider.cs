@@ -805,7 +805,7 @@ RXO|^$(DrugName)&$(DrugStrength)&$(DrugForm)^||||||^$(Instructions)|||||||^$(Pre
                 };
 
                 // Each $(Key) placeholder is replaced with its HL7-escaped value. Placeholders
-                // with no entry, such as $(Repeat), stay in the text unchanged.
+                // with no entry stay in the text unchanged.
                 string msg = vals.Aggregate(msgTemplate, (current, keyValuePair) => current.Replace("$(" + keyValuePair.Key + ")", HL7Util.EncodeHL7(keyValuePair.Value)));
 
                 messages.Add(msg);
@@ -857,15 +857,19 @@ NTE|P|$(Comment)|RE|
                 vals.Add("RequestorFirstName", o.UserFirstName);
 
                 vals.Add("DrugName", o.Title);
+                vals.Add("DrugStrength", o.DrugStrength);
+                vals.Add("DrugForm", o.DrugForm);
                 vals.Add("NDC", o.NDC);
                 vals.Add("QMOrderId", o.ReferenceNo);
                 vals.Add("RXNumber", o.RxNumber);
                 vals.Add("Comment", o.Notes);
                 vals.Add("Instructions", o.Instructions);
 
-                // Without a start date the placeholder is left in place, so $(OrderStartDate) goes
-                // out literally.
-                if (o.StartDate.HasValue) vals.Add("OrderStartDate", o.StartDate.Value.ToString("yyyyMMddHHmmss"));
+                // A missing start or end date is sent empty; the request time falls back to now.
+                vals.Add("OrderStartDate", o.StartDate.HasValue ? o.StartDate.Value.ToString("yyyyMMddHHmmss") : "");
+                vals.Add("OrderEndDate", o.EndDate.HasValue ? o.EndDate.Value.ToString("yyyyMMddHHmmss") : "");
+                vals.Add("RequestDateTime", (o.EventDateTime ?? DateTime.Now).ToString("yyyyMMddHHmmss"));
+                vals.Add("Repeat", "");
 
                 string[] prescriberNames = (o.Prescriber ?? "").Split(',');
                 vals.Add("PrescriberLastName", (prescriberNames.Length > 0 && !String.IsNullOrWhiteSpace(prescriberNames[0])) ? prescriberNames[0].Trim() : "");

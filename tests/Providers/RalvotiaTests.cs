@@ -143,6 +143,7 @@ namespace GalsaNex.Tests.Providers
 
                 Assert.Equal(StatusCodeEnum.Success, result.Status);
                 Assert.Contains("|OMP^O09|", Assert.Single(broker.Received));
+                Assert.DoesNotContain("$(", broker.Received[0]);   // every placeholder is filled
                 // The portal it made is not started, so the scheduler can still start the monitor.
                 Assert.False(((IEventMonitorDataProvider)provider).IsMonitorActive);
             }
