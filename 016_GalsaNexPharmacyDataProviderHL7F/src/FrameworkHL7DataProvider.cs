@@ -1990,9 +1990,10 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
 
                     // Replace Template Macros
                     var hl7Msg = ProviderUtils.Hl7ReplaceTemplateMacros(orderMsg, segmentData);
-                    // The send result is not checked. The command is reported successful once
-                    // every message has been sent without an exception.
+                    // A send that fails or that the pharmacy does not accept ends the command with
+                    // its error. The command is reported successful once every message is accepted.
                     var result = SendHL7Message(hl7Msg);
+                    if (!result.Successful) throw result.Error ?? new HL7Exception("Pharmacy Rejected " + string.Join(" ", result.Data.Values));
                 }
 
                 resultForm.SetStatus(StatusCodeEnum.Success, null, null, null);

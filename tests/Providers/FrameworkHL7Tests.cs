@@ -1,4 +1,6 @@
+using System;
 using GalsaNex.Pharmacy.DataInterface;
+using GalsaNex.Pharmacy.DataInterface.Commands;
 using GalsaNex.Pharmacy.DataInterface.Data;
 using Xunit;
 
@@ -38,6 +40,25 @@ namespace GalsaNex.Tests.Providers
             Assert.Equal("JDRO55", order.BarCode);
             Assert.Equal("Take one tablet daily", order.Instructions);
             Assert.Equal(8, Assert.Single(order.Schedules).TimeOfDay.Hour);
+        }
+
+        [Fact]
+        public void OrderChangeThePharmacyDidNotReceiveIsNotReportedSent()
+        {
+            var provider = HL7TestHost.Load("GalsaNex.Pharmacy.DataProvider.HL7.Framework", "FrameworkHL7DataProvider");
+            provider.Config.SetValue("ServerIPAddress", "127.0.0.1");
+            provider.Config.SetValue("ServerPortNumber", ProviderTestHost.FreePort().ToString());
+            var command = new InsertOrderChangeCommand();
+            OrderChangeData change = command.CreateOrder();
+            change.ChangeType = UploadMethods.NewManual;
+            change.FacilityId = "FAC1";
+            change.PatientGUID = Guid.NewGuid().ToString();
+            change.StartDate = DateTime.Today;
+            command.AddOrder(change);
+
+            var result = new CommandResult(((IUploadDataProvider)provider).InsertOrderChange(command.ToXMLString()));
+
+            Assert.Equal(StatusCodeEnum.NetworkErrors, result.Status);   // nothing listens on the pharmacy's port
         }
     }
 }
