@@ -34,8 +34,8 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
         LoadConfiguration();
         // The connectivity check runs on a background thread so a slow or unreachable database
         // server does not stall the panel. IsBackground keeps the thread from holding the process
-        // open.
-        new Thread(ThreadActivateUtilities) { IsBackground = true }.Start();
+        // open. It starts once the panel is loaded in its window, so its result can be passed to the UI thread.
+        Load += (s, e) => new Thread(ThreadActivateUtilities) { IsBackground = true }.Start();
       }
       finally
       {
@@ -141,9 +141,16 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
     {
       // This method is first reached from the worker thread, and controls may only be changed on
       // the UI thread.
-      if (tabUtilities.InvokeRequired)
+      if (InvokeRequired)
       {
-        Invoke(new MethodInvoker(ActivateUtilities));
+        try
+        {
+          Invoke(new MethodInvoker(ActivateUtilities));
+        }
+        catch (InvalidOperationException) when (IsDisposed || !IsHandleCreated)
+        {
+          // The panel was closed before the check ended.
+        }
         return;
       }
 

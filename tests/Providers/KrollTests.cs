@@ -4,6 +4,7 @@ using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using GalsaNex.Pharmacy.DataInterface;
 using GalsaNex.Pharmacy.DataInterface.Commands;
 using GalsaNex.Pharmacy.DataProvider.Kroll;
@@ -89,6 +90,25 @@ namespace GalsaNex.Tests.Providers
             Assert.Equal("Take 1 tablet twice daily", order.Instructions.Trim());
             Assert.Equal(new[] { 8, 20 }, order.Schedules.Select(s => s.TimeOfDay.Hour).ToArray());
             File.Delete(file);
+        }
+
+        /// <summary>
+        /// The settings panel opens its utilities once the Kroll database answers, on its window's
+        /// thread, also when the check would end before the panel shows.
+        /// </summary>
+        [Fact]
+        public void SettingsPanelOpensItsUtilitiesOnItsWindowsThread()
+        {
+            var provider = ProviderTestHost.Load<KrollDataProvider>("GalsaNex.Pharmacy.DataProvider.Kroll", "KrollDataProvider");
+            provider.DatabaseServer = ProviderTestHost.SQLiteDatabase("kroll", KrollTables);
+            var panel = provider.ConfigurationPanel;
+            Thread changedOn = null;
+            Controls.ScreenHost.Field<Label>(panel, "lblRefreshData").ForeColorChanged += (s, e) => changedOn = Thread.CurrentThread;
+            Thread.Sleep(2000);
+            using (new Controls.ScreenHost(panel))
+                for (int i = 0; i < 100 && changedOn == null; i++)
+                    Controls.ScreenHost.Pump(50);
+            Assert.Same(Thread.CurrentThread, changedOn);
         }
 
         private static void Execute(string file, string sql)
