@@ -38,6 +38,10 @@ namespace GalsaNex.Tests.Providers
                     pharmacy.ReceiveTimeout = 20000;
                     var answer = new byte[4096];
                     reply = Encoding.ASCII.GetString(answer, 0, pharmacy.GetStream().Read(answer, 0, answer.Length));
+                    // The pharmacy closes its side: the provider closes the connection too (it polled it each second without end).
+                    pharmacy.Client.Shutdown(SocketShutdown.Send);
+                    pharmacy.ReceiveTimeout = 10000;
+                    Assert.Equal(0, pharmacy.GetStream().Read(answer, 0, answer.Length));
                 }
             }
             finally

@@ -305,12 +305,11 @@ namespace GalsaNex.Pharmacy.DataInterface.Util
         }
         else
         {
-          // Zero bytes means the peer closed. The pause keeps a closed connection from being
-          // re-polled in a tight loop.
+          // Zero bytes means the peer closed: its connection is closed below, even one left open.
           System.Threading.Thread.Sleep(1000);
         }
 
-        if (partialMessage || LeaveConnectionOpen)
+        if (iRx > 0 && (partialMessage || LeaveConnectionOpen))
         {
           if (stateObject.sSocket.Connected)
           {
