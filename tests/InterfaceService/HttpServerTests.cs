@@ -58,6 +58,43 @@ namespace GalsaNex.Tests.InterfaceService
             }
         }
 
+        /// <summary>A reply that is not a command's XML fails its command and gives its connection back: the third did not wait until it timed out.</summary>
+        [Fact]
+        public void AReplyThatIsNotXmlGivesItsConnectionBack()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var server = new HttpListener();
+            server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            server.Start();
+            server.BeginGetContext(Answer, server);
+            try
+            {
+                var message = new XmlDocument();
+                message.LoadXml("<GetLogFiles Destination='http://127.0.0.1:" + port + "/' TypeName='" + typeof(GetLogFilesCommand).FullName + "' />");
+                var command = new GetLogFilesCommand(message.DocumentElement);
+                for (int i = 0; i < 3; i++)
+                    Assert.Throws<XmlException>(() => command.SendReceive<GetLogFilesReply>(10000, true));
+            }
+            finally
+            {
+                server.Close();
+            }
+        }
+
+        /// <summary>Answers each request with a page of text.</summary>
+        private static void Answer(IAsyncResult result)
+        {
+            var server = (HttpListener)result.AsyncState;
+            HttpListenerContext context = server.EndGetContext(result);
+            server.BeginGetContext(Answer, server);
+            byte[] page = System.Text.Encoding.ASCII.GetBytes(new string('x', 100000));
+            context.Response.OutputStream.Write(page, 0, page.Length);
+            context.Response.Close();
+        }
+
         /// <summary>A raw request whose handler throws is answered (its connection closed), not left waiting until it times out.</summary>
         [Fact]
         public void ARawRequestWhoseHandlerThrowsIsNotLeftWaiting()

@@ -50,10 +50,16 @@ namespace GalsaNex.Pharmacy.DataInterface.ServiceCommands
             HttpWebResponse response = (HttpWebResponse)http.GetResponse();
             StreamReader sr = new StreamReader(response.GetResponseStream());
             XmlDocument doc = new XmlDocument();
-            doc.Load(sr);
-            // The response is closed, giving its connection back: under Mono one left open holds one of the two a host allows, so
-            // the third command to the service (a log file's contents after the lists) waited until it timed out.
-            response.Close();
+            // The response is closed, also when its reply fails to load, giving its connection back: under Mono one left open holds
+            // one of the two a host allows, so the third command to the service (a log file's contents after the lists) waited until it timed out.
+            try
+            {
+                doc.Load(sr);
+            }
+            finally
+            {
+                response.Close();
+            }
             CommandReplyBase ret = LoadReplyObject(doc);
             if (throwMsgExceptions && ret.Exception != null)
                 throw new CommandFailedException(this, ret.Exception);
