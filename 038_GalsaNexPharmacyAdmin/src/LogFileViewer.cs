@@ -132,9 +132,11 @@ namespace GalsaNexPharmacyAdmin
                     CommandReplyBase reply = _isLocal
                         ? LocalCommandHandler.HandleCommand(command)
                         : command.SendReceive<UploadLogFilesReply>(30000, true);
-                    // A null Success counts as false, but the confirmation message does not depend
-                    // on it. Only an exception leads to the fallback.
+                    // A null Success counts as false, and a reply that is not a success leads to the
+                    // fallback, as an exception does.
                     Boolean success = reply.Success != null && (Boolean)reply.Success;
+                    if (!success)
+                        throw new Exception("The service did not queue the upload.");
 
                     MessageBoxOK.ShowMessageBox(
                         "Upload Queued",
