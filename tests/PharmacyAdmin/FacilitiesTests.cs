@@ -266,6 +266,27 @@ namespace GalsaNex.Tests.PharmacyAdmin
             });
         }
 
+        /// <summary>
+        /// With Maple House inactive (hidden, so no facility is listed or selected), the Users tab opens empty, without an error.
+        /// </summary>
+        [Fact]
+        public void FacilitiesScreenWithNoFacilityListedOpensItsUsersTab()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                ScreenHost.SignIn("pharmacyadmin", "Admin#2024");
+                ObjectsDatabase.Exec("UPDATE tblOrganization SET Status = 'InActive' WHERE OrganizationId = 2");
+                ControlsCommon.InitControls(EnvironmentInfo.CurrentPharmacy);
+                var admin = new ALCAdmin(EnvironmentInfo.CurrentPharmacy);
+                using (var screen = new ScreenHost(admin))
+                {
+                    ScreenHost.Field<TabControl>(admin, "tabControl1").SelectedTab = ScreenHost.Field<TabPage>(admin, "tpUsers");
+                    ScreenHost.Pump(300);
+                    Assert.Empty(screen.Errors);
+                }
+            });
+        }
+
         static void Save(Control editor) => Press(editor, "ibtnSave");
 
         static void Press(Control editor, string button)

@@ -151,7 +151,9 @@ namespace DortaRex.GalsaNex.Controls.Admin
             {
                 Cursor = Cursors.WaitCursor;
                 // Only the visible tab is loaded, and only when it shows a different facility.
-                // Other tabs catch up when they are selected.
+                // Other tabs catch up when they are selected. With no facility selected yet, none is shown.
+                if (_alc == null)
+                    return;
                 if (tabControl1.SelectedTab == tpProfile && alcManagementControl1.ALC?.OrganizationId != _alc.OrganizationId)
                     alcManagementControl1.ALC = _alc;
                 else if (tabControl1.SelectedTab == tpUsers && alcUserAdmin1.Alc?.OrganizationId != _alc.OrganizationId)
