@@ -36,6 +36,23 @@ namespace GalsaNex.Tests.Objects
             });
         }
 
+        [Fact]
+        public void PasswordWithALetterOutsideLatin1ReachesTheService()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                using (var service = new LockedOutService())
+                {
+                    typeof(Controller).GetField("_data", BindingFlags.NonPublic | BindingFlags.Static)
+                        .SetValue(null, new AuthConfigData { Id = "site1", Vendor = "OKTA", Url = service.Host, Exists = true });
+                    ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, errors) => certificate.GetCertHashString() == service.Certificate.Thumbprint;
+
+                    UserPrincipal.Login("amy", "Hasło#2024", null, null);
+                    Assert.Contains("\"password\":\"Hasło#2024\"", service.Request);
+                }
+            });
+        }
+
         /// <summary>The service's sign-in answer for a locked-out account: its status, no user.</summary>
         private sealed class LockedOutService : HttpsSoapServer.SoapServer
         {
@@ -46,7 +63,14 @@ namespace GalsaNex.Tests.Objects
 
             public string Host => BaseUrl.Substring("https://".Length).TrimEnd('/');
 
-            protected override string Answer(string request) => "{\"status\":\"LOCKED_OUT\"}";
+            /// <summary>The last request's body, as the service read it.</summary>
+            public string Request { get; private set; }
+
+            protected override string Answer(string request)
+            {
+                Request = request;
+                return "{\"status\":\"LOCKED_OUT\"}";
+            }
         }
     }
 }

@@ -178,7 +178,7 @@ namespace DortaRex.GalsaNex.Objects.Business.Security.Auth.OKTA
             {
                 // ContentLength must equal the encoded byte count, not the string length, or the
                 // request is cut short or rejected.
-                var bytes = System.Text.Encoding.GetEncoding("iso-8859-1").GetBytes(body);
+                var bytes = Encoding.UTF8.GetBytes(body);
                 httpWebRequest.ContentLength = bytes.Length;
                 using (var writeStream = httpWebRequest.GetRequestStream())
                 {
