@@ -1,5 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Runtime.Serialization;
+using DortaRex.GalsaNex.Core.Offline;
+using DortaRex.GalsaNex.Core.Offline.UploadCache;
+using DortaRex.GalsaNex.Objects.Offline;
+using DortaRex.GalsaNex.Objects.Offline.UploadCache;
 using DortaRex.GalsaNex.Objects.Business;
 using DortaRex.GalsaNex.Objects.Business.Base;
 using DortaRex.GalsaNex.Objects.ReadOnly;
@@ -103,6 +112,50 @@ namespace GalsaNex.Tests.Objects
 
                 Assert.Same(flags.AddWithTitle("Fridge"), flags["Fridge"]);
             });
+        }
+
+        /// <summary>
+        /// Offline, the last body locations of a pass's orders (PickList) take from the results saved on this computer only
+        /// those of the orders and the period asked for, not every cached result.
+        /// </summary>
+        [Fact]
+        public void CachedOfflineResultsJoinOnlyTheListOfTheirOrderAndPeriod()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                Guid order = Guid.NewGuid();
+                var cached = new[]
+                {
+                    new ResultData { GUID = Guid.NewGuid(), TreatmentGuid = order, AdministeredTime = DateTime.Now.AddHours(-1) },
+                    new ResultData { GUID = Guid.NewGuid(), TreatmentGuid = order, AdministeredTime = DateTime.Now.AddDays(-5) },
+                    new ResultData { GUID = Guid.NewGuid(), TreatmentGuid = Guid.NewGuid(), AdministeredTime = DateTime.Now.AddHours(-1) }
+                };
+                var proxy = (OfflineProxy)FormatterServices.GetUninitializedObject(typeof(OfflineProxy));
+                proxy.UploadCache = (ISplitRepository)new CachedItems(cached).GetTransparentProxy();
+                object monitor = FormatterServices.GetUninitializedObject(typeof(OfflineMonitor));
+                typeof(OfflineMonitor).GetField("_proxy", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(monitor, proxy);
+                typeof(OfflineMonitor).GetField("_currentMonitor", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, monitor);
+
+                var results = TreatmentResultList.GetBasic(new List<Guid> { order }, DateTime.Now.AddDays(-2), DateTime.Now.AddHours(1));
+
+                Assert.Equal(cached[0].GUID, Assert.Single(results).GUID);
+            });
+        }
+
+        /// <summary>The results saved on this computer while offline, as its upload cache gives them.</summary>
+        private class CachedItems : RealProxy
+        {
+            private readonly ResultData[] _items;
+
+            public CachedItems(ResultData[] items) : base(typeof(ISplitRepository))
+            {
+                _items = items;
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                return new ReturnMessage(_items, null, 0, null, (IMethodCallMessage)msg);
+            }
         }
     }
 }

@@ -332,7 +332,14 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
                 return crit.TreatmentGUID == info.TreatmentGUID;
             if (crit.TreatmentGUID == Guid.Empty && crit.WhereClauseSuffix == null)
                 return false;
-            return true;
+            // A where-clause query takes only the results of its period and of the resident or
+            // treatments that it names; a cart or facility query names neither.
+            var time = crit.BasicResults || info.ScheduledTime == DateTime.MinValue ? info.AdministeredTime : info.ScheduledTime;
+            if (time < crit.StartDate || time > crit.EndDate)
+                return false;
+            if (crit.BasicResults)
+                return crit.WhereClauseSuffix.Contains(info.TreatmentGUID.ToString()) || crit.ParamVals?.Contains(info.TreatmentGUID) == true;
+            return !crit.ParamVals.Contains("@PatientGUID") || crit.ParamVals.Contains(info.PatientId);
         }
 
         /// <summary>
