@@ -130,11 +130,13 @@ namespace GalsaNex.Tests.Objects
                     new ResultData { GUID = Guid.NewGuid(), TreatmentGuid = order, AdministeredTime = DateTime.Now.AddDays(-5) },
                     new ResultData { GUID = Guid.NewGuid(), TreatmentGuid = Guid.NewGuid(), AdministeredTime = DateTime.Now.AddHours(-1) }
                 };
+                object monitor = FormatterServices.GetUninitializedObject(typeof(OfflineMonitor));
+                typeof(OfflineMonitor).GetField("_currentMonitor", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, monitor);
+                // Before its upload cache is ready (no proxy yet), the list is the database's alone.
+                Assert.Empty(TreatmentResultList.GetBasic(new List<Guid> { order }, DateTime.Now.AddDays(-2), DateTime.Now.AddHours(1)));
                 var proxy = (OfflineProxy)FormatterServices.GetUninitializedObject(typeof(OfflineProxy));
                 proxy.UploadCache = (ISplitRepository)new CachedItems(cached).GetTransparentProxy();
-                object monitor = FormatterServices.GetUninitializedObject(typeof(OfflineMonitor));
                 typeof(OfflineMonitor).GetField("_proxy", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(monitor, proxy);
-                typeof(OfflineMonitor).GetField("_currentMonitor", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, monitor);
 
                 var results = TreatmentResultList.GetBasic(new List<Guid> { order }, DateTime.Now.AddDays(-2), DateTime.Now.AddHours(1));
 

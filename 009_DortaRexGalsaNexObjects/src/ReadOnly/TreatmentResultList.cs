@@ -298,7 +298,7 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
             if (OfflineMonitor.OfflineEnabled)
             {
                 IsReadOnly = false;
-                foreach (ResultData item in ((ISplitRepository)OfflineMonitor.LocalRepository).GetItems<ResultData>())
+                foreach (ResultData item in OfflineMonitor.LocalRepository.GetItems<ResultData>())
                 {
                     var textInfo = criteria.BasicResults ? new BasicTreatmentResultInfo(item) : new TreatmentResultInfo(item);
                     if (FilterMatches(textInfo, criteria))
