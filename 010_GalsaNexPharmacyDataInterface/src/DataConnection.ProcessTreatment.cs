@@ -261,7 +261,7 @@ namespace GalsaNex.Pharmacy.DataInterface
                         // end of today at 23:59:59.
                         DateTime endDate = RoundDateTimeToHour(treatData.EndDate, -1);
                         TraceMessage(1, indentLevel, "UK Mode Enabled");
-                        if(endDate.Date == treatData.StartDate.Date && endDate == DateTime.Today)
+                        if(endDate.Date == treatData.StartDate.Date && endDate.Date == DateTime.Today)
                         {
                             TraceMessage(1, indentLevel, "One Day order end date extended to end of day.");
                             treatData.EndDate = DateTime.Today.AddDays(1).AddSeconds(-1);

@@ -45,7 +45,7 @@ namespace GalsaNex.Tests.PharmacyInterface
         /// <summary>
         /// Imports one resident (P100, Jane Doe) of facility FAC1 with the given orders.
         /// </summary>
-        private static UpdateDataResult Import(string treatmentsXml, string patientXml = "")
+        private static UpdateDataResult Import(string treatmentsXml, string patientXml = "", bool ukMode = false)
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
             File.WriteAllText(file,
@@ -57,6 +57,7 @@ namespace GalsaNex.Tests.PharmacyInterface
                 var provider = new FileDataProvider();
                 provider.Config.LoadXml("");
                 var conn = new DataConnection(provider) { DataFileName = file, PharmacyId = PharmacyId, SaveAll = true, AllowSimultaneousProcessing = true };
+                typeof(BaseEngine).GetProperty("UKInterfaceMode", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(conn, ukMode);
                 conn.BeginProcessing();
                 return conn.CommandResult;
             }
@@ -125,6 +126,24 @@ namespace GalsaNex.Tests.PharmacyInterface
                 // The pharmacy's own changes (her order discontinued, her physician) are no facility's revisions to send back to it
                 // (038's Revisions to Orders listed them, as OrderChange and PatientChanged).
                 Assert.Equal("", ObjectsDatabase.Scalar("SELECT group_concat(ReviewType) FROM tblDataReview"));
+            });
+        }
+
+        /// <summary>
+        /// In UK mode a one-day order, starting today and ending today at 10:00, is given to the end of the day.
+        /// </summary>
+        [Fact]
+        public void UkOneDayOrderEndingTodayLastsToTheEndOfTheDay()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                FillDatabase();
+                string today = DateTime.Today.ToString("yyyy-MM-dd");
+                Import(Order("U1", "RX1", "Amoxicillin 500mg").Replace("<StartDate>" + DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"),
+                    "<EndDate>" + today + "T10:00</EndDate><StartDate>" + today), ukMode: true);
+
+                Patient pat = Assert.Single(Patients.GetForALC(FacilityId, Patients.Filter.All));
+                Assert.Equal(DateTime.Today.AddDays(1).AddSeconds(-1), Assert.Single(Treatments.Get(pat.GUID).Cast<Treatment>()).EndDateTime.Value);
             });
         }
 
