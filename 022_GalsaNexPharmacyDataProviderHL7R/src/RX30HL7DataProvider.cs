@@ -168,7 +168,8 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RX30
       }
 
       /// <summary>
-      /// A reply counts as accepted only when field 8 after MSH reads "ACK". On rejection, the
+      /// A reply counts as accepted only when field 8 after MSH reads "ACK" (typed or not) and its
+      /// MSA code, where it has one, is AA or CA. On rejection, the
       /// third field after MSA is returned as the error text. The send waits up to 30000 ms.
       /// </summary>
       private bool SendReorderHL7Message(string msg, out string errMsg)
@@ -188,7 +189,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RX30
 
             if (mshIndex >= 0)
             {
-               if (fields[mshIndex + 8] == "ACK")
+               if (fields[mshIndex + 8].Split('^')[0] == "ACK" && (msaIndex < 0 || fields[msaIndex + 1] == "AA" || fields[msaIndex + 1] == "CA"))
                {
                   return true;
                }

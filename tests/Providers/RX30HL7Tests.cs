@@ -1,7 +1,10 @@
+using System.Net;
 using System.Net.Sockets;
+using System.Threading.Tasks;
 using System.Text;
 using GalsaNex.Pharmacy.DataInterface;
 using GalsaNex.Pharmacy.DataInterface.Commands;
+using GalsaNex.Pharmacy.DataInterface.Data;
 using Xunit;
 
 namespace GalsaNex.Tests.Providers
@@ -60,6 +63,48 @@ namespace GalsaNex.Tests.Providers
             Assert.Equal("RX3001", order.RXCode);
             Assert.Equal("Take one tablet twice daily", order.Instructions);
             Assert.Equal(new[] { 8, 20 }, new[] { order.Schedules[0].TimeOfDay.Hour, order.Schedules[1].TimeOfDay.Hour });
+        }
+
+        [Fact]
+        public void ReorderCountsAsSentOnlyWhenThePharmacyAcceptsIt()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var provider = ProviderTestHost.Load<IUploadDataProvider>("GalsaNex.Pharmacy.DataProvider.HL7.RX30", "RX30HL7DataProvider");
+            provider.Config.SetValue("ReorderIPAddress", "127.0.0.1");
+            provider.Config.SetValue("ReorderPortNumber", ((IPEndPoint)listener.LocalEndpoint).Port.ToString());
+            var command = new InsertReorderCommand();
+            ReorderData reorder = command.AddReorder();
+            reorder.FacilityId = "FAC2";
+            reorder.PatientId = "P300";
+            reorder.TreatmentTitle = "Metformin 500mg";
+            reorder.RXCode = "RX3001";
+            var statuses = new StatusCodeEnum[2];
+            try
+            {
+                // A plain ACK that rejects the reorder, then a typed ACK that accepts it.
+                string[] acks = { "ACK|R1|P|2.5\rMSA|AE|C1|Unknown drug", "ACK^O25^ACK|R2|P|2.5\rMSA|AA|C2" };
+                for (int i = 0; i < 2; i++)
+                {
+                    string ack = "\vMSH|^~\\&|RX30|PHARM|GALSANEX|FAC2|20240102120000||" + acks[i] + "\r\x1c\r";
+                    Task server = Task.Run(() =>
+                    {
+                        using (TcpClient client = listener.AcceptTcpClient())
+                        {
+                            client.GetStream().Read(new byte[4096], 0, 4096);
+                            client.GetStream().Write(Encoding.ASCII.GetBytes(ack), 0, ack.Length);
+                        }
+                    });
+                    statuses[i] = new CommandResult(provider.InsertReorder(command.ToXMLString())).Status;
+                    server.Wait();
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
+
+            Assert.Equal(new[] { StatusCodeEnum.CriticalAppErrors, StatusCodeEnum.Success }, statuses);
         }
     }
 }
