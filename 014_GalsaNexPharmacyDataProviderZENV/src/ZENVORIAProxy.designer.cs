@@ -126,7 +126,10 @@ namespace GalsaNex.Pharmacy.DataProvider.ZENVORIA {
                 if (ex.Status != WebExceptionStatus.ProtocolError || !ex.Message.Contains("500") || msgName == "zenvoria_error_string") throw;
 		    }
 
-		    byte[] responseBytes = new byte[response.ContentLength];
+		    // A chunked reply gives no length (-1): it is read whole to its end here.
+		    MemoryStream chunked = new MemoryStream();
+		    if (response.ContentLength < 0) response.GetResponseStream().CopyTo(chunked);
+		    byte[] responseBytes = response.ContentLength < 0 ? chunked.ToArray() : new byte[response.ContentLength];
             Stream responseStream = response.GetResponseStream();
 		    int totalRead = 0, readNow = 0;
 		    while ((readNow = responseStream.Read(responseBytes, totalRead, responseBytes.Length - totalRead)) > 0) {

@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
 using GalsaNex.Pharmacy.DataInterface;
 using GalsaNex.Pharmacy.DataInterface.Data;
 using Xunit;
@@ -34,6 +37,35 @@ namespace GalsaNex.Tests.Providers
             var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
             ((Runner)AppDomain.CreateDomain("zenvoria-test", null, setup).CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName)).Run();
             File.Delete(config);
+        }
+
+        [Fact]
+        public void ReplySentInChunksIsRead()
+        {
+            int port = ProviderTestHost.FreePort();
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            Task server = Task.Run(() =>
+            {
+                HttpListenerContext context = listener.GetContext();
+                context.Response.SendChunked = true;
+                byte[] reply = Encoding.UTF8.GetBytes(Reply("zenvoria_logout", "<zenvoria:status>0</zenvoria:status>"));
+                context.Response.OutputStream.Write(reply, 0, reply.Length);
+                context.Response.Close();
+            });
+            var provider = ProviderTestHost.Load<IInteractiveDataProvider>("GalsaNex.Pharmacy.DataProvider.ZENVORIA", "ZENVORIADataProvider");
+            dynamic proxy = Activator.CreateInstance(provider.GetType().Assembly.GetType("GalsaNex.Pharmacy.DataProvider.ZENVORIA.ZENVORIAProxy"), 30);
+            proxy.Url = "http://127.0.0.1:" + port + "/";
+            try
+            {
+                Assert.Equal(0L, proxy.zenvoria_logout("S1"));
+            }
+            finally
+            {
+                server.Wait(10000);
+                listener.Stop();
+            }
         }
 
         public class Runner : MarshalByRefObject
