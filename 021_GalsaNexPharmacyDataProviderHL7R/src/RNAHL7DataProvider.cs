@@ -488,7 +488,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RNA
                                 {
                                     admin.TimeOfDay = admin.TimeOfDay.AddHours(12);
                                     if (admin.TimeOfDayEnd != null)
-                                        admin.TimeOfDayEnd = admin.TimeOfDayEnd.Value.AddHours(1);
+                                        admin.TimeOfDayEnd = admin.TimeOfDayEnd.Value.AddHours(12);
                                 }
                                 else if (calMealsAsPre && admin.TimeOfDayEnd != null && admin.TimeOfDayEnd < admin.TimeOfDay && admin.TimeOfDayEnd.Value.Hour < 12)
                                 {

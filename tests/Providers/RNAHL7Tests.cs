@@ -38,5 +38,23 @@ namespace GalsaNex.Tests.Providers
             Assert.Equal(2m, schedule.Dosage);
             Assert.Equal(2, schedule.EveryNDays);
         }
+
+        [Fact]
+        public void MealAdjustedRangeMovesWholeIntoTheAfternoon()
+        {
+            var provider = HL7TestHost.Load("GalsaNex.Pharmacy.DataProvider.HL7.RNA", "RNAHL7DataProvider");
+            string message =
+                "MSH|^~\\&|RNA|PHARM|GalsaNex|FAC1|20240102120000||RDE^O11^RDE_O11|MSG8|P|2.5\r" +
+                "PID|1||P200||Roe^Ann||19380505|F\r" +
+                "PV1|1|I|ST1^10^A^^^^^2\r" +
+                "ORC|NW|RX901|1234B57|||||||||||20240102080000\r" +
+                "TQ1|1|1||0800-0900,0500-0600|||20240102080000||R|N|Take one tablet with meals\r" +
+                "RXE||NDC56^Metformin 500mg|1||TAB\r";
+
+            var commands = HL7TestHost.Receive(provider, message, out string reply);
+
+            ScheduleData evening = Assert.Single(commands).Patient.Treatments[0].Schedules[1];
+            Assert.Equal(new[] { 17, 18 }, new[] { evening.TimeOfDay.Hour, evening.TimeOfDayEnd.Value.Hour });
+        }
     }
 }
