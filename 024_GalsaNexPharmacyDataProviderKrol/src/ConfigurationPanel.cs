@@ -88,8 +88,10 @@ namespace GalsaNex.Pharmacy.DataProvider.Kroll
       _provider.PharmacyCode = txtPharmacyId.Text;
       _provider.BarCodeRegEx = txtBarCodeRegEx.Text;
       _provider.IpAddress = txtLocalIPAddress.Text;
-      // Convert.ToInt32 throws on non-numeric port text, and nothing in this method catches it.
-      _provider.ListenPortNumber = Convert.ToInt32(txtLocalPort.Text);
+      // Port text that is not a number leaves the previous port in place.
+      int port;
+      if (int.TryParse(txtLocalPort.Text, out port))
+        _provider.ListenPortNumber = port;
       _provider.LogMessages = chkLogHL7.Checked;
       _provider.PauseSecondsBetweenChecks = Convert.ToInt32(edPauseBetweenChecks.Value);
       _provider.MinAgeMinutes = Convert.ToInt32(edMinAge.Value);

@@ -111,6 +111,22 @@ namespace GalsaNex.Tests.Providers
             Assert.Same(Thread.CurrentThread, changedOn);
         }
 
+        /// <summary>
+        /// The settings panel left with its port box emptied keeps the port and stores the other fields (leaving it threw).
+        /// </summary>
+        [Fact]
+        public void SettingsPanelLeftWithNoPortKeepsItAndStoresTheRest()
+        {
+            var provider = ProviderTestHost.Load<KrollDataProvider>("GalsaNex.Pharmacy.DataProvider.Kroll", "KrollDataProvider");
+            var panel = provider.ConfigurationPanel;
+            int port = provider.ListenPortNumber;
+            Controls.ScreenHost.Field<TextBox>(panel, "txtLocalPort").Text = "";
+            Controls.ScreenHost.Field<CheckBox>(panel, "chkLogHL7").Checked = !provider.LogMessages;
+            typeof(ConfigurationPanel).GetMethod("txtData_Validating", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(panel, new object[] { panel, new System.ComponentModel.CancelEventArgs() });
+            Assert.Equal(port + " True", provider.ListenPortNumber + " " + (provider.LogMessages == Controls.ScreenHost.Field<CheckBox>(panel, "chkLogHL7").Checked));
+        }
+
         private static void Execute(string file, string sql)
         {
             using (var conn = new SQLiteConnection("Data Source=" + file))
