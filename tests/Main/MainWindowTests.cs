@@ -234,5 +234,37 @@ namespace GalsaNex.Tests.Main
                 Assert.Contains("; User: ; Roles: ", ScreenHost.Field<Control>(screen.Window, "lblSupportPhone").Text);
             }));
         }
+
+        /// <summary>
+        /// Log Off of the pharmacy's administrator, switched to a facility kept on a server group of its own (a second database,
+        /// where her role holds Record Shift Change), gives her the rights her roles hold there (they were read from the
+        /// previous facility's database).
+        /// </summary>
+        [Fact]
+        public void SwitchFacilityTakesTheRightsOfTheNewFacilitysDatabase()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                var settings = (System.Xml.XmlNode)typeof(DortaRex.GalsaNex.Core.AppConfig).GetProperty("Root", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                var group = settings.OwnerDocument.CreateDocumentFragment();
+                group.InnerXml = "<ServerGroup name='North'><NHibernate><add key='hibernate.connection.connection_string' value='"
+                    + DortaRex.GalsaNex.Core.NHibernate.DBMgr.ConnectionString.Replace("galsanex.db", "north.db") + "' /></NHibernate></ServerGroup>";
+                settings.SelectSingleNode("Environment").AppendChild(group);
+                DortaRex.GalsaNex.Objects.Utils.MultiServerUtils.ExecuteOnServer("North", () =>
+                {
+                    ObjectsDatabase.Exec(File.ReadAllText(ObjectsDatabase.SchemaFile));
+                    ObjectsDatabase.Exec(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", "FirstData.sql")));
+                    ObjectsDatabase.Exec("UPDATE Role SET PermissionsMask = substr(PermissionsMask, 1, 21) || 'A' || substr(PermissionsMask, 23) WHERE Role = 'PHARMADMIN'");
+                });
+                ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET ServerInstanceName = 'North'");
+                Assert.True(UserPrincipal.Login("pharmacyadmin", "Admin#2024", null, null, 20, true));
+                UpdateUserPreferenceCommand.SetUserPreference(UserPreferenceHelper.IGNORE_RESET_DATE, DateTime.Today.AddDays(7).ToString("yyyy-MM-dd"));
+                Assert.False(UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.RecordShiftChange));
+                ScreenHost.Answer<SelectLoginFacilityDialog>(dialog => ScreenHost.Field<IButtonControl>(dialog, "btnOK").PerformClick());
+                ScreenHost.Answer<SecurityContactPreferences>(dialog => dialog.Close());
+                typeof(MainForm).GetMethod("mnuLogOff_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(screen.Window, new object[] { null, EventArgs.Empty });
+                Assert.True(UserIdentity.LoggedInUser.IsAllowed(global::GalsaNex.Security.SecurityRight.RecordShiftChange));
+            }));
+        }
     }
 }

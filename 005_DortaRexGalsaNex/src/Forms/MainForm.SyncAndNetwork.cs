@@ -80,15 +80,15 @@ namespace DortaRex.GalsaNex.Forms
                             SetupOffline(alcId, Guid.Empty, null, 1);
                         }
 
-                        // The security profile is refreshed before the facility is initialised so
-                        // rights apply to the newly chosen facility rather than the previous one.
-                        UserIdentity.LoggedInUser.RefreshSecurityProfile();
-
                         // InitAlc must run before SetEnvironmentParameters, because the server
                         // group, organization and pharmacy ids are read from the _alc it assigns.
                         this.InitAlc(OrganizationBase.Get<AssistedLivingCenter>(alcId));
 
                         AppConfig.SetEnvironmentParameters(this._alc.ServerGroup, this._alc.OrganizationId, this._alc.PharmacyId);
+
+                        // The security profile is refreshed once the facility and its server group
+                        // are set, so rights apply to the newly chosen facility rather than the previous one.
+                        UserIdentity.LoggedInUser.RefreshSecurityProfile();
 
                         // Preferences, cached data, vital sign providers and a Shift Change left to
                         // finish later still hold values for the previous facility and are cleared
