@@ -574,9 +574,9 @@ namespace DortaRex.GalsaNex {
         }
       
         /// <summary>
-        /// The cast is to the collection type T, not the item type C.
+        /// The selected item, of the item type C.
         /// </summary>
-        public T SelectedItem { get { return (T)_listBox.SelectedItem;  } }
+        public C SelectedItem { get { return (C)_listBox.SelectedItem;  } }
 
 
         public void Refresh()
