@@ -399,6 +399,9 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<Button>(MenuAndGroupScreensTests.Runner.All(medication).OfType<TreatmentSchedulesControl>().Single(), "addTreatmentSchedule").PerformClick();
                 var schedule = MenuAndGroupScreensTests.Runner.All(medication).OfType<TreatmentScheduleControl>().Single();
                 ScreenHost.Field<RadMenuItem>(schedule, "cboItemDaysOfWeek").PerformClick();
+                // Its full view (SimpleView off) keeps the day buttons and the Remove label shown.
+                schedule.SimpleView = false;
+                Assert.True(ScreenHost.Field<Panel>(schedule, "pnlDaysButtons").Visible && ScreenHost.Field<Label>(schedule, "lblRemove").Visible);
                 var days = ScreenHost.Field<RadToggleButton[]>(schedule, "_dayOfWeekButtons");
                 int tomorrow = (int)DateTime.Today.AddDays(1).DayOfWeek, later = (tomorrow + 2) % 7;
                 foreach (int day in new[] { tomorrow, later })

@@ -287,8 +287,10 @@ namespace DortaRex.GalsaNex.Controls.OrderMgmt
         {
             set
             {
-                // The Remove label follows the visibility of the Every N Days panel.
-                lblRemove.Visible = pnlDaysButtons.Visible = pnlEveryNDays.Visible;
+                // Simple view hides the Remove label, the day buttons and the Every N Days panel; the full view
+                // keeps what the schedule shows.
+                if (value)
+                    lblRemove.Visible = pnlDaysButtons.Visible = pnlEveryNDays.Visible = false;
                 // In simple view the width ends where pnlEveryNDays begins, which cuts off
                 // everything to its right.
                 Width = value ? pnlEveryNDays.Location.X : lblRemove.Location.X + lblRemove.Width + 1;
