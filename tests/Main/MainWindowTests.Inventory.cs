@@ -952,6 +952,37 @@ namespace GalsaNex.Tests.Main
             }
         }
 
+        /// <summary>
+        /// Facility Settings, saved from its first tab, refuses a treatment pass left nameless on Pass Times (a tab not shown reports
+        /// its grids hidden: they went unchecked, and the save threw once it had stored the med passes).
+        /// </summary>
+        [Fact]
+        public void FacilitySettingsRefuseABadPass()
+        {
+            ObjectsDatabase.Run(() => Run((screen, trace) =>
+            {
+                Assert.True(UserPrincipal.Login("facilityadmin", "Admin#2024", null, null, 20, true));
+                ((MainForm)screen.Window).ShowFacilitySettings();
+                var settings = Content<ALCSettings>(screen);
+                var save = ScreenHost.Field<IButtonControl>(ScreenHost.Field<Control>(ScreenHost.Field<Control>(settings, "editorControl"), "ibtnSave"), "btnAction");
+                var refused = new System.Collections.Generic.List<string>();
+                var watch = new Timer { Interval = 100 };
+                watch.Tick += (s, e) => Application.OpenForms.OfType<DortaRex.GalsaNex.Controls.Forms.MessageBoxOK>().Where(box => box.Visible).ToList()
+                    .ForEach(box => { refused.Add(ScreenHost.Field<Label>(box, "message").Text); box.Close(); });
+                watch.Start();
+                var slot = ((DortaRex.GalsaNex.Controls.MedPass.Configuration.MedPassTimeSlotControl)ScreenHost.Field<Control>(
+                    ScreenHost.Field<Control>(settings, "treatmentPassTSC"), "flpnlControls").Controls[0]).TimeSlot;
+                string name = slot.DisplayName;
+                slot.DisplayName = "";
+                save.PerformClick();
+                slot.DisplayName = name;
+                watch.Dispose();
+                Assert.Empty(screen.Errors);
+                Assert.Equal("Treatment Time Schedule is not correct.", string.Join("|", refused.Where(text => !text.Contains("cannot be saved"))));
+                Assert.Equal("0", ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblMedPassTimeSlot WHERE ifnull(DisplayName, '') = ''"));
+            }));
+        }
+
         /// <summary>Facility Settings as the facility administrator opens and saves it, with inventory tracking turned on.</summary>
         private static ALCSettings TurnOnInventoryTracking(ScreenHost screen)
         {

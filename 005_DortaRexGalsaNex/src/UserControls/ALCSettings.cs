@@ -137,15 +137,15 @@ namespace DortaRex.GalsaNex.UserControls
                     return;
                 }
 
-                // A schedule that is hidden is not checked, so a disabled treatment or ADL grid
-                // cannot block the save.
-                if (treatmentPassTSC.Visible && !treatmentPassTSC.Check())
+                // The grids report hidden while another tab is selected, so the ADL schedule is checked
+                // where the Pass Times tab shows it (feature and tracking on): a hidden one cannot block the save.
+                if (!treatmentPassTSC.Check())
                 {
                     MessageBoxOK.ShowMessageBox("Error", $"Treatment Time Schedule is not correct.", ParentForm);
                     return;
                 }
 
-                if (adlPassTSC.Visible && !adlPassTSC.Check())
+                if (EnvironmentInfo.FeatureList.IsSupported(FeatureItemEnum.ADL) && _alc.TrackADL && !adlPassTSC.Check())
                 {
                     MessageBoxOK.ShowMessageBox("Error", $"ADL Time Schedule is not correct.", ParentForm);
                     return;
