@@ -954,10 +954,11 @@ namespace GalsaNex.Tests.Main
 
         /// <summary>
         /// Facility Settings, saved from its first tab, refuses a treatment pass left nameless on Pass Times (a tab not shown reports
-        /// its grids hidden: they went unchecked, and the save threw once it had stored the med passes).
+        /// its grids hidden: they went unchecked, and the save threw once it had stored the med passes) and, the early/late prompt
+        /// on, its threshold cleared (the save threw).
         /// </summary>
         [Fact]
-        public void FacilitySettingsRefuseABadPass()
+        public void FacilitySettingsRefuseABadPassOrThreshold()
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
@@ -976,9 +977,13 @@ namespace GalsaNex.Tests.Main
                 slot.DisplayName = "";
                 save.PerformClick();
                 slot.DisplayName = name;
+                var medPass = ScreenHost.Field<Control>(settings, "ctlMedPassCustomization");
+                ScreenHost.Field<RadCheckBox>(medPass, "chkPromptEarlyLate").Checked = true;
+                ScreenHost.Field<TextBox>(medPass, "txtEarlyLateThreshold").Text = "";
+                save.PerformClick();
                 watch.Dispose();
                 Assert.Empty(screen.Errors);
-                Assert.Equal("Treatment Time Schedule is not correct.", string.Join("|", refused.Where(text => !text.Contains("cannot be saved"))));
+                Assert.Equal("Treatment Time Schedule is not correct.|Early/Late threshold must be a valid whole number.", string.Join("|", refused.Where(text => !text.Contains("cannot be saved"))));
                 Assert.Equal("0", ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblMedPassTimeSlot WHERE ifnull(DisplayName, '') = ''"));
             }));
         }

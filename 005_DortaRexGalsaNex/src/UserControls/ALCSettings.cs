@@ -159,7 +159,7 @@ namespace DortaRex.GalsaNex.UserControls
                 if (!ctlContactInfo.ValidEmail()) 
                     return;
 
-                // This switches to the tab that holds the invalid expire pre-select value, so the
+                // This switches to the tab that holds the invalid expire pre-select or early/late value, so the
                 // user sees where the problem is.
                 if (!ctlMedPassCustomization.ValidExpirePreSelect())
                 {

@@ -52,12 +52,18 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 		public bool ValidExpirePreSelect()
 		{
 			int val;
-			// Only checks that the value parses when expiry is on. SaveSettings calls int.Parse on
-			// the same text.
+			// Only checks that the values parse when expiry or the early/late prompt is on.
+			// SaveSettings calls int.Parse on the same text.
 			if (chkExpirePreSelect.IsChecked && !int.TryParse(txtPreSelectTimeout.Text, out val))
 			{
 				MessageBoxOK.ShowMessageBox("Error", "Please, enter the time for the expiration of med pick lists.", ParentForm, MessageBoxIcon.Warning);
 				txtPreSelectTimeout.Focus();
+				return false;
+			}
+			if (chkPromptEarlyLate.IsChecked && !int.TryParse(txtEarlyLateThreshold.Text, out val))
+			{
+				MessageBoxOK.ShowMessageBox("Invalid Value", "Early/Late threshold must be a valid whole number.", ParentForm, MessageBoxIcon.Exclamation);
+				txtEarlyLateThreshold.Focus();
 				return false;
 			}
 			return true;
