@@ -955,7 +955,7 @@ namespace GalsaNex.Tests.Main
         /// <summary>
         /// Facility Settings, saved from its first tab, refuses a treatment pass left nameless on Pass Times (a tab not shown reports
         /// its grids hidden: they went unchecked, and the save threw once it had stored the med passes) and, the early/late prompt
-        /// on, its threshold cleared (the save threw).
+        /// on, its threshold cleared, or the missed items alert minutes cleared (the save threw).
         /// </summary>
         [Fact]
         public void FacilitySettingsRefuseABadPassOrThreshold()
@@ -981,9 +981,12 @@ namespace GalsaNex.Tests.Main
                 ScreenHost.Field<RadCheckBox>(medPass, "chkPromptEarlyLate").Checked = true;
                 ScreenHost.Field<TextBox>(medPass, "txtEarlyLateThreshold").Text = "";
                 save.PerformClick();
+                ScreenHost.Field<TextBox>(medPass, "txtEarlyLateThreshold").Text = "60";
+                ScreenHost.Field<TextBox>(medPass, "txtReminderMinutes").Text = "";
+                save.PerformClick();
                 watch.Dispose();
                 Assert.Empty(screen.Errors);
-                Assert.Equal("Treatment Time Schedule is not correct.|Early/Late threshold must be a valid whole number.", string.Join("|", refused.Where(text => !text.Contains("cannot be saved"))));
+                Assert.Equal("Treatment Time Schedule is not correct.|Early/Late threshold must be a valid whole number.|Missed items alert minutes must be a valid whole number.", string.Join("|", refused.Where(text => !text.Contains("cannot be saved"))));
                 Assert.Equal("0", ObjectsDatabase.Scalar("SELECT COUNT(*) FROM tblMedPassTimeSlot WHERE ifnull(DisplayName, '') = ''"));
             }));
         }

@@ -52,7 +52,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 		public bool ValidExpirePreSelect()
 		{
 			int val;
-			// Only checks that the values parse when expiry or the early/late prompt is on.
+			// Only checks that the values parse (the expiry and early/late ones when they are on).
 			// SaveSettings calls int.Parse on the same text.
 			if (chkExpirePreSelect.IsChecked && !int.TryParse(txtPreSelectTimeout.Text, out val))
 			{
@@ -64,6 +64,12 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 			{
 				MessageBoxOK.ShowMessageBox("Invalid Value", "Early/Late threshold must be a valid whole number.", ParentForm, MessageBoxIcon.Exclamation);
 				txtEarlyLateThreshold.Focus();
+				return false;
+			}
+			if (!int.TryParse(txtReminderMinutes.Text, out val))
+			{
+				MessageBoxOK.ShowMessageBox("Invalid Value", "Missed items alert minutes must be a valid whole number.", ParentForm, MessageBoxIcon.Exclamation);
+				txtReminderMinutes.Focus();
 				return false;
 			}
 			return true;
@@ -206,7 +212,7 @@ namespace DortaRex.GalsaNex.UserControls.SettingTabs
 
 			alc.RecordSelfAdmin = rbtnSelfAdminCanBeRecorded.Checked;
 
-			// int.Parse throws on empty or non-numeric text in the reminder box.
+			// ValidExpirePreSelect has refused empty or non-numeric text in the reminder box.
 			alc.DefaultReminderMinutes = int.Parse(txtReminderMinutes.Text);
 
 			alc.ShowNewFlagDays = tbNewOrdersTag.Value;
