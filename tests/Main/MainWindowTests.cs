@@ -245,17 +245,8 @@ namespace GalsaNex.Tests.Main
         {
             ObjectsDatabase.Run(() => Run((screen, trace) =>
             {
-                var settings = (System.Xml.XmlNode)typeof(DortaRex.GalsaNex.Core.AppConfig).GetProperty("Root", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-                var group = settings.OwnerDocument.CreateDocumentFragment();
-                group.InnerXml = "<ServerGroup name='North'><NHibernate><add key='hibernate.connection.connection_string' value='"
-                    + DortaRex.GalsaNex.Core.NHibernate.DBMgr.ConnectionString.Replace("galsanex.db", "north.db") + "' /></NHibernate></ServerGroup>";
-                settings.SelectSingleNode("Environment").AppendChild(group);
-                DortaRex.GalsaNex.Objects.Utils.MultiServerUtils.ExecuteOnServer("North", () =>
-                {
-                    ObjectsDatabase.Exec(File.ReadAllText(ObjectsDatabase.SchemaFile));
-                    ObjectsDatabase.Exec(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", "FirstData.sql")));
-                    ObjectsDatabase.Exec("UPDATE Role SET PermissionsMask = substr(PermissionsMask, 1, 21) || 'A' || substr(PermissionsMask, 23) WHERE Role = 'PHARMADMIN'");
-                });
+                global::GalsaNex.Tests.PharmacyAdmin.FacilitiesTests.AddNorthServerGroup(
+                    "UPDATE Role SET PermissionsMask = substr(PermissionsMask, 1, 21) || 'A' || substr(PermissionsMask, 23) WHERE Role = 'PHARMADMIN'");
                 ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET ServerInstanceName = 'North'");
                 Assert.True(UserPrincipal.Login("pharmacyadmin", "Admin#2024", null, null, 20, true));
                 UpdateUserPreferenceCommand.SetUserPreference(UserPreferenceHelper.IGNORE_RESET_DATE, DateTime.Today.AddDays(7).ToString("yyyy-MM-dd"));

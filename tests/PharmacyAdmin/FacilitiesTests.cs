@@ -137,6 +137,22 @@ namespace GalsaNex.Tests.PharmacyAdmin
             });
         }
 
+        /// <summary>A server group North, its own database with the schema, the first data and the given change.</summary>
+        internal static void AddNorthServerGroup(string change)
+        {
+            var settings = (System.Xml.XmlNode)typeof(DortaRex.GalsaNex.Core.AppConfig).GetProperty("Root", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var group = settings.OwnerDocument.CreateDocumentFragment();
+            group.InnerXml = "<ServerGroup name='North'><NHibernate><add key='hibernate.connection.connection_string' value='"
+                + DortaRex.GalsaNex.Core.NHibernate.DBMgr.ConnectionString.Replace("galsanex.db", "north.db") + "' /></NHibernate></ServerGroup>";
+            settings.SelectSingleNode("Environment").AppendChild(group);
+            DortaRex.GalsaNex.Objects.Utils.MultiServerUtils.ExecuteOnServer("North", () =>
+            {
+                ObjectsDatabase.Exec(System.IO.File.ReadAllText(ObjectsDatabase.SchemaFile));
+                ObjectsDatabase.Exec(System.IO.File.ReadAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", "FirstData.sql")));
+                ObjectsDatabase.Exec(change);
+            });
+        }
+
         /// <summary>
         /// Maple House kept on a server group of its own (a second database, named in the settings as the program's are, whose
         /// cart is North Cart): its Residents tab lists that database's carts, and again with Show All ticked (Show All fetched
@@ -148,17 +164,7 @@ namespace GalsaNex.Tests.PharmacyAdmin
             ObjectsDatabase.Run(() =>
             {
                 ScreenHost.SignIn("pharmacyadmin", "Admin#2024");
-                var settings = (System.Xml.XmlNode)typeof(DortaRex.GalsaNex.Core.AppConfig).GetProperty("Root", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-                var group = settings.OwnerDocument.CreateDocumentFragment();
-                group.InnerXml = "<ServerGroup name='North'><NHibernate><add key='hibernate.connection.connection_string' value='"
-                    + DortaRex.GalsaNex.Core.NHibernate.DBMgr.ConnectionString.Replace("galsanex.db", "north.db") + "' /></NHibernate></ServerGroup>";
-                settings.SelectSingleNode("Environment").AppendChild(group);
-                DortaRex.GalsaNex.Objects.Utils.MultiServerUtils.ExecuteOnServer("North", () =>
-                {
-                    ObjectsDatabase.Exec(System.IO.File.ReadAllText(ObjectsDatabase.SchemaFile));
-                    ObjectsDatabase.Exec(System.IO.File.ReadAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", "FirstData.sql")));
-                    ObjectsDatabase.Exec("UPDATE tblCart SET CartName = 'North Cart'");
-                });
+                AddNorthServerGroup("UPDATE tblCart SET CartName = 'North Cart'");
                 ObjectsDatabase.Exec("UPDATE tblAssistedLivingCenter SET ServerInstanceName = 'North'");
                 ControlsCommon.InitControls(EnvironmentInfo.CurrentPharmacy);
                 var admin = new ALCAdmin(EnvironmentInfo.CurrentPharmacy);
