@@ -62,10 +62,7 @@ namespace GalsaNex.Tests.InterfaceService
         [Fact]
         public void AReplyThatIsNotXmlGivesItsConnectionBack()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            int port = Providers.ProviderTestHost.FreePort();
             var server = new HttpListener();
             server.Prefixes.Add("http://127.0.0.1:" + port + "/");
             server.Start();
