@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using GalsaNex.Pharmacy.DataInterface;
@@ -69,9 +70,12 @@ namespace GalsaNex.Tests.Providers
                 "INSERT INTO RxPassTime VALUES (5001, '08:00', '1'), (5001, '20:00', '1');");
 
             provider.StartMonitor();
+            // Stopped (aborted) as it wrote the order's transaction, the gatherer left the log's file held, and what the
+            // programs of this run logged in the same minute was lost: it is stopped asleep, its work done.
+            var gatherer = (Thread)typeof(KrollDataProvider).GetField("_dataGatherer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(provider);
             try
             {
-                for (int i = 0; i < 300 && commands.Count(c => c.Patient.Treatments.Count > 0) == 0; i++)
+                for (int i = 0; i < 300 && (commands.Count(c => c.Patient.Treatments.Count > 0) == 0 || (gatherer.ThreadState & ThreadState.WaitSleepJoin) == 0); i++)
                     Thread.Sleep(100);
             }
             finally
