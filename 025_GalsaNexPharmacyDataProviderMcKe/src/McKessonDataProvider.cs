@@ -178,14 +178,17 @@ namespace GalsaNex.Pharmacy.DataProvider.McKesson
                 {
                     // read data from file
                     ds.ReadXml(fi.FullName, XmlReadMode.InferSchema);
+                    // An element that no row of the file holds is read as empty, as a row's missing element is.
+                    foreach (string column in new[] { "Quantity", "PouchIdentityBarcode", "PatientID", "RxNumber", "AdminDateTime" })
+                        if (!ds.Tables[0].Columns.Contains(column)) ds.Tables[0].Columns.Add(column);
 
                     foreach (DataRow data in ds.Tables[0].Rows)
                     {
 
-                        string quantity = (string)data["Quantity"];
-                        string pouchIdentityBarcode = (string)data["PouchIdentityBarcode"];
+                        string quantity = data["Quantity"].ToString();
+                        string pouchIdentityBarcode = data["PouchIdentityBarcode"].ToString();
 
-                        string patientId = (string)data["PatientID"];
+                        string patientId = data["PatientID"].ToString();
 
                         int iPatientId;
                         // With the option on, "00123" becomes "123", so leading zeros in the
@@ -196,8 +199,8 @@ namespace GalsaNex.Pharmacy.DataProvider.McKesson
                             patientId = iPatientId.ToString();
                         }
 
-                        string rxnumber = (string)data["RxNumber"];
-                        string adminDateTime = (string)data["AdminDateTime"];
+                        string rxnumber = data["RxNumber"].ToString();
+                        string adminDateTime = data["AdminDateTime"].ToString();
 
                         if (!string.IsNullOrEmpty(patientId))
                         {

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using DortaRex.GalsaNex.Objects.Business.Security;
 using GalsaNex.Pharmacy.DataInterface;
@@ -40,10 +41,14 @@ namespace GalsaNex.Tests.Providers
                 return result.ToXMLString();
             };
             provider.ProcessData("FAC1", new string[0]);
+            // an older file whose one pouch lacks its quantity is read first, and the newer file after it
+            File.WriteAllText(Path.Combine(folder, "older.xml"), "<Pouches>" + Pouch(patientId, "BC301", "RX4", null, "2024-03-06 8:00:00 PM") + "</Pouches>");
+            File.SetLastWriteTimeUtc(Path.Combine(folder, "older.xml"), DateTime.UtcNow.AddMinutes(-1));
             File.WriteAllText(Path.Combine(folder, "pouches.xml"), "<Pouches>" + Pouch(patientId, "BC300", "RX3", "1", "2024-03-06 8:00:00 AM") + "</Pouches>");
             provider.ProcessData("FAC2", new[] { patientId });
             Assert.Equal("FAC2", received.FacilityId);
-            Assert.Equal("BC300", Assert.Single(Assert.Single(received.PatientPackages)).PackageId);
+            Assert.Equal(new[] { "BC300", "BC301" }, Assert.Single(received.PatientPackages).Select(p => p.PackageId));
+            Assert.Empty(Directory.GetFiles(folder));
         }
 
         private static string Config(string folder)
@@ -54,7 +59,7 @@ namespace GalsaNex.Tests.Providers
 
         private static string Pouch(string patientId, string barcode, string rx, string quantity, string adminTime)
         {
-            return "<Pouch><Quantity>" + quantity + "</Quantity><PouchIdentityBarcode>" + barcode + "</PouchIdentityBarcode><PatientID>" + patientId +
+            return "<Pouch>" + (quantity == null ? "" : "<Quantity>" + quantity + "</Quantity>") + "<PouchIdentityBarcode>" + barcode + "</PouchIdentityBarcode><PatientID>" + patientId +
                 "</PatientID><RxNumber>" + rx + "</RxNumber><AdminDateTime>" + adminTime + "</AdminDateTime></Pouch>";
         }
 
