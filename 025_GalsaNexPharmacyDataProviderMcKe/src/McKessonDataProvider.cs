@@ -400,11 +400,15 @@ namespace GalsaNex.Pharmacy.DataProvider.McKesson
             // an exception.
             DateTime oResult = new DateTime(1900, 1, 1);
 
-            if(value.Contains("/")) //if parsing a time like "6/11/2013 2:32:35 PM": 
+            if(value.Contains("/")) //if parsing a time like "6/11/2013 2:32:35 PM" or "6/11/2013 14:32:35": 
             {
-                // Any value containing a slash must match this exact format; otherwise ParseExact
-                // throws, and ProcessData catches that for the whole batch.
-                oResult = DateTime.ParseExact(value, "M/d/yyyy h:m:s tt", null);
+                // Any value containing a slash is read month first, whatever the culture; one that
+                // matches neither form keeps the 1900-01-01 fallback.
+                DateTime dt;
+                if (DateTime.TryParseExact(value, new[] { "M/d/yyyy h:m:s tt", "M/d/yyyy H:m:s" }, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out dt))
+                {
+                    oResult = dt;
+                }
             }
             else if (!DateTime.TryParse(value, out oResult))
             {          

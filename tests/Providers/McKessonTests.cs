@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -44,10 +45,15 @@ namespace GalsaNex.Tests.Providers
             // an older file whose one pouch lacks its quantity is read first, and the newer file after it
             File.WriteAllText(Path.Combine(folder, "older.xml"), "<Pouches>" + Pouch(patientId, "BC301", "RX4", null, "2024-03-06 8:00:00 PM") + "</Pouches>");
             File.SetLastWriteTimeUtc(Path.Combine(folder, "older.xml"), DateTime.UtcNow.AddMinutes(-1));
-            File.WriteAllText(Path.Combine(folder, "pouches.xml"), "<Pouches>" + Pouch(patientId, "BC300", "RX3", "1", "2024-03-06 8:00:00 AM") + "</Pouches>");
-            provider.ProcessData("FAC2", new[] { patientId });
+            File.WriteAllText(Path.Combine(folder, "pouches.xml"), "<Pouches>" + Pouch(patientId, "BC300", "RX3", "1", "2024-03-06 8:00:00 AM") +
+                Pouch(patientId, "BC302", "RX5", "1", "3/6/2024 20:00:00") + Pouch(patientId, "BC303", "RX5", "1", "3/7/2024 8:00:00 AM") + "</Pouches>");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE"); // the service on a German machine
+            try { provider.ProcessData("FAC2", new[] { patientId }); } finally { Thread.CurrentThread.CurrentCulture = culture; }
             Assert.Equal("FAC2", received.FacilityId);
-            Assert.Equal(new[] { "BC300", "BC301" }, Assert.Single(received.PatientPackages).Select(p => p.PackageId));
+            var packages = Assert.Single(received.PatientPackages);
+            Assert.Equal(new[] { "BC300", "BC301", "BC302", "BC303" }, packages.Select(p => p.PackageId));
+            Assert.Equal(new DateTime?[] { new DateTime(2024, 3, 6, 20, 0, 0), new DateTime(2024, 3, 7, 8, 0, 0) }, packages.Skip(2).Select(p => p.AdminDate));
             Assert.Empty(Directory.GetFiles(folder));
         }
 
