@@ -56,9 +56,11 @@ namespace GalsaNex.Tests.InterfaceService
                 "</InstallDir><CustID>6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01</CustID></Service></ServiceList></config>");
             try
             {
-                string found = null;
-                ObjectsDatabase.InDomain<Runner>("DortaRex.GalsaNex.Objects", runner => found = runner.Clone(Path.Combine(instances, "GalsaNex RX.CLONE")));
-                Assert.Equal("FileMonitorDataProvider", found);
+                string found = null, retry = null;
+                // Clone again under the same name: the first stopped at the service step, after its files were copied.
+                ObjectsDatabase.InDomain<Runner>("DortaRex.GalsaNex.Objects", runner => { found = runner.Clone(Path.Combine(instances, "GalsaNex RX.CLONE")); retry = runner.Clone(Path.Combine(instances, "GalsaNex RX.CLONE")); });
+                Assert.Equal("FileMonitorDataProvider: ERROR: The method or operation is not implemented.", found);
+                Assert.Equal(found, retry);
             }
             finally
             {
@@ -68,7 +70,7 @@ namespace GalsaNex.Tests.InterfaceService
 
         public class Runner : MarshalByRefObject
         {
-            /// <summary>Add's Clone from another Instance of the recorded instance (the error box of its service step closed), then the providers the copy holds.</summary>
+            /// <summary>Add's Clone from another Instance of the recorded instance (the error box of its service step closed), then the providers the copy holds and the last status line.</summary>
             public string Clone(string clone)
             {
                 using (var form = new InstallInstance())
@@ -87,7 +89,8 @@ namespace GalsaNex.Tests.InterfaceService
                     });
                     pick.Start();
                     typeof(InstallInstance).GetMethod("btnClone_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-                    return string.Join(",", DataProviderInfo.GetDataProviders(clone).Select(d => d.ClassName).Where(n => n == "FileMonitorDataProvider"));
+                    return string.Join(",", DataProviderInfo.GetDataProviders(clone).Select(d => d.ClassName).Where(n => n == "FileMonitorDataProvider")) + ": " +
+                        ((ListBox)Field(form, "lstStatus")).Items.Cast<string>().Last();
                 }
             }
 

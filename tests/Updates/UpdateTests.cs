@@ -72,11 +72,13 @@ namespace GalsaNex.Tests.Updates
             string instance = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Instances", "GalsaNex RX." + name);
             try
             {
-                string status = null;
-                ObjectsDatabase.InDomain<InstallRunner>("DortaRex.GalsaNex.Objects", runner => status = runner.Install(name));
+                string status = null, retry = null;
+                // Install again under the same name: the first stopped at the service step, after its files were copied.
+                ObjectsDatabase.InDomain<InstallRunner>("DortaRex.GalsaNex.Objects", runner => { status = runner.Install(name); retry = runner.Install(name); });
 
                 Assert.Equal("Creating instance directories...|Checking for Download|Copying Files|Installing Service|Configuring Service|" +
                     "ERROR: The method or operation is not implemented.|True", status);
+                Assert.Equal(status, retry);
                 Assert.Equal(File.ReadAllBytes(Path.Combine(_updates, "GalsaNexInterfaceService", "2.0.0.0", "JalleZaSetup.exe")),
                     File.ReadAllBytes(Path.Combine(instance, "Updates", "JalleZaSetup.exe")));
                 Assert.True(File.Exists(Path.Combine(instance, "Updates", "installed")), "the installer did not run");

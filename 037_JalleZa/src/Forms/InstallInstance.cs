@@ -129,9 +129,9 @@ namespace JalleZa.Forms
         }
 
         /// <summary>
-        /// Copies version.xml and the top-level DLLs from the application folder; File.Copy does
-        /// not overwrite, so an existing version.xml throws, while per-DLL failures are ignored so
-        /// one locked or existing file does not stop the rest.
+        /// Copies version.xml and the top-level DLLs from the application folder; version.xml
+        /// replaces one that an earlier attempt left, while per-DLL failures are ignored so one
+        /// locked or existing file does not stop the rest.
         /// </summary>
         private void CopyFiles(string destDir)
         {
@@ -139,7 +139,7 @@ namespace JalleZa.Forms
             var di = new DirectoryInfo(sourceDir);
             if (File.Exists(Path.Combine(sourceDir, "version.xml")))
             {
-                File.Copy(Path.Combine(sourceDir, "version.xml"), Path.Combine(destDir, "version.xml"));
+                File.Copy(Path.Combine(sourceDir, "version.xml"), Path.Combine(destDir, "version.xml"), true);
             }
 
             foreach (var f in di.GetFiles("*.dll"))
@@ -289,12 +289,12 @@ namespace JalleZa.Forms
                 }
 
                 this.Log("Copying Files");
-                // Top-level files only, without overwrite; subfolders other than the two language
-                // folders below are not copied.
+                // Top-level files only, replacing those an earlier attempt left; subfolders other
+                // than the two language folders below are not copied.
                 var files = Directory.GetFiles(srcDirName, "*.*", SearchOption.TopDirectoryOnly);
                 foreach (var f in files)
                 {
-                    File.Copy(f, Path.Combine(instanceDir, Path.GetFileName(f)));
+                    File.Copy(f, Path.Combine(instanceDir, Path.GetFileName(f)), true);
                 }
 
                 this.CopyDir(Path.Combine(srcDirName, "en-CA"), Path.Combine(instanceDir, "en-CA"));
