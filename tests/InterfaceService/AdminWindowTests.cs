@@ -56,9 +56,16 @@ namespace GalsaNex.Tests.InterfaceService
                 "</InstallDir><CustID>6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01</CustID></Service></ServiceList></config>");
             try
             {
-                string found = null, retry = null;
-                // Clone again under the same name: the first stopped at the service step, after its files were copied.
-                ObjectsDatabase.InDomain<Runner>("DortaRex.GalsaNex.Objects", runner => { found = runner.Clone(Path.Combine(instances, "GalsaNex RX.CLONE")); retry = runner.Clone(Path.Combine(instances, "GalsaNex RX.CLONE")); });
+                string mistyped = null, found = null, retry = null;
+                // An Authorization ID a digit short, then Clone, and again under the same name: the first stopped at the service step, after its files were copied.
+                ObjectsDatabase.InDomain<Runner>("DortaRex.GalsaNex.Objects", runner =>
+                {
+                    mistyped = runner.Clone(Path.Combine(instances, "GalsaNex RX.CLONE"), "0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e0");
+                    found = runner.Clone(Path.Combine(instances, "GalsaNex RX.CLONE"));
+                    retry = runner.Clone(Path.Combine(instances, "GalsaNex RX.CLONE"));
+                });
+                // Its error is shown before any file is copied (no provider in the clone's folder).
+                Assert.StartsWith(": ERROR: ", mistyped);
                 Assert.Equal("FileMonitorDataProvider: ERROR: The method or operation is not implemented.", found);
                 Assert.Equal(found, retry);
             }
@@ -71,7 +78,7 @@ namespace GalsaNex.Tests.InterfaceService
         public class Runner : MarshalByRefObject
         {
             /// <summary>Add's Clone from another Instance of the recorded instance (the error box of its service step closed), then the providers the copy holds and the last status line.</summary>
-            public string Clone(string clone)
+            public string Clone(string clone, string authID = "0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01")
             {
                 using (var form = new InstallInstance())
                 using (var pick = new Timer { Interval = 200 })
@@ -81,7 +88,7 @@ namespace GalsaNex.Tests.InterfaceService
                     ((TextBox)Field(form, "txtCustID")).Text = "6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01";
                     // The Authorization ID as a user types it: Tab from the Customer ID (it went to the Environment, whose PROD it overwrote).
                     form.SelectNextControl((Control)Field(form, "txtCustID"), true, true, true, true);
-                    ((TextBox)form.ActiveControl).Text = "0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01";
+                    ((TextBox)form.ActiveControl).Text = authID;
                     pick.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f =>
                     {
                         if (f is InstanceSelectionDlg) { ((ListBox)Field(f, "lstInstances")).SelectedIndex = 0; ((Button)Field(f, "btnOk")).PerformClick(); }

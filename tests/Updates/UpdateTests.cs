@@ -72,9 +72,13 @@ namespace GalsaNex.Tests.Updates
             string instance = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Instances", "GalsaNex RX." + name);
             try
             {
-                string status = null, retry = null;
-                // Install again under the same name: the first stopped at the service step, after its files were copied.
-                ObjectsDatabase.InDomain<InstallRunner>("DortaRex.GalsaNex.Objects", runner => { status = runner.Install(name); retry = runner.Install(name); });
+                string mistyped = null, status = null, retry = null;
+                // An Authorization ID a digit short, then Install, and again under the same name: the first stopped at the service step, after its files were copied.
+                ObjectsDatabase.InDomain<InstallRunner>("DortaRex.GalsaNex.Objects", runner =>
+                    { mistyped = runner.Install(name, "0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e0"); status = runner.Install(name); retry = runner.Install(name); });
+
+                // Its error is shown before any step (no folder made, no installer run).
+                Assert.StartsWith("ERROR: ", mistyped);
 
                 Assert.Equal("Creating instance directories...|Checking for Download|Copying Files|Installing Service|Configuring Service|" +
                     "ERROR: The method or operation is not implemented.|True", status);
@@ -149,7 +153,7 @@ namespace GalsaNex.Tests.Updates
         /// </summary>
         public class InstallRunner : MarshalByRefObject
         {
-            public string Install(string name)
+            public string Install(string name, string authID = "0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01")
             {
                 using (var form = new InstallInstance())
                 using (var closeErrors = new System.Windows.Forms.Timer { Interval = 200 })
@@ -157,7 +161,7 @@ namespace GalsaNex.Tests.Updates
                     form.Show();
                     ((TextBox)Field(form, "txtName")).Text = name;
                     ((TextBox)Field(form, "txtCustID")).Text = "6f1c2b7e-4d1a-4c55-9a0e-2d7b9b1f0a01";
-                    ((TextBox)Field(form, "txtAuthID")).Text = "0b6e8d3c-5f2a-4e71-8c9d-3a4b5c6d7e01";
+                    ((TextBox)Field(form, "txtAuthID")).Text = authID;
                     closeErrors.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => f.Close());
                     closeErrors.Start();
                     typeof(InstallInstance).GetMethod("btnInstall_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });

@@ -35,8 +35,7 @@ namespace JalleZa.Forms
             {
                 this.lstStatus.Items.Clear();
                 // Only emptiness is checked here; a customer or auth ID that is not a valid GUID
-                // throws later in new Guid and ends up in the catch below, after directories may
-                // already exist.
+                // throws in new Guid below and ends up in the catch, before anything is made.
                 if (string.IsNullOrEmpty(this.txtName.Text)
                     || string.IsNullOrEmpty(this.txtCustID.Text)
                     || string.IsNullOrEmpty(this.txtAuthID.Text)
@@ -60,6 +59,9 @@ namespace JalleZa.Forms
                     return;
                 }
 
+                var custID = new Guid(this.txtCustID.Text);
+                var authID = new Guid(this.txtAuthID.Text);
+
                 this.Cursor = Cursors.WaitCursor;
                 this.btnInstall.Enabled = false;
 
@@ -69,7 +71,7 @@ namespace JalleZa.Forms
                 this.Log("Checking for Download");
                 // An empty result means the user cancelled installer selection; the half-made
                 // instance directory is then removed so a retry starts clean.
-                var updateLoc = this.CheckAndDownloadInstall(new Guid(this.txtCustID.Text), Path.Combine(instanceDir, "Updates"));
+                var updateLoc = this.CheckAndDownloadInstall(custID, Path.Combine(instanceDir, "Updates"));
                 if (string.IsNullOrEmpty(updateLoc))
                 {
                     Directory.Delete(instanceDir, true);
@@ -86,14 +88,13 @@ namespace JalleZa.Forms
                 this.RunInstall(updateLoc, (2 * 60));   // 2 minute timeout.                
 
                 this.Log("Configuring Service");
-                this.InstallService(this.txtName.Text, instanceDir, new Guid(this.txtAuthID.Text),
-                                    this.txtEnv.Text, new Guid(this.txtCustID.Text));
+                this.InstallService(this.txtName.Text, instanceDir, authID,
+                                    this.txtEnv.Text, custID);
 
                 this.Log("Saving Configuration to file.");
                 // Recording the instance last means a failure in any earlier step leaves no entry,
                 // so the name stays free for a retry.
-                this.SaveConfig(instanceDir, this.txtName.Text, new Guid(this.txtCustID.Text),
-                                new Guid(this.txtAuthID.Text));
+                this.SaveConfig(instanceDir, this.txtName.Text, custID, authID);
 
                 this.Log("Done!");
             }
@@ -268,6 +269,9 @@ namespace JalleZa.Forms
                     return;
                 }
 
+                var custID = new Guid(this.txtCustID.Text);
+                var authID = new Guid(this.txtAuthID.Text);
+
                 using (var inst = new InstanceSelectionDlg())
                 {
                     if (inst.ShowDialog() != DialogResult.OK)
@@ -301,12 +305,11 @@ namespace JalleZa.Forms
                 this.CopyDir(Path.Combine(srcDirName, "en-GB"), Path.Combine(instanceDir, "en-GB"));
 
                 this.Log("Configuring Service");
-                this.InstallService(this.txtName.Text, instanceDir, new Guid(this.txtAuthID.Text),
-                                    this.txtEnv.Text, new Guid(this.txtCustID.Text));
+                this.InstallService(this.txtName.Text, instanceDir, authID,
+                                    this.txtEnv.Text, custID);
 
                 this.Log("Saving Configuration to file.");
-                this.SaveConfig(instanceDir, this.txtName.Text, new Guid(this.txtCustID.Text),
-                                new Guid(this.txtAuthID.Text));
+                this.SaveConfig(instanceDir, this.txtName.Text, custID, authID);
 
                 this.Log("Done!");
             }
