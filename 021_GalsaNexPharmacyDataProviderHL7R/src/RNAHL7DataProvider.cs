@@ -492,7 +492,7 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.RNA
                                 }
                                 else if (calMealsAsPre && admin.TimeOfDayEnd != null && admin.TimeOfDayEnd < admin.TimeOfDay && admin.TimeOfDayEnd.Value.Hour < 12)
                                 {
-                                    admin.TimeOfDayEnd = admin.TimeOfDayEnd.Value.AddHours(1);
+                                    admin.TimeOfDayEnd = admin.TimeOfDayEnd.Value.AddHours(12);
                                 }
 
                                 previousHour = admin.TimeOfDay.Hour;

@@ -48,12 +48,14 @@ namespace GalsaNex.Tests.Providers
                 "PID|1||P200||Roe^Ann||19380505|F\r" +
                 "PV1|1|I|ST1^10^A^^^^^2\r" +
                 "ORC|NW|RX901|1234B57|||||||||||20240102080000\r" +
-                "TQ1|1|1||0800-0900,0500-0600|||20240102080000||R|N|Take one tablet with meals\r" +
+                "TQ1|1|1||1100-0100,0500-0600|||20240102080000||R|N|Take one tablet with meals\r" +
                 "RXE||NDC56^Metformin 500mg|1||TAB\r";
 
             var commands = HL7TestHost.Receive(provider, message, out string reply);
 
-            ScheduleData evening = Assert.Single(commands).Patient.Treatments[0].Schedules[1];
+            ScheduleData noon = Assert.Single(commands).Patient.Treatments[0].Schedules[0];
+            Assert.Equal(new[] { 11, 13 }, new[] { noon.TimeOfDay.Hour, noon.TimeOfDayEnd.Value.Hour });   // its end, read before its start, runs past noon
+            ScheduleData evening = commands[0].Patient.Treatments[0].Schedules[1];
             Assert.Equal(new[] { 17, 18 }, new[] { evening.TimeOfDay.Hour, evening.TimeOfDayEnd.Value.Hour });
         }
     }
