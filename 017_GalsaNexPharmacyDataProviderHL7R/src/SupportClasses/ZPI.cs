@@ -53,9 +53,9 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Ralvotia.SupportClasses
         /// </summary>
         public decimal? QtyDispensed => GetDecimalValue(7);
         /// <summary>
-        /// Reads field 13, the same field as Prepack, not field 14 as Cyclefill does.
+        /// Reads field 14, the same field as Cyclefill.
         /// </summary>
-        public bool CycleFill => GetStringValue(13, 0, "N") == "Y";
+        public bool CycleFill => GetStringValue(14, 0, "N") == "Y";
         public string LinkedRONumber => GetStringValue(25);
         public bool IsExtraDose => GetStringValue(26, 0, "N") == "Y";
         public bool IsTreatment => GetStringValue(32, 0, "N") == "Y";
