@@ -181,6 +181,22 @@ namespace GalsaNex.Tests.Objects
             });
         }
 
+        /// <summary>The pharmacy's System Status, a facility picked, lists that facility's imports only (it listed every facility's).</summary>
+        [Fact]
+        public void ImportLogOfAFacilityListsItsImportsOnly()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                Guid facility = Guid.NewGuid(), other = Guid.NewGuid();
+                OakHouse(facility, Guid.NewGuid());
+                foreach (Guid alc in new[] { facility, other })
+                    ObjectsDatabase.Exec("INSERT INTO tblImportLog (Guid, PharmacyId, AssistedLivingCenterGUID, ImportStartDate, FinishDateTime, ImportType) VALUES (@p0, 7, @p1, @p2, @p2, 'Upload')",
+                        Guid.NewGuid(), alc, DateTime.Today.AddHours(9));
+                Assert.Equal("Oak House", ImportLogList.Get(7, facility, DateTime.Today, DateTime.Today.AddDays(1)).Single().FacilityName);
+                Assert.Equal(2, ImportLogList.Get(7, Guid.Empty, DateTime.Today, DateTime.Today.AddDays(1)).Count);
+            });
+        }
+
         /// <summary>
         /// The facility dashboard's Exceptions: a scheduled dose held and a PRN dose held today are both listed, the PRN one at its
         /// given time (a PRN result's scheduled time is DateTime.MaxValue, which the list's day left out).

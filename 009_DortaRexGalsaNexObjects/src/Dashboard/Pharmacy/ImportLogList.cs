@@ -58,6 +58,7 @@ namespace DortaRex.GalsaNex.Objects.Dashboard.Pharmacy
                         cmd.CommandText = Properties.Resources.SQLGetPharmacyImportLogList;
                         Database.BuildCommandParameters(cmd
                             , "@PharmacyId", crit.PharmacyId != 0 ? (object) crit.PharmacyId : DBNull.Value
+                            , "@AssistedLivingCenterGuid", crit.AlcGuid != Guid.Empty ? (object) crit.AlcGuid : DBNull.Value
                             , "@StartDate", crit.StartDate
                             , "@EndDate", crit.EndDate);
 
