@@ -82,6 +82,21 @@ namespace GalsaNex.Tests.Objects
             });
         }
 
+        /// <summary>Drug classes show by their key/value title: a top-level class, or one whose parent is missing, by its own (blank before).</summary>
+        [Fact]
+        public void DrugClassesShowTheirTitleWithTheirParents()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                const string drugClass = "INSERT INTO tblDrugCategoryName (Id, ParentId, DisplayText) VALUES (@p0, @p1, @p2)";
+                ObjectsDatabase.Exec(drugClass, 1, null, "Heart");
+                ObjectsDatabase.Exec(drugClass, 2, 1, "Cardiac");
+                ObjectsDatabase.Exec(drugClass, 3, 99, "Orphan");
+
+                Assert.Equal(new[] { "Heart", "Heart - Cardiac", "Orphan" }, DrugClassList.Get().Select(c => c.DisplayTitle).OrderBy(t => t).ToArray());
+            });
+        }
+
         [Fact]
         public void ResidentWithABowelAlertAndAStockCheckHasOneCardWithBoth()
         {

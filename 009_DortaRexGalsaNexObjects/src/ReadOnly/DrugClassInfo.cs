@@ -85,9 +85,9 @@ namespace DortaRex.GalsaNex.Objects.ReadOnly
 
 
 		/// <summary>
-		/// Null for categories without a parent, unlike FullTitle, which falls back to Title.
+		/// The FullTitle, so categories without a parent show their plain Title.
 		/// </summary>
-		public string DisplayTitle => _fullTitle;
+		public string DisplayTitle => FullTitle;
 
 		#endregion
 
