@@ -148,6 +148,8 @@ namespace GalsaNex.Pharmacy.DataInterface
                         catch {}
                     }
                 }
+                // A resident left unsaved leaves its pending physician data too.
+                _physicianInfo = null;
             }
             catch (Exception ex)
             {

@@ -45,18 +45,18 @@ namespace GalsaNex.Tests.PharmacyInterface
         /// <summary>
         /// Imports one resident (P100, Jane Doe) of facility FAC1 with the given orders.
         /// </summary>
-        private static UpdateDataResult Import(string treatmentsXml, string patientXml = "", bool ukMode = false)
+        private static UpdateDataResult Import(string treatmentsXml, string patientXml = "", bool ukMode = false, string patientBeforeXml = "", bool saveAll = true)
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
             File.WriteAllText(file,
-                "<UpdateFacilityData><Parameters/><Data><Facility FacilityId='FAC1'><PatientList><Patient>" +
+                "<UpdateFacilityData><Parameters/><Data><Facility FacilityId='FAC1'><PatientList>" + patientBeforeXml + "<Patient>" +
                 "<PatientId>P100</PatientId><FirstName>Jane</FirstName><LastName>Doe</LastName><Gender>F</Gender><DOB>1940-02-03</DOB>" + patientXml +
                 "<TreatmentList>" + treatmentsXml + "</TreatmentList></Patient></PatientList></Facility></Data></UpdateFacilityData>");
             try
             {
                 var provider = new FileDataProvider();
                 provider.Config.LoadXml("");
-                var conn = new DataConnection(provider) { DataFileName = file, PharmacyId = PharmacyId, SaveAll = true, AllowSimultaneousProcessing = true };
+                var conn = new DataConnection(provider) { DataFileName = file, PharmacyId = PharmacyId, SaveAll = saveAll, SaveValid = !saveAll, AllowSimultaneousProcessing = true };
                 typeof(BaseEngine).GetProperty("UKInterfaceMode", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(conn, ukMode);
                 conn.BeginProcessing();
                 return conn.CommandResult;
@@ -126,6 +126,25 @@ namespace GalsaNex.Tests.PharmacyInterface
                 // The pharmacy's own changes (her order discontinued, her physician) are no facility's revisions to send back to it
                 // (038's Revisions to Orders listed them, as OrderChange and PatientChanged).
                 Assert.Equal("", ObjectsDatabase.Scalar("SELECT group_concat(ReviewType) FROM tblDataReview"));
+            });
+        }
+
+        /// <summary>
+        /// A new resident that Save Valid leaves unsaved (no gender) takes her unknown physician with her: the next resident is
+        /// not given him (he was added and made hers).
+        /// </summary>
+        [Fact]
+        public void PhysicianOfAResidentNotSavedIsNotTheNextOnes()
+        {
+            ObjectsDatabase.Run(() =>
+            {
+                FillDatabase();
+                Import(Order("U1", "RX1", "Aspirin 81mg"), saveAll: false, patientBeforeXml: "<Patient><PatientId>P200</PatientId><FirstName>Tom</FirstName><LastName>Roe</LastName>" +
+                    "<DOB>1941-05-06</DOB><Physician>House, Greg</Physician><TreatmentList>" + Order("U9", "RX9", "Senna 8.6mg") + "</TreatmentList></Patient>");
+
+                Patient pat = Assert.Single(Patients.GetForALC(FacilityId, Patients.Filter.All));
+                Assert.Equal("Jane", pat.FirstName);
+                Assert.Equal("0", ObjectsDatabase.Scalar("SELECT count(*) FROM Physician"));
             });
         }
 
