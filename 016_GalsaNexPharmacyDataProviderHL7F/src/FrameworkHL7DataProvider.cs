@@ -1803,8 +1803,8 @@ namespace GalsaNex.Pharmacy.DataProvider.HL7.Framework
                         resultForm.SetStatus(StatusCodeEnum.CriticalAppErrors, "Pharmacy Rejected", result.Error?.Message, "");
                     }
 
-                    // A rejection leaves CriticalAppErrors in place. A later successful reorder in the
-                    // same command overwrites it with Success.
+                    // A rejection leaves CriticalAppErrors in place; a later successful reorder in the
+                    // same command does not lower it (SetStatus keeps the worse status).
                     if (resultForm.Status == StatusCodeEnum.None || result.Successful)
                     {
                         resultForm.SetStatus(StatusCodeEnum.Success, null, null, null);
