@@ -89,6 +89,10 @@ namespace GalsaNex.Pharmacy.DataProvider.Eldetra
                 // Should we not allow changes to old orders 
                 chkIgnoreOldRx.Checked = _provider.PreventOldRxProcessing;
 
+                // Should the floor and the bed be included in the room number
+                chkIncludeFloor.Checked = _provider.IncludeFloorIndicator;
+                chkIncludeBed.Checked = _provider.IncludeBedIndicator;
+
                 // Should we use the prescription number as the CBC barcode identifier
                 rbBarcodeUseRxNumber.Checked = _provider.UseRxNumberAsBarCode;
 
@@ -163,6 +167,10 @@ namespace GalsaNex.Pharmacy.DataProvider.Eldetra
 
             // Ignore all old rx processing
             _provider.PreventOldRxProcessing = chkIgnoreOldRx.Checked;
+
+            // Room number settings
+            _provider.IncludeFloorIndicator = chkIncludeFloor.Checked;
+            _provider.IncludeBedIndicator = chkIncludeBed.Checked;
 
             // How to identify CBC orders in MAR
             _provider.UseRxNumberAsBarCode = rbBarcodeUseRxNumber.Checked;

@@ -125,6 +125,18 @@ namespace GalsaNex.Pharmacy.DataProvider.Eldetra
             set { Config.SetValue("UseZqm3AsBarCode", value ? "Y" : "N"); }
         }
 
+        public bool IncludeFloorIndicator
+        {
+            get { return Config.GetValue("IncludeFloorIndicator", "N") == "Y"; }
+            set { Config.SetValue("IncludeFloorIndicator", value ? "Y" : "N"); }
+        }
+
+        public bool IncludeBedIndicator
+        {
+            get { return Config.GetValue("IncludeBedIndicator", "N") == "Y"; }
+            set { Config.SetValue("IncludeBedIndicator", value ? "Y" : "N"); }
+        }
+
         public bool WriteUploadsToDisk
         {
             get { return Config.GetValue("WriteUploadsToDisk", "N") == "Y"; }

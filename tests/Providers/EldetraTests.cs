@@ -155,6 +155,26 @@ namespace GalsaNex.Tests.Providers
             }
         }
 
+        /// <summary>
+        /// The settings panel's room number options (floor, bed), ticked and saved as 038 saves them, show ticked when
+        /// the saved settings are opened again.
+        /// </summary>
+        [Fact]
+        public void RoomNumberOptionsAreSavedAndShownAgain()
+        {
+            var provider = ProviderTestHost.Load<IDataProvider>("GalsaNex.Pharmacy.DataProvider.Eldetra", "EldetraDataProvider");
+            using (var dialog = new System.Windows.Forms.Form())
+            {
+                dialog.Controls.Add(provider.ConfigurationPanel);
+                Controls.ScreenHost.Field<System.Windows.Forms.CheckBox>(provider.ConfigurationPanel, "chkIncludeFloor").Checked = true;
+                Controls.ScreenHost.Field<System.Windows.Forms.CheckBox>(provider.ConfigurationPanel, "chkIncludeBed").Checked = true;
+                dialog.ValidateChildren();
+            }
+            var reopened = ProviderTestHost.Load<IDataProvider>("GalsaNex.Pharmacy.DataProvider.Eldetra", "EldetraDataProvider", provider.Config.ToXmlString());
+            Assert.True(Controls.ScreenHost.Field<System.Windows.Forms.CheckBox>(reopened.ConfigurationPanel, "chkIncludeFloor").Checked);
+            Assert.True(Controls.ScreenHost.Field<System.Windows.Forms.CheckBox>(reopened.ConfigurationPanel, "chkIncludeBed").Checked);
+        }
+
         [Fact]
         public void WeeklyCodeInLowerCaseYieldsItsWeekdays()
         {
