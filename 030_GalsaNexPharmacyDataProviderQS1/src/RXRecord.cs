@@ -152,7 +152,7 @@ namespace GalsaNex.Pharmacy.DataProvider.QS1
             _treatment.Wing = GetColumnValue("PT-Patient Wing", null);
 
             string drugClass = _splits[getColumnIndex("DG-Drug Class")];
-            if (!string.IsNullOrEmpty(drugClass) && drugClass.Trim().Length == 2 && drugClass.EndsWith("C"))
+            if (!string.IsNullOrEmpty(drugClass) && drugClass.Trim().Length == 2 && drugClass.Trim().EndsWith("C"))
             {
                 _treatment.IsControlled = true;
             }

@@ -24,7 +24,7 @@ namespace GalsaNex.Tests.Providers
             Directory.CreateDirectory(folder);
             string rxFile = Path.Combine(folder, "rx.csv"), hoaFile = Path.Combine(folder, "hoa.csv");
             File.WriteAllText(rxFile, RXHeader + "\r\n" +
-                "GRP,P1,,Ruth,Hale,1938-04-02,F,Penicillin,555-0100,12A,Grey Tom,5001,0,2024-01-01,2030-06-30,Metoprolol,TAB,BID,25MG,Lopressor,,2024-01-02,10:00,Take one tablet,1\r\n" +
+                "GRP,P1,,Ruth,Hale,1938-04-02,F,Penicillin,555-0100,12A,Grey Tom,5001,0,2024-01-01,2030-06-30,Metoprolol,TAB,BID,25MG,Lopressor,2C ,2024-01-02,10:00,Take one tablet,1\r\n" +
                 "GRP,P1,,Ruth,Hale,1938-04-02,F,Penicillin,555-0100,12A,Grey Tom,5003,0,2024-01-01,,Furosemide,TAB,BID,20MG,Lasix,,2024-01-02,10:00,Take one tablet,1\r\n" +
                 "OTHER,P9,,Al,Ng,1940-01-01,M,,555-0100,3,Grey Tom,5002,0,2024-01-01,,Aspirin,TAB,BID,81MG,,,2024-01-02,10:00,Take one,1\r\n");
             File.WriteAllText(hoaFile, "HO-HOA Group,HO-HOA Code," + string.Join(",", Enumerable.Range(1, 12).Select(n => "HO-Time " + n)) + ",HO-Skip Days\r\n" +
@@ -40,6 +40,8 @@ namespace GalsaNex.Tests.Providers
             Assert.Equal(new[] { "P1", "Ruth", "Hale", "Penicillin" }, new[] { patient.PatientID, patient.FirstName, patient.LastName, patient.Allergies });
             Assert.Equal(new[] { "5001", "Metoprolol", "Take one tablet" }, new[] { order.RXCode, order.Title, order.Instructions });
             Assert.Equal(new DateTime(2030, 6, 30), order.EndDate);
+            // Its drug class, padded with a space, is a controlled one.
+            Assert.Equal(true, order.IsControlled);
             Assert.Equal(new[] { "08:00", "20:00" }, order.Schedules.Select(s => s.TimeOfDay.ToString("HH:mm")).ToArray());
             Assert.True(order.Schedules.All(s => s.Daily));
             // A prescription with no stop date is not ended: it runs on past today.
