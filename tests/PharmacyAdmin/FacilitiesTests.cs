@@ -133,6 +133,15 @@ namespace GalsaNex.Tests.PharmacyAdmin
                     Press(residents, "ibtnCancel");
                     Assert.Equal("|", ScreenHost.Field<TextBox>(residents, "firstNameTextBox").Text + "|" + residents.Patient.FirstName);
                     Assert.Empty(screen.Errors);
+                    // Her name edited and saved after another user saved her is refused in the screen's error dialog (the
+                    // server's refusal escaped the Save click).
+                    ScreenHost.Field<ListBox>(residents, "patientListListBox").SelectedIndex = 0;
+                    ScreenHost.Field<ListBox>(residents, "patientListListBox").SelectedIndex = 1;
+                    ObjectsDatabase.Exec("UPDATE tblPatient SET Version = Version + 1 WHERE FName = 'Ada'");
+                    Type(residents, "firstNameTextBox", "Ida");
+                    Save(residents);
+                    ScreenHost.Pump(300);
+                    Assert.Single(screen.Errors);
                 }
             });
         }

@@ -221,6 +221,10 @@ namespace DortaRex.GalsaNex.Controls.Admin
                     }
                 }
             }
+            catch (Exception ex)
+            {
+                ExceptionDialog.DisplayException(ex, ParentForm);
+            }
             finally
             {
                 Cursor = Cursors.Default;
