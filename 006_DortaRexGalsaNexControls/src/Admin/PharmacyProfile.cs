@@ -311,8 +311,9 @@ namespace DortaRex.GalsaNex.Controls.Admin
 		private void lblUseThisComputer_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			// Written to both the box and the pharmacy, so the value is set without waiting for
-			// binding validation.
-			txtUploadComputer.Text = _pharmacy.InterfaceUploadComputer = Environment.MachineName;
+			// binding validation. With no pharmacy it does nothing, as Save and Cancel.
+			if (_pharmacy != null)
+				txtUploadComputer.Text = _pharmacy.InterfaceUploadComputer = Environment.MachineName;
 		}
 
 		private void btnEditRegEx_Click(object sender, EventArgs e)
