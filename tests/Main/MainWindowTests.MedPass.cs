@@ -613,6 +613,16 @@ namespace GalsaNex.Tests.Main
                 input.AdminResult = null;
                 input.AdminResult = result;
                 Assert.Equal("TABLET", ScreenHost.Field<Label>(input, "lblUnit").Text);
+                // So does her ADL's panel, at a facility recording ADL durations, with its list of minutes once (each bind added it again).
+                ObjectsDatabase.Exec("UPDATE tblTreatment SET TreatmentType = 'ADLTreatment', OrderTypeCode = 'A'; UPDATE tblAssistedLivingCenter SET TrackADL = 1");
+                EnvironmentInfo.CurrentFacility.RecordDurationADL = true;
+                medPass = OpenMedPass(screen, MedPassMode.ADL);
+                PickTheDoseAndNext(medPass);
+                input = MenuAndGroupScreensTests.Runner.All(medPass).OfType<InputPanelForOrders>().Single();
+                result = input.AdminResult;
+                input.AdminResult = null;
+                input.AdminResult = result;
+                Assert.Equal(14, ScreenHost.Field<RadDropDownList>(input, "cbMoreOrLessTime").Items.Count);
             }));
         }
 

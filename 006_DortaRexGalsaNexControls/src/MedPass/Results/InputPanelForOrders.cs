@@ -309,6 +309,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
 
         private void PrepareAdlTime()
         {
+            cbMoreOrLessTime.Items.Clear();
             cbMoreOrLessTime.Items.Add("SELECT");
             cbMoreOrLessTime.Items.Add("0");
             cbMoreOrLessTime.Items.Add("1");
@@ -396,6 +397,7 @@ namespace DortaRex.GalsaNex.Controls.MedPass.Results
             cbReason.DataBindings.Clear();
 
             ctlFollowUp.AdminResult = null;
+            ctlFollowUp.PromtFollowUpCreation -= CtlFollowUp_PromtFollowUpCreation;
             cbMoreOrLessTime.DataBindings.Clear();
         }
 
