@@ -285,8 +285,8 @@ namespace DortaRex.GalsaNex.UserControls
             if (radTabStrip1.SelectedPage == tabItemPassTimes)
             {
                 // ADL visibility is worked out again each time the pass times tab opens, from the
-                // feature flag and the facility's TrackADL setting.
-                adlPassTSC.Visible = EnvironmentInfo.FeatureList.IsSupported(FeatureItemEnum.ADL) && _alc.TrackADL;
+                // feature flag and the facility's TrackADL setting (hidden with no facility loaded).
+                adlPassTSC.Visible = EnvironmentInfo.FeatureList.IsSupported(FeatureItemEnum.ADL) && _alc != null && _alc.TrackADL;
             }
         }
 
