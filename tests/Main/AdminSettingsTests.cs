@@ -51,7 +51,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DropDownMenusSiteIsAddedAndEdited()
         {
-            Assert.Equal("LA - Left arm (upper);True Refused Refused;MOOD Values: H,S H=Happy,S=Sad;Fridge Fridge MessageBoxOK;Received med flag with the same name already existsTrue;True;True 08:00 False -------------- True 08:00;14:00-16:30 AFTERNOON AFTERNOON;True 08:00;The time '' is used in some schedules.\nDo you want to update these schedules?Returned to Main Street Pharmacy Co0;0;0;0;0 Saved;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
+            Assert.Equal("LA - Left arm (upper);True Refused Refused;MOOD Values: H,S H=Happy,S=Sad;Fridge Fridge MessageBoxOK 1Fridge,3Light,4Cold;Received med flag with the same name already existsTrue;True;True 08:00 False -------------- True 08:00;14:00-16:30 AFTERNOON AFTERNOON;True 08:00;The time '' is used in some schedules.\nDo you want to update these schedules?Returned to Main Street Pharmacy Co0;0;0;0;0 Saved;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
         }
 
         /// <summary>
@@ -413,7 +413,7 @@ namespace GalsaNex.Tests.Main
             }
 
             /// <summary>Drop-Down Menus' Received Med Flags: opened with no flags (its cleared description ended the program), a
-            /// flag added and listed.</summary>
+            /// flag added and listed; one added after one deleted from the middle sorts last (it shared the last one's number).</summary>
             static string ReceivedMedFlags()
             {
                 var screen = new ReceivedMedFlagsControl();
@@ -430,7 +430,20 @@ namespace GalsaNex.Tests.Main
                     Named<RadTextBox>(screen, "tbDescription").Text = "Fridge";
                     try { Click(Named<Control>(editor, "ibtnSave")); }
                     catch (Exception x) { ExceptionDialog.DisplayException(x, null); }
-                    return listed + " " + ObjectsDatabase.Scalar("SELECT group_concat(Description) FROM tblReceivedMedFlag") + " " + alert;
+                    listed += " " + ObjectsDatabase.Scalar("SELECT group_concat(Description) FROM tblReceivedMedFlag");
+                    // Renamed Heat, Light added, Heat deleted from between them: the next flag added, Cold, comes after Light (it took Light's number).
+                    Named<RadTextBox>(screen, "tbDescription").Text = "Heat";
+                    Click(Named<Control>(editor, "ibtnSave"));
+                    Click(Named<Control>(editor, "ibtnNew"));
+                    Named<RadTextBox>(screen, "tbDescription").Text = "Light";
+                    Click(Named<Control>(editor, "ibtnSave"));
+                    var flags = Named<RadGridView>(screen, "gridList");
+                    flags.CurrentRow = flags.Rows.First(r => (string)r.Cells["Description"].Value == "Heat");
+                    Click(Named<Control>(editor, "ibtnDelete"));
+                    Click(Named<Control>(editor, "ibtnNew"));
+                    Named<RadTextBox>(screen, "tbDescription").Text = "Cold";
+                    Click(Named<Control>(editor, "ibtnSave"));
+                    return listed + " " + alert + " " + ObjectsDatabase.Scalar("SELECT group_concat(Number || Description) FROM (SELECT * FROM tblReceivedMedFlag ORDER BY Number, Description)");
                 }, dialog => { alert = dialog.GetType().Name; return false; });
             }
 

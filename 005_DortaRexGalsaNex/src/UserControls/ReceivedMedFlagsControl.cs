@@ -441,9 +441,9 @@ namespace DortaRex.GalsaNex.UserControls
 
         private void OnNewButtonClick(object sender, EventArgs e)
         {
-            // A new item takes Count + 1 so it sorts last, which assumes the existing Numbers are
-            // 1..Count.
-            this.itemNew = this.itemList.Add(this.itemList.Count + 1, string.Empty);
+            // A new item takes the highest Number + 1 so it sorts last, also after a delete left a
+            // gap in the Numbers.
+            this.itemNew = this.itemList.Add(this.itemList.Count > 0 ? this.itemList.Max(f => f.Number) + 1 : 1, string.Empty);
             this.tbDescription.Text = this.itemNew.Description;
             // Selecting the new row fires the row-changed handler, which copies its empty
             // Description into the text box.
