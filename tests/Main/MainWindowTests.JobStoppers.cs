@@ -340,9 +340,9 @@ namespace GalsaNex.Tests.Main
 
         /// <summary>
         /// Admin > Facility Tasks is lit only for the right its Task Center takes (Edit Facility Tasks, 55), as the sign-in
-        /// (InitializeApplication) and going online set it: the nurse given View Dashboard (24) has it greyed (it was lit, and
-        /// the Task Center answered "You are not authorized to perform this action (EditOrgTask)"); given Edit Facility Tasks
-        /// too, it opens the Task Center.
+        /// (InitializeApplication) and going online (the connection's change, which shows no offline warning) set it: the nurse
+        /// given View Dashboard (24) has it greyed (it was lit, and the Task Center answered "You are not authorized to perform
+        /// this action (EditOrgTask)"); given Edit Facility Tasks too, it opens the Task Center.
         /// </summary>
         [Fact]
         public void FacilityTasksIsLitOnlyForItsTaskCentersRight()
@@ -360,7 +360,9 @@ namespace GalsaNex.Tests.Main
                     typeof(MainForm).GetMethod("InitializeApplication", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen.Window, new object[] { true, false, false, false });
                     var item = ScreenHost.Field<RadMenuItem>(screen.Window, "mnuFacilityTasks");
                     bool signedIn = item.Enabled;
-                    typeof(MainForm).GetMethod("UpdateFormOfflineState", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen.Window, new object[] { false });
+                    // Going online as the offline monitor reports it: the offline warning stays hidden (it popped up on every change).
+                    typeof(MainForm).GetMethod("OfflineMonitor_ConnectionStateChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen.Window, new object[] { null, true });
+                    Assert.False(ScreenHost.Field<Control>(screen.Window, "offlineNotifyBalloon").Visible);
                     // Opened only where it should open: the Task Center's refusal is a modal alert.
                     if (open && item.Enabled) item.PerformClick();
                     ScreenHost.Pump(500);

@@ -483,10 +483,6 @@ namespace DortaRex.GalsaNex.Forms
 
         private void CheckAndShowOfflineWarning(bool connected, bool forceDisplay)
         {
-            // The balloon is shown here on every call, whatever the connection state or
-            // forceDisplay.
-            this.offlineNotifyBalloon.Show(4000);
-
             if (forceDisplay || (!connected && OfflineMonitor.OfflineEnabled))
             {
                 this.offlineNotifyBalloon.Show(4000);
