@@ -51,7 +51,7 @@ namespace GalsaNex.Tests.Main
         [Fact]
         public void DropDownMenusSiteIsAddedAndEdited()
         {
-            Assert.Equal("LA - Left arm (upper);True Refused Refused;MOOD Values: H,S H=Happy,S=Sad;Fridge Fridge MessageBoxOK 1Fridge,3Light,4Cold;Received med flag with the same name already existsTrue;True;True 08:00 False -------------- True 08:00;14:00-16:30 AFTERNOON AFTERNOON;True 08:00;The time '' is used in some schedules.\nDo you want to update these schedules?Returned to Main Street Pharmacy Co0;0;0;0;0 Saved;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
+            Assert.Equal("LA - Left arm (upper);True Refused Refused;MOOD Values: H,S H=Happy,S=Sad;Fridge Fridge MessageBoxOK 1Fridge,3Lights,4Cold;Received med flag with the same name already existsTrue;True;True 08:00 False -------------- True 08:00;14:00-16:30 AFTERNOON AFTERNOON;True 08:00;The time '' is used in some schedules.\nDo you want to update these schedules?Returned to Main Street Pharmacy Co0;0;0;0;0 Saved;", ProgramStartTests.InProgram<Runner>(runner => runner.Sites()));
         }
 
         /// <summary>
@@ -413,7 +413,8 @@ namespace GalsaNex.Tests.Main
             }
 
             /// <summary>Drop-Down Menus' Received Med Flags: opened with no flags (its cleared description ended the program), a
-            /// flag added and listed; one added after one deleted from the middle sorts last (it shared the last one's number).</summary>
+            /// flag added and listed; one added after one deleted from the middle sorts last (it shared the last one's number); one
+            /// left for another row is not stored.</summary>
             static string ReceivedMedFlags()
             {
                 var screen = new ReceivedMedFlagsControl();
@@ -442,6 +443,12 @@ namespace GalsaNex.Tests.Main
                     Click(Named<Control>(editor, "ibtnDelete"));
                     Click(Named<Control>(editor, "ibtnNew"));
                     Named<RadTextBox>(screen, "tbDescription").Text = "Cold";
+                    Click(Named<Control>(editor, "ibtnSave"));
+                    // A new flag typed, then left for Light, which is renamed and saved: the new one is not stored (it was, nameless).
+                    Click(Named<Control>(editor, "ibtnNew"));
+                    Named<RadTextBox>(screen, "tbDescription").Text = "Echo";
+                    flags.CurrentRow = flags.Rows.First(r => (string)r.Cells["Description"].Value == "Light");
+                    Named<RadTextBox>(screen, "tbDescription").Text = "Lights";
                     Click(Named<Control>(editor, "ibtnSave"));
                     return listed + " " + alert + " " + ObjectsDatabase.Scalar("SELECT group_concat(Number || Description) FROM (SELECT * FROM tblReceivedMedFlag ORDER BY Number, Description)");
                 }, dialog => { alert = dialog.GetType().Name; return false; });

@@ -136,6 +136,13 @@ namespace DortaRex.GalsaNex.UserControls
 
         private void SaveList()
         {
+            // A new flag left for another row is dropped, as Cancel drops it, so it is not stored
+            // nameless with the list.
+            if (this.itemNew != null && this.itemNew != this.SelectedItem)
+            {
+                this.itemList.Remove(this.itemNew);
+            }
+
             if (this.itemList.IsSavable)
             {
                 this.itemList.ApplyEdit();
